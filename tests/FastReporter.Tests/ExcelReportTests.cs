@@ -66,6 +66,26 @@ namespace FastReporter.Tests
             Assert.Equal("Template", written.Worksheets["Compliance"].Cells["A1"].StringValue);
         }
 
+        /// <summary>
+        /// 011: the job compliance report the error summary exports fills the product's template with the template's name, the
+        /// error count and each error with its auto-correction status.
+        /// </summary>
+        [Fact]
+        public void TheJobComplianceReportListsEachErrorWithItsAutoCorrectionStatus()
+        {
+            var results = new Ralsanex.FastReporter.ContractLayer.Classes.ComplianceValidatorResults();
+            results.Rows.Add("a2b.sor", "OTDR", "Identifiers", "Fiber ID", "12", "13", "Correctable");
+
+            global::FastReporter.BL.ReportingService.ExportExcelReport.ExportJobComplianceReport(report,
+                new global::FastReporter.BL.ReportingService.JobComplianceReportClass("Feeder 12", DateTime.Now, results), new ProgressBar());
+
+            var sheet = new Workbook(report).Worksheets["Job compliance"];
+            Assert.Equal("Feeder 12", sheet.Cells["B2"].StringValue);
+            Assert.Equal("1", sheet.Cells["B4"].StringValue);
+            Assert.Equal("a2b.sor", sheet.Cells["A7"].StringValue);
+            Assert.Equal("Correctable", sheet.Cells["G7"].StringValue);
+        }
+
         /// <summary>A progress bar without a window: showing it runs the work at once.</summary>
         internal sealed class ProgressBar : IBaseProgressBar
         {

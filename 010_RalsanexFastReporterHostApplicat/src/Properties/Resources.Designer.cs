@@ -49,6 +49,8 @@ namespace Ralsanex.FastReporter.HostApplication.Properties
 
         internal static string AllFiles => ResourceManager.GetString("AllFiles", resourceCulture);
 
+        internal static string AutoCorrect => ResourceManager.GetString("AutoCorrect", resourceCulture);
+
         internal static string AllFilesCompliantMessage => ResourceManager.GetString("AllFilesCompliantMessage", resourceCulture);
 
         internal static string AllTestFiles => ResourceManager.GetString("AllTestFiles", resourceCulture);
@@ -308,6 +310,8 @@ namespace Ralsanex.FastReporter.HostApplication.Properties
         internal static string JDSUReportToDorlerex => ResourceManager.GetString("JDSUReportToDorlerex", resourceCulture);
 
         internal static string JobComplianceFileFilter => ResourceManager.GetString("JobComplianceFileFilter", resourceCulture);
+
+        internal static string JobComplianceReportFileFilter => ResourceManager.GetString("JobComplianceReportFileFilter", resourceCulture);
 
         internal static string JobFileFilter => ResourceManager.GetString("JobFileFilter", resourceCulture);
 

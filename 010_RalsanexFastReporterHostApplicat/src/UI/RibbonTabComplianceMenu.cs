@@ -359,7 +359,9 @@ namespace Ralsanex.FastReporter.HostApplication.UI
                         }
                     }
 
-                    this.ShowErrorReport(compResult, templateFileName, isCompliant);
+                    // The plug-ins' auto-correction is offered behind the FR2-FC option, as the compliance and report panels are.
+                    bool canAutoCorrect = this.fastReporterHaService.GetService<IOptionServices>().GetOption("FR2-FC").IsOptionActivated;
+                    this.ShowErrorReport(compResult, templateFileName, isCompliant, canAutoCorrect ? results => this.AutoCorrect(results, compTemplate, templateTypes) : (Func<ComplianceValidatorResults, ComplianceValidatorResults>)null);
                 }
                 catch (Exception)
                 {
@@ -405,11 +407,11 @@ namespace Ralsanex.FastReporter.HostApplication.UI
         /// Any row opens the error summary. With no rows, the confirmation appears only when
         /// isCompliant is true.
         /// </summary>
-        private void ShowErrorReport(ComplianceValidatorResults compResult, string templatePath, bool isCompliant)
+        private void ShowErrorReport(ComplianceValidatorResults compResult, string templatePath, bool isCompliant, Func<ComplianceValidatorResults, ComplianceValidatorResults> autoCorrect)
         {
             if ((compResult != null) && (compResult.Rows.Count > 0))
             {
-                JobComplianceErrorSummaryReport errorSummaryReport = new JobComplianceErrorSummaryReport(compResult, templatePath);
+                JobComplianceErrorSummaryReport errorSummaryReport = new JobComplianceErrorSummaryReport(compResult, templatePath, autoCorrect);
                 errorSummaryReport.ShowDialog(this.fastReporterHaService.GetService<MainForm>());
                 // Focus goes back to the main form after the modal report closes.
                 this.fastReporterHaService.GetService<MainForm>().Focus();
@@ -421,6 +423,32 @@ namespace Ralsanex.FastReporter.HostApplication.UI
                     MessageBox.Show(Resources.AllFilesCompliantMessage, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
+        }
+
+        /// <summary>
+        /// Each plug-in that validated the files corrects its own rows of the results and gives them back with their
+        /// status; the rows of no plug-in (files the template does not take) stay as they are.
+        /// </summary>
+        private ComplianceValidatorResults AutoCorrect(ComplianceValidatorResults compResult, XmlDocument compTemplate, List<string> templateTypes)
+        {
+            var corrected = new ComplianceValidatorResults();
+            foreach (DataRow row in compResult.Rows)
+            {
+                if (row["AutoCorrectStatus"] == DBNull.Value)
+                {
+                    corrected.ImportRow(row);
+                }
+            }
+
+            foreach (IUiPlugService plug in this.fastReporterHaService.GetService<PluginManager>().Plugs)
+            {
+                if (plug.GetValidatorInfo() != null && templateTypes.Contains(this.GetPlugName(plug.SupportedMeasurementCombination)))
+                {
+                    corrected.Merge(plug.AutoCorrectComplianceErrors(compResult, this.fastReporterHaService.GetService<IFileWindowServices>().SelectedFiles, compTemplate));
+                }
+            }
+
+            return corrected;
         }
 
         private void btnSelect_Click(object sender, EventArgs e)
