@@ -218,6 +218,25 @@ namespace Olm.Tests
         }
 
         /// <summary>
+        /// Preferences > Tc report, Restore default: the OTDR graph goes back to what the program starts with.
+        /// </summary>
+        [Fact]
+        public void RestoreDefaultKeepsTheOtdrGraphAsTheProgramStartsWithIt()
+        {
+            Settings.Default.Reset();
+            IWorkContext workContext = Context();
+            workContext.Services.RegisterService(new ApplicationInfoServices(), typeof(ApplicationInfoServices), "ApplicationInfoService");
+            new OLMMeasureModel(workContext);
+            bool atStart = workContext.Services.GetService<IAppPreferenceModel>().EnableOtdrGraphic;
+            PreferencesReportMvpPresenter presenter = new PreferencesReportMvpPresenter();
+            presenter.SetWorkContext(workContext);
+
+            presenter.RestoreDefaults();
+
+            Assert.Equal(atStart, PreferenceModel.GetInstance(workContext).EnableOtdrGraphic.Value);
+        }
+
+        /// <summary>
         /// Preferences > file name: the components are bound before the page is on the dialog, and Mono's grid makes
         /// their columns only then; the grid shows the tick image and the name of each component, nothing else.
         /// </summary>

@@ -1,7 +1,7 @@
 namespace Ralsanex.Olm.Cuif.ApplicationLayer.Properties {
     /// <summary>
     /// The application's user settings (its Settings.Designer.cs is not in the tree), with the members and defaults the
-    /// code reads: trial warning shown, distances in km, file functions and graph on, report saving off (as the preferences restore it), the default test
+    /// code reads: trial warning shown, distances in km, file functions on, report saving and the OTDR graph off (as the preferences restore them), the default test
     /// configuration selected, folders empty until the user picks them, the test configuration dialogs at their own size
     /// (the dialogs restore the saved size always, and Mono's Form does not hold a smaller one to its MinimumSize).
     /// </summary>
@@ -42,7 +42,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Properties {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool EnableOTDRGraphic {
             get { return ((bool)(this["EnableOTDRGraphic"])); }
             set { this["EnableOTDRGraphic"] = value; }
