@@ -259,6 +259,28 @@ namespace Olm.Tests
             }
         }
 
+        /// <summary>
+        /// Preferences > identification, an identifier with an auto-increment range: bound before the page is on the dialog,
+        /// as the file name page is, the grid heads the identifier with its name and its range with start and stop, and tags
+        /// both columns with the identifier, by which a value typed in the range cell is checked.
+        /// </summary>
+        [Fact]
+        public void IdentificationPreferencesHeadAnIdentifierAndItsRange()
+        {
+            List<PreferenceIdentifiers> identifiers = new List<PreferenceIdentifiers> { new PreferenceIdentifiers { IdentifierName = "OLT", AutoIncrement = true, Start = 5, Stop = 7 } };
+            using (Form form = new Form())
+            using (PreferenceIdentificationView view = new PreferenceIdentificationView())
+            {
+                view.SetPreferenceIdentifiers(new Ralsanex.Olm.Cuif.MvpBase.VariableDataElement<List<PreferenceIdentifiers>>(identifiers, identifiers));
+                form.Controls.Add(view);
+                form.Show();
+
+                DataGridView grid = (DataGridView)view.GetType().GetField("dgridviewPreferenceIdentifier", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                Assert.Equal(new[] { "OLT", "5 - 7" }, grid.Columns.Cast<DataGridViewColumn>().Select(column => column.HeaderText));
+                Assert.Equal(new object[] { "OLT", "OLT" }, grid.Columns.Cast<DataGridViewColumn>().Select(column => column.Tag));
+            }
+        }
+
         [Fact]
         public void RefusedTrialIsNotOfferedAndTheStartGoesOnUntrialled()
         {

@@ -93,6 +93,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             preferenceRangeHeaderSplitter = Properties.Resources.AUTOINCREMENT_RANGE_SPLITTER;
             dgridviewPreferenceIdentifier.Validating += new CancelEventHandler(dgridviewPreferenceIdentifier_Validating);
             dgridviewPreferenceIdentifier.ColumnAdded += new DataGridViewColumnEventHandler(dgridviewPreferenceIdentifier_ColumnAdded);
+            //  Mono's grid makes the bound columns only once it is on a form: give them their headers and tags when they are made
+            dgridviewPreferenceIdentifier.DataBindingComplete += delegate { if (dgridviewPreferenceIdentifier.DataSource != null) applyDataGridViewColumnStyle(); };
             dgridviewPreferenceIdentifier.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(dgridviewPreferenceIdentifier_EditingControlShowing);
             dgridviewPreferenceIdentifier.Leave += new EventHandler(dgridviewPreferenceIdentifier_Leave);
             dgridviewPreferenceIdentifier.CellLeave += new DataGridViewCellEventHandler(dgridviewPreferenceIdentifier_CellLeave);
