@@ -102,7 +102,7 @@ namespace Ralsanex.Compliance.OTDR
 
                     // The removed-by-user event closing a run is still counted, because the
                     // counter was incremented above before this check.
-                    if ((physicalEvent.Status & EventStatus.None) == EventStatus.None)
+                    if ((physicalEvent.Status & EventStatus.RemovedByUser) == EventStatus.RemovedByUser)
                     {
                         userModifyStart = false;
                     }

@@ -295,7 +295,7 @@ namespace Ralsanex.Olm
 			{
 				this.position = info.GetDouble("position");
 				this.type = (LinkElementType)info.GetInt32("type");
-				this.status = (LinkElementStatus)info.GetInt32("status");
+				this.status = (LinkElementStatus)(uint)info.GetInt32("status");
 				this.splitterRatio = info.GetInt32("splitterRatio");
 				this.comment = info.GetString("comment");
 
@@ -337,7 +337,8 @@ namespace Ralsanex.Olm
 			// The keys must match those read by the deserialization constructor; renaming one
 			// breaks reading of existing streams.
 			info.AddValue("position", this.position);
-			// Enums are stored as int so the constructor can read them back with GetInt32.
+			// Enums are stored as int so the constructor can read them back with GetInt32 (the status its low 32 bits, read
+			// back through uint; its in-memory flags stand above them).
 			info.AddValue("type", (int)this.type);
 			info.AddValue("status", (int)this.status);
 			info.AddValue("splitterRatio", this.splitterRatio);

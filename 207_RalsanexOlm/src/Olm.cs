@@ -10,7 +10,7 @@ namespace Ralsanex.Olm
     /// </summary>
     [Flags]
     [DataContract(Name = "OlmLinkElementStatus")]
-    public enum LinkElementStatus
+    public enum LinkElementStatus : long
     {
         [EnumMember]
         None = 0,
@@ -46,7 +46,7 @@ namespace Ralsanex.Olm
         ColocalizedELement = 0x4000,
         // A flag no element holds: the OTDR/OLM model (175) reads it as an element the AXS analysis changed, the OLM
         // renderer (239) as a loss at a reflector.
-        AXS = unchecked((int)0x80000000),
+        AXS = 0x80000000L,
         // Flags the OLM analysis (208) sets and reads.
         DeviceSplitter = 0x8000, Virtual = 0x10000, SelectedForFaultValidation = 0x20000, Switch = 0x40000,
         ValidFiberSection = 0x80000, BypassBackUp = 0x100000, Fail = 0x200000, Fiber = 0x400000, Fault = 0x800000,
@@ -55,6 +55,19 @@ namespace Ralsanex.Olm
         // An end element out of the measured range, which the OLM analysis (208) sets and reads apart from NotOnLink: its
         // loss counts in the link loss, and its link end alone leaves the ORL unmeasured.
         OutOfRange = 0x1000000,
+        // An element the user deleted, which 208's bidirectional analysis carries over and the reporting (167) reads in a
+        // saved file: one of the two bits left in the file's int.
+        Deleted = 0x2000000,
+        // Flags the OLM analysis (208) and the link views set and read in memory: the file keeps the status as an int, so
+        // they stand above its 32 bits (a saved element keeps none of them).
+        AbDisabled = 1L << 32, InitialFiberElementMasked = 1L << 33, IncludeFusionSplice = 1L << 34, IncludeOpticalAmp = 1L << 35,
+        UseInCalculations = 1L << 36, IncludeCrossSpliceLosses = 1L << 37, Wet = 1L << 38, FirstPatchCord = 1L << 39,
+        TestTo0 = 1L << 40, TestTo127 = 1L << 41, LinkEventsSpan = 1L << 42, SplitterRatioNotSpecified = 1L << 43,
+        Calibration = 1L << 44, Hidden = 1L << 45, DirectionBackward = 1L << 46, TestResultsOverride = 1L << 47,
+        GroupStart = 1L << 48, StartLoss = 1L << 49, StopLoss = 1L << 50, GroupLinkElement = 1L << 51,
+        CatchAll = 1L << 52, LinkSpan = 1L << 53, SendBack = 1L << 54, Temporary = 1L << 55,
+        OverFiberSection = 1L << 56, BypassMain = 1L << 57, ShuntSts = 1L << 58, MissingBack = 1L << 59,
+        ClosedSwitchFromTam = 1L << 60, Realign = 1L << 61,
     };
 
     /// <summary>

@@ -314,8 +314,8 @@ namespace Ralsanex.Olm.SignalProcessing
             for (int i = linkElements.Count - 1; i > 0; i--)
             {
                 LinkElementStatus status = linkElements[i].Status;
-                if ((status & LinkElementStatus.None) == LinkElementStatus.None &&
-                    (status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.None)) == 0)
+                if ((status & LinkElementStatus.LinkSpan) == LinkElementStatus.LinkSpan &&
+                    (status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.SendBack)) == 0)
                 {
                     linkElements.RemoveAt(i);
                 }
@@ -687,8 +687,8 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 if (linkLaunchRemoved)
                 {
-                    currentLinkElement.Status &= ~(LinkElementStatus.None | LinkElementStatus.None);
-                    revertLinkElement.Status &= ~(LinkElementStatus.None | LinkElementStatus.None);
+                    currentLinkElement.Status &= ~(LinkElementStatus.LinkSpan | LinkElementStatus.SendBack);
+                    revertLinkElement.Status &= ~(LinkElementStatus.LinkSpan | LinkElementStatus.SendBack);
                 }
 
                 linkLaunchRemoved = linkLaunchRemoved || ((currentLinkElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart);
@@ -858,9 +858,9 @@ namespace Ralsanex.Olm.SignalProcessing
         /// </summary>
         private LinkElementStatus GetBidirectionalLinkElementStatus(LinkElement abLinkElement, LinkElement baLinkElement)
         {
-            LinkElementStatus retVal = (abLinkElement.Status | baLinkElement.Status) & (LinkElementStatus.None | LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd);
+            LinkElementStatus retVal = (abLinkElement.Status | baLinkElement.Status) & (LinkElementStatus.LinkSpan | LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd);
             retVal |= abLinkElement.Status & baLinkElement.Status & (LinkElementStatus.None);
-            retVal |= abLinkElement.Status & (LinkElementStatus.AddedByUser | LinkElementStatus.None);
+            retVal |= abLinkElement.Status & (LinkElementStatus.AddedByUser | LinkElementStatus.Deleted);
 
             return retVal;
         }
@@ -1589,11 +1589,11 @@ namespace Ralsanex.Olm.SignalProcessing
             if (bidirLinkElements.Count > 0)
             {
                 LinkElement lastLinkElement = bidirLinkElements[bidirLinkElements.Count - 1];
-                lastLinkElement.Status |= LinkElementStatus.None;
+                lastLinkElement.Status |= LinkElementStatus.SendBack;
                 if (lastLinkElement.SubLinkElements.Count > 0)
                 {
                     SubLinkElement lastSubLinkElement = lastLinkElement.SubLinkElements[lastLinkElement.SubLinkElements.Count - 1];
-                    lastSubLinkElement.Status = lastSubLinkElement.Status | LinkElementStatus.None;
+                    lastSubLinkElement.Status = lastSubLinkElement.Status | LinkElementStatus.SendBack;
                 }
             }
         }

@@ -275,7 +275,7 @@ namespace Ralsanex.Olm.SignalProcessing
             if ((linkElement.Status & LinkElementStatus.Modified) == 0)
                 return false;
 
-            if ((linkElement.Status & (LinkElementStatus.None | LinkElementStatus.None | LinkElementStatus.None | LinkElementStatus.None)) != 0)
+            if ((linkElement.Status & (LinkElementStatus.StopLoss | LinkElementStatus.StartLoss | LinkElementStatus.Deleted | LinkElementStatus.GroupLinkElement)) != 0)
                     return false;
                 
             return true;
@@ -343,7 +343,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             if (this.measurement.LinkElements[index].SubLinkElements.Count == 1)
                             {
                                 this.measurement.LinkElements[index].Comment = this.measurement.LinkElements[index].SubLinkElements[0].Comment;
-                                this.measurement.LinkElements[index].Status |= (this.measurement.LinkElements[index].SubLinkElements[0].Status & (LinkElementStatus.None | LinkElementStatus.None | LinkElementStatus.None | LinkElementStatus.Modified));
+                                this.measurement.LinkElements[index].Status |= (this.measurement.LinkElements[index].SubLinkElements[0].Status & (LinkElementStatus.StopLoss | LinkElementStatus.StartLoss | LinkElementStatus.CatchAll | LinkElementStatus.Modified));
                                 this.measurement.LinkElements[index].Type = this.measurement.LinkElements[index].SubLinkElements[0].Type;
                                 this.measurement.LinkElements[index].CustomElementName = this.measurement.LinkElements[index].SubLinkElements[0].CustomElementName;
                                 
@@ -663,12 +663,12 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // Loss markers cannot become dry connectors. Catch-all elements cannot get a new
             // element before them, and a CATCH_ALL type gets plain changes only.
-            if ((linkElement.Status & (LinkElementStatus.None | LinkElementStatus.None)) != 0)
+            if ((linkElement.Status & (LinkElementStatus.StopLoss | LinkElementStatus.StartLoss)) != 0)
             {
                 allowType2 = false;
             }
 
-            if ((linkElement.Status & LinkElementStatus.None) != 0)
+            if ((linkElement.Status & LinkElementStatus.CatchAll) != 0)
             {
                 allowBefore = false;
             }
@@ -1195,12 +1195,12 @@ namespace Ralsanex.Olm.SignalProcessing
                         // element and ends at the first StartLoss element. The StopLoss element
                         // itself is counted if it is a dry connector, and the StartLoss element
                         // never is.
-                        if ((linkElement.Status & LinkElementStatus.None) != 0)
+                        if ((linkElement.Status & LinkElementStatus.StopLoss) != 0)
                         {
                             startLoss = true;
                         }
 
-                        if ((linkElement.Status & LinkElementStatus.None) != 0)
+                        if ((linkElement.Status & LinkElementStatus.StartLoss) != 0)
                         {
                             break;
                         }

@@ -850,7 +850,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         subLinkElementToChangeCandidate.TwoByNSplitter = newSubLinkElementToInsert.TwoByNSplitter;
                         // Only the shunt, user-added and device-splitter flags are carried over.
                         // Other analysis flags are not.
-                        subLinkElementToChangeCandidate.Status |= (newSubLinkElementToInsert.Status & (LinkElementStatus.None | LinkElementStatus.AddedByUser | LinkElementStatus.DeviceSplitter));
+                        subLinkElementToChangeCandidate.Status |= (newSubLinkElementToInsert.Status & (LinkElementStatus.ShuntSts | LinkElementStatus.AddedByUser | LinkElementStatus.DeviceSplitter));
                         // The physical events are shared by reference with the chosen candidate,
                         // not copied.
                         subLinkElementToChangeCandidate.PhysicalEvents = newSubLinkElementToInsert.PhysicalEvents;
@@ -950,7 +950,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         subLinkElementSplit.CustomElementName = newSubLinkElementToInsert.CustomElementName;
                         subLinkElementSplit.SplitterRatio = newSubLinkElementToInsert.SplitterRatio;
                         subLinkElementSplit.TwoByNSplitter = newSubLinkElementToInsert.TwoByNSplitter;
-                        subLinkElementSplit.Status |= (newSubLinkElementToInsert.Status & (LinkElementStatus.None | LinkElementStatus.AddedByUser | LinkElementStatus.DeviceSplitter));
+                        subLinkElementSplit.Status |= (newSubLinkElementToInsert.Status & (LinkElementStatus.ShuntSts | LinkElementStatus.AddedByUser | LinkElementStatus.DeviceSplitter));
                         subLinkElementSplit.PhysicalEvents = newSubLinkElementToInsert.PhysicalEvents;
                         // This uses the same position test as above, so the order of adding
                         // matches the branch that prepared the fiber sections.
@@ -1164,7 +1164,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         this.measurement.LoopbackExtract = false;
 
                         // Foward and backward with direction (but never a loopback), call ReverseDirection method to perform the reverse of a traces list.
-                        if ((LinkElementCollectionTools.GetLinkStartElement(this.measurement.LinkElements).LinkElement.Status & LinkElementStatus.None) != 0)
+                        if ((LinkElementCollectionTools.GetLinkStartElement(this.measurement.LinkElements).LinkElement.Status & LinkElementStatus.DirectionBackward) != 0)
                         {
                             OlmAnalysis.ReverseDirection(this.measurement);
                         }
@@ -1323,7 +1323,7 @@ namespace Ralsanex.Olm.SignalProcessing
             }
 
             // not allowed if element is link start, link end, hidden or backward
-            if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.None | LinkElementStatus.None)) != 0)
+            if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.Hidden | LinkElementStatus.DirectionBackward)) != 0)
             {
                 return false;
             }
@@ -2661,8 +2661,8 @@ namespace Ralsanex.Olm.SignalProcessing
             if ((linkElement.Status & LinkElementStatus.LinkStart) != 0 ||
                  (linkElement.Status & LinkElementStatus.LinkEnd) != 0 ||
                  (linkElement.Status & LinkElementStatus.OutOfRange) != 0 ||
-                 (linkElement.Status & LinkElementStatus.None) != 0 ||
-                 (linkElement.Status & LinkElementStatus.None) != 0)
+                 (linkElement.Status & LinkElementStatus.Hidden) != 0 ||
+                 (linkElement.Status & LinkElementStatus.DirectionBackward) != 0)
             {
                 return false;
             }
@@ -3122,7 +3122,7 @@ namespace Ralsanex.Olm.SignalProcessing
             if (((linkToVerify.Status & LinkElementStatus.LinkEnd) != 0) ||
                 ((linkToVerify.Status & LinkElementStatus.LinkStart) != 0) ||
                 ((linkToVerify.Status & LinkElementStatus.OutOfRange) != 0) ||
-                ((linkToVerify.Status & LinkElementStatus.None) != 0) ||
+                ((linkToVerify.Status & LinkElementStatus.ShuntSts) != 0) ||
                 ((linkToVerify.Status & LinkElementStatus.AddedByUser) != 0))
             {
                 return false;

@@ -90,7 +90,7 @@ namespace Ralsanex.Olm.SignalProcessing
         LinkElement linkElement = linkElements[iLinkElement];
         // Elements disabled in the A-to-B direction, end-of-link and reference connector elements
         // are never examined.
-        bool disableMacroBend = (linkElement.Status & LinkElementStatus.None) == LinkElementStatus.None;
+        bool disableMacroBend = (linkElement.Status & LinkElementStatus.AbDisabled) == LinkElementStatus.AbDisabled;
         if (disableMacroBend || linkElement.Type == LinkElementType.EndOfLink || linkElement.Type == LinkElementType.ConnectorReference)
         {
           continue;
@@ -339,14 +339,14 @@ namespace Ralsanex.Olm.SignalProcessing
     /// </summary>
     private static void InsertMacroBendSubElement(BaseLinkElement baseElement, LinkElement groupElement)
     {
-      bool isInitialFiberElementMasked = (baseElement.Status & LinkElementStatus.None) == LinkElementStatus.None;
+      bool isInitialFiberElementMasked = (baseElement.Status & LinkElementStatus.InitialFiberElementMasked) == LinkElementStatus.InitialFiberElementMasked;
       SubLinkElement macroBendSubElement = new SubLinkElement(baseElement);
       macroBendSubElement.Type = LinkElementType.Macrobend;
       macroBendSubElement.Status = LinkElementStatus.AddedForMacrobend;
       // UseInCalculations is inherited only when the initial fiber is not masked.
       if (!isInitialFiberElementMasked)
       {
-        macroBendSubElement.Status |= baseElement.Status & LinkElementStatus.None;
+        macroBendSubElement.Status |= baseElement.Status & LinkElementStatus.UseInCalculations;
       }
       macroBendSubElement.SplitterRatio = 0;
       macroBendSubElement.TwoByNSplitter = false;
@@ -376,10 +376,10 @@ namespace Ralsanex.Olm.SignalProcessing
       {
         groupElement.SubLinkElements.Insert(fiberIndex, macroBendSubElement);
         ClearElementSections(fiberSubElement);
-        if ((fiberSubElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
+        if ((fiberSubElement.Status & LinkElementStatus.IncludeFusionSplice) == LinkElementStatus.IncludeFusionSplice)
         {
-          macroBendSubElement.Status |= LinkElementStatus.None;
-          fiberSubElement.Status &= ~LinkElementStatus.None;
+          macroBendSubElement.Status |= LinkElementStatus.IncludeFusionSplice;
+          fiberSubElement.Status &= ~LinkElementStatus.IncludeFusionSplice;
         }
       }
       else
@@ -393,17 +393,17 @@ namespace Ralsanex.Olm.SignalProcessing
         {
           groupElement.SubLinkElements.Add(macroBendSubElement);
         }
-        if ((fiberSubElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
+        if ((fiberSubElement.Status & LinkElementStatus.IncludeOpticalAmp) == LinkElementStatus.IncludeOpticalAmp)
         {
-          macroBendSubElement.Status |= LinkElementStatus.None;
+          macroBendSubElement.Status |= LinkElementStatus.IncludeOpticalAmp;
           // The fiber gives up UseInCalculations along with the amplifier flag, so the loss is
           // counted once, on the macrobend.
-          fiberSubElement.Status &= ~(LinkElementStatus.None | LinkElementStatus.None);
+          fiberSubElement.Status &= ~(LinkElementStatus.IncludeOpticalAmp | LinkElementStatus.UseInCalculations);
         }
-        if ((fiberSubElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
+        if ((fiberSubElement.Status & LinkElementStatus.IncludeCrossSpliceLosses) == LinkElementStatus.IncludeCrossSpliceLosses)
         {
-          macroBendSubElement.Status |= LinkElementStatus.None;
-          fiberSubElement.Status &= ~LinkElementStatus.None;
+          macroBendSubElement.Status |= LinkElementStatus.IncludeCrossSpliceLosses;
+          fiberSubElement.Status &= ~LinkElementStatus.IncludeCrossSpliceLosses;
         }
       }
     }

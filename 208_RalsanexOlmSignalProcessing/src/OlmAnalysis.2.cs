@@ -78,7 +78,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
         // The distance below is counted from the last wet element seen, or from position 0 if none
         // is wet yet.
-        if ((baseLinkElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
+        if ((baseLinkElement.Status & LinkElementStatus.Wet) == LinkElementStatus.Wet)
         {
           previousWaterPosition = baseLinkElement.Position;
         }
@@ -182,7 +182,7 @@ namespace Ralsanex.Olm.SignalProcessing
             bool keepSubSplitter = olmMeasurement.SequenceType.CompareTo("PonLastMileStep") == 0 && sub.Type == Olm.LinkElementType.Splitter;
             // Wet sub-elements, the chosen splitter sub-element and OTDR connectors stay visible;
             // every other sub-element is hidden.
-            if (sub != splitterGroup.LinkElement && (sub.Status & LinkElementStatus.None) == 0 && !keepSubSplitter && !IsOtdrConnector(sub))
+            if (sub != splitterGroup.LinkElement && (sub.Status & LinkElementStatus.Wet) == 0 && !keepSubSplitter && !IsOtdrConnector(sub))
               sub.Hidden = true;
           }
         }
@@ -668,7 +668,7 @@ namespace Ralsanex.Olm.SignalProcessing
               }
             }
           }
-          if (!endLossProcessed && (endElement.Status & LinkElementStatus.OutOfRange) == LinkElementStatus.OutOfRange && (endElement.Status & LinkElementStatus.None) == LinkElementStatus.None
+          if (!endLossProcessed && (endElement.Status & LinkElementStatus.OutOfRange) == LinkElementStatus.OutOfRange && (endElement.Status & LinkElementStatus.Wet) == LinkElementStatus.Wet
             && (endElement.Status & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
           {
             // last event in sewage is under noise level => link loss cannot be computed.
@@ -732,7 +732,7 @@ namespace Ralsanex.Olm.SignalProcessing
       foreach (LinkElement element in olmMeasurement.LinkElements)
       {
         double tolerance = GetLoosePositionTolerance(element, false);
-        if ((element.Status & LinkElementStatus.None) != 0)
+        if ((element.Status & LinkElementStatus.Wet) != 0)
         {
           beforeServiceEvent = element;
         }

@@ -57,7 +57,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
 			foreach (LinkElement linkElement in linkElements)
 			{
-				if ((linkElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
+				if ((linkElement.Status & LinkElementStatus.FirstPatchCord) == LinkElementStatus.FirstPatchCord)
 				{
 					lastPatchCord = linkElement;
 				}

@@ -505,7 +505,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     // status, are then folded into it or removed.
                     int subLinkElementIndex = 0;
                     bool switchFound = false;
-                    LinkElementStatus notAllowedStatus = LinkElementStatus.StartOfFiber | LinkElementStatus.EndOfFiber | LinkElementStatus.InternalEvent | LinkElementStatus.None | LinkElementStatus.None;
+                    LinkElementStatus notAllowedStatus = LinkElementStatus.StartOfFiber | LinkElementStatus.EndOfFiber | LinkElementStatus.InternalEvent | LinkElementStatus.TestTo0 | LinkElementStatus.TestTo127;
                     while (subLinkElementIndex < measuredSwitchElement.SubLinkElements.Count)
                     {
                         SubLinkElement subIndexed = (SubLinkElement)measuredSwitchElement.SubLinkElements[subLinkElementIndex];
@@ -585,7 +585,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             for (int subElementIndex = startSubIndex; subElementIndex < element.SubLinkElements.Count; subElementIndex++)
             {
-                if ((((SubLinkElement)element.SubLinkElements[subElementIndex]).Status & (LinkElementStatus.StartOfFiber | LinkElementStatus.EndOfFiber | LinkElementStatus.InternalEvent | LinkElementStatus.None | LinkElementStatus.None)) == 0)
+                if ((((SubLinkElement)element.SubLinkElements[subElementIndex]).Status & (LinkElementStatus.StartOfFiber | LinkElementStatus.EndOfFiber | LinkElementStatus.InternalEvent | LinkElementStatus.TestTo0 | LinkElementStatus.TestTo127)) == 0)
                     element.SubLinkElements[subElementIndex].Hidden = true;
             }
         }

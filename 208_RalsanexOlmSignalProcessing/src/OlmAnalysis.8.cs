@@ -1073,7 +1073,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             if ((eventStatus & EventStatus.InFiberSpan) == EventStatus.InFiberSpan)
             {
-                elementStatus |= LinkElementStatus.None;
+                elementStatus |= LinkElementStatus.LinkEventsSpan;
             }
 
             if ((eventStatus & EventStatus.InLaunchCordSpan) == EventStatus.InLaunchCordSpan)
@@ -1093,7 +1093,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             EventStatus eventStatus = EventStatus.None;
 
-            if ((elementStatus & LinkElementStatus.None) == LinkElementStatus.None)
+            if ((elementStatus & LinkElementStatus.LinkEventsSpan) == LinkElementStatus.LinkEventsSpan)
             {
                 eventStatus |= EventStatus.InFiberSpan;
             }

@@ -500,7 +500,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 sb.AppendFormat("{0}LE", separator);
                 separator = "/";
             }
-            if ((linkElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
+            if ((linkElement.Status & LinkElementStatus.MissingBack) == LinkElementStatus.MissingBack)
             {
                 sb.AppendFormat("{0}MBD", separator);
                 separator = "/";

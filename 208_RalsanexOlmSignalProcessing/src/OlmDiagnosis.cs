@@ -1976,7 +1976,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                   // The calibration bit is cleared from those sub-elements so later checks treat
                   // them as link elements.
-                  sub.Status &= ~LinkElementStatus.None;
+                  sub.Status &= ~LinkElementStatus.Calibration;
                   if (((sub.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd) &&
                         (element.SubLinkElements.IndexOf(sub) != element.SubLinkElements.Count - 1))
                   {
@@ -2921,7 +2921,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             if(element.Type == LinkElementType.Splitter)
             {
-                if (0 == (element.Status & LinkElementStatus.None))
+                if (0 == (element.Status & LinkElementStatus.SplitterRatioNotSpecified))
                 {
                     AddLinkReportToElement(element, new SplitterRatioNotSpecifiedLinkReport());
                 }
@@ -2936,7 +2936,7 @@ namespace Ralsanex.Olm.SignalProcessing
         /// </summary>
         internal static void CheckDynamicRange(LinkElement element, bool isLineMeasurement)
         {
-            if(0 == (element.Status & LinkElementStatus.None) && element.Type != LinkElementType.OtdrComFault)
+            if(0 == (element.Status & LinkElementStatus.Calibration) && element.Type != LinkElementType.OtdrComFault)
             {
                 foreach(OlmPhysicalEvent physicalEvent in element.PhysicalEvents)
                 {
@@ -2960,7 +2960,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             }
                         }
                         LinkReport report = null;
-                        if (OlmAnalysis.IsSplitterType(element) && ((element.Status & LinkElementStatus.None) == LinkElementStatus.None))
+                        if (OlmAnalysis.IsSplitterType(element) && ((element.Status & LinkElementStatus.SplitterRatioNotSpecified) == LinkElementStatus.SplitterRatioNotSpecified))
                         {
                             double maximumSplitterThreshold = TemplateMatching.GetSplitterDetectionMinLoss(element, isLineMeasurement);
                             if (physicalEvent.PhysicalEvent.Loss < maximumSplitterThreshold)
@@ -3037,7 +3037,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 LinkElement linkElement = olmMeasurement.LinkElements[i];
                 
-                if((linkElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
+                if((linkElement.Status & LinkElementStatus.Calibration) == LinkElementStatus.Calibration)
                     continue; 
                 
                 for(int j = linkElement.SubLinkElements.Count - 1; j >= 0; j--)
@@ -3137,7 +3137,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 LinkElement linkElement = olmMeasurement.LinkElements[i];
                 
-                if((linkElement.Status & LinkElementStatus.None) == LinkElementStatus.None
+                if((linkElement.Status & LinkElementStatus.Calibration) == LinkElementStatus.Calibration
                     && ((linkElement.Status & LinkElementStatus.LinkEnd) != LinkElementStatus.LinkEnd))
                     continue; 
 

@@ -388,7 +388,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (expectedElements[rank].SplitterRatio > 0)
                 {
                     matchedElement.linkElement.SplitterRatio = expectedElements[rank].SplitterRatio;
-                    matchedElement.linkElement.Status |= LinkElementStatus.None;
+                    matchedElement.linkElement.Status |= LinkElementStatus.TestResultsOverride;
                 }
                 else
                 {
@@ -403,7 +403,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         matchedElement.linkElement.SplitterRatio = GetSplitterRatio(loss.value);
                     }
 
-                    matchedElement.linkElement.Status &= ~LinkElementStatus.None;
+                    matchedElement.linkElement.Status &= ~LinkElementStatus.TestResultsOverride;
                 }
 
                 // A splitter matched at the link end takes over the end. End status and the end
@@ -471,9 +471,9 @@ namespace Ralsanex.Olm.SignalProcessing
                     SubLinkElement secondSub = connectorPair.GroupElement.SubLinkElements[1];
                     secondSub.Type = connectorPair.LinkElement.Type;
                     secondSub.SplitterRatio = connectorSub.SplitterRatio;
-                    if ((connectorSub.Status & LinkElementStatus.None) == LinkElementStatus.None)
+                    if ((connectorSub.Status & LinkElementStatus.TestResultsOverride) == LinkElementStatus.TestResultsOverride)
                     {
-                        secondSub.Status |= LinkElementStatus.None;
+                        secondSub.Status |= LinkElementStatus.TestResultsOverride;
                     }
                     secondSub.TwoByNSplitter = connectorSub.TwoByNSplitter;
                     secondSub.Ratio = connectorSub.Ratio;
@@ -486,7 +486,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 connectorSub.Type = LinkElementType.End;
                 connectorSub.SplitterRatio = 0;
-                connectorSub.Status &= ~LinkElementStatus.None;
+                connectorSub.Status &= ~LinkElementStatus.TestResultsOverride;
                 connectorSub.TwoByNSplitter = false;
                 connectorSub.TypicalLoss = double.NaN;
                 connectorSub.ID = string.Empty;
@@ -606,9 +606,9 @@ namespace Ralsanex.Olm.SignalProcessing
                     {
                         SubLinkElement startSub = new SubLinkElement(groupElement);
                         startSub.Status &= ~LinkElementStatus.LinkStart;
-                        startSub.Status |= LinkElementStatus.None;
+                        startSub.Status |= LinkElementStatus.GroupStart;
 
-                        groupElement.Status |= LinkElementStatus.None;
+                        groupElement.Status |= LinkElementStatus.GroupStart;
                         groupElement.SubLinkElements.Add(startSub);
                     }
 
@@ -667,11 +667,11 @@ namespace Ralsanex.Olm.SignalProcessing
                     groupElement.SubLinkElements[groupElement.SubLinkElements.Count - 1].Status |= LinkElementStatus.LinkEnd;
                     groupElement.SubLinkElements[0].Status &= ~LinkElementStatus.LinkEnd;
 
-                    if ((groupElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
+                    if ((groupElement.Status & LinkElementStatus.GroupStart) == LinkElementStatus.GroupStart)
                     {
                         // start at start
-                        groupElement.SubLinkElements[groupElement.SubLinkElements.Count - 1].Status |= LinkElementStatus.None;
-                        groupElement.SubLinkElements[0].Status &= ~LinkElementStatus.None;
+                        groupElement.SubLinkElements[groupElement.SubLinkElements.Count - 1].Status |= LinkElementStatus.GroupStart;
+                        groupElement.SubLinkElements[0].Status &= ~LinkElementStatus.GroupStart;
                     }
 
                     if (hasConnector)

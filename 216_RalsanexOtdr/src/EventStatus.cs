@@ -90,5 +90,9 @@ namespace Ralsanex.Otdr
         // Flags the other parts read and no analysis of the tree sets: one bit for all, which no event holds, so each reads as
         // unset (`HasFlag`, `(status & X) == X`) and clearing it keeps the status.
         [EnumMember] HasLaunchLevelProblem = 1L << 57,
+        // The event the user removed, which closes a run of modified events (149's compliance count), and an empty event,
+        // which 174's characterization report counts as added by the user: read apart, set by no analysis of the tree.
+        [EnumMember] RemovedByUser = 1L << 62,
+        [EnumMember] Empty = unchecked((long)0x8000000000000000UL),
     }
 }

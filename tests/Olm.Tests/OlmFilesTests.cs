@@ -71,6 +71,25 @@ namespace Olm.Tests
             Assert.IsAssignableFrom<ModuleInformation>(traces[1].UnitA);
         }
 
+        /// <summary>
+        /// A saved element keeps the status flags of the file's 32 bits (the link end, the user's deletion) and none of the
+        /// analysis' in-memory flags above them, and reads none set that it did not hold.
+        /// </summary>
+        [Fact]
+        public void SavedElementKeepsItsStoredStatusFlagsAndNoInMemoryOnes()
+        {
+            OlmData data = OlmStorage.Load(LinkFile);
+            LinkElement end = data.OlmMeasures[0].LinkElements[data.OlmMeasures[0].LinkElements.Count - 1];
+            end.Status = LinkElementStatus.LinkEnd | LinkElementStatus.Deleted | LinkElementStatus.SendBack;
+            string file = Path.Combine(Path.GetTempPath(), "OlmFilesTestsStatus.iolm");
+
+            OlmStorage.Save(data, file, true);
+
+            LinkElementCollection elements = OlmStorage.Load(file).OlmMeasures[0].LinkElements;
+            File.Delete(file);
+            Assert.Equal(LinkElementStatus.LinkEnd | LinkElementStatus.Deleted, elements[elements.Count - 1].Status);
+        }
+
         [Fact]
         public void ReportPacksTheFieldsTheLinkViewAndTheOtdrGraph()
         {

@@ -119,6 +119,35 @@ namespace Olm.Tests
         }
 
         /// <summary>
+        /// Start on a link whose splice at 350 m loses 0.20 dB at 1310 nm and 1.30 dB at 1550 nm, measured at both with
+        /// macrobend testing on (the setup's default): the element loses far more at the longer wavelength, so it is typed a
+        /// macrobend (208 skipped every element while a flag nothing sets, its macrobend test disabled, read as set).
+        /// </summary>
+        [Fact]
+        public void AnElementLosingFarMoreAtTheLongerWavelengthIsTypedAMacrobend()
+        {
+            OlmMeasurement measurement = OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "simulated-link.iolm")).OlmMeasures[0];
+            LinkElement splice = measurement.LinkElements[0];
+            splice.Position = 350;
+            foreach (OlmPhysicalEvent physicalEvent in splice.PhysicalEvents)
+            {
+                physicalEvent.PhysicalEvent.Position = 350;
+                physicalEvent.PhysicalEvent.Loss = physicalEvent.Wavelength > 1.4e-6 ? 1.30 : 0.20;
+            }
+            using (OlmInstrument instrument = new OlmInstrument("simulator:FTB-730", null, null))
+            {
+                AcquisitionCompletedEventArgs completed = null;
+                ManualResetEvent done = new ManualResetEvent(false);
+                instrument.AcquisitionCompleted += (sender, e) => { completed = e; done.Set(); };
+                instrument.StartAcquisition(measurement);
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(300)));
+                Assert.False(completed.Aborted);
+                LinkElement element = instrument.Measurement.LinkElements.Cast<LinkElement>().Single(e => Math.Abs(e.Position - 350) < 15);
+                Assert.Equal(LinkElementType.Macrobend, element.Type);
+            }
+        }
+
+        /// <summary>
         /// Tc measure... on a test configuration holding a 1000 m cord with a reflective end, as the fiber calibration dialog
         /// starts it: the simulated module measures the cord and the calibration gives its length with no report (the Fresnel
         /// stage measured at 20 us saw no end within its range, so the cord's end was out of range; the launch calibration kept

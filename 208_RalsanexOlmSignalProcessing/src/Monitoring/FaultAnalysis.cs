@@ -3317,7 +3317,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             // the end of loss monitoring becomes a positionless fault from there
                             // to its position.
                             bool isRtn = (reflectanceFault.LinkElement != null && (reflectanceFault.LinkElement.Status & LinkElementStatus.Fail) == LinkElementStatus.Fail) ||
-                                         ((reflectanceFault.LinkElement.Status & LinkElementStatus.None) == LinkElementStatus.None);
+                                         ((reflectanceFault.LinkElement.Status & LinkElementStatus.Realign) == LinkElementStatus.Realign);
                             isRtn = isRtn || (reflectanceFault.Position + reflectanceFault.LinkElement.PhysicalEvents[0].PositionTolerance >= this.endOfLossMonitoring - this.endOfLossMonitoringTolerance);
 
                             if (isRtn)

@@ -2684,7 +2684,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             for (int i = (olmMeasure.LinkElements.Count - 1); i >= 0; i--)
             {
                 bool isSwitchWithoutTam = ((olmMeasure.LinkElements[i].Type & LinkElementType.Switch) == LinkElementType.Switch);
-                bool isSwitchWithTam = ((olmMeasure.LinkElements[i].Status & LinkElementStatus.None) == LinkElementStatus.None);
+                bool isSwitchWithTam = ((olmMeasure.LinkElements[i].Status & LinkElementStatus.ClosedSwitchFromTam) == LinkElementStatus.ClosedSwitchFromTam);
 
                 if (isSwitchWithTam | isSwitchWithoutTam)
                 {

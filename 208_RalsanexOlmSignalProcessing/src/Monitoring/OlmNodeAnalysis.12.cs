@@ -680,11 +680,11 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         insertedSubLinkElement.Status |= LinkElementStatus.BypassBackUp;
                     }
                     //Fix the status of the following event
-                    if ((tempEvent.SubLinkElements[selectedSubIndex].Status & LinkElementStatus.None) == LinkElementStatus.None)
+                    if ((tempEvent.SubLinkElements[selectedSubIndex].Status & LinkElementStatus.BypassMain) == LinkElementStatus.BypassMain)
                     {
                         var status = tempEvent.SubLinkElements[selectedSubIndex];
-                        status.Status &= ~LinkElementStatus.None;
-                        insertedSubLinkElement.Status |= LinkElementStatus.None;
+                        status.Status &= ~LinkElementStatus.BypassMain;
+                        insertedSubLinkElement.Status |= LinkElementStatus.BypassMain;
                     }
                 }
                 designatedBaseLinkElement = insertedSubLinkElement;
@@ -811,7 +811,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                 if ((lastVisitedLinkElement.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel ||
                     (lastVisitedLinkElement.Status & LinkElementStatus.BypassBackUp) == LinkElementStatus.BypassBackUp ||
-                    (lastVisitedLinkElement.Status & LinkElementStatus.None) == LinkElementStatus.None ||
+                    (lastVisitedLinkElement.Status & LinkElementStatus.BypassMain) == LinkElementStatus.BypassMain ||
                     lastVisitedLinkElement.Type == LinkElementType.OpenEnd)
                 {
                     var referenceEvent = lastVisitedLinkElement.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent;

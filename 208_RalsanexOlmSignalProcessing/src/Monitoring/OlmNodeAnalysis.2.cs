@@ -98,7 +98,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				{
 					// Leftover Temporary flags from an earlier pass would make old elements look
 					// new during matching.
-					e.Status &= ~LinkElementStatus.None;
+					e.Status &= ~LinkElementStatus.Temporary;
 				}
 			}
 			
@@ -341,7 +341,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     {
                         // Temporary baseline elements lose their LinkStart, LinkEnd and Tam flags,
                         // so they cannot act as link boundaries.
-                        if ((element.Status & LinkElementStatus.None) == LinkElementStatus.None)
+                        if ((element.Status & LinkElementStatus.Temporary) == LinkElementStatus.Temporary)
                         {
                             element.Status &= ~LinkElementStatus.LinkStart;
                             element.Status &= ~LinkElementStatus.LinkEnd;
@@ -361,7 +361,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				{
 					foreach (LinkElement element in measure.LinkElements)
 					{
-						element.Status &= ~LinkElementStatus.None;
+						element.Status &= ~LinkElementStatus.Temporary;
 					}
 
 					// In the Recover path, reference reflectors with an ID and installer-inserted
@@ -756,7 +756,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				{
 					OlmPhysicalEvent vEvent = vBase.PhysicalEvents.FindByWavelength(wavelength);
 					LinkElementPair pairG5Element = inputNulling.LinkElements.GetElementById(vBase.ID);
-					if (pairG5Element.LinkElement != null && vBase.Hrd == null && (vBase.Status & LinkElementStatus.None) == LinkElementStatus.None)
+					if (pairG5Element.LinkElement != null && vBase.Hrd == null && (vBase.Status & LinkElementStatus.Temporary) == LinkElementStatus.Temporary)
 					{
 						idsOfNewF1EventG5.Add(pairG5Element.LinkElement.ID);
 					}

@@ -136,7 +136,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                         // Accumulated with OR over all sub-elements, so one over-fibre-section
                         // sub-element is enough to raise the flag.
-                        qualityIssueDetectedForSectionLoss |= ((subElement.Status & LinkElementStatus.None) == LinkElementStatus.None) && (element.Hrd == null);
+                        qualityIssueDetectedForSectionLoss |= ((subElement.Status & LinkElementStatus.OverFiberSection) == LinkElementStatus.OverFiberSection) && (element.Hrd == null);
 
                         if ((baseSubElementEvent.MultiPulseData != null) && (baseSubElementEvent.MultiPulseData.NextRbs != null) &&
                             (baseSubElementEvent.MultiPulseData.NextRbs.IsEcho == false))
@@ -190,7 +190,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                         // The parts group as (over fibre section and no hrd) OR bulkhead cross
                         // connect.
-                        qualityIssueDetectedForDlcvLoss = ((element.Status & LinkElementStatus.None) == LinkElementStatus.None) && (element.Hrd == null) || (element.Type == LinkElementType.Connector);
+                        qualityIssueDetectedForDlcvLoss = ((element.Status & LinkElementStatus.OverFiberSection) == LinkElementStatus.OverFiberSection) && (element.Hrd == null) || (element.Type == LinkElementType.Connector);
 
                         // Check for quality issue over a cable delimiter, very handy to figure out of poor events are well positioned
                         if ((evt.MultiPulseData != null) && (evt.MultiPulseData.NextRbs != null) && (evt.MultiPulseData.NextRbs.IsEcho == false))
@@ -433,7 +433,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                     // Find out the pre hrd and post hrd elements
                     LinkElementPair equipmentElemLinkPair = LinkElementCollectionTools.GetElementByType(measure.LinkElements, LinkElementType.TestEquipment);
-                    LinkElementPair receiveEndElemLinkPair = LinkElementCollectionTools.GetElementByStatus(baselineElements, LinkElementStatus.None);
+                    LinkElementPair receiveEndElemLinkPair = LinkElementCollectionTools.GetElementByStatus(baselineElements, LinkElementStatus.OverFiberSection);
                     // Special mode only when the measure has no TestEquipment element and a baseline
                     // match lies over a fibre section; reflectance is then recomputed against the
                     // injection level.

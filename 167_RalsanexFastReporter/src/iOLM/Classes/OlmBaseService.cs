@@ -62,7 +62,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                                     }
                                 }
                             }
-                            else if ((subLinkElementData.Status & LinkElementStatus.None) != LinkElementStatus.None)
+                            else if ((subLinkElementData.Status & LinkElementStatus.Deleted) != LinkElementStatus.Deleted)
                             {
                                 for (int indexSubElePhyEvent = 0, count = subLinkElementData.PhysicalEvents.Count; indexSubElePhyEvent < count; indexSubElePhyEvent++)
                                 {

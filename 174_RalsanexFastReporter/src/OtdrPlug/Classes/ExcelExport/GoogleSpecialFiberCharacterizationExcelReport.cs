@@ -1304,7 +1304,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
 
             // Events flagged as user events or empty are reported as added by the user, even when
             // Changed is false.
-            if ((physicalEvent.Status & EventStatus.Added) == EventStatus.Added || (physicalEvent.Status & EventStatus.None) == EventStatus.None)
+            if ((physicalEvent.Status & EventStatus.Added) == EventStatus.Added || (physicalEvent.Status & EventStatus.Empty) == EventStatus.Empty)
             {
                 if (!addedByUser)
                 {

@@ -386,7 +386,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                     {
                         // Intermediate elements, and elements flagged as connector at both ends,
                         // are placed by position and by which ends have already been seen.
-                        if ((actualStatus & LinkElementStatus.None) == LinkElementStatus.None ||
+                        if ((actualStatus & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) == 0 ||
                             (actualStatus & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) ==
                             (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd))
                         {
