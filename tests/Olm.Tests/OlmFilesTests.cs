@@ -1,12 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using Moq;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Olm;
 using Ralsanex.Olm.Cuif.ApplicationLayer;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Model;
+using Ralsanex.Olm.Cuif.ApplicationLayer.Presenter;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Reports;
+using Ralsanex.Olm.Cuif.ApplicationLayer.View;
+using Ralsanex.Olm.SignalProcessing;
+using Ralsanex.Olm.UI.LinkView;
 using Ralsanex.Otdr;
 using Xunit;
 
@@ -88,6 +94,41 @@ namespace Olm.Tests
             LinkElementCollection elements = OlmStorage.Load(file).OlmMeasures[0].LinkElements;
             File.Delete(file);
             Assert.Equal(LinkElementStatus.LinkEnd | LinkElementStatus.Deleted, elements[elements.Count - 1].Status);
+        }
+
+        /// <summary>
+        /// Tc element on a splice failing its limit (the link's splice under SimulatedLink's 0.300 dB), its type list's
+        /// "unknown" picked: the page asks for the candidate 208 offers as an unknown element, which is one the list shows
+        /// (its Unknown entries are the groups that hide an element, which the list leaves out); applied as the presenter
+        /// applies it, the splice is retyped in place, and the saved file holds that element and passes, as the view shows.
+        /// </summary>
+        [Fact]
+        public void PickingUnknownForAFailingSpliceRetypesItInPlaceAndTheLinkPasses()
+        {
+            OlmData data = OlmStorage.Load(LinkFile);
+            OlmMeasurement measurement = data.OlmMeasures[0];
+            measurement.Thresholds = OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "simulated-link.iolm")).OlmMeasures[0].Thresholds;
+            LinkElementType picked = LinkElementType.Unknown;
+            Mock<IMvpPresenterLinkView> presenter = new Mock<IMvpPresenterLinkView>();
+            presenter.Setup(p => p.ChangeElementType(It.IsAny<Ralsanex.FastReporter.LinkViewData.Interfaces.IElement>(), It.IsAny<LinkElementType>(), It.IsAny<int>()))
+                .Callback<Ralsanex.FastReporter.LinkViewData.Interfaces.IElement, LinkElementType, int>((element, type, ratio) => picked = type);
+            using (LinkViewPage page = new LinkViewPage { linkView = new LinkView() })
+            {
+                typeof(LinkViewPage).GetField("presenter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, presenter.Object);
+                page.ChangeElement(new Ralsanex.Olm.Cuif.MvpBase.VariableDataElement<string>(Ralsanex.Olm.Cuif.ApplicationLayer.Properties.Resources.SC_UNKNOWN, string.Empty));
+            }
+
+            LinkAnalysis analysis = new LinkAnalysis(measurement);
+            LinkElement change = analysis.GetAllowedLinkElementChanges(measurement.LinkElements[1]).Cast<LinkElement>().First(candidate => candidate.Type == picked);
+            analysis.ChangeLinkElement(measurement.LinkElements[1], change);
+            string file = Path.Combine(Path.GetTempPath(), "OlmFilesTestsRetyped.iolm");
+            OlmStorage.Save(data, file, true);
+            OlmMeasurement saved = OlmStorage.Load(file).OlmMeasures[0];
+            File.Delete(file);
+
+            Assert.Equal(0, saved.LinkElements[1].SubLinkElements.Count);
+            Assert.Equal(LinkElementType.UndefinedCandidate, saved.LinkElements[1].Type);
+            Assert.Equal(Ralsanex.Kernos.MeasureState.WellPerformed, new ThresholdsValidator(saved.Thresholds, double.NaN, saved).Validate(saved));
         }
 
         [Fact]

@@ -333,7 +333,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             }
             else if (ELEMENT == Properties.Resources.SC_UNKNOWN)
             {
-                type = LinkElementType.Unknown;
+                // 208 offers an unknown element as an undefined candidate; its Unknown entries are groups the list leaves out.
+                type = LinkElementType.UndefinedCandidate;
             }
             else if (ELEMENT == Properties.Resources.SC_CONNECTOR)
             {
