@@ -218,6 +218,25 @@ namespace Olm.Tests
         }
 
         /// <summary>
+        /// Preferences > Tc report, Restore default: the OTDR graph goes back to what the program starts with.
+        /// </summary>
+        [Fact]
+        public void RestoreDefaultKeepsTheOtdrGraphAsTheProgramStartsWithIt()
+        {
+            Settings.Default.Reset();
+            IWorkContext workContext = Context();
+            workContext.Services.RegisterService(new ApplicationInfoServices(), typeof(ApplicationInfoServices), "ApplicationInfoService");
+            new OLMMeasureModel(workContext);
+            bool atStart = workContext.Services.GetService<IAppPreferenceModel>().EnableOtdrGraphic;
+            PreferencesReportMvpPresenter presenter = new PreferencesReportMvpPresenter();
+            presenter.SetWorkContext(workContext);
+
+            presenter.RestoreDefaults();
+
+            Assert.Equal(atStart, PreferenceModel.GetInstance(workContext).EnableOtdrGraphic.Value);
+        }
+
+        /// <summary>
         /// Preferences > file name: the components are bound before the page is on the dialog, and Mono's grid makes
         /// their columns only then; the grid shows the tick image and the name of each component, nothing else.
         /// </summary>
@@ -237,6 +256,28 @@ namespace Olm.Tests
 
                 DataGridView grid = (DataGridView)view.GetType().GetField("dgridFileNameComponents", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
                 Assert.Equal(new[] { "ImageColumn", "Name" }, grid.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible).Select(column => column.Name));
+            }
+        }
+
+        /// <summary>
+        /// Preferences > identification, an identifier with an auto-increment range: bound before the page is on the dialog,
+        /// as the file name page is, the grid heads the identifier with its name and its range with start and stop, and tags
+        /// both columns with the identifier, by which a value typed in the range cell is checked.
+        /// </summary>
+        [Fact]
+        public void IdentificationPreferencesHeadAnIdentifierAndItsRange()
+        {
+            List<PreferenceIdentifiers> identifiers = new List<PreferenceIdentifiers> { new PreferenceIdentifiers { IdentifierName = "OLT", AutoIncrement = true, Start = 5, Stop = 7 } };
+            using (Form form = new Form())
+            using (PreferenceIdentificationView view = new PreferenceIdentificationView())
+            {
+                view.SetPreferenceIdentifiers(new Ralsanex.Olm.Cuif.MvpBase.VariableDataElement<List<PreferenceIdentifiers>>(identifiers, identifiers));
+                form.Controls.Add(view);
+                form.Show();
+
+                DataGridView grid = (DataGridView)view.GetType().GetField("dgridviewPreferenceIdentifier", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                Assert.Equal(new[] { "OLT", "5 - 7" }, grid.Columns.Cast<DataGridViewColumn>().Select(column => column.HeaderText));
+                Assert.Equal(new object[] { "OLT", "OLT" }, grid.Columns.Cast<DataGridViewColumn>().Select(column => column.Tag));
             }
         }
 
