@@ -282,8 +282,10 @@ namespace Ralsanex.Otdr.SignalProcessing
             pair.Length = main.Length;
             pair.CursorA = pair.Position;
             pair.CursorB = pair.Position + pair.Length;
-            pair.Type = main.Type;
-            pair.Status = main.Status & ~(EventStatus.SpanStart | EventStatus.SpanEnd);
+            // A pair that one direction sees reflect (the link's ends: the B to A end at A) is reflective, as its reflectance.
+            PhysicalEvent reflective = abEvent != null && abEvent.Type == EventType.Reflection ? abEvent : baEvent != null && baEvent.Type == EventType.Reflection ? baEvent : main;
+            pair.Type = reflective.Type;
+            pair.Status = (main.Status | (reflective.Status & EventStatus.Reflective)) & ~(EventStatus.SpanStart | EventStatus.SpanEnd);
             pair.Comment = main.Comment;
             pair.Loss = Mean(abEvent == null ? double.NaN : abEvent.Loss, baEvent == null ? double.NaN : baEvent.Loss);
             double abReflectance = abEvent == null ? double.NaN : abEvent.Reflectance;

@@ -23,6 +23,9 @@ namespace Ralsanex.Otdr.SignalProcessing
             this.measurements = measurements ?? new TraceMeasurements(trace);
         }
 
+        /// <summary>Shortest time (s) an event's transition takes on the trace whatever the pulse: the receiver's response.</summary>
+        internal const double ShortestTransition = 100e-9;
+
         /// <summary>Distance (m) within which an event is taken for one already in the table.</summary>
         public double Tolerance { get; set; }
 
@@ -146,11 +149,12 @@ namespace Ralsanex.Otdr.SignalProcessing
             }
             physicalEvent.CursorAIndex = this.IndexOf(physicalEvent.CursorA);
             physicalEvent.CursorBIndex = Math.Max(physicalEvent.CursorAIndex, this.IndexOf(physicalEvent.CursorB));
+            // An event spreads over the pulse and the receiver's response: its backscatter after it is measured from one
+            // pulse width (at least the shortest transition) on, past the transition.
+            int pulseSamples = Math.Max(1, (int)Math.Ceiling(Math.Max(this.trace.Pulse, ShortestTransition) / this.trace.SamplingPeriod));
+            PhysicalEvent previous = null, next = null;
             if (!fixSubCursor)
             {
-                // An event spreads over the pulse: its backscatter after it is measured from one
-                // pulse width on, past the transition.
-                int pulseSamples = Math.Max(1, (int)Math.Ceiling(this.trace.Pulse / this.trace.SamplingPeriod));
                 physicalEvent.CursorBIndex = Math.Min(last, Math.Max(physicalEvent.CursorBIndex, physicalEvent.CursorAIndex + pulseSamples));
             }
             if (fixSubCursor)
@@ -160,10 +164,22 @@ namespace Ralsanex.Otdr.SignalProcessing
             }
             else
             {
-                // The backscatter is fitted over four pulse widths on each side of the event.
-                int window = Math.Max(3, 4 * (int)Math.Ceiling(this.trace.Pulse / this.trace.SamplingPeriod));
-                physicalEvent.SubCursorAIndex = Math.Max(0, physicalEvent.CursorAIndex - window);
-                physicalEvent.SubCursorBIndex = Math.Min(last, physicalEvent.CursorBIndex + window);
+                // The backscatter is fitted over four of those widths on each side of the event, within the markers A and B
+                // of the events beside it, whose windows end at this one's.
+                foreach (PhysicalEvent other in this.trace.PhysicalEvents)
+                {
+                    if (other.CursorAIndex < physicalEvent.CursorAIndex && (previous == null || other.CursorAIndex > previous.CursorAIndex))
+                    {
+                        previous = other;
+                    }
+                    if (other.CursorAIndex > physicalEvent.CursorAIndex && (next == null || other.CursorAIndex < next.CursorAIndex))
+                    {
+                        next = other;
+                    }
+                }
+                int window = Math.Max(3, 4 * pulseSamples);
+                physicalEvent.SubCursorAIndex = Math.Min(physicalEvent.CursorAIndex, Math.Max(previous == null ? 0 : previous.CursorBIndex, physicalEvent.CursorAIndex - window));
+                physicalEvent.SubCursorBIndex = Math.Max(physicalEvent.CursorBIndex, Math.Min(next == null ? last : next.CursorAIndex, physicalEvent.CursorBIndex + window));
             }
             physicalEvent.Position = this.trace.ConvertSampleIndexToPosition(physicalEvent.CursorAIndex);
             physicalEvent.CursorA = physicalEvent.Position;
@@ -172,6 +188,18 @@ namespace Ralsanex.Otdr.SignalProcessing
             physicalEvent.SubCursorB = this.trace.ConvertSampleIndexToPosition(physicalEvent.SubCursorBIndex);
             physicalEvent.Length = physicalEvent.CursorB - physicalEvent.CursorA;
             this.measurements.MeasureEvent(physicalEvent);
+            if (previous != null && previous.SubCursorBIndex > Math.Max(previous.CursorBIndex, physicalEvent.CursorAIndex))
+            {
+                previous.SubCursorBIndex = Math.Max(previous.CursorBIndex, physicalEvent.CursorAIndex);
+                previous.SubCursorB = this.trace.ConvertSampleIndexToPosition(previous.SubCursorBIndex);
+                this.measurements.MeasureEvent(previous);
+            }
+            if (next != null && next.SubCursorAIndex < Math.Min(next.CursorAIndex, physicalEvent.CursorBIndex))
+            {
+                next.SubCursorAIndex = Math.Min(next.CursorAIndex, physicalEvent.CursorBIndex);
+                next.SubCursorA = this.trace.ConvertSampleIndexToPosition(next.SubCursorAIndex);
+                this.measurements.MeasureEvent(next);
+            }
             // A non-reflective event at the trace's first sample, with no fiber before it, joins no fiber: it stays an event.
             if ((physicalEvent.Type == EventType.Unknown || physicalEvent.Type == EventType.Event)
                 && (physicalEvent.CursorAIndex > 0 || (physicalEvent.Status & EventStatus.Reflective) == EventStatus.Reflective))

@@ -22,6 +22,9 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// </summary>
         internal const double EndOfFiberFallRate = 1e6, EndOfFiberFallStep = 100e-9;
 
+        /// <summary>Least change (dB) of a step between samples, over the backscatter's own, that marks an event's edge.</summary>
+        internal const double EdgeStepMargin = 0.002;
+
         private SinglePulseTrace trace;
         private double[] samples = new double[0];
         private readonly BidirectionalTraceMeasurements cumulative = new BidirectionalTraceMeasurements();
@@ -191,12 +194,55 @@ namespace Ralsanex.Otdr.SignalProcessing
         }
 
         /// <summary>
-        /// The line of the backscatter before an event, from sub-cursor a up to the sample before cursor A (cursor A's own
-        /// sample may already stand on the event's edge), or cursor A's alone when it is sub-cursor a's.
+        /// The line of the backscatter before an event, from sub-cursor a up to the sample before its edge (which may start
+        /// on cursor A's sample or before it), or cursor A's alone when it is sub-cursor a's.
         /// </summary>
         private Lsa FitBefore(int subCursorA, int cursorA)
         {
-            return this.Fit(subCursorA, Math.Max(subCursorA, cursorA - 1));
+            int last = Math.Max(subCursorA, cursorA - 1);
+            return this.FitBackscatter(ref subCursorA, ref last);
+        }
+
+        /// <summary>
+        /// The line of the backscatter from first to last, less the samples at either end that stand on an event's edge: a
+        /// step to or from them leaves the range's median step by more than five times the steps' median spread and
+        /// EdgeStepMargin. First and last become the range fitted.
+        /// </summary>
+        private Lsa FitBackscatter(ref int first, ref int last)
+        {
+            first = Math.Max(0, first);
+            last = Math.Min(this.LastIndex, last);
+            if (last - first >= 3)
+            {
+                double[] steps = new double[last - first];
+                double[] spreads = new double[steps.Length];
+                for (int i = first; i < last; i++)
+                {
+                    steps[i - first] = this.samples[i + 1] - this.samples[i];
+                }
+                double median = Median(steps);
+                for (int i = 0; i < steps.Length; i++)
+                {
+                    spreads[i] = Math.Abs(steps[i] - median);
+                }
+                double limit = 5.0 * Median(spreads) + EdgeStepMargin;
+                while (last - first > 1 && Math.Abs(this.samples[last] - this.samples[last - 1] - median) > limit)
+                {
+                    last--;
+                }
+                while (last - first > 1 && Math.Abs(this.samples[first + 1] - this.samples[first] - median) > limit)
+                {
+                    first++;
+                }
+            }
+            return this.Fit(first, last);
+        }
+
+        private static double Median(double[] values)
+        {
+            double[] sorted = (double[])values.Clone();
+            Array.Sort(sorted);
+            return sorted[sorted.Length / 2];
         }
 
         private static double At(Lsa lsa, int index)
@@ -212,8 +258,10 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// </summary>
         internal void MeasureEvent(PhysicalEvent physicalEvent)
         {
-            Lsa before = this.FitBefore(physicalEvent.SubCursorAIndex, physicalEvent.CursorAIndex);
-            Lsa after = this.Fit(physicalEvent.CursorBIndex, physicalEvent.SubCursorBIndex);
+            int first = physicalEvent.SubCursorAIndex, edge = Math.Max(first, physicalEvent.CursorAIndex - 1);
+            Lsa before = this.FitBackscatter(ref first, ref edge);
+            int afterFirst = physicalEvent.CursorBIndex, afterLast = physicalEvent.SubCursorBIndex;
+            Lsa after = this.FitBackscatter(ref afterFirst, ref afterLast);
             if (before == null)
             {
                 physicalEvent.CurveLevel = double.NaN;
@@ -248,7 +296,16 @@ namespace Ralsanex.Otdr.SignalProcessing
             double height = this.samples[Math.Min(peakIndex, this.LastIndex)] - level;
             if (height > ReflectiveThreshold)
             {
-                physicalEvent.Reflectance = this.Reflectance(height);
+                // A receiver slower than the pulse lowers and widens the peak, keeping its energy: the reflectance is
+                // the larger of the peak's and the one of the energy over the backscatter from the edge on (up to the
+                // trace's end after a fiber end, else sub-cursor b), which a peak the trace cuts short lowers in turn.
+                int last = (physicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber ? this.LastIndex : Math.Min(physicalEvent.SubCursorBIndex, this.LastIndex);
+                double energy = 0;
+                for (int i = edge + 1; i <= last && (i <= peakIndex || this.samples[i] > At(before, i)); i++)
+                {
+                    energy += Math.Max(0, Math.Pow(10.0, (this.samples[i] - At(before, i)) / 5.0) - 1.0) * this.trace.SamplingPeriod * 1e9;
+                }
+                physicalEvent.Reflectance = Math.Max(this.Reflectance(height), this.trace.FirstPhysicalFiberCharacteristics.Rbs + 10.0 * Math.Log10(energy));
                 physicalEvent.PeakReflectionToRbs = height;
                 physicalEvent.Status |= EventStatus.Reflective;
             }
@@ -282,15 +339,18 @@ namespace Ralsanex.Otdr.SignalProcessing
                 }
                 top = this.samples[i] > this.samples[top] ? i : top;
             }
+            bool fell = false;
             while (top + step <= this.LastIndex && this.samples[top + step] < this.samples[top] - fall)
             {
                 top += step;
+                fell = true;
                 if (this.samples[top] < floor + EndOfFiberMargin)
                 {
                     return true;
                 }
             }
-            return false;
+            // A tail that falls so up to the trace's last samples, which stop before the noise, ends the fiber too.
+            return fell && top + step > this.LastIndex;
         }
 
         /// <summary>
@@ -336,12 +396,13 @@ namespace Ralsanex.Otdr.SignalProcessing
         }
 
         /// <summary>
-        /// Sets the loss (dB) and attenuation (dB/m) of a section from a line fitted between its cursors; cursor B's
-        /// sample, the next event's first, is left out of the fit (a reflection already rises there).
+        /// Sets the loss (dB) and attenuation (dB/m) of a section from a line fitted between its cursors, the samples on
+        /// the edges of the events at its ends left out.
         /// </summary>
         internal void MeasureSection(FiberSection fiberSection)
         {
-            Lsa lsa = this.Fit(fiberSection.CursorAIndex, fiberSection.CursorBIndex - 1);
+            int first = fiberSection.CursorAIndex, last = fiberSection.CursorBIndex;
+            Lsa lsa = this.FitBackscatter(ref first, ref last);
             if (lsa == null || fiberSection.CursorBIndex - fiberSection.CursorAIndex < 2 || fiberSection.Length <= 0)
             {
                 fiberSection.Loss = double.NaN;

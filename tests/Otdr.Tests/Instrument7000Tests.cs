@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Instrument;
@@ -128,6 +129,66 @@ namespace Otdr.Tests
                     ((IReferenceCountDisposable)otdr).Decrement();
                 }
             }
+        }
+
+        // A link of the simulator with a 0.9 dB splice and a -35 dB end, acquired at the pulse and measured as make-data.sh does.
+        private static SinglePulseTrace MeasuredLink(double pulse, double spliceAt, double end)
+        {
+            using (Factory factory = new Factory())
+            {
+                Instrument7000 otdr = NewSimulator(factory);
+                try
+                {
+                    Configuration7000 configuration = otdr.OtdrCurrentConfiguration;
+                    configuration.Pulse = pulse;
+                    configuration.PhysicalEvents.Add(new PhysicalEvent { Position = spliceAt, Loss = 0.9, Reflectance = double.NaN });
+                    configuration.PhysicalEvents.Add(new PhysicalEvent { Position = end, Loss = 60, Reflectance = -35 });
+                    otdr.OtdrCurrentConfiguration = configuration;
+                    ManualResetEvent completed = new ManualResetEvent(false);
+                    otdr.OtdrAcquisitionCompleted += delegate { completed.Set(); };
+                    otdr.StartOtdrAcquisition();
+                    Assert.True(completed.WaitOne(TimeSpan.FromSeconds(60)));
+                    SinglePulseTrace trace = (SinglePulseTrace)otdr.Trace;
+                    EventAnalysis analysis = new EventAnalysis(trace);
+                    analysis.SetSpans(0, end, true);
+                    analysis.InsertEvent(new PhysicalEvent { Position = spliceAt, CursorA = spliceAt, CursorB = spliceAt, SubCursorA = spliceAt, SubCursorB = spliceAt });
+                    return trace;
+                }
+                finally
+                {
+                    ((IReferenceCountDisposable)otdr).Decrement();
+                }
+            }
+        }
+
+        // 900 m: the end's edge starts a sample before its marker A; 1150 m: its peak, far out, is low and wide, and its
+        // tail outlasts the trace.
+        [Theory]
+        [InlineData(900.0)]
+        [InlineData(1150.0)]
+        public void TheEndReadsItsReflectanceAndTheSectionBeforeItItsLossWhereverItStands(double end)
+        {
+            SinglePulseTrace trace = MeasuredLink(100e-9, 300, end);
+            PhysicalEvent spanEnd = trace.EventTable.SpanEndEvent;
+            Assert.InRange(spanEnd.Reflectance, -35.5, -34.5);
+            Assert.Equal(EventStatus.EndOfFiber, spanEnd.Status & EventStatus.EndOfFiber);
+            foreach (FiberSection section in trace.EventTable.OfType<FiberSection>())
+            {
+                Assert.InRange(section.Loss / section.Length, 0.00015, 0.00025);
+            }
+        }
+
+        // 30 ns: the receiver's transition outlasts the pulse; 1 us: the trace's 25 samples hold the link's three events.
+        [Theory]
+        [InlineData(30e-9)]
+        [InlineData(1e-6)]
+        public void ASpliceAndTheEndReadTheirValuesAtOtherPulses(double pulse)
+        {
+            SinglePulseTrace trace = MeasuredLink(pulse, 450, 1200);
+            Assert.InRange(trace.PhysicalEvents[1].Loss, 0.85, 0.95);
+            PhysicalEvent spanEnd = trace.EventTable.SpanEndEvent;
+            Assert.InRange(spanEnd.Reflectance, -35.5, -34.5);
+            Assert.Equal(EventStatus.EndOfFiber, spanEnd.Status & EventStatus.EndOfFiber);
         }
 
         [Fact]
