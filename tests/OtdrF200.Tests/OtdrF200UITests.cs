@@ -335,9 +335,12 @@ namespace OtdrF200.Tests
                 Assert.Contains("Fail", verdict);
                 Assert.DoesNotContain("Pass", verdict);
                 Assert.Contains(">Span Length<", html);
-                // The columns are titled with what they hold and its unit; the helix factor reads in turns per meter.
+                // The columns are titled with what they hold and its unit; the helix factor reads in percent, as its value holds it.
                 Assert.Contains(">Loss A->B (dB)<", html);
-                Assert.Contains("0.00 turns/m", html);
+                Assert.Contains("0.00 %", html);
+                // Event 1, the A end, is reflective seen from B: its row shows the reflectance the file holds.
+                int table = html.IndexOf("Event Table</h3>");
+                Assert.Contains("<span class=\"style4\">-35.0</span>", html.Substring(table, html.IndexOf("Fiber Section End", table) - table));
                 Assert.Contains(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength(manager.ActiveTraceFile.OtdrData.BidirectionalTraces[0].BidirectionalPhysicalEvents[1].Position, false), html);
             }
         }
@@ -534,6 +537,8 @@ namespace OtdrF200.Tests
                     // length, over the default 0 km, with its value and threshold.
                     ListViewItem[] items = Find<ListView>(dialog).Items.Cast<ListViewItem>().ToArray();
                     Assert.Equal(new[] { "-35.0 dB", "-35.0 dB" }, items.Where(i => i.SubItems[5].Text == "-40.0 dB").Select(i => i.SubItems[4].Text));
+                    // Each is named by the direction that reads it: the A end's from B, the B end's from A.
+                    Assert.Equal(new[] { "Max. Reflectance B->A", "Max. Reflectance A->B" }, items.Where(i => i.SubItems[5].Text == "-40.0 dB").Select(i => i.SubItems[3].Text));
                     ListViewItem failed = items.Single(i => i.SubItems[3].Text == "Span Length");
                     BidirectionalTrace trace = (BidirectionalTrace)file.ActiveTrace;
                     Assert.Equal(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength((trace.TraceAB.SpansLength + trace.TraceBA.SpansLength) / 2, true), failed.SubItems[4].Text);

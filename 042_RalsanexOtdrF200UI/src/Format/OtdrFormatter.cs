@@ -674,12 +674,12 @@ namespace Ralsanex.Otdr.F200.UI.Format
         /// Formats the Helix Factor value to include the unit if specified.</summary>
         /// <param name="helixFactor">The Helix Factor value.</param>
         /// <param name="includeUnit">
-        /// True to include the unit ("turns/m") with the formatted value in the returned string.</param>
+        /// True to include the unit ("%") with the formatted value in the returned string.</param>
         /// <returns>Returns a formatted string representing the Helix Factor value.</returns>
         public static string FormatHelixFactor(double helixFactor, bool includeUnit)
         {
             if (includeUnit && !double.IsNaN(helixFactor) && !double.IsInfinity(helixFactor))
-                return string.Format(HelixFactor, "{0:F} {1}", helixFactor, Convert.UnitToString((int)Unit.TurnsPerMeter, true));
+                return string.Format(HelixFactor, "{0:F} {1}", helixFactor, Convert.UnitToString((int)Unit.Percent, true));
             return string.Format(HelixFactor, "{0:F}", helixFactor);
         }
 
