@@ -269,7 +269,9 @@ namespace Ralsanex.Otdr.SignalProcessing
                 physicalEvent.Reflectance = double.NaN;
                 return;
             }
-            double level = At(before, physicalEvent.CursorAIndex);
+            // An event at the trace's first sample has no fiber before it (a long pulse's first sample stands on the launch's
+            // rise): its level is the backscatter's after it.
+            double level = physicalEvent.CursorAIndex == 0 && after != null ? At(after, 0) : At(before, physicalEvent.CursorAIndex);
             physicalEvent.CurveLevel = level;
             physicalEvent.LocalNoise = this.RmsResidual(before, physicalEvent.CursorAIndex);
             // An event at the end of the trace, or after which the trace has fallen to the noise,

@@ -178,13 +178,16 @@ namespace Otdr.Tests
             }
         }
 
-        // 30 ns: the receiver's transition outlasts the pulse; 1 us: the trace's 25 samples hold the link's three events.
+        // 30 ns: the receiver's transition outlasts the pulse; 1 us: the trace's 25 samples hold the link's three events, its first
+        // on the launch's rise.
         [Theory]
         [InlineData(30e-9)]
         [InlineData(1e-6)]
         public void ASpliceAndTheEndReadTheirValuesAtOtherPulses(double pulse)
         {
             SinglePulseTrace trace = MeasuredLink(pulse, 450, 1200);
+            // The span start at the first sample, which a long pulse's launch rise holds, loses nothing of its own.
+            Assert.InRange(trace.EventTable.SpanStartEvent.Loss, -0.05, 0.05);
             Assert.InRange(trace.PhysicalEvents[1].Loss, 0.85, 0.95);
             PhysicalEvent spanEnd = trace.EventTable.SpanEndEvent;
             Assert.InRange(spanEnd.Reflectance, -35.5, -34.5);
