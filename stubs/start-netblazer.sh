@@ -12,6 +12,8 @@ export MONO_IOMAP=all
 export LD_LIBRARY_PATH="$root/stubs/native/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 # The unit Software Options (135, started from About) lists the platform and module options of, as 135's own command sets it.
 export RALLELIX_DEVICE="${RALLELIX_DEVICE:-$root/stubs/native/bin/rallelix-device.txt}"
+# The 8500G2axs stand-in keeps its configuration there from one start to the next (the instrument's own memory).
+export INSTRUMENT_8500G2AXS_CONFIGURATION="${INSTRUMENT_8500G2AXS_CONFIGURATION:-$HOME/.local/share/Instrument8500G2axs/Configuration.xml}"
 program="$root/017_NetBlazerForFTB1/bin/Debug/net48/NetBlazerForA300.exe"
 export OLE32_MANIFESTS="$(dirname "$program")/Instrument.8500G2axs.manifest${OLE32_MANIFESTS:+:$OLE32_MANIFESTS}"
 [ "$#" -gt 0 ] || set -- /demo

@@ -6,13 +6,17 @@
 // test's running status is not part of its configuration. A restore is the device's own work, done on its thread after
 // the call has returned: the client waits for the test to stop before it asks for one, and takes no application type
 // change while its configuration load is in progress (106's FileUtility, 112's DbProtocolInstrumentScenarioActivationProcessor),
-// so it mounts the loaded test application from the change reported after the load.
+// so it mounts the loaded test application from the change reported after the load. The device keeps its configuration
+// in a file from one start to the next (the client resets it at start when asked to), and puts a test application's or a
+// stream's configuration back to its defaults when the client asks for that.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
+using System.Threading;
 using System.Xml;
 using Ralsanex.Protocol.Instrument.Interop;
 
@@ -123,12 +127,13 @@ namespace Instrument8500G2axs
         {
             XmlDocument document = new XmlDocument();
             document.LoadXml("<DataModel>" + Encoding.ASCII.GetString(dataModel ?? new byte[0]) + "</DataModel>");
-            DeviceThread.Add(() => Apply(document));
+            DeviceThread.Add(() => Apply(document, true));
         }
 
-        private void Apply(XmlDocument document)
+        private void Apply(XmlDocument document, bool keep)
         {
             List<State> states = Clear();
+            List<Action> rates = new List<Action>();
             foreach (XmlElement element in document.SelectNodes("/DataModel/Instrument8500G2axs/Object"))
             {
                 string datapath = element.GetAttribute("path");
@@ -152,9 +157,20 @@ namespace Instrument8500G2axs
                 lock (state.Values)
                     hasRate = state.Values.TryGetValue("MaximumRate.Unit", out unit) & state.Values.TryGetValue("MaximumRate.Value", out rate);
                 if (hasRate && InterfacesByName.TryGetValue(Node(datapath), out type))
-                    TestRun.Set(type, "SetMaximumRate", new[] { unit, rate }, state.Values);
+                    rates.Add(() => TestRun.Set(type, "SetMaximumRate", new[] { unit, rate }, state.Values));
+                // The test application kept is mounted at the start, its streams sending for it (a loaded one the
+                // client mounts after the load).
+                object application = null;
+                lock (state.Values)
+                    if (!keep && Node(datapath) == "SimplifiedTestConfiguration" && Equals(state.Values[PortNumber], 1))
+                        state.Values.TryGetValue("ApplicationType", out application);
+                if (application != null)
+                    TestRun.Set(typeof(ISimplifiedTestConfiguration), "set_ApplicationType", new[] { application }, state.Values);
             }
+            rates.ForEach(set => set());
             Notify(states);
+            if (keep)
+                Keep();
         }
 
         private void ReadValues(XmlElement element, State state)
@@ -237,6 +253,99 @@ namespace Instrument8500G2axs
                     else if (!RunMembers.Contains(key))
                         state.Values.Remove(key);
                 }
+        }
+
+        /// <summary>Puts a test application's configuration back to its defaults: a configuration's ResetConfiguration
+        /// those of its test's objects (the cable test's, EtherSAM's or RFC 2544's; for the last two also the dual test
+        /// set's status), a stream's RestoreDefaults those of its stream's objects (of its port and number); false for
+        /// another member.</summary>
+        internal bool RestoreDefaults(Type type, string member, Dictionary<string, object> values)
+        {
+            string test = member == "ResetConfiguration" ? new[] { "ICableTest", "ISat", "IRFC2544" }.FirstOrDefault(name => type.Name.StartsWith(name, StringComparison.Ordinal))
+                : member == "RestoreDefaults" && typeof(ITrafficStreamInjection).IsAssignableFrom(type) ? "ITrafficStream" : null;
+            if (test == null)
+                return false;
+            object port, service;
+            lock (values)
+            {
+                values.TryGetValue(PortNumber, out port);
+                values.TryGetValue(ServiceNumber, out service);
+            }
+            List<KeyValuePair<string, State>> objects;
+            lock (m_lock)
+                objects = m_objects.ToList();
+            List<State> states = new List<State>();
+            foreach (KeyValuePair<string, State> entry in objects)
+            {
+                string name = "I" + Node(entry.Key);
+                object objectPort, objectService;
+                lock (entry.Value.Values)
+                {
+                    entry.Value.Values.TryGetValue(PortNumber, out objectPort);
+                    entry.Value.Values.TryGetValue(ServiceNumber, out objectService);
+                }
+                if (test != "ICableTest" && test != "ITrafficStream" && name == "IRscViewConfiguration")
+                {
+                    lock (entry.Value.Values)
+                        entry.Value.Values.Remove("DTSStatus");
+                    states.Add(entry.Value);
+                }
+                else if (test == "ITrafficStream" ? name.StartsWith(test, StringComparison.Ordinal) && Equals(objectPort, port) && Equals(objectService, service)
+                    : name.StartsWith(test, StringComparison.Ordinal))
+                {
+                    Clear(entry.Value, states);
+                    lock (entry.Value.Values)
+                        Rfc2544.Place(entry.Key, entry.Value.Values);
+                }
+            }
+            Notify(states);
+            Keep();
+            return true;
+        }
+
+        /// <summary>The file in which the device keeps its configuration from one start to the next
+        /// (INSTRUMENT_8500G2AXS_CONFIGURATION, which start-netblazer.sh sets; without one it starts from its defaults).</summary>
+        private static string KeptFile
+        {
+            get { return Environment.GetEnvironmentVariable("INSTRUMENT_8500G2AXS_CONFIGURATION"); }
+        }
+        private int m_keeping;
+
+        /// <summary>Takes the configuration kept at the last start's end, before the client holds an object or asks for a reset.</summary>
+        private void TakeKept()
+        {
+            string file = KeptFile;
+            if (string.IsNullOrEmpty(file) || !File.Exists(file))
+                return;
+            XmlDocument document = new XmlDocument();
+            document.LoadXml("<DataModel>" + File.ReadAllText(file, Encoding.ASCII) + "</DataModel>");
+            Apply(document, false);
+        }
+
+        /// <summary>Writes the configuration to the kept file, on the device's thread, once for the changes made until then.</summary>
+        private void Keep()
+        {
+            string file = KeptFile;
+            if (string.IsNullOrEmpty(file) || Interlocked.Exchange(ref m_keeping, 1) == 1)
+                return;
+            DeviceThread.Add(() =>
+            {
+                Interlocked.Exchange(ref m_keeping, 0);
+                try
+                {
+                    // Written beside it, then put in its place at once: a start never reads half of it.
+                    Directory.CreateDirectory(Path.GetDirectoryName(file));
+                    File.WriteAllBytes(file + ".new", Serialize());
+                    if (File.Exists(file))
+                        File.Replace(file + ".new", file, null);
+                    else
+                        File.Move(file + ".new", file);
+                }
+                catch (IOException)
+                {
+                    // Not kept: the next start takes the last configuration written.
+                }
+            });
         }
 
         /// <summary>Tells the client's views of these objects that they changed.</summary>

@@ -2,7 +2,8 @@
 // (a device) that is not in the tree. It runs in demo mode only: initialized with "/DEMO" it goes through
 // initialization to Ready and reports each state; it serializes its objects' values as the configuration the client
 // saves and restores (SerializeToDataModel / RestoreFromDataModel, Configuration.cs) and puts them back to their
-// defaults on a factory reset; suspend and resume change its
+// defaults on a factory reset (a test application's reset methods its own, Configuration.cs); it keeps its configuration
+// from one start to the next in the file INSTRUMENT_8500G2AXS_CONFIGURATION names; suspend and resume change its
 // state. A module address (Initialize with card, link, unit and slot) finds no hardware here: the instrument ends
 // defective. Its objects (the test's configurations, statistics and commands) are in Objects.cs; in demo mode it joins
 // the subnet of the demo modules on this machine (Remote.cs).

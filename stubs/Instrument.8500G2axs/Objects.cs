@@ -7,7 +7,7 @@
 // reports each change to the client (ObjectChanged and NotifyUpdate, from the device's thread) and answers its
 // members as editable (a variant member reads as a zero currency), but for the test's start and stop events, which
 // follow its running status. The test's run (its timer, condition, MAC counters and stream rates) is in TestRun.cs, the
-// expert mode's verdicts in Verdicts.cs, the Ping tool in PingTool.cs, the RFC 2544 subtests' frame sizes and results in Rfc2544.cs, the remote units in Remote.cs, the saved and restored configuration in Configuration.cs; its other statistics stay at zero and its state reads as mounted, not monitoring.
+// expert mode's verdicts in Verdicts.cs, the Ping tool in PingTool.cs, the RFC 2544 subtests' frame sizes and results in Rfc2544.cs, the remote units in Remote.cs, the saved and restored configuration in Configuration.cs; its other statistics stay at zero and its state reads as mounted, not monitoring (the test statistic's TestState: monitoring while the test runs, TestRun.cs).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -147,6 +147,7 @@ namespace Instrument8500G2axs
         public void Reset()
         {
             Notify(Clear());
+            Keep();
         }
 
         /// <summary>A list of datapaths, numbered from 1 as the instrument's lists are.</summary>
@@ -365,8 +366,13 @@ namespace Instrument8500G2axs
                 if (EtherSam.Edit(m_type, name, invocation.Arguments, m_values))
                 {
                     Notify(new[] { m_state });
+                    if (m_state.Device != null)
+                        m_state.Device.Keep();
                     return;
                 }
+                // A test application's or stream's defaults (Configuration.cs).
+                if (m_state.Device != null && m_state.Device.RestoreDefaults(m_type, name, m_values))
+                    return;
                 // A SetX method sets what its GetX gives (with the same leading arguments, e.g. a threshold's name).
                 if (!method.IsSpecialName && name.StartsWith("Set", StringComparison.Ordinal) && method.ReturnType == typeof(void) && invocation.Arguments.Length > 0)
                     key = "Get" + key.Substring(3, key.LastIndexOf('[') - 3);
@@ -380,6 +386,8 @@ namespace Instrument8500G2axs
                         views = m_state.Views.Select(view => view.Target as DeviceObject).Where(view => view != null).ToList();
                     foreach (DeviceObject view in views)
                         view.Changed();
+                    if (m_state.Device != null)
+                        m_state.Device.Keep();
                     return;
                 }
                 // What the test run counts (TestRun.cs).

@@ -1,7 +1,8 @@
 // Part of the 8500G2axs instrument stand-in (see Instrument.cs): the test run of the demo module, whose port is looped
 // back (what it sends it receives, without errors). The test runs from the time the client sets the test's running
-// status until it clears it: its running timer and start time follow the clock, its test condition reads idle, in
-// progress, then completed. Each stream sends at the rate the client sets (SetMaximumRate, in frames or bits per
+// status until it clears it, or until its test timer, when on (DurationStatus), has run its duration (DurationType's, the
+// Duration set when user defined): its running timer and start time follow the clock, its test condition reads idle, in
+// progress, then completed, its test statistic's state monitoring started, then stopped; ResetStatistics starts the counts again. Each stream sends at the rate the client sets (SetMaximumRate, in frames or bits per
 // second, a percentage of the port's speed or an interframe gap) frames of its frame size (DataLinkLayerSize; the
 // smallest Ethernet frame, 64 bytes, while none is set); a rate above the port's speed, a shorter frame and an IP
 // address that is not one are refused as out of range (an RFC 2544 subtest's maximum rate is checked the same way, but
@@ -28,6 +29,7 @@ namespace Instrument8500G2axs
         public Objects()
         {
             TestRun.Attach(this);
+            TakeKept();
         }
 
         /// <summary>Tells the client's handlers of each statistic the test run counts that it changed (once the EtherSAM
@@ -74,6 +76,12 @@ namespace Instrument8500G2axs
             private static DateTime? s_stopped;
             private static ESpeed s_speed;
             private static Timer s_ticker;
+            /// <summary>The test timer's end of the run, while it is on; the time the counts start from (the test's start,
+            /// or the last reset of its statistics).</summary>
+            private static Timer s_timer;
+            private static DateTime? s_counted;
+            /// <summary>The seconds of each test timer duration type, by its value (user defined: the duration set).</summary>
+            private static readonly double[] TimerSeconds = { 900, 3600, 7200, 14400, 21600, 43200, 86400, -1, 0.01, 1, 60, 300, 600, 1800 };
             /// <summary>The bit errors sent by hand while the test runs, and the seconds of the run they fell in.</summary>
             private static long s_bitErrors;
             private static readonly HashSet<long> ErroredSeconds = new HashSet<long>();
@@ -86,7 +94,9 @@ namespace Instrument8500G2axs
                 {
                     if (s_ticker != null)
                         s_ticker.Dispose();
-                    s_ticker = null;
+                    if (s_timer != null)
+                        s_timer.Dispose();
+                    s_ticker = s_timer = null;
                     s_started = s_stopped = null;
                     s_speed = ESpeed.Speed10Mbps;
                     Applications.Clear();
@@ -151,8 +161,10 @@ namespace Instrument8500G2axs
             {
                 if (running)
                 {
-                    s_started = DateTime.Now;
+                    s_started = s_counted = DateTime.Now;
                     s_stopped = null;
+                    double? limit = TimerDuration();
+                    s_timer = limit == null ? null : new Timer(state => End(), null, (long)(limit.Value * 1000), Timeout.Infinite);
                     s_bitErrors = 0;
                     ErroredSeconds.Clear();
                     s_ticker = new Timer(state => { Objects device = Device; if (device != null) device.NotifyMeasured(); }, null, 1000, 1000);
@@ -161,10 +173,55 @@ namespace Instrument8500G2axs
                 {
                     s_stopped = DateTime.Now;
                     s_ticker.Dispose();
+                    if (s_timer != null)
+                        s_timer.Dispose();
                     Objects device = Device;
                     if (device != null)
                         DeviceThread.Add(device.NotifyMeasured);
                 }
+            }
+
+            /// <summary>The seconds the test timer lets the test run (DurationType's, or the Duration set when user
+            /// defined), none while it is off (DurationStatus).</summary>
+            private static double? TimerDuration()
+            {
+                Objects device = Device;
+                List<Dictionary<string, object>> timers = new List<Dictionary<string, object>>();
+                if (device != null)
+                    lock (device.m_lock)
+                        timers = device.m_objects.Where(entry => Node(entry.Key) == "TestTimerInjection").Select(entry => entry.Value.Values).ToList();
+                foreach (Dictionary<string, object> timer in timers)
+                {
+                    object on, type, duration;
+                    lock (timer)
+                    {
+                        timer.TryGetValue("DurationStatus", out on);
+                        timer.TryGetValue("DurationType", out type);
+                        timer.TryGetValue("Duration", out duration);
+                    }
+                    int index = type is ETestTimerDurationType ? (int)type : 0;
+                    if (true.Equals(on) && index < TimerSeconds.Length)
+                        return TimerSeconds[index] >= 0 ? TimerSeconds[index] : duration is int ? (int)duration : 0;
+                }
+                return null;
+            }
+
+            /// <summary>Ends the run when the test timer does, as the client's stop does.</summary>
+            private static void End()
+            {
+                Objects device = Device;
+                if (device == null)
+                    return;
+                List<State> injections;
+                lock (device.m_lock)
+                    injections = device.m_objects.Where(entry => Node(entry.Key) == "TestInjection").Select(entry => entry.Value).ToList();
+                foreach (State injection in injections)
+                {
+                    lock (injection.Values)
+                        injection.Values["RunningStatus"] = false;
+                    Set(typeof(ITestInjection), "set_RunningStatus", new object[] { false }, injection.Values);
+                }
+                Notify(injections);
             }
 
             /// <summary>What the test run gives for a member the client reads, false for a member it does not count.</summary>
@@ -183,6 +240,17 @@ namespace Instrument8500G2axs
                     {
                         case "ITestStatistic.get_RunningTimer":
                             result = Currency((long)Elapsed().TotalSeconds);
+                            return true;
+                        case "ITestStatistic.get_TestState":
+                            result = s_started != null && s_stopped == null ? ETestState.TestStateMonitoringStarted : ETestState.TestStateMonitoringStopped;
+                            return true;
+                        case "ITestInjection.ResetStatistics":
+                            // The counts start again (from the stop, after a run).
+                            s_counted = s_stopped ?? DateTime.Now;
+                            s_bitErrors = 0;
+                            ErroredSeconds.Clear();
+                            if (Device != null)
+                                DeviceThread.Add(Device.NotifyMeasured);
                             return true;
                         case "ITestStatistic.get_StartTime":
                             result = Currency(s_started == null ? 0 : (long)(s_started.Value.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalSeconds);
@@ -308,7 +376,7 @@ namespace Instrument8500G2axs
 
             internal static TimeSpan Elapsed()
             {
-                return s_started == null ? TimeSpan.Zero : (s_stopped ?? DateTime.Now) - s_started.Value;
+                return s_started == null ? TimeSpan.Zero : (s_stopped ?? DateTime.Now) - (s_counted ?? s_started).Value;
             }
 
             /// <summary>A count as the instrument gives it: a currency whose four decimals hold the count's last digits.</summary>

@@ -108,6 +108,79 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// Restore defaults of a test application (106's Cable Test, EtherSAM and Traffic Gen pages): the cable test's
+        /// configuration resets its thresholds, EtherSAM's global configuration its subtests and the dual test set, a
+        /// stream's RestoreDefaults that stream's settings, while another stream keeps its own.
+        /// </summary>
+        [Fact]
+        public void DemoMode_RestoreDefaults_GiveEachTestApplicationsDefaultsBack()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var thresholds = Ralsanex.Protocol.CableTest.Instrument.CableTestThresholdInjection.GetInstance(FilterPortNumber.PortNumber1, instrument);
+                var sat = Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument);
+                var dualTestSet = RscViewConfiguration.GetInstance(instrument);
+                var stream1 = Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument);
+                var stream2 = Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, new FilterStreamNumber(2), instrument);
+                thresholds.SetThresholdValue("PropagationDelayThreshold", 700);
+                sat.MultiServiceTestStatus = true;
+                dualTestSet.DTSStatus = true;
+                stream1.DataLinkLayerSize = 1024;
+                stream2.DataLinkLayerSize = 512;
+
+                Ralsanex.Protocol.CableTest.Instrument.CableTestConfiguration.GetInstance(FilterPortNumber.PortNumber1, instrument).ResetConfiguration();
+                sat.ResetConfiguration();
+                stream2.RestoreDefaults();
+
+                Assert.Equal(0, thresholds.GetThresholdValue("PropagationDelayThreshold"));
+                Assert.False(sat.MultiServiceTestStatus);
+                Assert.False(dualTestSet.DTSStatus);
+                Assert.Equal(64, stream2.DataLinkLayerSize);
+                Assert.Equal(1024, stream1.DataLinkLayerSize);
+            }
+        }
+
+        /// <summary>
+        /// The instrument keeps its configuration from one start to the next (in the file INSTRUMENT_8500G2AXS_CONFIGURATION
+        /// names): started again without a factory reset it has BERT and its Tx rate, with one (Restore Default At
+        /// Startup) its defaults.
+        /// </summary>
+        [Fact]
+        public void DemoMode_KeepsItsConfigurationForTheNextStart_UnlessResetAtStart()
+        {
+            string kept = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "Configuration.xml");
+            Environment.SetEnvironmentVariable("INSTRUMENT_8500G2AXS_CONFIGURATION", kept);
+            try
+            {
+                using (var instrument = new Instrument850())
+                {
+                    instrument.InitializeDemo();
+                    SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument).ApplicationType = EApplicationType.ApplicationTypeBert;
+                    Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 30);
+                    Assert.True(System.Threading.SpinWait.SpinUntil(() => File.Exists(kept) && File.ReadAllText(kept).Contains("MaximumRate"), 5000));
+                }
+                using (var instrument = new Instrument850())
+                {
+                    instrument.InitializeDemo();
+                    Assert.Equal(EApplicationType.ApplicationTypeBert, SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument).ApplicationType);
+                    Assert.Equal(30, Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, FilterStreamNumber.StreamNumber1, instrument).GetMaximumRate().Percent, 3);
+                }
+                using (var instrument = new Instrument850(true))
+                {
+                    instrument.InitializeDemo();
+                    Assert.NotEqual(EApplicationType.ApplicationTypeBert, SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument).ApplicationType);
+                    Assert.True(System.Threading.SpinWait.SpinUntil(() => !File.ReadAllText(kept).Contains("ApplicationTypeBert"), 5000));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("INSTRUMENT_8500G2AXS_CONFIGURATION", null);
+                Directory.Delete(Path.GetDirectoryName(kept), true);
+            }
+        }
+
+        /// <summary>
         /// RFC 2544 (106's pages): a test type's flow statistics and a frame size's frame loss list are found on the demo
         /// instrument under the node names the factory filters for.
         /// </summary>

@@ -55,6 +55,67 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// BERT's Global page sends the test timer's duration and its on/off: each duration its page lists reads its text,
+        /// and the run ends by itself when the timer (here 1 s) does; with the timer off it goes on.
+        /// </summary>
+        [Fact]
+        public void TestTimer_EndsTheRunWhenItsDurationHasRun_EachDurationReadingItsText()
+        {
+            foreach (ETestTimerDurationType duration in Enum.GetValues(typeof(ETestTimerDurationType)))
+                Assert.DoesNotContain("Type", Ralsanex.Protocol.Design.Presentation.LanguageTestCaseHandler.ResourceManager.GetString("TestCaseHandler.TestTimer.Duration." + duration) ?? "Type");
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var test = TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                var timer = Ralsanex.Protocol.TestTimer.Instrument.TestTimerInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                timer.DurationType = ETestTimerDurationType.ETestTimerDurationType_1_S;
+                test.RunningStatus = true;
+                Thread.Sleep(1500);
+                Assert.True(test.RunningStatus);
+                test.RunningStatus = false;
+
+                timer.DurationStatus = true;
+                test.RunningStatus = true;
+                Assert.True(SpinWait.SpinUntil(() => !test.RunningStatus, 5000));
+
+                Assert.Equal(TimeSpan.FromSeconds(1), TestStatistic.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningTimer);
+                Assert.Equal(ETestCondition.TestConditionCompleted, TestConditionStatistic.GetInstance(FilterTestNumber.TestNumber1, instrument).TestCondition);
+            }
+        }
+
+        /// <summary>
+        /// The tool bar's Reset is enabled while the test's state reads monitoring stopped (before and after a run, not
+        /// during one), and resets the statistics: the bit errors and frames counted go back to zero.
+        /// </summary>
+        [Fact]
+        public void ResetStatistics_OnceTheTestHasStopped_ClearsItsCounts()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var test = TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                var state = TestStatistic.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 30);
+                Assert.Equal(ETestState.TestStateMonitoringStopped, state.TestState);
+                test.RunningStatus = true;
+                Assert.Equal(ETestState.TestStateMonitoringStarted, state.TestState);
+                ((IPatternInjection)PatternInjection.GetInstance(FilterPortNumber.PortNumber1, instrument)).SendManualError();
+                Thread.Sleep(200);
+                test.RunningStatus = false;
+                var errors = PatternStatisticRx.GetInstance(FilterPortNumber.PortNumber1, instrument);
+                var mac = MacStatisticTx.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                Assert.Equal(ETestState.TestStateMonitoringStopped, state.TestState);
+                Assert.Equal(1, ((Error)errors.GetError(EPatternErrorType.PatternErrorTypeBitError)).Count);
+                Assert.NotEqual(0, ((Counter)mac.GetCounter(EMacCounter.MacCounterFramesTotal)).TotalCount);
+
+                test.ResetStatistics();
+
+                Assert.Equal(0, ((Error)errors.GetError(EPatternErrorType.PatternErrorTypeBitError)).Count);
+                Assert.Equal(0, ((Counter)mac.GetCounter(EMacCounter.MacCounterFramesTotal)).TotalCount);
+            }
+        }
+
+        /// <summary>
         /// The Interface page (port type, whose optical types bring the laser item) connects the test's setup result.
         /// </summary>
         [Fact]
