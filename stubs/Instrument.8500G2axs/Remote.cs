@@ -5,7 +5,8 @@
 // on, the module asks each other port of the range every two seconds for its unit: the address of its port (its network
 // configuration's IP address), its identifier (the network identifier its client set) and its status (Looped_Up while
 // another unit has looped it up, Busy while its test runs, else Idle); a unit found before that no longer answers reads
-// as not responding. Loop up asks the unit found at the address to loop back (one at a time): both then report the
+// as not responding. Loop up asks the unit found at the address to loop back (one at a time; a dual test set's Connect
+// does the same with the unit as its far end, whose configuration it then reports as synchronized): both then report the
 // connection (a smart loopback), the looped-up unit as being under remote control, until loop down. The module keeps
 // the unicast destinations (the addresses to loop up) the client sets and refuses one that is not an address; their
 // limits are addresses, as the other IP address members' are.
@@ -35,6 +36,8 @@ namespace Instrument8500G2axs
         /// <summary>The port of the unit this module looped up, and the port of the unit that looped this module up.</summary>
         private int? m_loopedUp;
         private string m_loopedUpBy;
+        /// <summary>The dual test set (EtherSAM's or RFC 2544's) the unit this module looped up is the far end of, none for a loopback.</summary>
+        private ERemoteConnectionType? m_dualTestSet;
         /// <summary>The addresses the client set as the unicast destinations (IPv4 and IPv6).</summary>
         private readonly List<string> m_unicastDestinations = new List<string>();
 
@@ -215,7 +218,7 @@ namespace Instrument8500G2axs
                 m_scanner = null;
         }
 
-        private void LoopUp(string ipAddress)
+        private void LoopUp(string ipAddress, ERemoteConnectionType? dualTestSet = null)
         {
             int? port = Found(ipAddress);
             if (port == null)
@@ -231,7 +234,21 @@ namespace Instrument8500G2axs
                 if (answer != null)
                     m_units[port.Value] = new Unit(answer);
                 if (answer != null && answer[3] == Own() && m_loopedUp == null && m_loopedUpBy == null)
+                {
                     m_loopedUp = port;
+                    m_dualTestSet = dualTestSet;
+                }
+            }
+            // A dual test set's far end has taken the test's configuration: the client's wait ends once the test can start.
+            if (dualTestSet != null && m_dualTestSet == dualTestSet)
+            {
+                List<KeyValuePair<string, State>> objects;
+                lock (m_lock)
+                    objects = m_objects.Where(entry => Node(entry.Key) == "RscViewConfiguration" || Node(entry.Key) == "TestInjection").ToList();
+                foreach (KeyValuePair<string, State> entry in objects.Where(entry => Node(entry.Key) == "RscViewConfiguration"))
+                    lock (entry.Value.Values)
+                        entry.Value.Values["DTSSynchronizationCompleted"] = true;
+                Notify(objects.Select(entry => entry.Value));
             }
             NotifyRemote();
         }
@@ -249,6 +266,7 @@ namespace Instrument8500G2axs
                 if (answer != null)
                     m_units[port.Value] = new Unit(answer);
                 m_loopedUp = null;
+                m_dualTestSet = null;
             }
             NotifyRemote();
         }
@@ -324,11 +342,20 @@ namespace Instrument8500G2axs
                         result = m_loopedUp != null || m_loopedUpBy != null;
                         return true;
                     case "IRscViewStatistic.get_RemoteConnectionType":
-                        result = m_loopedUp != null || m_loopedUpBy != null ? ERemoteConnectionType.ERemoteConnectionTypeSmartLoopBack : ERemoteConnectionType.ERemoteConnectionTypeNone;
+                        result = m_loopedUp != null || m_loopedUpBy != null ? m_dualTestSet ?? ERemoteConnectionType.ERemoteConnectionTypeSmartLoopBack : ERemoteConnectionType.ERemoteConnectionTypeNone;
                         return true;
                     case "IRemoteLoopbackConfig.get_RemoteLoopbackStatus":
-                        result = m_loopedUp != null;
+                        result = m_loopedUp != null && m_dualTestSet == null;
                         return true;
+                    case "ISatDTSConfig.Connect":
+                    case "IRFC2544DTSConfig.Connect":
+                        // The far end of a dual test set: the unit found at the address, looped up under remote control.
+                        string farEnd = (string)arguments[0];
+                        ERemoteConnectionType dualTestSet = type == typeof(ISatDTSConfig) ? ERemoteConnectionType.ERemoteConnectionTypeDualTestSetSat : ERemoteConnectionType.ERemoteConnectionTypeDualTestSetRFC2544;
+                        ThreadPool.QueueUserWorkItem(state => LoopUp(farEnd, dualTestSet));
+                        return true;
+                    case "ISatDTSConfig.Disconnect":
+                    case "IRFC2544DTSConfig.Disconnect":
                     case "IRemoteLoopbackConfig.LoopUp":
                     case "IRemoteLoopbackConfig.LoopDown":
                         string ipAddress = (string)arguments[0];

@@ -68,6 +68,46 @@ namespace Protocol.Tests
             }
         }
 
+        /// <summary>
+        /// EtherSAM's Dual Test Set: Connect to the unit the scan lists (another address than the other test's unit, whose
+        /// module still answers) makes it the far end (under remote control), the
+        /// connection reads as EtherSAM's dual test set and the configuration as synchronized, which ends the client's wait;
+        /// Disconnect releases it.
+        /// </summary>
+        [Fact]
+        public void DualTestSet_ConnectsToTheUnitTheScanLists_AndReportsItsConfigurationSynchronized()
+        {
+            using (var local = new Instrument850())
+            using (var remote = new Instrument850())
+            {
+                local.InitializeDemo();
+                remote.InitializeDemo();
+                var remotePort = new EthernetPortInterfaceLoader();
+                remotePort.GetInterfaces(remote);
+                remotePort.NetworkConfigurationInstance.IpAddress = "10.0.0.3";
+                var remoteRsc = new RscInterfaceLoader();
+                remoteRsc.GetInterfaces(remote);
+                var localRsc = new RscInterfaceLoader();
+                localRsc.GetInterfaces(local);
+                var rsc = new RscPageModel(Part<IExceptionObserver>(), new PageModelID(typeof(RscPageModel), 1),
+                    new RscStringLoader(Part<IGlobalizationServices>()), null, new RscInterfaceLoader());
+                rsc.Invokable = Part<IInvokable>();
+                rsc.Initialize();
+                rsc.Connect(local);
+                rsc.ScanningStatusTyped.Value = true;
+                Assert.True(Within(() => rsc.RemotesTable.Rows.Any(row => row["IpAddress"] == "10.0.0.3")));
+                rsc.ScanningStatusTyped.Value = false;
+
+                rsc.ConnectSatAddressAction.SendAction("10.0.0.3");
+
+                Assert.True(Within(() => rsc.ConnectionStatusTyped.Value && rsc.DTSSynchronizationCompleted.Value));
+                Assert.Equal(ERemoteConnectionType.ERemoteConnectionTypeDualTestSetSat, localRsc.RscViewStatisticInstance.RemoteConnectionType);
+                Assert.True(remoteRsc.RscViewConfigurationInstance.RemoteStatus);
+                rsc.DisconnectSat.SendAction();
+                Assert.True(Within(() => !remoteRsc.RscViewStatisticInstance.ConnectionStatus && !rsc.ConnectionStatusTyped.Value));
+            }
+        }
+
         /// <summary>The row of the remote module's address (other demo modules of the test run may answer too).</summary>
         private static TableRowModelelement Row(RscPageModel rsc)
         {
