@@ -66,18 +66,19 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
         ReportingCapability.Include)); 
       SetObjectCategory(m_msOhGroupInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude,
         ReportingCapability.Include));
-      // The group statistic is the only Result object here and the only one with save and load;
-      // the injection configs are not saved or loaded.
+      // The group statistic is the only Result object here; of the injection configs, only the MS
+      // overhead injections (below) are saved and loaded.
       SetObjectCategory(m_msOhGroupStatisticTxID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,
         ReportingCapability.Include));
       #endregion
       
       #region create binary and text formatters, register them for use and create ObjectCategories for MsOh only
       // Formatters and category are set per timeslot ID after the single objects, using the same
-      // index as the ID list so each entry stays paired with its timeslot.
+      // index as the ID list so each entry stays paired with its timeslot. They hold Global's S1 (bits
+      // and sync status message), saved and loaded with the test as the other Global settings.
       for (int i = 0; i < timeslots; i++) {
         RegisterObjectAttributes(new DbObjectAttributes(m_msOhInjectionID[i], new DbObjectFormatterPair(new DbMsOhInjectionBinaryFormatter(pbff, m_msOhInjectionID[i]), new DbMsOhInjectionTextFormatter(ptff))));
-        SetObjectCategory(m_msOhInjectionID[i], new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude,
+        SetObjectCategory(m_msOhInjectionID[i], new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include,
           ReportingCapability.Include));  
       }
       #endregion

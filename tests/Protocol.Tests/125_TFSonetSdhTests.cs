@@ -332,6 +332,27 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void GlobalsS1IsSavedAndLoadedWithTheTest()
+        {
+            // The MS overhead injection was left out of the saved test: a restart or a configuration loaded read STU.
+            WithTemplate(template => template.Tx.SonetSdh.RsMs.Ms.MsOhInjectionID[0], (template, portal, delivered) =>
+            {
+                Func<SyncStatusMessage> s1 = () => ((IDbMsOhInjection)delivered()).SyncStatusMessage.Value;
+                IDbMsOhInjectionCtrl sent = template.Tx.SonetSdh.RsMs.Ms.MsOhInjectionOperation[0];
+                var operation = portal.TestCaseHandler.TestOperationCtrl;
+                sent.SyncStatusMessage = SyncStatusMessage._1;
+                InstrumentFrameworkTests.WaitFor(() => s1() == SyncStatusMessage._1);
+                byte[] saved = operation.SaveTest();
+                sent.SyncStatusMessage = SyncStatusMessage._0;
+                InstrumentFrameworkTests.WaitFor(() => s1() == SyncStatusMessage._0);
+
+                operation.LoadTest(saved);
+
+                InstrumentFrameworkTests.WaitFor(() => s1() == SyncStatusMessage._1);
+            });
+        }
+
+        [Fact]
         public void TheCoupledTestReceivesThePatternTheSignalTabSends()
         {
             WithTemplate(template => template.Rx.Pattern.TA.ConfigurationID, (template, portal, delivered) =>
