@@ -176,9 +176,9 @@ namespace Ralsanex.Protocol.Application.Framework
 
             // set workspace title
             GenerateReportForm.TitleBarText.Text = LanguageResources.GenerateReportPopupTitle;
-            // The report dialog's workspace is 11 pixels taller than the save/load one (385
-            // against 374).
-            GenerateReportForm.WorkspaceViewSize = new Size(613, 385);
+            // The report dialog's workspace is as wide as the save/load one, for the same import and export page,
+            // and 11 pixels taller (385 against 374).
+            GenerateReportForm.WorkspaceViewSize = new Size(733, 385);
             GenerateReportForm.WorkspaceRoot.WorkspaceRegistration.Add(m_reportGenerationTabWorkspaceBuilder,
                                                                        ViewBuildingServices.CreateViewInfo());
             // Report tabs are ordered 1 Config/Save, 2 Open and 3 Import and Export.
