@@ -73,13 +73,22 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		}
 		
 		/// <summary>
-		/// Any exception from the operation marks the input invalid and shows an error box, so a
-		/// value the handler rejects is never accepted.
+		/// Any exception from the digits entered or the operation marks the input invalid and shows an error box,
+		/// so a value out of the keyboard's range or one the handler rejects is never accepted.
 		/// </summary>
 		private void ValidateSonetSdhTextInput(object sender, TextInputValidationArgs textInputValidationArgs)
 		{
 			try
 			{
+				// The digits entered (K, L, M as the keyboard shows them, L and M alone without K) go to the util
+				// once more: one past its range throws, as the keyboard kept the util's last valid digit.
+				string[] fields = textInputValidationArgs.EnteredValue.Split('.', ',');
+				TFSonetSdhLoPositionContainer position = m_sonetSdhLoPositionUtil.PositionContainer;
+				DbDataValidRange<uint>[] digits = { position.KValue, position.LValue, position.MValue };
+				Action<uint>[] setters = { v => m_sonetSdhLoPositionUtil.KValue = v, v => m_sonetSdhLoPositionUtil.LValue = v, v => m_sonetSdhLoPositionUtil.MValue = v };
+				for (int i = 0, digit = digits.Length - fields.Length; i < fields.Length; i++, digit++)
+					if (digits[digit].State == DataState.Editable)
+						setters[digit](UInt32.Parse(fields[i]));
 				// The container edited by the keyboard is the one held by the util that
 				// SetupInputManager handed to the input settings.
 				ExecuteOperation(OperationHandler, m_sonetSdhLoPositionUtil.PositionContainer);
