@@ -131,6 +131,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // every label and byte button that it writes to. Calling it earlier would dereference
             // null fields.
             this.InitializeComponent();
+            // The sections' side labels keep their width when the control grows to its controls, their font scaled (the
+            // page hosting it has it do so): anchored to the right too, they grew over the bytes.
+            m_lblLineMs.Anchor = m_lblSectionMs.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
 
             // Labels are set only once, at construction. A language change at run time will not
             // relabel this control unless LoadStrings is called again.

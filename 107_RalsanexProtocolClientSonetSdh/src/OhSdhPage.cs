@@ -33,6 +33,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // The child controls are created here, so they must exist before they are registered
             // below.
             InitializeComponent();
+            // The page area beside the side bar is narrower than the transmit view, whose controls grow with their
+            // font: the view grows to them (Default all OH), and the page scrolls to what it does not show.
+            AutoScroll = true;
+            m_txControl.AutoSize = true;
 
             RegisterApplicationControl(m_rxControl);
             RegisterApplicationControl(m_txControl);

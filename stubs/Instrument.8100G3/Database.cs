@@ -257,6 +257,8 @@ namespace Instrument8100G3
                     FollowLoopbackActive(commandName);
                     Couple(commandName, data);
                 }
+                else
+                    OnOhGroupResetCommand(commandName, data);
                 return;
             }
             bool running;
@@ -1042,6 +1044,47 @@ namespace Instrument8100G3
             {
                 return null;
             }
+        }
+
+        /// <summary>
+        /// An overhead group's reset to the defaults (its formatter's CreateResetAllOhByteValuesToDefaultCommand, which
+        /// carries no value): each overhead byte its layer's transmit injections send takes its default value again. The
+        /// layer is the one the group's name gives ("MsOhGroupInjection"), else its test application's ("TA_HopOhGroup":
+        /// the high-order path's, whose applications are named "Hp"). False when the command is another.
+        /// </summary>
+        private bool OnOhGroupResetCommand(string objectID, byte[] data)
+        {
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            MethodInfo reset = formatter == null ? null : formatter.GetType().GetMethod("CreateResetAllOhByteValuesToDefaultCommand", Type.EmptyTypes);
+            if (reset == null || !((ISerializedCommand)reset.Invoke(formatter, null)).Data.SequenceEqual(data))
+                return false;
+            Func<string, string> application = id => id.Substring(0, Math.Max(id.LastIndexOf(NameSeparator), 0));
+            string name = objectID.Substring(objectID.LastIndexOf(NameSeparator) + 1), group = application(objectID);
+            string layer = name.Substring(0, Math.Max(name.IndexOf("OhGroupInjection", StringComparison.Ordinal), 0));
+            if (layer.Length == 0)
+                layer = group.Substring(group.LastIndexOf(NameSeparator) + 1).Replace("TA_", string.Empty).Replace("OhGroup", string.Empty);
+            List<string> ids;
+            lock (m_lock)
+                ids = m_held.Keys.Where(id => Sent.IsMatch(id) && application(id).Replace("Hp", "Hop").Replace("Lp", "Lop").Contains(layer)).ToList();
+            foreach (string id in ids)
+            {
+                IDbObjectBinaryFormatter injectionFormatter = Formatter(id);
+                object injection = Read(id, injectionFormatter);
+                var bytes = injection == null ? null : Data(injection, "OverheadByteValues") as System.Collections.IDictionary;
+                var defaults = injection == null ? null : Data(injection, "OverheadByteDefaultValues") as System.Collections.IDictionary;
+                if (bytes == null || defaults == null)
+                    continue;
+                foreach (object key in bytes.Keys.Cast<object>().Where(defaults.Contains))
+                    ValueProperty(bytes[key].GetType()).SetValue(bytes[key], defaults[key], null);
+                var atDefaults = Data(injection, "AllOverheadBytesAtTheirDefaultValue") as DbData<bool>;
+                if (atDefaults != null)
+                    atDefaults.Value = true;
+                lock (m_lock)
+                    m_held[id] = new KeyValuePair<byte[], bool>(Write(new Typed { Object = (IDbObject)injection, Formatter = injectionFormatter }, m_held[id].Value), m_held[id].Value);
+                Notify(id);
+                Loop(id);
+            }
+            return true;
         }
 
         #endregion

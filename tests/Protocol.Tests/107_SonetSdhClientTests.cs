@@ -17,6 +17,28 @@ namespace Protocol.Tests
     public class SonetSdhClientTests
     {
         [Fact]
+        public void TheSdhOverheadPageScrollsToDefaultAllOhBesideItsSideLabels()
+        {
+            // The transmit view, grown with its font, was cut to the size the page gives it, its button beyond it and
+            // the page not scrolling; its side labels, anchored right too, then covered the first bytes.
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var page = new OhSdhPage { Size = new System.Drawing.Size(650, 420) };
+                form.Controls.Add(page);
+                form.Show();
+                var tx = page.Controls.Find("m_txControl", false)[0];
+                tx.Visible = true;
+                page.PerformLayout();
+
+                var button = tx.Controls.Find("m_btnDefaultAllOH", false)[0];
+                Assert.True(tx.ClientRectangle.Contains(button.Bounds), button.Bounds + " outside " + tx.ClientRectangle);
+                Assert.True(tx.Right <= page.ClientSize.Width || page.HorizontalScroll.Visible);
+                Assert.True(tx.Bottom <= page.ClientSize.Height || page.VerticalScroll.Visible);
+                Assert.True(tx.Controls.Find("m_lblSectionMs", false)[0].Right <= tx.Controls.Find("m_byteRs1_1", false)[0].Left);
+            }
+        }
+
+        [Fact]
         public void SignalLabelListsSendTheCodeTheirTextNames()
         {
             // Each C2 (HOP) and V5 (LOP) choice is sent as the label value; its text is the resource of that

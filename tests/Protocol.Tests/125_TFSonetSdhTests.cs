@@ -128,6 +128,22 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void DefaultAllOhPutsTheSentOverheadBytesBackToTheirDefaults()
+        {
+            WithTemplate(template => template.Tx.SonetSdh.RsMs.Ms.MsOhInjectionID[0], (template, portal, delivered) =>
+            {
+                Func<IDbMsOhInjection> sent = () => (IDbMsOhInjection)delivered();
+                IDbMsOhInjectionCtrl injection = template.Tx.SonetSdh.RsMs.Ms.MsOhInjectionOperation[0];
+                injection.SetOverheadByteValue(MsOverheadByteId.K1, 0xDE);
+                InstrumentFrameworkTests.WaitFor(() => sent().OverheadByteValues[MsOverheadByteId.K1].Value == 0xDE);
+
+                // The OH page's Default all OH resets the multiplex section's group (command 201, without a value).
+                template.Tx.SonetSdh.RsMs.Ms.MsOhGroupInjectionOperation.ResetAllOhByteValuesToDefault();
+                InstrumentFrameworkTests.WaitFor(() => sent().OverheadByteValues[MsOverheadByteId.K1].Value == sent().OverheadByteDefaultValues[MsOverheadByteId.K1]);
+            });
+        }
+
+        [Fact]
         public void TheExpectedSectionTraceIsKeptByTheInstrumentForItsFormat()
         {
             WithReceiveSection(rs => rs.RsInjectionID, (rs, delivered) =>
