@@ -1698,9 +1698,14 @@ namespace Instrument8100G3
             return count < 2 ? string.Empty : IndexSeparator + parts[count - 1];
         }
 
-        /// <summary>How alike the names of the two objects' test applications are: the length of their common start.</summary>
+        /// <summary>
+        /// How alike the names of the two objects' test applications are: the length of their common start, the receive
+        /// half of a decoupled test (in its test context "Rx.") taken in its transmit half's ("Tx."), to which it is looped.
+        /// </summary>
         private static int Likeness(string sent, string received)
         {
+            if (received.StartsWith("Rx.", StringComparison.Ordinal))
+                received = "Tx." + received.Substring(3);
             int length = 0;
             while (length < sent.Length && length < received.Length && sent[length] == received[length])
                 length++;

@@ -79,5 +79,37 @@ namespace Protocol.Tests
                 }
             });
         }
+
+        [Fact]
+        public void TheDecoupledReceiveHalfCountsTheBitErrorsTheTransmitHalfSends()
+        {
+            // The coupled test's pattern was read first, as the pages read it; its transmit object stays held beside
+            // the decoupled halves' ("Tx.", "Rx."), and the receive half counted what it sent: nothing.
+            TFSonetSdhOnTheInstrumentTests.WithTemplate<ITTDsnPdhBertSetupCtrl>(SonetSdhDsnPdhBertServices.TestTemplateDsnPdhBertID,
+                template => template.Main.Tx.Pattern.TA.InjectionID, (template, portal, delivered) =>
+            {
+                InstrumentFrameworkTests.WaitFor(() => delivered() != null);
+                var candidate = template.GetCandidateTestTyped<ITTDsnPdhBertSetupCtrl>();
+                candidate.TopologySelection = Topology.Decouple;
+                template.ApplyCandidateTest(candidate);
+
+                var ids = new System.Collections.Generic.List<Ralsanex.Protocol.Instrument.DatabaseTypes.IDbObjectID> { template.Main.Rx.Pattern.TA.StatisticID };
+                var receiver = new InstrumentFrameworkTests.Receiver();
+                portal.ObjectShipmentManager.AddObjectsToShipment(portal.ObjectShipmentManager.OpenAccount(
+                    Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery.ObjectShipmentConfiguration.InstantDelivery, receiver), ids);
+                Func<Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IErrorContainer> errors = () =>
+                {
+                    var statistic = receiver.Get<Ralsanex.Protocol.Instrument.TFPatternTypes.IDbPatternStatisticRx>(ids[0]);
+                    return statistic == null ? null : statistic.Errors[Ralsanex.Protocol.Instrument.TFPatternTypes.PatternErrorType.BitError].Value;
+                };
+                var sent = template.Main.Tx.Pattern.TA.InjectionOperation;
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                sent.ManualErrorType = Ralsanex.Protocol.Instrument.TFPatternTypes.PatternErrorType.BitError;
+                sent.AmountOfManualErrors = 40;
+                sent.SendManualError();
+                InstrumentFrameworkTests.WaitFor(() => errors() != null && errors().Count == 40);
+                portal.TestCaseHandler.TestActivationCtrl.StopTest();
+            });
+        }
     }
 }
