@@ -23,6 +23,7 @@ namespace Protocol.Tests
     /// registers, the injections it starts and stops on the instrument's electrical connector injection, the injection
     /// status it reports back from the injection model), and the interface families that pick the alarm and error rows.
     /// </summary>
+    [Collection("DemoOptionStores")]
     public class ConnectorsTests
     {
         /// <summary>Takes the distribution orders and delivers models to their receivers as a shipment would.</summary>
