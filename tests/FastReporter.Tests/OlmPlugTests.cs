@@ -107,6 +107,23 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// The Summary tab's test settings name the wavelength of the index and backscatter they show: a single-mode
+        /// measurement's read 1550 nm.
+        /// </summary>
+        [Fact]
+        public void TheTestSettingsNameTheWavelengthOfTheirIndexAndBackscatter()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            IMeasurement measurement = Assert.Single(Open(plug, TrialData(), ".iolm").Measurements);
+
+            var settings = measurement.MeasurementData[IolmResources.Summary].GroupsList["Test Settings"].Fields;
+
+            Assert.Equal("IOR (1550 nm)", settings["IOR1550"].Caption);
+            Assert.Equal("Backscatter (1550 nm)", settings["Backscatter1550"].Caption);
+        }
+
+        /// <summary>
         /// The iOLM Elements tab's table (175's element table, with the plug-in's display settings) has a column for each
         /// fiber section between two elements, with its loss at each wavelength.
         /// </summary>

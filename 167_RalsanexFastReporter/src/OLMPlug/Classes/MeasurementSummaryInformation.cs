@@ -196,9 +196,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             if (OtdrOlmConversionHelper.IsMultiModeMeasurement(measure) && !isConfigFile)
             {
                 wavelengthFixedValue = 850;
-                iorCaption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                iorCaption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.nm, Unit.m)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
                 iorValue = "IOR850";
-                string backscatterCaption = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                string backscatterCaption = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.nm, Unit.m)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
                 string backscatterValue = "Backscatter850";
                 testSettingsFields.Add(GetTestSettingsIor(measure, iorCaption, iorValue, wavelengthFixedValue, isUnbalancedSplitter));
                 testSettingsFields.Add(GetTestSettingsBackScatter(measure, backscatterCaption, backscatterValue, wavelengthFixedValue, isUnbalancedSplitter));
@@ -206,9 +206,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             else if (!OtdrOlmConversionHelper.IsMultiModeMeasurement(measure) && !isConfigFile)
             {
                 wavelengthFixedValue = 1550;
-                iorCaption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                iorCaption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.nm, Unit.m)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
                 iorValue = "IOR1550";
-                string backscatterCaption = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                string backscatterCaption = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.nm, Unit.m)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
                 string backscatterValue = "Backscatter1550";
                 testSettingsFields.Add(GetTestSettingsIor(measure, iorCaption, iorValue, wavelengthFixedValue, isUnbalancedSplitter));
                 testSettingsFields.Add(GetTestSettingsBackScatter(measure, backscatterCaption, backscatterValue, wavelengthFixedValue, isUnbalancedSplitter));
@@ -227,15 +227,15 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // stored with rounding noise will not match.
                     if (otdrParam.Wavelength == 1550 * Math.Pow(10, -9) && configFileFiberSize.Value.ToString() == "9 µm")
                     {
-                        string saveIor1550Caption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
-                        string saveBakBackScatter1550 = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                        string saveIor1550Caption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550, Unit.nm, Unit.m)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                        string saveBakBackScatter1550 = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550, Unit.nm, Unit.m)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
                         testSettingsFields.Add(GetTestSettingsIor(measure, saveIor1550Caption, "IOR1550", 1550, isUnbalancedSplitter, true));
                         testSettingsFields.Add(GetTestSettingsBackScatter(measure, saveBakBackScatter1550, "Backscatter1550", 1550, isUnbalancedSplitter, true));
                     }
                     else if (configFileFiberSize.Value.ToString() != "9 µm")
                     {
-                        string saveIor850Caption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(850, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
-                        string saveBakBackScatter850 = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(850, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                        string saveIor850Caption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(850, Unit.nm, Unit.m)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                        string saveBakBackScatter850 = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(850, Unit.nm, Unit.m)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
                         testSettingsFields.Add(GetTestSettingsIor(measure, saveIor850Caption, "IOR850", 850, isUnbalancedSplitter, true));
                         testSettingsFields.Add(GetTestSettingsBackScatter(measure, saveBakBackScatter850, "Backscatter850", 850, isUnbalancedSplitter, true));
                     }
