@@ -2833,7 +2833,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 Rectangle rect = e.Bounds;
                 int rowCount = GetRowCount(table);
 
-                bool isMeasurementSelected = true;
+                // A value is drawn as selected (white, over the highlight) only inside the
+                // selection; the span checks below take the cells outside the span out of it.
+                bool isMeasurementSelected = isSelectedRow;
 
                 int startSpan = -1;
                 int endSpan = 0;
