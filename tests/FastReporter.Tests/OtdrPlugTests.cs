@@ -252,6 +252,38 @@ namespace FastReporter.Tests
             Assert.All(selected, m => Assert.Contains(table.Rows.Cast<System.Data.DataRow>(), r => !true.Equals(r["IsStatasticRow"]) && r["Measurement_Object"] == m));
         }
 
+        /// <summary>The event table of link.mbd shows each measurement once: all six selected, each wavelength's one-way
+        /// pair stands as the rows of its bidirectional measurement; a one-way pair alone, as those of its own wavelength's.</summary>
+        [Fact]
+        public void TheEventTableOfABidirectionalFileOfTwoWavelengthsListsEachMeasurementOnce()
+        {
+            var services = HostServices.Create();
+            services.AddService(new Mock<IFilesSelectionService>().Object);
+            var selection = new Mock<IMeasurementSelectionService>();
+            selection.SetupProperty(m => m.SelectedMeasurements);
+            services.AddService(selection.Object);
+            services.AddService(new Mock<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IMeasurementManagementModel>().Object);
+            services.AddService(Mock.Of<Ralsanex.FastReporter.Contracts.Interfaces.IMatchingDataService>(m => m.MatchedMeasurements == new System.Data.DataTable()));
+            var host = new OtdrPlugServices { FastReporterHaServiceProvider = services };
+            host.InitPlug();
+            ITestFile file = null;
+            Assert.Equal(LoadFileResult.LoadedSuccessfully, host.FileServices.LoadFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.mbd"), MeasurementDirection.Unknown, ref file));
+            System.Collections.Generic.List<System.Data.DataRow> Rows(System.Collections.Generic.List<IMeasurement> selected)
+            {
+                selection.Object.SelectedMeasurements = selected;
+                BidirCreationService.SetSelectedMeasurements(selected);
+                return new Ralsanex.FastReporter.OtdrPlug.Classes.Events.EventTable(selected, false).Rows.Cast<System.Data.DataRow>().Where(r => true.Equals(r["isDisplay"]) && !true.Equals(r["IsStatasticRow"])).ToList();
+            }
+
+            var all = Rows(file.Measurements.ToList());
+            var oneWay1310 = file.Measurements.Where(m => m.MeasurementReaderObject is SinglePulseTrace trace && Math.Round(trace.Wavelength * 1e9) == 1310).ToList();
+            var pair = Rows(oneWay1310);
+
+            Assert.Equal(6, all.Count);
+            var bidir1310 = file.Measurements.Single(m => m.MeasurementReaderObject is BidirectionalTrace trace && Math.Round(trace.Wavelength * 1e9) == 1310);
+            Assert.All(pair, r => Assert.Same(bidir1310, r["Measurement_Object"]));
+        }
+
         /// <summary>
         /// The online report draws the trace in the optimum view the OTDR plug-in asks for (205); a trace
         /// that kept no zoom of its own is drawn whole, with its trace image.

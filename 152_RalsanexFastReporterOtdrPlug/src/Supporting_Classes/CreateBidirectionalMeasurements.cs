@@ -196,14 +196,15 @@ namespace Ralsanex.FastReporter.OtdrPlug.Supporting_Classes
                                                 // reporting anything.
                                                 if (abFileWavelengthInNanoMeter != baFileWavelengthInNanoMeter) continue;
                                                 // When both directions sit in the same non-JOB file,
-                                                // the file's own bidirectional trace is used instead
-                                                // of creating a virtual one.
+                                                // the file's own bidirectional trace of their
+                                                // wavelength is used instead of creating a virtual one.
                                                 if (measurementBa.TestFile.FileName == measurementAb.TestFile.FileName
                                                     && measurementAb.TestFile.FileType != "JOB")
                                                 {
                                                     foreach (var bdrMeas in measurementAb.TestFile.Measurements)
                                                     {
-                                                        if (bdrMeas.MeasurementReaderObject is BidirectionalTrace)
+                                                        if (bdrMeas.MeasurementReaderObject is BidirectionalTrace bdrTrace
+                                                            && Math.Round(bdrTrace.Wavelength * Math.Pow(10, 9), 1, MidpointRounding.AwayFromZero) == abFileWavelengthInNanoMeter)
                                                         {
                                                             if (ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Contains(bdrMeas))
                                                             {

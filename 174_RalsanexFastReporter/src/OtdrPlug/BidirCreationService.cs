@@ -212,12 +212,14 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 && matched != null && MatchingUtility.GetMatchedStatus(measurement, other, matched));
         }
 
-        /// <summary>The bidirectional measurement of the pair: its own file's when the file holds one, else a virtual one.</summary>
+        /// <summary>The bidirectional measurement of the pair: its own file's of its wavelength when the file holds one, else a virtual one.</summary>
         private static IMeasurement GetBidirectionalMeasurement(IMeasurement first, IMeasurement second)
         {
             if (first.TestFile == second.TestFile)
             {
-                var own = first.TestFile.Measurements.FirstOrDefault(measurement => measurement is BidirectionalMeasurement);
+                var pairWavelength = Math.Round(((SinglePulseTrace)first.MeasurementReaderObject).Wavelength * 1e9, 1);
+                var own = first.TestFile.Measurements.FirstOrDefault(measurement => measurement is BidirectionalMeasurement
+                    && measurement.MeasurementReaderObject is BidirectionalTrace trace && Math.Round(trace.Wavelength * 1e9, 1) == pairWavelength);
                 if (own != null)
                 {
                     return own;

@@ -469,8 +469,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
         private void CalculateFiberCount()
         {
             // The fiber count is always 1. An OTDR file links all its measurements under key 1. A
-            // BDR file links its average, A-to-B and B-to-A measurements under key 3, the size of
-            // that list, so the key is not the fiber count.
+            // BDR file links its average, A-to-B and B-to-A measurements first, then those of its
+            // other wavelengths, under the size of that list, so the key is not the fiber count.
             switch (this.FileType)
             {
                 case "OTDR":
@@ -492,6 +492,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                                              OtdrBaseFileProcessing.GetAbMeasurementFromBdrFile(this),
                                                              OtdrBaseFileProcessing.GetBaMeasurementFromBdrFile(this)
                                                          };
+                        bdrMeas.AddRange(this.Measurements.Except(bdrMeas));
 
                         this.LinkedMeasurements.Add(bdrMeas.Count, bdrMeas);
                         break;
