@@ -61,5 +61,14 @@ namespace FastReporter.Tests
                 }
             }
         }
+
+        // Check For Update: a latest version that is no version (~/.latest-version.json {"Version":"nine"}) could not be
+        // checked, as no answer; a later one is offered.
+        [Fact]
+        public void ALatestVersionThatIsNoVersionCouldNotBeChecked()
+        {
+            Assert.Null(Ralsanex.FastReporter.HostApplication.VersionDetection.LatestVersionVerifier.IsNewer("nine", "0.0.0.0"));
+            Assert.True(Ralsanex.FastReporter.HostApplication.VersionDetection.LatestVersionVerifier.IsNewer("9.0", "0.0.0.0"));
+        }
     }
 }

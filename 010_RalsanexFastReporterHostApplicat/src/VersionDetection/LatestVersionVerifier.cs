@@ -19,7 +19,9 @@ namespace Ralsanex.FastReporter.HostApplication.VersionDetection
         internal void VerifyCurrentVersion(bool askedByUser)
         {
             LatestVersionInfo latest = GetLatestVersion();
-            if (latest == null)
+            string current = FastReporterHaServices.CreateInstance().GetService<IApplicationDetails>()?.ApplicationVersion ?? Application.ProductVersion;
+            bool? newer = latest == null ? null : IsNewer(latest.Version, current);
+            if (newer == null)
             {
                 if (askedByUser)
                 {
@@ -28,10 +30,8 @@ namespace Ralsanex.FastReporter.HostApplication.VersionDetection
                 return;
             }
 
-            string current = FastReporterHaServices.CreateInstance().GetService<IApplicationDetails>()?.ApplicationVersion ?? Application.ProductVersion;
-            bool newer = IsNewer(latest.Version, current);
-            Settings.Default.ShowNotificationForNewFR = newer;
-            if (newer)
+            Settings.Default.ShowNotificationForNewFR = newer.Value;
+            if (newer.Value)
             {
                 if (MessageBox.Show(string.Format(Resources.NewVersionAvailable, latest.LongName ?? latest.ShortName, latest.Version),
                         Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes
@@ -46,12 +46,18 @@ namespace Ralsanex.FastReporter.HostApplication.VersionDetection
             }
         }
 
-        /// <summary>True when <paramref name="latest"/> is a later version than <paramref name="current"/>.</summary>
-        internal static bool IsNewer(string latest, string current)
+        /// <summary>
+        /// True when <paramref name="latest"/> is a later version than <paramref name="current"/>; null when either
+        /// is no version, so that the version could not be checked.
+        /// </summary>
+        internal static bool? IsNewer(string latest, string current)
         {
-            return Version.TryParse(latest, out Version latestVersion)
-                   && Version.TryParse(current, out Version currentVersion)
-                   && latestVersion > currentVersion;
+            if (!Version.TryParse(latest, out Version latestVersion) || !Version.TryParse(current, out Version currentVersion))
+            {
+                return null;
+            }
+
+            return latestVersion > currentVersion;
         }
 
         private static LatestVersionInfo GetLatestVersion()
