@@ -115,10 +115,18 @@ namespace DevComponents.DotNetBar
     }
 
     /// <summary>An item's button takes no focus, as a bar's items do not: the control being edited keeps it (the
-    /// host's Cut, Copy and Paste find their window by the focus).</summary>
+    /// host's Cut, Copy and Paste find their window by the focus). Disabled, by itself or its bar, it shows the bar's
+    /// color: Mono etches a disabled button's text from its back color, and from a transparent one it came out dark,
+    /// as an enabled button's.</summary>
     internal sealed class ItemButton : Button
     {
         public ItemButton() { SetStyle(ControlStyles.Selectable, false); }
+
+        public override Color BackColor
+        {
+            get { var color = base.BackColor; return Enabled || color.A != 0 ? color : SystemColors.Control; }
+            set => base.BackColor = value;
+        }
     }
 
     public enum eShortcut { None }
