@@ -215,10 +215,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             {
                 // The stored document is reparsed into a fresh instance with no resolver, so
                 // external entities in the saved XML are not fetched. The settings object itself
-                // is never used as the working document.
+                // is never used as the working document. The indentation the setting is stored with
+                // (Mono hands it back) is no part of it, and no name of an identifier's field.
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.XmlResolver = null;
-                xmlDoc.PreserveWhitespace = true;
+                xmlDoc.PreserveWhitespace = false;
                 xmlDoc.LoadXml(doc.InnerXml);
 
                 if (xmlDoc != null)

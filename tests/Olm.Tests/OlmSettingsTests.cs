@@ -291,5 +291,28 @@ namespace Olm.Tests
             Assert.False(OlmOptionService.GetInstance(workContext).IsOlmOptionActivated);
             Assert.True(UIManager.ManageTrial(workContext));
         }
+
+        /// <summary>
+        /// Preferences > identification stored, next start: the identifiers come back as stored (Mono hands the setting
+        /// back with the indentation it was written with).
+        /// </summary>
+        [Fact]
+        public void StoredIdentifiersComeBackAtTheNextStart()
+        {
+            IWorkContext workContext = Context();
+            ((IAppModel)workContext.Services.GetService<IAppModel>()).CustomIdentifiers = new List<Ralsanex.Olm.Cuif.Windows.Controls.CustomIdentifier>
+                { new Ralsanex.Olm.Cuif.Windows.Controls.CustomIdentifier { IdentifierName = "OLT", AutoIncrement = true, Start = 5, Stop = 7, Step = 1 } };
+            OlmAppPreferenceModel preferences = (OlmAppPreferenceModel)workContext.Services.GetService<IAppPreferenceModel>();
+            preferences.SetData();
+            preferences.PreferenceIdentifiers[0].IdentifierValue = "Site A";
+            preferences.PreferenceIdentifiers[0].RangeValue = 6;
+            Assert.True(preferences.SavePreferenceIdentifier());
+
+            Settings.Default.Reload();
+            OlmAppPreferenceModel reloaded = new OlmAppPreferenceModel(workContext);
+            reloaded.SetData();
+
+            Assert.Equal(new[] { "OLT Site A 6" }, reloaded.PreferenceIdentifiers.Select(identifier => identifier.IdentifierName + " " + identifier.IdentifierValue + " " + identifier.RangeValue));
+        }
     }
 }
