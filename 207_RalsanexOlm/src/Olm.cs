@@ -58,6 +58,9 @@ namespace Ralsanex.Olm
         // An element the user deleted, which 208's bidirectional analysis carries over and the reporting (167) reads in a
         // saved file: one of the two bits left in the file's int.
         Deleted = 0x2000000,
+        // A sub-element grouped with an unbalanced splitter, which 208's link analysis sets and reads to ungroup it (the
+        // reporting's ungroup of a saved file too): the other bit left in the file's int.
+        UnbalancedSplitter = 0x4000000,
         // Flags the OLM analysis (208) and the link views set and read in memory: the file keeps the status as an int, so
         // they stand above its 32 bits (a saved element keeps none of them).
         AbDisabled = 1L << 32, InitialFiberElementMasked = 1L << 33, IncludeFusionSplice = 1L << 34, IncludeOpticalAmp = 1L << 35,
@@ -68,6 +71,8 @@ namespace Ralsanex.Olm
         CatchAll = 1L << 52, LinkSpan = 1L << 53, SendBack = 1L << 54, Temporary = 1L << 55,
         OverFiberSection = 1L << 56, BypassMain = 1L << 57, ShuntSts = 1L << 58, MissingBack = 1L << 59,
         ClosedSwitchFromTam = 1L << 60, Realign = 1L << 61,
+        // A reflective and an attenuation element, which 208's grouping reads and nothing in the tree sets.
+        StatusIsReflective = 1L << 62, Attenuation = 1L << 63,
     };
 
     /// <summary>

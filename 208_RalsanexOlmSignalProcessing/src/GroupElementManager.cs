@@ -772,7 +772,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 return false;
             }
             // If the new element is reflective and not left qualified, group them up.
-            if (((int)element.Status & (int)LinkElementStatus.None) == (int)LinkElementStatus.None
+            if (((long)element.Status & (long)LinkElementStatus.StatusIsReflective) == (long)LinkElementStatus.StatusIsReflective
                 && groupState.IsLeftQualified == false)
             {
                 return true;
@@ -783,7 +783,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 return true;
             }
             // An attenuation element always joins an existing group.
-            if (groupElement != null && ((int)element.Status & (int)LinkElementStatus.None) == (int)LinkElementStatus.None)
+            if (groupElement != null && ((long)element.Status & (long)LinkElementStatus.Attenuation) == (long)LinkElementStatus.Attenuation)
             {
                 return true;
             }
@@ -795,20 +795,20 @@ namespace Ralsanex.Olm.SignalProcessing
                 LinkElement peElement = linkElements[j];
                 ElementQualification peState = new ElementQualification(peElement.PhysicalEvents.Count);
                 peState.Update((BaseLinkElement)peElement);
-                if (peState.IsRightQualified == true || (((int)peElement.Status & (int)LinkElementStatus.None) == (int)LinkElementStatus.None
+                if (peState.IsRightQualified == true || (((long)peElement.Status & (long)LinkElementStatus.StatusIsReflective) == (long)LinkElementStatus.StatusIsReflective
                     && peState.IsLeftQualified == false))
                 {
                     // Grouping is refused when the closing attenuation element is far ahead (this
                     // element is before 75% of its position), lies past 3000, and this element's
                     // estimated loss exceeds 3.
-                    if (((int)peElement.Status & (int)LinkElementStatus.None) != 0 && element.Position < peElement.Position * .75d
+                    if (((long)peElement.Status & (long)LinkElementStatus.Attenuation) != 0 && element.Position < peElement.Position * .75d
                         && peElement.Position > 3000 && mostLossInChain > 3f)
                     {
                         return false;
                     }
                     return true;
                 }
-                if (((int)peElement.Status & (int)LinkElementStatus.None) == (int)LinkElementStatus.None && peState.IsLeftQualified == false)
+                if (((long)peElement.Status & (long)LinkElementStatus.Attenuation) == (long)LinkElementStatus.Attenuation && peState.IsLeftQualified == false)
                 {
                     double width = 0d;
                     foreach (OlmPhysicalEvent pe in peElement.PhysicalEvents)

@@ -3028,7 +3028,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // can be ungrouped. It must also pass the multipulse check.
             if (ValidTypeToGroup(subLink) && BaseLinkElement.IsSub(subLink))
             {
-                if ((subLink.Status & LinkElementStatus.None) != 0)
+                if ((subLink.Status & LinkElementStatus.UnbalancedSplitter) != 0)
                 {
                     LinkElementPair element = LinkElementPair.IdentifyElementInCollection(subLink, this.measurement.LinkElements);
                     SubLinkElement subLinkElement = subLink as SubLinkElement;
@@ -3461,13 +3461,13 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 foreach (SubLinkElement subLink in ((LinkElement)linkElement).SubLinkElements)
                 {
-                    subLink.Status |= LinkElementStatus.None;
+                    subLink.Status |= LinkElementStatus.UnbalancedSplitter;
                     olmDiagnosis.ApplyDiagnosisInternalEventElement(subLink);
                 }
             }
             else
             {
-                linkElement.Status |= LinkElementStatus.None;
+                linkElement.Status |= LinkElementStatus.UnbalancedSplitter;
                 olmDiagnosis.ApplyDiagnosisInternalEventElement(linkElement);
             }
         }
@@ -3485,13 +3485,13 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 foreach (SubLinkElement subLink in ((LinkElement)linkElement).SubLinkElements)
                 {
-                    subLink.Status &= ~LinkElementStatus.None;
+                    subLink.Status &= ~LinkElementStatus.UnbalancedSplitter;
                     olmDiagnosis.RemoveDiagnosisInternalEventElement(subLink);
                 }
             }
             else
             {
-                linkElement.Status &= ~LinkElementStatus.None;
+                linkElement.Status &= ~LinkElementStatus.UnbalancedSplitter;
                 olmDiagnosis.RemoveDiagnosisInternalEventElement(linkElement);
             }
         }
