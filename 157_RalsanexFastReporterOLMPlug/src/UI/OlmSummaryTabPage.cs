@@ -620,9 +620,9 @@ namespace Ralsanex.FastReporter.OLMPlug.UI
           activityBar.Update();
           Application.DoEvents();
           activityBar.Close();
-          activityBar.Dispose();
         };
         activityBar.ShowDialog(ServiceRepository.MainformService);
+        activityBar.Dispose();
       }
       else
       {
