@@ -124,6 +124,26 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// A single-mode test configuration shows the index and backscatter of its 1550 nm settings (a wavelength in
+        /// metres, 1.55e-06, as 167 adds it).
+        /// </summary>
+        [Fact]
+        public void ASingleModeConfigurationShowsItsIndexAndBackscatterAt1550()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            var config = TrialData();
+            config.OlmMeasures[0].LinkElements.Clear();
+            config.OlmMeasures[0].FiberInformation.Code = Ralsanex.Kernos.Optical.FiberCode.SingleMode;
+            IMeasurement measurement = Assert.Single(Open(plug, config, ".iolmcfg").Measurements);
+
+            var settings = measurement.MeasurementData[IolmResources.Summary].GroupsList["Test Settings"].Fields;
+
+            Assert.Equal("IOR (1550 nm)", settings["IOR1550"].Caption);
+            Assert.Equal("Backscatter (1550 nm)", settings["Backscatter1550"].Caption);
+        }
+
+        /// <summary>
         /// The iOLM Elements tab's table (175's element table, with the plug-in's display settings) has a column for each
         /// fiber section between two elements, with its loss at each wavelength.
         /// </summary>

@@ -219,13 +219,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 testSettingsFields.Add(configFileFiberSize);
 
                 // Config files add one IOR/backscatter pair per OTDR parameter set, highest
-                // wavelength first. Single-mode (9 µm) keeps only the exact 1550 nm set. Other
+                // wavelength first. Single-mode (9 µm) keeps only the 1550 nm set. Other
                 // sizes add an 850 nm pair for every set, so several sets give repeated 850 pairs.
                 foreach (OtdrParameters otdrParam in ((OlmMeasurement)measure).OtdrParameters.ToList().OrderByDescending(a => a.Wavelength))
                 {
-                    // This is an exact floating-point comparison against 1550e-9 m. A wavelength
-                    // stored with rounding noise will not match.
-                    if (otdrParam.Wavelength == 1550 * Math.Pow(10, -9) && configFileFiberSize.Value.ToString() == "9 µm")
+                    if (Math.Round(otdrParam.Wavelength * 1e9) == 1550 && configFileFiberSize.Value.ToString() == "9 µm")
                     {
                         string saveIor1550Caption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550, Unit.nm, Unit.m)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
                         string saveBakBackScatter1550 = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550, Unit.nm, Unit.m)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
