@@ -69,8 +69,8 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		TFSonetSdhLoPositionContainer ITFSonetSdhLoPositionUtil.PositionContainer { get { return m_sonetSdhLoPositionContainer; } }
 
 		/// <summary>
-		/// The applicable digits from K to M joined by '.', for example "2.5.3" for a TU-12 in an AU-4, "5.3" for a
-		/// VT2 and "2" for a TU-3.
+		/// The applicable digits from K to M joined by ", ", as the keyboards read them, for example "2, 5, 3" for a
+		/// TU-12 in an AU-4, "5, 3" for a VT2 and "2" for a TU-3.
 		/// </summary>
 		string ITFSonetSdhLoPositionUtil.PrintablePosition
 		{
@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 				{
 					if (db.State != DataState.Unavailable)
 					{
-						st = st.Length == 0 ? db.Value.ToString() : st + "." + db.Value;
+						st = st.Length == 0 ? db.Value.ToString() : st + ", " + db.Value;
 					}
 				}
 				return st;

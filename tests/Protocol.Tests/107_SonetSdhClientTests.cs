@@ -41,6 +41,20 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void TheVtNumberKeypadOpensOnTheNumberTheTabShows()
+        {
+            // A click on the VT Number entry hands its keypad the tab's text, the util's printable position.
+            ITFSonetSdhLoPositionUtil vt15 = new TFSonetSdhLoPositionUtil(HoType.Sts1, LoType.Vt15);
+            vt15.LValue = 3;
+            vt15.MValue = 2;
+            var keypad = new Ralsanex.Kernos.UI.Framework.TextInput.VirtualKeyboardFactory().CreateVtNumberTextInputManager((sender, args) => args.IsValid = true);
+
+            keypad.Text = vt15.PrintablePosition;
+
+            Assert.Equal("3,2", keypad.Text);
+        }
+
+        [Fact]
         public void EachS1MessageHasItsOwnText()
         {
             // The S1 list is chosen by its text: two codes of one text ("Reserved") select back the first.

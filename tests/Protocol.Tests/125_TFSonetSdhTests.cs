@@ -26,13 +26,13 @@ namespace Protocol.Tests
             var info = new TFSonetSdhLoPositionInfo(tu12.PositionContainer);
 
             var copy = (TFSonetSdhLoPositionInfo)info.Clone();
-            Assert.Equal("2.5.3", ((ITFSonetSdhLoPositionUtil)new TFSonetSdhLoPositionUtil((TFSonetSdhLoPositionContainer)copy.SonetSdhLoPositionContainer)).PrintablePosition);
+            Assert.Equal("2, 5, 3", ((ITFSonetSdhLoPositionUtil)new TFSonetSdhLoPositionUtil((TFSonetSdhLoPositionContainer)copy.SonetSdhLoPositionContainer)).PrintablePosition);
 
             // A TU-12 has three places in its TUG-2; an AU-3 has no TUG-3, so K does not apply; a VT6 is alone in
             // its group; a TU-3 needs an AU-4.
             Assert.ThrowsAny<Exception>(() => tu12.MValue = 4);
             ITFSonetSdhLoPositionUtil inAu3 = new TFSonetSdhLoPositionUtil(HoType.Au3, LoType.Tu11);
-            Assert.Equal("1.1", inAu3.PrintablePosition);
+            Assert.Equal("1, 1", inAu3.PrintablePosition);
             Assert.ThrowsAny<Exception>(() => inAu3.KValue = 1);
             Assert.ThrowsAny<Exception>(() => ((ITFSonetSdhLoPositionUtil)new TFSonetSdhLoPositionUtil(HoType.Sts1, LoType.Vt6)).MValue = 1);
             Assert.ThrowsAny<Exception>(() => new TFSonetSdhLoPositionUtil(HoType.Au3, LoType.Tu3));
