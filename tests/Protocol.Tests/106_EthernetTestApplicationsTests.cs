@@ -844,5 +844,19 @@ namespace Protocol.Tests
                 Assert.Equal(new[] { "2", "0", "100" }, run("203.0.113.5"));
             }
         }
+
+        [Fact]
+        public void ServiceFraming_ChosenByIndex_ReachesTheSetterItsPageRegistered()
+        {
+            // A page registers its elements through ISettableModelElement (PageModel.RegisterModelElement); the
+            // framing combo then writes its choice by index (Services Setup, a stream's setup).
+            var framing = new Ralsanex.Protocol.Stream.Presentation.MultiStreamListValueModelElement<ETrafficStreamNetworkLayer>();
+            framing.FillFromList(new[] { ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerNone, ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4 });
+            var set = new List<ETrafficStreamNetworkLayer>();
+            ((Ralsanex.Protocol.Design.Presentation.ISettableModelElement)framing).ValueValidationMethod =
+                (sender, args) => set.Add(((Ralsanex.Protocol.Stream.Presentation.MultiStreamSetterArgs<ETrafficStreamNetworkLayer>)args).Value);
+            ((Ralsanex.Protocol.Stream.Presentation.IMultiStreamListValueModelElement)framing).SetSelectedIndex(default(ETrafficStreamIdentifier), 1);
+            Assert.Equal(ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4, Assert.Single(set));
+        }
     }
 }

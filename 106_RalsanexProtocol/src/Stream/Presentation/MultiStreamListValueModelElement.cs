@@ -98,8 +98,8 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// </summary>
         public new ValidationMethodCallback ValueValidationMethod
         {
-            get;
-            set;
+            get { return base.ValueValidationMethod; }
+            set { base.ValueValidationMethod = value; }
         }
 
         #endregion
@@ -271,7 +271,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         void IMultiStreamListValueModelElement.SetSelectedIndex(ETrafficStreamIdentifier streamIdentifier, int selectedIndex)
         {
             // Reads the list without the mutex and throws for an index outside 0..Count-1; the
-            // value is passed to ValueValidationMethod, which must be set.
+            // value is passed to ValueValidationMethod, which PageModel.RegisterModelElement sets.
             this.ValueValidationMethod(this, new MultiStreamSetterArgs<T>(streamIdentifier, m_valueList[selectedIndex].Value));
         }
 
