@@ -351,6 +351,33 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// Traffic Gen's stream setup: the framing chosen for a stream (Ethernet II/IPv4, which also sets UDP, or Ethernet
+        /// II) reads back as chosen.
+        /// </summary>
+        [Fact]
+        public void TrafficGenStreamFraming_ReadsBackAsChosen()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                var config = new Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigPageModel), 1),
+                    new Ralsanex.Protocol.Stream.Presentation.TrafficGenStringLoader(globalization), null,
+                    new Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigInterfaceLoader(true), true);
+                config.Invokable = Part.Of<IInvokable>();
+                config.Initialize();
+                config.Connect(instrument);
+                var stream = ETrafficStreamIdentifier.TrafficStreamIdentifier2;
+                foreach (var framing in new[] { config.IpLayerStatus.GetMax(stream), config.IpLayerStatus.GetMin(stream), config.IpLayerStatus.GetMax(stream) })
+                {
+                    config.IpLayerStatus.SetValue(stream, framing);
+                    Assert.Equal(framing, config.IpLayerStatus.GetValue(stream));
+                }
+            }
+        }
+
+        /// <summary>
         /// RFC 2544's graph page: once the throughput subtest has run on the looped-back stand-in, its graph builder draws one bar
         /// series for the shown flow, with the full line rate (100 %) for each of the subtest's frame sizes, from the throughput
         /// page model's results.

@@ -138,11 +138,10 @@ namespace Ralsanex.Protocol.Stream.Presentation
 			// The clone is read once into a local variable, so all three layer fields are compared
 			// on the same snapshot.
 			ITrafficStreamInjection streamInstance = this.GetTrafficStreamInjectionClone(streamIdentifier);
-			// This is true only for plain Ethernet over IPv4 with no transport layer. A stream
-			// carrying UDP over IPv4 yields false here.
+			// This is true for Ethernet over IPv4 with UDP, as SetIpLayerStatusStream sets it.
 			return streamInstance.DataLinkLayerType == ETrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII
 				&& streamInstance.NetworkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4
-				&& streamInstance.TransportLayerType == ETrafficStreamTransportLayer.TrafficStreamTransportLayerNone;
+				&& streamInstance.TransportLayerType == ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
 		}
 
 		/// <summary>
@@ -155,11 +154,10 @@ namespace Ralsanex.Protocol.Stream.Presentation
 			// The three layer fields are compared on one clone, so they cannot come from different
 			// reads.
 			ITrafficStreamInjection streamInstance = this.GetTrafficStreamInjectionClone(streamIdentifier);
-			// This is true only for Ethernet over IPv6 with no transport layer. A UDP-over-IPv6
-			// stream yields false.
+			// This is true for Ethernet over IPv6 with UDP, as SetIpV6LayerStatusStream sets it.
 			return streamInstance.DataLinkLayerType == ETrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII
 				&& streamInstance.NetworkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv6
-				&& streamInstance.TransportLayerType == ETrafficStreamTransportLayer.TrafficStreamTransportLayerNone;
+				&& streamInstance.TransportLayerType == ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
 		}
 
 		/// <summary>
