@@ -548,6 +548,30 @@ namespace OtdrF200.Tests
         }
 
         [Fact]
+        public void TheSummaryDetailsReadAFailedSectionAttenuationInDbPerKm()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                BidirectionalTraceFile file = (BidirectionalTraceFile)manager.ActiveTraceFile;
+                // As the threshold page keeps 0.150 dB/km typed under Fiber Section Attenuation: in dB/m.
+                BasicThreshold threshold = application.WorkContext.Services.GetService<ConfigurationStorage>("ConfigurationStorageService")
+                    .MainConfiguration.Threshold.BasicThresholds.FindByWavelength(file.ActiveWavelength);
+                threshold.FiberSectionAttenuation.Applicable = true;
+                threshold.FiberSectionAttenuation.Fail = 0.00015;
+                manager.UpdateTraceFileThresholdStatus();
+
+                // The link's sections (about 0.2 dB/km) fail, each read with its own attenuation and the threshold.
+                Ralsanex.Otdr.F200.UI.Format.SummaryDetailsItem[] rows = Ralsanex.Otdr.F200.UI.Format.SummaryDetailsFormatter.BuildSummaryDetails(file, file.ActiveWavelength, ApplicationView.Bidirectional)
+                    .Where(i => i.ThresholdName == "Attenuation").ToArray();
+                Assert.NotEmpty(rows);
+                Assert.All(rows, i => Assert.Equal("0.150 dB/km", i.Threshold));
+                Assert.All(rows, i => Assert.InRange(double.Parse(i.Measurement.Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture), 0.151, 0.3));
+            }
+        }
+
+        [Fact]
         public void TheAlignmentPageCountsTheMatchedEventsAndPutsMarkerAWhereTyped()
         {
             using (MainApplication application = Host())

@@ -557,12 +557,13 @@ namespace Ralsanex.Otdr.Threshold
 
         /// <summary>
         /// The attenuation of a fiber section (dB/m) against the attenuation threshold (dB/m): over it fails. With
-        /// DBPerKm both are compared in dB/km, rounded to the decimals shown.
+        /// DBPerKm, or m (the metric distance unit, whose attenuation is shown per km), both are compared and answered
+        /// in dB/km, rounded to the decimals shown.
         /// </summary>
         public MeasureState ValidateFiberSectionAttenuation(Measure measure, Event fiberSection, Unit unit, int decimals, out double measurement, out double threshold)
         {
             FiberSection section = fiberSection as FiberSection;
-            double factor = unit == Unit.DBPerKm ? 1000.0 : 1.0;
+            double factor = unit == Unit.DBPerKm || unit == Unit.m ? 1000.0 : 1.0;
             ThresholdValue converted = null;
             if (this.FiberSectionAttenuation != null)
             {
@@ -571,7 +572,7 @@ namespace Ralsanex.Otdr.Threshold
                 converted.Fail = this.FiberSectionAttenuation.Fail * factor;
             }
             double attenuation = section == null || section.InvalidAttenuation ? double.NaN : section.Attenuation * factor;
-            return Validate(converted, attenuation, unit == Unit.DBPerKm ? decimals : 15, true, out measurement, out threshold);
+            return Validate(converted, attenuation, factor == 1000.0 ? decimals : 15, true, out measurement, out threshold);
         }
 
         public MeasureState ValidateConnectorLoss(Measure measure, Event measuredEvent, bool includeSpanStart, bool includeSpanEnd, int decimals)
