@@ -572,6 +572,19 @@ namespace OtdrF200.Tests
         }
 
         [Fact]
+        public void TheAboutPageShowsTheAmpersandOfItsText()
+        {
+            using (AboutPage page = new AboutPage())
+            {
+                new AboutPagePresenter(page, new Ralsanex.Otdr.F200.UI.ApplicationInfo()).InitializeAboutPageViewContents();
+                // "Canada & USA" is text, not a mnemonic that hides its "&".
+                Label text = Find<Label>(page);
+                Assert.Contains("Canada & USA", text.Text);
+                Assert.False(text.UseMnemonic);
+            }
+        }
+
+        [Fact]
         public void TheAlignmentPageCountsTheMatchedEventsAndPutsMarkerAWhereTyped()
         {
             using (MainApplication application = Host())

@@ -31,6 +31,7 @@ namespace Ralsanex.Kernos.UI.Framework
             m_logo.SizeMode = PictureBoxSizeMode.Zoom;
             m_text.Dock = DockStyle.Fill;
             m_text.Padding = new Padding(10);
+            m_text.UseMnemonic = false;
             m_licenseButton.Text = "License agreement";
             m_licenseButton.SetBounds(10, 0, 160, 30);
             m_licenseButton.Click += delegate { if (ViewLicenseAgreement != null) ViewLicenseAgreement(this, EventArgs.Empty); };
