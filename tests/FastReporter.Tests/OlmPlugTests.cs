@@ -224,6 +224,20 @@ namespace FastReporter.Tests
             Assert.Equal(150.0, Ralsanex.FastReporter.OLMPlug.Classes.UI.AddElementDecider.GetElementPositionToAdd(measure, 0.15, null), 6);
         }
 
+        /// <summary>The Custom elements dialog (Summary tab) places its grid, panels and buttons from its resources: with
+        /// only its texts there, all four buttons stood at the form's corner and no grid showed.</summary>
+        [Fact]
+        public void TheCustomElementsDialogPlacesItsGridAndButtons()
+        {
+            var resources = new System.ComponentModel.ComponentResourceManager(typeof(Ralsanex.FastReporter.OLMPlug.Classes.UI.CustomElements));
+            var places = new System.Collections.Generic.HashSet<object>();
+            foreach (var name in new[] { "btnAdd", "btnDelete", "btnOK", "buttonCancel" }) Assert.True(places.Add(resources.GetObject(name + ".Location")), name);
+
+            Assert.DoesNotContain(null, places);
+            Assert.Equal(System.Windows.Forms.DockStyle.Fill, resources.GetObject("panel2.Dock"));
+            Assert.Equal(System.Windows.Forms.DockStyle.Bottom, resources.GetObject("panel1.Dock"));
+        }
+
         [Fact]
         public void EachAcquisitionEndHasItsOwnStatusText()
         {
