@@ -142,5 +142,26 @@ namespace FastReporter.Tests
                 File.Delete(path);
             }
         }
+
+        /// <summary>
+        /// The probe plug-in's texts (158's Resources.resx, written for the build: the ribbon's Import Images, the
+        /// zone columns, the report sections, the messages) read what they label, not their key's name; only the keys
+        /// whose words are their label keep them.
+        /// </summary>
+        [Fact]
+        public void NoProbePlugInTextReadsItsKeysName()
+        {
+            var labelsNamedByTheirKey = new[] { "AnalysisMode", "AnalysisVersion", "CladdingDiameter", "ConfigurationName", "ConnectorID", "ConnectorType", "FiberType",
+                "FIPResults", "Fip_Report", "GeneralInformation", "MeasurementInstruments", "MeasurementJob", "MeasurementLocation", "MeasurementOperators",
+                "Not_Defined", "OKtoAll", "OutsidePlant", "PolishingType", "PowerMeterResults", "ProbeFiles", "SoftwareVersion", "TestSettings" };
+            var resources = new System.Resources.ResourceManager("Ralsanex.FastReporter.ProbePlug.Properties.Resources", typeof(Ralsanex.FastReporter.ProbePlug.Classes.PlugServices).Assembly);
+            var keyNames = resources.GetResourceSet(System.Globalization.CultureInfo.InvariantCulture, true, true).Cast<System.Collections.DictionaryEntry>()
+                .Where(entry => entry.Value is string && System.Text.RegularExpressions.Regex.Matches((string)entry.Key, "[A-Z]+(?![a-z])|[A-Z]?[a-z]+|[0-9]+").Count > 1
+                    && !labelsNamedByTheirKey.Contains((string)entry.Key)
+                    && new string(((string)entry.Value).Where(char.IsLetterOrDigit).ToArray()).ToLowerInvariant() == new string(((string)entry.Key).Where(char.IsLetterOrDigit).ToArray()).ToLowerInvariant())
+                .Select(entry => entry.Key);
+
+            Assert.Empty(keyNames);
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Ralsanex.Fip.Models;
 using Ralsanex.Kernos.Optical;
@@ -96,6 +97,23 @@ namespace Reports.Tests
             Assert.Contains("Panel:P-42", pdf);
             Assert.Contains("Cladding", pdf);
             Assert.Contains("/ 7", pdf);
+        }
+
+        /// <summary>
+        /// The FIP report's labels (243's Resources.resx, written for the build) read what they label, as the report's
+        /// title, job, connector type or focus level, not their key's name; only the report date's key is its label.
+        /// </summary>
+        [Fact]
+        public void NoFipReportLabelReadsItsKeysName()
+        {
+            var resources = new System.Resources.ResourceManager("Ralsanex.Report.Module.Fip.Properties.Resources", typeof(HtmlReportFactory).Assembly);
+            var keyNames = resources.GetResourceSet(System.Globalization.CultureInfo.InvariantCulture, true, true).Cast<System.Collections.DictionaryEntry>()
+                .Where(entry => entry.Value is string && System.Text.RegularExpressions.Regex.Matches((string)entry.Key, "[A-Z]+(?![a-z])|[A-Z]?[a-z]+|[0-9]+").Count > 1
+                    && (string)entry.Key != "REPORT_DATE"
+                    && new string(((string)entry.Value).Where(char.IsLetterOrDigit).ToArray()).ToLowerInvariant() == new string(((string)entry.Key).Where(char.IsLetterOrDigit).ToArray()).ToLowerInvariant())
+                .Select(entry => entry.Key);
+
+            Assert.Empty(keyNames);
         }
     }
 }
