@@ -301,11 +301,11 @@ namespace Ralsanex.Otdr.SignalProcessing
             section.CursorA = start.CursorB;
             section.CursorB = end.Position;
             section.Length = section.CursorB - section.CursorA;
-            double middle = (section.CursorA + section.CursorB) / 2.0;
-            // A direction's own section where its table holds both events, else one measured between the pair's places.
-            FiberSection abSection = (ab.EventTable.Contains(start.EventAB) && ab.EventTable.Contains(end.EventAB) ? SectionAt(ab.EventTable, middle) : null)
+            // A direction's own section where its table holds both events (the one after the event nearer its start: a
+            // long pulse's events may cover the middle of the other direction's), else one measured between the pair's places.
+            FiberSection abSection = (ab.EventTable.Contains(start.EventAB) && ab.EventTable.Contains(end.EventAB) ? SectionAfter(ab.EventTable, start.EventAB) : null)
                 ?? MeasureSection(ab, section.CursorA, section.CursorB);
-            FiberSection baSection = (ba.EventTable.Contains(start.EventBA) && ba.EventTable.Contains(end.EventBA) ? SectionAt(ba.EventTable, baLength - middle) : null)
+            FiberSection baSection = (ba.EventTable.Contains(start.EventBA) && ba.EventTable.Contains(end.EventBA) ? SectionAfter(ba.EventTable, end.EventBA) : null)
                 ?? MeasureSection(ba, baLength - section.CursorB, baLength - section.CursorA);
             section.EventAB = abSection;
             section.EventBA = baSection;
@@ -330,17 +330,10 @@ namespace Ralsanex.Otdr.SignalProcessing
             return section;
         }
 
-        private static FiberSection SectionAt(EventCollection table, double position)
+        private static FiberSection SectionAfter(EventCollection table, Event physicalEvent)
         {
-            foreach (Event item in table)
-            {
-                FiberSection section = item as FiberSection;
-                if (section != null && position >= section.CursorA && position <= section.CursorB)
-                {
-                    return section;
-                }
-            }
-            return null;
+            int index = table.IndexOf(physicalEvent);
+            return index >= 0 && index + 1 < table.Count ? table[index + 1] as FiberSection : null;
         }
 
         // The mean of the values that are numbers; NaN when neither is.

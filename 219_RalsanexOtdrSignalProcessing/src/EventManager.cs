@@ -165,7 +165,8 @@ namespace Ralsanex.Otdr.SignalProcessing
             else
             {
                 // The backscatter is fitted over four of those widths on each side of the event, within the markers A and B
-                // of the events beside it, whose windows end at this one's.
+                // of the events beside it, whose windows end at this one's: a window after an event stops a sample before the
+                // next one's marker A, which a long pulse's sample may find on that event's peak.
                 foreach (PhysicalEvent other in this.trace.PhysicalEvents)
                 {
                     if (other.CursorAIndex < physicalEvent.CursorAIndex && (previous == null || other.CursorAIndex > previous.CursorAIndex))
@@ -179,7 +180,7 @@ namespace Ralsanex.Otdr.SignalProcessing
                 }
                 int window = Math.Max(3, 4 * pulseSamples);
                 physicalEvent.SubCursorAIndex = Math.Min(physicalEvent.CursorAIndex, Math.Max(previous == null ? 0 : previous.CursorBIndex, physicalEvent.CursorAIndex - window));
-                physicalEvent.SubCursorBIndex = Math.Max(physicalEvent.CursorBIndex, Math.Min(next == null ? last : next.CursorAIndex, physicalEvent.CursorBIndex + window));
+                physicalEvent.SubCursorBIndex = Math.Max(physicalEvent.CursorBIndex, Math.Min(next == null ? last : next.CursorAIndex - 1, physicalEvent.CursorBIndex + window));
             }
             physicalEvent.Position = this.trace.ConvertSampleIndexToPosition(physicalEvent.CursorAIndex);
             physicalEvent.CursorA = physicalEvent.Position;
@@ -188,9 +189,9 @@ namespace Ralsanex.Otdr.SignalProcessing
             physicalEvent.SubCursorB = this.trace.ConvertSampleIndexToPosition(physicalEvent.SubCursorBIndex);
             physicalEvent.Length = physicalEvent.CursorB - physicalEvent.CursorA;
             this.measurements.MeasureEvent(physicalEvent);
-            if (previous != null && previous.SubCursorBIndex > Math.Max(previous.CursorBIndex, physicalEvent.CursorAIndex))
+            if (previous != null && previous.SubCursorBIndex > Math.Max(previous.CursorBIndex, physicalEvent.CursorAIndex - 1))
             {
-                previous.SubCursorBIndex = Math.Max(previous.CursorBIndex, physicalEvent.CursorAIndex);
+                previous.SubCursorBIndex = Math.Max(previous.CursorBIndex, physicalEvent.CursorAIndex - 1);
                 previous.SubCursorB = this.trace.ConvertSampleIndexToPosition(previous.SubCursorBIndex);
                 this.measurements.MeasureEvent(previous);
             }

@@ -398,12 +398,13 @@ namespace Ralsanex.Otdr.SignalProcessing
         }
 
         /// <summary>
-        /// Sets the loss (dB) and attenuation (dB/m) of a section from a line fitted between its cursors, the samples on
-        /// the edges of the events at its ends left out.
+        /// Sets the loss (dB) and attenuation (dB/m) of a section from a line fitted between its cursors, up to the sample
+        /// before cursor B (the next event's cursor A, which may stand on its edge), the samples on the edges of the events
+        /// at its ends left out.
         /// </summary>
         internal void MeasureSection(FiberSection fiberSection)
         {
-            int first = fiberSection.CursorAIndex, last = fiberSection.CursorBIndex;
+            int first = fiberSection.CursorAIndex, last = fiberSection.CursorBIndex - 1;
             Lsa lsa = this.FitBackscatter(ref first, ref last);
             if (lsa == null || fiberSection.CursorBIndex - fiberSection.CursorAIndex < 2 || fiberSection.Length <= 0)
             {

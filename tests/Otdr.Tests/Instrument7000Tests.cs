@@ -194,6 +194,25 @@ namespace Otdr.Tests
             Assert.Equal(EventStatus.EndOfFiber, spanEnd.Status & EventStatus.EndOfFiber);
         }
 
+        // 1 us on a 700 m link: the end, 50.6 m a sample, follows the splice within four pulse widths in each direction.
+        [Fact]
+        public void ASpliceTheEndFollowsClosely_ReadsItsLossAndTheSectionsTheirAttenuationInBothDirections()
+        {
+            SinglePulseTrace ab = MeasuredLink(1e-6, 259, 700), ba = MeasuredLink(1e-6, 441, 700);
+            foreach (SinglePulseTrace trace in new[] { ab, ba })
+            {
+                Assert.Equal(EventStatus.None, trace.PhysicalEvents[1].Status & EventStatus.EndOfFiber);
+                Assert.InRange(trace.PhysicalEvents[1].Loss, 0.85, 0.95);
+                Assert.InRange(trace.EventTable.SpanEndEvent.Reflectance, -35.5, -34.5);
+            }
+            BidirectionalTrace bidirectional = new BidirectionalAnalysis().BuildBidirectionalTrace(ab, ba);
+            Assert.InRange(bidirectional.BidirectionalPhysicalEvents[1].Loss, 0.85, 0.95);
+            foreach (FiberSection section in bidirectional.EventTable.OfType<FiberSection>())
+            {
+                Assert.InRange(section.Attenuation, 0.00015, 0.00025);
+            }
+        }
+
         [Fact]
         public void ABusySimulatorRefusesAnAcquisitionUntilItIsStopped()
         {
