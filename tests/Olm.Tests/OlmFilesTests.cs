@@ -78,6 +78,26 @@ namespace Olm.Tests
         }
 
         /// <summary>
+        /// link.iolm was written without identifiers and opens with none; the identifiers a test configuration gives the
+        /// measurement are in the saved file.
+        /// </summary>
+        [Fact]
+        public void SavedFileKeepsItsIdentifiers()
+        {
+            OlmData data = OlmStorage.Load(LinkFile);
+            Assert.Empty(data.OlmMeasures[0].CustomIDList);
+            data.OlmMeasures[0].CustomIDList.Add(new Ralsanex.Kernos.Optical.CustomID("OLT", "3"));
+            data.OlmMeasures[0].CustomIDList.Add(new Ralsanex.Kernos.Optical.CustomID("ONT", "2"));
+            string file = Path.Combine(Path.GetTempPath(), "OlmFilesTestsIdentifiers.iolm");
+
+            OlmStorage.Save(data, file, true);
+
+            Ralsanex.Kernos.Optical.CustomIDCollection identifiers = OlmStorage.Load(file).OlmMeasures[0].CustomIDList;
+            File.Delete(file);
+            Assert.Equal(new[] { "OLT 3", "ONT 2" }, identifiers.Select(identifier => identifier.Name + " " + identifier.Value));
+        }
+
+        /// <summary>
         /// A saved element keeps the status flags of the file's 32 bits (the link end, the user's deletion) and none of the
         /// analysis' in-memory flags above them, and reads none set that it did not hold.
         /// </summary>

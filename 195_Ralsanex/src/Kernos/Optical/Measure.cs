@@ -81,6 +81,14 @@ namespace Ralsanex.Kernos.Optical
 			this.softwareVersions = (AssemblyInformationCollection) info.GetValue ("softwareVersions", typeof (AssemblyInformationCollection));
 			this.locationInformation = (LocationInformation) info.GetValue ("locationInformation", typeof (LocationInformation));
 			this.pathInformation = (PathInformation) info.GetValue ("pathInformation", typeof (PathInformation));
+			try
+			{
+				this.customIDList = (CustomIDCollection) info.GetValue ("customIDList", typeof (CustomIDCollection));
+			}
+			catch (SerializationException)
+			{
+				// A file written without identifiers keeps the empty list.
+			}
 			this.thresholdGroups = new Collection<IThresholdGroup> ();
 			// The back-references are not stored; the parts arrive built but not yet tied to this measure.
 			this.AttachParts ();
@@ -107,6 +115,7 @@ namespace Ralsanex.Kernos.Optical
 			info.AddValue ("softwareVersions", this.softwareVersions);
 			info.AddValue ("locationInformation", this.locationInformation);
 			info.AddValue ("pathInformation", this.pathInformation);
+			info.AddValue ("customIDList", this.customIDList);
 		}
 
 		private void AttachParts ()
