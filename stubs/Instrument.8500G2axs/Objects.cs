@@ -425,7 +425,9 @@ namespace Instrument8500G2axs
                         return;
                     case "GetMemberMinValue":
                     case "GetMemberMaxValue":
-                        invocation.ReturnValue = Limit(MemberType((string)invocation.Arguments[0]), name == "GetMemberMaxValue");
+                        // A repeated byte (a stream's payload) is one byte, in whatever type holds it.
+                        invocation.ReturnValue = (string)invocation.Arguments[0] == "RepeatedByte" && name == "GetMemberMaxValue" ? (object)(int)byte.MaxValue
+                            : Limit(MemberType((string)invocation.Arguments[0]), name == "GetMemberMaxValue");
                         return;
                     case "GetClone":
                         lock (m_values)

@@ -378,6 +378,37 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// Traffic Gen's stream Payload: the box shows the stream's payload byte as its keypad's mask (two hex digits, the
+        /// stream page's) takes it, so a click opens the keypad on it, and the byte chosen there is set and reads back.
+        /// </summary>
+        [Fact]
+        public void TrafficGenStreamPayload_ShowsItsByteAsItsKeypadTakesIt()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                var config = new Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigPageModel), 1),
+                    new Ralsanex.Protocol.Stream.Presentation.TrafficGenStringLoader(globalization), null,
+                    new Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigInterfaceLoader(true), true);
+                config.Invokable = Part.Of<IInvokable>();
+                ((Ralsanex.Protocol.Design.Presentation.IConfigurationLoader<Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigPageModel, ProtocolInstrument>)
+                    new Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigConfigurationLoader(null, globalization)).LoadConfiguration(config);
+                config.Initialize();
+                config.Connect(instrument);
+                var stream = ETrafficStreamIdentifier.TrafficStreamIdentifier1;
+                var keypad = Ralsanex.Kernos.UI.Framework.TextInput.TextInputManagerFactory.CreateHexadecimalTextInputManager(Ralsanex.Kernos.UI.Framework.TextInput.MaskStrings.Hexadecimal2,
+                    config.Payload.GetMin(stream), config.Payload.GetMax(stream), "Payload", (sender, args) => { });
+                keypad.Text = config.Payload.GetValue(stream);
+                keypad.Text = "AB";
+                config.Payload.SetValue(stream, keypad.Text);
+                Assert.Equal("AB", config.Payload.GetValue(stream));
+                Assert.Equal(new[] { "00", "FF" }, new[] { keypad.Settings.MinValue, keypad.Settings.MaxValue });
+            }
+        }
+
+        /// <summary>
         /// RFC 2544's graph page: once the throughput subtest has run on the looped-back stand-in, its graph builder draws one bar
         /// series for the shown flow, with the full line rate (100 %) for each of the subtest's frame sizes, from the throughput
         /// page model's results.

@@ -81,9 +81,9 @@ namespace Ralsanex.Protocol.Stream.Presentation
             //  Payload
             var modelElementMultiStreamPayload = pageModel.Payload;
             // Payload is viewed through the int configuration interface so that a hex formatter
-            // can be attached.
+            // can be attached: one byte, two digits, as its keypad's mask and the single-stream page's.
             var modelElementMultiStreamPayloadBase = (IValueModelElementConfiguration<int>)modelElementMultiStreamPayload;
-            modelElementMultiStreamPayloadBase.Formatter = new HexFormatter();
+            modelElementMultiStreamPayloadBase.Formatter = new HexFormatter(HexStyle.Hexadecimal2);
 
             //  Latency Threshold
             var modelElementLatencyTheshold = pageModel.LatencyThreshold;
