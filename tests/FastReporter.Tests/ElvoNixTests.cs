@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -124,6 +125,29 @@ namespace FastReporter.Tests
             {
                 Assert.False(browser.IsHandleCreated);
             }
+        }
+
+        /// <summary>
+        /// The EC browser's texts (165's Resources.resx, written for the build: the list's context menu, the auto
+        /// refresh bar, the buttons' tips, the messages) read what they do, not their key's name; only the keys whose
+        /// words are their label (column and filter names) keep them.
+        /// </summary>
+        [Fact]
+        public void NoEcBrowserTextReadsItsKeysName()
+        {
+            var labelsNamedByTheirKey = ("BusinessUnit CableID CheckIn CheckInComments CheckOut CheckOutTo CustomRange DiscardCheckOut ElementConnectorLoss "
+                + "ElementConnectorReflectance ElementsCount ElementSpliceLoss ElementSplitterLoss ElementSplitterReflectance EventConnectorLoss EventReflectance "
+                + "EventsCount EventSectionAttenuation EventSpliceLoss FiberID GlobalPass_Fail Identifier1 Identifier2 Identifier3 Identifier4 Identifier5 "
+                + "InsertionLoss JobID Last30Days Last365Days Last7Days LinkLength LinkLoss LinkORL LocationA LocationB LossAverage MAXIMUM_DISPERSION MaximumValue "
+                + "MinimumValue Modified_By MoreColumns NoToAll OperatorA RestoreDefault SelectAll SpanLength SpanLoss SpanORL TestDate TestType ViewReadOnly YesToAll").Split(' ');
+            var resources = new System.Resources.ResourceManager("Ralsanex.FastReporter.ElvoNix.Properties.Resources", typeof(Ralsanex.FastReporter.ElvoNix.ElvoNixBrowser).Assembly);
+            string Words(string text) => string.Join(" ", System.Text.RegularExpressions.Regex.Matches(text, "[A-Z]+(?![a-z])|[A-Z]?[a-z]+|[0-9]+")
+                .Cast<System.Text.RegularExpressions.Match>().Select(word => word.Value.ToLowerInvariant()));
+            var keyNames = resources.GetResourceSet(System.Globalization.CultureInfo.InvariantCulture, true, true).Cast<System.Collections.DictionaryEntry>()
+                .Where(entry => entry.Value is string && Words((string)entry.Key).Contains(" ") && !labelsNamedByTheirKey.Contains((string)entry.Key) && Words((string)entry.Value) == Words((string)entry.Key))
+                .Select(entry => entry.Key);
+
+            Assert.Empty(keyNames);
         }
     }
 }
