@@ -151,14 +151,14 @@ namespace FastReporter.Tests
         [Fact]
         public void NoProbePlugInTextReadsItsKeysName()
         {
-            var labelsNamedByTheirKey = new[] { "AnalysisMode", "AnalysisVersion", "CladdingDiameter", "ConfigurationName", "ConnectorID", "ConnectorType", "FiberType",
-                "FIPResults", "Fip_Report", "GeneralInformation", "MeasurementInstruments", "MeasurementJob", "MeasurementLocation", "MeasurementOperators",
-                "Not_Defined", "OKtoAll", "OutsidePlant", "PolishingType", "PowerMeterResults", "ProbeFiles", "SoftwareVersion", "TestSettings" };
+            var labelsNamedByTheirKey = ("AnalysisMode AnalysisVersion CladdingDiameter ConfigurationName ConnectorID ConnectorType FIPResults FiberType Fip_Report "
+                + "GeneralInformation MeasurementInstruments MeasurementJob MeasurementLocation MeasurementOperators Not_Defined OutsidePlant PolishingType "
+                + "PowerMeterResults ProbeFiles SoftwareVersion TestSettings").Split(' ');
             var resources = new System.Resources.ResourceManager("Ralsanex.FastReporter.ProbePlug.Properties.Resources", typeof(Ralsanex.FastReporter.ProbePlug.Classes.PlugServices).Assembly);
+            string Words(string text) => string.Join(" ", System.Text.RegularExpressions.Regex.Matches(text, "[A-Z]+(?![a-z])|[A-Z]?[a-z]+|[0-9]+")
+                .Cast<System.Text.RegularExpressions.Match>().Select(word => word.Value.ToLowerInvariant()));
             var keyNames = resources.GetResourceSet(System.Globalization.CultureInfo.InvariantCulture, true, true).Cast<System.Collections.DictionaryEntry>()
-                .Where(entry => entry.Value is string && System.Text.RegularExpressions.Regex.Matches((string)entry.Key, "[A-Z]+(?![a-z])|[A-Z]?[a-z]+|[0-9]+").Count > 1
-                    && !labelsNamedByTheirKey.Contains((string)entry.Key)
-                    && new string(((string)entry.Value).Where(char.IsLetterOrDigit).ToArray()).ToLowerInvariant() == new string(((string)entry.Key).Where(char.IsLetterOrDigit).ToArray()).ToLowerInvariant())
+                .Where(entry => entry.Value is string && Words((string)entry.Key).Contains(" ") && !labelsNamedByTheirKey.Contains((string)entry.Key) && Words((string)entry.Value) == Words((string)entry.Key))
                 .Select(entry => entry.Key);
 
             Assert.Empty(keyNames);

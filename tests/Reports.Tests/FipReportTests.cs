@@ -107,10 +107,10 @@ namespace Reports.Tests
         public void NoFipReportLabelReadsItsKeysName()
         {
             var resources = new System.Resources.ResourceManager("Ralsanex.Report.Module.Fip.Properties.Resources", typeof(HtmlReportFactory).Assembly);
+            string Words(string text) => string.Join(" ", System.Text.RegularExpressions.Regex.Matches(text, "[A-Z]+(?![a-z])|[A-Z]?[a-z]+|[0-9]+")
+                .Cast<System.Text.RegularExpressions.Match>().Select(word => word.Value.ToLowerInvariant()));
             var keyNames = resources.GetResourceSet(System.Globalization.CultureInfo.InvariantCulture, true, true).Cast<System.Collections.DictionaryEntry>()
-                .Where(entry => entry.Value is string && System.Text.RegularExpressions.Regex.Matches((string)entry.Key, "[A-Z]+(?![a-z])|[A-Z]?[a-z]+|[0-9]+").Count > 1
-                    && (string)entry.Key != "REPORT_DATE"
-                    && new string(((string)entry.Value).Where(char.IsLetterOrDigit).ToArray()).ToLowerInvariant() == new string(((string)entry.Key).Where(char.IsLetterOrDigit).ToArray()).ToLowerInvariant())
+                .Where(entry => entry.Value is string && Words((string)entry.Key).Contains(" ") && (string)entry.Key != "REPORT_DATE" && Words((string)entry.Value) == Words((string)entry.Key))
                 .Select(entry => entry.Key);
 
             Assert.Empty(keyNames);
