@@ -39,9 +39,10 @@ namespace Ralsanex.Otdr.Simulation
         /// <summary>
         /// Duration (s) of the offset acquisition that follows each trace, and the delay (s) after it.
         /// The offset samples give the trace's noise; the 7000 simulator (115) leaves the duration at
-        /// its default of 2 us.
+        /// its default of 20 us, which holds several samples at the coarsest sampling it takes (255
+        /// added samples of its 8 ns ADC period; a single sample gives no noise).
         /// </summary>
-        public double OffsetAcquisitionDuration { get; set; } = 2e-6;
+        public double OffsetAcquisitionDuration { get; set; } = 20e-6;
         public double AfterOffsetDelay { get; set; }
 
         /// <summary>The module's internal reference reflection, and its other internal reflections and events.</summary>

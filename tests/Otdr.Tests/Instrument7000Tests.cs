@@ -131,8 +131,9 @@ namespace Otdr.Tests
             }
         }
 
-        // A link of the simulator with a 0.9 dB splice and a -35 dB end, acquired at the pulse and measured as make-data.sh does.
-        private static SinglePulseTrace MeasuredLink(double pulse, double spliceAt, double end)
+        // A link of the simulator with a 0.9 dB splice and a -35 dB end, acquired at the pulse (and range, else the default one)
+        // and measured as make-data.sh does.
+        private static SinglePulseTrace MeasuredLink(double pulse, double spliceAt, double end, double range = 0)
         {
             using (Factory factory = new Factory())
             {
@@ -141,6 +142,10 @@ namespace Otdr.Tests
                 {
                     Configuration7000 configuration = otdr.OtdrCurrentConfiguration;
                     configuration.Pulse = pulse;
+                    if (range > 0)
+                    {
+                        configuration.Range = range;
+                    }
                     configuration.PhysicalEvents.Add(new PhysicalEvent { Position = spliceAt, Loss = 0.9, Reflectance = double.NaN });
                     configuration.PhysicalEvents.Add(new PhysicalEvent { Position = end, Loss = 60, Reflectance = -35 });
                     otdr.OtdrCurrentConfiguration = configuration;
@@ -210,6 +215,22 @@ namespace Otdr.Tests
             foreach (FiberSection section in bidirectional.EventTable.OfType<FiberSection>())
             {
                 Assert.InRange(section.Attenuation, 0.00015, 0.00025);
+            }
+        }
+
+        // 2.5 us at a 2500 m range: samples 1.25 us apart, of which the offset acquisition after the trace must hold more
+        // than one for the trace's noise. Acquired a few times, as the noise drawn decided whether a trace came back empty.
+        [Fact]
+        public void EachLongPulseAcquisitionReturnsItsTrace()
+        {
+            for (int run = 0; run < 3; run++)
+            {
+                SinglePulseTrace trace = MeasuredLink(2.5e-6, 450, 1200, 2500);
+                Assert.False(double.IsNaN(trace.RmsNoise));
+                for (int i = 1; trace.ConvertSampleIndexToPosition(i) < 1100; i++)
+                {
+                    Assert.InRange(trace.Samples[i], 15.0, 30.0);
+                }
             }
         }
 
