@@ -101,7 +101,23 @@ namespace Instrument8100G3
             m_timer.UserDefinedDurationInSeconds.State = m_timer.Duration.State = DataState.Editable;
             m_testInject.ResetHistoryOperation.State = m_testInject.ResetStatisticsOperation.State = DataState.Editable;
             UpdateOperations();
-            m_seconds = new Timer(OnSecond, null, 1000, 1000);
+            m_seconds = new Timer(OneAtATime(OnSecond), null, 1000, 1000);
+        }
+
+        /// <summary>
+        /// A timer's callback that runs its tick unless the last tick still runs: a second stays one tick, however
+        /// long a tick takes (a slow tick's seconds are skipped, not piled up on the thread pool).
+        /// </summary>
+        private static TimerCallback OneAtATime(TimerCallback tick)
+        {
+            int ticking = 0;
+            return state =>
+            {
+                if (Interlocked.Exchange(ref ticking, 1) != 0)
+                    return;
+                try { tick(state); }
+                finally { Interlocked.Exchange(ref ticking, 0); }
+            };
         }
 
         /// <summary>The seconds the current (or last) test has run.</summary>

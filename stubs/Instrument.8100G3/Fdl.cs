@@ -42,7 +42,7 @@ namespace Instrument8100G3
                 injection.SendManualPrmOperation.State = injection.PeriodicPrmGenerationStatus.State = DataState.Editable;
                 lock (m_lock)
                     if (m_periodicPrms == null)
-                        m_periodicPrms = new Timer(state => SendPeriodicPrms(), null, 1000, 1000);
+                        m_periodicPrms = new Timer(OneAtATime(state => SendPeriodicPrms()), null, 1000, 1000);
             }
             var statistic = dbObject as DbDs1FdlStatisticTx;
             if (statistic != null)
