@@ -440,7 +440,7 @@ namespace Ralsanex.Selnerix.FiberScope
 				if (id == (int)HotKeys.Probe
 					&&  isProbeDetected)
 				{
-					if (appMode == ApplicationMode.StillImage)
+					if (appMode == ApplicationMode.LiveVideo)
 						CaptureFromProbe();
 					else
 						SwitchToLiveVideoMode();
@@ -825,7 +825,7 @@ namespace Ralsanex.Selnerix.FiberScope
 				case Keys.Scroll:
 					if (isProbeDetected)
 					{
-						if (appMode == ApplicationMode.StillImage)
+						if (appMode == ApplicationMode.LiveVideo)
 						{
 							CaptureFromProbe();
 						}

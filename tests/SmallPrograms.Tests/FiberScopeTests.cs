@@ -84,6 +84,31 @@ namespace SmallPrograms.Tests
         }
 
         /// <summary>
+        /// The probe key (Scroll Lock, with F15 and F21) does what the menu offers: in live video it takes a still, in
+        /// the still it goes back to live video.
+        /// </summary>
+        [Fact]
+        public void TheProbeKeyCapturesFromLiveVideoAndGoesBackToLiveVideoFromAStill()
+        {
+            using (MainForm form = new MainForm())
+            {
+                var capture = (Ralsanex.Kernos.Windows.Forms.MenuItem)Private.Get(form, "menuCapture");
+                var liveVideo = (Ralsanex.Kernos.Windows.Forms.MenuItem)Private.Get(form, "menuLiveVideo");
+                Private.Call(form, "tmrStart_Tick", null, EventArgs.Empty);
+                Assert.True(capture.Enabled, "live video offers Capture");
+
+                Private.Call(form, "MainForm_KeyDown", form, new KeyEventArgs(Keys.Scroll));
+                Assert.NotNull(form.CapturedImage);
+                Assert.True(liveVideo.Enabled && !capture.Enabled, "the still offers Live Video");
+
+                Private.Call(form, "MainForm_KeyDown", form, new KeyEventArgs(Keys.Scroll));
+                Assert.True(capture.Enabled && !liveVideo.Enabled, "back in live video, Capture is offered again");
+                ((System.Timers.Timer)Private.Get(form, "tmrIsProbeConnected")).Enabled = false;
+                ((Timer)Private.Get(form, "timerDetectProbe")).Enabled = false;
+            }
+        }
+
+        /// <summary>
         /// The button of a dialog (Mono's file dialog is a form of its own) with the given caption.
         /// </summary>
         private static Button FindButton(Control parent, string caption)

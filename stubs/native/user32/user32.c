@@ -313,8 +313,17 @@ int RegisterHotKey(void *hwnd, int id, unsigned modifiers, unsigned vk)
     int i, free_slot = -1;
     for (i = 0; i < MAX_ENTRIES; i++) {
         if (hot_keys[i].used && hot_keys[i].modifiers == modifiers && hot_keys[i].vk == vk) {
-            errno = ERROR_HOTKEY_ALREADY_REGISTERED;
-            return 0;
+            XWindowAttributes attributes;
+            int exists = 1;
+            if (x_begin()) {
+                exists = x.GetWindowAttributes(display, (XWindow)hot_keys[i].hwnd, &attributes) != 0;
+                x_end();
+            }
+            if (exists) {
+                errno = ERROR_HOTKEY_ALREADY_REGISTERED;
+                return 0;
+            }
+            hot_keys[i].used = 0; /* a destroyed window's hot keys go with it */
         }
         if (!hot_keys[i].used && free_slot < 0)
             free_slot = i;
