@@ -361,6 +361,19 @@ namespace FastReporter.Tests
             Assert.Equal(OtdrEnums.EventTypeName.NonReflectiveFault, (OtdrEnums.EventTypeName)Convert.ToInt32(splice["Event Type"]));
         }
 
+        /// <summary>The event table names a reflective fiber end a reflective fault: the launch level name is for the event
+        /// flagged as the launch level (the end read "Launch Level" for its reflective flag).</summary>
+        [Fact]
+        public void TheEventTableNamesAReflectiveEndAReflectiveFault()
+        {
+            var rows = Assert.Single(Open(Acquire("end.sor", FileFormat.DorlerexBellcore200), MeasurementDirection.None).Measurements).MeasurementResultData["Measurement Events Table"].Rows.Cast<System.Data.DataRow>().ToList();
+
+            var end = (PhysicalEvent)rows.Last()["Event_Object"];
+            Assert.Equal(EventType.Reflection, end.Type);
+            Assert.Equal(EventStatus.Reflective, end.Status & EventStatus.Reflective);
+            Assert.Equal(OtdrEnums.EventTypeName.ReflectiveFault, (OtdrEnums.EventTypeName)Convert.ToInt32(rows.Last()["Event Type"]));
+        }
+
         /// <summary>
         /// The linear view of a trace (209's fiber view over the plug-in's combined data) builds each event of its fiber
         /// row with the box of the size it is drawn at (the row's fixed size once had no box, and the program ended), and

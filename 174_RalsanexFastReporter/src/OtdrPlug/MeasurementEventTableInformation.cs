@@ -697,25 +697,25 @@ namespace Ralsanex.FastReporter.OtdrPlug
         /// </returns>
         private static OtdrEnums.EventTypeName GetEventName(EventStatus eventStatus, EventType eventType, bool isMergedEvent)
         {
-            // The merged check comes first, followed by the flags in fixed priority: Reflective
-            // beats Connector, which beats Splice. Reordering the checks changes the label for
+            // The merged check comes first, followed by the flags in fixed priority: launch level
+            // beats coupler, which beats splitter. Reordering the checks changes the label for
             // events that carry several flags.
             switch (eventType)
             {
-                case EventType.PositiveSplice:
+                case EventType.Reflection:
                     if (isMergedEvent)
                     {
                         return OtdrEnums.EventTypeName.MergedReflective;
                     }
-                    if ((eventStatus & EventStatus.Reflective) == EventStatus.Reflective)
+                    if ((eventStatus & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
                     {
                         return OtdrEnums.EventTypeName.LaunchLevelReflective;
                     }
-                    if ((eventStatus & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
+                    if ((eventStatus & EventStatus.CouplerPort) == EventStatus.CouplerPort)
                     {
                         return OtdrEnums.EventTypeName.Coupler;
                     }
-                    if ((eventStatus & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
+                    if ((eventStatus & EventStatus.Splitter) == EventStatus.Splitter)
                     {
                         return OtdrEnums.EventTypeName.Splitter;
                     }
@@ -734,15 +734,15 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     {
                         return OtdrEnums.EventTypeName.MergedNonReflective;
                     }
-                    if ((eventStatus & EventStatus.Reflective) == EventStatus.Reflective)
+                    if ((eventStatus & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
                     {
                         return OtdrEnums.EventTypeName.LaunchLevelNonReflective;
                     }
-                    if ((eventStatus & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
+                    if ((eventStatus & EventStatus.CouplerPort) == EventStatus.CouplerPort)
                     {
                         return OtdrEnums.EventTypeName.Coupler;
                     }
-                    if ((eventStatus & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
+                    if ((eventStatus & EventStatus.Splitter) == EventStatus.Splitter)
                     {
                         return OtdrEnums.EventTypeName.Splitter;
                     }
@@ -753,17 +753,17 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     {
                         return OtdrEnums.EventTypeName.Merged;
                     }
-                    // In this branch a Reflective flag maps to LaunchLevelNonReflective, the same
+                    // In this branch a launch level flag maps to LaunchLevelNonReflective, the same
                     // name the loss-event branch uses.
-                    if ((eventStatus & EventStatus.Reflective) == EventStatus.Reflective)
+                    if ((eventStatus & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
                     {
                         return OtdrEnums.EventTypeName.LaunchLevelNonReflective;
                     }
-                    if ((eventStatus & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
+                    if ((eventStatus & EventStatus.CouplerPort) == EventStatus.CouplerPort)
                     {
                         return OtdrEnums.EventTypeName.Coupler;
                     }
-                    if ((eventStatus & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
+                    if ((eventStatus & EventStatus.Splitter) == EventStatus.Splitter)
                     {
                         return OtdrEnums.EventTypeName.Splitter;
                     }
