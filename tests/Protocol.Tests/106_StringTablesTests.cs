@@ -1,0 +1,55 @@
+using System.Collections;
+using System.Linq;
+using System.Resources;
+using System.Text.RegularExpressions;
+using Ralsanex.Protocol.Application.Core;
+using Ralsanex.Protocol.Design.Presentation;
+using Xunit;
+
+namespace Protocol.Tests
+{
+    /// <summary>
+    /// 106's string tables (Design/Presentation/Language*.resx) and 019's texts, written for the build, as the program
+    /// reads them: the resources embedded in the assemblies.
+    /// </summary>
+    public class StringTablesTests
+    {
+        /// <summary>
+        /// A value reads its key's name when it is the key's last part split into words (at its capitals, digits and
+        /// underscores) and that split shows what only a key holds: a word naming the control (Header, Label, Page,
+        /// Button, Message...), a word glued to a number (Test1, Less15), or the name of the enumeration the value is a
+        /// member of before the member ("Traffic Stream Shaping Mode Burst").
+        /// </summary>
+        [Fact]
+        public void NoStringTableValueReadsItsKeysName()
+        {
+            string Split(string key) => Regex.Replace(Regex.Replace(key.Replace('_', ' '), "(?<=[a-z0-9])(?=[A-Z])", " "), "(?<=[A-Z])(?=[A-Z][a-z])", " ").Trim();
+            string[] controlWords = { "Header", "Label", "Page", "Button", "Message", "Msg", "Mess", "Caption", "String", "Abrev", "Err" };
+            // The IPv6 header field the stream's IP page edits.
+            string[] fieldNames = { "Flow Label" };
+            bool ReadsItsKeysName(string key, string value)
+            {
+                string[] parts = key.Split('.');
+                string split = Split(parts[parts.Length - 1]);
+                if (!string.Equals(split.Replace(" ", ""), value.Replace(" ", ""), System.StringComparison.OrdinalIgnoreCase) || fieldNames.Contains(value))
+                    return false;
+                string[] words = value.Split(' ');
+                string enumeration = parts.Length > 2 ? Split(parts[parts.Length - 2]) : string.Empty;
+                return (words.Length > 1 && controlWords.Contains(words[words.Length - 1]))
+                    || words.Any(word => Regex.IsMatch(word, "^[A-Za-z]*[a-z][A-Za-z]*[0-9]+[A-Za-z]*$") && !Regex.IsMatch(word, "^IPv[0-9]$"))
+                    || (enumeration.Contains(" ") && value.StartsWith(enumeration + " ", System.StringComparison.OrdinalIgnoreCase)
+                        && Regex.IsMatch(value.Substring(enumeration.Length), "[A-Za-z]"));
+            }
+
+            var assemblies = new[] { typeof(LanguageEtherSam).Assembly, typeof(RestoreDefaultForm).Assembly };
+            var readingTheirKeys = (from assembly in assemblies
+                                    from name in assembly.GetManifestResourceNames()
+                                    where name.Contains(".Language") && name.EndsWith(".resources")
+                                    from DictionaryEntry entry in new ResourceSet(assembly.GetManifestResourceStream(name))
+                                    where entry.Value is string && ReadsItsKeysName((string)entry.Key, (string)entry.Value)
+                                    select name + ": " + entry.Key + " = " + entry.Value).ToList();
+
+            Assert.Empty(readingTheirKeys);
+        }
+    }
+}
