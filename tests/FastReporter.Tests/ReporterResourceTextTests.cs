@@ -1,3 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Xml;
 using Xunit;
 
 namespace FastReporter.Tests
@@ -24,6 +30,89 @@ namespace FastReporter.Tests
             {
                 Assert.Equal("Position must be between 0.1498 and 0.7987.", string.Format(message, "Position", "0.1498", "0.7987"));
             }
+        }
+
+        // Words that name a kind of resource or control, not what it shows (a tab, a label, a message...).
+        private static readonly HashSet<string> KindWords = new HashSet<string>(
+            "text message msg caption label lbl btn button tab panel box chk check rad radio cbo cmb combo item string str error err exception title tooltip description desc node column col control dialog dialouge form menu category grid grd txt tip info header grb grp rdb rbtn lnk cntl uctl".Split(' '));
+
+        // Shown texts that are their key's words by meaning: a connector's and a standard's names, the view menus'
+        // "as text" and "as icon" items.
+        private static readonly HashSet<string> NamedByTheirKey = new HashSet<string>
+        {
+            "OptiTip", "NetworkStandard_40GBase_SR4", "DisplayEventTypeAsText", "DisplayEventTypeAsImage",
+            "DisplayElementTypeasText", "DisplayElementTypeasIcon", "btnDisplayElementAsText.Text",
+        };
+
+        private static string[] Words(string key)
+        {
+            string s = Regex.Replace(key, "([a-z])([A-Z0-9])", "$1 $2");
+            s = Regex.Replace(s, "([0-9])([A-Za-z])", "$1 $2");
+            s = Regex.Replace(s, "([A-Z]+)([A-Z][a-z])", "$1 $2");
+            return Regex.Replace(s, "[^A-Za-z0-9]+", " ").Trim().ToLowerInvariant().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        private static string Letters(string text) => Regex.Replace(text.ToLowerInvariant(), "[^a-z0-9]", string.Empty);
+
+        private static bool NamesAKind(IEnumerable<string> words)
+            => words.Any(w => KindWords.Contains(w) || new[] { "text", "message", "label", "caption", "button", "panel" }.Any(k => w.Length > k.Length && w.EndsWith(k)));
+
+        /// <summary>
+        /// No text of the resources written for the build of 010, 157, 161, 167 and 174 reads its key's name: the key
+        /// split into words where they name the kind of resource or control ("Report ribbon tab", "Markers Tab Text",
+        /// "Msg Box Trial Period Expired"), the control name's last words ("Item1", "Rad btn excel type"), a message's
+        /// words after its Message/Msg/Err prefix with no sentence ("Fail to access file: {0}"), or a generated
+        /// label's number ("4" for label4). ConfigStrings.resx holds the names of settings (data).
+        /// </summary>
+        [Fact]
+        public void NoTextReadsItsKeyName()
+        {
+            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", ".."));
+            var found = new List<string>();
+            foreach (string part in new[] { "010_", "157_", "161_", "167_", "174_" })
+            {
+                foreach (string file in Directory.GetDirectories(root, part + "*").SelectMany(d => Directory.GetFiles(Path.Combine(d, "src"), "*.resx", SearchOption.AllDirectories)))
+                {
+                    if (Path.GetFileName(file) == "ConfigStrings.resx")
+                    {
+                        continue;
+                    }
+
+                    var document = new XmlDocument();
+                    document.Load(file);
+                    foreach (XmlElement data in document.DocumentElement.GetElementsByTagName("data"))
+                    {
+                        if (data.HasAttribute("type") || data.HasAttribute("mimetype"))
+                        {
+                            continue;
+                        }
+
+                        string key = data.GetAttribute("name");
+                        string value = data["value"]?.InnerText ?? string.Empty;
+                        string letters = Letters(Regex.Replace(value, @"\{\d+\}", string.Empty));
+                        if (letters.Length == 0 || NamedByTheirKey.Contains(key))
+                        {
+                            continue;
+                        }
+
+                        string control = key.Split('.')[0];
+                        string[] keyWords = Words(key), controlWords = Words(control);
+                        bool glued = Regex.IsMatch(value, "[A-Za-z][0-9]|[0-9][A-Za-z]");
+                        bool readsName =
+                            (letters == Letters(key) && keyWords.Length > 1 && (NamesAKind(keyWords) || glued))
+                            || (letters == Letters(control) && controlWords.Length > 1 && (NamesAKind(controlWords) || glued || !key.EndsWith(".Text")) && key.Contains("."))
+                            || new[] { keyWords, controlWords }.Any(w => Enumerable.Range(1, Math.Max(0, w.Length - 1)).Any(i => letters == string.Concat(w.Skip(i)) && (NamesAKind(w.Skip(i)) || glued)))
+                            || (keyWords.Length > 1 && new[] { "message", "msg", "err", "error" }.Contains(keyWords[0]) && letters == string.Concat(keyWords.SkipWhile(w => w == "message" || w == "msg" || w == "err" || w == "error" || w == "box")) && !Regex.IsMatch(value.Trim(), "[.:?!]$"))
+                            || (Regex.IsMatch(value.Trim(), "^[0-9]+$") && Regex.IsMatch(control, "[A-Za-z]" + value.Trim() + "$"));
+                        if (readsName)
+                        {
+                            found.Add(file.Substring(root.Length + 1) + ": " + key + " = " + value);
+                        }
+                    }
+                }
+            }
+
+            Assert.True(found.Count == 0, string.Join(Environment.NewLine, found));
         }
     }
 }
