@@ -609,6 +609,9 @@ namespace C1.Win.C1FlexGrid
                 var old = Selection;
                 row = view.CurrentCell.RowIndex; col = view.CurrentCell.ColumnIndex;
                 rowSel = row == minR ? maxR : minR; colSel = col == minC ? maxC : minC;
+                // A header cell (a fixed row) that the view selects selects its columns from their first scrollable row
+                // down, as a click on the grid's header does: the cursor stands on no header row, which holds no data.
+                if (row < Rows.Fixed) { row = Math.Min(Rows.Fixed, Rows.Count - 1); rowSel = Rows.Count - 1; }
                 OnSelChange(EventArgs.Empty);
                 AfterSelChange?.Invoke(this, new RangeEventArgs(old, Selection));
             }
