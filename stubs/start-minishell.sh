@@ -8,9 +8,15 @@ set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
 cd "$root"
 mkdir -p stubs/registry/bin
-for program in powermeter Ralsanex.FiberInspectionProbe Ralsanex.Otdr.StandardSeda iexplore WinVNC; do
+for program in powermeter Ralsanex.FiberInspectionProbe Ralsanex.Otdr.StandardSeda iexplore; do
   cp stubs/ApplicationRecorder/bin/Debug/net48/ApplicationRecorder.exe "stubs/registry/bin/$program.exe"
 done
+# The TightVNC server's stand-in (stubs/WinVNC), run on the Mono runtime linked under the name WinVNC: the shell's
+# VNC badge finds the server by that process name, and Mono names a managed program's process after the runtime's file.
+runtime="$(readlink -f "$(command -v mono)")"
+ln -f "$runtime" stubs/registry/bin/WinVNC 2>/dev/null || cp -f "$runtime" stubs/registry/bin/WinVNC
+printf '#!/bin/sh\nexec "%s" "%s" "$@"\n' "$root/stubs/registry/bin/WinVNC" "$root/stubs/WinVNC/bin/Debug/net48/WinVNC.exe" > stubs/registry/bin/WinVNC.exe
+chmod +x stubs/registry/bin/WinVNC.exe
 # The Windows programs of the menu (File manager, Control panel), started by name, which Mono looks
 # for on the PATH.
 mkdir -p stubs/registry/bin/path
