@@ -151,9 +151,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             try
             {
-                // Validation succeeds only if the operation handler accepts the container without
-                // throwing; any exception counts as a rejection.
-                ExecuteOperation(OperationHandler, (ITFSonetSdhHoPositionContainer)m_sonetSdhHoPositionUtil.PositionContainer);
+                // Validation succeeds only if the operation handler accepts the container; any
+                // exception (a position beyond the rate), which ExecuteOperation hands back, counts as a rejection.
+                ActionExecutionResults results = ExecuteOperation(OperationHandler, (ITFSonetSdhHoPositionContainer)m_sonetSdhHoPositionUtil.PositionContainer);
+                if (!results.ExecutionSuccessful)
+                    Guard.Throw(results.Exception);
                 textInputValidationArgs.IsValid = true;
             }
             catch (Exception)
@@ -228,29 +230,29 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             string text = string.Empty;
             List<string> validValues = new List<string>();            
 
-            // Values are taken from E down to A, skipping any the container marks NotSupported, so
-            // the text lists only the levels that apply.
-            if (dataHoPositionContainer.Value.EValue.State != DataState.Unsupported)
+            // Values are taken from E down to A, skipping any the container marks Unavailable (the
+            // levels the rate lacks), so the text lists only the levels that apply.
+            if (dataHoPositionContainer.Value.EValue.State != DataState.Unavailable)
             {
                 validValues.Add(dataHoPositionContainer.Value.EValue.Value.ToString());
             }
 
-            if (dataHoPositionContainer.Value.DValue.State != DataState.Unsupported)
+            if (dataHoPositionContainer.Value.DValue.State != DataState.Unavailable)
             {
                 validValues.Add(dataHoPositionContainer.Value.DValue.Value.ToString());
             }
 
-            if (dataHoPositionContainer.Value.CValue.State != DataState.Unsupported)
+            if (dataHoPositionContainer.Value.CValue.State != DataState.Unavailable)
             {
                 validValues.Add(dataHoPositionContainer.Value.CValue.Value.ToString());
             }
 
-            if (dataHoPositionContainer.Value.BValue.State != DataState.Unsupported)
+            if (dataHoPositionContainer.Value.BValue.State != DataState.Unavailable)
             {
                 validValues.Add(dataHoPositionContainer.Value.BValue.Value.ToString());
             }
 
-             if (dataHoPositionContainer.Value.AValue.State != DataState.Unsupported)
+             if (dataHoPositionContainer.Value.AValue.State != DataState.Unavailable)
             {
                 validValues.Add(dataHoPositionContainer.Value.AValue.Value.ToString());
             }

@@ -77,6 +77,29 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void TheAuNumberShowsTheLevelsItsRateHas()
+        {
+            // 098 marks the levels an STM-1 lacks (AUG-64, AUG-16, AUG-4) Unavailable: its AU-4 reads "1,0", not "0,0,0,1,0".
+            System.Reflection.Assembly core = typeof(Ralsanex.Protocol.Application.Core.MainUIThreadInvoker).Assembly;
+            var helper = (IViewItemPresenterDataStateManagementHelper)System.Activator.CreateInstance(
+                core.GetType("Ralsanex.Protocol.Application.Core.ViewItemPresenterUIDataStateManagementHelper"), true);
+            var blocker = (Ralsanex.Protocol.Application.FrameworkTypes.IUserInputBlocker)System.Activator.CreateInstance(
+                core.GetType("Ralsanex.Protocol.Application.Core.UserInputBlocker"), new object[] { null });
+            using (var box = new System.Windows.Forms.TextBox())
+            {
+                IViewItemPresenter presenter = new DbDataHopTimeslotViewItemPresenter(new Ralsanex.Protocol.Application.UI.ApplicationUIFactory().CreateTextViewItem(box),
+                    helper, blocker, SonetSdhMode.Sdh);
+                presenter.ConnectView();
+                var position = new DbData<ITFSonetSdhHoPositionContainer> { State = DataState.Readonly };
+                position.Value = ((ITFSonetSdhHoPositionUtil)new TFSonetSdhHoPositionUtil(RateType.Stm1, HoType.Au4)).PositionContainer;
+
+                ((IDbDataHopTimeslotViewItemPresenter)presenter).SetDbData(position);
+
+                Assert.Equal("1,0", box.Text);
+            }
+        }
+
+        [Fact]
         public void EachS1MessageHasItsOwnText()
         {
             // The S1 list is chosen by its text: two codes of one text ("Reserved") select back the first.
