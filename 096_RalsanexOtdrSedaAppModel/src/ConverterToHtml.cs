@@ -654,7 +654,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
                             writer.WriteAttributeString("Fail", Properties.Resources.Fail);
                         }
 
-                        writer.WriteString(string.Format(AppModel.FormatProvider, "{0:F" + SignificativeNumber.CoefficientPmd + "}", UnitConverterTools.ConvertToPsBySqrtKm(pmdMeasure.Coefficient.Value)));
+                        writer.WriteString(string.Format(AppModel.FormatProvider, "{0:F" + SignificativeNumber.CoefficientPmd + "}", UnitConverterTools.ConvertToPmdCoefficientDisplayUnit(pmdMeasure.Coefficient.Value, pmdMeasure.FiberCouplingType)));
                         writer.WriteEndElement();
 
                         writer.WriteStartElement("PMD2ndOrder");

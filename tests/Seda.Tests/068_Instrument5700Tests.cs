@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Threading;
 using Ralsanex.Kernos.Instrument;
+using Ralsanex.Kernos.Optical;
 using Ralsanex.Otdr.CD;
 using Ralsanex.Otdr.Instrument;
 using Ralsanex.Otdr.Seda.AppModel;
@@ -95,6 +96,49 @@ namespace Seda.Tests
 
                         // 200 states of polarization at pairs of frequencies: within 30 % of the fiber's 0.5 ps.
                         Assert.InRange(instrument.PmdMeasureResults.Pmd.Value, 0.35e-12, 0.65e-12);
+                    }
+                    finally
+                    {
+                        instrument.Decrement();
+                    }
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("MODULE5700_FIBER", "30000,0.5");
+            }
+        }
+
+        [Fact]
+        public void PmdCoefficientOfAPolarizationMaintainingFiberIsItsPmdOverItsLength()
+        {
+            Environment.SetEnvironmentVariable("MODULE5700_FIBER", "8000,0.5");
+            var ready = new ManualResetEvent(false);
+            var done = new ManualResetEvent(false);
+            PmdMeasureCompletedEventArgs completed = null;
+            try
+            {
+                using (Factory factory = new Factory())
+                {
+                    Instrument5700 instrument = (Instrument5700)factory.GetInstrument("rallelix:0.0.0.0", typeof(Instrument5700));
+                    try
+                    {
+                        instrument.InitializationCompleted += (s, e) => ready.Set();
+                        instrument.PmdMeasureCompleted += (s, e) => { completed = e; done.Set(); };
+                        Assert.True(ready.WaitOne(20000) || instrument.State == State.Ready);
+                        Configuration5700 configuration = (Configuration5700)instrument.CurrentConfiguration;
+                        configuration.PmdMeasure.Mode = PmdMeasureMode.Manual;
+                        configuration.FiberCouplingType = FiberCouplingType.PolarizationMaintaining;
+                        instrument.CurrentConfiguration = configuration;
+
+                        instrument.StartPmdMeasure();
+                        Assert.True(done.WaitOne(120000));
+                        Assert.True(completed.AllStepsCompleted, instrument.LastAsyncError == null ? null : instrument.LastAsyncError.ToString());
+
+                        // The PMD of a polarization-maintaining fiber grows with its length: 089 shows it in ps/km.
+                        var pmd = instrument.PmdMeasureResults;
+                        Assert.Equal(UnitConverterTools.ConvertToPs(pmd.Pmd.Value) / (pmd.FiberLength.Value / 1000),
+                            UnitConverterTools.ConvertToPmdCoefficientDisplayUnit(pmd.Coefficient.Value, pmd.FiberCouplingType), 6);
                     }
                     finally
                     {

@@ -100,6 +100,34 @@ namespace Seda.Tests
         }
 
         /// <summary>
+        /// A polarization-maintaining fiber's PMD coefficient is its PMD over its length (0.3835 ps over 24.602 km),
+        /// which the report prints in ps/km.
+        /// </summary>
+        [Fact]
+        public void PmFibersReportReadsItsPmdOverItsLengthInPsByKm()
+        {
+            var pmd = new Ralsanex.Otdr.Pmd.SingleEndedPmd { FiberCouplingType = FiberCouplingType.PolarizationMaintaining };
+            pmd.Pmd.Value = 0.3835e-12;
+            pmd.PmdSecondOrder.Value = 0;
+            pmd.FiberLength.Value = 24602;
+            pmd.Coefficient.Value = pmd.Pmd.Value / pmd.FiberLength.Value;
+            var data = new OpticalData();
+            data.Measures.Add(pmd);
+            string xml = Path.GetTempFileName();
+            string html = Path.GetTempFileName();
+            try
+            {
+                new ConverterToHtml().ConvertToHTML(new List<ConverterToHtml.OpticalDataWithFile> { new ConverterToHtml.OpticalDataWithFile(data, "C:\\data\\pm.cdpmd") },
+                    Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CDPMD report.xsl"), xml, html);
+                Assert.Contains("0.0156 ps/km", File.ReadAllText(html));
+            }
+            finally
+            {
+                File.Delete(html);
+            }
+        }
+
+        /// <summary>
         /// A fiber setup is saved with its fiber type's and fit's names and read back by them, so each fiber and
         /// Sellmeier fit comes back as it was saved.
         /// </summary>

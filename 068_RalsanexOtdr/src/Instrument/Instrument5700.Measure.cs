@@ -758,7 +758,9 @@ namespace Ralsanex.Otdr.Instrument
         }
 
         /// <summary>
-        /// The PMD of the scan, its second order and the coefficients over the fiber length of the fiber check.
+        /// The PMD of the scan, its second order and the coefficients over the fiber length of the fiber check: a
+        /// telecom fiber's PMD coefficient over the root of the length, any other fiber's over the length (096's
+        /// UnitConverterTools.ConvertToPmdCoefficientDisplayUnit).
         /// </summary>
         private void ComputePmdResults(SingleEndedPmd measure)
         {
@@ -769,7 +771,7 @@ namespace Ralsanex.Otdr.Instrument
             double length = measure.FiberLength.Value;
             if (length > 0)
             {
-                measure.Coefficient.Value = pmd / Math.Sqrt(length);
+                measure.Coefficient.Value = measure.FiberCouplingType == FiberCouplingType.Telecom ? pmd / Math.Sqrt(length) : pmd / length;
                 measure.SecondOrderCoefficient.Value = secondOrder / Math.Sqrt(length);
             }
         }
