@@ -148,6 +148,8 @@ namespace Instrument8500G2axs
                         Rfc2544.Place(datapath, state.Values);
                         PlaceNumbers(datapath, state.Values);
                         states.Add(state);
+                        if (Node(datapath) == "SimplifiedTestConfiguration")
+                            m_configurations.Add(state.Values);
                     }
                 ReadValues(element, state);
                 // A stream's rate is what the test run sends (TestRun.cs).

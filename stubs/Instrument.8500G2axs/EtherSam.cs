@@ -72,7 +72,7 @@ namespace Instrument8500G2axs
         {
             List<Dictionary<string, object>> configurations;
             lock (m_lock)
-                configurations = m_objects.Where(entry => Node(entry.Key) == "SimplifiedTestConfiguration").Select(entry => entry.Value.Values).ToList();
+                configurations = m_configurations.ToList();
             object application = null;
             foreach (Dictionary<string, object> values in configurations)
                 lock (values)

@@ -47,6 +47,10 @@ namespace Instrument8500G2axs
 
         private readonly object m_lock = new object();
         private readonly Dictionary<string, State> m_objects = new Dictionary<string, State>();
+        /// <summary>The values of the test configurations (SimplifiedTestConfiguration) among the objects, which tell the
+        /// test application mounted (EtherSam.cs).</summary>
+        private readonly List<Dictionary<string, object>> m_configurations = new List<Dictionary<string, object>>();
+        private readonly Dictionary<Tuple<Guid, bool>, ComDatapathKeyList> m_datapaths = new Dictionary<Tuple<Guid, bool>, ComDatapathKeyList>();
 
         static Objects()
         {
@@ -60,8 +64,20 @@ namespace Instrument8500G2axs
             }
         }
 
-        /// <summary>The datapath of the object of an interface, none for a type the device does not know.</summary>
+        /// <summary>The datapaths of the object of an interface, the same until the test application mounted changes whether
+        /// it sends several streams (EtherSam.cs), so made once for each.</summary>
         public ComDatapathKeyList GetDatapathsForType(Guid guid)
+        {
+            Tuple<Guid, bool> key = Tuple.Create(guid, SeveralStreams());
+            ComDatapathKeyList datapaths;
+            lock (m_datapaths)
+                if (!m_datapaths.TryGetValue(key, out datapaths))
+                    m_datapaths[key] = datapaths = DatapathsForType(guid);
+            return datapaths;
+        }
+
+        /// <summary>The datapath of the object of an interface, none for a type the device does not know.</summary>
+        private ComDatapathKeyList DatapathsForType(Guid guid)
         {
             Type type;
             List<string> datapaths = new List<string>();
@@ -138,6 +154,8 @@ namespace Instrument8500G2axs
                     m_objects[datapath] = state = new State { Device = this };
                     Rfc2544.Place(datapath, state.Values);
                     PlaceNumbers(datapath, state.Values);
+                    if (node == "SimplifiedTestConfiguration")
+                        m_configurations.Add(state.Values);
                 }
             return DeviceObject.Create(type, state);
         }
