@@ -573,6 +573,7 @@ namespace Instrument8100G3
                 Measured(created);
             OfferFrequency(created);
             OfferFdl(created);
+            OfferLoopbackTypes(created);
             // The object's state follows its elements' states; the client's presenters (APS, the injection layers,
             // the setups) take an object only in a settled state (Readonly or Editable).
             if (created is DbObject)

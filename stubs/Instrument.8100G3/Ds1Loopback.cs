@@ -1,7 +1,7 @@
 // Part of the 8100G3 database stand-in (Database.cs): the DS1 loopback of a receiving test application (NI/CSU
 // emulation). Its loop code injection says whether the port is to loop back (LoopbackActive, which the client's
 // Activate and Release set); its loop code statistic reports whether the port loops back (LoopbackActiveStatus),
-// so it follows the injection.
+// so it follows the injection. The injection loops the line or the payload (Line at first).
 using System;
 using System.Collections.Generic;
 using Ralsanex.Protocol.Instrument.DatabaseTypes;
@@ -14,6 +14,19 @@ namespace Instrument8100G3
     {
         private const string LoopcodeInjection = "LoopcodeInjection";
         private const string LoopcodeStatistic = "LoopcodeStatistic";
+
+        /// <summary>
+        /// A DS1 loop code injection loops the port back by its line or its payload, Line until the client sets another
+        /// (None, its enumeration's first name, is no loopback to choose: the client's manual Type list holds Line and Payload).
+        /// </summary>
+        private static void OfferLoopbackTypes(object dbObject)
+        {
+            var injection = dbObject as DbDs1LoopcodeInjectionRx;
+            if (injection == null)
+                return;
+            injection.LoopbackType.AvailableList.Remove(LoopbackType.None);
+            injection.LoopbackType.Value = LoopbackType.Line;
+        }
 
         /// <summary>
         /// After a command to a DS1 loop code injection, the loop code statistic of the same test application reports

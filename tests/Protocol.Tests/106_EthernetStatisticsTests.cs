@@ -131,5 +131,23 @@ namespace Protocol.Tests
                 Assert.NotNull(port.SimplifiedTestSetupResultInstance);
             }
         }
+
+        [Fact]
+        public void TheThroughModeResultHeadersShowTheirDirection()
+        {
+            // The Through Mode results' column headers (P1 to P2, P2 to P1) are these images alone: blank, the columns
+            // had no header.
+            var images = new System.Resources.ResourceManager("Ralsanex.Protocol.A300.Ethernet.Properties.Resources",
+                typeof(Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode.ThroughModeResultSummaryPage).Assembly);
+            foreach (string header in new[] { "P1_P2_White", "P2_P1_White" })
+            {
+                var image = (System.Drawing.Bitmap)images.GetObject(header);
+                bool drawn = false;
+                for (int x = 0; x < image.Width && !drawn; x++)
+                    for (int y = 0; y < image.Height && !drawn; y++)
+                        drawn = image.GetPixel(x, y).A > 0;
+                Assert.True(drawn, header + " is blank");
+            }
+        }
     }
 }

@@ -112,6 +112,32 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void TheNiCsuManualLoopbackHoldsALineOrPayloadType()
+        {
+            // 052's DbNICSUDs1LoopbackCtrl shows the manual Type as Line or Payload, the injection's loopback types; the
+            // injection held None (its enumeration's first name) and the Type list showed nothing chosen.
+            OnTheInstrument((portal, template) =>
+            {
+                var setup = (ICtrlTestPortalSetup)portal;
+                setup.SetCurrentTestTemplate("TTNiCsuEmulation");
+                try
+                {
+                    var ds1 = setup.GetCurrentTestTemplateTyped<ITTNiCsuEmulationSetupCtrl>().Rx.DsnPdh.Ds1;
+                    var injection = Receive<Ralsanex.Protocol.Instrument.TFDsnTypes.IDbDs1LoopcodeInjectionRx>(portal, ds1.LoopcodeInjectionID);
+                    Assert.Equal(Ralsanex.Protocol.Instrument.TFDsnTypes.LoopbackType.Line, injection().LoopbackType.Value);
+                    Assert.DoesNotContain(Ralsanex.Protocol.Instrument.TFDsnTypes.LoopbackType.None, injection().LoopbackType.AvailableList);
+
+                    ds1.LoopcodeInjectionOperation.LoopbackType = Ralsanex.Protocol.Instrument.TFDsnTypes.LoopbackType.Payload;
+                    InstrumentFrameworkTests.WaitFor(() => injection().LoopbackType.Value == Ralsanex.Protocol.Instrument.TFDsnTypes.LoopbackType.Payload);
+                }
+                finally
+                {
+                    setup.SetCurrentTestTemplate("TTSonetSdhBert");
+                }
+            });
+        }
+
+        [Fact]
         public void TheNiCsuDs1LoopbackInAutoResponseHoldsALoopCodeOfItsTable()
         {
             // As NI/CSU emulation's Mode (052's DbNICSUDs1LoopbackCtrl) sets auto response, then shows the up and down
