@@ -19,7 +19,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         : SonetSdhScenarioPresentationModelPublisher,
           ISonetSdhBertCoupledScenarioPresentationModelPublisher,
         // The model providers of its pages, report sections and forms.
-        ICoupledOpticalTransportPerPortStatusModelProvider, ISfpModelProvider, ISonetSdhBertAlarmErrorModelProvider, ISonetSdhBertCoupledScenarioParameterSettingsModelProvider, ISonetSdhBertCoupledSignalStructureAreaModelProvider, ISonetSdhBertCoupledSignalStructureAreaReportModelProvider
+        ICoupledOpticalTransportPerPortStatusModelProvider, ICoupledElectricalTransportPerPortStatusModelProvider, ISfpModelProvider, ISonetSdhBertAlarmErrorModelProvider, ISonetSdhBertCoupledScenarioParameterSettingsModelProvider, ISonetSdhBertCoupledSignalStructureAreaModelProvider, ISonetSdhBertCoupledSignalStructureAreaReportModelProvider
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="SonetSdhBertCoupledScenarioPresentationModelPublisher"/> class.

@@ -81,6 +81,15 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void ModifyStructureToAnElectricalSonetSdhRateActivatesAScenarioWhosePublisherServesItsElectricalPortStatus()
+        {
+            // At STS-1e, STS-3e or STM-1e (a BNC connector) the coupled SONET/SDH BERT layout organizer shows the electrical
+            // port status indicator, whose model provider it asks the container for (at the next start too).
+            AssertServes<Ralsanex.Protocol.Client.Telecom.SonetSdhBertCoupledScenarioPresentationModelPublisher>(
+                typeof(Ralsanex.Protocol.Client.Telecom.ICoupledElectricalTransportPerPortStatusModelProvider));
+        }
+
+        [Fact]
         public void ThePublishersServeTheBoxesOfTheSonetDsnAlarmPage()
         {
             // As the SONET/SDH-DSn alarm/error page's boxes ask the container for their model providers: the interface

@@ -142,6 +142,30 @@ namespace Protocol.Tests
             }
         }
 
+        [Fact]
+        public void AViewRemovedFromAShownTabWorkspaceLosesItsTab()
+        {
+            // As the Signal tab workspace, already shown, drops the SFP page once an electrical SONET/SDH rate is chosen.
+            WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();
+            TabWorkspaceBuilder tabBuilder = new TabWorkspaceBuilder(new ViewID(typeof(TabWorkspace), 8));
+            using (Form form = new Form())
+            {
+                PrimaryApplicationWorkspaceService service = new PrimaryApplicationWorkspaceService(workContext, tabBuilder, form);
+                service.ViewRegistration.Add(new PageBuilder<Page>(workContext, new ViewID(typeof(Page), 8)), new TabViewInfo("Signal", string.Empty, 1));
+                ViewID sfp = new ViewID(typeof(Page), 9);
+                service.ViewRegistration.Add(new PageBuilder<Page>(workContext, sfp), new TabViewInfo("SFP", string.Empty, 3));
+                UserControlWorkspace workspace = tabBuilder.CreateView<UserControlWorkspace>();
+                form.Controls.Add(workspace);
+                form.Show();
+                workspace.ShowView(new ViewInfo("Interface", string.Empty));
+
+                service.ViewRegistration.Remove(sfp);
+
+                Assert.Equal(new[] { "Signal" }, Buttons(workspace));
+                service.Dispose();
+            }
+        }
+
         private static System.Collections.Generic.List<string> Buttons(Control control)
         {
             var texts = new System.Collections.Generic.List<string>();

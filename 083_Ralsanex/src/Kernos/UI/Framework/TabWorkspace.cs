@@ -58,6 +58,15 @@ namespace Ralsanex.Kernos.UI.Framework
         }
 
         /// <summary>
+        /// A view removed while the workspace is shown (a page an adaptive layout drops) loses its tab.
+        /// </summary>
+        public override void OnRemoveViewID(ViewID viewID)
+        {
+            base.OnRemoveViewID(viewID);
+            RefreshTabs(viewID);
+        }
+
+        /// <summary>
         /// The first tab of the tab bar.
         /// </summary>
         protected override ViewID GetDefaultViewID()
@@ -81,9 +90,9 @@ namespace Ralsanex.Kernos.UI.Framework
         }
 
         /// <summary>
-        /// Rebuilds the tab buttons from the registered views, marking the shown one.
+        /// Rebuilds the tab buttons from the registered views (but the one being removed), marking the shown one.
         /// </summary>
-        private void RefreshTabs()
+        private void RefreshTabs(ViewID removed = null)
         {
             if (Controller == null)
             {
@@ -96,7 +105,7 @@ namespace Ralsanex.Kernos.UI.Framework
                 old.Dispose();
             }
             int left = 0;
-            foreach (ViewID viewID in GetTabOrder())
+            foreach (ViewID viewID in GetTabOrder().FindAll(delegate(ViewID view) { return view != removed; }))
             {
                 IViewInfo info = Controller.GetRegisteredViewInfo(viewID);
                 TabViewInfo tabInfo = info as TabViewInfo;
