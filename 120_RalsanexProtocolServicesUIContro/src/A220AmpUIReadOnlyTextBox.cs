@@ -798,7 +798,8 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 				//This check is made to only seleect item when the combo
 				// box has some items seleceted
 				//Bug:16247 - Fix applied for IDLOADINGPOP ReadOnlyCombo Box
-				if (this.Items.Count > 0)
+				// An item the list lacks leaves the selection as it is, as on Windows (Mono's combo box clears it).
+				if (this.Items.Count > 0 && this.Items.Contains(value))
 					base.SelectedItem = value;
 			}
 		}

@@ -251,11 +251,8 @@ namespace Instrument8500G2axs
                     ?? Enumeration(listType, method.Name.Substring(method.Name.StartsWith("GetAvailable", StringComparison.Ordinal) ? 12 : 3));
                 if (enumeration == null)
                     return null;
-                Array values = Enum.GetValues(enumeration);
-                int[] numbers = new int[values.Length];
-                for (int i = 0; i < values.Length; i++)
-                    numbers[i] = Convert.ToInt32(values.GetValue(i));
-                return numbers;
+                // The module has no MPLS (its option, SK-MPLS, is not among the demo's): a value over MPLS is not offered.
+                return Enum.GetValues(enumeration).Cast<object>().Where(value => !value.ToString().Contains("Mpls")).Select(value => Convert.ToInt32(value)).ToArray();
             }
 
             private static Type Enumeration(Type listType, string name)

@@ -286,6 +286,10 @@ namespace Instrument8500G2axs
                         case "ITrafficStreamSummaryStatistic.get_TotalEnabledBandwidthValue":
                             result = EnabledBandwidth();
                             return true;
+                        case "IStreamControllerStatisticTx.get_TotalEnabledBandwidth":
+                            // The rates of the streams that send, added up (in frames per second of the first one's frames).
+                            result = Rate(Streams.FirstOrDefault() ?? values, LineRate() * Streams.Sum(stream => Rate(stream)));
+                            return true;
                         case "ITrafficStreamSummaryStatistic.get_FrameCountTx":
                         case "ITrafficStreamSummaryStatistic.get_FrameCountRx":
                             result = (ulong)Streams.Sum(stream => Math.Floor(LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0) * Elapsed().TotalSeconds));
@@ -371,10 +375,11 @@ namespace Instrument8500G2axs
                 return new Dictionary<string, object>();
             }
 
-            /// <summary>The share of the port's speed the streams (or port 1's stream of the number given) use while the test runs.</summary>
+            /// <summary>The share of the port's speed the streams (or port 1's stream of the number given) use while the test runs,
+            /// which the statistics keep once it stopped (its report reads them) until they are reset.</summary>
             private static double Sending(int? number = null)
             {
-                return s_started != null && s_stopped == null
+                return s_started != null && (s_stopped == null || s_counted != s_stopped)
                     ? Streams.Where(stream => number == null || Equals(stream[ServiceNumber], number) && Equals(stream[PortNumber], 1)).Sum(stream => Rate(stream)) : 0;
             }
 

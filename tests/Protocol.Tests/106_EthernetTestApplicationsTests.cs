@@ -266,6 +266,7 @@ namespace Protocol.Tests
         /// <summary>
         /// Traffic Generation's summary while the test runs, stream 1 at 35 % and stream 3 at 20 %: the Stream1 Main gauge's
         /// current throughput is the main stream's, 35 %, the total RX rate the port's, 55 %.
+        /// Once stopped, the total RX rate keeps the run's (the report reads it).
         /// </summary>
         [Fact]
         public void TrafficGenSummary_GivesTheMainStreamsThroughput_AndThePortsTotalRate()
@@ -288,6 +289,8 @@ namespace Protocol.Tests
                 Assert.Equal(35, double.Parse(summary.CurrentThroughput.Value, System.Globalization.CultureInfo.InvariantCulture), 3);
                 Assert.Equal(55, double.Parse(summary.TotalRXRatePercent.Value, System.Globalization.CultureInfo.InvariantCulture), 3);
                 TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+                // Stopped, the statistics keep the rate the run had (the report reads it).
+                Assert.Equal(55, double.Parse(summary.TotalRXRatePercent.Value, System.Globalization.CultureInfo.InvariantCulture), 3);
             }
         }
 
@@ -344,6 +347,7 @@ namespace Protocol.Tests
                 config.TransmitRate.SetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier3, percent, "20");
                 run();
                 Assert.Equal(20, number(summary.TotalTransmitRate.Value), 3);
+                Assert.Equal(20, number(config.TotalTransmitRate.GetValue(speed, percent)), 3);
                 application.ApplicationType = EApplicationType.ApplicationTypeBert;
                 run();
                 Assert.Equal(35, number(summary.TotalTransmitRate.Value), 3);

@@ -64,5 +64,20 @@ namespace Protocol.Tests
                 Assert.Contains(Enumerable.Range(0, 200 * 23).Select(pixel => box.GetPixel(pixel % 200, pixel / 200)), pixel => pixel.R < 128);
             }
         }
+
+        [Fact]
+        public void AComboBoxGivenAnItemItLacksKeepsItsSelection()
+        {
+            // As EtherSAM's Frame Size (Fixed/Random) is given its random status, a bool.
+            using (var comboBox = new A200CompUIComboBox { DisplayState = DisplayState.Editable })
+            {
+                comboBox.FillFromList(new System.Collections.ObjectModel.ReadOnlyCollection<string>(new[] { "Fixed", "Random" }));
+                comboBox.SelectedIndex = 0;
+                comboBox.SafeSelectedItem = false;
+                Assert.Equal("Fixed", comboBox.SelectedItem);
+                comboBox.SafeSelectedItem = "Random";
+                Assert.Equal("Random", comboBox.SelectedItem);
+            }
+        }
     }
 }
