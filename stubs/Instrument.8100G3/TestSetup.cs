@@ -31,11 +31,15 @@ namespace Instrument8100G3
             { 44, 34.368e6 }, { 45, 139.264e6 }, { 25, 1.544e6 }, { 26, 44.736e6 }, { 27, 8.448e6 }, { 28, 2.048e6 },
         };
 
-        /// <summary>The line codings (ElectricalLineCoding names) a port offers at its rate, by rate node id: DS1, DS3, E1, E2, E3, E4.</summary>
+        /// <summary>
+        /// The line codings (ElectricalLineCoding names) a port offers at its rate, by rate node id: DS1, DS3, E1, E2, E3, E4;
+        /// STS-1e, STS-3e, STM-1e, STM-0e.
+        /// </summary>
         private static readonly Dictionary<int, string[]> Codings = new Dictionary<int, string[]>
         {
             { 25, new[] { "Ami", "B8zs" } }, { 26, new[] { "B3zs" } }, { 28, new[] { "Hdb3", "Ami" } }, { 27, new[] { "Hdb3", "Ami" } },
             { 44, new[] { "Hdb3", "Ami" } }, { 45, new[] { "Cmi" } },
+            { 31, new[] { "B3zs" } }, { 71, new[] { "Cmi" } }, { 72, new[] { "Cmi" } }, { 96, new[] { "B3zs" } },
         };
 
         /// <summary>The port's line rate in bit/s: that of the applied test's first rate node from the port on; 0 while none.</summary>

@@ -212,6 +212,23 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void TheSonetSdhBertAppliedAtSts1eOffersAndHoldsB3zs()
+        {
+            // As Modify structure's OK applies the SONET/SDH BERT's candidate at the electrical rate chosen (with its BNC
+            // connector); the Interface page's and the report's Line Coding read what the port holds.
+            OnTheInstrument((portal, template) =>
+            {
+                var candidate = template.GetCandidateTestTyped<ITTSonetSdhBertSetupCtrl>();
+                candidate.Tx.Connector.Setup.ConnectorSelection = ConnectorType.Bnc;
+                candidate.Tx.Interface.Setup.InterfaceSelection = InterfaceType.Sts1e;
+                template.ApplyCandidateTest(candidate);
+                var configuration = Receive<IDbElecConnConfigurationTx>(portal, template.Tx.Connector.Electrical.ConfigurationID);
+                InstrumentFrameworkTests.WaitFor(() => configuration().LineCoding.Value == ElectricalLineCoding.B3zs);
+                Assert.Equal(new[] { ElectricalLineCoding.B3zs }, configuration().LineCoding.AvailableList);
+            });
+        }
+
+        [Fact]
         public void TheNiCsuElectricalPortReportsItsAlarmsClearAndCountsTheCodeViolationsSent()
         {
             // As Results' Interface box (123) shows the electrical connector's receive alarms and errors, and its
