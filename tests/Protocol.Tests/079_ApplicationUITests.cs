@@ -240,6 +240,24 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void ADialogsButtonRunsItsClickHandlersBeforeTheDialogCloses()
+        {
+            // As the start question's Yes (019's RestoreDefaultForm): the dialog's close disconnects its presenter's handlers.
+            using (Form dialog = new Form())
+            {
+                PressableButton yes = new PressableButton { DialogResult = DialogResult.Yes };
+                dialog.Controls.Add(yes);
+                bool answered = false;
+                EventHandler handler = delegate { answered = true; };
+                yes.Click += handler;
+                dialog.Closed += delegate { yes.Click -= handler; };
+                dialog.Shown += delegate { yes.Press(); };
+                Assert.Equal(DialogResult.Yes, dialog.ShowDialog());
+                Assert.True(answered);
+            }
+        }
+
+        [Fact]
         public void AHeaderButtonsMessageFilterIgnoresTheMessagesOfAnotherThread()
         {
             // Mono runs every filter in the power management thread's message loop too: the layer buttons of the

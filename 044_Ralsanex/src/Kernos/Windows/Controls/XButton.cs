@@ -197,7 +197,15 @@ namespace Ralsanex.Kernos.Windows.Controls
                 m_clickAnimation.EndColor = BackColor;
                 m_clickAnimation.Animate();
             }
+            // A dialog's button gives the dialog its result once its Click handlers ran, as on Windows (Mono's button closes
+            // the dialog first, and the close disconnects the handlers of its presenter).
+            DialogResult result = DialogResult;
+            DialogResult = DialogResult.None;
             base.OnClick(e);
+            DialogResult = result;
+            Form form = FindForm();
+            if (result != DialogResult.None && form != null && !form.IsDisposed)
+                form.DialogResult = result;
         }
 
         private void OnClickAnimationFrame(object sender, ColorMorphingAnimationEventArgs e)
