@@ -78,7 +78,9 @@ namespace Ralsanex.Catalog.Olm
 
             foreach (var applyMode in applyModes)
             {
-                if (applyMode == ApplyMode.Current && olmMeasurementTestForCurrent != null)
+                // A measurement given (a downloaded one, the one a file is named from, the final configuration) is
+                // identified by its own current configuration.
+                if (applyMode != ApplyMode.Next && olmMeasurementTestForCurrent != null)
                 {
                     var currentConfig = CreateCurrentConfigurationList(olmMeasurementTestForCurrent, identifiableOlmDataMeasurement, applyReadOnlyValues);
                     autoNamingRepository.CustomIdConfigurationList.Add(currentConfig);
@@ -327,7 +329,13 @@ namespace Ralsanex.Catalog.Olm
         {
             switch (applyMode)
             {
+                // The repositories of a measurement taken online, of a session, of a file name and of the configuration
+                // set up before a test hold the identification of the next test.
                 case ApplyMode.Next:
+                case ApplyMode.Online:
+                case ApplyMode.Session:
+                case ApplyMode.FileName:
+                case ApplyMode.ConfigurationSetup:
                      var isLoopMode = testParametersService.IsLoopFiberChecked;
                     var isBiDirLoopMode = testParametersService.IsBidirLoopFiberChecked;
                     var isMpoMode = olmInstrumentService.IsMpoCableSupported;
@@ -336,6 +344,8 @@ namespace Ralsanex.Catalog.Olm
                     return (AutoNamingCustomIDConfigurationList)identificationRepository.GetNext(isLoopMode, isBiDirLoopMode, isMpoMode).Clone();
 
                 case ApplyMode.Current:
+                case ApplyMode.Downloaded:
+                case ApplyMode.FinalConfiguration:
                     return CreateCurrentConfigurationList(olmMeasurementService.CurrentOlmMeasurementTest, null, false);
 
                 default:

@@ -206,6 +206,33 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// The loop fiber on, in bidirectional loopback: the file names the two links of a test would be saved under are
+        /// previewed through a bidirectional loopback test of two loopback tests, each of which names its links from the
+        /// identification service's repositories (the online and session ones, and the file name one of each link).
+        /// </summary>
+        [Fact]
+        public void TheBidirectionalLoopbackFileNamesArePreviewedFromTheIdentificationRepositories()
+        {
+            ComponentLoader loader = RegisterOlmServices();
+            try
+            {
+                SelectSimulatedLinkConfiguration();
+                OlmTestParameters parameters = Context.Get<IOlmTestParametersService>().TestParameters;
+                parameters.SelectedLoopTestFiber.FiberLength = 499;
+                parameters.IsLoopFiberChecked = true;
+                parameters.BidirLoopback = true;
+
+                string[] names = OlmBidirLoopbackMeasurementTest.GetFilenamePreviews();
+                // The second link takes the next identifier.
+                Assert.Equal(new[] { "Fiber1.iolmbdr", "Fiber2.iolmbdr" }, names);
+            }
+            finally
+            {
+                UnregisterOlmServices(loader);
+            }
+        }
+
+        /// <summary>
         /// The favorite channels sequence with no favorite channel: it has no step, so it completes at once as discarded.
         /// </summary>
         [Fact]
