@@ -128,7 +128,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
 			// Projected measurements are rejected
 			if (Double.IsNaN(loopbackMeasurement.LinkLength) ||
-				loopbackMeasurement.LinkLengthAccuracy != ValueAccuracy.Unknown)
+				loopbackMeasurement.LinkLengthAccuracy != ValueAccuracy.Normal)
 			{
 				return false;
 			}
@@ -467,7 +467,6 @@ namespace Ralsanex.Olm.SignalProcessing
 				//   or if during the backward pass the loopEnd has been reached first
 				if (visible1)
 				{
-					linkElement.Status |= LinkElementStatus.LinkEnd;
 					OlmAnalysis.ClearStatus(linkElement, LinkElementStatus.LinkEnd, EventStatus.SpanEnd);
 				}
 
@@ -486,11 +485,10 @@ namespace Ralsanex.Olm.SignalProcessing
 					loopIndex1++;
 				}
 
-                // Part 2 elements are marked before the LoopEnd test; the loop end then has
-                // EndOfLink cleared and becomes part 2's link start.
+                // Part 2 elements lose the link start before the LoopEnd test; the loop end then
+                // becomes part 2's link start.
                 if (!visible2)
 				{
-					linkElementCompare.Status |= LinkElementStatus.LinkEnd;
 					OlmAnalysis.ClearStatus(linkElementCompare, LinkElementStatus.LinkStart, EventStatus.SpanStart);
 				}
 				if (!BaseLinkElement.IsGroup(linkElement))
@@ -501,7 +499,6 @@ namespace Ralsanex.Olm.SignalProcessing
 
 						OlmAnalysis.SetLinkElementType(linkElement, LinkElementType.LinkEnd);
 						OlmAnalysis.SetStatus(linkElement, LinkElementStatus.LinkEnd, EventStatus.SpanEnd);
-						linkElement.Status &= ~LinkElementStatus.LinkEnd;
 						linkElement.Hidden = false;
                         linkElementCompare.Hidden = false;
 						// When the loop start is inside a group, the parent group in both parts
@@ -509,7 +506,6 @@ namespace Ralsanex.Olm.SignalProcessing
 						if (BaseLinkElement.IsSub(linkElement))
 						{
                             linkElements1[loopIndex2].Status |= LinkElementStatus.LinkEnd;
-                            linkElements1[loopIndex2].Status &= ~LinkElementStatus.LinkEnd;
 							linkElements1[loopIndex2].Hidden = false;
 							linkElements2[loopIndex2].Hidden = false;
 
@@ -522,13 +518,11 @@ namespace Ralsanex.Olm.SignalProcessing
 						visible2 = true;
 
                         OlmAnalysis.SetStatus(linkElementCompare, LinkElementStatus.LinkStart, EventStatus.SpanStart);
-						linkElementCompare.Status &= ~LinkElementStatus.LinkEnd;
 						linkElementCompare.Hidden = false;
 						linkElement.Hidden = false;
 						if (BaseLinkElement.IsSub(linkElementCompare))
 						{
                             linkElements2[loopIndex2].Status |= LinkElementStatus.LinkStart;
-                            linkElements2[loopIndex2].Status &= ~LinkElementStatus.LinkEnd;
 							linkElements2[loopIndex2].Hidden = false;
 							linkElements1[loopIndex2].Hidden = false;
 						}
@@ -1053,7 +1047,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			// measurement and each reporting trace.
 			if (olmMeasurement.TestMetadata.FiberInformation == null)
 				olmMeasurement.TestMetadata.FiberInformation = new FiberInformation();
-			if (olmMeasurement.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.BToA)
+			if (olmMeasurement.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.Unspecified)
 				olmMeasurement.TestMetadata.FiberInformation.LocationsDirection = LocationsDirection.AToB;
 			foreach (SinglePulseTrace singlePulseTrace in olmMeasurement.ReportingTraces)
 			{

@@ -233,6 +233,60 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// The loop fiber on, in bidirectional loopback, on the simulated link: Start measures the first direction, which
+        /// is split into its two links and kept while the sequence pauses at step 2; Start again (the paused sequence
+        /// resumed) measures the second direction, and the sequence completes with the two directions recorded as one
+        /// bidirectional loopback test.
+        /// </summary>
+        [Fact]
+        public void TheTwoDirectionsOfABidirectionalLoopbackAreRecordedAsOne()
+        {
+            ComponentLoader loader = RegisterOlmServices();
+            try
+            {
+                var otdr = Context.Get<OtdrServices.InstrumentService>();
+                var otdrReady = new System.Threading.ManualResetEvent(false);
+                otdr.InitializationCompleted += (sender, e) => otdrReady.Set();
+                otdr.Initialize("simulator:FTB-730", Ralsanex.Kernos.Optical.FiberCode.SingleMode, null, null);
+                Assert.True(otdr.IsInitializationCompleted || otdrReady.WaitOne(TimeSpan.FromSeconds(60)));
+                IOlmInstrumentService instrument = SelectSimulatedLinkConfiguration();
+                OlmTestParameters parameters = Context.Get<IOlmTestParametersService>().TestParameters;
+                parameters.SelectedLoopTestFiber.FiberLength = 499;
+                parameters.IsLoopFiberChecked = true;
+                parameters.BidirLoopback = true;
+
+                var stepDone = new System.Threading.AutoResetEvent(false);
+                instrument.AcquisitionSequenceStepCompleted += (sender, e) => stepDone.Set();
+                AcqCompletedEventArgs completed = null;
+                instrument.AcquisitionSequenceCompleted += (sender, e) => { completed = e; stepDone.Set(); };
+                instrument.StartAcquisition();
+                Assert.True(stepDone.WaitOne(TimeSpan.FromSeconds(240)));
+                var sequence = (BidirLoopbackAcquisitionSequence)instrument.AcquisitionSequence;
+                Assert.Null(completed);
+                Assert.Equal(new[] { 1 }, sequence.CompletedSteps);
+                Assert.Equal(2, parameters.BidirLoopbackCurrentStepNumber + 1);
+
+                sequence.Resume(false);
+                while (completed == null)
+                    Assert.True(stepDone.WaitOne(TimeSpan.FromSeconds(240)));
+                Assert.False(completed.Aborted);
+                // Each of the two links is one bidirectional result, of the fiber between an end and the loop: half of
+                // the 800.05 m measured less the 499 m loop.
+                var recorded = Assert.IsType<OlmBidirLoopbackMeasurementTest>(Context.Get<IOlmMeasurementService>().CurrentOlmMeasurementTest);
+                Assert.Equal(2, recorded.SaveableOlmDataMeasurements.Count);
+                foreach (OlmDataMeasurement link in recorded.SaveableOlmDataMeasurements)
+                {
+                    Assert.True(link.OlmData.HasBidirResult);
+                    Assert.InRange(link.OlmData.OlmBidirectionalMeasures[0].MeasurementAB.LinkLength, 150, 151);
+                }
+            }
+            finally
+            {
+                UnregisterOlmServices(loader);
+            }
+        }
+
+        /// <summary>
         /// The favorite channels sequence with no favorite channel: it has no step, so it completes at once as discarded.
         /// </summary>
         [Fact]
