@@ -173,21 +173,21 @@ namespace Instrument8500G2axs
                 else if (typeof(ISatGlobalStatisticTx).IsAssignableFrom(type))
                     result = Status(new Setup(1), member, arguments);
                 else if (typeof(ISatGlobalStatisticRx).IsAssignableFrom(type))
-                    result = Verdicts(new Setup(Number(values, PortNumber)), member, arguments);
+                    result = Verdicts(new Setup(Sender(Number(values, PortNumber))), member, arguments);
                 else if (typeof(ISatSingleServiceTestStatistic).IsAssignableFrom(type) && member.StartsWith("get_", StringComparison.Ordinal))
                 {
-                    Setup setup = new Setup(Number(values, PortNumber));
+                    Setup setup = new Setup(Sender(Number(values, PortNumber)));
                     int service = Number(values, ServiceNumber);
                     result = Record(setup.Service(service), service).Where((field, i) => i % 2 == 1 && Fields[i / 2] == member.Substring(4)).FirstOrDefault();
                 }
                 else if (typeof(ISatOverviewOfSatSingleServiceTestStatisticBinaryMerged).IsAssignableFrom(type) && member == "GetByteArray")
                 {
-                    Setup setup = new Setup(Number(values, PortNumber));
+                    Setup setup = new Setup(Sender(Number(values, PortNumber)));
                     result = Blob(Enumerable.Range(1, Services).Select(service => Tuple.Create(-1, Record(setup.Service(service), service))));
                 }
                 else if (typeof(ISatStepOfSatSingleServiceTestStatisticBinaryMerged).IsAssignableFrom(type) && member == "GetByteArray")
                 {
-                    Setup setup = new Setup(Number(values, PortNumber));
+                    Setup setup = new Setup(Sender(Number(values, PortNumber)));
                     int service = Number(values, ServiceNumber);
                     result = Blob(Enumerable.Range(0, setup.StepCount).Select(step => Tuple.Create(step, Record(setup.Step(service, step), service))));
                 }
@@ -195,13 +195,22 @@ namespace Instrument8500G2axs
                     result = EObjectState.ObjectStateReadOnly;
                 else if (typeof(IStreamControllerOverviewStatisticRx).IsAssignableFrom(type) && member == "GetByteArray")
                 {
-                    Setup setup = new Setup(Number(values, PortNumber));
+                    Setup setup = new Setup(Sender(Number(values, PortNumber)));
                     result = Blob(Enumerable.Range(1, Services).Select(service => Tuple.Create(-1, ServicesTestRecord(setup, service))));
                 }
                 else if (Measured.Contains(type.Name.Substring(1)) && type.Name.StartsWith("ITrafficStream", StringComparison.Ordinal)
                     && (member.StartsWith("get_", StringComparison.Ordinal) || member == "GetMemberState"))
-                    result = Kpi(new Setup(Number(values, PortNumber)), Number(values, ServiceNumber), member == "GetMemberState" ? (string)arguments[0] : member.Substring(4), member == "GetMemberState");
+                    result = Kpi(new Setup(Sender(Number(values, PortNumber))), Number(values, ServiceNumber), member == "GetMemberState" ? (string)arguments[0] : member.Substring(4), member == "GetMemberState");
                 return result != null;
+            }
+
+            /// <summary>The port whose services a port's results are of: its own, but in a dual test set, where the client sets
+            /// each direction's services on the port that sends it (local to remote port 1's, remote to local port 2's) and reads
+            /// its results on the port that receives it (remote to local port 1's, local to remote port 2's), the other's.</summary>
+            private static int Sender(int port)
+            {
+                Objects device = TestRun.Device;
+                return device != null && device.Value("RscViewConfiguration", "DTSStatus", false) ? Ports + 1 - port : port;
             }
 
             /// <summary>Ends the run once the EtherSAM test, the test application mounted, has run its subtests.</summary>

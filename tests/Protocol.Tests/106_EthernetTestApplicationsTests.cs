@@ -728,6 +728,43 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// EtherSAM's dual test set: the client sets the local to remote services on port 1 and the remote to local ones on
+        /// port 2, and reads local to remote results on port 2 and remote to local ones on port 1 (its Results summary's
+        /// instances); each direction's results are those of the rate set for it (they were the other direction's).
+        /// </summary>
+        [Fact]
+        public void EtherSamDualTestSet_GivesEachDirectionTheResultsOfItsOwnRate()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                RscViewConfiguration.GetInstance(instrument).DTSStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).SingleServiceTestStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(1), instrument).ServiceEnable = true;
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 30);
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber2, new FilterServiceNumber(1), instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 10);
+                Func<FilterPortNumber, Ralsanex.Protocol.Design.Presentation.ServiceResultTableElement> result = port =>
+                {
+                    Type type = typeof(EtherSamStringLoader).Assembly.GetType("Ralsanex.Protocol.EtherSam.Presentation.EtheSamNetworkConfigTestResultSummaryPageModel");
+                    var model = (Ralsanex.Protocol.Design.Presentation.IPageModel<ProtocolInstrument>)Activator.CreateInstance(type, Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                        new Ralsanex.Protocol.Design.Presentation.PageModelID(type, 1), new EtheSamServicesTestResultSummaryStringLoader(globalization), null,
+                        new EtheSamNetworkConfigTestResultSummaryInterfaceLoader(port));
+                    model.Invokable = Part.Of<IInvokable>();
+                    model.Initialize();
+                    model.Connect(instrument);
+                    return ((Ralsanex.Protocol.Design.Presentation.IServiceResultTableModelElement)type.GetProperty("NetworkConfigTestResultTable").GetValue(model)).Rows[0];
+                };
+
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+
+                Assert.Equal(3e6, Math.Round(result(FilterPortNumber.PortNumber2).ThroughputResult.Value));
+                Assert.Equal(1e6, Math.Round(result(FilterPortNumber.PortNumber1).ThroughputResult.Value));
+            }
+        }
+
+        /// <summary>
         /// 106's string tables, through the globalization service the application loads them in: the service and stream
         /// buttons' captions (the first from the EtherSAM table, as the EtherSAM pages label it, the others from the Stream
         /// table) are the numbers the pages' click handlers read back, and Through Mode's report names both directions.
