@@ -37,9 +37,13 @@ namespace Instrument8500G2axs
             { "ITrafficStreamIpv6StatisticTx", "Ipv6OverheadStatistic" },
         };
         private static readonly string[] ObjectIndexes = { "id", "id2", "port", "service", "flow", "framesize", "step", "PairId" };
-        /// <summary>The numbers (tests, ports, streams, services, ...) the device holds: each node names them all, so
-        /// one object of each interface answers each of them (of a port, EtherSam.cs).</summary>
-        private const int Numbers = 32;
+        /// <summary>The numbers (tests, ports, streams, services, ...) the device holds, up to the ten the client asks for
+        /// (streams, services, frame sizes, traffic filters): each node names them all, so one object of each interface
+        /// answers each of them (of a port, EtherSam.cs).</summary>
+        private const int Numbers = 10;
+        /// <summary>The frame sizes a per-frame-size statistic has a datapath of each port for (Rfc2544.cs), 0 to 32 as when
+        /// the nodes named as many numbers, so that a saved configuration still names each by its number (Configuration.cs).</summary>
+        private const int FrameSizeNumbers = 32;
 
         private static readonly ProxyGenerator Generator = new ProxyGenerator();
         private static readonly Dictionary<Guid, Type> InterfacesByGuid = new Dictionary<Guid, Type>();
@@ -115,7 +119,7 @@ namespace Instrument8500G2axs
                     if (Rfc2544.PerFrameSize.Contains(type.Name))
                     {
                         string[] others = ObjectIndexes.Where(index => index != "framesize").ToArray();
-                        for (int number = 0; number <= Numbers; number++)
+                        for (int number = 0; number <= FrameSizeNumbers; number++)
                             datapaths.Add(datapath + "/" + name + AllIndexes(others) + "[@framesize='" + number + "']" + tests + final);
                         return new DatapathList(Variants(type, datapaths));
                     }
