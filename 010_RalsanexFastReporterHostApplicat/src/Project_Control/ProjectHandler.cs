@@ -1701,6 +1701,21 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
 
         #region OpenProject Function
 
+        // A damaged project (not well-formed XML) is refused with the message a missing one gets (ViewController.RecentProjectItem_Click).
+        private bool LoadProjectDocument(XmlDocument doc, string projectPathParameter)
+        {
+            try
+            {
+                doc.Load(ProjectPath);
+                return true;
+            }
+            catch (XmlException)
+            {
+                MessageBox.Show(mainForm, string.Format(Resources.FailToOpenProjectError, projectPathParameter), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return false;
+            }
+        }
+
         internal void OpenProject(string projectPathParameter)
         {
             bool isECRefresh = false;
@@ -1719,9 +1734,8 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                         if (CreateProjectSettings(projectPathParameter))
                         {
                             var doc = new XmlDocument();
-                            if (File.Exists(ProjectPath))
+                            if (File.Exists(ProjectPath) && LoadProjectDocument(doc, projectPathParameter))
                             {
-                                doc.Load(ProjectPath);
                                 SetMainformText(projectPathParameter);
                                 AddToMruManager();
                                 AddProjectToMruManager(ProjectPath);
