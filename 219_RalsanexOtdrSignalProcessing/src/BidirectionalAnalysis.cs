@@ -297,8 +297,8 @@ namespace Ralsanex.Otdr.SignalProcessing
         private static BidirectionalFiberSection Section(BidirectionalPhysicalEvent start, BidirectionalPhysicalEvent end, SinglePulseTrace ab, SinglePulseTrace ba, double baLength)
         {
             BidirectionalFiberSection section = new BidirectionalFiberSection();
-            section.Position = start.CursorB;
-            section.CursorA = start.CursorB;
+            section.Position = start.Position;
+            section.CursorA = start.Position;
             section.CursorB = end.Position;
             section.Length = section.CursorB - section.CursorA;
             // A direction's own section where its table holds both events (the one after the event nearer its start: a

@@ -229,7 +229,10 @@ namespace Ralsanex.Otdr.SignalProcessing
             return Math.Max(0, Math.Min(this.measurements.LastIndex, this.trace.ConvertPositionToSampleIndex(position)));
         }
 
-        /// <summary>Replaces the fiber sections of the table by one measured section between each two physical events.</summary>
+        /// <summary>
+        /// Replaces the fiber sections of the table by one measured section between each two physical events (from one's
+        /// cursor A to the next one's), its line fitted from the first one's cursor B on.
+        /// </summary>
         internal void RebuildSections()
         {
             List<Event> others = new List<Event>();
@@ -256,7 +259,7 @@ namespace Ralsanex.Otdr.SignalProcessing
                     FiberSection section = new FiberSection();
                     section.CursorAIndex = physicalEvents[i].CursorBIndex;
                     section.CursorBIndex = physicalEvents[i + 1].CursorAIndex;
-                    section.CursorA = physicalEvents[i].CursorB;
+                    section.CursorA = physicalEvents[i].CursorA;
                     section.CursorB = physicalEvents[i + 1].CursorA;
                     section.Position = section.CursorA;
                     section.Length = section.CursorB - section.CursorA;

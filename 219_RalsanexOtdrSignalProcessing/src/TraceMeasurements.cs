@@ -398,9 +398,9 @@ namespace Ralsanex.Otdr.SignalProcessing
         }
 
         /// <summary>
-        /// Sets the loss (dB) and attenuation (dB/m) of a section from a line fitted between its cursors, up to the sample
-        /// before cursor B (the next event's cursor A, which may stand on its edge), the samples on the edges of the events
-        /// at its ends left out.
+        /// Sets the loss (dB) and attenuation (dB/m) of a section from a line fitted from its first sample index (past the
+        /// event at cursor A) up to the sample before cursor B (the next event's cursor A, which may stand on its edge), the
+        /// samples on the edges of the events at its ends left out; the loss is the line's from cursor A to cursor B.
         /// </summary>
         internal void MeasureSection(FiberSection fiberSection)
         {
@@ -413,7 +413,7 @@ namespace Ralsanex.Otdr.SignalProcessing
                 fiberSection.InvalidAttenuation = true;
                 return;
             }
-            fiberSection.Loss = At(lsa, fiberSection.CursorAIndex) - At(lsa, fiberSection.CursorBIndex);
+            fiberSection.Loss = At(lsa, this.IndexOf(fiberSection.CursorA)) - At(lsa, fiberSection.CursorBIndex);
             fiberSection.Attenuation = fiberSection.Loss / fiberSection.Length;
             fiberSection.InvalidAttenuation = false;
         }

@@ -218,6 +218,22 @@ namespace Otdr.Tests
             }
         }
 
+        // 1 us on a 950 m link: each event spans three samples (152 m at 50.6 m a sample).
+        [Fact]
+        public void ASectionRunsFromItsEventToTheNextAndItsLossCountsAllItsFibre()
+        {
+            SinglePulseTrace ab = MeasuredLink(1e-6, 351, 950), ba = MeasuredLink(1e-6, 599, 950);
+            BidirectionalTrace bidirectional = new BidirectionalAnalysis().BuildBidirectionalTrace(ab, ba);
+            foreach (EventCollection table in new[] { ab.EventTable, ba.EventTable, bidirectional.EventTable })
+            {
+                for (int i = 1; i + 1 < table.Count; i += 2)
+                {
+                    Assert.Equal(table[i + 1].Position - table[i - 1].Position, table[i].Length, 6);
+                    Assert.InRange(((FiberSection)table[i]).Loss / table[i].Length, 0.00015, 0.00025);
+                }
+            }
+        }
+
         // 2.5 us at a 2500 m range: samples 1.25 us apart, of which the offset acquisition after the trace must hold more
         // than one for the trace's noise. Acquired a few times, as the noise drawn decided whether a trace came back empty.
         [Fact]
