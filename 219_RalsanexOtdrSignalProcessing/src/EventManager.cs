@@ -33,7 +33,7 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// Inserts a copy of the event, measured on the trace, unless the table already holds a
         /// physical event within Tolerance of where it goes (its cursor A); the new event, or null. With fixSubCursor the
         /// sub-cursors are taken as given, else cursor B is set at least one pulse
-        /// width after cursor A and the sub-cursors around the event.
+        /// width after cursor A (a sample before the next event's cursor A at most) and the sub-cursors around the event.
         /// </summary>
         public PhysicalEvent TryInsertEvent(PhysicalEvent eventToInsert, bool fixSubCursor)
         {
@@ -178,6 +178,8 @@ namespace Ralsanex.Otdr.SignalProcessing
                         next = other;
                     }
                 }
+                // Cursor B stops a sample before the next event's cursor A: a fiber end's peak beyond the event is the end's.
+                physicalEvent.CursorBIndex = next == null ? physicalEvent.CursorBIndex : Math.Max(physicalEvent.CursorAIndex, Math.Min(physicalEvent.CursorBIndex, next.CursorAIndex - 1));
                 int window = Math.Max(3, 4 * pulseSamples);
                 physicalEvent.SubCursorAIndex = Math.Min(physicalEvent.CursorAIndex, Math.Max(previous == null ? 0 : previous.CursorBIndex, physicalEvent.CursorAIndex - window));
                 physicalEvent.SubCursorBIndex = Math.Max(physicalEvent.CursorBIndex, Math.Min(next == null ? last : next.CursorAIndex - 1, physicalEvent.CursorBIndex + window));

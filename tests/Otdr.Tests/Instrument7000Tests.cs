@@ -234,6 +234,16 @@ namespace Otdr.Tests
             }
         }
 
+        // 2.5 us at a 2500 m range, seen from B: the splice 450 m before the end, within the three samples (382 m) an event spans.
+        [Fact]
+        public void ASpliceTheEndFollowsWithinItsSpan_LeavesTheEndItsPeak()
+        {
+            SinglePulseTrace trace = MeasuredLink(2.5e-6, 750, 1200, 2500);
+            Assert.Equal(EventStatus.None, trace.PhysicalEvents[1].Status & (EventStatus.EndOfFiber | EventStatus.Reflective));
+            Assert.InRange(trace.PhysicalEvents[1].Loss, 0.85, 1.0);
+            Assert.InRange(trace.EventTable.SpanEndEvent.Reflectance, -35.5, -34.5);
+        }
+
         // 2.5 us at a 2500 m range: samples 1.25 us apart, of which the offset acquisition after the trace must hold more
         // than one for the trace's noise. Acquired a few times, as the noise drawn decided whether a trace came back empty.
         [Fact]
