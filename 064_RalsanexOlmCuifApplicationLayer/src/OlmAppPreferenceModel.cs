@@ -501,6 +501,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                             identifier.RangeValue = idfier.Start;
                         }
 
+                        // The measurement's identifiers are filled from the table: it holds each one as merged here.
+                        hashtblPreferenceIdentifier[idfierName] = identifier;
                         preferenceIdentifiers.Add(identifier);
                     }
                 }
@@ -778,7 +780,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         private static void fillCustomIDList(OlmData olmPreferenceData, Hashtable hashtblPreferenceIdentifier)
         {
             // The list is cleared and then rebuilt from the configuration entries, keeping each
-            // entry's Level. Entries with no saved identifier get an empty value.
+            // entry's Level. Entries with no identifier in the table get an empty value.
             if (olmPreferenceData.OlmMeasures[0].CustomIDList != null)
             {
                 if (olmPreferenceData.OlmMeasures[0].CustomIDList.Count > 0)

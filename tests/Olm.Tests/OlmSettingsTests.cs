@@ -314,5 +314,36 @@ namespace Olm.Tests
 
             Assert.Equal(new[] { "OLT Site A 6" }, reloaded.PreferenceIdentifiers.Select(identifier => identifier.IdentifierName + " " + identifier.IdentifierValue + " " + identifier.RangeValue));
         }
+
+        /// <summary>
+        /// Tc manage, a configuration whose identifiers the preferences have not stored (OLT counting 3..4, ONT 1..2),
+        /// Select, Preferences never confirmed: the measurement carries each identifier's counter as the main window
+        /// shows it ("3-1").
+        /// </summary>
+        [Fact]
+        public void ASelectedConfigurationsNewIdentifiersGiveTheMeasurementTheirCounters()
+        {
+            Settings.Default.Reset();
+            IWorkContext workContext = Context();
+            workContext.Services.RegisterService(new ApplicationInfoServices(), typeof(ApplicationInfoServices), "ApplicationInfoService");
+            workContext.Services.RegisterService(Mock.Of<IMainFormService>(), typeof(IMainFormService), "MainFormService");
+            workContext.Services.RegisterService(Mock.Of<IPlugManagerService>(), typeof(IPlugManagerService), "PlugManagerService");
+            new OLMMeasureModel(workContext);
+            typeof(PreferenceModel).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null); // no preferences page open
+            OLMAppModel setup = new OLMAppModel(workContext);
+            setup.OlmData = setup.DefaultOlmData;
+            new TestConfigValidations(workContext, setup);
+            setup.CustomIdentifiers = new List<Ralsanex.Olm.Cuif.Windows.Controls.CustomIdentifier> {
+                new Ralsanex.Olm.Cuif.Windows.Controls.CustomIdentifier { IdentifierName = "OLT", AutoIncrement = true, Start = 3, Stop = 4, Step = 1, IdentifierLevel = 0 },
+                new Ralsanex.Olm.Cuif.Windows.Controls.CustomIdentifier { IdentifierName = "ONT", AutoIncrement = true, Start = 1, Stop = 2, Step = 1, IdentifierLevel = 1 } };
+            Assert.True(setup.SaveSetup("OlmSettingsIdentifiers.iolmcfg"));
+            TestConfigurationListModel list = new TestConfigurationListModel(workContext);
+            list.SelectedFile = "OlmSettingsIdentifiers";
+
+            Assert.True(list.SaveModel(null));
+            File.Delete(setup.GetSetupPath() + "\\OlmSettingsIdentifiers.iolmcfg");
+            Assert.Equal(new[] { "OLT 3", "ONT 1" }, workContext.Services.GetService<IAppModel>().OlmData.OlmMeasures[0].CustomIDList
+                .Cast<Ralsanex.Kernos.Optical.CustomID>().Select(identifier => identifier.Name + " " + identifier.Value));
+        }
     }
 }
