@@ -11,7 +11,7 @@ set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
 cd "$root"
 mkdir -p stubs/registry/bin
-for program in powermeter Ralsanex.FiberInspectionProbe Ralsanex.Otdr.StandardSeda Ralsanex.Pmtr.Pm1Application iexplore WinVNC; do
+for program in powermeter Ralsanex.FiberInspectionProbe Ralsanex.Otdr.StandardSeda Ralsanex.Pmtr.Pm1Application iexplore; do
   cp stubs/ApplicationRecorder/bin/Debug/net48/ApplicationRecorder.exe "stubs/registry/bin/$program.exe"
 done
 # The programs the menu starts by name, which Mono looks for on the PATH only: the Windows ones (File
