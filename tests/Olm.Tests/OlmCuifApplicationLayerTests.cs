@@ -1,6 +1,9 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
+using System.Resources;
 using System.Text.RegularExpressions;
 using Ralsanex.Kernos.Trial;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Properties;
@@ -23,18 +26,57 @@ namespace Olm.Tests
             Assert.NotEqual(TrialState.DaysCounting, information.TrialState);
         }
 
+        // Key words that name the kind of text or how it is written (a subtitle, an abbreviation, "three dots", a
+        // lower-case form), not what it shows.
+        private static readonly HashSet<string> KindWords = new HashSet<string>(
+            "msg message str header subtitle title abb label text tooltip caption dots button content description noun lc uc format".Split(' '));
+
+        // Short words the key writes in capitals, and names with their own spelling.
+        private static readonly HashSet<string> CapitalWords = new HashSet<string>(
+            "BY AND TO IN OF NOT OR IF AT ON NO OUT ALL ONE TWO PER SUB BAD FOR THE WITH FROM LOW NET ANY AS HAS ARE USE DO SET END NEW NON TRY JOB YES MAX MIN".Split(' '));
+
+        private static readonly string[] Names = { "iOLM", "OTDR", "ORL", "OLM", "CSV", "TestFlow", "Dorlerex" };
+
         /// <summary>
         /// No text of 064's resources, written for the build, reads its own key's name (the key split into words,
-        /// compared on letters and digits, placeholders aside), as "Sc lbljobid:" read SC_LBLJOBID.
+        /// compared on letters and digits, placeholders aside), as "Sc lbljobid:" read SC_LBLJOBID; nor does a text of
+        /// the link view (209) and its data (169), where a plain label is its key's words ("Link loss", "Position"),
+        /// yet not "Global status header" or "Pass str", a message after its prefix, a key's capitals or a name
+        /// lower-cased ("Olm", "Link orl", "Nm").
         /// </summary>
         [Fact]
         public void NoTextReadsItsKeyName()
         {
-            var texts = Resources.ResourceManager.GetResourceSet(CultureInfo.InvariantCulture, true, true).Cast<DictionaryEntry>()
-                .Where(entry => entry.Value is string);
+            var found = Texts(Resources.ResourceManager).Where(entry => Letters(Regex.Replace(entry.Value, @"\{\d+[^}]*\}", string.Empty)) == Letters(entry.Key)).ToList();
+            foreach (string baseName in new[] { "Ralsanex.Olm.UI.LinkView", "Ralsanex.FastReporter.LinkViewData" })
+            {
+                found.AddRange(Texts(new ResourceManager(baseName + ".Properties.Resources", Assembly.Load(baseName))).Where(entry => ReadsItsKey(entry.Key, entry.Value)));
+            }
 
-            Assert.Empty(texts.Where(entry => Letters(Regex.Replace((string)entry.Value, @"\{\d+[^}]*\}", string.Empty)) == Letters((string)entry.Key))
-                .Select(entry => entry.Key));
+            Assert.Empty(found.Select(entry => entry.Key + " = " + entry.Value));
+        }
+
+        private static IEnumerable<KeyValuePair<string, string>> Texts(ResourceManager resources)
+        {
+            return resources.GetResourceSet(CultureInfo.InvariantCulture, true, true).Cast<DictionaryEntry>()
+                .Where(entry => entry.Value is string).Select(entry => new KeyValuePair<string, string>((string)entry.Key, (string)entry.Value));
+        }
+
+        private static bool ReadsItsKey(string key, string value)
+        {
+            string text = Regex.Replace(value, @"\{\d+[^}]*\}", string.Empty), letters = Letters(text);
+            string[] words = Regex.Replace(Regex.Replace(key, "([a-z])([A-Z0-9])", "$1 $2"), "[^A-Za-z0-9]+", " ").Trim().ToLowerInvariant().Split(' ');
+            var core = words.Reverse().SkipWhile(w => w == "abb" || w.All(char.IsDigit)).Reverse().ToArray();
+            bool Kind(string[] ws) => ws.Any(KindWords.Contains) || string.Join(" ", ws).Contains("with unit");
+            var rest = words.Skip(1).ToArray();
+            var shortRest = rest.Reverse().SkipWhile(w => w == "abb" || w == "short" || w.All(char.IsDigit)).Reverse();
+            return letters.Length > 0 && (
+                (words.Length > 1 && ((letters == Letters(key) && Kind(words)) || (letters == string.Concat(core) && Kind(core))))
+                || ((words[0] == "msg" || words[0] == "message") && !words.Last().EndsWith("title") && (letters == string.Concat(rest) || letters == string.Concat(shortRest)))
+                || Regex.Matches(text, @"(?<![.\w])[A-Za-z]+").Cast<Match>().Any(word =>
+                    (CapitalWords.Contains(word.Value) && (Regex.IsMatch(text, "[a-z]") || text.Trim() == word.Value))
+                    || (!key.StartsWith("INVARIANT") && words.Contains(word.Value.ToLowerInvariant()) && Names.Any(name => name != word.Value && name.ToLowerInvariant() == word.Value.ToLowerInvariant())))
+                || (words.Length == 1 && key == key.ToLowerInvariant() && value != key && value.ToLowerInvariant() == key));
         }
 
         private static string Letters(string text)
