@@ -40,15 +40,16 @@ namespace Olm.Tests
         /// <summary>
         /// No text of 064's resources, written for the build, reads its own key's name (the key split into words,
         /// compared on letters and digits, placeholders aside), as "Sc lbljobid:" read SC_LBLJOBID; nor does a text of
-        /// the link view (209) and its data (169), where a plain label is its key's words ("Link loss", "Position"),
-        /// yet not "Global status header" or "Pass str", a message after its prefix, a key's capitals or a name
-        /// lower-cased ("Olm", "Link orl", "Nm").
+        /// the OTDR/iOLM texts (218), the link view (209) and its data (169), where a plain label is its key's words
+        /// ("Link loss", "Cancel"), yet not "Global status header" or "Pass str", a message after its MSG prefix
+        /// ("Csv import number of port.", "File cannot be saved abb short."), a key's capitals ("Number OF
+        /// splitters", "YES") or a name lower-cased ("Olm", "Link orl", "Nm").
         /// </summary>
         [Fact]
         public void NoTextReadsItsKeyName()
         {
             var found = Texts(Resources.ResourceManager).Where(entry => Letters(Regex.Replace(entry.Value, @"\{\d+[^}]*\}", string.Empty)) == Letters(entry.Key)).ToList();
-            foreach (string baseName in new[] { "Ralsanex.Olm.UI.LinkView", "Ralsanex.FastReporter.LinkViewData" })
+            foreach (string baseName in new[] { "Ralsanex.Otdr.Globalization", "Ralsanex.Olm.UI.LinkView", "Ralsanex.FastReporter.LinkViewData" })
             {
                 found.AddRange(Texts(new ResourceManager(baseName + ".Properties.Resources", Assembly.Load(baseName))).Where(entry => ReadsItsKey(entry.Key, entry.Value)));
             }
