@@ -135,11 +135,11 @@ namespace Protocol.Tests
         [Fact]
         public void TheThroughModeResultHeadersShowTheirDirection()
         {
-            // The Through Mode results' column headers (P1 to P2, P2 to P1) are these images alone: blank, the columns
-            // had no header.
+            // The Through Mode results' column headers (P1 to P2, P2 to P1), and the dual test set's (EtherSAM's SLA
+            // parameters, local to remote and remote to local), are these images alone: blank, the columns had no header.
             var images = new System.Resources.ResourceManager("Ralsanex.Protocol.A300.Ethernet.Properties.Resources",
                 typeof(Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode.ThroughModeResultSummaryPage).Assembly);
-            foreach (string header in new[] { "P1_P2_White", "P2_P1_White" })
+            foreach (string header in new[] { "P1_P2_White", "P2_P1_White", "L_R", "R_L" })
             {
                 var image = (System.Drawing.Bitmap)images.GetObject(header);
                 bool drawn = false;
