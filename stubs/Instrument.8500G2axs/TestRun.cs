@@ -9,8 +9,8 @@
 // only bounds its search: it is not a stream); the port's MAC transmit and receive counters count those frames
 // and their bytes over the time run (and, by their size, the frame-size counters), and its utilization is the streams' share of the port's speed while the test runs;
 // the streams' summary counts the same frames and gives their rates added up, its current throughput the main stream's (stream 1's). Every test application
-// shows the same streams; those that send streams send them (Traffic Generation each stream but those the client disabled,
-// GenerationStatus off; BERT stream 1; EtherSAM its services'), the others none. A stream's transmit statistic gives
+// shows the same streams; those that send streams send them, each port its own (Traffic Generation each stream the client enabled,
+// GenerationStatus on; BERT stream 1; EtherSAM its services'), the others none. A stream's transmit statistic gives
 // its rate (AverageRate) and range as the stream's.
 // The bit errors the client sends by hand (SendManualError, AmountOfManualErrors at a time) while the test runs are the
 // pattern's bit errors, with their rate among the bits received and the seconds they fell in. While the test runs the statistics report a change each second.
@@ -266,33 +266,33 @@ namespace Instrument8500G2axs
                             return true;
                         case "IMacStatisticTx.GetCounter":
                         case "IMacStatisticRx.GetCounter":
-                            result = Counter((EMacCounter)arguments[0]);
+                            result = Counter((EMacCounter)arguments[0], values);
                             return true;
                         case "IMacStatisticRx.get_Utilization":
                         case "IMacStatisticTx.get_UtilizationTx":
-                            result = Sending() * 100;
+                            result = Sending(values) * 100;
                             return true;
                         case "ITrafficStreamSummaryStatistic.get_Utilization":
-                            result = Sending() * 100;
+                            result = Sending(values) * 100;
                             return true;
                         case "ITrafficStreamSummaryStatistic.get_CurrentThroughputValue":
-                            result = Sending(1) * 100;
+                            result = Sending(values, 1) * 100;
                             return true;
                         case "ITrafficStreamSummaryStatistic.get_UtilizationInBps":
                         case "IMacStatisticRx.get_UtilizationInBps":
                         case "IMacStatisticTx.get_BandwidthTx":
-                            result = Sending() * LineRate();
+                            result = Sending(values) * LineRate();
                             return true;
                         case "ITrafficStreamSummaryStatistic.get_TotalEnabledBandwidthValue":
-                            result = EnabledBandwidth();
+                            result = EnabledBandwidth(values);
                             return true;
                         case "IStreamControllerStatisticTx.get_TotalEnabledBandwidth":
                             // The rates of the streams that send, added up (in frames per second of the first one's frames).
-                            result = Rate(Streams.FirstOrDefault() ?? values, LineRate() * Streams.Sum(stream => Rate(stream)));
+                            result = Rate(Streams(values).FirstOrDefault() ?? values, LineRate() * Streams(values).Sum(stream => Rate(stream)));
                             return true;
                         case "ITrafficStreamSummaryStatistic.get_FrameCountTx":
                         case "ITrafficStreamSummaryStatistic.get_FrameCountRx":
-                            result = (ulong)Streams.Sum(stream => Math.Floor(LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0) * Elapsed().TotalSeconds));
+                            result = (ulong)Streams(values).Sum(stream => Math.Floor(LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0) * Elapsed().TotalSeconds));
                             return true;
                         case "IPatternInjection.SendManualError":
                             if (s_started != null && s_stopped == null)
@@ -307,7 +307,7 @@ namespace Instrument8500G2axs
                         case "IPatternStatisticRx.GetError":
                             if ((EPatternErrorType)arguments[0] != EPatternErrorType.PatternErrorTypeBitError)
                                 return false;
-                            result = BitErrors();
+                            result = BitErrors(values);
                             return true;
                         case "ITrafficStreamInjection.GetMaximumRate":
                             result = Rate(values, LineRate() * Rate(values));
@@ -343,12 +343,17 @@ namespace Instrument8500G2axs
                 return false;
             }
 
-            /// <summary>The streams that send, of those given a rate: every test application shows the same stream objects,
-            /// and those that send streams send them (Traffic Generation each but those the client disabled, GenerationStatus
-            /// off; BERT its one stream, stream 1; EtherSAM its services'), the others none.</summary>
-            private static List<Dictionary<string, object>> Streams
+            /// <summary>The streams that send on the port of the object whose values are given (port 1 without one), of those
+            /// given a rate on it: every test application shows the same stream objects, and those that send streams send them
+            /// (Traffic Generation each the client enabled, GenerationStatus on; BERT its one stream, stream 1; EtherSAM its
+            /// services'), the others none.</summary>
+            private static List<Dictionary<string, object>> Streams(Dictionary<string, object> values)
             {
-                get { return Rated.Where(Sends).ToList(); }
+                object port = null;
+                if (values != null)
+                    lock (values)
+                        values.TryGetValue(PortNumber, out port);
+                return Rated.Where(stream => Equals(stream[PortNumber], port ?? 1) && Sends(stream)).ToList();
             }
 
             private static bool Sends(Dictionary<string, object> stream)
@@ -359,7 +364,7 @@ namespace Instrument8500G2axs
                     stream.TryGetValue("GenerationStatus", out generation);
                     stream.TryGetValue(ServiceNumber, out service);
                 }
-                return EApplicationType.ApplicationTypeFrameAnalyzer.Equals(s_application) ? !false.Equals(generation)
+                return EApplicationType.ApplicationTypeFrameAnalyzer.Equals(s_application) ? true.Equals(generation)
                     : EApplicationType.ApplicationTypeBert.Equals(s_application) ? Equals(service, 1) : EApplicationType.ApplicationTypeSat.Equals(s_application);
             }
 
@@ -375,27 +380,28 @@ namespace Instrument8500G2axs
                 return new Dictionary<string, object>();
             }
 
-            /// <summary>The share of the port's speed the streams (or port 1's stream of the number given) use while the test runs,
+            /// <summary>The share of the port's speed the port's streams (or its stream of the number given) use while the test runs,
             /// which the statistics keep once it stopped (its report reads them) until they are reset.</summary>
-            private static double Sending(int? number = null)
+            private static double Sending(Dictionary<string, object> values, int? number = null)
             {
                 return s_started != null && (s_stopped == null || s_counted != s_stopped)
-                    ? Streams.Where(stream => number == null || Equals(stream[ServiceNumber], number) && Equals(stream[PortNumber], 1)).Sum(stream => Rate(stream)) : 0;
+                    ? Streams(values).Where(stream => number == null || Equals(stream[ServiceNumber], number)).Sum(stream => Rate(stream)) : 0;
             }
 
-            /// <summary>The streams' rates added up, in the unit the client last set one in (bits or frames per second, else a
+            /// <summary>The port's streams' rates added up, in the unit the client last set one in (bits or frames per second, else a
             /// percentage of the port's speed).</summary>
-            private static double EnabledBandwidth()
+            private static double EnabledBandwidth(Dictionary<string, object> values)
             {
                 object unit = null;
-                foreach (Dictionary<string, object> stream in Streams)
+                List<Dictionary<string, object>> streams = Streams(values);
+                foreach (Dictionary<string, object> stream in streams)
                     lock (stream)
                         stream.TryGetValue("MaximumRate.Unit", out unit);
-                double share = Streams.Sum(stream => Rate(stream));
+                double share = streams.Sum(stream => Rate(stream));
                 if (unit is EBandwidthRate && (EBandwidthRate)unit == EBandwidthRate.BandwidthRateBps)
                     return share * LineRate();
                 if (unit is EBandwidthRate && (EBandwidthRate)unit == EBandwidthRate.BandwidthRateFps)
-                    return Streams.Sum(stream => LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0));
+                    return streams.Sum(stream => LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0));
                 return share * 100;
             }
 
@@ -465,11 +471,11 @@ namespace Instrument8500G2axs
 
             /// <summary>The frames the streams sent (and the looped-back port received) in the time run, by a MAC counter (the
             /// frame-size counters count the frames of their sizes).</summary>
-            private static ICounter Counter(EMacCounter counter)
+            private static ICounter Counter(EMacCounter counter, Dictionary<string, object> values)
             {
                 double seconds = Elapsed().TotalSeconds;
                 double frames = 0, octets = 0, lastSecondFrames = 0, lastSecondOctets = 0;
-                foreach (Dictionary<string, object> stream in Streams)
+                foreach (Dictionary<string, object> stream in Streams(values))
                 {
                     // A frame-size counter counts only the streams whose frames are of its sizes.
                     int bucket = counter - EMacCounter.MacCounterFramesLess64Octets;
@@ -496,10 +502,10 @@ namespace Instrument8500G2axs
             }
 
             /// <summary>The bit errors the pattern received: those sent by hand, their rate among the bits received.</summary>
-            private static IError BitErrors()
+            private static IError BitErrors(Dictionary<string, object> values)
             {
                 double seconds = Elapsed().TotalSeconds, bits = 0;
-                foreach (Dictionary<string, object> stream in Streams)
+                foreach (Dictionary<string, object> stream in Streams(values))
                     bits += Math.Floor(LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0) * seconds) * FrameSize(stream) * 8;
                 Dictionary<string, object> error = new Dictionary<string, object>
                 {

@@ -33,6 +33,7 @@ namespace Protocol.Tests
                 var stream = TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, FilterStreamNumber.StreamNumber1, instrument);
                 stream.DataLinkLayerSize = 512;
                 stream.SetMaximumRate(EBandwidthRate.BandwidthRateFps, 1000);
+                stream.GenerationStatus = true;
 
                 test.RunningStatus = true;
                 Thread.Sleep(1100);
@@ -96,6 +97,7 @@ namespace Protocol.Tests
                 var test = TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
                 var state = TestStatistic.GetInstance(FilterTestNumber.TestNumber1, instrument);
                 TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 30);
+                TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, FilterStreamNumber.StreamNumber1, instrument).GenerationStatus = true;
                 Assert.Equal(ETestState.TestStateMonitoringStopped, state.TestState);
                 test.RunningStatus = true;
                 Assert.Equal(ETestState.TestStateMonitoringStarted, state.TestState);

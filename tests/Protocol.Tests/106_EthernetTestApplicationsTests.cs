@@ -254,6 +254,7 @@ namespace Protocol.Tests
                 summary.Connect(instrument);
                 Ralsanex.Protocol.Rfc.Instrument.Rfc2544ThroughputConfiguration.GetInstance(instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 60);
                 loader.TrafficStreamInjectionInstance.SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 50);
+                loader.TrafficStreamInjectionInstance.GenerationStatus = true;
                 TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
                 System.Threading.Thread.Sleep(1100);
                 TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
@@ -283,6 +284,8 @@ namespace Protocol.Tests
                 summary.Connect(instrument);
                 Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 35);
                 Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber3, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 20);
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument).GenerationStatus = true;
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber3, instrument).GenerationStatus = true;
                 TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
                 System.Threading.Thread.Sleep(1100);
 
@@ -297,8 +300,9 @@ namespace Protocol.Tests
         /// <summary>
         /// Traffic Generation's streams on the stand-in: each stream is its own (stream 1's rate leaves stream 3's at 0), stream 1's
         /// rate and its range read from what it sends (its transmit statistic); they send only while a test application that
-        /// sends them is mounted: Through Mode counts none of them, once Traffic Generation is back they send again, but a
-        /// stream its Frame Transmission disables; BERT sends stream 1 at the rate it shows, given on Traffic Generation.
+        /// sends them is mounted: Through Mode counts none of them, Traffic Generation those its Frame Transmission enables
+        /// (none until one is); BERT sends stream 1 at the rate it shows, given on Traffic Generation; a port sends its own
+        /// streams alone (port 2's, which the dual test set rates, adds nothing).
         /// </summary>
         [Fact]
         public void TrafficGenStreams_AreEachTheirOwn_AndSendUnderTheTestApplicationsThatSendThem_UnlessDisabled()
@@ -330,6 +334,8 @@ namespace Protocol.Tests
                     TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
                 };
                 config.TransmitRate.SetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier1, percent, "35");
+                // Port 2's stream 1 at 60 %, as EtherSAM's dual test set leaves it: it is not port 1's to send.
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber2, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 60);
 
                 Assert.Equal(35, number(config.TransmitRate.GetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier1, speed, percent)), 3);
                 Assert.Equal(100, number(config.TransmitRate.GetMax(ETrafficStreamIdentifier.TrafficStreamIdentifier1, speed, percent)), 3);
@@ -339,6 +345,10 @@ namespace Protocol.Tests
                 run();
                 Assert.Equal(0, long.Parse(summary.TotalTxCount.Value));
                 application.ApplicationType = EApplicationType.ApplicationTypeFrameAnalyzer;
+                run();
+                Assert.False(config.FrameTransmissionTyped.GetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier1));
+                Assert.Equal(0, long.Parse(summary.TotalTxCount.Value));
+                config.FrameTransmissionTyped.SetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier1, true);
                 run();
                 Assert.Equal(35, number(summary.TotalTransmitRate.Value), 3);
                 Assert.True(long.Parse(summary.TotalTxCount.Value) > 0);
