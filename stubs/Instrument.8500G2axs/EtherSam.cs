@@ -232,15 +232,17 @@ namespace Instrument8500G2axs
             }
 
             /// <summary>The verdict of the EtherSAM test, the test application mounted: none until a subtest has one, then
-            /// fail once a subtest has failed (its global verdict), else pass; null while another is mounted.</summary>
+            /// fail once a subtest has failed (in a dual test set, in either direction), else pass; null while another is mounted.</summary>
             internal static EVerdict? Verdict()
             {
                 Setup setup = new Setup(1);
                 if (!setup.Mounted)
                     return null;
-                if (new[] { "get_SatSubTest1Verdict", "get_SatSubTest2Verdict" }.All(subtest => ESatGlobalVerdict.SatGlobalVerdictNone.Equals(Verdicts(setup, subtest, new object[0]))))
+                string dualTestSet = Sender(1) != 1 ? "DTS" : "";
+                object[] subtests = new[] { 1, 2 }.Select(subtest => Verdicts(setup, "get_SatSubTest" + subtest + dualTestSet + "Verdict", new object[0])).ToArray();
+                if (subtests.All(subtest => ESatGlobalVerdict.SatGlobalVerdictNone.Equals(subtest)))
                     return EVerdict.VerdictNone;
-                return false.Equals(Verdicts(setup, "get_GlobalVerdict", new object[0])) ? EVerdict.VerdictFail : EVerdict.VerdictPass;
+                return subtests.Contains(ESatGlobalVerdict.SatGlobalVerdictFail) ? EVerdict.VerdictFail : EVerdict.VerdictPass;
             }
 
             /// <summary>The port's bandwidths: the enabled services' CIRs added up, of all its line rate; which services
@@ -291,9 +293,18 @@ namespace Instrument8500G2axs
             }
 
             /// <summary>The subtests' verdicts once each has completed (pass when each enabled service passed), each
-            /// service's in the network configuration test; no remote unit gives the dual test's.</summary>
+            /// service's in the network configuration test; in a dual test set, a subtest's dual test verdict judges both
+            /// directions (the services of each port), none without one.</summary>
             private static object Verdicts(Setup setup, string member, object[] arguments)
             {
+                if (member.EndsWith("DTSVerdict", StringComparison.Ordinal))
+                {
+                    if (Sender(1) == 1)
+                        return ESatGlobalVerdict.SatGlobalVerdictNone;
+                    ESatGlobalVerdict[] directions = Enumerable.Range(1, Ports).Select(port => (ESatGlobalVerdict)Verdicts(new Setup(port), member.Replace("DTS", ""), arguments)).ToArray();
+                    return directions.Contains(ESatGlobalVerdict.SatGlobalVerdictFail) ? ESatGlobalVerdict.SatGlobalVerdictFail
+                        : directions.Contains(ESatGlobalVerdict.SatGlobalVerdictNone) ? ESatGlobalVerdict.SatGlobalVerdictNone : ESatGlobalVerdict.SatGlobalVerdictPass;
+                }
                 Func<bool, Func<int, bool>, ESatGlobalVerdict> verdict = (completed, passed) =>
                     !completed ? ESatGlobalVerdict.SatGlobalVerdictNone : setup.Enabled.All(passed) ? ESatGlobalVerdict.SatGlobalVerdictPass : ESatGlobalVerdict.SatGlobalVerdictFail;
                 ESatGlobalVerdict network = verdict(setup.Ran && setup.NetworkTest && setup.Seconds >= setup.NetworkEnd, service => setup.Service(service).Passed);
@@ -304,9 +315,6 @@ namespace Instrument8500G2axs
                         return network;
                     case "get_SatSubTest2Verdict":
                         return services;
-                    case "get_SatSubTest1DTSVerdict":
-                    case "get_SatSubTest2DTSVerdict":
-                        return ESatGlobalVerdict.SatGlobalVerdictNone;
                     case "get_GlobalVerdict":
                         return network != ESatGlobalVerdict.SatGlobalVerdictFail && services != ESatGlobalVerdict.SatGlobalVerdictFail;
                     case "get_SubTest1ServiceVerdict":

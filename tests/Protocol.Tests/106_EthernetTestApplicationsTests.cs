@@ -775,6 +775,48 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// EtherSAM's dual test set with remote to local over its latency threshold (port 2's service, 0.067 ms a frame against
+        /// 0.05 ms) and local to remote within: the network configuration test's dual test verdict (the Results summary's) and
+        /// the test's verdict (the global indicator's and the report's) fail, as that direction's service does.
+        /// </summary>
+        [Fact]
+        public void EtherSamDualTestSet_FailsWhenEitherDirectionFails()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                RscViewConfiguration.GetInstance(instrument).DTSStatus = true;
+                SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument).ApplicationType = EApplicationType.ApplicationTypeSat;
+                Ralsanex.Protocol.ExpertMode.Instrument.ExpertModeInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).AnalyzerStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).SingleServiceTestStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(1), instrument).ServiceEnable = true;
+                foreach (var port in new[] { FilterPortNumber.PortNumber1, FilterPortNumber.PortNumber2 })
+                    Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(port, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 30);
+                var thresholds = Ralsanex.Protocol.Stream.Instrument.TrafficStreamThresholdInjection.GetInstance(FilterPortNumber.PortNumber2, new FilterServiceNumber(1), instrument);
+                thresholds.MaximumLatencyStatus = true;
+                thresholds.MaximumLatency = 0.05;
+
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+                var overview = new EtherSamOverviewStatisticsPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(EtherSamOverviewStatisticsPageModel), 1), new EtherSamOverviewStringLoader(globalization), null, new EtherSamOverviewStatisticsInterfaceLoader());
+                var expertMode = new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModePageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.ExpertMode.Presentation.ExpertModePageModel), 1),
+                    new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeStringLoader(globalization), null, new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeInterfaceLoader());
+                foreach (var model in new Ralsanex.Protocol.Design.Presentation.IPageModel<ProtocolInstrument>[] { overview, expertMode })
+                {
+                    model.Invokable = Part.Of<IInvokable>();
+                    model.Initialize();
+                    model.Connect(instrument);
+                }
+
+                Assert.Equal((int)ESatGlobalVerdict.SatGlobalVerdictFail, overview.NetworkConfigurationTestResultDTSStatus.Value);
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.FAIL, expertMode.ExpertModeVerdictTyped.Value);
+            }
+        }
+
+        /// <summary>
         /// 106's string tables, through the globalization service the application loads them in: the service and stream
         /// buttons' captions (the first from the EtherSAM table, as the EtherSAM pages label it, the others from the Stream
         /// table) are the numbers the pages' click handlers read back, and Through Mode's report names both directions.
