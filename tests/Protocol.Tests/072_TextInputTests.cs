@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Ralsanex.Kernos.UI.Framework.TextInput;
 using Ralsanex.Selnerix.Windows.Controls;
 using Xunit;
@@ -95,6 +96,35 @@ namespace Protocol.Tests
             control.Length = 0;
             control.Press(System.Windows.Forms.Keys.Back, System.Windows.Forms.Keys.D3);
             Assert.Equal("13.8.0.0", mask.GetString());
+        }
+
+        [Fact]
+        public void PreviousIpsListsTheEarlierAddressesAndAPickPutsOneInTheBox()
+        {
+            // The IP address keypad opened again after 127.0.0.1 was entered (Ping's destination): Previous IPs drops down
+            // a button per earlier address inside its box (it opened an empty box, the list beyond it); a pick sets it.
+            var mask = new MaskTree { MaskString = MaskStrings.IpAddressMask };
+            var control = new IpAddressEditionControl();
+            new IpAddressEditionControlPresenter(mask, control, new MaskRangeTextInputSettings(MaskStrings.IpAddressMask, "0.0.0.0", "255.255.255.255",
+                new TextInputPresets { new TextInputPreset("127.0.0.1"), new TextInputPreset("10.0.0.2") }, "IP"), Ralsanex.Kernos.Windows.Controls.KeypadMap.Ipv4Address);
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (var form = new System.Windows.Forms.Form { ClientSize = control.Size })
+            {
+                form.Controls.Add(control);
+                form.Show();
+                var button = (XComboButton)control.GetType().GetField("m_btnPreviousIps", flags).GetValue(control);
+                typeof(XComboButton).GetMethod("OnClick", flags).Invoke(button, new object[] { EventArgs.Empty });
+                System.Windows.Forms.Application.DoEvents();
+                var dropDown = (System.Windows.Forms.ToolStripDropDown)typeof(XComboButton).GetField("m_xComboButtonToolStripDropDown", flags).GetValue(button);
+                var list = (System.Windows.Forms.Control)typeof(XComboButton).GetField("m_xComboButtonDropDownWindow", flags).GetValue(button);
+                var shown = list.Controls.Cast<System.Windows.Forms.Control>().Where(element => dropDown.ClientRectangle.Contains(new System.Drawing.Rectangle(list.Left + element.Left, list.Top + element.Top, element.Width, element.Height)));
+
+                Assert.Equal(new[] { "127.0.0.1", "10.0.0.2" }, shown.Select(element => element.Text));
+                Assert.True(dropDown.Height < list.Height + 10, "the box is " + dropDown.Size + " for a list of " + list.Size);
+                typeof(System.Windows.Forms.Control).GetMethod("OnClick", flags).Invoke(list.Controls[0], new object[] { EventArgs.Empty });
+                Assert.Equal("127.0.0.1", mask.GetString());
+                dropDown.Dispose();
+            }
         }
 
         private sealed class IpKeys : IpAddressEditionControl

@@ -105,7 +105,13 @@ namespace Ralsanex.Selnerix.Windows.Controls
 			// but the base click still runs.
 			if (DropDownElements.Count > 0)
 			{
+				// Mono's host keeps the size it was made with and leaves the window where its resizing put it: the drop-down
+				// first lays the window in (which scales it to the drop-down's font), then the host takes the size the elements
+				// give the window, and the window its place in the host.
+				m_xComboButtonToolStripDropDown.PerformLayout();
 				m_xComboButtonDropDownWindow.XComboButtonDropDownElements = DropDownElements;
+				m_toolStripControlHost.Size = m_xComboButtonDropDownWindow.Size;
+				m_xComboButtonDropDownWindow.Location = m_toolStripControlHost.Bounds.Location;
 
 				if (m_editionObserver != null)
 				{
