@@ -252,6 +252,44 @@ namespace ControlPanels.Tests
         }
 
         /// <summary>
+        /// Remote session, Allow, a click on a user's check box (the window's own button messages): the tick changes once, as a
+        /// click on the name does, and OK saves the user in the group.
+        /// </summary>
+        [Fact]
+        public void RemoteSessionClickOnAUsersCheckBoxTicksItOnce()
+        {
+            string accounts = Environment.GetEnvironmentVariable("WINNT_ACCOUNTS_FILE");
+            File.WriteAllLines(accounts, new[] { "user|" + Environment.UserName + "|", "user|bob|", "group|Administrators|" + Environment.UserName, "group|Remote Desktop Users|" });
+            Action<Control, System.Drawing.Rectangle> click = (control, area) =>
+            {
+                foreach (int message in new[] { 0x201, 0x202 })
+                {
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { Message.Create(control.Handle, message,
+                        (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)(((area.Y + area.Height / 2) << 16) | (area.X + area.Width / 2))) });
+                }
+            };
+            try
+            {
+                using (RemoteSession panel = new RemoteSession())
+                {
+                    panel.Show();
+                    ((Ralsanex.Selnerix.Windows.Forms.RadioButton)Field(panel, "rdoAllow")).Checked = true;
+                    DataGridView grid = (DataGridView)Field(panel, "dataGridView1");
+                    click(grid, grid.GetCellDisplayRectangle(0, 1, false));
+
+                    Assert.Equal(true, grid.Rows[1].Cells[0].EditedFormattedValue);
+                    Button ok = (Button)Field(panel, "btnOk");
+                    click(ok, ok.ClientRectangle);
+                }
+                Assert.Contains("group|Remote Desktop Users|bob", File.ReadAllLines(accounts));
+            }
+            finally
+            {
+                File.Delete(accounts);
+            }
+        }
+
+        /// <summary>
         /// A charged battery on AC: the controller discharges it to 3% (fast, SUSIEC_DISCHARGE_RATE), its gas
         /// gauge error drops from 10% to 1%, and it charges again. The two minutes the form waits for the
         /// gas gauge are its endOfCycleTimer's tick, called here.

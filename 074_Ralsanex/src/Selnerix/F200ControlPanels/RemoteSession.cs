@@ -381,6 +381,10 @@ namespace Ralsanex.Kernos.F200ControlPanels
 			if (e.RowIndex < 0)
 				return;
 
+			// A click on the check box itself is toggled by the grid, whose check box column is editable.
+			if (e.ColumnIndex == 0 && dataGridView1[0, e.RowIndex].GetContentBounds(e.RowIndex).Contains(e.Location))
+				return;
+
 			// Rows set read-only for administrators also make their cells read-only, so clicks
 			// cannot toggle them.
 			if (dataGridView1.Rows[e.RowIndex].Cells[0].ReadOnly == true)
