@@ -111,6 +111,8 @@ namespace DevComponents.DotNetBar
             foreach (BaseItem sub in items)
                 if (!sub.Visible) continue;
                 else if (sub is ItemContainer) AddEntries(entries, sub.SubItems);
+                // A control container (a panel of check boxes) shows its control in the menu.
+                else if (sub is ControlContainerItem box && box.Control != null) entries.Add(new ToolStripControlHost(box.Control) { AutoSize = false, Size = box.Control.Size });
                 else entries.Add(MenuEntry(sub));
         }
     }
