@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Com.Dorlerex.Models.Core;
 using Com.Dorlerex.Models.Opm;
@@ -231,6 +232,56 @@ namespace FastReporter.Tests
             finally
             {
                 System.IO.File.Delete(path);
+            }
+        }
+
+        /// <summary>
+        /// OLTS > Apply configuration: a configuration kept beside the predefined thresholds (where the dialog's Browse
+        /// imports it, the folders the shipped feature file names) is listed when the dialog opens, with its summary, and
+        /// Apply gives it to the selected OLTS Bidir file.
+        /// </summary>
+        [Fact]
+        public void AStoredConfigurationIsListedByApplyConfigurationAndAppliedToTheSelectedFile()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "fr-cfg-" + System.Guid.NewGuid().ToString("N")), path = root + ".oltsx";
+            var data = new Ralsanex.Oltsx.OltsData();
+            data.Measures.Add(new Ralsanex.Oltsx.OltsMeasurement { Key = "fiber-5", TestConfiguration = new Ralsanex.Oltsx.OltsTestConfiguration(), Reference = new Ralsanex.Oltsx.Reference(), WavelengthsUsed = new[] { 1310e-9 } });
+            Ralsanex.Oltsx.OltsStorage.Save(data, path);
+            var config = Ralsanex.Oltsx.OltsTestConfigurationFactory.GetDefault(false);
+            config.FiberTypes = Ralsanex.Oltsx.FiberTypes.OS2;
+            config.NbConnectors = 4;
+            Directory.CreateDirectory(Path.Combine(root, "DORLEREX", "FastReporter3", "Thresholds"));
+            Directory.CreateDirectory(Path.Combine(root, "DORLEREX", "FastReporter3", "Configuration Files", "OLTS"));
+            Ralsanex.Oltsx.OltsTestConfigurationFactory.Export(config, Path.Combine(root, "DORLEREX", "FastReporter3", "Configuration Files", "OLTS", "os2.oltscfg"));
+            try
+            {
+                var file = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path);
+                string directory = System.AppDomain.CurrentDomain.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(directory, "010_RalsanexFastReporterHostApplicat")))
+                    directory = Path.GetDirectoryName(directory);
+                var features = Ralsanex.FastReporter.ProductManagement.INIFileReader.ReadFromFile(Path.Combine(directory, "010_RalsanexFastReporterHostApplicat", "FastReporter3.ini"));
+                var settings = (CdPmdTests.Host.Service)System.Runtime.Remoting.RemotingServices.GetRealProxy(Ralsanex.FastReporter.OltsPlug.ServiceRepository.ApplicationSetting);
+                settings.Results["DefaultProjectTemplatePath"] = root + features.FactoryDefaultTemplatePath;
+                settings.Results["PredefinedThresholdsPath"] = root + features.PreDefinedThresholdFilesPath;
+                Ralsanex.FastReporter.OltsPlug.ServiceRepository.FilesWindowServices.SelectedFiles = new List<Ralsanex.FastReporter.ContractLayer.ITestFile> { file };
+                Ralsanex.FastReporter.OltsPlug.ServiceRepository.MeasurementWindowService.SelectedMeasurements = file.Measurements;
+
+                using (var dialog = new Ralsanex.FastReporter.OltsPlug.UserInterface.ApplyConfiguration(Ralsanex.FastReporter.OltsPlug.ServiceRepository.FastReporterHaService))
+                {
+                    dialog.Show();
+                    Assert.Equal("Singlemode OS2, 4 connections, Custom pass/fail thresholds", dialog.c1FlexGrid1[1, Ralsanex.FastReporter.OltsPlug.Properties.Resource.CONFIG_DIALOG_DESCRIPTION]);
+                    dialog.c1FlexGrid1.Select(1, 1);
+                    ((System.Windows.Forms.Button)dialog.Controls.Find("ApplyButton", false).Single()).PerformClick();
+                }
+
+                var applied = ((Ralsanex.FastReporter.OltsPlug.Classes.OltsxMeasurement)file.Measurements.Single()).TestConfiguration;
+                Assert.Equal(Ralsanex.Oltsx.FiberTypes.OS2, applied.FiberTypes);
+                Assert.Equal(4, applied.NbConnectors);
+            }
+            finally
+            {
+                File.Delete(path);
+                Directory.Delete(root, true);
             }
         }
     }
