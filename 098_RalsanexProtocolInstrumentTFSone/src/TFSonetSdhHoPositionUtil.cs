@@ -336,22 +336,22 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     // value B supported
                     db.State = DataState.Editable;
                     db.Min = 1;
-                    db.Max = NUMBER_OF_AUxG_IN_AUxG;
+                    // 1 to 4 on the rates that hold four AUG-1, fixed at 1 on the rate that holds one. It stays
+                    // Editable there, as do C to E: the AU Number keypad writes every level from the highest down,
+                    // so a Readonly level above an editable one would refuse the input.
+                    db.Max = ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Stm4) ? 1 : NUMBER_OF_AUxG_IN_AUxG;
                     // Each SDH index is a base-4 digit over AU-3 units of sizes 3, 12, 48 and 192.
                     // Sequential 38 gives A = 2, B = 1, C = 4 and D = 1. Going back: 1 + 0 + 3 *
                     // 12 + 0 + 1 = 38.
                     db.Value = ((m_sonetSdhHoPositionContainer.SequentialValue.Value - 1) / NUMBER_OF_AU3_IN_AU1G) % NUMBER_OF_AUxG_IN_AUxG + 1;
-                    if (db.Min == db.Max)
-                    {
-                        db.State = DataState.Readonly;
-                    }
                 }
 
                 // value C
                 db = m_sonetSdhHoPositionContainer.CValue;
                 // Each SDH level, from B to E, follows the same pattern: Unavailable when the
                 // rate lacks that grouping, ReadOnly 0 when the container spans the whole
-                // grouping, and editable from 1 to 4 otherwise.
+                // grouping, and editable from 1 to 4 on the rates that hold four of it, fixed at 1 on
+                // the rate that holds one.
                 if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Stm4)
                 {
                     // value C is not supported by rate
@@ -375,12 +375,8 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     // value C supported
                     db.State = DataState.Editable;
                     db.Min = 1;
-                    db.Max = NUMBER_OF_AUxG_IN_AUxG;
+                    db.Max = ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Stm16) ? 1 : NUMBER_OF_AUxG_IN_AUxG;
                     db.Value = ((m_sonetSdhHoPositionContainer.SequentialValue.Value - 1) / NUMBER_OF_AU3_IN_AU4G) % NUMBER_OF_AUxG_IN_AUxG + 1;
-                    if (db.Min == db.Max)
-                    {
-                        db.State = DataState.Readonly;
-                    }
                 }
 
                 // value D
@@ -408,12 +404,8 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     // value D supported
                     db.State = DataState.Editable;
                     db.Min = 1;
-                    db.Max = NUMBER_OF_AUxG_IN_AUxG;
+                    db.Max = ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Stm64) ? 1 : NUMBER_OF_AUxG_IN_AUxG;
                     db.Value = ((m_sonetSdhHoPositionContainer.SequentialValue.Value - 1) / NUMBER_OF_AU3_IN_AU16G) % NUMBER_OF_AUxG_IN_AUxG + 1;
-                    if (db.Min == db.Max)
-                    {
-                        db.State = DataState.Readonly;
-                    }
                 }
 
                 // value E
@@ -441,12 +433,8 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     // value E supported
                     db.State = DataState.Editable;
                     db.Min = 1;
-                    db.Max = NUMBER_OF_AUxG_IN_AUxG;
+                    db.Max = ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Stm256) ? 1 : NUMBER_OF_AUxG_IN_AUxG;
                     db.Value = ((m_sonetSdhHoPositionContainer.SequentialValue.Value - 1) / NUMBER_OF_AU3_IN_AU64G) % NUMBER_OF_AUxG_IN_AUxG + 1;
-                    if (db.Min == db.Max)
-                    {
-                        db.State = DataState.Readonly;
-                    }
                 }
             }
 		} 
