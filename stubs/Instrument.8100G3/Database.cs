@@ -15,7 +15,7 @@
 // sets holds what the instrument measures: it is read-only, at values nothing has changed (no signal, no count), and
 // that of a receiving test application follows what the transmitting ones send, as through a looped port (Loopback).
 // In a test whose directions are coupled, a setting that a transmit object shares with its receive object goes to both.
-// The electrical connector sends at the test's line rate, shifted by the injection's offset (set in a unit by
+// A connector (electrical or optical) sends at the test's line rate, shifted by its injection's offset (set in a unit by
 // CreateSetFrequencyOffsetCommand(unit, offset)) while its offset is on; its statistics show that frequency.
 using System;
 using System.Collections.Generic;
@@ -1396,8 +1396,8 @@ namespace Instrument8100G3
                         break;
                     }
             }
-            if (received is DbElecConnStatisticRx)
-                looped |= LoopedFrequency(objectID, (DbElecConnStatisticRx)received, sources);
+            if (received is DbElecConnStatisticRx || received is DbOpConnStatisticRx)
+                looped |= LoopedFrequency(objectID, received, sources);
             looped |= Mismatched(objectID, received, "Tim");
             looped |= Mismatched(objectID, received, "Plm");
             return looped;
@@ -1944,35 +1944,39 @@ namespace Instrument8100G3
 
         #region Frequency
 
-        /// <summary>The offset the electrical connector injection offers, either way from the line rate (ppm).</summary>
+        /// <summary>The offset a connector injection offers, either way from the line rate (ppm).</summary>
         private const double OffsetRange = 50;
 
+        /// <summary>The frequency offset of an electrical or optical connector injection; null for another object.</summary>
+        private static DbDataValidRange<FrequencyOffsetContainer> Offset(object injection)
+        {
+            return injection is DbElecConnInjection || injection is DbOpConnInjection ? (DbDataValidRange<FrequencyOffsetContainer>)Data(injection, "FrequencyOffset") : null;
+        }
+
         /// <summary>
-        /// The electrical connector's objects as the instrument starts them: the injection's frequency offset is editable
-        /// over its range, the transmit statistics show the port's line rate.
+        /// A connector's objects as the instrument starts them: the injection's frequency offset is editable over its
+        /// range, the transmit statistics show the port's line rate.
         /// </summary>
         private void OfferFrequency(object created)
         {
-            var injection = created as DbElecConnInjection;
-            if (injection != null)
+            if (Offset(created) != null)
             {
-                injection.FrequencyOffset.State = DataState.Editable;
-                Ranged(injection);
+                Offset(created).State = DataState.Editable;
+                Ranged(Offset(created));
             }
-            var statistic = created as DbElecConnStatisticTx;
-            if (statistic != null)
+            if (created is DbElecConnStatisticTx || created is DbOpConnStatisticTx)
             {
-                Take(statistic.NominalFrequency, (ulong)m_testSetup.LineRate, DataState.Readonly);
-                Take(statistic.Frequency, (ulong)m_testSetup.LineRate, DataState.Readonly);
+                Take(Data(created, "NominalFrequency"), (ulong)m_testSetup.LineRate, DataState.Readonly);
+                Take(Data(created, "Frequency"), (ulong)m_testSetup.LineRate, DataState.Readonly);
             }
         }
 
         /// <summary>The injection's offset range, and its offset in the other unit, at the port's line rate.</summary>
-        private void Ranged(DbElecConnInjection injection)
+        private void Ranged(DbDataValidRange<FrequencyOffsetContainer> frequencyOffset)
         {
-            FrequencyOffsetContainer offset = injection.FrequencyOffset.Value;
-            SetOffset(injection.FrequencyOffset.Min, FrequencyOffsetUnit.Ppm, -OffsetRange);
-            SetOffset(injection.FrequencyOffset.Max, FrequencyOffsetUnit.Ppm, OffsetRange);
+            FrequencyOffsetContainer offset = frequencyOffset.Value;
+            SetOffset(frequencyOffset.Min, FrequencyOffsetUnit.Ppm, -OffsetRange);
+            SetOffset(frequencyOffset.Max, FrequencyOffsetUnit.Ppm, OffsetRange);
             SetOffset(offset, offset.CurrentUnit, offset.Units[offset.CurrentUnit].Value);
         }
 
@@ -1987,44 +1991,44 @@ namespace Instrument8100G3
         }
 
         /// <summary>
-        /// The electrical connector injection's command that sets its frequency offset in a unit
+        /// A connector injection's command that sets its frequency offset in a unit
         /// (CreateSetFrequencyOffsetCommand(unit, offset): the unit's byte, then the offset). False for any other object or command.
         /// </summary>
         private bool OnFrequencyOffsetCommand(string objectID, byte[] data)
         {
             IDbObjectBinaryFormatter formatter = Formatter(objectID);
             MethodInfo create = formatter == null ? null : formatter.GetType().GetMethod("CreateSetFrequencyOffsetCommand");
-            var injection = create == null || data.Length != 13 ? null : Read(objectID, formatter) as DbElecConnInjection;
-            if (injection == null || !Enum.IsDefined(typeof(FrequencyOffsetUnit), (int)data[4]))
+            object injection = create == null || data.Length != 13 ? null : Read(objectID, formatter);
+            if (Offset(injection) == null || !Enum.IsDefined(typeof(FrequencyOffsetUnit), (int)data[4]))
                 return false;
             var unit = (FrequencyOffsetUnit)data[4];
             double offset = BitConverter.ToDouble(data, 5);
             if (!((ISerializedCommand)create.Invoke(formatter, new object[] { unit, offset })).Data.SequenceEqual(data))
                 return false;
-            SetOffset(injection.FrequencyOffset.Value, unit, offset);
+            SetOffset(Offset(injection).Value, unit, offset);
             lock (m_lock)
-                m_held[objectID] = new KeyValuePair<byte[], bool>(Write(new Typed { Object = injection, Formatter = formatter }, m_held[objectID].Value), m_held[objectID].Value);
+                m_held[objectID] = new KeyValuePair<byte[], bool>(Write(new Typed { Object = (IDbObject)injection, Formatter = formatter }, m_held[objectID].Value), m_held[objectID].Value);
             return true;
         }
 
         /// <summary>The frequency the port sends: its line rate, shifted by the injection's offset while its offset is on.</summary>
-        private double SentFrequency(DbElecConnInjection injection)
+        private double SentFrequency(object injection)
         {
-            return m_testSetup.LineRate + (injection != null && injection.FrequencyOffsetStatus.Value ? injection.FrequencyOffset.Value.Units[FrequencyOffsetUnit.Bps].Value : 0);
+            return m_testSetup.LineRate + (Offset(injection) != null && ((DbData<bool>)Data(injection, "FrequencyOffsetStatus")).Value ? Offset(injection).Value.Units[FrequencyOffsetUnit.Bps].Value : 0);
         }
 
         /// <summary>
-        /// After a change of the electrical connector injection (or of the test's rate, which its range follows): the
+        /// After a change of a connector injection (or of the test's rate, which its range follows): the
         /// transmit statistics of its test application and index show the frequency sent, and the receive ones follow.
         /// </summary>
         private void ShowSentFrequency(string objectID)
         {
             IDbObjectBinaryFormatter formatter = Formatter(objectID);
-            var injection = Read(objectID, formatter) as DbElecConnInjection;
-            if (injection == null)
+            object injection = Read(objectID, formatter);
+            if (Offset(injection) == null)
                 return;
-            Ranged(injection);
-            byte[] ranged = Write(new Typed { Object = injection, Formatter = formatter }, m_held[objectID].Value);
+            Ranged(Offset(injection));
+            byte[] ranged = Write(new Typed { Object = (IDbObject)injection, Formatter = formatter }, m_held[objectID].Value);
             bool rangeChanged;
             lock (m_lock)
             {
@@ -2042,34 +2046,34 @@ namespace Instrument8100G3
                 statistics = m_sent.Where(sent => sent.Key.StartsWith(application, StringComparison.Ordinal) && Index(sent.Key) == Index(objectID)).ToList();
             foreach (KeyValuePair<string, IDbObjectBinaryFormatter> statistic in statistics)
             {
-                var held = Read(statistic.Key, statistic.Value) as DbElecConnStatisticTx;
-                if (held == null)
+                object held = Read(statistic.Key, statistic.Value);
+                if (!(held is DbElecConnStatisticTx || held is DbOpConnStatisticTx))
                     continue;
-                Take(held.NominalFrequency, (ulong)m_testSetup.LineRate, DataState.Readonly);
-                Take(held.Frequency, (ulong)Math.Round(SentFrequency(injection)), DataState.Readonly);
+                Take(Data(held, "NominalFrequency"), (ulong)m_testSetup.LineRate, DataState.Readonly);
+                Take(Data(held, "Frequency"), (ulong)Math.Round(SentFrequency(injection)), DataState.Readonly);
                 lock (m_lock)
-                    m_held[statistic.Key] = new KeyValuePair<byte[], bool>(Write(new Typed { Object = held, Formatter = statistic.Value }, m_held[statistic.Key].Value), m_held[statistic.Key].Value);
+                    m_held[statistic.Key] = new KeyValuePair<byte[], bool>(Write(new Typed { Object = (IDbObject)held, Formatter = statistic.Value }, m_held[statistic.Key].Value), m_held[statistic.Key].Value);
                 Notify(statistic.Key);
             }
         }
 
         /// <summary>
-        /// The electrical connector's receive statistics: the frequency the injection of its index (the one named most
+        /// A connector's receive statistics: the frequency the injection of its connector and index (the one named most
         /// like it) sends, and its offset from the line rate.
         /// </summary>
-        private bool LoopedFrequency(string objectID, DbElecConnStatisticRx received, Dictionary<string, object> sources)
+        private bool LoopedFrequency(string objectID, object received, Dictionary<string, object> sources)
         {
-            var sent = sources.Where(s => s.Value is DbElecConnInjection && Index(s.Key) == Index(objectID))
-                .OrderByDescending(s => Likeness(s.Key, objectID)).Select(s => (DbElecConnInjection)s.Value).FirstOrDefault();
+            object sent = sources.Where(s => Offset(s.Value) != null && (s.Value is DbOpConnInjection) == (received is DbOpConnStatisticRx) && Index(s.Key) == Index(objectID))
+                .OrderByDescending(s => Likeness(s.Key, objectID)).Select(s => s.Value).FirstOrDefault();
             double frequency = SentFrequency(sent);
-            Take(received.Frequency, (ulong)Math.Round(frequency), DataState.Readonly);
-            Take(received.LiveFrequency, (ulong)Math.Round(frequency), DataState.Readonly);
-            Take(received.NominalFrequency, (ulong)m_testSetup.LineRate, DataState.Readonly);
-            foreach (DbData<FrequencyOffsetContainer> offset in new[] { received.FrequencyOffset, received.LiveFrequencyOffset })
+            Take(Data(received, "Frequency"), (ulong)Math.Round(frequency), DataState.Readonly);
+            Take(Data(received, "LiveFrequency"), (ulong)Math.Round(frequency), DataState.Readonly);
+            Take(Data(received, "NominalFrequency"), (ulong)m_testSetup.LineRate, DataState.Readonly);
+            foreach (string offset in new[] { "FrequencyOffset", "LiveFrequencyOffset" })
             {
                 var container = new FrequencyOffsetContainer();
                 SetOffset(container, FrequencyOffsetUnit.Bps, frequency - m_testSetup.LineRate);
-                Take(offset, container, DataState.Readonly);
+                Take(Data(received, offset), container, DataState.Readonly);
             }
             return true;
         }

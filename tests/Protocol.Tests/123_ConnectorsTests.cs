@@ -238,5 +238,19 @@ namespace Protocol.Tests
                 Assert.Equal(1000 * 1e6 / received().NominalFrequency.Value, received().LiveFrequencyOffset.Value.Units[FrequencyOffsetUnit.Ppm].Value, 6);
             });
         }
+
+        [Fact]
+        public void TheOpticalPortSendsItsLineRateShiftedByTheOffsetSent()
+        {
+            // SONET/SDH BERT at OC-3 on the SFP: the Interface tab's offset (ticked, then typed) on the optical connector.
+            TFSonetSdhOnTheInstrumentTests.WithTemplate(template => template.Rx.Connector.Optical.StatisticID, (template, portal, delivered) =>
+            {
+                Func<IDbOpConnStatisticRx> received = () => (IDbOpConnStatisticRx)delivered();
+                var sent = template.Tx.Connector.Optical.InjectionOperation;
+                sent.FrequencyOffsetStatus = true;
+                sent.SetFrequencyOffset(FrequencyOffsetUnit.Bps, 1000);
+                InstrumentFrameworkTests.WaitFor(() => received().LiveFrequency.Value == 155520000 + 1000);
+            });
+        }
     }
 }
