@@ -572,6 +572,7 @@ namespace Instrument8100G3
             if (!HasCommands(formatter, created, objectID))
                 Measured(created);
             OfferFrequency(created);
+            OfferSequenceTimes(created);
             OfferFdl(created);
             OfferLoopbackTypes(created);
             // The object's state follows its elements' states; the client's presenters (APS, the injection layers,
@@ -858,6 +859,7 @@ namespace Instrument8100G3
                     if (!((ISerializedCommand)setting.Command.Invoke(setting.Commands, new[] { candidate })).Data.SequenceEqual(data))
                         continue;
                     setting.Value.SetValue(setting.Data.GetValue(typed.Object, null), candidate, null);
+                    OfferSequenceTimes(typed.Object);
                     byte[] bytes = Write(typed, held.Value);
                     lock (m_lock)
                         m_held[objectID] = new KeyValuePair<byte[], bool>(bytes, held.Value);
@@ -1804,6 +1806,20 @@ namespace Instrument8100G3
                 return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// A pointer injection offers the times of the sequence it holds: T1 to T3 those of single and double pointers of
+        /// opposite polarity and of regular pointers plus a double or a missing one, T4 to T6 (T6Period) the others'.
+        /// </summary>
+        private static void OfferSequenceTimes(object injection)
+        {
+            object sequence = Value(Data(injection, "PointerSequence"));
+            if (sequence == null || Data(injection, "T6Period") == null)
+                return;
+            bool first = new[] { "SinglePointerOppositePolarity", "RegularPointerPlusDouble", "RegularPointerPlusMissing", "DoublePointerOppositePolarity" }.Contains(sequence.ToString());
+            foreach (string time in new[] { "T1", "T2", "T3", "T4", "T5", "T6Period" })
+                ((DbDataState)Data(injection, time)).State = sequence.ToString() != "None" && (string.CompareOrdinal(time, "T4") < 0) == first ? DataState.Editable : DataState.Unavailable;
         }
 
         /// <summary>

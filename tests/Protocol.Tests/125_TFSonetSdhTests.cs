@@ -206,6 +206,24 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void ThePointerInjectionOffersTheTimesOfTheSequenceChosen()
+        {
+            WithTemplate(template => template.Tx.SonetSdh.Ho.Fg.PtrAdjInjectionID, (template, portal, delivered) =>
+            {
+                Func<IDbPtrInjection> injection = () => (IDbPtrInjection)delivered();
+                IDbPtrInjectionCtrl sent = template.Tx.SonetSdh.Ho.Fg.PtrAdjInjectionOperation;
+
+                // The Sequence page lays T4 to T6 over T1 to T3: a burst takes T4 to T6, a regular plus double pointer T1 to T3.
+                sent.PointerSequence = PointerSequenceId.BurstPointerAdjustment;
+                sent.T4 = 5000;
+                InstrumentFrameworkTests.WaitFor(() => injection().T4.Value == 5000);
+                Assert.Equal(new[] { DataState.Unavailable, DataState.Editable }, new[] { injection().T1.State, injection().T4.State });
+                sent.PointerSequence = PointerSequenceId.RegularPointerPlusDouble;
+                InstrumentFrameworkTests.WaitFor(() => injection().T1.State == DataState.Editable && injection().T4.State == DataState.Unavailable);
+            });
+        }
+
+        [Fact]
         public void ThePatternErrorsSentByHandShowTheirRateAgainstTheLineRate()
         {
             WithTemplate(template => template.Rx.Pattern.TA.StatisticID, (template, portal, delivered) =>
