@@ -74,6 +74,17 @@ namespace Protocol.Tests
             }
         }
 
+        /// <summary>
+        /// The SONET/SDH BERT's registration that other classes copy beside the framework is removed before each test
+        /// here: a run cut short leaves it there, and this instrument, which has no SONET/SDH capabilities, would
+        /// load the template and end the run on its initialization thread.
+        /// </summary>
+        public InstrumentFrameworkTests()
+        {
+            System.IO.File.Delete(System.IO.Path.Combine(ModuleDetection81x880Tests.DetectionDirectory,
+                "Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert.template.xml"));
+        }
+
         internal static void WaitFor(Func<bool> condition)
         {
             var watch = Stopwatch.StartNew();
