@@ -11,6 +11,9 @@ root="$(cd "$(dirname "$0")/.." && pwd)"
 cd "$root"
 mono stubs/registry/bin/Debug/net48/RegistrySeed.exe stubs/registry/ftb8xx.reg.txt "$root"
 export MONO_IOMAP=all
+# Mono's default (hybrid) thread suspension can deadlock a collection against the COM interop's lock while the instrument
+# stand-in's notifications release their interfaces from the thread pool (a hang seen in the tests); preemptive does not.
+export MONO_THREADS_SUSPEND=preemptive
 export LD_LIBRARY_PATH="$root/stubs/native/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 program="$root/118_RalsanexProtocolFtb8xx/bin/Debug/net48/Ftb8xx.exe"
 export OLE32_MANIFESTS="$(dirname "$program")/Instrument.8500G2axs.manifest${OLE32_MANIFESTS:+:$OLE32_MANIFESTS}"

@@ -9,6 +9,9 @@ root="$(cd "$(dirname "$0")/.." && pwd)"
 cd "$root"
 mono stubs/registry/bin/Debug/net48/RegistrySeed.exe stubs/registry/netblazer.reg.txt "$root"
 export MONO_IOMAP=all
+# Mono's default (hybrid) thread suspension can deadlock a collection against the COM interop's lock while the instrument
+# stand-in's notifications release their interfaces from the thread pool (a hang seen in the tests); preemptive does not.
+export MONO_THREADS_SUSPEND=preemptive
 export LD_LIBRARY_PATH="$root/stubs/native/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 # The unit Software Options (135, started from About) lists the platform and module options of, as 135's own command sets it.
 export RALLELIX_DEVICE="${RALLELIX_DEVICE:-$root/stubs/native/bin/rallelix-device.txt}"
