@@ -264,6 +264,11 @@ namespace FastReporter.Tests
                 var sequence = (BidirLoopbackAcquisitionSequence)instrument.AcquisitionSequence;
                 Assert.Null(completed);
                 Assert.Equal(new[] { 1 }, sequence.CompletedSteps);
+                // The sequence announces the step completed before it moves to the other direction (OnStepCompleted),
+                // on the instrument's thread: the step is read once it has moved.
+                var moving = System.Diagnostics.Stopwatch.StartNew();
+                while (parameters.BidirLoopbackCurrentStepNumber + 1 != 2 && moving.Elapsed < TimeSpan.FromSeconds(30))
+                    System.Threading.Thread.Sleep(50);
                 Assert.Equal(2, parameters.BidirLoopbackCurrentStepNumber + 1);
 
                 sequence.Resume(false);
