@@ -145,7 +145,8 @@ namespace Ralsanex.Protocol.Instrument.TFConnectorTypes
 	public enum FrequencyOffsetUnit
 	{
 		Bps,
-		Ppm
+		Ppm,
+		MHz
 	}
 
 	public enum AuiLaneFrequencyAlarmType

@@ -77,9 +77,9 @@ namespace Ralsanex.Otdr.Seda.AppModel
                 acqPmd.FiberLength.Value = length;
                 // Pmd = 9e-12 * (1 + n/5000), which ranges from 9.0e-12 to about 10.8e-12.
                 acqPmd.Pmd.Value = 9 * (1+((double)rnd.Next(1000))/5000) * 1e-12;
-                // Coefficient = Pmd / sqrt(length). For example, 9e-12 / sqrt(27540) ≈ 9e-12 /
-                // 165.95 ≈ 5.42e-14.
-                acqPmd.Coefficient.Value = acqPmd.Pmd.Value / (Math.Sqrt(acqPmd.FiberLength.Value));
+                // Coefficient = Pmd / sqrt(length) for a telecom fiber, e.g. 9e-12 / sqrt(27540) ≈ 9e-12 /
+                // 165.95 ≈ 5.42e-14; Pmd / length for any other (as the module gives it).
+                acqPmd.Coefficient.Value = AppModel.Setup.SetupAcquisition.FiberUsage == FiberCouplingType.Telecom ? acqPmd.Pmd.Value / (Math.Sqrt(acqPmd.FiberLength.Value)) : acqPmd.Pmd.Value / acqPmd.FiberLength.Value;
                 acqPmd.PmdSecondOrder.Value = 10.5 * (1 + ((double)rnd.Next(1000)) / 5000) * 1e-12 * 1e9;
                 acqPmd.FiberCouplingType = AppModel.Setup.SetupAcquisition.FiberUsage;
                 acqPmd.Thresholds = new PmdThresholds();
@@ -90,8 +90,8 @@ namespace Ralsanex.Otdr.Seda.AppModel
                 acqPmd.Thresholds.PmdCoefficient = AppModel.Setup.SetupThresholds.SetupListOfThresholds[AppModel.Setup.SetupThresholds.SelectedIndex].PmdCoefficient;
                 acqPmd.Thresholds.PmdEnabled = AppModel.Setup.SetupThresholds.SetupListOfThresholds[AppModel.Setup.SetupThresholds.SelectedIndex].PmdActive;
                 acqPmd.Thresholds.PmdCoefficientEnabled = AppModel.Setup.SetupThresholds.SetupListOfThresholds[AppModel.Setup.SetupThresholds.SelectedIndex].PmdCoefficientActive;
-                acqPmd.FrequencyStart = Kernos.Convert.ToUnit(AppModel.Setup.SetupAcquisition.MinimumMeasurementRange,Unit.None,Unit.Giga);
-                acqPmd.FrequencyStop = Kernos.Convert.ToUnit(AppModel.Setup.SetupAcquisition.MaximumMeasurementRange,Unit.None, Unit.Giga); 
+                acqPmd.FrequencyStart = Kernos.Convert.ToUnit(AppModel.Setup.SetupAcquisition.MaximumMeasurementRange,Unit.m,Unit.Hz);
+                acqPmd.FrequencyStop = Kernos.Convert.ToUnit(AppModel.Setup.SetupAcquisition.MinimumMeasurementRange,Unit.m, Unit.Hz); 
                 
                 acqPmd.FiberInformation.Type = AppModel.Setup.SetupFiberType.SetupFibers[AppModel.Setup.SetupFiberType.SelectedIndex].Name;
             }

@@ -282,11 +282,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 View.PointerSequenceId = injectionData.PointerSequence.Value;
                 View.SequenceIsPeriodic = injectionData.PeriodicGenerationStatus.Value;
                 View.SequenceUsesInitCool = injectionData.InitCoolDownGenerationStatus.Value;
-                // This flag takes the data state, not the on/off value. It is true only once the
-                // instrument has accepted the change, so a pending switch-on does not count as
-                // active.
+                // This flag takes the data state, not the on/off value: the instrument holds the
+                // sequence generation unavailable while the port's frequency offset keeps it from
+                // running.
                 View.IsPortFrequencyOffsetActive
-                    = (injectionData.PtrSequenceGenerationStatus.State == DataState.Editable);
+                    = (injectionData.PtrSequenceGenerationStatus.State == DataState.Unavailable);
             }
             else
             {

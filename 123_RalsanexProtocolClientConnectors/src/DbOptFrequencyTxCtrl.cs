@@ -66,9 +66,9 @@ namespace Ralsanex.Protocol.Client.Connectors
             // The offset is always stored here in MHz, so the setter below compares and sends MHz
             // values as well. Min and max are converted the same way to keep the range in one
             // unit.
-            Model.FrequencyOffsetTx.Value = model.FrequencyOffset.Value.Units[FrequencyOffsetUnit.Bps].Value;
-            Model.FrequencyOffsetTx.Min = model.FrequencyOffset.Min.Units[FrequencyOffsetUnit.Bps].Value;
-            Model.FrequencyOffsetTx.Max = model.FrequencyOffset.Max.Units[FrequencyOffsetUnit.Bps].Value;
+            Model.FrequencyOffsetTx.Value = model.FrequencyOffset.Value.Units[FrequencyOffsetUnit.MHz].Value;
+            Model.FrequencyOffsetTx.Min = model.FrequencyOffset.Min.Units[FrequencyOffsetUnit.MHz].Value;
+            Model.FrequencyOffsetTx.Max = model.FrequencyOffset.Max.Units[FrequencyOffsetUnit.MHz].Value;
             Model.FrequencyOffsetTx.State = model.FrequencyOffset.State;
 
             RaiseObjectChanged();
@@ -85,7 +85,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 // the injection object comes back.
                 if (Model.FrequencyOffsetTx.Value != value)
                 {
-                    m_opticalConnectorInjectionProcessor.SetFrequencyOffset(FrequencyOffsetUnit.Bps, value);
+                    m_opticalConnectorInjectionProcessor.SetFrequencyOffset(FrequencyOffsetUnit.MHz, value);
                 }
             }
         }

@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
             // The offset starts in MHz; the unit then follows whatever unit each delivered offset
             // carries.
-            m_offsetPresenter = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetViewItemPresenter(m_view.Offset, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(), FrequencyOffsetUnit.Bps);
+            m_offsetPresenter = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetViewItemPresenter(m_view.Offset, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(), FrequencyOffsetUnit.MHz);
 
             RegisterViewItemPresenter(m_terminationListPresenter);
             RegisterViewItemPresenter(m_frequencyTextPresenter);

@@ -22,7 +22,7 @@ namespace Ralsanex.Platform.UpdateManager
             this.BackColor = Color.FromArgb(242, 242, 242);
 
             string year = Resources.About_Year, product = Resources.About_UpdateManager, version = string.Empty, from;
-            // Without the registry key the resource year and product name stay.
+            // Without the registry key (its installer writes it) 082 answers empty texts for all four.
             if (RegistryInfo.Instance.UpdateAboutWindow(out from, out year, out product, out version))
             {
                 product = product.Replace("DORLEREX", string.Empty);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Ralsanex.Otdr.SignalProcessing
 {
@@ -233,7 +234,8 @@ namespace Ralsanex.Otdr.SignalProcessing
 
         /// <summary>
         /// Replaces the fiber sections of the table by one measured section between each two physical events (from one's
-        /// cursor A to the next one's), its line fitted from the first one's cursor B on.
+        /// cursor A to the next one's), its line fitted from the first one's cursor B on; a section whose backscatter holds
+        /// too few samples for a line (a long pulse's events cover it) loses its length at the measured sections' attenuation.
         /// </summary>
         internal void RebuildSections()
         {
@@ -268,6 +270,12 @@ namespace Ralsanex.Otdr.SignalProcessing
                     this.measurements.MeasureSection(section);
                     this.trace.EventTable.Add(section);
                 }
+            }
+            List<FiberSection> measured = this.trace.EventTable.OfType<FiberSection>().Where(section => !double.IsNaN(section.Loss)).ToList();
+            double measuredLoss = measured.Sum(section => section.Loss), measuredLength = measured.Sum(section => section.Length);
+            foreach (FiberSection section in this.trace.EventTable.OfType<FiberSection>().Where(section => double.IsNaN(section.Loss) && measuredLength > 0))
+            {
+                section.Loss = section.Length * measuredLoss / measuredLength;
             }
             foreach (Event other in others)
             {

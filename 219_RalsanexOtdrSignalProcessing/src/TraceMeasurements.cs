@@ -276,7 +276,7 @@ namespace Ralsanex.Otdr.SignalProcessing
             physicalEvent.LocalNoise = this.RmsResidual(before, physicalEvent.CursorAIndex);
             // An event at the end of the trace, or after which the trace has fallen to the noise,
             // has no backscatter after it: it ends the fiber and its loss is unknown.
-            if (after == null || physicalEvent.CursorBIndex >= this.LastIndex || this.IsNoiseAfter(physicalEvent))
+            if (after == null || physicalEvent.CursorBIndex >= this.LastIndex || this.IsNoiseAfter(physicalEvent, afterLast))
             {
                 physicalEvent.Loss = double.NaN;
                 physicalEvent.Status |= EventStatus.EndOfFiber;
@@ -320,15 +320,15 @@ namespace Ralsanex.Otdr.SignalProcessing
         }
 
         /// <summary>
-        /// Whether the trace somewhere in the window after the event (cursor B to sub-cursor b)
-        /// falls within EndOfFiberMargin of the noise floor: the larger of the trace's rms noise
+        /// Whether the trace somewhere in the window after the event (cursor B to the last sample of its fit, which leaves
+        /// out a next event's edge) falls within EndOfFiberMargin of the noise floor: the larger of the trace's rms noise
         /// and 0 dB, where the samples stop. The receiver's tail after a fiber end outlasts the window of a short
         /// pulse or a strong reflection: from the window's highest sample on, the trace is followed step by step while
         /// each step falls faster than EndOfFiberFallRate (and by more than ReflectiveThreshold).
         /// </summary>
-        private bool IsNoiseAfter(PhysicalEvent physicalEvent)
+        private bool IsNoiseAfter(PhysicalEvent physicalEvent, int afterLast)
         {
-            int last = Math.Min(physicalEvent.SubCursorBIndex, this.LastIndex);
+            int last = Math.Min(afterLast, this.LastIndex);
             double floor = double.IsNaN(this.trace.RmsNoise) ? 0.0 : Math.Max(0.0, this.trace.RmsNoise);
             int step = Math.Max(1, (int)Math.Ceiling(Math.Max(this.trace.Pulse, EndOfFiberFallStep) / this.trace.SamplingPeriod));
             double fall = Math.Max(ReflectiveThreshold, EndOfFiberFallRate * step * this.trace.SamplingPeriod);

@@ -16,7 +16,8 @@
 // that of a receiving test application follows what the transmitting ones send, as through a looped port (Loopback).
 // In a test whose directions are coupled, a setting that a transmit object shares with its receive object goes to both.
 // A connector (electrical or optical) sends at the test's line rate, shifted by its injection's offset (set in a unit by
-// CreateSetFrequencyOffsetCommand(unit, offset)) while its offset is on; its statistics show that frequency.
+// CreateSetFrequencyOffsetCommand(unit, offset)) while its offset is on; its statistics show that frequency, and the
+// pointer injections' sequences are unavailable meanwhile.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -573,6 +574,7 @@ namespace Instrument8100G3
                 Measured(created);
             OfferFrequency(created);
             OfferSequenceTimes(created);
+            OfferSequence(created);
             OfferFdl(created);
             OfferLoopbackTypes(created);
             // The object's state follows its elements' states; the client's presenters (APS, the injection layers,
@@ -1823,6 +1825,43 @@ namespace Instrument8100G3
         }
 
         /// <summary>
+        /// A pointer injection's sequence does not run while the port sends off its line rate: its generation status is
+        /// unavailable while a connector injection of the test (one the client follows) has its frequency offset on.
+        /// </summary>
+        private void OfferSequence(object injection)
+        {
+            var status = Data(injection, "PtrSequenceGenerationStatus") as DbDataState;
+            if (status == null)
+                return;
+            lock (m_lock)
+                status.State = m_sources.Any(s => Offset(s.Value) != null && m_notified.Contains(s.Key) && ((DbData<bool>)Data(s.Value, "FrequencyOffsetStatus")).Value)
+                    ? DataState.Unavailable : DataState.Editable;
+        }
+
+        /// <summary>After a change of a connector injection: the held pointer injections' sequences follow; those that change are notified.</summary>
+        private void OfferSequences()
+        {
+            List<KeyValuePair<string, IDbObjectBinaryFormatter>> sent;
+            lock (m_lock)
+                sent = m_sent.ToList();
+            foreach (KeyValuePair<string, IDbObjectBinaryFormatter> pointer in sent)
+            {
+                object held = Read(pointer.Key, pointer.Value);
+                if (held == null || Data(held, "PtrSequenceGenerationStatus") == null)
+                    continue;
+                OfferSequence(held);
+                lock (m_lock)
+                {
+                    byte[] bytes = Write(new Typed { Object = (IDbObject)held, Formatter = pointer.Value }, m_held[pointer.Key].Value);
+                    if (bytes.SequenceEqual(m_held[pointer.Key].Key))
+                        continue;
+                    m_held[pointer.Key] = new KeyValuePair<byte[], bool>(bytes, m_held[pointer.Key].Value);
+                }
+                Notify(pointer.Key);
+            }
+        }
+
+        /// <summary>
         /// The transmit statistics of the pointer injection's test application and index (which no command sets) show the
         /// pointer it sends; the receive objects follow them.
         /// </summary>
@@ -1987,7 +2026,7 @@ namespace Instrument8100G3
             }
         }
 
-        /// <summary>The injection's offset range, and its offset in the other unit, at the port's line rate.</summary>
+        /// <summary>The injection's offset range, and its offset in the other units, at the port's line rate.</summary>
         private void Ranged(DbDataValidRange<FrequencyOffsetContainer> frequencyOffset)
         {
             FrequencyOffsetContainer offset = frequencyOffset.Value;
@@ -1996,14 +2035,15 @@ namespace Instrument8100G3
             SetOffset(offset, offset.CurrentUnit, offset.Units[offset.CurrentUnit].Value);
         }
 
-        /// <summary>The offset in the unit given, and in the other at the port's line rate.</summary>
+        /// <summary>The offset in the unit given, and in the others at the port's line rate.</summary>
         private void SetOffset(FrequencyOffsetContainer container, FrequencyOffsetUnit unit, double offset)
         {
             double rate = m_testSetup.LineRate;
-            double bps = unit == FrequencyOffsetUnit.Bps ? offset : offset * rate / 1e6;
+            double bps = unit == FrequencyOffsetUnit.Bps ? offset : unit == FrequencyOffsetUnit.MHz ? offset * 1e6 : offset * rate / 1e6;
             container.CurrentUnit = unit;
             container.Units[FrequencyOffsetUnit.Bps] = new UnitContainerValue { Value = bps, IsValueSet = true };
             container.Units[FrequencyOffsetUnit.Ppm] = new UnitContainerValue { Value = rate > 0 ? bps * 1e6 / rate : 0, IsValueSet = true };
+            container.Units[FrequencyOffsetUnit.MHz] = new UnitContainerValue { Value = bps / 1e6, IsValueSet = true };
         }
 
         /// <summary>
@@ -2056,6 +2096,7 @@ namespace Instrument8100G3
                 Notify(objectID);
                 Loop(objectID);
             }
+            OfferSequences();
             string application = objectID.Substring(0, objectID.LastIndexOf(NameSeparator) + 1);
             List<KeyValuePair<string, IDbObjectBinaryFormatter>> statistics;
             lock (m_lock)

@@ -19,8 +19,8 @@
 // the port, without jitter; with all services at once the port shares its line rate among them, and loses what is
 // beyond it. A step passes when its service received what it sent and is within each threshold its stream has turned on
 // (frame loss, latency, jitter); a service when its steps pass. A stream's receive statistics and threshold verdicts
-// (the services test's key performance indicators) are its service's in the services test. Results the run has not
-// reached read as pending, and a stop before the end aborts it.
+// (the services test's key performance indicators) and its frames lost (count and ratio) are its service's in the services
+// test. Results the run has not reached read as pending, and a stop before the end aborts it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -190,6 +190,12 @@ namespace Instrument8500G2axs
                     Setup setup = new Setup(Sender(Number(values, PortNumber)));
                     int service = Number(values, ServiceNumber);
                     result = Blob(Enumerable.Range(0, setup.StepCount).Select(step => Tuple.Create(step, Record(setup.Step(service, step), service))));
+                }
+                else if (typeof(ITrafficStreamSequenceStatisticRx).IsAssignableFrom(type) && member == "GetError" && ETrafficStreamSequenceErrorType.TrafficStreamSequenceErrorTypeFrameLoss.Equals(arguments[0]))
+                {
+                    Result lost = new Setup(Sender(Number(values, PortNumber))).ServicesTestResult(Number(values, ServiceNumber));
+                    result = Generator.CreateInterfaceProxyWithoutTarget(typeof(ComError), new TestRun.Answers(new Dictionary<string, object>
+                        { { "get_Count", TestRun.Currency(lost.Measured ? (long)lost.FramesLost : 0) }, { "get_Rate", lost.Measured ? lost.FrameLoss / 100 : 0.0 } }));
                 }
                 else if (typeof(IStreamControllerOverviewStatisticRx).IsAssignableFrom(type) && member == "GetObjectState")
                     result = EObjectState.ObjectStateReadOnly;

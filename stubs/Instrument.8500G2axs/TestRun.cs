@@ -411,7 +411,7 @@ namespace Instrument8500G2axs
             }
 
             /// <summary>A count as the instrument gives it: a currency whose four decimals hold the count's last digits.</summary>
-            private static decimal Currency(long count)
+            internal static decimal Currency(long count)
             {
                 return count / 10000m;
             }
@@ -516,7 +516,7 @@ namespace Instrument8500G2axs
             }
 
             /// <summary>A value's members, read from the values given.</summary>
-            private sealed class Answers : IInterceptor
+            internal sealed class Answers : IInterceptor
             {
                 private readonly Dictionary<string, object> m_answers;
 

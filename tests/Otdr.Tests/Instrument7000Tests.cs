@@ -199,11 +199,14 @@ namespace Otdr.Tests
             Assert.Equal(EventStatus.EndOfFiber, spanEnd.Status & EventStatus.EndOfFiber);
         }
 
-        // 1 us on a 700 m link: the end, 50.6 m a sample, follows the splice within four pulse widths in each direction.
-        [Fact]
-        public void ASpliceTheEndFollowsClosely_ReadsItsLossAndTheSectionsTheirAttenuationInBothDirections()
+        // 1 us on a 700 m link: the end, 50.6 m a sample, follows the splice within four pulse widths in each direction; on a
+        // 1300 m link at a 2500 m range the last sample of the splice's window already stands on the end's edge.
+        [Theory]
+        [InlineData(259.0, 700.0, 0.0)]
+        [InlineData(520.0, 1300.0, 2500.0)]
+        public void ASpliceTheEndFollowsClosely_ReadsItsLossAndTheSectionsTheirAttenuationInBothDirections(double spliceAt, double end, double range)
         {
-            SinglePulseTrace ab = MeasuredLink(1e-6, 259, 700), ba = MeasuredLink(1e-6, 441, 700);
+            SinglePulseTrace ab = MeasuredLink(1e-6, spliceAt, end, range), ba = MeasuredLink(1e-6, end - spliceAt, end, range);
             foreach (SinglePulseTrace trace in new[] { ab, ba })
             {
                 Assert.Equal(EventStatus.None, trace.PhysicalEvents[1].Status & EventStatus.EndOfFiber);
@@ -218,11 +221,14 @@ namespace Otdr.Tests
             }
         }
 
-        // 1 us on a 950 m link: each event spans three samples (152 m at 50.6 m a sample).
-        [Fact]
-        public void ASectionRunsFromItsEventToTheNextAndItsLossCountsAllItsFibre()
+        // 1 us on a 950 m link: each event spans three samples (152 m at 50.6 m a sample); 2.5 us on a 1200 m link: the
+        // section between the splice and the end holds one sample of backscatter in a direction, too few for its line.
+        [Theory]
+        [InlineData(1e-6, 351.0, 950.0, 0.0)]
+        [InlineData(2.5e-6, 750.0, 1200.0, 2500.0)]
+        public void ASectionRunsFromItsEventToTheNextAndItsLossCountsAllItsFibre(double pulse, double spliceAt, double end, double range)
         {
-            SinglePulseTrace ab = MeasuredLink(1e-6, 351, 950), ba = MeasuredLink(1e-6, 599, 950);
+            SinglePulseTrace ab = MeasuredLink(pulse, spliceAt, end, range), ba = MeasuredLink(pulse, end - spliceAt, end, range);
             BidirectionalTrace bidirectional = new BidirectionalAnalysis().BuildBidirectionalTrace(ab, ba);
             foreach (EventCollection table in new[] { ab.EventTable, ba.EventTable, bidirectional.EventTable })
             {

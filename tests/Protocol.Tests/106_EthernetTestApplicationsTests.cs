@@ -817,6 +817,51 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// EtherSAM's dual test set, services test: remote to local sends two services at 60 % each on the 10 Mb/s port (port
+        /// 2's), which carries 1/1.2 of them, local to remote 40 % and 25 % (port 1's); the frame loss page the report reads
+        /// gives remote to local (port 1's page) the frames of service 1 lost at that ratio (64-byte frames, 8929 a second sent),
+        /// local to remote (port 2's page) none.
+        /// </summary>
+        [Fact]
+        public void EtherSamDualTestSet_ServicesTestCountsTheFramesADirectionLoses()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                RscViewConfiguration.GetInstance(instrument).DTSStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).MultiServiceTestStatus = true;
+                foreach (var rates in new[] { Tuple.Create(1u, 40.0, 60.0), Tuple.Create(2u, 25.0, 60.0) })
+                {
+                    Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(rates.Item1), instrument).ServiceEnable = true;
+                    Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, new FilterStreamNumber(rates.Item1), instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, rates.Item2);
+                    Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber2, new FilterServiceNumber(rates.Item1), instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, rates.Item3);
+                }
+                Func<FilterPortNumber, Ralsanex.Protocol.Design.Presentation.IErrorModelElementTyped> frameLoss = port =>
+                {
+                    var model = new EtherSamServicesTestFLossOOSeqPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                        new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(EtherSamServicesTestFLossOOSeqPageModel), 1), new EtherSamStringLoader(globalization), null,
+                        new EtherSamServicesTestFLossOOSeqInterfaceLoader(port, new FilterServiceNumber(1)));
+                    model.Invokable = Part.Of<IInvokable>();
+                    model.Initialize();
+                    model.Connect(instrument);
+                    return (Ralsanex.Protocol.Design.Presentation.IErrorModelElementTyped)model.FrameLoss;
+                };
+
+                var run = System.Diagnostics.Stopwatch.StartNew();
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                System.Threading.Thread.Sleep(1100);
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+                run.Stop();
+
+                var remoteToLocal = frameLoss(FilterPortNumber.PortNumber1);
+                Assert.Equal(1 / 6.0, remoteToLocal.Rate, 3);
+                Assert.InRange(remoteToLocal.Count, (long)(0.6e7 / 672 * 1.1 / 6) - 1, (long)(0.6e7 / 672 * run.Elapsed.TotalSeconds / 6));
+                Assert.Equal(0, frameLoss(FilterPortNumber.PortNumber2).Count);
+            }
+        }
+
+        /// <summary>
         /// 106's string tables, through the globalization service the application loads them in: the service and stream
         /// buttons' captions (the first from the EtherSAM table, as the EtherSAM pages label it, the others from the Stream
         /// table) are the numbers the pages' click handlers read back, and Through Mode's report names both directions.

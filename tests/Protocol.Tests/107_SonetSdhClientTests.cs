@@ -323,6 +323,32 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void TheSequencePanelWarnsOfThePortFrequencyOffsetOnlyWhileItKeepsTheSequenceFromRunning()
+        {
+            // Functions > Pointer Adjustment > Sequence: a sequence that runs (its generation editable) shows no warning;
+            // the instrument holds the generation unavailable while the port's frequency offset is on.
+            var models = new ConnectorsTests.Recorder();
+            models.Answers["get_PtrInjectionHoId"] = ConnectorsTests.Id("PtrAdjInjection");
+            models.Answers["get_PtrStatisticHoId"] = ConnectorsTests.Id("PtrAdjStatisticTx");
+            var view = new ConnectorsTests.Recorder();
+            var distribution = new ConnectorsTests.Distribution();
+            Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new PointerAdjustControlTxSequenceGraphPresenter(
+                ConnectorsTests.Recorder.For<IPointerAdjustControlTxSequenceGraphView>(view), ConnectorsTests.Recorder.For<IPointerAdjustControlTxSequenceGraphModelProvider>(models),
+                distribution, (IViewItemPresenterFactory)new Castle.DynamicProxy.ProxyGenerator().CreateInterfaceProxyWithoutTarget(typeof(IViewItemPresenterFactory), new ItemPresenters()),
+                PointerAdjustControlOrderPathPresenterMode.Ho, ConnectorsTests.Recorder.For<IPointerAdjustLayoutParam>(new ConnectorsTests.Recorder()));
+            presenter.ConnectView();
+            presenter.ConnectModels();
+
+            var injection = new DbPtrInjection();
+            injection.PtrSequenceGenerationStatus.Value = true;
+            injection.PtrSequenceGenerationStatus.State = DataState.Editable;
+            distribution.Deliver(ConnectorsTests.Id("PtrAdjInjection"), injection);
+            injection.PtrSequenceGenerationStatus.State = DataState.Unavailable;
+            distribution.Deliver(ConnectorsTests.Id("PtrAdjInjection"), injection);
+            Assert.Equal(new object[] { false, true }, view.ValuesSet("IsPortFrequencyOffsetActive"));
+        }
+
+        [Fact]
         public void TheHighOrderPathAlarmRowsShowTheirWholeNameInTheColumnTheBoxGivesThem()
         {
             // A name wider than its column wraps and only its first words show ("Sonet Hop" for every row).

@@ -248,9 +248,46 @@ namespace Protocol.Tests
                 Func<IDbOpConnStatisticRx> received = () => (IDbOpConnStatisticRx)delivered();
                 var sent = template.Tx.Connector.Optical.InjectionOperation;
                 sent.FrequencyOffsetStatus = true;
-                sent.SetFrequencyOffset(FrequencyOffsetUnit.Bps, 1000);
+                sent.SetFrequencyOffset(FrequencyOffsetUnit.MHz, 0.001);
                 InstrumentFrameworkTests.WaitFor(() => received().LiveFrequency.Value == 155520000 + 1000);
             });
+        }
+
+        [Fact]
+        public void TheOpticalOffsetIsShownAndSentInMHz()
+        {
+            // Interface > Frequency on the SFP: the optical offset and its range are read in MHz, and a value typed is
+            // sent in MHz.
+            var frequency = new DbFrequencyTx();
+            var clientDb = new Recorder();
+            clientDb.Answers["AddFormatter"] = frequency;
+            var injection = new Recorder();
+            var models = new Recorder();
+            models.Answers["get_OpticalConnectorInjectionTxID"] = Id("OpConnInjection");
+            models.Answers["get_OpticalConnectorStatisticTxID"] = Id("OpConnStatisticTx");
+            models.Answers["get_OpticalConnectorInjectionTxCtrl"] = Recorder.For<IDbOpConnInjectionCtrl>(injection);
+            var distribution = new Distribution();
+            var controller = new DbOptFrequencyTxCtrl(distribution, new DbObjectID("Shell", "TelecomDir.Bert", "FrequencyTx"),
+                Recorder.For<IDbObjectBinaryFormatter<DbFrequencyTx>>(new Recorder()), Recorder.For<IDbObjectPersistencyDescription>(new Recorder()),
+                Recorder.For<IClientDbManager>(clientDb));
+            controller.Initialize();
+            controller.ConnectModels(Recorder.For<IDbOptFrequencyTxModelDependenciesProvider>(models));
+
+            Func<double, FrequencyOffsetContainer> inMHz = value =>
+            {
+                var container = new FrequencyOffsetContainer();
+                container.Units[FrequencyOffsetUnit.MHz] = new Ralsanex.Protocol.Instrument.FrameworkTypes.Database.UnitContainerValue { Value = value, IsValueSet = true };
+                return container;
+            };
+            var model = new DbOpConnInjection();
+            model.FrequencyOffset.Value = inMHz(0.005);
+            model.FrequencyOffset.Min = inMHz(-0.007776);
+            model.FrequencyOffset.Max = inMHz(0.007776);
+            distribution.Deliver(Id("OpConnInjection"), model);
+            Assert.Equal(new[] { 0.005, -0.007776, 0.007776 }, new[] { frequency.FrequencyOffsetTx.Value, frequency.FrequencyOffsetTx.Min, frequency.FrequencyOffsetTx.Max });
+
+            controller.FrequencyOffsetTx = 0.001;
+            Assert.Equal(new object[] { FrequencyOffsetUnit.MHz, 0.001 }, injection.Calls.Single(c => c.Method.Name == "SetFrequencyOffset").Arguments);
         }
     }
 }

@@ -24,11 +24,18 @@ namespace Seda.Tests
             return cd;
         }
 
+        /// <summary>
+        /// The simulator's CD run also builds the PMD result (PMD enabled): its range is the setup's wavelengths as
+        /// frequencies in Hz, as the module gives them, and a polarization-maintaining fiber's coefficient is its PMD
+        /// over its length.
+        /// </summary>
         [Fact]
         public void EmptyAddressAcquiresOnTheSimulator()
         {
             var ready = new ManualResetEvent(false);
             var done = new ManualResetEvent(false);
+            FiberCouplingType usage = AppModel.Setup.SetupAcquisition.FiberUsage;
+            bool pmdEnabled = AppModel.ApplicationState.Pmd;
             AppModel.StartInstrument(string.Empty);
             try
             {
@@ -37,6 +44,8 @@ namespace Seda.Tests
                 AppModel.Instrument.CDMeasureCompleted += (s, e) => done.Set();
                 Assert.True(ready.WaitOne(10000));
                 AppModel.ApplicationState.Cd = true;
+                AppModel.ApplicationState.Pmd = true;
+                AppModel.Setup.SetupAcquisition.FiberUsage = FiberCouplingType.PolarizationMaintaining;
                 AppModel.Instrument.StartMeasureCd();
                 Assert.True(done.WaitOne(30000));
 
@@ -45,9 +54,16 @@ namespace Seda.Tests
                 Assert.Equal(8, cd.RgdDatas.Count);
                 Assert.Equal(cd.Dispersion.Value, cd.RgdDatas[3].Dispersion.Value);
                 Assert.True(cd.Dispersion.Value > 0);
+
+                var pmd = AppModel.Instrument.PmdMeasureResults;
+                Assert.Equal(pmd.Pmd.Value * 1e12, pmd.Coefficient.Value * pmd.FiberLength.Value * 1e12, 9);
+                Assert.Equal(AppModel.Setup.SetupAcquisition.MinimumMeasurementRange * 1e9, Ralsanex.Kernos.Convert.ToUnit(pmd.FrequencyStop, Unit.Hz, Unit.m) * 1e9, 6);
+                Assert.Equal(AppModel.Setup.SetupAcquisition.MaximumMeasurementRange * 1e9, Ralsanex.Kernos.Convert.ToUnit(pmd.FrequencyStart, Unit.Hz, Unit.m) * 1e9, 6);
             }
             finally
             {
+                AppModel.Setup.SetupAcquisition.FiberUsage = usage;
+                AppModel.ApplicationState.Pmd = pmdEnabled;
                 AppModel.DisposeInstrument();
             }
         }
