@@ -886,6 +886,8 @@ namespace Ralsanex.FastReporter.ElvoNix
                 UpdateTable(row);
             }
             FillDisplayView();
+            // The Select list offers the types of the rows just loaded (RefreshBrowser keeps the type chosen before).
+            SetFilterUI();
 
             bool isEnabled = true;
             // With no rows, every check-in, check-out, view, discard and export action is disabled

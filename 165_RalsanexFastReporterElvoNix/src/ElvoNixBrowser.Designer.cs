@@ -143,37 +143,39 @@ namespace Ralsanex.FastReporter.ElvoNix
             this.cmbSelectMeasurementFilter.SelectedIndexChanged += new EventHandler(this.cmbSelectMeasurementFilter_SelectedIndexChanged);
             this.pnlMeasurementTypeFilter.SetBounds(190, 0, 10, 30);
             this.btnFilter.Text = "Filter";
-            this.btnFilter.SetBounds(205, 3, 60, 24);
+            this.btnFilter.SetBounds(5, 3, 60, 24);
             this.btnFilter.Click += new EventHandler(this.btnFilter_Click);
             this.btnSelect.Text = "Select";
-            this.btnSelect.SetBounds(270, 3, 60, 24);
+            this.btnSelect.SetBounds(70, 3, 60, 24);
             this.btnSelect.Click += new EventHandler(this.btnSelect_Click);
             this.btnSelectMatching.Text = "Select matching";
-            this.btnSelectMatching.SetBounds(335, 3, 105, 24);
+            this.btnSelectMatching.SetBounds(135, 3, 105, 24);
             this.btnSelectMatching.Enabled = false;
             this.btnSelectMatching.Click += new EventHandler(this.btnSelectMatching_Click);
             this.lblNumberoftestSelected.AutoSize = true;
-            this.lblNumberoftestSelected.Location = new Point(450, 8);
+            this.lblNumberoftestSelected.Location = new Point(250, 8);
             this.lblhiddenMeasurements.AutoSize = true;
-            this.lblhiddenMeasurements.Location = new Point(600, 8);
+            this.lblhiddenMeasurements.Location = new Point(400, 8);
             this.btnRefresh.Text = "Refresh";
-            this.btnRefresh.SetBounds(0, 3, 70, 24);
+            this.btnRefresh.SetBounds(520, 3, 70, 24);
             this.btnRefresh.Click += new EventHandler(this.btnRefresh_Click);
             this.lblAutoRefresh.AutoSize = true;
-            this.lblAutoRefresh.Location = new Point(75, 8);
+            this.lblAutoRefresh.Location = new Point(650, 8);
             this.linkAutoRefresh.AutoSize = true;
-            this.linkAutoRefresh.Location = new Point(180, 8);
+            this.linkAutoRefresh.Location = new Point(755, 8);
             this.linkAutoRefresh.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
             this.button3.Text = "Hide";
-            this.button3.SetBounds(240, 3, 50, 24);
+            this.button3.SetBounds(595, 3, 50, 24);
             this.button3.Click += new EventHandler(this.btnHideBrowser_Click);
             this.button2.Visible = false;
-            this.pnlButtons.Controls.AddRange(new Control[] { this.btnRefresh, this.lblAutoRefresh, this.linkAutoRefresh, this.button3, this.button2 });
-            this.pnlButtons.Dock = DockStyle.Right;
-            this.pnlButtons.Width = 295;
-            this.pnlControlPanel.Controls.AddRange(new Control[] { this.pnlButtons, this.chkSelectAll, this.label5, this.cmbSelectMeasurementFilter, this.pnlMeasurementTypeFilter, this.btnFilter, this.btnSelect, this.btnSelectMatching, this.lblNumberoftestSelected, this.lblhiddenMeasurements });
+            // The bar's buttons follow the type filter (the code moves pnlButtons to its right edge); the bar scrolls
+            // sideways when a wide filter leaves them past the browser's width.
+            this.pnlButtons.Controls.AddRange(new Control[] { this.btnFilter, this.btnSelect, this.btnSelectMatching, this.lblNumberoftestSelected, this.lblhiddenMeasurements, this.btnRefresh, this.button3, this.lblAutoRefresh, this.linkAutoRefresh, this.button2 });
+            this.pnlButtons.SetBounds(190, 0, 920, 30);
+            this.pnlControlPanel.Controls.AddRange(new Control[] { this.chkSelectAll, this.label5, this.cmbSelectMeasurementFilter, this.pnlMeasurementTypeFilter, this.pnlButtons });
+            this.pnlControlPanel.AutoScroll = true;
             this.pnlControlPanel.Dock = DockStyle.Top;
-            this.pnlControlPanel.Height = 30;
+            this.pnlControlPanel.Height = 48;
 
             // The grid, and the column filter drop-down shown over it.
             this.grdElvoNixTable.Dock = DockStyle.Fill;

@@ -279,11 +279,95 @@ namespace DevComponents.DotNetBar
             => string.Join(Environment.NewLine, new[] { HeaderVisible ? HeaderText : null, BodyText, FooterVisible ? FooterText : null }.Where(t => !string.IsNullOrEmpty(t)));
     }
 
-    /// <summary>A bar of image buttons in tabs.</summary>
+    /// <summary>A bar of image buttons in tabs: the selected tab's buttons side by side, each framed around its image,
+    /// named by its tooltip under the pointer and clicked with the mouse (the bar takes no focus from its owner).</summary>
     public partial class BubbleBar : Control
     {
+        private readonly ToolTip tip = new ToolTip();
+        private BubbleButton hot;
+
+        public BubbleBar()
+        {
+            SetStyle(ControlStyles.Selectable, false);
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+        }
+
         public List<BubbleBarTab> Tabs { get; } = new List<BubbleBarTab>();
         public BubbleBarTab SelectedTab { get; set; }
+
+        private List<KeyValuePair<BubbleButton, Rectangle>> Bubbles()
+        {
+            var buttons = SelectedTab?.Buttons.Where(b => b.Visible).ToList() ?? new List<BubbleButton>();
+            int side = Math.Max(ImageSizeNormal.Height, 16) + 8;
+            int x = (ClientSize.Width - buttons.Count * side - Math.Max(0, buttons.Count - 1) * ButtonSpacing) / 2;
+            int y = Alignment == eBubbleButtonAlignment.Bottom ? ClientSize.Height - side - 4 : 4;
+            return buttons.Select((b, i) => new KeyValuePair<BubbleButton, Rectangle>(b, new Rectangle(x + i * (side + ButtonSpacing), y, side, side))).ToList();
+        }
+
+        private BubbleButton ButtonAt(Point point) => Bubbles().FirstOrDefault(p => p.Value.Contains(point)).Key;
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            foreach (var bubble in Bubbles())
+            {
+                Rectangle r = bubble.Value;
+                if (bubble.Key.Image != null)
+                {
+                    e.Graphics.DrawImage(bubble.Key.Image, new Rectangle(r.X + 4, r.Y + 4, r.Width - 8, r.Height - 8));
+                }
+
+                e.Graphics.DrawRectangle(bubble.Key == hot ? SystemPens.Highlight : SystemPens.ControlDark, r.X, r.Y, r.Width - 1, r.Height - 1);
+            }
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            var bubble = Bubbles().FirstOrDefault(p => p.Value.Contains(e.Location));
+            if (bubble.Key != hot)
+            {
+                hot = bubble.Key;
+                if (string.IsNullOrEmpty(hot?.TooltipText))
+                {
+                    tip.Hide(this);
+                }
+                else
+                {
+                    tip.Show(hot.TooltipText, this, bubble.Value.Left, bubble.Value.Bottom + 2, 5000);
+                }
+
+                Invalidate();
+            }
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            hot = null;
+            tip.Hide(this);
+            Invalidate();
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            BubbleButton button = ButtonAt(e.Location);
+            if (button != null && button.Enabled && e.Button == MouseButtons.Left)
+            {
+                button.RaiseClick(eEventSource.Mouse, e.Button);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                tip.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
     }
     public partial class BubbleBarTab : Component
     {
@@ -302,7 +386,8 @@ namespace DevComponents.DotNetBar
         public bool Visible { get; set; } = true;
         public object Tag { get; set; }
         public event ClickEventHandler Click;
-        public void RaiseClick() => Click?.Invoke(this, new ClickEventArgs(eEventSource.Code, MouseButtons.Left));
+        public void RaiseClick() => RaiseClick(eEventSource.Code, MouseButtons.Left);
+        internal void RaiseClick(eEventSource source, MouseButtons button) => Click?.Invoke(this, new ClickEventArgs(source, button));
     }
 
     public delegate void ClickEventHandler(object sender, ClickEventArgs e);

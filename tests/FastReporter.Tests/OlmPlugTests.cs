@@ -258,5 +258,78 @@ namespace FastReporter.Tests
             Assert.Equal(Verdict.Fail, OlmFileProcessing.GetVerdictFromMeasureState(MeasureState.NotTested));
             Assert.Equal(Verdict.Unknown, OlmFileProcessing.GetVerdictFromMeasureState(MeasureState.Incomplete));
         }
+
+        // The plug-in's dialogs and pages that ReporterDialogLayoutTests opens, each made as its caller makes it once the
+        // plug-in has started on the host's services (the common resources, a measurement window with nothing selected).
+        private static void StartPlug()
+        {
+            var services = HostServices.Create();
+            services.AddService(Ralsanex.FastReporter.Common.Properties.Resources.ResourceManager);
+            var window = new Moq.Mock<IMeasurementWindowServices>();
+            window.Setup(w => w.SelectedMeasurements).Returns(new System.Collections.Generic.List<IMeasurement>());
+            services.AddService(window.Object);
+            new PlugServices { FastReporterHaServiceProvider = services }.InitPlug();
+        }
+
+        // The data of a unidirectional loopback that PlugServices.CreateLoopBackUniDirFile_Click hands to the wizard's steps.
+        private static Ralsanex.FastReporter.OLMPlug.Classes.Loopback.PlugData Loopback()
+        {
+            StartPlug();
+            var process = new Ralsanex.FastReporter.OLMPlug.Classes.Loopback.ManualLoopbackProcess<OlmMeasurementCollection>(
+                Ralsanex.FastReporter.OLMPlug.ServiceRepository.CommonResourceManager, Ralsanex.FastReporter.Loopback.LoopbackCreationType.Unidirectional,
+                new System.Collections.Generic.Dictionary<Ralsanex.FastReporter.Loopback.LoopbackCreationType, string>());
+            process.PlugSpecificData.CommonData = process.CommonData;
+            return process.PlugSpecificData;
+        }
+
+        internal static System.Windows.Forms.Control BidirectionalCreation()
+        {
+            StartPlug();
+            return new Ralsanex.FastReporter.OLMPlug.Classes.UI.OlmBidirectionalCreationForm(new System.Collections.Generic.List<MatchedFilePair>());
+        }
+
+        internal static System.Windows.Forms.Control LoopLocalizationStep() => new Ralsanex.FastReporter.OLMPlug.Classes.Loopback.LoopbackBefore(Loopback());
+
+        internal static System.Windows.Forms.Control LoopbackSummaryStep() => new Ralsanex.FastReporter.OLMPlug.Classes.Loopback.LoopbackSummary(Loopback());
+
+        internal static System.Windows.Forms.Control LoopbackConfigurationPanel() =>
+            new Ralsanex.FastReporter.OLMPlug.Classes.Loopback.LoopbackConfiguration(Loopback()) { Dock = System.Windows.Forms.DockStyle.Fill };
+
+        internal static System.Windows.Forms.Control ToleranceDialog()
+        {
+            StartPlug();
+            return new Ralsanex.FastReporter.OLMPlug.Classes.Loopback.SetTolerance();
+        }
+
+        internal static System.Windows.Forms.Control AddCustomElementDialog()
+        {
+            StartPlug();
+            return new Ralsanex.FastReporter.OtdrPlug.UI.AddCustomElementForm(false);
+        }
+
+        internal static System.Windows.Forms.Control CustomElementSelectionDialog()
+        {
+            StartPlug();
+            return new Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls.CustomElementSelection(new System.Collections.Generic.List<Ralsanex.FastReporter.iOLM.Classes.CustomElementInfo>
+            {
+                new Ralsanex.FastReporter.iOLM.Classes.CustomElementInfo { ElementName = "Patch", IsApply = true },
+            });
+        }
+
+        // The iOLM tab of the job validation dialog: the host's dialog shows its panel; the factory template gives the
+        // plug-in's settings (thresholds per fiber type) as the host's start does.
+        internal static System.Windows.Forms.Control JobValidatorPanel()
+        {
+            StartPlug();
+            var template = new System.Xml.XmlDocument();
+            using (var stream = typeof(Ralsanex.FastReporter.HostApplication.Properties.Resources).Assembly
+                       .GetManifestResourceStream("Ralsanex.FastReporter.HostApplication.FactoryTemplate.FactoryDefault.prjt"))
+            {
+                template.Load(stream);
+            }
+
+            OlmProperties.CreateInstance().InitOlmSettings(template, template);
+            return new Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls.JobValidatorOlmTab().superTabControlPanelOLM;
+        }
     }
 }

@@ -37,12 +37,13 @@ namespace FastReporter.Tests
             "text message msg caption label lbl btn button tab panel box chk check rad radio cbo cmb combo item string str error err exception title tooltip description desc node column col control dialog dialouge form menu category grid grd txt tip info header grb grp rdb rbtn lnk cntl uctl".Split(' '));
 
         // Shown texts that are their key's words by meaning: a connector's and a standard's names, the view menus'
-        // "as text" and "as icon" items, the configuration list's Description column.
+        // "as text" and "as icon" items, the configuration list's Description column, the EC vault's check in and check out.
         private static readonly HashSet<string> NamedByTheirKey = new HashSet<string>
         {
             "OptiTip", "NetworkStandard_40GBase_SR4", "DisplayEventTypeAsText", "DisplayEventTypeAsImage",
             "DisplayElementTypeasText", "DisplayElementTypeasIcon", "btnDisplayElementAsText.Text",
-            "CONFIG_DIALOG_DESCRIPTION",
+            "CONFIG_DIALOG_DESCRIPTION", "CheckIn", "CheckInComments", "CheckOut", "CheckOutandEdit", "DiscardCheckOut",
+            "btnCheckIn.Text", "RibbonButtonCheckIn.Text",
         };
 
         private static string[] Words(string key)
@@ -59,7 +60,7 @@ namespace FastReporter.Tests
             => words.Any(w => KindWords.Contains(w) || new[] { "text", "message", "label", "caption", "button", "panel" }.Any(k => w.Length > k.Length && w.EndsWith(k)));
 
         /// <summary>
-        /// No text of the resources written for the build of 010, 152, 153, 154, 157, 161, 166, 167 and 174 reads its
+        /// No text of the resources written for the build of 010, 152, 153, 154, 157, 158, 161, 162, 165, 166, 167, 172, 174 and 211 reads its
         /// key's name: the key split into words where they name the kind of resource or control ("Report ribbon tab",
         /// "Markers Tab Text", "Msg Box Trial Period Expired"), the control name's last words ("Item1", "Rad btn excel
         /// type"), in lower case where the name writes an abbreviation in capitals or with its underscore ("Otdr
@@ -72,7 +73,7 @@ namespace FastReporter.Tests
         {
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", ".."));
             var found = new List<string>();
-            foreach (string part in new[] { "010_", "152_", "153_", "154_", "157_", "161_", "166_", "167_", "174_" })
+            foreach (string part in new[] { "010_", "152_", "153_", "154_", "157_", "158_", "161_", "162_", "165_", "166_", "167_", "172_", "174_", "211_" })
             {
                 foreach (string file in Directory.GetDirectories(root, part + "*").SelectMany(d => Directory.GetFiles(Path.Combine(d, "src"), "*.resx", SearchOption.AllDirectories)))
                 {
@@ -120,6 +121,29 @@ namespace FastReporter.Tests
             }
 
             Assert.True(found.Count == 0, string.Join(Environment.NewLine, found));
+        }
+
+        /// <summary>
+        /// Every key that the OTDR and OLM plug-ins (152, 157) and their loopback wizard (170) read from the host's common
+        /// resources (161, the ResourceManager the host registers) through ServiceRepository.ResourceManager or
+        /// CommonResourceManager.GetString has a text there: the loopback pages' and steps' captions, column names, buttons
+        /// and messages.
+        /// </summary>
+        [Fact]
+        public void EveryCommonKeyThePlugInsReadHasAText()
+        {
+            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", ".."));
+            var keys = new[] { "152_", "157_", "170_" }
+                .SelectMany(part => Directory.GetDirectories(root, part + "*"))
+                .SelectMany(d => Directory.GetFiles(Path.Combine(d, "src"), "*.cs", SearchOption.AllDirectories))
+                .SelectMany(file => Regex.Matches(File.ReadAllText(file), @"ServiceRepository\.(?:Common)?ResourceManager\.GetString\(\s*@?""([^""]+)""").Cast<Match>())
+                .Select(m => m.Groups[1].Value)
+                .Distinct()
+                .ToList();
+            var common = new System.Resources.ResourceManager("Ralsanex.FastReporter.Common.Properties.Resources", typeof(Ralsanex.FastReporter.Common.Properties.Resources).Assembly);
+
+            Assert.Contains("OverviewStepCaption", keys);
+            Assert.Empty(keys.Where(key => string.IsNullOrWhiteSpace(common.GetString(key))));
         }
     }
 }

@@ -18,11 +18,18 @@ namespace Olm.Tests
     // The power meter plug-in (051) as the OLM application's PluginManager sets it up, on the power meter simulator (131).
     public class OtdrPowerMeterCuifTests
     {
-        [Fact]
-        public void AQuickSaveReadingPassesTheDefaultThresholdsAndFailsAMinimumAboveIt()
+        // The plug-in is set up once a process, as the application does (its services register once).
+        private static readonly Lazy<PlugServices> Plug = new Lazy<PlugServices>(() =>
         {
             PlugServices plug = new PlugServices();
             plug.InitPlug(new WorkContext<ServicesFactory>(), "simulator:FTB-700", SupportedUIPlatform.WindowsForms);
+            return plug;
+        });
+
+        [Fact]
+        public void AQuickSaveReadingPassesTheDefaultThresholdsAndFailsAMinimumAboveIt()
+        {
+            PlugServices plug = Plug.Value;
             // No saved thresholds: every wavelength gets the defaults, -45 to +15 dBm.
             plug.SetPowerMeterThresholdGroup(new BasicPMThresholdGroup { Elements = new BasicPMThresholdCollection() });
 
@@ -48,6 +55,31 @@ namespace Olm.Tests
             plug.SetPowerMeterThresholdGroup(saved);
             measurements = plug.GetPowerMeterQuickSaveMeasurements();
             Assert.Equal(MeasureState.Fail, measurements[0].Status);
+        }
+
+        // The power meter tab as the plug-in shows it (its view's resources place the captions, readings, thresholds and
+        // verdict panels that its code does not): each control stands inside the view, which the OLM window gives
+        // 232 pixels of height, and apart from the others.
+        [Fact]
+        public void ThePowerMeterViewShowsItsControlsInsideItAndApart()
+        {
+            Assert.NotNull(Plug.Value);
+            using (Form form = new Form())
+            {
+                Control view = new Ralsanex.Otdr.PowerMeter.Cuif.View.PowerMeterView();
+                form.ClientSize = view.Size;
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+                Assert.True(view.Height <= 232);
+                Control zone = view.Controls[0];
+                List<Control> shown = zone.Controls.Cast<Control>().Where(c => c.Visible).ToList();
+                foreach (Control control in shown)
+                {
+                    Assert.True(zone.ClientRectangle.Contains(control.Bounds), control.Name + " " + control.Bounds);
+                    Assert.DoesNotContain(shown, other => other != control && other.Bounds.IntersectsWith(control.Bounds));
+                }
+            }
         }
 
         // The status bar's verdict shows each state the builder gives a reading (a fail, no verdict) and paints after it.

@@ -13,6 +13,19 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
             get { return defaultInstance; }
         }
 
+        // Mono writes a setting still at its default as an empty value, which a string setting then reads back as ""
+        // (a filter's operators, parameter and limits): such values are handed their default again so that it is written.
+        protected override void OnSettingsSaving(object sender, global::System.ComponentModel.CancelEventArgs e)
+        {
+            foreach (global::System.Configuration.SettingsPropertyValue value in PropertyValues)
+            {
+                // Reading the value first is what marks it as the default.
+                if (value.Property.PropertyType == typeof(string) && value.PropertyValue != null && value.UsingDefaultValue)
+                    value.PropertyValue = value.PropertyValue;
+            }
+            base.OnSettingsSaving(sender, e);
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         public global::System.Collections.Specialized.StringCollection BUSelection
         {
@@ -29,7 +42,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string CDMaxvalue
         {
             get { return ((string)(this["CDMaxvalue"])); }
@@ -37,7 +50,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string CDMinvalue
         {
             get { return ((string)(this["CDMinvalue"])); }
@@ -45,7 +58,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string CDOperator1
         {
             get { return ((string)(this["CDOperator1"])); }
@@ -53,7 +66,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string CDOperator2
         {
             get { return ((string)(this["CDOperator2"])); }
@@ -61,7 +74,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string CDparameters
         {
             get { return ((string)(this["CDparameters"])); }
@@ -132,7 +145,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("=")]
         public string FIPOperator
         {
             get { return ((string)(this["FIPOperator"])); }
@@ -140,7 +153,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Global Pass/Fail")]
         public string FIPParameter
         {
             get { return ((string)(this["FIPParameter"])); }
@@ -148,7 +161,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Pass")]
         public string FIPStatus
         {
             get { return ((string)(this["FIPStatus"])); }
@@ -156,7 +169,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string FasTestMaxvalue
         {
             get { return ((string)(this["FasTestMaxvalue"])); }
@@ -164,7 +177,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string FasTestMinvalue
         {
             get { return ((string)(this["FasTestMinvalue"])); }
@@ -172,7 +185,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string FasTestOperator1
         {
             get { return ((string)(this["FasTestOperator1"])); }
@@ -180,7 +193,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string FasTestOperator2
         {
             get { return ((string)(this["FasTestOperator2"])); }
@@ -188,7 +201,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("All")]
         public string FasTestWavelength
         {
             get { return ((string)(this["FasTestWavelength"])); }
@@ -196,7 +209,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string FasTestparameters
         {
             get { return ((string)(this["FasTestparameters"])); }
@@ -212,7 +225,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string ILMaxvalue
         {
             get { return ((string)(this["ILMaxvalue"])); }
@@ -220,7 +233,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string ILMinvalue
         {
             get { return ((string)(this["ILMinvalue"])); }
@@ -228,7 +241,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string ILOperator1
         {
             get { return ((string)(this["ILOperator1"])); }
@@ -236,7 +249,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string ILOperator2
         {
             get { return ((string)(this["ILOperator2"])); }
@@ -244,7 +257,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("All")]
         public string ILWavelength
         {
             get { return ((string)(this["ILWavelength"])); }
@@ -252,7 +265,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string ILparameters
         {
             get { return ((string)(this["ILparameters"])); }
@@ -363,7 +376,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string OPMMaxvalue
         {
             get { return ((string)(this["OPMMaxvalue"])); }
@@ -371,7 +384,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string OPMMinvalue
         {
             get { return ((string)(this["OPMMinvalue"])); }
@@ -379,7 +392,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string OPMOperator1
         {
             get { return ((string)(this["OPMOperator1"])); }
@@ -387,7 +400,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string OPMOperator2
         {
             get { return ((string)(this["OPMOperator2"])); }
@@ -395,7 +408,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("All")]
         public string OPMWavelength
         {
             get { return ((string)(this["OPMWavelength"])); }
@@ -403,7 +416,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string OPMparameters
         {
             get { return ((string)(this["OPMparameters"])); }
@@ -411,7 +424,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string ORLMaxvalue
         {
             get { return ((string)(this["ORLMaxvalue"])); }
@@ -419,7 +432,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string ORLMinvalue
         {
             get { return ((string)(this["ORLMinvalue"])); }
@@ -427,7 +440,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string ORLOperator1
         {
             get { return ((string)(this["ORLOperator1"])); }
@@ -435,7 +448,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string ORLOperator2
         {
             get { return ((string)(this["ORLOperator2"])); }
@@ -443,7 +456,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("All")]
         public string ORLWavelength
         {
             get { return ((string)(this["ORLWavelength"])); }
@@ -451,7 +464,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string ORLparameters
         {
             get { return ((string)(this["ORLparameters"])); }
@@ -459,7 +472,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("All")]
         public string OTDRDirection
         {
             get { return ((string)(this["OTDRDirection"])); }
@@ -467,7 +480,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string OTDRMaxvalue
         {
             get { return ((string)(this["OTDRMaxvalue"])); }
@@ -475,7 +488,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string OTDRMinvalue
         {
             get { return ((string)(this["OTDRMinvalue"])); }
@@ -483,7 +496,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string OTDROperator1
         {
             get { return ((string)(this["OTDROperator1"])); }
@@ -491,7 +504,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string OTDROperator2
         {
             get { return ((string)(this["OTDROperator2"])); }
@@ -499,7 +512,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("All")]
         public string OTDRWavelength
         {
             get { return ((string)(this["OTDRWavelength"])); }
@@ -507,7 +520,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string OTDRparameters
         {
             get { return ((string)(this["OTDRparameters"])); }
@@ -523,7 +536,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string PMDMaxvalue
         {
             get { return ((string)(this["PMDMaxvalue"])); }
@@ -531,7 +544,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string PMDMinvalue
         {
             get { return ((string)(this["PMDMinvalue"])); }
@@ -539,7 +552,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string PMDOperator1
         {
             get { return ((string)(this["PMDOperator1"])); }
@@ -547,7 +560,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string PMDOperator2
         {
             get { return ((string)(this["PMDOperator2"])); }
@@ -555,7 +568,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string PMDparameters
         {
             get { return ((string)(this["PMDparameters"])); }
@@ -611,7 +624,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("All")]
         public string iOLMDirection
         {
             get { return ((string)(this["iOLMDirection"])); }
@@ -619,7 +632,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string iOLMMaxvalue
         {
             get { return ((string)(this["iOLMMaxvalue"])); }
@@ -627,7 +640,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string iOLMMinvalue
         {
             get { return ((string)(this["iOLMMinvalue"])); }
@@ -635,7 +648,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string iOLMOperator1
         {
             get { return ((string)(this["iOLMOperator1"])); }
@@ -643,7 +656,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string iOLMOperator2
         {
             get { return ((string)(this["iOLMOperator2"])); }
@@ -651,7 +664,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
         public string iOLMparameters
         {
             get { return ((string)(this["iOLMparameters"])); }

@@ -956,6 +956,9 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
             resources.ApplyResources(this.patternGridView, "patternGridView");
             this.patternGridView.BackgroundImage = null;
             this.patternGridView.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+            // Mono checks the columns' sort mode when SelectionMode is set, also inside BeginInit: the column is not
+            // sortable before the grid takes it.
+            this.Identifiers.SortMode = DataGridViewColumnSortMode.NotSortable;
             this.patternGridView.Columns.AddRange(new DataGridViewColumn[] { this.Identifiers });
             this.patternGridView.Font = null;
             this.patternGridView.IsSelectEntireColumn = false;
@@ -976,7 +979,6 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
             resources.ApplyResources(this.Identifiers, "Identifiers");
             this.Identifiers.Name = "Identifiers";
             this.Identifiers.ReadOnly = true;
-            this.Identifiers.SortMode = DataGridViewColumnSortMode.NotSortable;
             // 
             // ReportFileNameSelection
             // 

@@ -149,8 +149,8 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
         private void txtBoxFileName_TextChanged(object sender, EventArgs e)
         {
             // Filtering runs on every text change while the clipboard holds text, so pasted input
-            // is cleaned too.
-            if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text) && Clipboard.ContainsText())
+            // is cleaned too. Mono hands back no data object for an empty clipboard.
+            if (Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true && Clipboard.ContainsText())
             {
                 char[] invalidChars = "[/\\\\\":*?<>|]".ToCharArray();
                 txtBoxFileName.Text = Utilities.RemoveInvalidCharactersFromString(this.txtBoxFileName.Text, invalidChars);
