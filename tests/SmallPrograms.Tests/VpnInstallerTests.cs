@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Ralsanex.Selnerix.VpnInstaller;
 using Xunit;
@@ -64,6 +65,24 @@ namespace SmallPrograms.Tests
                 Private.Call(form, "ExecuteInstallationKit", file, kit.GetType().GetProperty("Arguments").GetValue(kit));
             });
             Assert.Equal(new[] { "/i " + file + " NOINSTALLACTIVEX=1" }, runs);
+        }
+
+        [Fact]
+        public void JuniperInstallPageReadsItsKitsInstruction()
+        {
+            using (MainForm form = new MainForm())
+            {
+                IList products = (IList)Private.Get(form, "products");
+                object product = products[products.Count - 1];
+                object kit = ((IList)product.GetType().GetProperty("InstallationKits").GetValue(product))[0];
+                Private.Call(form, "ContinueButton_Click", null, EventArgs.Empty);
+                Private.Set(form, "selectedProduct", product);
+                Private.Call(form, "ContinueButton_Click", null, EventArgs.Empty);
+
+                Panel page = (Panel)kit.GetType().GetProperty("Panel").GetValue(kit);
+                Assert.Contains(kit.GetType().GetProperty("InformationMessage").GetValue(kit),
+                    page.Controls.OfType<Label>().Select(label => label.Text));
+            }
         }
 
         [Fact]

@@ -120,6 +120,25 @@ namespace USBDataMover.Tests
         }
 
         [Fact]
+        public void Copy_WaitsForTheViewsWindow_WhichTheDialogMakesAfterCreatingTheView()
+        {
+            MakeFile("src/Docs/a.txt", 10);
+            string drive = AddDriveAndSource(1e9);
+            Services.RegisterService(m_copyMove, typeof(ICopyMoveService), USBDataMoverConstants.ServiceNames.CopyMoveServiceName);
+            bool closed = false;
+            m_copyMove.CancelCopy += delegate { closed = true; };
+
+            var view = new CopyView();
+            ((IPage)view).SetWorkContext(m_app.WorkContext);
+            view.OnCreateView(new ViewID(typeof(CopyView), 1), null);
+            Thread.Sleep(500);
+            IntPtr handle = view.Handle;
+            Pump(() => closed);
+
+            Assert.True(File.Exists(Path.Combine(Directory.GetDirectories(drive).Single(), "Docs", "a.txt")));
+        }
+
+        [Fact]
         public void Move_CopiesThenDeletesTheSourceFiles()
         {
             MakeFile("src/Docs/a.txt", 10);

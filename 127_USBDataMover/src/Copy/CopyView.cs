@@ -60,8 +60,21 @@ namespace USBDataMover.Copy
             USBDataMoverInitializer.GetInstance().EnableCopyMoveButton(false);
             m_lblCopying.Text = Properties.Resources.ValidateFreeSpace;
 
-            Thread copyThread = new Thread(new ThreadStart(Copy));
-            copyThread.Start();
+            // The worker's Invokes need the view's window, which the dialog may make only after this.
+            EventHandler start = null;
+            start = delegate
+            {
+                HandleCreated -= start;
+                new Thread(new ThreadStart(Copy)).Start();
+            };
+            if (IsHandleCreated)
+            {
+                start(this, EventArgs.Empty);
+            }
+            else
+            {
+                HandleCreated += start;
+            }
         }
 
         /// <summary>
