@@ -167,12 +167,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 				}
 				else
 				{
-					message = String.Format(Properties.Resources.MSG_INVALID_FILE, Path.GetFileName(openFilePath), "\n");
+					message = String.Format(Properties.Resources.MSG_INVALID_FILE, Path.GetFileName(argumentData.FileName), "\n");
 				}
 			}
 			catch (Exception)
 			{
-				message = String.Format(Properties.Resources.MSG_INVALID_FILE, Path.GetFileName(openFilePath), "\n");
+				message = String.Format(Properties.Resources.MSG_INVALID_FILE, Path.GetFileName(argumentData.FileName), "\n");
 			}
 			finally
 			{
@@ -190,6 +190,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 
 			if (measureModel != null && result.OlmData != null && result.ResultSaved)
 			{
+				openFilePath = result.FileName;
 				measureModel.SetOlmMeasureDataObject(result.OlmData, ETraceMode.EAcquisitionModeFromFile);
 
 				//Update UI State Upon Acquisition
@@ -748,8 +749,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 				bgWorker.RunWorkerCompleted -= openWorker_WorkCompleted;
 				bgWorker.DoWork += openWorker_DoWork;
 				bgWorker.RunWorkerCompleted += openWorker_WorkCompleted;
-				openFilePath = fileName;
-				bgWorker.RunWorkerAsync(new ArgumentData(openFilePath));
+				bgWorker.RunWorkerAsync(new ArgumentData(fileName));
 				activityBar = new ActivityBar(Properties.Resources.MSG_OPENING_FILE_PLEASE_WAIT,
 											  Properties.Resources.APPLICATION_NAME, mainForm);
 				activityBar.ShowActivityBar();
@@ -1730,7 +1730,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 					state = OperationState.Open;
 					if (!(String.IsNullOrEmpty(openFileDialog.FileName)))
 					{
-						saveFilePath = openFileDialog.FileName;
+						saveFilePath = openFilePath;
 					}
 				}
 			}

@@ -932,7 +932,7 @@ namespace Ralsanex.Otdr.MiniSeda
         {
             // Fiber menu buttons stay disabled while the instrument is taking a measure, even when
             // an item is selected.
-            if (AppModel.AppModel.Instrument.InstrumentState != Ralsanex.Kernos.Instrument.State.Measuring)
+            if (AppModel.AppModel.Instrument.InstrumentState != Ralsanex.Kernos.Instrument.State.Measuring && AppModel.AppModel.Instrument.InstrumentState != Ralsanex.Kernos.Instrument.State.Acquiring)
             {
                 this.EnableFiberMenuButtons(true);
             }
@@ -1193,7 +1193,7 @@ namespace Ralsanex.Otdr.MiniSeda
                 // does nothing here except repaint the display.
                 if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.AcquistionStart)
                 {
-                    if (AppModel.AppModel.Instrument.InstrumentState == Ralsanex.Kernos.Instrument.State.Measuring)
+                    if (AppModel.AppModel.Instrument.InstrumentState == Ralsanex.Kernos.Instrument.State.Measuring || AppModel.AppModel.Instrument.InstrumentState == Ralsanex.Kernos.Instrument.State.Acquiring)
                     {
                         this.Stop();
                     }
@@ -1332,6 +1332,7 @@ namespace Ralsanex.Otdr.MiniSeda
                 switch (state)
                 {
                     case Ralsanex.Kernos.Instrument.State.Measuring:
+                    case Ralsanex.Kernos.Instrument.State.Acquiring:
                         AcquisitionState acquisitionState = AppModel.AppModel.ApplicationState.AcquistionState;
                         if (acquisitionState == AcquisitionState.AcquistionStart)
                         {
@@ -1476,7 +1477,7 @@ namespace Ralsanex.Otdr.MiniSeda
             else
             {
                 // Any other close is refused while the instrument is taking a measure.
-                if (AppModel.AppModel.ApplicationState.InstrumentState == Ralsanex.Kernos.Instrument.State.Measuring)
+                if (AppModel.AppModel.ApplicationState.InstrumentState == Ralsanex.Kernos.Instrument.State.Measuring || AppModel.AppModel.ApplicationState.InstrumentState == Ralsanex.Kernos.Instrument.State.Acquiring)
                 {
                     e.Cancel = true;
                 }

@@ -334,14 +334,15 @@ namespace Ralsanex.Otdr.Seda.AppModel
             // Append fiber to fibers
             bool fileUnique = false;
 
-            // A fiber already listed under this path is not added a second time, but FiberAdded is
-            // still raised for it.
+            // A fiber already listed under this path is replaced by this one, not added a second
+            // time, and FiberAdded is still raised for it.
             fiber.FileName = fileName;
             for (int i = 0; i < this.fibers.Count; i++)
             {
                 if (this.fibers[i].FileName == fiber.FileName)
                 {
                     fileUnique = true;
+                    this.fibers[i] = fiber;
                 }
             }
 

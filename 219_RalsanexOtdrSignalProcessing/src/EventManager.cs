@@ -166,8 +166,8 @@ namespace Ralsanex.Otdr.SignalProcessing
             else
             {
                 // The backscatter is fitted over four of those widths on each side of the event, within the markers A and B
-                // of the events beside it, whose windows end at this one's: a window after an event stops a sample before the
-                // next one's marker A, which a long pulse's sample may find on that event's peak.
+                // of the events beside it, whose windows end at this one's: a window after an event stops before the next
+                // one's edge, at least a sample before its marker A, which a long pulse's sample may find on that event's peak.
                 foreach (PhysicalEvent other in this.trace.PhysicalEvents)
                 {
                     if (other.CursorAIndex < physicalEvent.CursorAIndex && (previous == null || other.CursorAIndex > previous.CursorAIndex))
@@ -179,11 +179,12 @@ namespace Ralsanex.Otdr.SignalProcessing
                         next = other;
                     }
                 }
-                // Cursor B stops a sample before the next event's cursor A: a fiber end's peak beyond the event is the end's.
-                physicalEvent.CursorBIndex = next == null ? physicalEvent.CursorBIndex : Math.Max(physicalEvent.CursorAIndex, Math.Min(physicalEvent.CursorBIndex, next.CursorAIndex - 1));
+                // Cursor B stops before the next event's edge: a fiber end's peak beyond the event is the end's.
+                int nextEdge = next == null ? last : this.LastBeforeEdge(next.CursorAIndex);
+                physicalEvent.CursorBIndex = next == null ? physicalEvent.CursorBIndex : Math.Max(physicalEvent.CursorAIndex, Math.Min(physicalEvent.CursorBIndex, nextEdge));
                 int window = Math.Max(3, 4 * pulseSamples);
                 physicalEvent.SubCursorAIndex = Math.Min(physicalEvent.CursorAIndex, Math.Max(previous == null ? 0 : previous.CursorBIndex, physicalEvent.CursorAIndex - window));
-                physicalEvent.SubCursorBIndex = Math.Max(physicalEvent.CursorBIndex, Math.Min(next == null ? last : next.CursorAIndex - 1, physicalEvent.CursorBIndex + window));
+                physicalEvent.SubCursorBIndex = Math.Max(physicalEvent.CursorBIndex, Math.Min(nextEdge, physicalEvent.CursorBIndex + window));
             }
             physicalEvent.Position = this.trace.ConvertSampleIndexToPosition(physicalEvent.CursorAIndex);
             physicalEvent.CursorA = physicalEvent.Position;
@@ -192,9 +193,9 @@ namespace Ralsanex.Otdr.SignalProcessing
             physicalEvent.SubCursorB = this.trace.ConvertSampleIndexToPosition(physicalEvent.SubCursorBIndex);
             physicalEvent.Length = physicalEvent.CursorB - physicalEvent.CursorA;
             this.measurements.MeasureEvent(physicalEvent);
-            if (previous != null && previous.SubCursorBIndex > Math.Max(previous.CursorBIndex, physicalEvent.CursorAIndex - 1))
+            if (previous != null && previous.SubCursorBIndex > Math.Max(previous.CursorBIndex, this.LastBeforeEdge(physicalEvent.CursorAIndex)))
             {
-                previous.SubCursorBIndex = Math.Max(previous.CursorBIndex, physicalEvent.CursorAIndex - 1);
+                previous.SubCursorBIndex = Math.Max(previous.CursorBIndex, this.LastBeforeEdge(physicalEvent.CursorAIndex));
                 previous.SubCursorB = this.trace.ConvertSampleIndexToPosition(previous.SubCursorBIndex);
                 this.measurements.MeasureEvent(previous);
             }
@@ -230,6 +231,13 @@ namespace Ralsanex.Otdr.SignalProcessing
         private int IndexOf(double position)
         {
             return Math.Max(0, Math.Min(this.measurements.LastIndex, this.trace.ConvertPositionToSampleIndex(position)));
+        }
+
+        // The last sample before the edge of an event at the index: the sample before it, or the one before that where that
+        // sample already rises over its own predecessor by more than ReflectiveThreshold (an end placed past its edge's start).
+        private int LastBeforeEdge(int cursorAIndex)
+        {
+            return cursorAIndex - (this.measurements.LevelAt(cursorAIndex - 1) - this.measurements.LevelAt(cursorAIndex - 2) > TraceMeasurements.ReflectiveThreshold ? 2 : 1);
         }
 
         /// <summary>

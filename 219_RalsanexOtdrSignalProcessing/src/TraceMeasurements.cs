@@ -212,6 +212,12 @@ namespace Ralsanex.Otdr.SignalProcessing
         {
             first = Math.Max(0, first);
             last = Math.Min(this.LastIndex, last);
+            // A sample that rises over the one before it by more than ReflectiveThreshold stands on the next event's edge
+            // (backscatter falls), however few the steps are.
+            while (last > first && this.samples[last] - this.samples[last - 1] > ReflectiveThreshold)
+            {
+                last--;
+            }
             if (last - first >= 3)
             {
                 double[] steps = new double[last - first];
@@ -406,7 +412,7 @@ namespace Ralsanex.Otdr.SignalProcessing
         {
             int first = fiberSection.CursorAIndex, last = fiberSection.CursorBIndex - 1;
             Lsa lsa = this.FitBackscatter(ref first, ref last);
-            if (lsa == null || fiberSection.CursorBIndex - fiberSection.CursorAIndex < 2 || fiberSection.Length <= 0)
+            if (lsa == null || last <= first || fiberSection.Length <= 0)
             {
                 fiberSection.Loss = double.NaN;
                 fiberSection.Attenuation = double.NaN;

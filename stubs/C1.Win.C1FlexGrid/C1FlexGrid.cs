@@ -30,6 +30,16 @@ namespace C1.Win.C1FlexGrid
             // Ctrl+A selects nothing by itself: the windows that select all rows on it do so through the grid
             // (the measurements and EC windows); the view's own select-all would highlight rows its owner does not hold selected.
             protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.KeyData == (Keys.Control | Keys.A) || base.ProcessDataGridViewKey(e);
+            // Windows raises a click on the release only while the pointer is over the view's own window; Mono raises it on
+            // every release of a press, also over a control shown on the grid since the press (165's column filter popup).
+            protected override void OnClick(EventArgs e) { if (PointerOnView()) base.OnClick(e); }
+            protected override void OnMouseClick(MouseEventArgs e) { if (PointerOnView()) base.OnMouseClick(e); }
+            private bool PointerOnView()
+            {
+                Control hit = TopLevelControl ?? this;
+                for (Control next; (next = hit.GetChildAtPoint(hit.PointToClient(MousePosition), GetChildAtPointSkip.Invisible)) != null;) hit = next;
+                return hit == this || Contains(hit);
+            }
         }
         /// <summary>A text cell that a cell's or row's own combo list edits with a drop-down list of its entries.</summary>
         private sealed class GridTextCell : DataGridViewTextBoxCell

@@ -10,6 +10,8 @@
 // route's HRDs, written as an .iolm by 207 and sent as 207's JSON; an HRD summary ("test HRD now") lists the file's link
 // elements. The results are queried back by route, category, fault status and port. Terminals the app creates are added
 // to the topology with their ports, and the ports it links to a route (JSON Patch) are crossed by that route from then on.
+// The test configurations are one ad hoc iOLM configuration a kind of route held, and a unit's registration gives the
+// wavelengths of the file's results.
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -119,6 +121,12 @@ namespace CalvaVelMonitoringService
                     Results(context, query["$filter"]);
                 else if (path.StartsWith("/api/opticalroutes/") && int.TryParse(path.Substring("/api/opticalroutes/".Length), out var id) && Routes.Any(r => r.Id == id))
                     Reply(context, 200, new JObject { ["opticalRoute"] = RouteJson(Routes.First(r => r.Id == id)) });
+                else if (path == "/api/testconfigs")
+                    Reply(context, 200, TestConfigurations());
+                else if (path.StartsWith("/api/rtus/") && int.TryParse(path.Substring("/api/rtus/".Length), out var rtu) && Routes.Any(r => r.RtuId == rtu))
+                    Reply(context, 200, new JObject { ["opticalDevice"] = new JObject { ["id"] = rtu, ["name"] = $"RTU {rtu}", ["type"] = "Rtu", ["registrationKey"] = $"RTU-{rtu}" } });
+                else if (System.Text.RegularExpressions.Regex.Match(path, @"^/api/rtus/registrations/RTU-(\d+)$") is { Success: true } registration && Routes.Any(r => r.RtuId.ToString() == registration.Groups[1].Value))
+                    Reply(context, 200, Registration(int.Parse(registration.Groups[1].Value)));
                 else
                     Reply(context, 404, null);
             }
@@ -147,6 +155,32 @@ namespace CalvaVelMonitoringService
                 ["isEffective"] = true
             }).Concat(LinkedPorts.GetValueOrDefault(route.Id) ?? new List<JObject>()))
         };
+
+        /// <summary>
+        /// The ad hoc test configurations: one a kind of route the topology holds, for the iOLM tests the unit runs on
+        /// them (the first the default); their payload adds no wavelength to those the app selects.
+        /// </summary>
+        private JArray TestConfigurations() => new(Routes.GroupBy(r => r.Type).Select((kind, i) => new JObject
+        {
+            ["id"] = i + 1,
+            ["name"] = $"Ad hoc iOLM, {(kind.Key == "PonOpticalRoute" ? "PON" : "point-to-point")} routes",
+            ["description"] = $"iOLM of {string.Join(", ", kind.Select(r => r.Name))}",
+            ["monitoringType"] = "iOLM",
+            ["testCategory"] = "Adhoc",
+            ["isSystemDefault"] = i == 0,
+            ["isDefault"] = i == 0,
+            ["version"] = 1,
+            ["payLoad"] = new JObject { ["WavelengthsUsed"] = new JArray() }.ToString(Formatting.None)
+        }));
+
+        /// <summary>The registration of a unit: its OTDR module measures at the wavelengths of the file's results.</summary>
+        private JObject Registration(int rtu)
+        {
+            AppContext.SetSwitch("System.Runtime.Serialization.EnableUnsafeBinaryFormatterSerialization", true);
+            var wavelengths = Ralsanex.Olm.OlmStorage.Load(IolmFile).OlmMeasures[0].LinkResults.Cast<Ralsanex.Olm.LinkResult>().Select(r => Math.Round(r.Wavelength * 1e9)).OrderBy(w => w);
+            var module = new JObject { ["__type"] = "OtdrModule", ["id"] = 1, ["wavelengths"] = new JArray(wavelengths.Select(w => new JObject { ["displayName"] = $"{w} nm", ["Nominal"] = w.ToString(System.Globalization.CultureInfo.InvariantCulture), ["value"] = w })) };
+            return new JObject { ["id"] = rtu, ["registrationKey"] = $"RTU-{rtu}", ["rtuIdOnTopology"] = rtu, ["hardwareInfo"] = new JObject { ["modules"] = new JArray(module) }.ToString(Formatting.None) };
+        }
 
         /// <summary>All terminals: one a route, then those created.</summary>
         private List<JObject> Terminals()
@@ -319,10 +353,11 @@ namespace CalvaVelMonitoringService
 
         /// <summary>
         /// An HRD test (ad hoc or anchor): the unit finds the route's HRDs, as the HRD summary does, at the file's link
-        /// elements past the first, one a port the route crosses, with the element's position and loss, reflecting at the
-        /// measurement's longest wavelength; volatile for an ad hoc test, persistent for an anchor. The measurement, its
-        /// type marked with the operation, is written as an .iolm by 207's OlmStorage, and its result carries that file
-        /// read back, as 207's JSON, with its verdict.
+        /// elements past the first, one a port the route crosses, with the element's position and the loss up to it (an
+        /// unknown loss counted as 0, as in the summary's budget), reflecting at the measurement's longest wavelength;
+        /// volatile for an ad hoc test, persistent for an anchor. The measurement, its type marked with the operation, is
+        /// written as an .iolm by 207's OlmStorage, and its result carries that file read back, as 207's JSON, with its
+        /// verdict.
         /// </summary>
         private void HrdTest(HttpListenerContext context, string routeId, JObject metadata)
         {
@@ -337,7 +372,7 @@ namespace CalvaVelMonitoringService
                 {
                     ID = ports[i - 1]["id"].ToString(),
                     Position = elements[i].Position,
-                    Loss = elements[i].HighestLoss,
+                    Loss = elements.Take(i + 1).Select(e => e.HighestLoss).Where(l => !double.IsNaN(l)).Sum(),
                     ReflectiveWavelength = measured.LinkResults.Cast<Ralsanex.Olm.LinkResult>().Select(r => r.Wavelength).DefaultIfEmpty(0).Max(),
                     Status = operation == Ralsanex.Olm.OlmMeasurement.OperationTypeAdHocRd ? Ralsanex.Olm.HrdStatus.Volatile : Ralsanex.Olm.HrdStatus.Persistent
                 };

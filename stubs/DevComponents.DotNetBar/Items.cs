@@ -100,6 +100,8 @@ namespace DevComponents.DotNetBar
             // shows the sub-items the item holds when it opens.
             entry.MouseHover += (s, e) => item.RaiseMouseHover();
             AddEntries(entry.DropDownItems, item.SubItems);
+            // A check box item's entry turns it over before its Click, as a click on its own check box does.
+            if (item is CheckBoxItem box) entry.Click += (s, e) => box.SetChecked(box.CheckBoxStyle == eCheckBoxStyle.RadioButton || !box.Checked, eEventSource.Mouse);
             if (item.SubItems.Count == 0) entry.Click += (s, e) => item.RaiseClick();
             else entry.DropDownOpening += (s, e) => { entry.DropDownItems.Clear(); AddEntries(entry.DropDownItems, item.SubItems); };
             return entry;

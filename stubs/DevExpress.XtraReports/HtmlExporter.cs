@@ -80,11 +80,16 @@ namespace DevExpress.XtraReports.UI
                 return;
             }
             html.AppendFormat("<div style=\"{0}{1}\">", Box(brick.Rect, true), Style(brick));
-            WriteContent(brick, anchors, html);
+            WriteContent(brick, anchors, html, !(brick is PanelBrick));
             html.Append("</div>\n");
+            // A panel's bricks (a control that prints itself) stand at their own places, its tables as tables.
+            foreach (BrickBase inner in brick is PanelBrick ? brick.Children : new BrickBase[0])
+            {
+                WriteBrick(inner, anchors, html);
+            }
         }
 
-        private static void WriteContent(BrickBase brick, Dictionary<BrickBase, string> anchors, StringBuilder html)
+        private static void WriteContent(BrickBase brick, Dictionary<BrickBase, string> anchors, StringBuilder html, bool inner = true)
         {
             string anchor;
             if (anchors.TryGetValue(brick, out anchor))
@@ -113,9 +118,9 @@ namespace DevExpress.XtraReports.UI
                     html.AppendFormat("<img alt=\"\" src=\"data:image/png;base64,{0}\">", Convert.ToBase64String(png.ToArray()));
                 }
             }
-            foreach (BrickBase inner in brick.Children)
+            foreach (BrickBase child in inner ? brick.Children : new BrickBase[0])
             {
-                WriteContent(inner, anchors, html);
+                WriteContent(child, anchors, html);
             }
         }
 

@@ -58,9 +58,17 @@ namespace DevExpress.XtraReports.UI
                     }
                 }
             }
-            else if (brick is TextBrick || brick is PanelBrick)
+            else if (brick is TextBrick)
             {
                 cells.Add(new Cell { Y = brick.Rect.Y, X = brick.Rect.X, Text = TextOf(brick) });
+            }
+            else
+            {
+                // A panel's bricks (a control that prints itself) are rows and cells at their own places.
+                foreach (BrickBase inner in brick.Children)
+                {
+                    Collect(inner, cells);
+                }
             }
         }
 

@@ -16,7 +16,7 @@
 // that of a receiving test application follows what the transmitting ones send, as through a looped port (Loopback).
 // In a test whose directions are coupled, a setting that a transmit object shares with its receive object goes to both.
 // A connector (electrical or optical) sends at the test's line rate, shifted by its injection's offset (set in a unit by
-// CreateSetFrequencyOffsetCommand(unit, offset)) while its offset is on; its statistics show that frequency, and the
+// CreateSetFrequencyOffsetCommand(unit, offset), one beyond its range refused) while its offset is on; its statistics show that frequency, and the
 // pointer injections' sequences are unavailable meanwhile.
 using System;
 using System.Collections.Generic;
@@ -273,6 +273,7 @@ namespace Instrument8100G3
                     ShowSentFrequency(commandName);
                     FollowLoopbackActive(commandName);
                     Couple(commandName, data);
+                    SyncChannels(commandName);
                 }
                 else
                     OnOhGroupResetCommand(commandName, data);
@@ -1385,6 +1386,8 @@ namespace Instrument8100G3
                 return LoopedEpms(objectID, (DbEpmsStatisticRx)received, sources);
             if (received is DbSdtStatisticRx)
                 return LoopedSdt((DbSdtStatisticRx)received);
+            if (received is DbFractionalT1E1Statistic)
+                return LoopedFractional(objectID, (DbFractionalT1E1Statistic)received, sources);
             bool looped = false;
             List<KeyValuePair<string, object>> candidates = sources.Where(s => Index(s.Key) == Index(objectID))
                 .OrderByDescending(s => Likeness(s.Key, objectID)).ToList();
@@ -1525,8 +1528,9 @@ namespace Instrument8100G3
         /// sent errors or alarms first): the errors sent by hand (EC, and BBE, each in one block of a 125 µs frame), the
         /// seconds with errors sent by hand, errors generated at a rate or an alarm (ES), the alarm seconds (SES), the
         /// seconds free of them (EFS) and the ratios to the available seconds (all: no unavailable time is counted).
-        /// An RDI or a REI sent (the far end reports its defect or its errors) counts on the far end (its errors and
-        /// seconds), and on it alone. False when no injection of its index is held.
+        /// The alarms of its own test application (TIM, PLM) count as those sent, and so do, in the section's, those of
+        /// the connectors (LOS). A remote indication sent (see FarEnd) counts on the far end (its errors and seconds),
+        /// and on it alone. False when no injection of its index is held.
         /// </summary>
         private bool LoopedEpms(string objectID, DbEpmsStatisticRx epms, Dictionary<string, object> sources)
         {
@@ -1551,9 +1555,11 @@ namespace Instrument8100G3
                 List<SentErrors> sent = all == null ? new List<SentErrors>() : all.Where(e => FarEnd(e.Key.ToString()) == far).Select(e => e.Value).ToList();
                 errors = sent.Aggregate(0UL, (sum, e) => sum + e.Count);
                 running = (uint)Math.Max(0, m_chronometer.RunningTimer.Value);
-                List<KeyValuePair<string, uint>> seconds = m_alarmSeconds.Where(s => s.Key.StartsWith(sourceID + NameSeparator, StringComparison.Ordinal)
+                string application = objectID.Substring(0, objectID.LastIndexOf(NameSeparator) + 1);
+                List<KeyValuePair<string, uint>> seconds = m_alarmSeconds.Where(s => (s.Key.StartsWith(sourceID + NameSeparator, StringComparison.Ordinal)
+                    || s.Key.StartsWith(application, StringComparison.Ordinal) || application.Contains("RsRx") && OnTheLine(s.Key))
                     && FarEnd(s.Key.Substring(s.Key.LastIndexOf(NameSeparator) + 1)) == far).ToList();
-                severe = Math.Min(running, (uint)seconds.Where(s => !s.Key.StartsWith(sourceID + NameSeparator + "Errors" + NameSeparator, StringComparison.Ordinal)).Sum(s => s.Value));
+                severe = Math.Min(running, (uint)seconds.Where(s => !s.Key.Contains(NameSeparator + "Errors" + NameSeparator)).Sum(s => s.Value));
                 errored = Math.Min(running, (uint)(seconds.Sum(s => s.Value) + sent.SelectMany(e => e.Seconds).Distinct().Count()));
             }
             epms.Ec.Value = epms.Bbe.Value = errors;
@@ -1568,10 +1574,19 @@ namespace Instrument8100G3
             return true;
         }
 
-        /// <summary>An RDI (remote defect indication) or a REI (remote error indication) reports what the far end receives.</summary>
+        /// <summary>
+        /// A remote indication reports what the far end receives: its defect (RDI, the E1/DSn RAI) or its errors (REI,
+        /// the E1 E-bit, the DS3 FEBE).
+        /// </summary>
         private static bool FarEnd(string type)
         {
-            return type.Contains("Rdi") || type.Contains("Rei");
+            return type.Contains("Rdi") || type.Contains("Rei") || type.Contains("Rai") || type.Contains("EBit") || type.Contains("Febe");
+        }
+
+        /// <summary>An alarm a connector (optical or electrical) generates, a defect of the line itself (its LOS).</summary>
+        private static bool OnTheLine(string key)
+        {
+            return (key.Contains("TA_OpticalTx") || key.Contains("TA_ElectricalTx")) && !key.Contains(NameSeparator + "Errors" + NameSeparator);
         }
 
         /// <summary>The received data follows the data the source sends under its name; false if the source sends none such.</summary>
@@ -2062,6 +2077,9 @@ namespace Instrument8100G3
             if (!((ISerializedCommand)create.Invoke(formatter, new object[] { unit, offset })).Data.SequenceEqual(data))
                 return false;
             SetOffset(Offset(injection).Value, unit, offset);
+            // Refused (ERR_OUT_OF_RANGE): an offset beyond the range the port offers.
+            if (Math.Abs(Offset(injection).Value.Units[FrequencyOffsetUnit.Ppm].Value) > OffsetRange + 1e-9)
+                throw new COMException("FrequencyOffset: value out of range", unchecked((int)0xC0040404));
             lock (m_lock)
                 m_held[objectID] = new KeyValuePair<byte[], bool>(Write(new Typed { Object = (IDbObject)injection, Formatter = formatter }, m_held[objectID].Value), m_held[objectID].Value);
             return true;

@@ -19,7 +19,7 @@
 // the port, without jitter; with all services at once the port shares its line rate among them, and loses what is
 // beyond it. A step passes when its service received what it sent and is within each threshold its stream has turned on
 // (frame loss, latency, jitter); a service when its steps pass. A stream's receive statistics and threshold verdicts
-// (the services test's key performance indicators) and its frames lost (count and ratio) are its service's in the services
+// (the services test's key performance indicators) and its frames lost (count, ratio, seconds) are its service's in the services
 // test. Results the run has not reached read as pending, and a stop before the end aborts it.
 using System;
 using System.Collections.Generic;
@@ -193,9 +193,12 @@ namespace Instrument8500G2axs
                 }
                 else if (typeof(ITrafficStreamSequenceStatisticRx).IsAssignableFrom(type) && member == "GetError" && ETrafficStreamSequenceErrorType.TrafficStreamSequenceErrorTypeFrameLoss.Equals(arguments[0]))
                 {
-                    Result lost = new Setup(Sender(Number(values, PortNumber))).ServicesTestResult(Number(values, ServiceNumber));
+                    Setup setup = new Setup(Sender(Number(values, PortNumber)));
+                    Result lost = setup.ServicesTestResult(Number(values, ServiceNumber));
+                    // It loses frames each second of the services test (up to its duration) it has run.
+                    int seconds = lost.Measured && lost.FramesLost > 0 ? (int)Math.Ceiling(Math.Min(setup.Seconds, setup.End > setup.NetworkEnd ? setup.End : setup.Seconds) - setup.NetworkEnd) : 0;
                     result = Generator.CreateInterfaceProxyWithoutTarget(typeof(ComError), new TestRun.Answers(new Dictionary<string, object>
-                        { { "get_Count", TestRun.Currency(lost.Measured ? (long)lost.FramesLost : 0) }, { "get_Rate", lost.Measured ? lost.FrameLoss / 100 : 0.0 } }));
+                        { { "get_Count", TestRun.Currency(lost.Measured ? (long)lost.FramesLost : 0) }, { "get_Rate", lost.Measured ? lost.FrameLoss / 100 : 0.0 }, { "get_ErroredSeconds", seconds } }));
                 }
                 else if (typeof(IStreamControllerOverviewStatisticRx).IsAssignableFrom(type) && member == "GetObjectState")
                     result = EObjectState.ObjectStateReadOnly;

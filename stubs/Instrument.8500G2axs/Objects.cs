@@ -472,10 +472,10 @@ namespace Instrument8500G2axs
                 lock (m_values)
                 {
                     object value;
-                    // An IP address (DestinationIp, IpAddress) never set is the unspecified address, a length threshold's
+                    // An IP address (TestRun.IpAddress) never set is the unspecified address, a length threshold's
                     // unit (the cable test's LengthThreshold) the meter, a stream's data link layer Ethernet II.
                     if (!m_values.TryGetValue(key, out value))
-                        m_values[key] = value = method.ReturnType == typeof(string) && (key.EndsWith("Ip", StringComparison.Ordinal) || key.EndsWith("IpAddress", StringComparison.Ordinal)) ? "0.0.0.0"
+                        m_values[key] = value = method.ReturnType == typeof(string) && TestRun.IpAddress(m_type, key) ? "0.0.0.0"
                             : method.ReturnType == typeof(ETrafficStreamDataLinkLayer) ? ETrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII
                             : key.StartsWith("GetThresholdUnit[Length", StringComparison.Ordinal) ? EThresholdUnit.ThresholdUnitMeter : EmptyValue(method.ReturnType);
                     invocation.ReturnValue = value;

@@ -6,9 +6,11 @@
 // second, a percentage of the port's speed or an interframe gap) frames of its frame size (DataLinkLayerSize; the
 // smallest Ethernet frame, 64 bytes, while none is set); a rate above the port's speed, a shorter frame and an IP
 // address that is not one are refused as out of range (an RFC 2544 subtest's maximum rate is checked the same way, but
-// only bounds its search: it is not a stream); the port's MAC transmit and receive counters count those frames
+// only bounds its search: it is not a stream); the port carries them up to its line rate (streams that ask more together
+// share it in proportion to their rates); the port's MAC transmit and receive counters count those frames
 // and their bytes over the time run (and, by their size, the frame-size counters), and its utilization is the streams' share of the port's speed while the test runs;
-// the streams' summary counts the same frames and gives their rates added up, its current throughput the main stream's (stream 1's). Every test application
+// the streams' summary counts the same frames and gives their rates added up, its current throughput the main stream's (stream 1's), both in
+// the unit the client reads them in (TestRun.Unit). Every test application
 // shows the same streams; those that send streams send them, each port its own (Traffic Generation each stream the client enabled,
 // GenerationStatus on; BERT stream 1; EtherSAM its services'), the others none. A stream's transmit statistic gives
 // its rate (AverageRate) and range as the stream's.
@@ -114,7 +116,7 @@ namespace Instrument8500G2axs
                 object value = arguments[arguments.Length - 1];
                 // Refused: a frame shorter than the smallest Ethernet frame, an IP address that is not one.
                 if ((member == "set_DataLinkLayerSize" && typeof(ITrafficStreamInjection).IsAssignableFrom(type) && value is int && (int)value < SmallestFrame)
-                    || (member.StartsWith("set_", StringComparison.Ordinal) && IpAddress(member.Substring(4)) && !(value is string && ((string)value).Split('.').Length == 4 && IPAddress.TryParse((string)value, out _))))
+                    || (member.StartsWith("set_", StringComparison.Ordinal) && IpAddress(type, member.Substring(4)) && !(value is string && ((string)value).Split('.').Length == 4 && IPAddress.TryParse((string)value, out _))))
                     throw OutOfRange(member);
                 lock (Lock)
                 {
@@ -151,10 +153,12 @@ namespace Instrument8500G2axs
                 }
             }
 
-            /// <summary>Whether a member holds an IPv4 address (DestinationIp, IpAddress).</summary>
-            internal static bool IpAddress(string member)
+            /// <summary>Whether a member holds an IPv4 address (DestinationIp, IpAddress, a gateway's, a subnet mask, an IPv4
+            /// header's source and destination).</summary>
+            internal static bool IpAddress(Type type, string member)
             {
-                return member.EndsWith("Ip", StringComparison.Ordinal) || member.EndsWith("IpAddress", StringComparison.Ordinal);
+                return member.EndsWith("Ip", StringComparison.Ordinal) || member.EndsWith("IpAddress", StringComparison.Ordinal) || member == "GatewayAddress" || member == "SubnetMask"
+                    || typeof(IIpv4Overhead).IsAssignableFrom(type) && (member == "SourceAddress" || member == "DestinationAddress");
             }
 
             /// <summary>The instrument's refusal of a value out of a member's range (ERR_OUT_OF_RANGE).</summary>
@@ -235,7 +239,7 @@ namespace Instrument8500G2axs
             {
                 if (PingTool.Measure(type, member, values, out result))
                     return true;
-                if ((member == "GetMemberMinValue" || member == "GetMemberMaxValue") && arguments[0] is string && IpAddress((string)arguments[0]))
+                if ((member == "GetMemberMinValue" || member == "GetMemberMaxValue") && arguments[0] is string && IpAddress(type, (string)arguments[0]))
                 {
                     result = member == "GetMemberMinValue" ? "0.0.0.0" : "255.255.255.255";
                     return true;
@@ -276,7 +280,7 @@ namespace Instrument8500G2axs
                             result = Sending(values) * 100;
                             return true;
                         case "ITrafficStreamSummaryStatistic.get_CurrentThroughputValue":
-                            result = Sending(values, 1) * 100;
+                            result = Sending(values, 1) * Unit(values);
                             return true;
                         case "ITrafficStreamSummaryStatistic.get_UtilizationInBps":
                         case "IMacStatisticRx.get_UtilizationInBps":
@@ -284,15 +288,15 @@ namespace Instrument8500G2axs
                             result = Sending(values) * LineRate();
                             return true;
                         case "ITrafficStreamSummaryStatistic.get_TotalEnabledBandwidthValue":
-                            result = EnabledBandwidth(values);
+                            result = Streams(values).Sum(stream => Sent(stream)) * Unit(values);
                             return true;
                         case "IStreamControllerStatisticTx.get_TotalEnabledBandwidth":
                             // The rates of the streams that send, added up (in frames per second of the first one's frames).
-                            result = Rate(Streams(values).FirstOrDefault() ?? values, LineRate() * Streams(values).Sum(stream => Rate(stream)));
+                            result = Rate(Streams(values).FirstOrDefault() ?? values, LineRate() * Streams(values).Sum(stream => Sent(stream)));
                             return true;
                         case "ITrafficStreamSummaryStatistic.get_FrameCountTx":
                         case "ITrafficStreamSummaryStatistic.get_FrameCountRx":
-                            result = (ulong)Streams(values).Sum(stream => Math.Floor(LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0) * Elapsed().TotalSeconds));
+                            result = (ulong)Streams(values).Sum(stream => Math.Floor(LineRate() * Sent(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0) * Elapsed().TotalSeconds));
                             return true;
                         case "IPatternInjection.SendManualError":
                             if (s_started != null && s_stopped == null)
@@ -385,24 +389,33 @@ namespace Instrument8500G2axs
             private static double Sending(Dictionary<string, object> values, int? number = null)
             {
                 return s_started != null && (s_stopped == null || s_counted != s_stopped)
-                    ? Streams(values).Where(stream => number == null || Equals(stream[ServiceNumber], number)).Sum(stream => Rate(stream)) : 0;
+                    ? Streams(values).Where(stream => number == null || Equals(stream[ServiceNumber], number)).Sum(stream => Sent(stream)) : 0;
             }
 
-            /// <summary>The port's streams' rates added up, in the unit the client last set one in (bits or frames per second, else a
-            /// percentage of the port's speed).</summary>
-            private static double EnabledBandwidth(Dictionary<string, object> values)
+            /// <summary>The share of the port's speed a stream it sends is carried at: its rate, but where the port's streams ask
+            /// more than its line rate together, its part of the line rate shared in proportion to their rates.</summary>
+            private static double Sent(Dictionary<string, object> stream)
             {
-                object unit = null;
-                List<Dictionary<string, object>> streams = Streams(values);
-                foreach (Dictionary<string, object> stream in streams)
-                    lock (stream)
-                        stream.TryGetValue("MaximumRate.Unit", out unit);
-                double share = streams.Sum(stream => Rate(stream));
-                if (unit is EBandwidthRate && (EBandwidthRate)unit == EBandwidthRate.BandwidthRateBps)
-                    return share * LineRate();
-                if (unit is EBandwidthRate && (EBandwidthRate)unit == EBandwidthRate.BandwidthRateFps)
-                    return streams.Sum(stream => LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0));
-                return share * 100;
+                return Rate(stream) / Math.Max(Streams(stream).Sum(other => Rate(other)), 1);
+            }
+
+            /// <summary>The port's rates in the unit the client reads them in: bits per second where its throughput thresholds are
+            /// set in them (the client keeps them to the rate unit shown, Mbps or Gbps), else a percentage of the port's speed.</summary>
+            private static double Unit(Dictionary<string, object> values)
+            {
+                Objects device = Device;
+                List<Dictionary<string, object>> objects = new List<Dictionary<string, object>>();
+                object port, unit, thresholdPort;
+                lock (values)
+                    values.TryGetValue(PortNumber, out port);
+                if (device != null)
+                    lock (device.m_lock)
+                        objects = device.m_objects.Values.Select(state => state.Values).ToList();
+                foreach (Dictionary<string, object> threshold in objects)
+                    lock (threshold)
+                        if (threshold.TryGetValue("GetThresholdUnit[ThroughputThresholdInjectionMin]", out unit) && threshold.TryGetValue(PortNumber, out thresholdPort) && Equals(thresholdPort, port ?? 1))
+                            return EThresholdUnit.ThresholdUnitBps.Equals(unit) ? LineRate() : 100;
+                return 100;
             }
 
             internal static TimeSpan Elapsed()
@@ -481,7 +494,7 @@ namespace Instrument8500G2axs
                     int bucket = counter - EMacCounter.MacCounterFramesLess64Octets;
                     if (bucket >= 0 && bucket < SizeBounds.Length - 1 && (FrameSize(stream) < SizeBounds[bucket] || FrameSize(stream) >= SizeBounds[bucket + 1]))
                         continue;
-                    double fps = LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0);
+                    double fps = LineRate() * Sent(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0);
                     frames += Math.Floor(fps * seconds);
                     octets += Math.Floor(fps * seconds) * FrameSize(stream);
                     if (s_stopped == null && s_started != null)
@@ -506,7 +519,7 @@ namespace Instrument8500G2axs
             {
                 double seconds = Elapsed().TotalSeconds, bits = 0;
                 foreach (Dictionary<string, object> stream in Streams(values))
-                    bits += Math.Floor(LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0) * seconds) * FrameSize(stream) * 8;
+                    bits += Math.Floor(LineRate() * Sent(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0) * seconds) * FrameSize(stream) * 8;
                 Dictionary<string, object> error = new Dictionary<string, object>
                 {
                     { "get_Count", Currency(s_bitErrors) }, { "get_Rate", bits > 0 ? s_bitErrors / bits : 0.0 },

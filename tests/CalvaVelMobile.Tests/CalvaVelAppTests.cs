@@ -157,9 +157,34 @@ namespace CalvaVelMobile.Tests
             var result = Assert.IsType<Ralsanex.CalvaVel.App.Models.HrdTestResult>(details.TestResult);
             Assert.Equal("AdHocRD", result.TestCategory);
             Assert.Equal(new[] { ("101001", 298.9), ("101002", 798.7) }, result.HrdMeasurements.Select(e => (e.PortId, Math.Round(e.Distance, 1))));
+            // The fibre's end, whose own loss the file leaves unknown, reads the loss measured up to it.
+            Assert.DoesNotContain(result.HrdMeasurements, e => double.IsNaN(e.Loss));
             Assert.True(details.DisplayHrd);
             Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.StandardiOLM);
             await Shell.Current.GoToAsync("..");
+        });
+
+        [Fact]
+        public void TheTestDrawerListsTheServicesTestConfigurationsAndTheUnitsWavelengths() => OnPhone(async () =>
+        {
+            var details = await RouteDetails("main st 01");
+            Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.HRD);
+            Run(details.DisplayTestConfigSelectionCommand);
+            await Until(() => Phone.CurrentPage.BindingContext is TestConfigurationViewModel { ShowTestConfig: true });
+            var configurations = (TestConfigurationViewModel)Phone.CurrentPage.BindingContext;
+            Assert.Equal(2, configurations.TestConfigList.Count);
+            Assert.True(configurations.SelectedItem is { IsDefault: true, IsSelected: true });
+            Run(configurations.UpdateTestConfigurationCommand);
+            await Until(() => Phone.CurrentPage is OpticalRouteDetailsPage);
+            Assert.Equal(configurations.SelectedItem.Name, details.SelectedTestConfig);
+
+            Run(details.DisplayWavelengthConfigSelectionCommand);
+            await Until(() => Phone.CurrentPage.BindingContext is WavelenghtConfigurationViewModel { ShowWavelengthConfig: true });
+            var wavelengths = (WavelenghtConfigurationViewModel)Phone.CurrentPage.BindingContext;
+            Assert.Equal(new[] { "1310 nm", "1550 nm" }, wavelengths.WavelengthsCollection.Select(w => w.DisplayName));
+            Run(wavelengths.UpdateWavelengthConfigCommand);
+            await Until(() => Phone.CurrentPage is OpticalRouteDetailsPage);
+            Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.StandardiOLM);
         });
 
         [Fact]

@@ -104,6 +104,57 @@ namespace FastReporter.Tests
             Assert.Contains("FrTrialMessageDialog", shown);
         }
 
+        // The trial message's Log in: the message closes, the main form's TestFlow sign-in item is clicked and opens its
+        // window, and the message's modal loop ends (the caller's refusal goes on). It runs on a UI thread of its own,
+        // which a loop that never ends leaves behind.
+        [Fact]
+        public void TrialMessageLogInClosesTheMessageAndOpensTheSignIn()
+        {
+            bool signInOpened = false;
+            var ui = new System.Threading.Thread(() =>
+            {
+                using (var mainForm = new Form { Name = "MainForm" })
+                {
+                    var ribbon = new DevComponents.DotNetBar.RibbonControl { Name = "ribbonFastReporter" };
+                    ribbon.QuickToolbarItems.Add(new DevComponents.DotNetBar.ButtonItem("userName", Ralsanex.FastReporter.Common.Properties.Resources.LoginText) { Tag = "https://localhost/" });
+                    var cloud = new DevComponents.DotNetBar.RibbonPanel { Name = "ribbonPanelCloudMenu" };
+                    var bar = new DevComponents.DotNetBar.RibbonBar { Name = "ribbonBarTestFlowExchange" };
+                    var signIn = new DevComponents.DotNetBar.ButtonItem("RibbonButtonTFSLogin");
+                    // The item opens the sign-in window (010's TestFlow login), closed here as the user would.
+                    signIn.Click += (s, e) =>
+                    {
+                        using (var signInWindow = new Form())
+                        using (var cancel = new Timer { Interval = 200 })
+                        {
+                            cancel.Tick += (o, a) => { cancel.Stop(); signInOpened = true; signInWindow.Close(); };
+                            cancel.Start();
+                            signInWindow.ShowDialog();
+                        }
+                    };
+                    bar.Items.Add(signIn);
+                    cloud.Controls.Add(bar);
+                    ribbon.Controls.Add(cloud);
+                    mainForm.Controls.Add(ribbon);
+                    mainForm.Show();
+                    using (var logIn = new Timer { Interval = 200 })
+                    {
+                        logIn.Tick += (s, e) =>
+                        {
+                            logIn.Stop();
+                            ((Button)Application.OpenForms.Cast<Form>().Single(f => f.Modal).Controls.Find("btnLoginTestFlow", true).Single()).PerformClick();
+                        };
+                        logIn.Start();
+                        new Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog(false).ShowMessage();
+                    }
+                }
+            }) { IsBackground = true };
+            ui.SetApartmentState(System.Threading.ApartmentState.STA);
+            ui.Start();
+
+            Assert.True(ui.Join(20000), "the trial message's loop did not end");
+            Assert.True(signInOpened);
+        }
+
         [Fact]
         public void JobValidatorIdentifierGridNumbersTheDefaultFiberIdAndFindsNoSequenceError()
         {

@@ -128,6 +128,40 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// The column filter popup opens over the list on a press on a column header, and a click anywhere else in the
+        /// browser closes it (165's item_Click, joined to every control, the list's own window too). Mono raises the
+        /// list's click on the release of that press though the pointer is then over the popup; like Windows, the
+        /// list takes only a click released over itself, so the popup stays open, and a click on the list closes it.
+        /// </summary>
+        [Fact]
+        public void TheColumnFilterStaysOpenWhenThePressThatOpenedItIsReleasedOverIt()
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            using (var form = new System.Windows.Forms.Form { ClientSize = new System.Drawing.Size(800, 600) })
+            using (var browser = new Ralsanex.FastReporter.ElvoNix.ElvoNixBrowser { Dock = System.Windows.Forms.DockStyle.Fill })
+            {
+                form.Controls.Add(browser);
+                form.Show();
+                var grid = (System.Windows.Forms.Control)typeof(Ralsanex.FastReporter.ElvoNix.ElvoNixBrowser).GetField("grdElvoNixTable", flags).GetValue(browser);
+                var popup = (System.Windows.Forms.Control)typeof(Ralsanex.FastReporter.ElvoNix.ElvoNixBrowser).GetField("filterOnColumnCtr", flags).GetValue(browser);
+                var list = grid.Controls[0];
+                Action releaseOnList = () => typeof(System.Windows.Forms.Control).GetMethod("OnClick", flags).Invoke(list, new object[] { EventArgs.Empty });
+                popup.Location = new System.Drawing.Point(grid.Left + 10, grid.Top + 10);
+                popup.Visible = true;
+                popup.BringToFront();
+                System.Windows.Forms.Application.DoEvents();
+
+                System.Windows.Forms.Cursor.Position = popup.PointToScreen(new System.Drawing.Point(5, 5));
+                releaseOnList();
+                Assert.True(popup.Visible);
+
+                System.Windows.Forms.Cursor.Position = grid.PointToScreen(new System.Drawing.Point(grid.Width - 10, grid.Height - 10));
+                releaseOnList();
+                Assert.False(popup.Visible);
+            }
+        }
+
+        /// <summary>
         /// The EC browser's texts (165's Resources.resx, written for the build: the list's context menu, the auto
         /// refresh bar, the buttons' tips, the messages) read what they do, not their key's name; only the keys whose
         /// words are their label (column and filter names) keep them.

@@ -258,6 +258,100 @@ namespace FastReporter.Tests
             Assert.Equal("*.FCprj", Ralsanex.FastReporter.HostApplication.Properties.Resources.FCProjectTemplateExtension.Split('|')[1]);
         }
 
+        // A dock window as the main form makes it (here a main form with no dock bar), registered where the windows find
+        // each other.
+        private static T DockWindow<T>(System.Func<T> make)
+        {
+            var services = Ralsanex.FastReporter.HostApplication.FastReporterServices.FastReporterHaServices.CreateInstance();
+            var mainForm = (Ralsanex.FastReporter.HostApplication.MainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Ralsanex.FastReporter.HostApplication.MainForm));
+            System.GC.SuppressFinalize(mainForm);
+            services.AddService(mainForm);
+            try
+            {
+                T window = make();
+                services.AddService(window);
+                return window;
+            }
+            finally
+            {
+                services.RemoveService<Ralsanex.FastReporter.HostApplication.MainForm>();
+            }
+        }
+
+        // FIP > Import Images hands the files it wrote with no file replaced (158's ImportImage): they open beside the
+        // others and are selected, in the measurements window too.
+        [Fact]
+        public void FilesHandedInWithNoneReplacedOpenBesideTheOthersAndAreSelected()
+        {
+            ITestFile File(string name)
+            {
+                var file = new Mock<ITestFile>();
+                file.Setup(f => f.FileName).Returns(name);
+                file.Setup(f => f.FileType).Returns("FIP");
+                file.Setup(f => f.Measurements).Returns(new List<IMeasurement>());
+                return file.Object;
+            }
+
+            var open = new[] { File("/fip/face0.cmax2"), File("/fip/face1.cmax2") };
+            var imported = new List<ITestFile> { File("/fip/face3.cmax2"), File("/fip/face2.cmax2") };
+            foreach (var file in open) global::FastReporter.BL.Repository.DataPool.AddFileToRepository(file.FileName, file);
+            var window = DockWindow(() => new FilesWindow());
+            try
+            {
+                window.UpdateFileWindowData(new List<string>(), imported, false, false);
+
+                Assert.Equal(open.Concat(imported).OrderBy(file => file.FileName), window.OpenedFileList.OrderBy(file => file.FileName));
+                Assert.Equal(imported, window.SelectedFiles);
+            }
+            finally
+            {
+                Ralsanex.FastReporter.HostApplication.FastReporterServices.FastReporterHaServices.CreateInstance().RemoveService<FilesWindow>();
+                foreach (var file in open.Concat(imported)) global::FastReporter.BL.Repository.DataPool.DeleteFileFromRepository(file);
+                global::FastReporter.BL.Repository.DataPool.FilesWindowOrder.Clear();
+                window.Dispose();
+            }
+        }
+
+        // Files opened after the identifiers window was built (010's ViewController has it show the first one's
+        // identifier), then one closed (FileManager has it build its tree again): it lists the measurements open.
+        [Fact]
+        public void TheIdentifiersWindowListsTheMeasurementsOpen()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-identifiers-" + System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            var plug = new Ralsanex.FastReporter.OLMPlug.Classes.PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            var files = new[] { "linkA.iolm", "linkB.iolm" }.Select(name =>
+            {
+                string path = System.IO.Path.Combine(folder, name);
+                System.IO.File.Copy(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm"), path);
+                ITestFile file = null;
+                plug.FileServices.LoadFile(path, Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.None, ref file);
+                return file;
+            }).ToList();
+            var window = DockWindow(() => new IdentifierWindow());
+            try
+            {
+                foreach (var file in files)
+                {
+                    global::FastReporter.BL.Repository.DataPool.AddFileToRepository(file.FileName, file);
+                    window.LoadIdendifiersMeasurementView(IdentifierWindow.GetIdentifier(file.Measurements[0]));
+                }
+                Assert.Equal(2, window.OpenedMeasurementsCount);
+
+                global::FastReporter.BL.Repository.DataPool.DeleteFileFromRepository(files[0]);
+                window.RefreshTreeView();
+                Assert.Equal(1, window.OpenedMeasurementsCount);
+            }
+            finally
+            {
+                Ralsanex.FastReporter.HostApplication.FastReporterServices.FastReporterHaServices.CreateInstance().RemoveService<IdentifierWindow>();
+                foreach (var file in files) global::FastReporter.BL.Repository.DataPool.DeleteFileFromRepository(file);
+                window.Dispose();
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
         // The Options form and the project's unit setting share one index (kilometer, mile, kilofoot, meter, foot, by the
         // unit values the project code names): each unit chosen in the form reads back at its index in both.
         [Fact]
@@ -273,6 +367,27 @@ namespace FastReporter.Tests
             Assert.Equal(new object[] { Ralsanex.Kernos.Unit.km, Ralsanex.Kernos.Unit.mi, Ralsanex.Kernos.Unit.kft, Ralsanex.Kernos.Unit.m, Ralsanex.Kernos.Unit.ft }, units);
             Assert.Equal(Enumerable.Range(0, 5), units.Select(unit => (int)optionsIndex.Invoke(null, new[] { unit })));
             Assert.Equal(Enumerable.Range(0, 5), units.Select(unit => (int)projectIndex.Invoke(project, new[] { unit })));
+        }
+
+        // The program's product name (its titles, Application.ProductName) is the one its language packs carry: the
+        // Options' language list looks for "<product name>.resources.dll" beside the program and lists their cultures.
+        [Fact]
+        public void TheLanguageListFindsTheLanguagePacksByTheProductsName()
+        {
+            string product = typeof(Ralsanex.FastReporter.HostApplication.MainForm).Assembly.GetCustomAttribute<AssemblyProductAttribute>()?.Product;
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-languages-" + System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "de"));
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "de", typeof(Ralsanex.FastReporter.HostApplication.MainForm).Assembly.GetName().Name + ".resources.dll"), new byte[0]);
+            try
+            {
+                var cultures = Ralsanex.FastReporter.Common.UI.Controls.UICulture.GetSupportedCultureInfo(folder, product);
+
+                Assert.Equal(new[] { "en-US", "de" }, cultures.Select(culture => culture.Name));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(folder, true);
+            }
         }
     }
 }

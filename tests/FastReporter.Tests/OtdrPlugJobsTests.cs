@@ -118,6 +118,24 @@ namespace FastReporter.Tests
             }
         }
 
+        /// <summary>
+        /// OTDR > Measurement: a method's check box in the button's menu turns over when its entry is clicked, before
+        /// its Click, from which 152's handlers read the method's new state (as a click on the box itself does).
+        /// </summary>
+        [Fact]
+        public void AMeasurementMethodIsTickedAndUntickedFromTheMenu()
+        {
+            var method = new DevComponents.DotNetBar.CheckBoxItem { Name = "chbABORL", Text = "A-B ORL" };
+            var states = new List<bool>();
+            method.Click += (s, e) => states.Add(method.Checked);
+            var entry = (ToolStripItem)typeof(DevComponents.DotNetBar.ButtonItem).GetMethod("MenuEntry", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { method });
+
+            entry.PerformClick();
+            entry.PerformClick();
+
+            Assert.Equal(new[] { true, false }, states);
+        }
+
         /// <summary>An event edit on a trace whose permissions forbid it is refused with the trace's file name.</summary>
         [Fact]
         public void TheRefusalOfAnEventEditNamesTheFile()

@@ -60,6 +60,53 @@ namespace Olm.Tests
             applicationBuilder.Verify(builder => builder.EnableDisableSaveMenu(true));
         }
 
+        /// <summary>
+        /// File > Open of a good file, then of one that is no .iolm (refused, its message box closed): File > Save writes
+        /// the file still on screen and leaves the refused one as it was.
+        /// </summary>
+        [Fact]
+        public void SaveAfterARefusedOpenWritesTheFileOnScreen()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "OlmFilesTestsRefusedOpen");
+            Directory.CreateDirectory(folder);
+            string good = Path.Combine(folder, "goodA.iolm"), refused = Path.Combine(folder, "victimB.iolm");
+            File.Copy(LinkFile, good, true);
+            File.SetLastWriteTimeUtc(good, new DateTime(2000, 1, 1));
+            File.WriteAllText(refused, "this is not an iolm file at all\n");
+            IWorkContext workContext = Open(LinkFile, new Mock<IApplicationBuilder>());
+            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+            using (System.Windows.Forms.Form mainForm = new System.Windows.Forms.Form())
+            using (System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
+                workContext.Services.RegisterService(Mock.Of<Ralsanex.Kernos.UI.Framework.IMainFormService>(service => service.GetMainForm() == mainForm), typeof(Ralsanex.Kernos.UI.Framework.IMainFormService), "MainForm");
+                workContext.Services.RegisterService(Mock.Of<IUIManager>(), typeof(IUIManager), "UIManager");
+                workContext.Services.RegisterService(Mock.Of<ISoundNotification>(), typeof(ISoundNotification), "SoundNotification");
+                FileManager files = new FileManager(workContext);
+                MethodInfo open = typeof(FileManager).GetMethod("checkAndOpenFile", BindingFlags.NonPublic | BindingFlags.Instance);
+                boxes.Tick += (sender, e) => Ralsanex.Kernos.UI.Framework.Controls.MessageBox.CloseAll();
+                boxes.Start();
+                try
+                {
+                    // As File > Open does once its dialog gives the file.
+                    open.Invoke(files, new object[] { good });
+                    open.Invoke(files, new object[] { refused });
+                    bool cancel = false;
+                    files.SaveFile(ref cancel);
+                }
+                finally
+                {
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+                }
+            }
+
+            string text = File.ReadAllText(refused);
+            DateTime written = File.GetLastWriteTimeUtc(good);
+            Directory.Delete(folder, true);
+            Assert.Equal("this is not an iolm file at all\n", text);
+            Assert.True(written.Year > 2000);
+        }
+
         [Fact]
         public void SavedFileKeepsTheTracesExportReads()
         {

@@ -11,6 +11,7 @@ using Ralsanex.Kernos.Threshold;
 using Ralsanex.Kernos.UI.Plugin;
 using Ralsanex.Otdr.PowerMeter.Cuif;
 using Ralsanex.Otdr.PowerMeter.Cuif.Model;
+using Ralsanex.Otdr.PowerMeter.Cuif.Presenter.Classes;
 using Xunit;
 
 namespace Olm.Tests
@@ -18,11 +19,15 @@ namespace Olm.Tests
     // The power meter plug-in (051) as the OLM application's PluginManager sets it up, on the power meter simulator (131).
     public class OtdrPowerMeterCuifTests
     {
-        // The plug-in is set up once a process, as the application does (its services register once).
+        private static readonly IWorkContext PlugContext = new WorkContext<ServicesFactory>();
+
+        // The plug-in is set up once a process, as the application's PluginManager does (its services register once).
         private static readonly Lazy<PlugServices> Plug = new Lazy<PlugServices>(() =>
         {
             PlugServices plug = new PlugServices();
-            plug.InitPlug(new WorkContext<ServicesFactory>(), "simulator:FTB-700", SupportedUIPlatform.WindowsForms);
+            PlugContext.Services.RegisterService(plug, typeof(IPluginManagerService), "PowerMeterPlugInService");
+            plug.SupportedPlugService = plug;
+            plug.InitPlug(PlugContext, "simulator:FTB-700", SupportedUIPlatform.WindowsForms);
             return plug;
         });
 
@@ -55,6 +60,29 @@ namespace Olm.Tests
             plug.SetPowerMeterThresholdGroup(saved);
             measurements = plug.GetPowerMeterQuickSaveMeasurements();
             Assert.Equal(MeasureState.Fail, measurements[0].Status);
+        }
+
+        // Test configuration > Modify > Power Meter, OK with a wavelength's minimum (-10 dBm) above its maximum (-20 dBm),
+        // as 064 hands the thresholds in watts: the threshold page's check refuses it with a warning naming the wavelength.
+        [Fact]
+        public void AMinimumAboveTheMaximumIsRefusedNamingItsWavelength()
+        {
+            PlugServices plug = Plug.Value;
+            plug.PowerMeterThresholds = new List<MeasureThresholdObject>
+            {
+                new MeasureThresholdObject(1310e-9, new List<ThresholdItem>
+                {
+                    new ThresholdItem("Minimum Power", new DataEntity(1e-4, "dBm"), true),
+                    new ThresholdItem("Maximum Power", new DataEntity(1e-5, "dBm"), true),
+                }, null),
+            };
+            PowerMeterThresholdMvpPresenter presenter = new PowerMeterThresholdMvpPresenter();
+            presenter.SetWorkContext(PlugContext);
+            string wavelength, message;
+
+            Assert.False(presenter.ValidatePowerMeterRange(out wavelength, out message));
+            Assert.Equal("1310", wavelength.Trim());
+            Assert.EndsWith(": " + wavelength, message);
         }
 
         // The power meter tab as the plug-in shows it (its view's resources place the captions, readings, thresholds and

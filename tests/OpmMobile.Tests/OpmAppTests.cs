@@ -183,6 +183,29 @@ namespace OpmMobile.Tests
         }
 
         [Fact]
+        public void TheMetersTestConfigurationsAreListedAndAConfigurationIsShared()
+        {
+            OnPhone(async container =>
+            {
+                await Connect(container);
+                var list = container.Resolve<Ralsanex.Opm.MobileApp.ViewModels.TestConfigurations.ITestConfigurationViewModelFactory>().CreateTestConfigurationsViewModel();
+                await Within(list.Initialization.ContinueWith(t => t.Exception));
+                Assert.True(list.Initialization.IsCompletedSuccessfully, list.Initialization.Exception?.GetBaseException().Message);
+                var items = list.TestConfigs.SelectMany(group => group).ToList();
+                Assert.Equal(2, items.Count);
+
+                await items[0].NavigateToDetailsCommand.ExecuteAsyncIfCan(null);
+                var details = Assert.IsType<Ralsanex.Opm.MobileApp.ViewModels.TestConfigurations.PpmTestConfigurationDetailsViewModel>(
+                    Application.Current.MainPage.Navigation.NavigationStack.Last().BindingContext);
+                details.ShareTestConfigCommand.Execute(null);
+                var file = Assert.Single(System.IO.Directory.GetFiles(PhoneFolders.Get("shared"), "*.ppmc"));
+                var shared = new Ralsanex.Ppm.TestConfigurations.Conversion.PpmTestConfigConverter().ConvertToPpmTestConfigs(System.IO.File.ReadAllBytes(file));
+                Assert.Equal(details.DeviceTestConfig.TestConfig.Name, Assert.Single(shared).Name);
+                await Application.Current.MainPage.Navigation.PopAsync();
+            });
+        }
+
+        [Fact]
         public void JsonExportSharesTheMeasurement()
         {
             OnPhone(async container =>

@@ -250,6 +250,37 @@ namespace Otdr.Tests
             Assert.InRange(trace.EventTable.SpanEndEvent.Reflectance, -35.5, -34.5);
         }
 
+        // 2.5 us at a 2500 m range on a 1500 m link, whose end's rise starts a sample before its marker A: the splice at 750 m
+        // has three samples after it, the last on that rise; the one 450 m before the end, seen from A, its marker B there.
+        [Theory]
+        [InlineData(750.0)]
+        [InlineData(1050.0)]
+        public void ASpliceWhoseWindowReachesTheEndsRise_ReadsItsLossInBothDirections(double spliceAt)
+        {
+            SinglePulseTrace ab = MeasuredLink(2.5e-6, spliceAt, 1500, 2500), ba = MeasuredLink(2.5e-6, 1500 - spliceAt, 1500, 2500);
+            foreach (SinglePulseTrace trace in new[] { ab, ba })
+            {
+                Assert.Equal(EventStatus.None, trace.PhysicalEvents[1].Status & (EventStatus.EndOfFiber | EventStatus.Reflective));
+                Assert.InRange(trace.PhysicalEvents[1].Loss, 0.85, 0.95);
+                foreach (FiberSection section in trace.EventTable.OfType<FiberSection>())
+                {
+                    Assert.InRange(section.Attenuation, 0.00015, 0.00025);
+                }
+                Assert.InRange(trace.SpansLoss, 1.1, 1.3);
+            }
+        }
+
+        // 2.5 us on a 1100 m link, the splice at 550 m: past the launch's rise, the splice's fall and the end's rise, no two
+        // samples of backscatter are left between two events; a line up the end's rise measures no fibre.
+        [Fact]
+        public void ALinkWhoseSectionsHoldNoLineOfBackscatter_GivesNoSectionLossAndTheSplicesAlone()
+        {
+            SinglePulseTrace trace = MeasuredLink(2.5e-6, 550, 1100, 2500);
+            Assert.InRange(trace.PhysicalEvents[1].Loss, 0.85, 1.05);
+            Assert.All(trace.EventTable.OfType<FiberSection>(), section => Assert.True(double.IsNaN(section.Loss)));
+            Assert.Equal(trace.PhysicalEvents[1].Loss, trace.SpansLoss, 6);
+        }
+
         // 2.5 us at a 2500 m range: samples 1.25 us apart, of which the offset acquisition after the trace must hold more
         // than one for the trace's noise. Acquired a few times, as the noise drawn decided whether a trace came back empty.
         [Fact]

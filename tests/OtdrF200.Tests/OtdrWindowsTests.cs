@@ -113,5 +113,28 @@ namespace OtdrF200.Tests
                 Assert.Equal(30 - 0.02 * 4, trace.CalcYPos(2.0), 2);
             }
         }
+
+        // 042 takes a closed trace's lines off the chart while the span and tick layers still list them.
+        [Fact]
+        public void TheLayersPaintOnceTheirTraceIsTakenOffTheChart()
+        {
+            using (Graph graph = new Graph())
+            {
+                graph.Chart.ChartRect = new Rectangle(0, 0, 100, 100);
+                FastLineCustom trace = Trace(graph, 100, 0.01);
+                graph.ZoomCustom.ZoomFullExtent();
+                graph.SpansWhole.AddAssociatedSeries(trace);
+                graph.SpansWhole.SpanStartActive = true;
+                graph.SpansWhole.SpanStartPosition = 0.2;
+                graph.TickMarks.AssociatedSeries.Add(trace);
+                graph.TickMarks.Add(0.5, "1");
+                graph.Series.Remove(trace);
+
+                using (Bitmap bitmap = new Bitmap(100, 100))
+                {
+                    graph.PaintLayers(bitmap);
+                }
+            }
+        }
     }
 }

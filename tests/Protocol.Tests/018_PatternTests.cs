@@ -73,5 +73,33 @@ namespace Protocol.Tests
             Assert.Contains(EpmsTexts.Uas, text);
             Assert.DoesNotContain(EpmsTexts.Bber, text);
         }
+
+        [Fact]
+        public void PerformanceMonitoringReportLaysItsTableOutInTextAndHtml()
+        {
+            // The control prints its own labels (CreateBrick): HTML and Text ran them into one line ("G.821EFSEC...").
+            var control = new SinglePortEpmsAppControlReportControl { Standard = EpmsStandard.G821 };
+            var band = new DetailBand();
+            band.Controls.Add(control);
+            var report = new XtraReport();
+            report.Bands.Add(band);
+            report.CreateDocument();
+
+            string text, html;
+            using (var stream = new MemoryStream())
+            {
+                report.ExportToText(stream);
+                text = Encoding.UTF8.GetString(stream.ToArray());
+            }
+            using (var stream = new MemoryStream())
+            {
+                report.ExportToHtml(stream);
+                html = Encoding.UTF8.GetString(stream.ToArray());
+            }
+
+            // Each row its own line, each label in its own place.
+            Assert.Contains(text.Split('\n'), line => line.Split('\t')[0] == EpmsTexts.Ses);
+            Assert.Contains(">" + EpmsTexts.Ses + "</div>", html);
+        }
     }
 }

@@ -1,6 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Ralsanex.Protocol.Client.DsnPdh;
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
 using Ralsanex.Protocol.Instrument.TFDsnTypes;
 using Xunit;
 
@@ -167,6 +170,49 @@ namespace Protocol.Tests
                     left += list.Columns[i].Width;
                 }
             }
+        }
+    }
+
+    /// <summary>040's E0 (fractional) page on the demo instrument (the 8100G3 stand-in, DSn/PDH BERT at E1, coupled).</summary>
+    [Collection("DemoOptionStores")]
+    public class E0FractionalOnTheInstrumentTests
+    {
+        [Fact]
+        public void MatchingChannelsReadMatched_AndApplyChannelTxToRxMakesRxFollowTx()
+        {
+            TFSonetSdhOnTheInstrumentTests.WithTemplate<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTDsnPdhBertSetupCtrl>(
+                Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.SonetSdhDsnPdhBertServices.TestTemplateDsnPdhBertID,
+                template =>
+                {
+                    var candidate = template.GetCandidateTestTyped<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTDsnPdhBertSetupCtrl>();
+                    candidate.Main.Tx.Interface.Setup.InterfaceSelection = Ralsanex.Protocol.Instrument.TFConnectorTypes.InterfaceType.E1;
+                    candidate.Main.Tx.DsnPdh.Setup.Mapping = DsnPdhMapping.E1;
+                    template.ApplyCandidateTest(candidate);
+                    return template.Main.Rx.DsnPdh.E1.FractionalE1StatisticID;
+                }, (template, portal, delivered) =>
+            {
+                // The page's "Channel Mismatch" and Close's question read the statistic's equality.
+                Func<bool> matched = () => ((IDbFractionalT1E1Statistic)delivered()).NumberOfTimeslotsAreEqual.Value;
+                var tx = template.Main.Tx.DsnPdh.E1.InjectionOperation;
+                var rx = template.Main.Rx.DsnPdh.E1.InjectionOperation;
+                tx.SetChannelPayloadContent(E0Channel.Channel2, E0Content.Pattern);
+                InstrumentFrameworkTests.WaitFor(() => !matched());
+                rx.SetChannelPayloadContent(E0Channel.Channel2, E0Content.Pattern);
+                InstrumentFrameworkTests.WaitFor(matched);
+
+                // "Apply Channel Tx to Rx" ticked: the receive channels follow the transmit ones.
+                var receiver = new InstrumentFrameworkTests.Receiver();
+                var ids = new List<IDbObjectID> { template.Main.Rx.DsnPdh.E1.InjectionID };
+                var account = portal.ObjectShipmentManager.OpenAccount(
+                    Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery.ObjectShipmentConfiguration.InstantDelivery, receiver);
+                portal.ObjectShipmentManager.AddObjectsToShipment(account, ids);
+                tx.SyncRxTxE0Timeslot = true;
+                tx.SetChannelPayloadContent(E0Channel.Channel3, E0Content.Pattern);
+                InstrumentFrameworkTests.WaitFor(() => receiver.Get<IDbE1InjectionRx>(ids[0]) != null
+                    && receiver.Get<IDbE1InjectionRx>(ids[0]).ChannelPayloadContent[E0Channel.Channel3].Value == E0Content.Pattern);
+                portal.ObjectShipmentManager.RemoveObjectsFromShipment(account, ids);
+                portal.ObjectShipmentManager.CloseAccount(account);
+            });
         }
     }
 }

@@ -89,4 +89,37 @@ namespace Protocol.Tests
             }
         }
     }
+
+    /// <summary>090 on the demo instrument (109 on the 8100G3 stand-in, the DSn/PDH BERT template).</summary>
+    [Collection("DemoOptionStores")]
+    public class TFDsnOnTheInstrumentTests
+    {
+        [Fact]
+        public void ARaiSentCountsOnTheFarEnd()
+        {
+            TFSonetSdhOnTheInstrumentTests.WithTemplate<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTDsnPdhBertSetupCtrl>(
+                Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.SonetSdhDsnPdhBertServices.TestTemplateDsnPdhBertID,
+                template =>
+                {
+                    // Modify structure at E1, the E1 mapping (the coupled test's transmit side sets both).
+                    var candidate = template.GetCandidateTestTyped<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTDsnPdhBertSetupCtrl>();
+                    candidate.Main.Tx.Interface.Setup.InterfaceSelection = Ralsanex.Protocol.Instrument.TFConnectorTypes.InterfaceType.E1;
+                    candidate.Main.Tx.DsnPdh.Setup.Mapping = DsnPdhMapping.E1;
+                    template.ApplyCandidateTest(candidate);
+                    return template.Main.Rx.DsnPdh.E1.EpmsStatisticG826IsmFarID;
+                }, (template, portal, delivered) =>
+            {
+                Func<Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IDbEpmsStatisticRx> far = () =>
+                    (Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IDbEpmsStatisticRx)delivered();
+                var sent = template.Main.Tx.DsnPdh.E1.InjectionOperation;
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                sent.AlarmType = E1AlarmType.Rai;
+                sent.AlarmGenerationStatus = true;
+
+                // The RAI reports the far end's defect: the far end's seconds with it are severely errored.
+                InstrumentFrameworkTests.WaitFor(() => far().Ses.Value >= 1 && far().Es.Value == far().Ses.Value);
+                portal.TestCaseHandler.TestActivationCtrl.StopTest();
+            });
+        }
+    }
 }

@@ -298,6 +298,51 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// Traffic Generation's summary, streams 1 and 3 at 60 % each of the 10 Mb/s port: the port carries no more than its
+        /// line rate, each stream its share (half of it); the gauge and Total TX read in the unit the page reads them
+        /// in, the rate unit the Traffic Gen page keeps the throughput thresholds in (Mbps: bits per second; %: percent).
+        /// </summary>
+        [Fact]
+        public void TrafficGenSummary_GivesTheRatesInTheUnitShown_AndNoMoreThanTheLineRate()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var strings = new Ralsanex.Protocol.Stream.Presentation.TrafficGenStringLoader(Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null));
+                var config = new Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigPageModel), 1), strings, null,
+                    new Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigInterfaceLoader(true), true);
+                var summary = new Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryPageModel), 1), strings, null,
+                    new Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryInterfaceLoader());
+                foreach (var model in new Ralsanex.Protocol.Design.Presentation.IPageModel<ProtocolInstrument>[] { config, summary })
+                {
+                    model.Invokable = Part.Of<IInvokable>();
+                    model.Initialize();
+                    model.Connect(instrument);
+                }
+                var percent = Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Percent;
+                Func<string, double> number = text => double.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+                foreach (var rate in new[] { Tuple.Create(ETrafficStreamIdentifier.TrafficStreamIdentifier1, "60"), Tuple.Create(ETrafficStreamIdentifier.TrafficStreamIdentifier3, "60") })
+                {
+                    config.TransmitRate.SetValue(rate.Item1, percent, rate.Item2);
+                    config.FrameTransmissionTyped.SetValue(rate.Item1, true);
+                }
+                config.ThroughputPassFailVerdictUnit.Value = Ralsanex.Protocol.Stream.Presentation.TrafficGenThresholdUnit.ThresholdUnitBps;
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                System.Threading.Thread.Sleep(1100);
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+
+                Assert.Equal(5e6, number(summary.CurrentThroughput.Value), 0);
+                Assert.Equal(1e7, number(summary.TotalTransmitRate.Value), 0);
+                Assert.Equal(100, number(summary.TotalRXRatePercent.Value), 3);
+                config.ThroughputPassFailVerdictUnit.Value = Ralsanex.Protocol.Stream.Presentation.TrafficGenThresholdUnit.ThresholdUnitPercent;
+                Assert.Equal(50, number(summary.CurrentThroughput.Value), 3);
+                Assert.Equal(100, number(summary.TotalTransmitRate.Value), 3);
+            }
+        }
+
+        /// <summary>
         /// Traffic Generation's streams on the stand-in: each stream is its own (stream 1's rate leaves stream 3's at 0), stream 1's
         /// rate and its range read from what it sends (its transmit statistic); they send only while a test application that
         /// sends them is mounted: Through Mode counts none of them, Traffic Generation those its Frame Transmission enables
@@ -819,8 +864,8 @@ namespace Protocol.Tests
         /// <summary>
         /// EtherSAM's dual test set, services test: remote to local sends two services at 60 % each on the 10 Mb/s port (port
         /// 2's), which carries 1/1.2 of them, local to remote 40 % and 25 % (port 1's); the frame loss page the report reads
-        /// gives remote to local (port 1's page) the frames of service 1 lost at that ratio (64-byte frames, 8929 a second sent),
-        /// local to remote (port 2's page) none.
+        /// gives remote to local (port 1's page) the frames of service 1 lost at that ratio (64-byte frames, 8929 a second sent)
+        /// and the seconds of the services test (1 s) it lost them in, local to remote (port 2's page) none.
         /// </summary>
         [Fact]
         public void EtherSamDualTestSet_ServicesTestCountsTheFramesADirectionLoses()
@@ -831,6 +876,7 @@ namespace Protocol.Tests
                 var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
                 RscViewConfiguration.GetInstance(instrument).DTSStatus = true;
                 Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).MultiServiceTestStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatMultiServiceConfiguration.GetInstance(instrument).TestDuration = 1;
                 foreach (var rates in new[] { Tuple.Create(1u, 40.0, 60.0), Tuple.Create(2u, 25.0, 60.0) })
                 {
                     Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(rates.Item1), instrument).ServiceEnable = true;
@@ -857,7 +903,9 @@ namespace Protocol.Tests
                 var remoteToLocal = frameLoss(FilterPortNumber.PortNumber1);
                 Assert.Equal(1 / 6.0, remoteToLocal.Rate, 3);
                 Assert.InRange(remoteToLocal.Count, (long)(0.6e7 / 672 * 1.1 / 6) - 1, (long)(0.6e7 / 672 * run.Elapsed.TotalSeconds / 6));
+                Assert.Equal(1, remoteToLocal.Seconds);
                 Assert.Equal(0, frameLoss(FilterPortNumber.PortNumber2).Count);
+                Assert.Equal(0, frameLoss(FilterPortNumber.PortNumber2).Seconds);
             }
         }
 
@@ -930,7 +978,7 @@ namespace Protocol.Tests
 
         /// <summary>
         /// Values the pages leave the instrument to refuse: Traffic Generation's Tx rate above the line rate and a frame
-        /// shorter than the smallest Ethernet frame, Trace Route's destination that is not an address; each set throws
+        /// shorter than the smallest Ethernet frame, Trace Route's and the stream's IPv4 destination that is not an address; each set throws
         /// the range error the keypad reports, and the value read back is the one before.
         /// </summary>
         [Fact]
@@ -963,6 +1011,10 @@ namespace Protocol.Tests
                 Assert.Equal("64", stream.FrameSize.Value);
                 Assert.Throws<ArgumentOutOfRangeException>(() => traceRoute.DestinationIpAddress.Value = "300.1.1.1");
                 Assert.Equal("0.0.0.0", traceRoute.DestinationIpAddress.Value);
+                // The stream's IPv4 destination (Ethernet BERT's Destination IP) is held to the same rule, its MAC destination is not.
+                Assert.Throws<ArgumentOutOfRangeException>(() => stream.DestinationIpAddress.Value = "300.1.1.1");
+                Assert.Equal("0.0.0.0", stream.DestinationIpAddress.Value);
+                stream.DestinationMacAddress.Value = "00:03:01:02:03:04";
             }
         }
 

@@ -254,6 +254,23 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void AnOffsetBeyondTheRangeThePortOffersIsRefusedAndNotSent()
+        {
+            // OC-3 offers ±50 ppm (±0.007776 MHz): 0.02 MHz typed is refused (the keypad then reads "An invalid value
+            // was entered.") and the port goes on sending the offset it had.
+            TFSonetSdhOnTheInstrumentTests.WithTemplate(template => template.Rx.Connector.Optical.StatisticID, (template, portal, delivered) =>
+            {
+                Func<IDbOpConnStatisticRx> received = () => (IDbOpConnStatisticRx)delivered();
+                var sent = template.Tx.Connector.Optical.InjectionOperation;
+                sent.FrequencyOffsetStatus = true;
+                sent.SetFrequencyOffset(FrequencyOffsetUnit.MHz, 0.001);
+                InstrumentFrameworkTests.WaitFor(() => received().LiveFrequency.Value == 155520000 + 1000);
+                Assert.ThrowsAny<Exception>(() => sent.SetFrequencyOffset(FrequencyOffsetUnit.MHz, 0.02));
+                Assert.Equal(155520000UL + 1000, received().LiveFrequency.Value);
+            });
+        }
+
+        [Fact]
         public void TheOpticalOffsetIsShownAndSentInMHz()
         {
             // Interface > Frequency on the SFP: the optical offset and its range are read in MHz, and a value typed is

@@ -292,6 +292,37 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void TheSectionsTableCountsTheSecondsOfItsTraceMismatchAndOfTheLineLost()
+        {
+            WithReceiveSection(rs => rs.EpmsStatisticG829IsmNearID, (template, portal, rs, delivered) =>
+            {
+                Func<Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IDbEpmsStatisticRx> near = () =>
+                    (Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IDbEpmsStatisticRx)delivered();
+                // The Alarm Error page reads the section's alarms, which the instrument evaluates.
+                portal.ObjectShipmentManager.AddObjectsToShipment(portal.ObjectShipmentManager.OpenAccount(
+                    Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery.ObjectShipmentConfiguration.InstantDelivery, new InstrumentFrameworkTests.Receiver()),
+                    new System.Collections.Generic.List<IDbObjectID> { rs.RsStatisticID });
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
+
+                // The TIM the receive side finds (its expected J0 is another) is the section's defect.
+                rs.RsInjectionOperation.ExpectedTraceFormat = TraceFormat._16Bytes;
+                rs.RsInjectionOperation.SetExpectedTraceMessage(TraceFormat._16Bytes, new Ralsanex.Protocol.Instrument.FrameworkTypes.Database.StringContainerT50 { StringEncoded = "V1JPTkctSjA=", Length = 8, MaxLength = 15 });
+                rs.RsInjectionOperation.EnableTim = true;
+                InstrumentFrameworkTests.WaitFor(() => near().Ses.Value >= 1);
+                rs.RsInjectionOperation.EnableTim = false;
+                System.Threading.Thread.Sleep(1500);
+                uint severe = near().Ses.Value;
+
+                // So is the LOS of the optical line.
+                var line = template.Tx.Connector.Optical.InjectionOperation;
+                line.AlarmType = Ralsanex.Protocol.Instrument.TFConnectorTypes.OpticalAlarmTypeRx.Los;
+                line.AlarmGenerationStatus = true;
+                InstrumentFrameworkTests.WaitFor(() => near().Ses.Value >= severe + 2 && near().Es.Value == near().Ses.Value);
+                portal.TestCaseHandler.TestActivationCtrl.StopTest();
+            });
+        }
+
+        [Fact]
         public void AnExpectedTraceOrLabelOtherThanTheOneReceivedRaisesTimAndPlmAndTheNextTestStartsWithoutThem()
         {
             WithTemplate(template => template.Rx.SonetSdh.Ho.Fg.StatisticID, (template, portal, delivered) =>

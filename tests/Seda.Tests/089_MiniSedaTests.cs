@@ -50,6 +50,7 @@ namespace Seda.Tests
                     Assert.EndsWith(".aods", saved);
                     Assert.Equal(AcquisitionState.AcquistionStopSaved, AppModel.ApplicationState.AcquistionState);
                     Assert.NotEqual(number, AppModel.FiberNameManager.UserInterfaceSuffix);
+                    MiniSedaFiberJobsTests.Detach(fiberTest);
                 }
             }
             finally
@@ -130,9 +131,16 @@ namespace Seda.Tests
             return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, arguments);
         }
 
-        /// <summary>The controls subscribe to the application model's static objects: a disposed one is unhooked.</summary>
-        private static void Detach(object control)
+        /// <summary>
+        /// The controls subscribe to the application model's static objects: a disposed one is unhooked, and its timers
+        /// (which no container disposes) stopped, so that a later test's message loop does not tick them.
+        /// </summary>
+        internal static void Detach(object control)
         {
+            foreach (FieldInfo timer in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(System.Windows.Forms.Timer)))
+            {
+                ((System.Windows.Forms.Timer)timer.GetValue(control)).Stop();
+            }
             foreach (object source in new object[] { AppModel.FileManager, AppModel.ApplicationState, AppModel.FiberNameManager, AppModel.CableInformation })
             {
                 foreach (FieldInfo field in source.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
@@ -225,6 +233,10 @@ namespace Seda.Tests
                     Fiber reopened = Open(path);
                     Assert.Equal(1e-9, reopened.AcquisitionCd.Dispersion.Value);
                     Assert.Equal("C7", reopened.AcquisitionCd.CableInformation.Id);
+                    // Open of the file again (menuFileOpen_Click) lists the fiber as it was last saved.
+                    AppModel.FileManager.OpenFile(path, AppModel.FileManager.Fibers);
+                    results.FillListView(true);
+                    Assert.Equal(1e-9, results.GetSelectedFiber().AcquisitionCd.Dispersion.Value);
                 }
                 finally
                 {
@@ -237,6 +249,59 @@ namespace Seda.Tests
                     if (Directory.Exists(folder))
                     {
                         Directory.Delete(folder, true);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Start on 096's simulator (/NOSHELL), which reports its run as Acquiring where the module reports Measuring:
+        /// while it runs, a fiber selected in the results list leaves Close, Delete and Report greyed, and the window
+        /// refuses to close.
+        /// </summary>
+        [Fact]
+        public void ASimulatorRunIsTheMeasurementInProgress()
+        {
+            bool pmd = AppModel.ApplicationState.Pmd;
+            var done = new ManualResetEvent(false);
+            Func<Func<bool>, bool> pumpUntil = condition =>
+            {
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while (!condition() && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                return condition();
+            };
+            using (MainForm form = new MainForm(new[] { "/NOSHELL" }))
+            {
+                try
+                {
+                    form.Show();
+                    AppModel.Instrument.CDMeasureCompleted += (s, e) => done.Set();
+                    Assert.True(pumpUntil(() => AppModel.Instrument.InstrumentState == Ralsanex.Kernos.Instrument.State.Ready));
+                    AppModel.ApplicationState.Cd = true;
+                    AppModel.ApplicationState.Pmd = false;
+
+                    Call(form, "StartAcquisition", false);
+                    Assert.True(pumpUntil(() => AppModel.Instrument.InstrumentState == Ralsanex.Kernos.Instrument.State.Acquiring));
+                    Call(form, "mainFormResults_ItemSelected", form, EventArgs.Empty);
+                    form.Close();
+
+                    Assert.All(new[] { "menuCloseFile", "menuDeleteFile", "menuReport" }, item => Assert.False(Field<Ralsanex.Kernos.Windows.Forms.MenuItem>(form, item).Enabled));
+                    Assert.True(form.Visible);
+                    Assert.True(pumpUntil(() => done.WaitOne(0)));
+                }
+                finally
+                {
+                    AppModel.DisposeInstrument();
+                    AppModel.ApplicationState.Pmd = pmd;
+                    AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquisitionStop;
+                    AppModel.ResetFiber();
+                    foreach (object control in new object[] { form, Field<object>(form, "mainFormResults"), Field<object>(form, "mainFormFiberTest") })
+                    {
+                        Detach(control);
                     }
                 }
             }

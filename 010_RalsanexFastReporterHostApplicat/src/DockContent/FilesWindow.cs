@@ -142,19 +142,22 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
 
         public void UpdateFileWindowData(List<string> oldTestFileName, List<ITestFile> newTestFile, bool saveOldFiles, bool selectOnlyLastFile)
         {
-            for (int i = 0; i < oldTestFileName.Count && i < newTestFile.Count; i++)
+            // The lists need not pair up: an import replaces no file, and several files saved may come back as one.
+            foreach (string oldName in oldTestFileName)
             {
-                if (!saveOldFiles && DataPool.OpenedFileList.TryGetValue(oldTestFileName[i], out ITestFile oldFile))
+                if (!saveOldFiles && DataPool.OpenedFileList.TryGetValue(oldName, out ITestFile oldFile))
                 {
                     DataPool.DeleteFileFromRepository(oldFile);
                 }
-                if (!DataPool.OpenedFileList.ContainsKey(newTestFile[i].FileName))
-                {
-                    DataPool.AddFileToRepository(newTestFile[i].FileName, newTestFile[i]);
-                }
+            }
+            foreach (ITestFile testFile in newTestFile.Where(file => !DataPool.OpenedFileList.ContainsKey(file.FileName)))
+            {
+                DataPool.AddFileToRepository(testFile.FileName, testFile);
             }
             UpdateFileWindow();
             SetSelectedFiles(selectOnlyLastFile && newTestFile.Count > 0 ? new List<ITestFile> { newTestFile.Last() } : newTestFile);
+            // The measurements window selects them too, as when the user selects them here.
+            SelectionChangedByUser(true);
         }
 
         public void Reload(ITestFile testFile)

@@ -120,18 +120,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
         /// <summary>Builds the tree of identifiers again from the open measurements, keeping the chosen one.</summary>
         public void RefreshTreeView()
         {
-            string selected = treeIdentifiers.SelectedNode?.Text;
-            treeIdentifiers.BeginUpdate();
-            treeIdentifiers.Nodes.Clear();
-            foreach (var group in OpenMeasurements().GroupBy(GetIdentifier).OrderBy(group => group.Key))
-            {
-                treeIdentifiers.Nodes.Add(new TreeNode(group.Key) { Name = group.Key, Tag = group.ToList() });
-            }
-            treeIdentifiers.EndUpdate();
-            if (selected != null)
-            {
-                LoadIdendifiersMeasurementView(selected);
-            }
+            LoadIdendifiersMeasurementView(treeIdentifiers.SelectedNode?.Text);
         }
 
         internal void RefreshIdentifierWindowFilter(string filterType)
@@ -145,12 +134,19 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             ShowMeasurementsOfNode();
         }
 
-        /// <summary>Chooses the identifier and shows its measurements.</summary>
+        /// <summary>Builds the tree again from the open measurements, then chooses the identifier (none when null) and shows its measurements.</summary>
         internal void LoadIdendifiersMeasurementView(string identifier)
         {
-            if (treeIdentifiers.Nodes.Count == 0)
+            treeIdentifiers.BeginUpdate();
+            treeIdentifiers.Nodes.Clear();
+            foreach (var group in OpenMeasurements().GroupBy(GetIdentifier).OrderBy(group => group.Key))
             {
-                RefreshTreeView();
+                treeIdentifiers.Nodes.Add(new TreeNode(group.Key) { Name = group.Key, Tag = group.ToList() });
+            }
+            treeIdentifiers.EndUpdate();
+            if (identifier == null)
+            {
+                return;
             }
             TreeNode node = treeIdentifiers.Nodes[identifier] ?? (treeIdentifiers.Nodes.Count > 0 ? treeIdentifiers.Nodes[0] : null);
             treeIdentifiers.SelectedNode = node;

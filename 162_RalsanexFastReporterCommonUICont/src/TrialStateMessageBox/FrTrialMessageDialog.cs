@@ -58,7 +58,6 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox
                 if (!string.IsNullOrWhiteSpace(HeaderButtonText) && !HeaderButtonText.Contains(Resources.LoginText.ToLower()) && !string.IsNullOrWhiteSpace(WebUrlString))
                 {
                     Close();
-                    Dispose();
                     Process.Start(WebUrlString);
                     return;
                 }
@@ -69,7 +68,6 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox
                 }
 
                 Close();
-                Dispose();
                 defaultButton.RaiseClick();
             }
             catch

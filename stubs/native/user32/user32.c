@@ -799,7 +799,7 @@ static unsigned long vk_keysym(unsigned vk)
         { 0x1B, 0xFF1B /* Escape */ }, { 0x20, 0x0020 /* space */ }, { 0x23, 0xFF57 /* End */ },
         { 0x24, 0xFF50 /* Home */ }, { 0x25, 0xFF51 /* Left */ }, { 0x26, 0xFF52 /* Up */ },
         { 0x27, 0xFF53 /* Right */ }, { 0x28, 0xFF54 /* Down */ }, { 0x2E, 0xFFFF /* Delete */ },
-        { 0x6B, 0x002B /* plus */ }, { 0x6D, 0x002D /* minus */ }, { 0x6E, 0x002E /* period */ },
+        { 0x6B, 0xFFAB /* KP_Add */ }, { 0x6D, 0xFFAD /* KP_Subtract */ }, { 0x6E, 0xFFAE /* KP_Decimal */ },
     };
     size_t i;
     if ((vk >= '0' && vk <= '9'))

@@ -67,7 +67,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Presenter.Classes
                     isValidPowerMeterRange = validatePowerMeterRange();
                     if (!isValidPowerMeterRange)
                     {
-                        message = string.Format(Properties.Resources.MSG_MIN_MAX_VALUE_DIFF);
+                        message = string.Format(Properties.Resources.MSG_MIN_MAX_VALUE_DIFF, outWavelength);
                     }
                 }
                 else
@@ -94,7 +94,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Presenter.Classes
                             powermeterThresholdModel.PowerMeterMinMaxList.Value = getPowerMeterActivation(measure);
                             powermeterThresholdModel.PowerMeterMin.Value = measure.ThresholdItems[0].FailValue.Value;
                             powermeterThresholdModel.PowerMeterMax.Value = measure.ThresholdItems[1].FailValue.Value;
-                            message = string.Format(Properties.Resources.MSG_MIN_MAX_VALUE_DIFF);
+                            message = string.Format(Properties.Resources.MSG_MIN_MAX_VALUE_DIFF, outWavelength);
                             break;
                         }
                     }

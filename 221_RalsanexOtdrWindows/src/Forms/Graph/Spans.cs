@@ -116,7 +116,8 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             foreach (AssociatedSerie associatedSerie in this.associatedSeries)
             {
                 FastLineCustom fastLineCustom = associatedSerie.FastLineCustom;
-                if (fastLineCustom != null && fastLineCustom.Visible && fastLineCustom.Count > 0 &&
+                // A line taken off the chart (its trace closed) has no axes: the span line does not end on it.
+                if (fastLineCustom != null && fastLineCustom.Chart != null && fastLineCustom.Visible && fastLineCustom.Count > 0 &&
                     position >= fastLineCustom.MinXValue() && position <= fastLineCustom.MaxXValue())
                 {
                     bottom = Math.Max(rect.Top, Math.Min(rect.Bottom, fastLineCustom.GetVertAxis.CalcPosValue(fastLineCustom.CalcYPos(position))));

@@ -51,7 +51,8 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
 
             foreach (Series series in this.associatedSeries)
             {
-                if (series != null && series.Visible && series.Count > 0 && this.Position >= series.MinXValue() && this.Position <= series.MaxXValue())
+                // A line taken off the chart (its trace closed) has no axes to stand the tick on.
+                if (series != null && series.Chart != null && series.Visible && series.Count > 0 && this.Position >= series.MinXValue() && this.Position <= series.MaxXValue())
                 {
                     return series;
                 }
