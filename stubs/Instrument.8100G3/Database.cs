@@ -911,6 +911,10 @@ namespace Instrument8100G3
                 formatter.Deserialize(typed.Object, reader, Configuration(true), null);
             using (var reader = new DbSerializationBinaryReader(new MemoryStream(serializedObject)))
                 formatter.Deserialize(typed.Object, reader, Configuration(false), null);
+            // A table's entries are read anew (without states): they are offered again, as held.
+            foreach (TableEntries table in Tables(formatter, typed.Object, objectID))
+                foreach (object entry in table.Table.Values)
+                    Offer(entry);
             return Write(typed, true);
         }
 

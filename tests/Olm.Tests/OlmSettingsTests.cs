@@ -181,6 +181,41 @@ namespace Olm.Tests
             }
         }
 
+        /// <summary>
+        /// Test configuration > Select... and Manage...: each list is bound before its dialog is shown, and Mono's grid makes
+        /// its columns again then; they are headed with their captions, not with their names.
+        /// </summary>
+        [Fact]
+        public void TestConfigurationListsHeadTheirColumnsWithTheirCaptions()
+        {
+            using (MainApplication application = new MainApplication(new ApplicationInfo()))
+            {
+                Context(application.WorkContext);
+                List<string[]> headers = new List<string[]>();
+                Timer user = new Timer { Interval = 100 };
+                user.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open is TestConfigSelectionDialog || open is TestConfigManageDialog)
+                        {
+                            DataGridView grid = (DataGridView)open.Controls.Find("dgridFavoriteList", true)[0];
+                            headers.Add(grid.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible).Select(column => column.HeaderText).ToArray());
+                            open.Close();
+                            return;
+                        }
+                    }
+                };
+                user.Start();
+                new ShowTestConfigSelectAction(application.WorkContext).Execute();
+                new ShowTestConfigManageAction(application.WorkContext).Execute();
+                user.Dispose();
+
+                string[] captions = { Resources.SC_NAME_COL, Resources.SC_IDENTIFIERS_COL, Resources.SC_SPLITTER_RATIO_COL };
+                Assert.Equal(new[] { captions, captions }, headers);
+            }
+        }
+
         [Fact]
         public void PreferencesKeepTheIdentificationAndDistanceUnitChosen()
         {
@@ -278,6 +313,34 @@ namespace Olm.Tests
                 DataGridView grid = (DataGridView)view.GetType().GetField("dgridviewPreferenceIdentifier", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
                 Assert.Equal(new[] { "OLT", "5 - 7" }, grid.Columns.Cast<DataGridViewColumn>().Select(column => column.HeaderText));
                 Assert.Equal(new object[] { "OLT", "OLT" }, grid.Columns.Cast<DataGridViewColumn>().Select(column => column.Tag));
+            }
+        }
+
+        /// <summary>
+        /// The "Measurement" page of an opened file, bound before it is on the window as the program binds it: Mono's grid
+        /// makes its columns again then, and the page shows each item's name and value, not the key that finds its row.
+        /// </summary>
+        [Fact]
+        public void MeasurementPageShowsNamesAndValuesOnly()
+        {
+            IWorkContext workContext = new WorkContext<ServicesFactory>();
+            workContext.Services.RegisterService(new ApplicationInfoServices(), typeof(ApplicationInfoServices), "ApplicationInfoService");
+            // The table as MeasurementInfoIdentificationModel makes it: a row's name, its value and the key that finds it.
+            System.Data.DataTable table = new System.Data.DataTable();
+            table.Columns.Add("Name");
+            table.Columns.Add("Value");
+            table.Columns.Add("Key");
+            table.Rows.Add("File name:", "link.iolm", "FILENAME");
+            using (Form form = new Form())
+            using (MeasurementInfoView view = new MeasurementInfoView())
+            {
+                ((IPage)view).SetWorkContext(workContext);
+                view.SetMeasurementInfoDetails(new Ralsanex.Olm.Cuif.MvpBase.VariableDataElement<System.Data.DataTable>(table, null));
+                form.Controls.Add(view);
+                form.Show();
+
+                DataGridView grid = (DataGridView)view.Controls.Find("dgMeasurementInfo", true)[0];
+                Assert.Equal(new[] { "Name", "Value" }, grid.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible).Select(column => column.Name));
             }
         }
 

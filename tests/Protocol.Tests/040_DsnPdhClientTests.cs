@@ -214,5 +214,36 @@ namespace Protocol.Tests
                 portal.ObjectShipmentManager.CloseAccount(account);
             });
         }
+
+        [Fact]
+        public void AChannelSavedWithTheTestIsLoadedBackEditable()
+        {
+            // A restart loads the test saved (without states): its channels came back unsupported, greyed on the E0 page.
+            TFSonetSdhOnTheInstrumentTests.WithTemplate<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTDsnPdhBertSetupCtrl>(
+                Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.SonetSdhDsnPdhBertServices.TestTemplateDsnPdhBertID,
+                template =>
+                {
+                    var candidate = template.GetCandidateTestTyped<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTDsnPdhBertSetupCtrl>();
+                    candidate.Main.Tx.Interface.Setup.InterfaceSelection = Ralsanex.Protocol.Instrument.TFConnectorTypes.InterfaceType.E1;
+                    candidate.Main.Tx.DsnPdh.Setup.Mapping = DsnPdhMapping.E1;
+                    template.ApplyCandidateTest(candidate);
+                    return template.Main.Tx.DsnPdh.E1.InjectionID;
+                }, (template, portal, delivered) =>
+            {
+                Func<IDbDataValidList<E0Content>> channel = () => ((IDbE1Injection)delivered()).ChannelPayloadContent[E0Channel.Channel2];
+                var tx = template.Main.Tx.DsnPdh.E1.InjectionOperation;
+                var operation = portal.TestCaseHandler.TestOperationCtrl;
+                tx.SetChannelPayloadContent(E0Channel.Channel2, E0Content.Pattern);
+                InstrumentFrameworkTests.WaitFor(() => channel().Value == E0Content.Pattern);
+                byte[] saved = operation.SaveTest();
+                tx.SetChannelPayloadContent(E0Channel.Channel2, E0Content.Idle);
+                InstrumentFrameworkTests.WaitFor(() => channel().Value == E0Content.Idle);
+
+                operation.LoadTest(saved);
+
+                InstrumentFrameworkTests.WaitFor(() => channel().Value == E0Content.Pattern);
+                Assert.Equal(DataState.Editable, channel().State);
+            });
+        }
     }
 }

@@ -58,6 +58,8 @@
               this.dgMeasurementInfo.GotFocus += new EventHandler(dgMeasurementInfo_GotFocus);
               this.dgMeasurementInfo.Leave += new EventHandler(dgMeasurementInfo_Leave);
               this.dgMeasurementInfo.RowPrePaint += new DataGridViewRowPrePaintEventHandler(dgMeasurementInfo_RowPrePaint);
+              //  Mono's grid makes the bound columns again once it is on the page: the Key column made then is hidden too
+              this.dgMeasurementInfo.DataBindingComplete += delegate { if (this.dgMeasurementInfo.DataSource != null) this.dgMeasurementInfo.Columns["Key"].Visible = false; };
           }
           #endregion
 

@@ -74,6 +74,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             this.dgridFavoriteList.KeyDown += new KeyEventHandler(this.dgridFavoriteList_KeyDown);
             this.dgridFavoriteList.MouseClick += new MouseEventHandler(this.dgridFavoriteList_MouseClick);
             this.dgridFavoriteList.GotFocus += new EventHandler(this.dgridFavoriteList_GotFocus);
+            //  Mono's grid makes the bound columns again once it is on the dialog: give them their headers when they are made
+            this.dgridFavoriteList.DataBindingComplete += delegate { if (this.dgridFavoriteList.DataSource != null) this.formatColumns(); };
             // Apply starts disabled and hidden. EnableDisableApplyButton changes only Enabled, so
             // the button stays invisible until something sets Visible.
             this.xbtnApply.Enabled = false;

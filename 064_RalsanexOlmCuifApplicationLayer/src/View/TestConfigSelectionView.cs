@@ -79,6 +79,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             dgridFavoriteList.KeyUp += new KeyEventHandler(dgridFavoriteList_KeyUp);
             dgridFavoriteList.KeyDown += new KeyEventHandler(dgridFavoriteList_KeyDown);
             dgridFavoriteList.GotFocus += new EventHandler(dgridFavoriteList_GotFocus);
+            //  Mono's grid makes the bound columns again once it is on the dialog: give them their headers when they are made
+            dgridFavoriteList.DataBindingComplete += delegate { if (dgridFavoriteList.DataSource != null) formatColumns(); };
         }
 
         /// <summary>
