@@ -183,15 +183,17 @@ namespace Olm.Tests
 
         /// <summary>
         /// Test configuration > Select... and Manage...: each list is bound before its dialog is shown, and Mono's grid makes
-        /// its columns again then; they are headed with their captions, not with their names.
+        /// its columns again then; they are headed with their captions, not with their names, and the selected configuration
+        /// shows when the dialog opens (its text is not drawn in its selection colour).
         /// </summary>
         [Fact]
-        public void TestConfigurationListsHeadTheirColumnsWithTheirCaptions()
+        public void TestConfigurationListsHeadTheirColumnsWithTheirCaptionsAndShowTheSelectedOne()
         {
             using (MainApplication application = new MainApplication(new ApplicationInfo()))
             {
                 Context(application.WorkContext);
                 List<string[]> headers = new List<string[]>();
+                List<bool> shown = new List<bool>();
                 Timer user = new Timer { Interval = 100 };
                 user.Tick += delegate
                 {
@@ -201,6 +203,8 @@ namespace Olm.Tests
                         {
                             DataGridView grid = (DataGridView)open.Controls.Find("dgridFavoriteList", true)[0];
                             headers.Add(grid.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible).Select(column => column.HeaderText).ToArray());
+                            DataGridViewCellStyle selected = grid.SelectedRows[0].Cells[0].InheritedStyle;
+                            shown.Add(selected.SelectionForeColor.ToArgb() != selected.SelectionBackColor.ToArgb());
                             open.Close();
                             return;
                         }
@@ -213,6 +217,7 @@ namespace Olm.Tests
 
                 string[] captions = { Resources.SC_NAME_COL, Resources.SC_IDENTIFIERS_COL, Resources.SC_SPLITTER_RATIO_COL };
                 Assert.Equal(new[] { captions, captions }, headers);
+                Assert.Equal(new[] { true, true }, shown);
             }
         }
 

@@ -166,6 +166,44 @@ namespace Protocol.Tests
             }
         }
 
+        [Fact]
+        public void TheFormKeepsAFocusedControlWhenAClickedTabLoadsItsView()
+        {
+            // As the Results tab workspace's Performance tab: the clicked tab is rebuilt, and the layer buttons of the
+            // page it loads take a click on their labels only while the form holds a focused control.
+            WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();
+            TabWorkspaceBuilder tabBuilder = new TabWorkspaceBuilder(new ViewID(typeof(TabWorkspace), 10));
+            using (Form form = new Form())
+            {
+                PrimaryApplicationWorkspaceService service = new PrimaryApplicationWorkspaceService(workContext, tabBuilder, form);
+                service.ViewRegistration.Add(new PageBuilder<Page>(workContext, new ViewID(typeof(Page), 10)), new TabViewInfo("Summary", string.Empty, 1));
+                service.ViewRegistration.Add(new PageBuilder<Page>(workContext, new ViewID(typeof(Page), 11)), new TabViewInfo("Performance", string.Empty, 2));
+                UserControlWorkspace workspace = tabBuilder.CreateView<UserControlWorkspace>();
+                form.Controls.Add(workspace);
+                form.Show();
+                workspace.ShowView(new ViewInfo("Results", string.Empty));
+                Button performance = Find(workspace, "Performance");
+                performance.Focus();
+
+                performance.PerformClick();
+
+                Assert.True(performance.IsDisposed);
+                Assert.True(form.ContainsFocus);
+                service.Dispose();
+            }
+        }
+
+        private static Button Find(Control control, string text)
+        {
+            foreach (Control child in control.Controls)
+            {
+                Button found = child is Button && child.Text == text ? (Button)child : Find(child, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
         private static System.Collections.Generic.List<string> Buttons(Control control)
         {
             var texts = new System.Collections.Generic.List<string>();

@@ -965,6 +965,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // Cleared after the base load, so focus given during loading does not make the first
             // Escape be ignored.
             this.isDirty = false;
+            //  Mono activates no dialog without a window manager: the list is given here the focus that opening
+            //  gives it, in which its selected row shows (white, the designer's selection colour, without it)
+            this.BeginInvoke((MethodInvoker)delegate { this.dgridFavoriteList.Focus(); this.isDirty = false; });
         }
 
         /// <summary>

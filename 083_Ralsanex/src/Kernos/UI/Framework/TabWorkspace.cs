@@ -98,6 +98,10 @@ namespace Ralsanex.Kernos.UI.Framework
             {
                 return;
             }
+            // The tab clicked holds the focus and is disposed below: its successor takes it over, so that the form keeps a
+            // focused control (the layer buttons, among others, act on a click on their labels only while it has one).
+            bool hadFocus = m_tabBar.ContainsFocus;
+            Button activeTab = null;
             m_tabBar.SuspendLayout();
             foreach (Control old in new List<Control>(GetTabButtons()))
             {
@@ -114,6 +118,7 @@ namespace Ralsanex.Kernos.UI.Framework
                 tab.Tag = viewID;
                 tab.Enabled = tabInfo == null || tabInfo.Enabled;
                 tab.Font = new Font(tab.Font, viewID == ActiveViewID ? FontStyle.Bold : FontStyle.Regular);
+                activeTab = viewID == ActiveViewID ? tab : activeTab;
                 if (m_vertical)
                 {
                     tab.SetBounds(0, left, TabWidth, VerticalTabHeight);
@@ -131,6 +136,10 @@ namespace Ralsanex.Kernos.UI.Framework
                 m_tabBar.Controls.Add(tab);
             }
             m_tabBar.ResumeLayout();
+            if (hadFocus && activeTab != null)
+            {
+                activeTab.Focus();
+            }
         }
 
         private IEnumerable<Control> GetTabButtons()
