@@ -63,6 +63,7 @@ namespace Protocol.Tests
             {
                 lock (m_objects)
                     foreach (KeyValuePair<IDbObjectID, ParcelStatus> parcel in shipment)
+                        if (parcel.Value == ParcelStatus.Included)
                         foreach (ObjectParcel objectParcel in shipment.GetParcels(parcel.Key))
                             m_objects[parcel.Key] = objectParcel.Data;
             }
