@@ -2770,7 +2770,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             }
             // ORL passes when the measured value is at least the limit, because a higher return
             // loss is better.
-            var orlThreshold = new ThresholdItem(Resource.ORL, Resource.Custom_File, orlApplyField, orlRangeField, null, waveLength, Enums.ThresholdComparator.GreaterThenEqual);
+            var orlThreshold = new ThresholdItem(Resource.ORL, Resource.Custom_File, orlApplyField, orlRangeField, null, waveLength, Enums.ThresholdComparator.LessThen);
             orlThresholds.Add(orlThreshold);
             MeasurementThresholds.Add(orlThreshold);
         }

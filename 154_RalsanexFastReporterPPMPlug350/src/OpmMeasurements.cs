@@ -1016,7 +1016,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // this measurement (display id followed by file name).
             RangeField opmFailMinimumPower = new RangeField("OPM Fail Minimum Power", failValue, unit, 3, ValueRange.PpmMinimumPower.MinAllowedValue, ValueRange.PpmMinimumPower.MaxAllowedValue, defaultValue);
             Field isApplyRelativePower = new Field("Is Apply", isApply, defaultIsApply);
-            return new ThresholdItem(thresholdName, preDefinedThresholdName, isApplyRelativePower, opmFailMinimumPower, null, wavelength, Enums.ThresholdComparator.GreaterThen, Enums.ThresholdType.Basic, false, "nm") { Identifier = MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName };
+            return new ThresholdItem(thresholdName, preDefinedThresholdName, isApplyRelativePower, opmFailMinimumPower, null, wavelength, Enums.ThresholdComparator.LessThen, Enums.ThresholdType.Basic, false, "nm") { Identifier = MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName };
         }
 
         private ThresholdItem CreateMinimumRelativePowerThresholdItem(string preDefinedThresholdName, double failValue, bool isApply, bool defaultIsApply, string unit, double wavelength, double defaultValue)
@@ -1025,7 +1025,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // the MinimumRelativePower resource.
             RangeField opmMinimumRelativePower = new RangeField("FailMaxPower", failValue, unit, 3, ValueRange.PpmMinimumPower.MinAllowedValue, ValueRange.PpmMinimumPower.MaxAllowedValue, defaultValue);
             Field isApplyMinimumRelativePower = new Field("Is Apply", isApply, defaultIsApply);
-            return new ThresholdItem(Resource.MinimumRelativePower, preDefinedThresholdName, isApplyMinimumRelativePower, opmMinimumRelativePower, null, wavelength, Enums.ThresholdComparator.GreaterThen, Enums.ThresholdType.Basic, false, "nm") { Identifier = MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName };
+            return new ThresholdItem(Resource.MinimumRelativePower, preDefinedThresholdName, isApplyMinimumRelativePower, opmMinimumRelativePower, null, wavelength, Enums.ThresholdComparator.LessThen, Enums.ThresholdType.Basic, false, "nm") { Identifier = MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName };
         }
 
         #endregion

@@ -789,7 +789,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 comparandNumeric,
                 null,
                 wavelength,
-                ThresholdComparator.LessThenEqual,
+                ThresholdComparator.GreaterThen,
                 ThresholdType.Basic,
                 false,
                 "nm");
@@ -843,7 +843,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 comparandNumeric,
                 null,
                 wavelength,
-                ThresholdComparator.GreaterThenEqual,
+                ThresholdComparator.LessThen,
                 ThresholdType.Basic,
                 false,
                 "nm");

@@ -364,9 +364,9 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 ValueConverter = OpmPpmFileProcessing.GetPmThresholdValidator()
             };
             var applicability = new Field("Is Apply", isMaximumThresholdApplicable, true);
-            // With LessEqual, the measured power passes while it is at or below this maximum.
+            // The measured power passes while it is at or below this maximum (it fails above it).
             var thresholdItem = new ThresholdItem(thresholdItemCaption, predefinedThresholdName, applicability, maxMinPowers, null,
-                wavelength, ThresholdComparator.LessThenEqual, ThresholdType.Basic, false, "nm");
+                wavelength, ThresholdComparator.GreaterThen, ThresholdType.Basic, false, "nm");
             // The suffix is only set for the PPM type; other types keep the item's default suffix.
             if (MeasurementType == "PPM")
             {
@@ -416,9 +416,9 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 ValueConverter = OpmPpmFileProcessing.GetPmThresholdValidator()
             };
             var applicability = new Field("Is Apply", isMinimumThresholdApplicable, true);
-            // With GreaterEqual, the measured power passes while it is at or above this minimum.
+            // The measured power passes while it is at or above this minimum (it fails below it).
             var thresholdItem = new ThresholdItem(captionMinimumPower, predefinedThresholdName, applicability, maxMinPowers, null,
-                wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, false, "nm");
+                wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, false, "nm");
             if (MeasurementType == "PPM")
             {
                 thresholdItem.WaveLengthSuffix = GetWavelengthSuffix(wavelength);

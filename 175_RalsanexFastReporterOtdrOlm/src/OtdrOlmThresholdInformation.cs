@@ -177,7 +177,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
             var minimumLinkLengthField = GetMinimumLinkLength(unit, thresholds?.MinimumLinkLength?.Fail ?? defaultMinimumLinkLength, defaultMinimumLinkLength, minimumLinkLength, maximumLinkLength);
             //add threshold Limit to final threshold measurement list
             measurementThresholds.Add(GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MinLinkLength, string.Empty, isApplyForMinimumLinkLength, minimumLinkLengthField, null,
-                null, ThresholdComparator.GreaterThen, ThresholdType.Loss,
+                null, ThresholdComparator.LessThenEqual, ThresholdType.Loss,
                 true, string.Empty, thresholdIdentifier));
         }
 
@@ -222,7 +222,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 
             //add threshold Limit to final threshold measurement list
             measurementThresholds.Add(GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MinLinkLength, string.Empty, isApplyForMinimumLinkLength, minimumLinkLengthField, null, null,
-                ThresholdComparator.GreaterThen, ThresholdType.Loss,
+                ThresholdComparator.LessThenEqual, ThresholdType.Loss,
                 true, string.Empty, thresholdIdentifier));
         }
 
@@ -304,7 +304,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
             }
             //add threshold Limit to final threshold measurement list
             measurementThresholds.Add(GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MaxLinkOrl, string.Empty, applyForOrl, maximumLinkOrlField, null, null,
-                ThresholdComparator.GreaterThen, ThresholdType.Loss,
+                ThresholdComparator.LessThenEqual, ThresholdType.Loss,
                 true, string.Empty, thresholdIdentifier));
         }
 

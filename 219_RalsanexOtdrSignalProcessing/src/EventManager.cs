@@ -243,7 +243,8 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// <summary>
         /// Replaces the fiber sections of the table by one measured section between each two physical events (from one's
         /// cursor A to the next one's), its line fitted from the first one's cursor B on; a section whose backscatter holds
-        /// too few samples for a line (a long pulse's events cover it) loses its length at the measured sections' attenuation.
+        /// too few samples for a line (a long pulse's events cover it) loses its length at the measured sections' attenuation,
+        /// besides the fall of an event left unplaced that it holds next to the span start or a fiber end.
         /// </summary>
         internal void RebuildSections()
         {
@@ -275,15 +276,16 @@ namespace Ralsanex.Otdr.SignalProcessing
                     section.CursorB = physicalEvents[i + 1].CursorA;
                     section.Position = section.CursorA;
                     section.Length = section.CursorB - section.CursorA;
-                    this.measurements.MeasureSection(section);
+                    this.measurements.MeasureSection(section, physicalEvents[i].CursorAIndex == 0, (physicalEvents[i + 1].Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber);
                     this.trace.EventTable.Add(section);
                 }
             }
-            List<FiberSection> measured = this.trace.EventTable.OfType<FiberSection>().Where(section => !double.IsNaN(section.Loss)).ToList();
+            List<FiberSection> measured = this.trace.EventTable.OfType<FiberSection>().Where(section => !section.InvalidAttenuation).ToList();
             double measuredLoss = measured.Sum(section => section.Loss), measuredLength = measured.Sum(section => section.Length);
-            foreach (FiberSection section in this.trace.EventTable.OfType<FiberSection>().Where(section => double.IsNaN(section.Loss) && measuredLength > 0))
+            foreach (FiberSection section in this.trace.EventTable.OfType<FiberSection>().Where(section => section.InvalidAttenuation && measuredLength > 0))
             {
-                section.Loss = section.Length * measuredLoss / measuredLength;
+                section.Loss = (double.IsNaN(section.Loss) ? 0 : section.Loss) + section.Length * measuredLoss / measuredLength;
+                section.Attenuation = double.IsNaN(section.Attenuation) ? double.NaN : section.Loss / section.Length;
             }
             foreach (Event other in others)
             {

@@ -25,6 +25,9 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// <summary>Least change (dB) of a step between samples, over the backscatter's own, that marks an event's edge.</summary>
         internal const double EdgeStepMargin = 0.002;
 
+        /// <summary>Fall (dB) between two samples, far steeper than the backscatter's, that marks an event's edge.</summary>
+        internal const double EdgeFallThreshold = 0.1;
+
         private SinglePulseTrace trace;
         private double[] samples = new double[0];
         private readonly BidirectionalTraceMeasurements cumulative = new BidirectionalTraceMeasurements();
@@ -212,13 +215,18 @@ namespace Ralsanex.Otdr.SignalProcessing
         {
             first = Math.Max(0, first);
             last = Math.Min(this.LastIndex, last);
-            // A sample that rises over the one before it by more than ReflectiveThreshold stands on the next event's edge
-            // (backscatter falls), however few the steps are.
-            while (last > first && this.samples[last] - this.samples[last - 1] > ReflectiveThreshold)
+            // A sample that rises over the one before it by more than EdgeFallThreshold stands on the next event's edge
+            // (backscatter falls), however few the steps are; in a window of fewer than four steps, too few for their median,
+            // so does a step that falls by more than EdgeFallThreshold at either end (a line on an event's fall measures no fibre).
+            while (last > first && (this.samples[last] - this.samples[last - 1] > EdgeFallThreshold || (last - first < 4 && this.samples[last - 1] - this.samples[last] > EdgeFallThreshold)))
             {
                 last--;
             }
-            if (last - first >= 3)
+            while (last > first && last - first < 4 && this.samples[first] - this.samples[first + 1] > EdgeFallThreshold)
+            {
+                first++;
+            }
+            if (last - first >= 4)
             {
                 double[] steps = new double[last - first];
                 double[] spreads = new double[steps.Length];
@@ -265,8 +273,21 @@ namespace Ralsanex.Otdr.SignalProcessing
         internal void MeasureEvent(PhysicalEvent physicalEvent)
         {
             int first = physicalEvent.SubCursorAIndex, edge = Math.Max(first, physicalEvent.CursorAIndex - 1);
+            // A window of cursor A's sample alone, that the event's fall has reached (the sample before it, its neighbour's
+            // last, stands EdgeFallThreshold higher), is taken at that sample: the level before the fall.
+            if (first == physicalEvent.CursorAIndex && first > 0 && this.samples[first - 1] - this.samples[first] > EdgeFallThreshold)
+            {
+                first = edge = first - 1;
+            }
             Lsa before = this.FitBackscatter(ref first, ref edge);
             int afterFirst = physicalEvent.CursorBIndex, afterLast = physicalEvent.SubCursorBIndex;
+            // After it, a window of cursor B's sample alone, that the next event's edge raises EdgeFallThreshold over the sample
+            // before it, is taken at that sample where it stands past the fall (under the level before), not on a peak.
+            if (before != null && afterFirst == afterLast && afterFirst > physicalEvent.CursorAIndex + 1 && afterFirst <= this.LastIndex && this.samples[afterFirst] - this.samples[afterFirst - 1] > EdgeFallThreshold
+                && this.samples[afterFirst - 1] < At(before, physicalEvent.CursorAIndex))
+            {
+                afterFirst = afterLast = afterFirst - 1;
+            }
             Lsa after = this.FitBackscatter(ref afterFirst, ref afterLast);
             if (before == null)
             {
@@ -406,20 +427,37 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// <summary>
         /// Sets the loss (dB) and attenuation (dB/m) of a section from a line fitted from its first sample index (past the
         /// event at cursor A) up to the sample before cursor B (the next event's cursor A, which may stand on its edge), the
-        /// samples on the edges of the events at its ends left out; the loss is the line's from cursor A to cursor B.
+        /// samples on the edges of the events at its ends left out; the loss is the line's from cursor A to cursor B, with the
+        /// fall of an event left unplaced next to the span start at the first sample (fallAtStart) or a fiber end (fallAtEnd).
         /// </summary>
-        internal void MeasureSection(FiberSection fiberSection)
+        internal void MeasureSection(FiberSection fiberSection, bool fallAtStart = false, bool fallAtEnd = false)
         {
-            int first = fiberSection.CursorAIndex, last = fiberSection.CursorBIndex - 1;
+            int first = fiberSection.CursorAIndex, last = fiberSection.CursorBIndex - 1, start = Math.Max(0, fallAtStart ? first - 1 : first), end = Math.Min(this.LastIndex, last);
             Lsa lsa = this.FitBackscatter(ref first, ref last);
-            if (lsa == null || last <= first || fiberSection.Length <= 0)
+            bool line = lsa != null && last > first;
+            while (end > start && this.samples[end] - this.samples[end - 1] > ReflectiveThreshold)
             {
-                fiberSection.Loss = double.NaN;
-                fiberSection.Attenuation = double.NaN;
+                end--;
+            }
+            // The fall of an event the analysis could not place, which the span start at the first sample (its level taken
+            // after it) and a fiber end (no loss) leave out: the samples before the line over it, those after it under it
+            // (with no line, the highest sample over the last), where that edge stands EdgeFallThreshold over the backscatter.
+            double fallBefore = 0, fallAfter = 0;
+            for (int i = start; i <= end && (fallAtStart || fallAtEnd); i++)
+            {
+                fallBefore = !line ? Math.Max(fallBefore, this.samples[i] - this.samples[end]) : fallAtStart && i < first ? Math.Max(fallBefore, this.samples[i] - At(lsa, i)) : fallBefore;
+                fallAfter = line && fallAtEnd && i > last ? Math.Max(fallAfter, At(lsa, i) - this.samples[i]) : fallAfter;
+            }
+            double fall = (fallBefore > EdgeFallThreshold ? fallBefore : 0) + (fallAfter > EdgeFallThreshold ? fallAfter : 0);
+            if (!line || fiberSection.Length <= 0)
+            {
+                // A section with no line of its own keeps that fall alone, the fiber under it left to the trace's attenuation.
+                fiberSection.Loss = fall > 0 && fiberSection.Length > 0 ? fall : double.NaN;
+                fiberSection.Attenuation = fiberSection.Loss / fiberSection.Length;
                 fiberSection.InvalidAttenuation = true;
                 return;
             }
-            fiberSection.Loss = At(lsa, this.IndexOf(fiberSection.CursorA)) - At(lsa, fiberSection.CursorBIndex);
+            fiberSection.Loss = At(lsa, this.IndexOf(fiberSection.CursorA)) - At(lsa, fiberSection.CursorBIndex) + fall;
             fiberSection.Attenuation = fiberSection.Loss / fiberSection.Length;
             fiberSection.InvalidAttenuation = false;
         }

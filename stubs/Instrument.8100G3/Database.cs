@@ -240,8 +240,20 @@ namespace Instrument8100G3
             }
         }
 
+        /// <summary>
+        /// While a test is loaded from a file, the receive objects follow what is sent once, when it is all written (the
+        /// indexes of the objects written meanwhile), not after each object.
+        /// </summary>
         public void SetLoadingFromFileState(bool loadingFromFileState)
         {
+            HashSet<string> loaded;
+            lock (m_lock)
+            {
+                loaded = m_loaded;
+                m_loaded = loadingFromFileState ? new HashSet<string>() : null;
+            }
+            if (loaded != null && loaded.Count > 0)
+                Loop(null, loaded);
         }
 
         public void SendConfirmationTokenToTarget()
@@ -689,8 +701,8 @@ namespace Instrument8100G3
                     Filled(item);
                 return value;
             }
-            foreach (var property in value.GetType().GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
-                if (property.GetIndexParameters().Length == 0 && property.CanRead && !property.PropertyType.IsValueType && property.PropertyType != typeof(string)
+            foreach (var property in Properties(value.GetType()))
+                if (property.CanRead && !property.PropertyType.IsValueType && property.PropertyType != typeof(string)
                     && property.DeclaringType.Namespace != null && property.DeclaringType.Namespace.StartsWith("Ralsanex", StringComparison.Ordinal))
                     Filled(property.GetValue(value, null));
             return value;
@@ -1233,8 +1245,8 @@ namespace Instrument8100G3
                     Measured(item);
                 return;
             }
-            foreach (var property in value.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
-                if (property.GetIndexParameters().Length == 0 && property.CanRead && !property.PropertyType.IsValueType && property.PropertyType != typeof(string)
+            foreach (var property in Properties(value.GetType()))
+                if (property.CanRead && !property.PropertyType.IsValueType && property.PropertyType != typeof(string)
                     && property.DeclaringType.Namespace != null && property.DeclaringType.Namespace.StartsWith("Ralsanex", StringComparison.Ordinal))
                     Measured(property.GetValue(value, null));
         }
@@ -1289,6 +1301,7 @@ namespace Instrument8100G3
         private readonly Dictionary<string, IDbObjectBinaryFormatter> m_sent = new Dictionary<string, IDbObjectBinaryFormatter>();
         private bool m_countsReset;
         private readonly Dictionary<string, object> m_sources = new Dictionary<string, object>();
+        private HashSet<string> m_loaded;
 
         private static bool IsReceived(string objectID, IDbObjectBinaryFormatter formatter, object dbObject)
         {
@@ -1341,9 +1354,9 @@ namespace Instrument8100G3
 
         /// <summary>
         /// The held receive objects derived again from what is sent now, after a change of the object (those of its
-        /// index), or of all (null: the test's counts); those that change are notified.
+        /// index), or of all (null: the test's counts), or of the indexes loaded from a file; those that change are notified.
         /// </summary>
-        private void Loop(string changedID)
+        private void Loop(string changedID, HashSet<string> loaded = null)
         {
             IDbObjectBinaryFormatter changed = null;
             lock (m_lock)
@@ -1355,12 +1368,18 @@ namespace Instrument8100G3
             {
                 if (source != null)
                     m_sources[changedID] = source;
-                if (changedID == null)
+                if (changedID == null && loaded == null)
                     m_countsReset = false;
                 ids = m_received.ToList();
             }
             Dictionary<string, object> sources = Sources();
-            var indexes = new HashSet<string>(changedID == null ? sources.Keys.Select(Index) : new[] { Index(changedID) });
+            var indexes = loaded ?? new HashSet<string>(changedID == null ? sources.Keys.Select(Index) : new[] { Index(changedID) });
+            lock (m_lock)
+                if (m_loaded != null && changedID != null)
+                {
+                    m_loaded.UnionWith(indexes);
+                    return;
+                }
             foreach (KeyValuePair<string, IDbObjectBinaryFormatter> id in ids.Where(id => indexes.Contains(Index(id.Key))))
             {
                 IDbObjectBinaryFormatter formatter = id.Value;
@@ -1395,9 +1414,9 @@ namespace Instrument8100G3
             bool looped = false;
             List<KeyValuePair<string, object>> candidates = sources.Where(s => Index(s.Key) == Index(objectID))
                 .OrderByDescending(s => Likeness(s.Key, objectID)).ToList();
-            foreach (PropertyInfo property in received.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            foreach (PropertyInfo property in Properties(received.GetType()))
             {
-                if (property.GetIndexParameters().Length != 0 || candidates.Count == 0)
+                if (candidates.Count == 0)
                     continue;
                 object data = property.GetValue(received, null);
                 foreach (KeyValuePair<string, object> source in candidates)
@@ -1703,15 +1722,24 @@ namespace Instrument8100G3
 
         private static object Data(object dbObject, string name)
         {
-            PropertyInfo property = dbObject.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                .FirstOrDefault(p => p.Name == name && p.GetIndexParameters().Length == 0);
-            return property == null ? null : property.GetValue(dbObject, null);
+            PropertyInfo property;
+            return PropertiesByName.GetOrAdd(dbObject.GetType(), t => Properties(t).GroupBy(p => p.Name).ToDictionary(g => g.Key, g => g.First()))
+                .TryGetValue(name, out property) ? property.GetValue(dbObject, null) : null;
         }
 
         private static PropertyInfo ValueProperty(Type type)
         {
-            Type data = type == null ? null : GenericBase(type, typeof(DbData<>));
-            return data == null ? null : data.GetProperty("Value");
+            return type == null ? null : ValueProperties.GetOrAdd(type, t => { Type data = GenericBase(t, typeof(DbData<>)); return data == null ? null : data.GetProperty("Value"); });
+        }
+
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<Type, PropertyInfo> ValueProperties = new System.Collections.Concurrent.ConcurrentDictionary<Type, PropertyInfo>();
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<Type, PropertyInfo[]> PropertiesByType = new System.Collections.Concurrent.ConcurrentDictionary<Type, PropertyInfo[]>();
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<Type, Dictionary<string, PropertyInfo>> PropertiesByName = new System.Collections.Concurrent.ConcurrentDictionary<Type, Dictionary<string, PropertyInfo>>();
+
+        /// <summary>The type's public instance properties that take no index, reflected once a type (the objects are read and written often).</summary>
+        private static PropertyInfo[] Properties(Type type)
+        {
+            return PropertiesByType.GetOrAdd(type, t => t.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.GetIndexParameters().Length == 0).ToArray());
         }
 
         private static Type ValueType(object data)
@@ -2052,6 +2080,10 @@ namespace Instrument8100G3
             SetOffset(frequencyOffset.Min, FrequencyOffsetUnit.Ppm, -OffsetRange);
             SetOffset(frequencyOffset.Max, FrequencyOffsetUnit.Ppm, OffsetRange);
             SetOffset(offset, offset.CurrentUnit, offset.Units[offset.CurrentUnit].Value);
+            // An offset held over a change of rate: held to the range the new rate offers, in its own unit.
+            double ppm = Math.Abs(offset.Units[FrequencyOffsetUnit.Ppm].Value);
+            if (ppm > OffsetRange)
+                SetOffset(offset, offset.CurrentUnit, offset.Units[offset.CurrentUnit].Value * OffsetRange / ppm);
         }
 
         /// <summary>The offset in the unit given, and in the others at the port's line rate.</summary>
@@ -2081,8 +2113,9 @@ namespace Instrument8100G3
             if (!((ISerializedCommand)create.Invoke(formatter, new object[] { unit, offset })).Data.SequenceEqual(data))
                 return false;
             SetOffset(Offset(injection).Value, unit, offset);
-            // Refused (ERR_OUT_OF_RANGE): an offset beyond the range the port offers.
-            if (Math.Abs(Offset(injection).Value.Units[FrequencyOffsetUnit.Ppm].Value) > OffsetRange + 1e-9)
+            // Refused (ERR_OUT_OF_RANGE): an offset beyond the range the port offers, by more than a float's precision
+            // (the keypad and its steps send the range's bound as a float: 0.007776 MHz arrives as 0.0077760000713).
+            if (Math.Abs(Offset(injection).Value.Units[FrequencyOffsetUnit.Ppm].Value) > OffsetRange * (1 + 1e-7))
                 throw new COMException("FrequencyOffset: value out of range", unchecked((int)0xC0040404));
             lock (m_lock)
                 m_held[objectID] = new KeyValuePair<byte[], bool>(Write(new Typed { Object = (IDbObject)injection, Formatter = formatter }, m_held[objectID].Value), m_held[objectID].Value);

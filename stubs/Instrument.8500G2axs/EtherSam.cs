@@ -13,8 +13,9 @@
 // with an EIR the CIR and EIR, then the overshoot above them; without one, when another service has one, the overshoot
 // in the EIR step and nothing in the last), a step a step duration, its results read in the order of the steps, those of
 // the services in the order of the services; then the services test sends every enabled service at its CIR for its
-// duration; then, when EtherSAM is the test application mounted, the run ends. A service's CIR and frame size are its
-// stream's on the port (MaximumRate, DataLinkLayerSize), its EIR and overshoot set in any unit. The port carries what it is
+// duration; then, when EtherSAM is the test application mounted, the run ends. A service's CIR is its stream's on the port
+// (MaximumRate), its frame size its stream's on port 1 (DataLinkLayerSize, in each direction of a dual test set), its EIR
+// and overshoot set in any unit. The port carries what it is
 // given up to its line rate: each step's throughput is its rate, without loss, its latency the time its frame takes on
 // the port, without jitter; with all services at once the port shares its line rate among them, and loses what is
 // beyond it. A step passes when its service received what it sent and is within each threshold its stream has turned on
@@ -496,6 +497,8 @@ namespace Instrument8500G2axs
                 private readonly Dictionary<int, Dictionary<string, object>> m_services = new Dictionary<int, Dictionary<string, object>>();
                 private readonly Dictionary<int, Dictionary<string, object>> m_rates = new Dictionary<int, Dictionary<string, object>>();
                 private readonly Dictionary<int, Dictionary<string, object>> m_streams = new Dictionary<int, Dictionary<string, object>>();
+                /// <summary>The services' streams on port 1, where the client sets their frame size, for both directions of a dual test set.</summary>
+                private readonly Dictionary<int, Dictionary<string, object>> m_sizes = new Dictionary<int, Dictionary<string, object>>();
                 private readonly Dictionary<int, Dictionary<string, object>> m_thresholds = new Dictionary<int, Dictionary<string, object>>();
 
                 internal Setup(int port)
@@ -519,7 +522,7 @@ namespace Instrument8500G2axs
                             case "SatMultiServiceConfiguration": servicesTest = objectPort == 1 ? values : servicesTest; break;
                             case "SatPerServiceAllPortsConfiguration": if (objectPort == 1) m_services[service] = values; break;
                             case "SatPerServicePerPortConfiguration": if (objectPort == port) m_rates[service] = values; break;
-                            case "TrafficStreamInjection": if (objectPort == port) m_streams[service] = values; break;
+                            case "TrafficStreamInjection": if (objectPort == port) m_streams[service] = values; if (objectPort == 1) m_sizes[service] = values; break;
                             case "TrafficStreamThresholdInjection": if (objectPort == port) m_thresholds[service] = values; break;
                         }
                     }
@@ -575,7 +578,8 @@ namespace Instrument8500G2axs
 
                 internal int FrameSize(int service)
                 {
-                    object frameSize = Read(Stream(service), "DataLinkLayerSize");
+                    Dictionary<string, object> values;
+                    object frameSize = Read(m_sizes.TryGetValue(service, out values) ? values : null, "DataLinkLayerSize");
                     return frameSize is int && (int)frameSize >= SmallestFrame ? (int)frameSize : SmallestFrame;
                 }
 

@@ -259,6 +259,31 @@ namespace FastReporter.Tests
             Assert.Equal(Verdict.Unknown, OlmFileProcessing.GetVerdictFromMeasureState(MeasureState.Incomplete));
         }
 
+        /// <summary>
+        /// The thresholds an opened measurement lists (167, 175) keep the comparison that fails a value: a maximum (losses,
+        /// reflectances, attenuation, link length) fails above its limit, a minimum (link ORL, minimum link loss or length)
+        /// below it.
+        /// </summary>
+        [Fact]
+        public void TheMeasurementsThresholdsFailAMaximumAboveItsLimitAndAMinimumBelowIt()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            int graded = 0;
+            foreach (ThresholdItem item in Assert.Single(Open(plug, TrialData(), ".iolm").Measurements).MeasurementThresholds)
+            {
+                double limit = System.Convert.ToDouble(item.FailValue.Value);
+                if (item.ComparisonOperator == ThresholdComparator.None || limit == 0 || double.IsNaN(limit)) continue;
+                item.IsApply.Value = true;
+                bool minimum = item.Name.StartsWith("Min", System.StringComparison.OrdinalIgnoreCase) || item.Name.Contains("ORL");
+                double step = System.Math.Abs(limit) / 2;
+                Assert.True((minimum ? Verdict.Pass : Verdict.Fail) == item.GetVerdict(limit + step), item.Name + " above " + limit);
+                Assert.True((minimum ? Verdict.Fail : Verdict.Pass) == item.GetVerdict(limit - step), item.Name + " below " + limit);
+                graded++;
+            }
+            Assert.True(graded >= 5, graded.ToString());
+        }
+
         // The plug-in's dialogs and pages that ReporterDialogLayoutTests opens, each made as its caller makes it once the
         // plug-in has started on the host's services (the common resources, a measurement window with nothing selected).
         private static void StartPlug()

@@ -137,6 +137,33 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// An opened trace's span (1.2 dB over 800 m) passes the default thresholds (span loss at most 45 dB, ORL at least
+        /// 15 dB, length at least 0 km). Each default limit fails a maximum above it (losses, reflectance, attenuation)
+        /// and a minimum below it (ORL, lengths), and passes the limit itself.
+        /// </summary>
+        [Fact]
+        public void TheDefaultThresholdsFailAMaximumAboveItsLimitAndAMinimumBelowIt()
+        {
+            var file = Open(Acquire("link.sor", FileFormat.DorlerexBellcore200), MeasurementDirection.None);
+            var results = file.Measurements[0].MeasurementData[Ralsanex.FastReporter.Otdr.Properties.Resource.Summary]
+                .GroupsList[Ralsanex.FastReporter.Otdr.Properties.Resource.Results].Fields;
+            Assert.All(new[] { "Span loss", "Span ORL", "Span length" }, name => Assert.Equal(Verdict.Pass, results[name].Verdict));
+
+            int graded = 0;
+            foreach (ThresholdItem item in Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.CreateDefaultThresholdCollection(true, 1550))
+            {
+                if (!true.Equals(item.IsApply.Value)) continue;
+                double limit = Convert.ToDouble(item.FailValue.Value);
+                bool minimum = item.Name == Ralsanex.FastReporter.Otdr.Properties.Resource.SpanORL || item.Name.Contains("Length");
+                Assert.Equal(minimum ? Verdict.Pass : Verdict.Fail, item.GetVerdict(limit + 0.5));
+                Assert.Equal(Verdict.Pass, item.GetVerdict(limit));
+                Assert.Equal(minimum ? Verdict.Fail : Verdict.Pass, item.GetVerdict(limit - 0.5));
+                graded++;
+            }
+            Assert.True(graded >= 7);
+        }
+
+        /// <summary>
         /// An identifier edited on the Results window's Identification tab (a custom identifier, a general field) goes to
         /// each selected trace, marks its file modified, and is written with it.
         /// </summary>

@@ -131,9 +131,9 @@ namespace Otdr.Tests
             }
         }
 
-        // A link of the simulator with a 0.9 dB splice and a -35 dB end, acquired at the pulse (and range, else the default one)
+        // A link of the simulator with a splice (0.9 dB unless given) and a -35 dB end, acquired at the pulse (and range, else the default one)
         // and measured as make-data.sh does.
-        private static SinglePulseTrace MeasuredLink(double pulse, double spliceAt, double end, double range = 0)
+        private static SinglePulseTrace MeasuredLink(double pulse, double spliceAt, double end, double range = 0, double spliceLoss = 0.9)
         {
             using (Factory factory = new Factory())
             {
@@ -146,7 +146,7 @@ namespace Otdr.Tests
                     {
                         configuration.Range = range;
                     }
-                    configuration.PhysicalEvents.Add(new PhysicalEvent { Position = spliceAt, Loss = 0.9, Reflectance = double.NaN });
+                    configuration.PhysicalEvents.Add(new PhysicalEvent { Position = spliceAt, Loss = spliceLoss, Reflectance = double.NaN });
                     configuration.PhysicalEvents.Add(new PhysicalEvent { Position = end, Loss = 60, Reflectance = -35 });
                     otdr.OtdrCurrentConfiguration = configuration;
                     ManualResetEvent completed = new ManualResetEvent(false);
@@ -279,6 +279,56 @@ namespace Otdr.Tests
             Assert.InRange(trace.PhysicalEvents[1].Loss, 0.85, 1.05);
             Assert.All(trace.EventTable.OfType<FiberSection>(), section => Assert.True(double.IsNaN(section.Loss)));
             Assert.Equal(trace.PhysicalEvents[1].Loss, trace.SpansLoss, 6);
+        }
+
+        // 2.5 us at a 2500 m range: a splice within the three samples (382 m) an event spans of the launch or the end is not
+        // placed (1400 m link, splice 280 m from A and 280 m before B; 900 m, 315 m): its fall, which the lines fitted, the span
+        // start and the end leave out, counts in the section that holds it, in each direction, and no line on it reads fibre.
+        [Theory]
+        [InlineData(280.0, 1400.0)]
+        [InlineData(315.0, 900.0)]
+        public void ASpliceNoEventHolds_CountsInTheLossOfTheSectionThatHoldsIt(double spliceAt, double end)
+        {
+            SinglePulseTrace ab = MeasuredLink(2.5e-6, spliceAt, end, 2500), ba = MeasuredLink(2.5e-6, end - spliceAt, end, 2500);
+            BidirectionalTrace bidirectional = new BidirectionalAnalysis().BuildBidirectionalTrace(ab, ba);
+            Assert.Equal(2, bidirectional.BidirectionalPhysicalEvents.Count);
+            foreach (EventCollection table in new[] { ab.EventTable, ba.EventTable, bidirectional.EventTable })
+            {
+                Assert.InRange(LinkLoss(table), 0.9 + end * 0.0002 - 0.3, 0.9 + end * 0.0002 + 0.1);
+                Assert.All(table.OfType<FiberSection>(), section => Assert.InRange(section.Loss, 0.0, 1.0 + section.Length * 0.0002));
+            }
+        }
+
+        // 2.5 us at a 2500 m range on a 1700 m link, the splice 340 m before B: B->A places it, A->B does not; the two-way build
+        // measures A->B at it, and the section after it, on A->B's samples of its fall, reads no line there: the splice counts once.
+        [Fact]
+        public void ASpliceOneDirectionDoesNotPlace_CountsOnceInTheTwoWayTable()
+        {
+            SinglePulseTrace ab = MeasuredLink(2.5e-6, 1360, 1700, 2500), ba = MeasuredLink(2.5e-6, 340, 1700, 2500);
+            BidirectionalTrace bidirectional = new BidirectionalAnalysis().BuildBidirectionalTrace(ab, ba);
+            Assert.Equal(3, bidirectional.BidirectionalPhysicalEvents.Count);
+            Assert.All(bidirectional.EventTable.OfType<FiberSection>(), section => Assert.InRange(section.Attenuation, 0.00015, 0.00025));
+            Assert.InRange(LinkLoss(bidirectional.EventTable), 0.9 + 0.34 - 0.3, 0.9 + 0.34 + 0.1);
+        }
+
+        // 2.5 us at a 2500 m range, splice 1.1 dB from A, 0.7 from B: B->A places it, A->B does not and is measured at B->A's
+        // place, a sample past where its fall starts: 1500 m, 300 m from A (its cursor A on the fall, the launch's last sample
+        // before it); 1000 m, 650 m (its cursor B on the end's rise, the sample before it past the fall). No level on an edge.
+        [Theory]
+        [InlineData(300.0, 1500.0)]
+        [InlineData(650.0, 1000.0)]
+        public void ASpliceTheOtherDirectionPlaces_ReadsItsLossOffTheEdgesBeside(double spliceAt, double end)
+        {
+            SinglePulseTrace ab = MeasuredLink(2.5e-6, spliceAt, end, 2500, 1.1), ba = MeasuredLink(2.5e-6, end - spliceAt, end, 2500, 0.7);
+            BidirectionalTrace bidirectional = new BidirectionalAnalysis().BuildBidirectionalTrace(ab, ba);
+            Assert.Equal(3, bidirectional.BidirectionalPhysicalEvents.Count);
+            Assert.InRange(LinkLoss(bidirectional.EventTable), 0.9 + end * 0.0002 - 0.3, 0.9 + end * 0.0002 + 0.1);
+        }
+
+        // The link loss Summary reads: the sections and events between the span start and the span end, NaN left out.
+        private static double LinkLoss(EventCollection table)
+        {
+            return table.Cast<Event>().Where((item, i) => i > 0 && i < table.Count - 1 && !double.IsNaN(item.Loss)).Sum(item => item.Loss);
         }
 
         // 2.5 us at a 2500 m range: samples 1.25 us apart, of which the offset acquisition after the trace must hold more

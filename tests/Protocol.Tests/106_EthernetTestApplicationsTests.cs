@@ -864,8 +864,9 @@ namespace Protocol.Tests
         /// <summary>
         /// EtherSAM's dual test set, services test: remote to local sends two services at 60 % each on the 10 Mb/s port (port
         /// 2's), which carries 1/1.2 of them, local to remote 40 % and 25 % (port 1's); the frame loss page the report reads
-        /// gives remote to local (port 1's page) the frames of service 1 lost at that ratio (64-byte frames, 8929 a second sent)
-        /// and the seconds of the services test (1 s) it lost them in, local to remote (port 2's page) none.
+        /// gives remote to local (port 1's page) the frames of service 1 lost at that ratio (the 512-byte frames the client sets
+        /// on port 1's stream alone, for both directions: 1410 a second sent, not 8929 of 64 bytes) and the seconds of the services
+        /// test (1 s) it lost them in, local to remote (port 2's page) none.
         /// </summary>
         [Fact]
         public void EtherSamDualTestSet_ServicesTestCountsTheFramesADirectionLoses()
@@ -883,6 +884,7 @@ namespace Protocol.Tests
                     Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, new FilterStreamNumber(rates.Item1), instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, rates.Item2);
                     Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber2, new FilterServiceNumber(rates.Item1), instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, rates.Item3);
                 }
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument).DataLinkLayerSize = 512;
                 Func<FilterPortNumber, Ralsanex.Protocol.Design.Presentation.IErrorModelElementTyped> frameLoss = port =>
                 {
                     var model = new EtherSamServicesTestFLossOOSeqPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
@@ -902,7 +904,7 @@ namespace Protocol.Tests
 
                 var remoteToLocal = frameLoss(FilterPortNumber.PortNumber1);
                 Assert.Equal(1 / 6.0, remoteToLocal.Rate, 3);
-                Assert.InRange(remoteToLocal.Count, (long)(0.6e7 / 672 * 1.1 / 6) - 1, (long)(0.6e7 / 672 * run.Elapsed.TotalSeconds / 6));
+                Assert.InRange(remoteToLocal.Count, (long)(0.6e7 / 4256 * 1.1 / 6) - 1, (long)(0.6e7 / 4256 * run.Elapsed.TotalSeconds / 6));
                 Assert.Equal(1, remoteToLocal.Seconds);
                 Assert.Equal(0, frameLoss(FilterPortNumber.PortNumber2).Count);
                 Assert.Equal(0, frameLoss(FilterPortNumber.PortNumber2).Seconds);

@@ -271,6 +271,47 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void AnOffsetAtTheRangesBoundIsTakenAsTheKeypadSendsIt()
+        {
+            // OC-3's "+" from 0 sends the range's Max, +50 ppm, narrowed to a float as 026's incremental presenter sends
+            // it (0.0077760000713 MHz): the port sends 155.527776 MHz.
+            TFSonetSdhOnTheInstrumentTests.WithTemplate(template => template.Rx.Connector.Optical.StatisticID, (template, portal, delivered) =>
+            {
+                Func<IDbOpConnStatisticRx> received = () => (IDbOpConnStatisticRx)delivered();
+                var sent = template.Tx.Connector.Optical.InjectionOperation;
+                sent.FrequencyOffsetStatus = true;
+                sent.SetFrequencyOffset(FrequencyOffsetUnit.MHz, Convert.ToSingle(0.007776));
+                InstrumentFrameworkTests.WaitFor(() => received().LiveFrequency.Value == 155520000 + 7776);
+            });
+        }
+
+        [Fact]
+        public void AnOffsetHeldOverAChangeOfRateStaysWithinTheRangeTheNewRateOffers()
+        {
+            // -0.12 MHz taken at OC-48 (-48.2 ppm), then Modify structure to OC-3: the port sends OC-3's bound, -50 ppm,
+            // not the -0.12 MHz held (-771.6 ppm).
+            TFSonetSdhOnTheInstrumentTests.WithTemplate(template => template.Rx.Connector.Optical.StatisticID, (template, portal, delivered) =>
+            {
+                Func<IDbOpConnStatisticRx> received = () => (IDbOpConnStatisticRx)delivered();
+                Action<InterfaceType> apply = rate =>
+                {
+                    var candidate = template.GetCandidateTestTyped<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTSonetSdhBertSetupCtrl>();
+                    candidate.Tx.Interface.Setup.InterfaceSelection = rate;
+                    template.ApplyCandidateTest(candidate);
+                };
+                apply(InterfaceType.Oc48);
+                InstrumentFrameworkTests.WaitFor(() => received().NominalFrequency.Value == 2488320000);
+                var sent = template.Tx.Connector.Optical.InjectionOperation;
+                sent.FrequencyOffsetStatus = true;
+                sent.SetFrequencyOffset(FrequencyOffsetUnit.MHz, -0.12);
+                InstrumentFrameworkTests.WaitFor(() => received().LiveFrequency.Value == 2488320000 - 120000);
+                apply(InterfaceType.Oc3);
+                InstrumentFrameworkTests.WaitFor(() => received().NominalFrequency.Value == 155520000);
+                InstrumentFrameworkTests.WaitFor(() => received().LiveFrequency.Value == 155520000 - 7776);
+            });
+        }
+
+        [Fact]
         public void TheOpticalOffsetIsShownAndSentInMHz()
         {
             // Interface > Frequency on the SFP: the optical offset and its range are read in MHz, and a value typed is

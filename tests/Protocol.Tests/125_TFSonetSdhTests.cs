@@ -124,8 +124,16 @@ namespace Protocol.Tests
             finally
             {
                 System.IO.File.Delete(registration);
+                System.IO.File.Delete(BootSnapshot);
             }
         }
+
+        /// <summary>
+        /// The demo instrument's test, saved in the user's data 10 s after a change (its periodic save): a test that ran
+        /// longer left it there, and each instrument started after it restored it first (seconds on the stand-in).
+        /// </summary>
+        internal static readonly string BootSnapshot = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+            "ProtocolInstrument", "DEMO", "ServerFiles", "InstrumentPersistencyBoot.cfg");
 
         [Fact]
         public void DefaultAllOhPutsTheSentOverheadBytesBackToTheirDefaults()

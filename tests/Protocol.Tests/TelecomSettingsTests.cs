@@ -44,6 +44,7 @@ namespace Protocol.Tests
             finally
             {
                 File.Delete(registration);
+                File.Delete(TFSonetSdhOnTheInstrumentTests.BootSnapshot);
             }
         }
 

@@ -2247,7 +2247,7 @@ namespace Ralsanex.FastReporter.Otdr
                 defaultValue = OtdrConstants.DefaultSpanOrl;
             }
             ThresholdItem item = CreateThreshold(objBasicThreshold.SpanOrl, objBasicThreshold.NominalWavelength, Resource.SpanORL, "dB",
-                                    OtdrProperties.OrlPrecisionValue, ValueRange.SpanOrlRange, defaultValue, true, ThresholdComparator.GreaterThenEqual, updateThresholdDefaults);
+                                    OtdrProperties.OrlPrecisionValue, ValueRange.SpanOrlRange, defaultValue, true, ThresholdComparator.LessThen, updateThresholdDefaults);
             thresholdCollection.Add(item);
 
         }
@@ -2269,7 +2269,7 @@ namespace Ralsanex.FastReporter.Otdr
             }
             ThresholdItem item = CreateThresholdSpanLength(objBasicThreshold.SpanLength, objBasicThreshold.NominalWavelength, Resource.SpanLength, 
                 ServiceRepository.ReportSettings.DistanceUnit, OtdrProperties.DistanceAndLengthPrecisionValue, ValueRange.SpanLengthRange, defaultValue, 
-                true, ThresholdComparator.GreaterThenEqual, updateThresholdDefaults);
+                true, ThresholdComparator.LessThen, updateThresholdDefaults);
              thresholdCollection.Add(item);
         }
 
@@ -2282,7 +2282,7 @@ namespace Ralsanex.FastReporter.Otdr
                 defaultValue = OtdrConstants.DefaultSpanLoss;
             }
             ThresholdItem item = CreateThreshold(objBasicThreshold.SpanLoss, objBasicThreshold.NominalWavelength, Resource.SpanLoss, "dB",
-                                   OtdrProperties.LossPrecisionValue, ValueRange.SpanLossRange, defaultValue, true, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
+                                   OtdrProperties.LossPrecisionValue, ValueRange.SpanLossRange, defaultValue, true, ThresholdComparator.GreaterThen, updateThresholdDefaults);
             thresholdCollection.Add(item);
         }
 
@@ -2291,7 +2291,7 @@ namespace Ralsanex.FastReporter.Otdr
             // The section length item follows whether attenuation applies and is hidden from the
             // grid.
             var item = CreateThresholdSectionLength(objBasicThreshold.MinimumFiberSectionLength, objBasicThreshold.FiberSectionAttenuation.Applicable, objBasicThreshold.NominalWavelength, Resource.MinimumFiberSectionLength,
-                ServiceRepository.ReportSettings.DistanceUnit, OtdrProperties.DistanceAndLengthPrecisionValue, ValueRange.MinimumFiberSectionLengthRange, ThresholdComparator.GreaterThenEqual);
+                ServiceRepository.ReportSettings.DistanceUnit, OtdrProperties.DistanceAndLengthPrecisionValue, ValueRange.MinimumFiberSectionLengthRange, ThresholdComparator.LessThen);
             item.DisplayInGrid = false;
             thresholdCollection.Add(item);
         }
@@ -2305,7 +2305,7 @@ namespace Ralsanex.FastReporter.Otdr
                 defaultValue = OtdrConstants.DefaultFiberAttenuation;
             }
             ThresholdItem item = CreateThreshold(objBasicThreshold.FiberSectionAttenuation, objBasicThreshold.NominalWavelength, Resource.FiberSectionAttenuation,
-                "dB/km", OtdrProperties.AttenuationPrecisionValue, ValueRange.FiberSectionAttenuationRange, defaultValue, true, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
+                "dB/km", OtdrProperties.AttenuationPrecisionValue, ValueRange.FiberSectionAttenuationRange, defaultValue, true, ThresholdComparator.GreaterThen, updateThresholdDefaults);
             thresholdCollection.Add(item);
         }
 
@@ -2318,7 +2318,7 @@ namespace Ralsanex.FastReporter.Otdr
                 defaultValue = OtdrConstants.DefaultRefl;
             }
             ThresholdItem item = CreateThreshold(objBasicThreshold.Reflectance, objBasicThreshold.NominalWavelength, Resource.ReflectanceThreshold, "dB",
-                OtdrProperties.ReflectancePrecisionValue, ValueRange.ReflectanceRange, defaultValue, true, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
+                OtdrProperties.ReflectancePrecisionValue, ValueRange.ReflectanceRange, defaultValue, true, ThresholdComparator.GreaterThen, updateThresholdDefaults);
             thresholdCollection.Add(item);
         }
 
@@ -2335,7 +2335,7 @@ namespace Ralsanex.FastReporter.Otdr
             var splitterItem = objBasicThreshold.SplitterTypes.FindByRatio(2)?.Loss ?? new ThresholdValue
                                                         { Applicable = defaultValue.IsApply, Fail = defaultValue.FailValue, Warning = defaultValue.WarningValue ?? double.NaN };
             ThresholdItem item = CreateThreshold(splitterItem, objBasicThreshold.NominalWavelength, Resource.SplitterLoss,
-                "dB", OtdrProperties.LossPrecisionValue, ValueRange.SplitterLossRange, defaultValue, true, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
+                "dB", OtdrProperties.LossPrecisionValue, ValueRange.SplitterLossRange, defaultValue, true, ThresholdComparator.GreaterThen, updateThresholdDefaults);
             thresholdCollection.Add(item);
         }
 
@@ -2365,11 +2365,11 @@ namespace Ralsanex.FastReporter.Otdr
             // one receives null and is filled from defaults only when its applyDefault flag is
             // true.
             ThresholdItem item = CreateThreshold(uniDirConnLoss, objBasicThreshold.NominalWavelength, Resource.UniDirConnectorLoss, "dB",
-                OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, defaultValue, includeUnidirSpliceLoss, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
+                OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, defaultValue, includeUnidirSpliceLoss, ThresholdComparator.GreaterThen, updateThresholdDefaults);
             thresholdCollection.Add(item);
 
             item = CreateThreshold(biDirConnLoss, objBasicThreshold.NominalWavelength, Resource.BidirConnectorLoss, "dB",
-               OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, defaultValue, !includeUnidirSpliceLoss, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
+               OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, defaultValue, !includeUnidirSpliceLoss, ThresholdComparator.GreaterThen, updateThresholdDefaults);
             thresholdCollection.Add(item);
         }
 
@@ -2395,11 +2395,11 @@ namespace Ralsanex.FastReporter.Otdr
             }
 
             ThresholdItem item1 = CreateThreshold(uniDirspliceLossItem, objBasicThreshold.NominalWavelength, Resource.UniDirSpliceLoss,
-                "dB", OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, defaultValue, includeUnidirSpliceLoss, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
+                "dB", OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, defaultValue, includeUnidirSpliceLoss, ThresholdComparator.GreaterThen, updateThresholdDefaults);
             thresholdCollection.Add(item1);
 
             item1 = CreateThreshold(biDirspliceLossItem, objBasicThreshold.NominalWavelength, Resource.BidirSpliceLoss,
-                "dB", OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, defaultValue, !includeUnidirSpliceLoss, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
+                "dB", OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, defaultValue, !includeUnidirSpliceLoss, ThresholdComparator.GreaterThen, updateThresholdDefaults);
             thresholdCollection.Add(item1);
         }
 
@@ -2413,44 +2413,44 @@ namespace Ralsanex.FastReporter.Otdr
             ThresholdItemCollection thresholdCollection = new ThresholdItemCollection();
 
             ThresholdItem item = CreateThreshold(null, wavelength, Resource.UniDirSpliceLoss, "dB",
-                OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, OtdrConstants.DefaultSpliceLoss, includeUnidirSpliceLoss, ThresholdComparator.LessThenEqual, true);
+                OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, OtdrConstants.DefaultSpliceLoss, includeUnidirSpliceLoss, ThresholdComparator.GreaterThen, true);
             thresholdCollection.Add(item);
 
             item = CreateThreshold(null, wavelength, Resource.BidirSpliceLoss, "dB",
-                OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, OtdrConstants.DefaultSpliceLoss, !includeUnidirSpliceLoss, ThresholdComparator.LessThenEqual, true);
+                OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, OtdrConstants.DefaultSpliceLoss, !includeUnidirSpliceLoss, ThresholdComparator.GreaterThen, true);
             thresholdCollection.Add(item);
 
             item = CreateThreshold(null, wavelength, Resource.UniDirConnectorLoss, "dB",
-                OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, OtdrConstants.DefaultConnectorLoss, true, ThresholdComparator.LessThenEqual, true);
+                OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, OtdrConstants.DefaultConnectorLoss, true, ThresholdComparator.GreaterThen, true);
             thresholdCollection.Add(item);
 
             item = CreateThreshold(null, wavelength, Resource.BidirConnectorLoss, "dB",
-                OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, OtdrConstants.DefaultConnectorLoss, !includeUnidirSpliceLoss, ThresholdComparator.LessThenEqual, true);
+                OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, OtdrConstants.DefaultConnectorLoss, !includeUnidirSpliceLoss, ThresholdComparator.GreaterThen, true);
             thresholdCollection.Add(item);
 
             item = CreateThreshold(null, wavelength, Resource.ReflectanceThreshold, "dB",
-                OtdrProperties.ReflectancePrecisionValue, ValueRange.ReflectanceRange, OtdrConstants.DefaultRefl, true, ThresholdComparator.LessThenEqual, true);
+                OtdrProperties.ReflectancePrecisionValue, ValueRange.ReflectanceRange, OtdrConstants.DefaultRefl, true, ThresholdComparator.GreaterThen, true);
             thresholdCollection.Add(item);
 
             item = CreateThreshold(null, wavelength, Resource.FiberSectionAttenuation, "dB/km",
-                OtdrProperties.AttenuationPrecisionValue, ValueRange.FiberSectionAttenuationRange, OtdrConstants.DefaultFiberAttenuation, true, ThresholdComparator.LessThenEqual, true);
+                OtdrProperties.AttenuationPrecisionValue, ValueRange.FiberSectionAttenuationRange, OtdrConstants.DefaultFiberAttenuation, true, ThresholdComparator.GreaterThen, true);
             thresholdCollection.Add(item);
 
             item = CreateThresholdSpanLength(null, wavelength, Resource.MinimumFiberSectionLength, ((IReportSettings)ServiceRepository.ApplicationSetting).DistanceUnit,
-                OtdrProperties.DistanceAndLengthPrecisionValue, ValueRange.SpanLengthRange, OtdrConstants.DefaultFiberSectionLength, true, ThresholdComparator.GreaterThenEqual, true);
+                OtdrProperties.DistanceAndLengthPrecisionValue, ValueRange.SpanLengthRange, OtdrConstants.DefaultFiberSectionLength, true, ThresholdComparator.LessThen, true);
             item.DisplayInGrid = true;
             thresholdCollection.Add(item);
 
             item = CreateThreshold(null, wavelength, Resource.SpanLoss, "dB",
-                OtdrProperties.LossPrecisionValue, ValueRange.SpanLossRange, OtdrConstants.DefaultSpanLoss, true, ThresholdComparator.LessThenEqual, true);
+                OtdrProperties.LossPrecisionValue, ValueRange.SpanLossRange, OtdrConstants.DefaultSpanLoss, true, ThresholdComparator.GreaterThen, true);
             thresholdCollection.Add(item);
 
             item = CreateThresholdSpanLength(null, wavelength, Resource.SpanLength, ((IReportSettings)ServiceRepository.ApplicationSetting).DistanceUnit,
-                OtdrProperties.DistanceAndLengthPrecisionValue, ValueRange.SpanLengthRange, OtdrConstants.DefaultSpanLength, true, ThresholdComparator.GreaterThenEqual, true);
+                OtdrProperties.DistanceAndLengthPrecisionValue, ValueRange.SpanLengthRange, OtdrConstants.DefaultSpanLength, true, ThresholdComparator.LessThen, true);
             thresholdCollection.Add(item);
 
             item = CreateThreshold(null, wavelength, Resource.SpanORL, "dB",
-                OtdrProperties.OrlPrecisionValue, ValueRange.SpanOrlRange, OtdrConstants.DefaultSpanOrl, true, ThresholdComparator.GreaterThenEqual, true);
+                OtdrProperties.OrlPrecisionValue, ValueRange.SpanOrlRange, OtdrConstants.DefaultSpanOrl, true, ThresholdComparator.LessThen, true);
             thresholdCollection.Add(item);
 
             return thresholdCollection;

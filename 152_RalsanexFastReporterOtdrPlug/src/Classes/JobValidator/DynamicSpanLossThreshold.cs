@@ -243,9 +243,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
 
         private ThresholdItem CreatethresholdItem(string name, string displayName, RangeField noOfEventsValue, RangeField failValue, double? wavelength)
         {
-            // Every item compares with LessOrEqual on absolute values, so a measurement passes
+            // Every item fails an absolute value above its limit, so a measurement passes
             // when it does not exceed the limit.
-            return new ThresholdItem(name, string.Empty, new Field(string.Empty, true), noOfEventsValue, failValue, wavelength, ThresholdComparator.LessThenEqual, ThresholdType.Basic, true, string.Empty, displayName);
+            return new ThresholdItem(name, string.Empty, new Field(string.Empty, true), noOfEventsValue, failValue, wavelength, ThresholdComparator.GreaterThen, ThresholdType.Basic, true, string.Empty, displayName);
         }
 
         private void UpdateThresholdCollection(ThresholdItemCollection thresholdItems)

@@ -125,7 +125,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             double defaultValue = OtdrOlmConversionHelper.IsSingleMode(fiberTypes) ? defaultValues.DefaultSmMaximumLinkLoss : defaultValues.DefaultMmMaximumLinkLoss;
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumLinkLossApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumLinkLoss, defaultValues.MaximumLinkLoss, defaultValue);
-            return this.GetThreshold(Resources.MAXIMUM_LINK_LOSS, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true);
+            return this.GetThreshold(Resources.MAXIMUM_LINK_LOSS, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true);
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // For example, a stored per-metre value of 0.00035 is shown as 0.35 dB/km here.
             // AssignAppThresholdToMes divides by 1000 again before writing it back.
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB/km", significantDigit, defaultValues.MinimumFiberAttenuation * 1000, defaultValues.MaximumFiberAttenuation * 1000, defaultValues.DefaultFiberAttenuation * 1000);
-            return this.GetThreshold(Resources.MAXIMUM_ATTENUATION, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true);
+            return this.GetThreshold(Resources.MAXIMUM_ATTENUATION, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true);
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             DefaultValues defaultValues = new DefaultValues();
             Field isApplyValue = new Field(string.Empty, isApply, false);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB/km", significantDigit, defaultValues.MinimumFiberAttenuation * 1000, defaultValues.MaximumFiberAttenuation * 1000, defaultValues.DefaultFiberAttenuation * 1000);
-            return this.GetThreshold(Resources.FiberSectionAttenuation, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true);
+            return this.GetThreshold(Resources.FiberSectionAttenuation, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true);
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumLinkLoss, defaultValues.MaximumLinkLoss, defaultValue);
             // The minimum link loss fails when the measured loss is below the value, which is why
             // this one uses GreaterThan where the maximum uses LessThan.
-            return this.GetThreshold(Resources.MINIMUM_LINK_LOSS, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThen, ThresholdType.Basic, true);
+            return this.GetThreshold(Resources.MINIMUM_LINK_LOSS, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThenEqual, ThresholdType.Basic, true);
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumLinkOrl, defaultValues.MaximumLinkOrl, defaultValue);
             // ORL has no wavelength, so a null wavelength is passed whatever value the caller
             // gives.
-            return this.GetThreshold(Resources.LINK_ORL, string.Empty, isApplyValue, failRange, null, null, ThresholdComparator.GreaterThen, ThresholdType.Basic, true);
+            return this.GetThreshold(Resources.LINK_ORL, string.Empty, isApplyValue, failRange, null, null, ThresholdComparator.LessThenEqual, ThresholdType.Basic, true);
         }
 
         /// <summary>
@@ -222,7 +222,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumSpliceLoss, defaultValues.MaximumSpliceLoss, defaultValue);
             // The final argument sets the loss category of the item. Elements with the same
             // category are grouped together under it.
-            return this.GetThreshold(thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, string.Empty, "Splice Loss");
+            return this.GetThreshold(thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, string.Empty, "Splice Loss");
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             ushort significantDigit = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Loss);
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumConnectorLossApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultValue);
-            return this.GetThreshold(thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, string.Empty, "Connector Loss");
+            return this.GetThreshold(thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, string.Empty, "Connector Loss");
         }
 
         /// <summary>
@@ -277,7 +277,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             string thresholdName = groupName + ";" + Resources.FIRST_CONNECTOR_LOSS;
 
             // The leading spaces indent the label under its group when it is displayed.
-            return this.GetThreshold(thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, "   " + Resources.FIRST_CONNECTOR_LOSS, "Connector Loss");
+            return this.GetThreshold(thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, "   " + Resources.FIRST_CONNECTOR_LOSS, "Connector Loss");
         }
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // it.
             string thresholdName = groupName + ";" + Resources.LAST_CONNECTOR_LOSS;
 
-            return this.GetThreshold(thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, "   " + Resources.LAST_CONNECTOR_LOSS, "Connector Loss");
+            return this.GetThreshold(thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, "   " + Resources.LAST_CONNECTOR_LOSS, "Connector Loss");
         }
 
         /// <summary>
@@ -348,7 +348,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             ushort significantDigit = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Reflectance);
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumConnectorReflectanceApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumConnectorReflectance, defaultValues.MaximumConnectorReflectance, defaultValue);
-            return this.GetThreshold(thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, false);
+            return this.GetThreshold(thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, false);
         }
 
         /// <summary>
@@ -378,7 +378,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // The composed name must equal
             // MAXIMUM_CONNECTOR_REFLECTANCE;FIRST_CONNECTOR_REFLECTANCE as checked in
             // AssignAppThresholdToMes.
-            return this.GetThreshold(thresholdName + ";" + Resources.FIRST_CONNECTOR_REFLECTANCE, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, false, "   " + Resources.FIRST_CONNECTOR_REFLECTANCE, "Connector Reflectance");
+            return this.GetThreshold(thresholdName + ";" + Resources.FIRST_CONNECTOR_REFLECTANCE, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, false, "   " + Resources.FIRST_CONNECTOR_REFLECTANCE, "Connector Reflectance");
         }
 
         /// <summary>
@@ -404,7 +404,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumConnectorReflectance, defaultValues.MaximumConnectorReflectance, defaultValues.DefaultLastConnectorReflectance);
             failRange.AllowEmpty = true;
 
-            return this.GetThreshold(thresholdName + ";" + Resources.LAST_CONNECTOR_REFLECTANCE, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, false, "   " + Resources.LAST_CONNECTOR_REFLECTANCE, "Connector Reflectance");
+            return this.GetThreshold(thresholdName + ";" + Resources.LAST_CONNECTOR_REFLECTANCE, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, false, "   " + Resources.LAST_CONNECTOR_REFLECTANCE, "Connector Reflectance");
         }
 
         /// <summary>
@@ -431,7 +431,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
             // The ratio string itself is kept as the predefined name. AssignAppThresholdToMes
             // compares it with "1:" plus the ratio of each splitter.
-            return this.GetThreshold(string.Format(CultureInfo.CurrentCulture, Resources.MAXIMUM_SPLITTER_LOSS_NEW, splitterRatio), splitterRatio, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true);
+            return this.GetThreshold(string.Format(CultureInfo.CurrentCulture, Resources.MAXIMUM_SPLITTER_LOSS_NEW, splitterRatio), splitterRatio, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true);
         }
 
         /// <summary>
@@ -475,7 +475,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
                 // The name joins the unbalanced group label and the ratio text with ";", and the
                 // display text is the same ratio text indented.
-                return new ThresholdItem(Resources.UnbalancedLossThreshold + ";" + splitterRatioValue, predefinedThresholdName, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, string.Empty, "   " + splitterRatioValue);
+                return new ThresholdItem(Resources.UnbalancedLossThreshold + ";" + splitterRatioValue, predefinedThresholdName, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, string.Empty, "   " + splitterRatioValue);
             }
 
             return null;
@@ -516,7 +516,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // and tag.
             string predefinedThresholdName = tag.Equals(string.Empty) ? string.Format("Port|{0}|{1}", splitterRatio, ratio) : string.Format("Port|{0}|{1}|{2}", splitterRatio, ratio, tag);
             string splitterRatioValue = tag.Equals(string.Empty) ? splitterUsed + " " + splitter + " " + Resources.Tap : tag + " " + splitter + " " + Resources.Tap;
-            return new ThresholdItem(Resources.UnbalancedLossThreshold + ";" + splitterRatioValue, predefinedThresholdName, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, string.Empty, "   " + splitterRatioValue);
+            return new ThresholdItem(Resources.UnbalancedLossThreshold + ";" + splitterRatioValue, predefinedThresholdName, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, string.Empty, "   " + splitterRatioValue);
         }
 
         /// <summary>
@@ -540,7 +540,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
             // The predefined name "2:N" matches the comparison made in the 2:N loop of
             // AssignAppThresholdToMes.
-            return this.GetThreshold(string.Format(CultureInfo.CurrentCulture, Resources.MAXIMUM_SPLITTER_LOSS_NEW, splitterRatio), splitterRatio, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true);
+            return this.GetThreshold(string.Format(CultureInfo.CurrentCulture, Resources.MAXIMUM_SPLITTER_LOSS_NEW, splitterRatio), splitterRatio, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true);
         }
 
         /// <summary>
@@ -564,7 +564,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumSplitterReflectanceApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValueDisplay, Double.IsNaN(failValue) ? string.Empty : "dB", signDigit, defaultValues.MinimumSplitterReflectance, defaultValues.MaximumConnectorReflectance, defaultValue);
-            return this.GetThreshold(Resources.MAXIMUM_SPLITTER_REFLECTANCE, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, false);
+            return this.GetThreshold(Resources.MAXIMUM_SPLITTER_REFLECTANCE, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, false);
         }
 
         /// <summary>
@@ -587,7 +587,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // Otherwise the value is written with the invariant culture, so the decimal separator
             // is always ".".
             RangeField failRange = new RangeField(string.Empty, string.Empty, nextSiblingName.Equals("NamedUnbalancedSplitterReflectance") ? string.Empty : failValue.ToString(CultureInfo.InvariantCulture), Double.IsNaN(failValue) ? string.Empty : "dB", signDigit, defaultValues.MinimumSplitterReflectance, defaultValues.MaximumConnectorReflectance, defaultValue);
-            return new ThresholdItem(Resources.UnbalancedThresholdReflectance, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, false);
+            return new ThresholdItem(Resources.UnbalancedThresholdReflectance, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, false);
         }
 
         /// <summary>
@@ -604,7 +604,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // the group label.
             RangeField failRange = new RangeField(string.Empty, string.Empty, string.Empty, string.Empty, (ushort)3, defaultValues.MinimumSplitterReflectance, defaultValues.MaximumSplitterReflectance, 0);
             failRange.IsReadOnly = true;
-            ThresholdItem dummyItem = this.GetThreshold(Resources.UnbalancedLossThreshold, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true);
+            ThresholdItem dummyItem = this.GetThreshold(Resources.UnbalancedLossThreshold, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true);
             // This category makes the item group with the named unbalanced splitter loss items.
             dummyItem.ThresholdsTypeLoss = "NamedUnbalancedSplitterLoss";
             return dummyItem;
@@ -630,7 +630,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // report distance unit for display.
             RangeField failRange = new RangeField(string.Empty, string.Empty, this.GetValuesinCurrentUnit(failValue), OtdrOlmConversionHelper.GetLinkLengthUnit(((IReportSettings)BaseServiceRepository.ApplicationSetting).DistanceUnit), significantDigit, this.GetValuesinCurrentUnit(defaultValues.MinimumLinkLength), this.GetValuesinCurrentUnit(defaultValues.MaximumLinkLength), this.GetValuesinCurrentUnit(defaultValue), OtdrOlmConversionHelper.GetSignificantDigitForLinkLength(defaultValues.MinimumLinkLength), OtdrOlmConversionHelper.GetSignificantDigitForLinkLength(defaultValues.MaximumLinkLength));
 
-            return this.GetThreshold(Resources.MAXIMUM_LINK_LENGTH, string.Empty, isApplyValue, failRange, null, null, ThresholdComparator.LessThen, ThresholdType.Basic, true);
+            return this.GetThreshold(Resources.MAXIMUM_LINK_LENGTH, string.Empty, isApplyValue, failRange, null, null, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true);
         }
 
         /// <summary>
@@ -650,7 +650,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumSpliceLossApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumSpliceLoss, defaultValues.MaximumSpliceLoss, defaultValue);
 
-            return this.GetThreshold(Resources.MAXIMUM_CONFIG_SPLICE_LOSS, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true);
+            return this.GetThreshold(Resources.MAXIMUM_CONFIG_SPLICE_LOSS, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true);
         }
 
         /// <summary>
@@ -671,7 +671,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // current culture.
             RangeField failRange = new RangeField(string.Empty, string.Empty, Double.IsNaN(failValue) ? string.Empty : failValue.ToString(), Double.IsNaN(failValue) ? string.Empty : "dB", loss, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultValue);
 
-            return this.GetThreshold(Resources.MAXIMUM_COUPLER_LOSS, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true);
+            return this.GetThreshold(Resources.MAXIMUM_COUPLER_LOSS, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true);
         }
 
         /// <summary>
@@ -691,7 +691,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumCouplerReflectanceApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, Double.IsNaN(failValue) ? string.Empty : failValue.ToString(), Double.IsNaN(failValue) ? string.Empty : "dB", reflectance, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultValue);
 
-            return this.GetThreshold(Resources.MAXIMUM_COUPLER_REFLECTANCE, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true);
+            return this.GetThreshold(Resources.MAXIMUM_COUPLER_REFLECTANCE, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true);
         }
 
         /// <summary>
@@ -713,7 +713,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumSpliceLossApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumSpliceLoss, defaultValues.MaximumSpliceLoss, defaultValue);
 
-            return this.GetThreshold(Resources.MAXIMUM_SPLICE_LOSS + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, "   " + thresholdName, "Splice Loss");
+            return this.GetThreshold(Resources.MAXIMUM_SPLICE_LOSS + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, "   " + thresholdName, "Splice Loss");
         }
 
         /// <summary>
@@ -735,7 +735,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumConnectorLossApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultValue);
 
-            return this.GetThreshold(Resources.MAXIMUM_CONNECTOR_LOSS + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, "   " + thresholdName, "Connector Loss");
+            return this.GetThreshold(Resources.MAXIMUM_CONNECTOR_LOSS + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, "   " + thresholdName, "Connector Loss");
         }
 
         /// <summary>
@@ -757,7 +757,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumConnectorReflectanceApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumConnectorReflectance, defaultValues.MaximumConnectorReflectance, defaultValue);
 
-            return this.GetThreshold(Resources.MAXIMUM_CONNECTOR_REFLECTANCE + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, "   " + thresholdName, "Connector Reflectance");
+            return this.GetThreshold(Resources.MAXIMUM_CONNECTOR_REFLECTANCE + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, "   " + thresholdName, "Connector Reflectance");
         }
 
         /// <summary>
@@ -779,7 +779,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumCouplerLossApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultValue);
 
-            return this.GetThreshold(Resources.MAXIMUM_COUPLER_LOSS + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, "   " + thresholdName, "NamedCouplerLoss");
+            return this.GetThreshold(Resources.MAXIMUM_COUPLER_LOSS + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, "   " + thresholdName, "NamedCouplerLoss");
         }
 
         /// <summary>
@@ -801,7 +801,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumCouplerReflectanceApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultValue);
 
-            return this.GetThreshold(Resources.MAXIMUM_COUPLER_REFLECTANCE + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, "   " + thresholdName, "NamedCouplerReflectance");
+            return this.GetThreshold(Resources.MAXIMUM_COUPLER_REFLECTANCE + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, "   " + thresholdName, "NamedCouplerReflectance");
         }
 
         /// <summary>
@@ -824,7 +824,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             Field isApplyValue = new Field(string.Empty, isApply, true);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, 0.2, 26, defaultValue);
 
-            return this.GetThreshold(Resources.UnbalancedLossThreshold + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, "   " + thresholdName, "NamedUnbalancedSplitterLoss");
+            return this.GetThreshold(Resources.UnbalancedLossThreshold + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, "   " + thresholdName, "NamedUnbalancedSplitterLoss");
         }
 
         /// <summary>
@@ -845,7 +845,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // This is a fixed range of -80 to 0 dB, with a default of -40 dB.
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, -80, 0, -40);
 
-            return this.GetThreshold(Resources.UnbalancedThresholdReflectance + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, "   " + thresholdName, "NamedUnbalancedSplitterReflectance");
+            return this.GetThreshold(Resources.UnbalancedThresholdReflectance + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, "   " + thresholdName, "NamedUnbalancedSplitterReflectance");
         }
 
         /// <summary>
@@ -867,7 +867,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumSplitterLossApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumSplitterLoss, defaultValues.MaximumSplitterLoss, defaultValue);
 
-            return this.GetThreshold(Resources.MAXIMUM_SPLITTER_LOSS + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, "   " + thresholdName, "Splitter Loss");
+            return this.GetThreshold(Resources.MAXIMUM_SPLITTER_LOSS + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, "   " + thresholdName, "Splitter Loss");
         }
 
         /// <summary>
@@ -889,7 +889,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumSplitterReflectanceApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumSplitterReflectance, defaultValues.MaximumSplitterReflectance, defaultValue);
 
-            return this.GetThreshold(Resources.MAXIMUM_SPLITTER_REFLECTANCE + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true, "   " + thresholdName, "Splitter Reflectance");
+            return this.GetThreshold(Resources.MAXIMUM_SPLITTER_REFLECTANCE + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, "   " + thresholdName, "Splitter Reflectance");
         }
 
         /// <summary>
@@ -909,7 +909,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumConnectorLossApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultValue);
 
-            return this.GetThreshold(thresholdItemName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true);
+            return this.GetThreshold(thresholdItemName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true);
         }
 
         /// <summary>
@@ -927,7 +927,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // The fail field starts empty and the apply flag starts false.
             RangeField failRange = new RangeField(string.Empty, string.Empty, string.Empty, string.Empty, significantDigit, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultValue);
 
-            return this.GetThreshold(Resources.MAXIMUM_SPLITTER_LOSS, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, true);
+            return this.GetThreshold(Resources.MAXIMUM_SPLITTER_LOSS, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true);
         }
 
         /// <summary>
@@ -946,7 +946,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MinimumLinkLengthApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, this.GetValuesinCurrentUnit(failValue), OtdrOlmConversionHelper.GetLinkLengthUnit(((IReportSettings)BaseServiceRepository.ApplicationSetting).DistanceUnit), significantDigit, this.GetValuesinCurrentUnit(defaultValues.MinimumLinkLength), this.GetValuesinCurrentUnit(defaultValues.MaximumLinkLength), this.GetValuesinCurrentUnit(defaultValue), OtdrOlmConversionHelper.GetSignificantDigitForLinkLength(defaultValues.MinimumLinkLength), OtdrOlmConversionHelper.GetSignificantDigitForLinkLength(defaultValues.MaximumLinkLength));
 
-            return this.GetThreshold(Resources.MINIMUM_LINK_LENGTH, string.Empty, isApplyValue, failRange, null, null, ThresholdComparator.GreaterThen, ThresholdType.Basic, true);
+            return this.GetThreshold(Resources.MINIMUM_LINK_LENGTH, string.Empty, isApplyValue, failRange, null, null, ThresholdComparator.LessThenEqual, ThresholdType.Basic, true);
         }
 
         /// <summary>

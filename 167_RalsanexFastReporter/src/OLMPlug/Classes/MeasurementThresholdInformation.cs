@@ -226,7 +226,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         // it shows under its group header.
         var maxBidirConnectorLossDisplayName = Resources.MAXIMUM_BIDIR_CONNECTOR_LOSS + ";" + namedConnectorLossThreshold.Name;
         measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(maxBidirConnectorLossDisplayName, string.Empty, applyMaximumConnectorLoss, failValueMaximumConnectorLoss, null,
-          basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true, "   " + namedConnectorLossThreshold.Name,
+          basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, true, "   " + namedConnectorLossThreshold.Name,
           "Connector Loss"));
       }
     }
@@ -250,7 +250,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         var failValueMaximumSpliceLoss = new RangeField(string.Empty, string.Empty, namedSplice.Value.Fail, "dB", significantDigits, defaultValues.MinimumSpliceLoss, defaultValues.MaximumSpliceLoss, defaultApplySplecieLoss);
         var maxBidirSpliceLossDisplayName = Resources.MAXIMUM_BIDIR_SPLICE_LOSS + ";" + namedSplice.Name;
         measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(maxBidirSpliceLossDisplayName, string.Empty, applyMaximumSplicelLoss, failValueMaximumSpliceLoss, null,
-          basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true, "   " + namedSplice.Name, groupThresholds));
+          basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, true, "   " + namedSplice.Name, groupThresholds));
       }
     }
 
@@ -269,7 +269,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
           defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultApplyCoupleLoss);
         measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.MAXIMUM_BIDIR_CONNECTOR_LOSS, string.Empty, applyCoupleLoss, failValueCoupleLoss,
           null, basicThreshold.NominalWavelength,
-          ThresholdComparator.LessThenEqual, ThresholdType.Loss, true, "Connector Loss", thresholdIdentifier));
+          ThresholdComparator.GreaterThen, ThresholdType.Loss, true, "Connector Loss", thresholdIdentifier));
       }
 
       // A missing first-connector value is written back onto the threshold object as a NaN
@@ -289,7 +289,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
           { AllowEmpty = true };
         var maxBidirConnectorLossDisplayName = Resources.MAXIMUM_BIDIR_CONNECTOR_LOSS+";"+Resources.FIRST_CONNECTOR_LOSS;
         measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(maxBidirConnectorLossDisplayName,
-          string.Empty, applyCoupleLoss, failValueCoupleLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss,
+          string.Empty, applyCoupleLoss, failValueCoupleLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss,
           true, "   " + Resources.FIRST_CONNECTOR_LOSS, groupThresholds));
       }
       // Same placeholder rule as the first connector. This also mutates the caller's threshold.
@@ -307,7 +307,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
           { AllowEmpty = true };
         var maxBidirConnectorLossDisplayName = Resources.MAXIMUM_BIDIR_CONNECTOR_LOSS+";"+Resources.LAST_CONNECTOR_LOSS;
               measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(maxBidirConnectorLossDisplayName, string.Empty, applyCoupleLoss, failValueCoupleLoss,null,
-          basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true,"   "+Resources.LAST_CONNECTOR_LOSS, groupThresholds));
+          basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, true,"   "+Resources.LAST_CONNECTOR_LOSS, groupThresholds));
       }
     }
 
@@ -325,7 +325,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         double.IsNaN(basicThreshold.SpliceLoss.Fail) ? defaultApplySplecieLoss : basicThreshold.SpliceLoss.Fail, "dB", significantDigits,
         defaultValues.MinimumSpliceLoss, defaultValues.MaximumSpliceLoss, defaultApplySplecieLoss);
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.MAXIMUM_BIDIR_SPLICE_LOSS, string.Empty, applyMaximumSpliceLoss,
-        failValueMaximumSpliceLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual,
+        failValueMaximumSpliceLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen,
         ThresholdType.Loss, true, "Splice Loss", thresholdIdentifier));
     }
 
@@ -476,7 +476,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         var failValueMaxSplitterReflectanceValue = new RangeField(string.Empty, string.Empty, namedLosses.Value.Fail, "dB",significantDigits, -80d,
           0d, -40d);
         measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(Resources.UnbalancedThresholdReflectance + ";" + namedLosses.Name, string.Empty, applyMaxSplitterReflectanceValue, failValueMaxSplitterReflectanceValue, null,
-          basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true, "   " + namedLosses.Name, "UnbalancedSplitterReflectance"));
+          basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, true, "   " + namedLosses.Name, "UnbalancedSplitterReflectance"));
       }
     }
 
@@ -498,7 +498,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         -80d, 0d, -40d);
       return OtdrOlmThresholdInformation.GetThreshold(Resources.UnbalancedThresholdReflectance, string.Empty,
         applyMaximumSplitterReflectance, failValueMaximumSplitterReflectance, null, basicThreshold.NominalWavelength,
-        ThresholdComparator.LessThenEqual, ThresholdType.Loss, false, "UnbalancedSplitterReflectance", thresholdIdentifier);
+        ThresholdComparator.GreaterThen, ThresholdType.Loss, false, "UnbalancedSplitterReflectance", thresholdIdentifier);
     }
 
     private void BuildNamedUnbalancedSplitterLoss(BasicThreshold basicThreshold, 
@@ -517,7 +517,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         0.2, 26d, 2);
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.UnbalancedLossThreshold, string.Empty,
         applyMaximumUnbalancedSplitterLoss, failValueMaximumUnbalancedSplitterLoss, null, basicThreshold.NominalWavelength,
-        ThresholdComparator.LessThenEqual, ThresholdType.Loss, true, "UnbalancedSplitterLoss", thresholdIdentifier));
+        ThresholdComparator.GreaterThen, ThresholdType.Loss, true, "UnbalancedSplitterLoss", thresholdIdentifier));
       foreach (var namedLoses in basicThreshold.NamedUnbalancedSplitterLoss)
       {
         var significantDigits = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Loss);
@@ -531,7 +531,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
           0.2, 26d, 2);
         measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(Resources.UnbalancedLossThreshold + ";" + namedLoses.Name, string.Empty, applyMaximumUnbalancedSplitterLossValue,
           failValueMaximumUnbalancedSplitterLossValue, null,
-          basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true, "   " + namedLoses.Name, "UnbalancedSplitterLoss"));
+          basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, true, "   " + namedLoses.Name, "UnbalancedSplitterLoss"));
       }
     }
 
@@ -635,7 +635,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       var failValueMaximumLinkLoss = new RangeField(string.Empty, string.Empty, maxDynamicLoss, "dB", significantDigits, defaultValues.MinimumLinkLoss,
         defaultValues.MaximumLinkLoss, maxDynamicLoss );
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Common.Properties.Resources.MaxDynamicLoss, string.Empty, applyMaximumLinkLoss,
-        failValueMaximumLinkLoss, null, waveLength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true, string.Empty,thresholdIdentifier));
+        failValueMaximumLinkLoss, null, waveLength, ThresholdComparator.GreaterThen, ThresholdType.Loss, true, string.Empty,thresholdIdentifier));
     }
 
     /// <summary>
@@ -702,7 +702,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         failValueMaximumLinkLength = GetMaxLengthField(unit,defaultValues.DefaultMaximumLinkLength);
       }
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.MAXIMUM_LINK_LENGTH, string.Empty, applyMaximumLinkLength,
-          failValueMaximumLinkLength, null, default, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true,
+          failValueMaximumLinkLength, null, default, ThresholdComparator.GreaterThen, ThresholdType.Loss, true,
         string.Empty,thresholdIdentifier));
     }
     /// <summary>
@@ -722,7 +722,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       var applyMaximumLinkLength = new Field(string.Empty, maxLinkLossApply, OtdrOlmValueRange.MaximumLinkLengthApplyDefaultValue);
       var failValueMaximumLinkLength =GetMaxLengthField(unit, maxLinkLossFail);
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.MAXIMUM_LINK_LENGTH, string.Empty, applyMaximumLinkLength,
-        failValueMaximumLinkLength, null, default, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true,
+        failValueMaximumLinkLength, null, default, ThresholdComparator.GreaterThen, ThresholdType.Loss, true,
         string.Empty,thresholdIdentifier));
     }
 
@@ -819,7 +819,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       // predefined name.
       var spliterRatio ="1:" + (splitterThreshold.Ratio).ToString(); 
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(string.Format(Resources.MAXIMUM_SPLITTER_LOSS_NEW, spliterRatio), spliterRatio, applyMaximumSplitterLoss,
-        failValueMaximumSplitterLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual,
+        failValueMaximumSplitterLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen,
         ThresholdType.Loss, true, "Splitter Loss", thresholdIdentifier));
     }
 
@@ -941,7 +941,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(Resources.UnbalancedLossThreshold + ";" + thru,
               namedFieldUnbalancedSplitterLoss, applyMaximumUnbalancedSplitterLoss,
               failValueMaximumUnbalancedSplitterLoss, null,
-              basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true,
+              basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, true,
               "   " + thru, "Unbalanced Splitter"));
           }
 
@@ -966,7 +966,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             : $"{splitterThreshold.Tag} {displayName} {Resources.Tap}";
           measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(Resources.UnbalancedLossThreshold + ";" + tap,namedFieldUnbalancedPortLoss , applyTapUnbalancedSplitterLoss,
             failValueTapUnbalancedSplitterLoss, null,
-            basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true,
+            basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, true,
             "   "+tap, "Unbalanced Splitter"));
         }
       }
@@ -1016,7 +1016,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
          defaultValues.MaximumSplitterReflectance, defaultValues.DefaultSplitterReflectance);
         measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.UnbalancedThresholdReflectance, string.Empty, applyMaximumSplitterReflectance,
           failValueMaximumSplitterReflectance, null, basicThreshold.NominalWavelength,
-          ThresholdComparator.LessThenEqual, ThresholdType.Loss, false, "UnbalancedSplitterReflectance", thresholdIdentifier));
+          ThresholdComparator.GreaterThen, ThresholdType.Loss, false, "UnbalancedSplitterReflectance", thresholdIdentifier));
       }
     }
 
@@ -1064,7 +1064,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         defaultValues.DefaultMmConnectorReflectance, defaultValues.MinimumConnectorReflectance,
         defaultValues.MaximumConnectorReflectance);
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.MAXIMUM_CONNECTOR_REFLECTANCE, string.Empty, applyMaximumConnectorReflectance,
-        failValueMaximumConnectorReflectance, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual,
+        failValueMaximumConnectorReflectance, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen,
         ThresholdType.Loss, false, "Connector Reflectance", thresholdIdentifier));
 
       // First and last connector rows follow. A missing value is written back as a NaN
@@ -1096,7 +1096,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       // Dereferences basicThreshold without a null check, so it must not be null here.
       measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(Resources.MAXIMUM_CONNECTOR_REFLECTANCE + ";" + Resources.FIRST_CONNECTOR_REFLECTANCE, string.Empty, 
         applyFirstConnectorReflectance,  failValueFirstConnectorReflectance,
-        null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, 
+        null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, 
         true, "   " + Resources.FIRST_CONNECTOR_REFLECTANCE, groupThresholds));
 
       if (basicThreshold is not null && basicThreshold.LastConnectorReflectance is null)
@@ -1120,7 +1120,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       }
       failValueLastConnectorReflectance.AllowEmpty = true;
       measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(Resources.MAXIMUM_CONNECTOR_REFLECTANCE + ";" + Resources.LAST_CONNECTOR_REFLECTANCE, string.Empty, applyLastConnectorReflectance, failValueLastConnectorReflectance,
-        null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, 
+        null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, 
         true,"   "+Resources.LAST_CONNECTOR_REFLECTANCE, groupThresholds));
     }
 
@@ -1137,7 +1137,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       if (measurementType == Resources.MeasurementTypeIOLM_Config)
       {
         measurementThresholds.Add(OtdrOlmThresholdInformation.GetThresholdWithDisplayName(Resources.MAXIMUM_CONNECTOR_LOSS, string.Empty, applyCouplerLoss,
-          failValueMaximumConnectorLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss,
+          failValueMaximumConnectorLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss,
           true, "Connector Loss", flagBdrConfig ? Resources.MAXIMUM_CONNECTOR_LOSS:Resources.MAXIMUM_CONFIG_CONNECTOR_LOSS, thresholdIdentifier));
       }
       else if (isOnlyOlmMes)
@@ -1153,13 +1153,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
           displayName = Resources.MAXIMUM_CONNECTOR_LOSS;
         }
         measurementThresholds.Add(OtdrOlmThresholdInformation.GetThresholdWithDisplayName(Resources.MAXIMUM_CONNECTOR_LOSS, string.Empty, applyCouplerLoss,
-          failValueMaximumConnectorLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss,
+          failValueMaximumConnectorLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss,
           true, "Connector Loss", displayName, thresholdIdentifier));
       }
       else
       {
         measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.MAXIMUM_BIDIR_CONNECTOR_LOSS, string.Empty, applyCouplerLoss,
-          failValueMaximumConnectorLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss,
+          failValueMaximumConnectorLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss,
           true, "Connector Loss", thresholdIdentifier));
       }
       if (basicThreshold is not null && basicThreshold.FirstConnectorLoss is null)
@@ -1188,7 +1188,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       var maxConnectorLossDisplayName = isOnlyOlmMes ? Resources.MAXIMUM_CONNECTOR_LOSS : Resources.MAXIMUM_BIDIR_CONNECTOR_LOSS;
       var firstDisplayName = maxConnectorLossDisplayName+";"+Resources.FIRST_CONNECTOR_LOSS;
       measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(firstDisplayName, string.Empty, applyFirstConnectorLoss,
-        failValueFirstConnectorLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, 
+        failValueFirstConnectorLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, 
         true,  "   " + Resources.FIRST_CONNECTOR_LOSS, groupThresholds));
       if (basicThreshold is not null && basicThreshold.LastConnectorLoss is null)
       {
@@ -1212,7 +1212,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       failValueLastConnectorLoss.AllowEmpty = true;
       var lastDisplayName = maxConnectorLossDisplayName+";"+Resources.LAST_CONNECTOR_LOSS;
       measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(lastDisplayName, string.Empty, applyLastConnectorLoss,
-        failValueLastConnectorLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true,"   "+Resources.LAST_CONNECTOR_LOSS, groupThresholds));
+        failValueLastConnectorLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, true,"   "+Resources.LAST_CONNECTOR_LOSS, groupThresholds));
     }
 
     /// <summary>
@@ -1227,7 +1227,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       if (measurementType == Resources.MeasurementTypeIOLM_Config)
       {
         measurementThresholds.Add(OtdrOlmThresholdInformation.GetThresholdWithDisplayName(Resources.MAXIMUM_SPLICE_LOSS, string.Empty, applyMaximumSpliceLoss,
-          failValueMaximumSpliceLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss,
+          failValueMaximumSpliceLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss,
           true, "Splice Loss", flagBdrConfig ? Resources.MAXIMUM_SPLICE_LOSS:Resources.MAXIMUM_CONFIG_SPLICE_LOSS, thresholdIdentifier));
       }
       else if (isOnlyOlmMes)
@@ -1237,7 +1237,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       else
       {
         measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.MAXIMUM_BIDIR_SPLICE_LOSS, string.Empty, applyMaximumSpliceLoss,
-          failValueMaximumSpliceLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual,
+          failValueMaximumSpliceLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen,
           ThresholdType.Loss, true, "Splice Loss", thresholdIdentifier));
       }
     }
@@ -1261,7 +1261,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       }
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThresholdWithDisplayName(Resources.MAXIMUM_SPLICE_LOSS, string.Empty, applyForMaximumSpliceLoss,
         rangeForMaximumSpliceLossFail, null, basicThreshold.NominalWavelength,
-        ThresholdComparator.LessThenEqual, ThresholdType.Loss,
+        ThresholdComparator.GreaterThen, ThresholdType.Loss,
         true, "Splice Loss", displayName, thresholdIdentifier));
     }
 
@@ -1285,7 +1285,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         "dB", significantDigits, defaultValues.MinimumLinkLoss,
         defaultValues.MaximumLinkLoss, maxLinkLossDefaultValue);
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.MAXIMUM_LINK_LOSS, string.Empty, applyMaximumLinkLoss,
-        failValueMaximumLinkLoss, null, waveLength, ThresholdComparator.LessThenEqual,
+        failValueMaximumLinkLoss, null, waveLength, ThresholdComparator.GreaterThen,
         ThresholdType.Loss, true, string.Empty, thresholdIdentifier));
     }
 
@@ -1317,7 +1317,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       }
 
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.MAXIMUM_ATTENUATION, string.Empty, applyMaximumAttenuation,
-        failValueMaximumAttenuation, null, waveLength, ThresholdComparator.LessThenEqual,
+        failValueMaximumAttenuation, null, waveLength, ThresholdComparator.GreaterThen,
         ThresholdType.Loss, true, string.Empty, thresholdIdentifier));
     }
 
@@ -1353,7 +1353,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.FiberSectionAttenuation, string.Empty,
         applyFiberSectionAttenuation, failValueFiberSectionAttenuation, null, waveLength,
-        ThresholdComparator.LessThenEqual, ThresholdType.Loss, true, string.Empty, thresholdIdentifier));
+        ThresholdComparator.GreaterThen, ThresholdType.Loss, true, string.Empty, thresholdIdentifier));
     }
 
     /// <summary>
@@ -1377,7 +1377,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         defaultValues.MaximumLinkLoss, minLinkLossDefaultValue);
       // This limit is a lower bound, so the row passes when the loss is at or above it.
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.MINIMUM_LINK_LOSS, string.Empty, applyMinimumLinkLoss,
-        failValueMinimumLinkLoss, null, waveLength, ThresholdComparator.GreaterThenEqual,
+        failValueMinimumLinkLoss, null, waveLength, ThresholdComparator.LessThen,
         ThresholdType.Loss, true, string.Empty, thresholdIdentifier));
     }
 
@@ -1413,7 +1413,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
           displayName = Resources.MAXIMUM_BIDIR_SPLICE_LOSS+";"+namedSplice.Name;
         }
         measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(displayName, string.Empty, applyMaximumSplicelLoss, failValueMaximumSpliceLoss, null,
-          basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true, "   " + namedSplice.Name,
+          basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, true, "   " + namedSplice.Name,
           "Splice Loss"));
       }
     }
@@ -1432,7 +1432,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       var applyMaxSplitterLossThreshold = new Field(string.Empty, true, true);
       var failValueMaxSplitterLossThreshold = new RangeField(string.Empty, (object) string.Empty, string.Empty, 0, double.NaN,double.NaN,double.NaN);
       measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(Resources.MAXIMUM_SPLITTER_LOSS, string.Empty, applyMaxSplitterLossThreshold,
-        failValueMaxSplitterLossThreshold, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss,
+        failValueMaxSplitterLossThreshold, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss,
         true,Resources.MAXIMUM_SPLITTER_LOSS,"Splitter Loss"));
       foreach (var namedSplices in basicThreshold.NamedSplitterLoss)
       {
@@ -1446,7 +1446,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         var failValueMaxSplitterLossValue = new RangeField(string.Empty, string.Empty, namedSplices.Value.Fail, "dB", significantDigits,
           defaultValues.MinimumSplitterLoss, defaultValues.MaximumSplitterLoss, defaultValues.DefaultSplitterLoss);
         measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(Resources.MAXIMUM_SPLITTER_LOSS+";"+namedSplices.Name, string.Empty, applyMaxSplitterLossValue,
-          failValueMaxSplitterLossValue, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true,
+          failValueMaxSplitterLossValue, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, true,
           "   " + namedSplices.Name,"Splitter Loss"));
       }
     }
@@ -1476,7 +1476,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         var failValueMaxSplitterReflectanceValue = new RangeField(string.Empty, string.Empty, namedLosses.Value.Fail, "dB",significantDigits, defaultValues.MinimumSplitterReflectance,
           defaultValues.MaximumSplitterReflectance, defaultValues.DefaultSplitterReflectance);
         measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(Resources.MAXIMUM_SPLITTER_REFLECTANCE+";"+namedLosses.Name, string.Empty, applyMaxSplitterReflectanceValue, failValueMaxSplitterReflectanceValue, null,
-          basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true, "   " + namedLosses.Name, "Splitter Reflectance"));
+          basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, true, "   " + namedLosses.Name, "Splitter Reflectance"));
       }
     }
     
@@ -1513,7 +1513,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
           displayName = Resources.MAXIMUM_BIDIR_CONNECTOR_LOSS+";"+namedConnectorLossThreshold.Name;
         }
         measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(displayName, string.Empty, applyMaximumConnectorLoss, failValueMaximumConnectorLoss, null,
-          basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, true, "   " + namedConnectorLossThreshold.Name,
+          basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, true, "   " + namedConnectorLossThreshold.Name,
           "Connector Loss"));
       }
     }
@@ -1535,7 +1535,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         var failValueMaximumConnectorReflectance = new RangeField(string.Empty, string.Empty, namedConnectorLossThreshold.Value.Fail, "dB", significantDigits,
           defaultValues.MinimumConnectorReflectance, defaultValues.MaximumConnectorReflectance, defaultApplyReflectance);
         measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(Resources.MAXIMUM_CONNECTOR_REFLECTANCE+";"+namedConnectorLossThreshold.Name, string.Empty, applyMaximumConnectorReflectance, 
-          failValueMaximumConnectorReflectance, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, 
+          failValueMaximumConnectorReflectance, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, 
           false, "   " + namedConnectorLossThreshold.Name,"Connector Reflectance"));
       }
     }
@@ -1552,7 +1552,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       var applyMaximumCouplerLoss = new Field(string.Empty, true, OtdrOlmValueRange.MaximumCouplerLossApplyDefaultValue);
       var failValueMaximumCouplerLoss = new RangeField(string.Empty, string.Empty, string.Empty, string.Empty, 3, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultApplyCoupleLoss);
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.MAXIMUM_COUPLER_LOSS, string.Empty, applyMaximumCouplerLoss, failValueMaximumCouplerLoss, null,
-        basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, 
+        basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, 
         true, "NamedCouplerLoss", thresholdIdentifier));
       foreach (var namedCouplerLossThreshold in basicThreshold.NamedCouplerLoss)
       {
@@ -1566,7 +1566,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         var failValueMaximumCouplerLossValue = new RangeField(string.Empty, string.Empty, namedCouplerLossThreshold.Value.Fail, "dB", significantDigits,
           defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultApplyCoupleLoss);
         measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(Resources.MAXIMUM_COUPLER_LOSS+";"+namedCouplerLossThreshold.Name, string.Empty, applyMaximumCouplerLossValue, failValueMaximumCouplerLossValue, null,
-          basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, 
+          basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, 
           true, "   " + namedCouplerLossThreshold.Name, "NamedCouplerLoss"));
       }
     }
@@ -1585,7 +1585,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         defaultApplyCoupleReflectance);
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.MAXIMUM_COUPLER_REFLECTANCE, string.Empty, applyMaximumCouplerReflectance,
         failValueMaximumCouplerReflectance, null, basicThreshold.NominalWavelength,
-        ThresholdComparator.LessThenEqual, ThresholdType.Loss, true, "NamedCouplerReflectance", thresholdIdentifier));
+        ThresholdComparator.GreaterThen, ThresholdType.Loss, true, "NamedCouplerReflectance", thresholdIdentifier));
       foreach (var namedCouplerReflcetance in basicThreshold.NamedCouplerReflectance)
       {
         var significantDigits = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Reflectance);
@@ -1594,7 +1594,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
           significantDigits, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultApplyCoupleReflectance);
         measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(Resources.MAXIMUM_COUPLER_REFLECTANCE +";"+namedCouplerReflcetance.Name, string.Empty, applyMaximumCouplerReflectanceValue,
           failValueMaximumCouplerReflectanceValue, null,
-          basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual, ThresholdType.Loss, false, "   " + namedCouplerReflcetance.Name,
+          basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, false, "   " + namedCouplerReflcetance.Name,
           "NamedCouplerReflectance"));
       }
     }
@@ -1641,7 +1641,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         // Labelled as "2:" plus the ratio, for example "2:16".
         var spliterRatio ="2:" + (splitterThreshold.Ratio).ToString(); 
         measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(string.Format(Resources.MAXIMUM_SPLITTER_LOSS_NEW, spliterRatio), spliterRatio, applyMaximumSplitterLoss,
-          failValueMaximumSplitterLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual,
+          failValueMaximumSplitterLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen,
           ThresholdType.Loss, true, "Splitter Loss", thresholdIdentifier));
       }
     }
@@ -1668,7 +1668,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
           basicThreshold.SplitterReflectance.Fail, "dB", significantDigits,
           defaultValues.MinimumSplitterReflectance, defaultValues.MaximumSplitterReflectance, defaultValues.DefaultSplitterReflectance);
         var thresholdItem = OtdrOlmThresholdInformation.GetThreshold(Resources.MAXIMUM_SPLITTER_REFLECTANCE, string.Empty, applyMaximumSplitterReflectance,
-          failValueMaximumSplitterReflectance, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual,
+          failValueMaximumSplitterReflectance, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen,
           ThresholdType.Loss, false, "Splitter Reflectance", thresholdIdentifier);
         measurementThresholds.Add(thresholdItem);
       }
@@ -1692,7 +1692,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         double.IsNaN(failValue) ? String.Empty : "dB", 1,
         defaultValues.MinimumSplitterReflectance, defaultValues.MaximumSplitterReflectance, defaultValues.DefaultSplitterReflectance);
       var thresholdItem = OtdrOlmThresholdInformation.GetThreshold(Resources.MAXIMUM_SPLITTER_REFLECTANCE, string.Empty, applyMaximumSplitterReflectance,
-        failValueMaximumSplitterReflectance, null, basicThreshold.NominalWavelength, ThresholdComparator.LessThenEqual,
+        failValueMaximumSplitterReflectance, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen,
         ThresholdType.Loss, false, "Splitter Reflectance", thresholdIdentifier);
       return thresholdItem;
     }

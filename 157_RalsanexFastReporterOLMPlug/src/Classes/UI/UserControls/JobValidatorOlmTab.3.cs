@@ -360,7 +360,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             RangeField failField = new RangeField(String.Empty, String.Empty, dblDefaultLoss, "dB", (ushort)3, nRange.MinAllowedValue, nRange.MaxAllowedValue, dblDefaultLoss);
 
             ThresholdItem thresholdItem = AppThresholdHelperClass.CreateInstance().GetThreshold(String.Format(IolmResources.MAXIMUM_SPLITTER_LOSS_NEW, thresholdName),
-                                                                                                thresholdName, failFieldDefault, failField, null, iWaveLength, ThresholdComparator.LessThenEqual, ThresholdType.SplitterLoss, true);
+                                                                                                thresholdName, failFieldDefault, failField, null, iWaveLength, ThresholdComparator.GreaterThen, ThresholdType.SplitterLoss, true);
             thresholdItem.ThresholdsTypeLoss = "Splitter Loss";
             ThresholdItem splitterThreshold = elementThresholds.FirstOrDefault(t =>
                                                                     {
