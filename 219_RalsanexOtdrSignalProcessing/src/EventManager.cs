@@ -282,9 +282,11 @@ namespace Ralsanex.Otdr.SignalProcessing
             }
             List<FiberSection> measured = this.trace.EventTable.OfType<FiberSection>().Where(section => !section.InvalidAttenuation).ToList();
             double measuredLoss = measured.Sum(section => section.Loss), measuredLength = measured.Sum(section => section.Length);
-            foreach (FiberSection section in this.trace.EventTable.OfType<FiberSection>().Where(section => section.InvalidAttenuation && measuredLength > 0))
+            // With no section measured, the fiber's typical attenuation.
+            double attenuation = measuredLength > 0 ? measuredLoss / measuredLength : this.trace.FirstPhysicalFiberCharacteristics.TypicalFiberAttenuation;
+            foreach (FiberSection section in this.trace.EventTable.OfType<FiberSection>().Where(section => section.InvalidAttenuation && !double.IsNaN(attenuation)))
             {
-                section.Loss = (double.IsNaN(section.Loss) ? 0 : section.Loss) + section.Length * measuredLoss / measuredLength;
+                section.Loss = (double.IsNaN(section.Loss) ? 0 : section.Loss) + section.Length * attenuation;
                 section.Attenuation = double.IsNaN(section.Attenuation) ? double.NaN : section.Loss / section.Length;
             }
             foreach (Event other in others)

@@ -177,12 +177,18 @@ namespace Ralsanex.Otdr.SignalProcessing
             return this.Reflectance(height);
         }
 
+        // The fiber length (m) between two samples.
+        private double Spacing
+        {
+            get { return Math.Abs(this.trace.ConvertSampleIndexToPosition(1) - this.trace.ConvertSampleIndexToPosition(0)); }
+        }
+
         internal int LastIndex
         {
             get { return this.samples.Length - 1; }
         }
 
-        /// <summary>The least squares line over the samples from first to last (both included, clamped to the trace), in index units.</summary>
+        /// <summary>The least squares line over the samples from first to last (both included, clamped to the trace), in index units; under three samples, at the fiber's typical attenuation.</summary>
         private Lsa Fit(int first, int last)
         {
             first = Math.Max(0, first);
@@ -193,6 +199,11 @@ namespace Ralsanex.Otdr.SignalProcessing
             }
             Lsa lsa = new Lsa();
             lsa.Fit(first, last, this.samples);
+            if (last - first < 2 && !double.IsNaN(this.trace.FirstPhysicalFiberCharacteristics.TypicalFiberAttenuation))
+            {
+                // One sample has no slope of its own, and two may stand on an edge's foot: the fiber's typical attenuation.
+                lsa.Slope = -this.trace.FirstPhysicalFiberCharacteristics.TypicalFiberAttenuation * this.Spacing;
+            }
             return lsa;
         }
 
@@ -289,6 +300,13 @@ namespace Ralsanex.Otdr.SignalProcessing
                 afterFirst = afterLast = afterFirst - 1;
             }
             Lsa after = this.FitBackscatter(ref afterFirst, ref afterLast);
+            // A window of one sample that the next event's edge follows, on a fall from the level before (each sample under
+            // the one before it), holds a fall that edge cuts short.
+            bool cut = afterFirst == afterLast && afterFirst > edge && afterFirst < this.LastIndex && this.samples[afterFirst + 1] - this.samples[afterFirst] > EdgeFallThreshold;
+            for (int i = edge + 1; i <= afterFirst && cut; i++)
+            {
+                cut = this.samples[i] < this.samples[i - 1];
+            }
             if (before == null)
             {
                 physicalEvent.CurveLevel = double.NaN;
@@ -310,7 +328,8 @@ namespace Ralsanex.Otdr.SignalProcessing
             }
             else
             {
-                physicalEvent.Loss = level - At(after, physicalEvent.CursorAIndex);
+                // A fall that the end's rise cuts short there is read as CutFall reads it.
+                physicalEvent.Loss = cut ? this.CutFall(first, edge, afterFirst, false) : level - At(after, physicalEvent.CursorAIndex);
                 physicalEvent.Status &= ~EventStatus.EndOfFiber;
             }
 
@@ -448,10 +467,19 @@ namespace Ralsanex.Otdr.SignalProcessing
                 fallBefore = !line ? Math.Max(fallBefore, this.samples[i] - this.samples[end]) : fallAtStart && i < first ? Math.Max(fallBefore, this.samples[i] - At(lsa, i)) : fallBefore;
                 fallAfter = line && fallAtEnd && i > last ? Math.Max(fallAfter, At(lsa, i) - this.samples[i]) : fallAfter;
             }
-            double fall = (fallBefore > EdgeFallThreshold ? fallBefore : 0) + (fallAfter > EdgeFallThreshold ? fallAfter : 0);
+            // Its edge cut short there by the launch's rise or the end's, it is read as CutFall reads it.
+            int top = start;
+            for (int i = start; i <= end; i++)
+            {
+                top = this.samples[i] > this.samples[top] ? i : top;
+            }
+            fallBefore = fallBefore <= EdgeFallThreshold ? 0 : line ? this.CutFall(first, last, start, true) : this.CutFall(top, top, end, false);
+            fallAfter = fallAfter <= EdgeFallThreshold ? 0 : this.CutFall(first, last, end, false);
+            double fall = fallBefore + fallAfter;
             if (!line || fiberSection.Length <= 0)
             {
-                // A section with no line of its own keeps that fall alone, the fiber under it left to the trace's attenuation.
+                // A section with no line of its own keeps that fall alone, the fiber under it left to the trace's attenuation
+                // (RebuildSections).
                 fiberSection.Loss = fall > 0 && fiberSection.Length > 0 ? fall : double.NaN;
                 fiberSection.Attenuation = fiberSection.Loss / fiberSection.Length;
                 fiberSection.InvalidAttenuation = true;
@@ -460,6 +488,72 @@ namespace Ralsanex.Otdr.SignalProcessing
             fiberSection.Loss = At(lsa, this.IndexOf(fiberSection.CursorA)) - At(lsa, fiberSection.CursorBIndex) + fall;
             fiberSection.Attenuation = fiberSection.Loss / fiberSection.Length;
             fiberSection.InvalidAttenuation = false;
+        }
+
+        /// <summary>
+        /// The fall (dB) of an event's edge from the backscatter over lineFirst to lineLast to the sample cut: the backscatter
+        /// after the fall (levelAfter; the launch's rise hides the edge's start, before cut) or before it (a fiber end's rise
+        /// hides the edge's end, after cut). Its level is taken at its sample nearest the edge, or the one before that where
+        /// it holds three (the nearest may stand on the edge's foot), and followed at the fiber's typical attenuation (a line
+        /// near the launch is bent by it). Each sample sees of the whole fall the part StepResponse gives at its place on the
+        /// edge: the ratio of the two samples nearest the hidden part gives that place, and the nearest one the whole fall;
+        /// next to a sample that sees none of it, the nearest stands where the fall first shows.
+        /// </summary>
+        private double CutFall(int lineFirst, int lineLast, int cut, bool levelAfter)
+        {
+            int trim = lineLast > lineFirst ? 1 : 0, end = levelAfter ? lineFirst + trim : lineLast - trim;
+            Lsa lsa = this.Fit(end, end);
+            int first = Math.Max(0, levelAfter ? cut : lineLast), last = Math.Min(this.LastIndex, levelAfter ? lineFirst : cut);
+            Func<int, double> part = i => i < first || i > last ? 0.0 : levelAfter ? Math.Pow(10.0, (this.samples[i] - At(lsa, i)) / 5.0) - 1.0 : 1.0 - Math.Pow(10.0, (this.samples[i] - At(lsa, i)) / 5.0);
+            double seen = 0;
+            for (int i = first; i <= last; i++)
+            {
+                seen = Math.Max(seen, part(i));
+            }
+            double nearest = part(cut), next = Math.Max(0.0, part(levelAfter ? cut + 1 : cut - 1));
+            double steps = 299792458.0 * this.trace.Pulse / (2.0 * this.trace.FirstPhysicalFiberCharacteristics.Ior) / this.Spacing;
+            double low = 0, high = steps + 1;
+            bool shaped = nearest > 0 && steps > 0 && steps < double.PositiveInfinity;
+            for (int k = 0; k < 50 && shaped; k++)
+            {
+                double place = (low + high) / 2;
+                if (StepResponse(place, steps) < next / nearest * StepResponse(place + 1, steps))
+                {
+                    low = place;
+                }
+                else
+                {
+                    high = place;
+                }
+            }
+            double whole = shaped ? Math.Max(seen, nearest / StepResponse(high + 1, steps)) : seen;
+            return levelAfter ? 5.0 * Math.Log10(1.0 + whole) : -5.0 * Math.Log10(1.0 - (whole < 1.0 ? whole : seen));
+        }
+
+        /// <summary>
+        /// The part (0 to 1) of a step in the backscatter that a sample sees, place samples after the last sample that sees
+        /// none of it: the pulse's length (steps samples) and the sample's own spread it, each evenly.
+        /// </summary>
+        private static double StepResponse(double place, double steps)
+        {
+            double shorter = Math.Min(steps, 1.0), longer = Math.Max(steps, 1.0);
+            if (place <= 0)
+            {
+                return 0;
+            }
+            if (place >= shorter + longer)
+            {
+                return 1;
+            }
+            if (place < shorter)
+            {
+                return place * place / (2 * shorter * longer);
+            }
+            if (place <= longer)
+            {
+                return (place - shorter / 2) / longer;
+            }
+            return 1 - (shorter + longer - place) * (shorter + longer - place) / (2 * shorter * longer);
         }
 
         /// <summary>The level (dB) of the backscatter at cursor A, from the line fitted before the event; NaN when there is none.</summary>

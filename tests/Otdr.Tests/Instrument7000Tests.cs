@@ -271,22 +271,28 @@ namespace Otdr.Tests
         }
 
         // 2.5 us on a 1100 m link, the splice at 550 m: past the launch's rise, the splice's fall and the end's rise, no two
-        // samples of backscatter are left between two events; a line up the end's rise measures no fibre.
+        // samples of backscatter are left between two events; a line up the end's rise measures no fibre. The sections take
+        // the fibre's typical attenuation, and the splice's one sample each side follows it to the splice: no fibre in its loss.
         [Fact]
-        public void ALinkWhoseSectionsHoldNoLineOfBackscatter_GivesNoSectionLossAndTheSplicesAlone()
+        public void ALinkWhoseSectionsHoldNoLineOfBackscatter_GivesTheSectionsTheFibresTypicalAttenuation()
         {
             SinglePulseTrace trace = MeasuredLink(2.5e-6, 550, 1100, 2500);
-            Assert.InRange(trace.PhysicalEvents[1].Loss, 0.85, 1.05);
-            Assert.All(trace.EventTable.OfType<FiberSection>(), section => Assert.True(double.IsNaN(section.Loss)));
-            Assert.Equal(trace.PhysicalEvents[1].Loss, trace.SpansLoss, 6);
+            Assert.InRange(trace.PhysicalEvents[1].Loss, 0.85, 0.95);
+            Assert.All(trace.EventTable.OfType<FiberSection>(), section => Assert.Equal(trace.FirstPhysicalFiberCharacteristics.TypicalFiberAttenuation, section.Attenuation, 9));
+            Assert.InRange(trace.SpansLoss, 0.9 + 1100 * 0.0002 - 0.05, 0.9 + 1100 * 0.0002 + 0.05);
         }
 
         // 2.5 us at a 2500 m range: a splice within the three samples (382 m) an event spans of the launch or the end is not
         // placed (1400 m link, splice 280 m from A and 280 m before B; 900 m, 315 m): its fall, which the lines fitted, the span
         // start and the end leave out, counts in the section that holds it, in each direction, and no line on it reads fibre.
+        // Where the launch's rise or the end's hides part of the fall (1100 m, 220 m: one sample of it before the end's rise;
+        // 800 m, 520 m: two), the samples seen give the whole; 700 m, 350 m: no line of backscatter at all.
         [Theory]
         [InlineData(280.0, 1400.0)]
         [InlineData(315.0, 900.0)]
+        [InlineData(220.0, 1100.0)]
+        [InlineData(520.0, 800.0)]
+        [InlineData(350.0, 700.0)]
         public void ASpliceNoEventHolds_CountsInTheLossOfTheSectionThatHoldsIt(double spliceAt, double end)
         {
             SinglePulseTrace ab = MeasuredLink(2.5e-6, spliceAt, end, 2500), ba = MeasuredLink(2.5e-6, end - spliceAt, end, 2500);
@@ -294,13 +300,14 @@ namespace Otdr.Tests
             Assert.Equal(2, bidirectional.BidirectionalPhysicalEvents.Count);
             foreach (EventCollection table in new[] { ab.EventTable, ba.EventTable, bidirectional.EventTable })
             {
-                Assert.InRange(LinkLoss(table), 0.9 + end * 0.0002 - 0.3, 0.9 + end * 0.0002 + 0.1);
+                Assert.InRange(LinkLoss(table), 0.9 + end * 0.0002 - 0.15, 0.9 + end * 0.0002 + 0.1);
                 Assert.All(table.OfType<FiberSection>(), section => Assert.InRange(section.Loss, 0.0, 1.0 + section.Length * 0.0002));
             }
         }
 
         // 2.5 us at a 2500 m range on a 1700 m link, the splice 340 m before B: B->A places it, A->B does not; the two-way build
-        // measures A->B at it, and the section after it, on A->B's samples of its fall, reads no line there: the splice counts once.
+        // measures A->B at it, and the section after it, on A->B's samples of its fall, reads no line there: the splice counts once,
+        // whole, though the end's rise cuts A->B's fall short.
         [Fact]
         public void ASpliceOneDirectionDoesNotPlace_CountsOnceInTheTwoWayTable()
         {
@@ -308,7 +315,7 @@ namespace Otdr.Tests
             BidirectionalTrace bidirectional = new BidirectionalAnalysis().BuildBidirectionalTrace(ab, ba);
             Assert.Equal(3, bidirectional.BidirectionalPhysicalEvents.Count);
             Assert.All(bidirectional.EventTable.OfType<FiberSection>(), section => Assert.InRange(section.Attenuation, 0.00015, 0.00025));
-            Assert.InRange(LinkLoss(bidirectional.EventTable), 0.9 + 0.34 - 0.3, 0.9 + 0.34 + 0.1);
+            Assert.InRange(LinkLoss(bidirectional.EventTable), 0.9 + 0.34 - 0.05, 0.9 + 0.34 + 0.05);
         }
 
         // 2.5 us at a 2500 m range, splice 1.1 dB from A, 0.7 from B: B->A places it, A->B does not and is measured at B->A's
