@@ -786,7 +786,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                           UpdateOpmMfPowerThreshold(opmThreshold.Max, opmThreshold.Min.Value.Value, opmThreshold.Min.Formatted.Linear.Length, newScaledUnit);
                         }
                       }
-                      else if (e.FieldChanged == ThresholdItemFieldChanged.DefaultValue)
+                      else if (e.FieldChanged == ThresholdItemFieldChanged.All)
                       {
                         // On reset, the minimum starts as applied only for Ppm1 measurements that
                         // are neither of subtype "PX1" nor of sub type "Power". This is the exact
@@ -826,7 +826,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                           UpdateOpmMfPowerThreshold(opmThreshold.Min, opmThreshold.Max.Value.Value, opmThreshold.Max.Formatted.Linear.Length, newScaledUnit);
                         }
                       }
-                      else if (e.FieldChanged == ThresholdItemFieldChanged.DefaultValue)
+                      else if (e.FieldChanged == ThresholdItemFieldChanged.All)
                       {
                         // The maximum is applied by default in every case where the minimum is
                         // not. For a Ppm1 measurement that is not PX1 and not of sub type Power,
@@ -954,7 +954,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     }
 
                     break;
-                  case ThresholdItemFieldChanged.DefaultValue:
+                  case ThresholdItemFieldChanged.All:
                     ResetToDefault(thresholdItem, opmMeasurement);
                     break;
                 }
@@ -1209,7 +1209,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 waveLengthList.Add(OpmPpmFileProcessing.WavelengthToNanoMeters(measureThreshold.Wavelength));
               }
 
-              if (e.FieldChanged == ThresholdItemFieldChanged.DefaultValue)
+              if (e.FieldChanged == ThresholdItemFieldChanged.All)
               {
                 if (measureThreshold.MaximumPower != null)
                 {
@@ -1324,7 +1324,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     waveLengthList.Add(OpmPpmFileProcessing.WavelengthToNanoMeters(measureThreshold.Wavelength));
                   }
 
-                  if (e.FieldChanged == ThresholdItemFieldChanged.DefaultValue)
+                  if (e.FieldChanged == ThresholdItemFieldChanged.All)
                   {
                     var unitEnumValue = OpmPpmFileProcessing.GetPowerUnitEnumValue(thresholdItem.FailValue.Unit);
                     var maximumPowerInDbm = double.NaN;

@@ -25,9 +25,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
         IsApplyOrIsApplyMin,
         FailOrFailMin,
         WarningOrIsApplyMax,
-        FailMax,
-        // A reset to the default values (the PPM/OPM plug-in's threshold pages, 154).
-        DefaultValue = 100
+        FailMax
     }
     #endregion ThresholdItemFieldChanged enum
 }

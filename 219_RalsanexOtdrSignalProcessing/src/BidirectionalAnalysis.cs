@@ -9,7 +9,8 @@ namespace Ralsanex.Otdr.SignalProcessing
     /// the fiber (its position measured back from the B to A span end) within Tolerance; a pair's
     /// position and loss are the means of both, its reflectance the higher one; an event with no partner is paired with
     /// the other trace measured at its place. A fiber section joins each two events, its loss the mean of both
-    /// directions' losses over it.
+    /// directions' losses over it; the fall of a splice no event holds that one direction's section alone measures counts
+    /// once, from that direction.
     /// </summary>
     public class BidirectionalAnalysis
     {
@@ -312,6 +313,16 @@ namespace Ralsanex.Otdr.SignalProcessing
             double abAttenuation = abSection == null ? double.NaN : abSection.Attenuation;
             double baAttenuation = baSection == null ? double.NaN : baSection.Attenuation;
             section.Attenuation = Mean(abAttenuation, baAttenuation);
+            // The fall of a splice no event holds that one direction's section alone measures counts once, whole, from that
+            // direction, beside the mean of both directions' fibre; no more than that direction's section reads (the other's
+            // line may take in the start of the fall).
+            double abFall = Fall(ab, abSection, start.EventAB, end.EventAB), baFall = Fall(ba, baSection, end.EventBA, start.EventBA);
+            if ((abFall > 0) != (baFall > 0))
+            {
+                double abFibre = abFall > 0 ? abAttenuation - abFall / abSection.Length : abAttenuation;
+                double baFibre = baFall > 0 ? baAttenuation - baFall / baSection.Length : baAttenuation;
+                section.Attenuation = Math.Min(abFall > 0 ? abAttenuation : baAttenuation, Mean(abFibre, baFibre) + (abFall + baFall) / section.Length);
+            }
             section.Loss = section.Attenuation * section.Length;
             section.InvalidAttenuation = double.IsNaN(section.Attenuation);
             return section;
@@ -328,6 +339,18 @@ namespace Ralsanex.Otdr.SignalProcessing
             section.CursorBIndex = trace.ConvertPositionToSampleIndex(cursorB);
             new TraceMeasurements(trace).MeasureSection(section);
             return section;
+        }
+
+        // The fall of a splice no event holds that a direction's own section measured (RebuildSections: beside the span start at
+        // the first sample or a fiber end), measured again on a copy of it; 0 for a section measured between a pair's places.
+        private static double Fall(SinglePulseTrace trace, FiberSection section, Event first, Event next)
+        {
+            if (section == null || !trace.EventTable.Contains(section) || !(section.Length > 0))
+            {
+                return 0;
+            }
+            double fall = new TraceMeasurements(trace).MeasureSection((FiberSection)section.Clone(), ((PhysicalEvent)first).CursorAIndex == 0, (next.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber);
+            return fall > 0 ? fall : 0;
         }
 
         private static FiberSection SectionAfter(EventCollection table, Event physicalEvent)

@@ -141,7 +141,8 @@ namespace Ralsanex.Otdr.SignalProcessing
         }
 
         /// <summary>
-        /// Measures again every event and fiber section of the table on the trace, at the positions its samples stand at
+        /// Finds the events of the trace anew as its EventDetectionThresholds give them (DetectEvents), then measures again
+        /// every event and fiber section of the table on the trace, at the positions its samples stand at
         /// with the trace's index and helix factor: the spans stay where they are
         /// when KeepSpanStart and KeepSpanEnd are set, else they go to the first and last events. Then the span values.
         /// </summary>
@@ -150,6 +151,7 @@ namespace Ralsanex.Otdr.SignalProcessing
             SinglePulseTrace singlePulseTrace = this.SinglePulseTrace;
             singlePulseTrace.RecalculatePositions();
             EventManager manager = this.CreateManager();
+            this.DetectEvents(singlePulseTrace, manager);
             TraceMeasurements measurements = new TraceMeasurements(singlePulseTrace);
             foreach (PhysicalEvent physicalEvent in singlePulseTrace.PhysicalEvents)
             {
@@ -183,6 +185,168 @@ namespace Ralsanex.Otdr.SignalProcessing
                 }
             }
             this.UpdateSpansValues();
+        }
+
+        // The events the user set, which an analysis keeps where they stand: inserted by hand, or kept where the analysis finds none.
+        private const EventStatus UserEvents = EventStatus.Manual | EventStatus.Added | EventStatus.ForceEvent;
+
+        /// <summary>
+        /// Replaces the physical events of the table, but the spans kept (KeepSpanStart, KeepSpanEnd) and the user's events, by
+        /// those found on the trace: its launch at the first sample, then, at each edge of the backscatter (FindEdges) and
+        /// measured there, an event that loses at least the splice loss threshold (either way) or reflects at least the
+        /// reflectance threshold, up to the fiber's end: the first event after which the trace is noise, or that loses at least
+        /// the end of fiber threshold. A trace without samples keeps its table.
+        /// </summary>
+        private void DetectEvents(SinglePulseTrace trace, EventManager manager)
+        {
+            if (trace.Samples == null || trace.Samples.Length == 0)
+            {
+                return;
+            }
+            EventDetectionThresholds thresholds = trace.EventDetectionThresholds ?? new EventDetectionThresholds();
+            for (int i = trace.EventTable.Count - 1; i >= 0; i--)
+            {
+                PhysicalEvent physicalEvent = trace.EventTable[i] as PhysicalEvent;
+                if (physicalEvent != null && (physicalEvent.Status & UserEvents) == 0
+                    && !(this.KeepSpanStart && (physicalEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart)
+                    && !(this.KeepSpanEnd && (physicalEvent.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd))
+                {
+                    trace.EventTable.RemoveAt(i);
+                }
+            }
+            manager.TryInsertEvent(Probe(trace.ConvertSampleIndexToPosition(0)), false);
+            List<double> positions = new List<double>();
+            foreach (int edge in FindEdges(trace, thresholds.SpliceLoss, manager.Tolerance))
+            {
+                positions.Add(trace.ConvertSampleIndexToPosition(edge));
+            }
+            // Each edge is measured first on a copy of the trace where they all stand, put there from the last on (as each
+            // event's markers stop before the next one's edge).
+            SinglePulseTrace trial = (SinglePulseTrace)trace.Clone();
+            EventManager trialManager = new EventManager(trial, new TraceMeasurements(trial)) { Tolerance = manager.Tolerance };
+            PhysicalEvent[] candidates = new PhysicalEvent[positions.Count];
+            for (int i = positions.Count - 1; i >= 0; i--)
+            {
+                candidates[i] = trialManager.TryInsertEvent(Probe(positions[i]), false);
+            }
+            List<double> found = new List<double>();
+            foreach (PhysicalEvent candidate in candidates)
+            {
+                if (candidate == null)
+                {
+                    continue;
+                }
+                bool end = (candidate.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber || candidate.Loss >= thresholds.EndOfFiber;
+                if (end || Math.Abs(candidate.Loss) >= thresholds.SpliceLoss
+                    || ((candidate.Status & EventStatus.Reflective) == EventStatus.Reflective && candidate.Reflectance >= thresholds.Reflectance))
+                {
+                    found.Add(candidate.Position);
+                }
+                if (end)
+                {
+                    break;
+                }
+            }
+            for (int i = found.Count - 1; i >= 0; i--)
+            {
+                manager.TryInsertEvent(Probe(found[i]), false);
+            }
+        }
+
+        // An event to insert at a position, its markers all there.
+        private static PhysicalEvent Probe(double position)
+        {
+            PhysicalEvent probe = new PhysicalEvent();
+            probe.Position = probe.CursorA = probe.CursorB = probe.SubCursorA = probe.SubCursorB = position;
+            probe.Type = EventType.Event;
+            return probe;
+        }
+
+        /// <summary>
+        /// The first sample of each edge of the trace, up to where it falls within EndOfFiberMargin of its noise floor: a run
+        /// of samples from which, a pulse width on, the trace stands under (or over) the backscatter's own fall by half the
+        /// splice loss threshold and more than the steps' spread (ten times their lower quartile spread and EdgeStepMargin), or
+        /// over it by more than ReflectiveThreshold; each run gives one edge. An edge within the tolerance (m) of the one before
+        /// it is that one's (a peak's fall), but for a rise after a fall, which stands for both (a reflection past a loss).
+        /// </summary>
+        private static List<int> FindEdges(SinglePulseTrace trace, double spliceLoss, double tolerance)
+        {
+            double[] samples = trace.Samples ?? new double[0];
+            List<int> edges = new List<int>();
+            int width = Math.Max(1, (int)Math.Ceiling(Math.Max(trace.Pulse, EventManager.ShortestTransition) / trace.SamplingPeriod));
+            double floor = double.IsNaN(trace.RmsNoise) ? 0.0 : Math.Max(0.0, trace.RmsNoise);
+            int last = 0;
+            while (last + 1 < samples.Length && samples[last + 1] >= floor + TraceMeasurements.EndOfFiberMargin)
+            {
+                last++;
+            }
+            if (last < 2)
+            {
+                return edges;
+            }
+            double[] steps = new double[last];
+            double[] spreads = new double[last];
+            for (int i = 0; i < last; i++)
+            {
+                steps[i] = samples[i] - samples[i + 1];
+            }
+            Array.Sort(steps);
+            double fall = steps[last / 2];
+            for (int i = 0; i < last; i++)
+            {
+                spreads[i] = Math.Abs(steps[i] - fall);
+            }
+            // A trace of few samples holds more event than fiber: the spread is taken from the quarter of the steps that spread least.
+            Array.Sort(spreads);
+            double margin = 10.0 * spreads[spreads.Length / 4] + TraceMeasurements.EdgeStepMargin;
+            int lastSign = 0;
+            // The trace's fall over a pulse width beyond the backscatter's: over 0 on a loss, under 0 on a rise.
+            Func<int, double> excess = i => samples[i] - samples[Math.Min(samples.Length - 1, i + width)] - (Math.Min(samples.Length - 1, i + width) - i) * fall;
+            Func<int, int> side = i => (Math.Abs(excess(i)) >= spliceLoss / 2 && Math.Abs(excess(i)) > margin) || -excess(i) > TraceMeasurements.ReflectiveThreshold ? Math.Sign(excess(i)) : 0;
+            for (int i = 0; i <= last; i++)
+            {
+                int sign = side(i);
+                if (sign == 0)
+                {
+                    continue;
+                }
+                int runEnd = i;
+                while (runEnd < last && side(runEnd + 1) == sign)
+                {
+                    runEnd++;
+                }
+                // Its first sample: the first past the run's start whose step leaves the backscatter's, the run's way, by a quarter
+                // of the largest such step up to a pulse width past the run; on a fall, the first of the samples up to it that fall
+                // by more than the steps' spread (a sample on the fall would leave part of the loss to the fiber before it).
+                int to = Math.Min(samples.Length - 1, runEnd + width), edge = i + 1;
+                double largest = 0;
+                for (int j = i + 1; j <= to; j++)
+                {
+                    largest = Math.Max(largest, sign * (samples[j - 1] - samples[j] - fall));
+                }
+                while (edge < to && sign * (samples[edge - 1] - samples[edge] - fall) < largest / 4)
+                {
+                    edge++;
+                }
+                while (sign > 0 && edge > i + 1 && samples[edge - 2] - samples[edge - 1] - fall > margin)
+                {
+                    edge--;
+                }
+                bool near = edges.Count > 0 && trace.ConvertSampleIndexToPosition(edge) - trace.ConvertSampleIndexToPosition(edges[edges.Count - 1]) <= tolerance;
+                if (near && !(sign < 0 && lastSign > 0))
+                {
+                    i = runEnd;
+                    continue;
+                }
+                if (near)
+                {
+                    edges.RemoveAt(edges.Count - 1);
+                }
+                edges.Add(edge);
+                lastSign = sign;
+                i = runEnd;
+            }
+            return edges;
         }
 
         /// <summary>Measures again the reflectance (and loss) of every event, then the span values.</summary>
@@ -327,7 +491,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 
         /// <summary>
         /// Inserts a copy of the event, measured on the trace (with its sub-markers as given when fixSubCursor is
-        /// set); throws OverlappingPhysicalEventsException when an event of the table stands there already.
+        /// set) and marked Added, which an analysis keeps; throws OverlappingPhysicalEventsException when an event of the table stands there already.
         /// </summary>
         public PhysicalEvent InsertEvent(PhysicalEvent eventToInsert, bool fixSubCursor)
         {
@@ -336,6 +500,7 @@ namespace Ralsanex.Otdr.SignalProcessing
             {
                 throw new OverlappingPhysicalEventsException();
             }
+            inserted.Status |= EventStatus.Added;
             this.UpdateSpansValues();
             return inserted;
         }
@@ -537,10 +702,14 @@ namespace Ralsanex.Otdr.SignalProcessing
             this.UpdateSpansValues();
         }
 
-        /// <summary>Inserts a copy of the event, measured on the trace, and sets the span values again.</summary>
+        /// <summary>Inserts a copy of the event, measured on the trace and marked Added, and sets the span values again.</summary>
         public PhysicalEvent InsertEvent(PhysicalEvent eventToInsert)
         {
             PhysicalEvent inserted = this.CreateManager().TryInsertEvent(eventToInsert, false);
+            if (inserted != null)
+            {
+                inserted.Status |= EventStatus.Added;
+            }
             this.UpdateSpansValues();
             return inserted;
         }

@@ -447,9 +447,10 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// Sets the loss (dB) and attenuation (dB/m) of a section from a line fitted from its first sample index (past the
         /// event at cursor A) up to the sample before cursor B (the next event's cursor A, which may stand on its edge), the
         /// samples on the edges of the events at its ends left out; the loss is the line's from cursor A to cursor B, with the
-        /// fall of an event left unplaced next to the span start at the first sample (fallAtStart) or a fiber end (fallAtEnd).
+        /// fall of an event left unplaced next to the span start at the first sample (fallAtStart) or a fiber end (fallAtEnd),
+        /// which it returns.
         /// </summary>
-        internal void MeasureSection(FiberSection fiberSection, bool fallAtStart = false, bool fallAtEnd = false)
+        internal double MeasureSection(FiberSection fiberSection, bool fallAtStart = false, bool fallAtEnd = false)
         {
             int first = fiberSection.CursorAIndex, last = fiberSection.CursorBIndex - 1, start = Math.Max(0, fallAtStart ? first - 1 : first), end = Math.Min(this.LastIndex, last);
             Lsa lsa = this.FitBackscatter(ref first, ref last);
@@ -483,11 +484,12 @@ namespace Ralsanex.Otdr.SignalProcessing
                 fiberSection.Loss = fall > 0 && fiberSection.Length > 0 ? fall : double.NaN;
                 fiberSection.Attenuation = fiberSection.Loss / fiberSection.Length;
                 fiberSection.InvalidAttenuation = true;
-                return;
+                return fall;
             }
             fiberSection.Loss = At(lsa, this.IndexOf(fiberSection.CursorA)) - At(lsa, fiberSection.CursorBIndex) + fall;
             fiberSection.Attenuation = fiberSection.Loss / fiberSection.Length;
             fiberSection.InvalidAttenuation = false;
+            return fall;
         }
 
         /// <summary>

@@ -19,7 +19,7 @@
 // given up to its line rate: each step's throughput is its rate, without loss, its latency the time its frame takes on
 // the port, without jitter; with all services at once the port shares its line rate among them, and loses what is
 // beyond it. A step passes when its service received what it sent and is within each threshold its stream has turned on
-// (frame loss, latency, jitter); a service when its steps pass. A stream's receive statistics and threshold verdicts
+// (frame loss, latency, jitter; those it had as the run ended, once it has); a service when its steps pass. A stream's receive statistics and threshold verdicts
 // (the services test's key performance indicators) and its frames lost (count, ratio, seconds) are its service's in the services
 // test. Results the run has not reached read as pending, and a stop before the end aborts it.
 using System;
@@ -239,6 +239,25 @@ namespace Instrument8500G2axs
                     TestRun.Set(typeof(ITestInjection), "set_RunningStatus", new object[] { false }, injection.Values);
                 }
                 Notify(injections);
+            }
+
+            /// <summary>The services' thresholds as the last run ended (by the thresholds they were copied from), which grade
+            /// its results until the next run starts; none while a run goes on.</summary>
+            private static Dictionary<Dictionary<string, object>, Dictionary<string, object>> s_ended = new Dictionary<Dictionary<string, object>, Dictionary<string, object>>();
+
+            /// <summary>Keeps the services' thresholds as a run ends (TestRun.cs), and forgets them as the next starts.</summary>
+            internal static void KeepThresholds(bool ended)
+            {
+                Objects device = TestRun.Device;
+                List<Dictionary<string, object>> thresholds = new List<Dictionary<string, object>>();
+                if (device != null && ended)
+                    lock (device.m_lock)
+                        thresholds = device.m_objects.Where(entry => Node(entry.Key) == "TrafficStreamThresholdInjection").Select(entry => entry.Value.Values).ToList();
+                Dictionary<Dictionary<string, object>, Dictionary<string, object>> kept = new Dictionary<Dictionary<string, object>, Dictionary<string, object>>();
+                foreach (Dictionary<string, object> values in thresholds)
+                    lock (values)
+                        kept[values] = new Dictionary<string, object>(values);
+                s_ended = kept;
             }
 
             /// <summary>The verdict of the EtherSAM test, the test application mounted: none until a subtest has one, then
@@ -523,7 +542,7 @@ namespace Instrument8500G2axs
                             case "SatPerServiceAllPortsConfiguration": if (objectPort == 1) m_services[service] = values; break;
                             case "SatPerServicePerPortConfiguration": if (objectPort == port) m_rates[service] = values; break;
                             case "TrafficStreamInjection": if (objectPort == port) m_streams[service] = values; if (objectPort == 1) m_sizes[service] = values; break;
-                            case "TrafficStreamThresholdInjection": if (objectPort == port) m_thresholds[service] = values; break;
+                            case "TrafficStreamThresholdInjection": if (objectPort == port) m_thresholds[service] = s_ended.TryGetValue(values, out Dictionary<string, object> ended) ? ended : values; break;
                         }
                     }
                     Mounted = EApplicationType.ApplicationTypeSat.Equals(Read(application, "ApplicationType"));

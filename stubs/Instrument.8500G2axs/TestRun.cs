@@ -173,6 +173,7 @@ namespace Instrument8500G2axs
                 {
                     s_started = s_counted = DateTime.Now;
                     s_stopped = null;
+                    EtherSam.KeepThresholds(false);
                     double? limit = TimerDuration();
                     s_timer = limit == null ? null : new Timer(state => End(), null, (long)(limit.Value * 1000), Timeout.Infinite);
                     s_bitErrors = 0;
@@ -182,6 +183,7 @@ namespace Instrument8500G2axs
                 else if (s_started != null && s_stopped == null)
                 {
                     s_stopped = DateTime.Now;
+                    EtherSam.KeepThresholds(true);
                     s_ticker.Dispose();
                     if (s_timer != null)
                         s_timer.Dispose();

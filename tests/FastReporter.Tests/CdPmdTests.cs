@@ -257,6 +257,65 @@ namespace FastReporter.Tests
             }
         }
 
+        /// <summary>
+        /// The CD limits of the factory template (Custom's Default) and of the predefined sets the start installs, as
+        /// the plug-in reads them: each default limit switched on holds a value that grades (a value past it fails),
+        /// and each set grades a fiber's dispersion coefficient at 1550 nm by its standard (17.46 ps/(nm*km), a G.652
+        /// fiber's, passes all but G.655.D; 21.07 fails them all).
+        /// </summary>
+        [Fact]
+        public void TheCdFactoryDefaultsAndEachPredefinedSetGiveLimitsThatGrade()
+        {
+            var plugAssembly = typeof(Ralsanex.FastReporter.CDPlug.PlugServices).Assembly;
+            var settings = plugAssembly.GetType("Ralsanex.FastReporter.CDPlug.CDProjectSettings");
+            var template = new XmlDocument();
+            using (var stream = typeof(Ralsanex.FastReporter.HostApplication.ApplicationSetting).Assembly.GetManifestResourceStream("Ralsanex.FastReporter.HostApplication.FactoryTemplate.FactoryDefault.prjt"))
+                template.Load(stream);
+            var host = new Host();
+            host.GetService<IApplicationSetting>().DistanceUnit = Unit.km;
+            ((Host.Service)RemotingServices.GetRealProxy(host.GetService<IApplicationSetting>())).Results["GetProjectTemplate"] = template;
+            var repository = plugAssembly.GetType("Ralsanex.FastReporter.CDPlug.ServiceRepository").GetProperty("FastReporterHaService");
+            var plugHost = repository.GetValue(null);
+            repository.SetValue(null, host);
+            // The sets are read once a process: they are read again when the plug-in has already listed them.
+            var sets = (System.Collections.IDictionary)settings.GetProperty("PredefinedThresholdsDictionary").GetValue(null);
+            bool listed = sets.Count > 0;
+            try
+            {
+                var defaults = (ThresholdItemCollection)settings.GetMethod("BuildItemsFromPredefinedThresholds").Invoke(null, new object[] { string.Empty });
+                Assert.Equal(8, defaults.Count);
+                foreach (ThresholdItem item in defaults)
+                {
+                    var limit = (Ralsanex.FastReporter.Contracts.Classes.ThresholdItemMinMax)item.Clone();
+                    limit.IsApplyMin.Value = limit.IsApplyMax.Value = true;
+                    Assert.Equal(Verdict.Pass, limit.GetVerdict((limit.FailValueMin.MinValue + limit.FailValueMax.MaxValue) / 2));
+                    Assert.Equal(Verdict.Fail, limit.GetVerdict(limit.FailValueMax.MaxValue + 1));
+                    Assert.Equal(Verdict.Fail, limit.GetVerdict(limit.FailValueMin.MinValue - 1));
+                }
+
+                string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Thresholds");
+                if (listed)
+                    foreach (string thr in Directory.GetFiles(folder, "*.thr"))
+                        settings.GetMethod("ParsePredefinedFiles", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { thr });
+                else
+                    settings.GetMethod("GetPredefinedApplicationThresholds").Invoke(null, new object[] { folder, "*.thr" });
+                string coefficientName = (string)plugAssembly.GetType("Ralsanex.FastReporter.CdPlug.Properties.Resource").GetProperty("DispersionCoeffat1550Name", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                foreach (string set in new[] { "G.652.D", "G.654.C", "G.655.D", "G.657.A" })
+                {
+                    var coefficient = ((ThresholdItemCollection)sets[set])[coefficientName];
+                    Assert.Equal(set == "G.655.D" ? Verdict.Fail : Verdict.Pass, coefficient.GetVerdict(17.46));
+                    Assert.Equal(Verdict.Fail, coefficient.GetVerdict(21.07));
+                }
+            }
+            finally
+            {
+                if (!listed)
+                    sets.Clear();
+                if (plugHost != null)
+                    repository.SetValue(null, plugHost);
+            }
+        }
+
         [Fact]
         public void AValueInTheUncertaintyBandFailsAndAWarningStaysAWarning()
         {

@@ -10,6 +10,14 @@ using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Aspose.Cells;
 using Ralsanex.FastReporter.AsposeReports;
 using Ralsanex.FastReporter.Ofm.Reporting;
+using Ralsanex.FastReporter.Ofm;
+using Ralsanex.FastReporter.Ofm.Thresholds;
+using Ralsanex.FastReporter.ContractLayer.Enums;
+using Ralsanex.Kernos.Threshold;
+using Ralsanex.Otdr;
+using Ralsanex.Otdr.PowerValue;
+using Ralsanex.Otdr.Value;
+using Resources = Ralsanex.FastReporter.Common.Properties.Resources;
 using Xunit;
 
 namespace FastReporter.Tests
@@ -81,6 +89,70 @@ namespace FastReporter.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        /// <summary>
+        /// An .olx of the OLM trial measure with its custom thresholds switched on (the trial file keeps them off): at
+        /// most 15 dB at 1550 nm, 0 to 40 km, and a -20 dBm reading at 1550 nm over a -45 dBm minimum; opened through
+        /// the OFM plug-in.
+        /// </summary>
+        private OfmMeasurement OpenTrialLink()
+        {
+            var measurement = Ralsanex.Olm.OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm")).OlmMeasures[0];
+            measurement.Thresholds.Enabled = true;
+            measurement.OpmResults.Add(new OpmResult { Wavelength = 1550e-9, Power = Power.FromDbm(-20) });
+            measurement.Thresholds.Opm.Add(new OpmThreshold { Wavelength = 1550e-9, MinimumPower = new ThresholdValue { Applicable = true, Fail = Power.FromDbm(-45).Value } });
+            string path = Path.ChangeExtension(template, ".olx");
+            new Ralsanex.Olm.OlxStorage().SaveOlmMeasurement(measurement, path, true);
+            try
+            {
+                return (OfmMeasurement)CdPmdTests.Host.Open(new Ralsanex.FastReporter.OfmPlug.PlugService(), path).Measurements.Single();
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        private static Verdict TableVerdict(OfmMeasurement measurement, string column)
+        {
+            return (Verdict)Enum.Parse(typeof(Verdict), measurement.MeasurementResultData[0].Rows[0][column].ToString());
+        }
+
+        /// <summary>
+        /// 171's OFM table reads each verdict of 207's link validator (and 216's power one) by its name: the 0.8 km
+        /// length within 0 to 40 km (ExceedThresholdWarning), the 1.3 dB loss under 15 dB (Pass) and -20 dBm over its
+        /// -45 dBm minimum (Success) pass.
+        /// </summary>
+        [Fact]
+        public void LinkValuesWithinTheirLimitsPassInTheOfmTable()
+        {
+            var measurement = OpenTrialLink();
+            string wavelength = OtdrFormatter.CurrentFormatter.FormatWavelength(1550e-9);
+
+            Assert.Equal(Verdict.Pass, TableVerdict(measurement, "VerdictLength"));
+            Assert.Equal(Verdict.Pass, TableVerdict(measurement, "VerdictLoss" + wavelength));
+            Assert.Equal(Verdict.Pass, TableVerdict(measurement, "VerdictPower" + wavelength));
+        }
+
+        /// <summary>
+        /// A maximum link loss of 1.0 dB set on the Thresholds page (the edit its grid hands to the measurement) fails the
+        /// 1.3 dB loss, which 207's validator gives as ExceedThresholdFail.
+        /// </summary>
+        [Fact]
+        public void ALinkLossPastTheMaximumSetOnTheThresholdsPageFails()
+        {
+            var measurement = OpenTrialLink();
+            var items = new ThresholdItemCollection();
+            foreach (ThresholdItem item in measurement.MeasurementThresholdsDictionary["OfmLinkThresholds"])
+            {
+                items.Add((ThresholdItem)item.Clone());
+            }
+
+            items.Single(item => item.Name == Resources.MaxLinkLoss).FailValue.Value = 1.0;
+            measurement.UpdateMeasurements(new Field(Resources.Thresholds, new ModifyThresholdsEventArgs("OfmLinkThresholds", items)));
+
+            Assert.Equal(Verdict.Fail, TableVerdict(measurement, "VerdictLoss" + OtdrFormatter.CurrentFormatter.FormatWavelength(1550e-9)));
         }
     
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Linq;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.OLMPlug.Classes;
@@ -282,6 +283,85 @@ namespace FastReporter.Tests
                 graded++;
             }
             Assert.True(graded >= 5, graded.ToString());
+        }
+
+        /// <summary>
+        /// Thresholds tab: the maximum link loss an opened measurement lists (167), typed in 162's threshold grid, is
+        /// taken within its range (10 dB) and refused "Out of Range" beyond it (20 dB), the grid's threshold keeping 10 dB.
+        /// </summary>
+        [Fact]
+        public void AMaximumLinkLossTypedWithinItsRangeIsTakenAndOneBeyondItRefused()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            ThresholdItem item = Assert.Single(Open(plug, TrialData(), ".iolm").Measurements).MeasurementThresholds
+                .Cast<ThresholdItem>().First(threshold => threshold.Name == IolmResources.MAXIMUM_LINK_LOSS);
+            using (var form = new System.Windows.Forms.Form())
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                var grid = new Ralsanex.FastReporter.Common.UI.Controls.ThresholdGrid { Dock = System.Windows.Forms.DockStyle.Fill, ThresholdItems = new ThresholdItemCollection { item } };
+                form.Controls.Add(grid);
+                form.Show();
+                int refusals = 0;
+                // The grid's "Out of Range" message box, closed as the user's OK does.
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(open => open != form).ToList())
+                    {
+                        refusals++;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                var flex = grid.grdThreshold;
+                int row = Enumerable.Range(flex.Rows.Fixed, flex.Rows.Count - flex.Rows.Fixed).Single(r => flex.GetDataDisplay(r, grid.ThresholdTitle) == item.Name);
+                int col = Enumerable.Range(0, flex.Cols.Count).Single(c => flex.Cols[c].Caption == "Fail");
+                System.Action<string> type = text =>
+                {
+                    Assert.True(flex.StartEditing(row, col));
+                    flex.Editor.Text = text;
+                    // The grid changes the NaN symbol of the culture (Mono: the UI culture) while it checks an entry: the runner's invariant one
+                    // is read-only, a user's is not.
+                    var culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+                    System.Threading.Thread.CurrentThread.CurrentUICulture = (System.Globalization.CultureInfo)culture.Clone();
+                    try
+                    {
+                        flex.FinishEditing();
+                    }
+                    finally
+                    {
+                        System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+                    }
+                };
+
+                type("10");
+                Assert.Equal(0, refusals);
+                Assert.Equal(10.0, System.Convert.ToDouble(grid.ThresholdItems.Single().FailValue.Value));
+
+                type("20");
+                Assert.Equal(1, refusals);
+                Assert.Equal(10.0, System.Convert.ToDouble(grid.ThresholdItems.Single().FailValue.Value));
+            }
+        }
+
+        /// <summary>
+        /// Thresholds tab, a minimum link length typed (1 km, the program's unit): the page hands the row the measurement
+        /// lists (175's) to 167's threshold operations, which write it to the measurement as its minimum link length.
+        /// </summary>
+        [Fact]
+        public void AMinimumLinkLengthSetOnItsListedRowReachesTheMeasurement()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            IMeasurement measurement = Assert.Single(Open(plug, TrialData(), ".iolm").Measurements);
+            ThresholdItem item = measurement.MeasurementThresholds.Cast<ThresholdItem>()
+                .Single(threshold => threshold.Name == Ralsanex.FastReporter.Common.Properties.Resources.MinLinkLength);
+            item.FailValue.Value = 1.0;
+            item.IsApply.Value = true;
+
+            new OlmThresholdOperations().UpdateWavelengthIndependentThresholds(item, measurement, Ralsanex.Otdr.FiberTypes.OS2, "iOLM");
+
+            Assert.Equal(1000, ((OlmMeasurement)measurement.MeasurementReaderObject).Thresholds.MinimumLinkLength.Fail, 6);
         }
 
         // The plug-in's dialogs and pages that ReporterDialogLayoutTests opens, each made as its caller makes it once the

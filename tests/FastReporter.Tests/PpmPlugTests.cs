@@ -121,5 +121,98 @@ namespace FastReporter.Tests
                 System.IO.File.Delete(path);
             }
         }
+
+        /// <summary>
+        /// An OPM Power .json of 173's OpmFileOperations with no threshold set (1310 nm at -20.06 dBm, 1550 nm at
+        /// -47.80 dBm) opened through the plug-in on its Threshold page, shown; its result data and the page's grid.
+        /// </summary>
+        private static (OpmResultData data, ThresholdGrid grid) OpenPowerOnThresholdPage(Form form, string path)
+        {
+            OpmMeasurement power(double wavelength, double dBm) => new OpmMeasurement
+            {
+                Type = OpmMeasurementType.Power,
+                Wavelength = new Wavelength { Value = wavelength, Formatted = new FormattedWavelength { Length = wavelength + " nm" } },
+                Readings = new[] { new Reading { Value = dBm, Formatted = new FormattedIntensity { Log = dBm.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " dBm" } } },
+            };
+            var result = new OpmResult { Type = "OPM", SubType = "Power", OpmResultData = new OpmResultData { Measurements = new[] { power(1310, -20.06), power(1550, -47.80) } } };
+            MeasurementRegistry.Register(typeof(OpmResult), new RegistryEntry { TypeID = "OPM" });
+            OpmFileOperations.ToJsonFile(new OpticalMeasurement { Measurement = result, Hardware = new Hardware() }, path);
+            var plug = new Ralsanex.FastReporter.PPMPlug.PlugServices();
+            var selected = new List<IMeasurement>(CdPmdTests.Host.Open(plug, path).Measurements);
+            var window = (CdPmdTests.Host.Service)RemotingServices.GetRealProxy(plug.FastReporterHaServiceProvider.GetService<IMeasurementWindowServices>());
+            window.Results["SelectedMeasurements"] = selected;
+            window.Results["SelectedType"] = "Power";
+            ((CdPmdTests.Host.Service)RemotingServices.GetRealProxy(plug.FastReporterHaServiceProvider.GetService<IFileWindowServices>())).Results["SelectedType"] = "OPM";
+            plug.GetType().Assembly.GetType("Ralsanex.FastReporter.PPMPlug350.OpmPpmFileProcessing")
+                .GetField("fastReporterHaServices", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, plug.FastReporterHaServiceProvider);
+            var pages = plug.ViewControllerServices.BuildPages(selected, null).OfType<ITabPage>().ToList();
+            var page = pages.Single(p => p.TabPageId == "OLMPPMThresholds");
+            // The result window now holds the pages; an edit flags its power table for an update.
+            ((CdPmdTests.Host.Service)RemotingServices.GetRealProxy(plug.FastReporterHaServiceProvider.GetService<IResultWindowServices>())).Results["GetTabPage"] = pages.Single(p => p.TabPageId == "OPM Result Table Tab Page");
+            var tabs = new TabControl { Dock = DockStyle.Fill };
+            tabs.TabPages.Add((TabPage)page);
+            form.Controls.Add(tabs);
+            form.Show();
+            page.UpdateTabPage(selected);
+            var data = ((OpmResult)((OpticalMeasurement)selected[0].MeasurementReaderObject).Measurement).OpmResultData;
+            return (data, ((Control)page).Controls.Find("grdPpmThresholds", true).OfType<ThresholdGrid>().Single());
+        }
+
+        /// <summary>As a click on a row's Apply check box: the grid turns it over and raises AfterEdit.</summary>
+        private static void ClickApply(ThresholdGrid grid, string row)
+        {
+            var flex = grid.grdThreshold;
+            int r = Enumerable.Range(flex.Rows.Fixed, flex.Rows.Count - flex.Rows.Fixed).Single(i => flex.GetDataDisplay(i, grid.ThresholdTitle) == row);
+            int c = Enumerable.Range(0, flex.Cols.Count).Single(i => flex.Cols[i].Caption == "Apply");
+            flex.SetData(r, c, true);
+            ((C1.Win.C1FlexGrid.RowColEventHandler)typeof(C1.Win.C1FlexGrid.C1FlexGridBase)
+                .GetField("AfterEdit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(flex))(flex, new C1.Win.C1FlexGrid.RowColEventArgs(r, c));
+        }
+
+        [Fact]
+        public void AMinimumPowerSwitchedOnGradesTheReadingsAgainstTheLimitItShows()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-opm-" + System.Guid.NewGuid().ToString("N") + ".json");
+            using (var form = new Form())
+            {
+                try
+                {
+                    var (data, grid) = OpenPowerOnThresholdPage(form, path);
+
+                    ClickApply(grid, "Minimum power");
+
+                    Assert.Equal(new[] { "Pass", "Fail" }, data.Measurements.Select(m => m.Readings[0].Status.ToString()));
+                }
+                finally
+                {
+                    System.IO.File.Delete(path);
+                }
+            }
+        }
+
+        [Fact]
+        public void DefaultPutsBackThePowerLimitsOfAPowerResultAndRegradesIt()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-opm-" + System.Guid.NewGuid().ToString("N") + ".json");
+            using (var form = new Form())
+            {
+                try
+                {
+                    var (data, grid) = OpenPowerOnThresholdPage(form, path);
+                    ClickApply(grid, "Maximum power");
+                    ClickApply(grid, "Minimum power");
+
+                    // A power result's default applies its maximum alone (154's OlmPpmThresholdTabPage.OpmMfThresholds).
+                    ((Button)grid.Controls.Find("btnDefault", true).Single()).PerformClick();
+
+                    Assert.All(data.ThresholdSet.OpmThresholds, t => Assert.True(t.Max.Applied && t.Max.Value == 10.0 && !t.Min.Applied && t.Min.Value == -45.0));
+                    Assert.Equal(new[] { "Pass", "Pass" }, data.Measurements.Select(m => m.Readings[0].Status.ToString()));
+                }
+                finally
+                {
+                    System.IO.File.Delete(path);
+                }
+            }
+        }
     }
 }

@@ -26,10 +26,10 @@ namespace Olm.Tests
     /// </summary>
     public class OlmSettingsTests
     {
-        private static IWorkContext Context(IWorkContext workContext = null)
+        private static IWorkContext Context(IWorkContext workContext = null, SortedList<double, string> wavelengths = null)
         {
             workContext = workContext ?? new WorkContext<ServicesFactory>();
-            workContext.Services.RegisterService(Mock.Of<IInstrumentManager>(manager => manager.SupportedWavelengths == new SortedList<double, string>()),
+            workContext.Services.RegisterService(Mock.Of<IInstrumentManager>(manager => manager.SupportedWavelengths == (wavelengths ?? new SortedList<double, string>())),
                 typeof(IInstrumentManager), "InstrumentManager");
             workContext.Services.RegisterService(Mock.Of<IStatusStripMessageService>(), typeof(IStatusStripMessageService), "StatusStripMessage");
             OLMAppModel appModel = new OLMAppModel(workContext);
@@ -412,6 +412,28 @@ namespace Olm.Tests
             File.Delete(setup.GetSetupPath() + "\\OlmSettingsIdentifiers.iolmcfg");
             Assert.Equal(new[] { "OLT 3", "ONT 1" }, workContext.Services.GetService<IAppModel>().OlmData.OlmMeasures[0].CustomIDList
                 .Cast<Ralsanex.Kernos.Optical.CustomID>().Select(identifier => identifier.Name + " " + identifier.Value));
+        }
+
+        /// <summary>
+        /// Tc manage > Modify > Element, Restore defaults: each splitter ratio gets back the loss the default setup holds.
+        /// </summary>
+        [Fact]
+        public void RestoreDefaultsPutsBackTheDefaultSetupsSplitterLosses()
+        {
+            IWorkContext workContext = Context(null, new SortedList<double, string> { { 1550, "1550" } });
+            workContext.Services.RegisterService(Mock.Of<IPlugManagerService>(), typeof(IPlugManagerService), "PlugManagerService");
+            typeof(MeasurementSettingsModel).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            MeasurementSettingsModel model = MeasurementSettingsModel.GetInstance(workContext);
+            Func<string[]> splitters = () => model.Thresholds.Values.SelectMany(threshold => threshold.SplitterTypes.Cast<Ralsanex.Otdr.Threshold.SplitterThreshold>())
+                .Where(splitter => splitter.Ratio > 0).Select(splitter => splitter.Ratio + ":" + splitter.Loss.Fail).ToArray();
+            string[] setup = splitters();
+            SettingsElementThresholdMvpPresenter presenter = new SettingsElementThresholdMvpPresenter();
+            presenter.SetWorkContext(workContext);
+
+            presenter.RestoreDefaults();
+
+            Assert.Equal(7, setup.Length);
+            Assert.Equal(setup, splitters());
         }
     }
 }

@@ -99,6 +99,37 @@ namespace Otdr.Tests
             Assert.Same(trace.PhysicalEvents[0], trace.EventTable.LaunchLevelEvent);
         }
 
+        // Trace Settings' splice loss threshold: the analysis finds the splice under it and drops it over it, the fiber's end
+        // found either way.
+        [Fact]
+        public void TheAnalysisFindsASpliceByItsThreshold()
+        {
+            SinglePulseTrace trace = TraceFactory.GenerateTrace();
+            EventAnalysis analysis = new EventAnalysis(trace);
+
+            trace.EventDetectionThresholds.SpliceLoss = 0.3;
+            analysis.Analyse();
+            Assert.Equal(3, trace.PhysicalEvents.Count);
+            Assert.InRange(trace.PhysicalEvents[1].Position, TraceFactory.SpliceAt - 15, TraceFactory.SpliceAt + 15);
+            Assert.InRange(trace.PhysicalEvents[1].Loss, TraceFactory.SpliceLoss - 0.05, TraceFactory.SpliceLoss + 0.05);
+            Assert.InRange(trace.EventTable.SpanEndEvent.Position, TraceFactory.FiberEnd - 15, TraceFactory.FiberEnd + 15);
+
+            trace.EventDetectionThresholds.SpliceLoss = 0.7;
+            analysis.Analyse();
+            Assert.Equal(2, trace.PhysicalEvents.Count);
+            Assert.InRange(trace.EventTable.SpanEndEvent.Position, TraceFactory.FiberEnd - 15, TraceFactory.FiberEnd + 15);
+        }
+
+        // An event inserted by hand stays through an analysis whose splice loss threshold it is under.
+        [Fact]
+        public void AnEventInsertedByHandOutlivesTheAnalysis()
+        {
+            SinglePulseTrace trace = TraceFactory.AnalysedTrace();
+            trace.EventDetectionThresholds.SpliceLoss = 0.7;
+            new EventAnalysis(trace).Analyse();
+            Assert.Contains(trace.PhysicalEvents, e => Math.Abs(e.Position - TraceFactory.SpliceAt) < 15);
+        }
+
         [Fact]
         public void SpanLossCountsTheSpanEndsOnlyWhenIncluded()
         {

@@ -305,6 +305,20 @@ namespace Otdr.Tests
             }
         }
 
+        // 2.5 us at a 2500 m range: a splice no event holds, after which one direction has no sample before its end's rise (700 m
+        // link, 140 m from A: B->A; 1000 m, 800 m: A->B), so that its section holds none of it: the two-way section counts it
+        // once, whole, from the direction whose section measures it.
+        [Theory]
+        [InlineData(140.0, 700.0)]
+        [InlineData(800.0, 1000.0)]
+        public void ASpliceOnlyOneDirectionsSectionMeasures_CountsOnceInTheTwoWayTable(double spliceAt, double end)
+        {
+            SinglePulseTrace ab = MeasuredLink(2.5e-6, spliceAt, end, 2500), ba = MeasuredLink(2.5e-6, end - spliceAt, end, 2500);
+            BidirectionalTrace bidirectional = new BidirectionalAnalysis().BuildBidirectionalTrace(ab, ba);
+            Assert.Equal(2, bidirectional.BidirectionalPhysicalEvents.Count);
+            Assert.InRange(LinkLoss(bidirectional.EventTable), 0.9 + end * 0.0002 - 0.05, 0.9 + end * 0.0002 + 0.05);
+        }
+
         // 2.5 us at a 2500 m range on a 1700 m link, the splice 340 m before B: B->A places it, A->B does not; the two-way build
         // measures A->B at it, and the section after it, on A->B's samples of its fall, reads no line there: the splice counts once,
         // whole, though the end's rise cuts A->B's fall short.

@@ -862,6 +862,45 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// EtherSAM: a finished run keeps the verdict it ended with (its service, 0.067 ms a frame, within a latency threshold of
+        /// 0.1 ms: pass), the test's (the global indicator's) and its subtest's (the Results summary's), when the threshold is
+        /// then set to 0.05 ms, as a configuration loaded after it does; the next run grades with 0.05 ms (fail).
+        /// </summary>
+        [Fact]
+        public void EtherSam_FinishedRunKeepsItsVerdict_UntilTheNextRunGradesAgain()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument).ApplicationType = EApplicationType.ApplicationTypeSat;
+                Ralsanex.Protocol.ExpertMode.Instrument.ExpertModeInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).AnalyzerStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).SingleServiceTestStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(1), instrument).ServiceEnable = true;
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 30);
+                var thresholds = Ralsanex.Protocol.Stream.Instrument.TrafficStreamThresholdInjection.GetInstance(FilterPortNumber.PortNumber1, new FilterServiceNumber(1), instrument);
+                thresholds.MaximumLatencyStatus = true;
+                thresholds.MaximumLatency = 0.1;
+                var test = TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                var verdict = Ralsanex.Protocol.ExpertMode.Instrument.ExpertModeStatistic.GetInstance(FilterTestNumber.TestNumber1, instrument);
+
+                test.RunningStatus = true;
+                test.RunningStatus = false;
+                thresholds.MaximumLatency = 0.05;
+                var overview = new EtherSamOverviewStatisticsPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(), new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(EtherSamOverviewStatisticsPageModel), 1),
+                    new EtherSamOverviewStringLoader(Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null)), null, new EtherSamOverviewStatisticsInterfaceLoader());
+                overview.Invokable = Part.Of<IInvokable>();
+                overview.Initialize();
+                overview.Connect(instrument);
+
+                Assert.Equal(EVerdict.VerdictPass, verdict.GlobalVerdict);
+                Assert.Equal((int)ESatGlobalVerdict.SatGlobalVerdictPass, overview.NetworkConfigurationTestResultStatus.Value);
+                test.RunningStatus = true;
+                test.RunningStatus = false;
+                Assert.Equal(EVerdict.VerdictFail, verdict.GlobalVerdict);
+            }
+        }
+
+        /// <summary>
         /// EtherSAM's dual test set, services test: remote to local sends two services at 60 % each on the 10 Mb/s port (port
         /// 2's), which carries 1/1.2 of them, local to remote 40 % and 25 % (port 1's); the frame loss page the report reads
         /// gives remote to local (port 1's page) the frames of service 1 lost at that ratio (the 512-byte frames the client sets

@@ -72,7 +72,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                             returnResult = @measurement.TestFile.IsModified = true;
                             break;
-                        case ThresholdItemFieldChanged.DefaultValue:
+                        case ThresholdItemFieldChanged.All:
                             // A reset leaves the minimum unapplied at its default, matching how
                             // GetThresholdValuesForOpmPpm creates it.
                             thresholdInformation.Min.Applied = false;
@@ -112,7 +112,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                             returnResult = @measurement.TestFile.IsModified = true;
                             break;
-                        case ThresholdItemFieldChanged.DefaultValue:
+                        case ThresholdItemFieldChanged.All:
                             // A reset leaves the maximum applied at its default, matching the
                             // default isDefaultMaxApply of true.
                             thresholdInformation.Max.Applied = true;

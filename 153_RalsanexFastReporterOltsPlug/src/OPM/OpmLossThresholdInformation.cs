@@ -795,7 +795,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                         }
 
                         break;
-                    case ThresholdItemFieldChanged.DefaultValue:
+                    case ThresholdItemFieldChanged.All:
                         lengthThreshold.Min = null;
                         break;
                 }
@@ -824,7 +824,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                         }
 
                         break;
-                    case ThresholdItemFieldChanged.DefaultValue:
+                    case ThresholdItemFieldChanged.All:
                         lengthThreshold.Max = null;
                         break;
                 }
@@ -953,7 +953,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                             // applied. Revert restores the default value and applied state.
                             dynamicLinkThreshold.SpliceLoss = SetThresholdDefaultValue(dynamicLinkThreshold.SpliceLoss, isApply, dynamicLinkThreshold.SpliceLoss?.Value ?? SpliceLossValue);
                             break;
-                        case ThresholdItemFieldChanged.DefaultValue:
+                        case ThresholdItemFieldChanged.All:
                             dynamicLinkThreshold.SpliceLoss = SetThresholdDefaultValue(dynamicLinkThreshold.SpliceLoss, true, SpliceLossValue);
                             break;
                     }
@@ -968,7 +968,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                         case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                             dynamicLinkThreshold.ConnectorLoss = SetThresholdDefaultValue(dynamicLinkThreshold.ConnectorLoss, isApply, dynamicLinkThreshold.ConnectorLoss?.Value ?? ConnectorLossValue);
                             break;
-                        case ThresholdItemFieldChanged.DefaultValue:
+                        case ThresholdItemFieldChanged.All:
                             dynamicLinkThreshold.ConnectorLoss = SetThresholdDefaultValue(dynamicLinkThreshold.ConnectorLoss, true, ConnectorLossValue);
                             break;
                     }
@@ -983,7 +983,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                         case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                             dynamicLinkThreshold.FirstConnectorLoss = SetThresholdDefaultValue(dynamicLinkThreshold.FirstConnectorLoss, isApply, dynamicLinkThreshold.FirstConnectorLoss?.Value ?? ConnectorLossValue);
                             break;
-                        case ThresholdItemFieldChanged.DefaultValue:
+                        case ThresholdItemFieldChanged.All:
                             // Reverting the first or last connector loss leaves it not applied,
                             // matching the defaults used on the radio button change.
                             dynamicLinkThreshold.FirstConnectorLoss = SetThresholdDefaultValue(dynamicLinkThreshold.FirstConnectorLoss, false, ConnectorLossValue);
@@ -1000,7 +1000,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                         case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                             dynamicLinkThreshold.LastConnectorLoss = SetThresholdDefaultValue(dynamicLinkThreshold.LastConnectorLoss, isApply, dynamicLinkThreshold.LastConnectorLoss?.Value ?? ConnectorLossValue);
                             break;
-                        case ThresholdItemFieldChanged.DefaultValue:
+                        case ThresholdItemFieldChanged.All:
                             dynamicLinkThreshold.LastConnectorLoss = SetThresholdDefaultValue(dynamicLinkThreshold.LastConnectorLoss, false, ConnectorLossValue);
                             break;
                     }
@@ -1032,7 +1032,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
 
                             dynamicLinkThreshold.Attenuation = SetThresholdDefaultValueForMaxAttenuation(dynamicLinkThreshold.Attenuation, dynamicLinkThreshold.Attenuation?.Value ?? MaxAttenuation, isApply);
                             break;
-                        case ThresholdItemFieldChanged.DefaultValue:
+                        case ThresholdItemFieldChanged.All:
                             if (wavelength == thresholdItem.WaveLength.Value)
                             {
                                 dynamicLinkThreshold.Attenuation = SetThresholdDefaultValueForMaxAttenuation(dynamicLinkThreshold.Attenuation, MaxAttenuation, true);

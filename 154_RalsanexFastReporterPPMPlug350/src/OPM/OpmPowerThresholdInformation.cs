@@ -323,6 +323,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
             };
             return new Com.Dorlerex.Models.Opm.Threshold
             {
+                Value = defaultValue,
                 Applied = false,
                 Formatted = intensity,
                 Unit = ReadingUnit.dBm

@@ -66,8 +66,9 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
             return status;
         }
         /// <summary>
-        /// Only Unknown maps to Pass, and Tbd or any unlisted state gives NotAvailable. Fail,
-        /// Irrelevant, Relevant and Pass all map to Fail.
+        /// Pass, Success and Unknown (the roll-up of SetStatus with nothing failed) map to Pass, as does a link length
+        /// within its limits (207's ExceedThresholdWarning); Fail, ExceedThresholdFail, Irrelevant and Relevant map to
+        /// Fail, and Tbd or any unlisted state gives NotAvailable.
         /// </summary>
         public static Verdict GetVerdictFromMeasureState(MeasureState measureState)
         {
@@ -75,6 +76,7 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
             switch (measureState)
             {
                 case MeasureState.Fail:
+                case MeasureState.ExceedThresholdFail:
                     status = Verdict.Fail;
                     break;
                 case MeasureState.Irrelevant:
@@ -90,7 +92,9 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
                     status = Verdict.Fail;
                     break;
                 case MeasureState.Pass:
-                    status = Verdict.Fail;
+                case MeasureState.Success:
+                case MeasureState.ExceedThresholdWarning:
+                    status = Verdict.Pass;
                     break;
                 default:
                     break;

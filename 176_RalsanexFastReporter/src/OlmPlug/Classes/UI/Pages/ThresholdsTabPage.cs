@@ -565,7 +565,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
                         // Element and wavelength-dependent items must match on name, wavelength
                         // and identifier, because one name repeats per wavelength and per
                         // measurement.
-                        foreach (var thresholdFromMeasurement in measurement.MeasurementThresholds.Where(thresholdFromMeasurement => threshold.Name == thresholdFromMeasurement.Name && threshold.WaveLength == thresholdFromMeasurement.WaveLength && ((string)threshold.Identifier).Equals(thresholdFromMeasurement.Identifier)))
+                        foreach (var thresholdFromMeasurement in measurement.MeasurementThresholds.Where(thresholdFromMeasurement => threshold.Name == thresholdFromMeasurement.Name && threshold.WaveLength == thresholdFromMeasurement.WaveLength && ((string)threshold.Identifier).Equals((string)thresholdFromMeasurement.Identifier)))
                         {
                             UpdateThreshold(e.FieldChanged, thresholdFromMeasurement, threshold);
                             UpdateElementThresholds(measurement, threshold);
@@ -990,7 +990,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
                             continue;
                         }
 
-                        foreach (var thresholdFromMeasurement in measurement.MeasurementThresholds.Where(thresholdFromMeasurement => threshold.Name == thresholdFromMeasurement.Name && threshold.WaveLength == thresholdFromMeasurement.WaveLength && ((string)threshold.Identifier).Equals(thresholdFromMeasurement.Identifier)))
+                        foreach (var thresholdFromMeasurement in measurement.MeasurementThresholds.Where(thresholdFromMeasurement => threshold.Name == thresholdFromMeasurement.Name && threshold.WaveLength == thresholdFromMeasurement.WaveLength && ((string)threshold.Identifier).Equals((string)thresholdFromMeasurement.Identifier)))
                         {
                             UpdateThreshold(e.FieldChanged, thresholdFromMeasurement, threshold);
                             UpdateWavelengthDependentThresholds(measurement, threshold, isApplyChange);
