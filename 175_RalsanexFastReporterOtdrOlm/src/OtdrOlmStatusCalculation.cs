@@ -49,6 +49,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 			return measureState switch
 			{
 				MeasureState.Fail => Verdict.Fail,
+				MeasureState.ExceedThresholdFail => Verdict.Fail,
 				MeasureState.FailExceedsTransmitterSaturation => Verdict.Fail,
 				MeasureState.FinishedNoData => Verdict.Unknown,
 				MeasureState.Pass => Verdict.Pass,

@@ -255,6 +255,8 @@ namespace FastReporter.Tests
         {
             Assert.Equal(Verdict.Pass, OlmFileProcessing.GetVerdictFromMeasureState(MeasureState.Pass));
             Assert.Equal(Verdict.Fail, OlmFileProcessing.GetVerdictFromMeasureState(MeasureState.Fail));
+            // 207's validator gives a link loss or length past its limit as ExceedThresholdFail (the report's status).
+            Assert.Equal(Verdict.Fail, OlmFileProcessing.GetVerdictFromMeasureState(MeasureState.ExceedThresholdFail));
             Assert.Equal(Verdict.Fail, OlmFileProcessing.GetVerdictFromMeasureState(MeasureState.PassWithRisk));
             Assert.Equal(Verdict.Fail, OlmFileProcessing.GetVerdictFromMeasureState(MeasureState.NotTested));
             Assert.Equal(Verdict.Unknown, OlmFileProcessing.GetVerdictFromMeasureState(MeasureState.Incomplete));
@@ -362,6 +364,29 @@ namespace FastReporter.Tests
             new OlmThresholdOperations().UpdateWavelengthIndependentThresholds(item, measurement, Ralsanex.Otdr.FiberTypes.OS2, "iOLM");
 
             Assert.Equal(1000, ((OlmMeasurement)measurement.MeasurementReaderObject).Thresholds.MinimumLinkLength.Fail, 6);
+        }
+
+        /// <summary>
+        /// Thresholds tab, a maximum link loss typed on the 1550 nm row of the trial file (its 1550 nm set, 1.359 dB measured,
+        /// its thresholds applied): the row carries its set's wavelength (the Wavelengths list shows it), the page hands it to
+        /// 167's threshold operations, and the Summary tab, made again as its page does, shows the loss over 1.0 dB as failed.
+        /// </summary>
+        [Fact]
+        public void AMaximumLinkLossTypedOnItsWavelengthsRowFailsTheSummarysLinkLoss()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            var data = TrialData();
+            data.OlmMeasures[0].Thresholds.Enabled = true;
+            IMeasurement measurement = Assert.Single(Open(plug, data, ".iolm").Measurements);
+            ThresholdItem item = measurement.MeasurementThresholds.Cast<ThresholdItem>()
+                .Single(threshold => threshold.Name == IolmResources.MAXIMUM_LINK_LOSS && threshold.WaveLength == 1550);
+            item.FailValue.Value = 1.0;
+
+            OlmThresholdOperations.UpdateWavelengthDependentThresholds(item, measurement, false, Ralsanex.Otdr.FiberTypes.OS2, "iOLM");
+            measurement.BuildMeasurementData();
+
+            Assert.Equal(Verdict.Fail, measurement.MeasurementData[IolmResources.Summary].GroupsList["Results"].Fields["LinkLoss1550"].Verdict);
         }
 
         // The plug-in's dialogs and pages that ReporterDialogLayoutTests opens, each made as its caller makes it once the

@@ -671,6 +671,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
             switch (measureState)
             {
+                case MeasureState.ExceedThresholdFail:
                 case MeasureState.Fail:
                     verdict = Verdict.Fail;
                     break;

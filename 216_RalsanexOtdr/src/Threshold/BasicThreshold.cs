@@ -430,12 +430,13 @@ namespace Ralsanex.Otdr.Threshold
 
         /// <summary>
         /// The nominal wavelength (nm, e.g. 1550) of a threshold set kept for a band rather than an exact
-        /// wavelength; setting it to a wavelength sets the set's wavelength (m) to it, while 0 (no nominal
-        /// wavelength, as a set of an exact wavelength is read back) leaves the set's wavelength.
+        /// wavelength, else the set's wavelength in whole nanometres (0 for a set of any wavelength); setting it
+        /// to a wavelength sets the set's wavelength (m) to it, while 0 (no nominal wavelength, as a set of an
+        /// exact wavelength is read back) leaves the set's wavelength.
         /// </summary>
         public double NominalWavelength
         {
-            get { return this.nominalWavelength; }
+            get { return this.nominalWavelength > 0 || !(this.Wavelength > 0) ? this.nominalWavelength : Math.Round(this.Wavelength * 1e9); }
             set
             {
                 this.nominalWavelength = value;
