@@ -445,13 +445,13 @@ namespace Ralsanex.Olm
                                     // Any power reading outside its minimum or maximum limit fails
                                     // the whole data at once, before the loss results are
                                     // examined.
-                                    if (minMeasureState == MeasureState.Failed || maxMeasureState == MeasureState.Failed)
+                                    if (minMeasureState == MeasureState.Fail || maxMeasureState == MeasureState.Fail)
                                     {
-                                        return MeasureState.Failed;
+                                        return MeasureState.Fail;
                                     }
-                                    else if (minMeasureState == MeasureState.Passed || maxMeasureState == MeasureState.Passed)
+                                    else if (minMeasureState == MeasureState.Pass || maxMeasureState == MeasureState.Pass)
                                     {
-                                        globalMeasureState = MeasureState.Passed;
+                                        globalMeasureState = MeasureState.Pass;
                                     }
                                 }
                             }
@@ -467,19 +467,19 @@ namespace Ralsanex.Olm
                 }
 
                 MeasureState lossResult = ThresholdsValidator.Validate(this.FirstMeasure);
-                if (lossResult == MeasureState.Failed)
+                if (lossResult == MeasureState.Fail)
                 {
                     return lossResult;
                 }
 
                 // When power readings exist, both the power state and the loss state must be
-                // Passed; anything else falls back to Invalid. For example, Passed power and
+                // Pass; anything else falls back to Invalid. For example, Pass power and
                 // Invalid loss give Invalid.
                 if (PMMeasureCount > 0)
                 {
-                    if (globalMeasureState == MeasureState.Passed && lossResult == MeasureState.Passed)
+                    if (globalMeasureState == MeasureState.Pass && lossResult == MeasureState.Pass)
                     {
-                        globalMeasureState = MeasureState.Passed;
+                        globalMeasureState = MeasureState.Pass;
                     }
                     else
                     {
@@ -488,22 +488,22 @@ namespace Ralsanex.Olm
                 }
                 else
                 {
-                    if (lossResult == MeasureState.Passed)
+                    if (lossResult == MeasureState.Pass)
                     {
-                        globalMeasureState = MeasureState.Passed;
+                        globalMeasureState = MeasureState.Pass;
                     }
                 }
 
-                // The per-standard statuses can still lower the result: any Failed standard gives
-                // Failed, and any Invalid standard turns a non-Failed result into Invalid.
+                // The per-standard statuses can still lower the result: any Fail standard gives
+                // Fail, and any Invalid standard turns a non-Fail result into Invalid.
                 Dictionary<string, MeasureState> detailedDico = GetDetailedStatus();
                 foreach (KeyValuePair<string, MeasureState> kvp in detailedDico)
                 {
-                    if(kvp.Value == MeasureState.Failed)
+                    if(kvp.Value == MeasureState.Fail)
                     {
-                        globalMeasureState = MeasureState.Failed;
+                        globalMeasureState = MeasureState.Fail;
                     }
-                    else if(kvp.Value == MeasureState.Invalid && globalMeasureState != MeasureState.Failed)
+                    else if(kvp.Value == MeasureState.Invalid && globalMeasureState != MeasureState.Fail)
                     {
                         globalMeasureState = MeasureState.Invalid;
                     }
@@ -593,16 +593,16 @@ namespace Ralsanex.Olm
                                     MeasureState maxMeasureState = pMThresholdsValidator.ValidateMaximumPower(pMMeasureData.Power);
                                     MeasureState minMeasureState = pMThresholdsValidator.ValidateMinimumPower(pMMeasureData.Power);
 
-                                    if (minMeasureState == MeasureState.Failed || maxMeasureState == MeasureState.Failed)
+                                    if (minMeasureState == MeasureState.Fail || maxMeasureState == MeasureState.Fail)
                                     {
                                         // Every PM reading writes to the single OPM key, so a PM
                                         // measure with two qualifying readings would call Add
                                         // twice with the same key and throw ArgumentException.
-                                        pmDico.Add(OPM_PASS_FAIL_THRESHOLDS, MeasureState.Failed);
+                                        pmDico.Add(OPM_PASS_FAIL_THRESHOLDS, MeasureState.Fail);
                                     }
-                                    else if (minMeasureState == MeasureState.Passed && maxMeasureState == MeasureState.Passed)
+                                    else if (minMeasureState == MeasureState.Pass && maxMeasureState == MeasureState.Pass)
                                     {
-                                        pmDico.Add(OPM_PASS_FAIL_THRESHOLDS, MeasureState.Passed);
+                                        pmDico.Add(OPM_PASS_FAIL_THRESHOLDS, MeasureState.Pass);
                                     }
                                     else
                                     {
@@ -634,10 +634,10 @@ namespace Ralsanex.Olm
                 {
                     MeasureState ms = MeasureState.Invalid;
 
-                    // Each standard starts as Passed and can only get worse: Failed outranks
-                    // Invalid, which outranks Passed. A measure without that standard does not
-                    // affect it. For example, Passed, Invalid and Failed give Failed.
-                    ms = MeasureState.Passed;
+                    // Each standard starts as Pass and can only get worse: Fail outranks
+                    // Invalid, which outranks Pass. A measure without that standard does not
+                    // affect it. For example, Pass, Invalid and Fail give Fail.
+                    ms = MeasureState.Pass;
 
                     foreach (Dictionary<String, MeasureState> dico in detailedStatusList)
                     {
@@ -645,20 +645,20 @@ namespace Ralsanex.Olm
                         if (dico.TryGetValue(standard, out theMs))
                         {
                             // Even one failure make the whole failed
-                            if (theMs == MeasureState.Failed)
+                            if (theMs == MeasureState.Fail)
                             {
                                 // Failed
-                                ms = MeasureState.Failed;
+                                ms = MeasureState.Fail;
                             }
-                            else if (theMs == MeasureState.Invalid && ms != MeasureState.Failed)
+                            else if (theMs == MeasureState.Invalid && ms != MeasureState.Fail)
                             {
                                 // Even one invalid make the whole invalid
                                 ms = MeasureState.Invalid;
                             }
-                            else if (theMs == MeasureState.Passed && ms != MeasureState.Failed && ms != MeasureState.Invalid)
+                            else if (theMs == MeasureState.Pass && ms != MeasureState.Fail && ms != MeasureState.Invalid)
                             {
                                 // Passed only while nothing failed or is invalid
-                                ms = MeasureState.Passed;
+                                ms = MeasureState.Pass;
                             }
                         }
                     }
@@ -671,7 +671,7 @@ namespace Ralsanex.Olm
         }
 
         /// <summary>
-        /// Builds the order Failed, Invalid, Passed; within each state the custom key comes first,
+        /// Builds the order Fail, Invalid, Pass; within each state the custom key comes first,
         /// other standards follow in their source order, and the OPM key comes last. This relies on
         /// Dictionary keeping insertion order when nothing is removed, which the framework does in
         /// practice but does not promise.
@@ -682,7 +682,7 @@ namespace Ralsanex.Olm
 
             // Custom failed
             MeasureState tempMstate;
-            if (detailedStatus.TryGetValue(customThresholdKey, out tempMstate) && tempMstate == MeasureState.Failed)
+            if (detailedStatus.TryGetValue(customThresholdKey, out tempMstate) && tempMstate == MeasureState.Fail)
             {
                 retDicoField.Add(customThresholdKey, tempMstate);
             }
@@ -692,14 +692,14 @@ namespace Ralsanex.Olm
             {
                 // The custom and OPM keys are excluded here because they are placed separately,
                 // before and after the others.
-                if (kvp.Value == MeasureState.Failed && kvp.Key != customThresholdKey && kvp.Key != OPMThresholdKey)
+                if (kvp.Value == MeasureState.Fail && kvp.Key != customThresholdKey && kvp.Key != OPMThresholdKey)
                 {
                     retDicoField.Add(kvp.Key, kvp.Value);
                 }
             }
 
             // OPM failed
-            if (detailedStatus.TryGetValue(OPMThresholdKey, out tempMstate) && tempMstate == MeasureState.Failed)
+            if (detailedStatus.TryGetValue(OPMThresholdKey, out tempMstate) && tempMstate == MeasureState.Fail)
             {
                 retDicoField.Add(OPMThresholdKey, tempMstate);
             }
@@ -726,7 +726,7 @@ namespace Ralsanex.Olm
             }
 
             // Custom passed
-            if (detailedStatus.TryGetValue(customThresholdKey, out tempMstate) && tempMstate == MeasureState.Passed)
+            if (detailedStatus.TryGetValue(customThresholdKey, out tempMstate) && tempMstate == MeasureState.Pass)
             {
                 retDicoField.Add(customThresholdKey, tempMstate);
             }
@@ -734,14 +734,14 @@ namespace Ralsanex.Olm
             // others passed
             foreach (KeyValuePair<String, MeasureState> kvp in detailedStatus)
             {
-                if (kvp.Value == MeasureState.Passed && kvp.Key != customThresholdKey && kvp.Key != OPMThresholdKey)
+                if (kvp.Value == MeasureState.Pass && kvp.Key != customThresholdKey && kvp.Key != OPMThresholdKey)
                 {
                     retDicoField.Add(kvp.Key, kvp.Value);
                 }
             }
 
             // OPM passed
-            if (detailedStatus.TryGetValue(OPMThresholdKey, out tempMstate) && tempMstate == MeasureState.Passed)
+            if (detailedStatus.TryGetValue(OPMThresholdKey, out tempMstate) && tempMstate == MeasureState.Pass)
             {
                 retDicoField.Add(OPMThresholdKey, tempMstate);
             }

@@ -779,7 +779,7 @@ namespace Ralsanex.Olm
                     state = th.Validate(olmBidirectionalMeasure);//done to check loss thresholds
                 }
             }
-            return state;
+            return PassFailState(state);
         }
 
         /// <summary>
@@ -792,13 +792,22 @@ namespace Ralsanex.Olm
             // result is NotTested.
             if (olmMeasurement != null)
             {
-                return Validate(olmMeasurement);
+                return PassFailState(Validate(olmMeasurement));
             }
             else if (olmBidirectionalMeasurement != null)
             {
-                return Validate(olmBidirectionalMeasurement);
+                return PassFailState(Validate(olmBidirectionalMeasurement));
             }
             return MeasureState.NotTested;
+        }
+
+        /// <summary>
+        /// A measurement's verdict as the link's and each standard's status read it: failed (VeryBadFailed) is Fail,
+        /// well performed is Pass.
+        /// </summary>
+        private static MeasureState PassFailState(MeasureState measureState)
+        {
+            return measureState == MeasureState.VeryBadFailed ? MeasureState.Fail : measureState == MeasureState.WellPerformed ? MeasureState.Pass : measureState;
         }
 
 

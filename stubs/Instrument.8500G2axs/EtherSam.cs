@@ -19,7 +19,8 @@
 // given up to its line rate: each step's throughput is its rate, without loss, its latency the time its frame takes on
 // the port, without jitter; with all services at once the port shares its line rate among them, and loses what is
 // beyond it. A step passes when its service received what it sent and is within each threshold its stream has turned on
-// (frame loss, latency, jitter; those it had as the run ended, once it has); a service when its steps pass. A stream's receive statistics and threshold verdicts
+// (frame loss, latency, jitter); a service when its steps pass. A finished run's results are those of the setup it ran
+// with (its services, rates, frame sizes, durations, thresholds), until the next run starts. A stream's receive statistics and threshold verdicts
 // (the services test's key performance indicators) and its frames lost (count, ratio, seconds) are its service's in the services
 // test. Results the run has not reached read as pending, and a stop before the end aborts it.
 using System;
@@ -163,14 +164,14 @@ namespace Instrument8500G2axs
                     result = Steps(values)[(int)arguments[0] - 1];
                 else if (typeof(ISatPerServicePerPortConfiguration).IsAssignableFrom(type) && (member == "GetEirValue" || member == "GetSingleServiceTestOvershoot"))
                 {
-                    Setup setup = new Setup(Number(values, PortNumber));
+                    Setup setup = new Setup(Number(values, PortNumber), true);
                     int service = Number(values, ServiceNumber);
                     result = Rate(setup, Share(values, member.Substring(3), setup.FrameSize(service)), service);
                 }
                 else if (typeof(ISatPerServicePerPortConfiguration).IsAssignableFrom(type) && (limited == "EirValue" || limited == "SingleServiceTestOvershoot"))
-                    result = Rate(new Setup(Number(values, PortNumber)), member == "GetMemberMaxValue" ? 1 : 0, Number(values, ServiceNumber));
+                    result = Rate(new Setup(Number(values, PortNumber), true), member == "GetMemberMaxValue" ? 1 : 0, Number(values, ServiceNumber));
                 else if (typeof(ISatBandwidthsStatistic).IsAssignableFrom(type))
-                    result = Bandwidths(new Setup(Number(values, PortNumber)), member, arguments, limited);
+                    result = Bandwidths(new Setup(Number(values, PortNumber), member != "GetStreamEnableStatus"), member, arguments, limited);
                 else if (typeof(ISatGlobalStatisticTx).IsAssignableFrom(type))
                     result = Status(new Setup(1), member, arguments);
                 else if (typeof(ISatGlobalStatisticRx).IsAssignableFrom(type))
@@ -241,20 +242,34 @@ namespace Instrument8500G2axs
                 Notify(injections);
             }
 
-            /// <summary>The services' thresholds as the last run ended (by the thresholds they were copied from), which grade
-            /// its results until the next run starts; none while a run goes on.</summary>
+            /// <summary>The setup the results read, by its objects' nodes: the test's subtests, ramp and duration, the services'
+            /// settings, their streams' (rate, frame size) and thresholds.</summary>
+            private static readonly HashSet<string> RunSetup = new HashSet<string>
+            {
+                "SatGlobalConfiguration", "SatAllServicesAllPortsConfiguration", "SatMultiServiceConfiguration", "SatPerServiceAllPortsConfiguration",
+                "SatPerServicePerPortConfiguration", "TrafficStreamInjection", "TrafficStreamThresholdInjection",
+            };
+
+            /// <summary>The setup as the last run ended (by the objects' values it was copied from), whose results, verdicts
+            /// and counts it gives until the next run starts; none while a run goes on.</summary>
             private static Dictionary<Dictionary<string, object>, Dictionary<string, object>> s_ended = new Dictionary<Dictionary<string, object>, Dictionary<string, object>>();
 
-            /// <summary>Keeps the services' thresholds as a run ends (TestRun.cs), and forgets them as the next starts.</summary>
-            internal static void KeepThresholds(bool ended)
+            /// <summary>An object's values as the last run ended them, once it has; else its values.</summary>
+            internal static Dictionary<string, object> Ended(Dictionary<string, object> values)
+            {
+                return s_ended.TryGetValue(values, out Dictionary<string, object> ended) ? ended : values;
+            }
+
+            /// <summary>Keeps the setup as a run ends (TestRun.cs), and forgets it as the next starts.</summary>
+            internal static void KeepSetup(bool ended)
             {
                 Objects device = TestRun.Device;
-                List<Dictionary<string, object>> thresholds = new List<Dictionary<string, object>>();
+                List<Dictionary<string, object>> setup = new List<Dictionary<string, object>>();
                 if (device != null && ended)
                     lock (device.m_lock)
-                        thresholds = device.m_objects.Where(entry => Node(entry.Key) == "TrafficStreamThresholdInjection").Select(entry => entry.Value.Values).ToList();
+                        setup = device.m_objects.Where(entry => RunSetup.Contains(Node(entry.Key))).Select(entry => entry.Value.Values).ToList();
                 Dictionary<Dictionary<string, object>, Dictionary<string, object>> kept = new Dictionary<Dictionary<string, object>, Dictionary<string, object>>();
-                foreach (Dictionary<string, object> values in thresholds)
+                foreach (Dictionary<string, object> values in setup)
                     lock (values)
                         kept[values] = new Dictionary<string, object>(values);
                 s_ended = kept;
@@ -520,7 +535,8 @@ namespace Instrument8500G2axs
                 private readonly Dictionary<int, Dictionary<string, object>> m_sizes = new Dictionary<int, Dictionary<string, object>>();
                 private readonly Dictionary<int, Dictionary<string, object>> m_thresholds = new Dictionary<int, Dictionary<string, object>>();
 
-                internal Setup(int port)
+                /// <summary>The setup of a port's test: that its last run ended with, until the next starts, unless the live one is asked.</summary>
+                internal Setup(int port, bool live = false)
                 {
                     Dictionary<string, object> global = null, ramp = null, servicesTest = null;
                     Dictionary<string, object> application = null;
@@ -531,7 +547,7 @@ namespace Instrument8500G2axs
                             objects = device.m_objects.ToList();
                     foreach (KeyValuePair<string, State> entry in objects)
                     {
-                        Dictionary<string, object> values = entry.Value.Values;
+                        Dictionary<string, object> values = live ? entry.Value.Values : Ended(entry.Value.Values);
                         int objectPort = Number(values, PortNumber), service = Number(values, ServiceNumber);
                         switch (Node(entry.Key))
                         {
@@ -542,7 +558,7 @@ namespace Instrument8500G2axs
                             case "SatPerServiceAllPortsConfiguration": if (objectPort == 1) m_services[service] = values; break;
                             case "SatPerServicePerPortConfiguration": if (objectPort == port) m_rates[service] = values; break;
                             case "TrafficStreamInjection": if (objectPort == port) m_streams[service] = values; if (objectPort == 1) m_sizes[service] = values; break;
-                            case "TrafficStreamThresholdInjection": if (objectPort == port) m_thresholds[service] = s_ended.TryGetValue(values, out Dictionary<string, object> ended) ? ended : values; break;
+                            case "TrafficStreamThresholdInjection": if (objectPort == port) m_thresholds[service] = values; break;
                         }
                     }
                     Mounted = EApplicationType.ApplicationTypeSat.Equals(Read(application, "ApplicationType"));

@@ -8,7 +8,7 @@
 // address that is not one are refused as out of range (an RFC 2544 subtest's maximum rate is checked the same way, but
 // only bounds its search: it is not a stream); the port carries them up to its line rate (streams that ask more together
 // share it in proportion to their rates); the port's MAC transmit and receive counters count those frames
-// and their bytes over the time run (and, by their size, the frame-size counters), and its utilization is the streams' share of the port's speed while the test runs;
+// (after a run, of the streams as it ended) and their bytes over the time run (and, by their size, the frame-size counters), and its utilization is the streams' share of the port's speed while the test runs;
 // the streams' summary counts the same frames and gives their rates added up, its current throughput the main stream's (stream 1's), both in
 // the unit the client reads them in (TestRun.Unit). Every test application
 // shows the same streams; those that send streams send them, each port its own (Traffic Generation each stream the client enabled,
@@ -129,7 +129,10 @@ namespace Instrument8500G2axs
                     {
                         // A test application mounted anew has not run.
                         if (!Equals(value, s_application))
+                        {
                             s_started = s_stopped = null;
+                            EtherSam.KeepSetup(false);
+                        }
                         s_application = value;
                     }
                     else if (member == "set_Speed" && value is ESpeed)
@@ -173,7 +176,7 @@ namespace Instrument8500G2axs
                 {
                     s_started = s_counted = DateTime.Now;
                     s_stopped = null;
-                    EtherSam.KeepThresholds(false);
+                    EtherSam.KeepSetup(false);
                     double? limit = TimerDuration();
                     s_timer = limit == null ? null : new Timer(state => End(), null, (long)(limit.Value * 1000), Timeout.Infinite);
                     s_bitErrors = 0;
@@ -183,7 +186,7 @@ namespace Instrument8500G2axs
                 else if (s_started != null && s_stopped == null)
                 {
                     s_stopped = DateTime.Now;
-                    EtherSam.KeepThresholds(true);
+                    EtherSam.KeepSetup(true);
                     s_ticker.Dispose();
                     if (s_timer != null)
                         s_timer.Dispose();
@@ -294,7 +297,7 @@ namespace Instrument8500G2axs
                             return true;
                         case "IStreamControllerStatisticTx.get_TotalEnabledBandwidth":
                             // The rates of the streams that send, added up (in frames per second of the first one's frames).
-                            result = Rate(Streams(values).FirstOrDefault() ?? values, LineRate() * Streams(values).Sum(stream => Sent(stream)));
+                            result = Rate(Streams(values, true).FirstOrDefault() ?? values, LineRate() * Streams(values, true).Sum(stream => Sent(stream, true)));
                             return true;
                         case "ITrafficStreamSummaryStatistic.get_FrameCountTx":
                         case "ITrafficStreamSummaryStatistic.get_FrameCountRx":
@@ -352,14 +355,14 @@ namespace Instrument8500G2axs
             /// <summary>The streams that send on the port of the object whose values are given (port 1 without one), of those
             /// given a rate on it: every test application shows the same stream objects, and those that send streams send them
             /// (Traffic Generation each the client enabled, GenerationStatus on; BERT its one stream, stream 1; EtherSAM its
-            /// services'), the others none.</summary>
-            private static List<Dictionary<string, object>> Streams(Dictionary<string, object> values)
+            /// services'), the others none; after a run, as it ended them (EtherSam.cs), unless the live ones are asked.</summary>
+            private static List<Dictionary<string, object>> Streams(Dictionary<string, object> values, bool live = false)
             {
                 object port = null;
                 if (values != null)
                     lock (values)
                         values.TryGetValue(PortNumber, out port);
-                return Rated.Where(stream => Equals(stream[PortNumber], port ?? 1) && Sends(stream)).ToList();
+                return Rated.Select(stream => live ? stream : EtherSam.Ended(stream)).Where(stream => Equals(stream[PortNumber], port ?? 1) && Sends(stream)).ToList();
             }
 
             private static bool Sends(Dictionary<string, object> stream)
@@ -396,9 +399,9 @@ namespace Instrument8500G2axs
 
             /// <summary>The share of the port's speed a stream it sends is carried at: its rate, but where the port's streams ask
             /// more than its line rate together, its part of the line rate shared in proportion to their rates.</summary>
-            private static double Sent(Dictionary<string, object> stream)
+            private static double Sent(Dictionary<string, object> stream, bool live = false)
             {
-                return Rate(stream) / Math.Max(Streams(stream).Sum(other => Rate(other)), 1);
+                return Rate(stream) / Math.Max(Streams(stream, live).Sum(other => Rate(other)), 1);
             }
 
             /// <summary>The port's rates in the unit the client reads them in: bits per second where its throughput thresholds are

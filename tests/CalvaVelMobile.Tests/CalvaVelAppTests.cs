@@ -289,7 +289,7 @@ namespace CalvaVelMobile.Tests
             var calibration = Phone.Get<FeederCalibrationViewModel>();
             Run(calibration.CalibrateCommand);
             await Until(() => calibration.FeederCalibration?.Length != null);
-            // The file's measurement has no thresholds: its length and loss are shown, the calibration is not kept.
+            // The file's measurement fails its thresholds (its splice): its length and loss are shown, the calibration is not kept.
             Assert.Equal("800", calibration.FeederCalibration.Length);
             Assert.Equal("1550", calibration.FeederCalibration.Wavelength);
             Assert.Equal(Ralsanex.CalvaVel.App.Models.Enums.MeasurementStatus.InvalidCalibration, calibration.FeederCalibration.GlobalVerdict);

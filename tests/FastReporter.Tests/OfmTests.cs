@@ -94,12 +94,17 @@ namespace FastReporter.Tests
         /// <summary>
         /// An .olx of the OLM trial measure with its custom thresholds switched on (the trial file keeps them off): at
         /// most 15 dB at 1550 nm, 0 to 40 km, and a -20 dBm reading at 1550 nm over a -45 dBm minimum; opened through
-        /// the OFM plug-in.
+        /// the OFM plug-in. A splice limit given replaces the file's 0.3 dB (its splice loses 1.182 dB at 1550 nm).
         /// </summary>
-        private OfmMeasurement OpenTrialLink()
+        private OfmMeasurement OpenTrialLink(double spliceLimit = double.NaN)
         {
             var measurement = Ralsanex.Olm.OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm")).OlmMeasures[0];
             measurement.Thresholds.Enabled = true;
+            if (!double.IsNaN(spliceLimit))
+            {
+                ((Ralsanex.Otdr.Threshold.BasicThreshold)measurement.Thresholds.Otdr[0]).SpliceLoss = new ThresholdValue { Fail = spliceLimit, Applicable = true };
+            }
+
             measurement.OpmResults.Add(new OpmResult { Wavelength = 1550e-9, Power = Power.FromDbm(-20) });
             measurement.Thresholds.Opm.Add(new OpmThreshold { Wavelength = 1550e-9, MinimumPower = new ThresholdValue { Applicable = true, Fail = Power.FromDbm(-45).Value } });
             string path = Path.ChangeExtension(template, ".olx");
@@ -137,12 +142,16 @@ namespace FastReporter.Tests
 
         /// <summary>
         /// A maximum link loss of 1.0 dB set on the Thresholds page (the edit its grid hands to the measurement) fails the
-        /// 1.3 dB loss, which 207's validator gives as ExceedThresholdFail.
+        /// 1.3 dB loss, which 207's validator gives as ExceedThresholdFail, and the link's Status (the OFM and Elements
+        /// tables', the Measurements window's and the report's), which reads Pass while every value is within its limit
+        /// and Fail with the file's 0.3 dB splice limit.
         /// </summary>
         [Fact]
         public void ALinkLossPastTheMaximumSetOnTheThresholdsPageFails()
         {
-            var measurement = OpenTrialLink();
+            Assert.Equal(Verdict.Fail, OpenTrialLink().Status);
+            var measurement = OpenTrialLink(1.5);
+            Assert.Equal(Verdict.Pass, measurement.Status);
             var items = new ThresholdItemCollection();
             foreach (ThresholdItem item in measurement.MeasurementThresholdsDictionary["OfmLinkThresholds"])
             {
@@ -153,6 +162,7 @@ namespace FastReporter.Tests
             measurement.UpdateMeasurements(new Field(Resources.Thresholds, new ModifyThresholdsEventArgs("OfmLinkThresholds", items)));
 
             Assert.Equal(Verdict.Fail, TableVerdict(measurement, "VerdictLoss" + OtdrFormatter.CurrentFormatter.FormatWavelength(1550e-9)));
+            Assert.Equal(Verdict.Fail, measurement.Status);
         }
     
         /// <summary>
@@ -184,6 +194,35 @@ namespace FastReporter.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        /// <summary>
+        /// The brief File > Export > Export To Json writes (207's converter) holds the OFM table's results and verdicts:
+        /// the link's length and 1550 nm loss pass, then the loss fails past a maximum link loss of 1.0 dB set on the
+        /// Thresholds page; its global verdict is the table's status; the 1.18 dB splice, over its 0.30 dB limit, fails.
+        /// </summary>
+        [Fact]
+        public void TheExportedBriefHoldsTheResultsAndVerdictsOfTheOfmTable()
+        {
+            var measurement = OpenTrialLink();
+            Func<Newtonsoft.Json.Linq.JObject> brief = () => Newtonsoft.Json.Linq.JObject.Parse(measurement.TestFile.GetBriefJsonData().Keys.Single());
+            Func<Newtonsoft.Json.Linq.JObject, string> loss1550 = json => (string)json["LinkResults"]["Results"].Single(result => (string)result["Wavelength"] == "1550")["LossVerdict"];
+
+            var passed = brief();
+            Assert.Equal("Pass", (string)passed["LinkResults"]["LengthVerdict"]);
+            Assert.Equal("Pass", loss1550(passed));
+            Assert.Equal(measurement.Status.ToString(), (string)passed["GlobalVerdict"]);
+            Assert.Equal("Fail", (string)passed["Measurement"]["Elements"].Single(element => (string)element["Status"] == "None")["ElementVerdict"]);
+
+            var items = new ThresholdItemCollection();
+            foreach (ThresholdItem item in measurement.MeasurementThresholdsDictionary["OfmLinkThresholds"])
+            {
+                items.Add((ThresholdItem)item.Clone());
+            }
+
+            items.Single(item => item.Name == Resources.MaxLinkLoss).FailValue.Value = 1.0;
+            measurement.UpdateMeasurements(new Field(Resources.Thresholds, new ModifyThresholdsEventArgs("OfmLinkThresholds", items)));
+            Assert.Equal("Fail", loss1550(brief()));
         }
     }
 }

@@ -348,6 +348,38 @@ namespace FastReporter.Tests
             Assert.All(olm.ConvertToDisplayTraces(), trace => Assert.Equal(measure.SinglePulseTraces[0].RawSamples.Length, trace.Samples.Length));
         }
 
+        /// <summary>
+        /// Thresholds tab of that file (174's rows of its 1550 nm set): 176's page sorts the 1550 nm rows by 167's names into
+        /// its element and link lists (their Wavelengths lists show 1550 nm), and a maximum link loss of 1.0 dB typed there,
+        /// written back by 167's threshold operations, fails the OTDR tab's 1550 nm loss (1.342 dB), 1310 nm unchanged.
+        /// </summary>
+        [Fact]
+        public void AnAxsFilesThresholdsTabListsItsWavelengthAndALinkLossTypedThereGrades()
+        {
+            var measure = Ralsanex.Olm.OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm")).OlmMeasures[0];
+            foreach (SinglePulseTrace trace in measure.ReportingTraces)
+                measure.SinglePulseTraces.Add(trace);
+            string path = Path.Combine(folder, "link.trcx");
+            new Ralsanex.Olm.OtdrOlmStorage().Otdr.SaveOlmMeasurement(measure, path, true);
+            var measurement = Assert.Single(Open(path, MeasurementDirection.None).Measurements);
+            var rows = measurement.MeasurementThresholds.Cast<ThresholdItem>().Where(row => row.WaveLength == 1550).ToList();
+            Assert.Contains(rows, Ralsanex.FastReporter.iOLM.OlmThresholdProcessing.IsElementThreshold);
+            ThresholdItem linkLoss = Assert.Single(rows, Ralsanex.FastReporter.iOLM.OlmThresholdProcessing.IsWavelengthDependentLinkThreshold);
+            var table = measurement.MeasurementResultData["OtdrOlmResultTable"].Rows[0];
+            Assert.NotEqual(Verdict.Fail, (Verdict)table["VerdictLoss1550 nm"]);
+            object verdict1310 = table["VerdictLoss1310 nm"];
+
+            linkLoss.FailValue.Value = 1.0;
+            linkLoss.IsApply.Value = true;
+            Ralsanex.FastReporter.OLMPlug.Classes.OlmThresholdOperations.UpdateWavelengthDependentThresholds(linkLoss, measurement, false,
+                Ralsanex.FastReporter.OtdrOlm.OtdrOlmConversionHelper.GetMeasurementFiberTypes(measurement, false, out _), measurement.MeasurementType);
+            measurement.UpdateMeasurements(new Field("threshold", (object)false));
+
+            table = measurement.MeasurementResultData["OtdrOlmResultTable"].Rows[0];
+            Assert.Equal(Verdict.Fail, (Verdict)table["VerdictLoss1550 nm"]);
+            Assert.Equal(verdict1310, table["VerdictLoss1310 nm"]);
+        }
+
         [Fact]
         public void BothDirectionsMakeABidirectionalFileThatOpens()
         {

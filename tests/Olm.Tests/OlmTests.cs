@@ -61,5 +61,24 @@ namespace Olm.Tests
             Assert.Equal(30, combined.SpanOrl.Fail);          // the higher of two minimums
             Assert.Equal(0.3, combined.SpliceLoss.Fail);      // a limit only the other set has
         }
+
+        /// <summary>
+        /// The status of each standard a link is checked against (its own thresholds: CUSTOM) reads Fail when a value is
+        /// past its limit (Data/link.iolm's 1.182 dB splice against 0.3 dB), Pass when each is within (1.5 dB); the file's
+        /// consolidated status reads the same.
+        /// </summary>
+        [Fact]
+        public void ALinkPastALimitFailsItsDetailedStatusAndOneWithinPasses()
+        {
+            foreach (var expected in new[] { Tuple.Create(0.3, Ralsanex.Kernos.MeasureState.Fail), Tuple.Create(1.5, Ralsanex.Kernos.MeasureState.Pass) })
+            {
+                OlmData data = OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm"));
+                data.OlmMeasures[0].Thresholds.Enabled = true;
+                ((BasicThreshold)data.OlmMeasures[0].Thresholds.Otdr[0]).SpliceLoss = new ThresholdValue { Fail = expected.Item1, Applicable = true };
+
+                Assert.Equal(expected.Item2, Assert.Single(data.OlmMeasures[0].GetDetailedStatus()).Value);
+                Assert.Equal(expected.Item2, Assert.Single(data.GetDetailedStatus()).Value);
+            }
+        }
     }
 }

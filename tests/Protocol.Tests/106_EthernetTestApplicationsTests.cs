@@ -901,6 +901,49 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// EtherSAM: a finished services test (1 s, service 1 at 30 % in 64-byte frames, 0.067 ms a frame within a latency
+        /// threshold of 0.1 ms: pass) keeps its verdict, its service's latency and the port's frame count when its frame size
+        /// (1024 bytes, 0.835 ms a frame), CIR and duration are then set otherwise, as a configuration loaded after it does.
+        /// </summary>
+        [Fact]
+        public void EtherSam_FinishedRunKeepsItsResults_WhenItsSetupChangesAfterIt()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument).ApplicationType = EApplicationType.ApplicationTypeSat;
+                Ralsanex.Protocol.ExpertMode.Instrument.ExpertModeInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).AnalyzerStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).MultiServiceTestStatus = true;
+                var duration = Ralsanex.Protocol.Sat.Instrument.SatMultiServiceConfiguration.GetInstance(instrument);
+                duration.TestDuration = 1;
+                Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(1), instrument).ServiceEnable = true;
+                var stream = Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument);
+                stream.SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 30);
+                var thresholds = Ralsanex.Protocol.Stream.Instrument.TrafficStreamThresholdInjection.GetInstance(FilterPortNumber.PortNumber1, new FilterServiceNumber(1), instrument);
+                thresholds.MaximumLatencyStatus = true;
+                thresholds.MaximumLatency = 0.1;
+                var test = TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                var verdict = Ralsanex.Protocol.ExpertMode.Instrument.ExpertModeStatistic.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                var latency = Ralsanex.Protocol.Stream.Instrument.TrafficStreamLatencyStatisticRx.GetInstance(FilterPortNumber.PortNumber1, new FilterServiceNumber(1), instrument);
+                var mac = Ralsanex.Protocol.Mac.Instrument.MacStatisticTx.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                Func<long> frames = () => ((Ralsanex.Protocol.Design.Instrument.Counter)mac.GetCounter(EMacCounter.MacCounterUnicastFrames)).TotalCount;
+
+                test.RunningStatus = true;
+                for (int wait = 0; wait < 40 && TestConditionStatistic.GetInstance(FilterTestNumber.TestNumber1, instrument).TestCondition != ETestCondition.TestConditionCompleted; wait++)
+                    System.Threading.Thread.Sleep(100);
+                Assert.Equal(EVerdict.VerdictPass, verdict.GlobalVerdict);
+                long sent = frames();
+                stream.DataLinkLayerSize = 1024;
+                stream.SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 60);
+                duration.TestDuration = 20;
+
+                Assert.Equal(EVerdict.VerdictPass, verdict.GlobalVerdict);
+                Assert.Equal(84 * 8 / 10e6, latency.MaximumLatency, 9);
+                Assert.Equal(sent, frames());
+            }
+        }
+
+        /// <summary>
         /// EtherSAM's dual test set, services test: remote to local sends two services at 60 % each on the 10 Mb/s port (port
         /// 2's), which carries 1/1.2 of them, local to remote 40 % and 25 % (port 1's); the frame loss page the report reads
         /// gives remote to local (port 1's page) the frames of service 1 lost at that ratio (the 512-byte frames the client sets
