@@ -135,7 +135,7 @@ namespace Ralsanex.Compliance.OLM
                     var thresholdValidator = new ThresholdsValidator(thresholds, bidirectionalResult.Wavelength, olmBidirectionalMeasurement, true);
                     // A LossAccuracy of -1 marks an estimated loss; it is passed to the validator
                     // as the underestimated flag and shown with the estimated-event marker.
-                    if (!(double.IsNaN(bidirectionalResult.Loss)) && (thresholdValidator.ValidateLinkLoss(bidirectionalResult.Loss, (int)bidirectionalResult.LossAccuracy == -1) == MeasureState.Fail))
+                    if (!(double.IsNaN(bidirectionalResult.Loss)) && (thresholdValidator.ValidateLinkLoss(bidirectionalResult.Loss, (int)bidirectionalResult.LossAccuracy == -1) == MeasureState.ExceedThresholdFail))
                     {
                         var pair = new WavelengthValuePair();
                         pair.Wavelength = wavelength;
@@ -151,7 +151,7 @@ namespace Ralsanex.Compliance.OLM
                 {
                     var wavelength = GetWavelength(linkResult.Wavelength, olmMeasurement);
                     var thresholdValidator = new ThresholdsValidator(thresholds, linkResult.Wavelength, olmMeasurement, true);
-                    if (!(double.IsNaN(linkResult.Loss)) && (thresholdValidator.ValidateLinkLoss(linkResult.Loss, linkResult.UnderEstimatedLoss) == MeasureState.Fail))
+                    if (!(double.IsNaN(linkResult.Loss)) && (thresholdValidator.ValidateLinkLoss(linkResult.Loss, linkResult.UnderEstimatedLoss) == MeasureState.ExceedThresholdFail))
                     {
                         var pair = new WavelengthValuePair();
                         pair.Wavelength = wavelength;
@@ -280,7 +280,7 @@ namespace Ralsanex.Compliance.OLM
                 linkLength = olmBidirectionalMeasurement.LinkLength;
             }
 
-            if (verdict == MeasureState.Fail)
+            if (verdict == MeasureState.ExceedThresholdFail)
             {
                 return false;
             }
@@ -366,7 +366,7 @@ namespace Ralsanex.Compliance.OLM
                 {
                     var wavelength = GetWavelength(linkResult.Wavelength, olmMeasurement);
                     var thresholdValidator = new ThresholdsValidator(olmMeasurement.Thresholds, linkResult.Wavelength, olmMeasurement);
-                    if (!(double.IsNaN(linkResult.Orl)) && (thresholdValidator.ValidateLinkOrl(linkResult.Orl) == MeasureState.Fail))
+                    if (!(double.IsNaN(linkResult.Orl)) && (thresholdValidator.ValidateLinkOrl(linkResult.Orl) == MeasureState.ExceedThresholdFail))
                     {
                         var pair = new WavelengthValuePair();
                         pair.Wavelength = wavelength;

@@ -2125,10 +2125,12 @@ namespace Ralsanex.FastReporter.OltsPlug
                                 ppt = t.MaximumPower.Fail;
                             if (t.MinimumPower != null && t.MinimumPower.Applicable)
                                 pft = t.MinimumPower.Fail;
+                            // Loss limits are held as watt ratios (the Thresholds page stores
+                            // and shows them so); they are compared in dB, as the loss is.
                             if (t.MaximumLoss != null && t.MaximumLoss.Applicable)
-                                lpt = t.MaximumLoss.Fail;
+                                lpt = -MeasureUtils.ConvertWattRatioTodB(t.MaximumLoss.Fail);
                             if (t.MinimumLoss != null && t.MinimumLoss.Applicable)
-                                lft = t.MinimumLoss.Fail;
+                                lft = -MeasureUtils.ConvertWattRatioTodB(t.MinimumLoss.Fail);
 
                         }
                     }
@@ -2233,23 +2235,31 @@ namespace Ralsanex.FastReporter.OltsPlug
 
             ManualMeasurement measure = MeasurementReaderObject as ManualMeasurement;
             // Manual measurements keep the state stored by the instrument unless application
-            // thresholds override them. Here MeasureLow/MeasureHigh map to Pass and
-            // MeasureOk/ThresholdHigh map to Fail, and the last item in Measures wins.
+            // thresholds override them. Here a reading past its limits (ErrorLow/ErrorHigh, as
+            // GetMeasureState grades it, or Fail) maps to Fail and one within them (Ok/WarningHigh
+            // or Pass) to Pass, and the last item in Measures wins.
             if (measure != null && !OltsProjectPropertiesSetting.IsApplicationThresholdApplied)
             {
                 this.Status = Enums.Verdict.None;
                 foreach (PMMeasureData item in measure.Measures)
                 {
                     if (item.MeasureState == Ralsanex.Kernos.MeasureState.ErrorLow ||
-                        item.MeasureState == Ralsanex.Kernos.MeasureState.ErrorHigh)
-                    {
-                        this.Status = Enums.Verdict.Pass;
-                    }
-                    else if (item.MeasureState == Ralsanex.Kernos.MeasureState.Ok ||
-                             item.MeasureState == Ralsanex.Kernos.MeasureState.WarningHigh)
+                        item.MeasureState == Ralsanex.Kernos.MeasureState.ErrorHigh ||
+                        item.MeasureState == Ralsanex.Kernos.MeasureState.Fail)
                     {
                         this.Status = Enums.Verdict.Fail;
                     }
+                    else if (item.MeasureState == Ralsanex.Kernos.MeasureState.Ok ||
+                             item.MeasureState == Ralsanex.Kernos.MeasureState.WarningHigh ||
+                             item.MeasureState == Ralsanex.Kernos.MeasureState.Pass)
+                    {
+                        this.Status = Enums.Verdict.Pass;
+                    }
+                }
+                // A manual ORL measurement's ORL readings, graded by its limits, grade it too; a Fail wins.
+                foreach (var statistics in OltsMeasurementStatistics.WaveLengthStatisticsBank.Values.Where(statistics => statistics.OrlAStatus < 2))
+                {
+                    this.Status = statistics.OrlAStatus == 1 ? Enums.Verdict.Fail : this.Status == Enums.Verdict.Fail ? this.Status : Enums.Verdict.Pass;
                 }
 
                 if (MeasurementWindowInfo != null)

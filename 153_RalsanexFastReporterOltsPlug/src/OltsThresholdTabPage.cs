@@ -31,9 +31,9 @@ namespace Ralsanex.FastReporter.OltsPlug
     internal class OltsThresholdTabPage : TabPage, ITabPage
     {
         /// <summary>
-        /// Raw value of the decibel measurement unit.
+        /// Raw value of the decibel measurement unit, the unit of a reading in dB (as the measurement reads it).
         /// </summary>
-        private const int DecibelUnitValue = 135000;
+        private const int DecibelUnitValue = (int)Unit.dB;
         /// <summary>
         /// ThresholdGrid Extension.
         /// </summary>

@@ -103,6 +103,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
             Verdict verdict = Verdict.Unknown;
                     switch (measureState)
                     {
+                        // The power meter thresholds validator (181) gives a reading past a limit as Fail, within it as Pass.
+                        case MeasureState.Fail:
                         case MeasureState.ErrorLow:
                             {
                                 verdict = Verdict.Fail;
@@ -135,6 +137,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                 break;
                             }
 
+                        case MeasureState.Pass:
                         case MeasureState.Passed:
                             {
                                 verdict = Verdict.Pass;

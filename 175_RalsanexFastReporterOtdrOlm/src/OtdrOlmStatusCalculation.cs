@@ -45,7 +45,8 @@ namespace Ralsanex.FastReporter.OtdrOlm
 		public static Verdict GetVerdictFromMeasureState(MeasureState measureState)
 		{
 			// A pass with a lost light port or without linearity still counts as a failure; a run
-			// that finished with no data counts as unknown.
+			// that finished with no data counts as unknown. A value within its limits (207's
+			// ExceedThresholdWarning, a link length) counts as a pass.
 			return measureState switch
 			{
 				MeasureState.Fail => Verdict.Fail,
@@ -53,6 +54,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 				MeasureState.FailExceedsTransmitterSaturation => Verdict.Fail,
 				MeasureState.FinishedNoData => Verdict.Unknown,
 				MeasureState.Pass => Verdict.Pass,
+				MeasureState.ExceedThresholdWarning => Verdict.Pass,
 				MeasureState.PassWithLostLightPort => Verdict.Fail,
 				MeasureState.PassWithNoLinearity => Verdict.Fail,
 				_ => Verdict.Unknown

@@ -292,9 +292,9 @@ namespace Ralsanex.Olm
 		}
 
 		/// <summary>
-		/// The element checks here read 216's verdict of an element's loss or reflectance (Out past its limit, Good
-		/// within it, either joined with Marginal within the loss error of the limit) as Fail, Pass, MarginalFail and
-		/// MarginalPass.
+		/// The element checks here read 216's verdict of an element's loss or reflectance, or of the attenuation of the
+		/// fiber section before it (Out past its limit, Good within it, either joined with Marginal within the loss error
+		/// of the limit) as Fail, Pass, MarginalFail and MarginalPass.
 		/// </summary>
 		private static MeasureState ElementState(MeasureState otdrState)
 		{

@@ -405,7 +405,7 @@ namespace Ralsanex.Olm
                     {
                         linkLengthState = powerMeterthresholdValidator.ValidatePower(opmResult.Power.ToString(), offset, opmResult.Wavelength);
 
-                        if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                        if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.Fail)
                         {
                             atLeastOneFailed = true;
                         }

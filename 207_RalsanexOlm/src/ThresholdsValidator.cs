@@ -771,11 +771,11 @@ namespace Ralsanex.Olm
          {
             // Reached even when the inner validator is null, since the checks above only guard
             // their own block.
-            MeasureState measureState = otdrThresholdsValidator.ValidateAttenuation(attenuation);
+            MeasureState measureState = ElementState(otdrThresholdsValidator.ValidateAttenuation(attenuation));
 
-            if (measureState == MeasureState.Failure || measureState == MeasureState.Warning)
+            if (measureState == MeasureState.Failure || measureState == MeasureState.Fail || measureState == MeasureState.Warning)
             {
-               // During acquisition Failure and Warning are reported as None so partial data shows
+               // During acquisition a fail and a warning are reported as None so partial data shows
                // no verdict.
                if (olmMeasurement != null && olmMeasurement.acquisitionRunning)
                {
@@ -853,9 +853,9 @@ namespace Ralsanex.Olm
 
          if (thresholdApplicable)
          {
-            MeasureState measureState = otdrThresholdsValidator.ValidateAttenuation(attenuation);
+            MeasureState measureState = ElementState(otdrThresholdsValidator.ValidateAttenuation(attenuation));
 
-            if (measureState == MeasureState.Failure || measureState == MeasureState.Warning)
+            if (measureState == MeasureState.Failure || measureState == MeasureState.Fail || measureState == MeasureState.Warning)
             {
                if (olmMeasurement != null && olmMeasurement.acquisitionRunning)
                {

@@ -20,7 +20,7 @@
 // the port, without jitter; with all services at once the port shares its line rate among them, and loses what is
 // beyond it. A step passes when its service received what it sent and is within each threshold its stream has turned on
 // (frame loss, latency, jitter); a service when its steps pass. A finished run's results are those of the setup it ran
-// with (its services, rates, frame sizes, durations, thresholds), until the next run starts. A stream's receive statistics and threshold verdicts
+// with (its services, rates, frame sizes, durations, thresholds, the port's line rate), until the next run starts. A stream's receive statistics and threshold verdicts
 // (the services test's key performance indicators) and its frames lost (count, ratio, seconds) are its service's in the services
 // test. Results the run has not reached read as pending, and a stop before the end aborts it.
 using System;
@@ -260,7 +260,7 @@ namespace Instrument8500G2axs
                 return s_ended.TryGetValue(values, out Dictionary<string, object> ended) ? ended : values;
             }
 
-            /// <summary>Keeps the setup as a run ends (TestRun.cs), and forgets it as the next starts.</summary>
+            /// <summary>Keeps the setup as a run ends (TestRun.cs), with the line rate it ran at, and forgets it as the next starts.</summary>
             internal static void KeepSetup(bool ended)
             {
                 Objects device = TestRun.Device;
@@ -271,7 +271,7 @@ namespace Instrument8500G2axs
                 Dictionary<Dictionary<string, object>, Dictionary<string, object>> kept = new Dictionary<Dictionary<string, object>, Dictionary<string, object>>();
                 foreach (Dictionary<string, object> values in setup)
                     lock (values)
-                        kept[values] = new Dictionary<string, object>(values);
+                        kept[values] = new Dictionary<string, object>(values) { [TestRun.RanAt] = TestRun.LineRate() };
                 s_ended = kept;
             }
 
@@ -489,7 +489,7 @@ namespace Instrument8500G2axs
             /// <summary>A rate set as a value and its unit (percent until one is set), as a share of the line rate.</summary>
             private static double Share(Dictionary<string, object> values, string member, int frameSize)
             {
-                Dictionary<string, object> rate = new Dictionary<string, object> { { "DataLinkLayerSize", frameSize } };
+                Dictionary<string, object> rate = new Dictionary<string, object> { { "DataLinkLayerSize", frameSize }, { TestRun.RanAt, TestRun.LineRate(values) } };
                 lock (values)
                     foreach (string part in new[] { "Unit", "Value" })
                         if (values.ContainsKey(member + "." + part))
@@ -654,7 +654,7 @@ namespace Instrument8500G2axs
                 {
                     double load = Enabled.Sum(enabled => Cir(enabled));
                     Result result = Measure(service, Cir(service), Ran && ServicesTest && Enabled.Contains(service) && Seconds >= NetworkEnd, 0, load > 1 ? 1 / load : 1);
-                    result.FramesLost = Math.Floor(Cir(service) * TestRun.LineRate() / ((FrameSize(service) + PreambleAndGap) * 8.0) * Math.Max(Seconds - NetworkEnd, 0) * (1 - (load > 1 ? 1 / load : 1)));
+                    result.FramesLost = Math.Floor(Cir(service) * TestRun.LineRate(Stream(service)) / ((FrameSize(service) + PreambleAndGap) * 8.0) * Math.Max(Seconds - NetworkEnd, 0) * (1 - (load > 1 ? 1 / load : 1)));
                     return result;
                 }
 
@@ -678,8 +678,8 @@ namespace Instrument8500G2axs
                     double received = Math.Min(share, 1) * carried;
                     return new Result
                     {
-                        Measured = measured, Step = step, Throughput = received * TestRun.LineRate(),
-                        FrameLoss = share > 0 ? (1 - carried) * 100 : 0, Latency = share > 0 ? (FrameSize(service) + PreambleAndGap) * 8.0 / TestRun.LineRate() : 0,
+                        Measured = measured, Step = step, Throughput = received * TestRun.LineRate(Stream(service)),
+                        FrameLoss = share > 0 ? (1 - carried) * 100 : 0, Latency = share > 0 ? (FrameSize(service) + PreambleAndGap) * 8.0 / TestRun.LineRate(Stream(service)) : 0,
                         ThroughputPassed = received >= share * 0.999999, FrameLossLimit = limit("AverageFrameLossPercentage"), LatencyLimit = limit("MaximumLatency"),
                         JitterLimit = limit("MaximumJitter"),
                     };

@@ -8,7 +8,7 @@
 // address that is not one are refused as out of range (an RFC 2544 subtest's maximum rate is checked the same way, but
 // only bounds its search: it is not a stream); the port carries them up to its line rate (streams that ask more together
 // share it in proportion to their rates); the port's MAC transmit and receive counters count those frames
-// (after a run, of the streams as it ended) and their bytes over the time run (and, by their size, the frame-size counters), and its utilization is the streams' share of the port's speed while the test runs;
+// (after a run, of the streams and line rate as it ended them) and their bytes over the time run (and, by their size, the frame-size counters), and its utilization is the streams' share of the port's speed while the test runs;
 // the streams' summary counts the same frames and gives their rates added up, its current throughput the main stream's (stream 1's), both in
 // the unit the client reads them in (TestRun.Unit). Every test application
 // shows the same streams; those that send streams send them, each port its own (Traffic Generation each stream the client enabled,
@@ -67,6 +67,8 @@ namespace Instrument8500G2axs
                 "RFC2544ThroughputStatistic", "RFC2544BackToBackStatistic", "RFC2544ThroughputTestStatistic", "RFC2544BackToBackTestStatistic", "RFC2544FrameLossTestStatistic", "RFC2544LatencyTestStatistic", "PingStatistic" };
             private const int PreambleAndGap = 20;
             private const int SmallestFrame = 64;
+            /// <summary>The line rate a run ran at, kept with its setup's values as it ended them.</summary>
+            internal const string RanAt = "Run.LineRate";
             /// <summary>The first size of each frame-size counter's range (under 64, 64, 65 to 127, ... 1519 and more octets), and the end of the last.</summary>
             private static readonly int[] SizeBounds = { 0, 64, 65, 128, 256, 512, 1024, 1519, int.MaxValue };
             private static readonly ProxyGenerator Generator = new ProxyGenerator();
@@ -301,7 +303,7 @@ namespace Instrument8500G2axs
                             return true;
                         case "ITrafficStreamSummaryStatistic.get_FrameCountTx":
                         case "ITrafficStreamSummaryStatistic.get_FrameCountRx":
-                            result = (ulong)Streams(values).Sum(stream => Math.Floor(LineRate() * Sent(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0) * Elapsed().TotalSeconds));
+                            result = (ulong)Streams(values).Sum(stream => Math.Floor(LineRate(stream) * Sent(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0) * Elapsed().TotalSeconds));
                             return true;
                         case "IPatternInjection.SendManualError":
                             if (s_started != null && s_stopped == null)
@@ -434,8 +436,15 @@ namespace Instrument8500G2axs
                 return count / 10000m;
             }
 
-            internal static double LineRate()
+            /// <summary>The port's line rate: that a run ran at, for its setup's values as it ended them (EtherSam.cs), else its speed's.</summary>
+            internal static double LineRate(Dictionary<string, object> values = null)
             {
+                object ran = null;
+                if (values != null)
+                    lock (values)
+                        values.TryGetValue(RanAt, out ran);
+                if (ran is double)
+                    return (double)ran;
                 switch (s_speed)
                 {
                     case ESpeed.Speed100Mbps: return 100e6;
@@ -467,8 +476,8 @@ namespace Instrument8500G2axs
                 double frameBits = (FrameSize(values) + PreambleAndGap) * 8.0;
                 switch (unit is EBandwidthRate ? (EBandwidthRate)unit : EBandwidthRate.BandwidthRatePercent)
                 {
-                    case EBandwidthRate.BandwidthRateFps: return rate * frameBits / LineRate();
-                    case EBandwidthRate.BandwidthRateBps: return rate / LineRate();
+                    case EBandwidthRate.BandwidthRateFps: return rate * frameBits / LineRate(values);
+                    case EBandwidthRate.BandwidthRateBps: return rate / LineRate(values);
                     case EBandwidthRate.BandwidthRateIfg: return frameBits / ((FrameSize(values) + 8 + rate) * 8.0);
                     default: return rate / 100;
                 }
@@ -499,7 +508,7 @@ namespace Instrument8500G2axs
                     int bucket = counter - EMacCounter.MacCounterFramesLess64Octets;
                     if (bucket >= 0 && bucket < SizeBounds.Length - 1 && (FrameSize(stream) < SizeBounds[bucket] || FrameSize(stream) >= SizeBounds[bucket + 1]))
                         continue;
-                    double fps = LineRate() * Sent(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0);
+                    double fps = LineRate(stream) * Sent(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0);
                     frames += Math.Floor(fps * seconds);
                     octets += Math.Floor(fps * seconds) * FrameSize(stream);
                     if (s_stopped == null && s_started != null)
@@ -524,7 +533,7 @@ namespace Instrument8500G2axs
             {
                 double seconds = Elapsed().TotalSeconds, bits = 0;
                 foreach (Dictionary<string, object> stream in Streams(values))
-                    bits += Math.Floor(LineRate() * Sent(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0) * seconds) * FrameSize(stream) * 8;
+                    bits += Math.Floor(LineRate(stream) * Sent(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0) * seconds) * FrameSize(stream) * 8;
                 Dictionary<string, object> error = new Dictionary<string, object>
                 {
                     { "get_Count", Currency(s_bitErrors) }, { "get_Rate", bits > 0 ? s_bitErrors / bits : 0.0 },

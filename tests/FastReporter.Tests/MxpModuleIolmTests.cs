@@ -37,6 +37,44 @@ namespace FastReporter.Tests
             Assert.Contains("1310", summary.OuterXml);
         }
 
+        /// <summary>
+        /// The link's statuses the online report writes: the trial file (800 m) with its thresholds on, a 0.5 km minimum
+        /// length and a 40 dB minimum ORL, its ORL set to 20 dB at each wavelength: the length within its limit (207's
+        /// ExceedThresholdWarning) is written passed, the ORL past it (ExceedThresholdFail) failed.
+        /// </summary>
+        [Fact]
+        public void ALinkLengthWithinItsLimitIsWrittenPassedAndAnOrlPastItFailed()
+        {
+            Ralsanex.Olm.OlmData data = Ralsanex.Olm.OlmStorage.Load(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm"));
+            data.OlmMeasures[0].Thresholds.Enabled = true;
+            data.OlmMeasures[0].Thresholds.MinimumLinkLength = new Ralsanex.Kernos.Threshold.ThresholdValue { Fail = 500, Applicable = true };
+            ((Ralsanex.Otdr.Threshold.BasicThreshold)data.OlmMeasures[0].Thresholds.Otdr[0]).SpanOrl = new Ralsanex.Kernos.Threshold.ThresholdValue { Fail = 40, Applicable = true };
+            foreach (Ralsanex.Olm.LinkResult result in data.OlmMeasures[0].LinkResults)
+            {
+                result.Orl = 20;
+            }
+            string path = Path.Combine(Path.GetTempPath(), "mxp-iolm-" + System.Guid.NewGuid().ToString("N") + ".iolm");
+            Ralsanex.Olm.OlmStorage.Save(data, path);
+            byte[] file = File.ReadAllBytes(path);
+            File.Delete(path);
+            var metadata = new IolmMetadata { Type = "iolm", FileName = "link.iolm", FiberSections = true, GenerateSplitMeasures = false };
+
+            Dictionary<string, byte[]> artifacts;
+            using (var aggregator = new ArtifactsAggregator(new IolmFileBuilder(file, metadata.AsDictionary())))
+            {
+                artifacts = aggregator.Artifacts;
+            }
+
+            var summary = new XmlDocument();
+            using (var stream = new MemoryStream(artifacts["link_summary.xml"]))
+            {
+                summary.Load(stream);
+            }
+            Assert.Equal("True", summary.SelectSingleNode("//result[@name='linkLengthStatus']").InnerText);
+            // The file's thresholds are those of 1550 nm, its first link result.
+            Assert.Equal("False", summary.SelectSingleNode("//result[@name='linkOrlStatus']").InnerText);
+        }
+
         [Fact]
         public void EachElementsStatusIsWrittenByItsOwnFlagNames()
         {

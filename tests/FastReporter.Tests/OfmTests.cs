@@ -94,9 +94,10 @@ namespace FastReporter.Tests
         /// <summary>
         /// An .olx of the OLM trial measure with its custom thresholds switched on (the trial file keeps them off): at
         /// most 15 dB at 1550 nm, 0 to 40 km, and a -20 dBm reading at 1550 nm over a -45 dBm minimum; opened through
-        /// the OFM plug-in. A splice limit given replaces the file's 0.3 dB (its splice loses 1.182 dB at 1550 nm).
+        /// the OFM plug-in. A splice limit given replaces the file's 0.3 dB (its splice loses 1.182 dB at 1550 nm); a
+        /// power, a minimum and a maximum (dBm) given replace the reading and its limits.
         /// </summary>
-        private OfmMeasurement OpenTrialLink(double spliceLimit = double.NaN)
+        private OfmMeasurement OpenTrialLink(double spliceLimit = double.NaN, double power = -20, double minimum = -45, double maximum = double.NaN, Ralsanex.FastReporter.OfmPlug.PlugService plug = null)
         {
             var measurement = Ralsanex.Olm.OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm")).OlmMeasures[0];
             measurement.Thresholds.Enabled = true;
@@ -105,13 +106,19 @@ namespace FastReporter.Tests
                 ((Ralsanex.Otdr.Threshold.BasicThreshold)measurement.Thresholds.Otdr[0]).SpliceLoss = new ThresholdValue { Fail = spliceLimit, Applicable = true };
             }
 
-            measurement.OpmResults.Add(new OpmResult { Wavelength = 1550e-9, Power = Power.FromDbm(-20) });
-            measurement.Thresholds.Opm.Add(new OpmThreshold { Wavelength = 1550e-9, MinimumPower = new ThresholdValue { Applicable = true, Fail = Power.FromDbm(-45).Value } });
+            measurement.OpmResults.Add(new OpmResult { Wavelength = 1550e-9, Power = Power.FromDbm(power) });
+            var opmThreshold = new OpmThreshold { Wavelength = 1550e-9, MinimumPower = new ThresholdValue { Applicable = true, Fail = Power.FromDbm(minimum).Value } };
+            if (!double.IsNaN(maximum))
+            {
+                opmThreshold.MaximumPower = new ThresholdValue { Applicable = true, Fail = Power.FromDbm(maximum).Value };
+            }
+
+            measurement.Thresholds.Opm.Add(opmThreshold);
             string path = Path.ChangeExtension(template, ".olx");
             new Ralsanex.Olm.OlxStorage().SaveOlmMeasurement(measurement, path, true);
             try
             {
-                return (OfmMeasurement)CdPmdTests.Host.Open(new Ralsanex.FastReporter.OfmPlug.PlugService(), path).Measurements.Single();
+                return (OfmMeasurement)CdPmdTests.Host.Open(plug ?? new Ralsanex.FastReporter.OfmPlug.PlugService(), path).Measurements.Single();
             }
             finally
             {
@@ -163,6 +170,47 @@ namespace FastReporter.Tests
 
             Assert.Equal(Verdict.Fail, TableVerdict(measurement, "VerdictLoss" + OtdrFormatter.CurrentFormatter.FormatWavelength(1550e-9)));
             Assert.Equal(Verdict.Fail, measurement.Status);
+        }
+
+        /// <summary>
+        /// 216's power validator checks the minimum once the maximum passes: -24.98 dBm under a -10 dBm minimum fails in
+        /// the OFM table with a +5 dBm maximum set too.
+        /// </summary>
+        [Fact]
+        public void APowerUnderItsMinimumFailsWithAMaximumSetToo()
+        {
+            var measurement = OpenTrialLink(1.9, -24.98, -10, 5);
+            Assert.Equal(Verdict.Fail, TableVerdict(measurement, "VerdictPower" + OtdrFormatter.CurrentFormatter.FormatWavelength(1550e-9)));
+        }
+
+        /// <summary>
+        /// 207's measurement verdict reads the power validator's Fail: -24.98 dBm under its -10 dBm minimum fails the
+        /// link's Status, every other value being within its limits (splice limit 1.9 dB).
+        /// </summary>
+        [Fact]
+        public void APowerUnderItsMinimumFailsTheLinksStatus()
+        {
+            Assert.Equal(Verdict.Fail, OpenTrialLink(1.9, -24.98, -10).Status);
+        }
+
+        /// <summary>
+        /// 172's OFM table page of a file with a power reading is built, its power column headed by the reading's
+        /// wavelength as 171 captions it ("Power" and the number, without its unit).
+        /// </summary>
+        [Fact]
+        public void TheOfmTablePageShowsAPowerReading()
+        {
+            var plug = new Ralsanex.FastReporter.OfmPlug.PlugService();
+            var selected = new List<IMeasurement> { OpenTrialLink(plug: plug) };
+            var window = plug.FastReporterHaServiceProvider.GetService<IMeasurementWindowServices>();
+            ((CdPmdTests.Host.Service)RemotingServices.GetRealProxy(window)).Results["SelectedMeasurements"] = selected;
+
+            var page = plug.ViewControllerServices.BuildPages(selected, null).OfType<ITabPage>().Single(p => p.TabPageId == "OfmResultTable");
+            Func<Control, IEnumerable<Control>> all = null;
+            all = control => control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+            var grid = all((Control)page).OfType<C1.Win.C1FlexGrid.C1FlexGrid>().Single();
+            var power = grid.Cols.Cast<C1.Win.C1FlexGrid.Column>().Single(column => column.Caption.StartsWith(Resources.Power, StringComparison.Ordinal));
+            Assert.Equal(OtdrFormatter.CurrentFormatter.FormatWavelength(1550e-9), grid[1, power.Index]);
         }
     
         /// <summary>

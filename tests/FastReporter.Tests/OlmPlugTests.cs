@@ -88,6 +88,33 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// A bidirectional file's Summary reads its link length (157.53 m) in the report settings' unit shown beside it (km),
+        /// whatever unit the thread's formatter is in (metres, as a new one starts).
+        /// </summary>
+        [Fact]
+        public void ABidirectionalFilesLinkLengthReadsInTheUnitBesideIt()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            var bidir = new Ralsanex.Olm.OlmData();
+            bidir.OlmBidirectionalMeasures.Add(new Ralsanex.Olm.OlmBidirectionalMeasurement(TrialData().OlmMeasures[0], TrialData().OlmMeasures[0]) { LinkLength = 157.53 });
+            var formatter = Ralsanex.Otdr.OtdrFormatter.CurrentFormatter;
+            Ralsanex.Otdr.OtdrFormatter.CurrentFormatter = new Ralsanex.Otdr.OtdrFormatter();
+            try
+            {
+                IMeasurement measurement = Assert.Single(Open(plug, bidir, ".iolmbdr").Measurements);
+
+                Field length = measurement.MeasurementData[IolmResources.Summary].GroupsList["Results"].Fields["LinkLength"];
+                Assert.Equal("km", length.Unit);
+                Assert.Equal(0.1575.ToString("F4", System.Globalization.CultureInfo.CurrentCulture), length.Value);
+            }
+            finally
+            {
+                Ralsanex.Otdr.OtdrFormatter.CurrentFormatter = formatter;
+            }
+        }
+
+        /// <summary>
         /// A test configuration keeps its type when its measurement data is built again, as Csv import's splitter type does:
         /// its summary keeps the link definition's splitter type, which the Summary tab reads.
         /// </summary>

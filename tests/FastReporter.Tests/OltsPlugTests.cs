@@ -133,6 +133,85 @@ namespace FastReporter.Tests
         }
 
         [Fact]
+        public void AManualPowerMeterMeasurementOpensWithItsLossAndIsGradedByItsLimitBeforeAndAfterAnEdit()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-olts-" + System.Guid.NewGuid().ToString("N") + ".oltsx");
+            // 0.35 dB at 1310 nm under a 1.5 dB maximum, stored graded Pass as the instrument saves it.
+            var config = new Ralsanex.Oltsx.OltsTestConfiguration("manual", "Manual", false);
+            config.ManualThresholds.Values.Add(new Ralsanex.Oltsx.Thresholds.ThresholdValue(Ralsanex.Oltsx.Thresholds.ValueKind.MaxManualLoss, Ralsanex.Oltsx.FiberTypes.SingleMode, 1310, 1.5));
+            var measurement = new Ralsanex.Oltsx.ManualMeasurement { TestConfiguration = config, DetectorType = Ralsanex.Kernos.Optical.DetectorType.InGaAs };
+            measurement.Measures = new Ralsanex.Kernos.Optical.PMMeasureDataCollection
+            {
+                new Ralsanex.Kernos.Optical.PMMeasureData
+                {
+                    Wavelength = 1310e-9, MeasurementMode = Ralsanex.Kernos.Optical.PMMeasurementMode.AbsolutePower, MeasurementUnit = Ralsanex.Kernos.Unit.dB, MeasureState = Ralsanex.Kernos.MeasureState.Pass,
+                    Power = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = 1e-3 * System.Math.Pow(10, -0.035) }, ReferencePower = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = 1e-3 },
+                },
+            };
+            var data = new Ralsanex.Oltsx.OltsData();
+            data.Measures.Add(measurement);
+            Ralsanex.Oltsx.OltsStorage.Save(data, path);
+            try
+            {
+                var file = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path);
+                var opened = file.Measurements.Single();
+                opened.BuildMeasurementData();
+                var loss = opened.MeasurementWindowInfo.PlugSpecificFields["1310LossAToB"];
+                Assert.Equal("0.35", loss.Value);
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Pass, loss.Verdict);
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Pass, opened.Status);
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Pass, file.Status);
+
+                // The maximum lowered to 0.3 dB on the Thresholds page, which stores it as a watt ratio: the loss is past it.
+                ((Ralsanex.Kernos.Optical.PMMeasure)opened.MeasurementReaderObject).Thresholds.Elements[0].MaximumLoss.Fail = Ralsanex.Umm.MeasureUtils.ConvertdBToWattRatio(-0.3);
+                opened.UpdateMeasurements(new Ralsanex.FastReporter.ContractLayer.Field("Threshold", "Threshold"));
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Fail, opened.MeasurementWindowInfo.PlugSpecificFields["1310LossAToB"].Verdict);
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Fail, opened.Status);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void AManualOrlMeasurementOpensWithItsOrlGradedByItsLimit()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-olts-" + System.Guid.NewGuid().ToString("N") + ".oltsx");
+            // 32.40 dB of ORL at 1310 nm under a 35 dB minimum, beside the power meter reading the instrument graded Pass.
+            var config = new Ralsanex.Oltsx.OltsTestConfiguration("manual", "Manual", false);
+            config.ManualThresholds.Values.Add(new Ralsanex.Oltsx.Thresholds.ThresholdValue(Ralsanex.Oltsx.Thresholds.ValueKind.LinkOrl, Ralsanex.Oltsx.FiberTypes.SingleMode, 1310, 35));
+            var measurement = new Ralsanex.Oltsx.OrlManualMeasurement(config) { DetectorType = Ralsanex.Kernos.Optical.DetectorType.InGaAs };
+            measurement.Measures = new Ralsanex.Kernos.Optical.PMMeasureDataCollection
+            {
+                new Ralsanex.Kernos.Optical.PMMeasureData
+                {
+                    Wavelength = 1310e-9, MeasurementMode = Ralsanex.Kernos.Optical.PMMeasurementMode.AbsolutePower, MeasurementUnit = Ralsanex.Kernos.Unit.dB, MeasureState = Ralsanex.Kernos.MeasureState.Pass,
+                    Power = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = 1e-3 * System.Math.Pow(10, -0.035) }, ReferencePower = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = 1e-3 },
+                },
+            };
+            measurement.Results.Add(new Ralsanex.Oltsx.Results { Wavelength = 1310e-9, Orl = 32.4, OrlSensitivity = 60, OrlPassFail = Ralsanex.Oltsx.PassFail.Pass });
+            var data = new Ralsanex.Oltsx.OltsData();
+            data.Measures.Add(measurement);
+            Ralsanex.Oltsx.OltsStorage.Save(data, path);
+            try
+            {
+                var file = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path);
+                var opened = file.Measurements.Single();
+                opened.BuildMeasurementData();
+                var orl = opened.MeasurementWindowInfo.PlugSpecificFields["1310ORLA"];
+                Assert.Equal("32.40", orl.Value);
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Fail, orl.Verdict);
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Fail, opened.Status);
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Fail, file.Status);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void TheThresholdsPageOfAnOltsxFileFillsItsGrids()
         {
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-olts-" + System.Guid.NewGuid().ToString("N") + ".oltsx");

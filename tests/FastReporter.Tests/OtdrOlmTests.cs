@@ -24,5 +24,21 @@ namespace FastReporter.Tests
             Assert.Equal(Verdict.Manual, OtdrOlmStatusCalculation.GetVerdictFromStatus(LinkStatus.SetToPass));
             Assert.Equal(Verdict.Fail, OtdrOlmStatusCalculation.GetVerdictFromStatus(LinkStatus.Fail));
         }
+
+        /// <summary>
+        /// The Summary's link length of the trial file (800 m) with its thresholds on and a 0.5 km minimum: within its
+        /// limit (207's validator gives ExceedThresholdWarning), it passes.
+        /// </summary>
+        [Fact]
+        public void ALinkLengthWithinItsLimitPasses()
+        {
+            Ralsanex.Olm.OlmMeasurement measurement = Ralsanex.Olm.OlmStorage.Load(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm")).OlmMeasures[0];
+            measurement.Thresholds.Enabled = true;
+            measurement.Thresholds.MinimumLinkLength = new Ralsanex.Kernos.Threshold.ThresholdValue { Fail = 500, Applicable = true };
+            var settings = new Moq.Mock<Ralsanex.FastReporter.ContractLayer.Interfaces.IReportSettings>();
+            settings.Setup(s => s.DistanceUnit).Returns(Unit.km);
+
+            Assert.Equal(Verdict.Pass, OtdrOlmSummaryInformation.GetResultTableLinkLength(measurement, settings.Object).Verdict);
+        }
     }
 }

@@ -164,6 +164,38 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// File > Export > Export To Json of a trace graded on its thresholds (span loss 1.0 dB, span ORL 15 dB, span
+        /// length 0 km, fiber section attenuation 0.5 dB/km): the brief gives 216's Out and Good as Fail and Pass, as the
+        /// Summary shows them (span loss, its one section and the trace Fail, span ORL Pass, and span length Pass: the
+        /// tab's span length is the shortest span accepted, not also the longest).
+        /// </summary>
+        [Fact]
+        public void TheJsonBriefGivesEachGradedValuePassOrFail()
+        {
+            var trace = Simulate();
+            trace.Thresholds = new Ralsanex.Otdr.Threshold.BasicThreshold
+            {
+                Wavelength = 1550e-9,
+                SpanLoss = new Ralsanex.Kernos.Threshold.ThresholdValue { Applicable = true, Fail = 1.0 },
+                SpanOrl = new Ralsanex.Kernos.Threshold.ThresholdValue { Applicable = true, Fail = 15 },
+                SpanLength = new Ralsanex.Kernos.Threshold.ThresholdValue { Applicable = true, Fail = 0 },
+                FiberSectionAttenuation = new Ralsanex.Kernos.Threshold.ThresholdValue { Applicable = true, Fail = 0.5e-3 }
+            };
+            var data = new OtdrData();
+            data.Measures.Add(trace);
+            string path = Path.Combine(folder, "graded.trc");
+            new FileConverter().Save(data, path, FileFormat.Dorlerex, true);
+
+            var brief = Newtonsoft.Json.Linq.JObject.Parse(Assert.Single(Open(path, MeasurementDirection.None).GetBriefJsonData()).Key);
+
+            Assert.Equal("Fail", (string)brief.SelectToken("$..GlobalVerdict"));
+            Assert.Equal("Fail", (string)brief.SelectToken("$..LinkResults.Results[0].LossVerdict"));
+            Assert.Equal("Pass", (string)brief.SelectToken("$..LinkResults.Results[0].OrlVerdict"));
+            Assert.Equal("Pass", (string)brief.SelectToken("$..LinkResults.LengthVerdict"));
+            Assert.Equal("Fail", (string)Assert.Single(brief.SelectTokens("$..AttenuationVerdict")));
+        }
+
+        /// <summary>
         /// An identifier edited on the Results window's Identification tab (a custom identifier, a general field) goes to
         /// each selected trace, marks its file modified, and is written with it.
         /// </summary>

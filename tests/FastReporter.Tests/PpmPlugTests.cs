@@ -10,6 +10,7 @@ using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.Olts.OPM;
 using Xunit;
+using ContractVerdict = Ralsanex.FastReporter.ContractLayer.Enums.Verdict;
 
 namespace FastReporter.Tests
 {
@@ -120,6 +121,74 @@ namespace FastReporter.Tests
             {
                 System.IO.File.Delete(path);
             }
+        }
+
+        /// <summary>
+        /// The OLM application's Power Meter Quick Save (064 over 051) as 207's OlmStorage writes it: an OLM measurement
+        /// without results and one power meter measure of one reading, 1270 nm at <paramref name="dBm"/> in the power
+        /// meter's own unit (dB), under the power meter's default limits, -45 and 15 dBm; opened through the plug-in.
+        /// </summary>
+        private static ITestFile OpenOlmPowerMeterQuickSave(double dBm)
+        {
+            double watts = System.Math.Pow(10, dBm / 10) / 1000;
+            var pm = new Ralsanex.Kernos.Optical.PMMeasure { DetectorType = Ralsanex.Kernos.Optical.DetectorType.InGaAs };
+            pm.Measures.Add(new Ralsanex.Kernos.Optical.PMMeasureData
+            {
+                Wavelength = 1270e-9,
+                MeasurementUnit = Ralsanex.Kernos.Unit.dB,
+                Power = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = watts, CorrectedValue = watts },
+            });
+            pm.Thresholds = new Ralsanex.Kernos.Threshold.BasicPMThresholdGroup
+            {
+                Elements = new Ralsanex.Kernos.Threshold.BasicPMThresholdCollection
+                {
+                    new Ralsanex.Kernos.Threshold.BasicPMThreshold
+                    {
+                        Wavelength = 1270e-9,
+                        MinimumPower = new Ralsanex.Kernos.Threshold.ThresholdValue { Fail = 3.16227766016838e-08, Applicable = true },
+                        MaximumPower = new Ralsanex.Kernos.Threshold.ThresholdValue { Fail = 0.0316227766016838, Applicable = true },
+                    },
+                },
+            };
+            var data = new Ralsanex.Olm.OlmData();
+            data.Measures.Add(new Ralsanex.Olm.OlmMeasurement { CompletionStatus = Ralsanex.Olm.CompletionStatus.Completed });
+            data.Measures.Add(pm);
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-opm-" + System.Guid.NewGuid().ToString("N") + ".iolm");
+            Ralsanex.Olm.OlmStorage.Save(data, path, true);
+            try
+            {
+                // The host with the product's iOLM feature and its iOLM plug-in (157) loaded beside this one, as the program has them.
+                var host = HostServices.Create();
+                host.GetService<Ralsanex.FastReporter.ProductManagement.FeatureController>().SupportedMeasurements = new List<string> { "iOLM" };
+                host.AddService(Ralsanex.FastReporter.Common.Properties.Resources.ResourceManager);
+                new Ralsanex.FastReporter.OLMPlug.Classes.PlugServices { FastReporterHaServiceProvider = host }.InitPlug();
+                var plug = new Ralsanex.FastReporter.PPMPlug.PlugServices { FastReporterHaServiceProvider = host };
+                plug.InitPlug();
+                ITestFile file = null;
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.LoadFileResult.LoadedSuccessfully, plug.FileServices.LoadFile(path, Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB, ref file));
+                return file;
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void AnOlmPowerMeterQuickSaveOpensUnderTheDefaultDisplayUnit()
+        {
+            ITestFile file = OpenOlmPowerMeterQuickSave(-20);
+
+            Assert.Equal("OPM", Assert.Single(file.Measurements).MeasurementType);
+        }
+
+        [Fact]
+        public void AnOlmPowerMeterReadingWithinItsLimitsPassesAndOnePastALimitFails()
+        {
+            ITestFile within = OpenOlmPowerMeterQuickSave(-20), below = OpenOlmPowerMeterQuickSave(-50);
+
+            Assert.Equal(new[] { ContractVerdict.Pass, ContractVerdict.Pass }, new[] { within.Measurements[0].Status, within.Status });
+            Assert.Equal(new[] { ContractVerdict.Fail, ContractVerdict.Fail }, new[] { below.Measurements[0].Status, below.Status });
         }
 
         /// <summary>

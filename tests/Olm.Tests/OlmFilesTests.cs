@@ -239,6 +239,37 @@ namespace Olm.Tests
         }
 
         [Fact]
+        public void ReportColoursALinkOrlAndALengthPastTheirLimitsRedAndWithinThemGreen()
+        {
+            // link.iolm (800 m) with its thresholds enabled, a minimum ORL of 40 dB and a maximum link length at 1550 nm:
+            // an ORL of 20 dB and a 0.5 km maximum fail, an ORL of 45 dB and a 1 km maximum pass.
+            foreach (var expected in new[] { Tuple.Create(20.0, 500.0, "Red"), Tuple.Create(45.0, 1000.0, "Green") })
+            {
+                OlmData data = OlmStorage.Load(LinkFile);
+                data.OlmMeasures[0].Thresholds.Enabled = true;
+                var threshold = (Ralsanex.Otdr.Threshold.BasicThreshold)data.OlmMeasures[0].Thresholds.Otdr[0];
+                threshold.SpanOrl = new Ralsanex.Kernos.Threshold.ThresholdValue { Fail = 40, Applicable = true };
+                threshold.MaximumSpanLength = new Ralsanex.Kernos.Threshold.ThresholdValue { Fail = expected.Item2, Applicable = true };
+                foreach (Ralsanex.Olm.LinkResult result in data.OlmMeasures[0].LinkResults)
+                {
+                    result.Orl = expected.Item1;
+                }
+
+                string file = Path.Combine(Path.GetTempPath(), "OlmFilesTestsOrlLengthLimit.iolm"), report = Path.ChangeExtension(file, ".mht");
+                OlmStorage.Save(data, file);
+                IWorkContext workContext = Open(file, new Mock<IApplicationBuilder>());
+
+                Assert.True(MhtmlReportFactory.Create(report).SaveFile(workContext, OlmAcquisitionImageFormat.OTDRBellcoreGraph));
+
+                string text = File.ReadAllText(report);
+                File.Delete(report);
+                File.Delete(file);
+                Assert.Contains("OLMLinkOrlStatus:\t" + expected.Item3, text);
+                Assert.Contains("LinklengthStatus:\t" + expected.Item3, text);
+            }
+        }
+
+        [Fact]
         public void ExportWritesABellcoreFileAWavelength()
         {
             IWorkContext workContext = Open(LinkFile, new Mock<IApplicationBuilder>());

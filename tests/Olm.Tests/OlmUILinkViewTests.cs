@@ -102,5 +102,74 @@ namespace Olm.Tests
                 Assert.Equal(expected.Item3, builder.LinkViewSpecific.LinkInformation.GlobalStatusFromMeasurement);
             }
         }
+
+        /// <summary>
+        /// The OLM application's power meter quick save (an OLM measurement without results and a 1270 nm reading in the
+        /// power meter's own unit, dB, under its default limits, -45 and 15 dBm), saved and opened through 207's OlmStorage
+        /// and shown as 064's link view model builds it: a reading past either limit fails its value and the verdict, one
+        /// within them passes.
+        /// </summary>
+        [Fact]
+        public void APowerMeterReadingPastALimitFailsItsValueAndTheLinkAndOneWithinPasses()
+        {
+            foreach (var expected in new[] { Tuple.Create(-50.0, Status.Fail), Tuple.Create(20.0, Status.Fail), Tuple.Create(-20.0, Status.Pass) })
+            {
+                double watts = Math.Pow(10, expected.Item1 / 10) / 1000;
+                var pm = new Ralsanex.Kernos.Optical.PMMeasure { DetectorType = Ralsanex.Kernos.Optical.DetectorType.InGaAs };
+                pm.Measures.Add(new Ralsanex.Kernos.Optical.PMMeasureData
+                {
+                    Wavelength = 1270e-9,
+                    MeasurementUnit = Unit.dB,
+                    Power = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = watts, CorrectedValue = watts },
+                });
+                var limits = new BasicPMThreshold
+                {
+                    Wavelength = 1270e-9,
+                    MinimumPower = new ThresholdValue { Fail = 3.16227766016838e-08, Applicable = true },
+                    MaximumPower = new ThresholdValue { Fail = 0.0316227766016838, Applicable = true },
+                };
+                pm.Thresholds = new BasicPMThresholdGroup { Elements = new BasicPMThresholdCollection { limits } };
+                var data = new OlmData();
+                data.Measures.Add(new OlmMeasurement { CompletionStatus = CompletionStatus.Completed });
+                data.Measures.Add(pm);
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".iolm");
+                OlmStorage.Save(data, file);
+                data = OlmStorage.Load(file);
+                File.Delete(file);
+
+                var builder = new OlmMeasurementDataBuilder(new MeasurementPair(data.OlmMeasures[0], data.PMMeasures.Cast<Ralsanex.Umm.IMeasure>().ToList()));
+                builder.SetElements();
+                Assert.Equal(expected.Item2, builder.LinkViewSpecific.LinkInformation.TotalPm[0].Loss.Status);
+                Assert.Equal(expected.Item2, builder.LinkViewSpecific.LinkInformation.GlobalStatusFromMeasurement);
+            }
+        }
+
+        /// <summary>
+        /// link.iolm with its thresholds enabled (its splice within a 1.500 dB limit) and the 300 m section before its splice
+        /// at 1550 nm attenuating 0.200 dB/km: a fiber attenuation limit of 0.100 dB/km fails the section, the splice and the
+        /// verdict; one of 1.000 dB/km passes them.
+        /// </summary>
+        [Fact]
+        public void AFiberSectionPastItsAttenuationLimitFailsItsElementAndTheLinkAndOneWithinPasses()
+        {
+            foreach (var expected in new[] { Tuple.Create(0.0001, MeasureState.Fail, Status.Fail), Tuple.Create(0.001, MeasureState.Pass, Status.Pass) })
+            {
+                OlmMeasurement measurement = OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm")).OlmMeasures[0];
+                measurement.Thresholds.Enabled = true;
+                var threshold = (BasicThreshold)measurement.Thresholds.Otdr[0];
+                threshold.SpliceLoss = new ThresholdValue { Fail = 1.5, Applicable = true };
+                threshold.FiberSectionAttenuation = new ThresholdValue { Fail = expected.Item1, Applicable = true };
+                LinkElement splice = measurement.LinkElements[1];
+                OlmPhysicalEvent physicalEvent = splice.PhysicalEvents.FindByWavelength(1550e-9);
+                physicalEvent.PreviousFiberSection = new Ralsanex.Otdr.FiberSection { Length = 300, Loss = 0.06 };
+
+                var validator = new Ralsanex.Olm.ThresholdsValidator(measurement.Thresholds, 1550e-9, measurement);
+                Assert.Equal(expected.Item2, validator.ValidateAttenuation(splice, physicalEvent.PreviousFiberSection.Attenuation));
+                var builder = new OlmMeasurementDataBuilder(new MeasurementPair(measurement));
+                builder.SetElements();
+                Assert.Equal(expected.Item3, builder.LinkViewSpecific.ElementsLinkedList.ElementAt(1)[0].Status);
+                Assert.Equal(expected.Item3, builder.LinkViewSpecific.LinkInformation.GlobalStatusFromMeasurement);
+            }
+        }
     }
 }

@@ -944,6 +944,50 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// EtherSAM: a run at 100 Mb/s (its service's 1024-byte frames 0.0835 ms each, within a latency threshold of 0.4 ms:
+        /// pass) keeps its verdict, its service's latency and the port's frame count when the port's speed is then set to
+        /// 10 Mb/s (0.835 ms a frame); the next run grades at 10 Mb/s (fail).
+        /// </summary>
+        [Fact]
+        public void EtherSam_FinishedRunKeepsTheLineRateItRanAt_UntilTheNextRun()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument).ApplicationType = EApplicationType.ApplicationTypeSat;
+                Ralsanex.Protocol.ExpertMode.Instrument.ExpertModeInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).AnalyzerStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).SingleServiceTestStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(1), instrument).ServiceEnable = true;
+                var stream = Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument);
+                stream.SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 30);
+                stream.DataLinkLayerSize = 1024;
+                var thresholds = Ralsanex.Protocol.Stream.Instrument.TrafficStreamThresholdInjection.GetInstance(FilterPortNumber.PortNumber1, new FilterServiceNumber(1), instrument);
+                thresholds.MaximumLatencyStatus = true;
+                thresholds.MaximumLatency = 0.4;
+                var port = Ralsanex.Protocol.InterfaceSetup.Instrument.EthernetPortConfiguration.GetInstance(FilterPortNumber.PortNumber1, instrument);
+                port.Speed = ESpeed.Speed100Mbps;
+                var test = TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                var verdict = Ralsanex.Protocol.ExpertMode.Instrument.ExpertModeStatistic.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                var service = Ralsanex.Protocol.Sat.Instrument.SatSingleServiceTestStatistic.GetInstance(FilterPortNumber.PortNumber1, new FilterServiceNumber(1), instrument);
+                var mac = Ralsanex.Protocol.Mac.Instrument.MacStatisticTx.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                Func<long> frames = () => ((Ralsanex.Protocol.Design.Instrument.Counter)mac.GetCounter(EMacCounter.MacCounterUnicastFrames)).TotalCount;
+
+                test.RunningStatus = true;
+                System.Threading.Thread.Sleep(200);
+                test.RunningStatus = false;
+                long sent = frames();
+                port.Speed = ESpeed.Speed10Mbps;
+
+                Assert.Equal(EVerdict.VerdictPass, verdict.GlobalVerdict);
+                Assert.Equal(1044 * 8 / 100e6, service.MaximumLatency, 9);
+                Assert.Equal(sent, frames());
+                test.RunningStatus = true;
+                test.RunningStatus = false;
+                Assert.Equal(EVerdict.VerdictFail, verdict.GlobalVerdict);
+            }
+        }
+
+        /// <summary>
         /// EtherSAM's dual test set, services test: remote to local sends two services at 60 % each on the 10 Mb/s port (port
         /// 2's), which carries 1/1.2 of them, local to remote 40 % and 25 % (port 1's); the frame loss page the report reads
         /// gives remote to local (port 1's page) the frames of service 1 lost at that ratio (the 512-byte frames the client sets

@@ -107,6 +107,28 @@ namespace Seda.Tests
             Assert.Equal("Warning", (string)json["GlobalVerdict"]);
         }
 
+        /// <summary>
+        /// A PMD graded against a 1.0 ps maximum (245's ComputePassFail: Passed, Alarm within its uncertainty above the limit,
+        /// Failed) exports Pass, Warning or Fail as its PMD verdict, the PMD's and its value's verdicts and the global verdict.
+        /// </summary>
+        [Theory]
+        [InlineData(2.40e-12, "Fail")]
+        [InlineData(1.10e-12, "Warning")]
+        [InlineData(0.50e-12, "Pass")]
+        public void AGradedPmdExportsItsVerdict(double pmd, string verdict)
+        {
+            SedaData data = Measurement(MeasureState.Pass, MeasureState.None);
+            data.SingleEndedPmd = new SingleEndedPmd { Pmd = pmd, Thresholds = new PmdThresholds { Name = ThresholdFiberType.Typical, PmdMax = 1e-12, PmdMaxEnabled = true } };
+            data.SingleEndedPmd.ComputePassFail();
+
+            JObject json = JObject.Parse(ExchangeJsonExporter.ConvertSedaDataObjectToJsonString(data));
+            JToken results = json.SelectToken("..SedaResultsData");
+            Assert.Equal(verdict, (string)results.SelectToken("GeneralInformation.PmdVerdict"));
+            Assert.Equal(verdict, (string)results.SelectToken("PMD.Verdict"));
+            Assert.Equal(verdict, (string)results.SelectToken("PMD.Pmd.Verdict"));
+            Assert.Equal(verdict, (string)json["GlobalVerdict"]);
+        }
+
         [Fact]
         public void OnlyExistingDriveLetterFilesAreRead()
         {

@@ -1322,11 +1322,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
             Ralsanex.Kernos.MeasureState state = getLinkLengthStatus(olmMeasurement);
             // An undefined length state, such as a NaN link length, shows white.
             string color = noColor;
-            if (state == MeasureState.Pass)
+            // The validator gives a length within a set limit as ExceedThresholdWarning and one past it as ExceedThresholdFail.
+            if (state == MeasureState.Pass || state == MeasureState.ExceedThresholdWarning)
             {
                 color = passColor;
             }
-            else if (state == MeasureState.Fail)
+            else if (state == MeasureState.Fail || state == MeasureState.ExceedThresholdFail)
             {
                 color = failColor;
             }
@@ -1637,7 +1638,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
             {
                 linkORLStatus = passColor;
             }
-            else if (state == MeasureState.Fail)
+            // The validator gives an ORL past its limit as ExceedThresholdFail.
+            else if (state == MeasureState.Fail || state == MeasureState.ExceedThresholdFail)
             {
                 linkORLStatus = failColor;
             }

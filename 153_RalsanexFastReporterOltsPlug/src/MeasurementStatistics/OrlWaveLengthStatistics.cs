@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using Ralsanex.Oltsx;
+using Ralsanex.Oltsx.Thresholds;
 using Ralsanex.Umm;
 using Ralsanex.Umm.Orl;
 
@@ -14,7 +16,7 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
     {
         /// <summary>
         /// Null when the measure passed to the constructor does not implement IOrlMeasure; the cast
-        /// in InitOrlWaveLengthStatistics then fails.
+        /// in InitOrlWaveLengthStatistics then fails (a manual ORL measurement is read before it).
         /// </summary>
         private readonly IOrlMeasure orlMeasure;
 
@@ -42,6 +44,21 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
             // The bank must exist before InitOrlWaveLengthStatistics fills it.
             WaveLengthStatisticsBank = new Dictionary<double, WaveLengthStatistics>();
             orlMeasure = aMeasure as IOrlMeasure;
+            // A manual ORL measurement (211) holds its readings in its Results, not as ORL measure data:
+            // they are read as 211's validator grades them by their limits.
+            var manualMeasure = aMeasure as OrlManualMeasurement;
+            if (manualMeasure != null)
+            {
+                MeasureResults tableData = OltsValidator.CurrentValidator.ValidateMeasure(manualMeasure, true, UnitRole.Main);
+                foreach (FiberResultRow row in tableData.Fiber1Results.Rows.Where(row => row.Group == RowGroup.ManualORL))
+                {
+                    var waveLengthStatistics = new WaveLengthStatistics(row.Wavelength.Value * System.Math.Pow(10, 9));
+                    waveLengthStatistics.OrlA = ((OrlMeterInfo)row.ABMeterInfo).OrlValue;
+                    waveLengthStatistics.OrlAStatus = (ushort)(row.ABMeterInfo.PassFail == PassFail.Pass ? 0 : row.ABMeterInfo.PassFail == PassFail.Fail ? 1 : 3);
+                    WaveLengthStatisticsBank[waveLengthStatistics.WaveLength] = waveLengthStatistics;
+                }
+                return;
+            }
             InitOrlWaveLengthStatistics();
         }
         #endregion

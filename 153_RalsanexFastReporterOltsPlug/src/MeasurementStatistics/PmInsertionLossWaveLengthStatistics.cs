@@ -166,7 +166,7 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
                 Kernos.Optical.Measure m = pmMeasure as Kernos.Optical.Measure;
                 MeasureResults tableData = OltsValidator.CurrentValidator.ValidateMeasure(m, true, UnitRole.Main);
                 // Rows match only on exact equality of the wavelength in metres.
-                List<FiberResultRow> refData = tableData.Fiber1Results.Rows.Where(row => row.Wavelength.Value == aMeasureData.Wavelength && row.Group == RowGroup.Reference).ToList();
+                List<FiberResultRow> refData = tableData.Fiber1Results.Rows.Where(row => row.Wavelength.Value == aMeasureData.Wavelength && row.Group == RowGroup.ManualReferencePower).ToList();
                 if (refData.Count == 0)
                 {
                     waveLengthStatistics.RefAB = double.NaN;
@@ -181,16 +181,19 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
                         waveLengthStatistics.RefABDisplayValue = row.ABMeterInfo.ValueText.Replace("dBm", string.Empty);
                     }
                 }
-                foreach(FiberResultRow row in tableData.Fiber1Results.Rows.Where(row => row.Wavelength.Value == aMeasureData.Wavelength && row.Group == RowGroup.LinkLoss).ToList())
+                foreach(FiberResultRow row in tableData.Fiber1Results.Rows.Where(row => row.Wavelength.Value == aMeasureData.Wavelength && row.Group == RowGroup.ManualLoss).ToList())
                 {
                     waveLengthStatistics.LossABDisplayValue = row.ABMeterInfo.Value.ToString();
-                    // Status 0 for Succeeded or Invalid and 1 for Absent or Failed. Other states
-                    // keep the previous status, which starts at 3.
-                    if (aPmMeasureData.MeasureState == MeasureState.Success || aPmMeasureData.MeasureState == MeasureState.Invalid)
+                    // Status 0 for Succeeded or Invalid, or a reading within its limits (Pass, or Ok as a
+                    // limit edit grades it), and 1 for Absent or Failed, or a reading past them (Fail,
+                    // ErrorLow). Other states keep the previous status, which starts at 3.
+                    if (aPmMeasureData.MeasureState == MeasureState.Success || aPmMeasureData.MeasureState == MeasureState.Invalid
+                        || aPmMeasureData.MeasureState == MeasureState.Pass || aPmMeasureData.MeasureState == MeasureState.Ok)
                     {
                         waveLengthStatistics.LossABStatus = 0;
                     }
-                    else if (aPmMeasureData.MeasureState == MeasureState.NoData || aPmMeasureData.MeasureState == MeasureState.Failed)
+                    else if (aPmMeasureData.MeasureState == MeasureState.NoData || aPmMeasureData.MeasureState == MeasureState.Failed
+                        || aPmMeasureData.MeasureState == MeasureState.Fail || aPmMeasureData.MeasureState == MeasureState.ErrorLow)
                     {
                         waveLengthStatistics.LossABStatus = 1;
                     }

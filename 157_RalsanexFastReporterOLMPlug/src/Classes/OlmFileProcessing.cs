@@ -662,7 +662,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         }
 
         /// <summary>
-        /// Only Pass maps to Pass, and Incomplete or an unlisted state maps to Unknown. BadQuality,
+        /// Pass and a value within its limits (207's ExceedThresholdWarning) map to Pass, and Incomplete or an unlisted state maps to Unknown. BadQuality,
         /// PassWithWarning and NotAcquired all count as Fail here.
         /// </summary>
         public static Verdict GetVerdictFromMeasureState(MeasureState measureState)
@@ -681,6 +681,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 case MeasureState.Incomplete:
                     verdict = Verdict.Unknown;
                     break;
+                case MeasureState.ExceedThresholdWarning:
                 case MeasureState.Pass:
                     verdict = Verdict.Pass;
                     break;

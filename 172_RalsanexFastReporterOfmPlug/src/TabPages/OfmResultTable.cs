@@ -395,10 +395,10 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages
                     }
                     powerEndColumn = column.Index;
                     string[] captionParts = column.Caption.Split(' ');
-                    // Power captions can carry a wavelength of two or three words after the group
-                    // word. The parts are rebuilt so they match the caption in row 1. With fewer
-                    // than three parts, index 2 throws.
-                    string wavelength = captionParts.Length > 3 ? captionParts[1] + " " + captionParts[2] + " " + captionParts[3] : captionParts[1] + " " + captionParts[2];
+                    // Power captions carry the wavelength in one to three words after the group
+                    // word (the number, then a PON standard if any). The parts are rebuilt so
+                    // they match the caption in row 1.
+                    string wavelength = captionParts.Length > 3 ? captionParts[1] + " " + captionParts[2] + " " + captionParts[3] : captionParts.Length > 2 ? captionParts[1] + " " + captionParts[2] : captionParts[1];
                     powerWavelengths.Add(wavelength);
                 }
                 else

@@ -20,8 +20,9 @@ namespace Ralsanex.Kernos {
 		// States of the CD/PMD (Seda) measures and acquisitions.
 		Passed = 7, Failed = 8, Warning = 9, Alarm = 10, Uncertain = 11, NotComputed = 12, Default = 13, Done = 14,
 		FailSat = 15, FailBreak = 16, FailTimeout = 17, FailWavelength = 18, Failure = 19, Unknown = 20, OutOfMeasuredRange = 21,
-		// Verdicts of the OTDR thresholds validators (216) and of its test fibers and power meter results.
-		Good = 22, Marginal = 23, Out = 24, Incomplete = 25, Success = 26, Found = 27, NotTested = 28, Running = 29,
+		// Verdicts of the OTDR thresholds validators (216) and of its test fibers and power meter results. The power meter
+		// validator joins Success or Fail with Warning and tests them as flags: Success has a bit no other member holds.
+		Good = 22, Marginal = 23, Out = 24, Incomplete = 25, Success = 256, Found = 27, NotTested = 28, Running = 29,
 		ErrorHigh = 30, ErrorLow = 31, WarningHigh = 32, WarningLow = 33, Pass1550Armed = 34, Fail1550Armed = 35, Pass1625Armed = 36, Fail1625Armed = 37,
 		// Verdicts of the ORL measures (255) that are being shown, reported as the plain Pass or Fail.
 		PassThresholdActive = 38, FailThresholdActive = 39,

@@ -46,7 +46,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
 		internal static string GetLinkLengthStatus(double linkLength, Olm.ThresholdsValidator thresholdsValidator)
 		{
-			return Services.GetStatus(ThresholdValid(thresholdsValidator, linkLength) ? thresholdsValidator.ValidateLinkLength(linkLength) : MeasureState.Unknown);
+			return GetLinkStatus(ThresholdValid(thresholdsValidator, linkLength) ? thresholdsValidator.ValidateLinkLength(linkLength) : MeasureState.Unknown);
 		}
 
 		internal static int GetNumberVisibleElements(LinkElementCollection elements)
@@ -66,12 +66,12 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
 		internal static string GetLinkLossStatus(double linkLoss, ThresholdsValidator thresholdsValidator)
 		{
-			return Services.GetStatus(ThresholdValid(thresholdsValidator, linkLoss) ? thresholdsValidator.ValidateLinkLoss(linkLoss) : MeasureState.Unknown);
+			return GetLinkStatus(ThresholdValid(thresholdsValidator, linkLoss) ? thresholdsValidator.ValidateLinkLoss(linkLoss) : MeasureState.Unknown);
 		}
 
 		internal static string GetLinkLossStatus(double linkLoss, bool underEstimated, ThresholdsValidator thresholdsValidator)
 		{
-			return Services.GetStatus(ThresholdValid(thresholdsValidator, linkLoss) ? thresholdsValidator.ValidateLinkLoss(linkLoss, underEstimated) : MeasureState.Unknown);
+			return GetLinkStatus(ThresholdValid(thresholdsValidator, linkLoss) ? thresholdsValidator.ValidateLinkLoss(linkLoss, underEstimated) : MeasureState.Unknown);
 		}
 
 		internal static string GetLinkOrl(double linkOrl)
@@ -88,7 +88,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
 		internal static string GetLinkOrlStatus(double linkOrl, ThresholdsValidator thresholdsValidator)
 		{
-			return Services.GetStatus(ThresholdValid(thresholdsValidator, linkOrl) ? thresholdsValidator.ValidateLinkOrl(linkOrl) : MeasureState.Unknown);
+			return GetLinkStatus(ThresholdValid(thresholdsValidator, linkOrl) ? thresholdsValidator.ValidateLinkOrl(linkOrl) : MeasureState.Unknown);
 		}
 
 		internal static string GetLinkPropagationDelay(double linkPropDelay, out Unit scaledUnit)
@@ -386,6 +386,23 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 			}
 
 			return message.ToString();
+		}
+
+		/// <summary>
+		/// Hands the link validators' ExceedThresholdFail (past a limit) on to the common summary as Fail, and their
+		/// ExceedThresholdWarning (within a limit) as Pass; any other state as it is.
+		/// </summary>
+		private static string GetLinkStatus(MeasureState state)
+		{
+			switch (state)
+			{
+				case MeasureState.ExceedThresholdFail:
+					return Services.GetStatus(MeasureState.Fail);
+				case MeasureState.ExceedThresholdWarning:
+					return Services.GetStatus(MeasureState.Pass);
+				default:
+					return Services.GetStatus(state);
+			}
 		}
 
 		/// <summary>

@@ -1167,9 +1167,9 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
                 MeasureState resultmin = thresholdsValidator.ValidateMinimumPower(pmMeasure.Measures[0].Power);
 
                 // Take worst result
-                if (resultmin == MeasureState.Failed || resultmax == MeasureState.Failed)
+                if (resultmin == MeasureState.Fail || resultmax == MeasureState.Fail)
                 {
-                    return MeasureState.Failed;
+                    return MeasureState.Fail;
                 }
 
                 if (resultmin == MeasureState.Warning || resultmax == MeasureState.Warning)
@@ -1178,7 +1178,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
                 }
             }
 
-            return MeasureState.Passed;
+            return MeasureState.Pass;
         }
 
         #endregion

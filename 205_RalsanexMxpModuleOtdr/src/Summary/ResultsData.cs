@@ -19,7 +19,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             // The value passed is 0, so only the validator's presence decides whether the whole
             // trace is validated.
             MeasureState state = ThresholdValid(thresholdsValidator, 0d) ? thresholdsValidator.Validate(trace) : MeasureState.None;
-            return Services.GetStatus(state);
+            return GetStatus(state);
         }
 
         internal static string GetSpanLength(double spanLength)
@@ -30,7 +30,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
         internal static string GetSpanLengthStatus(double spanLength, ThresholdsValidator thresholdsValidator)
         {
             MeasureState state = ThresholdValid(thresholdsValidator, spanLength) ? thresholdsValidator.ValidateSpanLength(spanLength) : MeasureState.None;
-            return Services.GetStatus(state);
+            return GetStatus(state);
         }
 
         internal static string GetSpanLoss(double spanLoss)
@@ -41,7 +41,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
         internal static string GetSpanLossStatus(double spanLoss, bool underEstimated, ThresholdsValidator thresholdsValidator)
         {
             MeasureState state = ThresholdValid(thresholdsValidator, spanLoss) ? thresholdsValidator.ValidateSpanLoss(spanLoss, underEstimated) : MeasureState.None;
-            return Services.GetStatus(state);
+            return GetStatus(state);
         }
 
         internal static string GetSpanOrl(double spanOrl, out string comment)
@@ -62,7 +62,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
         internal static string GetSpanOrlStatus(double spanOrl, ThresholdsValidator thresholdsValidator)
         {
             MeasureState state = ThresholdValid(thresholdsValidator, spanOrl) ? thresholdsValidator.ValidateSpanOrl(spanOrl) : MeasureState.None;
-            return Services.GetStatus(state);
+            return GetStatus(state);
         }
 
         internal static string GetAverageLoss(double averageLoss)
@@ -358,7 +358,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
         internal static string GetEventLossStatus(SinglePulseTrace trace, PhysicalEvent physicalEvent, ThresholdsValidator thresholdsValidator)
         {
             if (physicalEvent != null && ThresholdValid(thresholdsValidator, physicalEvent.Loss) && ValidateThresoldActive(physicalEvent, trace))
-                return Services.GetStatus(thresholdsValidator.ValidateLoss(physicalEvent));
+                return GetStatus(thresholdsValidator.ValidateLoss(physicalEvent));
             return Services.GetStatus(MeasureState.None);
         }
 
@@ -403,14 +403,14 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
         internal static string GetEventReflectanceStatus(SinglePulseTrace trace, PhysicalEvent physicalEvent, ThresholdsValidator thresholdsValidator)
         {
             if (physicalEvent != null && ThresholdValid(thresholdsValidator, physicalEvent.Reflectance) && ValidateThresoldActive(physicalEvent, trace))
-                return Services.GetStatus(thresholdsValidator.ValidateReflectance(physicalEvent.Reflectance, physicalEvent.Status));
+                return GetStatus(thresholdsValidator.ValidateReflectance(physicalEvent.Reflectance, physicalEvent.Status));
             return Services.GetStatus(MeasureState.None);
         }
 
         internal static string GetEventAttenuationStatus(SinglePulseTrace trace, FiberSection section, ThresholdsValidator thresholdsValidator)
         {
             if (section != null && ThresholdValid(thresholdsValidator, section.Attenuation) && ValidateThresoldActive(section, trace))
-                return Services.GetStatus(thresholdsValidator.ValidateAttenuation(section.Attenuation));
+                return GetStatus(thresholdsValidator.ValidateAttenuation(section.Attenuation));
             return Services.GetStatus(MeasureState.None);
         }
 
@@ -436,6 +436,25 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
         }
 
         // Utilitaires
+
+        /// <summary>
+        /// Hands the thresholds validator's Good and Out (either joined with Marginal within the error of the limit)
+        /// on to the common summary as Pass and Fail; any other state, None where no limit applies, reads Unknown.
+        /// </summary>
+        private static string GetStatus(MeasureState state)
+        {
+            switch (state)
+            {
+                case MeasureState.Good:
+                case MeasureState.Good | MeasureState.Marginal:
+                    return Services.GetStatus(MeasureState.Pass);
+                case MeasureState.Out:
+                case MeasureState.Out | MeasureState.Marginal:
+                    return Services.GetStatus(MeasureState.Fail);
+                default:
+                    return Services.GetStatus(state);
+            }
+        }
 
         private static bool ThresholdValid(ThresholdsValidator thresholdsValidator, double value)
         {

@@ -1487,9 +1487,15 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				// Checking the minimum value
 				MeasureState minimumState = pmThresholdsValidator.ValidateMinimumPower(pmMeasureData.Power);
 
+				// A reading past either limit (181's validator gives Fail) fails, and fails the global status.
+				if (minimumState == MeasureState.Fail || maximumState == MeasureState.Fail)
+				{
+					pmLossValue.Status = Status.Fail;
+					globalStatus = Status.Fail;
+				}
 				// A passing power reading sets the global status to Passed even when the loss
 				// checks failed.
-				if (minimumState == MeasureState.Pass || maximumState == MeasureState.Pass)
+				else if (minimumState == MeasureState.Pass || maximumState == MeasureState.Pass)
 				{
 					pmLossValue.Status = Status.Pass;
 					globalStatus = Status.Pass;

@@ -485,8 +485,8 @@ namespace Ralsanex.Otdr.Cidm
                 }
 
                 // Global Verdict
-                var verdictPassCount = _verdicts.Count(_verdict => _verdict == MeasureState.Pass || _verdict == MeasureState.Pass1550Armed);
-                var verdictFailCount = _verdicts.Count(_verdict => _verdict == MeasureState.Fail || _verdict == MeasureState.Fail1550Armed);
+                var verdictPassCount = _verdicts.Count(_verdict => ToVerdict(_verdict) == Verdict.Pass);
+                var verdictFailCount = _verdicts.Count(_verdict => ToVerdict(_verdict) == Verdict.Fail);
                 // A single failing trace makes the global verdict Fail.
                 if (verdictFailCount > 0)
                 {
@@ -1727,17 +1727,22 @@ namespace Ralsanex.Otdr.Cidm
         }
 
         /// <summary>
-        /// Both armed pass states map to Pass and both armed fail states map to Fail. The 1625
-        /// armed states map to Unknown, as do Found, Incomplete and Running.
+        /// The thresholds validator's Good and Out (either joined with Marginal within the error of
+        /// the limit) map to Pass and Fail, as do the 1550 armed states. The 1625 armed states map
+        /// to Unknown, as do None, Found, Incomplete and Running.
         /// </summary>
         internal static Verdict ToVerdict(MeasureState measureState)
         {
             switch (measureState)
             {
                 case MeasureState.Pass:
+                case MeasureState.Good:
+                case MeasureState.Good | MeasureState.Marginal:
                 case MeasureState.Pass1550Armed:
                     return Verdict.Pass;
                 case MeasureState.Fail:
+                case MeasureState.Out:
+                case MeasureState.Out | MeasureState.Marginal:
                 case MeasureState.Fail1550Armed:
                     return Verdict.Fail;
                 case MeasureState.Pass1625Armed:

@@ -303,10 +303,10 @@ namespace Ralsanex.Otdr.Threshold
             return this.FiberSectionAttenuation;
         }
 
-        /// <summary>The span length limit (the longest span accepted); MaximumSpanLength when no other is set.</summary>
+        /// <summary>The longest span accepted. SpanLength is the shortest (the reporting program grades it so), not this.</summary>
         public ThresholdValue GetMaximumSpanLength()
         {
-            return this.MaximumSpanLength ?? this.SpanLength;
+            return this.MaximumSpanLength;
         }
 
         /// <summary>The shortest span accepted; SpanLength when no other is set.</summary>

@@ -809,6 +809,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 OlmBidirectionalMeasurement bdrMeasurement = (OlmBidirectionalMeasurement)measure;
                 string linkLengthUnit = OtdrOlmConversionHelper.GetLinkLengthUnit(BaseServiceRepository.ReportSettings.DistanceUnit);
+                OtdrFormatter.CurrentFormatter.DistanceUnit = BaseServiceRepository.ReportSettings.DistanceUnit;
                 string linkLength = OtdrFormatter.CurrentFormatter.FormatDistance(bdrMeasurement.LinkLength, false);
                 ushort significantDigits = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Distance);
 

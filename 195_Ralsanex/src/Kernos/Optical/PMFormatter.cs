@@ -26,18 +26,14 @@ namespace Ralsanex.Kernos.Optical
 			set { currentFormatter = value ?? new PMFormatter (); }
 		}
 
-		/// <summary>Unit powers are shown in: Unit.dBm or Unit.W.</summary>
+		/// <summary>
+		/// Unit powers are shown in: Unit.W for a unit of watts, else Unit.dBm (a reading's own unit, Unit.dB as the
+		/// power meter plug-in, 051, keeps it, shows in dBm).
+		/// </summary>
 		public Unit PowerUnit
 		{
 			get { return this.powerUnit; }
-			set
-			{
-				if (value != Unit.dBm && value != Unit.W)
-				{
-					throw new ArgumentOutOfRangeException ("value");
-				}
-				this.powerUnit = value;
-			}
+			set { this.powerUnit = Convert.ToBaseUnit (value) == Unit.W ? Unit.W : Unit.dBm; }
 		}
 
 		/// <summary>Unit distances are shown in (set by the OLTS validator, 211, with the OLTS formatter's).</summary>

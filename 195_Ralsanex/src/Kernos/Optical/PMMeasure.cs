@@ -16,7 +16,7 @@ namespace Ralsanex.Kernos.Optical
 	/// </summary>
 	[Serializable]
 	[ComVisible (true)]
-	public class PMMeasure : Measure, ISerializable, IOltsMeasure, IOpticalVisitorFactory
+	public class PMMeasure : Measure, ISerializable, IPMMeasure, IOpticalVisitorFactory
 	{
 		private int index;
 		private PMMeasureDataCollection measures = new PMMeasureDataCollection ();

@@ -42,8 +42,8 @@ namespace Ralsanex.Kernos.Optical {
       get { return Value; }
     }
 
-    /// <summary>The function already works on corrected values.</summary>
-    double IPowerValue.CorrectedValue {
+    /// <summary>The function already works on corrected values: the computed value, as the OLTS plug-in (153) grades a loss by it.</summary>
+    public new double CorrectedValue {
       get { return Value; }
     }
 

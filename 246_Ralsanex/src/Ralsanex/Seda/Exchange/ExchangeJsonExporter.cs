@@ -1127,9 +1127,10 @@ namespace Ralsanex.Seda.Exchange
   }
 
   /// <summary>
-  /// A null state maps to None. Only Pass and Failure produce Pass and Fail. None,
-  /// OutOfMeasuredRange, Fail and Unknown all become Warning, so a Fail state reports as Warning
-  /// and not Fail.
+  /// A null state maps to None. Pass and Failure produce Pass and Fail, as do the PMD's graded Passed
+  /// and Failed. None, OutOfMeasuredRange, Fail and Unknown all become Warning, so a Fail state
+  /// reports as Warning and not Fail; so does the PMD's Alarm, a value past its limit by no more
+  /// than the measurement's uncertainty (as CD grades its Warning).
   /// </summary>
   private static Verdict KernosStatusToCoreVerdict(MeasureState? state)
   {
@@ -1142,12 +1143,15 @@ namespace Ralsanex.Seda.Exchange
     case MeasureState.OutOfMeasuredRange:
     case MeasureState.Fail:
     case MeasureState.Unknown:
+    case MeasureState.Alarm:
      singleEndedCdVerdict = Verdict.Warning;
      break;
     case MeasureState.Pass:
+    case MeasureState.Passed:
      singleEndedCdVerdict = Verdict.Pass;
      break;
     case MeasureState.Failure:
+    case MeasureState.Failed:
      singleEndedCdVerdict = Verdict.Fail;
      break;
    }
