@@ -1054,7 +1054,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 				SerializeLightFactory factory = new SerializeLightFactory();
 				factory.SetFilePath(fileName);
 				IOpticalFile opticalFile = this.DataReaderObject as IOpticalFile;
-				saveStatus = factory.SaveOpticalFile(opticalFile);
+				OltsMeasurment.SaveWithManualLossLimitsInDb(opticalFile, () => saveStatus = factory.SaveOpticalFile(opticalFile));
 				if (!saveAsFilesList.Contains(fileName))
 				{
 					saveAsFilesList.Add(fileName);

@@ -125,6 +125,7 @@ namespace Ralsanex.FastReporter.OltsPlug
         {
             TestFile = testFile;
             MeasurementReaderObject = aMeasure;
+            ConvertManualLossLimits(aMeasure, true);
 			var oltsMeasure = aMeasure as IOltsMeasure;
 			var pmMeasure = oltsMeasure as PMMeasure;
 			if (pmMeasure != null && pmMeasure.Measures.Count > 0)
@@ -2095,6 +2096,39 @@ namespace Ralsanex.FastReporter.OltsPlug
 				// window fields and result tables for the new direction.
 				UpdateDirection();
 			}
+        }
+
+        /// <summary>
+        /// A manual measurement (211) holds its maximum loss limits in dB, where this plug-in holds a loss limit
+        /// as the watt ratio of its negated dB (the Thresholds page and GetMeasureState read it so): they are
+        /// taken in as ratios where the measurement comes in (opened, or given a test configuration) and handed
+        /// back in dB while its file is saved, as 211's validator reads them.
+        /// </summary>
+        internal static void ConvertManualLossLimits(object measure, bool toWattRatio)
+        {
+            foreach (BasicPMThreshold element in (IEnumerable<BasicPMThreshold>)(measure as ManualMeasurement)?.Thresholds?.Elements ?? new BasicPMThreshold[0])
+            {
+                if (element.MaximumLoss != null)
+                {
+                    element.MaximumLoss.Fail = toWattRatio ? MeasureUtils.ConvertdBToWattRatio(-element.MaximumLoss.Fail) : -MeasureUtils.ConvertWattRatioTodB(element.MaximumLoss.Fail);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Saves an optical file with its manual measurements' loss limits in dB (see ConvertManualLossLimits).
+        /// </summary>
+        internal static void SaveWithManualLossLimitsInDb(IOpticalFile opticalFile, Action save)
+        {
+            opticalFile?.Measures.ToList().ForEach(measure => ConvertManualLossLimits(measure, false));
+            try
+            {
+                save();
+            }
+            finally
+            {
+                opticalFile?.Measures.ToList().ForEach(measure => ConvertManualLossLimits(measure, true));
+            }
         }
 
         /// <summary>

@@ -76,12 +76,15 @@ namespace Ralsanex.FastReporter.CdPmd
             switch (measureState)
             {
                case Kernos.MeasureState.Pass:
+               case Kernos.MeasureState.Passed:
                   return Verdict.Pass;
                case Kernos.MeasureState.Warning:
+               case Kernos.MeasureState.Alarm:
                   return Verdict.Warning;
                // A noticeable warning counts as a failure, not as a warning.
                case Kernos.MeasureState.Uncertain:
                case Kernos.MeasureState.Fail:
+               case Kernos.MeasureState.Failed:
                   return Verdict.Fail;
             }
          }

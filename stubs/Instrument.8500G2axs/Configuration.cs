@@ -134,6 +134,8 @@ namespace Instrument8500G2axs
         {
             List<State> states = Clear();
             List<Action> rates = new List<Action>();
+            // The port's speed is what the test run goes at (TestRun.cs), as one chosen is: the loaded one, else the default.
+            TestRun.Set(typeof(IEthernetPortConfiguration), "set_Speed", new object[] { default(ESpeed) }, null);
             foreach (XmlElement element in document.SelectNodes("/DataModel/Instrument8500G2axs/Object"))
             {
                 string datapath = element.GetAttribute("path");
@@ -160,6 +162,10 @@ namespace Instrument8500G2axs
                     hasRate = state.Values.TryGetValue("MaximumRate.Unit", out unit) & state.Values.TryGetValue("MaximumRate.Value", out rate);
                 if (hasRate && InterfacesByName.TryGetValue(Node(datapath), out type))
                     rates.Add(() => TestRun.Set(type, "SetMaximumRate", new[] { unit, rate }, state.Values));
+                object speed;
+                lock (state.Values)
+                    state.Values.TryGetValue("Speed", out speed);
+                TestRun.Set(typeof(IEthernetPortConfiguration), "set_Speed", new[] { speed }, state.Values);
                 // The test application kept is mounted at the start, its streams sending for it (a loaded one the
                 // client mounts after the load).
                 object application = null;

@@ -42,6 +42,46 @@ namespace FastReporter.Tests
             }
         }
 
+        // A value the plug-in grades for the measurement window (an OLTS manual A-B loss of 2.40 dB past its 1.5 dB maximum) gives the
+        // window's table the verdict its "<name>_Verdict" column paints the value by, under a caption no filter of the window shows.
+        [Fact]
+        public void AWindowValueCarriesItsVerdictInAColumnTheWindowPaintsItByAndKeepsOutOfSight()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-pool-" + System.Guid.NewGuid().ToString("N") + ".oltsx");
+            var config = new Ralsanex.Oltsx.OltsTestConfiguration("manual", "Manual", false);
+            config.ManualThresholds.Values.Add(new Ralsanex.Oltsx.Thresholds.ThresholdValue(Ralsanex.Oltsx.Thresholds.ValueKind.MaxManualLoss, Ralsanex.Oltsx.FiberTypes.SingleMode, 1310, 1.5));
+            var written = new Ralsanex.Oltsx.ManualMeasurement { TestConfiguration = config, DetectorType = Ralsanex.Kernos.Optical.DetectorType.InGaAs };
+            written.Measures = new Ralsanex.Kernos.Optical.PMMeasureDataCollection
+            {
+                new Ralsanex.Kernos.Optical.PMMeasureData
+                {
+                    Wavelength = 1310e-9, MeasurementMode = Ralsanex.Kernos.Optical.PMMeasurementMode.AbsolutePower, MeasurementUnit = Ralsanex.Kernos.Unit.dB, MeasureState = Ralsanex.Kernos.MeasureState.Fail,
+                    Power = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = 1e-3 * System.Math.Pow(10, -0.24) }, ReferencePower = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = 1e-3 },
+                },
+            };
+            var data = new Ralsanex.Oltsx.OltsData();
+            data.Measures.Add(written);
+            Ralsanex.Oltsx.OltsStorage.Save(data, path);
+            try
+            {
+                ITestFile file = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path);
+                var measurement = file.Measurements.Single();
+
+                DataPool.AddFileToRepository(file.FileName, file);
+                var row = DataPool.MeasurementDataTable.Rows.Cast<System.Data.DataRow>().Single(r => r["MeasurementColumn"] == measurement);
+                var verdict = DataPool.MeasurementDataTable.Columns.Contains("1310LossAToB_Verdict") ? row["1310LossAToB_Verdict"].ToString() : null;
+                var caption = verdict == null ? null : DataPool.MeasurementDataTable.Columns["1310LossAToB_Verdict"].Caption;
+                DataPool.DeleteFileFromRepository(file);
+
+                Assert.Equal("Fail", verdict);
+                Assert.DoesNotContain(caption, measurement.FilterInfo.Values.SelectMany(captions => captions));
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
         // Apply sort in the Files window has the measurements window follow the files in the order the window hands to
         // the repository (its rows after a sort); a file the window does not show yet comes after them.
         [Fact]

@@ -124,6 +124,30 @@ namespace FastReporter.Tests
             {
                 File.Delete(pmdb);
             }
+
+            // A .cdpmdx PMD graded against its 1.0 ps maximum (245's ComputePassFail: Failed, Passed, Alarm within its
+            // uncertainty) reads Fail, Pass and Warning as its status and its Summary value's verdict.
+            string sedax = Path.ChangeExtension(file, ".cdpmdx");
+            try
+            {
+                foreach (var (value, verdict) in new[] { (2.40e-12, Verdict.Fail), (0.50e-12, Verdict.Pass), (1.05e-12, Verdict.Warning) })
+                {
+                    var thresholds = new Ralsanex.Seda.PmdThresholds { Name = Ralsanex.Seda.ThresholdFiberType.Typical, PmdMax = 1e-12, PmdMaxEnabled = true };
+                    var sedaData = new Ralsanex.Seda.SedaData { SoftwareVersions = new AssemblyInformationCollection(), SingleEndedPmd = new Ralsanex.Seda.SingleEndedPmd { Pmd = value, Thresholds = thresholds } };
+                    new Ralsanex.Seda.SedaStorage().Seda.SaveSedaMeasurement(sedaData, sedax, true);
+                    testFile = null;
+                    plug.FileServices.LoadFile(sedax, MeasurementDirection.AB, ref testFile);
+                    measurement = testFile.Measurements.Single();
+                    measurement.BuildMeasurementData();
+
+                    Assert.Equal(verdict, measurement.Status);
+                    Assert.Equal(verdict, measurement.MeasurementData["Summary"].GroupsList["Results"].Fields["PMD value"].Verdict);
+                }
+            }
+            finally
+            {
+                File.Delete(sedax);
+            }
         }
 
         /// <summary>

@@ -416,6 +416,61 @@ namespace FastReporter.Tests
             Assert.Equal(Verdict.Fail, measurement.MeasurementData[IolmResources.Summary].GroupsList["Results"].Fields["LinkLoss1550"].Verdict);
         }
 
+        /// <summary>
+        /// The host's Results window on the plug-in's pages: the trial file's Summary shown, then the Identification tab (as a
+        /// close leaves it) while another file (0.5000 km) is selected and its pages built; its Summary, once chosen, reads it.
+        /// </summary>
+        [Fact]
+        public void ASummaryBuiltAgainBesideTheShownTabReadsTheSelectedFileOnceChosen()
+        {
+            var services = Ralsanex.FastReporter.HostApplication.FastReporterServices.FastReporterHaServices.CreateInstance();
+            var host = HostServices.Create();
+            T standIn<T>() => (T)new CdPmdTests.Host.Service(typeof(T)).GetTransparentProxy();
+            host.AddService(standIn<IMeasurementWindowServices>());
+            host.AddService(standIn<IFileWindowServices>());
+            host.AddService(standIn<IIdentifiersWindowServices>());
+            host.AddService(standIn<Ralsanex.FastReporter.ContractLayer.Interfaces.IMeasurementSelectionService>());
+            host.AddService(standIn<Ralsanex.FastReporter.ContractLayer.Interfaces.IResultWindowServices>());
+            var plug = new PlugServices { FastReporterHaServiceProvider = host };
+            plug.InitPlug();
+            ITestFile first = Open(plug, TrialData(), ".iolm");
+            var data = TrialData();
+            data.OlmMeasures[0].LinkLength = 500;
+            ITestFile second = Open(plug, data, ".iolm");
+            var mainForm = (Ralsanex.FastReporter.HostApplication.MainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Ralsanex.FastReporter.HostApplication.MainForm));
+            System.GC.SuppressFinalize(mainForm);
+            services.AddService(mainForm);
+            try
+            {
+                using (var window = new Ralsanex.FastReporter.HostApplication.DockContent.ResultWindow())
+                {
+                    void select(ITestFile file)
+                    {
+                        host.GetService<IMeasurementWindowServices>().SelectedMeasurements = file.Measurements.ToList();
+                        host.GetService<IFileWindowServices>().SelectedFiles = new System.Collections.Generic.List<ITestFile> { file };
+                        ((CdPmdTests.Host.Service)System.Runtime.Remoting.RemotingServices.GetRealProxy(host.GetService<Ralsanex.FastReporter.ContractLayer.Interfaces.IMeasurementSelectionService>())).Results["OrderedSelectedMeasurements"] = file.Measurements.ToList();
+                        Ralsanex.FastReporter.HostApplication.UIConroller.ViewController.BuildPages(file.Measurements.ToList(), false, window, plug.ViewControllerServices);
+                    }
+
+                    window.Show();
+                    select(first);
+                    System.Windows.Forms.TabPage summary = window.GetTabPage("Summary");
+                    window.SelectedTabPage = summary;
+                    window.SelectedTabPage = window.tabpageIdentification;
+                    select(second);
+                    window.SelectedTabPage = summary;
+
+                    var results = summary.Controls.Find("grdResults", true).Single().Controls.OfType<C1.Win.C1FlexGrid.C1FlexGrid>().Single();
+                    Assert.Contains(0.5.ToString("F4", System.Globalization.CultureInfo.CurrentCulture) + " km",
+                        ((System.Data.DataView)results.DataSource).Cast<System.Data.DataRowView>().SelectMany(row => row.Row.ItemArray).OfType<string>());
+                }
+            }
+            finally
+            {
+                services.RemoveService<Ralsanex.FastReporter.HostApplication.MainForm>();
+            }
+        }
+
         // The plug-in's dialogs and pages that ReporterDialogLayoutTests opens, each made as its caller makes it once the
         // plug-in has started on the host's services (the common resources, a measurement window with nothing selected).
         private static void StartPlug()

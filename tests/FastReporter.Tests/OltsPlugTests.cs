@@ -363,5 +363,120 @@ namespace FastReporter.Tests
                 Directory.Delete(root, true);
             }
         }
+
+        /// <summary>Saves a manual measurement with power meter readings of these losses at 1310 and 1550 nm, stored graded Pass.</summary>
+        private static string SaveManual(Ralsanex.Oltsx.ManualMeasurement measurement, params double[] lossesDb)
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-olts-" + System.Guid.NewGuid().ToString("N") + ".oltsx");
+            var measures = new Ralsanex.Kernos.Optical.PMMeasureDataCollection();
+            for (int i = 0; i < lossesDb.Length; i++)
+            {
+                measures.Add(new Ralsanex.Kernos.Optical.PMMeasureData
+                {
+                    Wavelength = new[] { 1310e-9, 1550e-9 }[i], MeasurementMode = Ralsanex.Kernos.Optical.PMMeasurementMode.AbsolutePower, MeasurementUnit = Ralsanex.Kernos.Unit.dB, MeasureState = Ralsanex.Kernos.MeasureState.Pass,
+                    Power = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = 1e-3 * System.Math.Pow(10, -lossesDb[i] / 10) }, ReferencePower = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = 1e-3 },
+                });
+            }
+            measurement.DetectorType = Ralsanex.Kernos.Optical.DetectorType.InGaAs;
+            measurement.Measures = measures;
+            var data = new Ralsanex.Oltsx.OltsData();
+            data.Measures.Add(measurement);
+            Ralsanex.Oltsx.OltsStorage.Save(data, path);
+            return path;
+        }
+
+        [Fact]
+        public void AManualMeasurementsLossLimitsReadInDbAndAnEditOfOneWavelengthLeavesTheOtherGradedByItsOwn()
+        {
+            // 0.35 dB at 1310 and 1550 nm, each under a 1.5 dB maximum.
+            var config = new Ralsanex.Oltsx.OltsTestConfiguration("manual", "Manual", false);
+            foreach (var wavelength in new[] { 1310, 1550 })
+                config.ManualThresholds.Values.Add(new Ralsanex.Oltsx.Thresholds.ThresholdValue(Ralsanex.Oltsx.Thresholds.ValueKind.MaxManualLoss, Ralsanex.Oltsx.FiberTypes.SingleMode, wavelength, 1.5));
+            string path = SaveManual(new Ralsanex.Oltsx.ManualMeasurement { TestConfiguration = config }, 0.35, 0.35);
+            try
+            {
+                var opened = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path).Measurements.Single();
+                var maxLoss = opened.MeasurementThresholds.Cast<Ralsanex.FastReporter.ContractLayer.ThresholdItem>().Single(t => t.Name == "Max loss" && t.WaveLength == 1550);
+                Assert.Equal(1.5, System.Convert.ToDouble(maxLoss.FailValue.Value), 9);
+
+                // Only 1310 nm's maximum raised to 3 dB on the Thresholds page (a watt ratio, as it stores it).
+                ((Ralsanex.Kernos.Optical.PMMeasure)opened.MeasurementReaderObject).Thresholds.Elements.Single(e => e.Wavelength == 1310e-9).MaximumLoss.Fail = Ralsanex.Umm.MeasureUtils.ConvertdBToWattRatio(-3);
+                opened.UpdateMeasurements(new Ralsanex.FastReporter.ContractLayer.Field("Threshold", "Threshold"));
+                opened.BuildMeasurementData();
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Pass, opened.MeasurementWindowInfo.PlugSpecificFields["1550LossAToB"].Verdict);
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Pass, opened.Status);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void AManualMeasurementSavedKeepsItsLossLimitsInDbAs211HoldsThem()
+        {
+            var config = new Ralsanex.Oltsx.OltsTestConfiguration("manual", "Manual", false);
+            config.ManualThresholds.Values.Add(new Ralsanex.Oltsx.Thresholds.ThresholdValue(Ralsanex.Oltsx.Thresholds.ValueKind.MaxManualLoss, Ralsanex.Oltsx.FiberTypes.SingleMode, 1310, 1.5));
+            string path = SaveManual(new Ralsanex.Oltsx.ManualMeasurement { TestConfiguration = config }, 0.35);
+            try
+            {
+                var plug = new Ralsanex.FastReporter.OltsPlug.PlugServices();
+                plug.SaveFileServices.SaveFile(CdPmdTests.Host.Open(plug, path));
+                Ralsanex.Oltsx.OltsStorage.TryLoad(path, out Ralsanex.Oltsx.OltsData saved);
+                Assert.Equal(1.5, ((Ralsanex.Oltsx.ManualMeasurement)saved.Measures[0]).Thresholds.Elements[0].MaximumLoss.Fail, 9);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void AManualOrlMeasurementShowsItsOrlLimitAndALimitTypedOnTheThresholdsPageGradesItsReading()
+        {
+            // 32.40 dB of ORL at 1310 nm under the file's 35 dB minimum.
+            var config = new Ralsanex.Oltsx.OltsTestConfiguration("manual", "Manual", false);
+            config.ManualThresholds.Values.Add(new Ralsanex.Oltsx.Thresholds.ThresholdValue(Ralsanex.Oltsx.Thresholds.ValueKind.LinkOrl, Ralsanex.Oltsx.FiberTypes.SingleMode, 1310, 35));
+            var measurement = new Ralsanex.Oltsx.OrlManualMeasurement(config);
+            measurement.Results.Add(new Ralsanex.Oltsx.Results { Wavelength = 1310e-9, Orl = 32.4, OrlSensitivity = 60, OrlPassFail = Ralsanex.Oltsx.PassFail.Pass });
+            string path = SaveManual(measurement, 0.35);
+            try
+            {
+                var opened = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path).Measurements.Single();
+                var orl = opened.MeasurementThresholds.Cast<Ralsanex.FastReporter.ContractLayer.ThresholdItem>().Single(t => t.Name == "ORL");
+                Assert.Equal(true, orl.IsApply.Value);
+                Assert.Equal(35, System.Convert.ToDouble(orl.FailValue.Value), 9);
+
+                // 30 dB typed as the ORL minimum on the Thresholds page (a watt ratio, as it stores it): the reading clears it.
+                ((Ralsanex.Umm.IMeasure)opened.MeasurementReaderObject).FindThresholdElements(e => true).Cast<Ralsanex.Kernos.Threshold.BasicPMThreshold>().Single(e => e.Orl != null).Orl.Fail = Ralsanex.Umm.MeasureUtils.ConvertdBToWattRatio(-30);
+                opened.UpdateMeasurements(new Ralsanex.FastReporter.ContractLayer.Field("Threshold", "Threshold"));
+                opened.BuildMeasurementData();
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Pass, opened.MeasurementWindowInfo.PlugSpecificFields["1310ORLA"].Verdict);
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Pass, opened.Status);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void AManualOrlReadingPastTheSensitivityReadsAsTheSensitivityWithGreaterThan()
+        {
+            // 62 dB of ORL at 1310 nm, past the 55 dB sensitivity.
+            var measurement = new Ralsanex.Oltsx.OrlManualMeasurement(new Ralsanex.Oltsx.OltsTestConfiguration("manual", "Manual", false));
+            measurement.Results.Add(new Ralsanex.Oltsx.Results { Wavelength = 1310e-9, Orl = 62, OrlSensitivity = 55, OrlPassFail = Ralsanex.Oltsx.PassFail.Pass });
+            string path = SaveManual(measurement, 0.35);
+            try
+            {
+                var opened = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path).Measurements.Single();
+                opened.BuildMeasurementData();
+                Assert.Equal(">55.00", opened.MeasurementWindowInfo.PlugSpecificFields["1310ORLA"].Value);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
     }
 }

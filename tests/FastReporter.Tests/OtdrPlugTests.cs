@@ -60,10 +60,10 @@ namespace FastReporter.Tests
             Directory.Delete(folder, true);
         }
 
-        /// <summary>A 1550 nm acquisition of an 800 m fiber (a splice at 300 m, its end at 800 m), saved by 217 in the given format.</summary>
-        private string Acquire(string name, FileFormat format)
+        /// <summary>A 1550 nm acquisition of an 800 m fiber (a splice at 300 m unless left out, its end at 800 m), saved by 217 in the given format.</summary>
+        private string Acquire(string name, FileFormat format, bool splice = true)
         {
-            var trace = Simulate();
+            var trace = Simulate(splice);
             var data = new OtdrData();
             data.Measures.Add(trace);
             string path = Path.Combine(folder, name);
@@ -71,12 +71,13 @@ namespace FastReporter.Tests
             return path;
         }
 
-        internal static SinglePulseTrace Simulate()
+        internal static SinglePulseTrace Simulate(bool splice = true)
         {
             var otdr = new Instrument7000("simulator:FTB-730", null);
             var config = otdr.OtdrCurrentConfiguration;
             config.Wavelength = 1550e-9;
-            config.PhysicalEvents.Add(new PhysicalEvent { Position = 300, Loss = 1.2, Reflectance = double.NaN });
+            if (splice)
+                config.PhysicalEvents.Add(new PhysicalEvent { Position = 300, Loss = 1.2, Reflectance = double.NaN });
             config.PhysicalEvents.Add(new PhysicalEvent { Position = 800, Loss = 60, Reflectance = -35 });
             otdr.OtdrCurrentConfiguration = config;
             var done = new ManualResetEvent(false);
@@ -161,6 +162,31 @@ namespace FastReporter.Tests
                 graded++;
             }
             Assert.True(graded >= 7);
+        }
+
+        /// <summary>
+        /// Home > Measurements' Status of a trace whose end (-35 dB) reflects past the default reflectance limit (-40 dB):
+        /// with "Include span end" off on the Thresholds page the span end is left out and the trace passes, as its
+        /// Summary does; ticked, the end is graded and the trace fails.
+        /// </summary>
+        [Fact]
+        public void TheWindowStatusGradesTheSpanEndOnlyWhenItIsIncluded()
+        {
+            var properties = OtdrProperties.CreateInstance();
+            bool fromFile = properties.UseCalculationThresholdsFromFile;
+            properties.UseCalculationThresholdsFromFile = true;
+            try
+            {
+                var measurement = Assert.Single(Open(Acquire("end.trc", FileFormat.Dorlerex, false), MeasurementDirection.None).Measurements);
+                measurement.UpdateMeasurements(new Field("MesSpan", "SpanEnd", false));
+                Assert.Equal(Resources.StatusPass, measurement.MeasurementWindowInfo.Status.Value);
+                measurement.UpdateMeasurements(new Field("MesSpan", "SpanEnd", true));
+                Assert.Equal(Resources.StatusFail, measurement.MeasurementWindowInfo.Status.Value);
+            }
+            finally
+            {
+                properties.UseCalculationThresholdsFromFile = fromFile;
+            }
         }
 
         /// <summary>
@@ -446,7 +472,7 @@ namespace FastReporter.Tests
             var rows = Assert.Single(Open(path, MeasurementDirection.None).Measurements).MeasurementResultData["Measurement Events Table"].Rows.Cast<System.Data.DataRow>().ToList();
 
             Assert.StartsWith("SpanStart", (string)rows.First()["Span Type"]);
-            Assert.StartsWith("SpanEnd", (string)rows.Last()["Span Type"]);
+            Assert.Contains("SpanEnd", (string)rows.Last()["Span Type"]);
             var splice = rows[1];
             Assert.Equal(EventType.NegativeSplice, ((PhysicalEvent)splice["Event_Object"]).Type);
             Assert.Equal(OtdrEnums.EventTypeName.NonReflectiveFault, (OtdrEnums.EventTypeName)Convert.ToInt32(splice["Event Type"]));

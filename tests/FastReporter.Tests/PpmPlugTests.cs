@@ -191,6 +191,15 @@ namespace FastReporter.Tests
             Assert.Equal(new[] { ContractVerdict.Fail, ContractVerdict.Fail }, new[] { below.Measurements[0].Status, below.Status });
         }
 
+        [Fact]
+        public void AnOlmPowerMeterQuickSaveStatusReadsAsTheMeasurementsWindowKeysIt()
+        {
+            ITestFile within = OpenOlmPowerMeterQuickSave(-20), below = OpenOlmPowerMeterQuickSave(-50);
+
+            Assert.Equal(Ralsanex.FastReporter.Common.Properties.Resources.StatusPass, within.Measurements[0].MeasurementWindowInfo.Status.Value);
+            Assert.Equal(Ralsanex.FastReporter.Common.Properties.Resources.StatusFail, below.Measurements[0].MeasurementWindowInfo.Status.Value);
+        }
+
         /// <summary>
         /// An OPM Power .json of 173's OpmFileOperations with no threshold set (1310 nm at -20.06 dBm, 1550 nm at
         /// -47.80 dBm) opened through the plug-in on its Threshold page, shown; its result data and the page's grid.

@@ -96,6 +96,8 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
         internal void AddPages(List<TabPage> tabPages)
         {
             List<TabPage> pages = (tabPages ?? new List<TabPage>()).OrderBy(page => (page as ITabPage)?.TabPagePosition ?? int.MaxValue).ToList();
+            // The plug-in builds the shown page for the selection; one handed back beside it is built once chosen.
+            pages.Where(page => page != SelectedTabPage).OfType<ITabPage>().ToList().ForEach(page => page.IsUpdateRequired = true);
             // A page the plug-in hands back again stays in place: taken out, it lets go of what it shows (the OTDR
             // event page empties the event grid that the graph then reads).
             foreach (TabPage page in TabPages.Where(page => page != tabpageIdentification && !pages.Contains(page)))

@@ -715,7 +715,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                                     }
                                     else
                                     {
-                                        OltsStorage.Save(oltsData, testFile.FileName, true);
+                                        OltsMeasurment.SaveWithManualLossLimitsInDb(oltsData, () => OltsStorage.Save(oltsData, testFile.FileName, true));
                                     }
 
                                     testFile.IsModified = false;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Ralsanex.Kernos.Threshold;
 using Ralsanex.Oltsx;
 using Ralsanex.Oltsx.Thresholds;
 using Ralsanex.Umm;
@@ -45,7 +46,9 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
             WaveLengthStatisticsBank = new Dictionary<double, WaveLengthStatistics>();
             orlMeasure = aMeasure as IOrlMeasure;
             // A manual ORL measurement (211) holds its readings in its Results, not as ORL measure data:
-            // they are read as 211's validator grades them by their limits.
+            // they are read as 211's validator reads them, and graded by the ORL limit of the threshold group
+            // the Thresholds page shows and edits (a watt ratio, as 153 holds one), which the file's own limit
+            // is handed to where it holds none.
             var manualMeasure = aMeasure as OrlManualMeasurement;
             if (manualMeasure != null)
             {
@@ -53,8 +56,21 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
                 foreach (FiberResultRow row in tableData.Fiber1Results.Rows.Where(row => row.Group == RowGroup.ManualORL))
                 {
                     var waveLengthStatistics = new WaveLengthStatistics(row.Wavelength.Value * System.Math.Pow(10, 9));
-                    waveLengthStatistics.OrlA = ((OrlMeterInfo)row.ABMeterInfo).OrlValue;
-                    waveLengthStatistics.OrlAStatus = (ushort)(row.ABMeterInfo.PassFail == PassFail.Pass ? 0 : row.ABMeterInfo.PassFail == PassFail.Fail ? 1 : 3);
+                    var orlInfo = (OrlMeterInfo)row.ABMeterInfo;
+                    // A reading past the sensitivity reads as the sensitivity with ">", as a measured one does.
+                    var pastSensitivity = orlInfo.OrlValue.Value > (double)orlInfo.OrlSensitivity;
+                    waveLengthStatistics.OrlA = pastSensitivity ? (double)orlInfo.OrlSensitivity : orlInfo.OrlValue.Value;
+                    waveLengthStatistics.OrlAPrefix = pastSensitivity ? ">" : waveLengthStatistics.OrlAPrefix;
+                    var limit = manualMeasure.FindThresholdElements(element => true).OfType<BasicPMThreshold>()
+                        .Where(element => System.Math.Round(element.Wavelength * System.Math.Pow(10, 9), 2) == System.Math.Round(waveLengthStatistics.WaveLength, 2)).Select(element => element.Orl).LastOrDefault(orl => orl != null);
+                    var fileLimit = manualMeasure.OrlTestConfiguration.ManualThresholds.Values.SelectFirst(ValueKind.LinkOrl, FiberTypes.SingleMode, row.Wavelength);
+                    if (limit == null && fileLimit != null)
+                    {
+                        limit = new Kernos.Threshold.ThresholdValue { Applicable = true, Fail = MeasureUtils.ConvertdBToWattRatio(-fileLimit.Fail) };
+                        ((IMeasure)manualMeasure).ThresholdGroups.Add(new BasicPMThresholdGroup { Elements = new BasicPMThresholdCollection { new BasicPMThreshold { Wavelength = row.Wavelength.Value, Orl = limit } } });
+                    }
+                    var passFail = OltsValidator.GetOrlPassFailResult(orlInfo.OrlValue.Value, limit != null && limit.Applicable ? -MeasureUtils.ConvertWattRatioTodB(limit.Fail) : double.NaN, (double)orlInfo.OrlSensitivity, orlInfo.OrlValue.Accuracy, false).PassFail;
+                    waveLengthStatistics.OrlAStatus = (ushort)(passFail == PassFail.Pass ? 0 : passFail == PassFail.Fail ? 1 : 3);
                     WaveLengthStatisticsBank[waveLengthStatistics.WaveLength] = waveLengthStatistics;
                 }
                 return;

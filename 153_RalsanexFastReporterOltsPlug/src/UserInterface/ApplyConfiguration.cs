@@ -428,6 +428,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface
                 {
                     // A manual measurement takes the same config instance, not a clone.
                     manualMeasurement.TestConfiguration = config;
+                    OltsMeasurment.ConvertManualLossLimits(manualMeasurement, true);
                 }
             }
             // Runs once per measurement, after the loop, so a model with several configurations

@@ -8,6 +8,7 @@ using FastReporter.BL.HelperClasses;
 using Ralsanex.FastReporter.Common;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Classes;
+using Ralsanex.FastReporter.ContractLayer.Enums;
 
 namespace FastReporter.BL.Repository
 {
@@ -87,6 +88,12 @@ namespace FastReporter.BL.Repository
                 {
                     MeasurementDataTable.Columns.Add(new DataColumn(field.Name, typeof(object)) { Caption = field.Caption });
                 }
+
+                // The window paints a value by the verdict in its "<name>_Verdict" column, which no filter lists (out of sight).
+                if (field.ShowVerditInMeasurementWindow && !MeasurementDataTable.Columns.Contains(field.Name + "_Verdict"))
+                {
+                    MeasurementDataTable.Columns.Add(new DataColumn(field.Name + "_Verdict", typeof(object)) { Caption = field.Name + "_Verdict", DefaultValue = Verdict.Unknown });
+                }
             }
         }
 
@@ -104,6 +111,10 @@ namespace FastReporter.BL.Repository
             foreach (var field in WindowFields(measurement))
             {
                 row[field.Name] = field == info.Status ? field.Value ?? DBNull.Value : (object)field.DisplayValue;
+                if (field.ShowVerditInMeasurementWindow)
+                {
+                    row[field.Name + "_Verdict"] = field.Verdict;
+                }
             }
 
             row["MeasurementColumn"] = measurement;
