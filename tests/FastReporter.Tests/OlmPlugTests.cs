@@ -425,12 +425,21 @@ namespace FastReporter.Tests
         {
             var services = Ralsanex.FastReporter.HostApplication.FastReporterServices.FastReporterHaServices.CreateInstance();
             var host = HostServices.Create();
-            T standIn<T>() => (T)new CdPmdTests.Host.Service(typeof(T)).GetTransparentProxy();
-            host.AddService(standIn<IMeasurementWindowServices>());
-            host.AddService(standIn<IFileWindowServices>());
-            host.AddService(standIn<IIdentifiersWindowServices>());
-            host.AddService(standIn<Ralsanex.FastReporter.ContractLayer.Interfaces.IMeasurementSelectionService>());
-            host.AddService(standIn<Ralsanex.FastReporter.ContractLayer.Interfaces.IResultWindowServices>());
+            // The host's services are shared by the assembly's tests (the first registration wins): this test's stand-ins
+            // take their place and the earlier ones are put back after it.
+            var restore = new System.Collections.Generic.List<System.Action>();
+            void standIn<T>()
+            {
+                T earlier = host.GetService<T>();
+                host.RemoveService<T>();
+                host.AddService((T)new CdPmdTests.Host.Service(typeof(T)).GetTransparentProxy());
+                restore.Add(() => { host.RemoveService<T>(); if (earlier != null) host.AddService(earlier); });
+            }
+            standIn<IMeasurementWindowServices>();
+            standIn<IFileWindowServices>();
+            standIn<IIdentifiersWindowServices>();
+            standIn<Ralsanex.FastReporter.ContractLayer.Interfaces.IMeasurementSelectionService>();
+            standIn<Ralsanex.FastReporter.ContractLayer.Interfaces.IResultWindowServices>();
             var plug = new PlugServices { FastReporterHaServiceProvider = host };
             plug.InitPlug();
             ITestFile first = Open(plug, TrialData(), ".iolm");
@@ -468,6 +477,7 @@ namespace FastReporter.Tests
             finally
             {
                 services.RemoveService<Ralsanex.FastReporter.HostApplication.MainForm>();
+                restore.ForEach(action => action());
             }
         }
 
