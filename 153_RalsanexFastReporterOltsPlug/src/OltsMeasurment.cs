@@ -2271,7 +2271,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             // Manual measurements keep the state stored by the instrument unless application
             // thresholds override them. Here a reading past its limits (ErrorLow/ErrorHigh, as
             // GetMeasureState grades it, or Fail) maps to Fail and one within them (Ok/WarningHigh
-            // or Pass) to Pass, and the last item in Measures wins.
+            // or Pass) to Pass; a Fail of any item in Measures wins.
             if (measure != null && !OltsProjectPropertiesSetting.IsApplicationThresholdApplied)
             {
                 this.Status = Enums.Verdict.None;
@@ -2287,7 +2287,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                              item.MeasureState == Ralsanex.Kernos.MeasureState.WarningHigh ||
                              item.MeasureState == Ralsanex.Kernos.MeasureState.Pass)
                     {
-                        this.Status = Enums.Verdict.Pass;
+                        this.Status = this.Status == Enums.Verdict.Fail ? this.Status : Enums.Verdict.Pass;
                     }
                 }
                 // A manual ORL measurement's ORL readings, graded by its limits, grade it too; a Fail wins.

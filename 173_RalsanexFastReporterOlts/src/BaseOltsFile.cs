@@ -278,10 +278,20 @@ namespace Ralsanex.FastReporter.Olts
             // A .json target writes nothing here. The path is still listed and true is returned.
             if (Path.GetExtension(strNewFilePath) != ".json")
             {
-                OltsStorage.Save(DataReaderObject as OltsData, strNewFilePath, true);
+                SaveOltsData(() => OltsStorage.Save(DataReaderObject as OltsData, strNewFilePath, true));
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// Runs Save As's save of the OltsData as held in memory; a plug-in that holds values otherwise than its
+        /// file does hands them back around it.
+        /// </summary>
+        /// <param name="save">The save.</param>
+        protected virtual void SaveOltsData(Action save)
+        {
+            save();
         }
 
         #endregion Public Properties

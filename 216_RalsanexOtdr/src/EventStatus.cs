@@ -14,13 +14,13 @@ namespace Ralsanex.Otdr
     public enum EventStatus : long
     {
         [EnumMember] None = 0,
-        // The span start, span end and fiber end bits are those 174's event status and 152's graph and report read.
+        // The span start, span end, fiber end and added bits are those 174's event status and 152's graph and report read.
         [EnumMember] SpanStart = 0x40,
         [EnumMember] SpanEnd = 0x80,
         [EnumMember] EndOfFiber = 0x10,
         [EnumMember] Manual = 0x8,
-        [EnumMember] Added = 0x4,
-        [EnumMember] Changed = 0x20,
+        [EnumMember] Added = 0x20,
+        [EnumMember] Changed = 0x4,
         [EnumMember] Saturated = 0x1,
         [EnumMember] Estimated = 0x2,
         [EnumMember] Reflective = 0x100,

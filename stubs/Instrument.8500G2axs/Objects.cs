@@ -165,9 +165,10 @@ namespace Instrument8500G2axs
         }
 
         /// <summary>Forgets every value the client set (a factory reset): the objects the client holds read their
-        /// defaults and report the change (Configuration.cs).</summary>
+        /// defaults and report the change (Configuration.cs); the test run goes at the port's default speed, as they read.</summary>
         public void Reset()
         {
+            TestRun.Set(typeof(IEthernetPortConfiguration), "set_Speed", new object[] { default(ESpeed) }, null);
             Notify(Clear());
             Keep();
         }

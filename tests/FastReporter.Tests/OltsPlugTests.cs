@@ -432,6 +432,26 @@ namespace FastReporter.Tests
         }
 
         [Fact]
+        public void AManualMeasurementSavedAsACopyKeepsItsLossLimitsInDb()
+        {
+            var config = new Ralsanex.Oltsx.OltsTestConfiguration("manual", "Manual", false);
+            config.ManualThresholds.Values.Add(new Ralsanex.Oltsx.Thresholds.ThresholdValue(Ralsanex.Oltsx.Thresholds.ValueKind.MaxManualLoss, Ralsanex.Oltsx.FiberTypes.SingleMode, 1310, 1.5));
+            string path = SaveManual(new Ralsanex.Oltsx.ManualMeasurement { TestConfiguration = config }, 0.35), copy = path + ".olts";
+            try
+            {
+                bool okToAll = false, noToAll = false;
+                CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path).SaveAsFile(copy, ".olts", out List<string> _, ref okToAll, ref noToAll);
+                Ralsanex.Oltsx.OltsStorage.TryLoad(copy, out Ralsanex.Oltsx.OltsData saved);
+                Assert.Equal(1.5, ((Ralsanex.Oltsx.ManualMeasurement)saved.Measures[0]).Thresholds.Elements[0].MaximumLoss.Fail, 9);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+                System.IO.File.Delete(copy);
+            }
+        }
+
+        [Fact]
         public void AManualOrlMeasurementShowsItsOrlLimitAndALimitTypedOnTheThresholdsPageGradesItsReading()
         {
             // 32.40 dB of ORL at 1310 nm under the file's 35 dB minimum.
@@ -472,6 +492,29 @@ namespace FastReporter.Tests
                 var opened = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path).Measurements.Single();
                 opened.BuildMeasurementData();
                 Assert.Equal(">55.00", opened.MeasurementWindowInfo.PlugSpecificFields["1310ORLA"].Value);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void AManualMeasurementWithOneReadingPastItsLimitFailsWhateverTheReadingAfterIt()
+        {
+            // 2.40 dB at 1310 nm and 0.35 dB at 1550 nm, each under a 1.5 dB maximum.
+            var config = new Ralsanex.Oltsx.OltsTestConfiguration("manual", "Manual", false);
+            foreach (var wavelength in new[] { 1310, 1550 })
+                config.ManualThresholds.Values.Add(new Ralsanex.Oltsx.Thresholds.ThresholdValue(Ralsanex.Oltsx.Thresholds.ValueKind.MaxManualLoss, Ralsanex.Oltsx.FiberTypes.SingleMode, wavelength, 1.5));
+            string path = SaveManual(new Ralsanex.Oltsx.ManualMeasurement { TestConfiguration = config }, 2.40, 0.35);
+            try
+            {
+                var opened = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path).Measurements.Single();
+
+                // Only 1550 nm's maximum raised to 3 dB on the Thresholds page: 1310 nm's reading is still past its own.
+                ((Ralsanex.Kernos.Optical.PMMeasure)opened.MeasurementReaderObject).Thresholds.Elements.Single(e => e.Wavelength == 1550e-9).MaximumLoss.Fail = Ralsanex.Umm.MeasureUtils.ConvertdBToWattRatio(-3);
+                opened.UpdateMeasurements(new Ralsanex.FastReporter.ContractLayer.Field("Threshold", "Threshold"));
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Fail, opened.Status);
             }
             finally
             {

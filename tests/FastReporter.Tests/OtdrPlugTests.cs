@@ -190,6 +190,40 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// An event added as OTDR > Add event at marker A adds it (marked Added, at 600 m): the Application report (205's
+        /// summary of the saved trace) gives it, and it alone, eventAdded True, and the report's event rows (152) count it
+        /// as added.
+        /// </summary>
+        [Fact]
+        public void AnEventTheUserAddsReadsAsAddedInTheApplicationReportAndTheReport()
+        {
+            var trace = Simulate();
+            var added = new EventAnalysis(trace).InsertEvent(new PhysicalEvent { CursorA = 600, Status = EventStatus.Added }, true);
+            var data = new OtdrData();
+            data.Measures.Add(trace);
+            string path = Path.Combine(folder, "link.trc");
+            new FileConverter().Save(data, path, FileFormat.Dorlerex, true);
+
+            var summary = new System.Xml.XmlDocument();
+            using (var aggregator = new Ralsanex.Mxp.Module.Common.ArtifactsAggregator(new Ralsanex.Mxp.Module.Otdr.OtdrFileBuilder(File.ReadAllBytes(path), new Ralsanex.Mxp.Module.Otdr.OtdrMetadata { FileName = "link.trc" }.AsDictionary())))
+            {
+                summary.Load(new MemoryStream(aggregator.Artifacts["link_summary.xml"]));
+            }
+            Assert.Single(summary.SelectNodes("//*[@name='eventAdded']").Cast<System.Xml.XmlNode>(), n => n.InnerText == "True");
+
+            var events = new System.Data.DataTable();
+            events.Columns.Add("Event_Object", typeof(object));
+            var report = new System.Data.DataTable();
+            report.Columns.Add("IsEventAdded", typeof(bool));
+            report.Columns.Add("EventModified", typeof(bool));
+            var row = report.NewRow();
+            var fill = Activator.CreateInstance(typeof(PlugServices).Assembly.GetType("Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses.FillOtdrEventSectionTable"), true);
+            fill.GetType().GetMethod("SetEventModificationRelatedFlags", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(fill, new object[] { events.Rows.Add(added), row, true, "OTDR" });
+            Assert.Equal(true, row["IsEventAdded"]);
+        }
+
+        /// <summary>
         /// File > Export > Export To Json of a trace graded on its thresholds (span loss 1.0 dB, span ORL 15 dB, span
         /// length 0 km, fiber section attenuation 0.5 dB/km): the brief gives 216's Out and Good as Fail and Pass, as the
         /// Summary shows them (span loss, its one section and the trace Fail, span ORL Pass, and span length Pass: the
@@ -514,6 +548,67 @@ namespace FastReporter.Tests
                 // element per event.
                 Assert.Equal(2 * trace.PhysicalEvents.Count, elements.Count);
                 Assert.All(elements, e => Assert.Contains(e.Controls.Cast<System.Windows.Forms.Control>(), c => c.Name == "picBoxBase"));
+            }
+        }
+
+        /// <summary>
+        /// File > Option's "Show visual clue" (the host's setting, on by default): the OTDR graph of a report numbers an event
+        /// the user changed with the clue beside its number ("*", as the report marks a modified value), and draws the
+        /// number alone once the option is off.
+        /// </summary>
+        [Fact]
+        public void TheGraphMarksAChangedEventWithTheVisualClueWhileTheOptionIsOn()
+        {
+            var services = HostServices.Create();
+            var given = services.GetService<IApplicationSetting>();
+            // The host's settings read the product's features from the file shipped beside the program.
+            var features = services.GetService<FeatureController>();
+            services.RemoveService<FeatureController>();
+            services.AddService(INIFileReader.ReadFromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FastReporter3.ini")));
+            var setting = new Ralsanex.FastReporter.HostApplication.ApplicationSetting();
+            services.RemoveService<FeatureController>();
+            services.AddService(features);
+            services.RemoveService<IApplicationSetting>();
+            services.AddService<IApplicationSetting>(setting);
+            services.AddService(new Ralsanex.FastReporter.OtdrPlug.Classes.Events.ColumnsVisible());
+            services.AddService(new System.Resources.ResourceManager("Ralsanex.FastReporter.Common.Properties.Resources", typeof(Ralsanex.FastReporter.Common.Properties.Resources).Assembly));
+            var repository = typeof(Ralsanex.FastReporter.OtdrPlug.PlugServices).Assembly.GetType("Ralsanex.FastReporter.OtdrPlug.ServiceRepository").GetProperty("FastReporterHaService");
+            repository.SetValue(null, services);
+            services.AddService(new Mock<IFilesSelectionService>().Object);
+            services.AddService(new Mock<IMeasurementSelectionService>().Object);
+            services.AddService(new Mock<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IMeasurementManagementModel>().Object);
+            var host = new OtdrPlugServices { FastReporterHaServiceProvider = services };
+            host.InitPlug();
+            ITestFile file = null;
+            Assert.Equal(LoadFileResult.LoadedSuccessfully, host.FileServices.LoadFile(Acquire("changed.trc", FileFormat.Dorlerex), MeasurementDirection.None, ref file));
+            var measurements = new System.Collections.Generic.List<IMeasurement>(file.Measurements);
+            var trace = (SinglePulseTrace)measurements[0].MeasurementReaderObject;
+            trace.EventTable.OfType<PhysicalEvent>().Last().Changed = true;
+            var table = new Ralsanex.FastReporter.OtdrPlug.Classes.Events.EventTable(measurements, false);
+            var draw = typeof(Ralsanex.FastReporter.OtdrPlug.PlugServices).Assembly.GetType("Ralsanex.FastReporter.OtdrPlug.UI.EventInformation").GetMethod("GetEventMarksForSingleDirectionalTrace", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            string[] Marks()
+            {
+                using (var graph = new Ralsanex.Otdr.Windows.Forms.Graph.Graph())
+                {
+                    // The main trace's events, drawn as the report's OTDR graph draws them with the option the host holds.
+                    var line = new Ralsanex.Otdr.Windows.Forms.Graph.FastLineCustom(graph.Chart);
+                    draw.Invoke(null, new object[] { trace.EventTable, MeasurementDirection.AB, line, setting.ShowVisualClue, true, table, measurements });
+                    return line.TickMarks.Cast<Ralsanex.Otdr.Windows.Forms.Graph.TickMark>().Select(t => t.Text).Where(t => t != string.Empty).ToArray();
+                }
+            }
+
+            try
+            {
+                Assert.Equal(new[] { "1", "2*" }, Marks());
+                setting.ShowVisualClue = false;
+                Assert.Equal(new[] { "1", "2" }, Marks());
+            }
+            finally
+            {
+                setting.ShowVisualClue = true;
+                services.RemoveService<IApplicationSetting>();
+                services.AddService(given);
+                repository.SetValue(null, services);
             }
         }
     }

@@ -1025,6 +1025,37 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// EtherSAM: after 100 Mb/s is chosen and the factory defaults are restored, a service set up again (1024-byte frames,
+        /// latency threshold 0.4 ms) runs at the default speed, 10 Mb/s (0.835 ms a frame): fail.
+        /// </summary>
+        [Fact]
+        public void EtherSam_RunGoesAtTheDefaultPortSpeedAfterTheFactoryDefaultsAreRestored()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                Ralsanex.Protocol.InterfaceSetup.Instrument.EthernetPortConfiguration.GetInstance(FilterPortNumber.PortNumber1, instrument).Speed = ESpeed.Speed100Mbps;
+                instrument.ResetToFactoryDefaults();
+                SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument).ApplicationType = EApplicationType.ApplicationTypeSat;
+                Ralsanex.Protocol.ExpertMode.Instrument.ExpertModeInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).AnalyzerStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).SingleServiceTestStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(1), instrument).ServiceEnable = true;
+                var stream = Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument);
+                stream.SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 30);
+                stream.DataLinkLayerSize = 1024;
+                var thresholds = Ralsanex.Protocol.Stream.Instrument.TrafficStreamThresholdInjection.GetInstance(FilterPortNumber.PortNumber1, new FilterServiceNumber(1), instrument);
+                thresholds.MaximumLatencyStatus = true;
+                thresholds.MaximumLatency = 0.4;
+                var test = TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
+
+                test.RunningStatus = true;
+                test.RunningStatus = false;
+
+                Assert.Equal(EVerdict.VerdictFail, Ralsanex.Protocol.ExpertMode.Instrument.ExpertModeStatistic.GetInstance(FilterTestNumber.TestNumber1, instrument).GlobalVerdict);
+            }
+        }
+
+        /// <summary>
         /// EtherSAM's dual test set, services test: remote to local sends two services at 60 % each on the 10 Mb/s port (port
         /// 2's), which carries 1/1.2 of them, local to remote 40 % and 25 % (port 1's); the frame loss page the report reads
         /// gives remote to local (port 1's page) the frames of service 1 lost at that ratio (the 512-byte frames the client sets

@@ -826,7 +826,7 @@ namespace Ralsanex.FastReporter.HostApplication.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
         public bool ShowVisualClue
         {
             get { return ((bool)(this["ShowVisualClue"])); }
@@ -1314,7 +1314,7 @@ namespace Ralsanex.FastReporter.HostApplication.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("*")]
         public string VisibleClue
         {
             get { return ((string)(this["VisibleClue"])); }

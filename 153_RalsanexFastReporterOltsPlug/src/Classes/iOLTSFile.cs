@@ -24,6 +24,14 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
         }
 
         /// <summary>
+        /// Save As writes the manual measurements' loss limits in dB, as Save File does.
+        /// </summary>
+        protected override void SaveOltsData(Action save)
+        {
+            OltsMeasurment.SaveWithManualLossLimitsInDb(DataReaderObject as OltsData, save);
+        }
+
+        /// <summary>
         /// Handles the OLTS specific reading and initialization of the measurements within the OPULS file
         /// Measurements are then added to the Measurements Collection of this TestFile
         /// Also handles setting the file type for certification and singlemode / multimode checks and duplex measurements.

@@ -224,7 +224,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
         internal static string GetEventTypeAdded(PhysicalEvent physicalEvent)
         {
-            if (physicalEvent != null && (physicalEvent.Status & EventStatus.Initial) != 0)
+            if (physicalEvent != null && (physicalEvent.Status & EventStatus.Added) != 0)
                 return "True";
             return "False";
         }
