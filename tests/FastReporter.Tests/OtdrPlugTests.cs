@@ -560,7 +560,17 @@ namespace FastReporter.Tests
         public void TheGraphMarksAChangedEventWithTheVisualClueWhileTheOptionIsOn()
         {
             var services = HostServices.Create();
-            var given = services.GetService<IApplicationSetting>();
+            // The host's services are shared by the assembly's tests (the first registration wins): those this test adds
+            // leave with it.
+            var restore = new System.Collections.Generic.List<Action>();
+            void Use<T>(T service)
+            {
+                if (services.GetService<T>() == null)
+                {
+                    services.AddService(service);
+                    restore.Add(() => services.RemoveService<T>());
+                }
+            }
             // The host's settings read the product's features from the file shipped beside the program.
             var features = services.GetService<FeatureController>();
             services.RemoveService<FeatureController>();
@@ -568,15 +578,16 @@ namespace FastReporter.Tests
             var setting = new Ralsanex.FastReporter.HostApplication.ApplicationSetting();
             services.RemoveService<FeatureController>();
             services.AddService(features);
+            var given = services.GetService<IApplicationSetting>();
             services.RemoveService<IApplicationSetting>();
             services.AddService<IApplicationSetting>(setting);
-            services.AddService(new Ralsanex.FastReporter.OtdrPlug.Classes.Events.ColumnsVisible());
-            services.AddService(new System.Resources.ResourceManager("Ralsanex.FastReporter.Common.Properties.Resources", typeof(Ralsanex.FastReporter.Common.Properties.Resources).Assembly));
+            Use(new Ralsanex.FastReporter.OtdrPlug.Classes.Events.ColumnsVisible());
+            Use(new System.Resources.ResourceManager("Ralsanex.FastReporter.Common.Properties.Resources", typeof(Ralsanex.FastReporter.Common.Properties.Resources).Assembly));
             var repository = typeof(Ralsanex.FastReporter.OtdrPlug.PlugServices).Assembly.GetType("Ralsanex.FastReporter.OtdrPlug.ServiceRepository").GetProperty("FastReporterHaService");
             repository.SetValue(null, services);
-            services.AddService(new Mock<IFilesSelectionService>().Object);
-            services.AddService(new Mock<IMeasurementSelectionService>().Object);
-            services.AddService(new Mock<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IMeasurementManagementModel>().Object);
+            Use(new Mock<IFilesSelectionService>().Object);
+            Use(new Mock<IMeasurementSelectionService>().Object);
+            Use(new Mock<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IMeasurementManagementModel>().Object);
             var host = new OtdrPlugServices { FastReporterHaServiceProvider = services };
             host.InitPlug();
             ITestFile file = null;
@@ -606,6 +617,7 @@ namespace FastReporter.Tests
             finally
             {
                 setting.ShowVisualClue = true;
+                restore.ForEach(undo => undo());
                 services.RemoveService<IApplicationSetting>();
                 services.AddService(given);
                 repository.SetValue(null, services);
