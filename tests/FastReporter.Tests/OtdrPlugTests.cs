@@ -584,6 +584,9 @@ namespace FastReporter.Tests
             Use(new Ralsanex.FastReporter.OtdrPlug.Classes.Events.ColumnsVisible());
             Use(new System.Resources.ResourceManager("Ralsanex.FastReporter.Common.Properties.Resources", typeof(Ralsanex.FastReporter.Common.Properties.Resources).Assembly));
             var repository = typeof(Ralsanex.FastReporter.OtdrPlug.PlugServices).Assembly.GetType("Ralsanex.FastReporter.OtdrPlug.ServiceRepository").GetProperty("FastReporterHaService");
+            // The repository registers its report graph and graph service: those it adds here leave with the test too.
+            bool graphs = services.GetService<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IOtdrReportGraph>() != null;
+            bool graphService = services.GetService<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IGraphService>() != null;
             repository.SetValue(null, services);
             Use(new Mock<IFilesSelectionService>().Object);
             Use(new Mock<IMeasurementSelectionService>().Object);
@@ -621,6 +624,15 @@ namespace FastReporter.Tests
                 services.RemoveService<IApplicationSetting>();
                 services.AddService(given);
                 repository.SetValue(null, services);
+                if (!graphs)
+                {
+                    services.RemoveService<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IOtdrReportGraph>();
+                }
+
+                if (!graphService)
+                {
+                    services.RemoveService<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IGraphService>();
+                }
             }
         }
     }
