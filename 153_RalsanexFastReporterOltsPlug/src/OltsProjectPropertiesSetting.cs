@@ -86,6 +86,8 @@ namespace Ralsanex.FastReporter.OltsPlug
         private static void InitSupportedMeasurementTypes()
         {
             OltsSupportedMeasurement.Add(MeasureType.InsertionLoss);
+            // Power meter readings (195's PMMeasure) are of type PM; InitMeasurements lists those in dB.
+            OltsSupportedMeasurement.Add(MeasureType.PM);
             OltsSupportedMeasurement.Add(MeasureType.ORL);
 
             OltsSupportedMeasurement.Add(MeasureType.Connector);

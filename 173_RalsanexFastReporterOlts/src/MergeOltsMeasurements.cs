@@ -4,6 +4,7 @@ using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.Oltsx;
 using Ralsanex.Umm;
 using Ralsanex.Umm.Factory.Loader;
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
@@ -14,9 +15,10 @@ namespace Ralsanex.FastReporter.Olts
     {
         /// <summary>
         /// Asks for a target file and saves every measurement into one file. Returns false if the
-        /// dialog is cancelled or the type is neither "OPM" nor "OLTS".
+        /// dialog is cancelled or the type is neither "OPM" nor "OLTS". A plug-in that holds values otherwise than
+        /// its file does hands them back around the save (saveOpticalData).
         /// </summary>
-        public static bool MergeOpmMeasurements(List<IMeasurement> measurements, string measureType, IFileWindowServices filesWindowServices)
+        public static bool MergeOpmMeasurements(List<IMeasurement> measurements, string measureType, IFileWindowServices filesWindowServices, Action<OpticalData, Action> saveOpticalData = null)
         {
             var saveFileDialog = GetSaveFileDialog(measurements, measureType, filesWindowServices);
             // The type only picks the file filter; both types are saved the same way.
@@ -32,11 +34,11 @@ namespace Ralsanex.FastReporter.Olts
             {
                 if (measureType == "OPM")
                 {
-                    return SaveOpmOpticalFile(measurements, saveFileDialog);
+                    return SaveOpmOpticalFile(measurements, saveFileDialog, saveOpticalData);
                 }
                 else if (measureType == "OLTS")
                 {
-                    return SaveOpmOpticalFile(measurements, saveFileDialog);
+                    return SaveOpmOpticalFile(measurements, saveFileDialog, saveOpticalData);
                 }
             }
             return false;
@@ -46,7 +48,7 @@ namespace Ralsanex.FastReporter.Olts
         /// Only measurements whose reader object is a Measure are merged; any others are skipped
         /// without notice.
         /// </summary>
-        private static bool SaveOpmOpticalFile(List<IMeasurement> measurements, SaveFileDialog saveFileDialog)
+        private static bool SaveOpmOpticalFile(List<IMeasurement> measurements, SaveFileDialog saveFileDialog, Action<OpticalData, Action> saveOpticalData)
         {
             OpticalData mergedOpticalData = new OpticalData();
             foreach (IMeasurement measurement in measurements)
@@ -59,7 +61,9 @@ namespace Ralsanex.FastReporter.Olts
             }
             IOpticalFileFactory serializeLightFactory = new SerializeLightFactory();
             serializeLightFactory.SetFilePath(saveFileDialog.FileName);
-            return serializeLightFactory.SaveOpticalFile(mergedOpticalData);
+            bool saved = false;
+            (saveOpticalData ?? ((data, save) => save()))(mergedOpticalData, () => saved = serializeLightFactory.SaveOpticalFile(mergedOpticalData));
+            return saved;
         }
 
         /// <summary>

@@ -374,10 +374,11 @@ namespace C1.Win.C1FlexGrid
                 Rows.Remove(Rows.Fixed + e.NewIndex);
                 return;
             }
-            Bind(e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted || e.ListChangedType == ListChangedType.PropertyDescriptorChanged);
+            Bind(e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted || e.ListChangedType == ListChangedType.PropertyDescriptorChanged, e.ListChangedType == ListChangedType.PropertyDescriptorAdded);
         }
 
-        private void Bind(bool columns)
+        /// <summary>Rebinds; when the table gained a column (keepRows), a row already shown stays, with its cells' own styles.</summary>
+        private void Bind(bool columns, bool keepRows = false)
         {
             int fixedRows = Rows.Fixed;
             if (boundView == null)
@@ -404,7 +405,13 @@ namespace C1.Win.C1FlexGrid
             }
             var rows = new List<Row>();
             for (int i = 0; i < fixedRows; i++) rows.Add(i < Rows.Count ? Rows[i] : new Row());
-            for (int i = 0; i < boundView.Count; i++) rows.Add(new Row { DataSource = boundView[i], DataIndex = i });
+            var shown = new Dictionary<DataRow, Row>();
+            if (keepRows) foreach (var r in Rows) if (r.DataSource is DataRowView v) shown[v.Row] = r;
+            for (int i = 0; i < boundView.Count; i++)
+            {
+                if (!shown.TryGetValue(boundView[i].Row, out var r)) r = new Row();
+                r.DataSource = boundView[i]; r.DataIndex = i; rows.Add(r);
+            }
             Rows.SetItems(rows);
             AfterDataRefresh?.Invoke(this, new ListChangedEventArgs(ListChangedType.Reset, -1));
         }

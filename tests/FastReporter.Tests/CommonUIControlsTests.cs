@@ -216,6 +216,22 @@ namespace FastReporter.Tests
             }
         }
 
+        /// <summary>The OTDR Markers tab (an ExtendedBaseGrid): the "Original Value" column added after the cells' styles
+        /// leaves a read-only value cell grey.</summary>
+        [Fact]
+        public void AReadOnlyValueStaysGreyWhenTheExtendedGridAddsItsOriginalValueColumn()
+        {
+            var groups = new GroupCollection();
+            groups.Add(new Group("Markers", new FieldCollection { new Field("a", "a", "0.5") { IsReadOnly = true } }));
+            using (var grid = new ExtendedBaseGrid())
+            {
+                grid.SetData(new Groups("Markers", groups), 0, true, true);
+                var flex = grid.Controls.OfType<C1.Win.C1FlexGrid.C1FlexGrid>().Single();
+
+                Assert.Equal(System.Drawing.Color.LightGray, flex.GetCellStyleDisplay(flex.Rows.Fixed, flex.Cols["FieldValue"].Index).BackColor);
+            }
+        }
+
         /// <summary>A threshold cell copied ("0.50 dB" and its unit) pastes as the value alone, as it is typed.</summary>
         [Fact]
         public void ACopiedCellPastesItsValueWithoutItsUnit()

@@ -451,6 +451,50 @@ namespace FastReporter.Tests
             }
         }
 
+        /// <summary>153's merge of the measurements (the OLTS tab's Merge after its licence check), its save dialog answered with the path.</summary>
+        private static void Merge(Ralsanex.FastReporter.OltsPlug.PlugServices plug, List<Ralsanex.FastReporter.ContractLayer.IMeasurement> measurements, string merged)
+        {
+            IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control c) => c.Controls.Cast<System.Windows.Forms.Control>().SelectMany(child => Controls(child).Prepend(child));
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList().ForEach(form =>
+                {
+                    Controls(form).OfType<System.Windows.Forms.ComboBox>().First(c => c.DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDown).Text = merged;
+                    form.AcceptButton.PerformClick();
+                });
+                timer.Start();
+                plug.FileServices.MergeMeasurements(measurements);
+            }
+        }
+
+        [Fact]
+        public void ManualMeasurementsMergedKeepTheirLossLimitsInDb()
+        {
+            // 0.35 dB under a 3 dB maximum and 1.00 dB under a 1.5 dB maximum at 1310 nm, merged as the OLTS tab's Merge does after its licence check.
+            var paths = new[] { 3, 1.5 }.Select((limit, i) =>
+            {
+                var config = new Ralsanex.Oltsx.OltsTestConfiguration("manual", "Manual", false);
+                config.ManualThresholds.Values.Add(new Ralsanex.Oltsx.Thresholds.ThresholdValue(Ralsanex.Oltsx.Thresholds.ValueKind.MaxManualLoss, Ralsanex.Oltsx.FiberTypes.SingleMode, 1310, limit));
+                return SaveManual(new Ralsanex.Oltsx.ManualMeasurement { TestConfiguration = config }, new[] { 0.35, 1.00 }[i]);
+            }).ToList();
+            string merged = Path.Combine(Path.GetTempPath(), "fr-olts-" + System.Guid.NewGuid().ToString("N") + ".oltsx");
+            try
+            {
+                var plug = new Ralsanex.FastReporter.OltsPlug.PlugServices();
+                var measurements = paths.Select(p => CdPmdTests.Host.Open(plug, p).Measurements.Single()).ToList();
+                Merge(plug, measurements, merged);
+
+                var factory = (Ralsanex.Umm.IOpticalFileFactory)new Ralsanex.Umm.Factory.Loader.SerializeLightFactory();
+                factory.SetFilePath(merged);
+                Assert.Equal(new[] { 3, 1.5 }, factory.CreateOpticalFile().Measures.Cast<Ralsanex.Oltsx.ManualMeasurement>().Select(m => System.Math.Round(m.Thresholds.Elements[0].MaximumLoss.Fail, 9)));
+            }
+            finally
+            {
+                paths.Add(merged);
+                paths.ForEach(System.IO.File.Delete);
+            }
+        }
+
         [Fact]
         public void AManualOrlMeasurementShowsItsOrlLimitAndALimitTypedOnTheThresholdsPageGradesItsReading()
         {
@@ -496,6 +540,32 @@ namespace FastReporter.Tests
             finally
             {
                 System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void TwoManualMeasurementsMergedOpenWithBothLosses()
+        {
+            // 0.35 / 2.40 dB and 1.00 / 1.00 dB, merged as the OLTS tab's Merge does after its licence check.
+            var config = new Ralsanex.Oltsx.OltsTestConfiguration("manual", "Manual", false);
+            var paths = new List<string> { SaveManual(new Ralsanex.Oltsx.ManualMeasurement { TestConfiguration = config }, 0.35, 2.40), SaveManual(new Ralsanex.Oltsx.ManualMeasurement { TestConfiguration = config }, 1.00, 1.00) };
+            string merged = Path.Combine(Path.GetTempPath(), "fr-olts-" + System.Guid.NewGuid().ToString("N") + ".oltsx");
+            try
+            {
+                var plug = new Ralsanex.FastReporter.OltsPlug.PlugServices();
+                var measurements = paths.Select(p => CdPmdTests.Host.Open(plug, p).Measurements.Single()).ToList();
+                measurements.ForEach(m => m.BuildMeasurementData());
+                Merge(plug, measurements, merged);
+
+                var opened = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), merged).Measurements;
+                opened.ForEach(m => m.BuildMeasurementData());
+                string[] Losses(List<Ralsanex.FastReporter.ContractLayer.IMeasurement> list) => list.SelectMany(m => new[] { "1310", "1550" }.Select(w => (string)m.MeasurementWindowInfo.PlugSpecificFields[w + "LossAToB"].Value)).ToArray();
+                Assert.Equal(Losses(measurements), Losses(opened));
+            }
+            finally
+            {
+                paths.Add(merged);
+                paths.ForEach(File.Delete);
             }
         }
 

@@ -122,6 +122,37 @@ namespace FastReporter.Tests
             }
         }
 
+        /// <summary>
+        /// Report > Individual report of one probe file (158 hands it to 162's application reports): the PDF is written and
+        /// the activity bar's dialog returns, the bar being disposed after it rather than in its own Shown handler.
+        /// </summary>
+        [Fact]
+        public void TheApplicationReportOfAProbeFileIsWrittenAndItsBarReturns()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "fr-probe-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, "connector.cmax2");
+            try
+            {
+                Assert.True(FileOperations.SaveProbeFile(new CmaxV2Measure(new Bitmap(32, 32), false).AsOpticalData(), null, path));
+                var testFile = CdPmdTests.Host.Open(new Ralsanex.FastReporter.ProbePlug.Classes.PlugServices(), path);
+                var generator = (Ralsanex.FastReporter.Common.UI.Controls.Forms.StandardReportGenerator)typeof(Ralsanex.FastReporter.ProbePlug.Classes.PlugServices).Assembly
+                    .GetType("Ralsanex.FastReporter.ProbePlug.Classes.StandardReport").GetMethod("GetFipReportGenerator", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { null });
+
+                using (var mainForm = new System.Windows.Forms.Form())
+                {
+                    mainForm.Show();
+                    var reports = Ralsanex.FastReporter.Common.UI.Controls.Services.ApplicationReport.GenerateApplicationReports(new System.Collections.Generic.List<Ralsanex.FastReporter.ContractLayer.ITestFile> { testFile }, generator, mainForm, folder);
+                    Assert.Equal(Path.Combine(folder, "connector.pdf"), Assert.Single(reports));
+                    Assert.True(File.Exists(reports[0]));
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
         [Fact]
         public void AProbeFileOpensThroughTheProbePlugIn()
         {

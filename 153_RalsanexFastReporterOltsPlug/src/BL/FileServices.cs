@@ -530,7 +530,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                 }
                 else
                 {
-                    Ralsanex.FastReporter.Olts.MergeOltsMeasurements.MergeOpmMeasurements(measurements, measureType.ToString(), ServiceRepository.FilesWindowServices);
+                    Ralsanex.FastReporter.Olts.MergeOltsMeasurements.MergeOpmMeasurements(measurements, measureType.ToString(), ServiceRepository.FilesWindowServices, OltsMeasurment.SaveWithManualLossLimitsInDb);
                 }
             }
             catch

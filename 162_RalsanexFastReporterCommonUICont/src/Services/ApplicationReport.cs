@@ -125,14 +125,15 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
                     finally
                     {
                         // Closing here ends ShowDialog whether the loop finished, broke on Cancel
-                        // or threw.
+                        // or threw. The bar is disposed once ShowDialog has returned: a dialog
+                        // disposed in its own Shown handler ends the modal loop on a form without a handle.
                         activityBard.Close();
-                        activityBard.Dispose();
                     }
                 };
             // The bar has no cancel button; the overwrite prompt is the only way to stop a batch.
             activityBard.IsCancelSupported = false;
             activityBard.ShowDialog(owner: mainForm);
+            activityBard.Dispose();
             return generatedReports;
         }
 
