@@ -38,6 +38,12 @@ namespace FastReporter.Tests
         [Fact]
         public void TheGraphSheetOfAnOtdrReportHoldsTheTraceChart()
         {
+            // The host's main form is up before any report: Mono's forms then hand their X display to System.Drawing, which
+            // the event table measures its headers on (opened by System.Drawing alone, it at times failed in a run's first test).
+            using (var mainForm = new System.Windows.Forms.Form())
+            {
+                Assert.NotEqual(IntPtr.Zero, mainForm.Handle);
+            }
             Directory.CreateDirectory(folder);
             services.RemoveService<IReportConfigurations>();
             var configurations = new Mock<IReportConfigurations> { DefaultValue = DefaultValue.Mock };
