@@ -49,6 +49,16 @@ namespace FastReporter.Tests
         private readonly string folder = Path.Combine(Path.GetTempPath(), "otdr-plug-" + Guid.NewGuid().ToString("N"));
         private readonly OtdrPlugServices plug = new OtdrPlugServices { FastReporterHaServiceProvider = HostServices.Create() };
 
+        static OtdrPlugTests()
+        {
+            // The host's main form is up before any event table: Mono's forms then hand their X display to System.Drawing,
+            // which the table measures its headers on (opened by System.Drawing alone, it at times failed).
+            using (var mainForm = new System.Windows.Forms.Form())
+            {
+                Assert.NotEqual(IntPtr.Zero, mainForm.Handle);
+            }
+        }
+
         public OtdrPlugTests()
         {
             Directory.CreateDirectory(folder);
