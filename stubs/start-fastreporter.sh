@@ -22,6 +22,20 @@ mono "$root/stubs/registry/bin/Debug/net48/RegistrySeed.exe" "$root/stubs/regist
 # common application data's DORLEREX/FastReporter3/Thresholds (Mono's is /usr/share).
 mkdir -p /usr/share/DORLEREX/FastReporter3/Thresholds
 cp "$root"/010_RalsanexFastReporterHostApplicat/src/Thresholds/*.thr /usr/share/DORLEREX/FastReporter3/Thresholds/
+# The report templates (010's src/ReportTemplates: the Excel starter reports and the Generate report templates) the same
+# way, in the common application data's DORLEREX/FastReporter3/ReportTemplates, keeping their language and kind folders.
+mkdir -p /usr/share/DORLEREX/FastReporter3/ReportTemplates
+cp -r "$root"/010_RalsanexFastReporterHostApplicat/src/ReportTemplates/. /usr/share/DORLEREX/FastReporter3/ReportTemplates/
+# The factory default project template (010's src/FactoryTemplate/FactoryDefault.prjt, also embedded) where the program
+# loads it from disk (FC project export, the CD limits, project saves): DORLEREX/FastReporter3/ProjectTemplates.
+mkdir -p /usr/share/DORLEREX/FastReporter3/ProjectTemplates
+cp "$root"/010_RalsanexFastReporterHostApplicat/src/FactoryTemplate/FactoryDefault.prjt /usr/share/DORLEREX/FastReporter3/ProjectTemplates/
+# The iOLM custom elements' default icons (010's src/Custom Elements, blank placeholders) where 157 reads them: the common
+# application data's Dorlerex/FastReporter3/Custom Elements on a PC, Ralsanex/FastReporter3/Custom Elements on a platform.
+for maker in Dorlerex Ralsanex; do
+  mkdir -p "/usr/share/$maker/FastReporter3/Custom Elements"
+  cp "$root/010_RalsanexFastReporterHostApplicat/src/Custom Elements/"*.png "/usr/share/$maker/FastReporter3/Custom Elements/"
+done
 servers=()
 trap 'kill "${servers[@]}" 2>/dev/null || true' EXIT
 if ! (exec 3<>/dev/tcp/127.0.0.1/8719) 2>/dev/null; then

@@ -991,7 +991,6 @@ namespace Ralsanex.FastReporter.OtdrPlug
         private void CloseActivityBar()
         {
             activityBar.Close();
-            activityBar.Dispose();
             activityBar = null;
         }
 
@@ -1240,7 +1239,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             // The bar's maximum is the count of selected files in the files window, which must
             // match selectedOtdrFiles for the value to reach its end.
-            activityBar = new ActivityBar(Resource.ActivityBarMessage, 0,
+            ActivityBar bar = activityBar = new ActivityBar(Resource.ActivityBarMessage, 0,
                 ServiceRepository.FilesWindowServices.SelectedFiles.Count, this);
             activityBar.Owner = this;
             activityBar.Shown += activityBarProject_Shown;
@@ -1248,8 +1247,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
             activityBar.CancelButtonClick += activityBar_CancelButtonClick;
             activityBar.TopMost = false;
             // Processing starts from the bar's Shown event, so the whole run happens inside this
-            // modal call and the method returns only after the bar is closed.
+            // modal call and the method returns only after the bar is closed. The bar is disposed once
+            // ShowDialog has returned: disposed in its own Shown handler, it ends the modal loop on a disposed form.
             activityBar.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
+            bar.Dispose();
         }
 
         #endregion Apply ref as template on dialog shown

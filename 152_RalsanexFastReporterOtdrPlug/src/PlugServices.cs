@@ -890,7 +890,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             if (ServiceRepository.FeatureController.OemId == 1)
             {
                 // SOR200 files are rejected for OEM 1 before any parsing into OtdrFile.
-                if (fileFormat == (FileFormat.Bellcore200 | FileFormat.Competitor)) //SOR200 file not allowed for this edition
+                if (fileFormat == FileFormat.Bellcore200 || fileFormat == (FileFormat.Bellcore200 | FileFormat.Competitor)) //SOR200 file not allowed for this edition
                 {
                     testFile = null;
                     return;

@@ -210,6 +210,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         // stops at the first match.
                         if (measurement.TestFile.FileName == Grd_MeasurementsList.Rows[index][1].ToString() && measurement.MeasurementWindowInfo.MeasurementId.Value.ToString() == Grd_MeasurementsList.Rows[index][2].ToString())
                         {
+                            MainMeasurement = measurement;
                             return;
                         }
 
@@ -224,6 +225,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         {
                             if (refrence.TestFile.FileName == Grd_MeasurementsList.Rows[index][1].ToString() && refrence.MeasurementWindowInfo.MeasurementId.Value.ToString() == Grd_MeasurementsList.Rows[index][2].ToString())
                             {
+                                ReferenceMeasurement = refrence;
                                 return;
                             }
                         }

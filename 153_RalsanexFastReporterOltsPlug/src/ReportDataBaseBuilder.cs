@@ -606,7 +606,8 @@ namespace Ralsanex.FastReporter.OltsPlug
                     {
                         lossref = tempRow[OltsResultsColumnsName.Reference].ToString();
                     }
-                    if (!string.IsNullOrEmpty(lossref))
+                    // The results table shows "---" for a reference it does not have.
+                    if (!string.IsNullOrEmpty(lossref) && lossref != OltsConstants.OLTS_TRIPLEDASH)
                     {
                         if (!double.IsInfinity(Convert.ToDouble(lossref)) && !double.IsNaN(Convert.ToDouble(lossref)))
                             oltsRow["RefAToB"] = lossref;

@@ -433,7 +433,8 @@ namespace Ralsanex.Otdr.SignalProcessing
 
         /// <summary>
         /// The event seen from the other end of the trace's span (a trace measured from B shown from A): a copy at the span
-        /// end's position less its own, with the span start and end flags exchanged; null for no event.
+        /// end's position less its own, its markers moved with it (where an insertion places it), with the span start and
+        /// end flags exchanged; null for no event.
         /// </summary>
         public static PhysicalEvent ReverseEvent(PhysicalEvent physicalEvent, SinglePulseTrace trace)
         {
@@ -445,6 +446,11 @@ namespace Ralsanex.Otdr.SignalProcessing
             PhysicalEvent spanEnd = trace == null || trace.EventTable == null ? null : trace.EventTable.SpanEndEvent;
             double end = spanEnd != null ? spanEnd.Position : (trace == null ? 0 : trace.SpansLength);
             reversed.Position = end - physicalEvent.Position;
+            double shift = reversed.Position - physicalEvent.Position;
+            reversed.CursorA += shift;
+            reversed.CursorB += shift;
+            reversed.SubCursorA += shift;
+            reversed.SubCursorB += shift;
             EventStatus status = physicalEvent.Status & ~(EventStatus.SpanStart | EventStatus.SpanEnd);
             if ((physicalEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart)
             {

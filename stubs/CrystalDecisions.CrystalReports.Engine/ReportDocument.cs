@@ -116,7 +116,7 @@ namespace CrystalDecisions.CrystalReports.Engine
                     var cells = new List<string>();
                     foreach (object item in row.ItemArray)
                     {
-                        cells.Add(item is byte[] ? "(image)" : Convert.ToString(item));
+                        cells.Add(item is byte[] || item is Image ? "(image)" : Convert.ToString(item));
                     }
                     lines.Add(string.Join("\t", cells));
                 }

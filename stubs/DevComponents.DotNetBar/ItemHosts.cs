@@ -262,6 +262,15 @@ namespace DevComponents.DotNetBar
     {
         // Bars wider together than the window scroll sideways, so that the last ones (the plug-ins' tools) stay reachable.
         public RibbonPanel() { AutoScroll = true; }
+        // Mono loses the scroll range of a panel hidden while scrolled (a tab switch): the panel hides at its start and,
+        // shown again, scrolls back to where it was.
+        private Point scrolled;
+        protected override void SetVisibleCore(bool value)
+        {
+            if (!value && AutoScrollPosition != Point.Empty) { scrolled = new Point(-AutoScrollPosition.X, -AutoScrollPosition.Y); AutoScrollPosition = Point.Empty; }
+            base.SetVisibleCore(value);
+            if (value && scrolled != Point.Empty) { AutoScrollPosition = scrolled; scrolled = Point.Empty; }
+        }
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
         public ElementStyle Style { get; set; } = new ElementStyle();
         public ElementStyle StyleMouseDown { get; set; } = new ElementStyle();

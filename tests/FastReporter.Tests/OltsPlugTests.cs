@@ -570,6 +570,50 @@ namespace FastReporter.Tests
         }
 
         [Fact]
+        public void AMergedFileOpenedAndEditedIsSavedInPlaceThoughTheOpenFilesListHoldsIt()
+        {
+            // Two measurements under a 1.5 dB maximum at 1310 nm, merged, reopened, the second's maximum set to 2 dB on the Thresholds page (a watt ratio, as it stores it) and Save File.
+            var config = new Ralsanex.Oltsx.OltsTestConfiguration("manual", "Manual", false);
+            config.ManualThresholds.Values.Add(new Ralsanex.Oltsx.Thresholds.ThresholdValue(Ralsanex.Oltsx.Thresholds.ValueKind.MaxManualLoss, Ralsanex.Oltsx.FiberTypes.SingleMode, 1310, 1.5));
+            var paths = new List<string> { SaveManual(new Ralsanex.Oltsx.ManualMeasurement { TestConfiguration = config }, 0.35, 2.40), SaveManual(new Ralsanex.Oltsx.ManualMeasurement { TestConfiguration = config }, 1.00, 1.00) };
+            string merged = Path.Combine(Path.GetTempPath(), "fr-olts-" + System.Guid.NewGuid().ToString("N") + ".oltsx");
+            var messages = new List<string>();
+            try
+            {
+                var plug = new Ralsanex.FastReporter.OltsPlug.PlugServices();
+                Merge(plug, paths.Select(p => CdPmdTests.Host.Open(plug, p).Measurements.Single()).ToList(), merged);
+                plug = new Ralsanex.FastReporter.OltsPlug.PlugServices();
+                var opened = CdPmdTests.Host.Open(plug, merged);
+                // 010's Files window lists every open file, the one being saved too.
+                var files = plug.FastReporterHaServiceProvider.GetService<Ralsanex.FastReporter.ContractLayer.IFileWindowServices>();
+                ((CdPmdTests.Host.Service)System.Runtime.Remoting.RemotingServices.GetRealProxy(files)).Results["OpenedFileList"] = new List<Ralsanex.FastReporter.ContractLayer.ITestFile> { opened };
+                ((Ralsanex.Kernos.Optical.PMMeasure)opened.Measurements[1].MeasurementReaderObject).Thresholds.Elements.Single(e => e.Wavelength == 1310e-9).MaximumLoss.Fail = Ralsanex.Umm.MeasureUtils.ConvertdBToWattRatio(-2);
+                opened.IsModified = true;
+
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList().ForEach(form =>
+                    {
+                        messages.Add(form.Text);
+                        form.Close();
+                    });
+                    timer.Start();
+                    plug.SaveFileServices.SaveFile(opened);
+                }
+
+                var factory = (Ralsanex.Umm.IOpticalFileFactory)new Ralsanex.Umm.Factory.Loader.SerializeLightFactory();
+                factory.SetFilePath(merged);
+                Assert.Equal(new[] { 1.5, 2 }, factory.CreateOpticalFile().Measures.Cast<Ralsanex.Oltsx.ManualMeasurement>().Select(m => System.Math.Round(m.Thresholds.Elements[0].MaximumLoss.Fail, 9)));
+                Assert.Empty(messages);
+            }
+            finally
+            {
+                paths.Add(merged);
+                paths.ForEach(File.Delete);
+            }
+        }
+
+        [Fact]
         public void AManualMeasurementWithOneReadingPastItsLimitFailsWhateverTheReadingAfterIt()
         {
             // 2.40 dB at 1310 nm and 0.35 dB at 1550 nm, each under a 1.5 dB maximum.

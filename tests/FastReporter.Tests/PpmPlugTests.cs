@@ -161,11 +161,14 @@ namespace FastReporter.Tests
                 var host = HostServices.Create();
                 host.GetService<Ralsanex.FastReporter.ProductManagement.FeatureController>().SupportedMeasurements = new List<string> { "iOLM" };
                 host.AddService(Ralsanex.FastReporter.Common.Properties.Resources.ResourceManager);
-                new Ralsanex.FastReporter.OLMPlug.Classes.PlugServices { FastReporterHaServiceProvider = host }.InitPlug();
+                var olm = new Ralsanex.FastReporter.OLMPlug.Classes.PlugServices { FastReporterHaServiceProvider = host };
+                olm.InitPlug();
                 var plug = new Ralsanex.FastReporter.PPMPlug.PlugServices { FastReporterHaServiceProvider = host };
                 plug.InitPlug();
                 ITestFile file = null;
-                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.LoadFileResult.LoadedSuccessfully, plug.FileServices.LoadFile(path, Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB, ref file));
+                // Opened as the host opens it, through the plug-ins in their order: this one leaves the file's iOLM measure to 157.
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.LoadFileResult.LoadedSuccessfully, global::FastReporter.BL.FileManager.FileOperations.LoadFileUsingApplicablePlugs(
+                    path, Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB, ref file, new List<IPlugService> { plug, olm }));
                 return file;
             }
             finally

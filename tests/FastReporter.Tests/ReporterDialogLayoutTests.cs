@@ -143,13 +143,15 @@ namespace FastReporter.Tests
         private static readonly Func<Control>[] HostDialogs =
         {
             // 010: File > Support's about box, Report's file name choice, Import report and its template folders, Import
-            // (FC project), the duplicates tool, the compliance template's Save As, the JSON export's refusal list.
+            // (FC project), the duplicates tool, Auto Documentation (the suffix setting's default read as its digits), the
+            // compliance template's Save As, the JSON export's refusal list.
             () => Host(() => new Ralsanex.FastReporter.HostApplication.Dialogs.AboutForm()),
             () => Host(() => new Ralsanex.FastReporter.HostApplication.ReportingServices.UI.ReportFileNameSelection(ReportFileNames())),
             () => Host(() => new Ralsanex.FastReporter.HostApplication.ReportingServices.UI.ImportReportDialogs.ImportReportDialog(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ReportTemplate"))),
             () => Host(() => new Ralsanex.FastReporter.HostApplication.ImportReportTemplate(string.Empty)),
             () => Host(() => new Ralsanex.FastReporter.HostApplication.FC_Project.UI.FcProjectImport()),
             () => Host(() => new Ralsanex.FastReporter.HostApplication.Tools.DuplicatedMeasurementsTool.DuplicatedMeasurementsToolForm()),
+            () => Host(AutoDocumentation),
             () => Host(() => new Ralsanex.FastReporter.HostApplication.UI.Dialogs.JobComplianceSaveAs(System.IO.Path.GetTempPath(), "Template")),
             () => new Ralsanex.FastReporter.HostApplication.TestFlowJobControl.RetryJob("JSON", new[] { "a2b.sor", "link.iolm" }, false, "File"),
             // 158's FIP multi-fiber overview, 165's column filter and measurement type filters, 172's OFM Summary tab.
@@ -206,6 +208,29 @@ namespace FastReporter.Tests
                 if (selection != null)
                 {
                     services.AddService(selection);
+                }
+            }
+        }
+
+        // Tools > Auto Documentation's form as made behind the licence gate, with the settings' defaults and no file selected.
+        private static Control AutoDocumentation()
+        {
+            var services = Ralsanex.FastReporter.HostApplication.FastReporterServices.FastReporterHaServices.CreateInstance();
+            var files = new Moq.Mock<Ralsanex.FastReporter.ContractLayer.IFileWindowServices>();
+            files.Setup(f => f.SelectedFiles).Returns(new List<Ralsanex.FastReporter.ContractLayer.ITestFile>());
+            var window = services.GetService<Ralsanex.FastReporter.ContractLayer.IFileWindowServices>();
+            services.RemoveService<Ralsanex.FastReporter.ContractLayer.IFileWindowServices>();
+            services.AddService(files.Object);
+            try
+            {
+                return new Ralsanex.FastReporter.HostApplication.AutoDocumentation.UI.AutoDocumentationForm();
+            }
+            finally
+            {
+                services.RemoveService<Ralsanex.FastReporter.ContractLayer.IFileWindowServices>();
+                if (window != null)
+                {
+                    services.AddService(window);
                 }
             }
         }

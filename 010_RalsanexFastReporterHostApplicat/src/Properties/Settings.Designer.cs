@@ -459,7 +459,7 @@ namespace Ralsanex.FastReporter.HostApplication.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("001")]
         public string FiberIDSuffix
         {
             get { return ((string)(this["FiberIDSuffix"])); }

@@ -513,6 +513,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI
                                     MessageBoxDefaultButton.Button1);
                     OnlineApplicationReportTelemetryOperations();
                     break;
+                case StarterReportType.KnownReportFromSystem:
                 case StarterReportType.ExcelReportGeneration:
                     GenerateExcelReport(selectedFiles, applicationSetting, report, filePath);
                     OnlineApplicationReportTelemetryOperations();

@@ -120,7 +120,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                         //get the file format
                         converter.Load(item.FullFileName, out fileFormat);
                         //check if it's SOR200 file.
-                        if (fileFormat == (FileFormat.Bellcore200 | FileFormat.Competitor))
+                        if (fileFormat == FileFormat.Bellcore200 || fileFormat == (FileFormat.Bellcore200 | FileFormat.Competitor))
                         {
                             try
                             {

@@ -972,11 +972,12 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
         /// </summary>
         private bool FileOperationOnSaveSelectedFiles(ITestFile testFile, string fullOltsFile, ref string oldFileName)
         {
-            // A target path that is already open in the application is refused, so two windows
-            // never map to the same file. The match ignores case, as Windows paths do.
+            // A target path that another open file holds is refused, so two windows never map to
+            // the same file; the file being saved is no second window. The match ignores case, as
+            // Windows paths do.
             foreach (ITestFile testFileToBeSavedAs in ((IFilesSelectionService)ServiceRepository.FastReporterHaService.GetService<IFileWindowServices>()).OpenedFileList)
             {
-                if (testFileToBeSavedAs.FileName.ToLower().Equals(fullOltsFile.ToLower()))
+                if (testFileToBeSavedAs != testFile && testFileToBeSavedAs.FileName.ToLower().Equals(fullOltsFile.ToLower()))
                 {
                     MessageBox.Show(ServiceRepository.MainFormService,
                         string.Format(Ralsanex.FastReporter.OltsPlug.Properties.Resource.Message_FailToSaveFileInUse, Path.GetFileName(testFileToBeSavedAs.FileName)),
@@ -995,7 +996,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                 // still happen.
                 if (testFile.IsModified || testFile.IsOptionalSaveFieldsModified)
                 {
-                    isSaved = optFileFactory.SaveOpticalFile(opticalFile);
+                    OltsMeasurment.SaveWithManualLossLimitsInDb(opticalFile, () => isSaved = optFileFactory.SaveOpticalFile(opticalFile));
                     testFile.IsOptionalSaveFieldsModified = false;
                 }
 

@@ -63,7 +63,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                                          ? @"\English\OPM\OPM Loss Report.xls"
                                          : string.Empty;
 
-                return new StarterReportDetails(newReportFilePath, StarterReportType.Default);
+                return new StarterReportDetails(newReportFilePath, StarterReportType.ExcelReportGeneration);
             }
 
             var isOpmFile = testFiles[0] is BaseOpmFile;
@@ -83,17 +83,17 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                         ((ISelectionService)ServiceRepository.MeasurementWindowService).SelectedType == "Loss MF" ? "\\English\\OLTS\\OLTS Loss MF Report.xls" : string.Empty;
                 }
 
-                return new StarterReportDetails(selectedTemplateFile, StarterReportType.Default);
+                return new StarterReportDetails(selectedTemplateFile, StarterReportType.ExcelReportGeneration);
             }
 
             // Reached only for files that are neither loss-test application, PPM nor OPM files.
             bool isLoss = ((ISelectionService)ServiceRepository.MeasurementWindowService).SelectedType == "Loss";
             if (isLoss)
-                return new StarterReportDetails("\\English\\OLTS\\Insertion Loss.xls", StarterReportType.Default);
+                return new StarterReportDetails("\\English\\OLTS\\Insertion Loss.xls", StarterReportType.ExcelReportGeneration);
 
             // Any other file type is reported as not supported, with an empty template path.
             var startReportDetails = testFiles[0].FileType == "OLTS"
-                                         ? new StarterReportDetails("\\English\\OLTS\\FasTest.xls", StarterReportType.Default)
+                                         ? new StarterReportDetails("\\English\\OLTS\\FasTest.xls", StarterReportType.ExcelReportGeneration)
                                          : new StarterReportDetails(string.Empty, StarterReportType.ErrorOccured);
             return startReportDetails;
         }
@@ -113,13 +113,13 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
             var forms = files.Count;
 
             if (forms == 1)
-                return new StarterReportDetails(files[0], StarterReportType.Default);
+                return new StarterReportDetails(files[0], StarterReportType.PdfReportGenerated);
             else if (forms > 1)
             {
                 if (ApplicationReport.MultiReportExist)
                     return new StarterReportDetails(string.Empty, StarterReportType.ExistingReports);
                 else
-                    return new StarterReportDetails(files.LastOrDefault(), StarterReportType.Default);
+                    return new StarterReportDetails(files.LastOrDefault(), StarterReportType.MultiplePdfReportGenerated);
             }
             else if (forms == 0)
             {

@@ -537,11 +537,12 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                     // measures.
                     bool iolmSaved = newOlmData.OlmMeasures.Count > 0;
                     ((IPartialLoad)testFile).RemoveRawData();
-                    // Saved iOLM measures mean other plug-ins also own content in the file, so
-                    // this plug-in does not take the primary role.
+                    // Saved iOLM measures mean other plug-ins also own content in the file: it is
+                    // left partially loaded, for the iOLM plug-in to add them, and this plug-in
+                    // does not take the primary role.
                     if (iolmSaved)
                     {
-                        loadFileResult = LoadFileResult.LoadedSuccessfully;
+                        loadFileResult = LoadFileResult.PartiallyLoaded;
                     }
                     else
                     {

@@ -107,11 +107,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         private static string GetCustomElementPath()
         {
             // The path depends only on whether the host reports a physical PC; callers get the
-            // same folder for both the dialog start and default icons.
-            string customElementPath = "C:\\ProgramData\\Dorlerex\\FastReporter3\\Custom Elements";
+            // same folder for both the dialog start and default icons. The folder is the common
+            // application data's (C:\ProgramData on Windows, /usr/share under Mono).
+            string commonApplicationData = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+            string customElementPath = Path.Combine(commonApplicationData, "Dorlerex", "FastReporter3", "Custom Elements");
             if (!PlatformDetectionService.GetInstance().OnPhysicalPc)
             {
-                customElementPath = "C:\\ProgramData\\Ralsanex\\FastReporter3\\Custom Elements";
+                customElementPath = Path.Combine(commonApplicationData, "Ralsanex", "FastReporter3", "Custom Elements");
             }
             return customElementPath;
         }

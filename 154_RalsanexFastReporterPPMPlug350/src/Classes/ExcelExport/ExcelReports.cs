@@ -52,11 +52,9 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
         {
             //Process the OPMMeasurements for Power MF and OPM file
             Dictionary<MeasurementInfo, List<MeasurementInfo>> addRemoveMeasurements;
-            // The selection is always rebuilt from the measurement window service, so the list
-            // passed to the constructor is replaced here. The out dictionary maps a Power MF
-            // measurement to the measurements it adds or removes. UpdateMatchTable uses it to
-            // re-key those match rows.
-            Ralsanex.FastReporter.Olts.OPM.OpmFileProcessing.SelectedOpmMeasurements = OpmPpmFileProcessing.GetSelectedMeasurementsForOpmPowerMf(new List<IMeasurement>(ServiceRepository.MeasurementWindowService.SelectedMeasurements), out addRemoveMeasurements);
+            // The out dictionary maps a Power MF measurement to the measurements it adds or
+            // removes. UpdateMatchTable uses it to re-key those match rows.
+            Ralsanex.FastReporter.Olts.OPM.OpmFileProcessing.SelectedOpmMeasurements = OpmPpmFileProcessing.GetSelectedMeasurementsForOpmPowerMf(new List<IMeasurement>(this.selectedMeasurements), out addRemoveMeasurements);
             selectedMeasurements = Ralsanex.FastReporter.Olts.OPM.OpmFileProcessing.SelectedOpmMeasurements;
             // With nothing selected, the data set is left untouched and no tables are filled.
             if (selectedMeasurements.Count <= 0)

@@ -242,7 +242,8 @@ namespace FastReporter.BL.Repository
 
         /// <summary>
         /// Fills a MatchIDList table (one row per MatchID) and its matched measurements table (a row per measurement
-        /// of a match: its MatchID and UniqueID), from the matched window's groups.
+        /// of a match: its MatchID, UniqueID, file and measurement id, by which the plug-ins find a measurement's match),
+        /// from the matched window's groups.
         /// </summary>
         public static void FillMatchIdListTable(DataTable matchIdList, DataTable matchedMeasurements, List<IMeasurement> measurements)
         {
@@ -265,6 +266,8 @@ namespace FastReporter.BL.Repository
                     {
                         { ReportConstants.MatchedFilesDetails.MATCH_ID, matchId },
                         { ReportConstants.MatchedFilesDetails.UNIQUE_ID, UniqueId(measurement) },
+                        { ReportConstants.MatchedFilesDetails.FULL_FILE_NAME, key.FullFileName },
+                        { ReportConstants.MatchedFilesDetails.MEASUREMENT_ID, measurement.MeasurementWindowInfo?.MeasurementId?.DisplayValue },
                     });
                 }
             }
@@ -313,7 +316,8 @@ namespace FastReporter.BL.Repository
 
         private static bool IsUsed(IMeasurement measurement, HashSet<string> plugsUsedInReport)
         {
-            return plugsUsedInReport == null || plugsUsedInReport.Count == 0 || plugsUsedInReport.Contains(measurement.MeasurementType);
+            return plugsUsedInReport == null || plugsUsedInReport.Count == 0 || plugsUsedInReport.Contains(measurement.MeasurementType)
+                || (PlugOperations.PlugOperationServices.GetPlugBySupportedMeasurementCombination(measurement.MeasurementType)?.SupportedMeasurementCombination.Any(plugsUsedInReport.Contains) ?? false);
         }
 
         /// <summary>The matched window's rows, each the (file name, measurement id) of its "name&lt;id&gt;" cells.</summary>
