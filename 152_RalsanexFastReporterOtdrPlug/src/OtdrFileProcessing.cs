@@ -1347,7 +1347,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 if (IoOperations.IsDirectoryExists(fileFullName, out message, out result))
                 {
                     var fileConverter = new FileConverter();
-                    fileConverter.Save(otdrData, fileFullName, FileFormat.DorlerexBellcore200, true);
+                    fileConverter.Save(otdrData, fileFullName, FileFormat.Dorlerex, true);
                 }
             }
             catch (Exception exception)

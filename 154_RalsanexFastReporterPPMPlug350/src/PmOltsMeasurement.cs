@@ -693,11 +693,10 @@ namespace Ralsanex.FastReporter.PPMPlug350
             {
                 DataRow newRow = opmResultTable.NewRow();
                 newRow["Identifiers"] = Utilities.GetIdentifiers(this);
-                // The stored wavelength is converted from nanometres to vacuum nanometres before
-                // display.
+                // The stored wavelength is converted from metres to nanometres before display.
                 newRow[Resource.Wavelength] = Convert.ToUnit(
                     pMMeasureData.Wavelength,
-                    Unit.nm,
+                    Unit.m,
                     Unit.nm);
 
                 // If the power cannot be formatted, the power cell stays empty but the row is

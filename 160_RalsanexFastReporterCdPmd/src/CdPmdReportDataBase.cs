@@ -1,14 +1,16 @@
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using Ralsanex.FastReporter.ContractLayer;
 
 namespace Ralsanex.FastReporter.CdPmd
 {
     /// <summary>
     /// Fills the report database of a report template with the CD or PMD measurements (the host hands every
-    /// plug-in all the measurements of the report): one row per measurement of the type in each table the
-    /// template uses, each column taking the value of the measurement's field of that name (its data, then its
-    /// measurement window columns), and FileName the measurement's file.
+    /// plug-in all the measurements of the report): one row per measurement of the type in each of the type's
+    /// tables the template uses (CDPMDCommonInfo, and CDTable or PMDTable), each column taking the value of the
+    /// measurement's field of that name (its data, then its measurement window columns), and FileName the
+    /// measurement's file name.
     /// </summary>
     public static class CdPmdReportDataBase
     {
@@ -17,7 +19,7 @@ namespace Ralsanex.FastReporter.CdPmd
             foreach (var tableName in tableList)
             {
                 var table = ds.Tables[tableName];
-                if (table == null)
+                if (table == null || (tableName != "CDPMDCommonInfo" && tableName != measurementType + "Table"))
                     continue;
                 foreach (var measurement in measurements)
                 {
@@ -28,7 +30,7 @@ namespace Ralsanex.FastReporter.CdPmd
                     foreach (DataColumn column in table.Columns)
                     {
                         if (column.ColumnName == "FileName" && measurement.TestFile != null)
-                            row[column] = measurement.TestFile.FileName;
+                            row[column] = Path.GetFileName(measurement.TestFile.FileName);
                         else if (fields.TryGetValue(column.ColumnName, out var field) && field.Value != null)
                             row[column] = column.DataType == typeof(string) ? (object)field.DisplayValue : field.Value;
                     }

@@ -25,6 +25,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
         /// </summary>
         private volatile bool alreadyClosed = false;
         private volatile int showDelay = 1500;
+        private readonly object showLock = new object();
 
         #endregion Private Data
 
@@ -94,6 +95,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             // Short tasks that call Close within the delay never show the dialog at all.
             Thread.Sleep(this.ShowDelay);
 
+            // Held until any window made here is gone, so that Close never waits on this thread.
+            lock (this.showLock)
             try
             {
                 // Rechecked after the sleep because Close may have run while this thread slept.
@@ -102,7 +105,10 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             }
             catch (ArgumentException)
             {
-                //ignore
+                // A form cannot own itself. Mono makes the window on this thread before it refuses, so it is dropped
+                // here, as on .NET where none is made, and Close closes the form directly once this thread ends.
+                if (this.IsHandleCreated && !this.InvokeRequired)
+                    this.DestroyHandle();
             }
             catch
             {
@@ -319,7 +325,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
         /// </summary>
         public void Close()
         {
-            this.alreadyClosed = true;
+            lock (this.showLock)
+                this.alreadyClosed = true;
 
             // With no handle yet there is nothing to marshal to, so the form is closed on the
             // calling thread.

@@ -151,6 +151,19 @@ namespace DevComponents.DotNetBar.Controls
         public bool DisabledBackColor { get; set; }
         public bool FocusHighlightEnabled { get; set; }
         public bool RenderBorder { get; set; }
+
+        /// <summary>In an owner-draw mode the control draws its items' text itself; a DrawItem handler draws after it.</summary>
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            if (e.Index >= 0 && e.Index < Items.Count)
+            {
+                e.DrawBackground();
+                var color = (e.State & DrawItemState.Selected) != 0 ? SystemColors.HighlightText : ForeColor;
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, color, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            }
+
+            base.OnDrawItem(e);
+        }
     }
 
     /// <summary>A titled group of controls: a group box.</summary>

@@ -155,6 +155,22 @@ namespace FastReporter.Tests
             Assert.True(signInOpened);
         }
 
+        // A task that outlasts the bar's delay: the bar's thread has ended by the time its creator closes it, so Close
+        // must not wait on that thread (the program froze there under Mono).
+        [Fact]
+        public void AnActivityBarClosedAfterItsDelayReturns()
+        {
+            var task = new System.Threading.Thread(() =>
+            {
+                var bar = new ActivityBar("Opening");
+                System.Threading.Thread.Sleep(bar.ShowDelay + 1000);
+                bar.Close();
+            }) { IsBackground = true };
+            task.Start();
+
+            Assert.True(task.Join(20000), "Close waits on the bar's ended thread");
+        }
+
         [Fact]
         public void JobValidatorIdentifierGridNumbersTheDefaultFiberIdAndFindsNoSequenceError()
         {

@@ -159,6 +159,22 @@ namespace FastReporter.Tests
             Assert.Contains("    1.199    ", report);
         }
 
+        /// <summary>
+        /// A bidirectional file (link.mbd, two BDR measurements): 174 gives a BDR measurement's span ORL as text ("NaN",
+        /// two-way traces having none), which 152's BDR rows read as the one-way rows do; its average events (174's
+        /// MeasurementDirection.Bidir) are 152's average direction.
+        /// </summary>
+        [Fact]
+        public void ABidirectionalOtdrReportHoldsItsTraces()
+        {
+            string report = Report(OtdrPlug(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.mbd"), Path.Combine("OTDR", "OTDR.rpt"));
+
+            // The BDR measurement's events: A to B's splice of 1.199 dB, and 1 dB on average with B to A's 0.8 dB.
+            var rows = report.Split('\n').Where(line => line.StartsWith("BDR") && line.Contains("Non-Reflective"));
+            Assert.Contains(rows, line => line.Contains("Non-Reflective    2    2    2    2    0.2989        1.199    "));
+            Assert.Contains(rows, line => line.Contains("        1    2    "));
+        }
+
         /// <summary>An OLTS file as the OLTS test set writes it: a fiber of 3.292 km, 0.85 dB at 1310 nm and 0.49 dB at 1550 nm.</summary>
         private string OltsFile()
         {
@@ -231,6 +247,24 @@ namespace FastReporter.Tests
             string report = Report(ReadingThresholdsAfresh(new Ralsanex.FastReporter.CDPlug.PlugServices(), "Ralsanex.FastReporter.CDPlug.CDProjectSettings"), CdFile(), Path.Combine("CD", "CD.rpt"), Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB);
 
             Assert.Contains("cd.cdpmd    G.652 NDSF    25.000", report);
+        }
+
+        /// <summary>
+        /// A CD measurement fills only the CD plug-in's tables of a template that names other kinds' too, with its file's
+        /// name as the other kinds' rows give it.
+        /// </summary>
+        [Fact]
+        public void ACdMeasurementFillsOnlyTheCdTablesOfAReport()
+        {
+            string template = Path.Combine(folder, "mixed.rpt");
+            File.WriteAllText(template, "table OtdrSingleTrace\ntable CDPMDCommonInfo\ntable CDTable\ntable PMDTable\n");
+            string report = Report(ReadingThresholdsAfresh(new Ralsanex.FastReporter.CDPlug.PlugServices(), "Ralsanex.FastReporter.CDPlug.CDProjectSettings"), CdFile(), template, Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB);
+
+            // Each table's rows: the lines under its name and its header, up to the empty line before the next table.
+            Func<string, IEnumerable<string>> rows = table => report.Split(new[] { "[" + table + "]\n" }, StringSplitOptions.None)[1].Split('\n').Skip(1).TakeWhile(line => line.Length > 0);
+            Assert.Empty(rows("OtdrSingleTrace"));
+            Assert.Empty(rows("PMDTable"));
+            Assert.StartsWith("cd.cdpmd    G.652", rows("CDTable").Single());
         }
 
         /// <summary>

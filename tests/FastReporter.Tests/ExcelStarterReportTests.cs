@@ -53,12 +53,14 @@ namespace FastReporter.Tests
         }
 
         [Fact]
-        public void APx1LossFileGetsTheOpmLossTemplateFilledWithItsNameAndLoss()
+        public void APx1LossFileGetsTheOpmLossTemplateFilledWithItsNameAndEachWavelengthsLoss()
         {
             string path = Path.Combine(folder, "loss1.opm");
             Ralsanex.Optical.PX1OpmConverter.PX1.PX1DataParser.ToJsonFile(Ralsanex.Optical.PX1OpmConverter.PX1.PX1DataParser.FromPX1Json("{\"Id\":\"m-1\",\"DateTime\":\"2024-05-06T07:08:09Z\","
                 + "\"TestMetadata\":{\"Name\":\"Test 1\"},\"Unit\":{\"ModelName\":\"PX1\"},\"Measurements\":[{\"Name\":\"A\",\"Type\":\"Loss\",\"Wavelength\":{\"Value\":1.31E-06,"
-                + "\"Formatted\":{\"Length\":\"1310 nm\"}},\"Readings\":[{\"Kind\":\"Live\",\"Status\":\"Pass\",\"Value\":-3.21,\"Formatted\":{\"Log\":\"-3.21 dB\"}}]}]}"), path);
+                + "\"Formatted\":{\"Length\":\"1310 nm\"}},\"Readings\":[{\"Kind\":\"Live\",\"Status\":\"Pass\",\"Value\":-3.21,\"Formatted\":{\"Log\":\"-3.21 dB\"}}]},"
+                + "{\"Name\":\"B\",\"Type\":\"Loss\",\"Wavelength\":{\"Value\":1.55E-06,\"Formatted\":{\"Length\":\"1550 nm\"}},\"Readings\":[{\"Kind\":\"Live\",\"Status\":\"Pass\","
+                + "\"Value\":-3.21,\"Formatted\":{\"Log\":\"-3.21 dB\"}}]}]}"), path);
             var plug = new Ralsanex.FastReporter.OltsPlug.PlugServices();
             var files = new List<ITestFile> { CdPmdTests.Host.Open(plug, path) };
             var host = plug.FastReporterHaServiceProvider;
@@ -85,8 +87,8 @@ namespace FastReporter.Tests
 
             var sheet = new Aspose.Cells.Workbook(destination).Worksheets["OPM Loss"];
             Assert.Equal("loss1.opm", sheet.Cells["B3"].StringValue);
-            Assert.Equal("1310", sheet.Cells["B9"].StringValue);
-            Assert.Equal("-3.21", sheet.Cells["B10"].StringValue);
+            // The wavelengths' rows (wavelength, loss, status) once per wavelength, each with its loss, the same loss twice too.
+            Assert.Equal(new[] { "1310", "-3.21", "1550", "-3.21" }, new[] { "B9", "B10", "B12", "B13" }.Select(cell => sheet.Cells[cell].StringValue));
         }
     }
 }

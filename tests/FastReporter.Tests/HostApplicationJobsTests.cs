@@ -313,7 +313,8 @@ namespace FastReporter.Tests
         }
 
         // Files opened after the identifiers window was built (010's ViewController has it show the first one's
-        // identifier), then one closed (FileManager has it build its tree again): it lists the measurements open.
+        // identifier), then one closed (FileManager has it build its tree again): it lists the measurements open, and
+        // its tree stays once Auto Documentation has cleared the measurements shown.
         [Fact]
         public void TheIdentifiersWindowListsTheMeasurementsOpen()
         {
@@ -342,6 +343,11 @@ namespace FastReporter.Tests
                 global::FastReporter.BL.Repository.DataPool.DeleteFileFromRepository(files[0]);
                 window.RefreshTreeView();
                 Assert.Equal(1, window.OpenedMeasurementsCount);
+
+                // Auto Documentation's OK clears the measurements shown; the tree of identifiers still shows.
+                window.ClearMeasurementsView(true);
+                Assert.Equal(0, window.OpenedMeasurementsCount);
+                Assert.Single(window.Controls.OfType<SplitContainer>().Single().Panel1.Controls.OfType<TreeView>().Single().Nodes);
             }
             finally
             {
@@ -349,6 +355,34 @@ namespace FastReporter.Tests
                 foreach (var file in files) global::FastReporter.BL.Repository.DataPool.DeleteFileFromRepository(file);
                 window.Dispose();
                 System.IO.Directory.Delete(folder, true);
+            }
+        }
+
+        // Home > Save File hands each selected file to its plug-in's save, one not marked modified too (an iOLM
+        // bidirectional file created in memory): the plug-in decides what to write.
+        [Fact]
+        public void SaveFileHandsTheSelectedFilesToTheirPlugInModifiedOrNot()
+        {
+            var save = new Mock<Ralsanex.FastReporter.Contracts.Interfaces.ISaveFile>();
+            var plug = new Mock<IUiPlugService>();
+            plug.Setup(p => p.SaveFileServices).Returns(save.Object);
+            var file = new Mock<ITestFile>();
+            file.Setup(f => f.PrimaryPlugService).Returns(plug.Object);
+            var selection = new Mock<IFileWindowServices>();
+            selection.Setup(s => s.SelectedFiles).Returns(new List<ITestFile> { file.Object });
+            var services = Ralsanex.FastReporter.HostApplication.FastReporterServices.FastReporterHaServices.CreateInstance();
+            var before = services.GetService<IFileWindowServices>();
+            services.RemoveService<IFileWindowServices>();
+            services.AddService(selection.Object);
+            try
+            {
+                new Ralsanex.FastReporter.HostApplication.FileOperations.FileManager().SaveSelectedFiles();
+                save.Verify(s => s.SaveFile(file.Object));
+            }
+            finally
+            {
+                services.RemoveService<IFileWindowServices>();
+                if (before != null) services.AddService(before);
             }
         }
 

@@ -272,5 +272,34 @@ namespace FastReporter.Tests
             measurement.UpdateMeasurements(new Field(Resources.Thresholds, new ModifyThresholdsEventArgs("OfmLinkThresholds", items)));
             Assert.Equal("Fail", loss1550(brief()));
         }
+
+        /// <summary>
+        /// An OFM report's tables (OFMTable, OFMPowerTable) read the loss, ORL and power of each wavelength, and their
+        /// verdicts, from the columns of 171's OFM table.
+        /// </summary>
+        [Fact]
+        public void AnOfmReportHoldsTheLinksLossOrlAndPower()
+        {
+            var plug = new Ralsanex.FastReporter.OfmPlug.PlugService();
+            var measurement = OpenTrialLink(1.5, plug: plug);
+            // The template sets no limit on measurements or wavelengths a sheet.
+            var host = (CdPmdTests.Host.Service)RemotingServices.GetRealProxy(plug.FastReporterHaServiceProvider.GetService<IHaViewControllerServices>());
+            host.Results["MeasurementPerSheet"] = host.Results["WavelengthPerSheet"] = -1;
+            var report = new System.Data.DataSet();
+            var ofm = report.Tables.Add("OFMTable");
+            new[] { "Wavelength", "Loss", "LossPassFail", "Orl", "OrlPassFail" }.ToList().ForEach(column => ofm.Columns.Add(column));
+            var power = report.Tables.Add("OFMPowerTable");
+            new[] { "Wavelength", "Power" }.ToList().ForEach(column => power.Columns.Add(column));
+            var match = report.Tables.Add("MatchedFilesDetails");
+            match.Columns.Add("FullFileName");
+            match.Columns.Add("MeasurementID", typeof(int));
+            ExcelReporting.FillReportDataSet(new List<IMeasurement> { measurement }, report);
+
+            var row = ofm.Rows.Cast<System.Data.DataRow>().Single(r => (string)r["Wavelength"] == "1550");
+            Assert.StartsWith("1.3", row["Loss"].ToString());
+            Assert.NotEqual(string.Empty, row["Orl"].ToString());
+            Assert.Equal("Pass", row["LossPassFail"]);
+            Assert.Equal("-20.00", power.Rows.Cast<System.Data.DataRow>().Single()["Power"]);
+        }
     }
 }

@@ -65,6 +65,19 @@ namespace FastReporter.Tests
             Assert.True(double.IsNaN(((OlmMeasurement)Assert.Single(Open(plug, data, ".iolm").Measurements).MeasurementReaderObject).LinkLength));
         }
 
+        /// <summary>An analysed measurement (its analysis version set as Analyze sets it) saved and opened again keeps that version.</summary>
+        [Fact]
+        public void AnAnalysedMeasurementOpensAgainWithItsAnalysisVersion()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            var data = TrialData();
+            data.OlmMeasures[0].SetProductVersion(new AssemblyInformation { AssemblyName = "FastReporter", FileVersion = new System.Version(3, 1, 0, 7) });
+
+            var measurement = (OlmMeasurement)Assert.Single(Open(plug, data, ".iolm").Measurements).MeasurementReaderObject;
+            Assert.Equal(new System.Version(3, 1, 0, 7), measurement.GetProductVersion().FileVersion);
+        }
+
         /// <summary>
         /// A bidirectional file (207's measurement over both directions) opens as iOLM BDR, and a test configuration (a measure
         /// without link elements) as the configuration type the plug-in's pages compare with the common resources.
@@ -85,6 +98,16 @@ namespace FastReporter.Tests
             Assert.Equal("iOLM BDR", bdr.FileType);
             Assert.IsType<Ralsanex.Olm.OlmBidirectionalMeasurement>(Assert.Single(bdr.Measurements).MeasurementReaderObject);
             Assert.Equal(Ralsanex.FastReporter.Common.Properties.Resources.MeasurementTypeIOLM_Config, Assert.Single(cfg.Measurements).MeasurementType);
+        }
+
+        /// <summary>iOLM > Create bidirectional files names the new file with the extension of the plug-in's bidirectional files.</summary>
+        [Fact]
+        public void TheBidirectionalFileToCreateIsAnIolmbdrFile()
+        {
+            using (var form = BidirectionalCreation())
+            {
+                Assert.Equal(".iolmbdr", form.Controls.Find("lbl_extension", true).Single().Text);
+            }
         }
 
         /// <summary>
@@ -477,6 +500,53 @@ namespace FastReporter.Tests
             finally
             {
                 services.RemoveService<Ralsanex.FastReporter.HostApplication.MainForm>();
+                restore.ForEach(action => action());
+            }
+        }
+
+        /// <summary>
+        /// A modal dialog disables the main form and enables it again (Mono raises each ribbon panel's EnabledChanged): while
+        /// it is up the iOLM buttons stay grey, whatever selection its work leaves; enabled again, each takes its rule
+        /// (Analyze on for an iOLM measurement, Bidir element details off with no bidirectional element selected).
+        /// </summary>
+        [Fact]
+        public void TheIolmButtonsStayGreyUnderAModalDialogAndTakeTheirRulesAfter()
+        {
+            var host = HostServices.Create();
+            // The measurement and file windows are stand-ins for this test (the host's services are shared, see above).
+            var restore = new System.Collections.Generic.List<System.Action>();
+            void standIn<T>()
+            {
+                T earlier = host.GetService<T>();
+                host.RemoveService<T>();
+                host.AddService((T)new CdPmdTests.Host.Service(typeof(T)).GetTransparentProxy());
+                restore.Add(() => { host.RemoveService<T>(); if (earlier != null) host.AddService(earlier); });
+            }
+            standIn<IMeasurementWindowServices>();
+            standIn<IFileWindowServices>();
+            try
+            {
+                var plug = new PlugServices { FastReporterHaServiceProvider = host };
+                plug.InitPlug();
+                ITestFile file = Open(plug, TrialData(), ".iolm");
+                host.GetService<IMeasurementWindowServices>().SelectedMeasurements = file.Measurements.ToList();
+                host.GetService<IFileWindowServices>().SelectedFiles = new System.Collections.Generic.List<ITestFile> { file };
+                var ribbon = ((Ralsanex.FastReporter.OlmPlug.ViewControllerServices)plug.ViewControllerServices).OlmRibbonTab;
+                bool enabled(string button) => ((DevComponents.DotNetBar.BaseItem)ribbon.GetType()
+                    .GetField(button, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ribbon)).Enabled;
+                using (var mainForm = new System.Windows.Forms.Form())
+                {
+                    mainForm.Controls.Add(plug.ViewControllerServices.GetRibbonTab().RibbonPanel);
+                    mainForm.Show();
+                    mainForm.Enabled = false;
+                    Assert.DoesNotContain(new[] { "btnSetAsLinkStart", "btnChangeElement", "btnProperties", "btnAnalyse" }, enabled);
+                    mainForm.Enabled = true;
+                    Assert.True(enabled("btnAnalyse"));
+                    Assert.False(enabled("btnBidirElementDetails"));
+                }
+            }
+            finally
+            {
                 restore.ForEach(action => action());
             }
         }

@@ -605,6 +605,8 @@ namespace FastReporter.Tests
                 factory.SetFilePath(merged);
                 Assert.Equal(new[] { 1.5, 2 }, factory.CreateOpticalFile().Measures.Cast<Ralsanex.Oltsx.ManualMeasurement>().Select(m => System.Math.Round(m.Thresholds.Elements[0].MaximumLoss.Fail, 9)));
                 Assert.Empty(messages);
+                // Written in place, it is no longer marked modified (Exit asks nothing about it).
+                Assert.False(opened.IsModified);
             }
             finally
             {

@@ -219,5 +219,38 @@ namespace FastReporter.Tests
             Assert.True(trace.EventTable.Count > events);
             Assert.True(b2a.IsModified);
         }
+
+        /// <summary>
+        /// OTDR > Loopback, Loop Localization step: a unidirectional pair (a2b paired with itself, its wavelengths on
+        /// Measurement1 only) takes the branch of one measurement, and a bidirectional pair (a2b, b2a) the branch of a
+        /// pair of two measurements, which queues the files of the bidirectional run.
+        /// </summary>
+        [Fact]
+        public void LoopLocalizationTakesTheBranchOfItsCreationType()
+        {
+            object Localize(Ralsanex.FastReporter.Loopback.LoopbackCreationType type, ITestFile second, List<string> secondWavelengths)
+            {
+                var extensions = new Dictionary<Ralsanex.FastReporter.Loopback.LoopbackCreationType, string>();
+                var process = Activator.CreateInstance(Plug.GetType("Ralsanex.FastReporter.OtdrPlug.Classes.Loopback.AutomaticLoopbackProcess`1").MakeGenericType(typeof(SinglePulseTraceCollection)), services.GetService<System.Resources.ResourceManager>(), type, extensions);
+                var data = (Ralsanex.FastReporter.OtdrPlug.Classes.Loopback.PlugData)process.GetType().GetProperty("PlugSpecificData", Members).GetValue(process);
+                data.CommonData = ((Ralsanex.FastReporter.Loopback.ProcessBase<SinglePulseTraceCollection>)process).CommonData;
+                data.CommonData.MeasurementPairCollection = new List<Ralsanex.FastReporter.Loopback.Classes.LoopbackMeasurementPair>
+                {
+                    new Ralsanex.FastReporter.Loopback.Classes.LoopbackMeasurementPair(a2b.Measurements[0], second.Measurements[0]) { PairId = 1, Measurement1Wavelength = new List<string> { "1550" }, Measurement2Wavelength = secondWavelengths }
+                };
+                using ((IDisposable)process)
+                using (var form = new Form())
+                using (var step = (Control)Create("Ralsanex.FastReporter.OtdrPlug.Classes.Loopback.LoopStartEnd", data))
+                {
+                    form.Controls.Add(step);
+                    form.Show();
+                    step.GetType().GetMethod("Initialize").Invoke(step, null);
+                    return data.FilesToProcessForLoopback;
+                }
+            }
+
+            Assert.Null(Localize(Ralsanex.FastReporter.Loopback.LoopbackCreationType.Unidirectional, a2b, null));
+            Assert.NotNull(Localize(Ralsanex.FastReporter.Loopback.LoopbackCreationType.Bidirectional, b2a, new List<string> { "1550" }));
+        }
     }
 }

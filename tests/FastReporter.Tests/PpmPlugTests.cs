@@ -53,6 +53,18 @@ namespace FastReporter.Tests
             Assert.Empty(OpmFileProcessing.GetWorstPowerReading(null));
         }
 
+        [Fact]
+        public void TheStandardLayerListLoadsForTheConfigurationForm()
+        {
+            // 227's LayerStorage reads its embedded list; PpmConfigStandardLayer keeps the ONT layers.
+            var layers = Ralsanex.Ppm.Standards.LayerStorage.GetAll().Where(x => x.Location == "ONT").ToList();
+
+            var gpon = layers.Single(x => x.Standard == Ralsanex.Ppm.Data.LayerStandard.GPON);
+            Assert.Equal(1490, gpon.DownstreamPowerThresholds.Wavelength);
+            Assert.True(gpon.DownstreamPowerThresholds.Minimum < gpon.DownstreamPowerThresholds.Maximum);
+            Assert.Contains(Ralsanex.Ppm.Standards.LayerStorage.GetCompatibleWith(gpon), x => x.Standard == Ralsanex.Ppm.Data.LayerStandard.XGS_PON);
+        }
+
         private static Ralsanex.Kernos.Optical.OpticalData PowerMeterData(Ralsanex.Kernos.Optical.PMMeasurementMode mode)
         {
             var measure = new Ralsanex.Kernos.Optical.PMMeasure();
@@ -87,6 +99,28 @@ namespace FastReporter.Tests
             Assert.Equal("3.01", Assert.Single(loss.LinkResults.Results).Loss);
 
             Assert.Null(Ralsanex.Olts.Cidm.Converter.ToOpticalMeasurementJsonObject(new Ralsanex.Kernos.Optical.OpticalData()));
+        }
+
+        [Fact]
+        public void AnOltsxPowerReadingShowsItsWavelengthInNanometresInTheOpmResultTable()
+        {
+            // An OPM power reading at 1310 nm (195 holds it in metres) in a .oltsx.
+            var measure = new Ralsanex.Kernos.Optical.PMMeasure { DetectorType = Ralsanex.Kernos.Optical.DetectorType.InGaAs };
+            measure.Measures.Add(new Ralsanex.Kernos.Optical.PMMeasureData { Wavelength = 1310e-9, MeasurementMode = Ralsanex.Kernos.Optical.PMMeasurementMode.ContinuousPower, MeasurementUnit = Ralsanex.Kernos.Unit.dBm, Power = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = 1.9e-6 } });
+            var data = new Ralsanex.Oltsx.OltsData();
+            data.Measures.Add(measure);
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-opm-" + System.Guid.NewGuid().ToString("N") + ".oltsx");
+            Ralsanex.Oltsx.OltsStorage.Save(data, path);
+            try
+            {
+                var opened = CdPmdTests.Host.Open(new Ralsanex.FastReporter.PPMPlug.PlugServices(), path).Measurements.Single();
+
+                Assert.Equal("1310", opened.MeasurementResultData[0].Rows[0]["Wavelength"]);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
         }
 
         [Fact]

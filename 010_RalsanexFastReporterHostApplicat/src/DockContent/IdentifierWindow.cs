@@ -180,13 +180,13 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             }
         }
 
-        /// <summary>Empties the measurements shown; with <paramref name="clearTree"/> the tree too.</summary>
-        internal void ClearMeasurementsView(bool clearTree)
+        /// <summary>Empties the measurements shown; with <paramref name="reloadTree"/> the tree is built again, no identifier chosen.</summary>
+        internal void ClearMeasurementsView(bool reloadTree)
         {
             lstMeasurements.Items.Clear();
-            if (clearTree)
+            if (reloadTree)
             {
-                treeIdentifiers.Nodes.Clear();
+                LoadIdendifiersMeasurementView(null);
             }
         }
 

@@ -230,9 +230,11 @@ namespace Ralsanex.FastReporter.HostApplication.FileOperations
             RemoveFiles(testFiles);
         }
 
+        /// <summary>Hands each selected file to its plug-in's save, which decides what to write (a file created in
+        /// memory, or one whose only change is an optional field, is not marked modified).</summary>
         internal void SaveSelectedFiles()
         {
-            SaveFiles(Services.GetService<IFileWindowServices>().SelectedFiles.Where(file => file.IsModified).ToList());
+            SaveFiles(Services.GetService<IFileWindowServices>().SelectedFiles.ToList());
         }
 
         internal void SaveAllFiles()

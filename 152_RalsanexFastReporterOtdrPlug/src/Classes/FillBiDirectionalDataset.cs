@@ -786,7 +786,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
                 // "-40". "---" and infinite values leave the cell empty.
                 if (measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span ORL"].DisplayValue.Contains("<"))
                     row["SpanORL"] = "-" + measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span ORL"].DisplayValue.Trim(new char[] { '<' });
-                else if ((measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span ORL"].DisplayValue != "---") && !double.IsInfinity((double)(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span ORL"].Value)))//#16638 Ornge dot disappears  in report//#13462 SOL
+                else if ((measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span ORL"].DisplayValue != "---") && !double.IsInfinity(Convert.ToDouble(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span ORL"].Value)))//#16638 Ornge dot disappears  in report//#13462 SOL
                     row["SpanORL"] = measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span ORL"].DisplayValue;
 
 

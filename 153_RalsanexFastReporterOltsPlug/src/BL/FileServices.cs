@@ -925,7 +925,9 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                                 }
                                 else
                                 {
+                                    // Written in place, so no longer modified, as the other in-place saves clear it.
                                     saved = FileOperationOnSaveSelectedFiles(testFile, testFile.FileName, ref fileName);
+                                    testFile.IsModified = false;
                                     break;
                                 }
 

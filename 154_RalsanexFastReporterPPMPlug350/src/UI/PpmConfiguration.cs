@@ -1,6 +1,7 @@
 namespace Ralsanex.FastReporter.PPMPlug350.UI
 {
     using System;
+    using System.Collections.ObjectModel;
     using System.Drawing;
     using System.IO;
     using System.Linq;
@@ -70,15 +71,12 @@ namespace Ralsanex.FastReporter.PPMPlug350.UI
                 this.name.Text = this.config.Name;
                 this.name.ReadOnly = true;
                 this.save.Visible = false;
+                // The first layer is shown among all the standards (FillStandards(first) lists those a second layer may take).
+                this.layerControl.FillStandards();
                 var first = this.config.Layers?.FirstOrDefault();
                 if (first != null)
                 {
-                    this.layerControl.FillStandards(first);
                     this.layerControl.SetData(first);
-                }
-                else
-                {
-                    this.layerControl.FillStandards();
                 }
 
                 this.layerControl.Enabled = false;
@@ -104,6 +102,8 @@ namespace Ralsanex.FastReporter.PPMPlug350.UI
         private void Save_Click(object sender, EventArgs e)
         {
             this.config.Name = this.name.Text;
+            var layer = this.layerControl.GetFirstLayer();
+            this.config.Layers = layer == null ? null : new Collection<Layer> { layer };
             using (var dialog = new SaveFileDialog())
             {
                 dialog.Filter = "PPM350D configuration (*.ppmc)|*.ppmc";

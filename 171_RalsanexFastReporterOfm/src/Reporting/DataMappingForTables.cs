@@ -345,10 +345,9 @@ namespace Ralsanex.FastReporter.Ofm.Reporting
         }
 
         /// <summary>
-        /// Maps the per-wavelength result columns. Several captions hold a "{0}" placeholder
-        /// followed by " nm", which is evidently there to be filled by a string format call such as
-        /// string.Format. For example, the loss caption becomes Resources.Loss + " {0} nm". If no
-        /// format call fills it, the text stays literal, braces included.
+        /// Maps the per-wavelength result columns. Several captions hold a "{0}" placeholder that
+        /// string.Format fills with the wavelength as the OFM result table writes it in its column
+        /// names (the number, no unit). For example, the loss caption becomes Resources.Loss + " {0}".
         /// </summary>
         private static void OfmTable(Dictionary<string, Dictionary<string, string>> tableFields, DataTable table)
         {
@@ -367,30 +366,30 @@ namespace Ralsanex.FastReporter.Ofm.Reporting
             if (table.Columns.Contains(OfmManager.DataTableOfmTableColumnNameLengthPassFail))
             {
                 // The verdict captions are literals that start with "Verdict". The length verdict
-                // is the only one without a "{0} nm" placeholder.
+                // is the only one without a "{0}" placeholder.
                 retVal.Add(OfmManager.DataTableOfmTableColumnNameLengthPassFail, "VerdictLength");
             }
 
             if (table.Columns.Contains(OfmManager.DataTableOfmTableColumnNameLossPassFail))
             {
-                // In "VerdictLoss{0} nm" there is no space before the placeholder. In the
+                // In "VerdictLoss{0}" there is no space before the placeholder. In the
                 // Resources-based captions there is one.
-                retVal.Add(OfmManager.DataTableOfmTableColumnNameLossPassFail, "VerdictLoss{0} nm");
+                retVal.Add(OfmManager.DataTableOfmTableColumnNameLossPassFail, "VerdictLoss{0}");
             }
 
             if (table.Columns.Contains(OfmManager.DataTableOfmTableColumnNameLoss))
             {
-                retVal.Add(OfmManager.DataTableOfmTableColumnNameLoss, Resources.Loss + " {0} nm");
+                retVal.Add(OfmManager.DataTableOfmTableColumnNameLoss, Resources.Loss + " {0}");
             }
 
             if (table.Columns.Contains(OfmManager.DataTableOfmTableColumnNameOrlPassFail))
             {
-                retVal.Add(OfmManager.DataTableOfmTableColumnNameOrlPassFail, "VerdictORL{0} nm");
+                retVal.Add(OfmManager.DataTableOfmTableColumnNameOrlPassFail, "VerdictORL{0}");
             }
 
             if (table.Columns.Contains(OfmManager.DataTableOfmTableColumnNameOrl))
             {
-                retVal.Add(OfmManager.DataTableOfmTableColumnNameOrl, Resources.ORL + " {0} nm");
+                retVal.Add(OfmManager.DataTableOfmTableColumnNameOrl, Resources.ORL + " {0}");
             }
 
             if (table.Columns.Contains(OfmManager.DataTableOfmTableColumnNameDemarcationLossAtLength))
@@ -400,12 +399,12 @@ namespace Ralsanex.FastReporter.Ofm.Reporting
 
             if (table.Columns.Contains(OfmManager.DataTableOfmTableColumnNameDemarcationLossPassFail))
             {
-                retVal.Add(OfmManager.DataTableOfmTableColumnNameDemarcationLossPassFail, "VerdictDemarcation{0} nm");
+                retVal.Add(OfmManager.DataTableOfmTableColumnNameDemarcationLossPassFail, "VerdictDemarcation{0}");
             }
 
             if (table.Columns.Contains(OfmManager.DataTableOfmTableColumnNameDemarcationLoss))
             {
-                retVal.Add(OfmManager.DataTableOfmTableColumnNameDemarcationLoss, Resources.DemarcationLossTable + " {0} nm");
+                retVal.Add(OfmManager.DataTableOfmTableColumnNameDemarcationLoss, Resources.DemarcationLossTable + " {0}");
             }
 
             tableFields.Add(table.TableName, retVal);
@@ -456,7 +455,7 @@ namespace Ralsanex.FastReporter.Ofm.Reporting
         }
 
         /// <summary>
-        /// Power and its verdict use the same "{0} nm" placeholder convention as the loss table.
+        /// Power and its verdict use the same "{0}" placeholder convention as the loss table.
         /// The two wavelength columns get no mapping.
         /// </summary>
         private static void OfmPowerTable(Dictionary<string, Dictionary<string, string>> tableFields, DataTable table)
@@ -464,12 +463,12 @@ namespace Ralsanex.FastReporter.Ofm.Reporting
             Dictionary<string, string> retVal = new Dictionary<string, string>();
             if (table.Columns.Contains(OfmManager.DataTableOfmPowerTableColumnNamePower))
             {
-                retVal.Add(OfmManager.DataTableOfmPowerTableColumnNamePower, Resources.Power + " {0} nm");
+                retVal.Add(OfmManager.DataTableOfmPowerTableColumnNamePower, Resources.Power + " {0}");
             }
 
             if (table.Columns.Contains(OfmManager.DataTableOfmPowerTableColumnNamePowerPassFail))
             {
-                retVal.Add(OfmManager.DataTableOfmPowerTableColumnNamePowerPassFail, "VerdictPower{0} nm");
+                retVal.Add(OfmManager.DataTableOfmPowerTableColumnNamePowerPassFail, "VerdictPower{0}");
             }
 
             if (table.Columns.Contains(OfmManager.DataTableOfmPowerTableColumnNameWavelength))

@@ -13,15 +13,25 @@ namespace Ralsanex.Kernos
 		{
 		}
 
-		/// <summary>Reads the names and versions GetObjectData wrote (a measure's native file).</summary>
+		/// <summary>Reads the names, versions and file versions GetObjectData wrote (a measure's native file).</summary>
 		[CLSCompliant (false)]
 		protected AssemblyInformationCollection (ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 		{
 			string[] names = (string[]) info.GetValue ("names", typeof (string[]));
 			string[] versions = (string[]) info.GetValue ("versions", typeof (string[]));
+			string[] fileVersions = new string[names.Length];
+			try
+			{
+				fileVersions = (string[]) info.GetValue ("fileVersions", typeof (string[]));
+			}
+			catch (System.Runtime.Serialization.SerializationException)
+			{
+				// A file written with names and versions only keeps no file versions.
+			}
 			for (int index = 0; index < names.Length; index++)
 			{
-				this.Add (new AssemblyInformation (names[index], string.IsNullOrEmpty (versions[index]) ? null : new Version (versions[index])));
+				this.Add (new AssemblyInformation (names[index], string.IsNullOrEmpty (versions[index]) ? null : new Version (versions[index]))
+				{ FileVersion = string.IsNullOrEmpty (fileVersions[index]) ? null : new Version (fileVersions[index]) });
 			}
 		}
 
@@ -30,13 +40,16 @@ namespace Ralsanex.Kernos
 		{
 			string[] names = new string[this.Count];
 			string[] versions = new string[this.Count];
+			string[] fileVersions = new string[this.Count];
 			for (int index = 0; index < this.Count; index++)
 			{
 				names[index] = this[index].Name;
 				versions[index] = this[index].Version == null ? string.Empty : this[index].Version.ToString ();
+				fileVersions[index] = this[index].FileVersion == null ? string.Empty : this[index].FileVersion.ToString ();
 			}
 			info.AddValue ("names", names);
 			info.AddValue ("versions", versions);
+			info.AddValue ("fileVersions", fileVersions);
 		}
 
 		/// <summary>

@@ -169,7 +169,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			dataModel = plugDataModel;
 
 			//if Link2 creation mode
-			if (creationType == LoopbackCreationType.Unidirectional)
+			if (creationType == LoopbackCreationType.Bidirectional)
 			{
 				// Link2 mode starts with the Link1 picture to match rdbLink1, which is checked by
 				// default.
@@ -276,7 +276,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 		private void UpdateLinkView()
 		{
 			//Check created for session or file, check measurements exceeds bound limit
-			if (dataModel.CommonData.CreationType == LoopbackCreationType.Bidirectional)
+			if (dataModel.CommonData.CreationType == LoopbackCreationType.Unidirectional)
 			{
 				// Both creation types keep at most 200 measurements. For example, 250 are cut to
 				// 200 and the flag is set, which later triggers the limit message in manual mode.
@@ -320,7 +320,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			}
 
 			//Determing next step should be enabled or not
-			if (creationType == LoopbackCreationType.Unidirectional)
+			if (creationType == LoopbackCreationType.Bidirectional)
 			{
 				if (dataModel.FilesToProcessForLoopback != null && dataModel.FilesToProcessForLoopback.Count > 0)
 				{
@@ -960,7 +960,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 				Dictionary<LoopbackMeasurementPair, ErrorMessage> waveLengthMismatch =
 					new Dictionary<LoopbackMeasurementPair, ErrorMessage>();
 
-				if (creationType == LoopbackCreationType.Unidirectional)
+				if (creationType == LoopbackCreationType.Bidirectional)
 				{
 					//Initialize the collection of fiels to be processed for session
 					dataModel.FilesToProcessForLoopback = new Dictionary<LoopbackMeasurementPair, List<ITestFile>>();
@@ -1132,7 +1132,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 					// FTB uses a fixed compact size regardless of the error state.
 					this.MinimumSize = new Size(500, 350);
 					this.Size = new Size(500, 350);
-					if (creationType == LoopbackCreationType.Unidirectional)
+					if (creationType == LoopbackCreationType.Bidirectional)
 					{
 						HideErrorPanelUI();
 					}
@@ -1174,7 +1174,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 						//Session creation next button will be disable till manual
 						//settings unless loop start/end not provided in atleast
 						//one measurment pair
-						if (dataModel.CommonData.CreationType == LoopbackCreationType.Unidirectional)
+						if (dataModel.CommonData.CreationType == LoopbackCreationType.Bidirectional)
 						{
 							NextSupported = false;
 						}
@@ -1220,7 +1220,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 				if (selectedMeasurementExceeded)
 				{
 					string message = string.Empty;
-					if (dataModel.CommonData.CreationType == LoopbackCreationType.Bidirectional)
+					if (dataModel.CommonData.CreationType == LoopbackCreationType.Unidirectional)
 					{
 						// The 200 shown in the message has to match the cap applied in
 						// UpdateLinkView.
@@ -1249,7 +1249,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			// The column names come from resources. AddRowToErrorTable looks them up again with
 			// the same keys, so the keys must match.
 			DataTable table = new DataTable();
-			if (creationType == LoopbackCreationType.Unidirectional)
+			if (creationType == LoopbackCreationType.Bidirectional)
 			{
 				DataColumn colPairId = new DataColumn(ServiceRepository.ResourceManager.GetString("Pair"), typeof(int));
 				table.Columns.Add(colPairId);
@@ -1272,7 +1272,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 					// Measurement2 rows are only added for Link2, because session pairs reach this
 					// point with only Measurement1 checked.
 					AddRowToErrorTable(table, pair.Key.PairId, pair.Key.Measurement1.Direction, Path.GetFileName(pair.Key.Measurement1.TestFile.FileName), pair.Value.Measurement1Error);
-					if (creationType == LoopbackCreationType.Unidirectional)
+					if (creationType == LoopbackCreationType.Bidirectional)
 					{
 						//No need check null refe with already check in FromLinkedViewFiles()
 						AddRowToErrorTable(table, pair.Key.PairId, pair.Key.Measurement2.Direction, Path.GetFileName(pair.Key.Measurement2.TestFile.FileName), pair.Value.Measurement2Error);
@@ -1305,12 +1305,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			}
 
 			BaseLoopbackGrid loopbackGrid = null;
-			if (creationType == LoopbackCreationType.Unidirectional)
+			if (creationType == LoopbackCreationType.Bidirectional)
 			{
 				loopbackGrid = new BaseLoopbackGrid
 				{
 					Dock = DockStyle.Fill,
-					CreationType = LoopbackCreationType.Unidirectional,
+					CreationType = LoopbackCreationType.Bidirectional,
 					MakeFirstColumnFixed = true
 				};
 				// The view is sorted by the Pair column, and ToTable below copies the rows in that
@@ -1322,7 +1322,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 				loopbackGrid = new BaseLoopbackGrid
 				{
 					Dock = DockStyle.Fill,
-					CreationType = LoopbackCreationType.Bidirectional
+					CreationType = LoopbackCreationType.Unidirectional
 				};
 			}
 			loopbackGrid.SetDataSource(table.DefaultView.ToTable());
@@ -1349,7 +1349,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			DataRow row = errorTable.NewRow();
 			// The Pair column exists only for Link2 tables. This condition must stay in step with
 			// the one in FillErrorTable, or the row indexer throws because the column is missing.
-			if (creationType == LoopbackCreationType.Unidirectional)
+			if (creationType == LoopbackCreationType.Bidirectional)
 			{
 				row[ServiceRepository.ResourceManager.GetString("Pair")] = session;
 			}
@@ -1794,7 +1794,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			{
 				// Link2 pairs come from bidirectional analysis and are rebuilt in full after a
 				// tolerance change. Other creation types only need a redraw.
-				if (creationType == LoopbackCreationType.Unidirectional)
+				if (creationType == LoopbackCreationType.Bidirectional)
 				{
 					Initialize();
 				}

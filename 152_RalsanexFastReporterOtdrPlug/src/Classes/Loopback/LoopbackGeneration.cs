@@ -393,7 +393,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 
             LoopbackEventAnalysis currentLoopAnalysis = new LoopbackEventAnalysis();
             double userDefinedLoopLength = OtdrProperties.CreateInstance().LoopLength;
-            if (OtdrProperties.CreateInstance().LoopBackMode == LinkViewData.LinkViewData.LoopbackCreationMode.Manual)
+            if (OtdrProperties.CreateInstance().LoopBackMode == LinkViewData.LinkViewData.LoopbackCreationMode.Automatic)
             {
                 double spanLength = new BidirectionalTraceMeasurements(measuredBidir).SpanLength;
                 // A user loop length is only accepted when it is shorter than the measured span;
@@ -553,7 +553,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
                     userDefinedMeasure.FiberInformation.LocationsDirection = LocationsDirection.AToB;
 
                     LoopbackEventAnalysis currentLoopAnalysis = new LoopbackEventAnalysis();
-                    if (OtdrProperties.CreateInstance().LoopBackMode == LinkViewData.LinkViewData.LoopbackCreationMode.Manual)
+                    if (OtdrProperties.CreateInstance().LoopBackMode == LinkViewData.LinkViewData.LoopbackCreationMode.Automatic)
                     {
                         double spanLength = userDefinedMeasure.SpansLength;
                         if (userDefinedLoopLength < spanLength)

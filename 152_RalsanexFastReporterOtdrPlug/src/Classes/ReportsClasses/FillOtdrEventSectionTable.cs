@@ -358,7 +358,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         string returnValue4 = string.Empty;
                         var returnValue5 = 0;
 
-                        direction = dataRow[Resource.EventTable_DirectionColumn].ToString();
+                        // 174's event table gives the average rows MeasurementDirection.Bidir, which this class numbers AverageDirection.
+                        direction = Equals(dataRow[Resource.EventTable_DirectionColumn], (int)MeasurementDirection.Bidir) ? AverageDirection.ToString() : dataRow[Resource.EventTable_DirectionColumn].ToString();
 
                         // In bidirectional mode each direction is graded against its own result
                         // table. The table name is chosen from the direction value.

@@ -318,7 +318,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 }
                 else
                 {
+                    // Kept in memory, it is handed the plug-ins of its measurements, as a loaded file is.
                     bidirectionalFile = new OlmFile(olmData, outputFilePath, MeasurementDirection.Bidir, false);
+                    bidirectionalFile.Service.AddRange(abMeasure.TestFile.Service);
+                    bidirectionalFile.PrimaryPlugService = abMeasure.TestFile.PrimaryPlugService;
                 }
             }
 

@@ -1118,7 +1118,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
         /// <summary>
         /// Wired to the view, measurement and element table panels. It copies the panel's new
         /// Enabled value onto every item and, through SetEnableDisableSubItems, onto every nested
-        /// sub item, then applies the per-button rules (ShowHideOptions) again.
+        /// sub item, then, once enabled, applies the per-button rules (ShowHideOptions) again.
         /// </summary>
         private void RibbonBar_EnabledChanged(object sender, EventArgs e)
         {
@@ -1129,8 +1129,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
                 SetEnableDisableSubItems(item, enabled);
             }
 
-            // Mono raises this whenever a modal dialog disables and re-enables the main form: the buttons' own rules apply again.
-            this.ShowHideOptions();
+            // Mono raises this whenever a modal dialog disables and re-enables the main form: the buttons' own rules apply again
+            // once it is enabled (while the dialog is up, its work may still be changing the measurement and its selection).
+            if (enabled)
+            {
+                this.ShowHideOptions();
+            }
         }
 
         private void BtnCsvImport_Click(object sender, EventArgs e)
