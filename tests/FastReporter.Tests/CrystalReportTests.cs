@@ -97,6 +97,10 @@ namespace FastReporter.Tests
 
             plug.FastReporterHaServiceProvider = host;
             plug.InitPlug();
+            // The PPM plug-in's file processing and report builder keep the services of the first host they met (the
+            // program has one); an earlier test's host is replaced by this one.
+            foreach (var type in new[] { "OpmPpmFileProcessing", "ReportDataBaseBuilder" })
+                plug.GetType().Assembly.GetType("Ralsanex.FastReporter.PPMPlug350." + type)?.GetField("fastReporterHaServices", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)?.SetValue(null, host);
             foreach (var info in plug.SupportedMeasurementInfo)
                 host.GetService<IApplicationSetting>().SupportedMeasurements[info] = true;
             ITestFile testFile = null;
