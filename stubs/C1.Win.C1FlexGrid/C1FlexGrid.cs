@@ -946,8 +946,9 @@ namespace C1.Win.C1FlexGrid
                         var entries = list.Split('|').Select(s => s.TrimStart('*')).ToArray();
                         if (!cc.Items.Cast<object>().Select(o => o.ToString()).SequenceEqual(entries)) { cc.Items.Clear(); cc.Items.AddRange(entries); }
                     }
-                    vc.Visible = col.Visible;
-                    vc.Width = Math.Max(2, col.WidthDisplay);
+                    // A column of width 0 is out of sight; the view's columns are at least their minimum width wide.
+                    vc.Visible = col.Visible && col.WidthDisplay > 0;
+                    vc.Width = Math.Max(vc.MinimumWidth, col.WidthDisplay);
                     vc.Frozen = c < Cols.Fixed + Cols.Frozen && c < Cols.Count - 1;
                     vc.AutoSizeMode = ExtendLastCol && c == Cols.Count - 1 ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet;
                 }

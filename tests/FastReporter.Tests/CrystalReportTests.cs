@@ -179,6 +179,28 @@ namespace FastReporter.Tests
             Assert.Contains(rows, line => line.Contains("        1    2    "));
         }
 
+        /// <summary>A template naming the bidirectional tables gets the cumulative losses of their events and sections.</summary>
+        [Fact]
+        public void ABidirectionalReportHoldsItsCumulativeLosses()
+        {
+            string template = Path.Combine(folder, "bidir.rpt");
+            File.WriteAllText(template, "table BidirTrace\ntable BidirEvent\ntable BidirSection\n");
+            string report = Report(OtdrPlug(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.mbd"), template);
+
+            Func<string, string[][]> rows = table => report.Split(new[] { "[" + table + "]\n" }, StringSplitOptions.None)[1].Split('\n').TakeWhile(line => line.Length > 0).Select(line => line.Split(new[] { "    " }, StringSplitOptions.None)).ToArray();
+            var traces = rows("BidirTrace");
+            var events = rows("BidirEvent");
+            int cumulative = Array.IndexOf(events[0], "Cumulative"), spanLoss = Array.IndexOf(traces[0], "SpanLoss");
+            Assert.Equal(2, traces.Length - 1);
+            // Each trace's running loss grows along its events up to the trace's span loss.
+            foreach (var trace in traces.Skip(1))
+            {
+                var losses = events.Where(e => e[0] == trace[0]).Select(e => double.Parse(e[cumulative], System.Globalization.CultureInfo.InvariantCulture)).ToList();
+                Assert.Equal(losses.OrderBy(v => v), losses);
+                Assert.Equal(double.Parse(trace[spanLoss], System.Globalization.CultureInfo.InvariantCulture), losses.Last(), 2);
+            }
+        }
+
         /// <summary>An OLTS file as the OLTS test set writes it: a fiber of 3.292 km, 0.85 dB at 1310 nm and 0.49 dB at 1550 nm.</summary>
         private string OltsFile()
         {

@@ -175,6 +175,57 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// FIP > Results of a FIP-500 file with analysis (158's FipResultPage, its measurement id column hidden by width 0):
+        /// the shown grid has each fibre's rows under the header rows and every zone column.
+        /// </summary>
+        [Fact]
+        public void TheResultsPageOfAFip500AnalysisShowsItsRowsAndColumns()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "fr-probe-" + Guid.NewGuid().ToString("N") + ".json");
+            try
+            {
+                var plug = new Ralsanex.FastReporter.ProbePlug.Classes.PlugServices();
+                SizeCriterion[] Criteria(int count) => Enumerable.Range(0, count).Select(i => new SizeCriterion { Index = (uint)i, MaximumSize = double.PositiveInfinity }).ToArray();
+                var zone = new Com.Dorlerex.Models.Fip.Zone { Name = ZoneIdentification.A_Core, ExternalDiameter = 25e-6, DefectsCriteria = Criteria(2), ScratchesCriteria = Criteria(1), IsDefectsActive = true, IsScratchesActive = true };
+                var setup = new TestSetup { ExpectedConnector = new Com.Dorlerex.Models.Core.CableAssembly { Connectors = new[] { new Com.Dorlerex.Models.Core.Connector { RowLayouts = new[] { "1" } } } } };
+                var fip = new Com.Dorlerex.Models.Core.OpticalMeasurement
+                {
+                    Hardware = new Com.Dorlerex.Models.Core.Hardware(),
+                    Measurement = new FipMeasurement
+                    {
+                        Schema = "FIP-R-2.0",
+                        Fibers = new[] { new Fiber { FiberNumber = 1, Result = new Result { InspectionVerdict = Com.Dorlerex.Models.Core.Verdict.Pass } } },
+                        TestConfiguration = TestConfigurationBuilder.Build(setup, new FipThresholdSet { Name = "A only", Zones = new[] { zone } }),
+                    },
+                };
+                // The FIP-500 writer's type registration (the plug-in's own is made when it starts, in Open).
+                Com.Dorlerex.Models.Core.MeasurementRegistry.Register(typeof(FipMeasurementBase), new Com.Dorlerex.Models.Core.RegistryEntry { TypeID = FipMeasurementBase.TypeID });
+                File.WriteAllText(path, System.Text.Json.JsonSerializer.Serialize(fip, Com.Dorlerex.Models.Helpers.SerializationHelper.CreateJsonSerializerOptions()));
+                var testFile = CdPmdTests.Host.Open(plug, path);
+
+                var page = plug.ViewControllerServices.BuildPages(testFile.Measurements.ToList(), null)[1];
+                using (var form = new System.Windows.Forms.Form())
+                {
+                    var tabs = new System.Windows.Forms.TabControl { Dock = System.Windows.Forms.DockStyle.Fill };
+                    tabs.TabPages.Add(page);
+                    form.Controls.Add(tabs);
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control control) => control.Controls.Cast<System.Windows.Forms.Control>().SelectMany(child => All(child).Prepend(child));
+                    var view = All(page).OfType<System.Windows.Forms.DataGridView>().Single();
+
+                    // 4 header rows, then 2 rows for the fibre (zone A's two defect criteria); 5 fixed columns, then zone A's 7;
+                    // the measurement id column (4) out of sight.
+                    Assert.Equal((6, 12, false), (view.RowCount, view.ColumnCount, view.Columns[4].Visible));
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
         /// The probe plug-in's texts (158's Resources.resx, written for the build: the ribbon's Import Images, the
         /// zone columns, the report sections, the messages) read what they label, not their key's name; only the keys
         /// whose words are their label keep them.

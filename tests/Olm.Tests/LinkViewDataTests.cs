@@ -57,5 +57,19 @@ namespace Olm.Tests
 
             Assert.Equal(Status.Unknown, builder.LinkViewSpecific.LinkInformation.Status);
         }
+
+        /// <summary>
+        /// Two A->B measurements shown together (their elements matched as the link view matches them) stay A->B.
+        /// </summary>
+        [Fact]
+        public void MeasurementsMatchedTogetherKeepTheirDirection()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm");
+            OlmMeasurement[] measurements = { OlmStorage.Load(file).OlmMeasures[0], OlmStorage.Load(file).OlmMeasures[0] };
+
+            new OlmUniAndBidirCombinedDataBuilder(measurements.Select(m => new MeasurementPair(m)).ToList()).SetElements();
+
+            Assert.All(measurements, m => Assert.Equal(Ralsanex.Kernos.Optical.LocationsDirection.AToB, m.FiberInformation.LocationsDirection));
+        }
     }
 }

@@ -68,6 +68,8 @@ static class MakeDefaultSetup
         };
         var pmMeasure = new PMMeasure();
         pmMeasure.Thresholds = new BasicPMThresholdGroup { Elements = new BasicPMThresholdCollection { pmThreshold } };
+        // Measured A to B, as the trial files made from this setup (tests/Olm.Tests/Data) are.
+        measure.FiberInformation.LocationsDirection = pmMeasure.FiberInformation.LocationsDirection = LocationsDirection.AToB;
         var data = new OlmData();
         data.OlmMeasures.Add(measure);
         data.PMMeasures.Add(pmMeasure);

@@ -738,7 +738,7 @@ namespace Ralsanex.Fip.Serialization
 		}
 
 		/// <summary>
-		/// The file's direction in the JSON numbering, where 0 is unspecified (Kernos numbers A to B as 0).
+		/// The file's direction in the JSON numbering, where 0 is unspecified.
 		/// </summary>
 		private static JsonV2.Models.Core.Enums.LocationsDirection ToJsonLocationsDirection(Ralsanex.Kernos.Optical.LocationsDirection direction)
 		{
