@@ -7,6 +7,8 @@
 #   no link elements) at 1550 and 1310 nm;
 # - measured.iolm: tests/Olm.Tests/Data/simulated-link.iolm measured by 097's OlmInstrument on the simulator, with the raw
 #   data (traces and acquisition steps) that loopback and bidirectional files are made from (about a minute and a half);
+#   the measurement comes before the setup's power meter measure, as the OLM program (064 FileManager) saves it: the
+#   plug-in reloads raw data by that order;
 # - link.trcx: an OTDR file of the OLM kind (the OTDR plug-in's .trcx), the trial measurement with its reporting traces as
 #   its traces, saved by 207's OtdrOlmStorage.
 set -euo pipefail
@@ -27,7 +29,7 @@ var done = new ManualResetEvent(false); Exception error = null;
 instrument.AsyncError += (s, e) => error = e.Error; instrument.AcquisitionCompleted += (s, e) => done.Set();
 instrument.StartAcquisition(data.OlmMeasures[0]);
 if (!done.WaitOne(600000)) throw new TimeoutException(); if (error != null) throw error;
-var measured = instrument.Measurement; data.OlmMeasures.Clear(); data.OlmMeasures.Add(measured); OlmStorage.Save(data, "$out/measured.iolm"); instrument.Dispose();
+var measured = instrument.Measurement; data.OlmMeasures.Clear(); data.Measures.Insert(0, measured); OlmStorage.Save(data, "$out/measured.iolm"); instrument.Dispose();
 Console.WriteLine("measured: {0} elements, {1} traces, {2} acquisition steps", measured.LinkElements.Count, measured.SinglePulseTraces.Count, measured.MeasurementSteps.Count);
 EOF
 ls -l "$out/link.iolmbdr" "$out/link.iolmcfg" "$out/measured.iolm" "$out/link.trcx"
