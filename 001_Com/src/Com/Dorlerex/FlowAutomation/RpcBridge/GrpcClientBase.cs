@@ -21,7 +21,7 @@ namespace Com.Dorlerex.FlowAutomation.RpcBridge
             System.Net.ServicePointManager.ServerCertificateValidationCallback
              = (c, t, k, g) =>
             {
-                return true;
+                return g == System.Net.Security.SslPolicyErrors.None;
             };
             UpdateUriParameters(hostOrIpAddress, servicePort);
         }
@@ -55,6 +55,7 @@ namespace Com.Dorlerex.FlowAutomation.RpcBridge
                 {
                     _cancellationTokenSource?.Cancel();
                     _cancellationTokenSource = default!;
+                    _grpcChannel.ShutdownAsync();
                     _grpcChannel = default!;
                 }
 
