@@ -29,11 +29,11 @@ namespace Com.Dorlerex.Models.Core
             // The enum copies by value. Connectors get new Connector instances, so edits to a copy
             // do not reach the source.
             PolarityType = other.PolarityType;
-            // Connectors and FiberPairs must not be null here, or Select and ToArray throw; a null
-            // FiberPairs is not kept as null in the copy.
+            // Connectors must not be null here, or Select throws; a null
+            // FiberPairs is kept as null in the copy.
             Connectors = other.Connectors.Select(c => new Connector(c)).ToArray();
             // Copying the string array is enough, because strings are immutable.
-            FiberPairs = other.FiberPairs.ToArray();
+            FiberPairs = other.FiberPairs?.ToArray();
         }
 
         /// <summary>
