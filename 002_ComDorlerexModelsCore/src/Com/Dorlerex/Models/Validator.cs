@@ -113,6 +113,7 @@ namespace Com.Dorlerex.Models
             // details.
             var result = schema.Evaluate(document.RootElement, new EvaluationOptions { OutputFormat = errors == null ? OutputFormat.Flag : OutputFormat.Hierarchical });
             errors?.Add(result);
+            document.Dispose();
 
             return result.IsValid;
         }
