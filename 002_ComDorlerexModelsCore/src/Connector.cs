@@ -29,8 +29,8 @@ namespace Com.Dorlerex.Models.Core
             // Endface is assigned directly, so the copy and the source may share the same Endface
             // object.
             this.Endface = other.Endface;
-            // RowLayouts gets a new array and must not be null, or ToArray throws.
-            this.RowLayouts = other.RowLayouts.ToArray();
+            // RowLayouts gets a new array, or stays null when the source has none.
+            this.RowLayouts = other.RowLayouts?.ToArray();
             this.KeyOrientation = other.KeyOrientation;
             this.ConnectorType = other.ConnectorType;
             this.ConnectorSubType = other.ConnectorSubType;
