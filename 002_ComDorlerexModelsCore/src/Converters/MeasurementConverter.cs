@@ -51,9 +51,9 @@ namespace Com.Dorlerex.Models.Core.Converters
             }
             else
             {
-                // With no matching entry, deserialising as MeasurementBase again lets the options
-                // decide the class.
-                return JsonSerializer.Deserialize<MeasurementBase>(json, options);
+                // With no matching entry, deserialising as MeasurementBase again lets the other
+                // options decide the class.
+                return JsonSerializer.Deserialize<MeasurementBase>(json, WithoutThisConverter(options));
             }            
 
             return null;
@@ -80,7 +80,7 @@ namespace Com.Dorlerex.Models.Core.Converters
             }
             else
             {
-                jsonToReturn = JsonSerializer.Serialize(value, options);
+                jsonToReturn = JsonSerializer.Serialize(value, WithoutThisConverter(options));
             }
             // The serialised text is parsed back so its properties can be copied one by one into
             // the current writer.
@@ -93,6 +93,21 @@ namespace Com.Dorlerex.Models.Core.Converters
             }
 
             writer.WriteEndObject();
+        }
+
+        private static JsonSerializerOptions WithoutThisConverter(JsonSerializerOptions options)
+        {
+            if (!options.Converters.OfType<MeasurementConverter>().Any())
+            {
+                return options;
+            }
+
+            var copy = new JsonSerializerOptions(options);
+            foreach (var converter in copy.Converters.OfType<MeasurementConverter>().ToList())
+            {
+                copy.Converters.Remove(converter);
+            }
+            return copy;
         }
 
         /// <summary>
