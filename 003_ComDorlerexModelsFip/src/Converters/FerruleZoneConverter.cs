@@ -33,8 +33,8 @@ namespace Com.Dorlerex.Models.Fip.Converters
                 }
 
                 var propertyName = reader.GetString();
-                // Moves onto the value. Unknown names are not skipped, so an unknown property
-                // whose value is an object or array throws at the next token check.
+                // Moves onto the value. Unknown names are skipped together with their whole
+                // value, including any nested object or array.
                 reader.Read();
 
                 switch (propertyName)
@@ -70,6 +70,10 @@ namespace Com.Dorlerex.Models.Fip.Converters
 
                     case nameof(FerruleZone.ScratchesCriteria):
                         zone.ScratchesCriteria = JsonSerializer.Deserialize< SizeCriterion[] >(ref reader, options);
+                        break;
+
+                    default:
+                        reader.TrySkip();
                         break;
                 }
             }
