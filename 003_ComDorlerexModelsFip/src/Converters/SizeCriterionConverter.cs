@@ -35,8 +35,8 @@ namespace Com.Dorlerex.Models.Fip.Converters
 
                 switch (propertyName)
                 {
-                    // Unlisted names, the formatted texts included, are ignored. Their string
-                    // values are single tokens, so the next Read passes them.
+                    // Unlisted names, the formatted texts included, are ignored; their values
+                    // are skipped whole, nested objects and arrays included.
                     case nameof(SizeCriterion.MaximumSize):
                         zone.MaximumSize = JsonSerializer.Deserialize< double >( ref reader, options );
                         break;
@@ -53,6 +53,10 @@ namespace Com.Dorlerex.Models.Fip.Converters
 
                     case nameof(SizeCriterion.AllowedCount):
                         zone.AllowedCount = reader.GetInt32();
+                        break;
+
+                    default:
+                        reader.Skip();
                         break;
                 }
             }

@@ -31,8 +31,8 @@ namespace Com.Dorlerex.Models.Fip.Converters
                 }
 
                 var propertyName = reader.GetString();
-                // Moves onto the value. Unknown names are not skipped, so an unknown property
-                // whose value is an object or array throws at the next token check.
+                // Moves onto the value. The value of an unknown name is skipped whole, so the
+                // next Read lands on the following property or the closing token.
                 reader.Read();
 
                 switch (propertyName)
@@ -84,6 +84,10 @@ namespace Com.Dorlerex.Models.Fip.Converters
                         // Nested; the reader ends on its closing token, so the loop's next Read
                         // resumes after it.
                         zone.PermanentDefects = JsonSerializer.Deserialize< PermanentDefects >( ref reader , options );
+                        break;
+
+                    default:
+                        reader.Skip();
                         break;
                 }
             }
