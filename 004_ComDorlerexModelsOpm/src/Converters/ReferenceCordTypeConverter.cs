@@ -25,14 +25,14 @@ namespace Com.Dorlerex.Models.Opm.Converters
 
             // The exact enum name is tried first. Enum.TryParse here is case-sensitive, so
             // "standard" or "Reference Grade" fall through to the switch.
-            if (Enum.TryParse(fromReport, out parsed))
+            if (Enum.TryParse(fromReport, out parsed) && Enum.IsDefined(typeof(ReferenceCordType), parsed))
             {
                 return parsed;
             }
 
             // The input is lowercased and trimmed before matching, so " Reference Grade " hits the
             // "reference grade" label.
-            switch (fromReport.ToLowerInvariant().Trim())
+            switch ((fromReport ?? string.Empty).ToLowerInvariant().Trim())
             {
                 case "standard":
                 case "regular":

@@ -16,13 +16,13 @@ namespace Ralsanex.Optical.PX1OpmConverter.PX1.Converters
             ReferenceCordType type = ReferenceCordType.Undetermined;
             string readString = (string)reader.GetString();
 
-            if (Enum.TryParse(readString, out type))
+            if (Enum.TryParse(readString, out type) && Enum.IsDefined(typeof(ReferenceCordType), type))
             {
                 return type;
             }
 
-            // Lower-cased here, so the case labels must stay lower case; null text throws.
-            switch (readString.ToLowerInvariant().Trim())
+            // Lower-cased here, so the case labels must stay lower case; null text is Undetermined.
+            switch ((readString ?? string.Empty).ToLowerInvariant().Trim())
             {
                 case "standard":
                 case "normal":
