@@ -23,13 +23,13 @@ namespace Com.Dorlerex.Models.Opm.Converters
 
             // Canonical names such as "Manual" return here. This match is case-sensitive, so other
             // casings go on to the switch.
-            if(Enum.TryParse(fromReport, out parsed))
+            if(Enum.TryParse(fromReport, out parsed) && Enum.IsDefined(typeof(ReferenceOrigin), parsed))
             {
                 return parsed;
             }
 
             // Lowercased and trimmed, so "User-Defined" matches "user-defined".
-            switch(fromReport.ToLowerInvariant().Trim())
+            switch((fromReport ?? string.Empty).ToLowerInvariant().Trim())
             {
                 case "manual":
                 case "user-defined":

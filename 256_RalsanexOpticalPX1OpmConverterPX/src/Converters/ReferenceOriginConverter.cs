@@ -15,13 +15,13 @@ namespace Ralsanex.Optical.PX1OpmConverter.PX1.Converters
             ReferenceOrigin origin = ReferenceOrigin.Unknown;
             string readString = (string)reader.GetString();
 
-            if (Enum.TryParse(readString, out origin))
+            if (Enum.TryParse(readString, out origin) && Enum.IsDefined(typeof(ReferenceOrigin), origin))
             {
                 return origin;
             }
 
-            // Case labels must stay lower case to match; null text throws.
-            switch (readString.ToLowerInvariant().Trim())
+            // Case labels must stay lower case to match; null text is Unknown.
+            switch ((readString ?? string.Empty).ToLowerInvariant().Trim())
             {
                 case "manual":
                 case "user-defined":
