@@ -18,6 +18,7 @@ namespace Com.Dorlerex.Models.SedaX.Measurement.CD
         /// <summary>
         /// Gets or sets the Graph axis
         /// </summary>
+        [DataMember]
         public List<GrapAxis> Axis { get; set; }
 
         /// <summary>

@@ -13,7 +13,9 @@ namespace Com.Dorlerex.Models.SedaX.Measurement.CD
     [DataContract(Name = "CD Wavelength List (Measured wavelength)")]
     public class RgdDataTable
     {
+        [DataMember]
         public string[] Headers { get; set; }
+        [DataMember]
         public TableColumn[] Columns { get; set; }
 
         public RgdDataTable(SedaData data)
@@ -136,7 +138,9 @@ namespace Com.Dorlerex.Models.SedaX.Measurement.CD
     public class TableColumn
     {        
 
+        [DataMember]
         public int Column { get; set; }
+        [DataMember]
         public double[] Values { get; set; }
 
         public TableColumn()

@@ -11,11 +11,17 @@ namespace Com.Dorlerex.Models.SedaX.Measurement.Shared
     [DataContract(Name = "Reference")]
     public class Reference
     {
+        [DataMember]
         public string Name { get; set; }
+        [DataMember]
         public double Value { get; set; }
+        [DataMember]
         public string Unit { get; set; }
+        [DataMember]
         public string FormattedValue { get; set; }
+        [DataMember]
         public Verdict? Verdict { get; set; }
+        [DataMember]
         public string Wavelength { get; set; }
 
         public Reference(double value, string unit, string name, string formattedValue, Verdict? verdict = null)
