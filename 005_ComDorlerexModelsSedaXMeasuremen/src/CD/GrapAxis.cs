@@ -17,46 +17,55 @@ namespace Com.Dorlerex.Models.SedaX.Measurement.CD
         /// <summary>
         /// Gets or sets Name of the Axis
         /// </summary>
+        [DataMember]
         public string Name { get; set; }
 
         /// <summary>
         /// Gets or sets Position of the Axis
         /// </summary>
+        [DataMember]
         public string Position { get; set; }
 
         /// <summary>
         /// Gets or sets Unit of the Axis
         /// </summary>
+        [DataMember]
         public string Unit { get; set; }
 
         /// <summary>
         /// Gets or sets Axis Min Values
         /// </summary>
+        [DataMember]
         public string Min { get; set; }
 
         /// <summary>
         /// Gets or sets Axis Max Values
         /// </summary>
+        [DataMember]
         public string Max { get; set; }
 
         /// <summary>
         /// Gets or sets Axis Steps Values
         /// </summary>
+        [DataMember]
         public string Steps { get; set; }
 
         /// <summary>
         /// Gets or sets Axis Increment Values
         /// </summary>
+        [DataMember]
         public string Increment { get; set; }
 
         /// <summary>
         /// Gets or sets Axis Values encoded in Base64 string
         /// </summary>
+        [DataMember]
         public string Base64 { get; set; }
 
         /// <summary>
         /// Gets or sets Input double array as List
         /// </summary>
+        [DataMember]
         public List<double> Values { get; set; }
 
         /// <summary>
@@ -102,9 +111,9 @@ namespace Com.Dorlerex.Models.SedaX.Measurement.CD
             // must give at least one point.
             double minValue = ArrayOfData.Min(x => x);
             double maxValue = ArrayOfData.Max(x => x);
-            // The span is divided by the point count, not by the interval count. For example, 1500
-            // to 1600 nm over 101 points gives 100/101 ≈ 0.99, which rounds to 1.
-            var incrementValue = (maxValue - minValue) / ArrayOfData.Length;
+            // The span is divided by the interval count, one less than the point count. For example,
+            // 1500 to 1600 nm over 101 points gives 100/100 = 1. A single point gives 0.
+            var incrementValue = ArrayOfData.Length > 1 ? (maxValue - minValue) / (ArrayOfData.Length - 1) : 0;
 
             this.Min = Math.Round(minValue, 0).ToString(CultureInfo.InvariantCulture);
             this.Max = Math.Round(maxValue, 0).ToString(CultureInfo.InvariantCulture);
