@@ -20,7 +20,14 @@ namespace Ralsanex.Seda.LegacyFileConverter
             {
                 return null;
             }
-            return Convert(otdrData);
+            try
+            {
+                return Convert(otdrData);
+            }
+            catch
+            {
+                return null;
+            }
         }
 
         internal static bool SaveFile(SedaData sedaData, string AbsoluteFilePath)
