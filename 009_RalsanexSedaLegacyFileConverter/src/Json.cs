@@ -65,11 +65,10 @@ namespace Ralsanex.Seda.LegacyFileConverter
                 try {
                     if (obj != null) {
                         var type = obj.GetType();
-                        // Only the runtime type of obj is used; obj itself is not populated. These
-                        // calls use default options, so the enum and infinity converters and
-                        // case-insensitive names from CreateJsonSerializerOptions do not apply
-                        // when reading.
-                        var result = JsonSerializer.Deserialize(jsonString, type);
+                        // Only the runtime type of obj is used; obj itself is not populated. This
+                        // call uses the options from CreateJsonSerializerOptions, so the enum and
+                        // infinity converters and case-insensitive names apply when reading.
+                        var result = JsonSerializer.Deserialize(jsonString, type, CreateJsonSerializerOptions());
                         return result ?? null;
                     }
 
