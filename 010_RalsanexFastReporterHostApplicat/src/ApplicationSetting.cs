@@ -109,10 +109,10 @@ namespace Ralsanex.FastReporter.HostApplication
       if (applicationSetting.TestFlowServerName == null)
         applicationSetting.TestFlowServerName = new System.Collections.ArrayList();
 
-      FastReporter.HostApplication.Properties.Settings.Default.TestFlowServerName.Add("203.0.113.10:9092");
-      FastReporter.HostApplication.Properties.Settings.Default.TestFlowServerName.Add("203.0.113.11:9092");
-      FastReporter.HostApplication.Properties.Settings.Default.TestFlowServerName.Add("203.0.113.12:9092");
-      FastReporter.HostApplication.Properties.Settings.Default.TestFlowServerName.Add("203.0.113.13:9092");
+      if (!applicationSetting.TestFlowServerName.Contains("203.0.113.10:9092")) FastReporter.HostApplication.Properties.Settings.Default.TestFlowServerName.Add("203.0.113.10:9092");
+      if (!applicationSetting.TestFlowServerName.Contains("203.0.113.11:9092")) FastReporter.HostApplication.Properties.Settings.Default.TestFlowServerName.Add("203.0.113.11:9092");
+      if (!applicationSetting.TestFlowServerName.Contains("203.0.113.12:9092")) FastReporter.HostApplication.Properties.Settings.Default.TestFlowServerName.Add("203.0.113.12:9092");
+      if (!applicationSetting.TestFlowServerName.Contains("203.0.113.13:9092")) FastReporter.HostApplication.Properties.Settings.Default.TestFlowServerName.Add("203.0.113.13:9092");
     }
 
 		private void BuildSupportedFoaInfo(Dictionary<FieldOfApplication, bool> applicationSupportedFoa, List<string> productSupportedFoa)
@@ -165,7 +165,7 @@ namespace Ralsanex.FastReporter.HostApplication
 				{
 					if (!productSupportedMeasurements.Any(str => measurementInfo.Key.SupportedMeasurementType == str))
 					{
-						break;
+						continue;
 					}
 					foreach (FieldOfApplication foa in measurementInfo.Key.SupportedFoa.Where(foa => supportedFoa.ContainsKey(foa)))
 					{
@@ -460,8 +460,9 @@ namespace Ralsanex.FastReporter.HostApplication
         currentCultureInfo = customSettings.CurrentCultureInfo;
         useSystemLanguage = FastReporter.HostApplication.Properties.Settings.Default.UseSystemLanguage;
 
-        supportedFoa = new Dictionary<FieldOfApplication, bool>(customSettings.SupportedFoa);
-        supportedMeasurement = new Dictionary<SupportedMeasurementTypeInfo, bool>(customSettings.SupportedMeasurements);
+        var featureController = fastReporterHaServices.GetService<FeatureController>();
+        BuildSupportedFoaInfo(customSettings.SupportedFoa, featureController.SupportedFoa);
+        BuildSupportedMeasurementInfo(customSettings.SupportedMeasurements, featureController.SupportedMeasurements);
         return true;
       }
       catch
