@@ -72,7 +72,7 @@ namespace Ralsanex.FastReporter.HostApplication.AutoDocumentation.UI
         {
             InitializeComponent();
 
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.Manual;
             // The handler is detached while the saved settings are loaded, so that setting the
             // digit count does not reformat the suffix from the default suffix value of 1. It is
             // attached again once the saved suffix has been read.
@@ -102,7 +102,10 @@ namespace Ralsanex.FastReporter.HostApplication.AutoDocumentation.UI
         /// </summary>
         private void SetDpi()
         {
-            DpiSetter.CurrentDpi = (int)CreateGraphics().DpiX;
+            using (Graphics graphics = CreateGraphics())
+            {
+                DpiSetter.CurrentDpi = (int)graphics.DpiX;
+            }
             DpiSetter.SetSize(this);
             DpiSetter.SetSizeAndLocation(pnlButtonContainer);
             DpiSetter.SetSizeAndLocation(pnlFiberIDDetails);
@@ -538,9 +541,9 @@ namespace Ralsanex.FastReporter.HostApplication.AutoDocumentation.UI
             txtmaskedSuffix.TextChanged -= txtMaskedSuffix_TextChanged;
             SetMaskedSuffix();
             txtmaskedSuffix.Text = Settings.Default.FiberIDSuffix;
-            // The saved suffix must hold digits only, because Convert.ToInt32 throws on empty or
-            // non-numeric text.
-            suffix = Convert.ToInt32(Settings.Default.FiberIDSuffix);
+            // Blank positions in the saved suffix count as zeros. Text that still fails to parse
+            // gives a suffix of 0.
+            int.TryParse((Settings.Default.FiberIDSuffix ?? string.Empty).Replace(' ', '0'), out suffix);
             txtmaskedSuffix.TextChanged += txtMaskedSuffix_TextChanged;
 
             // Only one radio button can match the saved name. If none match, all three stay
@@ -804,7 +807,7 @@ namespace Ralsanex.FastReporter.HostApplication.AutoDocumentation.UI
             if (chkAssignFiberID.Checked)
             {
                 customDictionary.Add("Assign Identifiers",
-                    rbtnAllIdentifers.Checked ? "All Identifiers" : "Fiber ID");
+                    rbtnAllIdentifers.Checked ? "All Identifiers" : rbtnIdentifersValues.Checked ? "Identifier Values" : "Fiber ID");
             }
             AutoDocumentationOperationsTelemetry("Auto Documentation", selectedFileCollection, customDictionary);
         }
@@ -1031,10 +1034,9 @@ namespace Ralsanex.FastReporter.HostApplication.AutoDocumentation.UI
                 maxCharacterSupportSet.Add(allFieldsCollection[0].MaximumSupportedCharacters);
             }
 
-            // At least one selected measurement must have identifier fields, because Min on an
-            // empty set throws InvalidOperationException. The smallest limit wins, so the value
-            // fits every selected measurement.
-            return maxCharacterSupportSet.Min();
+            // Without any identifier fields, the 25-character limit of the None rows applies. The
+            // smallest limit wins, so the value fits every selected measurement.
+            return maxCharacterSupportSet.Count > 0 ? maxCharacterSupportSet.Min() : 25;
         }
 
         /// <summary>
