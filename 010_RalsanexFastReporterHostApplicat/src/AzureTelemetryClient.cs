@@ -24,6 +24,7 @@ namespace Ralsanex.FastReporter.HostApplication
     {
         private TelemetryClient telemetryClient = new TelemetryClient();
         private AzureTelemetryConfiguration configuration;
+        private ServerTelemetryChannel telemetryChannel;
         private event EventHandler OnTelemetryClientAvailable;
         private RunningEnvironmentMode currentMode = RunningEnvironmentMode.Unknown;
         /// <summary>
@@ -43,7 +44,8 @@ namespace Ralsanex.FastReporter.HostApplication
         {
             // For this mode the logged-in user's Id is used; for any other mode the mode text
             // itself is used.
-            telemetryClient.Context.User.AuthenticatedUserId = mode == "Dorlerex Exchange" ? 
+            if (telemetryClient != null)
+                telemetryClient.Context.User.AuthenticatedUserId = mode == "Dorlerex Exchange" ? 
                 FastReporterHaServices.CreateInstance().GetService<Exchange.LoginUser>().Id : mode;
             this.mode = mode;
         }
@@ -86,9 +88,11 @@ namespace Ralsanex.FastReporter.HostApplication
             telemetryClient.Context.GlobalProperties.Add("Operating System Language", Thread.CurrentThread.CurrentCulture.Parent.EnglishName);
             telemetryClient.Context.GlobalProperties.Add("Operating system edition", TestFlowUtility.GetOsDetails(OsDetailEnum.OsType));
 
-            RegistryKey registryKoy = Registry.LocalMachine.OpenSubKey("SOFTWARE")?.OpenSubKey("Microsoft")?.OpenSubKey("Windows NT")?.OpenSubKey("CurrentVersion");
-            // A missing DisplayVersion value is added as null.
-            telemetryClient.Context.GlobalProperties.Add("Operating system version", registryKoy?.GetValue("DisplayVersion")?.ToString());
+            using (RegistryKey registryKoy = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion"))
+            {
+                // A missing DisplayVersion value is added as null.
+                telemetryClient.Context.GlobalProperties.Add("Operating system version", registryKoy?.GetValue("DisplayVersion")?.ToString());
+            }
 
             telemetryClient.Context.GlobalProperties.Add("RAM size", TestFlowUtility.GetOsDetails(OsDetailEnum.Ram) + " GB");
             telemetryClient.Context.GlobalProperties.Add("Application language", FastReporterHaServices.CreateInstance().GetService<IApplicationSetting>().CurrentCultureInfo.Parent.EnglishName);
@@ -104,7 +108,10 @@ namespace Ralsanex.FastReporter.HostApplication
             // Track calls into no-ops. currentMode is always updated.
             if (mode != RunningEnvironmentMode.Unknown && mode != currentMode)
             {
+                this.telemetryClient?.Flush();
+                this.telemetryChannel?.Dispose();
                 var channel = new ServerTelemetryChannel();
+                this.telemetryChannel = channel;
                 channel.StorageFolder = this.configuration.StorageFolder;
                 // Items are sent after two are buffered. Up to 100000000 bytes, about 100 MB, can
                 // wait on disk in StorageFolder.
@@ -123,7 +130,12 @@ namespace Ralsanex.FastReporter.HostApplication
                 this.OnTelemetryClientAvailable?.Invoke((object)this, EventArgs.Empty);
             }
             else if (mode == RunningEnvironmentMode.Unknown)
+            {
+                this.telemetryClient?.Flush();
+                this.telemetryChannel?.Dispose();
+                this.telemetryChannel = null;
                 this.telemetryClient = (TelemetryClient)null;
+            }
             this.currentMode = mode;
         }
 
