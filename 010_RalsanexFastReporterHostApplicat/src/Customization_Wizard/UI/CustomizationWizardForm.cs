@@ -59,7 +59,10 @@ namespace Ralsanex.FastReporter.HostApplication.Customization_Wizard.UI
 
         public override void SetDpi(Form form)
         {
-            DpiSetter.CurrentDpi = (int)CreateGraphics().DpiX;
+            using (Graphics graphics = CreateGraphics())
+            {
+                DpiSetter.CurrentDpi = (int)graphics.DpiX;
+            }
 
             DpiSetter.SetSize(this);
             DpiSetter.SetSize(pnlCustomizationContainer);
