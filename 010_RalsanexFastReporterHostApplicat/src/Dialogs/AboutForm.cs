@@ -273,7 +273,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
       // = 17.
       int top = (pnlTrial.Height - trialLabel.Height) / 2;
       trialLabel.Location = new Point(40, top);
-      var tooltip = new ToolTip();
+      var tooltip = new ToolTip(components ?? (components = new Container()));
       tooltip.SetToolTip(trialLabel, trialPeriodText);
       pictureBox1.Top = trialLabel.Top + trialLabel.Height / 2 - pictureBox1.Height / 2;
       // Centres the icon in the 40 px gutter left of the label; a 32 px icon sits at (40 - 32) / 2
@@ -379,7 +379,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
         private void LlEmail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // The link's text is used as the e-mail address.
-            Process.Start("mailto://" + llEmail.Text);
+            Process.Start("mailto:" + llEmail.Text);
         }
 
     protected override void Dispose(bool disposing)
