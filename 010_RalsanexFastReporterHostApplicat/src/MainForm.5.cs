@@ -330,6 +330,7 @@ namespace Ralsanex.FastReporter.HostApplication {
 						EcAutoRefreshTimer.Stop();
 						var ecLoginForm = new ECLoginForm();
 						loginresult = ecLoginForm.ShowDialog(this);
+						ecLoginForm.Dispose();
 						EcAutoRefreshTimer.Start();
 					}
 					else

@@ -420,6 +420,7 @@ namespace Ralsanex.FastReporter.HostApplication
             {
                 ECLoginForm ec = new ECLoginForm();
                 ec.ShowDialog(this);
+                ec.Dispose();
             }
             else if (null != button && button.Text.Equals(Resources.TestFlow_LogOutButton))
             {

@@ -138,6 +138,10 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ECInformation.GetInstance().EcLoggedIn -= ECLoginForm_EcLoggedIn;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
