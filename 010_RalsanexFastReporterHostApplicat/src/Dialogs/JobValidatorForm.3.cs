@@ -34,6 +34,8 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
     internal sealed partial class JobValidatorForm : BaseForm
     {
 
+        private string loadedTemplatePath;
+
         private void btnSave_Click(object sender, EventArgs e)
         {
             // At least one measurement type must be checked, and the custom identifier grid must
@@ -73,10 +75,10 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
 
             string fileName = GetFileName();
 
-            // The overwrite prompt is skipped for override saves and for a template that was
-            // loaded, since saving it back to its own name is expected. A "No" answer aborts the
+            // The overwrite prompt is skipped for override saves and for a loaded template saved
+            // back to its own file, since that is expected. A "No" answer aborts the
             // save and returns focus to the name box.
-            if (!isOverride && !isTemplateLoaded && File.Exists(fileName) && MessageBox.Show(mainForm, String.Format(HostApplicationResources.Message_FileExistOverWrite, fileName), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
+            if (!isOverride && !(isTemplateLoaded && string.Equals(fileName, loadedTemplatePath, StringComparison.OrdinalIgnoreCase)) && File.Exists(fileName) && MessageBox.Show(mainForm, String.Format(HostApplicationResources.Message_FileExistOverWrite, fileName), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
             {
                 txtValidatorProjectname.Select();
                 return;
@@ -122,10 +124,10 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
                 Directory.CreateDirectory(fileTemplatePath);
             }
             // The trimmed project name becomes the file name in the template folder. The extension
-            // check is ordinal, so "x.jctmpl" becomes "x.jctmpl.JCTmpl".
+            // check ignores case.
             string fileName = fileTemplatePath + Path.DirectorySeparatorChar + txtValidatorProjectname.Text.Trim();
 
-            if (!fileName.EndsWith(".JCTmpl", StringComparison.Ordinal))
+            if (!fileName.EndsWith(".JCTmpl", StringComparison.OrdinalIgnoreCase))
             {
                 fileName += ".JCTmpl";
             }
@@ -150,6 +152,12 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
                 LoadFilenameFields();
 
                 return jobValidatorFileHandler.SaveJobValidatorProjectFile(fileName, false, isReadOnlyFlag);
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                MessageBox.Show(mainForm, ex.Message, Application.ProductName,
+                    MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return false;
             }
             catch
             {
@@ -333,8 +341,8 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             {
                 return;
             }
-            // The listed characters are the brackets and / \ " : * ? < > | .
-            var invalidList = "[/\\\\\":*?<>|]".ToCharArray();
+            // The listed characters are / \ " : * ? < > | .
+            var invalidList = "/\\\\\":*?<>|".ToCharArray();
             txtValidatorProjectname.Text = Utilities.RemoveInvalidCharactersFromString(txtValidatorProjectname.Text, invalidList);
         }
 
@@ -821,6 +829,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
 
             string fileName = Path.GetFileNameWithoutExtension(path);
             txtValidatorProjectname.Text = fileName;
+            loadedTemplatePath = path;
 
             FillGeneralFields();
 
@@ -840,9 +849,14 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
 
         private void setReadOnly(bool isReadOnly)
         {
-            // These handlers are added on every call and never removed here, so each call adds one
-            // more subscription and the handlers then run once per call on each later Enabled
-            // change.
+            // These handlers are removed before being added, so each stays subscribed once
+            // however often this is called.
+            chkBoxGeneralIdentification.EnabledChanged -= chkBoxGeneralIdentification_CheckedChanged;
+            checkBoxCustomIdentifiers.EnabledChanged -= checkBoxCustomIdentifiers_CheckedChanged;
+            chkBoxFileNaming.EnabledChanged -= chkBoxFileNaming_CheckedChanged;
+            chkOTDR.EnabledChanged -= chkOTDR_EnabledChanged;
+            chkOLM.EnabledChanged -= chkOLM_EnabledChanged;
+            chkFIP.EnabledChanged -= chkFIP_EnabledChanged;
             chkBoxGeneralIdentification.EnabledChanged += chkBoxGeneralIdentification_CheckedChanged;
             checkBoxCustomIdentifiers.EnabledChanged += checkBoxCustomIdentifiers_CheckedChanged;
             chkBoxFileNaming.EnabledChanged += chkBoxFileNaming_CheckedChanged;
