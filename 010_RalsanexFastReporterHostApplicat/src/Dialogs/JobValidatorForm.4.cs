@@ -225,11 +225,12 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             chkBoxGeneralIdentification.CheckedChanged -= chkBoxGeneralIdentification_CheckedChanged;
 
             EnableSaveButton();
-            // When a project file was opened, defaults come from that file instead, and the method
-            // returns before the handler is reattached below.
+            // When a project file was opened, defaults come from that file instead, and the handler
+            // is reattached before the method returns.
             if (openFileDialog.FileName != string.Empty)
             {
                 LoadFieldsFromProjectXmlFile(openFileDialog.FileName);
+                chkBoxGeneralIdentification.CheckedChanged += chkBoxGeneralIdentification_CheckedChanged;
                 return;
             }
             else
