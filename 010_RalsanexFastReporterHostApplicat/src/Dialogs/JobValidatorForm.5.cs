@@ -168,9 +168,10 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             var nodeList = identificationNode
                 .SelectSingleNode(@"FileNaming")?.SelectNodes(@"Identifier");
 
-            // If FileNaming is missing, nodeList is null here, and the foreach in
-            // ReadFilenameNodes throws on it.
-            ReadFilenameNodes(nodeList);
+            // If FileNaming is missing, nodeList is null here, and the filename fields are left
+            // as they are.
+            if (nodeList != null)
+                ReadFilenameNodes(nodeList);
 
             tempTag = identificationNode
                 .SelectSingleNode(@"FileNaming")?.SelectSingleNode(@"CustomField");
@@ -484,7 +485,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
                             // reset afterwards, even when the save is declined.
                             isMainFormClosing = true;
 
-                            if (!string.IsNullOrEmpty(txtValidatorProjectname.Text))
+                            if (!string.IsNullOrWhiteSpace(txtValidatorProjectname.Text))
                             {
                                 // A disabled project name means an existing file is being saved in
                                 // place, so no prompt to overwrite is shown.
