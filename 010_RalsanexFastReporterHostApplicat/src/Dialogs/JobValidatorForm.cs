@@ -399,9 +399,10 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
         }
         private bool GetValidateValueFromNode(XmlNode node, bool defaultValue = false)
         {
-            // A missing node or Validate text that does not parse gives false; defaultValue is
-            // never used.
-            bool.TryParse(node.SelectSingleNode("CustomIDList")?.SelectSingleNode("Validate")?.InnerText, out bool validateValue);
+            // A missing node gives defaultValue; Validate text that does not parse gives false.
+            var validateText = node.SelectSingleNode("CustomIDList")?.SelectSingleNode("Validate")?.InnerText;
+            if (validateText == null) return defaultValue;
+            bool.TryParse(validateText, out bool validateValue);
             return validateValue;
         }
 
