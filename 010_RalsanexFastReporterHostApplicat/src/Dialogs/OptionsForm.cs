@@ -111,7 +111,10 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
         {
             // The form's horizontal DPI is recorded first, because the resize calls below scale
             // from it.
-            DpiSetter.CurrentDpi = (int)this.CreateGraphics().DpiX;
+            using (var graphics = this.CreateGraphics())
+            {
+                DpiSetter.CurrentDpi = (int)graphics.DpiX;
+            }
             DpiSetter.SetSize(this);
             DpiSetter.SetSizeAndLocation(chkNotification);
             DpiSetter.SetSizeAndLocation(btnOK);
@@ -186,6 +189,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             if (!PlatformDetectionService.GetInstance().OnPhysicalPc)
             {
                 chkDisplayElvoNix.Enabled = false;
+                chkDisplayElvoNix.Checked = false;
                 // Outside a physical PC the cloud option cannot be changed, and its setting is
                 // forced to false in memory.
                 Settings.Default.ViewECBrowserCloudOptions = false;
@@ -676,7 +680,10 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             btnCancel.Enabled = true;
             // The full URL is shown as a tooltip only when the text is wider than the box.
             // Otherwise the tooltip is cleared.
-            t.SetToolTip(this.TxtwebURL, TxtwebURL.CreateGraphics().MeasureString(TxtwebURL.Text, TxtwebURL.Font).Width > TxtwebURL.Width ? TxtwebURL.Text : "");
+            using (var graphics = TxtwebURL.CreateGraphics())
+            {
+                t.SetToolTip(this.TxtwebURL, graphics.MeasureString(TxtwebURL.Text, TxtwebURL.Font).Width > TxtwebURL.Width ? TxtwebURL.Text : "");
+            }
         }
 
         /// <summary>
