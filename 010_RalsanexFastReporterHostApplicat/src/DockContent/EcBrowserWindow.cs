@@ -153,6 +153,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             // The dialog is modal and owned by the main form. Login success is reported back
             // through the EcLoggedIn event rather than through the dialog result.
             ecLogin.ShowDialog(FastReporterHaServices.CreateInstance().GetService<MainForm>());
+            ecLogin.Dispose();
         }
 
         /// <summary>
@@ -231,7 +232,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
         /// </summary>
         private void btnHide_Click(object sender, EventArgs e)
         {
-            Cursor.Position = new Point(this.Width + 100, Cursor.Position.Y);
+            Cursor.Position = new Point(this.PointToScreen(Point.Empty).X + this.Width + 100, Cursor.Position.Y);
             FastReporterHaServices.CreateInstance().GetService<MainForm>().barMain.Focus();
             FastReporterHaServices.CreateInstance().GetService<MainForm>().barLeft.ReDock();
         }
