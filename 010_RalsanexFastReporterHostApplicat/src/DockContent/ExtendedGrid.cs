@@ -225,12 +225,14 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             {
                 Row row = this.Rows[rowIndex];
                 List<object> rowData = rowValuePair.Value;
+                int dataIndex = 0;
 
                 foreach (Column col in this.Cols)
                 {
                     if (col.Name != "Order")
                     {
-                        row[col.Index] = rowData[col.Index];
+                        row[col.Index] = rowData[dataIndex];
+                        dataIndex++;
                     }
                 }
 
@@ -374,13 +376,16 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                                 // The line is drawn straight onto the screen and is not kept. Any
                                 // repaint removes it, which is why each change of target calls
                                 // Invalidate first.
-                                Pen p = new Pen(new SolidBrush(Color.DarkBlue), 2);
-                                int bottom = Rows[posMouse.Row].Bottom;
-                                int offsetY = ScrollPosition.Y % 18;
-                                Point p1 = new Point(Left, Rows[posMouse.Row].Bottom - dummyRowHeight + offsetY);
-                                Point p2 = new Point(Right, Rows[posMouse.Row].Bottom - dummyRowHeight + offsetY);
-                                graph.DrawLine(p, p1, p2);
-                                int temp = this.RectangleToClient(this.ClientRectangle).Bottom;
+                                using (SolidBrush brush = new SolidBrush(Color.DarkBlue))
+                                using (Pen p = new Pen(brush, 2))
+                                {
+                                    int bottom = Rows[posMouse.Row].Bottom;
+                                    int offsetY = ScrollPosition.Y % 18;
+                                    Point p1 = new Point(Left, Rows[posMouse.Row].Bottom - dummyRowHeight + offsetY);
+                                    Point p2 = new Point(Right, Rows[posMouse.Row].Bottom - dummyRowHeight + offsetY);
+                                    graph.DrawLine(p, p1, p2);
+                                    int temp = this.RectangleToClient(this.ClientRectangle).Bottom;
+                                }
                             }
                         }
                         else
@@ -414,10 +419,13 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                         }
                         using (Graphics graph = this.CreateGraphics())
                         {
-                            Pen p = new Pen(new SolidBrush(Color.DarkBlue), 2);
-                            Point p1 = new Point(Left, ClientRectangle.Bottom - 1);
-                            Point p2 = new Point(Right, ClientRectangle.Bottom - 1);
-                            graph.DrawLine(p, p1, p2);
+                            using (SolidBrush brush = new SolidBrush(Color.DarkBlue))
+                            using (Pen p = new Pen(brush, 2))
+                            {
+                                Point p1 = new Point(Left, ClientRectangle.Bottom - 1);
+                                Point p2 = new Point(Right, ClientRectangle.Bottom - 1);
+                                graph.DrawLine(p, p1, p2);
+                            }
                         }
                     }
                 }
@@ -719,7 +727,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                         // Each refusal resets the grid's own drag settings and ends the press, so
                         // the next drag starts from a clean state.
                         InitDragOperationsSettings();
-                        mouseDownHappened = false;
+                        MouseDownHappened = false;
                         return;
                     }
                     else
@@ -730,7 +738,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                             this.Invalidate();
                             OnDraggingStopped();
                             InitDragOperationsSettings();
-                            mouseDownHappened = false;
+                            MouseDownHappened = false;
                             return;
                         }
                     }
@@ -750,7 +758,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                                     e.Effect = DragDropEffects.None;
                                     OnDraggingStopped();
                                     InitDragOperationsSettings();
-                                    mouseDownHappened = false;
+                                    MouseDownHappened = false;
                                     return;
                                 }
                             }
@@ -1004,7 +1012,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                                     if (CtrlKeyPressed && this.SelectionMode == SelectionModeEnum.ListBox)
                                     {
                                         Row rowPassed = this.Rows[row];
-                                        if (rowPassed.Selected)
+                                        if (!rowPassed.Selected)
                                         {
                                             selectedRows.Add(rowPassed);
                                         }
@@ -1214,8 +1222,8 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             bool arePreSelectedInSameSequence = true;
             if (this.SelectionMode == SelectionModeEnum.ListBox)
             {
-                // Assumes selectedRows is non-null and has at least one entry.
-                if (selectedRows[0] != null)
+                // A missing or empty list counts as being in sequence.
+                if (selectedRows != null && selectedRows.Count > 0 && selectedRows[0] != null)
                 {
                     int currentIndex = selectedRows[0].Index;
                     foreach (Row row in selectedRows)
