@@ -121,9 +121,15 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
         {
             // This lets the activity bar paint before the long update starts.
             Application.DoEvents();
-            UpdateFileMeasurementIdentifiers();
-            RefreshOtherWindows();
-            CloseActivityBar();
+            try
+            {
+                UpdateFileMeasurementIdentifiers();
+                RefreshOtherWindows();
+            }
+            finally
+            {
+                CloseActivityBar();
+            }
         }
 
         private void CloseActivityBar()
