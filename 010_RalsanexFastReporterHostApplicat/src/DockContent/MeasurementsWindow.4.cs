@@ -212,7 +212,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                             }
                             if (col != null)
                             {
-                                grdMeasurements.Cols.Move(col.Index, i);
+                                grdMeasurements.Cols.Move(col.Index, i + 1);
                             }
                         }
                     }
@@ -232,7 +232,10 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             // padding instead of the saved width.
             if (filterType.Equals(CommonResources.Certification))
             {
-                col.WidthDisplay = (int)(grdMeasurements.CreateGraphics().MeasureString(col.Caption, grdMeasurements.Font).Width) + 15;
+                using (Graphics graphics = grdMeasurements.CreateGraphics())
+                {
+                    col.WidthDisplay = (int)(graphics.MeasureString(col.Caption, grdMeasurements.Font).Width) + 15;
+                }
             }
             else
             {
