@@ -55,7 +55,10 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                         col.Style.Display = DisplayEnum.ImageOnly;
                         // Standard columns show only an icon, so the width is set to the caption's
                         // width plus 15 pixels so the header stays readable.
-                        col.Width = (int)grdMeasurements.CreateGraphics().MeasureString(col.Caption, grdMeasurements.Font).Width + 15;
+                        using (Graphics g = grdMeasurements.CreateGraphics())
+                        {
+                            col.Width = (int)g.MeasureString(col.Caption, grdMeasurements.Font).Width + 15;
+                        }
                     }
                 }
             }
@@ -549,14 +552,21 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                     }
                     else if (verdict.Equals(Verdict.Pass.ToString()))
                     {
-                        args.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(0, 167, 237)), point.X, yLocation,
-                        bounds.Width, subCellHeight);
-                        DrawString(args, ref bounds, args.Text, ref yLocation, new SolidBrush(ControlPaint.LightLight(Color.DarkGreen)));
+                        using (var fillBrush = new SolidBrush(Color.FromArgb(0, 167, 237)))
+                        using (var textBrush = new SolidBrush(ControlPaint.LightLight(Color.DarkGreen)))
+                        {
+                            args.Graphics.FillRectangle(fillBrush, point.X, yLocation,
+                            bounds.Width, subCellHeight);
+                            DrawString(args, ref bounds, args.Text, ref yLocation, textBrush);
+                        }
                     }
                     else if (verdict.Equals(Verdict.Warning.ToString()))
                     {
                         args.Graphics.FillRectangle(warningBackgroundForSelectedCellBrush, point.X, yLocation, bounds.Width, subCellHeight);
-                        DrawString(args, ref bounds, args.Text, ref yLocation, new SolidBrush(ControlPaint.LightLight(Color.Black)));
+                        using (var textBrush = new SolidBrush(ControlPaint.LightLight(Color.Black)))
+                        {
+                            DrawString(args, ref bounds, args.Text, ref yLocation, textBrush);
+                        }
                     }
                     else
                     {
@@ -589,13 +599,15 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
 
         private void DrawString(OwnerDrawCellEventArgs args, ref Rectangle bounds, string text, ref int yLocation, Brush brush)
         {
-            var f = new Font("Tahoma", 8.25f, FontStyle.Regular);
-            float textHeight = args.Graphics.MeasureString(text, f).Height;
-            // Centres the text vertically within the full cell height, offset from the current
-            // sub-cell top. Example: bounds height 20 and text height 13 give an offset of
-            // round(3.5) = 4 pixels.
-            int yAligned = yLocation + (int)Math.Round((bounds.Height - textHeight) / 2);
-            args.Graphics.DrawString(text, f, brush, new Point(bounds.Left + 3, yAligned));
+            using (var f = new Font("Tahoma", 8.25f, FontStyle.Regular))
+            {
+                float textHeight = args.Graphics.MeasureString(text, f).Height;
+                // Centres the text vertically within the full cell height, offset from the current
+                // sub-cell top. Example: bounds height 20 and text height 13 give an offset of
+                // round(3.5) = 4 pixels.
+                int yAligned = yLocation + (int)Math.Round((bounds.Height - textHeight) / 2);
+                args.Graphics.DrawString(text, f, brush, new Point(bounds.Left + 3, yAligned));
+            }
             // Moves yLocation down one sub-cell so a later call on the same ref value draws the
             // next strip below.
             yLocation += subCellHeight;
