@@ -203,10 +203,10 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
 
                     // FileName is moved to just after TestDateTime only when it sits before it and
                     // a column exists after TestDateTime; e.g. FileName at 2 and TestDateTime at 4
-                    // moves FileName to index 5.
+                    // moves FileName to index 4, with TestDateTime shifting to index 3.
                     if (FileNameIndex < TestDateIndex && grdMeasurements.Cols.Count > (TestDateIndex + 1))
                     {
-                        grdMeasurements.Cols.Move(FileNameIndex, TestDateIndex + 1);
+                        grdMeasurements.Cols.Move(FileNameIndex, TestDateIndex);
                     }
                 }
             }
