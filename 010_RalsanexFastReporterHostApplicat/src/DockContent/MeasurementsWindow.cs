@@ -186,13 +186,15 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                         }
                     }
 
-                    foreach (var item in GetMatchedColumnIndex(columnName))
+                    var matchedIndex = GetMatchedColumnIndex(columnName);
+                    var groupWidth = matchedIndex.ContainsKey(grdMeasurements.Cols[e.Col].Name) ? grdMeasurements.Cols[e.Col].WidthDisplay : column.WidthDisplay;
+                    foreach (var item in matchedIndex)
                     {
                         // The column whose name equals the configured name is skipped; only the
                         // other members get its width.
                         if (item.Key != columnName)
                         {
-                            grdMeasurements.Cols[item.Key].WidthDisplay = column.WidthDisplay;
+                            grdMeasurements.Cols[item.Key].WidthDisplay = groupWidth;
                             UpdateColumnWidthAndSelectedSettings(column);
                         }
                     }
@@ -356,10 +358,9 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
         {
             var columnName = column.Name;
             columnName = GetiOltsColumnConfig(columnName);
-            // Matching uses the raw column name; the mapped name above is not used in these
-            // lookups.
-            var colConfig = colConfigForSelectedFilter.FirstOrDefault(c => c.Name.ToLower() == column.Name.ToLower());
-            colConfig ??= colConfigForSelectedFilter.FirstOrDefault(c => column.Name.ToLower().Contains(c.Name.ToLower()));
+            // Matching uses the mapped column name from above.
+            var colConfig = colConfigForSelectedFilter.FirstOrDefault(c => c.Name.ToLower() == columnName.ToLower());
+            colConfig ??= colConfigForSelectedFilter.FirstOrDefault(c => columnName.ToLower().Contains(c.Name.ToLower()));
             if (colConfig != null)
             {
                 colConfig.Width = column.WidthDisplay;
