@@ -55,7 +55,7 @@ namespace Ralsanex.FastReporter.HostApplication.DorlerexExchange.Classes
             // Only reached for a single file or a multi-file export that was not cancelled.
             // IsExport is cleared by the error dialogs, so telemetry is skipped when nothing was
             // exported and the file list is empty.
-            if (!IsExport && listOfUnsupportedFiles.Count <= 0) return;
+            if (!IsExport && (testFiles.Count == 1 || listOfUnsupportedFiles.Count <= 0)) return;
             ExportToJsonTelemetryOperation(listOfUnsupportedFiles);
             IsExport = false;
         }
@@ -156,9 +156,9 @@ namespace Ralsanex.FastReporter.HostApplication.DorlerexExchange.Classes
             var validTestFiles = new List<ITestFile>();
             if (listOfUnsupportedFiles.Count > 0)
             {
-                // Unsupported files are matched by file name without folder, so a supported file
-                // sharing a name with an unsupported one in another folder is also dropped.
-                validTestFiles.AddRange(testFiles.ToArray().Where((testFile) => !listOfUnsupportedFiles.Contains(Path.GetFileName(testFile.FileName))));
+                // Unsupported files are dropped by their own JSON support flag, so files sharing a
+                // name in different folders are told apart.
+                validTestFiles.AddRange(testFiles.ToArray().Where((testFile) => testFile.IsExportToJsonSupported));
             }
             else
                 validTestFiles = testFiles;
@@ -244,7 +244,7 @@ namespace Ralsanex.FastReporter.HostApplication.DorlerexExchange.Classes
             var saveAsFileDialog = new SaveFileDialog
             {
                 RestoreDirectory = true,
-                CheckFileExists = true,
+                CheckFileExists = false,
                 CheckPathExists = true,
                 AddExtension = true
             };
