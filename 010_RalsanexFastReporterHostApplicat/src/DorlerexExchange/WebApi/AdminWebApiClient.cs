@@ -170,7 +170,7 @@ namespace Ralsanex.FastReporter.HostApplication.DorlerexExchange.WebApi
         /// <param name="user">LoginUser</param>
         public void GetRole(LoginUser user)
         {
-            var permissions = this.GetPermissions(user);
+            var permissions = this.GetPermissions(user) ?? new List<string>();
             user.Role = this.rolePermissions
                             .Where(kvp => kvp.Value.All(perm => permissions.Contains(perm)))
                             .Select(kvp => kvp.Key)
