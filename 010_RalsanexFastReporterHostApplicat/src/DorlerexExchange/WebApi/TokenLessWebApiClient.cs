@@ -18,14 +18,20 @@ namespace Ralsanex.FastReporter.HostApplication.DorlerexExchange.WebApi
             // before upload.
             var fileBytes = exchangeComplementsInfo.FilePath != null ? File.ReadAllBytes(exchangeComplementsInfo.FilePath) : exchangeComplementsInfo.FileByte;
 
-            var client = new HttpClient();
-            // Blocks until the PUT completes. A failed send surfaces as AggregateException from
-            // Wait.
-            var responseTask = System.Threading.Tasks.Task.Run(() => client.PutAsync(bucketUrl, new ByteArrayContent(fileBytes)));
-            responseTask.Wait();
+            using (var client = new HttpClient())
+            using (var content = new ByteArrayContent(fileBytes))
+            {
+                // Blocks until the PUT completes. A failed send surfaces as AggregateException from
+                // Wait.
+                var responseTask = System.Threading.Tasks.Task.Run(() => client.PutAsync(bucketUrl, content));
+                responseTask.Wait();
 
-            // Only a 2xx status counts as success.
-            return responseTask.Result.IsSuccessStatusCode;
+                // Only a 2xx status counts as success.
+                using (var response = responseTask.Result)
+                {
+                    return response.IsSuccessStatusCode;
+                }
+            }
         }
     }
 }
