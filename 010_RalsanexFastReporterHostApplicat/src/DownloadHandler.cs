@@ -45,7 +45,10 @@ namespace Ralsanex.FastReporter.HostApplication
         {
           browser.CloseBrowser(true);
         }
-        Process.Start(Application.ExecutablePath, "\"" + downloadItem.FullPath + "\"");
+        if (downloadItem.IsComplete)
+        {
+          Process.Start(Application.ExecutablePath, "\"" + downloadItem.FullPath + "\"");
+        }
       }
     }
   }
