@@ -228,6 +228,7 @@ namespace Ralsanex.FastReporter.HostApplication.Exchange
 
             if (myProcess == null || myProcess.HasExited)
             {
+                myProcess?.Dispose();
                 return (isAuthenticated, tokenCompletionSourceForLogin.Task.IsCanceled);
             }
             _ = myProcess.CloseMainWindow();
