@@ -24,7 +24,7 @@ namespace Ralsanex.FastReporter.HostApplication.Exchange
 
         public bool ExpiresInLessThan(TimeSpan timeSpan)
         {
-            return string.IsNullOrEmpty(Value) ? false : DateTime.UtcNow < Date.Add(timeSpan);
+            return string.IsNullOrEmpty(Value) || DateTime.UtcNow.Add(timeSpan) >= Date.AddSeconds(ExpirationSeconds);
         }
     }
 }
