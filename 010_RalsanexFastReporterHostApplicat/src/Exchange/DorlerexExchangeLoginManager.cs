@@ -52,17 +52,22 @@ namespace Ralsanex.FastReporter.HostApplication.Exchange
 					MessageBox.Show(Properties.Resources.NoInternetMessage, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 			}
-			catch { }
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
 			return (false, isCanceled);
 		}     
 
 		internal static void ChangeSelectedWorkSpace()
 		{
-			var changeWorkSpaceForm = new ChangeWorkspace(CurrentUser);
-			if (changeWorkSpaceForm.ShowDialog() != DialogResult.OK || changeWorkSpaceForm.SelectedWorkSpace == null)
-				return;
+			using (var changeWorkSpaceForm = new ChangeWorkspace(CurrentUser))
+			{
+				if (changeWorkSpaceForm.ShowDialog() != DialogResult.OK || changeWorkSpaceForm.SelectedWorkSpace == null)
+					return;
 
-			FastReporterHaServices.CreateInstance().GetService<AuthService>().Set(changeWorkSpaceForm.SelectedWorkSpace);
+				FastReporterHaServices.CreateInstance().GetService<AuthService>().Set(changeWorkSpaceForm.SelectedWorkSpace);
+			}
 			FastReporterHaServices.CreateInstance().GetService<AdminWebApiClient>().GetRole(CurrentUser);
 			Settings.Default.DORLEREX_Exchange_LastSelectedWorkspaceId = CurrentUser.WorkspaceId;
 			Settings.Default.DORLEREX_Exchange_LastWorkSpace = CurrentUser.WorkSpace.DisplayName;
