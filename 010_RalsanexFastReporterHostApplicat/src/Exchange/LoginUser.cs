@@ -127,14 +127,17 @@ namespace Ralsanex.FastReporter.HostApplication.Exchange
         private Workspace GetFirstWorkspace()
         {
             // Informs the user before the picker, owned by the main form so it stays on top of it.
-            MessageDialog messageDialog = new MessageDialog(System.Drawing.SystemIcons.Information, System.Windows.Forms.Application.ProductName,
-                Properties.Resources.LostWorkspaceAccess, Properties.Resources.Continue, Properties.Resources.Continue);
+            using (MessageDialog messageDialog = new MessageDialog(System.Drawing.SystemIcons.Information, System.Windows.Forms.Application.ProductName,
+                Properties.Resources.LostWorkspaceAccess, Properties.Resources.Continue, Properties.Resources.Continue))
+            {
+                messageDialog.ShowDialog(FastReporterHaServices.CreateInstance().GetService<MainForm>());
+            }
 
-            messageDialog.ShowDialog(FastReporterHaServices.CreateInstance().GetService<MainForm>());
-
-            ChangeWorkspace dialog = new ChangeWorkspace(this);
-            // Returns null when the picker is not confirmed with OK.
-            return dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK ? dialog.SelectedWorkSpace : null;
+            using (ChangeWorkspace dialog = new ChangeWorkspace(this))
+            {
+                // Returns null when the picker is not confirmed with OK.
+                return dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK ? dialog.SelectedWorkSpace : null;
+            }
         }
 
         private void UpdateOrganizationsForWorkspaces()
