@@ -44,7 +44,7 @@ namespace Ralsanex.FastReporter.HostApplication.Exchange.WebApi
             var apiBaseUrl = FastReporterHaServices.CreateInstance().GetService<DorlerexExchangeConfig>().AdminApiUrl;
             // item.Organization must be set, since its OrganizationId is placed in the request
             // path.
-            var request = CreateRequest("POST", apiBaseUrl + "/workspaces/" + item.Organization.OrganizationId + "/workspaces", content);
+            var request = CreateRequest("POST", apiBaseUrl + "/organizations/" + item.Organization.OrganizationId + "/workspaces", content);
             var responseDto = CreateDto(JObject.Parse(GetResponse(request)));
             // The server's values overwrite the caller's, so the item carries the assigned id and
             // the parent the service reports.
