@@ -20,9 +20,9 @@ namespace Ralsanex.FastReporter.HostApplication.Exchange
 
         internal override String AppBuild { get; }
 
-        internal override String OsName { get { return "OSVersion.Platform.ToString()"; } }
+        internal override String OsName { get { return Environment.OSVersion.Platform.ToString(); } }
 
-        internal override String OsVersion { get { return "OSVersion.VersionString"; } }
+        internal override String OsVersion { get { return Environment.OSVersion.VersionString; } }
 
         internal override String DeviceModel { get { return "MachineName"; } }
     }
