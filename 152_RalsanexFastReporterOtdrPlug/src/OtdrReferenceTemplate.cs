@@ -78,7 +78,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
         public override void SetDpi(Form form)
         {
             Tag = null;
-            DpiSetter.CurrentDpi = (int)CreateGraphics().DpiX;
+            using (var graphics = CreateGraphics())
+                DpiSetter.CurrentDpi = (int)graphics.DpiX;
             DpiSetter.SetSizeAndLocation(this);
             DpiSetter.SetSizeAndLocation(chkUseSameWavelength);
             DpiSetter.SetSizeAndLocation(cmbWavelength);

@@ -186,7 +186,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             this.Tag = null;
             // The DPI must be set before any control is resized.
-            DpiSetter.CurrentDpi = (int)CreateGraphics().DpiX;
+            using (var graphics = CreateGraphics())
+                DpiSetter.CurrentDpi = (int)graphics.DpiX;
             DpiSetter.SetSizeAndLocation(this);
             //add here all the controls in the form
             DpiSetter.SetSizeAndLocation(lblAbsoluteFiberLength);

@@ -52,7 +52,8 @@ namespace Ralsanex.FastReporter.HostApplication.FC_Project.UI
 		{
 			// DpiSetter needs CurrentDpi before any SetSize call. AutoScaleMode is None, so these
 			// calls are the only DPI scaling the dialog gets.
-			DpiSetter.CurrentDpi = (int)this.CreateGraphics().DpiX;
+			using (System.Drawing.Graphics graphics = this.CreateGraphics())
+				DpiSetter.CurrentDpi = (int)graphics.DpiX;
 			DpiSetter.SetSize(this);
 			DpiSetter.SetSizeAndLocation(lblFileToImport);
 			DpiSetter.SetSizeAndLocation(txtFileName);

@@ -690,7 +690,8 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
         {
             // The DPI is read from a graphics object of this page and stored in a static setter,
             // which then scales the page and the grid.
-            DpiSetter.CurrentDpi = (int)(this.CreateGraphics().DpiX);
+            using (var graphics = this.CreateGraphics())
+                DpiSetter.CurrentDpi = (int)graphics.DpiX;
             DpiSetter.SetSizeAndLocation(this);
             //Set the dpi of the grid
             DpiSetter.SetSizeAndLocation(grdOltsResultTable);

@@ -48,7 +48,9 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.FIP500
 			// DPI / 96, so 400 px at 144 DPI becomes 600.
 			if (!HostApplication.PlatformDetectionService.GetInstance().OnPhysicalPc)
 			{
-				int dpiX = (int)CreateGraphics().DpiX;
+				int dpiX;
+				using (var graphics = CreateGraphics())
+					dpiX = (int)graphics.DpiX;
 				this.AutoScrollMinSize = new Size(this.AutoScrollMinSize.Width * dpiX / 96, this.AutoScrollMinSize.Height * dpiX / 96);
 			}
 		}
