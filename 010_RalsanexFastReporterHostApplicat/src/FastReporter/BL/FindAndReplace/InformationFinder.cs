@@ -186,6 +186,7 @@ namespace FastReporter.BL.FindAndReplace
 		{
 			findResult.Clear();
 			findResult.Columns.Clear();
+			AddColumnsToResultTable();
 			listTestFilesName.Clear();
 			
 			var count = 0;
@@ -254,7 +255,11 @@ namespace FastReporter.BL.FindAndReplace
 						if (valuePairs.Key)
 							continue;
 						count++;
-						findNextCounter++;
+						if (isFindNext)
+						{
+							findNextCounter++;
+							isCaptionProcessed = false;
+						}
 						continue;
 					}
 					// In select-by-keyword mode the first match only marks the measurement for
@@ -761,6 +766,7 @@ namespace FastReporter.BL.FindAndReplace
 		private DataTable GetSelectiveReplaceMeasurements(BaseProgressBar activityBar)
 		{
 			var isAnySelected = false;
+			ListSelectiveMeasurements.Clear();
 			foreach (DataRow row in findResult.Rows)
 			{
 				// Set as soon as any row exists, whether or not it is ticked. The message is shown
