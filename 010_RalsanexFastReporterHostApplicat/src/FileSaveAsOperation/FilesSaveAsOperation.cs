@@ -62,12 +62,12 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
                         ? testFiles.SelectMany(testFile => testFile.Measurements).Count()
                         : measurementService.SelectedMeasurements.Count) == 1)
                     {
-                        // The single measurement is taken from the first file for save-all, or
-                        // from the current selection otherwise.
+                        // The single measurement is taken from whichever file holds it for
+                        // save-all, or from the current selection otherwise.
                         SingleSaveAsOperation(
                             isSaveAllOperation
-                                ? testFiles[0].Measurements
-                                    [0]
+                                ? testFiles.SelectMany(testFile => testFile.Measurements)
+                                    .First()
                                 : measurementService.SelectedMeasurements[0]);
                     }
                     else
@@ -183,7 +183,7 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
                 // example, FilterIndex 3 selects extensions[2]. When no entry matches, fileExt
                 // stays empty.
                 int filterIndex = saveAsFileDialog.FilterIndex - 1;
-                if (testFile.SaveAsSupportedExtensions.Count > filterIndex && filterIndex > 0)
+                if (testFile.SaveAsSupportedExtensions.Count > filterIndex && filterIndex >= 0)
                 {
                     fileExt = testFile.SaveAsSupportedExtensions[filterIndex];
                 }
@@ -290,7 +290,7 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
 
             // RestoreDirectory puts the process working directory back after the dialog closes.
             saveAsFileDialog.RestoreDirectory = true;
-            saveAsFileDialog.CheckFileExists = true;
+            saveAsFileDialog.CheckFileExists = false;
             saveAsFileDialog.CheckPathExists = true;
             saveAsFileDialog.AddExtension = true;
 
