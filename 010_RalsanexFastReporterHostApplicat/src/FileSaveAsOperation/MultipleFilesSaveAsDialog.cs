@@ -436,6 +436,8 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
 				}
 				Close();
 			}
+			else
+				activityBar.Close();
 		}
 
 		private SaveOptions GetSaveOptions()
