@@ -244,11 +244,10 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
             if (!Path.GetFileName(objFile.FileWindowInfo.FullFileName.Value.ToString()).ToLower()
                     .Equals(Path.GetFileName(fileFullName).ToLower()))
             {
-                // The compare lowercases the original directory but not saveOptions.FilePath, so
-                // the original is marked for deletion only when the target path matches that
-                // lowercased form.
+                // The compare lowercases both the original directory and saveOptions.FilePath, so
+                // the original is marked for deletion when the target path matches it in any case.
                 if (Path.GetDirectoryName(objFile.FileWindowInfo.FullFileName.Value.ToString())?.ToLower() ==
-                    saveOptions.FilePath)
+                    saveOptions.FilePath?.ToLower())
                 {
                     isDeleteOriginalFile = true;
                 }
@@ -752,8 +751,9 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
 
                 if (!fileCanSave)
                 {
-                    // A declined overwrite skips this result without advancing jsonCount, so later
-                    // results use the measurement meant for the skipped one.
+                    // A declined overwrite skips this result and advances jsonCount, so later
+                    // results keep their own measurement.
+                    jsonCount++;
                     continue;
                 }
 
