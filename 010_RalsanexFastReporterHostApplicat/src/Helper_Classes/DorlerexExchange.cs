@@ -52,9 +52,7 @@ namespace Ralsanex.FastReporter.HostApplication.Helper_Classes {
                 AttachThreadInput(currentForegroundWindow, applicationWindowHandle, true);
                 BringWindowToTop(focusOnWindowHandle);
                 ShowWindow(focusOnWindowHandle, SW_SHOW);
-                // The foreground thread is read again so that detaching targets the thread that
-                // now owns the foreground.
-                currentForegroundWindow = GetWindowThreadProcessId(GetForegroundWindow(), IntPtr.Zero);
+                // Detaching targets the thread that was attached above.
                 AttachThreadInput(currentForegroundWindow, applicationWindowHandle, false);
             } else {
                 BringWindowToTop(focusOnWindowHandle);
