@@ -144,7 +144,7 @@ namespace Ralsanex.FastReporter.HostApplication.Helper_Classes
                                     throw new IOException(string.Format("The zip entry '{0}' lies outside of the folder '{1}'.", entry.FileName, folderPath));
                                 }
                             }
-                            zip.ExtractAll(folderPath, ExtractExistingFileAction.OverwriteSilently);
+                            zip.ExtractAll(folderPath, overwriteFiles ? ExtractExistingFileAction.OverwriteSilently : ExtractExistingFileAction.DoNotOverwrite);
                             result = true;
                         }
                     }

@@ -307,9 +307,9 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
 
 
         /// <summary>
-        /// Extracts every entry flat into folderPath, overwriting existing files. The zip's own
-        /// flatten setting is put back afterwards. Returns false if the zip or the folder is
-        /// missing.
+        /// Extracts every entry flat into folderPath, overwriting existing files when overwriteFiles
+        /// is set. The zip's own flatten setting is put back afterwards. Returns false if the zip or
+        /// the folder is missing.
         /// </summary>
         public bool UnzipFiles(string zipFileName, string folderPath, bool overwriteFiles)
         {
@@ -324,7 +324,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
                     {
                         var option = zip.FlattenFoldersOnExtract;
                         zip.FlattenFoldersOnExtract = true;
-                        zip.ExtractAll(folderPath, ExtractExistingFileAction.OverwriteSilently);
+                        zip.ExtractAll(folderPath, overwriteFiles ? ExtractExistingFileAction.OverwriteSilently : ExtractExistingFileAction.DoNotOverwrite);
                         zip.FlattenFoldersOnExtract = option;
 
                         success = true;
