@@ -34,7 +34,7 @@ namespace Ralsanex.FastReporter.HostApplication
 
             // CurrentDpi is set first because the SetSize calls below are given no DPI of their
             // own.
-            DpiSetter.CurrentDpi = (int)this.CreateGraphics().DpiX;
+            using (var graphics = this.CreateGraphics()) { DpiSetter.CurrentDpi = (int)graphics.DpiX; }
             DpiSetter.SetSize(this);
             DpiSetter.SetSize(groupBox1);
             DpiSetter.SetSizeAndLocation(lblUserName);
@@ -246,6 +246,7 @@ namespace Ralsanex.FastReporter.HostApplication
                                     this.Dispose();
                                 }
                             }
+                            dlgTFLogin.Dispose();
                         }
                     }
                     else
