@@ -209,9 +209,11 @@ namespace Ralsanex.FastReporter.HostApplication.Job_Validator
         private static string HandleExceptions(string file, Icon icon, string errorTypeMassge, string[] requiredButtons)
         {
             // Cancel is also the dialog's cancel button, so closing it stops the import.
-            var dlg = new MessageDialog(icon, Application.ProductName, errorTypeMassge, Resources.Cancel, requiredButtons);
-            dlg.ShowDialog(FastReporterServices.FastReporterHaServices.CreateInstance().GetService<MainForm>());
-            return dlg.SelectedButtonText;
+            using (var dlg = new MessageDialog(icon, Application.ProductName, errorTypeMassge, Resources.Cancel, requiredButtons))
+            {
+                dlg.ShowDialog(FastReporterServices.FastReporterHaServices.CreateInstance().GetService<MainForm>());
+                return dlg.SelectedButtonText;
+            }
         }
 
     }
