@@ -88,6 +88,10 @@ namespace Ralsanex.FastReporter.HostApplication.Job_Validator
                                            System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return false;
             }
+            catch (DirectoryNotFoundException)
+            {
+                // A missing template folder is not a permission problem; the checks below report it.
+            }
             // A missing file is reported as "template not found", not as a permission or parse
             // error.
             if (File.Exists(projectFilePath))
@@ -370,11 +374,12 @@ namespace Ralsanex.FastReporter.HostApplication.Job_Validator
         }
 
         /// <summary>
-        /// Parsed identifiers are appended to the instance-level customIdentifier collection, which
-        /// is never replaced.
+        /// Parsed identifiers are loaded into the instance-level customIdentifier collection, which
+        /// is cleared first and never replaced.
         /// </summary>
         private void ReadCustomIdentifierNodes(XmlNodeList customIdentifierNode)
         {
+            customIdentifier.Clear();
             foreach (XmlNode node in customIdentifierNode)
             {
                 customIdentifier.Add(GetCustomIdentifierFieldFromXmlNode(node));
@@ -785,6 +790,10 @@ namespace Ralsanex.FastReporter.HostApplication.Job_Validator
                         string.Format(Resources.Message_JCTemplate_ReadOnly2, FastReporterHaServices.CreateInstance().GetService<IApplicationSetting>().DefaultJobValidatorProjectTemplatePath), System.Windows.Forms.Application.ProductName,
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return false;
+            }
+            catch (DirectoryNotFoundException)
+            {
+                // A missing template folder is not a permission problem; the write below reports it.
             }
 
             XmlDocument jobValidatorXmlDoc = new XmlDocument();
