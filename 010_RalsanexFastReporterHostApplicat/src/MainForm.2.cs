@@ -121,6 +121,7 @@ namespace Ralsanex.FastReporter.HostApplication
         /// <param name="e"></param>
         private void ribBtnSaveProjectAs_Click(object sender, EventArgs e)
         {
+            this.Validate();
             fastReporterHaService.GetService<ProjectHandler>().SaveProjectAs();
         }
 
@@ -276,6 +277,10 @@ namespace Ralsanex.FastReporter.HostApplication
         /// <param name="e"></param>
         private void ribBtnOption_Click(object sender, EventArgs e)
         {
+            if (optionForm != null)
+            {
+                optionForm.Dispose();
+            }
             optionForm = new OptionsForm();
             optionForm.ShowDialog(this);
             this.Validate();
@@ -310,6 +315,7 @@ namespace Ralsanex.FastReporter.HostApplication
             this.Validate();
             AboutForm about = new AboutForm();
             about.ShowDialog(this);
+            about.Dispose();
         }
 
         /// <summary>
