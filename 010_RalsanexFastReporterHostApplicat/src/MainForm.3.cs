@@ -617,7 +617,10 @@ namespace Ralsanex.FastReporter.HostApplication
                             // the window does not open stale.
                             UpdateResultWindow(resultWindow);
                         }
-                        catch (Exception) { }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
                     }
                 }
                 else
