@@ -106,7 +106,7 @@ namespace Ralsanex.FastReporter.HostApplication {
 
 			// The screen DPI is read again after the splash, after InitializeComponent and at the
 			// end, so DpiSetter.CurrentDpi reflects the state after each step that may change it.
-			DpiSetter.CurrentDpi = (int)Graphics.FromHwnd(IntPtr.Zero).DpiX;
+			using (var graphics = Graphics.FromHwnd(IntPtr.Zero)) { DpiSetter.CurrentDpi = (int)graphics.DpiX; }
 			this.Icon = fastReporterHaService.GetService<ProductManagement.FeatureController>().ApplicationIcon;
 			var splash = new SplashFormProcess(keyActivationService.IsActivationKeyPresent);
 			splash.Show();
@@ -115,7 +115,7 @@ namespace Ralsanex.FastReporter.HostApplication {
 			InitializeComponent();
 			defaultQatItems = new List<BaseItem>() { ribBtnQuickOpenProject, ribBtnQuickOpenFiles, ribBtnQuickSave, ribBtnQuickSaveAll, ribBtnQuickCloseFiles, ribBtnQuickUndo, ribBtnQuickRedo };
 
-			DpiSetter.CurrentDpi = (int)Graphics.FromHwnd(IntPtr.Zero).DpiX;
+			using (var graphics = Graphics.FromHwnd(IntPtr.Zero)) { DpiSetter.CurrentDpi = (int)graphics.DpiX; }
 			// The window state is captured before the ribbon tabs are created and restored
 			// afterwards; it is then minimized while the remaining services and plug-ins
 			// initialise.
@@ -186,7 +186,7 @@ namespace Ralsanex.FastReporter.HostApplication {
 			this.HandleDockEvents();
 			splash.SplashEnd();
 			splash.Close();
-			DpiSetter.CurrentDpi = (int)Graphics.FromHwnd(IntPtr.Zero).DpiX;
+			using (var graphics = Graphics.FromHwnd(IntPtr.Zero)) { DpiSetter.CurrentDpi = (int)graphics.DpiX; }
 
 			((AzureTelemetryClient)fastReporterHaService.GetService<ITelemetryClient>()).InitializeTelemetryClient();
 			FillFindInComboBox();
