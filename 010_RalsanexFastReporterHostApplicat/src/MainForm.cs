@@ -476,7 +476,7 @@ namespace Ralsanex.FastReporter.HostApplication
             {
                 // An unauthorized response is recognised only by "401" in the exception text. The
                 // stored client credentials and last account are then cleared so they are not
-                // reused. Other exceptions are caught and ignored with no message.
+                // reused. Other exceptions are reported to the user with their message.
                 if (ex.Message.Contains("401"))
                 {
                     MessageBox.Show(Resources.TestFlow_UnauthorizeUser, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -484,6 +484,10 @@ namespace Ralsanex.FastReporter.HostApplication
                     Settings.Default.TestFlow_clientSecret = string.Empty;
                     Settings.Default.TestFlow_LastAccountUsed = string.Empty;
                     TestFlowLoginManager.SetActionAfterTrailExpired(null, fastReporterHaService, this);
+                }
+                else
+                {
+                    MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
