@@ -73,6 +73,7 @@ namespace Ralsanex.FastReporter.HostApplication.PlugOperations
                 // Static plug-in maps are cleared first so a repeated call does not pile up
                 // duplicate entries from an earlier load.
                 this.Plugs.Clear();
+                this.measurementTypeDictionary.Clear();
                 FR.PlugOperationServices.MeasurementCombinationDictionary.Clear();
                 FR.PlugOperationServices.FileExtensionDictionary.Clear();
                 this.supportedMeasurements = new Dictionary<SupportedMeasurementTypeInfo, bool>();
