@@ -533,6 +533,10 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
         {
             var parentElement = mainDocumentProperties.DocumentElement;
             XmlNode xOlmDataNode = projectProperties.DocumentElement.SelectSingleNode("OlmData");
+            if (xOlmDataNode == null)
+            {
+                return;
+            }
             XmlNode xmlNode = mainDocumentProperties.SelectSingleNode("OlmData");
 
             if (xmlNode == null)
@@ -1042,10 +1046,10 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
             if (xECFiles != null)
             {
                 var readOnlyFilesNode = xECFiles.SelectSingleNode("ReadOnlyFiles");
-                AddEcFileNodes(readOnlyFilesNode, projectProperties, generalProjectProperties.ReadOnlyFilesList);
+                AddEcFileNodes(readOnlyFilesNode, xECFiles.OwnerDocument, generalProjectProperties.ReadOnlyFilesList);
 
                 var checkOutFilesNode = xECFiles.SelectSingleNode("CheckOutFiles");
-                AddEcFileNodes(checkOutFilesNode, projectProperties, generalProjectProperties.CheckOutFilesList);
+                AddEcFileNodes(checkOutFilesNode, xECFiles.OwnerDocument, generalProjectProperties.CheckOutFilesList);
             }
         }
 
