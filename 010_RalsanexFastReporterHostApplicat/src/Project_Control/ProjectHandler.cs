@@ -383,7 +383,7 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
 
             if (xnode != null)
             {
-                if (string.IsNullOrEmpty(xnode.InnerText.Trim()))
+                if (!string.IsNullOrEmpty(xnode.InnerText.Trim()))
                 {
                     if (!xnode.InnerText.Contains("<"))
                     {
@@ -662,7 +662,6 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                 generalProjectProperties.EcAutoRefreshDefaultValue = false;
             }
             fastReporterHaServices.GetService<IProjectSettings>().ECAutoRefreshEnable = generalProjectProperties.EcAutoRefreshSelectedValue;
-            fastReporterHaServices.GetService<IProjectSettings>().ECAutoRefreshTime = generalProjectProperties.EcAutoRefreshTimeSelectedValue;
 
             // AutoRefreshTime 
             XmlNode autoRefreshTime = xmlNode.SelectSingleNode("AutoRefreshTime");
@@ -678,6 +677,7 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                 generalProjectProperties.EcAutoRefreshTimeSelectedValue = 15;
                 generalProjectProperties.EcAutoRefreshTimeDefaultValue = 15;
             }
+            fastReporterHaServices.GetService<IProjectSettings>().ECAutoRefreshTime = generalProjectProperties.EcAutoRefreshTimeSelectedValue;
 
             //Grid List of ReadOnly and Checkout files
             XmlNode allFilesNode = xmlNode.SelectSingleNode("ECFiles");
@@ -763,7 +763,10 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                 {
                     generalProjectProperties.AutoRefreshPathSelectedValue = generalProjectProperties.AutoRefreshPathDefaultValue;
                 }
-                generalProjectProperties.AutoRefreshPathSelectedValue = GetSharedDocumentFolder(checkboxFolderPath.Attributes["SelectedValue"].Value);
+                else
+                {
+                    generalProjectProperties.AutoRefreshPathSelectedValue = GetSharedDocumentFolder(checkboxFolderPath.Attributes["SelectedValue"].Value);
+                }
             }
             else
             {
@@ -1209,11 +1212,15 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
 
                                     if (isSaveSuccess)
                                     {
-                                        OpenProjectDialogPath = ProjectPath;
+                                        OpenProjectDialogPath = Path.GetDirectoryName(ProjectPath);
                                         PerformSave();
                                         fileSaveResult = false;
-                                        isProjectSave = true;
+                                        isProjectSave = !IsProjectModified;
                                         ProjectOperationsTelemetryForOpenFiles("Save Project");
+                                    }
+                                    else
+                                    {
+                                        ProjectPath = string.Empty;
                                     }
                                 }
                                 catch (UnauthorizedAccessException)
@@ -1379,6 +1386,7 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                             break;
 
                         case DialogResult.Yes:
+                            isCancelSelectedOnSaveDialog = false;
                             if (!SaveProject())
                             {
                                 break;
@@ -1434,6 +1442,7 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                     if (mainForm.Validate())
                     {
                         var saveFileDialog = InitSaveFileDialog();
+                        var previousProjectPath = ProjectPath;
                         bool fileSaveResult = false;
                         do
                         {
@@ -1460,6 +1469,10 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                                         PerformSave();
                                         fileSaveResult = false;
                                         ProjectOperationsTelemetryForOpenFiles("Save as Project");
+                                    }
+                                    else
+                                    {
+                                        ProjectPath = previousProjectPath;
                                     }
                                 }
                                 catch (UnauthorizedAccessException)
@@ -1532,6 +1545,7 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                     {
                         saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                     }
+                    var previousProjectPath = ProjectPath;
                     bool fileSaveResult = false;
                     do
                     {
@@ -1553,7 +1567,7 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                                 isSaveSuccess = ShowMessageIfCreatingFileAlreadyExits(isSaveSuccess);
                                 if (isSaveSuccess)
                                 {
-                                    saveProjectAsTemplatePath = saveFileDialog.FileName + "*.PRJT";
+                                    saveProjectAsTemplatePath = Path.GetDirectoryName(saveFileDialog.FileName);
                                     if (saveFileDialog.InitialDirectory == Environment.GetFolderPath(Environment.SpecialFolder.Personal))
                                     {
                                         isSaveAsProjectTemplateFirstTime = false;
@@ -1587,6 +1601,7 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                             fileSaveResult = false;
                         }
                     } while (fileSaveResult);
+                    ProjectPath = previousProjectPath;
                 }
                 else
                 {
@@ -1633,6 +1648,8 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
             {
                 MessageBox.Show(FastReporterHaServices.CreateInstance().GetService<MainForm>(), ex.Message, Application.ProductName);
                 saveSuccess = false;
+                if (!isSaveProjectAsTemplate)
+                    IsProjectModified = true;
                 ProjectPath = string.Empty;
             }
 
@@ -1751,7 +1768,7 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                                 if (ecUrlNode != null)
                                 {
                                     var ecURL = ecUrlNode.SelectSingleNode("URL");
-                                    if (ecURL != null && !string.IsNullOrEmpty(ecURL.Attributes["SelectedValue"].Value))
+                                    if (ecURL != null && !string.IsNullOrEmpty(ecURL.Attributes["SelectedValue"]?.Value))
                                     {
                                         isECRefresh = true;
                                     }
@@ -1793,6 +1810,7 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                 var generateKey = new ECLoginForm { IsECProjectOperation = true };
                 generateKey.ECProjectRelatedChanges();
                 generateKey.ShowDialog(mainForm);
+                generateKey.Dispose();
                 mainForm.Activate();
                 if (generateKey.AllowECProjectOperation)
                 {
