@@ -112,7 +112,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
                     // Thirty seconds, in milliseconds; the synchronous variant blocks its caller
                     // for up to that long.
                     webRequest.Timeout = 30000;
-                    var response = webRequest.GetResponse() as HttpWebResponse;
+                    using (var response = webRequest.GetResponse() as HttpWebResponse)
                     if (response != null && response.StatusCode == HttpStatusCode.OK)
                     {
                         Stream responseStream = response.GetResponseStream();
@@ -147,7 +147,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
                     // Without a status check other than OK, redirects already followed by
                     // HttpWebRequest still count, while error statuses raise WebException and end
                     // in the catch.
-                    var response = await webRequest.GetResponseAsync() as HttpWebResponse;
+                    using (var response = await webRequest.GetResponseAsync() as HttpWebResponse)
                     if (response != null && response.StatusCode == HttpStatusCode.OK)
                     {
                         Stream responseStream = response.GetResponseStream();
@@ -180,12 +180,15 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
                     {
                         foreach (XmlNode item2 in testSetDetail.ChildNodes)
                         {
-                            if (item2 != null)
+                            if (item2 != null && item2.Name == VERSION)
                             {
-                                // Every child overwrites the previous result, so the last child
-                                // node wins, and a non-Version child replaces it with an empty
-                                // details object.
+                                // Only Version children are read; the first range containing the
+                                // current version is kept, otherwise the last Version child.
                                 notificationDetails = GetNotificationDetails(item2);
+                                if (IsCurrentVersionInRange(notificationDetails))
+                                {
+                                    break;
+                                }
                             }
                         }
                         break;
@@ -194,6 +197,13 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
             }
 
             return notificationDetails;
+        }
+
+        private static bool IsCurrentVersionInRange(NotificationDetails details)
+        {
+            Version currentVersion = new Version(new ApplicationDetails().ApplicationVersion);
+            currentVersion = new Version(currentVersion.Major, currentVersion.Minor);
+            return currentVersion.CompareTo(details.FromVersion) >= 0 && currentVersion.CompareTo(details.ToVersion) <= 0;
         }
 
         private static NotificationDetails GetNotificationDetails(XmlNode item2)
