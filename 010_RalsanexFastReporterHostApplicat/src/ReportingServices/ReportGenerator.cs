@@ -139,6 +139,10 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices
                            });
                         }
                     }
+                    else
+                    {
+                        return null;
+                    }
                     // Constraints are turned off while clearing so rows can be removed regardless
                     // of relations between tables. They are turned back on afterwards so the
                     // plug-ins fill a constrained dataset.
@@ -233,8 +237,15 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices
                     catch (OutOfMemoryException)
                     {
                         // Compacts the large object heap on the next full collection, then
-                        // collects straight away to recover after a failed bind or export. The
-                        // document is still returned to the caller.
+                        // collects straight away to recover after a failed bind or export. When an
+                        // export was requested the document is released and null is returned;
+                        // otherwise the document is still returned to the caller.
+                        if (!string.IsNullOrEmpty(exportFilePath) && rdoc != null)
+                        {
+                            rdoc.Close();
+                            rdoc.Dispose();
+                            rdoc = null;
+                        }
                         GCSettings.LargeObjectHeapCompactionMode = GCLargeObjectHeapCompactionMode.CompactOnce;
                         GC.Collect();
                         System.Windows.Forms.MessageBox.Show(Resources.OutOfMemmoryMessage);
@@ -504,12 +515,14 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices
             try
             {
                 reportDocument = new ReportDocument();
-                // Any load failure is swallowed. The returned document is then not null but
-                // unloaded, and the rdoc null check in GetReport does not catch this.
+                // Any load failure is swallowed. The document is then released and null is
+                // returned, so the rdoc null check in GetReport catches this.
                 reportDocument.Load(reportTemplate);
             }
             catch (Exception)
             {
+                reportDocument?.Dispose();
+                reportDocument = null;
             }
 
             return reportDocument;
