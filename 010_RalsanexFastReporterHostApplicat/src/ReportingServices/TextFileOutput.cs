@@ -76,9 +76,11 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices
                 (plugServices as IUiPlugService).ReportingServices.UpdateXmlDocumentForTextFileOutput(selectedMeasurements, iFiniti);
             }
 
-            // The file is created or truncated at the start. If an exception occurs later, the
-            // writer and the XML reader are never closed.
+            // The file is created or truncated at the start. The writer and the XML reader are
+            // closed even if an exception occurs later.
             StreamWriter strmWriter = new StreamWriter(new FileStream(filename, FileMode.Create, FileAccess.Write));
+            try
+            {
             StringBuilder strRecord = new StringBuilder(string.Empty);
             TextReportApi api = new TextReportApi();
             api.FillEventTableNodesList(iFiniti);
@@ -326,8 +328,12 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices
                 }
             }
 
-            xmlString.Close();
-            strmWriter.Close();
+            }
+            finally
+            {
+                xmlString.Close();
+                strmWriter.Close();
+            }
         }
 
         private void WriteLineInFile(ref StringBuilder strRecord, StreamWriter s)
