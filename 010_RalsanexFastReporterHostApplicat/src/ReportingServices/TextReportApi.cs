@@ -110,7 +110,7 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices
 			{
 				// Returns the first matching entry in document order, or null when no entry
 				// carries the tag.
-				return this.eventTableNodes.Find((XmlNode node) => node.Attributes != null && node.Attributes[TAG].Value == tagAttributeValue);
+				return this.eventTableNodes.Find((XmlNode node) => node.Attributes != null && node.Attributes[TAG] != null && node.Attributes[TAG].Value == tagAttributeValue);
 			}
 
 			/// <summary>
@@ -152,9 +152,9 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices
 					// with no separator.
 					if (attributes.Count == 1)
 					{
-						if (node["Text"] != null)
+						if (attributes[TEXTATTRIBUTE] != null)
 						{
-							line.Append(node["Text"].Value);
+							line.Append(attributes[TEXTATTRIBUTE].Value);
 							return;
 						}
 						line.Append(attributes[0].Value);
