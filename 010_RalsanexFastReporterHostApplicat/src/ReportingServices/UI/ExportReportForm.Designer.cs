@@ -54,7 +54,8 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
             this.newDataSet1 = global::FastReporter.BL.ReportingService.ReportDataSet.Instance.CurrentDataSet;
             this.uctlSpecializedSelectFile = new SpecializedSelectFile();
             ((System.ComponentModel.ISupportInitialize)(this.newDataSet1)).BeginInit();
-            this.toolTip1 = new System.Windows.Forms.ToolTip();
+            this.components = new System.ComponentModel.Container();
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.grpBox_Reportmode.SuspendLayout();
             this.SuspendLayout();
             // 
