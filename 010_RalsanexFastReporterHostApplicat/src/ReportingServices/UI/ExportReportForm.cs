@@ -304,7 +304,7 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
                 //Template Type
                 cmbTypeBox.Items.Clear();
                 cmbTypeBox.Items.AddRange(new object[] { this.resources.GetString("cmbTypeBox.Items") });
-                cmbTypeBox.SelectedIndex = Properties.Settings.Default.ExportFilterIndex;
+                cmbTypeBox.SelectedIndex = Properties.Settings.Default.ExportFilterIndex < cmbTypeBox.Items.Count ? Properties.Settings.Default.ExportFilterIndex : 0;
                 Properties.Settings.Default.TemplateType = "*.rpt";
             }
             else
@@ -340,7 +340,10 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
         /// </summary>
         private void SetDpi()
         {
-            DpiSetter.CurrentDpi = (int)CreateGraphics().DpiX;
+            using (Graphics graphics = CreateGraphics())
+            {
+                DpiSetter.CurrentDpi = (int)graphics.DpiX;
+            }
             DpiSetter.SetSize(this);
         }
 
@@ -668,6 +671,10 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
                                     }
 
                                     string exportFile = this.GetFileName(repSett, subFileOccurrence, subFile, fileName);
+                                    if (fileOverwriteRes != Properties.Resources.Cancel)
+                                    {
+                                        digResult = File.Exists(exportFile) && fileOverwriteRes == Properties.Resources.NoToAll ? DialogResult.No : DialogResult.Yes;
+                                    }
                                     //Show the Overwrite messagebox when attempting to export a single measurement file..
                                     if (this.measurementCollectionAccordingToMatchId.Count == 1)
                                     {
@@ -693,6 +700,7 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
                                                                                        Properties.Resources.Yes, Properties.Resources.YesToAll, Properties.Resources.No, Properties.Resources.NoToAll, Properties.Resources.Cancel);
                                         digResult = oMessageDialog.ShowDialog(this.fastReporterHaService.GetService<MainForm>());
                                         fileOverwriteRes = oMessageDialog.SelectedButtonText;
+                                        oMessageDialog.Dispose();
                                         
                                         Properties.Settings.Default.Save();
                                     }
@@ -746,6 +754,7 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
                                                                                        Properties.Resources.OKtoAll, Properties.Resources.Cancel);
                                                 oHelpfulMessageDialog.ShowDialog(this.fastReporterHaService.GetService<MainForm>());
                                                 errorMessageRes = oHelpfulMessageDialog.SelectedButtonText;
+                                                oHelpfulMessageDialog.Dispose();
                                             }
                                         }
                                     }
@@ -1102,10 +1111,9 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
                 {
                     if (Clipboard.ContainsText())
                     {
-                        // The same characters are refused in TxtFileName_KeyPress. This array also
-                        // holds '[' and ']', which the regex there uses only as class brackets.
+                        // The same characters are refused in TxtFileName_KeyPress.
                         // Removal runs only while the clipboard holds text.
-                        char[] illegal = "[/\\\\\":*?<>|]".ToCharArray();
+                        char[] illegal = "/\\\\\":*?<>|".ToCharArray();
                         this.txtFileName.Text = ExportReportForm.RemoveInvalidCharactersFromString(this.txtFileName.Text, illegal);
                         string clipString = ExportReportForm.RemoveInvalidCharactersFromString(Clipboard.GetText(), illegal);
                         this.SetCursorInTextBox(clipString);
@@ -1459,7 +1467,9 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
                             Application.DoEvents();
                             reportFileNameSelection.GenerateReport();
                         }
-                        if (reportFileNameSelection.CancelAll)
+                        bool isCancelAll = reportFileNameSelection.CancelAll;
+                        reportFileNameSelection.Dispose();
+                        if (isCancelAll)
                         {
                             break;
                         }
