@@ -40,7 +40,12 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
         {
             // Column 0 is greyed on every added row; the selection logic never lets it stay
             // selected.
-            this[0, e.RowIndex].Style.BackColor = Color.LightGray;
+            for (int row = e.RowIndex; row < e.RowIndex + e.RowCount; row++)
+            {
+                this[0, row].Style.BackColor = Color.LightGray;
+            }
+
+            base.OnRowsAdded(e);
         }
         #region "Columns Selection Overhead."
 
@@ -62,9 +67,9 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
 
                 if (columnIndex.Count > 1)
                 {
-                    // This removes the value equal to the set's count minus one, not the
-                    // last-added column; the value may not be in the set at all.
-                    columnIndex.Remove(columnIndex.Count - 1);
+                    // The column of the current cell is kept, or the last one when that is column 0;
+                    // the other columns are deselected.
+                    columnIndex.Remove(this.CurrentCell != null && this.CurrentCell.ColumnIndex != 0 ? this.CurrentCell.ColumnIndex : columnIndex.Max());
 
                     if (columnIndex.Count > 0)
                     {
