@@ -18,7 +18,8 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
         /// </summary>
         internal void StartImportReportOperation(bool isChangePath = false)
         {
-            ImportReportDialog importReportDialog = new ImportReportDialog(SelectedReportPath);
+            using (ImportReportDialog importReportDialog = new ImportReportDialog(SelectedReportPath))
+            {
             if (isChangePath)
             {
                 // The dialog is built before ReportPath is set here.
@@ -32,7 +33,8 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
                 ImportReportTemplate.ReportPath = SelectedReportPath;
             }
 
-            // Validation runs against the folder path, not the final file name built below.
+            // Validation runs against the folder path: the dialog's Import button has already
+            // asked before replacing a file of the same name.
             if (ValidateBeforeImport(ImportReportTemplate.ReportPath, importReportDialog.ImportingTheFileFromLoc))
             {
                 bool bExportSucces = false;
@@ -69,6 +71,7 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
                                             MessageBoxIcon.Hand);
                     }
                 }
+            }
             }
         }
 
@@ -266,16 +269,15 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
             //1 Validate that file is already exist on locationg or not
             if (!IoHelper.IsFileAlreadyExists(strRptFileName, true, FastReporterHaServices.GetService<MainForm>()))
             {
-                if (File.Exists(strRptFileName))
-                {
-                    File.Delete(strRptFileName);
-                }
-
                 //3 Check Permission before export
                 if (IoHelper.HasWritePermissionOnDir(Path.GetFullPath(strRptFileName)))
                 {
                     //5 Validate Space before export
                     bOperationResult = ValidateSpaceBeforeExport(this.SelectedReportPath, strRptFileName);
+                    if (bOperationResult && File.Exists(strRptFileName))
+                    {
+                        File.Delete(strRptFileName);
+                    }
                 }
                 else
                 {
