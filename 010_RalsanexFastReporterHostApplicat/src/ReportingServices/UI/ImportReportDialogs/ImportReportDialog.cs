@@ -67,7 +67,10 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI.ImportRepor
         {
             // AutoScaleMode is None, so sizes are set here from the screen DPI. A control added to
             // the form must be added to this list too.
-            DpiSetter.CurrentDpi = (int)this.CreateGraphics().DpiX;
+            using (System.Drawing.Graphics graphics = this.CreateGraphics())
+            {
+                DpiSetter.CurrentDpi = (int)graphics.DpiX;
+            }
             DpiSetter.SetSize(this);
             DpiSetter.SetSizeAndLocation(this.lblFileToImport);
             DpiSetter.SetSizeAndLocation(this.txtFileToImportPath);
@@ -89,10 +92,12 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI.ImportRepor
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void btnNewFolder_Click(object sender, EventArgs e)
         {
-            HostApplication.ImportReportTemplate newFolderTemplate = new HostApplication.ImportReportTemplate(this.ImportingTheFileAtLoc);
-            // Any result but OK leaves the target folder unchanged.
-            if (newFolderTemplate.ShowDialog() != DialogResult.OK)
-                return;
+            using (HostApplication.ImportReportTemplate newFolderTemplate = new HostApplication.ImportReportTemplate(this.ImportingTheFileAtLoc))
+            {
+                // Any result but OK leaves the target folder unchanged.
+                if (newFolderTemplate.ShowDialog() != DialogResult.OK)
+                    return;
+            }
 
             try
             {
@@ -200,6 +205,8 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI.ImportRepor
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void btnImport_Click(object sender, EventArgs e)
         {
+            // Enter activates this button without leaving the name box, so restore the default name here too.
+            this.txtFileName_Leave(this.txtFileName, EventArgs.Empty);
             string full_Path;
             // ReportPath is static on ImportReportTemplate, so it outlives this dialog. When it is
             // null or empty, this dialog's own folder is used.
