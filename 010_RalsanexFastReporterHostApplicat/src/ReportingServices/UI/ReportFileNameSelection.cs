@@ -317,7 +317,7 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
             {
                 // Once a report fails with an I/O or access error, isReportCreated stops the
                 // remaining patterns from exporting.
-                if (to.Count > 0 && !this.isReportCreated)
+                if (to.Count > 0 && !this.isReportCreated && !this.CancelAll)
                 {
                     if (this.rdbCustom.Checked)
                     {
@@ -398,7 +398,8 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
                     return string.Empty;
                 }
             }
-            if (this.fastReporterHaServices.GetService<ViewController>().GetExcelService().MergeAllSheetsInSingleSheet)
+            if (this.settings.TemplateType == ExportReportType.Excel
+                && this.fastReporterHaServices.GetService<ViewController>().GetExcelService().MergeAllSheetsInSingleSheet)
             {
                 // The path is then turned into .xls before export. Replace swaps every occurrence
                 // of the extension text, not just the last one.
@@ -725,7 +726,7 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
 
             if (e.Control && e.KeyCode == Keys.C)
             {
-                if (((TextBox)(sender)).Text != string.Empty)
+                if (((TextBox)(sender)).SelectedText != string.Empty)
                 {
                     string sels = ((TextBox)(sender)).SelectedText;
                     Clipboard.Clear();
