@@ -38,14 +38,14 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
         {
             InitializeComponent();
             InitializeMemberVariables();
-            // The tree is filled from the path the shared ReportSettings already holds; the saved
-            // setting is copied in only afterwards, on the last line of this constructor.
+            //while changing from last process ths etting must be loaded.
+            this.reportSett.TemplateFilePath = global::Ralsanex.FastReporter.HostApplication.Properties.Settings.Default.ReportTemplate;
+            // The tree is filled from the saved setting, which is copied into the shared
+            // ReportSettings just above.
             this.SetTemplateNode();
             // Double-clicking a node runs the OK handler, which does nothing while OK is disabled,
             // so double-clicking a folder has no effect.
             this.uCtlSpecializedSelectFile.DoubleClickedNode += new EventHandler(this.btnOK_Click);
-            //while changing from last process ths etting must be loaded.
-            this.reportSett.TemplateFilePath = global::Ralsanex.FastReporter.HostApplication.Properties.Settings.Default.ReportTemplate;
         }
 
         #endregion
@@ -129,6 +129,7 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            this.reportSett.TemplateFilePath = global::Ralsanex.FastReporter.HostApplication.Properties.Settings.Default.ReportTemplate;
             this.DialogResult = DialogResult.Cancel;
             this.Close();
         }
