@@ -115,6 +115,8 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
             }
             finally
             {
+                downloadTimer.Stop();
+                downloadTimer.Dispose();
                 // Both the job-specific and the general JobManager release run even on failure or
                 // cancellation.
                 if (!jobUniqueId.Equals(Guid.Empty))
@@ -622,16 +624,16 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
 
             // Tests that never reported a result are counted as failed too, so a retry covers both
             // reported failures and silent omissions.
-            if (jobFileDownloadEventArgs != null && jobFileDownloadEventArgs.Count != totalFiles)
+            if (jobFileDownloadEventArgs == null || jobFileDownloadEventArgs.Count != totalFiles)
             {
                 if (failedToDownloadTests == null)
                 {
                     failedToDownloadTests = new List<ITest>();
                 }
 
-                // When no callback arrived at all, jobFileDownloadEventArgs stays null and this
-                // step is skipped, so no tests are recorded as failed.
-                failedToDownloadTests.AddRange(listOfTests.Where(test => !jobFileDownloadEventArgs.Exists(x => x.TestId.Equals(test.ObjectUniqueIdentifier))));
+                // When no callback arrived at all, jobFileDownloadEventArgs stays null and every
+                // test is recorded as failed.
+                failedToDownloadTests.AddRange(listOfTests.Where(test => jobFileDownloadEventArgs?.Exists(x => x.TestId.Equals(test.ObjectUniqueIdentifier)) != true));
             }
 
             if (failedToDownloadTests?.Count > 0)
@@ -882,8 +884,8 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
                 MessageBox.Show(Resources.NoInternetMessage, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            // The file stays marked as modified unless the upload dialog finished without
-            // cancellation. UploadSucceeded is not reset at the start, so a value left from an
+            // The file stays marked as modified unless the upload finished without cancellation
+            // or failures. UploadSucceeded is not reset at the start, so a value left from an
             // earlier call on this instance can carry over.
             if (testFile != null)
             {
@@ -931,25 +933,28 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
 
         private void TFSJobFileUpLoading_RunWorkerCompleted(JobFileLoading sender, RunWorkerCompletedEventArgs e)
         {
-            UploadSucceeded = !e.Cancelled;
+            UploadSucceeded = UploadSucceeded && !e.Cancelled;
             sender.Close();
         }
 
         private void TFSJobFileUpLoading_DoWork(JobFileLoading sender, DoWorkEventArgs e)
         {
             tfUploadProgress = sender;
+            UploadSucceeded = false;
             if (!(tfUploadProgress.TestFile is BaseJobFile baseJobFile))
             {
                 return;
             }
 
             // Only modified properties and measurements are sent; when no measurement changed,
-            // property changes are not uploaded either.
+            // only the property changes are uploaded.
             var updateGeneralIdentification = baseJobFile.GeneralProperties.Where(x => x.IsModified).ToList();
             var jobFileData = baseJobFile.Measurements.Where(x => x.JobFileDetails != null && x.JobFileDetails.IsModified).Select(y => y.JobFileDetails).ToList();
 
             if (jobFileData.Count <= 0)
             {
+                UpdateJobProperties(updateGeneralIdentification);
+                UploadSucceeded = !updateGeneralIdentification.Any(x => x.IsModified);
                 return;
             }
 
@@ -965,8 +970,9 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
                 if (File.Exists(jobFileDatum.FilePath))
                 {
                     // Each result file is renamed to a new GUID name before upload, so the
-                    // uploaded file name differs from the local one.
-                    IResultFile resultFile = Ralsanex.TestFlow.JobManager.Client.JobManager.Factory.CreateResultFile(GetNewPhysicalPath(jobFileDatum.FilePath));
+                    // uploaded file name differs from the original local name; the stored path follows the rename.
+                    jobFileDatum.FilePath = GetNewPhysicalPath(jobFileDatum.FilePath);
+                    IResultFile resultFile = Ralsanex.TestFlow.JobManager.Client.JobManager.Factory.CreateResultFile(jobFileDatum.FilePath);
 
                     ITestInfo testInfo = Ralsanex.TestFlow.JobManager.Client.JobManager.Factory.CreateTestInfo(jobFileDatum.TestId, new List<IResultFile> { resultFile });
                     testInfo.Verdict = SetVerdict(jobFileDatum.Verdict);
@@ -979,6 +985,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
             UploadTests(new List<ITestInfo>(testInfos));
 
             UpdateJobProperties(updateGeneralIdentification);
+            UploadSucceeded = !(failedToUploadTestInfoList?.Count > 0) && !updateGeneralIdentification.Any(x => x.IsModified);
         }
 
         private void UpdateJobProperties(List<TestFlowGeneralProperty> updateGeneralIdentification)
