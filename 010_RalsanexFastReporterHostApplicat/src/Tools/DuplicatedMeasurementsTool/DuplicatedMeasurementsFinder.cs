@@ -46,11 +46,11 @@ namespace Ralsanex.FastReporter.HostApplication.Tools.DuplicatedMeasurementsTool
                         isAListOfSameFieldApplicationMeasurements = false;
                         break;
                     }
-                    if (CheckForDuplicateInfo(measurementToSearch, measurementsToSearch[eachMeasurementCounter], fieldsToConsider))
+                    if (CheckForDuplicateInfo(measurementToSearch, measurementsToSearch[eachMeasurementCounter], fieldsToConsider)
+                        && !duplicatedMeasurements.Contains(measurementToSearch))
                     {
-                        // The earlier measurement of each matching pair is added once per match,
-                        // so the result can hold the same measurement more than once and never
-                        // holds the last one of a group.
+                        // The earlier measurement of each matching pair is added only once,
+                        // so the result never holds the last one of a group.
                         duplicatedMeasurements.Add(measurementToSearch);
                     }
                 }
