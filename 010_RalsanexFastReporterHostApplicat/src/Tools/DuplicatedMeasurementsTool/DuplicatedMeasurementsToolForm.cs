@@ -186,6 +186,11 @@ namespace Ralsanex.FastReporter.HostApplication.Tools.DuplicatedMeasurementsTool
         {
             this.windowSizeLocation = this.duplicatedMeasurementToolHelper.ReadSizeLocation();
             this.Size = this.windowSizeLocation.Size;
+            // With no location saved yet the window stays centred on its parent.
+            if (this.windowSizeLocation.Location != Point.Empty)
+            {
+                this.StartPosition = FormStartPosition.Manual;
+            }
             this.Location = this.windowSizeLocation.Location;
         }
 
