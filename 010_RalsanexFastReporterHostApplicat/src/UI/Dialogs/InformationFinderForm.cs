@@ -585,8 +585,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
 		private void BtnOk_Click(object sender, EventArgs e)
 		{
 			// In keyword mode the caller reads these public fields after the dialog closes. btnOk
-			// carries DialogResult.Cancel, so the caller cannot tell Ok from Cancel by the result
-			// alone.
+			// carries DialogResult.OK, so the caller can tell Ok from Cancel by the result.
 			this.IsContainsRadioChecked = radioBtnContains.Checked;
 			this.IsMatchCaseCheckBoxChecked = chkboxMatchCase.Checked;
 		}
@@ -690,7 +689,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
 			this.btnClose.Click += new System.EventHandler(this.BtnClose_Click);
 			this.btnOk.Size = new System.Drawing.Size(75, 24);
 			this.btnOk.Text = Ralsanex.FastReporter.Common.Properties.Resources.Ok;
-			this.btnOk.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOk.Name = "btnOk";
 			this.btnOk.UseVisualStyleBackColor = true;
 			resources.ApplyResources(this.btnOk, "btnOk");
