@@ -103,7 +103,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.BaseControls
             // text change, typed or pasted, while text is on the clipboard.
             if (IsTextPasted())
             {
-                char[] invalidcharacters = @"[/\\"":*?<>|]".ToCharArray();
+                char[] invalidcharacters = @"/\\"":*?<>|".ToCharArray();
 
                 // Assigning Text moves the caret to the start and raises TextChanged again when
                 // the text changes. That second pass finds nothing left to remove.
@@ -122,7 +122,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.BaseControls
         /// <returns>Retrun True if text is pasted</returns>
         private bool IsTextPasted()
         {
-            return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text) && Clipboard.ContainsText();
+            // Mono hands back no data object for an empty clipboard.
+            return Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true && Clipboard.ContainsText();
         }
 
         /// <summary>

@@ -152,7 +152,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
             // is cleaned too. Mono hands back no data object for an empty clipboard.
             if (Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true && Clipboard.ContainsText())
             {
-                char[] invalidChars = "[/\\\\\":*?<>|]".ToCharArray();
+                char[] invalidChars = "/\\\\\":*?<>|".ToCharArray();
                 txtBoxFileName.Text = Utilities.RemoveInvalidCharactersFromString(this.txtBoxFileName.Text, invalidChars);
             }
         }
