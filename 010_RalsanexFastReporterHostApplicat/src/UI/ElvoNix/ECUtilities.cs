@@ -31,6 +31,11 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
 
             if (!rememberCredentials)
             {
+                Settings.Default.URL = string.Empty;
+                Settings.Default.Username = string.Empty;
+                Settings.Default.Password = string.Empty;
+                Settings.Default.RememberCredentials = false;
+                Settings.Default.Save();
                 return;
             }
 
