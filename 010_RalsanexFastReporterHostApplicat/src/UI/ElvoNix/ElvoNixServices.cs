@@ -649,8 +649,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
                     {
                         var fileName = Path.GetFileName(item.Key);
                         var instanceId = string.Empty;
-                        // Ids not found in inputFile become the empty string. This clears ids on
-                        // opened files that were not part of this download.
+                        // Opened files that were not part of this download keep their ids.
                         if (inputFile.ContainsKey(fileName))
                         {
                             instanceId = inputFile[fileName];
@@ -658,10 +657,11 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
                         else
                         {
                             string justFileName = Path.GetFileName(fileName);
-                            if (inputFile.ContainsKey(justFileName))
+                            if (!inputFile.ContainsKey(justFileName))
                             {
-                                instanceId = inputFile[justFileName];
+                                continue;
                             }
+                            instanceId = inputFile[justFileName];
                         }
                         item.Value.InstanceId = instanceId;
                     }
