@@ -144,28 +144,33 @@ namespace Ralsanex.FastReporter.HostApplication
 
         private void BtnNewFolderButton_Click(object sender, EventArgs e)
         {
-            var newFolderDialog = new NewFolderDialog();
-            if (newFolderDialog.ShowDialog(this) != DialogResult.OK)
+            string folderName;
+            using (var newFolderDialog = new NewFolderDialog())
+            {
+                if (newFolderDialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                folderName = newFolderDialog.FolderNameValue;
+            }
+            // The new node goes under the selected node, which is the folder it is created in.
+            var parentNode = advTreeFolders.SelectedNode;
+            if (parentNode == null)
                 return;
             try
             {
-                // The new folder is created under the current ReportPath, which the selection
-                // handler keeps equal to the selected node's path.
-                ReportPath = Path.Combine(ReportPath, newFolderDialog.FolderNameValue);
+                // The new folder is created under the selected node's path.
+                var newFolderPath = Path.Combine(parentNode.Tag.ToString(), folderName);
 
                 // An existing folder is only selected, not added to the tree again.
-                if (Directory.Exists(ReportPath))
+                if (Directory.Exists(newFolderPath))
                 {
-                    SelectNode(ReportPath);
+                    SelectNode(newFolderPath);
                     return;
                 }
-                Directory.CreateDirectory(ReportPath);
-                var newFolderNode = GetFolderNode(ReportPath);
+                Directory.CreateDirectory(newFolderPath);
+                var newFolderNode = GetFolderNode(newFolderPath);
                 AddContent(newFolderNode);
-                // The new node goes under the selected node, which is the folder it was created
-                // in.
-                var parentNode = advTreeFolders.SelectedNode;
                 parentNode.Nodes.Add(newFolderNode);
+                ReportPath = newFolderPath;
 
                 if (ReportPath.Equals(string.Empty))
                     advTreeFolders.SelectedNode = newFolderNode;
@@ -173,8 +178,10 @@ namespace Ralsanex.FastReporter.HostApplication
                     SelectNode(ReportPath);
 
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+            }
         }
         #endregion
 
@@ -198,7 +205,8 @@ namespace Ralsanex.FastReporter.HostApplication
             this.btnOk = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
             this.BtnNewFolderButton = new System.Windows.Forms.Button();
-            this.tooltipBtnNewFolder = new System.Windows.Forms.ToolTip();
+            this.components = new System.ComponentModel.Container();
+            this.tooltipBtnNewFolder = new System.Windows.Forms.ToolTip(this.components);
             this.btnCancel = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.advTreeFolders)).BeginInit();
             this.panel1.SuspendLayout();
