@@ -274,6 +274,8 @@ namespace Ralsanex.FastReporter.HostApplication.UI
                 ribRadBtnPDFType.Checked = false;
             }
 
+            isExcelReportType = ribRadBtnExcelType.Checked;
+
             // Enabled is set after Checked has been restored, so EnabledChanged recomputes
             // isStartReportViewer from the restored check state.
             ribChkBoxStartReportViewer.Enabled = !ribChkBoxGenerateIndividualReport.Checked;
