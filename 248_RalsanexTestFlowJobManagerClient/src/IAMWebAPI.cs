@@ -128,10 +128,10 @@ namespace Ralsanex.TestFlow.JobManager.Client
         {
             UserAuthenticationInfo userAuthenticationInfo = null;
             string url = string.Format("{0}/{1}", m_userAuthenticationOptions.IAMServerAddress, "oauth2/token");
-            // Only the password is percent-escaped, so characters such as '&' or '=' in it cannot
-            // break the form body. The user name and other fields are sent as given.
+            // The password, user name and client fields are percent-escaped, so characters such as
+            // '&', '+' or '=' in them cannot break the form body.
             password = GetEscapeString(password);
-            string requestData = string.Format("username={0}&password={1}&grant_type={2}&scope={3}&client_id={4}&client_secret={5}", userName, password, grantType, scope, clientId, clientSecret);
+            string requestData = string.Format("username={0}&password={1}&grant_type={2}&scope={3}&client_id={4}&client_secret={5}", GetEscapeString(userName), password, grantType, scope, GetEscapeString(clientId), GetEscapeString(clientSecret));
             // The password and client secret are left out of this copy so they never reach the
             // debug log.
             string logData = string.Format("username={0}&grant_type={1}&scope={2}&client_id={3}", userName, grantType, scope, clientId);

@@ -127,7 +127,7 @@ namespace Ralsanex.FastReporter.HostApplication.Classes
             try
             {
                 string postData = string.Format("grant_type=refresh_token&refresh_token={0}&client_id={1}&client_secret={2}",
-                    Uri.EscapeDataString(Settings.Default.TestFlow_RefreshToken), Settings.Default.TestFlow_ClientId, Settings.Default.TestFlow_clientSecret);
+                    Uri.EscapeDataString(Settings.Default.TestFlow_RefreshToken), Uri.EscapeDataString(Settings.Default.TestFlow_ClientId ?? string.Empty), Uri.EscapeDataString(Settings.Default.TestFlow_clientSecret ?? string.Empty));
                 var request = WebRequestHelper.CreateHttpWebRequest(Settings.Default.TestFlow_ServerUrl + "/oauth2/token", "POST", "application/x-www-form-urlencoded", postData);
                 using (var reader = new StreamReader(request.GetResponse().GetResponseStream()))
                 {

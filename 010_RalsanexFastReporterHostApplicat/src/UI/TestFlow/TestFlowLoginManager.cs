@@ -201,12 +201,12 @@ namespace Ralsanex.FastReporter.HostApplication.UI.TestFlow
                 "oauth2/token");
 
             var postData = string.Format("username={0}&password={1}&grant_type={2}&scope={3}&client_id={4}&client_secret={5}",
-                userName,
+                FormatEscapeCharacters(userName),
                 password,
                 grantType,
                 scope,
-                clientId,
-                clientSecret);
+                FormatEscapeCharacters(clientId),
+                FormatEscapeCharacters(clientSecret));
 
             var webRequest = WebRequestHelper.CreateHttpWebRequest(authServerAddress,
                                                                     "POST",
@@ -507,6 +507,8 @@ namespace Ralsanex.FastReporter.HostApplication.UI.TestFlow
                     }
                     else
                     {
+                        activityBar.Close();
+                        activityBar.Dispose();
                         throw;
                     }
                 }
