@@ -92,8 +92,12 @@ namespace Ralsanex.FastReporter.HostApplication.UI.TestFlow
                 {"clientName",clientName},
                 {"redirectUris",Settings.Default.TestFlow_RedirectUri }
             };
-            var response = JObject.Parse(new StreamReader(WebRequestHelper.CreateHttpWebRequest(serverUrl, "POST", "application/json", request.ToString()).
-                    GetResponse().GetResponseStream()).ReadToEnd());
+            JObject response;
+            using (var webResponse = WebRequestHelper.CreateHttpWebRequest(serverUrl, "POST", "application/json", request.ToString()).GetResponse())
+            using (var reader = new StreamReader(webResponse.GetResponseStream()))
+            {
+                response = JObject.Parse(reader.ReadToEnd());
+            }
 
             if (response != null)
             {
