@@ -1608,10 +1608,9 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
                 fileManager.OpenFileDialogFilterIndex = fileBrowser.FilterIndex;
                 MeasurementDirection measurementDirection = MeasurementDirection.Unknown;
                 // FilterIndex is 1-based while MeasurementDirectionList is 0-based, so the filter
-                // at index n maps to entry n-1. The strict ">" test means the last list entry is
-                // never used. With 3 directions and FilterIndex 3, 3 > 3 is false and the
-                // direction stays Unknown.
-                if (MeasurementDirectionList.Count > fileBrowser.FilterIndex)
+                // at index n maps to entry n-1. With 3 directions and FilterIndex 3, entry 2 is
+                // used. A FilterIndex beyond the list leaves the direction Unknown.
+                if (MeasurementDirectionList.Count >= fileBrowser.FilterIndex)
                     measurementDirection = MeasurementDirectionList[fileBrowser.FilterIndex - 1];
                 fileManager.HandleFileOpen(files, measurementDirection);
             }
@@ -1704,9 +1703,8 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
                 fileManager.OpenFileDialogFilterIndex = fileBrowser.FilterIndex;
                 MeasurementDirection measurementDirection = MeasurementDirection.Unknown;
                 // FilterIndex is 1-based and the list is 0-based, so entry FilterIndex-1 is used.
-                // The strict ">" leaves the last registered direction unreachable, and such a
-                // selection falls back to Unknown.
-                if (MeasurementDirectionList.Count > fileBrowser.FilterIndex)
+                // A selection beyond the registered directions falls back to Unknown.
+                if (MeasurementDirectionList.Count >= fileBrowser.FilterIndex)
                     measurementDirection = MeasurementDirectionList[fileBrowser.FilterIndex - 1];
 
                 fileManager.HandleFileOpen(files, measurementDirection);
