@@ -272,7 +272,10 @@ namespace Ralsanex.FastReporter.HostApplication
         {
             // CurrentDpi has to be set before any SetSize or SetSizeAndLocation call, because
             // those calls scale the controls for that DPI.
-            DpiSetter.CurrentDpi = (int)this.CreateGraphics().DpiX;
+            using (var graphics = this.CreateGraphics())
+            {
+                DpiSetter.CurrentDpi = (int)graphics.DpiX;
+            }
             DpiSetter.SetSize(this);
 
             DpiSetter.SetSizeAndLocation(this.usageAnalyticsGroupBox);
