@@ -33,10 +33,10 @@ namespace FastReporter.BL.Classes
                     {
                         // A plain "Location" field counts if either A or B is selected; A is
                         // preferred, and B is used only when A is missing or unselected.
-                        identifier2 = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => (identifier.Name == "Location-LocationA"));
+                        identifier2 = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => ((identifier.Name == "Location-LocationA") && !identifier.IsCustomIdentifier));
                         if ((identifier2 == null) || !identifier2.Selected)
                         {
-                            MatchingIdentifier identifier3 = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => (identifier.Name == "Location-LocationB"));
+                            MatchingIdentifier identifier3 = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => ((identifier.Name == "Location-LocationB") && !identifier.IsCustomIdentifier));
                             if ((identifier3 != null) && identifier3.Selected)
                                 identifier2 = identifier3;
                         }
