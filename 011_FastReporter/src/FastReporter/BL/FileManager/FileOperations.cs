@@ -65,11 +65,12 @@ public static partial class FileOperations
                     if (string.IsNullOrEmpty(fileToOpen.Key)) return;
                     var testFileToAdd = OpenFile(fileToOpen.Key, fileToOpen.Value, alreadyOpenFiles,
                         shouldLoadWithOtherPlugs, allPlugs).testFile;
-                    // After cancellation each worker clears the shared list without locking.
+                    // After cancellation each worker clears the shared list under its lock.
                     // Workers that finish later may still find it emptied.
                     if (cts.IsCancellationRequested)
                     {
-                        newFilesAdded.Clear();
+                        lock (newFilesAdded)
+                            newFilesAdded.Clear();
                         return;
                     }
 
@@ -132,9 +133,12 @@ public static partial class FileOperations
 
                     if (cts.IsCancellationRequested)
                     {
-                        newFilesAdded.Clear();
-                        loadFileResultsDictionary.Clear();
-                        errorMessagesDictionary.Clear();
+                        lock (newFilesAdded)
+                            newFilesAdded.Clear();
+                        lock (loadFileResultsDictionary)
+                            loadFileResultsDictionary.Clear();
+                        lock (errorMessagesDictionary)
+                            errorMessagesDictionary.Clear();
 
                         return;
                     }
