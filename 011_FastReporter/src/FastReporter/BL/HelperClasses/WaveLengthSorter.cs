@@ -25,7 +25,7 @@ namespace FastReporter.BL.HelperClasses
             {
                 // A DBNull wavelength sorts before every value, so empty rows come first.
                 if (firstRow["Wavelength"] == System.DBNull.Value)
-                    r = -1;
+                    r = secondRow["Wavelength"] == System.DBNull.Value ? 0 : -1;
                 else if (secondRow["Wavelength"] == System.DBNull.Value)
                     r = 1;
                 else
