@@ -30,7 +30,7 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
             string strIdentifiers = string.Empty;
             foreach (Field field in measurement.MatchingInfo)
             {
-                if (field != null && field.DisplayValue != string.Empty)
+                if (field != null && !string.IsNullOrEmpty(field.DisplayValue))
                 {
                     if (strIdentifiers == string.Empty)
                     {

@@ -249,9 +249,8 @@ namespace FastReporter.BL.MeasurementMatching
                 var key = 1;
                 foreach (var measurement in allMeasurements)
                 {
-                    // Only the first measurement looks its group up in LinkedMeasurements. Each
-                    // later measurement that is in no group yet becomes a one-item group of its
-                    // own, so those measurements are not merged with their linked group.
+                    // Each later measurement that is in no group yet takes its linked group from
+                    // LinkedMeasurements, or becomes a one-item group of its own when it has none.
                     if (newGroupOfLinkedMeasurements.Count > 0)
                     {
                         var isMeasurementPresent = false;
@@ -268,8 +267,13 @@ namespace FastReporter.BL.MeasurementMatching
 
                         if (!isMeasurementPresent)
                         {
-                            List<IMeasurement> newMeasurementList = new List<IMeasurement>();
-                            newMeasurementList.Add(measurement);
+                            List<IMeasurement> newMeasurementList = existingGroupOfLinkedMeasurements.Values.FirstOrDefault(group => group.Contains(measurement));
+                            if (newMeasurementList == null)
+                            {
+                                newMeasurementList = new List<IMeasurement>();
+                                newMeasurementList.Add(measurement);
+                            }
+
                             newGroupOfLinkedMeasurements.Add(key, newMeasurementList);
                             key++;
                         }
@@ -458,9 +462,8 @@ namespace FastReporter.BL.MeasurementMatching
                 {
                     string identifiers = string.Empty;
                     // Identifiers are the non-empty field values joined with "; ". Example: fields
-                    // "F1" and " C2 " give "F1; C2". A field whose value is null passes the filter
-                    // and throws at Trim.
-                    foreach (Field field in measurement.MatchingInfo.Where(field => field != null && field.DisplayValue != string.Empty))
+                    // "F1" and " C2 " give "F1; C2".
+                    foreach (Field field in measurement.MatchingInfo.Where(field => field != null && !string.IsNullOrEmpty(field.DisplayValue)))
                     {
                         if (identifiers == string.Empty)
                         {
@@ -751,10 +754,8 @@ namespace FastReporter.BL.MeasurementMatching
                 }
                 else
                 {
-                    // The target is the full field count, empty fields included. Example: 3 fields
-                    // with one empty gives a target of 3, while at most 2 values can match, so the
-                    // result stays -1.
-                    int secondHashSetCount = fieldCollection.Count;
+                    // The target is the number of distinct non-empty values in the new collection.
+                    int secondHashSetCount = secondMeasurementFiedData.Count;
                     int matchedMeasurementCount = 0;
                     foreach (string firstMeasurementData in firstMeasurementFieldData)
                     {
@@ -849,8 +850,10 @@ namespace FastReporter.BL.MeasurementMatching
             ITestFile existingTestFile = null;
             foreach (DataRow matchedWindowRow in FastReporter.BL.Repository.DataPool.MatchedWindowDataTable.Rows)
             {
-                // Only rows with a filled File1 cell are compared. Each matching-information entry
-                // sets isPresent again, so the last non-null entry decides the result.
+                existingTestFile = null;
+
+                // Only rows with a filled File1 cell are compared. The first non-null entry that
+                // matches decides the result.
                 if (FastReporter.BL.Repository.DataPool.MatchedWindowDataTable.Columns.Contains(Resources.File + "1") && matchedWindowRow[Resources.File + "1"].ToString() != string.Empty)
                 {
                     foreach (var matchingInformation in testfile.MatchingInformation)
@@ -874,11 +877,11 @@ namespace FastReporter.BL.MeasurementMatching
                             }
 
                             // When both sides are blank, the row matches only if its opened file
-                            // uses the same matching rule. existingTestFile stays null if no
-                            // opened file has that name, and this line then throws.
+                            // uses the same matching rule. A row whose opened file is not found
+                            // does not match.
                             if (matchedWindowRow["FileName"].ToString().Trim() == string.Empty && matchingInformation.Trim() == string.Empty)
                             {
-                                if (existingTestFile.Service[0].FileMatchingInformation.CurrentMatchingRule != testfile.Service[0].FileMatchingInformation.CurrentMatchingRule)
+                                if (existingTestFile == null || existingTestFile.Service[0].FileMatchingInformation.CurrentMatchingRule != testfile.Service[0].FileMatchingInformation.CurrentMatchingRule)
                                 {
                                     isPresent = false;
                                 }
@@ -894,6 +897,11 @@ namespace FastReporter.BL.MeasurementMatching
                             else
                             {
                                 isPresent = false;
+                            }
+
+                            if (isPresent)
+                            {
+                                break;
                             }
                         }
                     }
@@ -924,13 +932,13 @@ namespace FastReporter.BL.MeasurementMatching
 
                 DataRow matachedRow = FastReporter.BL.Repository.DataPool.MatchedWindowDataTable.NewRow();
 
-                // Each non-null field overwrites the identifier cell, so the last field's value is
-                // the one kept.
+                // Identifiers are the non-empty field values joined with "; ".
                 foreach (Field field in testfile.Measurements[0].MatchingInfo)
                 {
-                    if (field != null)
+                    if (field != null && !string.IsNullOrEmpty(field.DisplayValue))
                     {
-                        matachedRow[Resources.Identifiers] = field.Value;
+                        string identifiers = matachedRow[Resources.Identifiers].ToString();
+                        matachedRow[Resources.Identifiers] = identifiers == string.Empty ? field.DisplayValue.Trim() : identifiers + "; " + field.DisplayValue.Trim();
                     }
                 }
 
@@ -1062,9 +1070,8 @@ namespace FastReporter.BL.MeasurementMatching
                 return true;
             }
 
-            // Location captions match across variants. LocationA also accepts Location, LocationB
-            // also accepts LocationA, and Location accepts both A and B. The pairs are not
-            // symmetric.
+            // Location captions match across variants. LocationA and LocationB each also accept
+            // Location, and Location accepts both A and B.
             if (existingData.ToString().Equals(Resources.LocationA, StringComparison.OrdinalIgnoreCase))
             {
                 return dataToMatch.ToString().Equals(existingData.ToString(), StringComparison.OrdinalIgnoreCase) ||
@@ -1073,7 +1080,7 @@ namespace FastReporter.BL.MeasurementMatching
             else if (existingData.ToString().Equals(Resources.LocationB, StringComparison.OrdinalIgnoreCase))
             {
                 return dataToMatch.ToString().Equals(existingData.ToString(), StringComparison.OrdinalIgnoreCase) ||
-                    dataToMatch.ToString().Equals(Resources.LocationA, StringComparison.OrdinalIgnoreCase);
+                    dataToMatch.ToString().Equals(Resources.Location, StringComparison.OrdinalIgnoreCase);
             }
             else if (existingData.ToString().Equals(Resources.Location, StringComparison.OrdinalIgnoreCase))
             {
