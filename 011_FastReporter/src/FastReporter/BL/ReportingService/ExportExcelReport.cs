@@ -222,7 +222,14 @@ namespace FastReporter.BL.ReportingService
 
 				var excelReport = new FileInfo(tempJobComplianceFileName);
 
-				excelReport.CopyTo(destinationPath, true);
+				try
+				{
+					excelReport.CopyTo(destinationPath, true);
+				}
+				finally
+				{
+					File.Delete(tempJobComplianceFileName);
+				}
 
 				bool isDataExists = false;
 				var cultureName = string.Empty;
@@ -383,13 +390,13 @@ namespace FastReporter.BL.ReportingService
 					}
 				});
 				task.Start();
-				// Waits inside the handler, so the task has finished by the time ShowDialog
-				// returns and the code below reads task.
-				task.Wait();
 			};
 
 			progressBar.ShowDialog(progressBar.Owner);
 			progressBar.ClearEvents();
+
+			// Waits without throwing, so the task has finished before the code below reads task.
+			((IAsyncResult)task).AsyncWaitHandle.WaitOne();
 
 			// Exceptions from the task are captured rather than lost, and the first inner
 			// exception is rethrown to the caller after the dialog has closed.
