@@ -13,7 +13,7 @@ namespace Ralsanex.Fip.Resources.Properties.Fip
         private static string DefaultLocale = "en-US";
         public static string TwoLetterLocale
         {
-            get { return Locale.Split('-')[0].ToLower(); }
+            get { return (Locale ?? DefaultLocale).Split('-')[0].ToLower(); }
         }
 
         private static ResourceManager _manager;
