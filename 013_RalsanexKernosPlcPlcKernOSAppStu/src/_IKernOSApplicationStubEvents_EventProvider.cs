@@ -59,6 +59,8 @@ namespace Ralsanex.Kernos.Plc.PlcKernOSAppStub.Interop
             System.Threading.Monitor.Enter(this);
             try
             {
+                if ((this.m_aEventSinkHelpers == null))
+                    return;
                 int len = this.m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < len); i = (i + 1))
                 {
@@ -115,6 +117,8 @@ namespace Ralsanex.Kernos.Plc.PlcKernOSAppStub.Interop
             System.Threading.Monitor.Enter(this);
             try
             {
+                if ((this.m_aEventSinkHelpers == null))
+                    return;
                 int len = this.m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < len); i = (i + 1))
                 {
