@@ -66,9 +66,8 @@ namespace Ralsanex.Protocol.Design.DataExtractor
         /// <returns>True if valid, False otherwise</returns>
         public override bool IsValid(float ParamValue)
         {
-            // The range is checked only when both limits are non-zero. A range such as 0 to 10 is
-            // never checked, so every value passes.
-            if (this.maxValue != 0 && this.minValue != 0)
+            // The range is checked unless both limits are zero, in which case every value passes.
+            if (this.maxValue != 0 || this.minValue != 0)
             {
                 return ((ParamValue >= this.minValue) && (ParamValue <= this.maxValue));
             }
