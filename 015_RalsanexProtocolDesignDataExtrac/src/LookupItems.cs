@@ -103,21 +103,21 @@ namespace Ralsanex.Protocol.Design.DataExtractor
                 case "uint8":
                     // Values outside the storage type or non-numeric text throw from Convert
                     // rather than returning false. An unknown storage type always returns false.
-                    return IntValidator.IsValid(Convert.ToByte(this.maxValue), Convert.ToByte(this.minValue), Convert.ToByte(ParamValue));
+                    return IntValidator.IsValid(string.IsNullOrEmpty(this.maxValue) ? byte.MaxValue : Convert.ToByte(this.maxValue), Convert.ToByte(this.minValue), Convert.ToByte(ParamValue));
                 case "uint16":
-                    return IntValidator.IsValid(Convert.ToUInt16(this.maxValue), Convert.ToUInt16(this.minValue), Convert.ToUInt16(ParamValue));
+                    return IntValidator.IsValid(string.IsNullOrEmpty(this.maxValue) ? ushort.MaxValue : Convert.ToUInt16(this.maxValue), Convert.ToUInt16(this.minValue), Convert.ToUInt16(ParamValue));
                 case "uint32":
-                    return IntValidator.IsValid(Convert.ToUInt32(this.maxValue), Convert.ToUInt32(this.minValue), Convert.ToUInt32(ParamValue));
+                    return IntValidator.IsValid(string.IsNullOrEmpty(this.maxValue) ? uint.MaxValue : Convert.ToUInt32(this.maxValue), Convert.ToUInt32(this.minValue), Convert.ToUInt32(ParamValue));
                 case "uint64":
-                    return IntValidator.IsValid(Convert.ToUInt64(this.maxValue), Convert.ToUInt64(this.minValue), Convert.ToUInt64(ParamValue));
+                    return IntValidator.IsValid(string.IsNullOrEmpty(this.maxValue) ? ulong.MaxValue : Convert.ToUInt64(this.maxValue), Convert.ToUInt64(this.minValue), Convert.ToUInt64(ParamValue));
                 case "int8":
-                    return IntValidator.IsValid(Convert.ToSByte(this.maxValue), Convert.ToSByte(this.minValue), Convert.ToSByte(ParamValue));
+                    return IntValidator.IsValid(string.IsNullOrEmpty(this.maxValue) ? sbyte.MaxValue : Convert.ToSByte(this.maxValue), Convert.ToSByte(this.minValue), Convert.ToSByte(ParamValue));
                 case "int16":
-                    return IntValidator.IsValid(Convert.ToInt16(this.maxValue), Convert.ToInt16(this.minValue), Convert.ToInt16(ParamValue));
+                    return IntValidator.IsValid(string.IsNullOrEmpty(this.maxValue) ? short.MaxValue : Convert.ToInt16(this.maxValue), Convert.ToInt16(this.minValue), Convert.ToInt16(ParamValue));
                 case "int32":
-                    return IntValidator.IsValid(Convert.ToInt32(this.maxValue), Convert.ToInt32(this.minValue), Convert.ToInt32(ParamValue));
+                    return IntValidator.IsValid(string.IsNullOrEmpty(this.maxValue) ? int.MaxValue : Convert.ToInt32(this.maxValue), Convert.ToInt32(this.minValue), Convert.ToInt32(ParamValue));
                 case "int64":
-                    return IntValidator.IsValid(Convert.ToInt64(this.maxValue), Convert.ToInt64(this.minValue), Convert.ToInt64(ParamValue));
+                    return IntValidator.IsValid(string.IsNullOrEmpty(this.maxValue) ? long.MaxValue : Convert.ToInt64(this.maxValue), Convert.ToInt64(this.minValue), Convert.ToInt64(ParamValue));
                 default:
                     return false;
             }
