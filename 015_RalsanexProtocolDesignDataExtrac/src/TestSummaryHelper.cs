@@ -511,23 +511,30 @@ namespace Ralsanex.Protocol.Design.DataExtractor
             string xpathQuery = "//parameter-group";
             XmlNodeList xmlNodeList = this.TestSummaryDoc.SelectNodes(xpathQuery);
             byte counter = 1;
+            ArrayList emptyGroups = new ArrayList();
             foreach (XmlNode node in xmlNodeList)
             {
-                // Keeps a group only if at least one of its parameters has non-empty text. The
-                // space placeholder counts as non-empty, so unfilled clones are kept.
+                // When removal is requested, keeps a group only if at least one of its parameters
+                // has non-empty text. The space placeholder counts as non-empty, so unfilled
+                // clones are kept.
                 string filterXpath = "./parameter[text()!='']";
                 XmlNodeList filterNodeList = node.SelectNodes(filterXpath);
-                if (filterNodeList.Count > 0)
+                if (filterNodeList.Count > 0 || !romoveEmptyParameterGroups)
                 {
                     node.Attributes.GetNamedItem("group-id").Value = counter.ToString();
                     counter++;
                 }
                 else
                 {
-                    // Removing a node while iterating: the list from SelectNodes may change as
-                    // nodes are removed, so check the result when there are many groups.
-                    node.ParentNode.RemoveChild(node);
+                    // Empty groups are removed after the loop, so the selected list is not
+                    // changed while it is being read.
+                    emptyGroups.Add(node);
                 }
+            }
+
+            foreach (XmlNode emptyNode in emptyGroups)
+            {
+                emptyNode.ParentNode.RemoveChild(emptyNode);
             }
 
         }
@@ -672,10 +679,10 @@ namespace Ralsanex.Protocol.Design.DataExtractor
             string value = this.GetValidValueFromMDF<T>(ResultGroupParam, ResultGroupParamValue);
             string linkInput = this.GetValidValueFromMDF<T>(LinkInputGroupParam, LinkInputGroupParamValue);
 
-            // The names and values are put into the XPath directly, so a single quote in either
-            // breaks the query.
-            string linkXpath = string.Format("//parameter[@name='{0}' and text()= '{1}' ]/parent::*", LinkInputGroupParam, linkInput.Trim());
-            string resultXpath = string.Format("//result[@name='{0}' and text()= '{1}' ]/parent::*", ResultGroupParam, value.Trim());
+            // The names are put into the XPath directly, so a single quote in a name breaks the
+            // query; the values are written as XPath literals.
+            string linkXpath = string.Format("//parameter[@name='{0}' and text()= {1} ]/parent::*", LinkInputGroupParam, ToXPathLiteral(linkInput.Trim()));
+            string resultXpath = string.Format("//result[@name='{0}' and text()= {1} ]/parent::*", ResultGroupParam, ToXPathLiteral(value.Trim()));
 
             string id;
             XmlNode xmlNode = this.TestSummaryDoc.SelectSingleNode(linkXpath);
@@ -760,6 +767,19 @@ namespace Ralsanex.Protocol.Design.DataExtractor
                 else
                     childNode.InnerText = " ";
             }
+        }
+
+        /// <summary>
+        /// Returns the value as an XPath string literal
+        /// </summary>
+        /// <param name="value">Text to be quoted</param>
+        private static string ToXPathLiteral(string value)
+        {
+            if (value.IndexOf('\'') < 0)
+                return "'" + value + "'";
+            if (value.IndexOf('"') < 0)
+                return "\"" + value + "\"";
+            return "concat('" + value.Replace("'", "',\"'\",'") + "')";
         }
 
         #endregion
