@@ -103,7 +103,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_disruptionTimeAverageValue.LinkStateDependantViewItem(this.View.P1DisruptionTimeAverageLabel);
 
             this.m_disruptionTimeTotalValue = this.ViewItemPresenterFactory.CreateDbDataUlongTextViewItemPresenter(this.View.P1DisruptionTimeTotalValue, digits3ValueTranslator);
-            this.m_disruptionTimeTotalValue.LinkStateDependantViewItem(this.View.P1DisruptionTimeTotalValue);
+            this.m_disruptionTimeTotalValue.LinkStateDependantViewItem(this.View.P1DisruptionTimeTotalLabel);
 
             this.m_disruptionCount = this.ViewItemPresenterFactory.CreateDbDataUlongTextViewItemPresenter(this.View.P1DisruptionCount, general2DecimalValueTranslator);
             this.m_disruptionCount.LinkStateDependantViewItem(this.View.P1DisruptionCountLabel);
@@ -124,7 +124,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_disruptionTimeLongestValue2.LinkStateDependantViewItem(this.View.P2DisruptionTimeLongestLabel);
 
             this.m_disruptionCount2 = this.ViewItemPresenterFactory.CreateDbDataUlongTextViewItemPresenter(this.View.P2DisruptionCount, general2DecimalValueTranslator);
-            this.m_disruptionCount2.LinkStateDependantViewItem(this.View.P2DisruptionCount);     
+            this.m_disruptionCount2.LinkStateDependantViewItem(this.View.P2DisruptionCountLabel);     
 
             // Presenters are registered only after all of them have been created and linked, so
             // the base class receives them fully set up.
