@@ -66,6 +66,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             m_globalPatternInjectionProcessor = null;
 
             RtdUnitSettingsOperation = null;
+            BitErrorInjectionOperation = null;
             LanesErrorAlarmDisplaySelectorOperation = null;
         }
 
