@@ -74,8 +74,8 @@ namespace Ralsanex.Protocol.Client.Pattern
         protected sealed override void OnUnwrapControlsFromViewItems()
         {
             // Every property set during wrapping is cleared here so the view cannot write into a
-            // detached report. CountLabel is wrapped but is not cleared in this list, and
-            // UnitLabel is never assigned in either method.
+            // detached report. UnitLabel is never assigned in either method.
+            CountLabel = null;
             DelayUnitLabel = null;
             LastLabel = null;
             MinimumLabel = null;
