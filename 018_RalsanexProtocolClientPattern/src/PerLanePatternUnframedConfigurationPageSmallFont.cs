@@ -47,6 +47,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             InvertAbbreviationLabel1 = applicationUIFactory.CreateTextViewItem(m_lblInvert1);
             InvertAbbreviationLabel2 = applicationUIFactory.CreateTextViewItem(m_lblInvert2);
             LanesLabel1 = applicationUIFactory.CreateTextViewItem(m_lblLanesLabel1);
+            Lane0 = applicationUIFactory.CreateTextViewItem(m_lblLane0);
             Lane1 = applicationUIFactory.CreateTextViewItem(m_lblLane1);
             Lane2 = applicationUIFactory.CreateTextViewItem(m_lblLane2);
             Lane3 = applicationUIFactory.CreateTextViewItem(m_lblLane3);
@@ -268,6 +269,7 @@ namespace Ralsanex.Protocol.Client.Pattern
 
             // Lane labels take their text from matching resource entries. A lane whose label is
             // not assigned here keeps the text it was given in the designer.
+            m_lblLane0.Text = LanguageResources.Lane0;
             m_lblLane1.Text = LanguageResources.Lane1;
             m_lblLane2.Text = LanguageResources.Lane2;
             m_lblLane3.Text = LanguageResources.Lane3;
@@ -277,6 +279,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             m_lblLane7.Text = LanguageResources.Lane7;
             m_lblLane8.Text = LanguageResources.Lane8;
             m_lblLane9.Text = LanguageResources.Lane9;
+            m_lblLane10.Text = LanguageResources.Lane10;
             m_lblLane11.Text = LanguageResources.Lane11;
             m_lblLane12.Text = LanguageResources.Lane12;
             m_lblLane13.Text = LanguageResources.Lane13;
