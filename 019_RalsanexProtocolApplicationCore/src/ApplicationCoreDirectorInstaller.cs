@@ -57,20 +57,20 @@ namespace Ralsanex.Protocol.Application.Core
         protected override sealed void InstallClientModel( IWorkContext workContext, OrganizationID organizationID )
         {
             // The DB Scenario Mounting Processor finder is an internal implementation of the processor, must register manually.
-            workContext.Container( ).Register( Component.For<IDbScenarioMountingProcessorContainerProcessor>( ).ImplementedBy<DbMountedScenarioFinderProcessor>( ) );
+            workContext.Container( ).Register( Component.For<IDbScenarioMountingProcessorContainerProcessor>( ).ImplementedBy<DbMountedScenarioFinderProcessor>( ).LifeStyle.Transient );
 
             // The Activator Status Controller is an internal implementation of the processor, must register manually.
-            workContext.Container( ).Register( Component.For<IDbApplicationScenarioActivatorStatusCtrl>( ).ImplementedBy<DbApplicationScenarioActivatorStatusCtrl>( ) );
-            // These registrations use the container's default lifestyle, because no lifestyle is
-            // given.
-            workContext.Container( ).Register( Component.For<IDbUnitSelectionModelProcessor>( ).ImplementedBy<DbUnitSelectionModelCtrl>( ) );
-            workContext.Container( ).Register( Component.For<IDbApplicationGlobalizationProcessor>( ).ImplementedBy<DbApplicationGlobalizationProcessor>( ) );
-            workContext.Container( ).Register( Component.For<IDbTestPortalSnapshotProcessor>( ).ImplementedBy<DbTestPortalSnapshotProcessor>( ) );
-            workContext.Container( ).Register( Component.For<IDbSuspendResumeProcessor>( ).ImplementedBy<DbSuspendResumeProcessor>( ) );
+            workContext.Container( ).Register( Component.For<IDbApplicationScenarioActivatorStatusCtrl>( ).ImplementedBy<DbApplicationScenarioActivatorStatusCtrl>( ).LifeStyle.Transient );
+            // These registrations use the Transient lifestyle, because the Track container does
+            // not exist yet.
+            workContext.Container( ).Register( Component.For<IDbUnitSelectionModelProcessor>( ).ImplementedBy<DbUnitSelectionModelCtrl>( ).LifeStyle.Transient );
+            workContext.Container( ).Register( Component.For<IDbApplicationGlobalizationProcessor>( ).ImplementedBy<DbApplicationGlobalizationProcessor>( ).LifeStyle.Transient );
+            workContext.Container( ).Register( Component.For<IDbTestPortalSnapshotProcessor>( ).ImplementedBy<DbTestPortalSnapshotProcessor>( ).LifeStyle.Transient );
+            workContext.Container( ).Register( Component.For<IDbSuspendResumeProcessor>( ).ImplementedBy<DbSuspendResumeProcessor>( ).LifeStyle.Transient );
 
             // The selection unit info controller is left to the subclass, which fits the
             // overridable CreateSelectionUnitInfoCtrl in the model container.
-            workContext.Container( ).Register( Component.For<IDbInstrumentFailureProcessor>( ).ImplementedBy<DbInstrumentFailureProcessor>( ) );
+            workContext.Container( ).Register( Component.For<IDbInstrumentFailureProcessor>( ).ImplementedBy<DbInstrumentFailureProcessor>( ).LifeStyle.Transient );
             this.OnInstallSelectionUnitInfoCtrl( workContext, organizationID );
 
             // The subclass hook runs last, after all the core registrations.
