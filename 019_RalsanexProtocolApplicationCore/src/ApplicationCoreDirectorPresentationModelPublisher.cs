@@ -170,8 +170,8 @@ namespace Ralsanex.Protocol.Application.Core
         IDbSelectionUnitInfoContainerProcessor container = m_shellInternalModelBrowser.SelectionUnitInfoContainerProcessor;
 
         // The selection info is registered in the shell container under the parent organization
-        // ID. The matching removal in uninitialization passes OrganizationID itself, so the two
-        // keys differ.
+        // ID. The matching removal in uninitialization passes the same parent organization ID, so
+        // the two keys match.
         container.AddSelectionUnitInfo(OrganizationID.Parent,
                                        DbSelectionUnitInfoID,
                                        ((IUnitSelectionModelBrowser)m_directorInternalModelBrowser).DbSelectionUnitInfoProcessor);
@@ -259,7 +259,7 @@ namespace Ralsanex.Protocol.Application.Core
 
         // Removal must come after the director-side disconnects, because the shell-side entries
         // are depended on by the director models.
-        container.RemoveSelectionUnitInfo(OrganizationID);
+        container.RemoveSelectionUnitInfo(OrganizationID.Parent);
       }
 
     }

@@ -235,9 +235,8 @@ namespace Ralsanex.Protocol.Application.Core
             if(m_shellInternalModelBrowser != null)
             {
                 IDbSelectionUnitInfoContainerProcessor selectionUnitInfoCtrl = m_shellInternalModelBrowser.SelectionUnitInfoContainerProcessor;
-                // Removal is keyed by OrganizationID, while registration used
-                // OrganizationID.Parent.
-                selectionUnitInfoCtrl.RemoveSelectionUnitInfo(OrganizationID);
+                // Removal is keyed by OrganizationID.Parent, matching registration.
+                selectionUnitInfoCtrl.RemoveSelectionUnitInfo(OrganizationID.Parent);
             }
 
             SelectionUnitInfoProviderProcessor                  = null;
