@@ -245,9 +245,9 @@ namespace Ralsanex.Protocol.Application.Core
             // Search in Shared Processor created during activation
             if ( this.m_dbMapOfProcessorCreatedDuringActivation.TryGetValue( processorName, out processor ) )
             {
-                // For activation entries, a type mismatch throws InvalidCastException because of
-                // the direct cast, unlike the initialization branch.
-                return (TProcessor) processor;
+                // For activation entries, a type mismatch also gives null, as in the
+                // initialization branch.
+                return ( processor as TProcessor );
             }
 
             // An unknown name throws. The default return after it is never reached when Throw
