@@ -31,8 +31,8 @@ namespace Ralsanex.Protocol.Application.Core
     private readonly IDictionary<ViewID,DynamicBuilderDescriptor<IReportSectionBuilder>> m_dynamicReportSectionBuilderList =
         new Dictionary<ViewID,DynamicBuilderDescriptor<IReportSectionBuilder>>();
     /// <summary>
-    /// True only between pre-initialize and pre-activate; every Register and UnRegister call checks
-    /// it.
+    /// True only between pre-initialize and pre-activate, and during the derived uninit hook; every
+    /// Register and UnRegister call checks it.
     /// </summary>
     private Boolean m_builderRegistrationAllowed;
     #endregion
@@ -97,7 +97,9 @@ namespace Ralsanex.Protocol.Application.Core
     // ------------------------------------------------------------------------
     protected sealed override void OnUninitialize()
     {
+      m_builderRegistrationAllowed = true;
       OnApplicationUninitialize();
+      m_builderRegistrationAllowed = false;
 
       // Both lists are emptied after the derived uninit hook, so that hook can still see and
       // unregister its builders.
@@ -108,8 +110,8 @@ namespace Ralsanex.Protocol.Application.Core
     // ------------------------------------------------------------------------
     protected sealed override void OnPreActivate()
     {
-      // Closes the registration window before activation; any later Register or UnRegister call
-      // throws.
+      // Closes the registration window before activation; Register or UnRegister calls then throw
+      // until the uninit hook.
       m_builderRegistrationAllowed = false;
       OnApplicationPreActivate();
     }
