@@ -245,14 +245,11 @@ namespace Ralsanex.Protocol.Application.Core
 
 			DisconnectDbSelectionUnitInfoProcessorDependencies();
 
-			m_selectionModelParentProcessor = m_directorInternalModelBrowser.SelectionModelParentProcessor;
-
 			if (m_shellInternalModelBrowser != null)
 			{
 				IDbSelectionUnitInfoContainerProcessor shellSelectionUnitInfoContainerProcessor = (IDbSelectionUnitInfoContainerProcessor)m_shellInternalModelBrowser.SelectionUnitInfoContainerProcessor;
-				// Removal is keyed by OrganizationID, while registration used
-				// OrganizationID.Parent.
-				shellSelectionUnitInfoContainerProcessor.RemoveSelectionUnitInfo(OrganizationID);
+				// Removal is keyed by OrganizationID.Parent, matching registration.
+				shellSelectionUnitInfoContainerProcessor.RemoveSelectionUnitInfo(OrganizationID.Parent);
 			}
 		}
 
