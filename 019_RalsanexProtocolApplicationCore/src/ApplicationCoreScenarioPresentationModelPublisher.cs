@@ -169,8 +169,8 @@ namespace Ralsanex.Protocol.Application.Core
             if (m_shellInternalModelBrowser != null)
             {
                 IDbSelectionUnitInfoContainerProcessor selectionUnitInfoContainerProcessor = m_shellInternalModelBrowser.SelectionUnitInfoContainerProcessor;
-                // Registration is keyed by the scenario ID (OrganizationID.Parent), but removal
-                // below passes OrganizationID itself.
+                // Registration is keyed by the scenario ID (OrganizationID.Parent), and removal
+                // below passes the same key.
                 selectionUnitInfoContainerProcessor.AddSelectionUnitInfo(OrganizationID.Parent, DbSelectionUnitInfoID,
                                                                          m_scenarioInternalModelBrowser.DbSelectionUnitInfoProcessor);
             }
@@ -219,7 +219,7 @@ namespace Ralsanex.Protocol.Application.Core
             if (shellBrowser != null)
             {
                 IDbSelectionUnitInfoContainerProcessor selectionUnitInfoContainerProcessor = shellBrowser.SelectionUnitInfoContainerProcessor;
-                selectionUnitInfoContainerProcessor.RemoveSelectionUnitInfo(OrganizationID);
+                selectionUnitInfoContainerProcessor.RemoveSelectionUnitInfo(OrganizationID.Parent);
             }
         }
 
