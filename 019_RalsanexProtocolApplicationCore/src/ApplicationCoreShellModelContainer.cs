@@ -150,8 +150,8 @@ namespace Ralsanex.Protocol.Application.Core
 			// can still reach them.
 			OnAppCoreModelContainerUninitialize();
 
-			// The exclusivity monitor processor is not in this list, so it keeps its reference
-			// after uninitialize.
+			// Every core field is cleared here, so the getters return null after uninitialize.
+			m_dbDirectorTestExclusivityMonitorProcessor = null;
 			m_dbSelectionUnitInfoContainerProcessor = null;
 			m_dbSelectionUnitInfoCtrl = null;
 			m_dbUnitSelectionModelCtrl = null;
