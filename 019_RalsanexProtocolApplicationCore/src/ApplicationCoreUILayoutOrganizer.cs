@@ -96,10 +96,11 @@ namespace Ralsanex.Protocol.Application.Core
             // cleared.
             m_builderRegistrationAllowed = false;
             OnApplicationUninitialize();
-            // The shared-item presenter dictionary is not cleared here, so its entries outlive
-            // uninitialize.
+            // The shared-item presenter dictionary is cleared with the other lists, so no entries
+            // outlive uninitialize.
             m_staticAppBuilderList.Clear();
             m_dynamicAppPageBuilderList.Clear();
+            m_dynamicSharedUIItemPresenterBuilderList.Clear();
         }
 
         protected sealed override void OnPreActivate()
