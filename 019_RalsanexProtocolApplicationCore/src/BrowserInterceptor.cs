@@ -101,12 +101,14 @@ namespace Ralsanex.Protocol.Application.Core
             else if (typeof(IDbObjectProcessor).IsAssignableFrom(returnType))
             {
                 invocation.Proceed();
-                // Unlike the other branches, the result is not checked for null before it is
-                // wrapped.
-                invocation.ReturnValue = m_proxyGenerator.ProxyGenerator.CreateInterfaceProxyWithTargetInterface(
-                             returnType,
-                            invocation.ReturnValue,
-                            m_interceptorFactory.CreateTestPortalInterceptor(m_modelOperationEngine));
+                // As in the other branches, a null result is passed back unwrapped.
+                if (invocation.ReturnValue != null)
+                {
+                    invocation.ReturnValue = m_proxyGenerator.ProxyGenerator.CreateInterfaceProxyWithTargetInterface(
+                                 returnType,
+                                invocation.ReturnValue,
+                                m_interceptorFactory.CreateTestPortalInterceptor(m_modelOperationEngine));
+                }
             }
             else if (typeof(IDbObjectID).IsAssignableFrom(returnType))
             {
@@ -152,7 +154,7 @@ namespace Ralsanex.Protocol.Application.Core
 
         private bool IsCollection(Type returnType)
         {
-            return !returnType.IsArray && (typeof(IEnumerable).IsAssignableFrom(returnType) || typeof(IEnumerator).IsAssignableFrom(returnType));
+            return !returnType.IsArray && returnType != typeof(string) && (typeof(IEnumerable).IsAssignableFrom(returnType) || typeof(IEnumerator).IsAssignableFrom(returnType));
         }
     }
 }
