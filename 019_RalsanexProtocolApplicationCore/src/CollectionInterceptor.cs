@@ -102,9 +102,9 @@ namespace Ralsanex.Protocol.Application.Core
                 // To get a processor we must call a TP.
                 // TP to get a processor
                 invocation.Proceed();
-                // Unlike the branches above, there is no null check here, so a null processor
-                // reaches proxy creation.
-                invocation.ReturnValue = m_proxyGenerator.ProxyGenerator.CreateInterfaceProxyWithTargetInterface(returnType,
+                // As in the branches above, a null processor is passed back unwrapped.
+                if(invocation.ReturnValue != null)
+                    invocation.ReturnValue = m_proxyGenerator.ProxyGenerator.CreateInterfaceProxyWithTargetInterface(returnType,
                                                                                                              invocation.ReturnValue,
                                                                                                              m_interceptorFactory.CreateTestPortalInterceptor(m_modelOperationEngine));
                 return;
@@ -151,7 +151,7 @@ namespace Ralsanex.Protocol.Application.Core
 
         private bool IsCollection(Type returnType)
         {
-            return !returnType.IsArray && (typeof (IEnumerable).IsAssignableFrom(returnType) || typeof(IEnumerator).IsAssignableFrom(returnType));
+            return !returnType.IsArray && returnType != typeof(string) && (typeof (IEnumerable).IsAssignableFrom(returnType) || typeof(IEnumerator).IsAssignableFrom(returnType));
         }
     }
 }
