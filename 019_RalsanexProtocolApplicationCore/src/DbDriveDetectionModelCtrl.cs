@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.Application.Core
         protected override void InitializeModelToDefault()
         {
             // Marks the drive list valid and rebuilds it. The catch block in
-            // AcquireAvailableDrives also calls this to recover from a failure.
+            // SetCurrentSelectedDrive also calls this to recover from a failure.
             Model.AvailableDrivesDetails.State = DataState.Readonly;
             Model.State = ObjectState.Readonly;
             InitializeMediaSelector();
@@ -116,6 +116,7 @@ namespace Ralsanex.Protocol.Application.Core
                         Model.AvailableDrivesDetails.AvailableList.Add(driveModel);
                         if (driveModel.DriveName.Value.Equals(currentSelectedMediaValue))
                         {
+                            Model.AvailableDrivesDetails.Value = driveModel;
                             foundSelectedMedia = true;
                         }
                     }
@@ -129,9 +130,9 @@ namespace Ralsanex.Protocol.Application.Core
             catch (Exception exception)
             {
                 Guard.Warn(exception);
-                // On failure the list is rebuilt from scratch. This calls AcquireAvailableDrives
-                // again, so a fault that keeps recurring would keep re-entering this path.
-                InitializeModelToDefault();
+                // On failure the internal flash entry, which is added before the removable
+                // drives are read, is selected.
+                Model.AvailableDrivesDetails.Value = Model.AvailableDrivesDetails.AvailableList[0];
                 RaiseObjectChanged();
             }   
         }
