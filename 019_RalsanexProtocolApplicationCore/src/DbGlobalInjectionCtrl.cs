@@ -177,7 +177,10 @@ namespace Ralsanex.Protocol.Application.Core
 			{
 				Model.Type.Value = value;
 				// The valid mode list depends on the type, so it must be rebuilt before notifying.
-				UpdateValidList();
+				if (Model.Layer.Value != null)
+				{
+					UpdateValidList();
+				}
 				RaiseObjectChanged();
 			}
 		}
@@ -383,13 +386,16 @@ namespace Ralsanex.Protocol.Application.Core
 					changed = true;
 				}
 
-				// Written directly without rebuilding the valid lists, so the layer is trusted to
-				// send a valid pair.
+				// Written directly, then the valid lists are rebuilt for the new pair.
 				Model.Mode.Value = mode;
 				Model.Type.Value = type;
 
 				if (changed)
 				{
+					if (Model.Layer.Value != null)
+					{
+						UpdateValidList();
+					}
 					RaiseObjectChanged(); 
 				}
 			}
@@ -495,6 +501,21 @@ namespace Ralsanex.Protocol.Application.Core
 			// Get the currently selected layer
 			GlobalInjectionLayerInfo selectedLayer = m_layers[Model.Layer.Value];
 
+			// Update available type list
+			Model.Type.AvailableList.Clear();
+
+			foreach (GlobalInjectionType type in selectedLayer.ValidTypes)
+			{
+				Model.Type.AvailableList.Add(type);
+			}
+
+			// An emptied list keeps the old value instead of resetting it.
+			if (Model.Type.AvailableList.Count > 0 && !Model.Type.AvailableList.Contains(Model.Type.Value))
+			{
+				// Reset back to default
+				Model.Type.Value = Model.Type.AvailableList[0];
+			}
+
 			// Update available mode list
 			Model.Mode.AvailableList.Clear();
 
@@ -524,21 +545,6 @@ namespace Ralsanex.Protocol.Application.Core
 					
 				default:
 					throw new ArgumentOutOfRangeException();
-			}
-
-			// Update available type list
-			Model.Type.AvailableList.Clear();
-
-			foreach (GlobalInjectionType type in selectedLayer.ValidTypes)
-			{
-				Model.Type.AvailableList.Add(type);
-			}
-
-			// An emptied list keeps the old value instead of resetting it.
-			if (Model.Type.AvailableList.Count > 0 && !Model.Type.AvailableList.Contains(Model.Type.Value))
-			{
-				// Reset back to default
-				Model.Type.Value = Model.Type.AvailableList[0];
 			}
 
 			if (Model.Mode.AvailableList.Count > 0 && !Model.Mode.AvailableList.Contains(Model.Mode.Value))
