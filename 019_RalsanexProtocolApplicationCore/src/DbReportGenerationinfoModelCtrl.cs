@@ -180,7 +180,8 @@ namespace Ralsanex.Protocol.Application.Core
 
             // The first list entry is the built-in logo placeholder added before file logos, so
             // selecting it clears the logo path instead of pointing at a file.
-            ReportLogoPath = Model.AvailableLogos.AvailableList.IndexOf(currentSelectedLogo) == 0
+            ReportLogoPath = ApplicationInfo.ProductManifest.ManufacturerInformation.OemId != -1
+                             && Model.AvailableLogos.AvailableList.IndexOf(currentSelectedLogo) == 0
                                 ? string.Empty
                                 : Path.Combine(FixedReportsImagesDriveFilePathDirectory, currentSelectedLogo);
 
@@ -267,7 +268,7 @@ namespace Ralsanex.Protocol.Application.Core
             Model.AvailableLogos.AvailableList.Clear();
 
             // An OemId of -1 adds no built-in entry, so index 0 then is a real file and selecting
-            // it still clears the logo path.
+            // it sets the logo path to that file.
             if (ApplicationInfo.ProductManifest.ManufacturerInformation.OemId != -1)
             {
                 if (ApplicationInfo.ProductManifest.ManufacturerInformation.OemId == 0)
