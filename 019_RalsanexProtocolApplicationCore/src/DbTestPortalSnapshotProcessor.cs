@@ -83,7 +83,7 @@ namespace Ralsanex.Protocol.Application.Core
         /// </summary>
         public bool TryApplySnapshot(OrganizationID clientUnitID)
         {
-            if (!IsDirectorChanging)
+            if (!IsDirectorChanging && CurrentScenarioManager != null)
             {
                 ModelProvider.TestOperation.TakeSnapshotOfCurrentTest(GetCurrentSnapshotID());
             }
@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.Application.Core
         {
             // This reads the id of the last stable scenario manager; before any monitor update has
             // set one, this property is null.
-            return CurrentScenarioManager.Id;
+            return CurrentScenarioManager?.Id;
         }
     }
 }

@@ -395,7 +395,11 @@ namespace Ralsanex.Protocol.Ftb8xx
 				// The current telecom test is snapshotted and its template cleared before telecom
 				// is suspended, so the test can be restored when telecom comes back.
 				string snapshotID = snapshotProcessor.GetCurrentSnapshotID();
-				liveInstrumentInfo.TestPortal.TestCaseHandler.TestOperationCtrl.TakeSnapshotOfCurrentTest(snapshotID);
+				// No test application was chosen yet when no scenario manager was seen: nothing to keep.
+				if (snapshotID != null)
+				{
+					liveInstrumentInfo.TestPortal.TestCaseHandler.TestOperationCtrl.TakeSnapshotOfCurrentTest(snapshotID);
+				}
 				liveInstrumentInfo.TestPortal.SetCurrentTestTemplate(string.Empty);
 				ExecuteSuspendResumeOperations(
 					liveInstrumentInfo,
