@@ -135,7 +135,13 @@ namespace Ralsanex.Protocol.Application.Core {
 				if (m_keepSynchronized && !dbActiveUnitMonitor.IsScenarioChanging.Value && !dbActiveUnitMonitor.IsDirectorChanging.Value) {
 					// The stored selection is the full target ID, while m_childs is keyed by the
 					// direct child ID, so the key is derived before indexing.
+					OrganizationID previousSelectedID = m_selectedChildID;
 					m_selectedChildID = GetSelectedChildID(dbActiveUnitMonitor);
+					if (previousSelectedID != null && previousSelectedID != m_selectedChildID) {
+						OrganizationID previousChildID = GetSelectedChildIDFromOrganizationID(m_selectionTargetUnit, previousSelectedID);
+						m_childs[previousChildID].Deselect(m_selectionTargetUnit);
+						m_childs[previousChildID].PublishSelectedState();
+					}
 
 					if (m_selectedChildID != null) {
 						OrganizationID childIDToSelected = GetSelectedChildIDFromOrganizationID(m_selectionTargetUnit, m_selectedChildID);
@@ -210,9 +216,10 @@ namespace Ralsanex.Protocol.Application.Core {
 			// deselect root after childs
 			m_selectedChildID = null;
 			// OnDeselected fires only on a real transition from selected, and never while no
-			// listener is registered, in which case m_isSelected also stays set.
-			if (m_selectionModelListener != null && m_isSelected) {
-				m_isSelected = false;
+			// listener is registered.
+			bool wasSelected = m_isSelected;
+			m_isSelected = false;
+			if (m_selectionModelListener != null && wasSelected) {
 				m_selectionModelListener.OnDeselected(m_dbSelectionUnitInfo.OrganizationID.Value, unitSelectionTarget);
 			}
 		}
@@ -528,13 +535,13 @@ namespace Ralsanex.Protocol.Application.Core {
 
 		bool IDbUnitSelectionModelProcessor.ApplyCurrentSelection() {
 			validateUnitSelectionSequence();
-			// This mapping runs before any null check, so applying with nothing selected reaches
-			// GetSelectedChildIDFromOrganizationID with a null ID.
-			OrganizationID targetUnitID = GetSelectedChildIDFromOrganizationID(m_selectionTargetUnit, m_selectedChildID);
+			// This mapping is skipped when nothing is selected, so applying with nothing selected
+			// verifies only the listener.
+			OrganizationID targetUnitID = m_selectedChildID != null ? GetSelectedChildIDFromOrganizationID(m_selectionTargetUnit, m_selectedChildID) : null;
 
 			// verify if we can apply the current selection
 			if ((m_unitSelectionModelListener != null && !m_unitSelectionModelListener.VerifyIfCanApplyCurrentSelection())
-				|| !m_childs[targetUnitID].CanApplyCurrentSelection(m_selectionTargetUnit)) {
+				|| (targetUnitID != null && !m_childs[targetUnitID].CanApplyCurrentSelection(m_selectionTargetUnit))) {
 				return false;
 			}
 
@@ -614,6 +621,9 @@ namespace Ralsanex.Protocol.Application.Core {
 		/// the info list current.
 		/// </summary>
 		public void NotifyChildAdded(OrganizationID organizationID, UnitType childUnitType) {
+			if (m_selectionModelParentProcessor != null) {
+				m_selectionModelParentProcessor.NotifyChildAdded(m_dbSelectionUnitInfo.OrganizationID.Value, m_unitType);
+			}
 			if (m_selectionTargetUnit != UnitType.None) {
 				UpdateInfoList();
 				RaiseObjectChanged();
