@@ -321,11 +321,10 @@ namespace Ralsanex.Protocol.Application.Core
                                         }
                                         catch (Exception ex)
                                         {
-                                            // The name is recorded before rethrowing; the outer
-                                            // catch then ends the run, and the end handler shows
-                                            // only a general failure, so this list is not shown.
+                                            // The name is recorded and the run goes on with the
+                                            // remaining files; the end handler lists it.
                                             failedToDelete.Add(Path.GetFileName(currentFile));
-                                            Guard.Throw(ex);
+                                            Guard.Warn(ex);
                                         }
 									}
 								}
