@@ -84,9 +84,9 @@ namespace Ralsanex.Protocol.Application.Core
 
                 lock (m_locker)
                 {
-                    // The wrapper is read-only, but it still views the live list, so later changes
-                    // made under the lock show through it.
-                    removableDrives = new System.Collections.ObjectModel.ReadOnlyCollection<DriveInfo>(m_removableDrives);
+                    // The wrapper is read-only and views a copy taken under the lock, so later
+                    // changes to the cache do not show through it.
+                    removableDrives = new System.Collections.ObjectModel.ReadOnlyCollection<DriveInfo>(m_removableDrives.ToList());
                 }
                 return removableDrives;
             }
@@ -175,9 +175,9 @@ namespace Ralsanex.Protocol.Application.Core
             IEnumerable<DriveInfo> foundRemovableDrives;
             lock (m_locker)
             {
-                // Except is lazy and is evaluated twice, once by Count and once by AddRange, so
-                // the drives are enumerated twice.
-                foundRemovableDrives = removableDrives.Except(m_removableDrives, new DriveInfoComparer());
+                // ToList freezes the diff before AddRange adds the found drives to the same list
+                // it was computed against.
+                foundRemovableDrives = removableDrives.Except(m_removableDrives, new DriveInfoComparer()).ToList();
 
                 if (foundRemovableDrives.Count() > 0)
                 {
