@@ -112,7 +112,12 @@ namespace Ralsanex.Protocol.Application.Core
 
         protected override void OnApplicationDisconnectModels() {}
 
-        protected override void OnApplicationDisconnectView() {}
+        protected override void OnApplicationDisconnectView()
+        {
+            m_view.ButtonExpandListViewItem.Click -= ButtonExpandListViewItem_Click;
+            m_view.ButtonInjectListViewItem.Click -= ButtonInjectListViewItem_Click;
+            m_view.ContinuousInjectionButton.StatusChanged -= ContinuousInjectionButton_StatusChanged;
+        }
 
         protected override void OnApplicationConnectModels()
         {
