@@ -231,7 +231,10 @@ namespace Ralsanex.Protocol.Application.Core
                 ProductManifestCollection productManifests = detectionService.GetProductCatalog(
                     new ModuleManifestCollection() { appInfo.ModuleManifests[0] as ModuleManifest });
 
-                // Zero returned manifests pass this guard but then fail at index 0 below.
+                // Exactly one returned manifest is expected at index 0 below.
+                Guard.ThrowIfTrue(productManifests.Count <= 0, new ApplicationException(
+                    "No product manifest was returned by Kernos for the specified module!"));
+
                 Guard.ThrowIfTrue(productManifests.Count > 1, new ApplicationException(
                     "We currently don't support multiple product manifests being retured by Kernos!"));
 
