@@ -39,9 +39,8 @@ namespace Ralsanex.Protocol.Application.Core
         private Dictionary<OrganizationID, IModelID> m_testApplicationsToInitialize = new Dictionary<OrganizationID, IModelID>();
         private Dictionary<OrganizationID, IModelID> m_testApplicationsInitialized = new Dictionary<OrganizationID, IModelID>();
         /// <summary>
-        /// Key is priority index text followed by the organization ID, so buttons are created in
-        /// ordinal string order. For example, priority "10" sorts before "2", and two units with
-        /// the same key make Add throw.
+        /// Key is the zero-padded priority index text, a separator and the organization ID, so
+        /// buttons are created in priority order. Two units with the same key make Add throw.
         /// </summary>
         private SortedList<string, IDbScenarioManagerSelectionUnitInfo> m_unitInfoToAdd = new SortedList<string, IDbScenarioManagerSelectionUnitInfo>();
 
@@ -198,7 +197,7 @@ namespace Ralsanex.Protocol.Application.Core
             {
                 // The button is not built here but queued until the end of the shipment, so all
                 // units from one delivery are added in key order.
-                m_unitInfoToAdd.Add(dbScenarioManagerSelectionUnitInfo.PriorityIndex.Value.ToString() + dbScenarioManagerSelectionUnitInfo.OrganizationID.Value, dbScenarioManagerSelectionUnitInfo);
+                m_unitInfoToAdd.Add(dbScenarioManagerSelectionUnitInfo.PriorityIndex.Value.ToString().PadLeft(long.MaxValue.ToString().Length, '0') + "|" + dbScenarioManagerSelectionUnitInfo.OrganizationID.Value, dbScenarioManagerSelectionUnitInfo);
                 IModelID removedModelID = m_testApplicationsToInitialize[dbScenarioManagerSelectionUnitInfo.OrganizationID.Value];
                 m_testApplicationsInitialized.Add(dbScenarioManagerSelectionUnitInfo.OrganizationID.Value, m_testApplicationsToInitialize[dbScenarioManagerSelectionUnitInfo.OrganizationID.Value]);
                 m_testApplicationsToInitialize.Remove(dbScenarioManagerSelectionUnitInfo.OrganizationID.Value);
