@@ -49,8 +49,12 @@ namespace Ralsanex.Protocol.Application.Core
 			{
                 //Handle the candidate outside the model operation as the intermediate return type is needed.
                 IModelOperationID operationId = m_modelOperationEngine.GetOperationId();
-                m_modelOperationEngine.ExecuteOperation<IInvocationModelProvider, ActionExecutionResults>(
+                ActionExecutionResults result = m_modelOperationEngine.ExecuteOperation<IInvocationModelProvider, ActionExecutionResults>(
                     operationId, ProceedCall, new InvocationModelProvider( invocation ));
+                if (!result.ExecutionSuccessful)
+                {
+                    Guard.Throw(result.Exception);
+                }
 
                 // The raw target is stored before wrapping, so later cancel or apply calls receive
                 // the unproxied candidate.
