@@ -286,7 +286,8 @@ namespace Ralsanex.Protocol.Application.Core
             // The zoom-in page loads only when both the press and the release happened here. Any
             // other release clears both flags so a stale press cannot trigger later.
             if (m_isMouseDown &&
-                m_isPressed)
+                m_isPressed &&
+                m_headerBounds.Contains(e.X, e.Y))
             {
                 m_isPressed = false;
                 m_isMouseDown = false;
