@@ -187,6 +187,10 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter
             {
                 if (isActivated && isViewShown)
                 {
+                    if (m_presenterIsConnectedToView && m_presenterIsConnectedToModels)
+                    {
+                        return;
+                    }
                     // The id is taken before connecting so the sync event, even if raised during
                     // ConnectModels, finds a non-zero id.
                     m_blockingID = m_userInputBlocker.GetNewId();
