@@ -124,6 +124,7 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter
             {
                 child.ViewSynchronizedWithModelsEvent -= OnChildViewSynchronizedWithModels;
                 m_listOfPendingChildSynchronizations.Remove(child);
+                UpdateViewSynchronizedWithModelsState();
             }
 
             m_listOfChildrenPresenters.Remove(child);
@@ -167,6 +168,7 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter
             // Any disconnect clears synchronization, so a new connection cycle has to signal
             // again.
             ViewIsSynchronizedWithModels = false;
+            ResetPendingChildSynchronizations();
         }
 
         void IApplicationViewPresenter.ConnectModels()
@@ -206,6 +208,7 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter
 
             ModelsAreConnected = false;
             ViewIsSynchronizedWithModels = false;
+            ResetPendingChildSynchronizations();
         }
         #endregion
 
@@ -259,6 +262,23 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter
         #endregion
 
         #region Util methods
+        private void ResetPendingChildSynchronizations()
+        {
+            m_viewSyncWithModelSignalReceived = false;
+
+            foreach (IApplicationViewPresenter pending in m_listOfPendingChildSynchronizations)
+            {
+                pending.ViewSynchronizedWithModelsEvent -= OnChildViewSynchronizedWithModels;
+            }
+            m_listOfPendingChildSynchronizations.Clear();
+
+            foreach (IApplicationViewPresenter child in m_listOfChildrenPresenters)
+            {
+                m_listOfPendingChildSynchronizations.Add(child);
+                child.ViewSynchronizedWithModelsEvent += OnChildViewSynchronizedWithModels;
+            }
+        }
+
         private void UpdateViewSynchronizedWithModelsState()
         {
             if (m_viewSyncWithModelSignalReceived
