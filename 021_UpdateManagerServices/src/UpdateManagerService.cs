@@ -162,9 +162,9 @@ namespace UpdateManager.Services
             catch ( SecurityException exc )
             {
                 EventLog eventLog1 = new EventLog ( );
-                if ( !EventLog.SourceExists ( "TestApplication" ) )
+                if ( !EventLog.SourceExists ( "Updatemanager Service" ) )
                 {
-                    EventLog.CreateEventSource ( "TestApplication", "Application" );
+                    EventLog.CreateEventSource ( "Updatemanager Service", "Application" );
                 }
 
                 eventLog1.Source = "Updatemanager Service";
