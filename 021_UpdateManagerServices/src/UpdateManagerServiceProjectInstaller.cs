@@ -31,18 +31,20 @@ namespace UpdateManager.Services
             try
             {
                 base.Install(stateSaver);
-                RegistryKey system = Registry.LocalMachine.OpenSubKey("System");
-                RegistryKey controlSet = system.OpenSubKey("CurrentControlSet");
-                RegistryKey services = controlSet.OpenSubKey("Services");
-                RegistryKey subkey = services.OpenSubKey(UpdateManagerServiceInstaller.ServiceName, true);
-                subkey.SetValue("Description", "Dorlerex UpdateManager Service,Monitors and Manages Add/Remove/Update Of Dorlerex Packages .");
-                subkey.CreateSubKey("Parameters");
+                using (RegistryKey system = Registry.LocalMachine.OpenSubKey("System"))
+                using (RegistryKey controlSet = system.OpenSubKey("CurrentControlSet"))
+                using (RegistryKey services = controlSet.OpenSubKey("Services"))
+                using (RegistryKey subkey = services.OpenSubKey(UpdateManagerServiceInstaller.ServiceName, true))
+                {
+                    subkey.SetValue("Description", "Dorlerex UpdateManager Service,Monitors and Manages Add/Remove/Update Of Dorlerex Packages .");
+                    subkey.CreateSubKey("Parameters").Close();
+                }
 
             }
             catch (Exception e)
             {
                 Console.WriteLine("Exception encountered while uninstalling service:\n" + e.ToString());
-
+                throw;
             }
         }
         /// <summary>
@@ -53,11 +55,13 @@ namespace UpdateManager.Services
         {
             try
             {
-                RegistryKey system = Registry.LocalMachine.OpenSubKey("System");
-                RegistryKey controlSet = system.OpenSubKey("CurrentControlSet");
-                RegistryKey services = controlSet.OpenSubKey("Services");
-                RegistryKey subkey = services.OpenSubKey(UpdateManagerServiceInstaller.ServiceName, true);
-                subkey.DeleteSubKeyTree("Parameters");
+                using (RegistryKey system = Registry.LocalMachine.OpenSubKey("System"))
+                using (RegistryKey controlSet = system.OpenSubKey("CurrentControlSet"))
+                using (RegistryKey services = controlSet.OpenSubKey("Services"))
+                using (RegistryKey subkey = services.OpenSubKey(UpdateManagerServiceInstaller.ServiceName, true))
+                {
+                    subkey.DeleteSubKeyTree("Parameters");
+                }
             }
             catch (Exception e)
             {
