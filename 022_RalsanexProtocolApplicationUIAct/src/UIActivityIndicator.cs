@@ -185,6 +185,11 @@ namespace Ralsanex.Protocol.Application.UIActivityIndicator
                 IndicatorForm = this.CreateIndicatorForm();
             }
 
+            if (m_waitForFormCreation == null)
+            {
+                m_waitForFormCreation = new ManualResetEvent(false);
+            }
+
             if (IndicatorForm.Visible)
             {
                 throw new InvalidOperationException("StartActivityIndicator OnVisible");
@@ -290,6 +295,7 @@ namespace Ralsanex.Protocol.Application.UIActivityIndicator
                 IndicatorForm.Font,
                 MaxMessageWidth,
                 maxLineCount);
+            graphics.Dispose();
 
             this.Message = indicationMessage;
 
@@ -315,8 +321,13 @@ namespace Ralsanex.Protocol.Application.UIActivityIndicator
                 {
                     // Waits for Load before closing, so a stop right after start cannot close a
                     // form that is not yet loaded.
-                    m_waitForFormCreation.WaitOne();
+                    if (IndicatorForm.Visible)
+                    {
+                        m_waitForFormCreation.WaitOne();
+                    }
+
                     m_waitForFormCreation.Reset();
+                    m_waitForFormCreation.Close();
                     m_waitForFormCreation = null;
                 }
 
