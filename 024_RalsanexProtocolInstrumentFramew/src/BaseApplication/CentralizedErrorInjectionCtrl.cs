@@ -119,7 +119,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                 // target.
                 if (((CentralizedErrorInjection) m_dbObject.Object).CurrentInjection.Value.Equals(DbObjectID.InvalidObjectId)) //If a default injection exist, select the default
                 {
-                    if (id == m_defaultInjection)
+                    if (id.Equals(m_defaultInjection))
                     {
                         ((ICentralizedErrorInjectionCtrl) this).CurrentInjection = id;
                     }
@@ -135,13 +135,12 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
         {
             if (m_isEnabled)
             {
-                m_monitoredInjectionList.Remove(id);
                 // If the current target leaves, the selection falls back to the default when that
                 // is still registered, and otherwise becomes invalid.
                 if (((CentralizedErrorInjection) m_dbObject.Object).CurrentInjection.Value.Equals(id)) //If a selectionned injection has been removed, we effectively do not select it anymore
                 {
                     IDbObjectID newInjectionId = m_defaultInjection; //If the selectionned injection is not present anymore use the default one instead
-                    if (!m_monitoredInjectionList.Contains(m_defaultInjection))
+                    if (!m_monitoredInjectionList.Contains(m_defaultInjection) || m_defaultInjection.Equals(id))
                     {
                         newInjectionId = DbObjectID.InvalidObjectId;  //When the default injection is not registered the selection becomes invalid
                     }
@@ -149,6 +148,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                 }
                 // The shipment is removed after the selection change, because stopping automation
                 // inside the setter only happens while the id is still in the list.
+                m_monitoredInjectionList.Remove(id);
                 m_objectShipmentManagerForInstrument.RemoveObjectsFromShipment(m_shipmentManagerAccount, new List<IDbObjectID> { id });
             }
         }
@@ -219,7 +219,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                         else if (((IDbObject)m_monitoredInjectionValueList[obj.Key]).State == ObjectState.Unsupported ||
                             ((IDbObject)m_monitoredInjectionValueList[obj.Key]).State == ObjectState.Unavailable)
                         {
-                            ((ICentralizedErrorInjectionCtrl)this).CurrentInjection = m_defaultInjection; //invalidation occured
+                            ((ICentralizedErrorInjectionCtrl)this).CurrentInjection = m_monitoredInjectionList.Contains(m_defaultInjection) ? m_defaultInjection : (IDbObjectID)DbObjectID.InvalidObjectId; //invalidation occured
                         }
                     }
                 }
