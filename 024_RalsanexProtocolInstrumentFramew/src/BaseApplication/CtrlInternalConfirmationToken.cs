@@ -91,6 +91,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 			m_objectShipmentManagerForInstrument.RemoveObjectsFromShipment(
 				m_shipmentManagerAccount, 
 				new List<IDbObjectID>{m_internalConfirmationTokenObjectId});
+			m_autoResetEvent.Dispose();
 
 		}
 
