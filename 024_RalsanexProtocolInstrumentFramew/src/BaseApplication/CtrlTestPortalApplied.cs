@@ -133,47 +133,52 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 			}
 
 			var busyReason = m_busyReasonFactory.GetApplyCandidateTestReason();
-			// Every step up to EndBusy runs inside the busy period; an exception before EndBusy
-			// leaves the busy reason active.
+			// Every step up to EndBusy runs inside the busy period; EndBusy runs even when a step
+			// throws.
 			m_busyNotifier.BeginBusy(busyReason);
-
-			// The returned flag records whether a change notification began, so the end
-			// notification is sent only in that case.
-			bool testNotificationStarted = TestChangeAndDeactivate(testPortalToApply.GetCurrentTestTemplate().ID.ObjectName);
-			var newTestTemplate = ((CtrlTestPortal)testPortalToApply).CurrentTestTemplateEngine.TestTemplate;
-
-			// Initialize the engine if not already done
-			if (CurrentTestTemplateEngine.TestTemplate == null)
+			try
 			{
-				InitializeEngineToDefault(CurrentTestTemplateEngine, TestTemplateProvider.TestTemplateList[((ICtrlTestTemplateSetup)newTestTemplate).ID.ObjectName]);
+				// The returned flag records whether a change notification began, so the end
+				// notification is sent only in that case.
+				bool testNotificationStarted = TestChangeAndDeactivate(testPortalToApply.GetCurrentTestTemplate().ID.ObjectName);
+				var newTestTemplate = ((CtrlTestPortal)testPortalToApply).CurrentTestTemplateEngine.TestTemplate;
+
+				// Initialize the engine if not already done
+				if (CurrentTestTemplateEngine.TestTemplate == null)
+				{
+					InitializeEngineToDefault(CurrentTestTemplateEngine, TestTemplateProvider.TestTemplateList[((ICtrlTestTemplateSetup)newTestTemplate).ID.ObjectName]);
+				}
+
+				// Inject the candidate engine into the real one
+				CurrentTestTemplateEngine.ApplyTest(newTestTemplate);
+
+				// Activate the engine (possibly not needed)
+				if (!CurrentTestTemplateEngine.TestTemplate.IsActivated)
+				{
+					CurrentTestTemplateEngine.Activate();
+				}
+
+				// Keep track of the TATestCase ID.
+				SetTestTemplateID(((ICtrlTestTemplateSetup)newTestTemplate).ID.ObjectName);
+
+				// The end notification reads the newly applied template, so it must follow ApplyTest
+				// and activation.
+				if (testNotificationStarted)
+				{
+					DoEndChangingTestNotification();
+				}
+
+				// Requires SetTestSetup to have been called earlier, since m_testSetup is null until
+				// then.
+				m_testSetup.EndTestChanges();
+
+				// Set Candidate test to empty and delete candidate TestPortal
+				((ICtrlTestPortal)this).CancelCandidateTest(testPortalToApply);
 			}
-
-			// Inject the candidate engine into the real one
-			CurrentTestTemplateEngine.ApplyTest(newTestTemplate);
-
-			// Activate the engine (possibly not needed)
-			if (!CurrentTestTemplateEngine.TestTemplate.IsActivated)
+			finally
 			{
-				CurrentTestTemplateEngine.Activate();
+				m_busyNotifier.EndBusy(busyReason);
 			}
-
-			// Keep track of the TATestCase ID.
-			SetTestTemplateID(((ICtrlTestTemplateSetup)newTestTemplate).ID.ObjectName);
-
-			// The end notification reads the newly applied template, so it must follow ApplyTest
-			// and activation.
-			if (testNotificationStarted)
-			{
-				DoEndChangingTestNotification();
-			}
-
-			// Requires SetTestSetup to have been called earlier, since m_testSetup is null until
-			// then.
-			m_testSetup.EndTestChanges();
-
-			// Set Candidate test to empty and delete candidate TestPortal
-			((ICtrlTestPortal)this).CancelCandidateTest(testPortalToApply);
-			m_busyNotifier.EndBusy(busyReason);
 		}
 
 		/// <summary>

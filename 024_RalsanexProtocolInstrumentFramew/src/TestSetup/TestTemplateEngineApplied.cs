@@ -65,21 +65,24 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
 
         /// <summary>
         /// Commits a candidate inside a busy period: its settings are copied into the live
-        /// template, the live template is sent to hardware, and the candidate is torn down. If a
-        /// step throws, EndBusy is never reached.
+        /// template, the live template is sent to hardware, and the candidate is torn down. EndBusy
+        /// runs even when a step throws.
         /// </summary>
         protected override void DoApplyCandidateTest(ITestTemplateFwk testTemplateToApply) {
             IBusyReason busyReason = m_busyReasonFactory.GetApplyCandidateTestReason();
             m_busyNotifier.BeginBusy(busyReason);
+            try {
+                ((ITestTemplateEngine)this).ApplyTest(testTemplateToApply); //Apply (propagate changes) test template for final release
+                DoApplyTestToHardware(this.TestTemplate);
 
-            ((ITestTemplateEngine)this).ApplyTest(testTemplateToApply); //Apply (propagate changes) test template for final release
-            DoApplyTestToHardware(this.TestTemplate);
+                ((ICtrlTestTemplateSetup)this).CancelCandidateTest(testTemplateToApply);//Destroy candidate test (delayed)
 
-            ((ICtrlTestTemplateSetup)this).CancelCandidateTest(testTemplateToApply);//Destroy candidate test (delayed)
-
-            // Test changes are ended once more here, after the candidate teardown.
-            m_instrumentTestSetup.EndTestChanges();
-            m_busyNotifier.EndBusy(busyReason);
+                // Test changes are ended once more here, after the candidate teardown.
+                m_instrumentTestSetup.EndTestChanges();
+            }
+            finally {
+                m_busyNotifier.EndBusy(busyReason);
+            }
         }
 
         protected override void DoRemoveTestFromHardware(ITestTemplateFwk testTemplate) {
