@@ -22,12 +22,12 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
         {
             Guard.ThrowIfParamNull(listener, "listener");
 
-            // This check runs outside the lock, so two concurrent registrations of the same
-            // listener can both pass it; the HashSet still keeps a single entry.
-            Guard.ThrowIfTrue(m_listeners.Contains(listener), new ArgumentException("Listener is already Registered."));
-
             lock (m_listeners)
             {
+                // This check runs inside the lock, so only one of two concurrent registrations
+                // of the same listener can pass it.
+                Guard.ThrowIfTrue(m_listeners.Contains(listener), new ArgumentException("Listener is already Registered."));
+
                 m_listeners.Add(listener);
             }
 
@@ -59,13 +59,20 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                 // Iterates over a copy so the set is not modified while being enumerated; the
                 // Contains check skips anything no longer registered.
                 listeners = new HashSet<IInstrumentFailureListener>(m_listeners);
+            }
 
-                foreach (IInstrumentFailureListener listener in listeners)
+            foreach (IInstrumentFailureListener listener in listeners)
+            {
+                bool registered;
+
+                lock (m_listeners)
                 {
-                    if (m_listeners.Contains(listener))
-                    {
-                        listener.Notify(failureReason);
-                    }
+                    registered = m_listeners.Contains(listener);
+                }
+
+                if (registered)
+                {
+                    listener.Notify(failureReason);
                 }
             }
         }
