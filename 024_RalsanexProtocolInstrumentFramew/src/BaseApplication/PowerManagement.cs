@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             // window is closed.
             Thread thread = new Thread(RunMessagePump);
             thread.Name = "PowerManagement MessagePump Thread";
-            thread.SetApartmentState(ApartmentState.MTA);
+            thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
         }
 
@@ -54,7 +54,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
         public void Dispose()
         {
             // Close must run on the thread that owns the window, so it is marshalled there with
-            // Invoke. If the window is not yet created, nothing is closed.
+            // Invoke. Dispose first waits until the pump thread has created the window, or made none.
+            m_windowReady.WaitOne();
             if ((m_suspendResumeWindowListner != null) && (m_suspendResumeWindowListner.InvokeRequired))
             {
                 m_suspendResumeWindowListner.Invoke(new MethodInvoker(delegate { if (m_suspendResumeWindowListner != null) m_suspendResumeWindowListner.Close(); }));
@@ -367,10 +368,14 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             // thread runs a message loop, so a second loop races the main window's (Hwnd.AddInvalidArea): there the
             // listener gets no loop.
             if (Type.GetType("Mono.Runtime") != null)
+            {
+                m_windowReady.Set();
                 return;
+            }
 
             // Create listener 
             m_suspendResumeWindowListner = new SuspendResumeHiddenWindowListner(m_workContext, m_protocolInstrument, m_suspendResumeManager);
+            m_suspendResumeWindowListner.Load += delegate { m_windowReady.Set(); };
             
             // Run the window's message loop on this thread (without parent). Not as a modal dialog: under Mono a
             // modal dialog disables the forms of every thread, the splash screen and the main window among them.
@@ -398,6 +403,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 
         /* To help at the catch of the Windows PowerManagement message */
         private SuspendResumeHiddenWindowListner                  m_suspendResumeWindowListner;
+        private readonly ManualResetEvent                         m_windowReady = new ManualResetEvent(false);
         private readonly IWorkContext                             m_workContext;
         private readonly IProtocolInstrument             m_protocolInstrument;
         private readonly ISuspendResumeManagerSW     m_suspendResumeManager;
