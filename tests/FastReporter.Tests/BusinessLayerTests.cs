@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using FastReporter.BL.Classes;
+using FastReporter.BL.MeasurementMatching;
 using FastReporter.BL.Repository;
 using Moq;
 using Ralsanex.FastReporter.ContractLayer;
@@ -130,6 +131,50 @@ namespace FastReporter.Tests
             Assert.Single(compared);
             Assert.Equal(2, comparedWithCustom.Count);
             Assert.Equal("Splice box", comparedWithCustom[1].Caption);
+        }
+
+        // A custom identifier that carries the name of the built-in Location A identifier does not decide for a
+        // Location field: the built-in one does, as it does for a Location A field.
+        [Fact]
+        public void ALocationFieldFollowsTheBuiltInLocationIdentifierNotACustomOneNamedAlike()
+        {
+            var service = new MatchingService();
+            service.MatchingIdentifiers.Add(new MatchingIdentifier("Location-LocationA", "Site", "Site", true, true, true));
+            service.MatchingIdentifiers.Add(new MatchingIdentifier("Location-LocationA", "Location", "Location", false, false, false));
+            var identifiers = new FieldCollection { new Field("Identifiers0", "Location", "Montreal") };
+
+            Assert.Empty(service.GetMeasurementMatchingIdentifiers(identifiers, false));
+        }
+
+        // Matching by the information in the file: a measurement whose first identifier has no value still gets its row
+        // in the matched files window, its identifiers the values it has.
+        [Fact]
+        public void AMeasurementWhoseFirstIdentifierHasNoValueStillGetsItsMatchedRow()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-match-" + System.Guid.NewGuid().ToString("N") + ".oltsx");
+            var written = new Ralsanex.Oltsx.OltsMeasurement { Key = "fiber-8", Length = 1234.5, TestConfiguration = new Ralsanex.Oltsx.OltsTestConfiguration(), Reference = new Ralsanex.Oltsx.Reference(), WavelengthsUsed = new[] { 1310e-9 } };
+            written.ABResults.Add(new Ralsanex.Oltsx.Results { Wavelength = 1310e-9, Loss = 0.42 });
+            var data = new Ralsanex.Oltsx.OltsData();
+            data.Measures.Add(written);
+            Ralsanex.Oltsx.OltsStorage.Save(data, path);
+            var table = DataPool.MatchedWindowDataTable;
+            try
+            {
+                ITestFile file = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path);
+                var measurement = file.Measurements.Single();
+                measurement.MatchingInfo = new FieldCollection { new Field("Identifiers0", "Cable ID", null), new Field("Identifiers1", "Fiber ID", "F3") };
+                DataPool.MatchedWindowDataTable = new System.Data.DataTable();
+                MatchingHandlerBl.UpdateMatchTable();
+
+                MatchingHandlerBl.MatchMeasurements(file, new Dictionary<ITestFile, List<IMeasurement>> { { file, file.Measurements } });
+
+                Assert.Equal("F3", DataPool.MatchedWindowDataTable.Rows.Cast<System.Data.DataRow>().Single()[Ralsanex.FastReporter.Common.Properties.Resources.Identifiers]);
+            }
+            finally
+            {
+                DataPool.MatchedWindowDataTable = table;
+                System.IO.File.Delete(path);
+            }
         }
     }
 }

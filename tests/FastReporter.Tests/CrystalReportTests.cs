@@ -348,5 +348,16 @@ namespace FastReporter.Tests
             Assert.Contains("connector.cmax2", report);
             Assert.Contains("(image)", report);
         }
+
+        // A template gone since it was chosen (moved or deleted) makes no report, and the export is told so.
+        [Fact]
+        public void AMissingTemplateMakesNoReport()
+        {
+            Use(new ReportSettings { ExportFileType = ExportFormatType.PortableDocFormat });
+            string pdf = Path.Combine(folder, "report.pdf");
+
+            Assert.False(new ReportGenerator().GenerateReport(Path.Combine(folder, "gone.rpt"), new List<IMeasurement>(), pdf));
+            Assert.False(File.Exists(pdf));
+        }
     }
 }

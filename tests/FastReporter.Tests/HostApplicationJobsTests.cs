@@ -423,5 +423,172 @@ namespace FastReporter.Tests
                 System.IO.Directory.Delete(folder, true);
             }
         }
+
+        // Find and replace over one measurement's identification group (160's names), as the form's buttons run it.
+        private static global::FastReporter.BL.FindAndReplace.InformationFinder Finder(global::FastReporter.BL.FindIn findIn, string group, params Field[] fields)
+        {
+            var data = new GroupsCollection { new Groups(Ralsanex.FastReporter.Common.Properties.Resources.Identification, new GroupCollection { new Group(group, new FieldCollection()) }) };
+            foreach (var field in fields) data[0].GroupsList[0].Fields.Add(field);
+            var file = new Mock<ITestFile>();
+            file.Setup(f => f.FileName).Returns("trace.sor");
+            var measurement = new Mock<IMeasurement>();
+            measurement.Setup(m => m.MeasurementData).Returns(data);
+            measurement.Setup(m => m.TestFile).Returns(file.Object);
+            measurement.Setup(m => m.MeasurementWindowInfo).Returns(new MeasurementWindowInfo(null, null, null, null, new FieldCollection(), new Field("Id", (object)"1"), null, new FieldCollection()));
+            var window = new Mock<IMeasurementWindowServices>();
+            window.Setup(w => w.OrderedSelectedMeasurements).Returns(new List<IMeasurement> { measurement.Object });
+            var services = new Mock<IFastReporterServicesProvider>();
+            services.Setup(s => s.GetService<IMeasurementWindowServices>()).Returns(window.Object);
+            return new global::FastReporter.BL.FindAndReplace.InformationFinder(services.Object) { FindInGroup = findIn, FindWhatText = "Span" };
+        }
+
+        // Find All, then Find Next with the same options, starts at the first match again: Find All leaves find-next where it was.
+        [Fact]
+        public void FindNextAfterFindAllFindsTheFirstMatch()
+        {
+            var finder = Finder(global::FastReporter.BL.FindIn.GeneralIdentification, Ralsanex.FastReporter.Common.Properties.Resources.GeneralIdentification,
+                new Field("Cable", (object)"Span 7"), new Field("Operator", (object)"Bob"));
+
+            Assert.Equal(1, finder.FindAll().Rows.Count);
+            Assert.Equal("Span 7", finder.FindNext(null).Rows.Cast<System.Data.DataRow>().Single()["Field Value"]);
+        }
+
+        // In names and values, a name found whose value then misses does not hide the next identifier's name.
+        [Fact]
+        public void FindNextInNamesAndValuesFindsTheNextName()
+        {
+            var finder = Finder(global::FastReporter.BL.FindIn.Identifiers, Ralsanex.FastReporter.Common.Properties.Resources.Identifiers,
+                new Field("Identifiers0", "Span A", (object)"7"), new Field("Identifiers1", "Span B", (object)"9"));
+
+            Assert.Equal("Span A", finder.FindNext(null).Rows[0]["Field Value"]);
+            Assert.Equal("Span B", finder.FindNext(null).Rows[0]["Field Value"]);
+        }
+
+        // A cloud token lives for its own seconds from its issue: one issued two hours ago for one hour is refreshed, a fresh one is not.
+        [Fact]
+        public void AnExchangeTokenExpiresAfterItsOwnLifetime()
+        {
+            var expired = new Ralsanex.FastReporter.HostApplication.Exchange.AuthToken("t", System.DateTime.UtcNow.AddHours(-2), 3600, "r");
+            var fresh = new Ralsanex.FastReporter.HostApplication.Exchange.AuthToken("t", System.DateTime.UtcNow, 3600, "r");
+
+            Assert.True(expired.ExpiresInLessThan(System.TimeSpan.FromSeconds(120)));
+            Assert.False(fresh.ExpiresInLessThan(System.TimeSpan.FromSeconds(120)));
+        }
+
+        // Save Project from a template written before the ElvoNix section (the factory template's section stands in)
+        // writes the ElvoNix file lists there instead of refusing the nodes as another document's.
+        [Fact]
+        public void SavingFromATemplateWithoutElvoNixWritesTheFileLists()
+        {
+            var services = Ralsanex.FastReporter.HostApplication.FastReporterServices.FastReporterHaServices.CreateInstance();
+            var before = services.GetService<Ralsanex.FastReporter.Contracts.Interfaces.IGeneralProjectProperties>();
+            services.RemoveService<Ralsanex.FastReporter.Contracts.Interfaces.IGeneralProjectProperties>();
+            var properties = new Ralsanex.FastReporter.HostApplication.Project_Control.GeneralProjectProperties();
+            properties.ReadOnlyFilesList.Add("Site 1.sor", "7");
+            services.AddService<Ralsanex.FastReporter.Contracts.Interfaces.IGeneralProjectProperties>(properties);
+            try
+            {
+                var template = new System.Xml.XmlDocument();
+                template.LoadXml("<Project><General /></Project>");
+                var factory = new System.Xml.XmlDocument();
+                factory.Load(typeof(Ralsanex.FastReporter.HostApplication.Properties.Resources).Assembly.GetManifestResourceStream("Ralsanex.FastReporter.HostApplication.FactoryTemplate.FactoryDefault.prjt"));
+                var type = typeof(Ralsanex.FastReporter.HostApplication.Project_Control.ProjectHandler).Assembly.GetType("Ralsanex.FastReporter.HostApplication.Project_Control.ProjectFileGeneration");
+
+                type.GetMethod("WriteElvoNixSettings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(System.Activator.CreateInstance(type, true), new object[] { template, factory });
+
+                Assert.Equal("Site 1.sor|7", factory.SelectSingleNode("Project/ElvoNix/ECFiles/ReadOnlyFiles/FileName").InnerText);
+            }
+            finally
+            {
+                services.RemoveService<Ralsanex.FastReporter.Contracts.Interfaces.IGeneralProjectProperties>();
+                if (before != null) services.AddService(before);
+            }
+        }
+
+        // A project's old match table keeps an opened file matched with none (a pair with no value), read as its
+        // first measurement.
+        [Fact]
+        public void AnOpenedFileMatchedWithNoneStaysInTheMatchTable()
+        {
+            var pair = new System.Xml.XmlDocument();
+            pair.LoadXml("<MatchedPair><Key>Site 1.sor</Key></MatchedPair>");
+            var matches = new Dictionary<string, List<string>>();
+            global::FastReporter.BL.Repository.DataPool.OpenedFileList["Site 1.sor"] = new Mock<ITestFile>().Object;
+            try
+            {
+                typeof(Ralsanex.FastReporter.HostApplication.Project_Control.ProjectHandler).GetMethod("ReadMatchInfoForUnknownMatchedFile", BindingFlags.Static | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { matches, pair.DocumentElement });
+
+                Assert.Equal(new[] { "Site 1.sor<0>" }, matches.Keys);
+            }
+            finally
+            {
+                global::FastReporter.BL.Repository.DataPool.OpenedFileList.Remove("Site 1.sor");
+            }
+        }
+
+        // Import Template with the name box cleared and Enter pressed (Import is the accept button, so the box's Leave never
+        // runs): the template is named after its source, not ".xlsx" alone.
+        [Fact]
+        public void ImportWithTheNameClearedAndEnterKeepsTheSourceName()
+        {
+            HostServices.Create();
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-import-" + System.Guid.NewGuid().ToString("N"), "ReportTemplate");
+            System.IO.Directory.CreateDirectory(folder);
+            try
+            {
+                using (var dialog = new Ralsanex.FastReporter.HostApplication.ReportingServices.UI.ImportReportDialogs.ImportReportDialog(folder))
+                {
+                    dialog.GetType().GetProperty("ImportingTheFileFromLoc", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, "/home/user/Loss.xlsx");
+                    Ralsanex.FastReporter.HostApplication.ImportReportTemplate.ReportPath = folder;
+
+                    dialog.GetType().GetMethod("btnImport_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { dialog, System.EventArgs.Empty });
+
+                    Assert.Equal("Loss", dialog.txtFileName.FileNameValue);
+                }
+            }
+            finally
+            {
+                Ralsanex.FastReporter.HostApplication.ImportReportTemplate.ReportPath = string.Empty;
+                System.IO.Directory.Delete(System.IO.Path.GetDirectoryName(folder), true);
+            }
+        }
+
+        // TestFlow sign-in of a user whose name holds '+' or '&': the token request carries the name and client fields as typed.
+        [Fact]
+        public void TestFlowSignInSendsANameWithPlusAndAmpersandAsTyped()
+        {
+            var settings = Ralsanex.FastReporter.HostApplication.Properties.Settings.Default;
+            string server = settings.TestFlow_ServerUrl;
+            using (var listener = new System.Net.HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:18731/");
+                listener.Start();
+                Dictionary<string, string> form = null;
+                var thread = new System.Threading.Thread(() =>
+                {
+                    var context = listener.GetContext();
+                    form = new System.IO.StreamReader(context.Request.InputStream).ReadToEnd().Split('&').Select(pair => pair.Split(new[] { '=' }, 2)).Where(pair => pair.Length == 2)
+                        .ToDictionary(pair => pair[0], pair => System.Uri.UnescapeDataString(pair[1].Replace('+', ' ')));
+                    byte[] body = System.Text.Encoding.UTF8.GetBytes("{\"access_token\":\"a\"}");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+                thread.Start();
+                settings.TestFlow_ServerUrl = "http://127.0.0.1:18731";
+                try
+                {
+                    typeof(Ralsanex.FastReporter.HostApplication.UI.TestFlow.TestFlowLoginManager).GetMethod("AuthenticateUser", BindingFlags.Static | BindingFlags.NonPublic)
+                        .Invoke(null, new object[] { "a+b&c@site", "pw", "password", "openid", "client+1", "s+cret&x" });
+                }
+                finally
+                {
+                    settings.TestFlow_ServerUrl = server;
+                }
+
+                thread.Join(5000);
+                Assert.Equal(new[] { "a+b&c@site", "client+1", "s+cret&x" }, new[] { form["username"], form["client_id"], form["client_secret"] });
+            }
+        }
     }
 }

@@ -41,6 +41,20 @@ namespace OpticalFiles.Tests
         }
 
         [Fact]
+        public void ReferenceWithNullCordTypeAndUndefinedOriginReadsAsUnknown()
+        {
+            // A JSON null cord type reads as Undetermined; a number naming no origin reads as Unknown.
+            string reference = "{\"Formatted\":{},\"Unit\":\"dBm\",\"ReferenceCordType\":null,\"From\":\"9\"}";
+            var report = System.Text.Json.JsonSerializer.Deserialize<Com.Dorlerex.Models.Opm.Reference>(reference, Com.Dorlerex.Models.Helpers.SerializationHelper.CreateJsonSerializerOptions());
+            Assert.Equal(Com.Dorlerex.Models.Opm.ReferenceCordType.Undetermined, report.ReferenceCordType);
+            Assert.Equal(Com.Dorlerex.Models.Opm.ReferenceOrigin.Unknown, report.From);
+
+            var px1 = PX1DataParser.FromPX1Json(Px1Json.Replace("\"Readings\":[]", "\"Readings\":[],\"Reference\":" + reference)).Measurements[1].Reference;
+            Assert.Equal(Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReferenceCordType.Undetermined, px1.ReferenceCordType);
+            Assert.Equal(Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReferenceOrigin.Unknown, px1.From);
+        }
+
+        [Fact]
         public void OrlIsTheReflectedPowerLessTheParasiticOverTheEmittedPower()
         {
             var data = new ORLMeasureData

@@ -159,6 +159,95 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void ATextReadThroughTheClientsProxiesIsHandedBack()
+        {
+            // As a browsed model's list of names is read, through the collection and the browser interceptors.
+            var generator = new Castle.DynamicProxy.ProxyGenerator();
+            var providerRecorder = new ConnectorsTests.Recorder();
+            providerRecorder.Answers["get_ProxyGenerator"] = generator;
+            var provider = generator.CreateInterfaceProxyWithoutTarget<IProxyGeneratorProvider>(providerRecorder);
+            var factory = generator.CreateInterfaceProxyWithoutTarget<IInterceptorFactory>(new ConnectorsTests.Recorder());
+            var engine = generator.CreateInterfaceProxyWithoutTarget<IModelOperationEngine>(new ImmediateOperations());
+            foreach (Castle.DynamicProxy.IInterceptor interceptor in new Castle.DynamicProxy.IInterceptor[] {
+                new CollectionInterceptor(provider, factory, engine), new BrowserInterceptor(provider, factory, engine) })
+            {
+                var names = (IList<string>)generator.CreateInterfaceProxyWithTargetInterface(typeof(IList<string>), new List<string> { "OC-48" }, interceptor);
+                Assert.Equal("OC-48", names[0]);
+            }
+        }
+
+        private sealed class CentralizedInjectionProvider : IDbGlobalInjectionProcessorDependenciesProvider
+        {
+            public Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.ICentralizedErrorInjectionCtrl CentralizedErrorInjectionOperation { get; set; }
+            public IModelID CentralizedErrorInjectionID { get { return ConnectorsTests.Id("CentralizedErrorInjection"); } }
+        }
+
+        [Fact]
+        public void TheInjectionFormOffersTheModesOfTheTypeItsLayerInjects()
+        {
+            var db = new ConnectorsTests.Recorder();
+            var model = new DbGlobalInjection();
+            db.Answers["AddFormatter"] = model;
+            var distribution = new ConnectorsTests.Distribution();
+            var ctrl = new DbGlobalInjectionCtrl(new Ralsanex.Protocol.Instrument.DatabaseTypes.DbObjectID("Shell", "TelecomDir.Bert", "GlobalInjection"),
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Instrument.DatabaseTypes.IDbObjectBinaryFormatter<DbGlobalInjection>>(new ConnectorsTests.Recorder()),
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Instrument.DatabaseTypes.IDbObjectTextFormatter<DbGlobalInjection>>(new ConnectorsTests.Recorder()),
+                ConnectorsTests.Recorder.For<IDbObjectPersistencyDescription>(new ConnectorsTests.Recorder()), ConnectorsTests.Recorder.For<IClientDbManager>(db), distribution,
+                ConnectorsTests.Recorder.For<IDbPersistableModelManager>(new ConnectorsTests.Recorder()),
+                ConnectorsTests.Recorder.For<IDbSaveAndLoadModelManager>(new ConnectorsTests.Recorder()));
+            ctrl.Initialize();
+            var provider = new CentralizedInjectionProvider { CentralizedErrorInjectionOperation =
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.ICentralizedErrorInjectionCtrl>(new ConnectorsTests.Recorder()) };
+            ctrl.ConnectModels(provider);
+
+            // The type is chosen before any layer is injected; then the layer injecting alarms only is.
+            ctrl.InjectionType = GlobalInjectionType.Error;
+            var layer = new Ralsanex.Protocol.Instrument.DatabaseTypes.DbObjectID("Shell", "TelecomDir.Bert", "LosInjection");
+            ctrl.RegisterInjectionLayer(new OrganizationID(null, "Los"), "LOS", layer, ConnectorsTests.Recorder.For<IDbInjectionProcessor>(new ConnectorsTests.Recorder()),
+                new List<GlobalInjectionMode> { GlobalInjectionMode.Continuous }, new List<GlobalInjectionMode> { GlobalInjectionMode.Manual, GlobalInjectionMode.Rate },
+                new List<GlobalInjectionType> { GlobalInjectionType.Alarm }, 1);
+            var selection = new Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.CentralizedErrorInjection();
+            selection.CurrentInjection.Value = layer;
+            distribution.Deliver(provider.CentralizedErrorInjectionID, selection);
+
+            Assert.Equal(GlobalInjectionType.Alarm, model.Type.Value);
+            Assert.Equal(new List<GlobalInjectionMode> { GlobalInjectionMode.Continuous }, model.Mode.AvailableList);
+        }
+
+        /// <summary>The USB drives the client finds; each plug-in is told to the drive list.</summary>
+        private sealed class UsbDrives : IDriveDetector
+        {
+            public IList<System.IO.DriveInfo> RemovableDrive { get; set; }
+            public event EventHandler<DrivesChangedEventArgs> RemovableDriveAdded;
+            public event EventHandler<DrivesChangedEventArgs> RemovableDriveRemoved { add { } remove { } }
+            public void PlugIn() { RemovableDriveAdded(this, new DrivesChangedEventArgs(RemovableDrive)); }
+        }
+
+        [Fact]
+        public void TheChosenUsbDriveIsTheOneListedAfterADriveIsPluggedIn()
+        {
+            var db = new ConnectorsTests.Recorder();
+            var model = new DbDriveDetectionModel();
+            db.Answers["AddFormatter"] = model;
+            var info = new ConnectorsTests.Recorder();
+            info.Answers["get_UserDocumentsPath"] = System.IO.Path.GetTempPath();
+            var drives = new UsbDrives { RemovableDrive = new List<System.IO.DriveInfo> { new System.IO.DriveInfo("/") } };
+            var controller = new DbDriveDetectionModelCtrl(new Ralsanex.Protocol.Instrument.DatabaseTypes.DbObjectID("Shell", "Files", "DriveDetection"),
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Instrument.DatabaseTypes.IDbObjectBinaryFormatter<DbDriveDetectionModel>>(new ConnectorsTests.Recorder()),
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Instrument.DatabaseTypes.IDbObjectTextFormatter<DbDriveDetectionModel>>(new ConnectorsTests.Recorder()),
+                ConnectorsTests.Recorder.For<IDbObjectPersistencyDescription>(new ConnectorsTests.Recorder()), ConnectorsTests.Recorder.For<IClientDbManager>(db),
+                ConnectorsTests.Recorder.For<IDbPersistableModelManager>(new ConnectorsTests.Recorder()), drives,
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Application.FrameworkTypes.IClientApplicationInfo>(info));
+            controller.Initialize();
+
+            // The import and export tab's USB drive is chosen, then another drive is plugged in.
+            controller.SetCurrentSelectedDrive(model.AvailableDrivesDetails.AvailableList[1].DriveName.Value);
+            drives.PlugIn();
+
+            Assert.Same(model.AvailableDrivesDetails.AvailableList[1], model.AvailableDrivesDetails.Value);
+        }
+
+        [Fact]
         public void ATemplatesCandidateIsCancelledWithTheInstrumentsOwnObject()
         {
             // As Modify structure's Cancel hands back the candidate the client got through its proxies.

@@ -72,6 +72,16 @@ namespace Protocol.Tests
 
         public sealed class ProbeModels : IProbeModelProvider { }
 
+        /// <summary>Signals its view synchronized with its models when the test says so.</summary>
+        public sealed class SyncPresenter : ApplicationViewPresenter
+        {
+            public SyncPresenter(IProbeView view) : base(view) { }
+
+            public void Add(IApplicationViewPresenter child) { RegisterChildPresenter(child); }
+            public void Remove(IApplicationViewPresenter child) { UnregisterChildPresenter(child); }
+            public void Signal() { SignalViewSynchronizedWithModels(); }
+        }
+
         private readonly WindsorWorkContext m_context = new WindsorWorkContext(new WindsorWorkContextFactory(), new TypedFactoryFacility());
         private readonly ProbeLog m_log = new ProbeLog();
 
@@ -133,6 +143,45 @@ namespace Protocol.Tests
             form.Close();
             builder.Deactivate();
             Assert.Equal(new[] { "presenter connected", "presenter disconnected" }, m_log);
+        }
+
+        [Fact]
+        public void ReconnectedPresenterIsSynchronizedOnlyOnceItsChildIsAgain()
+        {
+            SyncPresenter parent = new SyncPresenter(new ProbeItem(m_log));
+            SyncPresenter child = new SyncPresenter(new ProbeItem(m_log));
+            parent.Add(child);
+            int synchronizations = 0;
+            ((IApplicationViewPresenter)parent).ViewSynchronizedWithModelsEvent += delegate { synchronizations++; };
+
+            for (int cycle = 1; cycle <= 2; cycle++)
+            {
+                ((IApplicationViewPresenter)parent).ConnectView();
+                ((IApplicationViewPresenter)parent).ConnectModels();
+                parent.Signal();
+                Assert.Equal(cycle - 1, synchronizations);
+                child.Signal();
+                Assert.Equal(cycle, synchronizations);
+                ((IApplicationViewPresenter)parent).DisconnectModels();
+                ((IApplicationViewPresenter)parent).DisconnectView();
+            }
+        }
+
+        [Fact]
+        public void PresenterIsSynchronizedWhenItsLastPendingChildLeaves()
+        {
+            SyncPresenter parent = new SyncPresenter(new ProbeItem(m_log));
+            SyncPresenter child = new SyncPresenter(new ProbeItem(m_log));
+            parent.Add(child);
+            int synchronizations = 0;
+            ((IApplicationViewPresenter)parent).ViewSynchronizedWithModelsEvent += delegate { synchronizations++; };
+            ((IApplicationViewPresenter)parent).ConnectView();
+            ((IApplicationViewPresenter)parent).ConnectModels();
+            parent.Signal();
+
+            parent.Remove(child);
+
+            Assert.Equal(1, synchronizations);
         }
 
         private static List<string> Keys(Hashtable table)

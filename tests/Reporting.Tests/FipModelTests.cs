@@ -54,6 +54,21 @@ namespace Reporting.Tests
         }
 
         [Fact]
+        public void UnknownNestedValuesInAZoneAreSkippedWhole()
+        {
+            // The schemas allow further properties; one holding an object must not end the zone or criterion early.
+            string json = JsonSerializer.Serialize(Standard().FipThresholdSets[0], Options())
+                .Replace("\"ExternalDiameter\"", "\"Note\": { \"Text\": \"x\", \"Tags\": [ 1 ] }, \"ExternalDiameter\"")
+                .Replace("\"Index\"", "\"Note\": { \"Text\": \"y\" }, \"Index\"");
+            Assert.True(FipValidator.ValidateThresholdSet(json));
+
+            Zone zone = JsonSerializer.Deserialize<FipThresholdSet>(json, Options()).Zones[0];
+            Assert.Equal(25, zone.ExternalDiameter);
+            Assert.True(zone.IsDefectsActive);
+            Assert.Equal(4, zone.DefectsCriteria[0].AllowedCount);
+        }
+
+        [Fact]
         public void ThresholdSetWithoutZonesIsRefused()
         {
             FipThresholdSet set = Standard().FipThresholdSets[0];
