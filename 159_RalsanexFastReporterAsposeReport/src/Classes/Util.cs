@@ -165,7 +165,7 @@ namespace Ralsanex.FastReporter.AsposeReports.Classes
 				var excelCell = excelSheet.Cells.Find(tag, null, Fo);
 				// Each filled cell loses its tag, so the next Find moves to the next tagged cell;
 				// a tag that survives filling would make this loop run again on the same cell.
-				while (excelCell != null)
+				while (excelCell != null && dataTable.Rows.Count > 0)
 				{
 					var rowNumber = excelCell.Row;
 					foreach (DataRow dataRow in dataTable.Rows)
@@ -206,7 +206,7 @@ namespace Ralsanex.FastReporter.AsposeReports.Classes
 				{
 					// Only the text form of the value is checked, so a numeric string is written
 					// as a number as well.
-					var isNumber = double.TryParse(dataInfo.Value.ToString(), out _);
+					var isNumber = double.TryParse(dataInfo.Value?.ToString(), out _);
 					if (excelCell.Value != null)
 					{
 						// A number goes in as a real numeric value only when the tag fills the
@@ -217,7 +217,7 @@ namespace Ralsanex.FastReporter.AsposeReports.Classes
 						}
 						else
 						{
-							excelCell.Value = excelCell.Value.ToString()?.Replace(tag, dataInfo.Value.ToString());
+							excelCell.Value = excelCell.Value.ToString()?.Replace(tag, dataInfo.Value?.ToString());
 						}
 					}
 					else if (isNumber)
@@ -629,6 +629,7 @@ namespace Ralsanex.FastReporter.AsposeReports.Classes
 					if (flt.Contains(Constants.FILTER_OR) || flt.Contains(Constants.FILTER_OR_SMALL))
 					{
 						var orFilters = flt.Split(new[] { Constants.FILTER_OR, Constants.FILTER_OR_SMALL }, StringSplitOptions.RemoveEmptyEntries);
+						var partStart = filterStringToDisplay.Length;
 						for (var fltIndex = 0; fltIndex < usedFilters.Count; fltIndex++)
 						{
 							var usedFlt = usedFilters[fltIndex];
@@ -644,7 +645,7 @@ namespace Ralsanex.FastReporter.AsposeReports.Classes
 
 								if (index == 0)
 								{
-									if (fltIndex == 0 && !string.IsNullOrEmpty(filterStringToDisplay))
+									if (filterStringToDisplay.Length == partStart && !string.IsNullOrEmpty(filterStringToDisplay))
 									{
 										filterStringToDisplay += Constants.AND;
 									}
@@ -660,7 +661,7 @@ namespace Ralsanex.FastReporter.AsposeReports.Classes
 					}
 					else
 					{
-						foreach (var usedFlt in usedFilters.Where(usedFlt => flt.Contains(usedFlt)))
+						if (usedFilters.Any(usedFlt => flt.Contains(usedFlt)))
 						{
 							if (string.IsNullOrEmpty(filterStringToDisplay))
 							{
@@ -712,7 +713,7 @@ namespace Ralsanex.FastReporter.AsposeReports.Classes
 					value.IndexOf(System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator,
 						StringComparison.Ordinal) + 1).Length;
 				var cellStyle = excelCell.GetStyle();
-				cellStyle.Custom = GetNumberFormat(decimalDigit);
+				cellStyle.Custom = GetNumberFormat(Math.Min(decimalDigit, 10));
 				excelCell.SetStyle(cellStyle);
 			}
 			// Conversion uses the current culture, the same one whose separator was checked above.
