@@ -616,7 +616,7 @@ namespace Ralsanex.FastReporter.AsposeReports
                 {"GraphFromApplication", typeof(SkiaSharp.SKImage)},
                 {"GraphFromApplicationAtoB", typeof(SkiaSharp.SKImage)},
                 {"GraphFromApplicationBtoA", typeof(SkiaSharp.SKImage)},
-                {"GraphZoomFromFile", typeof(Image)},
+                {"GraphZoomFromFile", typeof(SkiaSharp.SKImage)},
                 {"GraphZoomFromFileAtoB", typeof(SkiaSharp.SKImage)},
                 {"GraphZoomFromFileBtoA", typeof(SkiaSharp.SKImage)},
                 {"GraphSelectedEventFromFile", typeof(SkiaSharp.SKImage)},
