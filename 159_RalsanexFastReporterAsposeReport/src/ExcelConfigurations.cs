@@ -86,16 +86,16 @@ namespace Ralsanex.FastReporter.AsposeReports
             var hasDiagCell = false;
 
             // Each check needs one column more than the index it reads. For example,
-            // "AddMultipleSheets" at index 1 counts only when there are at least 3 columns. The
+            // "AddMultipleSheets" at index 1 counts only when there are at least 2 columns. The
             // last check uses >= 10, so index 9 needs exactly 10 or more columns.
-            if (totalColumns > 2 && listColumn[1].Name.Equals(@"AddMultipleSheets")) hasSheetAdd = true;
-            if (totalColumns > 3 && listColumn[2].Name.Equals(@"Tables")) hasTables = true;
-            if (totalColumns > 4 && listColumn[3].Name.Equals(@"PrimaryTable")) hasPrimaryT = true;
-            if (totalColumns > 5 && listColumn[4].Name.Equals(@"PrimaryColumns")) hasPrimaryC = true;
-            if (totalColumns > 6 && listColumn[5].Name.Equals(@"HasGroups")) hasHasGroups = true;
-            if (totalColumns > 7 && listColumn[6].Name.Equals(@"GroupTable")) hasGroupTable = true;
-            if (totalColumns > 8 && listColumn[7].Name.Equals(@"GroupColumns")) hasGroupColumns = true;
-            if (totalColumns > 9 && listColumn[8].Name.Equals(@"NewSheetName")) hasNewSheetName = true;
+            if (totalColumns > 1 && listColumn[1].Name.Equals(@"AddMultipleSheets")) hasSheetAdd = true;
+            if (totalColumns > 2 && listColumn[2].Name.Equals(@"Tables")) hasTables = true;
+            if (totalColumns > 3 && listColumn[3].Name.Equals(@"PrimaryTable")) hasPrimaryT = true;
+            if (totalColumns > 4 && listColumn[4].Name.Equals(@"PrimaryColumns")) hasPrimaryC = true;
+            if (totalColumns > 5 && listColumn[5].Name.Equals(@"HasGroups")) hasHasGroups = true;
+            if (totalColumns > 6 && listColumn[6].Name.Equals(@"GroupTable")) hasGroupTable = true;
+            if (totalColumns > 7 && listColumn[7].Name.Equals(@"GroupColumns")) hasGroupColumns = true;
+            if (totalColumns > 8 && listColumn[8].Name.Equals(@"NewSheetName")) hasNewSheetName = true;
             if (totalColumns >= 10 && listColumn[9].Name.Equals(@"DiagnosticImageCell")) hasDiagCell = true;
 
             for (var i = 0; i < rowCount; i++)
@@ -171,8 +171,8 @@ namespace Ralsanex.FastReporter.AsposeReports
         }
 
         /// <summary>
-        /// Reads the "FilterDetails" table. Its column rules match FetchTemplateSettings, but here
-        /// index n needs more than n columns.
+        /// Reads the "FilterDetails" table. Its column rules match FetchTemplateSettings: index n
+        /// needs more than n columns.
         /// </summary>
         internal static List<FilterDetails> FetchFilterSettings(Worksheet tablesSheet)
         {
