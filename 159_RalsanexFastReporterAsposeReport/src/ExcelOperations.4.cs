@@ -86,9 +86,9 @@ namespace Ralsanex.FastReporter.AsposeReports
             string cellName = diagnosticCellDetails.Name;
             if (mergedRange != null)
             {
-                // A merged diagnostic cell covers RowCount - 1 rows in the page-break test, and
+                // A merged diagnostic cell covers RowCount rows in the page-break test, and
                 // the link target moves to the start row in the merged range's first column.
-                numberOfRowsInDiagnosticsCell = mergedRange.RowCount - 1;
+                numberOfRowsInDiagnosticsCell = mergedRange.RowCount;
                 cellName = selectedSheet.Cells.GetCell(noOfRowsToBeAdded, mergedRange.FirstColumn).Name;
             }
             // A page break counts as falling in the result cell when the break's next row is
@@ -185,7 +185,7 @@ namespace Ralsanex.FastReporter.AsposeReports
                     // The number of decimals shown is the largest count of digits after the
                     // culture's decimal separator. For example, values 1.5 and 2.125 give the
                     // format F3.
-                    string[] splittedValue = strValue.Split(Thread.CurrentThread.CurrentUICulture.NumberFormat.NumberDecimalSeparator.ToCharArray());
+                    string[] splittedValue = strValue.Split(Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator.ToCharArray());
                     if (splittedValue.Length > 1 && splittedValue[1].Length > maxDecimalCount)
                     {
                         maxDecimalCount = splittedValue[1].Length;
@@ -212,9 +212,9 @@ namespace Ralsanex.FastReporter.AsposeReports
                 }
             }
             string resultSTR = string.Empty;
-            // Hidden (filtered-out) rows are skipped and not counted. When every visible row is
-            // invalid, and also when there are no visible rows at all, the result is "---".
-            if (invalidRowCount == rowCount)
+            // Hidden (filtered-out) rows are skipped and not counted. When no visible row holds
+            // a number, and also when there are no visible rows at all, the result is "---".
+            if (rowCountWithValue == 0)
             {
                 resultSTR = "---";
             }
@@ -264,7 +264,7 @@ namespace Ralsanex.FastReporter.AsposeReports
                 }
             }
             string resultSTR = string.Empty;
-            if (invalidRowCount == rowCount)
+            if (rowCountWithValue == 0)
             {
                 resultSTR = "---";
             }
@@ -316,7 +316,7 @@ namespace Ralsanex.FastReporter.AsposeReports
                 }
             }
             string resultSTR = string.Empty;
-            if (invalidRowCount == rowCount)
+            if (rowCountWithValue == 0)
             {
                 resultSTR = "---";
             }
@@ -365,10 +365,11 @@ namespace Ralsanex.FastReporter.AsposeReports
                     condition = SetConditionWhenValueIsNotNull(row, conditionArray, condition, col);
                 else
                 {
-                    // A null value replaces the whole condition rather than appending to it, so it
-                    // holds only the empty-or-null test for this column.
-                    condition = col + "='' OR " + col + " IS NULL";
-                    conditionArray.Add(condition);
+                    // A null value adds the empty-or-null test for this column, bracketed and
+                    // joined to any earlier conditions with AND.
+                    string nullCondition = "(" + col + "='' OR " + col + " IS NULL)";
+                    condition = condition == string.Empty ? nullCondition : condition + " AND " + nullCondition;
+                    conditionArray.Add(nullCondition);
                 }
             }
             return condition;
@@ -382,15 +383,16 @@ namespace Ralsanex.FastReporter.AsposeReports
                 //special character for like will be escaped..
                 ColumnValue = EscapeLikeValue(ColumnValue);
                 // Only the first value is passed through EscapeLikeValue; values joined later with
-                // AND are inserted as they are.
+                // AND only have their apostrophes doubled.
                 condition = col + " = '" + ColumnValue + "'";
                 conditionArray.Add(condition);
             }
             else
             {
                 //for having duplicate filter condition AND is needed
-                condition = condition + " AND " + col + " = '" + row[col] + "'";
-                conditionArray.Add(col + " = '" + row[col] + "'");
+                string quotedValue = row[col].ToString().Replace("'", "''");
+                condition = condition + " AND " + col + " = '" + quotedValue + "'";
+                conditionArray.Add(col + " = '" + quotedValue + "'");
             }
 
             return condition;
@@ -445,7 +447,7 @@ namespace Ralsanex.FastReporter.AsposeReports
                                 {
                                     // The source table is copied only when the table name changes,
                                     // so consecutive placeholders from the same table reuse one
-                                    // copy along with any filter already applied to it.
+                                    // copy, whose row filter is cleared after each placeholder.
                                     tempTable = dataSet.Tables[columnDetails.TableName].DefaultView.ToTable();
                                 }
                                 #region Filter
@@ -454,7 +456,7 @@ namespace Ralsanex.FastReporter.AsposeReports
                                 if (filterDetailsList.Count > 0)
                                 {
                                     Range currentSelectedRange = selectedSheet.Cells.CreateRange(selectedSheet.Cells[columnDetails.RowNumber, columnDetails.ColumnNumber].Name);
-                                    foreach (FilterDetails filterDetail in filterDetailsList)
+                                    foreach (FilterDetails filterDetail in filterDetailsList.Where(f => f.SheetName.Equals(sheetName, StringComparison.OrdinalIgnoreCase)))
                                     {
                                         Range filterRange = selectedSheet.Cells.CreateRange(filterDetail.Cell1, filterDetail.Cell2);
                                         // A filter applies only when its range refers to exactly
@@ -490,12 +492,13 @@ namespace Ralsanex.FastReporter.AsposeReports
                                 #endregion
                                 // The filtered and sorted view is materialised, so the loop below
                                 // sees only the matching rows in sorted order.
-                                tempTable = tempTable.DefaultView.ToTable();
-                                if (tempTable.Columns.Contains(columnDetails.ColumnName))
+                                DataTable filteredTable = tempTable.DefaultView.ToTable();
+                                tempTable.DefaultView.RowFilter = string.Empty;
+                                if (filteredTable.Columns.Contains(columnDetails.ColumnName))
                                 {
-                                    if (tempTable.Rows.Count > 0)
+                                    if (filteredTable.Rows.Count > 0)
                                     {
-                                        foreach (DataRow row in tempTable.Rows)
+                                        foreach (DataRow row in filteredTable.Rows)
                                         {
                                             // Every matching row adds a picture anchored to the
                                             // same cell, so several rows stack on top of one
@@ -563,6 +566,8 @@ namespace Ralsanex.FastReporter.AsposeReports
             using (MemoryStream stream = new MemoryStream())
             {
                 imageInstance.Save(stream, ImageFormat.Png);
+                if (!ReferenceEquals(imageInstance, imageData))
+                    imageInstance.Dispose();
                 var imageIndex = FillImage(excelCell, isResize, stream, imageSize, width, height);
                 stream.Close();
                 return imageIndex;
