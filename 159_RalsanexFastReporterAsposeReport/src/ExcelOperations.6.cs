@@ -36,8 +36,10 @@ namespace Ralsanex.FastReporter.AsposeReports
             {
                 try
                 {
-                    // Sheets that are missing, or whose names are listed twice, are skipped
+                    // Sheets that are missing are skipped, and names listed twice are skipped
                     // silently by the empty catch.
+                    if (excelWorkbook.Worksheets[sheet] == null)
+                        continue;
                     worksheets.Add(sheet, excelWorkbook.Worksheets[sheet]);
                     copiedWorksheets.Add(sheet, null);
                 }
@@ -68,8 +70,7 @@ namespace Ralsanex.FastReporter.AsposeReports
             // only the configured primary columns.
             if (columnsModified)
             {
-                columns.Remove("MatchID");
-                columns.Remove("FullFileName");
+                columns.RemoveAt(columns.Count - 1);
             }
 
             if (distinctDataTable.Rows.Count > 0)
