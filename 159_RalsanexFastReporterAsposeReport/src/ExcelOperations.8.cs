@@ -234,8 +234,8 @@ namespace Ralsanex.FastReporter.AsposeReports
                 return null;
             }
 
-            // Returns the Z-order position as the index; later code uses it to index Pictures.
-            pictureIndex = currentPicture.ZOrderPosition;
+            // Returns the position in the Pictures collection; later code uses it to index Pictures.
+            pictureIndex = selectedSheet.Pictures.Cast<Picture>().ToList().IndexOf(currentPicture);
             return currentPicture.Data;
         }
 
