@@ -304,11 +304,11 @@ namespace Ralsanex.FastReporter.AsposeReports
                             string keyValue = row[keyColumn].ToString().Replace("'", "''");
                             if (string.IsNullOrEmpty(queryString))
                             {
-                                queryString = keyColumn + "='" + keyValue + "'";
+                                queryString = "[" + keyColumn + "]='" + keyValue + "'";
                             }
                             else
                             {
-                                queryString = queryString + " AND " + keyColumn + "='" + keyValue + "'";
+                                queryString = queryString + " AND [" + keyColumn + "]='" + keyValue + "'";
                             }
                         }
 
@@ -643,13 +643,14 @@ namespace Ralsanex.FastReporter.AsposeReports
                             int oldRowNumber = (primaryColMaxRowNumber == 0)
                                 ? blockTags.FirstRow
                                 : blockTags.FirstRow - addedRowCount;
+                            int addedRowCountBefore = addedRowCount;
                             dctPrimaryColumns = fillOnlyDollarTag(dataSet, colsWithDollarTag, filter, sortByColumns,
                                 primaryColumnsList, blockRowNumber, ref maxRowNumber, ref addedRowCount);
                             // The first pass stores the rows added. Later passes store what was
-                            // added since, measured from the previous value.
+                            // added since, measured from the total before this fill.
                             primaryColMaxRowNumber = primaryColMaxRowNumber == 0
                                 ? primaryColMaxRowNumber + addedRowCount
-                                : addedRowCount - primaryColMaxRowNumber;
+                                : addedRowCount - addedRowCountBefore;
                             // This records how many rows were inserted below a block's original
                             // first row, for the filter shift above. Only the first entry for a
                             // row is kept.
@@ -669,9 +670,9 @@ namespace Ralsanex.FastReporter.AsposeReports
                         {
                             // Block tags are handled in reverse order of discovery.
                             var blockTagListReversed = new List<string>(blockTagList.Reverse());
-                            int fromRowNumberAfterBlockTag = 0;
+                            int fromRowNumberAfterBlockTag = fromRowNumber;
                             int toRowNumberAfterBlockTag = 0;
-                            int fromColumnNumberAfterBlockTag = 0;
+                            int fromColumnNumberAfterBlockTag = blockTags.FirstColumn;
                             int toColumnNumberAfterBlockTag = 0;
                             foreach (string blockTag in blockTagListReversed)
                             {
@@ -693,9 +694,9 @@ namespace Ralsanex.FastReporter.AsposeReports
                                     cellNumber = ignoreCellColumnNumber;
                                     Range resultRange = selectedSheet.Cells.CreateRange(selectedSheet.Cells[fromRowNumber, columnNumber].Name, selectedSheet.Cells[toRowNumber, cellNumber].Name);
 
-                                    // These bounds start at 0, so the "from" values can only fall
-                                    // below 0, never rise. The clear step then works from row and
-                                    // column 0 up to the largest row and column seen.
+                                    // The "from" bounds start at the block's first row and column
+                                    // and the "to" bounds at 0. The clear step then works from the
+                                    // smallest up to the largest row and column seen.
                                     if (fromRowNumber < fromRowNumberAfterBlockTag)
                                     {
                                         fromRowNumberAfterBlockTag = fromRowNumber;
