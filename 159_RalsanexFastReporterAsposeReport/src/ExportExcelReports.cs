@@ -608,7 +608,7 @@ namespace Ralsanex.FastReporter.AsposeReports
             // cell address. Rows with an empty first column are skipped.
             for (int r = range.RowCount, row = 0; row < r; row++)
             {
-                if (!string.IsNullOrEmpty(range[row, 0]?.ToString()))
+                if (!string.IsNullOrEmpty(range[row, 0]?.Value?.ToString()))
                 {
                     var field = new FieldDetails { SheetName = Convert.ToString(range[row, 0].Value) };
                     // TagType stays null when blank. A null type makes FindTagToMatch return empty
@@ -671,11 +671,11 @@ namespace Ralsanex.FastReporter.AsposeReports
                                 string removeSubText = tag;
                                 if (tableAndClipboard != string.Empty)
                                 {
-                                    removeSubText = removeSubText.Replace(tableAndClipboard, string.Empty);
+                                    removeSubText = removeSubText.Substring(tableAndClipboard.Length);
                                 }
                                 if (columnField.Trim() != string.Empty)
                                 {
-                                    removeSubText = removeSubText.Replace(columnField.Trim(), string.Empty).Trim();
+                                    removeSubText = removeSubText.Substring(0, removeSubText.Length - columnField.Length).Trim();
                                 }
                                 if (endTag != string.Empty && startTag != string.Empty)
                                 {
