@@ -285,10 +285,9 @@ namespace Ralsanex.FastReporter.AsposeReports.FTTH
                         DataInformation dataTypeInformation = Util.GetDataTypeInformation(dataRow[columnString]);
                         if (showAverageLength)
                         {
-                            count++;
-                            // Only finite doubles add to the sum, but count includes every row.
-                            // For example, the values 10, NaN and 20 give 30 / 3 = 10.
-                            if (dataRow[columnString] is double && !Double.IsNaN((double)dataRow[columnString]) && !Double.IsInfinity((double)dataRow[columnString])) length += (double)dataRow[columnString];
+                            // Only finite doubles add to the sum, and only they are counted.
+                            // For example, the values 10, NaN and 20 give 30 / 2 = 15.
+                            if (dataRow[columnString] is double && !Double.IsNaN((double)dataRow[columnString]) && !Double.IsInfinity((double)dataRow[columnString])) { length += (double)dataRow[columnString]; count++; }
                         }
                         else
                         {
@@ -301,9 +300,11 @@ namespace Ralsanex.FastReporter.AsposeReports.FTTH
                         Cell avgCell = excelSheet.Cells[rowAverage, cell.Column];
                         if (count > 0)
                             avgCell.Value = length / count;
-                        // The merge covers Rows.Count + 1 cells from the tag row downward, so one
+                        else
+                            avgCell.Value = ReportsConstantStrings.NAN;
+                        // The merge covers Rows.Count cells from the tag row downward, so one
                         // average shows beside all the rows.
-                        Range range = excelSheet.Cells.CreateRange(excelSheet.Cells[rowAverage, cell.Column].Name, excelSheet.Cells[rowAverage + dataTable.Rows.Count, cell.Column].Name);
+                        Range range = excelSheet.Cells.CreateRange(excelSheet.Cells[rowAverage, cell.Column].Name, excelSheet.Cells[rowAverage + dataTable.Rows.Count - 1, cell.Column].Name);
                         range.Merge();
                         Util.SetCellStyle(range, cell, FormatType.Double);
                     }
@@ -332,6 +333,7 @@ namespace Ralsanex.FastReporter.AsposeReports.FTTH
             }
             catch
             {
+                throw;
             }
             finally
             {
