@@ -84,6 +84,7 @@ namespace Ralsanex.FastReporter.AsposeReports.FiberCharacterizationExcelReport
             }
             catch
             {
+                throw;
             }
             finally
             {
@@ -325,7 +326,7 @@ namespace Ralsanex.FastReporter.AsposeReports.FiberCharacterizationExcelReport
                             columnStartIndex += 2;
                             Range range = excelSheet.Cells.CreateRange(excelSheet.Cells[rowIndex, columnStartIndex].Name
                                 , excelSheet.Cells[rowIndex, columnStartIndex + 1].Name);
-                            excelSheet.Cells.InsertColumn(range.FirstColumn);
+                            excelSheet.Cells.InsertColumns(range.FirstColumn, 2);
                             Cell excelCell = excelSheet.Cells[rowIndex, columnStartIndex - 2];
                             Cell excelCell1 = excelSheet.Cells[rowIndex, columnStartIndex - 1];
 
@@ -360,9 +361,9 @@ namespace Ralsanex.FastReporter.AsposeReports.FiberCharacterizationExcelReport
                     {
                         Range range = excelSheet.Cells.CreateRange(excelSheet.Cells[rowIndex, columnStartIndex].Name
                             , excelSheet.Cells[rowIndex, columnStartIndex + 1].Name);
-                        // The range starts at the template column left after the loop. Only its
-                        // first column is deleted here.
-                        excelSheet.Cells.DeleteColumn(range.FirstColumn);
+                        // The range starts at the template column left after the loop. Both of
+                        // its columns are deleted here.
+                        excelSheet.Cells.DeleteColumns(range.FirstColumn, 2, true);
 
                         // Merge the header for multiple tables
                         excelSheet.Cells.CreateRange(excelSheet.Cells[refAbWavelengthCell.Row - 1, refAbWavelengthCell.Column].Name,
