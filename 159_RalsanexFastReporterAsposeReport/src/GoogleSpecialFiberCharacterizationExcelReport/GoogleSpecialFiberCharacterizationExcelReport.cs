@@ -152,7 +152,7 @@ namespace Ralsanex.FastReporter.AsposeReports.GoogleSpecialFiberCharacterization
       }
       catch
       {
-        // Ignored.
+        throw;
       }
       finally
       {
@@ -498,7 +498,7 @@ namespace Ralsanex.FastReporter.AsposeReports.GoogleSpecialFiberCharacterization
 
               // Insert two blank column
               Range range = excelSheet.Cells.CreateRange(excelSheet.Cells[rowNumber, columnNumber].Name, excelSheet.Cells[rowNumber, columnNumber + 1].Name);
-              excelSheet.Cells.InsertColumn(range.FirstColumn);
+              excelSheet.Cells.InsertColumns(range.FirstColumn, range.ColumnCount);
               var excelCell = excelSheet.Cells[rowNumber, columnNumber - 2];
               var excelCellAB = excelSheet.Cells[rowNumber, columnNumber - 1];
               FillMultipleExcelRowForSpecificRange(fiberCharacterization, excelSheet, excelCell, dc.ColumnName);
@@ -771,7 +771,7 @@ namespace Ralsanex.FastReporter.AsposeReports.GoogleSpecialFiberCharacterization
       }
 
       // Fill ORL
-      FillOrl(fiberCharacterization, excelSheet, GoogleSpecialFiberCharacterizationReport.ORLABWavelengthN.ToString(), GoogleSpecialFiberCharacterizationReport.ORLABWavelengthN.ToString());
+      FillOrl(fiberCharacterization, excelSheet, GoogleSpecialFiberCharacterizationReport.ORLABWavelengthN.ToString(), GoogleSpecialFiberCharacterizationReport.ORLBAWavelengthN.ToString());
       FillOrl(fiberCharacterization, excelSheet, GoogleSpecialFiberCharacterizationReport.ORLBAWavelengthN.ToString(), GoogleSpecialFiberCharacterizationReport.ORLBAWavelengthN.ToString());
     }
 
