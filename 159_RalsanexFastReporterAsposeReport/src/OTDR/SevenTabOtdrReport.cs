@@ -840,20 +840,18 @@ namespace Ralsanex.FastReporter.AsposeReports.OTDR
                         // Fill A to B, B to A and Average columns if present
                         if (eventLossA2BExcelCell != null)
                         {
-                            // Casting to double throws when the cell is not a double, including
-                            // DBNull; the exception ends the whole event-table fill for every
-                            // sheet.
-                            FillEventTableCellData(excelSheet.Cells[row, tempColumn], (double)dataRow[baseColumnIndex[i] + 4]);
+                            // A value that is not a double, including DBNull, clears the cell.
+                            FillEventTableCellData(excelSheet.Cells[row, tempColumn], dataRow[baseColumnIndex[i] + 4] is double ? (double)dataRow[baseColumnIndex[i] + 4] : double.NaN);
                         }
 
                         if (eventLossB2AExcelCell != null)
                         {
-                            FillEventTableCellData(excelSheet.Cells[row, tempColumn + 1], (double)dataRow[baseColumnIndex[i] + 5]);
+                            FillEventTableCellData(excelSheet.Cells[row, tempColumn + 1], dataRow[baseColumnIndex[i] + 5] is double ? (double)dataRow[baseColumnIndex[i] + 5] : double.NaN);
                         }
 
                         if (eventAverageExcelCell != null)
                         {
-                            FillEventTableCellData(excelSheet.Cells[row, tempColumn + 2], (double)dataRow[baseColumnIndex[i] + 6]);
+                            FillEventTableCellData(excelSheet.Cells[row, tempColumn + 2], dataRow[baseColumnIndex[i] + 6] is double ? (double)dataRow[baseColumnIndex[i] + 6] : double.NaN);
                         }
 
                         if (eventDeltaExcelCell != null)
@@ -894,7 +892,7 @@ namespace Ralsanex.FastReporter.AsposeReports.OTDR
             string previousFiberId = string.Empty;
             double previousLoss = double.NaN;
             string currentFiberId = spliceLossTable.Rows[rowIndex][fiberIdColumn].ToString();
-            double currentLoss = (double)spliceLossTable.Rows[rowIndex][columnIndex];
+            double currentLoss = spliceLossTable.Rows[rowIndex][columnIndex] is double ? (double)spliceLossTable.Rows[rowIndex][columnIndex] : double.NaN;
 
             // Despite their names, prevWaveLength holds this row's wavelength and
             // currentWavelength the previous row's; the match accepts either order, so the result
@@ -911,7 +909,7 @@ namespace Ralsanex.FastReporter.AsposeReports.OTDR
                 if (rowIndex > 0)
                 {
                     previousFiberId = spliceLossTable.Rows[rowIndex - 1][fiberIdColumn].ToString();
-                    previousLoss = (double)spliceLossTable.Rows[rowIndex - 1][columnIndex];
+                    previousLoss = spliceLossTable.Rows[rowIndex - 1][columnIndex] is double ? (double)spliceLossTable.Rows[rowIndex - 1][columnIndex] : double.NaN;
                     if (spliceLossTable.Rows[rowIndex - 1][wavelengthColumn] is int && spliceLossTable.Rows[rowIndex - 1][wavelengthColumn] != null)
                     {
                         currentWavelength = (int)spliceLossTable.Rows[rowIndex - 1][wavelengthColumn];
@@ -1347,7 +1345,7 @@ namespace Ralsanex.FastReporter.AsposeReports.OTDR
                     StartColumn = firstColumn,
                     EndColumn = lastColumn,
                     StartRow = topRow,
-                    EndRow = lastColumn
+                    EndRow = bottomRow
                 };
                 // Shifting existing cells right keeps anything to the right of the block, such as
                 // later tags, beside the block instead of overwritten by the copy.
@@ -1472,6 +1470,7 @@ namespace Ralsanex.FastReporter.AsposeReports.OTDR
             }
             catch
             {
+                throw;
             }
             finally
             {
