@@ -746,8 +746,10 @@ namespace Ralsanex.FastReporter.AsposeReports
         private void FillWavelengthDataWithoutMatchId(List<ColumnDetails> colDetails, System.Data.DataSet dataSet,
             DataTable mergedTable, List<string> tablesWithWaveLength, string uniqueId, string waveLength, int measurementOrder)
         {
+            string keyWaveLength = waveLength;
             foreach (string tableName in tablesWithWaveLength)
             {
+                waveLength = keyWaveLength;
                 var tableColumns = colDetails.Where(cols => cols.TableName.Equals(tableName));
                 DataTable tempDataTable = dataSet.Tables[tableName];
 
@@ -1080,17 +1082,15 @@ namespace Ralsanex.FastReporter.AsposeReports
 
                                             dataRowToBeInserted[field] = generatedValue;
                                             // A new row copies every column not belonging to this
-                                            // table from the last row of mergedTable, which is the
-                                            // most recently added row and not necessarily one with
-                                            // this key. This copy also overwrites the key written
-                                            // just above with that row's value. The table's own
-                                            // columns are then taken from source row i.
+                                            // table from the last existing merged row with this
+                                            // key. The table's own columns are then taken from
+                                            // source row i.
                                             foreach (var column1 in from column1 in mergedTable.Columns.Cast<DataColumn>()
                                                                     where !column1.ColumnName.StartsWith(tableName, StringComparison.Ordinal)
                                                                     select column1)
                                             {
                                                 dataRowToBeInserted[column1.ColumnName] =
-                                                    mergedTable.Rows[mergedTable.Rows.Count - 1][column1.ColumnName];
+                                                    dataRowsFromMergedTable[dataRowsFromMergedTable.Length - 1][column1.ColumnName];
                                             }
 
                                             foreach (ColumnDetails cols in tableColumns)
@@ -1149,28 +1149,27 @@ namespace Ralsanex.FastReporter.AsposeReports
                             foreach (DataRow dataRow in dataRowsFromTempTable)
                             {
                                 DataRow[] dataRowsFromMergedTable;
-                                // The zone, criteria and fiber values are placed into the filter
-                                // text without escaping. A quote in one of them would make Select
-                                // fail.
+                                // The zone, criteria and fiber values are escaped the same way as
+                                // the key value before they are placed into the filter text.
                                 if (tempDataTable.Columns.Contains("HiddenZoneName") &&
                                     tempDataTable.Columns.Contains("FiberIndex") &&
                                     tempDataTable.Columns.Contains("HiddenCriteriaId"))
                                 {
                                     dataRowsFromMergedTable = mergedTable.Select(
                                         $"{field}='{Utilities.ReplaceEscapeChars(generatedValue)}' " +
-                                        $"and HiddenZoneName= '{dataRow["HiddenZoneName"]}' and HiddenCriteriaId='{dataRow["HiddenCriteriaId"]}' and FiberIndex='{dataRow["FiberIndex"]}'");
+                                        $"and HiddenZoneName= '{Utilities.ReplaceEscapeChars(Convert.ToString(dataRow["HiddenZoneName"]))}' and HiddenCriteriaId='{Utilities.ReplaceEscapeChars(Convert.ToString(dataRow["HiddenCriteriaId"]))}' and FiberIndex='{Utilities.ReplaceEscapeChars(Convert.ToString(dataRow["FiberIndex"]))}'");
                                 }
                                 else if (tempDataTable.Columns.Contains("HiddenZoneName") && tempDataTable.Columns.Contains("HiddenCriteriaId"))
                                 {
                                     dataRowsFromMergedTable = mergedTable.Select(
                                         $"{field}='{Utilities.ReplaceEscapeChars(generatedValue)}' " +
-                                        $"and HiddenZoneName= '{dataRow["HiddenZoneName"]}' and HiddenCriteriaId='{dataRow["HiddenCriteriaId"]}'");
+                                        $"and HiddenZoneName= '{Utilities.ReplaceEscapeChars(Convert.ToString(dataRow["HiddenZoneName"]))}' and HiddenCriteriaId='{Utilities.ReplaceEscapeChars(Convert.ToString(dataRow["HiddenCriteriaId"]))}'");
                                 }
                                 else
                                 {
                                     dataRowsFromMergedTable = mergedTable.Select(
                                         $"{field}='{Utilities.ReplaceEscapeChars(generatedValue)}' " +
-                                        $"and FiberIndex='{dataRow["FiberIndex"]}'");
+                                        $"and FiberIndex='{Utilities.ReplaceEscapeChars(Convert.ToString(dataRow["FiberIndex"]))}'");
                                 }
 
                                 if (dataRowsFromMergedTable.Length != 0)
