@@ -94,16 +94,16 @@ namespace Ralsanex.FastReporter.CdPmd
 
         /// <summary>
         /// Appends missing location entries, matched by the English name in any case or by the
-        /// localized resource. Entries with a null Name make ToLower throw.
+        /// localized resource. Null entries and entries with a null Name do not match.
         /// </summary>
         private static void UpdateCustomIdentifiersWithLocationValues(SedaData sedaData)
         {
-            if (!sedaData.CustomIDList.Any((customId => customId.Name.ToLower() == "location a" || customId.Name == BaseResources.LocationA)))
+            if (!sedaData.CustomIDList.Any((customId => customId?.Name?.ToLower() == "location a" || customId?.Name == BaseResources.LocationA)))
             {
                 sedaData.CustomIDList.Add(new CustomID(BaseResources.LocationA, sedaData.FiberInformation?.LocationA));
             }
 
-            if (!sedaData.CustomIDList.Any((customId => customId.Name.ToLower() == "location b" || customId.Name == BaseResources.LocationB)))
+            if (!sedaData.CustomIDList.Any((customId => customId?.Name?.ToLower() == "location b" || customId?.Name == BaseResources.LocationB)))
             {
                 sedaData.CustomIDList.Add(new CustomID(BaseResources.LocationB, sedaData.FiberInformation?.LocationB));
             }
@@ -154,7 +154,11 @@ namespace Ralsanex.FastReporter.CdPmd
                     }
                     break;
                 case "Value":
-                    // Value edits do not pad the list, so the slot must already exist.
+                    // Value edits pad the list the same way so the slot exists.
+                    for (var i = sedaData.CustomIDList.Count; i <= levelIndex; i++)
+                    {
+                        sedaData.CustomIDList.Add(new CustomID());
+                    }
                     sedaData.CustomIDList[levelIndex].Value = field.DisplayValue;
                     break;
             }
@@ -168,13 +172,13 @@ namespace Ralsanex.FastReporter.CdPmd
         /// </summary>
         private static void UpdateLocationValues(SedaData sedaData, int levelIndex)
         {
-            if (sedaData.CustomIDList[levelIndex].Name.ToLower() == "location a" || sedaData.CustomIDList[levelIndex].Name.ToLower() == BaseResources.LocationA)
+            if (sedaData.CustomIDList[levelIndex].Name?.ToLower() == "location a" || sedaData.CustomIDList[levelIndex].Name?.ToLower() == BaseResources.LocationA.ToLower())
             {
                 sedaData.FiberInformation ??= new FiberInformation();
                 sedaData.FiberInformation.LocationA = sedaData.CustomIDList[levelIndex].Value;
             }
 
-            if (sedaData.CustomIDList[levelIndex].Name.ToLower() == "location b" || sedaData.CustomIDList[levelIndex].Name.ToLower() == BaseResources.LocationB)
+            if (sedaData.CustomIDList[levelIndex].Name?.ToLower() == "location b" || sedaData.CustomIDList[levelIndex].Name?.ToLower() == BaseResources.LocationB.ToLower())
             {
                 sedaData.FiberInformation ??= new FiberInformation();
                 sedaData.FiberInformation.LocationB = sedaData.CustomIDList[levelIndex].Value;
