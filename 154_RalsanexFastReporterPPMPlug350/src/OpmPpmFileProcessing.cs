@@ -399,23 +399,9 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // be in UTC or of Unspecified kind.
             var localInfo = datetime.ToLocalTime();
 
-            TimeSpan temptimespan;
-            // While daylight saving is in effect, the daylight delta is subtracted so the label
-            // shows the standard offset. For example, a UTC+1 zone in summer reports 02:00, and
-            // 02:00 minus 01:00 gives 01:00.
-            if (DateTime.Now.IsDaylightSavingTime())
-            {
-                TimeSpan daylightDelta = TimeZone.CurrentTimeZone.GetDaylightChanges(localInfo.Year).Delta;
-                temptimespan = localZone.GetUtcOffset(DateTime.Now);
-                temptimespan -= daylightDelta;
-            }
-            else
-            {
-                temptimespan = localZone.GetUtcOffset(DateTime.Now);
-            }
-
-            // The offset comes from DateTime.Now, not from the measurement date, so every
-            // timestamp carries the offset in force today.
+            // The offset comes from the measurement date, so a summer time carries the daylight
+            // offset in force then.
+            TimeSpan temptimespan = localZone.GetUtcOffset(localInfo);
             string temp = temptimespan.ToString();
 
             if (fileType == "OPM"

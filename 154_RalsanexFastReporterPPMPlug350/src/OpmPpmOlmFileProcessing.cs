@@ -84,21 +84,10 @@ namespace Ralsanex.FastReporter.PPMPlug350
             var time = new StringBuilder();
             IApplicationSetting applicationSetting = ServiceRepository.ApplicationSetting;
 
-            TimeSpan temp;
             DateTime localdateTime = datetime.ToLocalTime();
-            if (DateTime.Now.IsDaylightSavingTime())
-            {
-                // Computes the offset shown next to the time. During daylight saving the offset
-                // for the present moment is reduced by that year's daylight delta. Example: a
-                // UTC+2 summer offset with a one-hour delta gives 01:00:00.
-                TimeSpan test = TimeZone.CurrentTimeZone.GetDaylightChanges(localdateTime.Year).Delta;
-                temp = localZone.GetUtcOffset(DateTime.Now);
-                temp -= test;
-            }
-            else
-            {
-                temp = localZone.GetUtcOffset(DateTime.Now);
-            }
+            // The offset shown next to the time is the one in force at that time, e.g. 02:00:00
+            // for a summer time in a UTC+1 zone with daylight saving.
+            TimeSpan temp = localZone.GetUtcOffset(localdateTime);
 
             // TimeSpan.ToString gives "hh:mm:ss", with a leading "-" for negative offsets. For
             // example, 05:30:00 or -04:00:00. The GMT suffix relies on this exact layout.

@@ -26,8 +26,8 @@ namespace Ralsanex.FastReporter.CdPmd
             // The local copy is used only by the CDPMD branch; the CD, PMD and PMDB branches
             // format the value passed in as it stands.
             DateTime localDateTime = datetime.ToLocalTime();
-            // The gap is worked out from the current moment, not from the test time, so a test
-            // taken in the other daylight period gets the offset in force today.
+            // The gap is worked out from the test time, so a test taken in the other daylight
+            // period gets the offset that was in force then.
             TimeSpan gmtGap = GetGmtGap(ref localDateTime);
             // TimeSpan text starts with a minus sign only when negative, e.g. "05:30:00" or
             // "-03:00:00"; the GMT suffix below relies on that shape.
@@ -406,14 +406,7 @@ namespace Ralsanex.FastReporter.CdPmd
         /// <returns>GMT Gap</returns>
         private static TimeSpan GetGmtGap(ref DateTime localDateTime)
         {
-            if (!DateTime.Now.IsDaylightSavingTime())
-            {
-                return TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now);
-            }
-
-            // Uses the daylight rules for the test year, while the offset itself is taken for now.
-            TimeSpan delta = TimeZone.CurrentTimeZone.GetDaylightChanges(localDateTime.Year).Delta;
-            return TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now) - delta;
+            return TimeZone.CurrentTimeZone.GetUtcOffset(localDateTime);
         }
     }
 }

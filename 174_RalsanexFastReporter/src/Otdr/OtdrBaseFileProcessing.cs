@@ -1499,20 +1499,9 @@ namespace Ralsanex.FastReporter.Otdr
             StringBuilder time = new StringBuilder();
             IReportSettings reportSettings = ServiceRepository.ReportSettings;
             var localDateTime = datetime.ToLocalTime();
-            string temp;
-            // During daylight saving the DST delta is subtracted, so the shown GMT offset is the
-            // standard offset. For example, +02:00 in summer with a 1 h delta is shown as +01:00.
-            if (DateTime.Now.IsDaylightSavingTime())
-            {
-                TimeSpan daylightTime = TimeZone.CurrentTimeZone.GetDaylightChanges(localDateTime.Year).Delta;
-                TimeSpan timeDifference = localZone.GetUtcOffset(DateTime.Now);
-                timeDifference -= daylightTime;
-                temp = timeDifference.ToString();
-            }
-            else
-            {
-                temp = localZone.GetUtcOffset(DateTime.Now).ToString();
-            }
+            // The GMT offset is the one in force at the acquisition time, e.g. +02:00 in summer
+            // for a UTC+1 zone with daylight saving.
+            string temp = localZone.GetUtcOffset(localDateTime).ToString();
             if (fileType == "OTDR" || fileType == "BDR" || fileType == "JOB")
             {
                 GetTimeFormatForOtdrFile(window, out time, reportSettings, localDateTime, temp);
