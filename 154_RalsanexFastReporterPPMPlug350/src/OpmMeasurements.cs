@@ -1056,7 +1056,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
         private void UpdateMeasurementWindowTestDateTime(Measurement measurement)
         {
-            MeasurementWindowInfo.TestDateTime.Value = OpmPpmFileProcessing.GetTime(measurement.Information.TestDateTime, TestFile.FileType, "MEASUREMENTWINDOW");
+            MeasurementWindowInfo.TestDateTime.Value = OpmPpmFileProcessing.GetTime(measurement.Information.TestDateTime, TestFile.FileType, "MEASUREMENTWINDOW").ToString();
         }
 
         private void UpdateOpticalData(IMeasurement measurement, Field field)

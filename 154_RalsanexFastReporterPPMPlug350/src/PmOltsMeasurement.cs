@@ -2258,7 +2258,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             this.MeasurementWindowInfo.TestDateTime.Value = OpmPpmFileProcessing.GetTime(
                 measurement.Date,
                 this.MeasurementType,
-                "MEASUREMENTWINDOW");
+                "MEASUREMENTWINDOW").ToString();
         }
 
         /// <summary>

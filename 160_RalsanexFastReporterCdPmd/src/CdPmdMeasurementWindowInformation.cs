@@ -121,7 +121,7 @@ namespace Ralsanex.FastReporter.CdPmd
       {
          Seda.SedaData sedaData = (Seda.SedaData)measurement.TestFile.DataReaderObject;
          // Casts to SedaData, so this applies only to files read through the Seda reader.
-         measurement.MeasurementWindowInfo.TestDateTime.Value = CdPmdDateTimeUtilities.GetTime(sedaData.DateTime, measurement.TestFile.FileType, "MEASUREMENTWINDOW");
+         measurement.MeasurementWindowInfo.TestDateTime.Value = CdPmdDateTimeUtilities.GetTime(sedaData.DateTime, measurement.TestFile.FileType, "MEASUREMENTWINDOW").ToString();
       }
 
       public static MeasurementWindowInfo BuildMeasurementWindowInfo(IMeasurement measurement, Field measurementType, FieldCollection specializedField)

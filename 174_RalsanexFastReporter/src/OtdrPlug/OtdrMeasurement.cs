@@ -1514,7 +1514,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 acqDateTime = singlePulseTrace.Date;
             }
-            MeasurementWindowInfo.TestDateTime.Value = OtdrBaseFileProcessing.GetTime(acqDateTime, TestFile.FileType, "MEASUREMENTWINDOW");
+            MeasurementWindowInfo.TestDateTime.Value = OtdrBaseFileProcessing.GetTime(acqDateTime, TestFile.FileType, "MEASUREMENTWINDOW").ToString();
             UpdateSpanLength();
         }
 
