@@ -71,6 +71,21 @@ namespace Ralsanex.FastReporter.Common.Classes
             Int32.TryParse(field.Name.Replace("Identifiers", string.Empty), out indexI);
             if (opticalMeasurement.Identifiers != null)
             {
+                if (indexI >= opticalMeasurement.Identifiers.Length)
+                {
+                    Identifier[] grownIdentifiers = opticalMeasurement.Identifiers;
+                    int oldLength = grownIdentifiers.Length;
+                    Array.Resize(ref grownIdentifiers, indexI + 1);
+                    for (int slot = oldLength; slot <= indexI; slot++)
+                    {
+                        grownIdentifiers[slot] = new Identifier()
+                        {
+                            Name = Resources.None,
+                            Value = string.Empty
+                        };
+                    }
+                    opticalMeasurement.Identifiers = grownIdentifiers;
+                }
                 switch (field.Caption)
                 {
                     case "FieldCaption":

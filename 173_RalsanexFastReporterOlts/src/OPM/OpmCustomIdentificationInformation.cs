@@ -93,29 +93,29 @@ namespace Ralsanex.FastReporter.Olts.OPM
             // Whether the array already exists decides between editing in place and creating it.
             if (opticalMeasurement.Identifiers != null)
             {
+                // The array grows to ind + 1 entries. For example, a length of 3 with ind
+                // 4 gives 5 entries, and entries 3 and 4 are new empty identifiers.
+                if (ind >= opticalMeasurement.Identifiers.Length)
+                {
+                    var newCustomIdentifiers = new Identifier[ind + 1];
+                    for (int j = 0; j < opticalMeasurement.Identifiers.Length; j++)
+                    {
+                        newCustomIdentifiers[j] = opticalMeasurement.Identifiers[j];
+                    }
+
+                    for (int j = opticalMeasurement.Identifiers.Length; j <= ind; j++)
+                    {
+                        newCustomIdentifiers[j] = new Identifier();
+                    }
+
+                    opticalMeasurement.Identifiers = newCustomIdentifiers;
+                }
+
                 switch (field.Caption)
                 {
                     // A caption edit renames the identifier, while a Value edit changes only its
                     // value.
                     case "FieldCaption":
-
-                        // The array grows to ind + 1 entries. For example, a length of 3 with ind
-                        // 4 gives 5 entries, and entries 3 and 4 are new empty identifiers.
-                        if (ind >= opticalMeasurement.Identifiers.Length)
-                        {
-                            var newCustomIdentifiers = new Identifier[ind + 1];
-                            for (int j = 0; j < opticalMeasurement.Identifiers.Length; j++)
-                            {
-                                newCustomIdentifiers[j] = opticalMeasurement.Identifiers[j];
-                            }
-
-                            for (int j = opticalMeasurement.Identifiers.Length; j <= ind; j++)
-                            {
-                                newCustomIdentifiers[j] = new Identifier();
-                            }
-
-                            opticalMeasurement.Identifiers = newCustomIdentifiers;
-                        }
 
                         // Clearing the caption clears both name and value, and returns without
                         // reaching the code after the switch.
@@ -143,7 +143,6 @@ namespace Ralsanex.FastReporter.Olts.OPM
                         break;
 
                     case "Value":
-                        // Value edits assume that slot ind already exists in the array.
                         opticalMeasurement.Identifiers[ind].Value = field.DisplayValue;
                         break;
                 }
