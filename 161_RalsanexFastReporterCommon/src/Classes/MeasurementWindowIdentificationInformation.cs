@@ -76,15 +76,15 @@ namespace Ralsanex.FastReporter.Common.Classes
                 if (field.Caption.Equals(Resources.LocationA) || field.Caption.Equals(Resources.LocationB) || field.Caption.Equals(Resources.Location) ||
                     field.Caption.Equals("Location") || field.Caption.Equals("Location A") || field.Caption.Equals("Location B"))
                 {
-                    // The separator is appended before the emptiness check, so an empty value
-                    // still adds "; ". For example, values "X", empty and "Y" give "X; ; Y".
-                    if (sbLocation.Length > 0)
-                    {
-                        sbLocation.Append("; ");
-                    }
-
+                    // The separator is appended only with a non-empty value, so an empty value
+                    // adds nothing. For example, values "X", empty and "Y" give "X; Y".
                     if (!string.IsNullOrEmpty((field.Value)?.ToString()))
                     {
+                        if (sbLocation.Length > 0)
+                        {
+                            sbLocation.Append("; ");
+                        }
+
                         sbLocation.Append(field.Value);
                     }
                 }
@@ -109,9 +109,9 @@ namespace Ralsanex.FastReporter.Common.Classes
                 operators = operatorA;
             }
 
-            // Operator B is skipped when it is a substring of the text so far. For example, A
-            // "Ann" and B "Ann" give "Ann", but A "Joanne" and B "Ann" also give "Joanne".
-            if (!string.IsNullOrEmpty(operatorB) && !operators.Contains(operatorB))
+            // Operator B is skipped when it equals the text so far. For example, A
+            // "Ann" and B "Ann" give "Ann", but A "Joanne" and B "Ann" give "Joanne; Ann".
+            if (!string.IsNullOrEmpty(operatorB) && !operators.Equals(operatorB))
             {
                 if (!string.IsNullOrEmpty(operators))
                 {

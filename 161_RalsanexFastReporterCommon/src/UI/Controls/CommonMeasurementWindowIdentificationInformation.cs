@@ -57,14 +57,13 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                     field.Caption.Equals("Location A") || field.Caption.Equals(Resources.LocationA) ||
                     field.Caption.Equals("Location B") || field.Caption.Equals(Resources.LocationB))
                 {
-                    // The separator is added even when the value is empty, so an empty Location A
-                    // before "B1" gives ";B1" and positions stay aligned.
-                    if (locationsList.Length > 0)
-                    {
-                        locationsList.Append(";");
-                    }
+                    // An empty value adds no separator, so an empty Location A before "B1" gives "B1".
                     if (!string.IsNullOrEmpty(field.Value?.ToString()))
                     {
+                        if (locationsList.Length > 0)
+                        {
+                            locationsList.Append(";");
+                        }
                         locationsList.Append(field.Value);
                     }
                 }
