@@ -121,8 +121,8 @@ namespace Ralsanex.FastReporter.Common
         }
 
         /// <summary>
-        /// Reports failure for pure digit strings, empty strings and "---", leaving NaN. Commas are
-        /// dropped before parsing the number.
+        /// Reports failure for pure digit strings, empty strings and "---", leaving NaN. Group
+        /// separators of the current culture are dropped before parsing the number.
         /// </summary>
         private bool StringCheck(string stringToCompare, out double doubleValue)
         {
@@ -134,7 +134,7 @@ namespace Ralsanex.FastReporter.Common
             }
 
             double firstValue;
-            if (!double.TryParse(stringToCompare.Replace(",", "").Split(' ')[0].Trim(), System.Globalization.NumberStyles.Float, null, out firstValue))
+            if (!double.TryParse(stringToCompare.Replace(System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator, "").Split(' ')[0].Trim(), System.Globalization.NumberStyles.Float, null, out firstValue))
             {
                 return false;
             }
