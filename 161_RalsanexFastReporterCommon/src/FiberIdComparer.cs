@@ -7,8 +7,8 @@ using Ralsanex.FastReporter.Common.Properties;
 namespace Ralsanex.FastReporter.Common
 {
     /// <summary>
-    /// Orders rows by fiber identifier in natural number order. A null identifier sorts last, but
-    /// two nulls give 1 both ways, so their order is not fixed.
+    /// Orders rows by fiber identifier in natural number order. A null identifier sorts last, and
+    /// two nulls compare as equal.
     /// </summary>
     public class FiberIdComparer : IComparer
     {
@@ -22,7 +22,7 @@ namespace Ralsanex.FastReporter.Common
 
             if (firstRow[Resources.FiberId] == DBNull.Value) //Order such that null values will come at last
             {
-                return 1;
+                return secondRow[Resources.FiberId] == DBNull.Value ? 0 : 1;
             }
 
             if (secondRow[Resources.FiberId] == DBNull.Value)
