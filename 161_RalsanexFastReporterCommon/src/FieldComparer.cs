@@ -197,8 +197,9 @@ namespace Ralsanex.FastReporter.Common
                 {
                     string firstValue = firstRowToCompare[sortOnColumnName].ToString().Replace("<", string.Empty);
                     string secondValue = secondRowToCompare[sortOnColumnName].ToString().Replace("<", string.Empty);
-                    double firstSpecValue = Convert.ToDouble(firstValue.Split(' ')[0]);
-                    double secondSpecValue = Convert.ToDouble(secondValue.Split(' ')[0]);
+                    double firstSpecValue, secondSpecValue;
+                    double.TryParse(firstValue.Split(' ')[0], out firstSpecValue);
+                    double.TryParse(secondValue.Split(' ')[0], out secondSpecValue);
                     result = firstSpecValue.CompareTo(secondSpecValue);
                 }
             }
@@ -210,8 +211,9 @@ namespace Ralsanex.FastReporter.Common
                     string secondValue = secondRowToCompare[sortOnColumnName].ToString().Replace(">", string.Empty);
                     firstValue = firstValue.Replace("<", string.Empty);
                     secondValue = secondValue.Replace("<", string.Empty);
-                    double firstSpecValue = Convert.ToDouble(firstValue.Split(' ')[0]);
-                    double secondSpecValue = Convert.ToDouble(secondValue.Split(' ')[0]);
+                    double firstSpecValue, secondSpecValue;
+                    double.TryParse(firstValue.Split(' ')[0], out firstSpecValue);
+                    double.TryParse(secondValue.Split(' ')[0], out secondSpecValue);
                     result = firstSpecValue.CompareTo(secondSpecValue);
                 }
             }
