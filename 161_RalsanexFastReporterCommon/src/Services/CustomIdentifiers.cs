@@ -35,10 +35,14 @@ namespace Ralsanex.FastReporter.Common.Services
                 string captions;
                 // Slots beyond the measure's identifiers still get a field, so the section always
                 // holds exactly five entries.
-                if (measure.CustomIDList.Count <= i)
+                if (measure.CustomIDList == null || measure.CustomIDList.Count <= i)
                 {
                     captions = Ralsanex.FastReporter.Common.Properties.Resources.None;
                     displayValue = string.Empty;
+                    autoIncrement = false;
+                    incrementStart = 1;
+                    incrementStop = 64;
+                    incrementStep = 1;
                 }
                 else
                 {
@@ -131,9 +135,19 @@ namespace Ralsanex.FastReporter.Common.Services
                         measure.CustomIDList[customIdentifierID].Value = field.DisplayValue;
                         break;
                     case "Auto Increment":
+                        if (measure.CustomIDConfigurationList.Count <= customIdentifierID)
+                        {
+                            break;
+                        }
+
                         measure.CustomIDConfigurationList[customIdentifierID].AutoIncrement = Convert.ToBoolean(field.DisplayValue);
                         break;
                     case "Start":
+                        if (measure.CustomIDConfigurationList.Count <= customIdentifierID)
+                        {
+                            break;
+                        }
+
                         var start = Convert.ToInt16(field.DisplayValue);
                         // A new start is kept only if it differs from the stop and the current
                         // step fits in the range, e.g. start 10, stop 14, step 5 gives a span of
@@ -147,6 +161,11 @@ namespace Ralsanex.FastReporter.Common.Services
                         measure.CustomIDConfigurationList[customIdentifierID].IncrementStart = start;
                         break;
                     case "Stop":
+                        if (measure.CustomIDConfigurationList.Count <= customIdentifierID)
+                        {
+                            break;
+                        }
+
                         var stop = Convert.ToInt16(field.DisplayValue);
                         // Same rule as for start, mirrored: the stop must differ from the start
                         // and the span must be at least the current step.
@@ -159,6 +178,11 @@ namespace Ralsanex.FastReporter.Common.Services
                         measure.CustomIDConfigurationList[customIdentifierID].IncrementStop = stop;
                         break;
                     case "Step":
+                        if (measure.CustomIDConfigurationList.Count <= customIdentifierID)
+                        {
+                            break;
+                        }
+
                         var step = Convert.ToInt16(field.DisplayValue);
                         var stepCounter = Math.Abs(measure.CustomIDConfigurationList[customIdentifierID].IncrementStart - measure.CustomIDConfigurationList[customIdentifierID].IncrementStop);
                         // A step wider than the start-to-stop span is ignored; with start 1 and
