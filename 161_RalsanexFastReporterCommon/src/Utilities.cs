@@ -96,12 +96,15 @@ namespace Ralsanex.FastReporter.Common
             bool result = false;
             try
             {
-                Ping ping = new System.Net.NetworkInformation.Ping();
-                byte[] buffer = new byte[32];
-                PingOptions pingOptions = new PingOptions();
-                // The ping uses a 32-byte payload and a 10-second timeout, so this call can block
-                // for up to 10 seconds.
-                PingReply pingReply = ping.Send("www.google.com", 10000, buffer, pingOptions);
+                PingReply pingReply;
+                using (Ping ping = new System.Net.NetworkInformation.Ping())
+                {
+                    byte[] buffer = new byte[32];
+                    PingOptions pingOptions = new PingOptions();
+                    // The ping uses a 32-byte payload and a 10-second timeout, so this call can block
+                    // for up to 10 seconds.
+                    pingReply = ping.Send("www.google.com", 10000, buffer, pingOptions);
+                }
 
                 // A failed or null ping does not settle the answer. Name resolution is tried next,
                 // then the WinINet state.
@@ -323,21 +326,9 @@ namespace Ralsanex.FastReporter.Common
 
             if (timeFormat == TimeFormat.LocalTime)
             {
-                TimeSpan timeDiff;
-                // The offset is taken for the current moment, not for the measurement time. When
-                // daylight saving is active now, its delta is subtracted so that the standard
-                // offset is shown.
-                if (DateTime.Now.IsDaylightSavingTime())
-                {
-                    //Some countries may not be using day light saving time. Hence we get the delta between actual day light saving time and utc offset.
-                    var deltaDaylight = TimeZone.CurrentTimeZone.GetDaylightChanges(timeofMeasurement.Year).Delta;
-                    timeDiff = timeZone.GetUtcOffset(DateTime.Now);
-                    timeDiff -= deltaDaylight;
-                }
-                else
-                {
-                    timeDiff = timeZone.GetUtcOffset(DateTime.Now);
-                }
+                // The offset is taken at the measurement time, so a time in daylight saving
+                // shows the daylight offset.
+                TimeSpan timeDiff = timeZone.GetUtcOffset(timeofMeasurement);
                 String resultOfTimeDiff = timeDiff.ToString();
                 sbTime.Append(timeofMeasurement.ToShortTimeString());
 
@@ -393,19 +384,8 @@ namespace Ralsanex.FastReporter.Common
 
             if (timeFormat == TimeFormat.LocalTime)
             {
-                TimeSpan timeDiff;
                 // The offset rules are the same as in GetShortTime; only the time pattern differs.
-                if (DateTime.Now.IsDaylightSavingTime())
-                {
-                    //Some countries may not be using day light saving time. Hence we get the delta between actual day light saving time and utc offset.
-                    var deltaDaylight = TimeZone.CurrentTimeZone.GetDaylightChanges(timeofMeasurement.Year).Delta;
-                    timeDiff = timeZone.GetUtcOffset(DateTime.Now);
-                    timeDiff -= deltaDaylight;
-                }
-                else
-                {
-                    timeDiff = timeZone.GetUtcOffset(DateTime.Now);
-                }
+                TimeSpan timeDiff = timeZone.GetUtcOffset(timeofMeasurement);
                 String resultOfTimeDiff = timeDiff.ToString();
                 sbTime.Append(timeofMeasurement.ToLongTimeString());
                 if (showTimeDiff)
@@ -455,20 +435,9 @@ namespace Ralsanex.FastReporter.Common
 
             if (timeFormat == TimeFormat.LocalTime)
             {
-                TimeSpan timeDiff;
                 // The offset rules are the same as in GetShortTime. This variant writes the full
                 // date and time in the current culture.
-                if (DateTime.Now.IsDaylightSavingTime())
-                {
-                    //Some countries may not be using day light saving time. Hence we get the delta between actual day light saving time and utc offset.
-                    var deltaDaylight = TimeZone.CurrentTimeZone.GetDaylightChanges(timeofMeasurement.Year).Delta;
-                    timeDiff = timeZone.GetUtcOffset(DateTime.Now);
-                    timeDiff -= deltaDaylight;
-                }
-                else
-                {
-                    timeDiff = timeZone.GetUtcOffset(DateTime.Now);
-                }
+                TimeSpan timeDiff = timeZone.GetUtcOffset(timeofMeasurement);
                 string resultOfTimeDiff = timeDiff.ToString();
                 sbTime.Append(timeofMeasurement.ToString(CultureInfo.CurrentCulture));
                 if (showTimeDiff)
@@ -870,9 +839,8 @@ namespace Ralsanex.FastReporter.Common
                     }
                 }
             }
-            // This assignment replaces only the local parameter. The caller's list keeps any
-            // measurements whose rows were removed.
-            selectedMeasurements = setMeasurements;
+            // Supported measurements whose rows were removed are dropped from the caller's list.
+            selectedMeasurements.RemoveAll(m => supportedMeasurementTypes.Contains(m.MeasurementType) && !setMeasurements.Contains(m));
         }
 
         // Method to return false if provided data has a special character that is not allowed in Filename.
