@@ -23,8 +23,7 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls
     public class ActivityBar : Form
     {
         /// <summary>
-        /// Raised both from the Cancel button and again from FormClosing, so a click reaches
-        /// subscribers twice; handlers must tolerate repeated calls.
+        /// Raised from FormClosing, so a click on the Cancel button reaches subscribers once.
         /// </summary>
         public event EventHandler CancelButtonClick;
         private IContainer components;
@@ -253,9 +252,7 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            if (CancelButtonClick != null) CancelButtonClick(sender, e);
-            // Setting DialogResult on a modal form already closes it; the Close call that follows
-            // then triggers FormClosing, which raises CancelButtonClick a second time.
+            // CancelButtonClick is raised by ActivityBar_FormClosing when the form closes below.
             DialogResult = DialogResult.Cancel;
             Close();
         }

@@ -118,7 +118,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            this.OnCancel(e);
+            // Cancel is raised by ActivityBar_FormClosing when Close runs below.
             DialogResult = DialogResult.Cancel;
             Close();
         }
