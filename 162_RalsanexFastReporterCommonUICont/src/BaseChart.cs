@@ -675,10 +675,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             this.chtBase.Axes.Bottom.Title = xAxis;
 
             // The left and bottom label fonts were already scaled once by ApplyDPi in the
-            // constructor, so they are scaled a second time here: with a factor of 1.25, size 8
-            // becomes 10 and then 12 (12.5 truncated). The array overload only rescales the
-            // titles.
-            this.ApplyDpiToChartAxesLabelsAndTitleFont();
+            // constructor, so only the new titles are scaled here, as in the array overload.
+            this.ApplyDpiToChartAxesTitleFont();
 
             //Hiding the legend on the chart
             this.chtBase.Legend.Visible = false;
