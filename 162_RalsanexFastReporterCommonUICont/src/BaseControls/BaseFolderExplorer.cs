@@ -59,7 +59,6 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.BaseControls
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void btnBrowseFolder_Click(object sender, EventArgs e)
         {
-            using (this.folderBrowserDialog1)
             {
                 // The dialog is owned by this control. Nothing changes on Cancel.
                 if (this.folderBrowserDialog1.ShowDialog(this) == DialogResult.OK)
@@ -135,6 +134,11 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.BaseControls
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
+            }
+
+            if (disposing && this.folderBrowserDialog1 != null)
+            {
+                this.folderBrowserDialog1.Dispose();
             }
 
             base.Dispose(disposing);
