@@ -343,7 +343,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                 CellRange range = this.grdBase.GetCellRange(cell.FirstRow, cell.FirstColumn, cell.LastRow, cell.LastColumn);
                 range.Style = GridStyles.ReadOnlyStyle;
 
-                for (int row = range.TopRow; row < this.grdBase.BottomRow; row++)
+                for (int row = range.TopRow; row <= range.BottomRow; row++)
                 {
                     ((DataRowView)grdBase.Rows[row].DataSource).Row["ReadOnly"] = true;
                 }
@@ -382,7 +382,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             if (tmpFieldList[0] is RangeField)
             {
                 // When nothing was typed, the value shown before editing is restored first.
-                if (!isDataEdited)
+                if (!isDataEdited && oldValue != null)
                     sourceRow["FieldValue"] = oldValue.ToString();
 
                 double value;
@@ -430,11 +430,10 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                 return;
 
             string fieldValue = (string)sourceRow["FieldValue"];
-            string fieldUnit = " " + (string)sourceRow["Unit"];
-            // TrimEnd treats the space and the unit's letters as a set of characters, not as a
-            // suffix. With unit "mm", "12.5 mm" becomes "12.5"; any trailing run of ' ' or 'm' is
-            // removed.
-            sourceRow["FieldValue"] = fieldValue.TrimEnd(fieldUnit.ToCharArray());
+            string fieldUnit = (string)sourceRow["Unit"];
+            // Only a trailing unit is removed, then the spaces before it. With unit "mm", "12.5 mm"
+            // and "12.5mm" become "12.5"; the digits before the unit are kept.
+            sourceRow["FieldValue"] = (fieldValue.EndsWith(fieldUnit, StringComparison.Ordinal) ? fieldValue.Substring(0, fieldValue.Length - fieldUnit.Length) : fieldValue).TrimEnd(' ');
         }
 
         #endregion
@@ -824,7 +823,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                 case Keys.Escape:
                     // We can assume we have a string at this point
                     // because this is a text (not combo box) editor control
-                    grdBase.Clip = oldValue.ToString();
+                    grdBase.Clip = Convert.ToString(oldValue);
 
                     grdBase.FinishEditing(true);
                     isDataEdited = false;
@@ -894,9 +893,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                         isDataEdited = false;
                     break;
                 case ((int)Keys.Delete):
-                    // Delete flips isDataEdited when editing is allowed and a single measurement
-                    // is selected; otherwise it clears the flag.
-                    this.isDataEdited = this.AllowEdit && !this.isMultipleMeasurementsSelected ? !this.isDataEdited && this.AllowEdit : false;
+                    // Delete marks the data as edited when editing is allowed and a single
+                    // measurement is selected; otherwise it clears the flag.
+                    this.isDataEdited = this.AllowEdit && !this.isMultipleMeasurementsSelected;
                     break;
                 case ((int)Keys.F2):
                     if (!isDataEdited)
@@ -1190,7 +1189,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                             string invalidMessage;
                             string tempFieldCaption = sourceRow["FieldCaption"].ToString();
                             if (!string.IsNullOrEmpty(this.OutOfRangeMessage))
-                                invalidMessage = string.Format(Common.Properties.Resources.InvalidRange_Message, tempFieldCaption, dateRangeStart.ToShortDateString(), today.ToShortDateString());
+                                invalidMessage = string.Format(this.OutOfRangeMessage, tempFieldCaption, dateRangeStart.ToShortDateString(), today.ToShortDateString());
                             else
                                 invalidMessage = string.Format(Common.Properties.Resources.InvalidRange_Message, tempFieldCaption, dateRangeStart.ToShortDateString(), today.ToShortDateString());
 
@@ -1292,7 +1291,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             }
             catch
             {
-                if (oldValue.ToString().Trim() != this.grdBase.Editor.Text)
+                if (oldValue?.ToString().Trim() != this.grdBase.Editor.Text)
                 {
                     if (AllowEdit)
                         MessageBox.Show(Common.Properties.Resources.InvalidValue, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1309,7 +1308,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             {
                 // Text equal to the old value is accepted even when out of range, so a stored
                 // out-of-range value can be left as it is.
-                if (oldValue.ToString().Trim() == this.grdBase.Editor.Text.Trim())
+                if (oldValue != null && oldValue.ToString().Trim() == this.grdBase.Editor.Text.Trim())
                 {
                     return;
                 }
@@ -1644,6 +1643,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                         // setting back(restricted value) at the current region.
                       
                         this.grdBase.SetData(e.Row, e.Col, currentValue);
+                        this.grdBase.AfterSelChange += new RangeEventHandler(this.grdBase_AfterSelChange);
+                        this.isDataEdited = false;
+                        this.isPasteOperationPerformed = false;
                         
                         return;
                     }
@@ -1707,6 +1709,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             if (AllowEdit)
             {
                 EditOperations.OnEditOperationStarted(this, null);
+                grdBase.BeforeEdit -= grdBase_BeforeEdit;
                 grdBase.BeforeEdit += grdBase_BeforeEdit;
             }
 
@@ -1817,7 +1820,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
         private void grdBase_ChangeEdit(object sender, EventArgs e)
         {
             // Text equal to oldValue is no change.
-            if (!AllowEdit || !this.grdBase.Selection.IsValid || this.grdBase.Editor == null || this.grdBase.Editor.Text == oldValue.ToString())
+            if (!AllowEdit || !this.grdBase.Selection.IsValid || this.grdBase.Editor == null || this.grdBase.Editor.Text == (oldValue?.ToString() ?? string.Empty))
                 return;
 
             if (notAllowedCharacters != null && notAllowedCharacters.Count > 0)
@@ -1850,8 +1853,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                 // trailing spaces, and the cell gets it in full.
                 MessageBox.Show(Common.Properties.Resources.InvalidValue, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.grdBase.ChangeEdit -= new EventHandler(grdBase_ChangeEdit);
-                this.grdBase.Editor.Text = oldValue.ToString().TrimEnd(' ');
-                this.grdBase[this.grdBase.RowSel, this.grdBase.ColSel] = oldValue.ToString();
+                this.grdBase.Editor.Text = Convert.ToString(oldValue).TrimEnd(' ');
+                this.grdBase[this.grdBase.RowSel, this.grdBase.ColSel] = Convert.ToString(oldValue);
                 this.grdBase.ChangeEdit += new EventHandler(grdBase_ChangeEdit);
                 isDataEdited = false;
                 return;
@@ -1915,6 +1918,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             }
             else if (dateTimePicker != null)
             {
+                dateTimePicker.CloseUp -= new EventHandler(dt_CloseUp);
                 dateTimePicker.CloseUp += new EventHandler(dt_CloseUp);
                 var dateFields = (List<Field>)this.grdBase[e.Row, "Field"];
                 // A date that is not a real value also shows its raw text in the editor.
