@@ -596,8 +596,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
 
                 var linkStyle = GridStyles.LinkStyle;
 
-                // The link font is rebuilt from the grid font on every row.
-                linkStyle.Font = new Font(GrdBase.Font, FontStyle.Underline);
+                // The link font is rebuilt from the grid font when it no longer matches it.
+                if (linkStyle.Font == null || linkStyle.Font.Style != FontStyle.Underline || linkStyle.Font.Name != GrdBase.Font.Name || linkStyle.Font.Size != GrdBase.Font.Size || linkStyle.Font.Unit != GrdBase.Font.Unit)
+                    linkStyle.Font = new Font(GrdBase.Font, FontStyle.Underline);
 
 
                 CellStyle cellStyle = null;
@@ -645,13 +646,14 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                             linksEditable.Add(field.IsReadOnly);
                             // Tracks each distinct link target with whether any field pointing to
                             // it is read-only; once read-only is set, it stays.
-                            if (!linkLinesCollection.ContainsKey(field.DisplayValue))
+                            var linkKey = field.DisplayValue ?? string.Empty;
+                            if (!linkLinesCollection.ContainsKey(linkKey))
                             {
-                                linkLinesCollection.Add(field.DisplayValue, field.IsReadOnly);
+                                linkLinesCollection.Add(linkKey, field.IsReadOnly);
                             }
                             else if (field.IsReadOnly)
                             {
-                                linkLinesCollection[field.DisplayValue] = field.IsReadOnly;
+                                linkLinesCollection[linkKey] = field.IsReadOnly;
                             }
                             var isSingleLink = false;
                             if (linkLinesCollection.Count == 1)
@@ -723,7 +725,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                             var intersectionOfFieldResult = string.Empty;
                             foreach (var option in intersectionOfField)
                             {
-                                if (!(intersectionOfFieldResult.Contains(option)))
+                                if (!(intersectionOfFieldResult.Split('|').Contains(option)))
                                 {
                                     intersectionOfFieldResult = intersectionOfFieldResult + "|" + option;
                                 }
@@ -853,7 +855,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                 {
                     foreach (var option in ((OptionField)field).Options)
                     {
-                        if (!cellStyle.ComboList.Contains(option))
+                        if (!cellStyle.ComboList.Split('|').Contains(option))
                         {
                             cellStyle.ComboList = cellStyle.ComboList + "|" + option;
                         }
