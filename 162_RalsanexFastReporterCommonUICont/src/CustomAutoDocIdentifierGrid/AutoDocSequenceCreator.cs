@@ -565,7 +565,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomAutoDocIdentifierGrid
 
             if(!IsStartStopCharsValid(firstStart, firstStop) && !IsStartStopCharsValid(secondStart, secondStop) && !IsStartStopCharsValid(thirdStart, thirdStop))
             {
-                return errorStopCharsOutRange;
+                return errorCharsOutRange;
             }
 
 			// Every identifier here has the same length, the name plus three characters. The limit
