@@ -118,6 +118,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomDropDown
         private void itemPanel1_SelectedIndexChanged(object sender, EventArgs e)
         {
             displayTextBox.Text = itemPanel1.Text;
+            displayText = displayTextBox.Text;
 
             ComboSelectedIndexChanged?.Invoke(sender, e);
         }
