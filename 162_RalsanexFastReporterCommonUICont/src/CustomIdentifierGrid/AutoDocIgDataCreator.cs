@@ -435,7 +435,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
             {
                 CustomIdentifierField customIdentifierField = field1 as CustomIdentifierField;
                 if (customIdentifierField != null 
-                    && string.IsNullOrEmpty(customIdentifierField.AutoDocumentationStart)
+                    && customIdentifierField.AutoDocumentationStart != null
                     &&customIdentifierField.Caption != Resources.None 
                     && customIdentifierField.AutoDocumentationStart == field.AutoDocumentationStart)
                 {
