@@ -365,7 +365,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
                     // Delete Key
                     if (this.AllowEdit && !this.isMultipleMeasurementsSelected)
                     {
-                        this.isDataEdited = !this.isDataEdited && this.AllowEdit;
+                        this.isDataEdited = true;
                     }
                     else
                     {
