@@ -155,17 +155,16 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
 
         private void SetFocusForAutoIncrementStartStopAndStepColumn(RangeEventArgs e)
         {
-            // Literal captions are compared in this branch. The other branch compares against
-            // Resources captions.
+            // Both branches compare against Resources captions.
             if (grdCustomId.Cols[grdCustomId.Cols["FieldCaption"].Index].AllowEditing == true && isAutoIncrementStartStopStepEditableStyleApplied == true)
             {
                 if (grdCustomId.Cols[e.NewRange.c1].Caption == Resources.Auto_Increment)
                 {
                     SetFocusOnIdentifierColumnOnAutoincrementSelection(e);
                 }
-                else if (grdCustomId.Cols[e.NewRange.c1].Caption == "Start" ||
-                    grdCustomId.Cols[e.NewRange.c1].Caption == "Stop" ||
-                    grdCustomId.Cols[e.NewRange.c1].Caption == "Step")
+                else if (grdCustomId.Cols[e.NewRange.c1].Caption == Resources.Start ||
+                    grdCustomId.Cols[e.NewRange.c1].Caption == Resources.Stop ||
+                    grdCustomId.Cols[e.NewRange.c1].Caption == Resources.Step)
                 {
                     SetFocusForStartStopAndStepColumn(e);
                 }
@@ -368,6 +367,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
                     this.grdCustomId.Select(i, this.grdCustomId.Cols["FieldValue"].Index);
                     if (AllowEdit)
                         EditOperations.OnEditOperationStarted(this, null);
+                    break;
                 }
             }
         }
