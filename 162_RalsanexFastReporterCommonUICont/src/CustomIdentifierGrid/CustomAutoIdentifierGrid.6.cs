@@ -56,7 +56,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
         /// <param name="e">The e.</param>
         private void DisplayBlankForMultipleSelectedData(RowColEventArgs e)
         {
-            string cellText = ((C1FlexGridBase)grdCustomId)[e.Row, e.Col].ToString();
+            string cellText = Convert.ToString(((C1FlexGridBase)grdCustomId)[e.Row, e.Col]);
             DataRow dataRow = this.GetDataRow(e.Row);
             if (dataRow == null)
             {
