@@ -244,8 +244,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
                     foreach (Field addedField in addedFields.Where(addedField => !strSequence.Contains(Resources.Error) && !autoIdentifiersSeq.ContainsKey(addedField)))
                     {
                         Field fieldToAdd = addedField;
-                        // Select must hold a value Convert.ToBoolean accepts; DBNull throws here.
-                        if (!Convert.ToBoolean(dRow["Select"]))
+                        // An empty (DBNull) Select cell counts as not selected.
+                        if (dRow["Select"] == DBNull.Value || !Convert.ToBoolean(dRow["Select"]))
                         {
                             fieldToAdd = (Field)addedField.Clone();
                             fieldToAdd.Caption = Resources.None;
