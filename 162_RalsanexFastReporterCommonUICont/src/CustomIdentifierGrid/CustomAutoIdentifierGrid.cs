@@ -287,7 +287,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
 
             if (group?.Fields == null) return;
 
-            foreach (CustomIdentifierField customField in group.Fields)
+            foreach (CustomIdentifierField customField in group.Fields.OfType<CustomIdentifierField>())
             {
                 var checkColumnIndex = this.grdCustomId.Cols["Select"].DataIndex;
                 int rowIndex = this.GetRowIndex(customField.Name);
