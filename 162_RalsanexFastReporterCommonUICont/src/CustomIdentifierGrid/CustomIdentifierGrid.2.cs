@@ -191,6 +191,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
             // had.
             if (grdCustomId[e.Row, e.Col] == null)
             {
+                grdCustomId.Cols["Auto Increment"].Style = GridStyles.TriStateBoolEditableStyle;
                 return cell;
             }
 
@@ -250,10 +251,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
 
                 case (int)Keys.Delete:
                     {
-                        // The flag toggles only when editing is allowed and a single measurement
-                        // is selected. For example, false becomes true and true becomes false. In
-                        // every other case it becomes false.
-                        isDataEdited = (AllowEdit && !isMultipleMeasurementsSelected) ? !isDataEdited && AllowEdit : false;
+                        // The flag is set when editing is allowed and a single measurement is
+                        // selected. In every other case it becomes false.
+                        isDataEdited = AllowEdit && !isMultipleMeasurementsSelected;
                         break;
                     }
                 default:
@@ -376,6 +376,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
                             customField.Start = 1;
                             customField.Stop = 64;
                             customField.Step = 1;
+                            customField.AutoIncrement = false;
                         }
 
                         Fields[count2].Caption = strFieldCaption.Trim();
