@@ -200,7 +200,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
         private void SetFocusForAutoIncrementForNoneCheckBox(RangeEventArgs e)
         {
             CellRange cellRange = grdCustomId.GetCellRange(e.NewRange.r1, grdCustomId.Cols["FieldCaption"].Index, e.NewRange.r1, grdCustomId.Cols["FieldCaption"].Index);
-            // On a row without a caption, focus goes to the topmost captioned row's value cell.
+            // On a row without a caption, focus goes to the lowest captioned row's value cell.
             if (cellRange.DataDisplay == string.Empty)
             {
                 checkPresentEditableCellOnSelectingAutoIncrement();
@@ -283,8 +283,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
         }
         private void checkPresentEditableCellOnSelectingAutoIncrement()
         {
-            // There is no break here. Every captioned row is selected in turn, ending at the
-            // topmost one, and with AllowEdit the start event is raised once per match.
+            // The scan stops at the first captioned row from the bottom, and with AllowEdit the
+            // start event is raised once.
             for (int cnt = grdCustomId.Rows.Count - 1; cnt > 0; cnt--)
             {
                 CellRange cr = grdCustomId.GetCellRange(cnt, grdCustomId.Cols["FieldCaption"].Index, cnt, grdCustomId.Cols["FieldCaption"].Index);
@@ -295,6 +295,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
                     {
                         EditOperations.OnEditOperationStarted(this, null);
                     }
+                    break;
                 }
             }
         }
