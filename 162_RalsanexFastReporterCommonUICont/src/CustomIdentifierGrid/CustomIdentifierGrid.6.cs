@@ -27,9 +27,10 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
         /// <param name="e">Holds Colum and Row of grid</param>
         private void StartEditWhenAutoincrementColumnNonEditable(RowColEventArgs e)
         {
-            // With editing disabled, no old value is recorded and nothing is blanked.
+            // With editing disabled, the edit is cancelled, no old value is recorded and nothing is blanked.
             if (AllowEdit == false)
             {
+                e.Cancel = true;
                 return;
             }
 
@@ -48,7 +49,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
         /// <param name="e">Holds Colum and Row of grid</param>
         private void DisplayBlankForMultipleSelectedData(RowColEventArgs e)
         {
-            string value = ((((C1.Win.C1FlexGrid.C1FlexGridBase)this.grdCustomId)[e.Row, e.Col]).ToString());
+            string value = Convert.ToString(((C1.Win.C1FlexGrid.C1FlexGridBase)this.grdCustomId)[e.Row, e.Col]);
             DataRow row = this.GetDataRow(e.Row);
             if (row == null)
             {
@@ -128,7 +129,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
             // This repeats the logic of DisplayBlankForMultipleSelectedData. It is reached through
             // HandleMultipleMeasurement when the Auto Increment column is editable, and the other
             // method is used when it is not. Changes must be made in both.
-            string value = ((((C1.Win.C1FlexGrid.C1FlexGridBase)this.grdCustomId)[e.Row, e.Col]).ToString());
+            string value = Convert.ToString(((C1.Win.C1FlexGrid.C1FlexGridBase)this.grdCustomId)[e.Row, e.Col]);
             DataRow row = this.GetDataRow(e.Row);
             if (row == null)
             {
