@@ -198,7 +198,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
             var fieldObject = (List<Ralsanex.FastReporter.ContractLayer.Field>)dataRow["Field"];
             // An option field as first field blocks paste in every column of its row, not only in
             // value and caption.
-            if (fieldObject[0] is OptionField)
+            if (fieldObject != null && fieldObject.Count > 0 && fieldObject[0] is OptionField)
             {
                 return;
             }
