@@ -47,10 +47,10 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomMessageBox
             {
                 int okButtonDistance = 20;
                 // Centres both buttons as a pair. With 75 px buttons and width 355: (75 + 20 + 75)
-                // / 2 = 85, so OK goes at 177 - 85 = 92 and OK to all at 92 + 75 + 6 = 173.
+                // / 2 = 85, so OK goes at 177 - 85 = 92 and OK to all at 92 + 75 + 20 = 187.
                 int okAndOkToAllWidth = (this.btn_OK.Size.Width + okButtonDistance + this.btn_OKtoAll.Size.Width) / 2;
                 int okOffset = middleLenght - okAndOkToAllWidth;
-                int okToAllOffset = okOffset + this.btn_OK.Size.Width + 6;
+                int okToAllOffset = okOffset + this.btn_OK.Size.Width + okButtonDistance;
                 this.btn_OK.Location = new Point(okOffset, this.lblText.Location.Y + this.lblText.Size.Height + 40);
                 this.btn_OKtoAll.Location = new Point(okToAllOffset, this.lblText.Location.Y + this.lblText.Size.Height + 40);
             }
