@@ -76,11 +76,12 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomMessageBox
         /// <returns>Returns the DialogResult on pressing any of the buttons in this dialog</returns>
         public static DialogResult Show(Form ownerForm, string message, string title, MessageBoxButtons buttons, Icon icon, string fileList)
         {
-            MessageBoxWithScrollBar messageBox = new MessageBoxWithScrollBar(ownerForm, message, title, buttons, icon, fileList);
-
-            // Shown modally. The result is the DialogResult of whichever button closed it, or
-            // Cancel on Esc.
-            return messageBox.ShowDialog(ownerForm);
+            using (MessageBoxWithScrollBar messageBox = new MessageBoxWithScrollBar(ownerForm, message, title, buttons, icon, fileList))
+            {
+                // Shown modally. The result is the DialogResult of whichever button closed it, or
+                // Cancel on Esc.
+                return messageBox.ShowDialog(ownerForm);
+            }
         }
 
         /// <summary>
