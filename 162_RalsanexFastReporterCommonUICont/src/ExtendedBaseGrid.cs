@@ -81,7 +81,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
         {
             grdBase.Rows[1]["FieldCaption"] = column1Caption;
             // Column 1 is sized to its caption's measured width plus 25 pixels.
-            grdBase.Cols["FieldCaption"].Width = (int)(this.CreateGraphics().MeasureString(column1Caption, this.Font).Width) + 25;
+            using (Graphics g = this.CreateGraphics())
+                grdBase.Cols["FieldCaption"].Width = (int)(g.MeasureString(column1Caption, this.Font).Width) + 25;
             grdBase.Rows[1]["FieldValue"] = column2Caption;
             grdBase.Rows[1]["Original Value"] = column3Caption;
             grdBase.Rows[1].AllowEditing = false;
