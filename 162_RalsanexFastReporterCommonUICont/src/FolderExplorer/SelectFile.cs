@@ -209,9 +209,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.FolderExplorer
                     return;
                 }
 
-                // Every node whose path occurs in the target is expanded and searched. An exact
-                // match stops the scan at its own level only.
-                if (path.Contains(node.Tag.ToString()))
+                // Every node whose path is an ancestor of the target is expanded and searched. An
+                // exact match stops the scan at its own level only.
+                if (path.StartsWith(node.Tag.ToString().TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar))
                 {
                     node.Expand();
 
@@ -239,7 +239,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.FolderExplorer
                 files.AddRange(this.GetFiles(path, extension));
             }
             
-            return files.ToArray();
+            return files.Distinct().ToArray();
         }
 
         /// <summary>
@@ -625,7 +625,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.FolderExplorer
 
         private void AdvTreeFolders_AfterExpand(object sender, AdvTreeNodeEventArgs e)
         {
-            this.reportTemplate.ExpandedReportTemplateNode.Add(e.Node.FullPath);
+            if (!this.reportTemplate.ExpandedReportTemplateNode.Contains(e.Node.FullPath))
+                this.reportTemplate.ExpandedReportTemplateNode.Add(e.Node.FullPath);
             this.reportTemplate.Save();
         }
 
