@@ -843,10 +843,11 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             CellStyle requiredStyle = GetStyle("DefaultStyleWithTextRightAlign");
             if (requiredStyle == null)
             {
-                // No TextAlign is set in this builder, so alignment stays at the style default.
+                // TextAlign is set to RightCenter in this builder.
                 requiredStyle = BaseGrid.Styles.Add("DefaultStyleWithTextRightAlign");
                 requiredStyle.BackColor = Color.White;
                 requiredStyle.ForeColor = Color.Black;
+                requiredStyle.TextAlign = TextAlignEnum.RightCenter;
                 StyleTable.Add("DefaultStyleWithTextRightAlign", requiredStyle);
             }
             return requiredStyle;
