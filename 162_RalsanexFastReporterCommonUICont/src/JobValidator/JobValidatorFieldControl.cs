@@ -701,6 +701,10 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
                     // An empty menu replaces the default edit menu of the text box.
                     comboBoxJobControl.ContextMenu = new ContextMenu();
                 }
+                else
+                {
+                    comboBoxJobControl.ContextMenu = null;
+                }
                 isReadOnly = value;
             }
         }
@@ -735,7 +739,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
                 {
                     comboBoxJobSelectedItem = ((ComboBox)sender).SelectedItem;
                 }
-                else if (ComboBoxJobSelectedItem.ToString() != ((ComboBox)sender).SelectedItem.ToString())
+                else if (ComboBoxJobSelectedItem.ToString() != Convert.ToString(((ComboBox)sender).SelectedItem))
                 {
                     OnFieldModified(sender, e);
                 }
@@ -848,18 +852,15 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
                 #region Validations
                 try
                 {
-                    if (!AllowEmptyValue)
+                    if (!AllowEmptyValue && String.IsNullOrEmpty(comboBoxJobControl.Text.Trim()))
                     {
-                        if (String.IsNullOrEmpty(comboBoxJobControl.Text.Trim()))
-                        {
-                            e.Cancel = true;
-                            MessageBox.Show(string.Format("{0} {1}", this.Tag, Resources.Message_CanNotBeEmpty),
-                                System.Windows.Forms.Application.ProductName,
-                                MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        e.Cancel = true;
+                        MessageBox.Show(string.Format("{0} {1}", this.Tag, Resources.Message_CanNotBeEmpty),
+                            System.Windows.Forms.Application.ProductName,
+                            MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
-                            // Restores the text captured on Enter.
-                            this.comboBoxJobControl.Text = PreviousComboBoxText;
-                        }
+                        // Restores the text captured on Enter.
+                        this.comboBoxJobControl.Text = PreviousComboBoxText;
                     }
                     else if (IsValidated(e))
                     {
