@@ -444,6 +444,10 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 
 		private void dgdList_SelectionChanged(object sender, EventArgs e)
 		{
+			if (dgdList.CurrentCell == null)
+			{
+				return;
+			}
 			var columnIndex = dgdList.CurrentCell.ColumnIndex;
 			var rowIndex = dgdList.CurrentCell.RowIndex;
 			var selected = dgdList.Rows[rowIndex].Cells[columnIndex].Selected;
@@ -469,7 +473,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 			}
 			else
 			{
-				if (selected)
+				if (selected && !SelectedRowIndexes.Contains(rowIndex))
 				{
 					SelectedRowIndexes.Add(rowIndex);
 				}
@@ -599,6 +603,10 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 
 		private void dgdList_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
 		{
+			if (e.RowIndex < 0)
+			{
+				return;
+			}
 			var num = 0;
 			if (e.ColumnIndex == 0)
 			{
