@@ -342,14 +342,17 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                 // The bold name is drawn at the top and the summary 15 pixels lower. Both fit
                 // because header rows are 30 high. The summary is white on selected rows to stay
                 // readable against the highlight.
-                e.Graphics.DrawString(committeeText, new Font(this.Font.FontFamily, 9.0f, FontStyle.Bold), new SolidBrush(Color.Black), new Point(e.Bounds.Location.X + 20, e.Bounds.Location.Y));
+                using (Font boldFont = new Font(this.Font.FontFamily, 9.0f, FontStyle.Bold))
+                {
+                    e.Graphics.DrawString(committeeText, boldFont, Brushes.Black, new Point(e.Bounds.Location.X + 20, e.Bounds.Location.Y));
+                }
                 if (this.grdStandards.Selection.ContainsRow(e.Row))
                 {
-                    e.Graphics.DrawString(exapmlTextForWithStandardsOnly, this.grdStandards.Font, new SolidBrush(Color.White), new Point(e.Bounds.Location.X + 20, e.Bounds.Location.Y + 15));
+                    e.Graphics.DrawString(exapmlTextForWithStandardsOnly, this.grdStandards.Font, Brushes.White, new Point(e.Bounds.Location.X + 20, e.Bounds.Location.Y + 15));
                 }
                 else
                 {
-                    e.Graphics.DrawString(exapmlTextForWithStandardsOnly, this.grdStandards.Font, new SolidBrush(Color.Blue), new Point(e.Bounds.Location.X + 20, e.Bounds.Location.Y + 15));
+                    e.Graphics.DrawString(exapmlTextForWithStandardsOnly, this.grdStandards.Font, Brushes.Blue, new Point(e.Bounds.Location.X + 20, e.Bounds.Location.Y + 15));
                 }
                 Console.WriteLine(exapmlTextForWithStandardsOnly);
             }
@@ -405,14 +408,17 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                     {
                         committeeText = committeeText + " (" + checkCounter + ")";
                     }
-                    e.Graphics.DrawString(committeeText, new Font(this.Font.FontFamily, 9.0f, FontStyle.Bold), new SolidBrush(Color.Black), new Point(e.Bounds.Location.X + 20, e.Bounds.Location.Y));
+                    using (Font boldFont = new Font(this.Font.FontFamily, 9.0f, FontStyle.Bold))
+                    {
+                        e.Graphics.DrawString(committeeText, boldFont, Brushes.Black, new Point(e.Bounds.Location.X + 20, e.Bounds.Location.Y));
+                    }
                     if (this.grdStandards.Selection.ContainsRow(e.Row))
                     {
-                        e.Graphics.DrawString(standardText, this.grdStandards.Font, new SolidBrush(Color.White), new Point(e.Bounds.Location.X + 20, e.Bounds.Location.Y + 15));
+                        e.Graphics.DrawString(standardText, this.grdStandards.Font, Brushes.White, new Point(e.Bounds.Location.X + 20, e.Bounds.Location.Y + 15));
                     }
                     else
                     {
-                        e.Graphics.DrawString(standardText, this.grdStandards.Font, new SolidBrush(Color.Blue), new Point(e.Bounds.Location.X + 20, e.Bounds.Location.Y + 15));
+                        e.Graphics.DrawString(standardText, this.grdStandards.Font, Brushes.Blue, new Point(e.Bounds.Location.X + 20, e.Bounds.Location.Y + 15));
                     }
                     Console.WriteLine(standardText);
                 }
@@ -520,6 +526,10 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
 
         private void btnApply_Click(object sender, EventArgs e)
         {
+            if (!btnApply.Enabled)
+            {
+                return;
+            }
             if (this.ApplyThreshold != null)
             {
                 this.ApplyThreshold(this.standards, false);
