@@ -33,12 +33,18 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.ProgressBar
         protected override void OnShown(System.EventArgs e)
         {
             base.OnShown(e);
-            if (PerformOperation != null)
+            try
             {
-                PerformOperation();
+                if (PerformOperation != null)
+                {
+                    PerformOperation();
+                }
             }
-            Close();
-            Dispose();
+            finally
+            {
+                Close();
+                Dispose();
+            }
         }
 
         /// <summary>
