@@ -117,9 +117,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
                                 if (!string.IsNullOrEmpty(file)) generatedReports.Add(file);
                             }
 
-                            // This is a post-increment: the first file sets 0 and the last sets
-                            // Count - 1.
-                            activityBard.Value = item++;
+                            // This is a pre-increment: the first file sets 1 and the last sets
+                            // Count.
+                            activityBard.Value = ++item;
                         }
                     }
                     finally
@@ -166,6 +166,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
                 else if (IoHelper.HasWritePermissionOnDir(filePath))
                     reportGenerator.GenerateReport(testFile, pdfFileName);
                 else {throw new UnauthorizedAccessException(); }
+                return pdfFileName;
             }
             catch (SpaceNotAvailableException spaceNotAvailableException)
             {
@@ -191,8 +192,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
                 DisplayException(mainForm, multipleFiles, Resources.Message_FailtoSaveReport);
             }
 
-            // Returned whether or not a catch block ran.
-            return pdfFileName;
+            // Reached only when a catch block ran; no report was written.
+            return null;
         }
 
         /// <summary>
