@@ -270,6 +270,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
             foreach (Groups measurementDataGroups in linkMeasurements.Where(mes => mes.MeasurementData.Count > 1 && mes.MeasurementData[Resources.Summary] != null)
                 .Select(mes => mes.MeasurementData[Resources.Summary]))
             {
+                value = string.Empty;
                 // Needs a Test Parameter group with more than six fields, including a Wavelength
                 // field.
                 if (measurementDataGroups != null && measurementDataGroups.GroupsList.Count > 1 
