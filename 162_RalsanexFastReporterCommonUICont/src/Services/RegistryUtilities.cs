@@ -43,6 +43,10 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
             {
                 return null;
             }
+            finally
+            {
+                registryKey.Dispose();
+            }
         }
 
         /// <summary>
