@@ -233,6 +233,13 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.SmartTemplateControl
                                 // selected count, which the count path requires: 99 percent of 20
                                 // gives 19.
                                 int val = CalcPercentage(intValForComponent, selectedMeasurementCount, 100);
+                                if (val < 1)
+                                {
+                                    MessageBox.Show(string.Format(Resources.ErrMsgSmartTemplateForPercentage, action.ToLower(), eventOrElement.ToLower(), lowerLimit, upperLimit), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    sourceTextBox.Text = oldValue.ToString();
+                                    sourceTextBox.Focus();
+                                    return;
+                                }
                                 targetTextBox.Text = val.ToString();
                             }
                             else
