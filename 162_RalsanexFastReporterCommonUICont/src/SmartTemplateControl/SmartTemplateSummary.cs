@@ -46,11 +46,12 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.SmartTemplateControl
             int rowIndex = 1;
             foreach (SmartTemplateSummaryDetails eventSummary in summaryDetailList)
             {
-                // A failing item shows its message and the loop continues. rowIndex advances only
-                // after all four cells are set.
+                // A failing item shows its message and the loop continues. rowIndex is taken from
+                // the row just added.
                 try
                 {
                     grdBase.Rows.Add();
+                    rowIndex = grdBase.Rows.Count - 1;
                     grdBase[rowIndex, 0] = eventSummary.Measurement;
                     grdBase[rowIndex, 1] = eventSummary.EventPosition;
                     grdBase[rowIndex, 2] = eventSummary.ActionName;
