@@ -152,7 +152,7 @@ public partial class SortedList : UserControl
             isInternalSelection = true;
             // DataSource excludes the "All" row, so an equal count means every wavelength is
             // requested. In that case the whole grid, "All" included, is selected.
-            if (IsAllOptionSelected && value.Count == DataSource.Rows.Count)
+            if (DisplayAllOption && value.Count == DataSource.Rows.Count)
             {
                 SetSelectedRows(true);               
             }
@@ -174,6 +174,7 @@ public partial class SortedList : UserControl
             }
             // The flag only silences the grid handler. WavelengthChanged is still raised for this
             // assignment.
+            isAllSelectedPreviously = IsAllOptionSelected;
             OnSelectionChanged();
             dgdList.TabStop = true;
             isInternalSelection = false;
@@ -374,10 +375,11 @@ public partial class SortedList : UserControl
                                 MessageDialog messageBox = new MessageDialog(SystemIcons.Error, Application.ProductName, string.Format(Properties_Resources.DeleteDefautWavelength_Message, removedItem.ToString() + " " + ThresholdWaveLengthUnit), Properties_Resources.OkToAll, new[] { Properties_Resources.Ok, Properties_Resources.OkToAll });
                                 messageBox.ShowDialog();
                                 answerToAll = messageBox.SelectedButtonText;
+                                messageBox.Dispose();
                             }
                         }
                     }
-                    else if (dgdList.RowCount == 1 && !AllowDeletingAllRows)
+                    else if (DataSource.Rows.Count - removedWavelengths.Count == 1 && !AllowDeletingAllRows)
                     {
                         MessageBox.Show(Properties_Resources.DeleteWavelength_Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     }
@@ -436,6 +438,7 @@ public partial class SortedList : UserControl
                     messageText = string.Format(Properties_Resources.MultiModeWavelengthExistsMessage, wavelengthtext);
                 }
                 MessageBox.Show(messageText, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Stop); 
+                frmAddNumber.Dispose();
                 isInternalSelection = false;
                 return;
             }
