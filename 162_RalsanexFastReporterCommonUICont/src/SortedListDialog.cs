@@ -74,10 +74,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
         {
             foreach (double wl in e.Wavelengths)
             {
-                // Entries are matched by text, so only an entry equal to the value's
-                // current-culture ToString is removed. For example, 650 becomes "650", which does
-                // not match "650.0". List.Remove drops only the first match.
-                WavelengthsList.Remove(wl.ToString());
+                // Entries are matched by value, parsed as in the constructor, so every entry of
+                // the removed wavelength goes. For example, 650 matches both "650" and "650.0".
+                WavelengthsList.RemoveAll(s => double.Parse(s) == wl);
             }
         }
 
