@@ -933,7 +933,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                     {
                         // A title containing "{0}" gets the prefix in place of the placeholder;
                         // otherwise the prefix is appended.
-                        if (ThresholdGridGroupBoxTitle == string.Empty)
+                        if (thresholdGroupBoxTitle == string.Empty)
                         {
                             gbThreshold.Text = string.Format(Resources.ThresholdFor_NEW, wavelengthPrefix.Trim());
                         }
@@ -1040,7 +1040,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             }
             else
             {
-                if (ThresholdGridGroupBoxTitle == string.Empty)
+                if (thresholdGroupBoxTitle == string.Empty)
                 {
                     gbThreshold.Text = string.Format(Resources.ThresholdFor_NEW, waveLengthPrefix.Trim());
                 }
@@ -1205,7 +1205,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                     string allowedUnit = string.Empty;
                     if (rangeFields.ValueConverter != null)
                     {
-                        allowedUnit = rangeFields.ValueConverter.AllowedUnit(grdThreshold.Editor.Text);
+                        allowedUnit = rangeFields.ValueConverter.AllowedUnit(txtBoxMinSectionLength.Text);
                     }
                     // Nothing is checked or written when the text still equals the value it held
                     // on entry.
@@ -1326,6 +1326,18 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                         {
                             rangeFields.Unit = allowedUnit;
                         }
+                        if (!isFormateError)
+                        {
+                            UpdateThresholdData(selectedThreshold,
+                                                      txtBoxMinSectionLength.Text,
+                                                      Resources.Fail,
+                                                      rangeFields.Unit);
+                            txtBoxMinSectionLength.Text = selectedThreshold[0].FailValue.DisplayValue;
+                            if (ThresholdItemChanged != null)
+                            {
+                                ThresholdItemChanged(this, new ThresholdItemChangedEventArgs(selectedThreshold, ThresholdItemFieldChanged.All));
+                            }
+                        }
                     }
                 }
                 else
@@ -1348,6 +1360,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                             }
                             txtBoxMinSectionLength.Text = oldTxtBoxValue.ToString();
                             txtBoxMinSectionLength.Focus();
+                            RestoreNaNSymbol();
                             return;
                         }
                         if (rangeFields.SignificantDigit.HasValue)
@@ -2599,7 +2612,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                                     double value;
                                     if (double.TryParse(cellData, out value))
                                     {
-                                        if (item.FailValue.SignificantDigit.HasValue && powerUnits == null)
+                                        if (item.FailValue.SignificantDigit.HasValue && !powerUnits.Contains(cellField.Unit))
                                         {
                                             item.FailValue.Value = Math.Round(value, (int)item.FailValue.SignificantDigit.Value, MidpointRounding.AwayFromZero);
                                         }
@@ -2641,7 +2654,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                                     double value;
                                     if (item1 != null && double.TryParse(cellData, out value))
                                     {
-                                        if (item1.FailValueMax.SignificantDigit.HasValue && powerUnits == null)
+                                        if (item1.FailValueMax.SignificantDigit.HasValue && !powerUnits.Contains(cellField.Unit))
                                         {
                                             item1.FailValueMax.Value = Math.Round(value,(int)item1.FailValueMax.SignificantDigit.Value,MidpointRounding.AwayFromZero);
                                         }
@@ -2787,7 +2800,10 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             AddUnit(sourceRow, grdThreshold.Cols[e.Col].Name);
             if (isPasteOperation)
             {
-                Clipboard.SetText(grdThreshold.Rows[e.Row][e.Col].ToString());
+                if (!string.IsNullOrEmpty(grdThreshold.Rows[e.Row][e.Col]?.ToString()))
+                {
+                    Clipboard.SetText(grdThreshold.Rows[e.Row][e.Col].ToString());
+                }
             }
         }
 
@@ -3095,6 +3111,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                         }
                         if (isFormateError)
                         {
+                            RestoreNaNSymbol();
                             // On a parse failure the editor gets the starting text back, or is
                             // emptied when there was none. The edit is then cancelled and closed.
                             if (oldValue != null)
@@ -3204,6 +3221,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                             }
                             e.Cancel = true;
                             grdThreshold.Focus();
+                            RestoreNaNSymbol();
                             grdThreshold.FinishEditing();
                             return;
                         }
@@ -3992,7 +4010,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
 
         private void ShowTooltip(string tooltipText, IWin32Window ctrl, Point location)
         {
-            if (mouseLocation.X != location.X && mouseLocation.Y != location.Y)
+            if (mouseLocation.X != location.X || mouseLocation.Y != location.Y)
             {
                 mouseLocation = location;
                 toolTip.Show(tooltipText, ctrl, location);
