@@ -157,7 +157,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             // for earlier wavelengths; only rows that have a unit are reformatted.
             foreach (DataRow thresholdRow in dt.Rows)
             {
-                if (!string.IsNullOrEmpty(thresholdRow["Unit"].ToString()))
+                if (!areMinMaxThresholds && !string.IsNullOrEmpty(thresholdRow["Unit"].ToString()))
                 {
                     string failValue = GetFormattedString(thresholdRow[Resources.Fail].ToString());
                     thresholdRow[Resources.Fail] = failValue;
@@ -214,12 +214,12 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             }
 
             // Keeps the tightest bounds: a row at 0..10 merged with a field at 2..8 ends at 2..8.
-            if (Convert.ToDouble(row[@"MinValue"].ToString()) < failValueField.MinValue)
+            if (row.IsNull(@"MinValue") || Convert.ToDouble(row[@"MinValue"].ToString()) < failValueField.MinValue)
             {
                 row[@"MinValue"] = failValueField.MinValue;
             }
 
-            if (Convert.ToDouble(row[@"MaxValue"].ToString()) > failValueField.MaxValue)
+            if (row.IsNull(@"MaxValue") || Convert.ToDouble(row[@"MaxValue"].ToString()) > failValueField.MaxValue)
             {
                 row[@"MaxValue"] = failValueField.MaxValue;
             }
