@@ -22,6 +22,11 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
         /// </summary>
         Dictionary<string, ThresholdItemCollection> thresholdItems;
 
+        /// <summary>
+        /// Holds the requested label visibility, independent of whether the parent is shown.
+        /// </summary>
+        private bool predefinedLabelVisible = true;
+
         private IContainer components = null;
         private TableLayoutPanel tLPanelMain;
         private TableLayoutPanel tLPanelLblCbo;
@@ -136,6 +141,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             set
             {
                 this.lblPredefinedThreshold.Visible = value;
+                this.predefinedLabelVisible = value;
                 SetRowStyle();
             }
         }
@@ -245,16 +251,15 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
         #region private methods
         private void InitThresholdGridExt()
         {
-            // A null or empty dictionary leaves the combo box items and the grid as they were.
+            // Old keys are cleared so that presets from a previously assigned dictionary do not
+            // remain selectable. A null or empty dictionary leaves the grid as it was.
+            this.cboPredefinedThresholds.Items.Clear();
+
             if (this.ThresholdItems == null
                 || this.thresholdItems.Count <= 0)
             {
                 return;
             }
-
-            // Old keys are cleared so that presets from a previously assigned dictionary do not
-            // remain selectable.
-            this.cboPredefinedThresholds.Items.Clear();
 
             foreach (string key in this.thresholdItems.Keys)
             {
@@ -283,7 +288,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
         {
             // The layout follows label visibility only, not combo visibility. The RowCount checks
             // make repeated calls do nothing when the layout already matches.
-            if (this.tLPanelMain.RowCount == 1 && this.PredefinedLabelVisible)
+            if (this.tLPanelMain.RowCount == 1 && this.predefinedLabelVisible)
             {
                 // Controls are cleared and re-added because the grid's row index changes between
                 // the one-row and two-row layouts.
@@ -295,7 +300,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                 this.tLPanelMain.Controls.Add(this.tLPanelLblCbo, 0, 0);
                 this.tLPanelMain.Controls.Add(this.ThresholdGrid, 0, 1);
             }
-            else if (this.tLPanelMain.RowCount == 2 && !this.PredefinedLabelVisible)
+            else if (this.tLPanelMain.RowCount == 2 && !this.predefinedLabelVisible)
             {
                 this.tLPanelMain.Controls.Clear();
                 this.tLPanelMain.RowStyles.RemoveAt(0);
