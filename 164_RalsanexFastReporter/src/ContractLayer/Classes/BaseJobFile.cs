@@ -513,9 +513,8 @@ namespace Ralsanex.FastReporter.ContractLayer.Classes
 
         private void UpdateOperatorB(Field field, IMeasure measure)
         {
-            // Applies only to the concrete Measure type, and only when OperatorB is already
-            // non-null.
-            if ((measure as Measure)?.OperatorB is not null)
+            // Applies only to the concrete Measure type.
+            if (measure is Measure)
             {
                 (measure as Measure).OperatorB = field.Value.ToString();
             }
