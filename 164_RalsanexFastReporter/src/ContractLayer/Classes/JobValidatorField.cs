@@ -182,7 +182,7 @@ namespace Ralsanex.FastReporter.ContractLayer.Classes
             if (field is NameEditableField)
             {
                 MinValue = (field as NameEditableField).MinValue.ToString();
-                MaxValue = (field as NameEditableField).MinValue.ToString();
+                MaxValue = (field as NameEditableField).MaxValue.ToString();
             }
         }
 
