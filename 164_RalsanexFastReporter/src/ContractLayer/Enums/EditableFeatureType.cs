@@ -3,8 +3,8 @@ using System;
 namespace Ralsanex.FastReporter.ContractLayer.Enums
 {
     /// <summary>
-    /// With Flags, Paste (3) equals Cut|Copy and All (5) equals Cut|Delete, so bit tests on these
-    /// values overlap.
+    /// With Flags, each feature is a distinct bit and All combines every feature, so bit tests on these
+    /// values do not overlap.
     /// </summary>
     [Flags]
     public enum EditableFeatureType
@@ -12,9 +12,9 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         None = 0,
         Cut = 1,
         Copy = 2,
-        Paste = 3,
+        Paste = 512,
         Delete = 4,
-        All = 5,
+        All = Cut | Copy | Paste | Delete,
 
         // The features the views and grids name: those combined with | have bits of their own, the others
         // multiples of 1024, so a bit test on a combined value never matches them.
