@@ -146,6 +146,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Classes
           var form = new ECOperationForm(path, objCheckOutList, ECEnums.ECOperationType.CheckOut, false, false);
           form.ShowDialog(mainForm);
           fileCheckedOut = form.SuccessFullyProcessedFiles;
+          form.Dispose();
 
         }
         else
@@ -166,6 +167,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Classes
         var form = new ECOperationForm(SetDirectory(), filesToBeCheckedIn, ECEnums.ECOperationType.CheckIn, closeOnCheckin, false);
         form.ShowDialog(mainForm);
         fileCheckedIn = form.SuccessFullyProcessedFiles;
+        form.Dispose();
       }
       return fileCheckedIn;
     }
@@ -178,6 +180,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Classes
         var form = new ECOperationForm(SetDirectory(), discardCheckOutFiles, ECEnums.ECOperationType.DiscardCheckOut, false, isFileModified);
         form.ShowDialog(mainForm);
         fileDiscarded = form.SuccessFullyProcessedFiles;
+        form.Dispose();
       }
       return fileDiscarded;
     }
@@ -285,6 +288,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Classes
           var form = new ECOperationForm(path, objViewList, ECEnums.ECOperationType.Download, false, false);
           form.ShowDialog(mainForm);
           fileCheckedOut = form.SuccessFullyProcessedFiles;
+          form.Dispose();
         }
         else
         {
@@ -314,6 +318,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Classes
           fileCheckedOut = form.SuccessFullyProcessedFiles;
           // Stores the folder picked in the dialog so the next export starts there.
           Settings.Default.ExportPath = form.GetExportPath;
+          form.Dispose();
           Settings.Default.Save();
         }
         else
@@ -338,6 +343,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Classes
         ecForm.ShowDialog(mainForm);
         fileCheckedIn = ecForm.SuccessFullyProcessedFiles;
         removeFiles = ecForm.RemovedFilesAfterUpload;
+        ecForm.Dispose();
       }
       return fileCheckedIn;
     }
