@@ -130,7 +130,7 @@ namespace Ralsanex.FastReporter.ElvoNix
                     // Check-in is limited to rows checked out to the current login name. When all
                     // selected rows match, this branch turns off checkout and read-only view even
                     // if earlier branches set them.
-                    string RowFilterCheckedInFiles = "([SelectColumn] = 'True') AND ([State] = '" + Resources.CheckOut + "') and ([check_out_to_link] = '" + ECInformation.GetInstance().LoginName + "')";
+                    string RowFilterCheckedInFiles = "([SelectColumn] = 'True') AND ([State] = '" + Resources.CheckOut + "') and ([check_out_to_link] = '" + (ECInformation.GetInstance().LoginName ?? string.Empty).Replace("'", "''") + "')";
                     DataRow[] rowsCheckedInFiles = dataTable.Select(RowFilterCheckedInFiles);
 
                     if (rowsCheckedInFiles.Length == SelectedMeasurementCount && SelectedMeasurementCount > 0)
@@ -158,20 +158,21 @@ namespace Ralsanex.FastReporter.ElvoNix
                                             SelectedFiles.Add(strFileName, testInstanceids);
                                             allowedcheckin = true;
                                             // Stops at the first row that has no permission or
-                                            // whose file is not open, but allowedcheckin keeps any
-                                            // true set by earlier rows, so check-in can still end
-                                            // up enabled for a partial set.
+                                            // whose file is not open, and check-in is then turned
+                                            // off for the whole selection.
                                             continue;
                                         }
                                         else
                                         {
                                             alloweddiscardCheckout = false;
+                                            allowedcheckin = false;
                                             break;
                                         }
                                     }
                                     else
                                     {
                                         alloweddiscardCheckout = false;
+                                        allowedcheckin = false;
                                         break;
                                     }
                                 }
@@ -576,7 +577,7 @@ namespace Ralsanex.FastReporter.ElvoNix
                 isColFilterOn = true;
 
 
-                // Throws if no time period is selected; the empty catch hides that, and the
+                // Throws if no time period is selected; the catch reports that, and the
                 // settings are then not saved.
                 Settings.Default.TimePeriod = cmbReportOn.SelectedItem.ToString();
                 SetMeasurementSetting();
@@ -606,8 +607,9 @@ namespace Ralsanex.FastReporter.ElvoNix
                 // sortedcolumn was reset to empty above, so IndexOf looks up an empty name.
                 grdElvoNixTable.ShowSortAt(SortFlags.Ascending, grdElvoNixTable.Cols.IndexOf(sortedcolumn));
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
