@@ -514,7 +514,7 @@ namespace Ralsanex.FastReporter.ElvoNix
                 var retValue = false;
                 // A missing or non-boolean tick value parses as false, so such a row is moved with
                 // the unselected group.
-                bool.TryParse(grdElvoNixTable.Rows[row]["SelectColumn"].ToString(), out retValue);
+                bool.TryParse(grdElvoNixTable.Rows[row]["SelectColumn"]?.ToString(), out retValue);
                 if (retValue)
                     selectedRowData.Add(grdElvoNixTable.Rows[row].Index, rowData);
                 else
@@ -557,7 +557,7 @@ namespace Ralsanex.FastReporter.ElvoNix
             for (int i = grdElvoNixTable.Rows.Fixed; i < grdElvoNixTable.Rows.Count; i++)
             {
                 var currentSelected = false;
-                bool.TryParse(grdElvoNixTable.Rows[i]["SelectColumn"].ToString(), out currentSelected);
+                bool.TryParse(grdElvoNixTable.Rows[i]["SelectColumn"]?.ToString(), out currentSelected);
                 if (currentSelected)
                 {
                     grdElvoNixTable.Rows[i].Style = grdElvoNixTable.Styles["PartialSelection"];
