@@ -131,7 +131,7 @@ namespace Ralsanex.FastReporter.ElvoNix
                             spliceLossMax = GetMaxValue(spliceLossMax, spliceLossValue);
                         }
                     }
-                    else if (item.EVENT_TYPE == "Reflective"
+                    if (item.EVENT_TYPE == "Reflective"
                          || item.EVENT_TYPE == "Merged Reflective Event"
                          || item.EVENT_TYPE == "Reflective (Possible Echo)"
                          || item.EVENT_TYPE == "Reflective Event"
