@@ -215,8 +215,11 @@ namespace Ralsanex.FastReporter.ElvoNix
                         }
                         foreach (string strValue in values)
                         {
-                            // A new brush is created for each line and is not disposed.
-                            e.Graphics.DrawString(strValue, grdElvoNixTable.Font, new SolidBrush(forColor), new PointF((float)e.Bounds.X, (float)(e.Bounds.Y + iOffset)));
+                            // A brush is created for each line and disposed after drawing.
+                            using (SolidBrush brush = new SolidBrush(forColor))
+                            {
+                                e.Graphics.DrawString(strValue, grdElvoNixTable.Font, brush, new PointF((float)e.Bounds.X, (float)(e.Bounds.Y + iOffset)));
+                            }
                             iOffset += 17;
                         }
                         e.DrawCell(DrawCellFlags.Border);
@@ -610,14 +613,21 @@ namespace Ralsanex.FastReporter.ElvoNix
         }
 
         /// <summary>
-        /// Shows a busy bar while the server is queried. The bar is not closed if the fetch throws.
+        /// Shows a busy bar while the server is queried. The bar is closed even if the fetch throws.
         /// </summary>
         private bool GetElvoNixMeasureList(string strFilterName)
         {
             ActivityBar actbar = new ActivityBar(Ralsanex.FastReporter.ElvoNix.Properties.Resources.ActivityBarMessage);
-            bool returnState = GetECMeasurementList(strFilterName);
-            actbar.Close();
-            actbar.Dispose();
+            bool returnState;
+            try
+            {
+                returnState = GetECMeasurementList(strFilterName);
+            }
+            finally
+            {
+                actbar.Close();
+                actbar.Dispose();
+            }
             return returnState;
         }
 
@@ -666,7 +676,7 @@ namespace Ralsanex.FastReporter.ElvoNix
                         , measurementFilter, objDateRange, sortedcolumn, sortedOrder, fileFilter, buList);
                     // Filters can shrink the result below the current offset, so the first page is
                     // fetched again instead of showing an empty page.
-                    if (this.ecStartRowNo > ecTotalRowCount)
+                    if (this.ecStartRowNo > 0 && this.ecStartRowNo >= ecTotalRowCount)
                     {
                         this.ecStartRowNo = 0;
                         MeasurementFileList = objECOperations.GetFilesList(this.ecStartRowNo, displayRows, out ecTotalRowCount
