@@ -776,12 +776,12 @@ namespace Ralsanex.FastReporter.ElvoNix
                     // files of one instance share a single grid row. A value with characters the
                     // filter parser rejects throws here, and the catch falls back to a manual
                     // scan.
-                    dralready = dbECTable.Select("testinstanceids='" + EscapeLikeValue(measureFile.testinstanceids) + "'");
+                    dralready = dbECTable.Select("testinstanceids='" + measureFile.testinstanceids.Replace("'", "''") + "'");
                 }
                 catch (Exception)
                 {
                     List<DataRow> drList = new List<DataRow>();
-                    for (int row = 0; row < dbECTable.Rows.Count - 1; row++)
+                    for (int row = 0; row < dbECTable.Rows.Count; row++)
                     {
                         if (dbECTable.Rows[row]["testinstanceids"].ToString() == measureFile.testinstanceids)
                         {
