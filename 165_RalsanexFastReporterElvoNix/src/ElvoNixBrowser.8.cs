@@ -77,20 +77,30 @@ namespace Ralsanex.FastReporter.ElvoNix
 
             // Row 1 holds the Name and Value sub-headers beneath each identifier's group caption
             // in row 0.
-            grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier1Name"].Index] = Resources.Name;
-            grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier1Value"].Index] = Resources.Value;
+            if (grdElvoNixTable.Cols.Contains("Identifier1Name"))
+                grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier1Name"].Index] = Resources.Name;
+            if (grdElvoNixTable.Cols.Contains("Identifier1Value"))
+                grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier1Value"].Index] = Resources.Value;
 
-            grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier2Name"].Index] = Resources.Name;
-            grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier2Value"].Index] = Resources.Value;
+            if (grdElvoNixTable.Cols.Contains("Identifier2Name"))
+                grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier2Name"].Index] = Resources.Name;
+            if (grdElvoNixTable.Cols.Contains("Identifier2Value"))
+                grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier2Value"].Index] = Resources.Value;
 
-            grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier3Name"].Index] = Resources.Name;
-            grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier3Value"].Index] = Resources.Value;
+            if (grdElvoNixTable.Cols.Contains("Identifier3Name"))
+                grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier3Name"].Index] = Resources.Name;
+            if (grdElvoNixTable.Cols.Contains("Identifier3Value"))
+                grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier3Value"].Index] = Resources.Value;
 
-            grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier4Name"].Index] = Resources.Name;
-            grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier4Value"].Index] = Resources.Value;
+            if (grdElvoNixTable.Cols.Contains("Identifier4Name"))
+                grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier4Name"].Index] = Resources.Name;
+            if (grdElvoNixTable.Cols.Contains("Identifier4Value"))
+                grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier4Value"].Index] = Resources.Value;
 
-            grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier5Name"].Index] = Resources.Name;
-            grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier5Value"].Index] = Resources.Value;
+            if (grdElvoNixTable.Cols.Contains("Identifier5Name"))
+                grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier5Name"].Index] = Resources.Name;
+            if (grdElvoNixTable.Cols.Contains("Identifier5Value"))
+                grdElvoNixTable[1, grdElvoNixTable.Cols["Identifier5Value"].Index] = Resources.Value;
 
             if(grdElvoNixTable.Cols.Contains("Identifier1Name"))
             {
@@ -496,7 +506,11 @@ namespace Ralsanex.FastReporter.ElvoNix
                 // The end row starts at 100 and is then replaced by whichever size text matches
                 // below.
                 ecEndRowNo = 100;
-                if (cmbDispayRows.Text.Equals("50"))
+                if (cmbDispayRows.Text.Equals("25"))
+                {
+                    ecEndRowNo = 25;
+                }
+                else if (cmbDispayRows.Text.Equals("50"))
                 {
                     ecEndRowNo = 50;
                 }
