@@ -45,9 +45,8 @@ namespace Ralsanex.FastReporter.ElvoNix
                 cmbCurrentPage.Enabled = true;
             }
 
-            // With no rows and no end row, every navigation control is disabled and nothing else
-            // is evaluated.
-            if (ecTotalRowCount == 0 && ecEndRowNo == 0)
+            // With no rows, every navigation control is disabled and nothing else is evaluated.
+            if (ecTotalRowCount == 0)
             {
                 this.btnStart.Enabled = false;
                 SetLoadFirstPageState(false);
@@ -266,7 +265,7 @@ namespace Ralsanex.FastReporter.ElvoNix
             List<string> fileList = new List<string>();
             foreach (DataRow dr in dataTable.Rows)
             {
-                string item = dr[columnIndex].ToString().Trim();
+                string item = dr[this.grdElvoNixTable.Cols[columnIndex].Name].ToString().Trim();
                 if (!fileList.Contains(item) && !string.IsNullOrEmpty(item))
                 {
                     fileList.Add(item);
@@ -293,7 +292,7 @@ namespace Ralsanex.FastReporter.ElvoNix
             List<string> fileList = new List<string>();
             foreach (DataRow dr in dataTable.Rows)
             {
-                string item = dr[columnIndex].ToString().Trim();
+                string item = dr[this.grdElvoNixTable.Cols[columnIndex].Name].ToString().Trim();
                 if (!fileList.Contains(item) && !string.IsNullOrEmpty(item))
                 {
                     fileList.Add(item);
@@ -381,7 +380,7 @@ namespace Ralsanex.FastReporter.ElvoNix
             int.TryParse(cmbDispayRows.SelectedItem.ToString(), out int rowsPerPage);
             // The next page starts where the current one ended. For example, 20-40 becomes 40-60.
             ecStartRowNo = ecEndRowNo;
-            ecEndRowNo = ecStartRowNo + rowsPerPage;
+            ecEndRowNo = Math.Min(ecStartRowNo + rowsPerPage, ecTotalRowCount);
             if (ElvoNixionError())
             {
                 ecCurrentPage += 1;
@@ -826,7 +825,7 @@ namespace Ralsanex.FastReporter.ElvoNix
             for (int i = grdElvoNixTable.Rows.Fixed; i < grdElvoNixTable.Rows.Count; i++)
             {
                 bool value;
-                bool.TryParse(this.grdElvoNixTable.Rows[i]["SelectColumn"].ToString(), out value);
+                bool.TryParse(this.grdElvoNixTable.Rows[i]["SelectColumn"]?.ToString(), out value);
                 PaintPartialSelectedRow(i, value);
             }
         }
