@@ -16,13 +16,12 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
         private readonly ECInformation ecInformation = ECInformation.GetInstance();
 
         /// <summary>
-        /// The body is built by plain concatenation with no encoding, so a user name or password
-        /// holding '&amp;', '=' or '+' changes the form fields the server sees.
+        /// The user name and password are percent-encoded before being joined into the form body.
         /// </summary>
         public ResponseInfo Login(string userName, string password, bool forceLogin, string url)
         {
             var bailout = forceLogin ? "Yes" : "No";
-            var sLoginJson = "username=" + userName + "&password=" + password + "&bailout=" + bailout;
+            var sLoginJson = "username=" + Uri.EscapeDataString(userName ?? string.Empty) + "&password=" + Uri.EscapeDataString(password ?? string.Empty) + "&bailout=" + bailout;
             return EcLogin(userName, password, forceLogin, url, sLoginJson);
         }
 
@@ -65,7 +64,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
                     loginRequest = WebRequest.Create(serviceUrl) as HttpWebRequest;
                 }
 
-                // ASCII encoding turns every non-ASCII character in the credentials into '?'.
+                // The credential fields are percent-encoded, so the body holds only ASCII characters.
                 Byte[] data = Encoding.ASCII.GetBytes(sLoginJson);
                 loginRequest.ContentType = "application/x-www-form-urlencoded";
                 loginRequest.Method = "POST";
@@ -183,9 +182,8 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
         {
               // when changing password, the & character will break the login, so we need to 'quote' it. 
             var bailout = forceLogin ? "Yes" : "No";
-            // Only '&' is escaped, as "%26"; the user name is not escaped, and other reserved
-            // characters such as '+' or '=' are not escaped either.
-            var sLoginJson = "username=" + userName + "&password=" + password.Replace("&", "%26") + "&bailout=" + bailout + "&newpassword=" + newPassword.Replace("&", "%26") + "&confirmpassword=" + confirmPassword.Replace("&", "%26");
+            // Every field value is percent-encoded, including the user name.
+            var sLoginJson = "username=" + Uri.EscapeDataString(userName ?? string.Empty) + "&password=" + Uri.EscapeDataString(password) + "&bailout=" + bailout + "&newpassword=" + Uri.EscapeDataString(newPassword) + "&confirmpassword=" + Uri.EscapeDataString(confirmPassword);
             // The raw password is passed on, so ecInformation.Password keeps the old password even
             // after a successful change.
             return EcLogin(userName, password, forceLogin, url, sLoginJson);
