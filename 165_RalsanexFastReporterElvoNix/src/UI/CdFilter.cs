@@ -311,13 +311,17 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                         {
                             foreach (MeasurementFile fileObjectInstance in fileObjectInstanceList)
                             {
+                                if (isRecordByFilterFound)
+                                {
+                                    break;
+                                }
                                 System.Collections.Generic.List<CdResult> cdResultObjectList = fileObjectInstance.cd_results;
 
                                 if (cdResultObjectList != null)
                                 {
                                     // A record matches as soon as any one result of any file
-                                    // passes; the break below only leaves the result loop, so
-                                    // later files can still overwrite the flag with false.
+                                    // passes; the break below leaves the result loop, and once
+                                    // the flag is set no later file is examined.
                                     foreach (CdResult cdResultInstance in cdResultObjectList)
                                     {
                                         if (cdParameter == Properties.Resources.DISPERSION_1550)
