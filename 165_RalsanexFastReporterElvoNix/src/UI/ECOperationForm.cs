@@ -344,6 +344,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
             timer1.Enabled = true;
             timer1.Tick += new EventHandler(timer1_Tick);
             timer1.Start();
+            this.FormClosed += (s, args) => { timer1.Dispose(); tooltip.Dispose(); };
         }
 
         #endregion public Methods
@@ -425,6 +426,10 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                 pnlCheck.Visible = true;
             }
             btnCheckIn.Enabled = false;
+            if (e.Error != null)
+            {
+                isECOperationFailesForFile = true;
+            }
             // The form stays open only when at least one file failed and it was not opened from
             // the single-file check-in view, so the user can hover the Fail icons to read the
             // errors; otherwise it closes as soon as the work ends.
@@ -994,12 +999,15 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                             String strResult = string.Empty;
                             if (!applyToAll)
                             {
-                                MessageDialog messageForm = new MessageDialog(SystemIcons.Question, Application.ProductName,
-                                    string.Format(Resources.FileAlreadyExists, fileName), Resources.Yes, Resources.Yes, Resources.YesToAll,
-                                    Resources.No, Resources.NoToAll);
-                                messageForm.ShowDialog(this);
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    MessageDialog messageForm = new MessageDialog(SystemIcons.Question, Application.ProductName,
+                                        string.Format(Resources.FileAlreadyExists, fileName), Resources.Yes, Resources.Yes, Resources.YesToAll,
+                                        Resources.No, Resources.NoToAll);
+                                    messageForm.ShowDialog(this);
 
-                                strResult = messageForm.SelectedButtonText;
+                                    strResult = messageForm.SelectedButtonText;
+                                });
                                 if (strResult == Resources.YesToAll || strResult == Resources.NoToAll)
                                 {
                                     applyToAll = true;
@@ -1017,7 +1025,10 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                         }
                         else
                         {
-                            applyToAllresult = MessageBox.Show(this, string.Format(Resources.FileAlreadyExists, fileName), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                            Invoke((MethodInvoker)delegate
+                            {
+                                applyToAllresult = MessageBox.Show(this, string.Format(Resources.FileAlreadyExists, fileName), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                            });
                         }
                         if (applyToAllresult.Equals(DialogResult.Yes))
                         {
@@ -1032,7 +1043,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                     }
                     // Export downloads each file one by one into operationPath using its name and
                     // instance id.
-                    if (ecOperations.DownLoadFile(fileName, operationPath, out errorMessage, strInstaceId))
+                    if (string.IsNullOrEmpty(errorMessage) && ecOperations.DownLoadFile(fileName, operationPath, out errorMessage, strInstaceId))
                     {
                         dr["Status"] = "Success";
                         SuccessFullyProcessedFiles.Add(fileName);
@@ -1079,7 +1090,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
         /// <param name="bgWorker">Bacground thread</param>
         private void UploadOperation(BackgroundWorker bgWorker)
         {
-            cmbBusinessUnit.Enabled = false;
+            Invoke((MethodInvoker)delegate { cmbBusinessUnit.Enabled = false; });
             AuthenticationService authenticationService = new AuthenticationService();
             ECOperations ecOperations = new ECOperations();
             CreateDataMap();
