@@ -347,16 +347,16 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                             {
                                 foreach (FastestResult measurment in lstMeasResult)
                                 {
-                                    // A record whose wavelength equals the chosen one passes at
-                                    // once, before any bound is checked. The parameter bounds are
-                                    // only tested on results whose wavelength differs from the
-                                    // chosen one.
-                                    if (measurment.WAVELENGTH == wavelength)
+                                    // With no parameter chosen, a record whose wavelength equals
+                                    // the chosen one passes at once. Otherwise the parameter
+                                    // bounds are tested on results at the chosen wavelength, or
+                                    // on every result when All is chosen.
+                                    if (measurment.WAVELENGTH == wavelength && fasTestParameter == Resources.NONE)
                                     {
                                         passCriteria = true;
                                         break;
                                     }
-                                    else
+                                    else if (wavelength == Resources.ALL || measurment.WAVELENGTH == wavelength)
                                     {
                                         if (fasTestParameter == Resources.LossAToB && measurment.LOSS_AB != null)
                                         {
