@@ -121,6 +121,10 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
         /// </summary>
         private void FillUpdatedFilterList()
         {
+            if (FilterSelectedItemsList == null)
+            {
+                FilterSelectedItemsList = new List<string>();
+            }
             FilterSelectedItemsList.Clear();
             for (int nCount = 0; nCount < chkListFilter.CheckedItems.Count; nCount++)
             {
@@ -489,6 +493,11 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                setbtnAtoZSortTooltip.Dispose();
+                setbtnZtoASortTooltip.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
