@@ -48,8 +48,10 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
         }
         internal protected override void SelectRecords(C1FlexGrid flexGrid)
         {
-            // Throws if no operator or status is selected, since SelectedItem is null until
+            // Selects nothing if no operator or status is selected, since SelectedItem is null until
             // ApplyFilterSetting or the user picks one.
+            if (cmbOperator.SelectedItem == null || cmbStatus.SelectedItem == null)
+                return;
             SelectFipMeasurements(flexGrid, cmbOperator.SelectedItem.ToString(), cmbStatus.SelectedItem.ToString());
         }
         internal protected override void SaveFilterSetting()
@@ -90,7 +92,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
         internal protected override void ApplyFilterSetting()
         {
             // If a saved value matches no combo item, the selection is left as it was, and
-            // SelectRecords will then fail on a null item.
+            // SelectRecords will then select nothing on a null item.
             cmbStatus.SelectedItem = GetMultilingualFromEnglish(Properties.Settings.Default.FIPStatus);
             cmbOperator.SelectedItem = GetMultilingualFromEnglish(Properties.Settings.Default.FIPOperator);
             cmbParameters.SelectedItem = GetMultilingualFromEnglish(Properties.Settings.Default.FIPParameter);
@@ -172,8 +174,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
 
         /// <summary>
         /// Inverse of GetMultilingualFromEnglish, used so saved settings do not depend on the UI
-        /// language. Has no branch for the GlobalPass_Fail label, so that value is saved in the
-        /// current language.
+        /// language.
         /// </summary>
         private string GetEnglishFromMultilingual(string strValue)
         {
@@ -200,6 +201,10 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
             {
                 retVal = "Unknown";
             }
+            else if (strValue.Equals(Properties.Resources.GlobalPass_Fail))
+            {
+                retVal = "Global Pass/Fail";
+            }
 
             return retVal;
         }
@@ -219,6 +224,10 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                cmbParams.Dispose();
             }
             base.Dispose(disposing);
         }
