@@ -380,10 +380,10 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                                 // Process each IlResult
                                 foreach (IlResult ilResult in ilResults)
                                 {
-                                    if (ilResult.WAVELENGTH == wavelength)
+                                    if (wavelength != Ralsanex.FastReporter.ElvoNix.Properties.Resources.ALL
+                                        && ilResult.WAVELENGTH != wavelength)
                                     {
-                                        checkForCriteria = true;
-                                        break;
+                                        continue;
                                     }
 
                                     if (fasTestParameter == Ralsanex.
@@ -395,6 +395,11 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                                         {
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        checkForCriteria = true;
+                                        break;
                                     }
                                 }
                             }
