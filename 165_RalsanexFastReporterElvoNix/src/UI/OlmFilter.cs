@@ -400,9 +400,8 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                     System.Collections.Generic.List<MeasurementFile> measurementFiles = row["FileObjects"] as System.Collections.Generic.List<MeasurementFile>;
 					if (measurementFiles != null)
 					{
-						// criteriaCheck is overwritten for each file and this loop has no break.
-						// The outcome for the last file in the list therefore decides the row. An
-						// empty list also leaves it false.
+						// The loop stops at the first file that meets the criteria, so any matching
+						// file in the list selects the row. An empty list leaves it false.
 						foreach (MeasurementFile iMeasurementFile in measurementFiles)
 						{
 							// With no parameter chosen, any row that has at least one file passes
@@ -569,6 +568,10 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
 										}
 									}
 								}
+							}
+							if (criteriaCheck)
+							{
+								break;
 							}
 						}
 					}
