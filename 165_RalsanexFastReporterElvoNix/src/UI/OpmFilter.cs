@@ -232,17 +232,16 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                             {
                                 foreach (OpmResult opmResult in OpmResults)
                                 {
-                                    // A wavelength match ends the search for this file at once, so
-                                    // power limits are not checked for that result.
-                                    if (opmResult.WAVELENGTH == wavelength)
+                                    // A result at another wavelength is skipped, so power limits
+                                    // are only checked for results at the chosen wavelength.
+                                    if (wavelength != Properties.Resources.ALL && opmResult.WAVELENGTH != wavelength)
                                     {
-                                        isMatch = true;
-                                        break;
+                                        continue;
                                     }
 
-                                    // When both a wavelength and Power are set, a result at a
-                                    // different wavelength can still match through its power value
-                                    // alone, so either condition is enough to select the row.
+                                    // When both a wavelength and Power are set, a result must be at
+                                    // that wavelength and have its power value within the limits
+                                    // to select the row.
                                     if (opmParameter == Properties.Resources.POWER)
                                     {
                                         // isMatch is overwritten here, so a true set by the "All"
@@ -253,6 +252,11 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                                         {
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        isMatch = true;
+                                        break;
                                     }
 
                                 }
