@@ -297,10 +297,14 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                         {
                             foreach (OrlResult orlResult in file.orl_results)
                             {
-                                // A wavelength match ends the scan of this file at once. Matching
-                                // on wavelength alone is enough to mark the row, even when its ORL
-                                // value fails the min/max criteria.
-                                if (orlResult.WAVELENGTH == wavelength)
+                                // Results on another wavelength are skipped. A wavelength match
+                                // marks the row only when its ORL value also meets the min/max
+                                // criteria, if an ORL parameter is chosen.
+                                if (wavelength != Resources.ALL && orlResult.WAVELENGTH != wavelength)
+                                {
+                                    continue;
+                                }
+                                if (fasTestParameter != Resources.ORL)
                                 {
                                     found = true;
                                     break;
