@@ -549,7 +549,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                                 {
                                     foreach (var eventData in events)
                                     {
-                                        if (otdrParameter == "Event Splice Loss" && eventData.LOSS != null)
+                                        if (otdrParameter == Properties.Resources.EventSpliceLoss && eventData.LOSS != null)
                                         {
                                             if (isValid)
                                             {
@@ -572,7 +572,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
 
                                         }
 
-                                        if (otdrParameter == "Event Connector Loss" && eventData.LOSS != null)
+                                        if (otdrParameter == Properties.Resources.EventConnectorLoss && eventData.LOSS != null)
                                         {
                                             if (isValid)
                                             {
@@ -594,7 +594,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
 
                                         }
 
-                                        if (otdrParameter == "Event Reflectance" && eventData.REFLECTION != null)
+                                        if (otdrParameter == Properties.Resources.EventReflectance && eventData.REFLECTION != null)
                                         {
                                             if (isValid)
                                             {
@@ -617,7 +617,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                                         }
                                         // Section attenuation is checked for every event type that
                                         // has an attenuation value.
-                                        if (otdrParameter == "Event Section Attenuation" && eventData.ATTENUATION != null)
+                                        if (otdrParameter == Properties.Resources.EventSectionAttenuation && eventData.ATTENUATION != null)
                                         {
                                             lbParameterMatched =
                                                 CheckForCriteria(minValue, operator1, operator2, maxValue,
@@ -738,20 +738,20 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                         strMultiLingualValue = Properties.Resources.NONE;
                         break;
                     }
-                // The span names map to the Link resource strings.
+                // The span names map to the Span resource strings.
                 case ("Span Loss"):
                     {
-                        strMultiLingualValue = Properties.Resources.LinkLoss;
+                        strMultiLingualValue = Properties.Resources.SpanLoss;
                         break;
                     }
                 case ("Span Length"):
                     {
-                        strMultiLingualValue = Properties.Resources.LinkLength;
+                        strMultiLingualValue = Properties.Resources.SpanLength;
                         break;
                     }
                 case ("Span ORL"):
                     {
-                        strMultiLingualValue = Properties.Resources.LinkORL;
+                        strMultiLingualValue = Properties.Resources.SpanORL;
                         break;
                     }
             }
