@@ -174,10 +174,9 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                                         if (pmdParameter == Properties.Resources.PMD && pmdResult.PMD != null)
                                         {
                                             matchFound = CheckForCriteria(minValue, operator1, operator2, maxValue, pmdResult.PMD);
-                                            // The break leaves only the results loop. The outer
-                                            // loop over measurement files keeps going, and a later
-                                            // file can reset matchFound to false, so the row is
-                                            // marked only if the last file checked agrees.
+                                            // The break leaves the results loop, and the check
+                                            // after it leaves the loop over measurement files, so
+                                            // a later file cannot reset matchFound to false.
                                             if (matchFound)
                                                 break;
                                         }
@@ -189,6 +188,8 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                                         }
                                     }
                                 }
+                                if (matchFound)
+                                    break;
                             }
                         }
                     }
