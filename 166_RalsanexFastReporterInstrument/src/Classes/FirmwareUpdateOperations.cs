@@ -205,8 +205,8 @@ namespace Ralsanex.FastReporter.Instrument.Classes
             if (!extractedFile.Exists)
             {
                 await DecompressLipFile(fileInfo, directoryInfo);
-                // FileInfo.Create returns an open stream that is not disposed here.
-                extractedFile.Create();
+                // FileInfo.Create returns an open stream, which is disposed at once.
+                extractedFile.Create().Dispose();
             }
         }
 
