@@ -95,7 +95,7 @@ internal static class JobDefinitionValidator
         {
             errorMessage = string.Format(Resources.Message_TooManyTestPoints, MAX_TEST_POINTS);
         }
-        else if (testPoints.Any(testPoint=> !testPointString.Add(testPoint.Name.ToLower() + "-" + testPoint.Type?.ToLower() + "-" + testPoint.SubType?.ToLower())))
+        else if (testPoints.Any(testPoint=> !testPointString.Add(testPoint.Name?.ToLower() + "-" + testPoint.Type?.ToLower() + "-" + testPoint.SubType?.ToLower())))
         {
             errorMessage = Resources.Message_DuplicateTestPoints;
         }
