@@ -109,7 +109,7 @@ namespace Ralsanex.FastReporter.Instrument.Classes.PushJob.TestPointGenerator
 
             for (var i = 0; i < leadingZeros - valueStringSize; i++)
             {
-                returnValue = "0" + returnValue;
+                returnValue = returnValue.Insert(value < 0 ? 1 : 0, "0");
             }
 
             return returnValue;
