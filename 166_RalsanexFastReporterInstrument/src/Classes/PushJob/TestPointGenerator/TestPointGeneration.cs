@@ -113,9 +113,10 @@ namespace Ralsanex.FastReporter.Instrument.Classes.PushJob.TestPointGenerator
                 FillSequenceLengthPerLevel(sequence, maxSequenceLengthPerAutoIncrementLevel, autoIncrementLevel);
             }
 
-            // Aggregate without a seed throws when every field was filtered out, since the
-            // dictionary is then empty.
-            totalTestPoints = maxSequenceLengthPerAutoIncrementLevel.Values.Aggregate((agg, current) => agg * current);
+            // When every field was filtered out the dictionary is empty and there are no points.
+            totalTestPoints = maxSequenceLengthPerAutoIncrementLevel.Count == 0
+                ? 0
+                : maxSequenceLengthPerAutoIncrementLevel.Values.Aggregate((agg, current) => agg * current);
 
             return sequenceList;
         }
@@ -171,6 +172,7 @@ namespace Ralsanex.FastReporter.Instrument.Classes.PushJob.TestPointGenerator
                 GroupCollection fromGrps = fromSep[i].Groups;
                 GroupCollection toGrps = toSep[i].Groups;
 
+                int countBefore = iterators.Count;
                 AddIntIterator(fromGrps[1], toGrps[1], iterators);
                 AddCharIterator(fromGrps[2], toGrps[2], iterators);
                 AddCharIterator(fromGrps[3], toGrps[3], iterators);
@@ -178,6 +180,11 @@ namespace Ralsanex.FastReporter.Instrument.Classes.PushJob.TestPointGenerator
                 // to the case of the start letter.
                 AddCrossCaseCharIterators(fromGrps[2], toGrps[2], fromGrps[3], toGrps[3], iterators);
                 AddCharIterator(fromGrps[4], toGrps[4], iterators);
+
+                if (iterators.Count == countBefore)
+                {
+                    throw new ArgumentException("Invalid Entries");
+                }
 
                 i++;
             }
