@@ -116,11 +116,6 @@ namespace Ralsanex.FastReporter.Instrument.UI
                 IsCancelSupported = false
             };
 
-            // The handler is added on every OK click and never removed, so a second click leaves
-            // the earlier bar's handler on this shared operations object.
-            firmwareUpdateOperations.OnUpdateStateChanged
-                                   += (_, message) => activityBar.SetMessageLine1 = message;
-
             bool isSuccess = false;
 
             if (rdoStandard.Checked)
@@ -160,6 +155,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
                 if (string.IsNullOrEmpty(textFilePath.Text))
                 {
                     MessageBox.Show(Common.Properties.Resources.Message_EnterImagePath, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    activityBar.Dispose();
                     // DialogResult None cancels the automatic close that btnOk's DialogResult.OK
                     // would trigger, so the user can enter a path and retry.
                     DialogResult = DialogResult.None;
@@ -195,6 +191,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
                 if (string.IsNullOrEmpty(textUpdateId.Text))
                 {
                     MessageBox.Show(Common.Properties.Resources.Message_EnterUpdateId, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    activityBar.Dispose();
                     DialogResult = DialogResult.None;
                     return;
                 }
@@ -225,6 +222,9 @@ namespace Ralsanex.FastReporter.Instrument.UI
                 };
             }
 
+            firmwareUpdateOperations.OnUpdateStateChanged
+                                   += (_, message) => activityBar.SetMessageLine1 = message;
+
             // ShowDialog blocks until a Shown handler closes the bar, so isSuccess is read only
             // after the update has finished or failed.
             activityBar.ShowDialog(this);
@@ -243,9 +243,9 @@ namespace Ralsanex.FastReporter.Instrument.UI
         {
             var errorMessage = ex.Message;
 
-            // These checks compare the whole message, not a prefix, so a message with any text
-            // after the colon keeps its raw wording.
-            if (ex.Message == "[Error Failure: ")
+            // The Failure and ClientNetworkError checks match a prefix, so any text after the
+            // colon is allowed. The other checks compare the whole message.
+            if (ex.Message.StartsWith("[Error Failure: ", StringComparison.Ordinal))
             {
                 errorMessage = GetMessageForUpdateIdOrLipFile(ex.Message);
             }
@@ -255,7 +255,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
                 errorMessage = Common.Properties.Resources.DeviceUpToDate;
             }
 
-            if (ex.Message == "[Error ClientNetworkError: ")
+            if (ex.Message.StartsWith("[Error ClientNetworkError: ", StringComparison.Ordinal))
             {
                 errorMessage = GetMessageForUpdateIdOrLipFile(ex.Message);
             }
@@ -285,7 +285,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
             {
                 return Common.Properties.Resources.Message_InvalidLipOrConnectionError;
             }
-            else if (exMessage == "[Error Failure: ")
+            else if (exMessage.StartsWith("[Error Failure: ", StringComparison.Ordinal))
             {
                 return Instrument.Properties.Resources.Message_Connection_Error;
             }
@@ -347,10 +347,11 @@ namespace Ralsanex.FastReporter.Instrument.UI
                 Multiselect = false,
                 Filter = Common.Properties.Resources.LipFilesFilter
             };
-            openFileDialog.ShowDialog(this);
-            // If the file dialog is cancelled FileName is empty, so the path box is cleared and
-            // the image option later fails its empty-path check.
-            textFilePath.Text = openFileDialog.FileName;
+            // If the file dialog is cancelled the path box keeps its current text.
+            if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                textFilePath.Text = openFileDialog.FileName;
+            }
         }
 
         private void LogTelemetryOperation(string advanceUpdateOperation)
