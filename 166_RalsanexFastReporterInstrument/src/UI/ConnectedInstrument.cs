@@ -88,6 +88,10 @@ namespace Ralsanex.FastReporter.Instrument.UI
         }
         void lbConnectedInstrumentsList_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (lbConnectedInstrumentsList.SelectedIndex < 0)
+            {
+                return;
+            }
             var host = lbConnectedInstrumentsList.SelectedItem as AutomationHostWrapper;
             var drive = lbConnectedInstrumentsList.SelectedItem as DriveInfo;
             if (!IsServiceSupported(host, drive))
@@ -121,6 +125,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
         void ShowForm(Form form)
         {
             DialogResult result = form.ShowDialog(this);
+            form.Dispose();
             // A push job with one entry closes even on cancel, matching the auto-selection made
             // during scanning.
             if (result == DialogResult.OK || (instrumentOperation == InstrumentOperation.PushJob && lbConnectedInstrumentsList.Items.Count == 1))
@@ -141,14 +146,15 @@ namespace Ralsanex.FastReporter.Instrument.UI
             }
             e.DrawBackground();
             // The underlined 12-point text and hand cursor make each entry look like a link.
-            var font = new Font(e.Font.FontFamily, 12, FontStyle.Underline);
+            using var font = new Font(e.Font.FontFamily, 12, FontStyle.Underline);
+            using var brush = new SolidBrush(Color.FromArgb(0, 0, 238));
             var text = lbConnectedInstrumentsList.Items[e.Index] switch
             {
                 AutomationHostWrapper host => host.Model + " (" + host.SerialNumber + ")",
                 DriveInfo drive => !string.IsNullOrEmpty(drive.VolumeLabel) ? drive.VolumeLabel : drive.Name,
                 _ => lbConnectedInstrumentsList.Items[e.Index].ToString()
             };
-            e.Graphics.DrawString(text, font, new SolidBrush(Color.FromArgb(0, 0, 238)), e.Bounds, StringFormat.GenericDefault);
+            e.Graphics.DrawString(text, font, brush, e.Bounds, StringFormat.GenericDefault);
             e.DrawFocusRectangle();
         }
         void ConnectedInstrument_FormClosing(object sender, FormClosingEventArgs e)
@@ -240,11 +246,19 @@ namespace Ralsanex.FastReporter.Instrument.UI
             }
             catch(RpcException ex)
             {
+                if (!IsDisposed)
+                {
+                    EnableDisableControls(true);
+                }
                 // Shows the gRPC status detail rather than the exception text.
                 MessageBox.Show(this, ex.Status.Detail, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
+                if (!IsDisposed)
+                {
+                    EnableDisableControls(true);
+                }
                 MessageBox.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
