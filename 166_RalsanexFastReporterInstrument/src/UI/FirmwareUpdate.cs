@@ -139,7 +139,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
 
 		private void BtnAdvanced_Click(object sender, EventArgs e)
 		{
-            AdvancedSettings aPG = new AdvancedSettings(this.host,this.telemetryClient);
+            using AdvancedSettings aPG = new AdvancedSettings(this.host,this.telemetryClient);
             if (aPG.ShowDialog(this) == DialogResult.OK)
                 DialogResult= DialogResult.OK;
         }
@@ -159,9 +159,10 @@ namespace Ralsanex.FastReporter.Instrument.UI
 				IsCancelSupported = false
 			};
 
-			// This handler is added on every Update click and is never removed, so it stays
-			// attached to the operations object after the bar is disposed.
-			this.firmwareUpdateOperations.OnUpdateStateChanged += (_, message) => fwUpdate.SetMessageLine1 = message;
+			// The handler is removed when the update ends, so a retry does not leave the disposed
+			// bar of an earlier attempt attached to the operations object.
+			EventHandler<string> onUpdateStateChanged = (_, message) => fwUpdate.SetMessageLine1 = message;
+			this.firmwareUpdateOperations.OnUpdateStateChanged += onUpdateStateChanged;
 
 			bool isSuccess = false;
 
@@ -191,7 +192,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
 				{
 					string exMessage = ex.Message;
 
-					if (ex.Message == "[Error Failure: ")
+					if (ex.Message.StartsWith("[Error Failure: ", StringComparison.Ordinal))
 						exMessage = Resources.Message_Connection_Error;
 
 					MessageBox.Show(this, exMessage, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -199,6 +200,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
 				}
 				finally
 				{
+					this.firmwareUpdateOperations.OnUpdateStateChanged -= onUpdateStateChanged;
 					fwUpdate.Close();
 					fwUpdate.Dispose();
 				}
