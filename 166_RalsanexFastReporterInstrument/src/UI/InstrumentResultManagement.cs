@@ -30,7 +30,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
         private readonly ResultOperations resultOperations;
         private readonly AutomationHostWrapper automationHostWrapper;
         private readonly ITelemetryClient telemetryClient;
-        private List<LocalJobInformation> localJobInformationList;
+        private List<LocalJobInformation> localJobInformationList = new List<LocalJobInformation> ( );
         #endregion
 
         #region Constructor
