@@ -28,7 +28,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
     internal sealed class PassFailCriteriaManagement : BaseForm
     {
         private readonly PassFailCriteriaOperations passFailCriteriaOperations;
-        private List<PassFailCriteria> passFailCriteriaList;
+        private List<PassFailCriteria> passFailCriteriaList = new List<PassFailCriteria>();
         private readonly ITelemetryClient telemetryClient;
 
         private readonly AutomationHostWrapper automationHostWrapper;
@@ -166,6 +166,8 @@ namespace Ralsanex.FastReporter.Instrument.UI
                     this.PassFailCriteria_Load(sender, e);
                     Settings1.Default.UploadFolderPath = Path.GetDirectoryName(uploadDialog.FileName);
                     Settings1.Default.Save();
+                    // The reload re-enables the controls once it has finished.
+                    return;
                 }
                 catch (RpcException rpcException)
                 {
@@ -321,7 +323,8 @@ namespace Ralsanex.FastReporter.Instrument.UI
                         await this.passFailCriteriaOperations.DeleteSingleStandard(selectedPassFailCriteriaList[0].Name).ConfigureAwait(true);
                         this.PassFailCriteria_Load(sender, e);
                         LogTelemetryOperation("Delete");
-                        break;
+                        // The reload re-enables the controls once it has finished.
+                        return;
 
                     default:
                         if (MessageBox.Show(Resources.DeletePassFailCriteriaMessage,
@@ -331,7 +334,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
                             return;
                         }
                         this.DeleteMultiplePassFailCriteria(selectedPassFailCriteriaList, sender, e);
-                        break;
+                        return;
                 }
 
                 this.EnableDisableControls(true);
@@ -391,7 +394,8 @@ namespace Ralsanex.FastReporter.Instrument.UI
 
         /// <summary>
         /// Deletes the criteria one by one. An Internal error on one item asks OK, OK to all or
-        /// Cancel. Any other RPC error is reported and the loop goes on with the next item.
+        /// Cancel. Any other RPC error is reported and the loop goes on with the next item, unless
+        /// the connection was lost.
         /// </summary>
         private async Task DeleteMultiplePassFailCriteria(List<PassFailCriteria> filesToDelete, ActivityBar activityBar)
         {
@@ -399,15 +403,15 @@ namespace Ralsanex.FastReporter.Instrument.UI
             int activityBarValue = 1;
             foreach (PassFailCriteria file in filesToDelete)
             {
-                // The bar value starts at 1 and advances only while it is below the count, and the
-                // message shows the number after the increment. With 3 items: item 1 sets value 1
-                // and shows "(2/3)", item 2 sets value 2 and shows "(3/3)", and item 3 leaves the
-                // bar unchanged.
-                if (activityBarValue < filesToDelete.Count)
+                // The bar value starts at 1 and advances once per item. With 3 items: item 1 sets
+                // value 1 and shows "(1/3)", item 2 sets value 2 and shows "(2/3)", and item 3
+                // sets value 3 and shows "(3/3)".
+                if (activityBarValue <= filesToDelete.Count)
                 {
-                    activityBar.Value = activityBarValue++;
+                    activityBar.Value = activityBarValue;
                     activityBar.SetMessage = $"{Resources.Message_DeletingPassFailCriteria} {file.Name} ({activityBarValue}/{filesToDelete.Count})";
                     activityBar.Update();
+                    activityBarValue++;
                 }
                 try
                 {
@@ -443,6 +447,10 @@ namespace Ralsanex.FastReporter.Instrument.UI
                     {
                         this.EnableDisableControls(true);
                         this.HandleRpcException(ex);
+                        if (ex.Status.StatusCode == StatusCode.Unavailable || ex.Status.StatusCode == StatusCode.Unknown)
+                        {
+                            return;
+                        }
                     }
                 }
             }
@@ -603,13 +611,14 @@ namespace Ralsanex.FastReporter.Instrument.UI
                 }
                 else if (!replaceMessageSelection.Equals(Common.Properties.Resources.No))
                 {
-                    // The progress bar uses the same capped counter as the bulk delete. With 2
-                    // files, only the first updates the bar, showing "(2/2)".
-                    if (activityBarValue < selectedPassFailCriteriaList.Count)
+                    // The progress bar uses the same counter as the bulk delete. With 2 files, the
+                    // first shows "(1/2)" and the second shows "(2/2)".
+                    if (activityBarValue <= selectedPassFailCriteriaList.Count)
                     {
-                        activityBar.Value = activityBarValue++;
+                        activityBar.Value = activityBarValue;
                         activityBar.SetMessage = $"{Resources.Message_DownloadingPassFailCriteria} {savePath} ({activityBarValue}/{selectedPassFailCriteriaList.Count})";
                         activityBar.Update();
+                        activityBarValue++;
                     }
                     await this.passFailCriteriaOperations.DownloadPassFailCriteria(passFailCriteria, savePath).ConfigureAwait(true);
                 }
