@@ -74,6 +74,8 @@ namespace Ralsanex.FastReporter.Instrument.UI.PushOfflineJob
                 this.pnlTestPoints.Visible = true;
                 this.AddTestPointView(newTestPoint);
             }
+
+            newTestPoint.Dispose();
         }
 
         private void TestPointView_Edit(object sender, EventArgs e)
@@ -88,6 +90,8 @@ namespace Ralsanex.FastReporter.Instrument.UI.PushOfflineJob
             {
                 view.Update(newTestPoint.TestPoints, newTestPoint.CustomIdentifierFields);
             }
+
+            newTestPoint.Dispose();
         }
 
         private void TestPointView_Delete(object sender, EventArgs e)
@@ -108,6 +112,7 @@ namespace Ralsanex.FastReporter.Instrument.UI.PushOfflineJob
             // 2 and 3.
             var deletedIndex = int.Parse(view.Name.Replace("testPointView", ""));
             this.pnlTestPoints.Controls.Remove(view);
+            view.Dispose();
             this.testPointSetCount--;
 
             // The counter and the panel's control count must stay equal, because names, positions
