@@ -101,13 +101,13 @@ namespace Ralsanex.FastReporter.Instrument.UI.PushOfflineJob
         {
             var hitTest = grdJobList.HitTest(e.X, e.Y);
             var rowIndex = hitTest.Row;
-            // Column 3 holds the delete image. Grid row 1 maps to list index 0 because row 0 is
-            // the header.
+            // Column 3 holds the delete image. Row 0 is the header.
             if (rowIndex > 0 && hitTest.Column == 3)
             {
-                // Relies on grid rows being in the same order as offlineJobDefinitions, which
-                // holds because SetData rebuilds the table from that list in order.
-                DeleteOfflineJob(rowIndex - 1);
+                // The row is matched back to its job by file path, since sorting can reorder the
+                // grid rows.
+                var jobFilePath = grdJobList.Rows[rowIndex]["JobFilePath"].ToString();
+                DeleteOfflineJob(offlineJobDefinitions.FindIndex(job => job.JobFilePath == jobFilePath));
             }
         }
 
@@ -136,9 +136,9 @@ namespace Ralsanex.FastReporter.Instrument.UI.PushOfflineJob
             var multipleJobsSelected = offlineJobDefinitions.Count(job => job.IsSelected) > 1;
             var (errorDictionary, showSuccessMessage) = PushJobs();
             DisplayMessages(errorDictionary, multipleJobsSelected, showSuccessMessage);
-            // Telemetry is recorded only when no job failed. It is also recorded when the limit
-            // check refused the push, since that path returns an empty dictionary.
-            if (errorDictionary.Count == 0)
+            // Telemetry is recorded only when no job failed. It is not recorded when the limit
+            // check refused the push, since that path reports no success.
+            if (errorDictionary.Count == 0 && showSuccessMessage)
             {
                 LogTelemetryPushJobOperation();
             }
@@ -146,7 +146,7 @@ namespace Ralsanex.FastReporter.Instrument.UI.PushOfflineJob
 
         private void BtnCreateJob_Click(object sender, EventArgs e)
         {
-            var createJob = new CreateJob();
+            using var createJob = new CreateJob();
             if (createJob.ShowDialog(this) != DialogResult.OK)
             {
                 return;
@@ -188,13 +188,13 @@ namespace Ralsanex.FastReporter.Instrument.UI.PushOfflineJob
             // A single CSV file counts as multiple because it can hold several jobs. That selects
             // the multi-button replace dialog and the scrollable error list.
             var isMultipleFilesSelected = fileNames.Count > 1 ||
-                                          fileNames.Any(fileName => Path.GetExtension(fileName) == ".csv");
+                                          fileNames.Any(fileName => string.Equals(Path.GetExtension(fileName), ".csv", StringComparison.OrdinalIgnoreCase));
             // Cleared once per import batch, not per file, so a "Yes to all" or "No to all" answer
             // covers every file in the batch, including every job in a CSV.
             selectedButtonText = string.Empty;
             foreach (var fileName in fileNames)
             {
-                var offlineJobDefinitions = Path.GetExtension(fileName) == ".csv"
+                var offlineJobDefinitions = string.Equals(Path.GetExtension(fileName), ".csv", StringComparison.OrdinalIgnoreCase)
                     ? TryImportJobFromCsvTemplate(fileName, isMultipleFilesSelected, errorDictionary)
                     : TryImportJob(fileName, isMultipleFilesSelected, errorDictionary);
 
