@@ -69,8 +69,8 @@ namespace Ralsanex.FastReporter.OLMPlug
             stringWriter.WriteLine("DISTANCE_RANGE:  " + OtdrFormatter.CurrentFormatter.FormatDistance(singlePulseTrace.Range, true) + "\r");
             // Pulse is in seconds and is printed in microseconds, e.g. 1E-08 s prints as 0.01µs.
             stringWriter.WriteLine("PULSE_WIDTH:  " + (singlePulseTrace.Pulse * Math.Pow(10, 6)) + "µs" + "\r");
-            // Only the minutes part of the duration is written, so 1 h 5 min prints as 5 min.
-            stringWriter.WriteLine("ACQUISITION_TIME:  " + singlePulseTrace.Duration.Minutes + " min" + "\r");
+            // The whole duration is written in minutes, so 1 h 5 min prints as 65 min.
+            stringWriter.WriteLine("ACQUISITION_TIME:  " + singlePulseTrace.Duration.TotalMinutes + " min" + "\r");
             stringWriter.WriteLine("FIBER_INDEX:  " + singlePulseTrace.FirstPhysicalFiberCharacteristics.Ior.ToString("0.0000") + "\r");
             stringWriter.WriteLine("HELIX_FACTOR:  " + singlePulseTrace.FirstPhysicalFiberCharacteristics.HelixFactor.ToString("0.00") + " %" + "\r");
             stringWriter.WriteLine("RBS_FACTOR:  " + singlePulseTrace.FirstPhysicalFiberCharacteristics.Rbs.ToString("0.00") + " dB" + "\r");
