@@ -197,7 +197,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             DefaultValues defaultValues = new DefaultValues();
             double defaultValue = OtdrOlmConversionHelper.IsSingleMode(fiberTypes) ? defaultValues.DefaultSmMaximumLinkOrl : defaultValues.DefaultMmMaximumLinkOrl;
             ushort significantDigit = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Orl);
-            Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MinimumLinkLossApplyDefaultValue);
+            Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.LinkOrlApplyDefaultValue);
             RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumLinkOrl, defaultValues.MaximumLinkOrl, defaultValue);
             // ORL has no wavelength, so a null wavelength is passed whatever value the caller
             // gives.
@@ -685,11 +685,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         internal ThresholdItem GetMaxCoupleReflectance(double wavelength, double failValue, bool isApply, FiberTypes fiberTypes)
         {
             DefaultValues defaultValues = new DefaultValues();
-            double defaultValue = defaultValues.DefaultCouplerLoss;
+            double defaultValue = defaultValues.DefaultCouplerReflectance;
             ushort reflectance = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Reflectance);
 
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumCouplerReflectanceApplyDefaultValue);
-            RangeField failRange = new RangeField(string.Empty, string.Empty, Double.IsNaN(failValue) ? string.Empty : failValue.ToString(), Double.IsNaN(failValue) ? string.Empty : "dB", reflectance, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultValue);
+            RangeField failRange = new RangeField(string.Empty, string.Empty, Double.IsNaN(failValue) ? string.Empty : failValue.ToString(), Double.IsNaN(failValue) ? string.Empty : "dB", reflectance, defaultValues.MinimumConnectorReflectance, defaultValues.MaximumConnectorReflectance, defaultValue);
 
             return this.GetThreshold(Resources.MAXIMUM_COUPLER_REFLECTANCE, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true);
         }
@@ -799,7 +799,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             ushort significantDigit = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Reflectance);
 
             Field isApplyValue = new Field(string.Empty, isApply, OtdrOlmValueRange.MaximumCouplerReflectanceApplyDefaultValue);
-            RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultValue);
+            RangeField failRange = new RangeField(string.Empty, string.Empty, failValue, "dB", significantDigit, defaultValues.MinimumConnectorReflectance, defaultValues.MaximumConnectorReflectance, defaultValue);
 
             return this.GetThreshold(Resources.MAXIMUM_COUPLER_REFLECTANCE + ";" + thresholdName, string.Empty, isApplyValue, failRange, null, wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, true, "   " + thresholdName, "NamedCouplerReflectance");
         }
@@ -1124,7 +1124,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             System.Collections.Generic.List<ThresholdItem> thresholditems = new System.Collections.Generic.List<ThresholdItem>();
             DefaultValues defaultValues = new DefaultValues();
             thresholditems.Add(this.GetMaxLinkLength(defaultValues.MaximumLinkLength, OtdrOlmValueRange.MaximumLinkLengthApplyDefaultValue, fiberType));
-            thresholditems.Add(this.GetMinLinkLength(defaultValues.MinimumLinkLength, OtdrOlmValueRange.MinimumLinkLossApplyDefaultValue, fiberType));
+            thresholditems.Add(this.GetMinLinkLength(defaultValues.MinimumLinkLength, OtdrOlmValueRange.MinimumLinkLengthApplyDefaultValue, fiberType));
             thresholditems.Add(this.GetMaximumLinkOrl(wavelen, defaultValues.MinimumLinkOrl, OtdrOlmValueRange.LinkOrlApplyDefaultValue, fiberType));
             return thresholditems;
         }
