@@ -178,7 +178,7 @@ public partial class ExcelReports
         BuiltElementInformationSummaryPosition(baseLinkElement, drEvent, fieldMapping, direction, elementNumber);
         // Only the start element adds its row; later elements change the row that is already in
         // the table in place.
-        if (!OtdrOlmSummaryInformation.IsLinkStartElement(element))
+        if (!OtdrOlmSummaryInformation.IsLinkStartElement(baseLinkElement))
             return;
         // MatchId and UniqueId are set before Rows.Add so the row can be found by the UniqueID
         // Select of later elements.
