@@ -160,7 +160,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                         // remembered.
                         if (dataRow["Direction"] != null && dataRow["Direction"].ToString() != direction)
                         {
-                          IMeasurement key = this.selectedMeasurements.Find((Predicate<IMeasurement>) (m => m.TestFile.FileName == Utilities.ReplaceEscapeChars(dataRow["FullFileName"].ToString()) && m.MeasurementWindowInfo.MeasurementId.DisplayValue == dataRow["MeasurementID"].ToString()));
+                          IMeasurement key = this.selectedMeasurements.Find((Predicate<IMeasurement>) (m => m.TestFile.FileName == dataRow["FullFileName"].ToString() && m.MeasurementWindowInfo.MeasurementId.DisplayValue == dataRow["MeasurementID"].ToString()));
                           if (key != null)
                           {
                             if (!this.aToBOrBtoAOfOlmMeasurement.ContainsKey(matchId))
@@ -174,7 +174,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                       }
                       else if (dataRow["Direction"] != null && dataRow["Direction"].ToString() != direction)
                       {
-                        IMeasurement key = this.selectedMeasurements.Find((Predicate<IMeasurement>) (m => m.TestFile.FileName == Utilities.ReplaceEscapeChars(dataRow["FullFileName"].ToString()) && m.MeasurementWindowInfo.MeasurementId.DisplayValue == dataRow["MeasurementID"].ToString()));
+                        IMeasurement key = this.selectedMeasurements.Find((Predicate<IMeasurement>) (m => m.TestFile.FileName == dataRow["FullFileName"].ToString() && m.MeasurementWindowInfo.MeasurementId.DisplayValue == dataRow["MeasurementID"].ToString()));
                         if (key != null)
                         {
                           // A partner seen again for another wavelength gets that wavelength

@@ -391,7 +391,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                             // removed.
                                             if (row["Direction"] != null && row["Direction"].ToString() != direction)
                                             {
-                                                IMeasurement selectedMeasureMent = selectedMeasurements.Find(m => m.TestFile.FileName == Utilities.ReplaceEscapeChars(row["FullFileName"].ToString()) && m.MeasurementWindowInfo.MeasurementId.DisplayValue == row["MeasurementID"].ToString());
+                                                IMeasurement selectedMeasureMent = selectedMeasurements.Find(m => m.TestFile.FileName == row["FullFileName"].ToString() && m.MeasurementWindowInfo.MeasurementId.DisplayValue == row["MeasurementID"].ToString());
 
                                                 if (selectedMeasureMent != null)
                                                 { 
@@ -430,7 +430,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                         {
                                             // In this branch the MatchID key already exists, so
                                             // the measurement is appended without checking again.
-                                            IMeasurement selectedMeasureMent = selectedMeasurements.Find(m => m.TestFile.FileName == Utilities.ReplaceEscapeChars(row["FullFileName"].ToString()) && m.MeasurementWindowInfo.MeasurementId.DisplayValue == row["MeasurementID"].ToString());
+                                            IMeasurement selectedMeasureMent = selectedMeasurements.Find(m => m.TestFile.FileName == row["FullFileName"].ToString() && m.MeasurementWindowInfo.MeasurementId.DisplayValue == row["MeasurementID"].ToString());
 
                                             if (selectedMeasureMent != null)
                                             { 
