@@ -675,10 +675,20 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                     // first selected measurement, which must exist.
                     DataRow newRow = dt.NewRow();
                     dt.Rows.Add(newRow);
-                    // Only the non-FTTx views are placed on a newly created row.
+                    // All mapped views are placed on a newly created row.
                     if (containsFibersViewFull)
                     {
                         newRow["FibersViewFull"] = olmFibersViewImageForModule;
+                    }
+
+                    if (containsFttxFibersViewFull)
+                    {
+                        newRow["FTTxFibersViewFull"] = olmFibersViewImageForFttx;
+                    }
+
+                    if (containsFttxCableViewFull)
+                    {
+                        newRow["FTTxCableViewWithoutOverviewFull"] = olmCableViewImageForFttx;
                     }
 
                     if (containsCableViewFull)
@@ -697,9 +707,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
         }
         private void FillOlmTable(Dictionary<string, string> fieldMapping, DataTable dt)
         {
-            try
+            foreach (IMeasurement measurement in selectedMeasurements)
             {
-                foreach (IMeasurement measurement in selectedMeasurements)
+                try
                 {
                     string uniqueId = GetUniqueId(measurement);
                     // Measurements with no matched-file rows are skipped; those rows define which
@@ -735,9 +745,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
 
                     FillOlmMeasurementDetails(fieldMapping, dt, measurement, wavelengths, uniqueId);
                 }
-            }
-            catch (Exception)
-            {
+                catch (Exception)
+                {
+                }
             }
         }
     }
