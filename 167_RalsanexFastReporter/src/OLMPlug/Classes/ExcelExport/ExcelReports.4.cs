@@ -656,9 +656,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
     /// <param name="dt">Data Table</param>
     private void FillLinkDetails(Dictionary<string, string> fieldMapping, DataTable dt)
     {
-        try
+        foreach (var measure in selectedMeasurements)
         {
-            foreach (var measure in selectedMeasurements)
+            try
             {
                 string uniqueId = this.GetUniqueId(measure);
                 // The unique id is escaped because it sits inside a quoted filter expression for
@@ -743,9 +743,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                     }
                 }
             }
-        }
-        catch (Exception)
-        {
+            catch (Exception)
+            {
+            }
         }
   }
 
