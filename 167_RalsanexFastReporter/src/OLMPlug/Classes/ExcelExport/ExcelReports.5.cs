@@ -119,13 +119,18 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
 
         /// <summary>
         /// The length, length verdict and acquisition status always come from the AB trace, even
-        /// for the BtoA columns. The multimode nanometre conversion is not applied here, so only
-        /// wavelengths in formatter text match.
+        /// for the BtoA columns. For multimode, where both traces are EVENT, the wavelength is
+        /// converted to nanometre text.
         /// </summary>
         private void FillLinkAbAndBa(ContractLayer.IMeasurement measuremetnAb, OlmBidirectionalMeasurement olmMeasureab, Dictionary<string, string> fieldMapping, List<string> wavelengths, LinkResult linkResult, DataTable dt, string uniqueId)
         {
             //One column is made of all LinkResults so I must split them 
             string wavl = OtdrFormatter.CurrentFormatter.FormatWavelength(linkResult.Wavelength);
+            if (olmMeasureab.MeasurementAB.OtdrTraceType == OtdrTraceType.EVENT
+                && olmMeasureab.MeasurementBA.OtdrTraceType == OtdrTraceType.EVENT)
+            {
+                wavl = (linkResult.Wavelength * Math.Pow(10, 9)).ToString("F3"); //formatting wavelength in nano meter for multimode
+            }
             if (wavelengths.Contains(wavl))
             {
                 //Here has to be added the wavlength also, since we cannot use in 
