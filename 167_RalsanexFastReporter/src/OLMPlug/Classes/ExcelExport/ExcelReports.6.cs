@@ -79,8 +79,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 {
                     OlmBidirectionalMeasurement bAMeasure = measurement.MeasurementReaderObject as OlmBidirectionalMeasurement;
                     OlmMeasurement baMeasure = bAMeasure.MeasurementBA;
-                    var validator = new ThresholdsValidator(bAMeasure.Thresholds, linkResult.Wavelength,
-                        bAMeasure, true);
+                    var validator = new ThresholdsValidator(baMeasure.Thresholds, linkResult.Wavelength,
+                        baMeasure);
+                    measureState = validator.ValidateLinkOrl(linkResult.Orl);
                 }
                 else
                 {
@@ -451,11 +452,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
 
         private void FillSummaryData(Dictionary<string, string> fieldMapping, DataTable dt)
         {
-            // One try wraps the whole loop. An exception in any measurement ends filling for all
-            // the measurements that follow.
-            try
+            // Each measurement has its own try. An exception skips the rest of that measurement,
+            // and the loop moves on to the next one.
+            foreach (var measurement in selectedMeasurements)
             {
-                foreach (var measurement in selectedMeasurements)
+                try
                 {
                     OlmMeasurement olmMeasure = measurement.MeasurementReaderObject as OlmMeasurement;
                     string uniqueID = GetUniqueId(measurement);
@@ -721,7 +722,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                                 else if (pairs.Key == "TestMethod")
                                 {
                                     // These reads assume the field exists. A missing field throws
-                                    // and ends the outer loop.
+                                    // and skips the rest of this measurement.
                                     dr[pairs.Key] = measurement.MeasurementData[Resources.Summary].GroupsList["Test Settings"].Fields["TestMethod"].Value.ToString();
                                 }
                                 else if (pairs.Key == "ConfigurationName")
@@ -766,10 +767,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                         }
                     }
                 }
-            }
-            catch (Exception)
-            {
+                catch (Exception)
+                {
 
+                }
             }
         }
 
@@ -869,8 +870,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 case OlmBidirectionalMeasurement otdrBidirectionalMeasurement:
                     return otdrBidirectionalMeasurement.LinkElements;
                 default:
-                    // Any other reader type throws. In FillSummaryData, the outer catch then stops
-                    // the whole loop, so later measurements get no summary data.
+                    // Any other reader type throws. In FillSummaryData, the catch then skips the
+                    // rest of that measurement only.
                     throw new InvalidOperationException();
             }
         }
