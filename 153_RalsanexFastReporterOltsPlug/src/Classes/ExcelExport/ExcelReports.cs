@@ -2287,7 +2287,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
                     if (dt.Columns.Contains("ThresholdsStandardName"))
                     {
                         var query = "ThresholdsStandardName='" +
-                              summaryRow["ThresholdsStandardName"] + "' AND " +
+                              Utilities.ReplaceEscapeChars(summaryRow["ThresholdsStandardName"].ToString()) + "' AND " +
                               "Wavelength='" + summaryRow[ColumnName.Wavelength] + "' AND " +
                               "MaxLinkLoss='" + summaryRow["MaxLinkLoss"] + "' AND ";
                         if (dt.Columns.Contains("MinLinkLoss"))

@@ -492,14 +492,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                     // When the table has a standard-name column, each standard gets its own row
                     // per wavelength. Without that column all standards share the wavelength row.
                     if (dt.Columns.Contains("ThresholdsStandardName"))
-                        emptyRows = dt.Select("UniqueID='" + Utilities.ReplaceEscapeChars(uniqueId) + "' and wavelength = '" + OtdrFormatter.CurrentFormatter.FormatWavelength(wl) + "' and ThresholdsStandardName ='" + standard.Name + "'");
+                        emptyRows = dt.Select("UniqueID='" + Utilities.ReplaceEscapeChars(uniqueId) + "' and wavelength = '" + OtdrFormatter.CurrentFormatter.FormatWavelength(wl) + "' and ThresholdsStandardName ='" + Utilities.ReplaceEscapeChars(standard.Name) + "'");
                     else
                         emptyRows = dt.Select("UniqueID='" + Utilities.ReplaceEscapeChars(uniqueId) + "' and wavelength = '" + OtdrFormatter.CurrentFormatter.FormatWavelength(wl) + "' ");
                 }
                 else
                 {
                     if (dt.Columns.Contains("ThresholdsStandardName"))
-                        emptyRows = dt.Select("Wavelength= '" + OtdrFormatter.CurrentFormatter.FormatWavelength(wl) + "' and ThresholdsStandardName ='" + standard.Name + "'");
+                        emptyRows = dt.Select("Wavelength= '" + OtdrFormatter.CurrentFormatter.FormatWavelength(wl) + "' and ThresholdsStandardName ='" + Utilities.ReplaceEscapeChars(standard.Name) + "'");
                     else
                         emptyRows = dt.Select("Wavelength= '" + OtdrFormatter.CurrentFormatter.FormatWavelength(wl) + "' ");
                 }
