@@ -62,7 +62,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 }
                 else if (keyValue.Key == "MinLinkLossFail")
                 {
-                    if (basicThreshold.MinimumSpanLoss.Applicable)
+                    if (basicThreshold.MinimumSpanLoss != null && basicThreshold.MinimumSpanLoss.Applicable)
                         AssignOrUpdateDataRowContent(dr, keyValue.Key, basicThreshold.MinimumSpanLoss.Fail.ToString("F" + decimalPlacesForLoss), isUpdateRow);
                     else
                         AssignOrUpdateDataRowContent(dr, keyValue.Key, "---", isUpdateRow);
