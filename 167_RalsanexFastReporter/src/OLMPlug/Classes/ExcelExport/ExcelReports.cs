@@ -338,9 +338,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
         if (!fieldMapping.ContainsKey("Diagnostics"))
           break;
         DataRow row = dt.NewRow();
-        // The cast assumes every selected measurement's reader object is an OlmMeasurement. Any
-        // other type makes the cast throw, and that exception is not caught here.
-        row["Diagnostics"] = OtdrOlmElementsInformation.GetInstance().GetMeasurementDiagnostics((OlmMeasurement) selectedMeasurement.MeasurementReaderObject);
+        // The diagnostics read a one-way or a bidirectional reader object. Any other type makes the
+        // cast throw, and that exception is not caught here.
+        row["Diagnostics"] = OtdrOlmElementsInformation.GetInstance().GetMeasurementDiagnostics((Ralsanex.Umm.IMeasure) selectedMeasurement.MeasurementReaderObject);
         ExcelReports.FillMatchId(dt, selectedMeasurement, row);
         ExcelReports.FillUniqueId(dt, selectedMeasurement, row);
         dt.Rows.Add(row);
