@@ -1379,9 +1379,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
                 if (isConfig)
                 {
-                    // Unlike the IOR lookup, this compares unrounded metres times 1e9 exactly, so
-                    // a set can be missed when the product is not an exact integer.
-                    otdrParameters = otdrParametersCollection.FirstOrDefault(w => w.Wavelength * Math.Pow(10, 9) == wavelengthFixedValue);
+                    // Like the IOR lookup, this compares metres times 1e9 rounded to 4 places.
+                    otdrParameters = otdrParametersCollection.FirstOrDefault(w => Math.Round(w.Wavelength * Math.Pow(10, 9), 4) == wavelengthFixedValue);
                     if (otdrParameters != null)
                     {
                         if (wavelengthFixedValue == 1550)
