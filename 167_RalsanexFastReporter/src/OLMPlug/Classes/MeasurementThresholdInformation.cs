@@ -650,8 +650,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         return;
       }
       var wavelengths = new HashSet<double>();
-      // UnionWith throws ArgumentNullException if WavelengthsUsed is null.
-      wavelengths.UnionWith(olmMeasurement.WavelengthsUsed);
+      // A null WavelengthsUsed is treated as an empty set.
+      wavelengths.UnionWith(olmMeasurement.WavelengthsUsed ?? Enumerable.Empty<double>());
       FillWavelengthSpecificThresholds(olmMeasurement, measurementThresholds, olmMeasurement.Thresholds.Otdr, wavelengths);
     }
 
@@ -809,8 +809,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
       else 
       {
         // With no stored loss, the default is shown with 3 digits, and the apply state is the
-        // computed element flag.
-        applyMaximumSplitterLoss = new Field(string.Empty, isApplied, OtdrOlmValueRange.MaximumSplitterLossApplyDefaultValue);
+        // computed element flag or the forced ratio.
+        applyMaximumSplitterLoss = new Field(string.Empty, isApplied || maxSplitterLossApplyValue, OtdrOlmValueRange.MaximumSplitterLossApplyDefaultValue);
         failValueMaximumSplitterLoss = new RangeField(string.Empty, string.Empty,
           defaultSplitterLoss, "dB", 3, rangeList.MinAllowedValue,
           rangeList.MaxAllowedValue, defaultSplitterLoss);
@@ -1580,8 +1580,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         return;
       }
       var applyMaximumCouplerReflectance = new Field(string.Empty, true, OtdrOlmValueRange.MaximumCouplerReflectanceApplyDefaultValue);
-      // The range uses the connector-loss bounds, while the default is the coupler reflectance.
-      var failValueMaximumCouplerReflectance = new RangeField(string.Empty, string.Empty, string.Empty, string.Empty, 3, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss,
+      // The range uses the connector-reflectance bounds, while the default is the coupler reflectance.
+      var failValueMaximumCouplerReflectance = new RangeField(string.Empty, string.Empty, string.Empty, string.Empty, 3, defaultValues.MinimumConnectorReflectance, defaultValues.MaximumConnectorReflectance,
         defaultApplyCoupleReflectance);
       measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Resources.MAXIMUM_COUPLER_REFLECTANCE, string.Empty, applyMaximumCouplerReflectance,
         failValueMaximumCouplerReflectance, null, basicThreshold.NominalWavelength,
@@ -1591,7 +1591,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         var significantDigits = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Reflectance);
         var applyMaximumCouplerReflectanceValue = new Field(string.Empty, namedCouplerReflcetance.Value.Applicable, OtdrOlmValueRange.MaximumCouplerReflectanceApplyDefaultValue);
         var failValueMaximumCouplerReflectanceValue = new RangeField(string.Empty, string.Empty, namedCouplerReflcetance.Value.Fail, "dB", 
-          significantDigits, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss, defaultApplyCoupleReflectance);
+          significantDigits, defaultValues.MinimumConnectorReflectance, defaultValues.MaximumConnectorReflectance, defaultApplyCoupleReflectance);
         measurementThresholds.Add(GetThresholdWithDisplayNameAndDisplayType(Resources.MAXIMUM_COUPLER_REFLECTANCE +";"+namedCouplerReflcetance.Name, string.Empty, applyMaximumCouplerReflectanceValue,
           failValueMaximumCouplerReflectanceValue, null,
           basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Loss, false, "   " + namedCouplerReflcetance.Name,
