@@ -1195,6 +1195,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             };
             otdrParameters.PhysicalFiberCharacteristics.Add(new PhysicalFiberCharacteristics());
             otdrParameters.PhysicalFiberCharacteristics[0].Ior = Convert.ToDouble(field.Value);
+            new LinkAnalysis(olmBidirectionalMeasurement.MeasurementAB).ChangeIor(otdrParameters);
+            new LinkAnalysis(olmBidirectionalMeasurement.MeasurementBA).ChangeIor(otdrParameters);
             new BidirectionalLinkAnalysis(olmBidirectionalMeasurement);
             OlmBaseFileProcessing.SetAnalysisVersion(olmBidirectionalMeasurement);
             UpdateInfo(analyse: true);
@@ -1209,6 +1211,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             };
             otdrParameters.PhysicalFiberCharacteristics.Add(new PhysicalFiberCharacteristics());
             otdrParameters.PhysicalFiberCharacteristics[0].Rbs = Convert.ToDouble(field.Value);
+            new LinkAnalysis(olmBidirectionalMeasurement.MeasurementAB).ChangeRbs(otdrParameters);
+            new LinkAnalysis(olmBidirectionalMeasurement.MeasurementBA).ChangeRbs(otdrParameters);
             new BidirectionalLinkAnalysis(olmBidirectionalMeasurement);
             OlmBaseFileProcessing.SetAnalysisVersion(olmBidirectionalMeasurement);
             UpdateInfo(analyse: true);
@@ -1442,7 +1446,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
         /// <summary>
         /// Two columns, loss and ORL, are added per bidirectional result wavelength. Their captions
-        /// are also appended to the OLM filter list, so repeated calls add repeated captions.
+        /// are also appended to the OLM filter list when not already present.
         /// </summary>
         private void GetTotalLoss(FieldCollection measurementWinOlmFields)
         {
@@ -1493,8 +1497,15 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
                 field.ShowVerditInMeasurementWindow = true;
                 field2.ShowVerditInMeasurementWindow = true;
-                olmFilterString.Add(field.Caption);
-                olmFilterString.Add(field2.Caption);
+                if (!olmFilterString.Contains(field.Caption))
+                {
+                    olmFilterString.Add(field.Caption);
+                }
+
+                if (!olmFilterString.Contains(field2.Caption))
+                {
+                    olmFilterString.Add(field2.Caption);
+                }
                 measurementWinOlmFields.Add(field);
                 measurementWinOlmFields.Add(field2);
             }
