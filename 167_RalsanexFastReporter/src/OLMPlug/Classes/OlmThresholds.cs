@@ -413,7 +413,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             foreach (XmlNode item in childNode.ChildNodes)
             {
                 // Parsed for every child, including ones the switch ignores.
-                ThresholdsInfo thresholds = ParseThresholdNode(item);
+                ThresholdsInfo thresholds = ParseThresholdNode(item, item.Name.EndsWith("LinkLength") ? CultureInfo.InvariantCulture : null);
 
                 switch (item.Name)
                 {
@@ -486,7 +486,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// Reads either direct Fail, Min, Max and Applicable attributes, or a NamedThreshold child
         /// with Name and Value. Absent values stay NaN, and IsApply stays false.
         /// </summary>
-        private ThresholdsInfo ParseThresholdNode(XmlNode nextNode)
+        private ThresholdsInfo ParseThresholdNode(XmlNode nextNode, IFormatProvider failValueFormat = null)
         {
             ThresholdsInfo thresholds = new ThresholdsInfo();
             double failValue = double.NaN;
@@ -505,7 +505,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 {
                     // A parse failure yields 0 rather than NaN, which differs from leaving the
                     // attribute empty.
-                    double.TryParse(failValueString, out failValue);
+                    double.TryParse(failValueString, NumberStyles.Float | NumberStyles.AllowThousands, failValueFormat ?? CultureInfo.CurrentCulture, out failValue);
                 }
 
                 if (nextNode.Attributes["Min"] != null)
@@ -513,7 +513,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     var maxFailValueString = nextNode.Attributes["Min"].Value.Trim();
                     if (!string.IsNullOrEmpty(maxFailValueString))
                     {
-                        double.TryParse(maxFailValueString, out minFailValue);
+                        double.TryParse(maxFailValueString, NumberStyles.Float, CultureInfo.InvariantCulture, out minFailValue);
                     }
                 }
 
@@ -522,7 +522,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     var maxFailValueString = nextNode.Attributes["Max"].Value.Trim();
                     if (!string.IsNullOrEmpty(maxFailValueString))
                     {
-                        double.TryParse(maxFailValueString, out maxFailValue);
+                        double.TryParse(maxFailValueString, NumberStyles.Float, CultureInfo.InvariantCulture, out maxFailValue);
                     }
                 }
 
@@ -1112,12 +1112,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
             if (threshold.Name == Properties.Resources.MAXIMUM_LINK_LENGTH || threshold.Name == Properties.Resources.MINIMUM_LINK_LENGTH)
             {
-               // double.Parse uses the current culture, and it throws if the display value is
-               // empty or null.
-               var ff =  OtdrOlmConversionHelper.GetSignificantDigitForLinkLength(OtdrOlmConversionHelper.TransformValueToMeters(double.Parse(threshold.FailValue.DisplayValue),
-                            iOLM.Classes.BaseServiceRepository.ApplicationSetting.DistanceUnit));
                // Link lengths are saved in meters with the invariant culture whatever the display
-               // unit, while the reader parses them with the current culture.
+               // unit, and the reader parses them with the invariant culture too.
                failValue = threshold.FailValue.Value != null ? OtdrOlmConversionHelper.TransformValueToMeters(double.Parse(threshold.FailValue.DisplayValue),
                             iOLM.Classes.BaseServiceRepository.ApplicationSetting.DistanceUnit).ToString(CultureInfo.InvariantCulture) : string.Empty;
             }
