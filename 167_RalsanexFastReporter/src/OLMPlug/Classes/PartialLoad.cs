@@ -23,21 +23,27 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         private static void LoadRequiredRawData(JobFileData jobFileData)
         {
             string filePath = jobFileData.FilePath;
-            if (File.Exists(filePath))
+            try
             {
-                // Loads the whole file again; only the OLM measurements in it supply raw data.
-                OpticalData lobjOpticalData = OlmStorage.Load(filePath);
-                foreach (Measure lobjMeasure in lobjOpticalData.Measures)
+                if (File.Exists(filePath))
                 {
-                    if (lobjMeasure as OlmMeasurement != null)
+                    // Loads the whole file again; only the OLM measurements in it supply raw data.
+                    OpticalData lobjOpticalData = OlmStorage.Load(filePath);
+                    foreach (Measure lobjMeasure in lobjOpticalData.Measures)
                     {
-                        LoadRawData((OlmMeasurement)lobjMeasure, jobFileData);
+                        if (lobjMeasure as OlmMeasurement != null)
+                        {
+                            LoadRawData((OlmMeasurement)lobjMeasure, jobFileData);
+                        }
                     }
                 }
             }
-            // Runs even when the file is missing, so a stream opened by FileLock is closed before
-            // OlmStorage.Load or other code needs the file again.
-            FileUnlock(jobFileData);
+            finally
+            {
+                // Runs even when the file is missing, so a stream opened by FileLock is closed before
+                // OlmStorage.Load or other code needs the file again.
+                FileUnlock(jobFileData);
+            }
         }
 
         private static void LoadRawData(OlmMeasurement olmMeasurement, JobFileData jobFileData)
@@ -59,6 +65,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
         private static void FileLock(this JobFileData jobFileData)
         {
+            FileUnlock(jobFileData);
             // Only when raw data is not kept resident and the file still exists.
             if (jobFileData.IsRawDataAvailable == false && File.Exists(jobFileData.FilePath))
                 jobFileData.FileStream = File.Open(jobFileData.FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
@@ -113,7 +120,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 {
                     if (lobjMeasure as OlmMeasurement != null)
                     {
-                        RemoveRawData((OlmMeasurement)lobjMeasure);
+                        if (File.Exists(jobFileData.FilePath))
+                            RemoveRawData((OlmMeasurement)lobjMeasure);
                     }
                     else
                     {
