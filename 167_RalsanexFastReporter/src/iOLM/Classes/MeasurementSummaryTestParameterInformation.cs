@@ -161,7 +161,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                 fields.Add(BuildItuChannelNameParameters(olmMeasure));
             }
 
-            if (!isConfigFile)
+            if (!isConfigFile && olmMeasure != null)
                 fields.Add(BuildSorTraceParameters(measurement, olmMeasure));
 
             return new Group("Test Parameters", fields);
