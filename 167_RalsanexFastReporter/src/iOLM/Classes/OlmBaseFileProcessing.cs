@@ -59,6 +59,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
             {
                 OtdrParametersCollection OtdrParametersCollection = null;
                 LinkResultCollection LinkResultCollection = null;
+                HashSet<double> commonWavelengths = null;
                 if (string.Empty == null)
                     throw new ArgumentNullException("measureType");
 
@@ -76,15 +77,15 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                         if (olmMeasurementAB.OtdrParameters != null && olmMeasurementAB.OtdrParameters.Count > 0 && olmMeasurementBA.OtdrParameters != null && olmMeasurementBA.OtdrParameters.Count > 0)
                         {
                             OtdrParametersCollection = olmMeasurementAB.OtdrParameters;
-                            // The result of Intersect is discarded, so the A-to-B collection is
-                            // used unchanged. The same holds for the link results below.
-                            OtdrParametersCollection.Intersect(olmMeasurementBA.OtdrParameters);
+                            // Only wavelengths also measured in the B-to-A direction are listed.
+                            // The same holds for the link results below.
+                            commonWavelengths = new HashSet<double>(olmMeasurementBA.OtdrParameters.Select(p => (double)p.Wavelength));
                         }
                     }
                     else if (olmMeasurementAB.LinkResults != null && olmMeasurementAB.LinkResults.Count > 0 && olmMeasurementBA.LinkResults != null && olmMeasurementBA.LinkResults.Count > 0)
                     {
                         LinkResultCollection = olmMeasurementAB.LinkResults;
-                        LinkResultCollection.Intersect(olmMeasurementBA.LinkResults);
+                        commonWavelengths = GetBdrWavelengths(olmBidirMeasurement);
                     }
                 }
                 else
@@ -106,10 +107,11 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                     {
                         // A repeated wavelength in the link results throws, because
                         // SortedDictionary.Add rejects duplicate keys.
-                        wavelengthstring.Add(linkResultItem.Wavelength, OtdrFormatter.CurrentFormatter.FormatWavelength(linkResultItem.Wavelength));
+                        if (commonWavelengths == null || commonWavelengths.Contains(linkResultItem.Wavelength))
+                            wavelengthstring.Add(linkResultItem.Wavelength, OtdrFormatter.CurrentFormatter.FormatWavelength(linkResultItem.Wavelength));
                     }
                 }
-                else if (OtdrParametersCollection != null)
+                else if (OtdrParametersCollection != null && (commonWavelengths == null || commonWavelengths.Contains(OtdrParametersCollection[0].Wavelength)))
                     wavelengthstring.Add(OtdrParametersCollection[0].Wavelength, OtdrFormatter.CurrentFormatter.FormatWavelength(OtdrParametersCollection[0].Wavelength));
             }
 
@@ -221,7 +223,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
         {
             double fval = value;
             string optimaldistance = fval.ToString();
-            int periodLocation = optimaldistance.IndexOf('.');
+            int periodLocation = optimaldistance.IndexOf(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, StringComparison.Ordinal);
             if (periodLocation < 0)
             {
                 if (optimaldistance.Length >= displayLength)
@@ -230,7 +232,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                 }
                 else
                 {
-                    optimaldistance += ".";
+                    optimaldistance += CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                     optimaldistance = optimaldistance.PadRight(displayLength + 1, '0');
                 }
             }
@@ -840,6 +842,8 @@ namespace Ralsanex.FastReporter.iOLM.Classes
             {
                 var customElement = pair.Key;
                 var thresholdCollection = pair.Value;
+                if (thresholdCollection.Count == 0)
+                    continue;
                 Thresholds olmThresholds = null;
                 if (measurement.Direction == MeasurementDirection.Bidir)
                     olmThresholds = (measurement.MeasurementReaderObject as OlmBidirectionalMeasurement).Thresholds;
@@ -1257,7 +1261,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                         foreach (OlmPhysicalEvent item in element.PhysicalEvents)
                         {
                             // Loss and reflectance are turned into invariant-culture strings and
-                            // parsed back in GetMinMax with the current culture. Keep those two
+                            // parsed back in GetMinMax with the invariant culture. Keep those two
                             // steps in agreement when changing either one.
                             string loss = Convert.ToString(item.PhysicalEvent.Loss, System.Globalization.CultureInfo.InvariantCulture);
                             string refl = Convert.ToString(item.PhysicalEvent.Reflectance, System.Globalization.CultureInfo.InvariantCulture);
@@ -1293,7 +1297,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
             double localValue = double.NaN;
             // A leading ">" is stripped so bounded readings such as ">60" count as 60; strings
             // that do not parse and infinite values are ignored.
-            if (!double.TryParse(value.Replace(">", string.Empty), out localValue)) return;
+            if (!double.TryParse(value.Replace(">", string.Empty), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out localValue)) return;
             if (double.IsInfinity(localValue)) return;
 
             // Infinity marks "no value seen yet". The first parsed value sets both min and max,
