@@ -99,9 +99,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.BaseControls
         /// </summary>
         private void CheckText()
         {
-            // IsTextPasted only checks that the clipboard holds text. This therefore runs on every
-            // text change, typed or pasted, while text is on the clipboard.
-            if (IsTextPasted())
+            // IsTextPasted only checks that the clipboard holds text, so the box text is also
+            // checked for invalid characters before it is cleaned and the caret is placed.
+            if (IsTextPasted() && this.txtFileName.Text.IndexOfAny(@"/\"":*?<>|".ToCharArray()) >= 0)
             {
                 char[] invalidcharacters = @"/\\"":*?<>|".ToCharArray();
 
@@ -201,9 +201,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.BaseControls
             }
             else
             {
-                // When the clip text is absent from the box, as after typing a key while other
-                // text is on the clipboard, the caret moves one past the recorded position, for
-                // example from 3 to 4.
+                // When the clip text is absent from the box, the caret moves one past the recorded
+                // position, for example from 3 to 4.
                 this.txtFileName.SelectionStart = this.cursorposition + 1;
             }
         }

@@ -1109,10 +1109,10 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
             {
                 if (iData.GetDataPresent(DataFormats.Text))
                 {
-                    if (Clipboard.ContainsText())
+                    if (Clipboard.ContainsText() && this.txtFileName.Text.IndexOfAny("/\\\":*?<>|".ToCharArray()) >= 0)
                     {
-                        // The same characters are refused in TxtFileName_KeyPress.
-                        // Removal runs only while the clipboard holds text.
+                        // The same characters are refused in TxtFileName_KeyPress. Removal runs only
+                        // while the clipboard holds text and the box holds one of them.
                         char[] illegal = "/\\\\\":*?<>|".ToCharArray();
                         this.txtFileName.Text = ExportReportForm.RemoveInvalidCharactersFromString(this.txtFileName.Text, illegal);
                         string clipString = ExportReportForm.RemoveInvalidCharactersFromString(Clipboard.GetText(), illegal);
