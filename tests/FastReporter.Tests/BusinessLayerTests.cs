@@ -146,6 +146,24 @@ namespace FastReporter.Tests
             Assert.Empty(service.GetMeasurementMatchingIdentifiers(identifiers, false));
         }
 
+        // Sorting the measurements on a span column where one has no value yet orders the others by their value.
+        [Fact]
+        public void SortingOnASpanColumnWithAnEmptyCellOrdersByValue()
+        {
+            string column = Ralsanex.FastReporter.Common.Properties.Resources.SpanLoss;
+            var table = new System.Data.DataTable();
+            table.Columns.Add(column);
+            table.Rows.Add("1.5 dB");
+            table.Rows.Add("");
+            table.Rows.Add("0.5 dB");
+            var comparer = new Ralsanex.FastReporter.Common.FieldComparer();
+
+            var rows = table.Rows.Cast<System.Data.DataRow>().ToList();
+            rows.Sort((first, second) => comparer.CompareColumnData(column, first, second, null));
+
+            Assert.Equal(new[] { "", "0.5 dB", "1.5 dB" }, rows.Select(row => row[column].ToString()));
+        }
+
         // Matching by the information in the file: a measurement whose first identifier has no value still gets its row
         // in the matched files window, its identifiers the values it has.
         [Fact]

@@ -150,6 +150,21 @@ namespace FastReporter.Tests
             }
         }
 
+        // A file whose custom ID list holds an empty entry still shows its five identifier fields, and a value typed
+        // into one of the fields past the end of the list is kept.
+        [Fact]
+        public void AnEmptyIdentifierEntryOpensAndAValueTypedPastTheListIsKept()
+        {
+            var seda = new Ralsanex.Seda.SedaData { CustomIDList = new Ralsanex.Seda.CustomIDCollection { null } };
+            var identifiers = typeof(CdPmdFileOperations).Assembly.GetType("Ralsanex.FastReporter.CdPmd.CdPmdCustomIdentifiersInformation");
+
+            var group = (Group)identifiers.GetMethod("BuildCustomIdentifiers").Invoke(null, new object[] { seda, file, 0 });
+            identifiers.GetMethod("UpdateCustomIdentifiers", new[] { typeof(Ralsanex.Seda.SedaData), typeof(Field) }).Invoke(null, new object[] { seda, new Field("Identifiers4", "Value", "F12") });
+
+            Assert.Equal(5, group.Fields.Count);
+            Assert.Equal("F12", seda.CustomIDList[4].Value);
+        }
+
         /// <summary>
         /// The host's services registry: a service nobody registered is a stand-in that keeps what is set on it and
         /// answers defaults (empty collections, nested stand-ins) or the result a test gives a method.

@@ -232,6 +232,30 @@ namespace FastReporter.Tests
             }
         }
 
+        /// <summary>The PPM summary page locks its Correction factor row (SetCellDisabled on that row alone): that row
+        /// turns read-only and the rows below it stay editable.</summary>
+        [Fact]
+        public void DisablingOneRowLocksThatRowAlone()
+        {
+            var fields = new FieldCollection();
+            foreach (string name in new[] { "a", "b", "c", "d" })
+                fields.Add(new Field(name, name, "1"));
+            var groups = new GroupCollection();
+            groups.Add(new Group("Test Settings", fields));
+            using (var form = new Form())
+            {
+                var grid = new BaseGrid { Dock = DockStyle.Fill };
+                form.Controls.Add(grid);
+                form.Show();
+                grid.SetData(new Groups("Test Settings", groups), 5, true, false);
+                var flex = grid.Controls.OfType<C1.Win.C1FlexGrid.C1FlexGrid>().Single();
+
+                grid.SetCellDisabled(new[] { new GridCellRange(flex.Rows.Fixed + 1, 1, flex.Rows.Fixed + 1, 2) });
+
+                Assert.Equal(new[] { false, true, false, false }, Enumerable.Range(flex.Rows.Fixed, 4).Select(r => Convert.ToBoolean(flex.GetData(r, "ReadOnly"))));
+            }
+        }
+
         /// <summary>The OTDR Markers tab (an ExtendedBaseGrid): the "Original Value" column added after the cells' styles
         /// leaves a read-only value cell grey.</summary>
         [Fact]
@@ -265,6 +289,27 @@ namespace FastReporter.Tests
                 EditOperations.Paste(flex);
 
                 Assert.Equal("0.50", flex.GetDataDisplay(2, 1));
+            }
+        }
+
+        /// <summary>Import report's file name box (010): a key typed mid-name while the clipboard holds text that is
+        /// also in the name leaves the caret after the typed character.</summary>
+        [Fact]
+        public void AKeyTypedInAFileNameLeavesTheCaretAfterItWhateverTheClipboardHolds()
+        {
+            using (var form = new Form())
+            {
+                var name = new Ralsanex.FastReporter.Common.UI.Controls.BaseControls.FileNameTextBox { FileNameValue = "abcab" };
+                form.Controls.Add(name);
+                form.Show();
+                var box = name.Controls.OfType<TextBox>().Single();
+                Clipboard.SetText("ab");
+                box.SelectionStart = 1;
+
+                box.SelectedText = "x";
+
+                Assert.Equal("axbcab", name.FileNameValue);
+                Assert.Equal(2, box.SelectionStart);
             }
         }
     }

@@ -50,6 +50,37 @@ namespace FastReporter.Tests
             }
         }
 
+        /// <summary>The sign-in form carries the user name and password as typed, also when they hold a '+' or an '&amp;'.</summary>
+        [Fact]
+        public void SignInSendsTheNameAndPasswordAsTyped()
+        {
+            using (var listener = new HttpListener())
+            {
+                int port = 18723;
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                string body = null;
+                var server = new Thread(() =>
+                {
+                    HttpListenerContext context = listener.GetContext();
+                    using (var reader = new StreamReader(context.Request.InputStream))
+                    {
+                        body = reader.ReadToEnd();
+                    }
+                    context.Response.StatusCode = 401;
+                    context.Response.Close();
+                });
+                server.Start();
+
+                new AuthenticationService().Login("tech+1@example.com", "p&ss+word", false, "http://127.0.0.1:" + port);
+
+                server.Join(5000);
+                var fields = body.Split('&').Select(field => field.Split('=')).ToDictionary(field => WebUtility.UrlDecode(field[0]), field => WebUtility.UrlDecode(field.Length > 1 ? field[1] : ""));
+                Assert.Equal("tech+1@example.com", fields["username"]);
+                Assert.Equal("p&ss+word", fields["password"]);
+            }
+        }
+
         /// <summary>Starts a program of the tree beside the tests and waits until it listens on the TCP port.</summary>
         internal static Process StartServer(string exe, int port, params string[] args)
         {
@@ -182,6 +213,36 @@ namespace FastReporter.Tests
                 .Select(entry => entry.Key);
 
             Assert.Empty(keyNames);
+        }
+
+        /// <summary>
+        /// The OPM filter with a wavelength and power limits ticks a test only when a reading at that wavelength is within
+        /// the limits; the wavelength alone, or a reading at another wavelength within them, is not enough.
+        /// </summary>
+        [Fact]
+        public void TheOpmFilterTicksATestOnlyByItsPowerAtTheChosenWavelength()
+        {
+            var assembly = typeof(Ralsanex.FastReporter.ElvoNix.ElvoNixBrowser).Assembly;
+            var table = new System.Data.DataTable();
+            table.Columns.Add("SelectColumn", typeof(bool));
+            table.Columns.Add("TestType", typeof(string));
+            table.Columns.Add("FileObjects", typeof(object));
+            foreach (string power in new[] { "-30", "-5" })
+            {
+                table.Rows.Add(false, "OPM", new List<Ralsanex.FastReporter.ElvoNix.MeasurementFile> { new Ralsanex.FastReporter.ElvoNix.MeasurementFile { opm_results = new List<Ralsanex.FastReporter.ElvoNix.OpmResult> {
+                    new Ralsanex.FastReporter.ElvoNix.OpmResult { WAVELENGTH = "1310", POWER = "-5" }, new Ralsanex.FastReporter.ElvoNix.OpmResult { WAVELENGTH = "1550", POWER = power } } } });
+            }
+            using (var grid = new C1.Win.C1FlexGrid.C1FlexGrid())
+            using (var filter = (System.Windows.Forms.Control)Activator.CreateInstance(assembly.GetType("Ralsanex.FastReporter.ElvoNix.UI.OpmFilter"), true))
+            {
+                grid.Cols.Fixed = 0;
+                grid.DataSource = table;
+                string powerParameter = new System.Resources.ResourceManager("Ralsanex.FastReporter.ElvoNix.Properties.Resources", assembly).GetString("POWER");
+                filter.GetType().GetMethod("SelectOpmMeasurements", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(filter, new object[] { grid, "1550", -10.0, "\u2264", powerParameter, "\u2264", 0.0 });
+            }
+
+            Assert.Equal(new[] { false, true }, table.Rows.Cast<System.Data.DataRow>().Select(row => (bool)row["SelectColumn"]));
         }
     }
 }

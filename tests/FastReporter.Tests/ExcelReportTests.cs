@@ -67,6 +67,40 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// A tag followed by a unit ("<<JobCompliance.ErrorCount>> m") is read as its table and field instead of hanging
+        /// the template's tag parsing.
+        /// </summary>
+        [Fact]
+        public void ATagWithAUnitAfterItIsReadAsItsField()
+        {
+            var template = new Workbook();
+            template.Worksheets[0].Name = "Compliance";
+            template.Worksheets[0].Cells["B2"].PutValue("<<JobCompliance.ErrorCount>> m");
+            var tables = template.Worksheets[template.Worksheets.Add("Tables")];
+            var rows = new[]
+            {
+                new object[] { "SheetName", "TagType", "TagText", "Address" },
+                new object[] { "Compliance", "SingleCell", "<<JobCompliance.ErrorCount>> m", "B2" },
+            };
+            for (var r = 0; r < rows.Length; r++)
+            {
+                for (var c = 0; c < 4; c++)
+                {
+                    tables.Cells[r, c].PutValue(rows[r][c]);
+                }
+            }
+
+            tables.ListObjects.Add(0, 0, 1, 3, true).DisplayName = "TagInfo";
+            template.Save(report);
+
+            var engine = ExportExcelReports.GetInstance();
+            Assert.True(engine.IsValidWorkbook(report));
+            var read = System.Threading.Tasks.Task.Run(() => engine.GetDataSet());
+            Assert.True(read.Wait(TimeSpan.FromSeconds(30)), "reading the template's tags did not end");
+            Assert.True(read.Result[0].Tables["JobCompliance"].Columns.Contains("ErrorCount"));
+        }
+
+        /// <summary>
         /// 011: the job compliance report the error summary exports fills the product's template with the template's name, the
         /// error count and each error with its auto-correction status.
         /// </summary>

@@ -76,6 +76,42 @@ namespace FastReporter.Tests
         }
 
         [Fact]
+        public void TheDeleteIconOfASortedJobListDeletesTheJobOfItsRow()
+        {
+            string jobs = (string)typeof(Ralsanex.FastReporter.Instrument.UI.PushOfflineJob.PushJob)
+                .GetField("OFFLINE_JOBS_DEFINITION_PATH", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            string csv = Path.Combine(NewFolder(), "template.csv");
+            string id = Guid.NewGuid().ToString("N");
+            File.WriteAllLines(csv, new[] { "name,customerName,testPointName,identifier_Cable,testType_01", "A " + id + ",ACME,P1,C1,OPM", "B " + id + ",ACME,P1,C1,OPM" });
+            var created = OfflineJobsManager.ImportJobFromCsvTemplate(csv, jobs, out _, _ => false);
+            try
+            {
+                using (var dialog = new Ralsanex.FastReporter.Instrument.UI.PushOfflineJob.PushJob(new DriveInfo("/"), null))
+                {
+                    dialog.Show();
+                    var grid = dialog.Controls.OfType<C1.Win.C1FlexGrid.C1FlexGrid>().Single();
+                    var listed = (List<OfflineJobDefinition>)dialog.GetType().GetField("offlineJobDefinitions", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    // The grid is sorted by name so that its first row shows another job than the list's first.
+                    grid.Sort(C1.Win.C1FlexGrid.SortFlags.Descending, 1);
+                    if ((string)grid[1, 1] == listed[0].JobName)
+                        grid.Sort(C1.Win.C1FlexGrid.SortFlags.Ascending, 1);
+                    string shown = (string)grid[1, 1];
+                    var cell = grid.GetCellRect(1, 3);
+
+                    dialog.GetType().GetMethod("GrdJobList_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(dialog, new object[] { grid, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0) });
+
+                    Assert.DoesNotContain(listed, job => job.JobName == shown);
+                    Assert.All(created, job => Assert.Equal(job.JobName != shown, File.Exists(job.JobFilePath)));
+                }
+            }
+            finally
+            {
+                created.ForEach(job => File.Delete(job.JobFilePath));
+            }
+        }
+
+        [Fact]
         public void CloudJobIteratorsExpandIntoNamedTestPointsAndAnExistingJobIsKeptUnlessReplaced()
         {
             string folder = NewFolder();
