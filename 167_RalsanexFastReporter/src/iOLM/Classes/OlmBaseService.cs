@@ -66,7 +66,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                             {
                                 for (int indexSubElePhyEvent = 0, count = subLinkElementData.PhysicalEvents.Count; indexSubElePhyEvent < count; indexSubElePhyEvent++)
                                 {
-                                    if (subLinkElementData.PhysicalEvents != null && refElement.PhysicalEvents != null)
+                                    if (subLinkElementData.PhysicalEvents != null && refElement.PhysicalEvents != null && indexSubElePhyEvent < refElement.PhysicalEvents.Count)
                                     {
                                         subLinkElementData.PhysicalEvents[indexSubElePhyEvent].MultiPulseData = refElement.PhysicalEvents[indexSubElePhyEvent].MultiPulseData;
                                     }
