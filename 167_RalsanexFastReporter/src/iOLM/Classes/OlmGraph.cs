@@ -29,7 +29,16 @@ namespace Ralsanex.FastReporter.iOLM.Classes
 		/// </summary>
 		public Image GetOlmLinkView(ITargtetMultiMeasurement multi)
 		{
-			var browser = GetPage(GetBrowserPath()).Result;
+			IBrowser browser;
+			try
+			{
+				browser = GetPage(GetBrowserPath()).Result;
+			}
+			catch (AggregateException)
+			{
+				return null;
+			}
+
 			if (browser == null)
 			{
 				return null;
@@ -145,9 +154,13 @@ namespace Ralsanex.FastReporter.iOLM.Classes
 				using (var ms = new MemoryStream())
 				{
 					await imageStream.CopyToAsync(ms);
-					// The image is built inside the using block and validated on load, so it must
-					// be complete before the memory stream is disposed.
-					imageData = Image.FromStream(ms, true);
+					ms.Position = 0;
+					// The loaded image depends on the memory stream, so an independent copy is
+					// made before the memory stream is disposed.
+					using (var loadedImage = Image.FromStream(ms, true))
+					{
+						imageData = new Bitmap(loadedImage);
+					}
 				}
 
 				await page.CloseAsync();
