@@ -76,7 +76,7 @@ namespace Ralsanex.FastReporter.iOLM
                         // grid lines stay visible.
                         e.DrawCell(DrawCellFlags.Background);
                         Image image = Winforms.Properties.Resources.VisualClue;
-                        e.Graphics.DrawImage(image, new Point((e.Bounds.Left + (e.Bounds.Width / 2)) - (image.Width / 2), (e.Bounds.Top + (e.Bounds.Height / 2)) - (image.Width / 2)));
+                        e.Graphics.DrawImage(image, new Point((e.Bounds.Left + (e.Bounds.Width / 2)) - (image.Width / 2), (e.Bounds.Top + (e.Bounds.Height / 2)) - (image.Height / 2)));
                         e.DrawCell(DrawCellFlags.Border);
                     }
                     else
@@ -391,7 +391,23 @@ namespace Ralsanex.FastReporter.iOLM
                     File.Copy(Path.GetFullPath(fullFilename), configurationFilePath + "\\" + filenameWithExtension, true);
                     // Reads the source file, which matches the copy just written, and updates
                     // every row with that file name.
-                    UpdateConfigListAfterOverwrite(fullFilename);
+                    try
+                    {
+                        UpdateConfigListAfterOverwrite(fullFilename);
+                    }
+                    catch
+                    {
+                        // An invalid overwritten file is reported, deleted and its rows removed.
+                        MessageBox.Show(this, string.Format(Properties.Resources.Message_NotValidConfigFile, filenameWithExtension, Environment.NewLine), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        DeleteCorruptedFile(configurationFilePath + "\\" + filenameWithExtension);
+                        for (int rowIndex = configurationFileData.Rows.Count - 1; rowIndex >= 0; rowIndex--)
+                        {
+                            if (configurationFileData.Rows[rowIndex][Resources.CONFIG_DIALOG_FILE_NAME].ToString() == filenameWithExtension)
+                            {
+                                configurationFileData.Rows.RemoveAt(rowIndex);
+                            }
+                        }
+                    }
                     isFileImported = false;
                 }
                 catch
