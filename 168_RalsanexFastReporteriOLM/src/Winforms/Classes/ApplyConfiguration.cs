@@ -146,7 +146,7 @@ namespace Ralsanex.FastReporter.iOLM.Winforms.Classes
                         // whole measurement is skipped after the warning.
                         if (((olmConfigMeasure?.Topology?.LinkElements?.Count > 0 ||
                               (olmConfigMeasure != null && olmConfigMeasure.CustomElements.Count(
-                                  c => c.Type.Equals(LinkElementType.UnbalancedSplitter)) > 0) && !isOkBUnbalancesSplitter)))
+                                  c => c.Type.Equals(LinkElementType.UnbalancedSplitter)) > 0)) && !isOkBUnbalancesSplitter))
                         {
                             // When several files are selected, "OK to all" turns off further
                             // warnings for the rest of the run. A single file always gets a plain
