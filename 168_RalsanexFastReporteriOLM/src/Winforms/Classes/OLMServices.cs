@@ -33,12 +33,12 @@ namespace Ralsanex.FastReporter.iOLM.Winforms.Classes
                 if (measurement.MeasurementReaderObject is Ralsanex.Olm.OlmMeasurement)
                 {
                     OlmMeasurement olm = measurement.MeasurementReaderObject as OlmMeasurement;
-                    if (validator.Threshold != null && validator.Threshold == null && validator.Threshold.Otdr.Count <= 0 && olm != null) { olm.Thresholds = validator.Threshold.Clone() as Ralsanex.Olm.Thresholds; }
+                    if (validator.Threshold != null && validator.Threshold.Otdr.Count > 0 && olm != null) { olm.Thresholds = validator.Threshold.Clone() as Ralsanex.Olm.Thresholds; }
                 }
                 else
                 {
                     OlmBidirectionalMeasurement bidirectionalMeasurement = measurement.MeasurementReaderObject as Ralsanex.Olm.OlmBidirectionalMeasurement;
-                    if (validator.Threshold != null && validator.Threshold == null && validator.Threshold.Otdr.Count <= 0 && bidirectionalMeasurement != null)
+                    if (validator.Threshold != null && validator.Threshold.Otdr.Count > 0 && bidirectionalMeasurement != null)
                     { bidirectionalMeasurement.Thresholds = validator.Threshold.Clone() as Ralsanex.Olm.Thresholds; }
                 }
             }
