@@ -18,12 +18,12 @@ namespace Ralsanex.FastReporter.iOLM.Winforms.Classes
             // with link elements in their topology.
             bool isSplitterMeasurement = measurement.MeasurementType.Contains("BDR") || IsUnbalancedSplitterMeasurement(measurement);
 
-            // For non-config types the reader object is cast directly to OlmMeasurement, so a
-            // different reader type throws InvalidCastException; multimode measurements are also
+            // For non-config types the reader object must be an OlmMeasurement, otherwise false
+            // is returned; multimode measurements are also
             // excluded in that branch.
             return 
                 measurement.MeasurementType.Equals(Resources.MeasurementTypeIOLM_Config)is false 
-                ? (isSplitterMeasurement is false && ((OlmMeasurement)measurement.MeasurementReaderObject).IsMultiMode is false ) : (isSplitterMeasurement is false );
+                ? (isSplitterMeasurement is false && (measurement.MeasurementReaderObject as OlmMeasurement)?.IsMultiMode == false ) : (isSplitterMeasurement is false );
         }
 
 
