@@ -127,9 +127,9 @@ namespace Ralsanex.FastReporter.LinkViewData.LinearViewData
 							{
 								var nodeList = new List<ElementNode> { currentNode };
 								mergedNodes.Add(baseElement.MergedGroupIndex, nodeList);
-								// When a group is first seen the rest of this node is skipped, so
-								// a node is filed only under the first group index met in it.
-								break;
+								// When a group is first seen its list starts with this node; the
+								// rest of the node is still read, so it is filed under every group index met in it.
+								continue;
 							}
 							// Guards against adding the same node twice when several of its
 							// elements share one group index.
