@@ -292,7 +292,7 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
                                 {
                                     waveLengthThresholdCollection.Add((BasicThreshold)otdrThreshold);
                                 }
-                                if (!waveLengthThresholds.ContainsKey(waveLength))
+                                if (!waveLengthThresholds.ContainsKey(waveLength) && waveLengthThresholdCollection.Count > 0)
                                 {
                                     waveLengthThresholds.Add(waveLength, waveLengthThresholdCollection);
                                     continue;
