@@ -345,7 +345,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
             if (LastUsedNodeIndexLeftToRight == -1)
             {
                 currentNode = linkViewSpecificAdoptee.ElementsLinkedList.Head;
-                LastUsedNodeIndexLeftToRight = nodeIndex = 0;
+                nodeIndex = 0;
             }
             else if (linkViewSpecificAdoptee.ElementsLinkedList.Count > LastUsedNodeIndexLeftToRight - 1)
             { // test next element - without testNode n-2 and n-1 tests have been done...
@@ -359,6 +359,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
             { //fallback; node Exists
                 do
                 {
+                    distance = double.NaN;
                     spt = currentNode.Value[0].MeasurementPair.PrimaryMeasurement as SinglePulseTrace;
                     if (reverseBAElements && currentNode.Value[0].MeasurementPair.PrimaryMeasureDetails.Direction == MeasureDirection.BA)
                     {
