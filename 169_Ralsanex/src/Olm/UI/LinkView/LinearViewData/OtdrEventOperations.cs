@@ -97,7 +97,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
                                     SplitterThreshold threshold = thresholds.SplitterTypes.FindByRatio(2);
                                     // Infinite or NaN losses are left ungraded, because every
                                     // comparison with NaN is false and would report Pass.
-                                    if (threshold.Loss.Applicable && !Double.IsInfinity(loss) && !Double.IsNaN(loss))
+                                    if (threshold != null && threshold.Loss.Applicable && !Double.IsInfinity(loss) && !Double.IsNaN(loss))
                                     {
                                         newStatusForEventProperty = GetVerdictForGreaterThen(loss, threshold.Loss.Fail, threshold.Loss.Warning);
                                     }
