@@ -58,6 +58,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
         {
             ValidateTargetMeasurement(targetMeasurement);
             measurementPairs.Add(targetMeasurement);
+            SetRevertBA(measurementPairs);
         }
 
 
@@ -1458,9 +1459,9 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
                                 {
                                     foreach (var tempSubElementList in checkedNodes)
                                     {
-                                        updatedTempSubEleList = tempSubElementList.Value;
-                                        if (updatedTempSubEleList.ContainsValue(linkElement.MeasurementPair) && updatedTempSubEleList.ContainsKey(linkElement.GroupElement))
+                                        if (tempSubElementList.Value.ContainsValue(linkElement.MeasurementPair) && tempSubElementList.Value.ContainsKey(linkElement.GroupElement))
                                         {
+                                            updatedTempSubEleList = tempSubElementList.Value;
                                             linkElement.MergedGroupIndex = tempSubElementList.Key;
                                             foundIndex = true;
                                             updatedIndex = tempSubElementList.Key;
@@ -1558,15 +1559,17 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
 
                     if (foundChangedIndex != -1)
                     {
-                        if (updatedMergedNodesList.ContainsKey(foundChangedIndex))
+                        var outerKey = groupRangeIndex[foundChangedIndex];
+                        var currentKey = groupRangeIndex[currentIndex];
+                        if (updatedMergedNodesList.ContainsKey(outerKey))
                         {
-                            // The range's list position is used as a dictionary key in this
-                            // lookup. This assumes the keys are 0 to n-1 in order.
-                            updatedMergedNodesList[foundChangedIndex].AddRange(updatedMergedNodes[currentIndex]);
+                            // The range's list positions are mapped back to the group keys for
+                            // this lookup.
+                            updatedMergedNodesList[outerKey].AddRange(updatedMergedNodes[currentKey]);
                         }
                         else
                         {
-                            updatedMergedNodesList.Add(foundChangedIndex, updatedMergedNodes[currentIndex]);
+                            updatedMergedNodesList.Add(outerKey, updatedMergedNodes[currentKey]);
                         }
                     }
                     else
