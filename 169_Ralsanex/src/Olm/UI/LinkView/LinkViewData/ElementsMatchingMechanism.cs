@@ -72,7 +72,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             if (LastUsedNodeIndexLeftToRight == -1)
             {
                 currentNodeFrom = linkViewSpecificAdoptee.ElementsLinkedList.Head;
-                currentNodeIndex = LastUsedNodeIndexLeftToRight = 0;
+                currentNodeIndex = 0;
             }
             else
             {
