@@ -136,10 +136,10 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 					{
 						var groupList = new List<ElementNode> { node };
 						mergeGroups.Add(baseLinkElement.MergedGroupIndex, groupList);
-						// The first sub element of a new group registers this node and stops
-						// scanning the node. Any other sub elements in the same node with
-						// different group indexes are not registered from this node.
-						break;
+						// The first sub element of a new group registers this node. Scanning goes
+						// on, so other sub elements in the same node with different group indexes
+						// are registered from this node as well.
+						continue;
 					}
 
 					// A node may hold several sub elements of one group. The Contains check keeps
