@@ -49,6 +49,10 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			{
 				hashSet.IntersectWith(hashSet2);
 			}
+			else if (hashSet.Count == 0)
+			{
+				return hashSet2.ToArray();
+			}
 			return hashSet.ToArray();
 		}
 
