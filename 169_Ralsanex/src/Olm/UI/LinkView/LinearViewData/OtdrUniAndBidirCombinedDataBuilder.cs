@@ -1284,6 +1284,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
                                     if (double.IsNaN(shortestLength))
                                     {
                                         shortestLength = linkLength;
+                                        elementWithShortestLength = measurementPair;
                                     }
                                     else
                                     {

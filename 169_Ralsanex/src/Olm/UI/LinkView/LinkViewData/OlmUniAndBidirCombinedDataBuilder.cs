@@ -1355,10 +1355,10 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                                        out displayFromFirstElementToLoopEnd,
                                        out displayFirstElementToLoopStartWhenInvertedBa,
                                        out displayLoopEndToLastElementWhenInvertedBa, measurementDirection);
-                        // Inside a group, the loop stops early for three of the modes. The check
-                        // after the group also covers the fourth mode.
+                        // Inside a group, the loop stops early for any of the four modes. The check
+                        // after the group also covers every mode.
                         if (displayFromFirstElementToLoopEnd | displayFromLoopStartToLastElement | 
-                            displayFirstElementToLoopStartWhenInvertedBa) break;
+                            displayFirstElementToLoopStartWhenInvertedBa | displayLoopEndToLastElementWhenInvertedBa) break;
                     }
                 }
                 else
@@ -1463,12 +1463,12 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             {
                 olmLinkElement.Position = new DataEntity(linkElement.Position);
 
-                // In the forward direction, only index 0 is FirstConnector. Every other connector
-                // is given LastConnector here.
+                // In the forward direction, only index 0 is FirstConnector. Other connectors get
+                // None here; an end of fiber is taken from the element's status.
                 GetLinkElementType(linkElement, olmLinkElement,
                                     linkElements.IndexOf(linkElement) == 0
                                         ? ElementLocation.FirstConnector
-                                        : ElementLocation.LastConnector,
+                                        : ElementLocation.None,
                                     true);
                 if (linkElement.PreviousFiberSectionVisible != null)
                 {
@@ -2301,6 +2301,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                                     if (double.IsNaN(shorterMeasureLength))
                                     {
                                         shorterMeasureLength = length;
+                                        measurementtoShow = measurementPair;
                                     }
                                     else if (length < shorterMeasureLength)
                                     {
@@ -2382,11 +2383,16 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                     }
                 }
                 
-                measurementPairs.ForEach(BuildOlmElements);
-
-                foreach (KeyValuePair<Kernos.Optical.Measure, LocationsDirection> entry in userDefinedLocationDirection)
+                try
                 {
-                    entry.Key.TestMetadata.FiberInformation.LocationsDirection = entry.Value;
+                    measurementPairs.ForEach(BuildOlmElements);
+                }
+                finally
+                {
+                    foreach (KeyValuePair<Kernos.Optical.Measure, LocationsDirection> entry in userDefinedLocationDirection)
+                    {
+                        entry.Key.TestMetadata.FiberInformation.LocationsDirection = entry.Value;
+                    }
                 }
             }
             else
