@@ -249,8 +249,10 @@ namespace Ralsanex.FastReporter.Loopback.UI
 
                 this.baseIdentifier1.cmbIdentifier.Focus();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.NextSupported = false;
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -938,7 +940,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
                     if (bi.Value.Contains(';'))
                     {
                         string[] values = bi.Value.Split(new char[] { ';' });
-                        if (values.Length == 2)
+                        if (values.Length < 4)
                         {
                             commonData.AutoDocumentationData.Identifier3ValuePairType = PairType.Single;
                         }
