@@ -63,10 +63,9 @@ namespace Ralsanex.FastReporter.Loopback.UI
                 {
                     if (this.flexGrid.Cols.Contains(actualCol.ColumnName))
                     {
-                        var columnIndex = dt.Columns.IndexOf(actualCol.ColumnName);
-                        // The value goes to the grid column at the same position the column has in
-                        // the DataTable, so the grid columns must keep the DataTable's column
-                        // order.
+                        var columnIndex = this.flexGrid.Cols[actualCol.ColumnName].Index;
+                        // The value goes to the grid column with the same name as the DataTable
+                        // column, so the fixed column at index 0 does not shift the values.
                         row[columnIndex] = actualRow[actualCol];
                     }
                 }
@@ -109,6 +108,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
         private void InitGridSettings()
         {
             this.flexGrid.Cols.Count = 0;
+            this.flexGrid.Rows.Count = 0;
             this.flexGrid.Cols.Fixed = 1;
             this.flexGrid.Rows.Fixed = 1;
             this.flexGrid.AllowMerging = AllowMergingEnum.Spill;
