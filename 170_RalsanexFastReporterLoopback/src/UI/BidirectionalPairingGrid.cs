@@ -707,6 +707,9 @@ namespace Ralsanex.FastReporter.Loopback.UI
             this.flexGrid.AutoResize = false;
             this.flexGrid.AllowMerging = AllowMergingEnum.FixedOnly;
             this.flexGrid.AutoGenerateColumns = false;
+            this.flexGrid.BeforeMouseDown -= new BeforeMouseDownEventHandler(this.flexGrid_BeforeMouseDown);
+            this.flexGrid.DragDrop -= new DragEventHandler(this.flexGrid_DragDrop);
+            this.flexGrid.DragOver -= new DragEventHandler(this.flexGrid_DragOver);
             this.flexGrid.BeforeMouseDown += new BeforeMouseDownEventHandler(this.flexGrid_BeforeMouseDown);
             this.flexGrid.DragDrop += new DragEventHandler(this.flexGrid_DragDrop);
             this.flexGrid.DragOver += new DragEventHandler(this.flexGrid_DragOver);
@@ -1349,10 +1352,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
                         pair.PairId = pairId;
                         pair.GroupId = groupId;
                         pair.Measurement1 = measurement;
-                        if (this.commonData.DisplayWavelengthColumn)
-                        {
-                            pair.Measurement1Wavelength = wavelengths;
-                        }
+                        pair.Measurement1Wavelength = wavelengths;
 
                         this.measurementPairCollection.Add(pair);
                     }
@@ -1378,6 +1378,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
             if (this.StepStatus != StepStatus.Completed)
             {
                 this.measurementCollection = this.commonData.MeasurementCollection;
+                this.measurementPairCollection.Clear();
                 // Order matters here. InitGridSettings empties the columns and sets the header
                 // rows, and AddColumnsToGrid rebuilds the columns. MergeHeaders needs both. Pairs
                 // must exist before the table is built, and styling needs the rows in place.
