@@ -277,8 +277,8 @@ namespace Ralsanex.FastReporter.Loopback.UI
                             identifier3ForFileName1 = GetIdentifierToUse(identifier3ForFile1NameFile2, identifier3ForFile1NameFile4, pairNumber, hasPairedValuesForIdentifier3);
                             identifier3ForFileName2 = GetIdentifierToUse(identifier3ForFile2, identifier3ForFile4, pairNumber, hasPairedValuesForIdentifier3);
                             destinationFileName = GetDestinationFileName(false, originalFileName1, originalFileName2, identifier1ForFile1Name, identifer2ForFile1Name,
-                                                    identifier3ForFileName1,
-                                                    identifier4ForFile1Name,
+                                                    commonData.AutoDocumentationData.Identifier3.UseInFileName ? identifier3ForFileName1 : string.Empty,
+                                                    commonData.AutoDocumentationData.Identifier4.UseInFileName ? identifier4ForFile1Name : string.Empty,
                                                     identifier5ForFile1Name, wavelength);
                             AddRow(false, dt, drforBA, destinationFileName, wavelength, fileName2, fileName1, dir, identifier1, identifer2, identifier3ForFileName2, identifier4, identifier5);
                         }
