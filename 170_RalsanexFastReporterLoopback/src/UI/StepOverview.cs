@@ -23,6 +23,8 @@ namespace Ralsanex.FastReporter.Loopback.UI
 
         private Button btnDescription;
 
+        private Font captionFont;
+
         public IStep Step { get; }
 
         internal StepOverview(IStep step)
@@ -38,14 +40,14 @@ namespace Ralsanex.FastReporter.Loopback.UI
             // both must come from the same culture.
             if(step.StepCaption == ServiceRepository.CommonResourceManager.GetString("Loop_Localization"))
             {
-                var toolTip = new ToolTip();
+                var toolTip = new ToolTip(components ?? (components = new Container()));
 
                 toolTip.SetToolTip(btnDescription, ServiceRepository.CommonResourceManager.GetString("Loop_Localization_Step"));
             }
             
             if(step.StepCaption == ServiceRepository.CommonResourceManager.GetString("AutoNamingStepCaption")) 
             {
-                var toolTip = new ToolTip();
+                var toolTip = new ToolTip(components ?? (components = new Container()));
 
                 toolTip.SetToolTip(btnDescription, Resources.AutoNamingStep);
             }
@@ -88,13 +90,27 @@ namespace Ralsanex.FastReporter.Loopback.UI
                 this.btnDescription.ForeColor = Color.Black;
             }
 
+            Font font;
             if (this.Step.IsActiveStep == true)
             {
-                this.btnDescription.Font = new Font(this.Font, FontStyle.Bold);
+                font = new Font(this.Font, FontStyle.Bold);
             }
             else
             {
-                this.btnDescription.Font = new Font(this.Font, FontStyle.Regular);
+                font = new Font(this.Font, FontStyle.Regular);
+            }
+
+            // The button does not take a font equal to its own, so an equal one is released here;
+            // otherwise the font it replaces is.
+            if (font.Equals(this.btnDescription.Font))
+            {
+                font.Dispose();
+            }
+            else
+            {
+                var previousFont = this.captionFont;
+                this.btnDescription.Font = this.captionFont = font;
+                previousFont?.Dispose();
             }
         }
 
