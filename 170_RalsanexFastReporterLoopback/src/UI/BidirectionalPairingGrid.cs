@@ -1146,8 +1146,8 @@ namespace Ralsanex.FastReporter.Loopback.UI
         /// <param name="e">The <see cref="System.Windows.Forms.DragEventArgs"/> instance containing the event data.</param>
         private void flexGrid_DragOver(object sender, DragEventArgs e)
         {
-            // Only text data can be dropped; the dragged Clip is a string.
-            if (e.Data.GetDataPresent(typeof(string)))
+            // Only text data dragged from this grid can be dropped; the dragged Clip is a string.
+            if (this.src != null && e.Data.GetDataPresent(typeof(string)))
             {
                 e.Effect = DragDropEffects.Move;
             }

@@ -29,6 +29,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
         private readonly List<LoopbackMeasurementPair> measurementPairCollection = new List<LoopbackMeasurementPair>();
         private Dictionary<IMeasurement, List<string>> measurementCollection;
         bool dragDropCompleted;
+        bool dragFromGrid;
         #endregion
 
         #region PROPERTIES
@@ -48,10 +49,11 @@ namespace Ralsanex.FastReporter.Loopback.UI
 
         /// <summary>
         /// Creates one pair per measurement, in dictionary enumeration order, with PairIds starting
-        /// at 1. It appends to the list without clearing it.
+        /// at 1. It clears the list before filling it.
         /// </summary>
         private void BuildLoopbackPairs()
         {
+            this.measurementPairCollection.Clear();
             int pairId = 1;
             for (int index = 0; index < this.measurementCollection.Count; index++)
             {
@@ -174,6 +176,9 @@ namespace Ralsanex.FastReporter.Loopback.UI
             this.flexGrid.AutoResize = false;
             this.flexGrid.AllowMerging = AllowMergingEnum.FixedOnly;
             this.flexGrid.AutoGenerateColumns = false;
+            this.flexGrid.BeforeMouseDown -= new BeforeMouseDownEventHandler(this.flexGrid_BeforeMouseDown);
+            this.flexGrid.DragDrop -= new DragEventHandler(this.flexGrid_DragDrop);
+            this.flexGrid.DragOver -= new DragEventHandler(this.flexGrid_DragOver);
             this.flexGrid.BeforeMouseDown += new BeforeMouseDownEventHandler(this.flexGrid_BeforeMouseDown);
             this.flexGrid.DragDrop += new DragEventHandler(this.flexGrid_DragDrop);
             this.flexGrid.DragOver += new DragEventHandler(this.flexGrid_DragOver);
@@ -355,10 +360,12 @@ namespace Ralsanex.FastReporter.Loopback.UI
                     selectRow,
                     this.flexGrid.Cols.Count - 1,
                     false);
+                this.dragFromGrid = true;
                 DragDropEffects dde =
                     this.flexGrid.DoDragDrop
                     (this.flexGrid.Clip,
                     DragDropEffects.Move);
+                this.dragFromGrid = false;
 
                 // DoDragDrop blocks until the drag ends. The rows are reshuffled only if the drop
                 // landed on a data row of this grid, which sets dragDropCompleted.
@@ -407,7 +414,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
         {
             // Only the string payload from our own Clip is accepted; other data keeps the effect
             // at None, so the drop is refused.
-            if (e.Data.GetDataPresent(typeof(String)))
+            if (this.dragFromGrid && e.Data.GetDataPresent(typeof(String)))
             {
                 e.Effect = DragDropEffects.Move;
             }
