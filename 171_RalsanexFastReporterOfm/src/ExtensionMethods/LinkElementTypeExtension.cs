@@ -17,7 +17,7 @@ namespace Ralsanex.FastReporter.Ofm.ExtensionMethods
                 case LinkElementType.Connector:
                     return Common.Properties.Resources.Connector;
                 case LinkElementType.MechanicalSplice:
-                    return Common.Properties.Resources.ElementType_Splitter;
+                    return Common.Properties.Resources.Splice;
                 case LinkElementType.Coupler:
                     return Common.Properties.Resources.Coupler;
                 case LinkElementType.Macrobend:
