@@ -88,10 +88,10 @@ namespace Ralsanex.FastReporter.Ofm.Results
             // A null report collection leaves Diagnostics empty and IsDiagnosed false.
             if (linkReport != null)
             {
-                // Only the last report's description is kept; earlier ones are overwritten.
+                // The report descriptions are joined, one per line.
                 foreach (LinkReport linkDescription in linkReport)
                 {
-                    this.Diagnostics = linkDescription.Description;
+                    this.Diagnostics = string.IsNullOrEmpty(this.Diagnostics) ? linkDescription.Description : this.Diagnostics + Environment.NewLine + linkDescription.Description;
                     this.IsDiagnosed = true;
                 }
             }

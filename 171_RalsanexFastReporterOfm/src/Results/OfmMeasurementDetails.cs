@@ -66,14 +66,14 @@ namespace Ralsanex.FastReporter.Ofm.Results
         /// <returns>System.String.</returns>
         private static string GetDiagnosticsValue(OlmMeasurement olmMeasurement)
         {
-            // This holds only the last report description across all elements; with no reports it
+            // This joins the report descriptions across all elements, one per line; with no reports it
             // stays empty.
             var diag = string.Empty;
             foreach (var linkElement in olmMeasurement.LinkElements)
             {
                 foreach (var linkReport in linkElement.LinkReports)
                 {
-                    diag = linkReport.Description;
+                    diag = string.IsNullOrEmpty(diag) ? linkReport.Description : diag + Environment.NewLine + linkReport.Description;
                 }
             }
 
