@@ -188,7 +188,7 @@ namespace Ralsanex.FastReporter.Ofm.Thresholds
                         // The negated comparison also fires when either Fail is NaN. When the new
                         // maximum falls below the minimum, the minimum is pulled down to it,
                         // keeping its own apply flag. For example, max 2 with min 5 makes min 2.
-                        if (!(basicThreshold.MaximumSpanLoss.Fail >= basicThreshold.MinimumSpanLoss.Fail))
+                        if (basicThreshold.MinimumSpanLoss != null && !(basicThreshold.MaximumSpanLoss.Fail >= basicThreshold.MinimumSpanLoss.Fail))
                         {
                             basicThreshold.MinimumSpanLoss = ThresholdsInformation.CreateIfThresholdValueIsNull(basicThreshold.MinimumSpanLoss);
                             ThresholdsInformation.UpdateThresholdItem(basicThreshold.MinimumSpanLoss, basicThreshold.MinimumSpanLoss.Applicable, basicThreshold.MaximumSpanLoss.Fail);
@@ -201,7 +201,7 @@ namespace Ralsanex.FastReporter.Ofm.Thresholds
 
                         // Mirror of the maximum case: a minimum above the maximum raises the
                         // maximum to the same value.
-                        if (!(basicThreshold.MinimumSpanLoss.Fail <= basicThreshold.MaximumSpanLoss.Fail))
+                        if (basicThreshold.MaximumSpanLoss != null && !(basicThreshold.MinimumSpanLoss.Fail <= basicThreshold.MaximumSpanLoss.Fail))
                         {
                             basicThreshold.MaximumSpanLoss = ThresholdsInformation.CreateIfThresholdValueIsNull(basicThreshold.MaximumSpanLoss);
                             ThresholdsInformation.UpdateThresholdItem(basicThreshold.MaximumSpanLoss, basicThreshold.MaximumSpanLoss.Applicable, basicThreshold.MinimumSpanLoss.Fail);
@@ -213,7 +213,7 @@ namespace Ralsanex.FastReporter.Ofm.Thresholds
 
                         // For length, a crossed pair is resolved by writing the same edited value
                         // and apply flag into the other bound, so both end up equal.
-                        if (!(basicThreshold.MaximumSpanLength.Fail >= basicThreshold.MinimumSpanLength.Fail))
+                        if (basicThreshold.MinimumSpanLength != null && !(basicThreshold.MaximumSpanLength.Fail >= basicThreshold.MinimumSpanLength.Fail))
                         {
                             UpdateMinimumLinkLengthThreshold(thresholds, basicThreshold, (bool)thresholdItem.IsApply.Value, thresholdItem.FailValue);
                         }
@@ -224,7 +224,7 @@ namespace Ralsanex.FastReporter.Ofm.Thresholds
 
                         // A minimum above the maximum copies the edited value and apply flag into
                         // the maximum as well.
-                        if (!(basicThreshold.MinimumSpanLength.Fail <= basicThreshold.MaximumSpanLength.Fail))
+                        if (basicThreshold.MaximumSpanLength != null && !(basicThreshold.MinimumSpanLength.Fail <= basicThreshold.MaximumSpanLength.Fail))
                         {
                             UpdateMaximumLinkLengthThreshold(thresholds, basicThreshold, (bool)thresholdItem.IsApply.Value, thresholdItem.FailValue);
                         }
