@@ -50,7 +50,15 @@ namespace Ralsanex.FastReporter.OfmPlug
         {
             // Blocks on the launch, so this runs synchronously on the calling thread and one
             // browser serves every measurement.
-            IBrowser browser = GetPage(GetBrowserPath()).Result;
+            IBrowser browser;
+            try
+            {
+                browser = GetPage(GetBrowserPath()).Result;
+            }
+            catch (AggregateException)
+            {
+                return;
+            }
 
             // With no browser the table gets no rows at all, not even rows without an image.
             if (browser == null)
@@ -58,22 +66,28 @@ namespace Ralsanex.FastReporter.OfmPlug
                 return;
             }
             
-            foreach (IMeasurement measurement in measurementList)
+            try
             {
-                DataRow dr = dt.NewRow();
-                // A row is added for every measurement even when the LinkView column is unmapped
-                // or the image comes back null.
-                if (fieldMapping.ContainsKey("LinkView"))
+                foreach (IMeasurement measurement in measurementList)
                 {
-                    dr["LinkView"] = GetReportImageAsync(browser, measurement).Result;
+                    DataRow dr = dt.NewRow();
+                    // A row is added for every measurement even when the LinkView column is unmapped
+                    // or the image comes back null.
+                    if (fieldMapping.ContainsKey("LinkView"))
+                    {
+                        dr["LinkView"] = GetReportImageAsync(browser, measurement).Result;
+                    }
+                    // The unique id ties this image row to the other report tables for the same
+                    // measurement.
+                    ExcelReporting.FillUniqueId(dt, measurement, dr);
+                    dt.Rows.Add(dr);
                 }
-                // The unique id ties this image row to the other report tables for the same
-                // measurement.
-                ExcelReporting.FillUniqueId(dt, measurement, dr);
-                dt.Rows.Add(dr);
             }
-            // Not awaited, so the method returns before the browser has finished closing.
-            browser.CloseAsync();
+            finally
+            {
+                // Waited on, so the browser has finished closing before the method returns.
+                browser.CloseAsync().Wait();
+            }
         }
 
         /// <summary>
@@ -137,7 +151,10 @@ namespace Ralsanex.FastReporter.OfmPlug
                     await stream.CopyToAsync(ms);
                     // Rewound so Image.FromStream reads from the first byte.
                     ms.Position = 0;
-                    imageData = Image.FromStream(ms, true);
+                    using (Image streamImage = Image.FromStream(ms, true))
+                    {
+                        imageData = new Bitmap(streamImage);
+                    }
                 }
 
                 await page.CloseAsync();
