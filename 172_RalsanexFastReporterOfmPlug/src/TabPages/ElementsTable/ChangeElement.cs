@@ -230,9 +230,9 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
             foreach (var diagnostics in diagnosticsList)
             {
                 // An empty description in first place leaves the text empty, so the next
-                // description is treated as the first one again. Adding that same empty key again
-                // would throw.
-                if (strDiagnostics == string.Empty)
+                // description is treated as the first one again. A description already recorded
+                // is skipped.
+                if (strDiagnostics == string.Empty && !hshDiagnostics.ContainsKey(diagnostics))
                 {
                     strDiagnostics = diagnostics;
                     hshDiagnostics.Add(diagnostics, diagnostics);
@@ -261,7 +261,7 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
                     {
                         strReflectance = value.Equals("---") ? value : value + " dB";
                     }
-                    else if (!strReflectance.Contains(value))
+                    else if (!strReflectance.Split(new[] { "; " }, StringSplitOptions.None).Contains(value.Equals("---") ? value : value + " dB"))
                     {
                         strReflectance = value.Equals("---") ? strReflectance + "; " + value : strReflectance + "; " + value + " dB";
                     }
@@ -295,7 +295,7 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
                     {
                         strLoss = value.Equals("---") ? value : value + " dB";
                     }
-                    else if (!strLoss.Contains(value))
+                    else if (!strLoss.Split(new[] { "; " }, StringSplitOptions.None).Contains(value.Equals("---") ? value : value + " dB"))
                     {
                         strLoss = value.Equals("---")
                                       ? strLoss + "; " + value
@@ -543,10 +543,6 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
             // below is then sent to every selected measurement.
             var linkAnalysis = new LinkAnalysis(ServiceRepository.MeasurementWindowServices.SelectedMeasurements[0].MeasurementReaderObject as Olm.OlmMeasurement);
             ChangeElementType(newElementType, changedType, linkAnalysis);
-            // The type is assigned again after ChangeElementType, so the element takes the
-            // requested type even when ChangeElementType returned early because the change was not
-            // allowed.
-            newElementType.Type = changedType;
             // The field name "ChangeElementType" with an empty value is what each selected
             // measurement receives to update itself after the change.
             var field = new Field("ChangeElementType", string.Empty);
@@ -668,7 +664,7 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
         /// </summary>
         internal static List<string> GetChangeAllowedList()
         {
-            var commonElementList = new List<string>();
+            List<string> commonElementList = null;
             foreach (var element in ElementSectionManagementModel.CreateInstance().SelectionDetails.SelectedElementList)
             {
                 LinkElementCollection allowedElementList = null;
@@ -682,7 +678,7 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
                 }
                 UpdateCommonElementsList(ref commonElementList, allowedElementList);
             }
-            return commonElementList;
+            return commonElementList ?? new List<string>();
         }
 
         /// <summary>
@@ -696,10 +692,9 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
             // map to a name; every other type yields an empty name and is dropped here.
             List<string> elementList = (from comboElement in allowedElementType where comboElement.SubLinkElements.Count == 0 select GetElementName(comboElement) into type where !string.IsNullOrEmpty(type) select type).Distinct().ToList();
             // The offered types are the intersection across all selected elements, so only a type
-            // every element may change to is listed. An empty running list is treated as "first
-            // element", so if one element allows nothing, the next element's list replaces it
-            // rather than keeping the intersection empty.
-            commonElementList = commonElementList.Count > 0 ? elementList.Intersect(commonElementList).ToList() : elementList;
+            // every element may change to is listed. A null running list marks the first
+            // element, so if one element allows nothing, the intersection stays empty.
+            commonElementList = commonElementList != null ? elementList.Intersect(commonElementList).ToList() : elementList;
         }
 
         /// <summary>
