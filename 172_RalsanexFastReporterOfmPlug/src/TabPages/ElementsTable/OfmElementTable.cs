@@ -184,6 +184,14 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
         /// This solid brush is used to draw text.
         /// </summary>
         private readonly Brush blackBrush = new SolidBrush(Color.Black);
+        /// <summary>
+        /// Solid brush used to draw pass verdict text on the selected cell.
+        /// </summary>
+        private readonly Brush passForegroundForSelectedCellBrush = new SolidBrush(ControlPaint.LightLight(Color.ForestGreen));
+        /// <summary>
+        /// Font used for the fixed column cells of the first data row.
+        /// </summary>
+        private readonly Font firstRowFixedCellFont = new Font("TAHOMA", 8.25F, FontStyle.Regular);
 
         private readonly System.Drawing.Image diagnosedImage;
         private readonly System.Drawing.Image positionAImage;
@@ -854,12 +862,13 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
                         {
                             // In header mode an empty cell is looked at further down the column
                             // until a group cell is found or the second-to-last row is reached;
-                            // the recursion carries out that search.
+                            // the loop carries out that search.
                             while ((selRowIndex + 1) < Rows.Count - 1 && isGroupElement == false)
                             {
                                 selRowIndex++;
 
-                                GetNextCellDetails(selRowIndex, selColIndex, out isGroupElement, out isFixedColumn);
+                                var nextDetails = this[selRowIndex, selColIndex] as OfmElementDetails;
+                                isGroupElement = nextDetails != null && nextDetails.ElementType == CommonResources.Group;
                             }
                         }
                     }
@@ -1394,17 +1403,16 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
         /// <param name="font">font style choosed based on cell state</param>
         private void GetBrushAndFontForFixedColumnCells(int rowNumber, int columnNumber, out Brush brush, out Font font)
         {
-            // Outside row 2, an unselected cell gets a null brush, and DrawString would then
-            // throw.
-            brush = null;
+            // Outside row 2, an unselected cell is drawn with the black brush.
+            brush = blackBrush;
             font = Font;
             if (IsCellSelected(rowNumber, columnNumber))
             {
                 brush = selectedCellDefaultBrush;
                 if (rowNumber == grdFixedRow)
                 {
-                    // A new Font is created on every paint of row 2 and never disposed.
-                    font = new Font("TAHOMA", 8.25F, FontStyle.Regular);
+                    // Row 2 uses the shared regular font.
+                    font = firstRowFixedCellFont;
                 }
             }
             else
@@ -1412,7 +1420,7 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
                 if (rowNumber == grdFixedRow)
                 {
                     brush = blackBrush;
-                    font = new Font("TAHOMA", 8.25F, FontStyle.Regular);
+                    font = firstRowFixedCellFont;
                 }
             }
         }
@@ -1612,7 +1620,7 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
                     case Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Pass:
                         lossBackBrush = IsCellSelected(e.Row, e.Col) ? Brushes.RoyalBlue : null;
                         lossForBrush = IsCellSelected(e.Row, e.Col)
-                                           ? new SolidBrush(ControlPaint.LightLight(Color.ForestGreen))
+                                           ? passForegroundForSelectedCellBrush
                                            : passForegroundBrush;
                         break;
                     default:
@@ -1635,7 +1643,7 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
                     case Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Pass:
                         reflBackBrush = IsCellSelected(e.Row, e.Col) ? Brushes.RoyalBlue : null;
                         reflForBrush = IsCellSelected(e.Row, e.Col)
-                                           ? new SolidBrush(ControlPaint.LightLight(Color.ForestGreen))
+                                           ? passForegroundForSelectedCellBrush
                                            : passForegroundBrush;
                         break;
                     default:
