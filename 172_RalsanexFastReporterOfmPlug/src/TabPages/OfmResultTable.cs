@@ -112,9 +112,9 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages
             // column is visible, this divides by zero.
             int perColumnResizeWidth = fixedColumnWidth / visibleColumns;
             // The remainder of the split goes to the first visible column only, so the widths add
-            // up to the whole grid. With 1000 px and 3 columns the remainder is 1000 % 333 = 1.
+            // up to the whole grid. With 1000 px and 3 columns the remainder is 1000 % 3 = 1.
             // When the share is zero or less, the whole figure is kept as the residue instead.
-            int columnResidueWidth = (perColumnResizeWidth > 0) ? (fixedColumnWidth % perColumnResizeWidth) : fixedColumnWidth;
+            int columnResidueWidth = (perColumnResizeWidth > 0) ? (fixedColumnWidth % visibleColumns) : fixedColumnWidth;
             // Columns are only widened, never shrunk. When the content is already wider than the
             // grid, the fitted widths stay and the grid scrolls.
             if (fixedColumnWidth > 0)
@@ -310,10 +310,9 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages
                 this.grdOfmResultTable.Cols[statusCaption].DataType = typeof(Image);
                 this.grdOfmResultTable.Cols[statusCaption].Style.ImageMap = imageMap;
                 this.grdOfmResultTable.Cols[statusCaption].Style.Display = DisplayEnum.ImageOnly;
+                // This runs only when the status column exists.
+                this.grdOfmResultTable.Cols[statusCaption].AllowResizing = true;
             }
-            // This runs outside the Contains check. If there is no status column, the indexer
-            // lookup fails here.
-            this.grdOfmResultTable.Cols[statusCaption].AllowResizing = true;
         }
 
         /// <summary>
@@ -615,6 +614,8 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages
             // The text is measured with the grid font but drawn with the tab page font. The
             // centring is only exact while those two fonts match.
             e.Graphics.DrawString(e.Text, this.Font, foreColor, new Point(origin.X + (bounds.Width - (int)textSize.Width) / 2, origin.Y + 1));
+            backColor.Dispose();
+            foreColor.Dispose();
         }
 
         /// <summary>
