@@ -129,9 +129,9 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages
 
             foreach (IMeasurement measurement in measurements)
             {
-                // Unlike the result and parameter builders, only MeasurementData is checked here,
-                // so a measurement without a Summary entry is not skipped.
-                if (measurement.MeasurementData != null)
+                // Like the result and parameter builders, a measurement without a Summary entry
+                // is skipped.
+                if (measurement.MeasurementData != null && measurement.MeasurementData[Resources.Summary] != null)
                 {
                     grpCollection.Add(measurement.MeasurementData[Resources.Summary].GroupsList["TestSettings"]);
                 }
