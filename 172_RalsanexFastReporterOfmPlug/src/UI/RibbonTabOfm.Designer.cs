@@ -294,7 +294,7 @@ namespace Ralsanex.FastReporter.OfmPlug.UI
 			// displayOptionsItemContainerOfm
 			// 
 			this.displayOptionsItemContainerOfm.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			this.displayOptionsItemContainerOfm.FixedSize = new System.Drawing.Size(270, 120);
+			this.displayOptionsItemContainerOfm.FixedSize = new System.Drawing.Size(310, 148);
 			this.displayOptionsItemContainerOfm.Name = "displayOptionsItemContainerOfm";
 			this.displayOptionsItemContainerOfm.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
 			this.displayOptionElementOptionsContainer,
