@@ -491,7 +491,7 @@ namespace Ralsanex.FastReporter.Olts
                 }
                 else if (GuidUniqueMeasurements.ContainsKey(((Measure)measurement.MeasurementReaderObject).Link))
                 {
-                    GuidUniqueMeasurements[((OltsMeasurement)measurement.MeasurementReaderObject).Link].Add(measurement);
+                    GuidUniqueMeasurements[((Measure)measurement.MeasurementReaderObject).Link].Add(measurement);
                 }
                 else
                 {
