@@ -333,8 +333,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
 
         public void IsUploadToDorlerexExchangeSupported(OpmMeasurement[] opmMeasurements)
         {
-            // Measurements are keyed by the length of their formatted wavelength text, not by the
-            // wavelength value itself.
+            // Measurements are keyed by their formatted wavelength text (Formatted.Length).
             Dictionary<string, int> measurementLengthDict = new Dictionary<string, int>();
 
             // A null array leaves IsUploadToExchangeSupported unchanged.
@@ -343,20 +342,18 @@ namespace Ralsanex.FastReporter.Olts.OPM
                 return;
             }
 
-            // The count is shared across keys and restarts at 1 whenever a new length is first
-            // seen.
+            // Each length keeps its own tally, which starts at 1 when the length is first seen.
             int count = 1;
             foreach (OpmMeasurement measurement in opmMeasurements)
             {
                 if (measurementLengthDict.ContainsKey(measurement.Wavelength.Formatted.Length))
                 {
-                    // Post-increment stores the current count and then advances it, so a key holds
-                    // the count before the increment.
-                    measurementLengthDict[measurement.Wavelength.Formatted.Length] = count++;
+                    // Each further occurrence of a length adds one to that length's own tally.
+                    measurementLengthDict[measurement.Wavelength.Formatted.Length] = measurementLengthDict[measurement.Wavelength.Formatted.Length] + 1;
                 }
                 else
                 {
-                    // The first occurrence of a length restarts the running count.
+                    // The first occurrence of a length starts its tally at 1.
                     count = 1;
                     measurementLengthDict.Add(measurement.Wavelength.Formatted.Length, count);
                 }
