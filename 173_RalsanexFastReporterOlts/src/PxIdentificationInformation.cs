@@ -44,12 +44,12 @@ namespace Ralsanex.FastReporter.Olts
 
         private Field GetCalibrationDateInfo(OpmData opmData)
         {
-            // A unit with no calibration date shows the current date instead of a blank.
-            var calibrationTime = (opmData.Unit?.LastCalibrationDate) ?? DateTime.Now;
+            // A unit with no calibration date leaves the field empty.
+            var calibrationTime = opmData.Unit?.LastCalibrationDate;
             return new Field("Calibration date A"
                               , Resources.LastCalibrationDate)
             {
-                Value = calibrationTime.ToUniversalTime().ToShortDateString(),
+                Value = calibrationTime?.ToUniversalTime().ToShortDateString() ?? string.Empty,
                 IsReadOnly = true
             };
         }

@@ -70,13 +70,13 @@ namespace Ralsanex.FastReporter.Olts.OPM
             if (!isGridEmpty | isBidir)
             {
                 // Calibration data always comes from UnitA, even for the B grid. When no date is
-                // present, the current time is shown instead.
-                var lastCalibrationDate = opticalMeasurement.Hardware.UnitA?.LastCalibrationDate ?? DateTime.Now;
+                // present, the field stays empty.
+                var lastCalibrationDate = opticalMeasurement.Hardware?.UnitA?.LastCalibrationDate;
                 // The value is converted to UTC and then printed as a short date using the current
                 // culture. The invariant culture passed below has no effect, because
                 // string.ToString(IFormatProvider) returns the string unchanged.
-                lastCalibrationDate = lastCalibrationDate.ToUniversalTime();
-                calibrationDate = lastCalibrationDate.ToShortDateString();
+                lastCalibrationDate = lastCalibrationDate?.ToUniversalTime();
+                calibrationDate = lastCalibrationDate?.ToShortDateString() ?? string.Empty;
             }
 
             return new Field(isLocationAGrid ? "Calibration date A" : "Calibration date B", Common.Properties.Resources.LastCalibrationDate)
