@@ -215,8 +215,8 @@ namespace Ralsanex.FastReporter.Olts.OPM
         }
 
         /// <summary>
-        /// Any exception raised while grading is swallowed, so the verdict reached up to that point
-        /// is returned and later measurements keep their previous status.
+        /// Any exception raised while grading is passed on to the caller rather than returning a
+        /// partial verdict.
         /// </summary>
         private static Verdict GetOpmThresholdsVerdict(OpmResultData opmResultData, IApplicationSetting applicationSetting, string fibersEvaluated, Verdict globalResultStatus)
         {
@@ -289,6 +289,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
             }
             catch (Exception)
             {
+                throw;
             }
 
             return globalResultStatus;
