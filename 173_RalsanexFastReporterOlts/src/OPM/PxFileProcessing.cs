@@ -48,7 +48,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
         public static void ApplyThresholds(OpmData opmData)
         {
             // The test status starts at Pass and is overwritten by each NotApplicable or Fail
-            // reading, so the last such reading decides the overall status.
+            // reading, but a Fail is never replaced by NotApplicable.
             ResultStatus testStatus = ResultStatus.Pass;
             foreach (OpmMeasurement opmMeasurement in opmData.Measurements)
             {
@@ -79,8 +79,9 @@ namespace Ralsanex.FastReporter.Olts.OPM
                     if (isNotApplicable)
                     {
                         // A non-existing reading also sets the overall status to NotApplicable,
-                        // which replaces an earlier Fail.
-                        opmReading.Status = testStatus = ResultStatus.NotApplicable;
+                        // unless an earlier reading failed.
+                        opmReading.Status = ResultStatus.NotApplicable;
+                        if (testStatus != ResultStatus.Fail) testStatus = ResultStatus.NotApplicable;
                         continue;
                     }
 
@@ -98,7 +99,8 @@ namespace Ralsanex.FastReporter.Olts.OPM
                     // marked NotApplicable.
                     if (opmMeasurement.Thresholds?.Max == null && opmMeasurement.Thresholds?.Min == null)
                     {
-                        opmReading.Status = testStatus = ResultStatus.NotApplicable;
+                        opmReading.Status = ResultStatus.NotApplicable;
+                        if (testStatus != ResultStatus.Fail) testStatus = ResultStatus.NotApplicable;
                         continue;
                     }
 
