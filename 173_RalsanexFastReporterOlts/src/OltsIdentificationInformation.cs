@@ -53,9 +53,8 @@ namespace Ralsanex.FastReporter.Olts
                     string caption = null;
                     string CustomIdentifierFieldIndex = "Identifiers" + i.ToString();
                     string displayValues = null;
-                    // The auto-increment settings are set only in this branch, so a "None" slot
-                    // carries the settings of the slot before it, or false, 0, 0, 0 if no earlier
-                    // slot was filled.
+                    // The auto-increment settings come from the configuration in this branch; a
+                    // "None" slot always gets false, 0, 0, 0.
                     if (manualMeasurement.CustomIDList.Count > i && manualMeasurement.CustomIDList[i].Name.Trim() != string.Empty)
                     {
                         displayValues = manualMeasurement.CustomIDList[i].Name.Trim();
@@ -94,6 +93,10 @@ namespace Ralsanex.FastReporter.Olts
                     {
                         displayValues = resourceManager.GetString("None");
                         caption = string.Empty;
+                        isIdEnable = false;
+                        startIndex = 0;
+                        StopIndex = 0;
+                        incrementStep = 0;
                     }
                     CustomIdentifierField customIdentifier = new CustomIdentifierField(CustomIdentifierFieldIndex, displayValues, caption, isIdEnable, startIndex, StopIndex, incrementStep, true, false);
 
@@ -223,6 +226,10 @@ namespace Ralsanex.FastReporter.Olts
                 {
                     displayValues = resourceManager.GetString("None");
                     caption = string.Empty;
+                    isIdEnable = false;
+                    startIndex = 0;
+                    StopIndex = 0;
+                    incrementStep = 0;
                 }
                 CustomIdentifierField customIdentifier = new CustomIdentifierField(CustomIdentifierFieldIndex, displayValues, caption, isIdEnable, startIndex, StopIndex, incrementStep, true, false)
                 {
