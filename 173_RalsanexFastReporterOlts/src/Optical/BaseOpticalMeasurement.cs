@@ -150,7 +150,7 @@ namespace Ralsanex.FastReporter.Olts.Optical
         /// </summary>
         public bool Equals(IMeasurement measurementToCompare)
         {
-            if (MeasurementData.Count > 0)
+            if (MeasurementData.Count > 0 && measurementToCompare.MeasurementData.Count > 0)
             {
                 Group locationA = MeasurementData[Common.Properties.Resources.Identification].GroupsList[Common.Properties.Resources.LocationA];
                 Group locationAtoCompare = measurementToCompare.MeasurementData[Common.Properties.Resources.Identification].GroupsList[Common.Properties.Resources.LocationA];
