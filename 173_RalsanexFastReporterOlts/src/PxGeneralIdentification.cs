@@ -159,12 +159,11 @@ namespace Ralsanex.FastReporter.Olts
         ///</summary>
         private static Field GetGeneralIdentificationOperatorA(TestMetadata testMetaData)
         {
-            // Unlike the job fields, there is no null guard on the metadata here, so a null
-            // TestMetadata throws at this point.
+            // As with the job fields, a null TestMetadata gives an empty string here.
             return new Field("Operator A"
                               , Resources.OperatorA)
             {
-                Value = testMetaData.Operator ?? string.Empty,
+                Value = testMetaData?.Operator ?? string.Empty,
                 IsReadOnly = false
             };
         }
@@ -178,7 +177,7 @@ namespace Ralsanex.FastReporter.Olts
             return new Field("Operator B"
                               , Resources.OperatorB)
             {
-                Value = testMetaData.OperatorB ?? string.Empty,
+                Value = testMetaData?.OperatorB ?? string.Empty,
                 IsReadOnly = false
             };
         }
@@ -231,7 +230,7 @@ namespace Ralsanex.FastReporter.Olts
             return new Field("Comments"
                               , Resources.Comments)
             {
-                Value = testMetaData.JobInformation?.Comment ?? string.Empty
+                Value = testMetaData?.JobInformation?.Comment ?? string.Empty
             };
         }
     }

@@ -85,7 +85,7 @@ namespace Ralsanex.FastReporter.Olts
 
             // When a test has no custom fields, a fiber-id entry holding the test name is added to
             // the metadata itself, so building the report changes the test data.
-            if (testMetaData.CustomFields.Count == 0)
+            if (testMetaData?.CustomFields.Count == 0)
             {
                 CustomField customField = new CustomField
                 {
@@ -103,7 +103,7 @@ namespace Ralsanex.FastReporter.Olts
                 string customFieldName;
                 string customFieldValue;
 
-                if (testMetaData.CustomFields.Count <= i)
+                if ((testMetaData?.CustomFields.Count ?? 0) <= i)
                 {
                     customFieldName = Resources.None;
                     customFieldValue = string.Empty;
