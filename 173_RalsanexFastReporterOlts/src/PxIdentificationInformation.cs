@@ -189,14 +189,13 @@ namespace Ralsanex.FastReporter.Olts
             // TryParse leaves it at zero and the first slot is updated.
             int.TryParse(field.Name.Replace("Identifiers", string.Empty), out fieldKey);
 
-            // Padding stops when the count equals the key, so the list can still be one short of
-            // the index. Example: key 3 with one entry adds two "None" entries, making three, so
-            // slot 3 still does not exist.
-            if (testMetaData.CustomFields.Count < fieldKey)
+            // Padding continues until the list holds an entry at the index. Example: key 3 with
+            // one entry adds three "None" entries, making four, so slot 3 exists.
+            if (testMetaData.CustomFields.Count <= fieldKey)
             {
-                for (int i = 1; i < fieldKey; i++)
+                for (int i = 0; i <= fieldKey; i++)
                 {
-                    if (testMetaData.CustomFields.Count < fieldKey)
+                    if (testMetaData.CustomFields.Count <= fieldKey)
                     {
                         CustomField customField2 = new CustomField
                         {
@@ -257,8 +256,8 @@ namespace Ralsanex.FastReporter.Olts
                 if (testMetaData.CustomFields != null)
                 {
                     // The match ignores case and surrounding spaces, so a name already in the list
-                    // is not added twice. A null name in the list throws here.
-                    if (testMetaData.CustomFields.Any(customField => customField.Name.ToLower().Trim() == field.DisplayValue.ToLower().Trim()))
+                    // is not added twice. An entry with a null name never matches.
+                    if (testMetaData.CustomFields.Any(customField => customField.Name?.ToLower().Trim() == field.DisplayValue.ToLower().Trim()))
                     {
                         ifExisting = true;
                     }
