@@ -63,7 +63,7 @@ namespace Ralsanex.FastReporter.Ofm.Summary
                      significantDigit,
                     -91.87,
                     -71.87,
-                    -91);
+                    -81.87);
             }
 
             return backscatter;

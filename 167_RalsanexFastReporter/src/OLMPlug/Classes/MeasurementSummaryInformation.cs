@@ -1388,7 +1388,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                             if ((otdrParameters.PhysicalFiberCharacteristics.Count > 0)
                             && !double.IsNaN(otdrParameters.PhysicalFiberCharacteristics[0].Rbs))
                             {
-                                backScatter = new RangeField(backscatterValue, backscatterCaption, otdrParameters.PhysicalFiberCharacteristics[0].Rbs, "dB", significant, -91.87, -71.87, -91);
+                                backScatter = new RangeField(backscatterValue, backscatterCaption, otdrParameters.PhysicalFiberCharacteristics[0].Rbs, "dB", significant, -91.87, -71.87, -81.87);
                             }
                         }
                         else
@@ -1417,13 +1417,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     otdrParameters = otdrParametersCollection[0];
                     if (otdrParameters.PhysicalFiberCharacteristics.Count > 0 && !double.IsNaN(otdrParameters.PhysicalFiberCharacteristics[0].Rbs))
                     {
-                        backScatter = new RangeField(backscatterValue, backscatterCaption, otdrParameters.PhysicalFiberCharacteristics[0].Rbs, "dB", significant, -91.87, -71.87, -91);
+                        backScatter = new RangeField(backscatterValue, backscatterCaption, otdrParameters.PhysicalFiberCharacteristics[0].Rbs, "dB", significant, -91.87, -71.87, -81.87);
                     }
                 }
             }
             else
             {
-                backScatter = new RangeField(backscatterValue, backscatterCaption, double.NaN, "dB", 2, -91.87, -71.87, -91);
+                backScatter = new RangeField(backscatterValue, backscatterCaption, double.NaN, "dB", 2, -91.87, -71.87, -81.87);
             }
 
             if (backScatter != null)

@@ -604,7 +604,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
                                   backScatterSignificantDigit,
                                   -91.87,
                                   -71.87,
-                                  -91);
+                                  -81.87);
         }
 
         /// <summary>
@@ -931,10 +931,12 @@ namespace Ralsanex.FastReporter.Otdr.AXS
 
         internal static void UpdateMacroBendDetectionThreshold(Field field, OlmMeasurement olmMeasurement)
         {
+            double previousThreshold = 0.5;
             try
             {
                 if (olmMeasurement is not null)
                 {
+                    previousThreshold = olmMeasurement.MacrobendDetectionThreshold;
                     // This uses DisplayValue, not Value like the other updates. Errors are
                     // swallowed, and a null measurement is ignored.
                     olmMeasurement.MacrobendDetectionThreshold = System.Convert.ToDouble(field.DisplayValue);
@@ -942,7 +944,12 @@ namespace Ralsanex.FastReporter.Otdr.AXS
                 }
             }
             catch
-            { }
+            {
+                if (olmMeasurement is not null)
+                {
+                    olmMeasurement.MacrobendDetectionThreshold = previousThreshold;
+                }
+            }
         }
 
         internal static void UpdateTestSettingsToDefaultValues(OlmMeasurement olmMeasurement, GroupsCollection measurementData, (PhysicalFiberCharacteristics physicalFiberCharacteristics, SinglePulseTrace singlePulseTrace) otdrParameterAndSinglePulseTrace)
