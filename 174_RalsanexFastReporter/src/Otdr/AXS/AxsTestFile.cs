@@ -61,10 +61,10 @@ namespace Ralsanex.FastReporter.Otdr.AXS
         {
             this.InitFileWindowInfo(ServiceRepository.ReportSettings);
 
-            // The cast runs after the base setup above; a null window info or an empty field
-            // collection skips the identifier update.
+            // The cast runs after the base setup above; a null window info, an empty field
+            // collection or an empty measurement list skips the identifier update.
             FieldCollection dockWindowInfoPlugSpecificFields = ((DockWindowInfo)this.FileWindowInfo)?.PlugSpecificFields;
-            if (dockWindowInfoPlugSpecificFields != null && dockWindowInfoPlugSpecificFields.Count > 0)
+            if (dockWindowInfoPlugSpecificFields != null && dockWindowInfoPlugSpecificFields.Count > 0 && this.Measurements.Count > 0)
             {
                 // Add/Modify/Remove Identifier(s) - Test SOR - DockWindow
                 ((DockWindowInfo)this.FileWindowInfo).PlugSpecificFields["Identifiers"].Value = Utilities.GetIdentifiers(Measurements[0]);
