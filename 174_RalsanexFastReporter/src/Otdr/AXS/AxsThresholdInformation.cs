@@ -123,10 +123,10 @@ namespace Ralsanex.FastReporter.Otdr.AXS
             bool isAppliedOnLoss, isAppliedOnReflectance;
 
             List<int> appliedSplitters = new List<int>();
-            // Only the reflectance flag is used here. It becomes the fallback apply state for
+            // Only the loss flag is used here. It becomes the fallback apply state for
             // splitter ratios that have no loss threshold.
             OtdrOlmThresholdInformation.CanApplyLossAndReflectance(olmMeasurement.Thresholds.Otdr.DynamicBudgetLossStatus, olmMeasurement.Thresholds.Otdr.ApplyThresholdsOnElementsStatus, out isAppliedOnLoss, out isAppliedOnReflectance);
-            BuildMaximumSplitterLossThresholds(otdrThreshold, measurementThresholds, appliedSplitters, isAppliedOnReflectance, olmMeasurement);
+            BuildMaximumSplitterLossThresholds(otdrThreshold, measurementThresholds, appliedSplitters, isAppliedOnLoss, olmMeasurement);
 
             // A null threshold set counts as applied, so splitter reflectance defaults to on when
             // no OTDR thresholds exist.
@@ -312,12 +312,12 @@ namespace Ralsanex.FastReporter.Otdr.AXS
         {
             bool isAppliedOnLoss, isAppliedOnReflectance;
 
-            // The loss flag drives all three element rows, including connector reflectance. The
-            // reflectance flag is not used here.
+            // The loss flag drives the two element loss rows, and the reflectance flag drives
+            // the connector reflectance row.
             OtdrOlmThresholdInformation.CanApplyLossAndReflectance(isDynamicApplied, isElementsThresholdsApplied, out isAppliedOnLoss, out isAppliedOnReflectance);
             BuildMaximumSpliceLoss(basicThreshold, measurementThresholds, isAppliedOnLoss);
             BuildMaximumConnectorLoss(basicThreshold, measurementThresholds, isAppliedOnLoss);
-            BuildMaximumConnectorReflectance(basicThreshold, measurementThresholds, isAppliedOnLoss);
+            BuildMaximumConnectorReflectance(basicThreshold, measurementThresholds, isAppliedOnReflectance);
         }
 
         /// <summary>
