@@ -68,9 +68,9 @@ namespace Ralsanex.FastReporter.Otdr.Classes
                     EndOfFiberThreshold = singlePulseTrace.EventDetectionThresholds.EndOfFiber;
                 }
 
-                // The original measure is passed, so a bidirectional trace always gets an empty
-                // fiber size even though its other settings come from the AB trace.
-                FiberSize = GetFiberSizeValue(trace);
+                // The resolved single-pulse trace is passed, so a bidirectional trace gets the
+                // fiber size of its AB trace like its other settings.
+                FiberSize = GetFiberSizeValue(singlePulseTrace);
 
                 SplitterLossDetection = singlePulseTrace.EventDetectionThresholds.SplitterDetection;
 
@@ -111,7 +111,7 @@ namespace Ralsanex.FastReporter.Otdr.Classes
                     case FiberCode.G654:
                     case FiberCode.G655:
                     case FiberCode.G656:
-                        fiberSize = "62.5 µm";
+                        fiberSize = "9 µm";
                         break;
                     default:
                         fiberSize = string.Empty;
@@ -138,7 +138,7 @@ namespace Ralsanex.FastReporter.Otdr.Classes
                             case FiberCode.G654:
                             case FiberCode.G655:
                             case FiberCode.G656:
-                                fiberSize = "62.5 µm";
+                                fiberSize = "9 µm";
                                 break;
                             default:
                                 fiberSize = string.Empty;
