@@ -1014,9 +1014,9 @@ namespace Ralsanex.FastReporter.Otdr
                 foreach (SubEvent subEvent in mergedEvent.SubEvents)
                 {
                     // Sub-event names are the translated ones, so they are compared with the
-                    // translated static names and with Resource.SplitterLoss.
+                    // translated static names and with Resource.Splitter.
                     string strEventType = GetEventNameString(GetEventName(subEvent.Status, subEvent.Type, true));
-                    if (strEventType == Resource.SplitterLoss)
+                    if (strEventType == Resource.Splitter)
                     {
                         isSpliterEventExists = true;
                         isReflectiveEventExists = true;
@@ -1132,7 +1132,7 @@ namespace Ralsanex.FastReporter.Otdr
                 }
                 else if (isLossValue)
                 {
-                    if (isReflectiveEventExists && (bool)thresholds[Resource.UniDirConnectorLoss].IsApply.Value)
+                    if (isReflectiveEventExists && (bool)thresholds[isBdr ? Resource.BidirConnectorLoss : Resource.UniDirConnectorLoss].IsApply.Value)
                     {
                         isApplyEventExists = true;
                     }
@@ -1749,6 +1749,7 @@ namespace Ralsanex.FastReporter.Otdr
                     // The grid holds attenuation per kilometre and the file per metre.
                     // CreateThreshold multiplies by 1000 on read, so 0.35 here becomes 0.00035.
                     objThreholdValue.Fail = objThreholdValue.Fail / 1000;
+                    objThreholdValue.Warning = objThreholdValue.Warning / 1000;
                     objBasicThreshold.FiberSectionAttenuation = objThreholdValue;
                 }
                 else if (objThresholdItem.Name == Resource.MinimumFiberSectionLength)
