@@ -113,7 +113,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
             var fileConverter = new Ralsanex.Otdr.FileConverter();
             // Files whose extension contains "ftb" load one at a time under lockObj; other formats
             // load without the lock.
-            if (!Path.GetExtension(filePath).Contains("ftb"))
+            if (Path.GetExtension(filePath).IndexOf("ftb", StringComparison.OrdinalIgnoreCase) < 0)
                 return fileConverter.Load(filePath, out fileFormat);
 
             lock (lockObj)
