@@ -1009,6 +1009,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 bidirSpliceLossThresholdItemCollection.Clear();
                 reflectanceThresholdItemCollection.Clear();
                 attenuationThresholdItemCollection.Clear();
+                sectionLengthThresholdItemCollection.Clear();
                 connectorLossThresholdItemCollection.Clear();
                 bidirConnectorLossThresholdItemCollection.Clear();
             }
@@ -1571,8 +1572,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var summaryGroup = MeasurementData[Properties.Resource.Summary]
                 .GroupsList[Properties.Resource.Results];
             var spanLength = summaryGroup.Fields["Span length"].DisplayValue;
-            double.TryParse(spanLength, out var doubleValue);
-            return !double.IsNaN(doubleValue) && !double.IsInfinity(doubleValue)
+            var isNumber = double.TryParse(spanLength, out var doubleValue);
+            return isNumber && !double.IsNaN(doubleValue) && !double.IsInfinity(doubleValue)
                 ? spanLength + ' ' + ServiceRepository.ReportSettings.DistanceUnit
                 : spanLength;
         }
@@ -1589,8 +1590,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var summaryGroup = MeasurementData[Properties.Resource.Summary]
                 .GroupsList[Properties.Resource.Results];
             var spanLoss = summaryGroup.Fields["Span loss"].DisplayValue;
-            double.TryParse(spanLoss, out var doubleValue);
-            return !double.IsNaN(doubleValue) && !double.IsInfinity(doubleValue) ? spanLoss + " dB" : spanLoss;
+            var isNumber = double.TryParse(spanLoss, out var doubleValue);
+            return isNumber && !double.IsNaN(doubleValue) && !double.IsInfinity(doubleValue) ? spanLoss + " dB" : spanLoss;
         }
 
         private Ralsanex.FastReporter.ContractLayer.Enums.Verdict GetSpanLossVerdict()

@@ -1290,8 +1290,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             double spanLengthValue;
             string spanLength = MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].DisplayValue;
             // The unit is appended only when the display text parses to a finite number.
-            double.TryParse(spanLength, out spanLengthValue);
-            if (!double.IsNaN(spanLengthValue) && !double.IsInfinity(spanLengthValue))
+            if (double.TryParse(spanLength, out spanLengthValue) && !double.IsNaN(spanLengthValue) && !double.IsInfinity(spanLengthValue))
             {
                 value = spanLength + " " + ServiceRepository.ReportSettings.DistanceUnit.ToString();
             }
@@ -1312,8 +1311,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             string value;
             double spanLossValue;
             string spanLossToString = MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].DisplayValue;
-            double.TryParse(spanLossToString, out spanLossValue);
-            if (!double.IsNaN(spanLossValue) && !double.IsInfinity(spanLossValue))
+            if (double.TryParse(spanLossToString, out spanLossValue) && !double.IsNaN(spanLossValue) && !double.IsInfinity(spanLossValue))
             {
                 value = spanLossToString + " dB";
             }
