@@ -89,7 +89,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 									if (i <= fileLength) br.ReadByte();if (i <= fileLength) br.ReadByte();
 									// When fewer than eight bytes remain, nothing is written and
 									// the copy is returned unchanged.
-									if (i + 8 > fileLength) break;
+									if (i + 8 >= fileLength) break;
 									for (int itr = 1; itr <= 8; ++itr)
 									{
 										// Writes the bytes at positions i+1 through i+8, counted
