@@ -223,6 +223,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             int eventMatchIndex = -1;
             double EventDistance = double.NaN;
             EventCollection eventTable = null;
+            Event[] events = null;
             bool reportEvent;
             if (otdrTrace is SinglePulseTrace reportedTrace)
             {
@@ -236,7 +237,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             // In that case nothing is searched and false is returned.
             if (eventTable != null)
             {
-                Event[] events = new Event[eventTable.Count];
+                events = new Event[eventTable.Count];
                 eventTable.CopyTo(events, 0);
 
                 // The events are reversed when locations run right to left, so the loop still sees
@@ -297,9 +298,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             {
                 if (otdrTrace != null)
                 {
-                    // The index found in the loop is used directly against eventTable here, and
-                    // the loop's index refers to the array that may have been reversed.
-                    secondOtdrEvent = eventTable?[eventMatchIndex] as PhysicalEvent;
+                    // The index found in the loop is used against the same array the loop
+                    // searched, which may have been reversed.
+                    secondOtdrEvent = events?[eventMatchIndex] as PhysicalEvent;
                     if (secondOtdrEvent != null)
                     {
                         reportEvent = EventMatching.MatchEvent(otdrTrace,
@@ -316,12 +317,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     if (nextOtdrEvent != null && EventMatching.MatchEvent(otdrTrace,
                                                                                     OtdrEventMatching.GetPhysicalEvent(otdrTrace, secondOtdrEvent, isOnlyTraceBASelected),
                                                                                     (Measure)currentTrace,
-                                                                                    (PhysicalEvent)nextOtdrEvent,
+                                                                                    OtdrEventMatching.GetPhysicalEvent((currentTrace), (PhysicalEvent)nextOtdrEvent, isOnlyTraceBASelected),
                                                                                     maxTolerance * 1000d, true)
                         && EventMatching.ComputeDistance(otdrTrace,
                                                                  OtdrEventMatching.GetPhysicalEvent(otdrTrace, secondOtdrEvent, isOnlyTraceBASelected),
                                                                  (Measure)currentTrace,
-                                                                 (PhysicalEvent)nextOtdrEvent)
+                                                                 OtdrEventMatching.GetPhysicalEvent((currentTrace), (PhysicalEvent)nextOtdrEvent, isOnlyTraceBASelected))
                         < EventDistance)
                     {
                         isReportedBefore = true;
@@ -331,11 +332,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     {
                         bool isInExactPosition = false;
 
-                        // The candidate taken is two entries back, and it must lie beyond the last
+                        // The candidate taken is the entry just before, and it must lie beyond the last
                         // matched reference position.
-                        if (eventMatchIndex - 2 >= 0 && eventMatchIndex - 2 < eventTable.Count && eventTable[eventMatchIndex - 2].Position > lastMatchedRefPosition * 1000d)
+                        if (eventMatchIndex - 1 >= 0 && eventMatchIndex - 1 < events.Length && events[eventMatchIndex - 1].Position > lastMatchedRefPosition * 1000d)
                         {
-                            secondOtdrEvent = eventTable[eventMatchIndex - 2] as PhysicalEvent;
+                            secondOtdrEvent = events[eventMatchIndex - 1] as PhysicalEvent;
                             if (secondOtdrEvent != null)
                             {
                                 isInExactPosition = EventMatching.MatchEvent(otdrTrace,
@@ -351,10 +352,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                             // The reference position of the match is converted to the
                             // application's distance unit, so it can be used as a key in
                             // eventPositions.
-                            lastMatchedRefPosition = OtdrBaseFileProcessing.TransformValueByMeters(eventTable[eventMatchIndex - 2].Position, ServiceRepository.ApplicationSetting.DistanceUnit);
-                            if (eventInfos.Keys.Contains(lastRefPosition))
+                            lastMatchedRefPosition = OtdrBaseFileProcessing.TransformValueByMeters(events[eventMatchIndex - 1].Position, ServiceRepository.ApplicationSetting.DistanceUnit);
+                            if (eventInfos.Keys.Contains(lastMatchedRefPosition))
                             {
-                                eInfo = eventInfos[lastRefPosition];
+                                eInfo = eventInfos[lastMatchedRefPosition];
                                 matchedPositionKey = eventPositions[lastMatchedRefPosition];
                             }
                             else
@@ -366,7 +367,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                 // reported.
                                 for (int i = 0; i < eventInfos.Count; i++)
                                 {
-                                    if (Math.Round(eventInfos.Keys[i], 12) == Math.Round(lastRefPosition, 12))
+                                    if (Math.Round(eventInfos.Keys[i], 12) == Math.Round(lastMatchedRefPosition, 12))
                                     {
                                         eInfo = eventInfos[eventInfos.Keys[i]];
                                         matchedPositionKey = eventPositions[eventInfos.Keys[i]];
@@ -376,7 +377,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                 }
                             }
                             // lastMatchIndex records the index found in the reference search, not
-                            // the index of the two-back entry that was reported.
+                            // the index of the entry just before that was reported.
                             lastMatchIndex = eventMatchIndex;
                         }
                         else
@@ -386,10 +387,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     }
                     else
                     {
-                        lastMatchedRefPosition = OtdrBaseFileProcessing.TransformValueByMeters(eventTable[eventMatchIndex].Position, ServiceRepository.ApplicationSetting.DistanceUnit);
-                        if (eventInfos.Keys.Contains(lastRefPosition))
+                        lastMatchedRefPosition = OtdrBaseFileProcessing.TransformValueByMeters(events[eventMatchIndex].Position, ServiceRepository.ApplicationSetting.DistanceUnit);
+                        if (eventInfos.Keys.Contains(lastMatchedRefPosition))
                         {
-                            eInfo = eventInfos[lastRefPosition];
+                            eInfo = eventInfos[lastMatchedRefPosition];
                             matchedPositionKey = eventPositions[lastMatchedRefPosition];
                         }
                         else
@@ -397,7 +398,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                             reportEvent = false;
                             for (int i = 0; i < eventInfos.Count; i++)
                             {
-                                if (Math.Round(eventInfos.Keys[i], 12) == Math.Round(lastRefPosition, 12))
+                                if (Math.Round(eventInfos.Keys[i], 12) == Math.Round(lastMatchedRefPosition, 12))
                                 {
                                     eInfo = eventInfos[eventInfos.Keys[i]];
                                     matchedPositionKey = eventPositions[eventInfos.Keys[i]];
