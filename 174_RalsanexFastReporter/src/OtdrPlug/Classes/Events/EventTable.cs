@@ -1657,7 +1657,7 @@ using Convert = System.Convert;
             if (singleTrace != null && eventObject is PhysicalEvent)
             {
                 position = OtdrEventMatching.GetPhysicalEvent(singleTrace, eventObject, this.isOnlyTraceBaSelected).Position;
-                position = OtdrBaseFileProcessing.TransformValueByMeters(position, ServiceRepository.ApplicationSetting.DistanceUnit);
+                position = OtdrBaseFileProcessing.TransformValueByMeters(position, ServiceRepository.ReportSettings.DistanceUnit);
             }
             else if (eventObject is BidirectionalPhysicalEvent bidirectionalEvent)
             {
@@ -1857,8 +1857,8 @@ using Convert = System.Convert;
             if (this.otdrProperties.EventMatchingMethod == Ralsanex.FastReporter.LinkViewData.LinkViewData.MatchingType.ByPosition)
             {
                 // Position matching: a new position gets the next number. A position already
-                // listed reuses its 1-based index, which may differ from the number first stored
-                // until UpdateEventPosition renumbers.
+                // listed reuses the number first stored for it until UpdateEventPosition
+                // renumbers.
                 eventNumber = this.eventPositions.Count + 1;
                 if (!this.eventPositions.ContainsKey(position))
                 {
@@ -1868,7 +1868,7 @@ using Convert = System.Convert;
                 }
                 else
                 {
-                    eventNumber = this.eventPositions.IndexOfKey(position) + 1;
+                    eventNumber = this.eventPositions[position];
                 }
             }
             else
@@ -2725,6 +2725,9 @@ using Convert = System.Convert;
                 row["Order"] = 1;
                 this.Rows.Add(row);
             }
+
+            font.Dispose();
+            graphics.Dispose();
         }
 
         /// <summary>
@@ -3216,6 +3219,8 @@ using Convert = System.Convert;
             var attenuationAvgColumn = new DataColumn("Statistics_SecAttenuation_Avg", typeof(string));
             this.Columns.Add(attenuationAvgColumn);
             attenuationAvgColumn.Caption = Resource.Statistics + "|" + Resource.Section + "|" + Resource.SectionAttenuation + " (dB/km)|" + Resource.Average;
+            font.Dispose();
+            graphics.Dispose();
         }
 
         /// <summary>
