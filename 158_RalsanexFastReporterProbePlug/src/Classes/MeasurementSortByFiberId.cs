@@ -58,12 +58,11 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             string value1 = someField.DisplayValue ?? string.Empty;
             string value2 = anotherField.DisplayValue ?? string.Empty;
             int compareResult = this.comparer.CompareString(value1, value2);
-            // When FieldComparer ranks two different texts as equal, x is always put first so
-            // distinct identifiers never count as equal; with the arguments swapped the answer is
-            // still -1, not the reverse.
+            // When FieldComparer ranks two different texts as equal, they are ordered by ordinal
+            // text so distinct identifiers never count as equal.
             if (compareResult == 0 && !value1.Equals(value2))
             {
-                return -1;
+                return string.CompareOrdinal(value1, value2);
             }
 
             return compareResult;

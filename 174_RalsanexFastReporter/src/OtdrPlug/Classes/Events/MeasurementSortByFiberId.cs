@@ -91,11 +91,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 {
                     //Compare the actual FiberIds of two measurements
                     compareResult = comparer.CompareString(xFiberValue, yFiberValue);
-                    // If the field comparer calls two different strings equal, x is forced before
-                    // y so they are never treated as the same fiber.
+                    // If the field comparer calls two different strings equal, they are ordered by
+                    // ordinal text so they are never treated as the same fiber.
                     if (compareResult == 0 && !xFiberValue.Equals(yFiberValue))
                     {
-                        return -1;
+                        return string.CompareOrdinal(xFiberValue, yFiberValue);
                     }
                 }
             }
@@ -145,11 +145,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                         compareResult = comparer.CompareString(xWaveLength, yWaveLength);
                     }
                 }
-                // Different wavelength text that still compares equal is forced to -1, as with the
-                // identifiers above.
+                // Different wavelength text that still compares equal is ordered by ordinal text, as
+                // with the identifiers above.
                 if (compareResult == 0 && !xWaveLength.Equals(yWaveLength))
                 {
-                    return -1;
+                    return string.CompareOrdinal(xWaveLength, yWaveLength);
                 }
                 //This condition will handle sorting when wavelength and FiberId are same and user can sort/shuffle B&A and A&B files
                 else if (compareResult == 0 && xWaveLength.Equals(yWaveLength))
@@ -161,9 +161,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 }
                 else if (x.TestFile.Direction == MeasurementDirection.BA && x.TestFile.FileName == y.TestFile.FileName)
                 {
-                    if (y.Direction == MeasurementDirection.BA)
+                    if (y.Direction == MeasurementDirection.BA && x.Direction != MeasurementDirection.BA)
                         return 1;
-                    if (x.Direction == MeasurementDirection.BA)
+                    if (x.Direction == MeasurementDirection.BA && y.Direction != MeasurementDirection.BA)
                         return -1;
                 }
             }
