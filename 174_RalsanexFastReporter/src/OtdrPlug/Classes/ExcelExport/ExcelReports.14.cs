@@ -459,7 +459,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             if (eventDataTable == null)
                 return;
 
-            // Any exception stops the filling silently. Rows already added stay in dt.
+            // An exception skips the trace being filled; rows already added stay in dt and the next
+            // trace follows.
             try
             {
                 // Get distinct unique ID values from the EventTable (single distinct value)
@@ -474,194 +475,200 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
 
                 foreach (var uniqueId in uniqueIds)
                 {
-                    // Build row filter once per unique ID and reuse
-                    string uniqueFilter = string.Format("[{0}]='{1}'", "UniqueID", Utilities.ReplaceEscapeChars(uniqueId));
-                    var newRow = dt.NewRow();
-                    newRow["UniqueID"] = uniqueId;
-
-                    foreach (var kvp in eventTableMappingColumns)
+                    try
                     {
-                        string uid; // reusable filter string
+                        // Build row filter once per unique ID and reuse
+                        string uniqueFilter = string.Format("[{0}]='{1}'", "UniqueID", Utilities.ReplaceEscapeChars(uniqueId));
+                        var newRow = dt.NewRow();
+                        newRow["UniqueID"] = uniqueId;
 
-                        // Averages use only non-event (section) rows. Maximums and minimums below
-                        // use every row of the trace.
-                        if (kvp.Key == "AverageAttenuation")
+                        foreach (var kvp in eventTableMappingColumns)
                         {
-                            uid = string.Format("[{0}]='{1}' and {2} = false", "UniqueID", Utilities.ReplaceEscapeChars(uniqueId), "IsEvent");
-                            var resultRows = eventDataTable.Select(uid);
-                            var listAttenuation = new List<double>();
-                            foreach (var row in resultRows)
+                            string uid; // reusable filter string
+
+                            // Averages use only non-event (section) rows. Maximums and minimums below
+                            // use every row of the trace.
+                            if (kvp.Key == "AverageAttenuation")
                             {
-                                var attVal = eventDataTable.Columns.Contains("Attenuation") ? row["Attenuation"] : DBNull.Value;
-                                if (attVal != DBNull.Value)
+                                uid = string.Format("[{0}]='{1}' and {2} = false", "UniqueID", Utilities.ReplaceEscapeChars(uniqueId), "IsEvent");
+                                var resultRows = eventDataTable.Select(uid);
+                                var listAttenuation = new List<double>();
+                                foreach (var row in resultRows)
                                 {
-                                    double dblAttenuation = Convert.ToDouble(attVal);
-                                    if (!double.IsNaN(dblAttenuation))
-                                        listAttenuation.Add(dblAttenuation);
+                                    var attVal = eventDataTable.Columns.Contains("Attenuation") ? row["Attenuation"] : DBNull.Value;
+                                    if (attVal != DBNull.Value)
+                                    {
+                                        double dblAttenuation = Convert.ToDouble(attVal);
+                                        if (!double.IsNaN(dblAttenuation))
+                                            listAttenuation.Add(dblAttenuation);
+                                    }
                                 }
-                            }
 
-                            // "---" marks a trace that has matching rows but no usable value. With
-                            // no matching rows at all, the cell is left unset.
-                            if (listAttenuation.Count > 0)
-                                newRow["AverageAttenuation"] = listAttenuation.Average().ToString("F" + otdrProperties.AttenuationPrecisionValue);
-                            else if (resultRows.Length > 0)
-                                newRow["AverageAttenuation"] = "---";
-                        }
-                        else if (kvp.Key == "AverageConnectorLoss")
-                        {
-                            // Connector loss is the average over reflective events; splice loss,
-                            // further down, is the average over non-reflective events.
-                            uid = string.Format("[{0}]='{1}' and {2} = true and {3} = true", "UniqueID", Utilities.ReplaceEscapeChars(uniqueId), "IsEventReflective", "IsEvent");
-                            var resultRows = eventDataTable.Select(uid);
-                            var listEventLoss = new List<double>();
-                            foreach (var row in resultRows)
+                                // "---" marks a trace that has matching rows but no usable value. With
+                                // no matching rows at all, the cell is left unset.
+                                if (listAttenuation.Count > 0)
+                                    newRow["AverageAttenuation"] = listAttenuation.Average().ToString("F" + otdrProperties.AttenuationPrecisionValue);
+                                else if (resultRows.Length > 0)
+                                    newRow["AverageAttenuation"] = "---";
+                            }
+                            else if (kvp.Key == "AverageConnectorLoss")
                             {
-                                if (row["EventLoss"] != DBNull.Value)
+                                // Connector loss is the average over reflective events; splice loss,
+                                // further down, is the average over non-reflective events.
+                                uid = string.Format("[{0}]='{1}' and {2} = true and {3} = true", "UniqueID", Utilities.ReplaceEscapeChars(uniqueId), "IsEventReflective", "IsEvent");
+                                var resultRows = eventDataTable.Select(uid);
+                                var listEventLoss = new List<double>();
+                                foreach (var row in resultRows)
                                 {
-                                    double dblConnectorLoss = Convert.ToDouble(row["EventLoss"]);
-                                    if (!double.IsNaN(dblConnectorLoss))
-                                        listEventLoss.Add(dblConnectorLoss);
+                                    if (row["EventLoss"] != DBNull.Value)
+                                    {
+                                        double dblConnectorLoss = Convert.ToDouble(row["EventLoss"]);
+                                        if (!double.IsNaN(dblConnectorLoss))
+                                            listEventLoss.Add(dblConnectorLoss);
+                                    }
                                 }
-                            }
 
-                            if (listEventLoss.Count > 0)
-                                newRow["AverageConnectorLoss"] = listEventLoss.Average().ToString("F" + otdrProperties.LossPrecisionValue);
-                            else if (resultRows.Length > 0)
-                                newRow["AverageConnectorLoss"] = "---";
-                        }
-                        else if (kvp.Key == "AverageSectionLoss")
-                        {
-                            uid = string.Format("[{0}]='{1}' and {2} = false", "UniqueID", Utilities.ReplaceEscapeChars(uniqueId), "IsEvent");
-                            var resultRows = eventDataTable.Select(uid);
-                            var listSectionLoss = new List<double>();
-                            foreach (var row in resultRows)
+                                if (listEventLoss.Count > 0)
+                                    newRow["AverageConnectorLoss"] = listEventLoss.Average().ToString("F" + otdrProperties.LossPrecisionValue);
+                                else if (resultRows.Length > 0)
+                                    newRow["AverageConnectorLoss"] = "---";
+                            }
+                            else if (kvp.Key == "AverageSectionLoss")
                             {
-                                var secVal = eventDataTable.Columns.Contains("SectionLoss") ? row["SectionLoss"] : DBNull.Value;
-                                if (secVal != DBNull.Value)
+                                uid = string.Format("[{0}]='{1}' and {2} = false", "UniqueID", Utilities.ReplaceEscapeChars(uniqueId), "IsEvent");
+                                var resultRows = eventDataTable.Select(uid);
+                                var listSectionLoss = new List<double>();
+                                foreach (var row in resultRows)
                                 {
-                                    double dblSectionLoss = Convert.ToDouble(secVal);
-                                    if (!double.IsNaN(dblSectionLoss))
-                                        listSectionLoss.Add(dblSectionLoss);
+                                    var secVal = eventDataTable.Columns.Contains("SectionLoss") ? row["SectionLoss"] : DBNull.Value;
+                                    if (secVal != DBNull.Value)
+                                    {
+                                        double dblSectionLoss = Convert.ToDouble(secVal);
+                                        if (!double.IsNaN(dblSectionLoss))
+                                            listSectionLoss.Add(dblSectionLoss);
+                                    }
                                 }
-                            }
 
-                            if (listSectionLoss.Count > 0)
-                                newRow["AverageSectionLoss"] = listSectionLoss.Average().ToString("F" + otdrProperties.LossPrecisionValue);
-                            else if (resultRows.Length > 0)
-                                newRow["AverageSectionLoss"] = "---";
-                        }
-                        else if (kvp.Key == "AverageSpliceLoss")
-                        {
-                            uid = string.Format("[{0}]='{1}' and {2} = false and {3} = true", "UniqueID", Utilities.ReplaceEscapeChars(uniqueId), "IsEventReflective", "IsEvent");
-                            var resultRows = eventDataTable.Select(uid);
-                            var listEventLoss = new List<double>();
-                            foreach (var row in resultRows)
+                                if (listSectionLoss.Count > 0)
+                                    newRow["AverageSectionLoss"] = listSectionLoss.Average().ToString("F" + otdrProperties.LossPrecisionValue);
+                                else if (resultRows.Length > 0)
+                                    newRow["AverageSectionLoss"] = "---";
+                            }
+                            else if (kvp.Key == "AverageSpliceLoss")
                             {
-                                if (row["EventLoss"] != DBNull.Value)
+                                uid = string.Format("[{0}]='{1}' and {2} = false and {3} = true", "UniqueID", Utilities.ReplaceEscapeChars(uniqueId), "IsEventReflective", "IsEvent");
+                                var resultRows = eventDataTable.Select(uid);
+                                var listEventLoss = new List<double>();
+                                foreach (var row in resultRows)
                                 {
-                                    double dblSpliceLoss = Convert.ToDouble(row["EventLoss"]);
-                                    if (!double.IsNaN(dblSpliceLoss))
-                                        listEventLoss.Add(dblSpliceLoss);
+                                    if (row["EventLoss"] != DBNull.Value)
+                                    {
+                                        double dblSpliceLoss = Convert.ToDouble(row["EventLoss"]);
+                                        if (!double.IsNaN(dblSpliceLoss))
+                                            listEventLoss.Add(dblSpliceLoss);
+                                    }
                                 }
-                            }
 
-                            if (listEventLoss.Count > 0)
-                                newRow["AverageSpliceLoss"] = listEventLoss.Average().ToString("F" + otdrProperties.LossPrecisionValue);
-                            else if (resultRows.Length > 0)
-                                newRow["AverageSpliceLoss"] = "---";
-                        }
-                        else if (kvp.Key == "MaximumAttenuation")
-                        {
-                            var resultRows = eventDataTable.Select(uniqueFilter);
-                            var listAttenuation = new List<double>();
-                            foreach (var row in resultRows)
+                                if (listEventLoss.Count > 0)
+                                    newRow["AverageSpliceLoss"] = listEventLoss.Average().ToString("F" + otdrProperties.LossPrecisionValue);
+                                else if (resultRows.Length > 0)
+                                    newRow["AverageSpliceLoss"] = "---";
+                            }
+                            else if (kvp.Key == "MaximumAttenuation")
                             {
-                                var attVal = eventDataTable.Columns.Contains("Attenuation") ? row["Attenuation"] : DBNull.Value;
-                                if (attVal != DBNull.Value)
+                                var resultRows = eventDataTable.Select(uniqueFilter);
+                                var listAttenuation = new List<double>();
+                                foreach (var row in resultRows)
                                 {
-                                    double dblAttenuation = Convert.ToDouble(attVal);
-                                    if (!double.IsNaN(dblAttenuation))
-                                        listAttenuation.Add(dblAttenuation);
+                                    var attVal = eventDataTable.Columns.Contains("Attenuation") ? row["Attenuation"] : DBNull.Value;
+                                    if (attVal != DBNull.Value)
+                                    {
+                                        double dblAttenuation = Convert.ToDouble(attVal);
+                                        if (!double.IsNaN(dblAttenuation))
+                                            listAttenuation.Add(dblAttenuation);
+                                    }
                                 }
-                            }
 
-                            if (listAttenuation.Count > 0)
-                                newRow["MaximumAttenuation"] = listAttenuation.Max().ToString("F" + otdrProperties.AttenuationPrecisionValue);
-                            else if (resultRows.Length > 0)
-                                newRow["MaximumAttenuation"] = "---";
-                        }
-                        else if (kvp.Key == "MaximumEventLoss")
-                        {
-                            var resultRows = eventDataTable.Select(uniqueFilter);
-                            var listEventAttenuation = new List<double>();
-                            foreach (var row in resultRows)
+                                if (listAttenuation.Count > 0)
+                                    newRow["MaximumAttenuation"] = listAttenuation.Max().ToString("F" + otdrProperties.AttenuationPrecisionValue);
+                                else if (resultRows.Length > 0)
+                                    newRow["MaximumAttenuation"] = "---";
+                            }
+                            else if (kvp.Key == "MaximumEventLoss")
                             {
-                                var evVal = eventDataTable.Columns.Contains("EventLoss") ? row["EventLoss"] : DBNull.Value;
-                                if (evVal != DBNull.Value)
+                                var resultRows = eventDataTable.Select(uniqueFilter);
+                                var listEventAttenuation = new List<double>();
+                                foreach (var row in resultRows)
                                 {
-                                    double dblEventAttenuation = Convert.ToDouble(evVal);
-                                    if (!double.IsNaN(dblEventAttenuation))
-                                        listEventAttenuation.Add(dblEventAttenuation);
+                                    var evVal = eventDataTable.Columns.Contains("EventLoss") ? row["EventLoss"] : DBNull.Value;
+                                    if (evVal != DBNull.Value)
+                                    {
+                                        double dblEventAttenuation = Convert.ToDouble(evVal);
+                                        if (!double.IsNaN(dblEventAttenuation))
+                                            listEventAttenuation.Add(dblEventAttenuation);
+                                    }
                                 }
-                            }
 
-                            if (listEventAttenuation.Count > 0)
-                                newRow["MaximumEventLoss"] = listEventAttenuation.Max().ToString("F" + otdrProperties.LossPrecisionValue);
-                            else if (resultRows.Length > 0)
-                                newRow["MaximumEventLoss"] = "---";
-                        }
-                        else if (kvp.Key == "MaximumSectionLoss")
-                        {
-                            var resultRows = eventDataTable.Select(uniqueFilter);
-                            var listSectionLoss = new List<double>();
-                            foreach (var row in resultRows)
+                                if (listEventAttenuation.Count > 0)
+                                    newRow["MaximumEventLoss"] = listEventAttenuation.Max().ToString("F" + otdrProperties.LossPrecisionValue);
+                                else if (resultRows.Length > 0)
+                                    newRow["MaximumEventLoss"] = "---";
+                            }
+                            else if (kvp.Key == "MaximumSectionLoss")
                             {
-                                var secVal = eventDataTable.Columns.Contains("SectionLoss") ? row["SectionLoss"] : DBNull.Value;
-                                if (secVal != DBNull.Value)
+                                var resultRows = eventDataTable.Select(uniqueFilter);
+                                var listSectionLoss = new List<double>();
+                                foreach (var row in resultRows)
                                 {
-                                    double dblSectionLoss = Convert.ToDouble(secVal);
-                                    if (!double.IsNaN(dblSectionLoss))
-                                        listSectionLoss.Add(dblSectionLoss);
+                                    var secVal = eventDataTable.Columns.Contains("SectionLoss") ? row["SectionLoss"] : DBNull.Value;
+                                    if (secVal != DBNull.Value)
+                                    {
+                                        double dblSectionLoss = Convert.ToDouble(secVal);
+                                        if (!double.IsNaN(dblSectionLoss))
+                                            listSectionLoss.Add(dblSectionLoss);
+                                    }
                                 }
-                            }
 
-                            if (listSectionLoss.Count > 0)
-                                newRow["MaximumSectionLoss"] = listSectionLoss.Max().ToString("F" + otdrProperties.LossPrecisionValue);
-                            else if (resultRows.Length > 0)
-                                newRow["MaximumSectionLoss"] = "---";
-                        }
-                        else if (kvp.Key == "MinimumAttenuation")
-                        {
-                            var resultRows = eventDataTable.Select(uniqueFilter);
-                            var listAttenuation = new List<double>();
-                            foreach (var row in resultRows)
+                                if (listSectionLoss.Count > 0)
+                                    newRow["MaximumSectionLoss"] = listSectionLoss.Max().ToString("F" + otdrProperties.LossPrecisionValue);
+                                else if (resultRows.Length > 0)
+                                    newRow["MaximumSectionLoss"] = "---";
+                            }
+                            else if (kvp.Key == "MinimumAttenuation")
                             {
-                                var attVal = eventDataTable.Columns.Contains("Attenuation") ? row["Attenuation"] : DBNull.Value;
-                                if (attVal != DBNull.Value)
+                                var resultRows = eventDataTable.Select(uniqueFilter);
+                                var listAttenuation = new List<double>();
+                                foreach (var row in resultRows)
                                 {
-                                    double dblAttenuation = Convert.ToDouble(attVal);
-                                    if (!double.IsNaN(dblAttenuation))
-                                        listAttenuation.Add(dblAttenuation);
+                                    var attVal = eventDataTable.Columns.Contains("Attenuation") ? row["Attenuation"] : DBNull.Value;
+                                    if (attVal != DBNull.Value)
+                                    {
+                                        double dblAttenuation = Convert.ToDouble(attVal);
+                                        if (!double.IsNaN(dblAttenuation))
+                                            listAttenuation.Add(dblAttenuation);
+                                    }
                                 }
-                            }
 
-                            if (listAttenuation.Count > 0)
-                                newRow["MinimumAttenuation"] = listAttenuation.Min().ToString("F" + otdrProperties.AttenuationPrecisionValue);
-                            else if (resultRows.Length > 0)
-                                newRow["MinimumAttenuation"] = "---";
+                                if (listAttenuation.Count > 0)
+                                    newRow["MinimumAttenuation"] = listAttenuation.Min().ToString("F" + otdrProperties.AttenuationPrecisionValue);
+                                else if (resultRows.Length > 0)
+                                    newRow["MinimumAttenuation"] = "---";
+                            }
+                            else if (kvp.Key == "Wavelength")
+                            {
+                                // The wavelength is taken from the first row of the trace. Every
+                                // listed UniqueID has at least one row, so index 0 exists.
+                                var resultRows = eventDataTable.Select(uniqueFilter);
+                                var dblWaveLen = (double)resultRows[0]["Wavelength"];
+                                newRow["Wavelength"] = dblWaveLen;
+                            }
                         }
-                        else if (kvp.Key == "Wavelength")
-                        {
-                            // The wavelength is taken from the first row of the trace. Every
-                            // listed UniqueID has at least one row, so index 0 exists.
-                            var resultRows = eventDataTable.Select(uniqueFilter);
-                            var dblWaveLen = (double)resultRows[0]["Wavelength"];
-                            newRow["Wavelength"] = dblWaveLen;
-                        }
+
+                        dt.Rows.Add(newRow);
                     }
-
-                    dt.Rows.Add(newRow);
+                    catch (Exception)
+                    {
+                    }
                 }
             }
             catch (Exception)
