@@ -120,11 +120,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
         }
         private void FillAxsElementsTable(Dictionary<string, string> fieldMapping, DataTable dt)
         {
-            // Any exception stops the whole element export without a message, and rows already
-            // added to dt stay in place.
-            try
+            // An exception stops the element export only for the measurement being filled; it is
+            // traced, rows already added to dt stay in place, and the next measurement follows.
+            foreach (var measurement in selectedMeasurements)
             {
-                foreach (var measurement in selectedMeasurements)
+                try
                 {
                     if (measurement is AxsMeasurement)
                     {
@@ -151,9 +151,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         FillOlmMeasurementDetails(fieldMapping, dt, measurement, wavelengths, uniqueID);
                     }
                 }
-            }
-            catch (Exception)
-            {
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Trace.TraceError(ex.ToString());
+                }
             }
         }
         /// <summary>
