@@ -65,7 +65,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 return;
             }
 
-            var group = measurement.MeasurementData[dataMapping[0]].GroupsList[dataMapping[1]];
+            var group = measurement.MeasurementData[dataMapping[0]]?.GroupsList[dataMapping[1]];
             if(group == null)
                 return;
 
