@@ -66,26 +66,31 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     row[fieldMapping1.Key] = (object) OtdrBaseFileProcessing.GetFiberCodeString((Measure) measurement.MeasurementReaderObject);
                     continue;
                   case "MaxSpliceLossExcludingSpansAtoB":
-                    // A single A-to-B OTDR trace is read directly. Any other measurement is cast
-                    // to a bidirectional trace and its A-to-B half is used.
+                    // A single A-to-B OTDR trace is read directly. A single trace of the other
+                    // direction leaves the cell empty. A bidirectional trace's A-to-B half is used.
                     if (measurement.MeasurementType == "OTDR" && measurement.Direction == MeasurementDirection.AB)
                     {
                       row[fieldMapping1.Key] = (object) OtdrBaseFileProcessing.GetMaxSpliceLossWithSpans((Measure) measurement.MeasurementReaderObject);
                       continue;
                     }
+                    if (measurement.MeasurementType == "OTDR")
+                      continue;
                     row[fieldMapping1.Key] = (object) OtdrBaseFileProcessing.GetMaxSpliceLossWithSpans(((BidirectionalTrace) measurement.MeasurementReaderObject).TraceAB);
                     continue;
                   case "MaxSpliceLossExcludingSpans":
                     row[fieldMapping1.Key] = (object) OtdrBaseFileProcessing.GetMaxSpliceLossWithSpans((Measure) measurement.MeasurementReaderObject);
                     continue;
                   case "MaxSpliceLossExcludingSpansBtoA":
-                    // Mirrors the A-to-B case: a single B-to-A trace is read directly, otherwise
-                    // the B-to-A half of the bidirectional trace is used.
+                    // Mirrors the A-to-B case: a single B-to-A trace is read directly, a single
+                    // trace of the other direction leaves the cell empty, otherwise the B-to-A
+                    // half of the bidirectional trace is used.
                     if (measurement.MeasurementType == "OTDR" && measurement.Direction == MeasurementDirection.BA)
                     {
                       row[fieldMapping1.Key] = (object) OtdrBaseFileProcessing.GetMaxSpliceLossWithSpans((Measure) measurement.MeasurementReaderObject);
                       continue;
                     }
+                    if (measurement.MeasurementType == "OTDR")
+                      continue;
                     BidirectionalTrace readerObject = (BidirectionalTrace) measurement.MeasurementReaderObject;
                     row[fieldMapping1.Key] = (object) OtdrBaseFileProcessing.GetMaxSpliceLossWithSpans(readerObject.TraceBA);
                     continue;
