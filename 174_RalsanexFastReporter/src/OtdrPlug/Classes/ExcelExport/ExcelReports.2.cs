@@ -250,8 +250,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
         {
             DataTable dataTable = reportDataSet.Tables["MatchedFilesDetails"];
             // Collects the distinct MatchIDs among OTDR and BDR rows. CopyToDataTable throws if
-            // there are no such rows, so the table must have at least one.
-            DataTable matchIDs = dataTable.Select("MeasurementType='OTDR' OR MeasurementType='BDR'").CopyToDataTable().DefaultView.ToTable(true, "MatchID");
+            // there are no such rows, so without one nothing is removed.
+            DataRow[] otdrRows = dataTable.Select("MeasurementType='OTDR' OR MeasurementType='BDR'");
+            if (otdrRows.Length == 0) return;
+            DataTable matchIDs = otdrRows.CopyToDataTable().DefaultView.ToTable(true, "MatchID");
             foreach (DataRow matchId in matchIDs.Rows)
             {
                 int counter = 0;

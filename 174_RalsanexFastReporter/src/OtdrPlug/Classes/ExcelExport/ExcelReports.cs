@@ -269,9 +269,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
         private DataTable GetDistinctMatchIds(DataTable matchTable)
         {
             // CopyToDataTable throws InvalidOperationException when the Select returns no rows, so
-            // at least one OTDR or BDR row must exist here. ToTable(true, ...) returns the
-            // distinct MatchIDs.
-            return matchTable.Select("MeasurementType='OTDR' OR MeasurementType='BDR'").CopyToDataTable()
+            // an empty table is returned when no OTDR or BDR row exists. ToTable(true, ...) returns
+            // the distinct MatchIDs.
+            DataRow[] otdrRows = matchTable.Select("MeasurementType='OTDR' OR MeasurementType='BDR'");
+            if (otdrRows.Length == 0) return new DataTable();
+            return otdrRows.CopyToDataTable()
                              .DefaultView.ToTable(true, new string[] { "MatchID" });
         }
 
@@ -512,7 +514,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             // MeasurementID<>'1' AND MeasurementID<>'3'".
             foreach (KeyValuePair<string, List<string>> keyValuePair in filenameWavelengthDictionary)
             {
-                string deleteRule = "FullFileName" + "='" + keyValuePair.Key + "'";
+                string deleteRule = "FullFileName" + "='" + Utilities.ReplaceEscapeChars(keyValuePair.Key) + "'";
                 foreach (string wavelength in keyValuePair.Value)
                 {
                     deleteRule += " AND " + "MeasurementID" + "<>'" + wavelength + "'";
