@@ -224,7 +224,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     }
 
                     double measWavelength = Double.NaN;
-                    double.TryParse(Convert.ToString((meas as IExtendedMeasurement).MeasurementWavelength), out measWavelength);
+                    if (!double.TryParse(Convert.ToString((meas as IExtendedMeasurement).MeasurementWavelength), out measWavelength))
+                    {
+                        measWavelength = Double.NaN;
+                    }
                     if (!double.IsNaN(measWavelength) && !waveLengthList.Contains(measWavelength))
                     {
                         waveLengthList.Add(measWavelength);
@@ -263,9 +266,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     }
                     else
                     {
-                        // TrimEnd with the extension's character set, as above, may remove more
-                        // than the extension when the name ends in those characters.
-                        fileName = fileName.TrimEnd(f.Extension.ToCharArray()); // to trim .sor
+                        // Only the extension itself is removed from the end of the name.
+                        fileName = fileName.Substring(0, fileName.Length - f.Extension.Length); // to trim .sor
                         fileName = fileName.Replace(wavelengthInFile, string.Empty);
                         fileName = fileName + f.Extension;
                     }
