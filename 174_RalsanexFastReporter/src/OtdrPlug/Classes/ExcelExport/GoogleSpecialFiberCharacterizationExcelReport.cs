@@ -573,7 +573,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             row[GoogleSpecialFiberCharacterizationReport.OrlbaWavelengthNVerdict.ToString()] = measurement.MeasurementData["Trace B To A Summary"].GroupsList[Resource.Results].Fields["Span ORL"].Verdict;
             row[GoogleSpecialFiberCharacterizationReport.OrlbaWavelengthNSignificant.ToString()] = OtdrProperties.OrlPrecisionValue;
             row[GoogleSpecialFiberCharacterizationReport.AttenuationOtdrba.ToString()] = measurement.MeasurementData["Trace B To A Summary"].GroupsList[Resource.Results].Fields["Average loss"].DisplayValue;
-            row[GoogleSpecialFiberCharacterizationReport.AttenuationOtdrbaVerdict.ToString()] = measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Average loss"].Verdict;
+            row[GoogleSpecialFiberCharacterizationReport.AttenuationOtdrbaVerdict.ToString()] = measurement.MeasurementData["Trace B To A Summary"].GroupsList[Resource.Results].Fields["Average loss"].Verdict;
             row[GoogleSpecialFiberCharacterizationReport.AttenuationOtdrbaSignificant.ToString()] = OtdrProperties.AttenuationPrecisionValue;
             // Both unit cells show the A-to-B summary unit in parentheses, for example "(km)".
             row[GoogleSpecialFiberCharacterizationReport.DistanceUnitA.ToString()] = "(" + measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].Unit + ")";
@@ -964,7 +964,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 {
                     if (!double.IsNaN(spanStartPosition) && !double.IsNaN(spanEndPosition))
                     {
-                        if (!(Math.Abs(measurementEvent.Length) < spanStartPosition) || !(Math.Abs(measurementEvent.Length) > spanEndPosition))
+                        if (!(Math.Abs(measurementEvent.Length) < spanStartPosition) && !(Math.Abs(measurementEvent.Length) > spanEndPosition))
                         {
                             FillEventAndSectionInfoBidr(measurement, fiberCharaterizationEventTable, uniqueId, measurementEvent, ref eventId, ref cumulativeLoss, bidirectionalTraceCollection, ref counter, ref lengthABsignificantDigit, ref lengthBAsignificantDigit, ref aToBLosssignificantDigit, ref bToALosssignificantDigit, ref avgAttsignificantDigit, ref avgLosssignificantDigit);
                         }
@@ -1178,9 +1178,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
 
             if (!double.IsNaN(reflectance.Value))
             {
-                // Reflectance is formatted with the loss precision, while its digit cell carries
-                // the reflectance precision.
-                row[SsEventTableInformationA.Reflectance.ToString()] = Utilities.FormatNumber(reflectance.Value, OtdrProperties.LossPrecisionValue);
+                // Reflectance is formatted with the reflectance precision, which its digit cell
+                // also carries.
+                row[SsEventTableInformationA.Reflectance.ToString()] = Utilities.FormatNumber(reflectance.Value, OtdrProperties.ReflectancePrecisionValue);
                 row[SsEventTableInformationA.ReflectanceSignificant.ToString()] = reflectancesignificantDigit;
             }
 
