@@ -1059,7 +1059,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 newSpanLossRow[SpanLoss.OtdrSpanLossFiberId.ToString()] = fiberId;
                 newSpanLossRow[SpanLoss.OtdrSpanLossWavelength.ToString()] = wavelength;
 
-                DataRow[] rowsForEventtables = tempEvents.Select(selectClause);
+                DataRow[] rowsForEventtables = tempEvents.Select(string.Format("{0}={1} and [{2}]={3}", "MeasurementID",
+                    measurementId, "isDisplay", true));
                 // Span loss is filled from the measurement-detail rows, not the event rows. Its
                 // three-row test therefore counts directions of the measurement.
                 this.FillSpanLossTable(measurementRows, newSpanLossRow);
@@ -1157,7 +1158,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             if (rowsForEventTableFixedColumn.Length == rowCount)
             {
                 // Each row carries the same measurement object, so reading both summaries from any
-                // row gives the A->B and B->A span loss. The loop stops once both are numeric.
+                // row gives the A->B and B->A span loss. The loop stops after the first row.
                 foreach (DataRow dr in rowsForEventTableFixedColumn)
                 {
                     tempMeasurement = (IMeasurement)dr["Measurement_Object"];
@@ -1188,9 +1189,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         object obj = tempMeasurement.MeasurementData["Trace B To A Summary"].GroupsList[Resource.Results].Fields["Span loss"].Value;
                         tempBA = obj == null ? double.NaN : System.Convert.ToDouble(obj);
                         tempBA = Utilities.FormatNumber(tempBA, otdrProperties.LossPrecisionValue);
-                        tempAvg = tempBA;
                         if (!double.IsNaN(tempBA))
                         {
+                            tempAvg = tempBA;
                             resultAddCount += 1;
                         }
                         directonString = "B->A";
@@ -1200,10 +1201,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                             this.FillSpanLossFailTable(fiberId, wavelength, tempBA, directonString, comment);
                         }
                     }
-                    if (resultAddCount == 2)
-                    {
-                        break;
-                    }
+                    break;
                 }
             }
             // For unidirectional
@@ -1746,7 +1744,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 {
                     // Positive faults count as non-reflective here, matching the grouping used by
                     // GetEventType.
-                    if (eventtype == OtdrEnums.EventTypeName.PositiveFault || eventtype == OtdrEnums.EventTypeName.NonReflectiveFault)
+                    if (eventtype == OtdrEnums.EventTypeName.PositiveFault || eventtype == OtdrEnums.EventTypeName.NonReflectiveFault
+                        || eventtype == OtdrEnums.EventTypeName.LaunchLevelNonReflective)
                     {
                         foundNonReflective = true;
                         tempString = Resource.NonReflectiveFault;
