@@ -152,7 +152,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 		/// <summary>
 		/// The fiber id is copied to every measurement of the same file that has built data, by
 		/// sending each one a "Value" edit for its own fiber id field. Only the first field
-		/// captioned "fiber id" in each measurement is updated.
+		/// captioned "fiber id" or the localised fiber ID caption in each measurement is updated.
 		/// </summary>
 		private void UpdateFiberId(Field field)
 		{
@@ -163,7 +163,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 				foreach (var fieldIdentifier in measurement.MeasurementData[Properties.Resources.Identification]
 					.GroupsList[Properties.Resources.Identifiers].Fields)
 				{
-					if (fieldIdentifier.Caption.ToLower() == "fiber id")
+					if (fieldIdentifier.Caption.ToLower() == "fiber id" || fieldIdentifier.Caption.ToLower() == Properties.Resources.FiberId.ToLower())
 					{
 						var fieldNewValue = new Field(fieldIdentifier.Name, "Value", field.Value);
 						// The sent field has caption "Value", so the receiving measurement takes

@@ -113,7 +113,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 {
                     // Only the AB list is checked here; when AB is empty, any identifiers held by
                     // BA are ignored.
-                    if (bidirMeasure.TraceAB.CustomIDList.Count == 0)
+                    if (bidirMeasure.TraceAB.CustomIDList == null || bidirMeasure.TraceAB.CustomIDList.Count == 0)
                     {
                         if (bidirMeasure.TraceAB.CableInformation == null)
                         {
@@ -208,8 +208,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
         internal static void UpdateCustomIdentifiersField(Field field, IMeasurement currentMeasurement)
         {
             // A change to the fiber ID is pushed to every measurement in the file that has an
-            // identifier captioned "fiber id". The match ignores case, and the loop stops at the
-            // first match in each measurement.
+            // identifier captioned "fiber id" or the localised fiber ID caption. The match ignores
+            // case, and the loop stops at the first match in each measurement.
             if (Resources.FiberId.ToLower() == field.Caption.ToLower() || field.Caption.ToLower() == "fiber id")
             {
                 foreach (IMeasurement sorOtdrMeasurement in currentMeasurement.TestFile.Measurements)
@@ -219,7 +219,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                         foreach (CustomIdentifierField fieldData in sorOtdrMeasurement.MeasurementData[ServiceRepository.ResourceManager.GetString("Identification")]
                                      .GroupsList[ServiceRepository.ResourceManager.GetString("Identifiers")].Fields)
                         {
-                            if (fieldData.Caption.ToLower() == "fiber id")
+                            if (fieldData.Caption.ToLower() == "fiber id" || fieldData.Caption.ToLower() == Resources.FiberId.ToLower())
                             {
                                 ContractLayer.Field updatedFiledValue =
                                     new ContractLayer.Field(fieldData.Name, "Value", field.Value);
