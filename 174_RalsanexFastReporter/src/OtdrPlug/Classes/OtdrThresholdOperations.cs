@@ -271,9 +271,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
 
         /// <summary>
-        /// AXS measurements in the given list are skipped. The second loop still checks against the
-        /// global selection rather than the passed list, so a measurement in both the passed list
-        /// and OtdrBaseFileProcessing.SelectedMeasurements can be updated twice.
+        /// AXS measurements in the given list are skipped. The second loop skips measurements
+        /// already handled by the first, so each measurement is updated at most once.
         /// </summary>
         public static void ApplyApplicationThresholds(List<IMeasurement> measurements)
         {
@@ -285,7 +284,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 }
                 foreach (IMeasurement measurement in OtdrBaseFileProcessing.SelectedMeasurements)
                 {
-                    if (ServiceRepository.MeasurementSelectionService.SelectedMeasurements.Contains(measurement) == false)
+                    if (ServiceRepository.MeasurementSelectionService.SelectedMeasurements.Contains(measurement) == false && (measurements.Contains(measurement) == false || measurement is Otdr.AXS.AxsMeasurement))
                         UpdateApplicationThresholds(measurement);
                 }
             }
@@ -301,12 +300,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
         {
             if (measurement.Direction == MeasurementDirection.AB || measurement.Direction == MeasurementDirection.BA)
             {
-                // Single-direction measurements are expected to carry a SinglePulseTrace that
-                // already has thresholds; otherwise the cast or Clone throws.
+                // Single-direction measurements are expected to carry a SinglePulseTrace;
+                // otherwise the cast throws.
                 SinglePulseTrace currentTrace = (SinglePulseTrace)measurement.MeasurementReaderObject;
                 ThresholdItemCollection objThresholdItemCollection = GetApplicationThresholds(Convert.ToInt32(currentTrace.Wavelength * Math.Pow(10, 9)));
 
-                ((OtdrMeasurement)measurement).MeasurementSpecificThresholds = new ThresholdHelper((currentTrace.Thresholds.Clone() as BasicThreshold), currentTrace.IncludeSpanStart, currentTrace.IncludeSpanEnd);
+                ((OtdrMeasurement)measurement).MeasurementSpecificThresholds = new ThresholdHelper((currentTrace.Thresholds != null ? currentTrace.Thresholds.Clone() as BasicThreshold : null), currentTrace.IncludeSpanStart, currentTrace.IncludeSpanEnd);
 
                 UpdateFileThreshold(currentTrace, objThresholdItemCollection);
             }
@@ -316,7 +315,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 if (currentBidirecTrace != null)
                 {
                     ThresholdItemCollection objThresholdItemCollection = GetApplicationThresholds(Convert.ToInt32(currentBidirecTrace.Wavelength * Math.Pow(10, 9)));
-                    ((BidirectionalMeasurement)measurement).MeasurementSpecificThresholds = new ThresholdHelper((currentBidirecTrace.Thresholds.Clone() as BasicThreshold), currentBidirecTrace.IncludeSpanStart, currentBidirecTrace.IncludeSpanEnd);
+                    ((BidirectionalMeasurement)measurement).MeasurementSpecificThresholds = new ThresholdHelper((currentBidirecTrace.Thresholds != null ? currentBidirecTrace.Thresholds.Clone() as BasicThreshold : null), currentBidirecTrace.IncludeSpanStart, currentBidirecTrace.IncludeSpanEnd);
 
                     UpdateFileThreshold(currentBidirecTrace, objThresholdItemCollection);
                 }
