@@ -168,7 +168,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             dataTable.Columns.Add(BuildDataColumn("Event ID", typeof(int), 0, string.Empty, null));
             dataTable.Columns.Add(BuildDataColumn("Section ID", typeof(int), 0, string.Empty, null));
             dataTable.Columns.Add(BuildDataColumn(Resource.Length, typeof(double), OtdrProperties.DistanceAndLengthPrecisionValue, distanceUnit, minimumFiberSectionLengthThresholdCollection));
-            dataTable.Columns.Add(BuildDataColumn(Resource.Loss, typeof(double), 0, "dB", null));
+            dataTable.Columns.Add(BuildDataColumn(Resource.Loss, typeof(double), OtdrProperties.LossPrecisionValue, "dB", null));
             dataTable.Columns.Add(BuildDataColumn(Resource.Attenuation, typeof(double), OtdrProperties.AttenuationPrecisionValue, "dB/km", attenuationThresholdItemCollection));
             dataTable.Columns.Add(BuildDataColumn(Ralsanex.FastReporter.Common.Properties.Resources.Comments, typeof(string), 0, string.Empty, null));
             dataTable.Columns.Add(BuildDataColumn("Modify By User", typeof(bool), 0, string.Empty, null));
@@ -1038,6 +1038,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 if (events.SpanStartEvent != null)
                 {
                     StartPosition = events.SpanStartEvent.Position;
+                    cumulative = StartPosition;
                 }
             }
             if (events != null)
@@ -1074,9 +1075,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         if (fiberSection.Position <= EndPosition && fiberSection.Position >= StartPosition)
                         {
                             // cumulative is the running sum of in-span section lengths starting
-                            // from 0, not from StartPosition. Example: with StartPosition 100 and
-                            // sections of 50 and 80, the sums are 50, which fails the >= 100 test,
-                            // and then 130, which passes if EndPosition >= 130.
+                            // from StartPosition. Example: with StartPosition 100 and sections of
+                            // 50 and 80, the sums are 150 and then 230, each kept if within EndPosition.
                             cumulative += fiberSection.Length;
                             double roundedUpEndPosition = Math.Round(EndPosition, 4);
                             double roundedUpStartPosition = Math.Round(StartPosition, 4);
@@ -1112,8 +1112,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
             dataRow[Resource.WaveLength] = measurement.MeasurementData["Trace B To A Summary"].GroupsList[Resource.TestParameter].Fields["Wavelength"].DisplayValue;
             dataRow[Resource.EventTable_DirectionColumn] = MeasurementDirection.BA;
             dataRow["Fiber Code"] = ((SinglePulseTrace)((BidirectionalTrace)measurement.MeasurementReaderObject).TraceBA).FirstPhysicalFiberCharacteristics.FiberCode;
-            // The B->A pulse text holds only the field's Value, with no unit attached.
-            dataRow["Pulse"] = measurement.MeasurementData["Trace B To A Summary"].GroupsList[Resource.TestParameter].Fields["Pulse"].Value;
+            // The B->A pulse text is the field's Value followed directly by its Unit, as for A->B.
+            dataRow["Pulse"] = measurement.MeasurementData["Trace B To A Summary"].GroupsList[Resource.TestParameter].Fields["Pulse"].Value + measurement.MeasurementData["Trace B To A Summary"].GroupsList[Resource.TestParameter].Fields["Pulse"].Unit;
             traceBtoAMeasurementDetailsTable.Rows.Add(dataRow);
         }
     }
