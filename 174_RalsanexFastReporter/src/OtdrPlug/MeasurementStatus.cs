@@ -385,8 +385,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 isOrlValid = false;
             }
 
-            if (isOrlValid) return false;
-            return true;
+            return isOrlValid;
         }
 
         /// <summary>
@@ -531,8 +530,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
         /// <summary>
         /// Event-table verdict for the B to A trace, with the same side effects as the A to B
-        /// version. The guard tests the measurement thresholds for null and emptiness before
-        /// reading the B to A collection.
+        /// version. The guard tests the measurement thresholds for null and emptiness, and the B
+        /// to A collection for null, before reading that collection.
         /// </summary>
         public static Verdict GetEventStatusForB_ATrace(IMeasurement measurement)
         {
@@ -543,7 +542,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             ThresholdItemCollection collections = OtdrThresholdOperations.GetMeasurementThresholdBa(measurement);
             applicationUnit = ServiceRepository.ReportSettings.DistanceUnit;
             Verdict status = Verdict.Unknown;
-            if (measurement.MeasurementThresholds == null || measurement.MeasurementThresholds.Count <= 0 ||
+            if (measurement.MeasurementThresholds == null || measurement.MeasurementThresholds.Count <= 0 || collections == null ||
                 (!(bool)collections[Resource.ReflectanceThreshold].IsApply.Value
                  && !(bool)collections[Resource.UniDirSpliceLoss].IsApply.Value 
                  && !(bool)collections[Resource.FiberSectionAttenuation].IsApply.Value
