@@ -1931,8 +1931,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 singlePulseTrace = trace is BidirectionalTrace ? (SinglePulseTrace)((BidirectionalTrace)trace).TraceAB : null;
             }
 
-            // The null-conditional only guards the trace; EventTable itself must not be null.
-            if (singlePulseTrace?.EventTable.LaunchLevelEvent != null)
+            // The null-conditionals guard both the trace and its event table.
+            if (singlePulseTrace?.EventTable?.LaunchLevelEvent != null)
             {
                 launchFiberLength = Math.Abs(singlePulseTrace.EventTable.LaunchLevelEvent.Position);
             }
@@ -1958,17 +1958,17 @@ namespace Ralsanex.FastReporter.OtdrPlug
             }
             // NaN remains when no span end is present, so the result is NaN.
             double lengthToFiberEnd = double.NaN, lengthToFiberStart = double.NaN;
-            if (singlePulseTrace?.EventTable.FiberEndEvent != null)
+            if (singlePulseTrace?.EventTable?.FiberEndEvent != null)
             {
                 lengthToFiberEnd = OtdrBaseFileProcessing.TransformValueByMeters(singlePulseTrace.EventTable.FiberEndEvent.Position, ServiceRepository.ReportSettings.DistanceUnit);
             }
-            else if (singlePulseTrace?.EventTable.SpanEndEvent != null)
+            else if (singlePulseTrace?.EventTable?.SpanEndEvent != null)
             {
                 // Without a fiber-end event, both ends use the span end, which gives 0.
                 lengthToFiberEnd = OtdrBaseFileProcessing.TransformValueByMeters(singlePulseTrace.EventTable.SpanEndEvent.Position, ServiceRepository.ReportSettings.DistanceUnit);
             }
 
-            if (singlePulseTrace?.EventTable.SpanEndEvent != null)
+            if (singlePulseTrace?.EventTable?.SpanEndEvent != null)
             {
                 lengthToFiberStart = OtdrBaseFileProcessing.TransformValueByMeters(singlePulseTrace.EventTable.SpanEndEvent.Position, ServiceRepository.ReportSettings.DistanceUnit);
             }
