@@ -1484,10 +1484,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
 				rangeFailValue = new RangeField(string.Empty, string.Empty, failValue, distanceUnit,
 					(ushort)otdrProperties.DistanceAndLengthPrecisionValue, minFailValue,
-					maxFailValue, defaultSpanLengthFailValue);
+					maxFailValue, defaultMinimumFiberSectionLengthFailValue);
 				rangeWarningValue = new RangeField(string.Empty, string.Empty, warningValue, distanceUnit,
-					(ushort)otdrProperties.DistanceAndLengthPrecisionValue, minWarningValue, maxWarningValue, defaultSpanLengthWarningValue);
-				fieldIsApply = new Field(string.Empty, isApply, defaultFiberSectionAttenuationIsApplyValue);
+					(ushort)otdrProperties.DistanceAndLengthPrecisionValue, minWarningValue, maxWarningValue, defaultMinimumFiberSectionLengthWarningValue);
+				fieldIsApply = new Field(string.Empty, isApply, defaultMinimumFiberSectionLengthIsApplyValue);
 			}
 
 			private void InitSpanLossFields(double failValue, double warningValue, bool isApply,
@@ -2033,6 +2033,17 @@ namespace Ralsanex.FastReporter.OtdrPlug
 										emptyCollection.Add(biConnectorLossItem);
 										break;
 
+									case "SplitterLoss":
+										ParseThresholdNode(nextNode, out var failValueSplitterLoss,
+											out var warningValueSplitterLoss, out bool isApplySplitterLoss, key);
+										InitSplitterLossFields(failValueSplitterLoss, warningValueSplitterLoss, isApplySplitterLoss, out var splitterLossRangeFailValue,
+											out var splitterLossRangeWarningValue, out var splitterLossFieldIsApply);
+										var splitterLossItem = new ThresholdItem(Resource.SplitterLoss, string.Empty,
+											splitterLossFieldIsApply,
+											splitterLossRangeFailValue, splitterLossRangeWarningValue, key);
+										emptyCollection.Add(splitterLossItem);
+										break;
+
 									case "Reflectance":
 										ParseThresholdNode(nextNode, out var failValueReflectance,
 											out var warningValueReflectance, out bool isApplyReflectance, key);
@@ -2052,9 +2063,9 @@ namespace Ralsanex.FastReporter.OtdrPlug
 											warningValueMinimumFiberSectionLength, isApplyValueMinimumFiberSectionLength, out var minimumFiberSectionLengthRangeFailValue,
 											out var minimumFiberSectionLengthRangeWarningValue,
 											out var minimumFiberSectionLengthIsApply);
-										var minimumFiberSectionLengthItem = new ThresholdItem(Resource.FiberSectionAttenuation,
+										var minimumFiberSectionLengthItem = new ThresholdItem(Resource.MinimumFiberSectionLength,
 											string.Empty, minimumFiberSectionLengthIsApply,
-											minimumFiberSectionLengthRangeFailValue, minimumFiberSectionLengthRangeWarningValue, key);
+											minimumFiberSectionLengthRangeFailValue, minimumFiberSectionLengthRangeWarningValue, key, ThresholdComparator.LessThenEqual);
 										emptyCollection.Add(minimumFiberSectionLengthItem);
 										minimumFiberSectionLengthItem.DisplayInGrid = false;
 										break;
@@ -2168,7 +2179,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
 							var isEvntMatchingParsed = double.TryParse(toleranceNode.Attributes["Value"].Value.Trim(), out var evntMatchingValue);
 							if (eventMatchingToleranceItem != string.Empty && !isEvntMatchingParsed)
 							{
-								evntMatchingValue=BuildDefaultEventTolerance(eventMatchingToleranceItem);
+								evntMatchingValue=BuildDefaultEventTolerance(eventMatchingToleranceItem.Replace(numberFormatInfo.NumberDecimalSeparator,
+									CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator));
 							}
 
 							// When keys repeat, the first value is kept.
@@ -2351,7 +2363,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 						defaultAddEventCount = BuildSmartTemplateSettingForIntValue(childNode);
 						break;
 					case "DeleteEventCount":
-						defaultAddEventCount = BuildSmartTemplateSettingForIntValue(childNode);
+						DefaultDeleteEventCount = BuildSmartTemplateSettingForIntValue(childNode);
 						break;
 				}
 			}
