@@ -1256,7 +1256,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
                             parsedAtt = double.NaN;
                         }
 
-                        if (!double.IsInfinity(parsedLoss))
+                        if (!double.IsInfinity(parsedAtt))
                         {
                             compareWith = details.MinRefOrAtt;
                             if (compareWith.Equals(double.NaN))
