@@ -165,6 +165,10 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
             ClearTableContent();
 
             var targetMeasurement = TargetMeasurementUtility.GetLinkViewTargetMultiMeasurement(selectedOlmMeasurements, true, settings, measurementSelectionService, properties);
+            if (targetMeasurement == null)
+            {
+                return;
+            }
             targetMeasurement.SetElements();
             var measurementPairs = targetMeasurement.MeasurementPairs;
             var linkedList = targetMeasurement.LinkViewSpecific.ElementsLinkedList;
@@ -944,7 +948,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
                     {
                         isAnyElementHidden = true;
                     }
-                    if (linkElement.SubLinkElements.Count > 0 && linkElement.SubLinkElements.Any(subLinkElement => linkElement.Hidden))
+                    if (linkElement.SubLinkElements.Count > 0 && linkElement.SubLinkElements.Any(subLinkElement => subLinkElement.Hidden))
                     {
                         isAnyElementHidden = true;
                     }
