@@ -326,10 +326,10 @@ namespace Ralsanex.FastReporter.OtdrOlm
 				var lossField = BuildLinkLossField(linkResult, wavelength);
 				var orlField = BuildLinkOrlField(linkResult, wavelength);
 				SetLinkLossAndOrlVerdicts(olmMeasurement, linkResult, lossField, orlField);
-				// Captions are appended on each window build and never removed, so rebuilding the
-				// window adds the same captions to the filter list again.
-				PlugSpecificFilterString.Add(lossField.Caption);
-				PlugSpecificFilterString.Add(orlField.Caption);
+				// Captions are appended on each window build only when not already in the filter
+				// list, so rebuilding the window does not add the same captions again.
+				if (!PlugSpecificFilterString.Contains(lossField.Caption)) PlugSpecificFilterString.Add(lossField.Caption);
+				if (!PlugSpecificFilterString.Contains(orlField.Caption)) PlugSpecificFilterString.Add(orlField.Caption);
 				plugSpecificFields.Add(lossField);
 				plugSpecificFields.Add(orlField);
 			}
@@ -573,6 +573,9 @@ namespace Ralsanex.FastReporter.OtdrOlm
 			// read; this has a side effect on that measurement.
 			if (measurementToCompare.MeasurementData == null || measurementToCompare.MeasurementData.Count <= 0)
 				measurementToCompare.BuildMeasurementData();
+
+			if (MeasurementData.Count == 0)
+				BuildMeasurementData();
 
 			if (MeasurementData.Count == 0)
 				return false;
