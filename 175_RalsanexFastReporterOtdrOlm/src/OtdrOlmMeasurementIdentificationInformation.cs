@@ -403,7 +403,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 							{
 								BuildModelNumberField(olmMeasurement, doIgnoreValues),
 								BuildSerialNumberField(olmMeasurement, doIgnoreValues),
-								BuildCalibrationDateField(olmMeasurement, doIgnoreValues, timeFormat, measurementDirection)
+								BuildCalibrationDateField(olmMeasurement, doIgnoreValues, timeFormat, locationDirection)
 							};
 			return new Group(locationDirection == MeasurementDirection.AB ? Ralsanex.FastReporter.Common.Properties.Resources.LocationA : Ralsanex.FastReporter.Common.Properties.Resources.LocationB, fields);
 		}
@@ -464,7 +464,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 		/// </returns>
 		private static Field BuildCalibrationDateField(OlmMeasurement olmMeasurement, bool isEmpty, TimeFormat timeFormat, MeasurementDirection direction)
 		{
-			// The field key depends on the measurement direction, but the caption is the same for
+			// The field key depends on the location direction, but the caption is the same for
 			// both ends.
 			var name = direction == MeasurementDirection.AB ? "Calibration date A" : "Calibration date B";
 			var value = string.Empty;
