@@ -633,18 +633,22 @@ namespace Ralsanex.FastReporter.OtdrOlm
             {
                 // The value is read from the given path only when the opened key has exactly this
                 // full name. Otherwise the fixed 64-bit registry view key is used.
-                var localKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(applicationVersionRegPath);
-                if (localKey != null && localKey.ToString() == @"HKEY_LOCAL_MACHINE\SOFTWARE\Dorlerex\FastReporter 3")
+                using (var localKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(applicationVersionRegPath))
                 {
-                    versionKey = localKey.GetValue("Version");
-                }
-                else
-                {
-                    var localKey64 = Microsoft.Win32.RegistryKey
-                        .OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine,
-                            Microsoft.Win32.RegistryView.Registry64)
-                        .OpenSubKey(@"SOFTWARE\DORLEREX\FastReporter 3 (64 Bit)");
-                    if (localKey64 != null) versionKey = localKey64.GetValue("Version");
+                    if (localKey != null && localKey.ToString() == @"HKEY_LOCAL_MACHINE\SOFTWARE\Dorlerex\FastReporter 3")
+                    {
+                        versionKey = localKey.GetValue("Version");
+                    }
+                    else
+                    {
+                        using (var baseKey64 = Microsoft.Win32.RegistryKey
+                            .OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine,
+                                Microsoft.Win32.RegistryView.Registry64))
+                        using (var localKey64 = baseKey64.OpenSubKey(@"SOFTWARE\DORLEREX\FastReporter 3 (64 Bit)"))
+                        {
+                            if (localKey64 != null) versionKey = localKey64.GetValue("Version");
+                        }
+                    }
                 }
             }
             catch
@@ -666,18 +670,23 @@ namespace Ralsanex.FastReporter.OtdrOlm
             object spVersionKey = null;
             try
             {
-                var localKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(applicationVersionRegPath);
-                // Unlike the kit version, any key found at the given path is used here, with no
-                // name check.
-                if (localKey != null)
+                using (var localKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(applicationVersionRegPath))
                 {
-                    spVersionKey = localKey.GetValue("SPVersion");
-                }
-                else
-                {
-                    var localKey64 = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine,
-                        Microsoft.Win32.RegistryView.Registry64).OpenSubKey(@"SOFTWARE\DORLEREX\FastReporter 3 (64 Bit)");
-                    if (localKey64 != null) spVersionKey = localKey64.GetValue("SPVersion");
+                    // Unlike the kit version, any key found at the given path is used here, with no
+                    // name check.
+                    if (localKey != null)
+                    {
+                        spVersionKey = localKey.GetValue("SPVersion");
+                    }
+                    else
+                    {
+                        using (var baseKey64 = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine,
+                            Microsoft.Win32.RegistryView.Registry64))
+                        using (var localKey64 = baseKey64.OpenSubKey(@"SOFTWARE\DORLEREX\FastReporter 3 (64 Bit)"))
+                        {
+                            if (localKey64 != null) spVersionKey = localKey64.GetValue("SPVersion");
+                        }
+                    }
                 }
             }
             catch

@@ -809,19 +809,21 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             object value = null;
             try
             {
-                RegistryKey key = Registry.LocalMachine.OpenSubKey(ServiceRepository.FeatureController.ApplicationVersionRegPath);
-                // The 32-bit key is used only when it resolves to exactly this path. In every
-                // other case the 64-bit registry view is read instead.
-                if (key != null && key.ToString() == @"HKEY_LOCAL_MACHINE\SOFTWARE\Dorlerex\FastReporter 3")
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(ServiceRepository.FeatureController.ApplicationVersionRegPath))
                 {
-                    value = key.GetValue("Version");
-                }
-                else
-                {
-                    key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(@"SOFTWARE\DORLEREX\FastReporter 3 (64 Bit)");
-                    if (key != null)
+                    // The 32-bit key is used only when it resolves to exactly this path. In every
+                    // other case the 64-bit registry view is read instead.
+                    if (key != null && key.ToString() == @"HKEY_LOCAL_MACHINE\SOFTWARE\Dorlerex\FastReporter 3")
                     {
                         value = key.GetValue("Version");
+                    }
+                    else
+                    {
+                        using (RegistryKey baseKey64 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+                        using (RegistryKey key64 = baseKey64.OpenSubKey(@"SOFTWARE\DORLEREX\FastReporter 3 (64 Bit)"))
+                        {
+                            value = key64?.GetValue("Version");
+                        }
                     }
                 }
             }
@@ -844,19 +846,21 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             object value = null;
             try
             {
-                RegistryKey key = Registry.LocalMachine.OpenSubKey(ServiceRepository.FeatureController.ApplicationVersionRegPath);
-                // Unlike GetKitVersion, any key opened at the configured path is used here,
-                // without checking its name.
-                if (key != null)
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(ServiceRepository.FeatureController.ApplicationVersionRegPath))
                 {
-                    value = key.GetValue("SPVersion");
-                }
-                else
-                {
-                    key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(@"SOFTWARE\DORLEREX\FastReporter 3 (64 Bit)");
+                    // Unlike GetKitVersion, any key opened at the configured path is used here,
+                    // without checking its name.
                     if (key != null)
                     {
                         value = key.GetValue("SPVersion");
+                    }
+                    else
+                    {
+                        using (RegistryKey baseKey64 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+                        using (RegistryKey key64 = baseKey64.OpenSubKey(@"SOFTWARE\DORLEREX\FastReporter 3 (64 Bit)"))
+                        {
+                            value = key64?.GetValue("SPVersion");
+                        }
                     }
                 }
             }

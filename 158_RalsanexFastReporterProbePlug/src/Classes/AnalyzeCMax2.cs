@@ -234,17 +234,22 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             object returnValue;
             try
             {
-                var regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(ServiceRepository.FeatureController.ApplicationVersionRegPath);
-                // RegistryKey.ToString returns the full key name including the hive.
-                if (regKey != null && regKey.ToString() == @"HKEY_LOCAL_MACHINE\SOFTWARE\Dorlerex\FastReporter 3")
+                using (var regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(ServiceRepository.FeatureController.ApplicationVersionRegPath))
                 {
-                    returnValue = regKey.GetValue("Version");
-                }
-                else
-                {
-                    regKey =  Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, 
-                                    Microsoft.Win32.RegistryView.Registry64).OpenSubKey(@"SOFTWARE\DORLEREX\FastReporter 3 (64 Bit)");
-                    returnValue = regKey?.GetValue("Version");
+                    // RegistryKey.ToString returns the full key name including the hive.
+                    if (regKey != null && regKey.ToString() == @"HKEY_LOCAL_MACHINE\SOFTWARE\Dorlerex\FastReporter 3")
+                    {
+                        returnValue = regKey.GetValue("Version");
+                    }
+                    else
+                    {
+                        using (var baseKey64 = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine,
+                                    Microsoft.Win32.RegistryView.Registry64))
+                        using (var regKey64 = baseKey64.OpenSubKey(@"SOFTWARE\DORLEREX\FastReporter 3 (64 Bit)"))
+                        {
+                            returnValue = regKey64?.GetValue("Version");
+                        }
+                    }
                 }
             }
             catch
@@ -266,16 +271,21 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             object returnValue;
             try
             {
-                var regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(ServiceRepository.FeatureController.ApplicationVersionRegPath);
-                if (regKey != null)
+                using (var regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(ServiceRepository.FeatureController.ApplicationVersionRegPath))
                 {
-                    returnValue = regKey.GetValue("SPVersion");
-                }
-                else
-                {
-                    regKey = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine,
-                                    Microsoft.Win32.RegistryView.Registry64).OpenSubKey(@"SOFTWARE\DORLEREX\FastReporter 3 (64 Bit)");
-                    returnValue = regKey?.GetValue("SPVersion");
+                    if (regKey != null)
+                    {
+                        returnValue = regKey.GetValue("SPVersion");
+                    }
+                    else
+                    {
+                        using (var baseKey64 = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine,
+                                    Microsoft.Win32.RegistryView.Registry64))
+                        using (var regKey64 = baseKey64.OpenSubKey(@"SOFTWARE\DORLEREX\FastReporter 3 (64 Bit)"))
+                        {
+                            returnValue = regKey64?.GetValue("SPVersion");
+                        }
+                    }
                 }
             }
             catch
