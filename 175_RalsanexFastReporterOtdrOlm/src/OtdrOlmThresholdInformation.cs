@@ -76,27 +76,26 @@ namespace Ralsanex.FastReporter.OtdrOlm
             foreach (double currentWaveLength in wavelengthUsed)
             {
                 // In configuration mode, 850 nm and 1300 nm (written in metres as 8.5e-07 and
-                // 1.3e-06) force multimode. The override is stored back into fiberTypes, so it
-                // carries into every later wavelength in the loop, not only the current one.
+                // 1.3e-06) force multimode. The override applies to the current wavelength only.
+                var currentFiberTypes = fiberTypes;
                 if (isConfig)
                 {
                     // This is an exact double comparison. A value that differs even in its last
                     // bit, such as 8.5000001e-07, keeps the caller's fiber type.
                     if (currentWaveLength.Equals(8.5e-07) || currentWaveLength.Equals(1.3e-06))
                     {
-                        fiberTypes = FiberTypes.Multimode;
+                        currentFiberTypes = FiberTypes.Multimode;
                     }
                 }
                 // As in the single-wavelength method, AxS measurements look up thresholds with
                 // FiberTypes.None.
-                var threshold = thresholds.FindByWavelength(currentWaveLength, isAxsMeasurement ? FiberTypes.None : fiberTypes);
+                var threshold = thresholds.FindByWavelength(currentWaveLength, isAxsMeasurement ? FiberTypes.None : currentFiberTypes);
                 // A combined trace looks up the first OTDR parameter's wavelength once for every
                 // used wavelength. That means the same threshold can be added several times.
                 if (olmMeasure.OtdrTraceType == OtdrTraceType.Combined)
                 {
-                    // Unlike the first lookup, this one passes fiberTypes even for AxS
-                    // measurements, so the fiber type still affects the match here.
-                    threshold = thresholds.FindByWavelength(olmMeasure.OtdrParameters[0].Wavelength, fiberTypes);
+                    // Like the first lookup, AxS measurements search with FiberTypes.None here.
+                    threshold = thresholds.FindByWavelength(olmMeasure.OtdrParameters[0].Wavelength, isAxsMeasurement ? FiberTypes.None : currentFiberTypes);
                 }
 
                 //If there are custom thresholds, the find function will only match exact matches.
