@@ -243,11 +243,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
             finally
             {
                 CloseActivityBar(activityBar);
+                // In the finally block, so an exception does not leave painting frozen.
+                FreezePainting = false;
             }
-
-            // Not in the finally block, so an exception leaves painting frozen until a later
-            // successful unfreeze.
-            FreezePainting = false;
         }
 
         /// <summary>
@@ -579,9 +577,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
             finally
             {
                 CloseActivityBar(activityBar);
+                FreezePainting = false;
             }
-
-            FreezePainting = false;
         }
 
         /// <summary>
@@ -722,7 +719,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
                 {
                     measurementThresholds.Clear();
 
-                    var field = new Field("threshold", "threshold");
+                    var field = new Field("threshold", measurementType == Resources.MeasurementTypeIOLM_Config && !string.IsNullOrEmpty(thresholdsControl1.FiberTypeSelected)
+                        ? thresholdsControl1.FiberTypeSelected
+                        : "threshold");
                     UpdateMeasurementsAndRefreshContent(field);
                     RefreshPages();
                     InitTabPage(measurementsForThreshold);
@@ -735,9 +734,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
             finally
             {
                 CloseActivityBar(activityBar);
+                FreezePainting = false;
             }
-
-            FreezePainting = false;
         }
 
         /// <summary>
@@ -873,9 +871,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
             finally
             {
                 CloseActivityBar(activityBar);
+                FreezePainting = false;
             }
-
-            FreezePainting = false;
         }
 
         /// <summary>
@@ -1018,9 +1015,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
             finally
             {
                 CloseActivityBar(activityBar);
+                FreezePainting = false;
             }
-
-            FreezePainting = false;
         }
 
         /// <summary>
@@ -1133,9 +1129,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
             finally
             {
                 CloseActivityBar(activityBar);
+                FreezePainting = false;
             }
-
-            FreezePainting = false;
         }
 
         /// <summary>
