@@ -42,7 +42,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
         /// </summary>
         internal List<string> GetChangeAllowedList(bool isAxsMeasurement)
         {
-            List<string> changeAllowedList = new List<string>();
+            List<string> changeAllowedList = null;
             foreach (IElement iElement in elementSectionManagementModel.SelectionDetails.SelectedElementList)
             {
                 LinkAnalysis otdrOlmLinkAnalysis = null;
@@ -66,7 +66,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
                 }
                 changeAllowedList = FetchCommonElementsList(changeAllowedList, linkElements, isAxsMeasurement);
             }
-            return changeAllowedList;
+            return changeAllowedList ?? new List<string>();
         }
 
         /// <summary>
@@ -88,9 +88,9 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
                         elementTypeList.Add(elementName);
                 }
             }
-            // An empty running list is taken as the first contribution, so it is replaced by this
+            // A null running list marks the first contribution, so it is replaced by this
             // element's names rather than intersected.
-            if (commonElementList.Count == 0)
+            if (commonElementList == null)
                 commonElementList = elementTypeList;
             else
             {
