@@ -44,13 +44,14 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
         public string CanOverwrite;
         private bool isExportDone;
         private bool isFailedExportOkToAll;
+        private bool isIncompleteOkToAll;
         private readonly bool toShowFailedExportOkToAll;
         private readonly Form mainForm;
         private readonly Form mainFormService;
         private readonly List<ITestFile> selectedFiles;
         private readonly List<ITestFile> openedFiles;
         private readonly List<IMeasurement> selectedMeasurements;
-        private readonly string fileNameExported = string.Empty;
+        private string fileNameExported = string.Empty;
         private string inMemoryMessage = string.Empty;
         private string noOtdrDataMessage = string.Empty;
 
@@ -115,19 +116,24 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
                 }
                 else
                 {
+                    fileNameExported = Path.GetFileNameWithoutExtension(fileData.FilePath);
                     var statusMessage = GetErrorMessage(completionStatus);
-                    // The incomplete-test prompt appears only while acceptAll is set; choosing
-                    // OkToAll clears it, and that also stops overwrite handling in GenerateSorFile
-                    // for later files of this instance.
-                    if (acceptAll)
+                    // The incomplete-test prompt appears only while acceptAll is set and OkToAll has
+                    // not yet been chosen for it.
+                    if (acceptAll && !isIncompleteOkToAll)
                     {
                         var msgDialog = new MessageDialog(SystemIcons.Question, Application.ProductName, statusMessage,
                             Resources.Cancel, new[] { Resources.Ok, Resources.OkToAll });
                         msgDialog.ShowDialog(mainForm);
-                        CanOverwrite = msgDialog.SelectedButtonText;
-                        if (CanOverwrite.Contains(Resources.OkToAll))
+                        var selectedButton = msgDialog.SelectedButtonText;
+                        if (CanOverwrite != Resources.YesToAll && CanOverwrite != Resources.NoToAll ||
+                            selectedButton.Contains(Resources.Cancel))
                         {
-                            acceptAll = false;
+                            CanOverwrite = selectedButton;
+                        }
+                        if (selectedButton.Contains(Resources.OkToAll))
+                        {
+                            isIncompleteOkToAll = true;
                             isExportDone = false;
                         }
                     }
@@ -154,8 +160,8 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
         }
 
         /// <summary>
-        /// The base message has two placeholders: file name, then reason. fileNameExported is never
-        /// assigned, so the first placeholder always receives an empty string. Statuses not listed
+        /// The base message has two placeholders: file name, then reason. fileNameExported supplies
+        /// the file name. Statuses not listed
         /// leave the placeholders unformatted.
         /// </summary>
         private string GetErrorMessage(CompletionStatus completionStatus)
@@ -483,8 +489,12 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
                             Resources.Ok, new[] { Resources.Ok, Resources.OkToAll });
                         // No owner form is passed, unlike the other dialogs here.
                         msgDialog.ShowDialog();
-                        CanOverwrite = msgDialog.SelectedButtonText;
-                        if (CanOverwrite.Contains(Resources.OkToAll))
+                        var selectedButton = msgDialog.SelectedButtonText;
+                        if (CanOverwrite != Resources.YesToAll && CanOverwrite != Resources.NoToAll)
+                        {
+                            CanOverwrite = selectedButton;
+                        }
+                        if (selectedButton.Contains(Resources.OkToAll))
                         {
                             isFailedExportOkToAll = true;
                         }
@@ -594,7 +604,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
                     finalFileName = string.IsNullOrEmpty(testIdentifierName)
                         ? string.Format(SOR_FILE_NAME_WITHOUT_EXTENSION, Path.GetFileNameWithoutExtension(fileName),
                             wavelength)
-                        : string.Format(SOR_FILE_NAME_WITH_DIRECTION_WAVELENGTH, testIdentifierName,
+                        : string.Format(BDR_SOR_FILE_NAME_WITHOUT_EXTENSION, testIdentifierName,
                             olmData.Measures[0].FiberInformation.LocationsDirection, wavelength);
 
                     // repeatedCount indexes the pulse table in step with the wavelength list: it
@@ -714,7 +724,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
                     ? string.Format(BDR_SOR_FILE_NAME_WITHOUT_EXTENSION,
                         Path.GetFileNameWithoutExtension(fileData.fileName),
                         fileData.direction, formattedWavelength)
-                    : string.Format(BDR_SOR_FILE_NAME_WITH_WAVELENGTH, fileData.testIdentifierName,
+                    : string.Format(BDR_SOR_FILE_NAME_WITHOUT_EXTENSION, fileData.testIdentifierName,
                         fileData.direction, formattedWavelength);
                 finalFileName = string.Format(SOR_FILE_NAME_WITHOUT_WAVELENGTH,
                     string.IsNullOrEmpty(pulse) ? finalFileName : finalFileName + "_" + pulse);
