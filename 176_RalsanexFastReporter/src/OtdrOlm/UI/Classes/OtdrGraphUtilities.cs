@@ -163,11 +163,14 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
             using (var g = System.Drawing.Graphics.FromImage(bmp))
             {
                 graph.Markers.Draw(g);
-                // The pen and brush are never disposed.
-                var rectBorderPen = new System.Drawing.Pen(new System.Drawing.SolidBrush(System.Drawing.Color.Black));
-                // Width - 1 and Height - 1 keep the right and bottom edges of the border inside
-                // the bitmap.
-                g.DrawRectangle(rectBorderPen, 0, 0, graph.Width - 1, graph.Height - 1);
+                // The pen and brush are released once the border is drawn.
+                using (var rectBorderBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black))
+                using (var rectBorderPen = new System.Drawing.Pen(rectBorderBrush))
+                {
+                    // Width - 1 and Height - 1 keep the right and bottom edges of the border inside
+                    // the bitmap.
+                    g.DrawRectangle(rectBorderPen, 0, 0, graph.Width - 1, graph.Height - 1);
+                }
             }
 
             return bmp;
