@@ -403,6 +403,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
             // Text is centered horizontally from its measured width and placed one pixel below the
             // top.
             e.Graphics.DrawString(e.Text, Font, foreColor, new Point(position.X + (bounds.Width - (int)size.Width) / 2, position.Y + 1));
+            backColor.Dispose();
+            foreColor.Dispose();
         }
     }
 }

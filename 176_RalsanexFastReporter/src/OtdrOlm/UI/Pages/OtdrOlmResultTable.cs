@@ -160,6 +160,8 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Pages
             // The text is centred horizontally from the measured width and placed one pixel below
             // the top of the cell.
             e.Graphics.DrawString(e.Text, Font, foreColor, new Point(point.X + (bounds.Width - (int)textSize.Width) / 2, point.Y + 1));
+            backColor.Dispose();
+            foreColor.Dispose();
         }
 
         private void ResizeColumn()
@@ -185,7 +187,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Pages
             // pixels over 3 columns, each column gets 3 and the first gets 1 more, so the total
             // comes back to 10. When the per-column share is 0, the whole remaining width is the
             // remainder. If no column is visible, the division above throws.
-            int extraWidthRemainder = extraWidthPerColumn > 0 ? remainingWidth % extraWidthPerColumn : remainingWidth;
+            int extraWidthRemainder = extraWidthPerColumn > 0 ? remainingWidth % visibleColumnsCount : remainingWidth;
 
             // Columns that already fill or overflow the grid keep their measured widths. Nothing
             // is shrunk, so the grid scrolls horizontally instead.
