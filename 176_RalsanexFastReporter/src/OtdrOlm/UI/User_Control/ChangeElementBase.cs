@@ -305,10 +305,9 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     }
                     else
                     {
-                        // Duplicates are filtered by substring match. A value already contained in
-                        // an earlier text, such as "0.1" inside "0.12", is skipped across
-                        // wavelengths.
-                        if (!strEventLosses.Contains(str))
+                        // Duplicates are filtered by whole entry. A value already listed as an
+                        // earlier entry is skipped across wavelengths.
+                        if (!ContainsEntry(strEventLosses, str, " dB"))
                         {
                             if (str.Equals("---"))
                             {
@@ -326,8 +325,20 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             return strEventLosses;
         }
 
+        private static bool ContainsEntry(string joined, string value, string suffix)
+        {
+            foreach (string entry in joined.Split(new[] { "; " }, StringSplitOptions.None))
+            {
+                if (entry == value || entry == value + suffix)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         /// <summary>
-        /// Uses the same joining and substring de-duplication as the loss text. It does not touch
+        /// Uses the same joining and entry de-duplication as the loss text. It does not touch
         /// strWavelengths.
         /// </summary>
         private string GetFormattedEventReflectanceValues()
@@ -350,7 +361,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     }
                     else
                     {
-                        if (!strReflectances.Contains(str))
+                        if (!ContainsEntry(strReflectances, str, " dB"))
                         {
                             if (str.Equals("---"))
                             {
@@ -588,7 +599,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     }
 				
                     // Throws when PreviousFiberSectionLength has no value. Lengths are
-                    // de-duplicated by substring match, like the loss texts.
+                    // de-duplicated by whole entry, like the loss texts.
                     var sectionLngth = OtdrFormatter.CurrentFormatter.FormatDistance(element.PreviousFiberSectionLength.Value, false);
                     if (String.IsNullOrEmpty(strSectionLength))
                     {
@@ -598,7 +609,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     }
                     else
                     {
-                        if (!strSectionLength.Contains(sectionLngth))
+                        if (!ContainsEntry(strSectionLength, sectionLngth, " " + applicationSetting.DistanceUnit))
                         {
                             strSectionLength = strSectionLength + "; " + sectionLngth + " " + applicationSetting.DistanceUnit;
                         }
@@ -674,7 +685,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     }
                     else
                     {
-                        if (!strSectionLosses.Contains(str))
+                        if (!ContainsEntry(strSectionLosses, str, " dB"))
                         {
                             if (str.Equals("---"))
                             {
@@ -713,7 +724,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     }
                     else
                     {
-                        if (!strAttenuations.Contains(str))
+                        if (!ContainsEntry(strAttenuations, str, " dB/km"))
                         {
                             if (str.Equals("---"))
                             {
