@@ -489,6 +489,10 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     else
                         valueSum += sample;
                 }
+                if (zeroSampleCount > range / 2)
+                {
+                    valueSum = 0;
+                }
                 temp[k] = valueSum / range;
             }
             return temp;
