@@ -103,6 +103,9 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
         private readonly Color sectionBackColor = Color.FromArgb(255, 255, 255);
         private readonly Color groupColor = Color.FromArgb(153, 204, 255); // SKYBLUE
         private readonly Brush failBackgroundForSelectedCellBrush = new SolidBrush(System.Windows.Forms.ControlPaint.LightLight(Color.Red));
+        private readonly Brush passBackgroundForSelectedCellBrush = new SolidBrush(Color.RoyalBlue);
+        private readonly Brush passForegroundForSelectedCellBrush = new SolidBrush(System.Windows.Forms.ControlPaint.LightLight(Color.ForestGreen));
+        private readonly Font referenceRowFont = new Font("TAHOMA", 8.25F, FontStyle.Regular);
         private readonly Brush passForegroundBrush = new SolidBrush(Color.Green);
         protected readonly Brush SelectedCellDefaultBrush = new SolidBrush(Color.White);
         protected readonly Brush FailBackgroundBrush = new SolidBrush(Color.Red);
@@ -129,7 +132,8 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
         private readonly Image couplerElementImage;
         /// <summary>
         /// These splitter images are not readonly. SetSplitterImageBasedOnFttxMode swaps them
-        /// between the normal set and the inverted set every time a splitter image is looked up.
+        /// between the normal set and the inverted set when a splitter image is looked up after the
+        /// FTTx mode has changed.
         /// </summary>
         private Image splitterImage;
         private Image oneRatioTwoSplitterImage;
@@ -150,6 +154,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
         private Image unbalancedSplitterThruImage;
         private Image unbalancedSplitterTapImage;
         private Image unbalancedSplitterNoStandardSplitterImage;
+        private bool splitterImagesReverted;
 
         private readonly Image faultImage;
         private readonly Image switchImage;
@@ -862,7 +867,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             {
                 // Merging is allowed only on the header rows and on rows listed in StatisticsRows,
                 // so measurement rows never merge with each other.
-                row.AllowMerging = (row.Index < GrdFixedRow) || (ElementAndSectionTableInstance.StatisticsRows.Values.Contains(row.Index + GrdFixedRow)) ? true : false;
+                row.AllowMerging = (row.Index < GrdFixedRow) || (ElementAndSectionTableInstance.StatisticsRows.Values.Contains(row.Index - GrdFixedRow)) ? true : false;
             }
         }
 
@@ -1394,7 +1399,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 if (HasReferenceMeasurement && rowNumber == GrdFixedRow)
                 {
                     //When a cell or entire col is selected
-                    font = new Font("TAHOMA", 8.25F, FontStyle.Regular);
+                    font = this.referenceRowFont;
                 }
             }
             else
@@ -1402,7 +1407,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 if (HasReferenceMeasurement && rowNumber == GrdFixedRow)
                 {
                     brush = FailBackgroundBrush;
-                    font = new Font("TAHOMA", 8.25F, FontStyle.Regular);
+                    font = this.referenceRowFont;
                 }
                 else
                 {
@@ -1486,7 +1491,13 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
         /// </summary>
         private void SetSplitterImageBasedOnFttxMode()
         {
-            if (TargetMeasurementUtility.TargetMeasurements.AllLinkElementReverted)
+            bool reverted = TargetMeasurementUtility.TargetMeasurements.AllLinkElementReverted;
+            if (reverted == this.splitterImagesReverted)
+            {
+                return;
+            }
+            this.splitterImagesReverted = reverted;
+            if (reverted)
             {
                 SetFtTxSplitterImages();
                 return;
@@ -3424,9 +3435,9 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                             {
                                 if (displayDetails)
                                 {
-                                    e.Graphics.FillRectangle(new SolidBrush(Color.RoyalBlue), xLocation, yLocation, bounds.Width - 1, SUB_CELL_HEIGHT);
+                                    e.Graphics.FillRectangle(this.passBackgroundForSelectedCellBrush, xLocation, yLocation, bounds.Width - 1, SUB_CELL_HEIGHT);
                                 }
-                                this.DrawString(e, bounds, displayDetails ? lossAndReflectanceDetails.Loss : string.Empty, ref yLocation, new SolidBrush(System.Windows.Forms.ControlPaint.LightLight(Color.ForestGreen)));
+                                this.DrawString(e, bounds, displayDetails ? lossAndReflectanceDetails.Loss : string.Empty, ref yLocation, this.passForegroundForSelectedCellBrush);
                             }
                             else
                             {
@@ -3469,9 +3480,9 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                             {
                                 if (displayDetails)
                                 {
-                                    e.Graphics.FillRectangle(new SolidBrush(Color.RoyalBlue), xLocation, yLocation, bounds.Width - 1, SUB_CELL_HEIGHT);
+                                    e.Graphics.FillRectangle(this.passBackgroundForSelectedCellBrush, xLocation, yLocation, bounds.Width - 1, SUB_CELL_HEIGHT);
                                 }
-                                this.DrawString(e, bounds, displayDetails ? lossAndReflectanceDetails.Reflectance : string.Empty, ref yLocation, new SolidBrush(System.Windows.Forms.ControlPaint.LightLight(Color.ForestGreen)));
+                                this.DrawString(e, bounds, displayDetails ? lossAndReflectanceDetails.Reflectance : string.Empty, ref yLocation, this.passForegroundForSelectedCellBrush);
                             }
                             else
                             {
@@ -3808,8 +3819,8 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                             }
                             else if (attenuationDetails.AttenuationPassFailStatus == Verdict.Pass)
                             {
-                                e.Graphics.FillRectangle(new SolidBrush(Color.RoyalBlue), bounds.X, yLocationStart, bounds.Width - 1, SUB_CELL_HEIGHT);
-                                this.DrawString(e, bounds, attenuationDetails.Attenuation, ref yLocationStart, new SolidBrush(System.Windows.Forms.ControlPaint.LightLight(Color.ForestGreen)));
+                                e.Graphics.FillRectangle(this.passBackgroundForSelectedCellBrush, bounds.X, yLocationStart, bounds.Width - 1, SUB_CELL_HEIGHT);
+                                this.DrawString(e, bounds, attenuationDetails.Attenuation, ref yLocationStart, this.passForegroundForSelectedCellBrush);
                             }
                             else
                             {
@@ -3977,8 +3988,8 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     }
                     else
                     {
-                        int yLocation = 0;
-                        // Unknown status text draws an empty box at the top of the grid.
+                        int yLocation = bounds.Top;
+                        // Unknown status text draws an empty box at the top of the cell.
                         this.DrawString(e, bounds, string.Empty, ref yLocation, BlackBrush);
                     }
                 }
@@ -4105,7 +4116,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                             elementRectangleList.Add(elementABRectangle, bdrDetails.BidirectionalLossType == "A->B" ? bdrDetails.Diagnostics : string.Empty);
                             elementRectangleList.Add(elementAvgRectangle, bdrDetails.BidirectionalLossType == string.Empty ? bdrDetails.Diagnostics : string.Empty);
 
-                            if (!string.IsNullOrEmpty(bdrDetails.Element.OriginalLinkElement.Comment.Trim()))
+                            if (!string.IsNullOrEmpty(GetElementComment(bdrDetails).Trim()))
                             {
                                 this.AddElementRectangleToDictionary(cellBounds.Left, cellBounds.Top, cellBounds.Left + 12, cellBounds.Top + 12, bdrDetails.Element.OriginalLinkElement.Comment, ref elementRectangleList);
                             }
@@ -4130,7 +4141,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                             {
                                 this.AddElementRectangleToDictionary(minX, minY, maxX, maxY, eventDetails.Diagnostics, ref elementRectangleList);
                             }
-                            if (!string.IsNullOrEmpty(eventDetails.Element.OriginalLinkElement.Comment.Trim()))
+                            if (!string.IsNullOrEmpty(GetElementComment(eventDetails).Trim()))
                             {
                                 this.AddElementRectangleToDictionary(cellBounds.Left, cellBounds.Top, cellBounds.Left + 12, cellBounds.Top + 12, eventDetails.Element.OriginalLinkElement.Comment, ref elementRectangleList);
                             }
@@ -4149,13 +4160,13 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                                 this.Tooltip.Active = true;
                                 if (eventDetails != null)
                                 {
-                                    if ((!string.IsNullOrEmpty(eventDetails.Diagnostics)) || (!string.IsNullOrEmpty(eventDetails.Element.OriginalLinkElement.Comment.Trim())))
+                                    if ((!string.IsNullOrEmpty(eventDetails.Diagnostics)) || (!string.IsNullOrEmpty(GetElementComment(eventDetails).Trim())))
                                     {
                                         if (!this.isToolTipDisplayed)
                                         {
                                             // Comments are shown with line wrapping, and
                                             // diagnostics are shown as they are.
-                                            if (item.Value == eventDetails.Element.OriginalLinkElement.Comment)
+                                            if (item.Value == GetElementComment(eventDetails))
                                             {
                                                 this.ShowTooltip(item, true);
                                                 break;
@@ -4195,6 +4206,20 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             this.mousePositionForElementTooltip.X = 0;
             this.Tooltip.Hide(this);
             this.isToolTipDisplayed = false;
+        }
+
+        /// <summary>
+        /// Gets the comment of the element's link element, or an empty string when there is none.
+        /// </summary>
+        /// <param name="details">The element details.</param>
+        /// <returns>The comment.</returns>
+        private static string GetElementComment(ElementDetails details)
+        {
+            if (details.Element == null || details.Element.OriginalLinkElement == null || details.Element.OriginalLinkElement.Comment == null)
+            {
+                return string.Empty;
+            }
+            return details.Element.OriginalLinkElement.Comment;
         }
 
         /// <summary>
