@@ -433,7 +433,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                                 // When this node and the one before it both span every measurement
                                 // pair, the whole list is selected as a section. Otherwise only
                                 // its first element is selected.
-                                if (previousNode.Value.Count == currentNode.Value.Count && currentNode.Value.Count
+                                if (previousNode != null && previousNode.Value.Count == currentNode.Value.Count && currentNode.Value.Count
                                     == TargetMeasurementUtility.TargetMeasurements.MeasurementPairs.Count)
                                 {
                                     LinkFiberView.SelectSection(elementList);
