@@ -46,7 +46,7 @@ namespace Ralsanex.FastReporter.Probe.Classes
             Int32 incrementStop = 0;
             Int32 incrementStep = 0;            
 
-            if (measurement.MeasurementReaderObject != null && (measurement.MeasurementReaderObject as Measure).CustomIDList != null)
+            if (measurement.MeasurementReaderObject is Measure && (measurement.MeasurementReaderObject as Measure).CustomIDList != null)
             {
                 Measure cmax2Measure = measurement.MeasurementReaderObject as Measure;
 
@@ -62,7 +62,7 @@ namespace Ralsanex.FastReporter.Probe.Classes
                     // of the names tested.
                     if (cmax2Measure.CustomIDList.Count <= indexI || cmax2Measure.CustomIDList[indexI].Name.Trim() == String.Empty ||
                         cmax2Measure.CustomIDList[indexI].Name.Trim().ToLower().Equals(resourceManager.GetString("None")) ||
-                        cmax2Measure.CustomIDList[indexI].Name.Trim().ToLower().Equals("None"))
+                        cmax2Measure.CustomIDList[indexI].Name.Trim().ToLower().Equals("none"))
                     {
                         customIdentifier = Ralsanex.FastReporter.Common.Properties.Resources.None;
                         customIdentifierValue = String.Empty;
@@ -142,7 +142,7 @@ namespace Ralsanex.FastReporter.Probe.Classes
                 // slot index back from this suffix.
                 for (Int32 indexI = 0; indexI < 5; indexI++)
                 {
-                    FipModels.FipCustomIDConfiguration customIdentifierConfiguration = null;
+                    CustomIDConfiguration customIdentifierConfiguration = null;
                     customIdentifierFieldName = "Identifiers" + indexI.ToString();
                     if (measure.CustomIDList.Count <= indexI || measure.CustomIDList[indexI].Name.Trim() == String.Empty)
                     {
@@ -167,7 +167,7 @@ namespace Ralsanex.FastReporter.Probe.Classes
                                 if ((customIdConfiguration.Level > 0 && customIdConfiguration.Level == measure.CustomIDList[indexI].Level) ||
                                     (fipCustomIdConfiguration != null && fipCustomId != null && fipCustomIdConfiguration.OriginalField == fipCustomId.OriginalField))
                                 {
-                                    customIdentifierConfiguration = customIdConfiguration as FipModels.FipCustomIDConfiguration;
+                                    customIdentifierConfiguration = customIdConfiguration;
                                     break;
                                 }
                             }
@@ -378,7 +378,7 @@ namespace Ralsanex.FastReporter.Probe.Classes
             {
                 Boolean caseMatch = false;
 
-                for (Int32 indexI = 0; indexI < measure.CustomIDConfigurationList.Count; indexI++)
+                for (Int32 indexI = 0; measure.CustomIDConfigurationList != null && indexI < measure.CustomIDConfigurationList.Count; indexI++)
                 {
                     if (measure.CustomIDConfigurationList[indexI].Name.ToLower().Trim() == field.DisplayValue.ToLower().Trim())
                     {
@@ -387,7 +387,7 @@ namespace Ralsanex.FastReporter.Probe.Classes
                     }
                 }
 
-                if (!caseMatch)
+                if (!caseMatch && measure.CustomIDConfigurationList != null)
                 {
                     CreateNewCustomIdConfiguration(measure, field, fieldName);
                 }
@@ -473,7 +473,7 @@ namespace Ralsanex.FastReporter.Probe.Classes
                                     // OriginalField. Level 0 never matches by level, so level-0
                                     // entries need the OriginalField test.
                                     if ((customId.Level > 0 && customId.Level == level) || 
-                                        fipCustomId.OriginalField == fipCustomIdConfiguration.OriginalField)     
+                                        (fipCustomId != null && fipCustomIdConfiguration != null && fipCustomId.OriginalField == fipCustomIdConfiguration.OriginalField))
                                     {
                                         customId.Name = String.Empty;
                                         customId.Value = String.Empty;
@@ -491,7 +491,10 @@ namespace Ralsanex.FastReporter.Probe.Classes
                                 cmax2Measure.CustomIDConfigurationList[levelIndex].Name = field.DisplayValue;
                                 // This assumes the custom ID list is ordered by slot, so the entry
                                 // at the slot index is renamed directly.
-                                cmax2Measure.CustomIDList[levelIndex].Name = field.DisplayValue;
+                                if (cmax2Measure.CustomIDList.Count > levelIndex)
+                                {
+                                    cmax2Measure.CustomIDList[levelIndex].Name = field.DisplayValue;
+                                }
                             }
                             else
                             {
@@ -506,7 +509,7 @@ namespace Ralsanex.FastReporter.Probe.Classes
                                         FipModels.FipCustomIDConfiguration fipCustomIdConfiguration = cmax2Measure.CustomIDConfigurationList[levelIndex] as FipModels.FipCustomIDConfiguration;
 
                                         if ((customIdentifier.Level > 0 && customIdentifier.Level == cmax2Measure.CustomIDConfigurationList[levelIndex].Level) ||
-                                            fipCustomId.OriginalField == fipCustomIdConfiguration.OriginalField)
+                                            (fipCustomId != null && fipCustomIdConfiguration != null && fipCustomId.OriginalField == fipCustomIdConfiguration.OriginalField))
                                         {
                                             customIdentifier.Name = field.DisplayValue;
                                             customIdNameUpdated = true;
@@ -544,7 +547,7 @@ namespace Ralsanex.FastReporter.Probe.Classes
                                 FipModels.FipCustomIDConfiguration fipCustomIdConfiguration = cmax2Measure.CustomIDConfigurationList[levelIndex] as FipModels.FipCustomIDConfiguration;
 
                                 if ((customIdentifier.Level > 0 && customIdentifier.Level == cmax2Measure.CustomIDConfigurationList[levelIndex].Level) ||
-                                    fipCustomId.OriginalField == fipCustomIdConfiguration.OriginalField)
+                                    (fipCustomId != null && fipCustomIdConfiguration != null && fipCustomId.OriginalField == fipCustomIdConfiguration.OriginalField))
                                 {
                                     customIdentifier.Value = field.DisplayValue;
                                     isMatchingCustomIdFound = true;
