@@ -488,7 +488,7 @@ namespace Ralsanex.FastReporter.Probe.FIP500
             // The JSON is written as UTF-8 without a byte order mark.
             var fileInBytes = Encoding.UTF8.GetBytes(jsonData);
 
-            using Stream fileStreamDest = File.OpenWrite(fileNameToSave);
+            using Stream fileStreamDest = File.Create(fileNameToSave);
             using GZipStream gzipStream = new(fileStreamDest, CompressionMode.Compress);
             gzipStream.Write(fileInBytes, 0, fileInBytes.Length);
             gzipStream.Flush();
