@@ -30,9 +30,8 @@ namespace Ralsanex.FastReporter.Probe.FIP500.Result
                 // fibers with no zone results.
                 noOfZones = fipMeasurement.TestConfiguration.ThresholdSets[0]?.Zones?.Length ?? 0;
             }
-            // This dereferences TestConfiguration without the null check used above, so a
-            // configuration must be present whenever fibers are reported.
-            var isFerruleActive = fipMeasurement.TestConfiguration.TestSetup.IsFerruleAnalysisActive;
+            // A missing TestConfiguration is treated as ferrule analysis being inactive.
+            var isFerruleActive = fipMeasurement.TestConfiguration?.TestSetup.IsFerruleAnalysisActive == true;
             if (fipMeasurement.Fibers.Length > 0)
             {
                 fiberResults.AddRange(fipMeasurement.Fibers.Select(fiber => FillFiberResult(fiber, noOfZones)));
