@@ -83,9 +83,8 @@ namespace Ralsanex.FastReporter.Probe
             isCMax1 = false;
             string oldFileName = testFile.FileWindowInfo.FullFileName.Value.ToString();
 
-            // The extension comparison is case-sensitive, so ".CMAX" is treated like any other
-            // format.
-            if (!Path.GetExtension(oldFileName).Equals(".cmax"))
+            // The extension comparison ignores case, so ".CMAX" is handled like ".cmax".
+            if (!Path.GetExtension(oldFileName).Equals(".cmax", StringComparison.OrdinalIgnoreCase))
                 return true;
 
             isCMax1 = true;
