@@ -254,7 +254,7 @@ namespace Ralsanex.Fip.SignalProcessing
             }
 
             // Add the circle.
-            for (int xxx = (int)(result.center.X - result.diameter / 2.0); xxx < (result.center.X + result.diameter / 2.0); xxx++)
+            for (int xxx = (int)Math.Ceiling(result.center.X - result.diameter / 2.0); xxx < (result.center.X + result.diameter / 2.0); xxx++)
             {
                 int yyy = (int)(result.center.Y + Math.Sqrt(Math.Pow(result.diameter / 2.0, 2) - Math.Pow(xxx - result.center.X, 2)));
                 outBitmap.SetPixel(x_conn + xxx, y_conn + yyy, Color.IndianRed);
@@ -263,7 +263,7 @@ namespace Ralsanex.Fip.SignalProcessing
                 outBitmap.SetPixel(x_conn + xxx, y_conn + yyy, Color.IndianRed);
             }
 
-            for (int yyy = (int)(result.center.Y - result.diameter / 2.0); yyy < (result.center.Y + result.diameter / 2.0); yyy++)
+            for (int yyy = (int)Math.Ceiling(result.center.Y - result.diameter / 2.0); yyy < (result.center.Y + result.diameter / 2.0); yyy++)
             {
                 int xxx = (int)(result.center.X + Math.Sqrt(Math.Pow(result.diameter / 2.0, 2) - Math.Pow(yyy - result.center.Y, 2)));
                 outBitmap.SetPixel(x_conn + xxx, y_conn + yyy, Color.IndianRed);
