@@ -132,9 +132,9 @@ namespace Ralsanex.Fip.SignalProcessing
 			{
 				weight = 1.0;
                 histsum2 += histPixel[k];
-                // Weight 50 while the cumulative count stays within 25% of pixels, 0 afterwards,
-                // so only the darkest levels count.
-                if (((double)histsum2) > totalPixelNumber * 0.25)
+                // Weight 50 while the cumulative count stays within 25% of pixels (the darkest occupied
+                // level always counts), 0 afterwards, so only the darkest levels count.
+                if (((double)histsum2) > totalPixelNumber * 0.25 && histsum2 > histPixel[k])
                 {
                     weight = 0.0;
                 }
@@ -221,7 +221,7 @@ namespace Ralsanex.Fip.SignalProcessing
             {
                 for (int j = 0; j < height; j++)
                 {
-                    if (v_j[i] > 0)
+                    if (v_k[i] > 0)
                     {
                         pGrayscaleMatrix[i, j] = (pGrayscaleMatrix[i, j] * maxColumn) / v_k[i];
                         if (pGrayscaleMatrix[i, j] > 255)
