@@ -33,6 +33,12 @@ namespace Ralsanex.Fip.SignalProcessing
             #region Reinitialize analyse conditions
             // Results are reused across runs, so imperfection lists are cleared here to keep
             // earlier runs from piling up.
+            if (measure.AnalysisSetup == null)
+            {
+                measure.ResultDrawingImage = null;
+                return;
+            }
+
             if (measure.AnalysisSetup.Result == null)
             {
                 measure.AnalysisSetup.Result = new AnalysisResult();                
@@ -134,6 +140,8 @@ namespace Ralsanex.Fip.SignalProcessing
                     z.ExternalBorderColor = Color.Red;
                 }
             }
+
+            endAnalysis = Environment.TickCount;
         }
 
         #endregion [PUBLIC METHODS]
