@@ -72,7 +72,7 @@ namespace Ralsanex.Fip.SignalProcessing
                 int tmpx0 = x0; int tmpy0 = y0; int tmpx1 = x1; int tmpy1 = y1;
                 x0 = tmpy0; y0 = -tmpx0; x1 = tmpy1; y1 = -tmpx1;
             }
-            else if (dx < 0 && dy > 0 && Math.Abs(dx) >= Math.Abs(dy))
+            else if (dx < 0 && dy >= 0 && Math.Abs(dx) >= Math.Abs(dy))
             {
                 this.octant = 4;
                 int tmpx0 = x0; int tmpy0 = y0; int tmpx1 = x1; int tmpy1 = y1;
