@@ -129,6 +129,7 @@ namespace Ralsanex.Fip.SignalProcessing
             }
 
             bitmap.Save(System.IO.Path.GetTempPath() + filename, ImageFormat.Png);
+            bitmap.Dispose();
         }
 
         /// <summary>
@@ -205,6 +206,7 @@ namespace Ralsanex.Fip.SignalProcessing
             }
 
             bitmap.Save(System.IO.Path.GetTempPath() + filename, ImageFormat.Png);
+            bitmap.Dispose();
         }
         
     }
