@@ -114,13 +114,13 @@ namespace Ralsanex.Fip.SignalProcessing.EpoxyZoneAnalysis
 						sum += tmpRad[tmpj + i * radMaxY];
 					}
 
-					// A ring that is entirely outside the image sums to 0, and the following
-					// division then yields infinity or NaN.
+					// A window that averages below 1 (for example a ring entirely outside the
+					// image) gives a zero mean, and its values are then left at 0.
 					sum /= 101;
 
 					// Scales every ring so its local angular mean becomes 200. Example: mean 100
 					// doubles each value, mean 250 multiplies it by 0.8.
-					double mult = (double)200 / sum;
+					double mult = sum > 0 ? (double)200 / sum : 0;
 
 					tmpRad2[j + i * radMaxY] = (int)(mult * tmpRad[j + i * radMaxY]);
 
@@ -159,9 +159,8 @@ namespace Ralsanex.Fip.SignalProcessing.EpoxyZoneAnalysis
 						int w01 = (int)((1.0 - dx) * (dy) * 1024.0);
 						int w11 = (int)((dx) * (dy) * 1024.0);
 
-						// The cast to byte keeps only the low 8 bits, so normalised values above
-						// 255 wrap.
-						tmpGray[j + i * ImageWidth] = (byte)((i00 * w00 + i10 * w10 + i01 * w01 + i11 * w11) >> 10);
+						// Normalised values above 255 are saturated before the cast to byte.
+						tmpGray[j + i * ImageWidth] = (byte)Math.Min(255, (i00 * w00 + i10 * w10 + i01 * w01 + i11 * w11) >> 10);
 					}
 
 					// The last angular cell interpolates against angle 0 so the seam at 360
@@ -181,7 +180,7 @@ namespace Ralsanex.Fip.SignalProcessing.EpoxyZoneAnalysis
 						int w01 = (int)((1.0 - dx) * (dy) * 1024.0);
 						int w11 = (int)((dx) * (dy) * 1024.0);
 
-						tmpGray[j + i * ImageWidth] = (byte)((i00 * w00 + i10 * w10 + i01 * w01 + i11 * w11) >> 10);
+						tmpGray[j + i * ImageWidth] = (byte)Math.Min(255, (i00 * w00 + i10 * w10 + i01 * w01 + i11 * w11) >> 10);
 					}
 				}
 			}
@@ -213,9 +212,9 @@ namespace Ralsanex.Fip.SignalProcessing.EpoxyZoneAnalysis
 				for (int i = 0; i < ImageHeight; i++)
 				{
 
-					// The source offset is a byte offset for BlockCopy, and the destination offset
-					// uses ImageHeight as the row stride.
-					Buffer.BlockCopy(data1, (fileImageWidth / 2) - (ImageWidth / 2) + (i * fileImageWidth), pRadialMatrix, (i * ImageHeight), 4 * ImageWidth);
+					// Offsets are byte offsets for BlockCopy, and the destination offset uses
+					// ImageWidth as the row stride.
+					Buffer.BlockCopy(data1, 4 * ((fileImageWidth / 2) - (ImageWidth / 2) + (i * fileImageWidth)), pRadialMatrix, 4 * (i * ImageWidth), 4 * ImageWidth);
 
 				}
 

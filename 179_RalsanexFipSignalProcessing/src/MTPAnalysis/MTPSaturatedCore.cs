@@ -250,11 +250,10 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
 
             for (int i = 0; i < imageHeight; ++i)
             {
-                // The destination offset steps by imageHeight per row, but pRadialMatrix rows are
-                // imageWidth wide. Both BlockCopy offsets are byte counts, while rows are computed
-                // in ints.
-                Buffer.BlockCopy(matrizTemp, MAX_IMAGE_SIZE / 2 - imageWidth / 2 + i 
-                    *  MAX_IMAGE_SIZE, pRadialMatrix, i * imageHeight, 4 * imageWidth);
+                // Both BlockCopy offsets are byte counts, and pRadialMatrix rows are imageWidth
+                // wide.
+                Buffer.BlockCopy(matrizTemp, 4 * (MAX_IMAGE_SIZE / 2 - imageWidth / 2 + i 
+                    *  MAX_IMAGE_SIZE), pRadialMatrix, 4 * i * imageWidth, 4 * imageWidth);
             }
         }
 
