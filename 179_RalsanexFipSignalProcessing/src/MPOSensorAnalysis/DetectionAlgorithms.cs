@@ -126,7 +126,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                 // peak.
                 int innerRadius = (int)Math.Floor(50 * 16.0 / 30.0);
                 int outerRadius = (int)Math.Floor(50 * 32.0 / 30.0);
-                int accum = 0;
+                long accum = 0;
                 int area = 0;
                 int max = 0;
                 // The window starts at 1, so row 0 and column 0 are never sampled. The upper
@@ -189,15 +189,14 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                     accPixSum = accPixSum + pVoteMatrixDirectionalEdgeMult[x + y * xsize];
                 }
             }
-            // The cast applies to accPixSum before the division.
-            accPixMean = (int)accPixSum / (xsize * ysize);
+            accPixMean = (int)(accPixSum / (xsize * ysize));
 
             long MSE = 0;
             for (int y = 0; y < ysize; y++)
             {
                 for (int x = 0; x < xsize; x++)
                 {
-                    MSE = MSE + (pVoteMatrixDirectionalEdgeMult[x + y * xsize] - accPixMean) * (pVoteMatrixDirectionalEdgeMult[x + y * xsize] - accPixMean);
+                    MSE = MSE + (long)(pVoteMatrixDirectionalEdgeMult[x + y * xsize] - accPixMean) * (pVoteMatrixDirectionalEdgeMult[x + y * xsize] - accPixMean);
                 }
             }
             float standardDeviation = (float)(1.0 * MSE) / (xsize * ysize);
@@ -268,7 +267,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                     // strict bounds at both ends.
                     int innerRadius = (int)Math.Floor(30 * 15.0 / 30.0);
                     int outerRadius = (int)Math.Floor(30 * 35.0 / 30.0);
-                    int accum = 0;
+                    long accum = 0;
                     int area = 0;
                     int max = 0;
                     for (int i = Math.Max(1, labels[n].peakMatrixX - outerRadius); i < Math.Min(xsize, labels[n].peakMatrixX + outerRadius); i++)
@@ -407,7 +406,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
             {
                 int innerRadius = (int)Math.Floor(50 * 16.0 / 30.0);
                 int outerRadius = (int)Math.Floor(50 * 32.0 / 30.0);
-                int accum = 0;
+                long accum = 0;
                 int area = 0;
                 int max = 0;
                 for (int i = Math.Max(1, labels[n].peakMatrixX - outerRadius); i < Math.Min(xsize, labels[n].peakMatrixX + outerRadius); i++)
@@ -592,8 +591,8 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                     accPixSum = accPixSum + pVoteMatrix[x + y * xsize];
                 }
             }
-            // The cast applies to accPixSum before the division.
-            accPixMean = (int)accPixSum / (xsize * ysize);
+            // The division is done in long before the cast.
+            accPixMean = (int)(accPixSum / (xsize * ysize));
 
             float standardDeviation = 0;
             long MSE = 0;
@@ -749,7 +748,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                     accPixSum = accPixSum + pVoteMatrix[x + y * xsize];
                 }
             }
-            accPixMean = (int)accPixSum / (xsize * ysize);
+            accPixMean = (int)(accPixSum / (xsize * ysize));
 
             float standardDeviation = 0;
             long MSE = 0;
@@ -757,7 +756,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
             {
                 for (int x = 0; x < xsize; x++)
                 {
-                    MSE = MSE + (pVoteMatrix[x + y * xsize] - accPixMean) * (pVoteMatrix[x + y * xsize] - accPixMean);
+                    MSE = MSE + (long)(pVoteMatrix[x + y * xsize] - accPixMean) * (pVoteMatrix[x + y * xsize] - accPixMean);
                 }
             }
             standardDeviation = (float)(1.0 * MSE) / (xsize * ysize);
