@@ -77,9 +77,10 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
             c.Number = this.Number;
             c.DistanceFromEdge = this.DistanceFromEdge;
             c.detectionAlgorithm = this.detectionAlgorithm;
-            // The power list is shared with the clone, and detectedEncodedBit is not copied, so
-            // the clone starts with an empty one.
-            c.sumSourcePower = this.sumSourcePower;
+            // The power list and detectedEncodedBit are copied, so the clone has its own lists
+            // with the same contents.
+            c.sumSourcePower = new List<int>(this.sumSourcePower);
+            c.detectedEncodedBit = new List<bool>(this.detectedEncodedBit);
             return c;
         }
     }
