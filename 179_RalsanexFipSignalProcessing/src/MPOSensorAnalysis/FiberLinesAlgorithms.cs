@@ -1095,11 +1095,11 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                                         Sum_y = 0;
                                         Sum_y2 = 0;
                                         Sum_xy = 0;
-                                        pointsCount = linePoints.Count;
+                                        pointsCount = fiberLine.Fibers.Count;
 
-                                        for (int p = 0; p < linePoints.Count; p++)
+                                        for (int p = 0; p < fiberLine.Fibers.Count; p++)
                                         {
-                                            FiberPosition point = linePoints[p];
+                                            FiberPosition point = fiberLine.Fibers[p].Position;
                                             Sum_x += point.X;
                                             Sum_x2 += (point.X * point.X);
                                             Sum_y += point.Y;
@@ -1333,11 +1333,11 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                                         Sum_y = 0;
                                         Sum_y2 = 0;
                                         Sum_xy = 0;
-                                        pointsCount = linePoints.Count;
+                                        pointsCount = fiberLine.Fibers.Count;
 
-                                        for (int p = 0; p < linePoints.Count; p++)
+                                        for (int p = 0; p < fiberLine.Fibers.Count; p++)
                                         {
-                                            FiberPosition point = linePoints[p];
+                                            FiberPosition point = fiberLine.Fibers[p].Position;
                                             Sum_x += point.X;
                                             Sum_x2 += (point.X * point.X);
                                             Sum_y += point.Y;
@@ -1569,11 +1569,11 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                                     Sum_y = 0;
                                     Sum_y2 = 0;
                                     Sum_xy = 0;
-                                    pointsCount = linePoints.Count;
+                                    pointsCount = fiberLine.Fibers.Count;
 
-                                    for (int p = 0; p < linePoints.Count; p++)
+                                    for (int p = 0; p < fiberLine.Fibers.Count; p++)
                                     {
-                                        FiberPosition point = linePoints[p];
+                                        FiberPosition point = fiberLine.Fibers[p].Position;
                                         Sum_x += point.X;
                                         Sum_x2 += (point.X * point.X);
                                         Sum_y += point.Y;
@@ -1617,9 +1617,9 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                 fiberLines.Add(fiberLine);
             }
 
-            // Two leftover fibres become two one-fibre rows, numbered 1 and 13 (or
-            // expectedFibersPerLine and twice that in the right field). The 13 is fixed, and the
-            // offset loop below adds expectedFibersPerLine again to the second row.
+            // Two leftover fibres become two one-fibre rows, each numbered 1 (or
+            // expectedFibersPerLine in the right field). The offset loop below adds
+            // expectedFibersPerLine to the second row.
             if (fiberLines.Count == 0 && FibersCenterPositions.Count == 2)
             {
                 FiberLine fiberLine = new FiberLine();
@@ -1640,11 +1640,11 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                 fiberLine2.b = 0;
                 fiberLine2.LineNumber = 2;
                 fiberLine2.Fibers.Add(new Fiber(FibersCenterPositions[1].Position, FibersCenterPositions[1].detectionAlgorithm));
-                fiberLine2.Fibers[0].Number = 13;
+                fiberLine2.Fibers[0].Number = 1;
                 fiberLine2.Fibers[0].Field = field;
 
                 if (field == Field.Right)
-                    fiberLine2.Fibers[0].Number = 2 * expectedFibersPerLine;
+                    fiberLine2.Fibers[0].Number = expectedFibersPerLine;
 
                 fiberLines.Add(fiberLine2);
 
