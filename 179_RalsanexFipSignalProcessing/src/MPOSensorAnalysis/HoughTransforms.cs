@@ -6,10 +6,10 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
     class HoughTransforms
     {
         /// <summary>
-        /// This is slightly below pi, so the quadrant tests below compare Atan2 results against it
-        /// rather than against Math.PI.
+        /// This is pi rounded to float, which is slightly above Math.PI, so an Atan2 result of
+        /// exactly pi still passes the upper quadrant tests below.
         /// </summary>
-        static readonly float RPI = 3.1415f;
+        static readonly float RPI = (float)Math.PI;
         /// <summary>
         /// This detects a black border around a very bright core, which all mode types have.
         /// </summary>

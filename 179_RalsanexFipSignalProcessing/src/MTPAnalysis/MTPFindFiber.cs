@@ -1170,7 +1170,8 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                         // smaller peaks.
                         if (newMTPTip == true) epsilon = 1;
 
-                        if ((angleXY >= 0 && angleXY < 0.785375) || (angleXY >= -3.1415 && angleXY < -2.356125))
+                        // An angle of π is -π, the opposite of 0, so it votes in this sector.
+                        if ((angleXY >= 0 && angleXY < 0.785375) || (angleXY >= -Math.PI && angleXY < -2.356125) || angleXY == Math.PI)
                         {
                             deltax = (int)(x + (expectedFiberRadius / scaleFactor2) * Math.Cos(angleXY));
                             deltay = (int)(y + (expectedFiberRadius / scaleFactor2) * Math.Sin(angleXY));
@@ -1236,9 +1237,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                             }
 
                         }
-                        // An angle of exactly π is in no sector, because every range stops at
-                        // 3.1415.
-                        if ((angleXY >= 2.356125 && angleXY < 3.1415) || (angleXY >= -0.785375 && angleXY < 0))
+                        if ((angleXY >= 2.356125 && angleXY < Math.PI) || (angleXY >= -0.785375 && angleXY < 0))
                         {
                             deltax = (int)(x + (expectedFiberRadius / scaleFactor2) * Math.Cos(angleXY));
                             deltay = (int)(y + (expectedFiberRadius / scaleFactor2) * Math.Sin(angleXY));
