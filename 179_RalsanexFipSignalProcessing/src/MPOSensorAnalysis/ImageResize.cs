@@ -119,6 +119,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                 {
                     (imageOut as Bitmap).UnlockBits(outImageData);
                     (oldImage as Bitmap).UnlockBits(imageImageData);
+                    oldImage.Dispose();
                 }
             }
             return imageOut;
@@ -229,6 +230,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                 {
                     (imageOut as Bitmap).UnlockBits(outImageData); //Clean up
                     (oldImage as Bitmap).UnlockBits(imageImageData);
+                    oldImage.Dispose();
                 }
             }
             return imageOut;
@@ -325,6 +327,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                 {
                     (imageOut as Bitmap).UnlockBits(outImageData); //Clean up
                     (oldImage as Bitmap).UnlockBits(imageImageData);
+                    oldImage.Dispose();
                 }
             }
             return imageOut;
@@ -363,9 +366,9 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                 try
                 {
                     // This bit is to perform the averaging for the parts of the image that have not been cropped.
-                    for (int i = 0; i < imageOut.Width - 2; i++)
+                    for (int i = 0; i < imageOut.Width; i++)
                     {
-                        for (int j = 0; j < imageOut.Height - 2; j++)
+                        for (int j = 0; j < imageOut.Height; j++)
                         {
                             PixelData* p = (PixelData*)(outMemoryPointer + j * outImageStride + i * outPixelSize);
 
@@ -418,6 +421,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
                 {
                     (imageOut as Bitmap).UnlockBits(outImageData); //Clean up
                     (oldImage as Bitmap).UnlockBits(imageImageData);
+                    oldImage.Dispose();
                 }
             }
             return imageOut;
