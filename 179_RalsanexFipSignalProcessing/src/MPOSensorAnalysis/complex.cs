@@ -46,8 +46,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
 
         public float angle()
         {
-            // The angle in radians is truncated to an int, so only -3, -2, ..., 3 come back.
-            return ((int)Math.Atan2((double)imag, (double)real));
+            return ((float)Math.Atan2((double)imag, (double)real));
         }
     }
 
@@ -65,14 +64,13 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
 
         public int amplitude()
         {
-            // Here the squares are long times long and can overflow for components above about
-            // 3.03e9.
-            return ((int)Math.Sqrt((double)(real * real + imag * imag)));
+            // Here the squares are taken in double so large components do not overflow.
+            return ((int)Math.Sqrt((double)real * (double)real + (double)imag * (double)imag));
         }
 
         public float angle()
         {
-            return ((int)Math.Atan2((double)imag, (double)real));
+            return ((float)Math.Atan2((double)imag, (double)real));
         }
     }
 }
