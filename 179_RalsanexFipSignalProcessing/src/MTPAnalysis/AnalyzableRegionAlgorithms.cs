@@ -17,8 +17,8 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
         private int[] pLabels;
         private List<labelinfo> labelsCharacteristics;
         /// <summary>
-        /// Size of the union-find arrays. Every new component label takes one slot, so an image
-        /// with more provisional labels than this runs past the arrays.
+        /// Initial size of the union-find arrays. Every new component label takes one slot, and
+        /// the arrays grow when more provisional labels are needed.
         /// </summary>
         private const int MAX_LABEL = 10000;
         /// <summary>
@@ -190,6 +190,11 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                         /* If we have no neighbors, make a new label */
                         if (smallestNeighborLabel == 999999999)
                         {
+                            if (nextLabel >= parents.Length)
+                            {
+                                Array.Resize(ref parents, parents.Length * 2);
+                                Array.Resize(ref ranks, ranks.Length * 2);
+                            }
                             parents[nextLabel] = nextLabel;
                             pLabels[x + y * width] = nextLabel;
                             nextLabel++;
