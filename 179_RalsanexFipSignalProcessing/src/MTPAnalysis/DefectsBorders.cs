@@ -32,14 +32,13 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             for (int i = 0; i < pts.Count; i++)
             {
                 Point currentPoint = pts[i];
-                // Neighbours are read with no bounds check, so a point on the image edge reads
-                // into the next or previous row, or outside the array.
-                bool isBorder1 = !imageTemp[currentPoint.X - 1 + currentPoint.Y * width];
-                bool isBorder2 = !imageTemp[currentPoint.X + 1 + currentPoint.Y * width];
-                bool isBorder3 = !imageTemp[currentPoint.X + (currentPoint.Y + 1) * width];
-                bool isBorder4 = !imageTemp[currentPoint.X + (currentPoint.Y - 1) * width];
+                // A neighbour lying outside the image counts as outside the defect.
+                bool isBorder1 = currentPoint.X == 0 || !imageTemp[currentPoint.X - 1 + currentPoint.Y * width];
+                bool isBorder2 = currentPoint.X == width - 1 || !imageTemp[currentPoint.X + 1 + currentPoint.Y * width];
+                bool isBorder3 = currentPoint.Y == height - 1 || !imageTemp[currentPoint.X + (currentPoint.Y + 1) * width];
+                bool isBorder4 = currentPoint.Y == 0 || !imageTemp[currentPoint.X + (currentPoint.Y - 1) * width];
 
-                // Non-short-circuit OR is used, so all four neighbour lookups are always done.
+                // Non-short-circuit OR is used, so all four neighbour tests are always evaluated.
                 if (isBorder1 | isBorder2 | isBorder3 | isBorder4)
                 {
                     bordersPts.Add(currentPoint);
