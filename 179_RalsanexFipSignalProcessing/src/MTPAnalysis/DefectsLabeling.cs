@@ -10,8 +10,8 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
         private ImageProperties imageProperties;
 
         /// <summary>
-        /// parents and ranks are indexed by label. Labels start at 11, so at most 9989 provisional
-        /// labels can be created in one pass.
+        /// parents and ranks are indexed by label. Labels start at 11, and the arrays grow when a
+        /// pass creates more provisional labels than they hold.
         /// </summary>
         const int MAX_LABEL = 10000;
         int[] parents;
@@ -148,7 +148,13 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                         // new label is started from 11.
                         if (minval == int.MaxValue)
                         {
+                            if (NextLabel >= parents.Length)
+                            {
+                                System.Array.Resize(ref parents, parents.Length * 2);
+                                System.Array.Resize(ref ranks, ranks.Length * 2);
+                            }
                             parents[NextLabel] = NextLabel;
+                            ranks[NextLabel] = 0;
                             pLabels[iImage + jImage * imageWidth] = NextLabel;
                             NextLabel++;
                         }
@@ -167,6 +173,37 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                                 Union_label(minval, topright);
                         }
                     }
+                }
+            }
+
+            if (outputs.Length < NextLabel)
+            {
+                int oldLength = outputs.Length;
+                System.Array.Resize(ref outputs, parents.Length);
+                for (int i = oldLength; i < outputs.Length; i++)
+                {
+                    outputs[i] = new labelinfo();
+                    outputs[i].minX = 552;
+                    outputs[i].maxX = 0;
+                    outputs[i].minY = 552;
+                    outputs[i].maxY = 0;
+                    outputs[i].pixelcount = 0;
+                    outputs[i].pixelcountExcludedZone = 0;
+                    outputs[i].centroidX = 0;
+                    outputs[i].centroidY = 0;
+                    outputs[i].darkestPixel = 255;
+                    outputs[i].darkestAbsolutePixel = 255;
+                    outputs[i].whitestPixel = 0;
+                    outputs[i].averageDarkAbsolutePixel = 0;
+                    outputs[i].weight = 0;
+                    outputs[i].lowestLoG = 0;
+                    outputs[i].highestLoG = 0;
+                    outputs[i].minimumDistancesquaredFromCenter = 99999999;
+                    outputs[i].maximumDistancesquaredFromCenter = 0;
+                    outputs[i].isDefect = false;
+                    outputs[i].isScratch = false;
+                    outputs[i].zoneAdded = -1;
+                    outputs[i].criterionAdded = -1;
                 }
             }
 
@@ -207,7 +244,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             oFastLabelObjects.FillAllLabels(pLabels, outputs, NextLabel);
 
             // Reinitialisation before use in next fn
-            for (int i = 0; i < MAX_LABEL; i++)
+            for (int i = 0; i < outputs.Length; i++)
             {
                 // The pixel counts are cleared after the fill and are not recomputed in this
                 // method.

@@ -16,8 +16,8 @@ namespace Ralsanex.Fip.SignalProcessing.SFPAnalysis
         private int[] parents;
         private int[] ranks;
         /// <summary>
-        /// Labels from 11 up are regions; at most MAX_LABEL - 11 regions fit, or the arrays
-        /// overflow.
+        /// Labels from 11 up are regions; the arrays start with MAX_LABEL entries and grow when
+        /// more regions are opened.
         /// </summary>
         private const int MAX_LABEL = 10000;
 
@@ -133,7 +133,13 @@ namespace Ralsanex.Fip.SignalProcessing.SFPAnalysis
                     
                     if (min_label == 999999999)
                     {
+                        if (NextLabel >= parents.Length)
+                        {
+                            System.Array.Resize(ref parents, parents.Length * 2);
+                            System.Array.Resize(ref ranks, ranks.Length * 2);
+                        }
                         parents[NextLabel] = NextLabel;
+                        ranks[NextLabel] = 0;
                         pLabels[x + y * width] = NextLabel;
                         NextLabel++;
                     }
@@ -153,6 +159,37 @@ namespace Ralsanex.Fip.SignalProcessing.SFPAnalysis
                             Union_label(min_label, neigh3);
                     }
                 }
+
+            if (ListslabelinfoTmp.Length < NextLabel)
+            {
+                int oldLength = ListslabelinfoTmp.Length;
+                System.Array.Resize(ref ListslabelinfoTmp, parents.Length);
+                for (int k = oldLength; k < ListslabelinfoTmp.Length; k++)
+                {
+                    ListslabelinfoTmp[k] = new labelinfo();
+                    ListslabelinfoTmp[k].minX = 552;
+                    ListslabelinfoTmp[k].maxX = 0;
+                    ListslabelinfoTmp[k].minY = 552;
+                    ListslabelinfoTmp[k].maxY = 0;
+                    ListslabelinfoTmp[k].pixelcount = 0;
+                    ListslabelinfoTmp[k].pixelcountExcludedZone = 0;
+                    ListslabelinfoTmp[k].centroidX = 0;
+                    ListslabelinfoTmp[k].centroidY = 0;
+                    ListslabelinfoTmp[k].darkestPixel = 255;
+                    ListslabelinfoTmp[k].darkestAbsolutePixel = 255;
+                    ListslabelinfoTmp[k].whitestPixel = 0;
+                    ListslabelinfoTmp[k].averageDarkAbsolutePixel = 0;
+                    ListslabelinfoTmp[k].weight = 0;
+                    ListslabelinfoTmp[k].lowestLoG = 0;
+                    ListslabelinfoTmp[k].highestLoG = 0;
+                    ListslabelinfoTmp[k].minimumDistancesquaredFromCenter = 99999999;
+                    ListslabelinfoTmp[k].maximumDistancesquaredFromCenter = 0;
+                    ListslabelinfoTmp[k].isDefect = false;
+                    ListslabelinfoTmp[k].isScratch = false;
+                    ListslabelinfoTmp[k].zoneAdded = -1;
+                    ListslabelinfoTmp[k].criterionAdded = -1;
+                }
+            }
 
             for (x = min_x_center; x < max_x_center; x++)
                 for (y = min_y_center; y < max_y_center; y++)
@@ -177,7 +214,7 @@ namespace Ralsanex.Fip.SignalProcessing.SFPAnalysis
             S1.FillAllLabels(pLabels, ListslabelinfoTmp, NextLabel);
 
             // Pixel counts are reset after filling, so returned entries carry pixel count 0.
-            for (int i = 0; i < MAX_LABEL; i++)
+            for (int i = 0; i < ListslabelinfoTmp.Length; i++)
             {
                 ListslabelinfoTmp[i].pixelcount = 0;
             }

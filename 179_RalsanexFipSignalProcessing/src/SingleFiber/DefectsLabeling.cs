@@ -5,7 +5,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
 {
     /// <summary>
     /// Connected-component labelling over the analysis window, using union-find with path
-    /// compression and union by rank over a fixed table of MAX_LABEL entries.
+    /// compression and union by rank over tables of at least MAX_LABEL entries.
     /// </summary>
     class DefectsLabeling
     {
@@ -14,8 +14,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
         ImageProperties imageProperties;
 
         /// <summary>
-        /// Upper bound on labels per call; more than MAX_LABEL - 11 provisional labels would index
-        /// past the tables.
+        /// Initial size of the tables; they grow when a call opens more provisional labels.
         /// </summary>
         const int MAX_LABEL = 50000;
         int[] parents;
@@ -157,7 +156,13 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
                         // No labelled neighbour, so a new provisional label is opened.
                         if (min == 999999999)
                         {
+                            if (NextLabel >= parents.Length)
+                            {
+                                System.Array.Resize(ref parents, parents.Length * 2);
+                                System.Array.Resize(ref ranks, ranks.Length * 2);
+                            }
                             parents[NextLabel] = NextLabel;
+                            ranks[NextLabel] = 0;
 
                             pLabels[x + y * imageWidth] = NextLabel;
                             NextLabel++;
@@ -190,6 +195,37 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
                             }
                         }
                     }
+                }
+            }
+
+            if (labelsCharacteristics.Length < NextLabel)
+            {
+                int oldLength = labelsCharacteristics.Length;
+                System.Array.Resize(ref labelsCharacteristics, parents.Length);
+                for (int k = oldLength; k < labelsCharacteristics.Length; k++)
+                {
+                    labelsCharacteristics[k] = new labelinfo();
+                    labelsCharacteristics[k].minX = 552;
+                    labelsCharacteristics[k].maxX = 0;
+                    labelsCharacteristics[k].minY = 552;
+                    labelsCharacteristics[k].maxY = 0;
+                    labelsCharacteristics[k].pixelcount = 0;
+                    labelsCharacteristics[k].pixelcountExcludedZone = 0;
+                    labelsCharacteristics[k].centroidX = 0;
+                    labelsCharacteristics[k].centroidY = 0;
+                    labelsCharacteristics[k].darkestPixel = 255;
+                    labelsCharacteristics[k].darkestAbsolutePixel = 255;
+                    labelsCharacteristics[k].whitestPixel = 0;
+                    labelsCharacteristics[k].averageDarkAbsolutePixel = 0;
+                    labelsCharacteristics[k].weight = 0;
+                    labelsCharacteristics[k].lowestLoG = 0;
+                    labelsCharacteristics[k].highestLoG = 0;
+                    labelsCharacteristics[k].minimumDistancesquaredFromCenter = 99999999;
+                    labelsCharacteristics[k].maximumDistancesquaredFromCenter = 0;
+                    labelsCharacteristics[k].isDefect = false;
+                    labelsCharacteristics[k].isScratch = false;
+                    labelsCharacteristics[k].zoneAdded = -1;
+                    labelsCharacteristics[k].criterionAdded = -1;
                 }
             }
 
@@ -229,7 +265,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
             fill.FillAllLabels(pLabels, labelsCharacteristics, NextLabel);
 
             // Reset numbering to zero
-            for (int j = 0; j < MAX_LABEL; j++)
+            for (int j = 0; j < labelsCharacteristics.Length; j++)
             {
                 labelsCharacteristics[j].pixelcount = 0;
             }
