@@ -588,9 +588,8 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                         {
                             double lineWidth = EvaluateScratchWidth(labelsList[l], averageVotesHoughMatrix);
                             // This branch draws the full chord without trimming. It scales the
-                            // distance by MAX_ANGLE_MULTIPLIER / MAX_D_VOTE rather than by MAX_D /
-                            // MAX_D_VOTE.
-                            list.Add(DrawHoughPolarLine((labelsList[l].peakD * MAX_ANGLE_MULTIPLIER / MAX_D_VOTE), (labelsList[l].peakTheta * MAX_ANGLE / 180.0), (lineWidth * MAX_ANGLE_MULTIPLIER / 140.0)));
+                            // distance by MAX_D / MAX_D_VOTE, as the other branches do.
+                            list.Add(DrawHoughPolarLine((labelsList[l].peakD * MAX_D / MAX_D_VOTE), (labelsList[l].peakTheta * MAX_ANGLE / 180.0), (lineWidth * MAX_D / 140.0)));
                             labelsList[l].bSelected = true;
                         }
 
@@ -740,7 +739,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                 // 90 bins of 2 degrees is 180 degrees. The distance there is counted the other
                 // way, so a drop at i gives a left edge of -i.
                 peakWeightTheta += 90;
-                if (peakWeightTheta > 180)
+                if (peakWeightTheta >= 180)
                 {
                     peakWeightTheta -= 180;
                 }
