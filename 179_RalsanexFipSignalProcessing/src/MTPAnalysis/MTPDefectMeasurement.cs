@@ -287,7 +287,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                 // scan's general direction.
                 if (x[0] > x[npointFinal - 1])
                 {
-                    for (pointIndex = 0; pointIndex < npointFinal - 2; pointIndex++)
+                    for (pointIndex = 0; pointIndex < npointFinal - 1; pointIndex++)
                     {
                         if (x[i_insert[pointIndex]] < x[i_insert[pointIndex + 1]])
                         {
@@ -296,7 +296,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                             i_insert[pointIndex + 1] = tmpint1;
                             // The index steps back after each swap so the swapped element is
                             // checked again, giving an insertion-like sort; the bound npointFinal
-                            // − 2 leaves the last element out of the comparisons.
+                            // − 1 includes the last element in the comparisons.
                             pointIndex -= 2;
                             if (pointIndex < -1)
                                 pointIndex = -1;
@@ -305,7 +305,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                 }
                 else
                 {
-                    for (pointIndex = 0; pointIndex < npointFinal - 2; pointIndex++)
+                    for (pointIndex = 0; pointIndex < npointFinal - 1; pointIndex++)
                     {
                         if (x[i_insert[pointIndex]] > x[i_insert[pointIndex + 1]])
                         {
@@ -323,7 +323,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             {
                 if (y[0] > y[npointFinal - 1])
                 {
-                    for (pointIndex = 0; pointIndex < npointFinal - 2; pointIndex++)
+                    for (pointIndex = 0; pointIndex < npointFinal - 1; pointIndex++)
                     {
                         if (y[i_insert[pointIndex]] < y[i_insert[pointIndex + 1]])
                         {
@@ -338,7 +338,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                 }
                 else
                 {
-                    for (pointIndex = 0; pointIndex < npointFinal - 2; pointIndex++)
+                    for (pointIndex = 0; pointIndex < npointFinal - 1; pointIndex++)
                     {
                         if (y[i_insert[pointIndex]] > y[i_insert[pointIndex + 1]])
                         {
@@ -403,6 +403,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                 else
                 {
                     int ishort = 0;
+                    finalOrderChar[i_insert[i]] = -1;
                     while (ishort < numberOfBranches)
                     {
                         if (diameterClassifier[0] > diameterMinimum[ishort] - 5 &&
