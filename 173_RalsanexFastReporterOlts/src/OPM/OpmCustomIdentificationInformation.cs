@@ -29,8 +29,9 @@ namespace Ralsanex.FastReporter.Olts.OPM
                 // The name carries the slot index, which UpdateCustomIdentifier parses back to
                 // locate the array entry.
                 string idCount = $"Identifiers{i}";
-                // Slots beyond the stored array are shown as None without growing the array.
-                if (i >= opticalMeasurement.Identifiers.Length)
+                // Slots beyond the stored array, or every slot when there is no array, are shown as
+                // None without growing the array.
+                if (opticalMeasurement.Identifiers == null || i >= opticalMeasurement.Identifiers.Length)
                 {
                     captionValue = FastReporter.Common.Properties.Resources.None;
                     valueField = string.Empty;
