@@ -708,11 +708,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     var wavelengths = allThresholds.Select(threshold => threshold.WaveLength).Distinct();
                     foreach (var wavelength in wavelengths)
                     {
-                        // A null wavelength ends the loop for this measurement, so any wavelengths
-                        // after it are not added.
+                        // A null wavelength is skipped, and the wavelengths after it are still
+                        // added.
                         if (wavelength == null)
                         {
-                            break;
+                            continue;
                         }
 
                         var row = dt.NewRow();
