@@ -80,9 +80,10 @@ namespace FastReporter.Tests
                 Console.SetOut(console);
             }
 
-            // The graph filling stops at the failed launch, reports it, and the row keeps no image.
-            Assert.Contains("Browser was not found", log.ToString());
-            Assert.Equal(DBNull.Value, Assert.Single(graph.Rows.Cast<DataRow>())["GraphFromApplication"]);
+            // The failed launch gives no image, and the row is still filled past it.
+            var row = Assert.Single(graph.Rows.Cast<DataRow>());
+            Assert.Equal(DBNull.Value, row["GraphFromApplication"]);
+            Assert.Equal($"{file.FileName}<{id}>", row["UniqueID"]);
         }
     }
 }

@@ -274,6 +274,29 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// An OFM report's summary counts the elements of 171's elements table by type: the link's 1.18 dB splice, over
+        /// its 0.30 dB limit, is one failed splice; its connectors pass and it has no macrobend.
+        /// </summary>
+        [Fact]
+        public void AnOfmReportSummaryCountsAFailedSpliceAsOne()
+        {
+            var plug = new Ralsanex.FastReporter.OfmPlug.PlugService();
+            var measurement = OpenTrialLink(plug: plug);
+            var host = (CdPmdTests.Host.Service)RemotingServices.GetRealProxy(plug.FastReporterHaServiceProvider.GetService<IHaViewControllerServices>());
+            host.Results["MeasurementPerSheet"] = host.Results["WavelengthPerSheet"] = -1;
+            var report = new System.Data.DataSet();
+            var summary = report.Tables.Add("OFMSummary");
+            new[] { "NumberOfFailedSplices", "NumberOfFailedConnectors", "NumberOfMacrobends" }.ToList().ForEach(column => summary.Columns.Add(column));
+            var match = report.Tables.Add("MatchedFilesDetails");
+            match.Columns.Add("FullFileName");
+            match.Columns.Add("MeasurementID", typeof(int));
+            ExcelReporting.FillReportDataSet(new List<IMeasurement> { measurement }, report);
+
+            var row = summary.Rows.Cast<System.Data.DataRow>().Single();
+            Assert.Equal("1 0 0", row["NumberOfFailedSplices"] + " " + row["NumberOfFailedConnectors"] + " " + row["NumberOfMacrobends"]);
+        }
+
+        /// <summary>
         /// An OFM report's tables (OFMTable, OFMPowerTable) read the loss, ORL and power of each wavelength, and their
         /// verdicts, from the columns of 171's OFM table.
         /// </summary>

@@ -245,6 +245,35 @@ namespace FastReporter.Tests
             }
         }
 
+        /// <summary>
+        /// Export to SOR of a measurement with a test identifier (as a job's test gives) lists for opening the files it
+        /// wrote, one a wavelength, each with one ".sor".
+        /// </summary>
+        [Fact]
+        public void ExportToSorWithATestIdentifierListsTheFilesItWrote()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "olm-sor-" + System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            try
+            {
+                bool acceptAll = true, done = true, okToAll = false, showOkToAll = false;
+                string overwrite = string.Empty, exportPath = string.Empty;
+                var opened = new System.Collections.Generic.List<string>();
+                var export = new Ralsanex.FastReporter.OtdrOlm.UI.Classes.ExportToSorUtilities(ref acceptAll, ref overwrite, ref done, ref okToAll, ref showOkToAll, null, null,
+                    new System.Collections.Generic.List<ITestFile>(), new System.Collections.Generic.List<ITestFile>(), new System.Collections.Generic.List<IMeasurement>(), ref opened);
+
+                export.GenerateSor(folder, (System.IO.Path.Combine(folder, "link.iolm"), TrialData(), "Fiber7"), Ralsanex.FastReporter.iOLM.Classes.IolmFileExportMode.SaveOnly, ref exportPath);
+
+                Assert.Equal(System.IO.Directory.GetFiles(folder, "*.sor").OrderBy(f => f), opened.OrderBy(f => f));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
         /// <summary>The fiber view the iOLM plug-in shows for several measurements (176's base over 209's link view) is built around its link view.</summary>
         [Fact]
         public void TheFiberViewIsBuiltAroundItsLinkView()
@@ -548,6 +577,26 @@ namespace FastReporter.Tests
             finally
             {
                 restore.ForEach(action => action());
+            }
+        }
+
+        /// <summary>
+        /// The loopback wizard's summary grid (170's BaseLoopbackGrid, as LoopbackSummary fills it) shows each value of
+        /// the summary table on the first row under the grid column of its own name, beside the grid's fixed column.
+        /// </summary>
+        [Fact]
+        public void TheLoopbackSummaryGridShowsEachValueUnderItsOwnColumn()
+        {
+            var table = new System.Data.DataTable();
+            table.Columns.Add("Pair");
+            table.Columns.Add("Status");
+            table.Rows.Add("1", "Pass");
+            using (var summary = new Ralsanex.FastReporter.Loopback.UI.BaseLoopbackGrid())
+            {
+                summary.SetDataSource(table);
+                var grid = summary.Controls.OfType<C1.Win.C1FlexGrid.C1FlexGrid>().Single();
+                Assert.Equal("1", grid[1, grid.Cols["Pair"].Index]);
+                Assert.Equal("Pass", grid[1, grid.Cols["Status"].Index]);
             }
         }
 

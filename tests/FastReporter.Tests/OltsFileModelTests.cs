@@ -6,6 +6,8 @@ using Ralsanex.FastReporter.Olts.OPM;
 using Ralsanex.Olts.Cidm.Olts;
 using Ralsanex.Oltsx;
 using Xunit;
+using Px = Ralsanex.Optical.PX1OpmConverter.PX1;
+using PxEnums = Ralsanex.Optical.PX1OpmConverter.PX1.Enums;
 
 namespace FastReporter.Tests
 {
@@ -73,6 +75,24 @@ namespace FastReporter.Tests
             Assert.Equal(2.55, OpmFileProcessing.GetDynamicLinkLossBudgetForTwoCord(threshold, 2, 1, 2));
             Assert.Equal(1.8, OpmFileProcessing.GetDynamicLinkLossBudgetForThreeCord(threshold, 2, 1, 2));
             Assert.Equal(new[] { 3, 4 }, OpmFileProcessing.FibersToSkip("110011111111"));
+        }
+
+        [Fact]
+        public void APxTestWithAFailedReadingStaysFailedWhenALaterReadingCannotBeJudged()
+        {
+            var failing = new Px.OpmMeasurement { Thresholds = new Px.OpmThresholds { Max = new Px.Threshold { Value = 3 } } };
+            failing.Readings.Add(new Px.OpmReading { Formatted = new Px.FormattedIntensity { Log = "4.20 dB" } });
+            var withoutThresholds = new Px.OpmMeasurement();
+            withoutThresholds.Readings.Add(new Px.OpmReading { Formatted = new Px.FormattedIntensity { Log = "1.00 dB" } });
+            var data = new Px.OpmData();
+            data.Measurements.Add(failing);
+            data.Measurements.Add(withoutThresholds);
+
+            PxFileProcessing.ApplyThresholds(data);
+
+            Assert.Equal(PxEnums.ResultStatus.Fail, failing.Readings[0].Status);
+            Assert.Equal(PxEnums.ResultStatus.NotApplicable, withoutThresholds.Readings[0].Status);
+            Assert.Equal(PxEnums.ResultStatus.Fail, data.Status);
         }
     }
 }

@@ -127,6 +127,28 @@ namespace FastReporter.Tests
             Assert.Equal(21, ToleranceUtility.GetTolerance("10 ns", null));
         }
 
+        // A project's smart template settings keep both event counts: the delete count was read into the add count.
+        [Fact]
+        public void AProjectsSmartTemplateKeepsItsAddAndDeleteEventCounts()
+        {
+            var template = new System.Xml.XmlDocument();
+            using (var stream = typeof(Ralsanex.FastReporter.HostApplication.Properties.Resources).Assembly
+                       .GetManifestResourceStream("Ralsanex.FastReporter.HostApplication.FactoryTemplate.FactoryDefault.prjt"))
+            {
+                template.Load(stream);
+            }
+            var project = (System.Xml.XmlDocument)template.Clone();
+            var smart = project.CreateElement("SmartTemplate");
+            smart.InnerXml = "<AddEventCount>3</AddEventCount><DeleteEventCount>5</DeleteEventCount>";
+            project.DocumentElement.SelectSingleNode("OTDR").AppendChild(smart);
+
+            var properties = OtdrProperties.CreateInstance();
+            properties.InitOtdrSettings(project, template, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+
+            Assert.Equal(3, properties.SmartTemplate.DefaultAddEventCount);
+            Assert.Equal(5, properties.SmartTemplate.DefaultDeleteEventCount);
+        }
+
         [Fact]
         public void NativeAndSorFilesOpenWithTheirTrace()
         {
@@ -172,6 +194,26 @@ namespace FastReporter.Tests
                 graded++;
             }
             Assert.True(graded >= 7);
+        }
+
+        /// <summary>
+        /// A section attenuation limit typed on the Thresholds page (fail 0.35, warning 0.30 dB/km) is written into the
+        /// file's thresholds per metre and reads back as typed, its warning as well as its fail value.
+        /// </summary>
+        [Fact]
+        public void ASectionAttenuationLimitWrittenToTheFileReadsBackAsTyped()
+        {
+            string name = Ralsanex.FastReporter.Otdr.Properties.Resource.FiberSectionAttenuation;
+            var items = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.CreateDefaultThresholdCollection(true, 1550);
+            items[name].IsApply.Value = true;
+            items[name].FailValue.Value = 0.35;
+            items[name].WarningValue.Value = 0.30;
+            var file = new Ralsanex.Otdr.Threshold.BasicThreshold();
+            Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.WriteThresholdsIntoBasicThreshold(items, file, false);
+
+            var read = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.ReadThresholdsFromFile(file, true, false, items)[name];
+            Assert.Equal(0.35, Convert.ToDouble(read.FailValue.Value), 6);
+            Assert.Equal(0.30, Convert.ToDouble(read.WarningValue.Value), 6);
         }
 
         /// <summary>

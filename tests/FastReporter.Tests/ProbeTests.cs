@@ -226,6 +226,48 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// A FIP-500 inspection saved without a test configuration (no analysis) opens with its fibre's result and its
+        /// Results page; saved as .json.gz over an older, larger file of that name, the file holds what a save under a new name
+        /// writes, nothing of the old file after it.
+        /// </summary>
+        [Fact]
+        public void AFip500FileWithoutTestConfigurationOpensAndSavesAsGzOverALargerFile()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "fr-probe-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string path = Path.Combine(folder, "inspection.json"), gzPath = Path.Combine(folder, "saved.json.gz"), newPath = Path.Combine(folder, "new.json.gz");
+                var plug = new Ralsanex.FastReporter.ProbePlug.Classes.PlugServices();
+                var fip = new Com.Dorlerex.Models.Core.OpticalMeasurement
+                {
+                    Hardware = new Com.Dorlerex.Models.Core.Hardware(),
+                    Measurement = new FipMeasurement
+                    {
+                        Schema = "FIP-R-2.0",
+                        Fibers = new[] { new Fiber { FiberNumber = 1, Result = new Result { InspectionVerdict = Com.Dorlerex.Models.Core.Verdict.Pass } } },
+                    },
+                };
+                Com.Dorlerex.Models.Core.MeasurementRegistry.Register(typeof(FipMeasurementBase), new Com.Dorlerex.Models.Core.RegistryEntry { TypeID = FipMeasurementBase.TypeID });
+                File.WriteAllText(path, System.Text.Json.JsonSerializer.Serialize(fip, Com.Dorlerex.Models.Helpers.SerializationHelper.CreateJsonSerializerOptions()));
+
+                var measurement = Assert.Single(CdPmdTests.Host.Open(plug, path).Measurements);
+                Assert.Equal("Results", plug.ViewControllerServices.BuildPages(new[] { measurement }.ToList(), null)[1].Text);
+
+                Assert.True(FipFileOperations.SaveFip500File(measurement, newPath, false));
+                File.WriteAllBytes(gzPath, Enumerable.Repeat((byte)'x', 100000).ToArray());
+                Assert.True(FipFileOperations.SaveFip500File(measurement, gzPath, false));
+
+                Assert.Equal(1, Assert.Single(((FipMeasurement)FipFileOperations.ReadGzData(gzPath).Measurement).Fibers).FiberNumber);
+                Assert.Equal(File.ReadAllBytes(newPath), File.ReadAllBytes(gzPath));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
         /// The probe plug-in's texts (158's Resources.resx, written for the build: the ribbon's Import Images, the
         /// zone columns, the report sections, the messages) read what they label, not their key's name; only the keys
         /// whose words are their label keep them.
