@@ -325,6 +325,12 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                 return;
             }
 
+            if (newWidth * newHeight + 11 > parents.Length)
+            {
+                parents = new int[newWidth * newHeight + 11];
+                ranks = new int[newWidth * newHeight + 11];
+            }
+
             // CARE : Solves a critical program bug appearing when processing
             // the last MTP file, that was still large enough to have some holes in it
             if (x1 < 0)
@@ -335,14 +341,14 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             {
                 y1 = 0;
             }
-            if (x2 > imageWidth - 1)
+            if (x2 > imageWidth)
             {
-                x2 = imageWidth - 1;
+                x2 = imageWidth;
             }
-            if (y2 > imageHeight - 1)
+            if (y2 > imageHeight)
             {
 
-                y2 = imageHeight - 1;
+                y2 = imageHeight;
             }
 
             // Allocation of the local image data
@@ -524,14 +530,14 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             {
                 y1 = 0;
             }
-            if (x2 > imageWidth - 1)
+            if (x2 > imageWidth)
             {
-                x2 = imageWidth - 1;
+                x2 = imageWidth;
             }
-            if (y2 > imageHeight - 1)
+            if (y2 > imageHeight)
             {
 
-                y2 = imageHeight - 1;
+                y2 = imageHeight;
             }
 
             // Allocation of the local image data
