@@ -664,7 +664,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
 
             // Averages the votes in a window around the peak as a local baseline for the 1.7x and
             // 1.3x tests below.
-            for (int y = Math.Max(1, maxpositionY1 - 5); y < Math.Max(ImageHeight / scaleFactor1 - 1, maxpositionY1 + 5); y++)
+            for (int y = Math.Max(1, maxpositionY1 - 5); y < Math.Min(ImageHeight / scaleFactor1 - 1, maxpositionY1 + 5); y++)
             {
                 for (int x = Math.Max(1, maxpositionX1 - 5); x < Math.Min(ImageWidth / scaleFactor1 - 1, maxpositionX1 + 5); x++)
                 {
@@ -1994,7 +1994,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             }
             for (int y = Math.Max(1, maxpositionX - 5); y < Math.Min(ImageWidth / scaleFactor2 - 1, maxpositionX + 5); y++)
             {
-                for (int x = Math.Max(1, maxpositionY - 5); x < Math.Max(ImageHeight / scaleFactor2 - 1, maxpositionY + 5); x++)
+                for (int x = Math.Max(1, maxpositionY - 5); x < Math.Min(ImageHeight / scaleFactor2 - 1, maxpositionY + 5); x++)
                 {
                     totalcount += multVoteMatrix[y + x * ImageWidth / scaleFactor2];
                     totalnumbercount++;
