@@ -68,12 +68,12 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             IntFastMarrHildreth oIntFastMarrHildreth = new IntFastMarrHildreth(9, 0.8);
             oIntFastMarrHildreth.IntPartialConvolveFast(this.imageProperties, ref pLoGmatrix);
 
-            // x stays inside the centre window, but y covers the whole image height apart from the
-            // first and last rows. Outside the convolved window the response is 0, so those rows
-            // take the ">= 0" branch and can be marked.
+            // x and y both stay inside the centre window, apart from its first and last columns and
+            // rows. Outside the convolved window the response is 0, so such pixels take the
+            // ">= 0" branch and can be marked.
             for (int x = minXCenter + 1; x < maxXCenter - 1; x++)
             {
-                for (int y = 1; y < imageHeight - 1; y++)
+                for (int y = minYCenter + 1; y < maxYCenter - 1; y++)
                 {
                     bool changeSign = false;
 
@@ -250,7 +250,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                         int h = x * x + y * y;
                         double r1 = h * (-1) / (2.0 * sigma * sigma);
                         double e = Math.Exp(r1);
-                        e *= (2 * r1 - 2) / (sigma * sigma);
+                        e *= (-2 * r1 - 2) / (sigma * sigma);
 
                         // This is the number of times this distance appears in the matrix
                         int popOfDistance;
@@ -344,6 +344,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                                             byte* pointerToImageRowABove = pointerToImage + (l + i) * rowSkipLength;
                                             byte* pointerToImageRowBelow = pointerToImage + (l - i) * rowSkipLength;
                                             byte* pointerToImageRowCurrent = pointerToImage + (l + j) * rowSkipLength;
+                                            byte* pointerToImageRowCurrentBelow = pointerToImage + (l - j) * rowSkipLength;
                                             int* pointerToLoGMatrixRow = pointerToLoGMatrix + l * rowSkipLength;
                                             for (k = minWindowX + halfWindowSize; k < maxWindowX - halfWindowSize; k++)
                                             {
@@ -351,7 +352,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                                                 // then indexing by the fourth reads Multipliers[a +
                                                 // b + c + d]. That is one lookup for the four pixels
                                                 // that share this coefficient.
-                                                pointerToLoGMatrixRow[k] += (pointerToMultipliers + pointerToImageRowABove[k + j] + pointerToImageRowBelow[k + j] + pointerToImageRowCurrent[k + i])[*(pointerToImageRowCurrent + k - i)];
+                                                pointerToLoGMatrixRow[k] += (pointerToMultipliers + pointerToImageRowABove[k + j] + pointerToImageRowBelow[k - j] + pointerToImageRowCurrentBelow[k + i])[*(pointerToImageRowCurrent + k - i)];
                                             }
                                         }
                                     }
