@@ -62,7 +62,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             this.pSelectedLoGPixels = new int[imageProperties.TotalPixels];
 
             // newMTPTip is always false at this point, so the constructor always sets 45. Calling
-            // setNewMTPTip later does not change radius.
+            // setNewMTPTip later sets radius again for the chosen tip.
             if (newMTPTip)
                 radius = 46;
             else
@@ -84,12 +84,16 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
         }
 
         /// <summary>
-        /// Call this before RemoveDarkCircle. It switches thresholds and the Hough decimation
-        /// factor, but not radius.
+        /// Call this before RemoveDarkCircle. It switches thresholds, the Hough decimation
+        /// factor and radius.
         /// </summary>
         public void setNewMTPTip(bool newMTPTip)
         {
             this.newMTPTip = newMTPTip;
+            if (newMTPTip)
+                radius = 46;
+            else
+                radius = 45;
         }
 
         public void setMPOTransceiver(bool mpoTransceiver)
@@ -460,7 +464,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                  ++aVec)
             {
                 for (bVec = Math.Max(1, maxBVec - 5);
-                    bVec < Math.Max((imageHeight / sizeReduction) - 1, maxBVec + 5);
+                    bVec < Math.Min((imageHeight / sizeReduction) - 1, maxBVec + 5);
                     ++bVec)
                 {
                     meanWeightValue += pAccumulationMatrix[aVec + bVec * imageWidth / sizeReduction];
@@ -472,6 +476,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
 
             if (newMTPTip)
             {
+                int peakWeight = maxWeight;
                 maxWeight = (int)(maxWeight * 1.28);
                 meanWeightValue = (int)(meanWeightValue * 1.28);
 
@@ -492,7 +497,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                                 continue;
 
                             if (((double)pAccumulationMatrix[aVec + bVec * imageWidth / sizeReduction] /
-                                (double)maxWeight) * 100 > 80)
+                                (double)peakWeight) * 100 > 80)
                                 findError = true;
                         }
                     }
