@@ -28,9 +28,11 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             // The hull is built in discovery order, not sorted around its outline; callers that
             // only look for the largest pairwise distance do not depend on the order.
             List<Point> hull = new List<Point>();
+            if (pts.Count == 0)
+                return hull;
 
-            // Starting bounds for the leftmost and rightmost search; on an empty list they are
-            // never replaced, so both sentinel points are added to the hull.
+            // Starting bounds for the leftmost and rightmost search; an empty list returns an
+            // empty hull before they are used.
             int xMin = 999999;
             int yXMin = 0;
             int xMax = -99999;
@@ -205,9 +207,8 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             int z1 = (b.X - a.X) * (p1.Y - a.Y) - (b.Y - a.Y) * (p1.X - a.X);
             int z2 = (b.X - a.X) * (p2.Y - a.Y) - (b.Y - a.Y) * (p2.X - a.X);
 
-            // The product of two int cross products can overflow for large coordinates, which
-            // would flip the sign of the test.
-            if (z1 * z2 >= 0)
+            // The product is taken in long so that large cross products cannot flip its sign.
+            if ((long)z1 * z2 >= 0)
                 return true;
 
             return false;
@@ -257,9 +258,9 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             // Add this point on the Convex Hull only if it does not already exist in it.
             if (!ConvexHull.Exists(p => p == maximum_distance_pt))
             {
-                // A real hull point at (0, 0) is also skipped, because that value is used to mean
-                // "not found".
-                if (maximum_distance_pt != new Point(0, 0))
+                // The (0, 0) "not found" value is only added when it is really one of the subset's
+                // points.
+                if (lPoints.Contains(maximum_distance_pt))
                     ConvexHull.Add(maximum_distance_pt);
             }
             // Removes only the first copy of the point from the subset.
