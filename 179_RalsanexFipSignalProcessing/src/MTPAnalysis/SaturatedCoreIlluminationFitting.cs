@@ -440,8 +440,8 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                 {
                     if (pUsableRegionMask[xx + yy * imgWidth] > 0)
                     {
-                        int Zx = xx - CX;
-                        int Zy = yy - CY;
+                        long Zx = xx - CX;
+                        long Zy = yy - CY;
 
                         // The ring is open at both ends: pixels exactly on either circle are left
                         // out.
