@@ -114,16 +114,16 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
 
                         // Uses an 8-connected forward mask: left, top-left, top and top-right have
                         // already been visited in raster order.
-                        int leftLabelOffset = ((i - 1) + 1) + ((j + 0) + 1) * width;
+                        int leftLabelOffset = ((i - 1) + 1) + ((j + 0) + 1) * (width + 2);
                         int leftLabel = labelMatrix[leftLabelOffset];
 
-                        int topLeftLabelOffset = ((i - 1) + 1) + ((j - 1) + 1) * width;
+                        int topLeftLabelOffset = ((i - 1) + 1) + ((j - 1) + 1) * (width + 2);
                         int topLeftLabel = labelMatrix[topLeftLabelOffset];
 
-                        int topCenterLabelOffset = ((i + 0) + 1) + ((j - 1) + 1) * width;
+                        int topCenterLabelOffset = ((i + 0) + 1) + ((j - 1) + 1) * (width + 2);
                         int topCenterLabel = labelMatrix[topCenterLabelOffset];
 
-                        int topRightLabelOffset = ((i + 1) + 1) + ((j - 1) + 1) * width;
+                        int topRightLabelOffset = ((i + 1) + 1) + ((j - 1) + 1) * (width + 2);
                         int topRightLabel = labelMatrix[topRightLabelOffset];
 
                         if (leftLabel > 1)
@@ -163,7 +163,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                         if (labelMinimumVal == 999999999)
                         {
                             parents[nextLabel] = nextLabel;
-                            labelMatrix[(i + 1) + (j + 1) * width] = nextLabel;
+                            labelMatrix[(i + 1) + (j + 1) * (width + 2)] = nextLabel;
 
                             nextLabel++;
 
@@ -173,7 +173,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                             // The pixel takes the smallest neighbouring label, and every labelled
                             // neighbour is then merged into that set so equivalences are recorded
                             // for the second pass.
-                            labelMatrix[(i + 1) + (j + 1) * width] = labelMinimumVal;
+                            labelMatrix[(i + 1) + (j + 1) * (width + 2)] = labelMinimumVal;
 
                             if (leftLabel > 1)
                             {
@@ -205,8 +205,8 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             {
                 for (int i = vBegin; i < vEnd; i++)
                 {
-                    labelMatrix[(j + 1) + (i + 1) * width] = find_parent_label(labelMatrix[(j + 1) + (i + 1) * width]);
-                    int ii = labelMatrix[(j + 1) + (i + 1) * width];
+                    labelMatrix[(j + 1) + (i + 1) * (width + 2)] = find_parent_label(labelMatrix[(j + 1) + (i + 1) * (width + 2)]);
+                    int ii = labelMatrix[(j + 1) + (i + 1) * (width + 2)];
 
                     labelsCharacteristics[ii].totalDThetaCouples++;
                     if (j < labelsCharacteristics[ii].minX)                            
@@ -241,8 +241,8 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             {
                 for (int i = vBegin; i < vEnd; i++)
                 {
-                    labelMatrix[(j + 1) + (i + 1) * width] = labelMatrix[(j + 1) + (i + 1) * width] - 11;
-                    pLabels[j + i * width] = labelMatrix[(j + 1) + (i + 1) * width];
+                    labelMatrix[(j + 1) + (i + 1) * (width + 2)] = labelMatrix[(j + 1) + (i + 1) * (width + 2)] - 11;
+                    pLabels[j + i * width] = labelMatrix[(j + 1) + (i + 1) * (width + 2)];
                     
                 }
             }
