@@ -16,11 +16,11 @@ namespace Ralsanex.Fip.LegacySignalProcessing
 
 			try
 			{
-				lama.SetImages(measure.CapturedImage, measure.ResultImage, true);
-				focusPercent = lama.GetFocusPercent();
 				// Set to a runtime error before the checks so that an exception thrown later
 				// leaves this value in place; only a completed Analyze replaces it with NoError.
 				measure.AnalysisSetup.Result.AnalysisError = AnalysisError.AnalysisRuntimeError;
+				lama.SetImages(measure.CapturedImage, measure.ResultImage, true);
+				focusPercent = lama.GetFocusPercent();
 
 				// Magnification is checked before focus, so an image that fails both reports
 				// WrongMagnification.
