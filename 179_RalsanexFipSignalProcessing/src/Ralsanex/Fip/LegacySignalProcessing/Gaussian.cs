@@ -108,7 +108,7 @@ namespace Ralsanex.Fip.LegacySignalProcessing
                     double localFunctionAt = (-1.0 * (double)(radiusSquare)) / (2 * sigma * sigma);
 
                     double precomputedLookUp = Math.Exp(localFunctionAt);
-                    precomputedLookUp *= ((2 * localFunctionAt) -2) /(sigma*sigma);
+                    precomputedLookUp *= ((-2 * localFunctionAt) -2) /(sigma*sigma);
 
 
                     int w;
@@ -177,11 +177,11 @@ namespace Ralsanex.Fip.LegacySignalProcessing
                             x1 = x + u;
                             x2 = x - u;
                             x3 = x + v;
-                            x4 = x + v;
+                            x4 = x - v;
 
                             for (int y = startY+m; y < (endY-m) ;y++)
                             {
-                                x5 = y + v;
+                                x5 = y - v;
                                 x6 = y + v;
                                 x7 = y + u;
                                 x8 = y - u;
