@@ -531,7 +531,7 @@ namespace Ralsanex.Fip.LegacySignalProcessing
                         BuildOffsetArrays16(newMag - 1, l, I04Rm1, J04Rm1, I04Rp1, J04Rp1);
                         of16b[1, 0] = ComputeOffset16(centerX, centerY, I04Rm1, J04Rm1, I04Rp1, J04Rp1);
                         BuildOffsetArrays16(newMag, 1, I04Rm1, J04Rm1, I04Rp1, J04Rp1);
-                        of16b[0, 1] = ComputeOffset16(centerX - 1, centerY, I04Rm1, J04Rm1, I04Rp1, J04Rp1);
+                        of16b[0, 1] = ComputeOffset16(centerX, centerY, I04Rm1, J04Rm1, I04Rp1, J04Rp1);
                         BuildOffsetArrays16(newMag + 1, 1, I04Rm1, J04Rm1, I04Rp1, J04Rp1);
                         of16b[0, 2] = ComputeOffset16(centerX, centerY, I04Rm1, J04Rm1, I04Rp1, J04Rp1);
                         BuildOffsetArrays16(newMag - 1, 1, I04Rm1, J04Rm1, I04Rp1, J04Rp1);
