@@ -226,7 +226,7 @@ namespace Ralsanex.Fip.SignalProcessing.SFPAnalysis
             while (X < Math.Min(width / width_reduce_coeff - 1, max_vote_X2 + 5))
             {
                 Y = Math.Max(1, max_vote_Y2 - 5);
-                while (Y < Math.Max(height / height_reduce_coeff - 1, max_vote_Y2 + 5))
+                while (Y < Math.Min(height / height_reduce_coeff - 1, max_vote_Y2 + 5))
                 {
                     max_vote_Y += vote[X + Y * width / width_reduce_coeff];
                     ij++;
