@@ -105,8 +105,8 @@ namespace Ralsanex.Fip.SignalProcessing.SFPAnalysis
             // union here.
             ranks[1] = 10000000;
 
-            for (y = (min_y_center - 2); y < (max_y_center + 2); y++)
-                for (x = (min_x_center - 2); x < (max_x_center + 2); x++)
+            for (y = (min_y_center - 1); y < (max_y_center + 1); y++)
+                for (x = (min_x_center - 1); x < (max_x_center + 1); x++)
                 {
                     if (pSelectedPixels[x + y * width] < 120)
                     {
