@@ -20,7 +20,7 @@ namespace Ralsanex.Fip.SignalProcessing.SFPAnalysis
         int[] pGradientMatrixY;
         int[] pFilteredGrayscale;
 
-        const double PI = 3.1415;
+        const double PI = Math.PI;
 
         /// <summary>
         /// All work buffers are sized to the full image, so every index below is a plain x + y *
@@ -299,9 +299,8 @@ namespace Ralsanex.Fip.SignalProcessing.SFPAnalysis
                         sumGradY /= (int)(avgHough);
 
                         angle = 0;
-                        // When the mean X gradient is zero the angle stays 0, so a purely vertical
-                        // gradient votes as a horizontal one.
-                        if (sumGradX != 0)
+                        // When both mean gradients are zero the angle stays 0.
+                        if (sumGradX != 0 || sumGradY != 0)
                         {
                             angle = Math.Atan2(sumGradY, sumGradX);
                         }
@@ -393,7 +392,7 @@ namespace Ralsanex.Fip.SignalProcessing.SFPAnalysis
                             }
                         }
 
-                        if ((angle >= (3 * PI / 4) && angle < PI) || (angle >= (-PI / 4) && angle < 0))
+                        if ((angle >= (3 * PI / 4) && angle <= PI) || (angle >= (-PI / 4) && angle < 0))
                         {
 
                             xx1 = (int)(xc + (expectedFiberRadius / incr * Math.Cos(angle)));
@@ -587,6 +586,7 @@ namespace Ralsanex.Fip.SignalProcessing.SFPAnalysis
                     centerConnX = resx;
                     centerConnY = resy;
                     expectedFiberRadius = resr;
+                    radiusConn = resr;
                     HoughTransformFast(ref centerConnX, ref centerConnY, ref radiusConn); return;
                 }
 
