@@ -323,13 +323,13 @@ namespace Ralsanex.Fip.SignalProcessing.EpoxyZoneAnalysis
 			for (x = minXCenter; x < maxXCenter; x++)
 			{
 				pLabels[x + (minYCenter - 2) * ImageWidth] = 1; //label 1 outside everything
-				pLabels[x + (maxYCenter + 2) * ImageWidth] = 1; //label 1 outside everything
+				pLabels[x + (maxYCenter + 1) * ImageWidth] = 1; //label 1 outside everything
 			}
 
 			for (y = minYCenter; y < maxYCenter; y++)
 			{
 				pLabels[minXCenter - 2 + y * ImageWidth] = 1; //label 1 outside everything
-				pLabels[maxXCenter + 2 + y * ImageWidth] = 1; //label 1 outside everything
+				pLabels[maxXCenter + 1 + y * ImageWidth] = 1; //label 1 outside everything
 			}
 
 			parents[1] = 1; //make label1 its own parent

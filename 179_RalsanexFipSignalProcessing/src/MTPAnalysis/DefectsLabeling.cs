@@ -93,14 +93,14 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             for (iImage = minWindowX; iImage < maxWindowX; iImage++)
             {
                 pLabels[iImage + (minWindowY - 2) * imageWidth] = 1;
-                pLabels[iImage + (maxWindowY + 2) * imageWidth] = 1;
+                pLabels[iImage + (maxWindowY + 1) * imageWidth] = 1;
             }
 
             // Fill the column before and after the cladding window with labeled defects
             for (jImage = minWindowY; jImage < maxWindowY; jImage++)
             {
                 pLabels[minWindowX - 2 + jImage * imageWidth] = 1;
-                pLabels[maxWindowX + 2 + jImage * imageWidth] = 1;
+                pLabels[maxWindowX + 1 + jImage * imageWidth] = 1;
             }
 
 

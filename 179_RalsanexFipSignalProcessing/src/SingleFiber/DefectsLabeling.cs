@@ -112,12 +112,12 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
             for (x = minX; x < maxX; x++)
             {
                 pLabels[x + (minY - 2) * imageWidth] = 1;
-                pLabels[x + (maxY + 2) * imageWidth] = 1;
+                pLabels[x + (maxY + 1) * imageWidth] = 1;
             }
             for (y = minY; y < maxY; y++)
             {
                 pLabels[minX - 2 + y * imageWidth] = 1;
-                pLabels[maxX + 2 + y * imageWidth] = 1;
+                pLabels[maxX + 1 + y * imageWidth] = 1;
             }
 
             // Label 1 gets a huge rank so any union with it keeps 1 as the root; in practice the
