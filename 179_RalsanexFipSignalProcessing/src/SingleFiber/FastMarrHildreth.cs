@@ -230,7 +230,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
                         // exp(-r^2/(2 sigma^2)), written with deter = -r^2/(2 sigma^2). The
                         // constant factor is left out; only the sign and relative size matter for
                         // zero crossings.
-                        laplaceOffsetValue = (power) * (2.00 * deter - 2.00) / (sigma * sigma);
+                        laplaceOffsetValue = (power) * (-2.00 * deter - 2.00) / (sigma * sigma);
 
                         int population;
                         if (j == 0 && i == 0)
