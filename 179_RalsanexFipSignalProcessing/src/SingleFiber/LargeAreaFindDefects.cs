@@ -387,14 +387,13 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
             // Median grey level of all pixels strictly within externalRadius of the centre. It is
             // later compared with each region's darkest absolute pixel. If no pixel qualifies,
             // medianGrayscale keeps its previous value.
-            radiusSearch = (int)(1 * externalRadius);
+            radiusSearch = (int)(1 * externalRadius / decimationFactor);
 
             for (int x = 0; x < decimationWidth; x++)
             {
                 for (int y = 0; y < decimationHeight; y++)
                 {
-                    // The centre is divided by decimationFactor, but radiusSearch is not scaled by
-                    // it.
+                    // The centre and radiusSearch are both divided by decimationFactor.
                     if ((x - centerConnX / decimationFactor) * (x - centerConnX / decimationFactor) + (y - centerConnY / decimationFactor) * (y - centerConnY / decimationFactor) < radiusSearch * radiusSearch)
                     {
                         histo[pReducedFrame[x + y * decimationWidth]]++;
