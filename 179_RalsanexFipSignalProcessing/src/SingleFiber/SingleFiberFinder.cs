@@ -228,7 +228,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
                 {
                     for (j = ymin; j < ymax; j++)
                     {
-                        testEdgeParam = ComputeOffset16(i, j, IOffsetRm1ForEdge, JOffsetRm1ForEdge, IOffsetRp1ForEdge, JOffsetRp1ForEdge);
+                        testEdgeParam = ComputeOffset16(i, j, IOffsetRmForEdgeParam, JOffsetRmForEdgeParam, IOffsetRpForEdgeParam, JOffsetRpForEdgeParam);
                         if (testEdgeParam > testMaxEdgeParam)
                         {
                             testMaxEdgeParam = testEdgeParam;
