@@ -227,7 +227,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
                 }
                 
                 LCAPCContactIlluminationFitting contactIlluminationFitting = new LCAPCContactIlluminationFitting(BitMapData, ImageWidth, ImageHeight, centerConnX, centerConnY);
-                if (setup.Zones.Count > 2)
+                if (setup.Zones.Count > 3)
                 {
                     double scalingFactor = 0.53;
                     // Iterations scale with the outer diameter of zone 3 and are capped at the 260
@@ -262,7 +262,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
                 }
 
                 LCAPCContactIlluminationFitting contactIlluminationFitting = new LCAPCContactIlluminationFitting(BitMapData, ImageWidth, ImageHeight, centerConnX, centerConnY);
-                if (setup.Zones.Count > 2)
+                if (setup.Zones.Count > 3)
                 {
                     double scalingFactor = 0.55;
                     iterationCount = Math.Min((int)(((setup.Zones[3].ExternalDiameter) / scalingFactor) / 2 + 10), (int)(((260) / scalingFactor) / 2 + 10));
@@ -282,7 +282,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
                 int t_before = Environment.TickCount;
                 // Fix illumination for the zones outside the core+cladding region.
                 SFContactIlluminationFitting contactIlluminationFitting = new SFContactIlluminationFitting(BitMapData, ImageWidth, ImageHeight, centerConnX, centerConnY);
-                if (setup.Zones.Count > 2)
+                if (setup.Zones.Count > 3)
                 {
                     double scalingFactor = 0.53;
                     int iterationCount = (int)Math.Min(((setup.Zones[3].ExternalDiameter) / scalingFactor) / 2 + 10, ((260) / scalingFactor) / 2 + 10);
@@ -1631,7 +1631,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
 
                             }
                         }
-                        else if (setup.Zones.Count > 1)
+                        else if (setup.Zones.Count > 2)
                         {
                             // Reads Zones[2], so this branch expects at least three zones. An
                             // inner diameter under 112 uses a single limit rather than the usual
