@@ -108,9 +108,9 @@ namespace Ralsanex.Fip
 
         public static bool IsWin8
         {
-            // 6.2 is Windows 8. Windows 10 reports 10.0 here, so this is false there and the pre-8
-            // layout is used.
-            get { return Environment.OSVersion.Version.Major == 6 && Environment.OSVersion.Version.Minor >= 2; }
+            // 6.2 is Windows 8. Windows 10 reports 10.0 here, so this is true there as well and the
+            // Windows 8 layout is used.
+            get { return Environment.OSVersion.Version.Major > 6 || (Environment.OSVersion.Version.Major == 6 && Environment.OSVersion.Version.Minor >= 2); }
         }
 
         /// <summary>
