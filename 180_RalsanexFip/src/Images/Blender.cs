@@ -18,13 +18,15 @@ namespace Ralsanex.Fip.Images
             // are not clamped.
             float transparency = (float) (System.Math.Min(sourceAlpha, 100) / 100d);
             var ThresholdMatrix = new ColorMatrix { Matrix00 = 1, Matrix11 = 1, Matrix22 = 1, Matrix33 = transparency, Matrix44 = 1 };
-            var ImageThresholdAttributes = new ImageAttributes();
-            ImageThresholdAttributes.SetColorMatrix(ThresholdMatrix);
-
-            using (var g = Graphics.FromImage(destination))
+            using (var ImageThresholdAttributes = new ImageAttributes())
             {
-                g.DrawImage(source, new Rectangle(0, 0, destination.Width, destination.Height), 0, 0, source.Width,
-                            source.Height, GraphicsUnit.Pixel, ImageThresholdAttributes);
+                ImageThresholdAttributes.SetColorMatrix(ThresholdMatrix);
+
+                using (var g = Graphics.FromImage(destination))
+                {
+                    g.DrawImage(source, new Rectangle(0, 0, destination.Width, destination.Height), 0, 0, source.Width,
+                                source.Height, GraphicsUnit.Pixel, ImageThresholdAttributes);
+                }
             }
         }
     }
