@@ -146,9 +146,11 @@ namespace Ralsanex.Fip.Images
 
 					if (transparency)
 					{
-						var ia = new ImageAttributes();
-						ia.SetColorKey(Color.Transparent, Color.Transparent);
-						gr.DrawImage(img, outline, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, ia);
+						using (var ia = new ImageAttributes())
+						{
+							ia.SetColorKey(Color.Transparent, Color.Transparent);
+							gr.DrawImage(img, outline, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, ia);
+						}
 					}
 					else
 					{
@@ -210,9 +212,8 @@ namespace Ralsanex.Fip.Images
 		{
 			var stride = bitmapData.Stride;
 			var width = bitmapData.Width;
-			// Bytes per pixel are worked out from the stride; e.g. width 100 with stride 300 gives
-			// 3.
-			var pixSize = stride / width;
+			// Bytes per pixel are worked out from the locked pixel format; e.g. 24bpp gives 3.
+			var pixSize = Image.GetPixelFormatSize(bitmapData.PixelFormat) / 8;
 			var buffer = new byte[length];
 			var currentLineBytes = (byte*)bitmapData.Scan0.ToPointer();
 			// Offset 1 lands on the green byte of the first pixel.
@@ -221,9 +222,10 @@ namespace Ralsanex.Fip.Images
 			for (var i = 0; i < length; i++)
 			{
 				buffer[i] = *currentLineBytes;
-				// The pointer moves on by pixSize only and never skips row padding, so the result
-				// lines up with the image only when the stride has no padding.
+				// The pointer moves on by pixSize and skips the row padding at the end of each row.
 				currentLineBytes += pixSize;
+				if ((i + 1) % width == 0)
+					currentLineBytes += stride - width * pixSize;
 			}
 
 			return buffer;
@@ -241,7 +243,7 @@ namespace Ralsanex.Fip.Images
 			var bmp = new Bitmap(width, height, pixelFormat);
 			var rectangle = new Rectangle(0, 0, width, height);
 
-			var bitmapData = bmp.LockBits(rectangle, ImageLockMode.ReadOnly, pixelFormat);
+			var bitmapData = bmp.LockBits(rectangle, ImageLockMode.WriteOnly, pixelFormat);
 
 			var stride = bitmapData.Stride;
 			// Not used below; the loop always steps three bytes per pixel.
@@ -260,6 +262,8 @@ namespace Ralsanex.Fip.Images
 					*(currentLineBytes++) = value;
 					*(currentLineBytes++) = value;
 					*(currentLineBytes++) = value;
+					if ((i + 1) % width == 0)
+						currentLineBytes += stride - width * 3;
 				}
 			}
 			finally
