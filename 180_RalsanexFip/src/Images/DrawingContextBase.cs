@@ -249,7 +249,8 @@ namespace Ralsanex.Fip.Images
                     }
                     catch (Exception)
                     {
-                        Debugger.Break();
+                        if (Debugger.IsAttached)
+                            Debugger.Break();
                         throw;
                     }
                 }
@@ -302,7 +303,7 @@ namespace Ralsanex.Fip.Images
                         var val = int.MaxValue;
                         foreach (var pair in _freeBitmaps)
                         {
-                            if (val > pair.Value.UsedCount)
+                            if (pair.Key != bitmap && val > pair.Value.UsedCount)
                             {
                                 val = pair.Value.UsedCount;
                                 toDispose = pair.Key;
