@@ -286,6 +286,7 @@ namespace Ralsanex.Fip.Images.Overlay
             var dc = DrawingContextFactory.Get(original.Size);
             lock (dc)
             {
+                dc.DrawImage(original, new Point(0,0));
                 RemoveWatermark(dc, corner);            
                 DrawResult(dc, new OverlayOptions());
                 AddWatermark(dc);
