@@ -210,7 +210,7 @@ namespace Ralsanex.Fip.Images.Overlay
                 var readIndex = 0;
 
                     // Defects
-                    if (!zone.IsDefectsAnalysisActive || (isMultiZone && fiberAnalysis.FiberZoneAnalysisResults[i].IsDefectsAnalysisActive))
+                    if (!zone.IsDefectsAnalysisActive || (isMultiZone && !fiberAnalysis.FiberZoneAnalysisResults[i].IsDefectsAnalysisActive))
                     {
                         critIndexWhereToAddRedDefect[i] = -1;
                         critIndexWhereToAddGreenDefect[i] = -1;
@@ -372,7 +372,7 @@ namespace Ralsanex.Fip.Images.Overlay
             if (setup.Zones.Count == 1)
             {
                 diameterSize = setup.Zones[0].ExternalDiameter;
-                radiusConn = (int)((setup.Zones[0].ExternalDiameter / (2.0 * setup.Result.MicrometerPerPixel / DIMENSION_CORRECTION)));
+                radiusConn = (int)((setup.Zones[0].ExternalDiameter / (2.0 * (isMultiZone ? fiberAnalysis.MicrometerPerPixel : setup.Result.MicrometerPerPixel) / DIMENSION_CORRECTION)));
             }
 
             #endregion
