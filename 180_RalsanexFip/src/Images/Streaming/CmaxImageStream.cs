@@ -141,6 +141,12 @@ namespace Ralsanex.Fip.Images.Streaming
 				info.ImageSaved = info.Image;
 				var byteValues = info.Image.GetBytes();
 
+				if (byteValues == null)
+				{
+					info.Length = 0;
+					return;
+				}
+
 				lock (_streamLock)
 				{
 					// A larger image goes to the end of the file; a smaller or equal one
@@ -173,15 +179,13 @@ namespace Ralsanex.Fip.Images.Streaming
 						info.ImageSaved = info.Image;
 						var byteValues = info.Image.GetBytes();
 
-						if (byteValues == null)
+						if (byteValues != null)
 						{
-							return;
+							info.Length = byteValues.Length;
+							_binaryWriter.Write(byteValues);
+							_binaryWriter.Flush();
+							_stream.Flush();
 						}
-
-						info.Length = byteValues.Length;
-						_binaryWriter.Write(byteValues);
-						_binaryWriter.Flush();
-						_stream.Flush();
 					}
 				}
 
