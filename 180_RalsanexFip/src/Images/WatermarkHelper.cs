@@ -13,7 +13,7 @@ namespace Ralsanex.Fip.Images
 
         public static readonly DrawingImage Watermark = new DrawingImage(EmbeddedResources.GetStream("NewWatermark2.png"));
         /// <summary>
-        /// One context per image size, kept for the process; the dictionary itself is not locked.
+        /// One context per image size, kept for the process; access is guarded by the Watermark lock.
         /// </summary>
         private static readonly Dictionary<Size, DrawingContextBase> myContexts = new Dictionary<Size, DrawingContextBase>();
 
@@ -41,9 +41,13 @@ namespace Ralsanex.Fip.Images
             if (original == null)
                 return null;
 
-            var context = GetContext(original);
+            // Cached contexts are shared, so use them under the Watermark lock
+            lock (Watermark)
+            {
+                var context = GetContext(original);
 
-            return AddWatermark(context);
+                return AddWatermark(context);
+            }
         }
 
         public DrawingImage AddWatermark(DrawingContextBase context)
@@ -64,9 +68,13 @@ namespace Ralsanex.Fip.Images
             if (original == null)
                 return null;
 
-            var context = GetContext(original);
+            // Cached contexts are shared, so use them under the Watermark lock
+            lock (Watermark)
+            {
+                var context = GetContext(original);
 
-            return SaveWatermarkCorner(context);
+                return SaveWatermarkCorner(context);
+            }
         }
 
         public DrawingImage SaveWatermarkCorner(DrawingContextBase context)
@@ -87,9 +95,13 @@ namespace Ralsanex.Fip.Images
         /// </summary>
         public DrawingImage RestoreWatermarkedImage(DrawingImage original, DrawingImage watermarkReplacement)
         {
-            var context = GetContext(original);
+            // Cached contexts are shared, so use them under the Watermark lock
+            lock (Watermark)
+            {
+                var context = GetContext(original);
 
-            return RestoreWatermarkedImage(context, watermarkReplacement);
+                return RestoreWatermarkedImage(context, watermarkReplacement);
+            }
         }
 
         public DrawingImage RestoreWatermarkedImage(DrawingContextBase context, DrawingImage watermarkReplacement)
