@@ -62,9 +62,9 @@ namespace Ralsanex.Fip.Models
         public Image CapturedImage
         {
             get { return _capturedImage.GetInternalImage(); }
-            // The captured setter discards the holder returned by SetInternalImage, while the
-            // other image setters keep it.
-            set { _capturedImage.SetInternalImage(value, _fileReadInfo); }
+            // The captured setter keeps the holder returned by SetInternalImage, like the
+            // other image setters.
+            set { _capturedImage = _capturedImage.SetInternalImage(value, _fileReadInfo); }
         }
 
         /// <summary>
@@ -118,9 +118,9 @@ namespace Ralsanex.Fip.Models
         public DrawingImage CapturedDrawingImage
         {
             get { return _capturedImage.GetImage(); }
-            // The holder returned by SetImage is discarded here too, unlike for the watermark and
+            // The holder returned by SetImage is kept here too, like for the watermark and
             // result images.
-            set { _capturedImage.SetImage(value, _fileReadInfo); }
+            set { _capturedImage = _capturedImage.SetImage(value, _fileReadInfo); }
         }
 
         /// <summary>
