@@ -49,11 +49,13 @@ namespace Ralsanex.Fip.Models
         {
             try
             {
-                // Files without zone results load with a null list rather than an empty one.
-                _fiberZoneAnalysisResults = info.GetList<FiberZoneAnalysisResult>(FiberZoneAnalysisResultdField);
+                // Files without zone results load with an empty list.
+                _fiberZoneAnalysisResults = info.GetList<FiberZoneAnalysisResult>(FiberZoneAnalysisResultdField)
+                    ?? new List<FiberZoneAnalysisResult>();
             }
             catch (SerializationException)
             {
+                _fiberZoneAnalysisResults = new List<FiberZoneAnalysisResult>();
             }
         }
 
