@@ -88,8 +88,9 @@ namespace Ralsanex.Fip.Models
         /// </summary>
         protected FiberResult(ISerializationInfo info, StreamingContext context)
         {
-            // Any SerializationException leaves the remaining fields at their defaults; fields
-            // read before the failing one keep their values.
+            // Any SerializationException leaves the remaining fields at their defaults, except that
+            // a missing capture holder or analysis is created empty; fields read before the
+            // failing one keep their values.
             try
             {
                 _imgPosition = info.Get<ImagePosition>(ImagePositionField);
@@ -112,7 +113,11 @@ namespace Ralsanex.Fip.Models
             }
             catch (SerializationException)
             {
-
+                if (_captureImage == null)
+                    _captureImage = CmaxImageFactory
+                        .CreateImage((DrawingImage)null);
+                if (_mfAnalysisResults == null)
+                    _mfAnalysisResults = new FiberAnalysisResult();
             }
         }
 
