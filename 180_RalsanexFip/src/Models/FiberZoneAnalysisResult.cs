@@ -78,13 +78,28 @@ namespace Ralsanex.Fip.Models
         protected FiberZoneAnalysisResult(ISerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            // A SerializationException stops reading and keeps whatever was read; lists read
-            // before the failure stay, later ones keep the empty lists set by the parameterless
-            // constructor only if that ran, which it does not here, so they may be null.
+            // A SerializationException stops reading and keeps whatever was read; a list that
+            // cannot be read stays empty and the remaining entries are still read.
+            _scratches = new List<Criterion<Scratch>>();
+            _defects = new List<Criterion<Defect>>();
             try
             {
-                _scratches = info.GetList<Criterion<Scratch>>(ScratchesField);
-                _defects = info.GetList<Criterion<Defect>>(DefectsField);
+                _scratches = info.GetList<Criterion<Scratch>>(ScratchesField) ?? _scratches;
+            }
+            catch (SerializationException)
+            {
+
+            }
+            try
+            {
+                _defects = info.GetList<Criterion<Defect>>(DefectsField) ?? _defects;
+            }
+            catch (SerializationException)
+            {
+
+            }
+            try
+            {
                 _name = info.GetString(NameField);
                 _externalDiameter = info.GetDouble(ExternalDiameterField);
                 _internalDiameter = info.GetDouble(InternalDiameterField);
