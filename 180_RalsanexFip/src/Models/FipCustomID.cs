@@ -41,6 +41,7 @@ namespace Ralsanex.Fip.Models
                    config.Level,
                    config.OriginalField)
         {
+            this.readOnlyName = config.ReadOnlyName;
         }
 
         #endregion
