@@ -43,8 +43,7 @@ namespace Ralsanex.Fip.Models
         }
 
         /// <summary>
-        /// The excluded indexes and both polarities are not copied, so the excluded list stays null
-        /// here.
+        /// The excluded indexes are copied into a new list, and both polarities are copied.
         /// </summary>
         public MFConnectorInfo(MFConnectorInfo orignal)
         {
@@ -53,6 +52,9 @@ namespace Ralsanex.Fip.Models
             _isUp = orignal._isUp;
             _type = orignal._type;
             _analysisConfiguration = orignal._analysisConfiguration;
+            _excludedIndexes = orignal._excludedIndexes != null ? new List<uint>(orignal._excludedIndexes) : new List<uint>();
+            _polarity = orignal._polarity;
+            _polarityExpected = orignal._polarityExpected;
             this.ArrangementFormula = orignal.ArrangementFormula;
             AdaptorType = orignal.AdaptorType;
             AnalysisDate = orignal.AnalysisDate;
