@@ -40,8 +40,8 @@ namespace Ralsanex.Fip.Models
         }
 
         /// <summary>
-        /// On a SerializationException both fields may stay null, so readers of AnalysisSetupList
-        /// must allow for null after load.
+        /// A SerializationException is passed on to the caller, so a failed load does not yield
+        /// an instance with null fields.
         /// </summary>
         protected TestConfigExportInfo(ISerializationInfo info, StreamingContext context)
         {
@@ -52,7 +52,8 @@ namespace Ralsanex.Fip.Models
             }
             catch (SerializationException)
             {
-                //Serialization error, possibly due to old export version being loaded, must discard
+                //Serialization error, possibly due to old export version being loaded, must be reported
+                throw;
             }
         }
 
