@@ -222,19 +222,18 @@ namespace Ralsanex.Fip.Models.TestConfiguration
 
             //Last Selected TestConfig
             xmlElement = doc.CreateElement(SELECTED_TEST_CONFIG_NAME_TEXT);
-            // Throws if no test setup name was selected, because ToString is called on the null
-            // string.
-            xmlElement.InnerText = SelectedTestConfigName.ToString(CultureInfo.InvariantCulture);
+            // An empty value is written if no test setup name was selected.
+            xmlElement.InnerText = (SelectedTestConfigName ?? string.Empty).ToString(CultureInfo.InvariantCulture);
             information.AppendChild(xmlElement);
 
             //Last Selected SFP TestConfig
             xmlElement = doc.CreateElement(SELECTED_SFP_TEST_CONFIG_NAME_TEXT);
-            xmlElement.InnerText = SelectedSfpTestConfigName.ToString(CultureInfo.InvariantCulture);
+            xmlElement.InnerText = (SelectedSfpTestConfigName ?? string.Empty).ToString(CultureInfo.InvariantCulture);
             information.AppendChild(xmlElement);
 
             // Last Selected MF TestConfig
             xmlElement = doc.CreateElement(SELECTED_MF_TEST_CONFIG_NAME_TEXT);
-            xmlElement.InnerText = SelectedMfTestConfigName.ToString(CultureInfo.InvariantCulture);
+            xmlElement.InnerText = (SelectedMfTestConfigName ?? string.Empty).ToString(CultureInfo.InvariantCulture);
             information.AppendChild(xmlElement);
 
 
@@ -363,11 +362,13 @@ namespace Ralsanex.Fip.Models.TestConfiguration
                     );
                 if (configWithProblems != null)
                 {
-                    // Every name in the shared problem list is marked false, including ones found
-                    // in earlier lists.
+                    // Names in the shared problem list that belong to this list are marked false.
                     foreach (var displayProblem in configWithProblems)
                     {
-                        diplayDictionary[displayProblem] = false;
+                        if (diplayDictionary.ContainsKey(displayProblem))
+                        {
+                            diplayDictionary[displayProblem] = false;
+                        }
                     }
                 }
             }
