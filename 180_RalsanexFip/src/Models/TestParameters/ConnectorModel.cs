@@ -28,9 +28,9 @@ namespace Ralsanex.Fip.Models.TestParameters
 
         static ConnectorModel()
         {
-            // The pattern is unanchored, so any string containing an allowed code, such as
-            // "xsf_std", matches; the parsing below then splits that raw string.
-            AllowedConnectorsRegex = new Regex(string.Join("|", new[] { SF_STD, SF_LCAPC, SF_E2000, TRANSCEIVER_STD, TRANSCEIVER_LCAPC, TRANSCEIVER_E2000 }));
+            // The pattern is anchored, so only a string that is exactly an allowed code matches;
+            // the parsing below then splits that code.
+            AllowedConnectorsRegex = new Regex("\\A(?:" + string.Join("|", new[] { SF_STD, SF_LCAPC, SF_E2000, TRANSCEIVER_STD, TRANSCEIVER_LCAPC, TRANSCEIVER_E2000 }) + ")\\z");
         }
         
 
