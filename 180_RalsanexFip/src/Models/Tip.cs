@@ -44,10 +44,10 @@ namespace Ralsanex.Fip.Models
         FIPT_400_SC_L,
 
         /// <summary>
-        /// This description matches FIPT_400_LC_A6, so two tips share one text and can't be told
+        /// This description matches FIPT_400_SC_L, so two tips share one text and can't be told
         /// apart by it.
         /// </summary>
-        [Description("2.5 mm LC Male A6 Back connector")]
+        [Description("2.5 mm SC Male")]
         FIPT_400_SC_L_149,
 
         [Description("2.5 mm MU Male, Pull Back Ring")]
