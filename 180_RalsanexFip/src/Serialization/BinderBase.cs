@@ -47,7 +47,7 @@ namespace Ralsanex.Fip.Serialization
 
 			try
 			{
-				return Type.GetType(String.Format("{0}, {1}", typeName, assemblyName));
+				return Type.GetType(String.Format("{0}, {1}", typeName, assemblyName), true);
 			}
 			catch (Exception)
 			{
