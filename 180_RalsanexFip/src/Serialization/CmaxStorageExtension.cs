@@ -38,7 +38,7 @@ namespace Ralsanex.Fip.Serialization
             Ralsanex.Fip.Models.DataContract.Measurement measurement = (Ralsanex.Fip.Models.DataContract.Measurement)opticalMeasurement.Measurement;
             opticalMeasurement.JsonVersion = JsonVersion;
             // The multi-fiber format is checked first. Otherwise only the first measure is
-            // converted when there is at most one single-fiber measure. Data with several
+            // converted when there is exactly one single-fiber measure. Data with no or several
             // single-fiber measures returns a record with only its version set.
             if (opticalData.IsCmaxV2MultiMeasures3Images())
             {
@@ -98,7 +98,7 @@ namespace Ralsanex.Fip.Serialization
                     // results; otherwise it keeps its default value.
                     foreach (var fiberResult in measure.FiberResults)
                     {
-                        if (fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count > 0)
+                        if (fiberResult.MFAnalysisResults != null && fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count > 0)
                         {
                             measurement.TestConfiguration.InspectionAnalysis = true;
                             break;
@@ -121,7 +121,7 @@ namespace Ralsanex.Fip.Serialization
                 measurement.AnalysisDate = measure.AnalysisDate;
                 opticalMeasurement.TestDateTime = measure.DateTime;
             }
-            else if (opticalData.GetAllCmaxV2().Count <= 1)
+            else if (opticalData.GetAllCmaxV2().Count == 1)
             {
                 var measure = opticalData.Measures[0] as CmaxV2Measure;
                 // Pass or Fail is given only to a result that is valid; otherwise the global
@@ -619,7 +619,7 @@ namespace Ralsanex.Fip.Serialization
             {
                 foreach (var fiberResult in measure.FiberResults)
                 {
-                    if (fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count > 0)
+                    if (fiberResult.MFAnalysisResults != null && fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count > 0)
                     {
                         // Each fiber that has zone results overwrites the verdict with Pass before
                         // testing it, so a later fiber can undo nothing: the loop breaks on the
