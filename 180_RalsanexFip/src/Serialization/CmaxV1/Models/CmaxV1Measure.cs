@@ -102,7 +102,8 @@ namespace Ralsanex.Fip.Serialization.CmaxV1.Models
             {
                 item.AnalysisSetup = AnalysisSetup.Convert();
                 item.AnalysisSoftwareVersion = AnalysisSetup.AnalysisVersion;
-                AnalysisResult.AssociateResult(item.AnalysisSetup);
+                if (AnalysisResult != null)
+                    AnalysisResult.AssociateResult(item.AnalysisSetup);
             }
 
             item.UpdateCustomIDCollections();
