@@ -74,7 +74,11 @@ namespace Ralsanex.Fip.Serialization.CmaxV2
 				}
 				catch (Exception)
 				{
-					Debugger.Break();
+					if (Debugger.IsAttached)
+					{
+						Debugger.Break();
+					}
+					throw;
 				}
 				return obj;
 			}
