@@ -56,8 +56,8 @@ namespace Ralsanex.Fip.Serialization
 			jsonMeasure.MeasurementId = string.Empty;
 
 			// The three-image multi-fiber form is checked first. The single-measure branch below
-			// handles at most one measure. Data with more measures returns only the header fields
-			// set above.
+			// handles exactly one measure. Data with no or more measures returns only the header
+			// fields set above.
 			if (opticalData.IsCmaxV2MultiMeasures3Images())
 			{
 				var cmaxMeasure = opticalData.Measures[0] as CmaxV2MultiMeasures3Images;
@@ -184,7 +184,7 @@ namespace Ralsanex.Fip.Serialization
 					// The first fiber found is enough.
 					foreach (var fiberResult in cmaxMeasure.FiberResults)
 					{
-						if (fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count > 0)
+						if (fiberResult.MFAnalysisResults != null && fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count > 0)
 						{
 							measurement.TestConfiguration.TestSetup.IsInspectionAnalysisActive = true;
 							break;
@@ -199,6 +199,7 @@ namespace Ralsanex.Fip.Serialization
 				}
 				else
 				{
+					measurement.TestConfiguration.TestSetup = new TestSetup();
 					measurement.TestConfiguration.TestSetup.IsInspectionAnalysisActive = false;
 				}
 
@@ -206,7 +207,7 @@ namespace Ralsanex.Fip.Serialization
 
 				jsonMeasure.TestDateTime = cmaxMeasure.DateTime;
 			}
-			else if (opticalData.GetAllCmaxV2().Count <= 1)
+			else if (opticalData.GetAllCmaxV2().Count == 1)
 			{
 				var cmaxMeasure = opticalData.Measures[0] as CmaxV2Measure;
 
@@ -323,7 +324,7 @@ namespace Ralsanex.Fip.Serialization
 						}
 					}
 				}
-				else if (measures.Count <= 1)
+				else if (measures.Count == 1)
 				{
 					var cmaxMeasure = opticalData.Measures[0] as CmaxV2Measure;
 
@@ -370,9 +371,10 @@ namespace Ralsanex.Fip.Serialization
 				// The stored bytes are decoded with GDI+ and then re-encoded as PNG, so every
 				// entry named "*.png" really holds PNG data, whatever format the source bytes were
 				// in. Bytes that GDI+ cannot decode throw here.
-				var bitmap = new Bitmap(memoryStream);
-
-				bitmap.Save(png, ImageFormat.Png);
+				using (var bitmap = new Bitmap(memoryStream))
+				{
+					bitmap.Save(png, ImageFormat.Png);
+				}
 
 				var pixelData = GetByteArrayFromStream(png);
 				var tarEntry = TarEntry.CreateTarEntry(imageName);
@@ -524,11 +526,11 @@ namespace Ralsanex.Fip.Serialization
 
 			if (supportImage)
 			{
-				fiber.CaptureImage = measure.CapturedDrawingImage.GetBytes().ToString();
+				fiber.CaptureImage = Convert.ToBase64String(measure.CapturedDrawingImage.GetBytes());
 
 				if (measure.ResultDrawingImage != null)
 				{
-					fiber.ResultImage = measure.ResultDrawingImage.GetBytes().ToString();
+					fiber.ResultImage = Convert.ToBase64String(measure.ResultDrawingImage.GetBytes());
 				}
 			}
 			else
@@ -660,11 +662,11 @@ namespace Ralsanex.Fip.Serialization
 
 				if (supportImage)
 				{
-					fiber.CaptureImage = fiberResult.CapturedImage.GetBytes().ToString();
+					fiber.CaptureImage = Convert.ToBase64String(fiberResult.CapturedImage.GetBytes());
 
 					if (fiberResult.ResultImage != null)
 					{
-						fiber.ResultImage = fiberResult.ResultImage.GetBytes().ToString();
+						fiber.ResultImage = Convert.ToBase64String(fiberResult.ResultImage.GetBytes());
 					}
 				}
 				else
@@ -960,7 +962,7 @@ namespace Ralsanex.Fip.Serialization
 			{
 				foreach (var fiberResult in measure.FiberResults)
 				{
-					if (fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count > 0)
+					if (fiberResult.MFAnalysisResults != null && fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count > 0)
 					{
 						measurement.InspectionVerdict = Verdict.Pass;
 
