@@ -13,14 +13,15 @@ namespace Ralsanex.Fip.Serialization.JsonV2.Models
 	public struct Coordinate 
 	{
 		/// <summary>
-		/// No member carries DataMemberAttribute while the type has DataContractAttribute, so a
-		/// data contract serializer writes none of these fields.
+		/// The public properties carry DataMemberAttribute, so a data contract serializer
+		/// writes these values through them.
 		/// </summary>
 		private Int32 _fiberNumber;
 		
 		/// <summary>
 		/// FiberNumber
 		/// </summary>
+		[DataMember]
 		public Int32 FiberNumber 
 		{
 			get { return _fiberNumber; }
@@ -32,6 +33,7 @@ namespace Ralsanex.Fip.Serialization.JsonV2.Models
 		/// <summary>
 		/// Row
 		/// </summary>
+		[DataMember]
 		public Int32 Row 
 		{
 			get { return _row; }
@@ -43,6 +45,7 @@ namespace Ralsanex.Fip.Serialization.JsonV2.Models
 		/// <summary>
 		/// Column
 		/// </summary>
+		[DataMember]
 		public Int32 Col 
 		{
 			get { return _col; }
@@ -57,6 +60,7 @@ namespace Ralsanex.Fip.Serialization.JsonV2.Models
 		/// <summary>
 		/// X
 		/// </summary>
+		[DataMember]
 		public Int32 X 
 		{
 			get { return _x; }
@@ -68,6 +72,7 @@ namespace Ralsanex.Fip.Serialization.JsonV2.Models
 		/// <summary>
 		/// Y
 		/// </summary>
+		[DataMember]
 		public Int32 Y 
 		{
 			get { return _y; }
