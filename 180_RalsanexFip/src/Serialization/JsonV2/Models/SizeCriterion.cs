@@ -55,10 +55,11 @@ namespace Ralsanex.Fip.Serialization.JsonV2.Models
     }
 
     /// <summary>
-    /// Without a DataContract attribute, DataContractSerializer ignores the DataMember marks on
+    /// The DataContract attribute makes DataContractSerializer honour the DataMember marks on
     /// this class.
     /// </summary>
     [Serializable]
+    [DataContract(Name = "StandardInfo")]
     public class StandardInfo
     {
         [DataMember(IsRequired = true)]
