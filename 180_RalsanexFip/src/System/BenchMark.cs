@@ -105,9 +105,11 @@ namespace System
             Log(_message, _startClock);
             _level--;
 
-            // Closing the outermost scope throws the collected lines away.
+            // Closing the outermost scope writes the collected lines out and then clears them.
             if (_level == 0)
             {
+                foreach (var line in _msgList)
+                    Trace.WriteLine(line);
                 _msgList.Clear();
             }
         }
