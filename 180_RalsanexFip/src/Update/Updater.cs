@@ -19,7 +19,7 @@ namespace Ralsanex.Fip.Update
                 return UpdateAction.SoftwareUpdateRequired;
             }
 
-            // If firmwareVersion is null, the comparison is false both times and the result is
+            // If firmwareVersion is null, neither branch is taken and the result is
             // None.
             if (softwareVersion < firmwareVersion)
             {
@@ -41,7 +41,7 @@ namespace Ralsanex.Fip.Update
             }
             
             // When the software is newer, the firmware is the side that lags.
-            if (softwareVersion > firmwareVersion)
+            if (firmwareVersion != null && softwareVersion > firmwareVersion)
             {
                 if (softwareVersion.Major == firmwareVersion.Major)
                 {
