@@ -169,7 +169,8 @@ namespace Ralsanex.Kernos.Rapi
             // overload, which returns the result to the caller.
             if (result != 0)
             {
-                Marshal.ThrowExceptionForHR(errcode);
+                Marshal.ThrowExceptionForHR(result);
+                throw new Win32Exception(result);
             }
 
             stream = new RapiStream(pSharedMem[0]);
