@@ -132,13 +132,17 @@ namespace Ralsanex.Kernos.Rapi
                 string[] files = GetFiles(path, "*", SearchOption.AllDirectories);
                 foreach (string file in files)
                 {
-                    // Only transport errors are checked here, so a file the device refuses to
-                    // delete is passed over silently and the later folder removal fails instead.
-                    session.CeDeleteFile(file);
+                    // Transport errors are checked first, then a file the device refuses to
+                    // delete raises the device's own error.
+                    int deleted = session.CeDeleteFile(file);
                     int deleteError = session.CeRapiGetError();
                     if (deleteError != 0)
                     {
                         Marshal.ThrowExceptionForHR(deleteError);
+                    }
+                    if (deleted == 0)
+                    {
+                        throw new Win32Exception(session.CeGetLastError());
                     }
                 }
 
