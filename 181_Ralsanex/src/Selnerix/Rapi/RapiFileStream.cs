@@ -45,7 +45,6 @@ namespace Ralsanex.Selnerix.Rapi
         {
             this.session = session;
 
-            // Mode values not matched below leave the disposition at 0, and it is passed on as is.
             int creationDisposition = 0;
 
             uint desiredAccess = 0;
@@ -71,6 +70,10 @@ namespace Ralsanex.Selnerix.Rapi
 
                 case FileMode.Truncate:
                     creationDisposition = 5; // TRUNCATE_EXISTING
+                    break;
+
+                case FileMode.Append:
+                    creationDisposition = 4; //  OPEN_ALWAYS
                     break;
             }
 
@@ -110,6 +113,11 @@ namespace Ralsanex.Selnerix.Rapi
             // Access is stored only once the file is open. CanRead and CanWrite are derived from
             // it.
             this.access = access;
+
+            if (mode == FileMode.Append)
+            {
+                this.Seek(0, SeekOrigin.End);
+            }
         }
 
         /// <inheritdoc />
@@ -178,9 +186,13 @@ namespace Ralsanex.Selnerix.Rapi
 
                 Marshal.ThrowExceptionForHR(hresult);
 
-                if (nFileSizeHigh == uint.MaxValue)
+                if (nFileSizeLow == uint.MaxValue)
                 {
-                    throw new System.ComponentModel.Win32Exception(this.session.CeGetLastError());
+                    int lastError = this.session.CeGetLastError();
+                    if (lastError != 0)
+                    {
+                        throw new System.ComponentModel.Win32Exception(lastError);
+                    }
                 }
 
                 // The cast to long must come before the shift. A uint shifted by 32 is left
