@@ -234,9 +234,8 @@ namespace Ralsanex.Umm {
 		//required to satisfy IEnumerable interface
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			// The non-generic enumerator comes from the wrapped list itself and so yields
-			// unconverted T items, not C.
-			return list.GetEnumerator();
+			// The non-generic enumerator is the same typed enumerator, so it yields converted C items.
+			return new Enumerator<T, C>(list, convertTtoC);
 		}
 
 		/// <summary>
@@ -317,8 +316,8 @@ namespace Ralsanex.Umm {
                         throw new InvalidOperationException();
                     }
 
-                    // The non-generic Current returns the raw T without running the converter.
-                    return (object)list[pos];
+                    // The non-generic Current runs the converter, as the generic Current does.
+                    return (object)converter(list[pos]);
                 }
             }
 
