@@ -51,8 +51,8 @@ public static class PlatformModelExtensions
             }
         }
         /// <summary>
-        /// The model argument is ignored; matching is exact and case-sensitive, and "LTB-8" has no
-        /// case here, so it comes back as Pc.
+        /// The model argument is ignored; matching is exact and case-sensitive, and unrecognised
+        /// names come back as Pc.
         /// </summary>
         public static PlatformModel FromModelName(this PlatformModel model, string modelName)
         {
@@ -70,6 +70,7 @@ public static class PlatformModelExtensions
                 case "FTB-1v2": return PlatformModel.Ftb1V2;
                 case "FTB-1v2 Pro": return PlatformModel.Ftb1V2Pro;
                 case "LTB-1": return PlatformModel.Ltb1;
+                case "LTB-8": return PlatformModel.Ltb8;
                 case "PC PLATFORM": return PlatformModel.Pc;
                 default: return PlatformModel.Pc;
             }
