@@ -174,7 +174,7 @@ namespace Ralsanex.Kernos.AppModel
             {
                 if (string.IsNullOrEmpty(_versionExtension))
                 {
-                    if (this.Version.Build != 0)
+                    if (this.Version.Build > 0)
                     {
                         _versionExtension = string.Format("SP{0}", this.Version.Build);
                     }
@@ -442,15 +442,21 @@ namespace Ralsanex.Kernos.AppModel
                                     if (string.Compare(subkey, "NS" ,true) == 0)
                                     {
                                         // The value names, not the data, are the numbers.
-                                        foreach (string nsNum in productVersionKey.OpenSubKey(subkey).GetValueNames())
+                                        using (Microsoft.Win32.RegistryKey nsKey = productVersionKey.OpenSubKey(subkey))
                                         {
-                                            _nsNumbers.Add(nsNum);
+                                            foreach (string nsNum in nsKey.GetValueNames())
+                                            {
+                                                _nsNumbers.Add(nsNum);
+                                            }
                                         }
                                     }else if (string.Compare(subkey, "CS",true) == 0)
                                     {
-                                        foreach (string csNum in productVersionKey.OpenSubKey(subkey).GetValueNames())
+                                        using (Microsoft.Win32.RegistryKey csKey = productVersionKey.OpenSubKey(subkey))
                                         {
-                                            _csNumbers.Add(csNum);
+                                            foreach (string csNum in csKey.GetValueNames())
+                                            {
+                                                _csNumbers.Add(csNum);
+                                            }
                                         }
                                     }
                                 }
