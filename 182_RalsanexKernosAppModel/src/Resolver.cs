@@ -67,9 +67,12 @@ namespace Ralsanex.Kernos.AppModel
         /// </summary>
         public void UnregisterAllInstances(bool dispose)
         {
-            foreach (TKey key in _factories.Keys)
+            lock (_syncRoot)
             {
-                this.UnregisterInstance(key, dispose);
+                foreach (TKey key in _factories.Keys)
+                {
+                    this.UnregisterInstance(key, dispose);
+                }
             }
         }
 
@@ -121,22 +124,35 @@ namespace Ralsanex.Kernos.AppModel
         public object Get(TKey key, bool throwIfNotFound)
         {
             object result = null;
-            // Read without the lock, so it can race with register and unregister calls on other
+            Func<object> factory;
+            bool found;
+            // Read under the lock, so it cannot race with register and unregister calls on other
             // threads.
-            if (_instances != null && _instances.TryGetValue(key, out result))
+            lock (_syncRoot)
             {
-                return result;
+                if (_instances != null && _instances.TryGetValue(key, out result))
+                {
+                    return result;
+                }
+                found = _factories.TryGetValue(key, out factory);
             }
 
-            Func<object> factory;
-            if (_factories.TryGetValue(key, out factory))
+            if (found)
             {
                 result = factory();
                 // With caching, two threads resolving the same key at once can both run the
-                // factory, and the second RegisterInstance throws on the duplicate key.
+                // factory; the instance stored first is returned to both.
                 if (_caching)
                 {
-                    RegisterInstance(key, result);
+                    lock (_syncRoot)
+                    {
+                        object existing;
+                        if (_instances != null && _instances.TryGetValue(key, out existing))
+                        {
+                            return existing;
+                        }
+                        RegisterInstance(key, result);
+                    }
                 }
                 return result;
             }
