@@ -105,7 +105,8 @@ namespace Ralsanex.Kernos.IO.RalleLix {
     /// <param name="context">An object representing contextual information about the source or destination.</param>
     [CLSCompliant(false), SecurityPermission(SecurityAction.Demand, SerializationFormatter = true)]
     public virtual void GetObjectData(ISerializationInfo info, StreamingContext context) {
-      // Writes only this type's own fields; base exception data is not added through this path.
+      // Writes the base exception data first, then this type's own fields.
+      if (info != null) base.GetObjectData(((SerializationInfoWrapper)info).SerializationInfo, context);
       if (info != null) info.AddValue("defaultMessage", DefaultMessage);
       if (info != null) info.AddValue("address", Address);
     }
