@@ -119,10 +119,12 @@ namespace Ralsanex.Kernos.IO.RalleLix
         [CLSCompliant(false)]
         public virtual void GetObjectData(ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
         {
-            // Writes only the flag; unlike the other overload it does not call the base, so base
-            // exception data is not stored here.
+            // Writes the base exception data through the wrapped info, then the flag.
             if (info != null)
+            {
+                base.GetObjectData(((SerializationInfoWrapper)(object)info).SerializationInfo, context);
                 info.AddValue("defaultMessage", this.DefaultMessage);
+            }
         }
 
         /// <summary>
