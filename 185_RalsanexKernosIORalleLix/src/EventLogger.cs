@@ -20,6 +20,11 @@ namespace Ralsanex.Kernos.IO.RalleLix {
     /// </summary>
     private static string source;
 
+    /// <summary>
+    /// Guards setting the shared source together with the write that uses it.
+    /// </summary>
+    private static readonly object sourceLock = new object();
+
     #endregion Fields
 
     #region Constructors
@@ -57,8 +62,10 @@ namespace Ralsanex.Kernos.IO.RalleLix {
     /// <param name="entry">Text string to be logged</param>
     public static void AddEntry(string sourceName, string entry) {
       // Replaces the shared source for all later calls as well, not just this entry.
-      source = sourceName;
-      AddEntryNoContext(entry, EventLogEntryType.Information);
+      lock (sourceLock) {
+        source = sourceName;
+        AddEntryNoContext(entry, EventLogEntryType.Information);
+      }
     }
 
     /// <summary>
@@ -68,8 +75,10 @@ namespace Ralsanex.Kernos.IO.RalleLix {
     /// <param name="entry">Text string to be logged</param>
     /// <param name="type">Event type, one of the values defined in the EventLogEntryType enumeration</param>
     public static void AddEntry(string sourceName, string entry, EventLogEntryType type) {
-      source = sourceName;
-      AddEntryNoContext(entry, type);
+      lock (sourceLock) {
+        source = sourceName;
+        AddEntryNoContext(entry, type);
+      }
     }
 
     /// <summary>
@@ -93,10 +102,12 @@ namespace Ralsanex.Kernos.IO.RalleLix {
     /// <param name="entry">Text string to be logged</param>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void AddDetailedEntry(string sourceName, string entry) {
-      source = sourceName;
       StackFrame frame = new StackFrame(1, true);
       string methodName = frame.GetMethod().Name;
-      AddEntryWithContext(entry, methodName, EventLogEntryType.Information);
+      lock (sourceLock) {
+        source = sourceName;
+        AddEntryWithContext(entry, methodName, EventLogEntryType.Information);
+      }
     }
 
     /// <summary>
@@ -107,10 +118,12 @@ namespace Ralsanex.Kernos.IO.RalleLix {
     /// <param name="type">Event type, one of the values defined in the EventLogEntryType enumeration</param>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void AddDetailedEntry(string sourceName, string entry, EventLogEntryType type) {
-      source = sourceName;
       StackFrame frame = new StackFrame(1, true);
       string methodName = frame.GetMethod().Name;
-      AddEntryWithContext(entry, methodName, type);
+      lock (sourceLock) {
+        source = sourceName;
+        AddEntryWithContext(entry, methodName, type);
+      }
     }
 
     /// <summary>
@@ -202,9 +215,7 @@ namespace Ralsanex.Kernos.IO.RalleLix {
       sb.AppendFormat("Message: {0}\n\n", e.Message);
       sb.AppendFormat("Stack Trace: {0}", e.StackTrace);
       
-      // No process-name fallback is used here, so a null or empty Source leaves the source
-      // unusable and the write is swallowed.
-      AddEntry(e.Source, sb.ToString(), EventLogEntryType.Error);
+      AddEntry((String.IsNullOrEmpty(e.Source)) ? Process.GetCurrentProcess().ProcessName : e.Source, sb.ToString(), EventLogEntryType.Error);
     }
 
     #endregion Methods: Private
