@@ -118,6 +118,8 @@ namespace Ralsanex.Kernos.IO.RalleLix
 		{
 			// A null info is ignored, so nothing is written.
 			if (info != null)
+				base.GetObjectData(((SerializationInfoWrapper)info).SerializationInfo, context);
+			if (info != null)
 				info.AddValue("defaultMessage", this.DefaultMessage);
 			if (info != null)
                 info.AddValue("address", this.Address);
