@@ -274,12 +274,14 @@ namespace Ralsanex.Kernos.IO.RalleLix
 		{
 			if (module.Type == ModuleType.Standard)
 			{
-				// Fetches a new packet only when the current one is used up; an empty packet would
-				// leave bytesToRead at 0 here.
+				// Fetches a new packet only when the current one is used up; an empty packet ends
+				// the read with -1, as Module.ReadByte does.
 				if (bytesToRead == 0)
 				{
 					bytesToRead = module.Read(readBuffer, 0, this.readBuffer.Length);
 					currentReadPosition = 0;
+					if (bytesToRead == 0)
+						return -1;
 				}
 
 				byte val = readBuffer[currentReadPosition];
