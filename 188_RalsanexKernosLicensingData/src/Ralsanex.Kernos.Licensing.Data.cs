@@ -354,10 +354,13 @@ namespace Ralsanex.Kernos.Licensing.Data {
 
     /// <summary>
     /// Returns the location of the first option whose name matches without regard to case, or -1
-    /// when none matches. The map is not checked for null here.
+    /// when none matches or no map is present.
     /// </summary>
     public int GetOptionLocation(string optionName) {
       int returnValue = -1;
+      if (this.optionConfigurationLocationMap == null) {
+        return returnValue;
+      }
       foreach (KeyValuePair<OptionConfiguration, int> keyValuePair in this.optionConfigurationLocationMap) {
         // Names are matched ordinally and without regard to case, while the dictionary itself
         // looks up keys through OptionConfiguration equality.
