@@ -68,16 +68,16 @@ namespace Ralsanex.Kernos.Licensing.Data
 
             if (this.optionConfiguration != null)
             {
-                // Copies the outer array only; the inner arrays stay shared, so the loop below
-                // writes clones into this document's own inner arrays.
+                // Copies the outer array; the loop below gives each entry a new inner array of clones.
                 instances = (OptionConfiguration[][])this.optionConfiguration.Clone();
                 
                 for (var i = 0; i < instances.Length; i++)
                 {
+                    instances[i] = new OptionConfiguration[this.optionConfiguration[i].Length];
+
                     for (var j = 0; j < instances[i].Length; j++)
                     {
-                        // Replaces each element of the stored inner array with a clone, which
-                        // changes the document's own inner array, not a separate copy.
+                        // Stores a clone of each element in the separate inner array.
                         instances[i][j] = (OptionConfiguration)this.optionConfiguration[i][j].Clone();
                     }
                 }
@@ -233,23 +233,26 @@ namespace Ralsanex.Kernos.Licensing.Data
                 throw new ArgumentNullException("reader");
             }
 
+            var isEmptyWrapper = reader.IsEmptyElement;
+
             // Steps past the wrapper start element so the loop begins on the first child.
             reader.Read();
 
-            // Three separate buffers filled in document order; a missing or empty element in one
-            // triple shifts every later device out of step with its key or options.
+            // Three separate buffers filled in document order; a missing element, or an empty
+            // SerialNumber, in one triple shifts every later device out of step with its key or
+            // options.
             var identfierBuffer = new List<string>();
             var instancesBuffer = new List<OptionConfiguration[]>();
             var keyBuffer = new List<byte[]>();
 
-            while ((reader.NodeType != XmlNodeType.EndElement) && (reader.NodeType != XmlNodeType.None))
+            while (!isEmptyWrapper && (reader.NodeType != XmlNodeType.EndElement) && (reader.NodeType != XmlNodeType.None))
             {
                 if (reader.IsStartElement("SerialNumber") && (reader.IsEmptyElement == false))
                 {
                     // Empty SerialNumber elements are skipped and not counted.
                     identfierBuffer.Add(reader.ReadElementContentAsString());
                 }
-                else if (reader.IsStartElement("LegacyKey") && (reader.IsEmptyElement == false))
+                else if (reader.IsStartElement("LegacyKey"))
                 {
                     var value = reader.ReadElementContentAsString();
                     // Throws FormatException when the text is not valid Base64.
@@ -301,14 +304,22 @@ namespace Ralsanex.Kernos.Licensing.Data
                     instancesBuffer.Add(fields.ToArray());
                     reader.ReadEndElement();
                 }
+                else if (reader.IsStartElement("OptionConfigurations"))
+                {
+                    instancesBuffer.Add(new OptionConfiguration[0]);
+                    reader.Read();
+                }
                 else
                 {
                     reader.Skip();
                 }
             }
 
-            // Consumes the wrapper end tag before the fields are replaced.
-            reader.ReadEndElement();
+            // Consumes the wrapper end tag, if any, before the fields are replaced.
+            if (!isEmptyWrapper)
+            {
+                reader.ReadEndElement();
+            }
 
             // The fields are assigned only after the whole element is read, so an exception above
             // leaves the previous contents unchanged.
