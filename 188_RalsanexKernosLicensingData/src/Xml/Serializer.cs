@@ -224,11 +224,12 @@ namespace Ralsanex.Kernos.Licensing.Data.Xml
             }
 
             var output = new List<T>();
+            var isNil = reader.GetAttribute("nil", "http://www.w3.org/2001/XMLSchema-instance") == "true";
             
             // The empty list created above is always replaced by this result.
             output = Serializer.DeserializeList<T>(reader, type);
 
-            if (output == null)
+            if (output == null || isNil)
             {
                 return null;
             }
@@ -369,6 +370,12 @@ namespace Ralsanex.Kernos.Licensing.Data.Xml
             }
             else if (type.IsClass == true)
             {
+                if (reader.IsEmptyElement == true)
+                {
+                    reader.Read();
+                    return output;
+                }
+
                 // Moves past the list's start tag so the loop begins on the first item.
                 reader.ReadStartElement();
 
