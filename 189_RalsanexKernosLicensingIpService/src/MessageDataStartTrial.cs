@@ -89,6 +89,8 @@ namespace Ralsanex.Kernos.Licensing.IpServiceCommunication
                             break;
                     }
                 }
+
+                reader.ReadEndElement();
             }
 
             if ((!identifierRead) || (!durationRead))
