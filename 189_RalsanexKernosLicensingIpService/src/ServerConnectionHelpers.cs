@@ -18,11 +18,11 @@ namespace Ralsanex.Kernos.Licensing.IpServiceCommunication
             var localAddress = BuildServerLocalEndpoint(address, port);
 
             // clients need to use loopback address if server registered wants to listen on all ports
-            if (localAddress.Address == IPAddress.Any)
+            if (localAddress.Address.Equals(IPAddress.Any))
             {
                 return new IPEndPoint(IPAddress.Loopback, localAddress.Port);
             }
-            if (localAddress.Address == IPAddress.IPv6Any)
+            if (localAddress.Address.Equals(IPAddress.IPv6Any))
             {
                 return new IPEndPoint(IPAddress.IPv6Loopback, localAddress.Port);
             }
