@@ -37,7 +37,10 @@ namespace Ralsanex.Kernos.Licensing.IpServiceCommunication
                 // Stopping the listener makes the blocked accept throw, which ends the loop so
                 // Join can return.
                 tcpServer.Stop();
-                asyncServerThread.Join();
+                if (asyncServerThread != null)
+                {
+                    asyncServerThread.Join();
+                }
                 asyncServerThread = null;
                 tcpServer = null;
             }
@@ -48,9 +51,10 @@ namespace Ralsanex.Kernos.Licensing.IpServiceCommunication
         /// </summary>
         public void Run()
         {
-            tcpServer.Start();
+            var server = tcpServer;
+            server.Start();
             RunTcpServer();
-            tcpServer.Stop();
+            server.Stop();
         }
 
         private void RunTcpServer()
