@@ -177,7 +177,10 @@ namespace Ralsanex.Kernos.Optical.FileConverter
                                 // The reference comes from the first measure's
                                 // ReferenceAcquisition, regardless of that measure's own
                                 // IsReference flag.
-                                AddReference(acqMeasure.ReferenceAcquisition, createdDut);
+                                if (acqMeasure.ReferenceAcquisition != null)
+                                {
+                                    AddReference(acqMeasure.ReferenceAcquisition, createdDut);
+                                }
 
                                 var cableInformation = acqMeasure.CableInformation;
                                 var jobInformation = acqMeasure.JobInformation;
@@ -553,11 +556,11 @@ namespace Ralsanex.Kernos.Optical.FileConverter
 
             /*Acquisition Limits in the Instrument API are expressed in m, not nm for some reason*/
 
-            long roundedWl = (long) (acqSettings.StartWavelength * 1000000000);
+            long roundedWl = (long) Math.Round(acqSettings.StartWavelength * 1000000000);
             newAcq.AnalysisRangeFirstWavelength = roundedWl;
             newAcq.AnalysisRangeFirstWavelength *= 0.000000001;
 
-            roundedWl = (long) (acqSettings.EndWavelength * 1000000000);
+            roundedWl = (long) Math.Round(acqSettings.EndWavelength * 1000000000);
             newAcq.AnalysisRangeLastWavelength = roundedWl;
             newAcq.AnalysisRangeLastWavelength *= 0.000000001;
 
