@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Ralsanex.Kernos.Optical.FileConverter
 {
@@ -272,8 +273,8 @@ namespace Ralsanex.Kernos.Optical.FileConverter
                     else
                     {
                         // Orders measures by Link only, so measures sharing a Link end up adjacent
-                        // and can be grouped into one DUT; the order within a group is whatever
-                        // List.Sort leaves, which is not guaranteed stable.
+                        // and can be grouped into one DUT; the order within a group is kept
+                        // by the stable sort in SortGuid.
                         return x.Link.CompareTo(y.Link);
                     }
                 }
@@ -289,7 +290,7 @@ namespace Ralsanex.Kernos.Optical.FileConverter
                 mc.Add(measure);
             }
             ListMeasure comparer = new ListMeasure();
-            mc.Sort(comparer);
+            mc = mc.OrderBy(m => m, comparer).ToList();
             return mc;
         }
         public static void FillValue(MeasureCollection collection, Ralsanex.Pmd.PmdB.Results5500B.Interop.Inspection inspection)
