@@ -962,9 +962,9 @@ namespace Ralsanex.Kernos.Platform.Detection
         internal ModuleManifest GetModuleManifestFromDetectedModule(DetectedModule detectedModule)
         {
             // Identifiers are tried in collection order and the first non-null manifest wins. For
-            // each identifier the primary address is tried first, then every alternate address; a
-            // later alternate overwrites an earlier result, so the last alternate that yields a
-            // manifest is kept. Exceptions are traced and treated as "not identified".
+            // each identifier the primary address is tried first, then each alternate address in
+            // turn; the first alternate that yields a manifest is kept. Exceptions are traced and
+            // treated as "not identified".
             foreach (ModuleIdentifier mi in this.moduleIdentifiers)
             {
                 ModuleManifest moduleManifest = null;
@@ -992,6 +992,10 @@ namespace Ralsanex.Kernos.Platform.Detection
                                 (moduleManifest.Address == null))
                             {
                                 moduleManifest.Address = alternateAddress.ModuleAddress;
+                            }
+                            if (moduleManifest != null)
+                            {
+                                break;
                             }
                         }
                         catch (Exception ex)
