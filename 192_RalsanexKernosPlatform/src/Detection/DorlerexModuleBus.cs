@@ -402,14 +402,16 @@ namespace Ralsanex.Kernos.Platform.Detection
 					// restore below; the finally block always releases it.
 					module.LockPowerStateMutex();
 
-					bool powerState = module.PowerState;
-					if (!powerState)
-					{
-						module.PowerState = true;
-					}
+					bool powerState = true;
 
 					try
 					{
+						if (!module.PowerState)
+						{
+							module.PowerState = true;
+							powerState = false;
+						}
+
 						if (module.ModuleEntry.IdentificationEepromVariable != null)
 						{
 							try
@@ -489,14 +491,16 @@ namespace Ralsanex.Kernos.Platform.Detection
 				Kernos.IO.RalleLix.Module module = new Kernos.IO.RalleLix.Module(ralleLixAddress);
 				module.LockPowerStateMutex();
 
-				bool powerState = module.PowerState;
-				if (!module.PowerState)
-				{
-					module.PowerState = true;
-				}
+				bool powerState = true;
 
 				try
 				{
+					if (!module.PowerState)
+					{
+						module.PowerState = true;
+						powerState = false;
+					}
+
 					if (EepromData is Kernos.IO.RalleLix.IdentificationEeprom)
 					{
 						Kernos.IO.RalleLix.IdentificationEeprom identificationEeprom = EepromData as Kernos.IO.RalleLix.IdentificationEeprom;
@@ -570,11 +574,13 @@ namespace Ralsanex.Kernos.Platform.Detection
 		{
 			// Returns 0 when neither the COM server nor the bus can answer.
 			int mod = 0;
+			bool answered = false;
 			if (GetHanmSrv() != null)
 			{
 				try
 				{
 					mod = GetHanmSrv().ModuleListVersion;
+					answered = true;
 				}
 				catch (System.Runtime.InteropServices.COMException ex)
 				{
@@ -585,7 +591,7 @@ namespace Ralsanex.Kernos.Platform.Detection
 					System.Diagnostics.Trace.WriteLine(ex.ToString());
 				}
 			}
-			else
+			if (!answered)
 			{
 				Kernos.IO.RalleLix.Bus ralleLix = null;
 				lock (_syncRoot)
