@@ -180,7 +180,7 @@ namespace Ralsanex.Kernos.Platform.Detection
                         modulesConfiguration)
                     {
                         if (moduleManifest.Address != null &&
-                            moduleConfiguration.Address.Equals(
+                            Object.Equals(moduleConfiguration.Address,
                                 moduleManifest.Address) && 
                                 moduleConfiguration.ModelName ==
                                     moduleManifest.ModelName)
@@ -207,7 +207,7 @@ namespace Ralsanex.Kernos.Platform.Detection
                     modulesConfiguration)
                 {
                     if (moduleManifest.Address != null &&
-                        moduleConfiguration.Address.Equals(
+                        Object.Equals(moduleConfiguration.Address,
                             moduleManifest.Address) && 
                             moduleConfiguration.ModelName ==
                                 moduleManifest.ModelName)
