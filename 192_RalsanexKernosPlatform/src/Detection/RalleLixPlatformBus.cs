@@ -332,12 +332,12 @@ namespace Ralsanex.Kernos.Platform.Detection
                 Byte bMajorSubRevision = (Byte)module.ReadByte(25);
                 Byte wMinorSubRevisionAndModuleRevision = (Byte)module.ReadByte(26);
             
-                // The Byte is promoted to int, so shifting left then right by 4 keeps all bits;
-                // the low nibble is not isolated and e.g. 0x23 yields 0x23 (35) rather than 3.
+                // The Byte is promoted to int, so the low nibble is isolated with a mask;
+                // e.g. 0x23 yields 3 for the low part.
                 return new Version((wMinorSubRevisionAndModuleRevision >> 4),
-                    (wMinorSubRevisionAndModuleRevision << 4) >> 4,
+                    wMinorSubRevisionAndModuleRevision & 0x0F,
                     (bMajorSubRevision >> 4),
-                    (bMajorSubRevision << 4) >> 4);
+                    bMajorSubRevision & 0x0F);
             }
         }
 
@@ -352,9 +352,9 @@ namespace Ralsanex.Kernos.Platform.Detection
                 Byte wMinorSubRevisionAndModuleRevision = (Byte)module.ReadByte(26);
 
                 return new Version((wMinorSubRevisionAndModuleRevision >> 4),
-                    (wMinorSubRevisionAndModuleRevision << 4) >> 4,
+                    wMinorSubRevisionAndModuleRevision & 0x0F,
                     (bMajorSubRevision >> 4),
-                    (bMajorSubRevision << 4) >> 4);
+                    bMajorSubRevision & 0x0F);
             }
         }
 
