@@ -183,6 +183,10 @@ namespace Ralsanex.Kernos.Platform.Detection
                         {
                             Ralsanex.Kernos.Diagnostics.Trace.WriteLine(ex);
                         }
+                        catch (BadImageFormatException ex)
+                        {
+                            Ralsanex.Kernos.Diagnostics.Trace.WriteLine(ex);
+                        }
                     }
                 }
             }
