@@ -94,6 +94,9 @@ namespace Ralsanex.Kernos.Platform.Detection
                                         catch (IOException)
                                         {
                                         }
+                                        catch (ArgumentException)
+                                        {
+                                        }
 
                                         Marshal.FinalReleaseComObject(
                                             installedProduct);
@@ -154,6 +157,9 @@ namespace Ralsanex.Kernos.Platform.Detection
                                 catch (IOException)
                                 {
                                 }
+                                catch (ArgumentException)
+                                {
+                                }
 
                                 // When the app has no usable icon of its own, the icon of its
                                 // executable is used.
@@ -169,6 +175,9 @@ namespace Ralsanex.Kernos.Platform.Detection
                                     catch (IOException)
                                     {
 
+                                    }
+                                    catch (ArgumentException)
+                                    {
                                     }
                                 }
 
