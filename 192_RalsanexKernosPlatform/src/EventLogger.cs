@@ -42,7 +42,7 @@ namespace Ralsanex.Kernos.Platform
             if (String.IsNullOrEmpty(source))
                 return;
 
-            AddEntryNoContext(entry, EventLogEntryType.Information);
+            AddEntryNoContext(source, entry, EventLogEntryType.Information);
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace Ralsanex.Kernos.Platform
         public static void AddEntry(string sourceName, string entry)
         {
             source = sourceName;
-            AddEntryNoContext(entry, EventLogEntryType.Information);
+            AddEntryNoContext(sourceName, entry, EventLogEntryType.Information);
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace Ralsanex.Kernos.Platform
         public static void AddEntry(string sourceName, string entry, EventLogEntryType type)
         {
             source = sourceName;
-            AddEntryNoContext(entry, type);
+            AddEntryNoContext(sourceName, entry, type);
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Ralsanex.Kernos.Platform
             StackFrame stackFrame = new StackFrame(1, true);
             string context = stackFrame.GetMethod().Name;
 
-            AddEntryWithContext(entry, context, EventLogEntryType.Information);
+            AddEntryWithContext(source, entry, context, EventLogEntryType.Information);
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace Ralsanex.Kernos.Platform
             StackFrame stackFrame = new StackFrame(1, true);
             string context = stackFrame.GetMethod().Name;
 
-            AddEntryWithContext(entry, context, EventLogEntryType.Information);
+            AddEntryWithContext(sourceName, entry, context, EventLogEntryType.Information);
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace Ralsanex.Kernos.Platform
             StackFrame stackFrame = new StackFrame(1, true);
             string context = stackFrame.GetMethod().Name;
 
-            AddEntryWithContext(entry, context, type);
+            AddEntryWithContext(sourceName, entry, context, type);
         }
         #endregion
 
@@ -159,31 +159,31 @@ namespace Ralsanex.Kernos.Platform
 
         #region Helper Methods
 
-        private static void AddEntryNoContext(string entry, EventLogEntryType type)
+        private static void AddEntryNoContext(string sourceName, string entry, EventLogEntryType type)
         {
             // Failures to write the log are swallowed, so logging can never throw into the caller.
             try
             {
-                CreateLogSource(source);
+                CreateLogSource(sourceName);
 
                 using (EventLog eventLog = new EventLog())
                 {
-                    eventLog.Source = source;
+                    eventLog.Source = sourceName;
                     eventLog.WriteEntry(entry, type);
                 }
             }
             catch { }
         }
 
-        private static void AddEntryWithContext(string entry, string context, EventLogEntryType type)
+        private static void AddEntryWithContext(string sourceName, string entry, string context, EventLogEntryType type)
         {
             try
             {
-                CreateLogSource(source);
+                CreateLogSource(sourceName);
 
                 using (EventLog eventLog = new EventLog())
                 {
-                    eventLog.Source = source;
+                    eventLog.Source = sourceName;
                     eventLog.WriteEntry(String.Format("Execution Context: {0}\n\n{1}", context, entry), type);
                 }
             }
@@ -217,8 +217,7 @@ namespace Ralsanex.Kernos.Platform
             sb.AppendFormat("Message: {0}\n\n", e.Message);
             sb.AppendFormat("Stack Trace: {0}", e.StackTrace);
 
-            // Unlike AddExceptionEntry, there is no fallback when Source is null or empty.
-            AddEntry(e.Source, sb.ToString(), EventLogEntryType.Error);
+            AddEntry(String.IsNullOrEmpty(e.Source) ? Process.GetCurrentProcess().ProcessName : e.Source, sb.ToString(), EventLogEntryType.Error);
         }
         #endregion
     }
