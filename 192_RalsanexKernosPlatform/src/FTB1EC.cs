@@ -445,11 +445,13 @@ namespace Ralsanex.Kernos.Platform
 				lock( syncLock )
 				{
 					// Only the first caller opens the board; later callers receive the same
-					// handle. The open result is ignored, so a failed open leaves the handle at 0.
+					// handle. The open result is ignored, so a failed open leaves the handle at 0
+					// and is not counted, letting the next caller try to open the board again.
 					if ( 0 == refcount )
 						FTB1SUSI.DORLEREX_BoardOpen( ref boardHandle ) ;
 
-					++refcount ;
+					if ( 0 != boardHandle )
+						++refcount ;
 
 					return boardHandle ;
 				}
