@@ -72,9 +72,10 @@ namespace Ralsanex.Kernos.Platform
 					// is meaningless once the COM reference is gone.
 					fbt1VirtualThermalZoneClient.UnregisterVirtualThermalZoneClient(handle) ;
 					// FinalReleaseComObject drops every runtime callable wrapper reference at
-					// once; the field is not cleared afterwards, so any later call on this
-					// instance would use a released object.
+					// once; the field is cleared afterwards, so any later call on this
+					// instance is a no-op.
 					Marshal.FinalReleaseComObject(fbt1VirtualThermalZoneClient);
+					fbt1VirtualThermalZoneClient = null ;
 				}
 			}
 		}
