@@ -498,9 +498,8 @@ namespace Ralsanex.Kernos.Platform
 		{
 			set
 			{
-				// The value is ignored: setting the property always writes 1, so it cannot be
-				// turned off through here.
-				ushort data = 0x0001 ;
+				// Writes 1 to enable auto start and 0 to disable it.
+				ushort data = (ushort)( value ? 0x0001 : 0x0000 ) ;
 				Susi.ECSMBusWriteWord( boardHandle, 2, 0x14, 0x88, data ) ;
 			}
 
