@@ -536,7 +536,7 @@ namespace Ralsanex.Kernos.Platform
             // 2-byte header, and the UTF-16 text starts at offset 2, so a bLength of 10 yields 8
             // bytes, 4 characters. If the IOCTL fails the result is an empty string, not null.
             if (SafeNativeMethods.DeviceIoControl(handleHub, SafeNativeMethods.IOCTL_USB_GET_DESCRIPTOR_FROM_NODE_CONNECTION, ref CommandUsbString, SafeNativeMethods.USB_DESCRIPTOR_REQUEST_STRING.Size, out ResultUsbString, SafeNativeMethods.USB_DESCRIPTOR_REQUEST_STRING.Size, out nBytesReturned, IntPtr.Zero) != 0)
-                return System.Text.Encoding.Unicode.GetString(ResultUsbString.Data, 2, ResultUsbString.Data[0] - 2);
+                return System.Text.Encoding.Unicode.GetString(ResultUsbString.Data, 2, System.Math.Max(0, ResultUsbString.Data[0] - 2));
             else
                 return string.Empty;
         }
