@@ -254,7 +254,11 @@ namespace Ralsanex.Kernos.SoftwareOptions
             }
 
             ExpiringOptionInformation otherInformation = (ExpiringOptionInformation)obj;
-            return this.GetHashCode() == otherInformation.GetHashCode();
+            // Equality compares every field that takes part in the hash, the base ones included.
+            return base.Equals(obj)
+                && this.StartDate == otherInformation.StartDate
+                && this.InitialDuration == otherInformation.InitialDuration
+                && this.State == otherInformation.State;
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace Ralsanex.Kernos.SoftwareOptions
         public OptionInformation(string name, string displayName, string description, bool enabled, bool visible)
         {
             // No null check is made here; a null name, display name or description makes
-            // GetHashCode and Equals throw.
+            // GetHashCode throw.
             this.Name = name;
             this.DisplayName = displayName;
             this.Description = description;
@@ -158,9 +158,12 @@ namespace Ralsanex.Kernos.SoftwareOptions
             }
 
             OptionInformation otherInformation = (OptionInformation)obj;
-            // Equality rests on the hash alone, so two options whose fields differ but whose
-            // hashes collide compare as equal.
-            return this.GetHashCode() == otherInformation.GetHashCode();
+            // Equality compares every field that takes part in the hash.
+            return string.Equals(this.Name, otherInformation.Name)
+                && string.Equals(this.DisplayName, otherInformation.DisplayName)
+                && string.Equals(this.Description, otherInformation.Description)
+                && this.Enabled == otherInformation.Enabled
+                && this.Visible == otherInformation.Visible;
         }
 
         /// <summary>
