@@ -19,8 +19,8 @@ namespace Ralsanex.EepromSections
 
         #region Constructors
         /// <summary>
-        /// This constructor never sets defaultVersion, so IsSectionSupported and
-        /// CreateNewInstanceFromStream would dereference a null version.
+        /// This constructor never sets defaultVersion; IsSectionSupported and
+        /// CreateNewInstanceFromStream compare against the supported major version instead.
         /// </summary>
         [Obsolete("Use the other consctructor included available versions parameter.")]
 		protected EepromSectionFactory(UInt16 supportedSectionId, Byte supportedMajorVersion, Byte minimumSupportedMinorVersion, Byte maximumSupportedMinorVersion)
@@ -81,7 +81,7 @@ namespace Ralsanex.EepromSections
 				return false;
 			}
 
-            if (headerEepromSection.VersionMajor > this.defaultVersion.Major)
+            if (headerEepromSection.VersionMajor > this.supportedMajorVersion)
             {
                 return false;
             }
@@ -115,7 +115,7 @@ namespace Ralsanex.EepromSections
                 throw new InvalidSectionIdException(headerEepromSection.SectionId);
 			}
 
-            if (headerEepromSection.VersionMajor > this.defaultVersion.Major)
+            if (headerEepromSection.VersionMajor > this.supportedMajorVersion)
             {
                 throw new UnsupportedVersionException(headerEepromSection.CurrentVersion, headerEepromSection.SectionId);
             }            
