@@ -204,9 +204,9 @@ namespace Ralsanex.EepromSections
 
         // Data buffer: wrapped stream current position plus reversed size from our total available size through our data size
         int dataStreamPosition = (int)stream.Position;
-        // dataSize counts from the start of the wrapped block, so subtracting the current position
-        // leaves only the payload length; this holds when the block starts at position 0.
-        int wrappedSize = resultSection.dataSize - dataStreamPosition;
+        // dataSize counts the header too, so subtracting the header bytes just read leaves the
+        // payload length, wherever the block starts in the stream.
+        int wrappedSize = resultSection.dataSize - headerBuffer.Length;
         int streamRemainder = (int)(stream.Length - stream.Position);
         if (wrappedSize > streamRemainder)
         {

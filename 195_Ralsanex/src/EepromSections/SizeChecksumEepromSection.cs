@@ -272,9 +272,9 @@ namespace Ralsanex.EepromSections
                 memoryStream = null;
 
                 int currentStreamPosition = (int)stream.Position;
-                // Stored size minus bytes already consumed gives the payload length, e.g. 114 - 14
-                // = 100. This only holds when the wrapper starts at stream position 0.
-                int expectedTrailerSize = sizeChecksumEepromSection.dataSize - currentStreamPosition;
+                // Stored size minus header bytes already consumed gives the payload length, e.g. 114 - 14
+                // = 100. This holds wherever the wrapper starts in the stream.
+                int expectedTrailerSize = sizeChecksumEepromSection.dataSize - headerData.Length;
                 int remainingStreamBytes = (int)(stream.Length - stream.Position);
 
                 if (expectedTrailerSize > remainingStreamBytes)
