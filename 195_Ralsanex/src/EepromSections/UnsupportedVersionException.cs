@@ -60,7 +60,8 @@ namespace Ralsanex.EepromSections
         /// </summary>
         protected UnsupportedVersionException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
-            this.version = new Version( info.GetString(VersionField));
+            string versionText = info.GetString(VersionField);
+            this.version = versionText == null ? null : new Version(versionText);
             this.sectionId = info.GetUInt16(SectionIdField);
         }
 
@@ -69,7 +70,7 @@ namespace Ralsanex.EepromSections
             base.GetObjectData(info, context);
             // Version is stored as its string form and parsed again when deserialized. It is null
             // when one of the message-only constructors was used.
-            info.AddValue(VersionField, Version.ToString());
+            info.AddValue(VersionField, version == null ? null : version.ToString());
             info.AddValue(SectionIdField, sectionId);
         }
     }
