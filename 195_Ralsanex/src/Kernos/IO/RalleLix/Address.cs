@@ -76,7 +76,7 @@ namespace Ralsanex.Kernos.IO.RalleLix
 
 		public object Clone()
 		{
-			return this;
+			return this.MemberwiseClone();
 		}
 
 		public int Card
