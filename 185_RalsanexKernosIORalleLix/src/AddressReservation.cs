@@ -15,9 +15,14 @@ namespace Ralsanex.Kernos.IO.RalleLix {
     /// </summary>
     /// <param name="address">Network address targeted by the new object reservation.</param>
     internal AddressReservation(Address address) {
-      // Reserve runs before the field is set, so if it throws, address stays null and Dispose or
-      // the finalizer release nothing.
-      Reserve(address);
+      // Reserve runs before the field is set, so if it throws, address stays null; the COM object
+      // it created is released here, as Dispose and the finalizer release nothing.
+      try {
+        Reserve(address);
+      } catch {
+        Release(address);
+        throw;
+      }
 
       this.address = address;
     }

@@ -9,11 +9,19 @@ namespace Ralsanex.Kernos.IO.RalleLix
 	{
 		/// <summary>
 		/// Address is set only after Reserve returns, so a throwing reservation leaves Dispose with
-		/// nothing to release.
+		/// nothing to release; the constructor then releases the COM object itself.
 		/// </summary>
 		internal AddressReservation(Address address)
 		{
-			this.Reserve(address);
+			try
+			{
+				this.Reserve(address);
+			}
+			catch
+			{
+				this.Release(address);
+				throw;
+			}
 			this.address = address;
 		}
 
