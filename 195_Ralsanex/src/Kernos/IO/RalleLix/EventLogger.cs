@@ -19,6 +19,11 @@ namespace Ralsanex.Kernos.IO.RalleLix
 		/// </summary>
 		private static string source;
 
+		/// <summary>
+		/// Guards the shared source between its assignment and the write that uses it.
+		/// </summary>
+		private static readonly object sourceLock = new object();
+
 		#endregion
 
 		#region static construction
@@ -67,8 +72,11 @@ namespace Ralsanex.Kernos.IO.RalleLix
 		{
 			// Every overload taking a source name overwrites the shared static source, so later
 			// single-argument calls log under the most recent name passed here.
-			source = sourceName;
-			AddEntryNoContext(entry, EventLogEntryType.Information);
+			lock (sourceLock)
+			{
+				source = sourceName;
+				AddEntryNoContext(entry, EventLogEntryType.Information);
+			}
 		}
 
 		/// <summary>
@@ -79,8 +87,11 @@ namespace Ralsanex.Kernos.IO.RalleLix
 		/// <param name="type">Entry type.</param>
 		public static void AddEntry(string sourceName, string entry, EventLogEntryType type)
 		{
-			source = sourceName;
-			AddEntryNoContext(entry, type);
+			lock (sourceLock)
+			{
+				source = sourceName;
+				AddEntryNoContext(entry, type);
+			}
 		}
 
 		/// <summary>
@@ -115,13 +126,16 @@ namespace Ralsanex.Kernos.IO.RalleLix
 		{
 			// This replaces the shared source before the stack is read; the frame index still
 			// points at the caller.
-			source = sourceName;
+			lock (sourceLock)
+			{
+				source = sourceName;
 
-			// Retrieve information about the method calling the AddDetailedEntry
-			string methodName = new StackFrame(1, true).GetMethod().Name;
+				// Retrieve information about the method calling the AddDetailedEntry
+				string methodName = new StackFrame(1, true).GetMethod().Name;
 
-			// Write entry to the log
-			AddEntryWithContext(entry, methodName, EventLogEntryType.Information);
+				// Write entry to the log
+				AddEntryWithContext(entry, methodName, EventLogEntryType.Information);
+			}
 		}
 
 		/// <summary>
@@ -134,13 +148,16 @@ namespace Ralsanex.Kernos.IO.RalleLix
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void AddDetailedEntry(string sourceName, string entry, EventLogEntryType type)
 		{
-			source = sourceName;
+			lock (sourceLock)
+			{
+				source = sourceName;
 
-			// Retrieve information about the method calling the AddEntry
-			string methodName = new StackFrame(1, true).GetMethod().Name;
+				// Retrieve information about the method calling the AddEntry
+				string methodName = new StackFrame(1, true).GetMethod().Name;
 
-			// Write entry to the log
-			AddEntryWithContext(entry, methodName, type);
+				// Write entry to the log
+				AddEntryWithContext(entry, methodName, type);
+			}
 		}
 
 		/// <summary>
@@ -272,9 +289,9 @@ namespace Ralsanex.Kernos.IO.RalleLix
 			entryText.AppendFormat("Message: {0}\n\n", e.Message);
 			entryText.AppendFormat("Stack Trace: {0}", e.StackTrace);
 
-			// e.Source may be null or empty here, unlike the other exception paths; the write then
-			// fails and is swallowed.
-			AddEntry(e.Source, entryText.ToString(), EventLogEntryType.Error);
+			// An exception with no Source falls back to the process name, as in the other exception
+			// paths.
+			AddEntry(string.IsNullOrEmpty(e.Source) ? Process.GetCurrentProcess().ProcessName : e.Source, entryText.ToString(), EventLogEntryType.Error);
 		}
 
 		#endregion
