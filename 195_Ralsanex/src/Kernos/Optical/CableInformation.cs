@@ -331,8 +331,8 @@ namespace Ralsanex.Kernos.Optical
 			String Ralsanex.Umm.ICustomField.Value { 
 				get{ return this.value(); } 
 				// The value goes straight into the owner's field and skips the property setter, so
-				// a null written here is stored as null.
-				set{ this.setValue( value ); }
+				// a null written here is turned into String.Empty first.
+				set{ this.setValue( value ?? String.Empty ); }
 			}
 
 			private StringGetter title;
