@@ -232,16 +232,15 @@ namespace Ralsanex.Seda
 		/// </summary>
 		private IList<ICustomField> SetupCustomFields()
 		{
-			// The setter writes the field directly, skipping the property's null-to-empty rule, so
-			// a null value can be stored here.
+			// The setter goes through the property, so a null value is stored as empty.
 			CF CF1 = new CF (
 				delegate() { return customFieldTitle1; },
 				delegate() { return customFieldValue1; },
-				delegate(String pVal) { customFieldValue1 = pVal; });
+				delegate(String pVal) { CustomFieldValue1 = pVal; });
 			CF CF2 = new CF (
 				delegate() { return customFieldTitle2; },
 				delegate() { return customFieldValue2; },
-				delegate(String pVal) { customFieldValue2 = pVal; });
+				delegate(String pVal) { CustomFieldValue2 = pVal; });
 			return new List<ICustomField>(2) { CF1, CF2 };
 		}
 		

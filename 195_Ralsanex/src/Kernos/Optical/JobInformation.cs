@@ -188,6 +188,7 @@ namespace Ralsanex.Kernos.Optical
 				customFieldValue2 = String.Empty;
 			}
 
+			customFields = SetupCustomFields();
 		}
 		#endregion ISerializable implementation
 
@@ -320,8 +321,7 @@ namespace Ralsanex.Kernos.Optical
             string ICustomField.Value
             {
                 get { return value(); }
-                // Assigns straight to the field, skipping the property setter, so null can be
-                // stored here without being turned into empty.
+                // Goes through the property setter, so null is stored as empty.
                 set { setValue(value); }
             }
 
@@ -347,14 +347,14 @@ namespace Ralsanex.Kernos.Optical
                 new CF(
                 () => {return customFieldTitle1;},
                 () => {return customFieldValue1;},
-                (string pVal) => {customFieldValue1 = pVal;}
+                (string pVal) => {CustomFieldValue1 = pVal;}
                 );
 
             CF field2 = 
                 new CF(
                 () => {return customFieldTitle2;},
                 () => {return customFieldValue2;},
-                (string pVal) => {customFieldValue2 = pVal;}
+                (string pVal) => {CustomFieldValue2 = pVal;}
                 );
 
             // Capacity 2 matches the fixed two custom fields.
