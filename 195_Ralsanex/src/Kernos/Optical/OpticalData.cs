@@ -83,6 +83,9 @@ namespace Ralsanex.Kernos.Optical
 			if (this.measures == null)
 			{
 				this.measures = new MeasureCollection ();
+				this.cdMeasures = new CDMeasureCollection ((IList<CDMeasure>) new CollectionFilter<CDMeasure> (this.measures));
+				this.pmdMeasures = new PmdMeasureCollection ((IList<PmdMeasure>) new CollectionFilter<PmdMeasure> (this.measures));
+				this.pmMeasures = new PMMeasureCollection ((IList<PMMeasure>) new CollectionFilter<PMMeasure> (this.measures));
 			}
 		}
 
@@ -288,9 +291,11 @@ namespace Ralsanex.Kernos.Optical
 		private static Assembly AssemblyResolve (object sender, ResolveEventArgs e)
 		{
 			Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies ();
+			string simpleName = new AssemblyName (e.Name).Name;
 			foreach (Assembly assembly in assemblies)
 			{
-				if (assembly.FullName.StartsWith (e.Name, StringComparison.OrdinalIgnoreCase))
+				if (assembly.FullName.StartsWith (e.Name, StringComparison.OrdinalIgnoreCase)
+					&& string.Equals (assembly.GetName ().Name, simpleName, StringComparison.OrdinalIgnoreCase))
 				{
 					return assembly;
 				}
