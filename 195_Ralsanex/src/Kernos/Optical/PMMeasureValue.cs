@@ -239,10 +239,10 @@ namespace Ralsanex.Kernos.Optical {
 			if( this.powerResolutionList == null )
 				this.powerResolutionList = new double[] { 8.0E-12, 8.0E-12, 8.0E-12 };
 
-			double f = this.displayFactor;
+			double f = Double.IsNaN( this.displayFactor ) ? 1.0 : this.displayFactor;
 			if( !Double.IsNaN( this.correctedValue ) && this.value != 0.0 ) {
 				double temp = this.correctedValue / this.value;
-				f = temp * this.displayFactor;
+				f = temp * f;
 			}
 
 			int scaleIndex = 3;
@@ -403,7 +403,7 @@ namespace Ralsanex.Kernos.Optical {
 		double IPowerValue.CorrectedValue {
 			get {
 				double cVal = this.value;
-				double mcVal = this.MeasureData.CorrectionFactor;
+				double mcVal = this.measureData != null ? this.measureData.CorrectionFactor : Double.NaN;
 				if( !Double.IsNaN( mcVal ) ) {
 					cVal *= mcVal;
 				}
