@@ -47,7 +47,7 @@ namespace Ralsanex.Kernos.Optical
 				throw new ArgumentNullException ("info");
 			}
 			// Everything before a missing key is kept. A missing key skips the later reads,
-			// leaving those fields at their defaults.
+			// leaving those fields at their defaults; the setting frequencies take the measured ones.
 			try
 			{
 				this.pmd = (MeasureValue) info.GetValue ("pmd", typeof (MeasureValue));
@@ -57,6 +57,8 @@ namespace Ralsanex.Kernos.Optical
 				this.fiberCouplingType = (FiberCouplingType) info.GetInt32 ("fiberCouplingType");
 				this.frequencyStart = info.GetDouble ("frequencyStart");
 				this.frequencyStop = info.GetDouble ("frequencyStop");
+				this.settingFrequencyStart = this.frequencyStart;
+				this.settingFrequencyStop = this.frequencyStop;
 				this.thresholds = (PmdThresholds) info.GetValue ("thresholds", typeof (PmdThresholds));
 				this.secondOrderCoefficient = (MeasureValue) info.GetValue ("secondOrderCoefficient", typeof (MeasureValue));
 				// Streams without the setting frequencies take the measured start and stop
