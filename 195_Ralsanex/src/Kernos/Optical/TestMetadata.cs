@@ -25,15 +25,19 @@ namespace Ralsanex.Kernos.Optical {
 			if (info == null) {
 				throw new ArgumentNullException("info");
 			}
-			try {
-				this.name = info.GetString("name");
-				this.@operator = info.GetString("operator");
-				this.operatorB = info.GetString("operatorB");
-				this.jobInformation = (JobInformation)info.GetValue("jobInformation", typeof(JobInformation));
-				this.cableInformation = (CableInformation)info.GetValue("cableInformation", typeof(CableInformation));
-				this.fiberInformation = (FiberInformation)info.GetValue("fiberInformation", typeof(FiberInformation));
-				this.customFields = (CustomIDCollection)info.GetValue("customFields", typeof(CustomIDCollection));
-			}
+			try { this.name = info.GetString("name"); }
+			catch (SerializationException) { }
+			try { this.@operator = info.GetString("operator"); }
+			catch (SerializationException) { }
+			try { this.operatorB = info.GetString("operatorB"); }
+			catch (SerializationException) { }
+			try { this.jobInformation = (JobInformation)info.GetValue("jobInformation", typeof(JobInformation)); }
+			catch (SerializationException) { }
+			try { this.cableInformation = (CableInformation)info.GetValue("cableInformation", typeof(CableInformation)); }
+			catch (SerializationException) { }
+			try { this.fiberInformation = (FiberInformation)info.GetValue("fiberInformation", typeof(FiberInformation)); }
+			catch (SerializationException) { }
+			try { this.customFields = (CustomIDCollection)info.GetValue("customFields", typeof(CustomIDCollection)); }
 			catch (SerializationException) { }
 		}
 
