@@ -616,7 +616,7 @@ namespace Ralsanex.Kernos.Platform.Detection
                 // if unsucessfull, try with alternate addresses
                 if (moduleManifest == null)
                 {
-                    // Every alternate address is tried even after one succeeds, so the last
+                    // Alternate addresses are tried in order until one succeeds, so the first
                     // successful alternate decides the result.
                     foreach (DetectedModule alternateModule in detectedModule.AlternateAddresses)
                     {
@@ -627,6 +627,10 @@ namespace Ralsanex.Kernos.Platform.Detection
                             {
                                 // if Identify implementation doesn't set the address, we do it here to use provided addresses.
                                 moduleManifest.Address = alternateModule.ModuleAddress;
+                            }
+                            if (moduleManifest != null)
+                            {
+                                break;
                             }
                         }
                         catch (Exception ex)
