@@ -502,19 +502,21 @@ namespace Ralsanex.Kernos.Platform.Detection
                     // The power mutex is held from reading the state until it is restored in the
                     // finally block, so no other caller changes the power in between.
                     module.LockPowerStateMutex();
-                    bool powerStateEnabled = module.PowerState;
-
-                    // the safer way to retrieve the module EEPROM is to turn on the module 
-                    // rather that using the cached EEPROM since it is up-to-date
-                    if (!powerStateEnabled)
-                    {
-                        // Powering on makes the EEPROM read from the module rather than from a
-                        // cached copy.
-                        module.PowerState = true;
-                    }
+                    bool powerStateEnabled = true;
 
                     try
                     {
+                        powerStateEnabled = module.PowerState;
+
+                        // the safer way to retrieve the module EEPROM is to turn on the module 
+                        // rather that using the cached EEPROM since it is up-to-date
+                        if (!powerStateEnabled)
+                        {
+                            // Powering on makes the EEPROM read from the module rather than from a
+                            // cached copy.
+                            module.PowerState = true;
+                        }
+
                         if (module.ModuleEntry.IdentificationEepromVariable != null)
                         {
                             try
@@ -599,17 +601,18 @@ namespace Ralsanex.Kernos.Platform.Detection
                 // rather that using the cached EEPROM since it is up-to-date
 
 	            module.LockPowerStateMutex();
-	            bool powerStateEnabled = module.PowerState;
-				
-				// The same lock and restore pattern as in ReadModuleEeprom keeps the module
-				// powered only for the length of the write.
-				if (!module.PowerState)
-	            {
-		            module.PowerState = true;
-	            }
+	            bool powerStateEnabled = true;
 
 				try
 				{
+					powerStateEnabled = module.PowerState;
+
+					// The same lock and restore pattern as in ReadModuleEeprom keeps the module
+					// powered only for the length of the write.
+					if (!module.PowerState)
+					{
+						module.PowerState = true;
+					}
 					// Only the two known EEPROM types are written; any other object, or null,
 					// writes nothing and returns false after the power state is restored.
 					if (EepromData is IdentificationEeprom)
