@@ -242,6 +242,8 @@ namespace Ralsanex.Kernos.Platform.Detection
 				pmicVersion = (Version) info.GetValue("pmicVersion", typeof(Version));
 				slotCount = info.GetInt32("slotCount");
 				languagePack = info.GetInt32("languagePack");
+				fpgaVersion = (Version) info.GetValue("fpgaVersion", typeof(Version));
+				cpldVersion = (Version) info.GetValue("cpldVersion", typeof(Version));
 			}
 			catch (System.Runtime.Serialization.SerializationException)
 			{
@@ -262,6 +264,8 @@ namespace Ralsanex.Kernos.Platform.Detection
 			info.AddValue("pmicVersion", pmicVersion);
 			info.AddValue("slotCount", slotCount);
 			info.AddValue("languagePack", languagePack);
+			info.AddValue("fpgaVersion", fpgaVersion);
+			info.AddValue("cpldVersion", cpldVersion);
 		}
 
 		/// <summary>
