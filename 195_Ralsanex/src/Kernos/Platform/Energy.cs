@@ -95,8 +95,10 @@ namespace Ralsanex.Kernos.Platform {
 		protected virtual void Dispose(bool disposing) {
 			if(disposing) {
 				// Release the current reserved if needed
-				foreach(Current current in currentCollection) {
-					current.Release();
+				if(currentCollection != null) {
+					foreach(Current current in currentCollection) {
+						current.Release();
+					}
 				}
 
 				// Releases the service reserve
@@ -107,6 +109,8 @@ namespace Ralsanex.Kernos.Platform {
 					moduleReserveEnergy = null;
 				}
 				if (m_f200ReserveEnergy != null) {
+					m_f200ReserveEnergy.UnregisterPowerMng(m_handle);
+					Marshal.FinalReleaseComObject(m_f200ReserveEnergy);
 					m_f200ReserveEnergy = null;
 				}
 			}
@@ -126,6 +130,7 @@ namespace Ralsanex.Kernos.Platform {
 					if(-1073442815 == e.ErrorCode) {
 						throw new NotEnoughPowerException(address, current.Line3_3V, current.Line5V, current.Line12V, current.LineM12V);
 					}
+					throw;
 				}
 			}
 			else { // Version or FTB-200 family
