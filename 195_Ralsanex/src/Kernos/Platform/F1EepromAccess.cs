@@ -462,8 +462,8 @@ namespace Ralsanex.Kernos.Platform
                     // Otherwise read them from BIOS
                     if (string.IsNullOrEmpty(biosVersion) || string.IsNullOrEmpty(ecVersion))
                     {
-                        // Reads from the embedded controller. If all three tries fail, the fields
-                        // keep whatever the service returned.
+                        // Reads from the embedded controller. If all three tries fail, it throws
+                        // and nothing is pushed back to the service.
                         ReadBusVersions();
                         if (smbioseeprom != null && smbioseeprom.Eeprom2 != null)
                         {
@@ -500,6 +500,10 @@ namespace Ralsanex.Kernos.Platform
                     {
                         retryCount++;
                     }
+                }
+                if (!success)
+                {
+                    throw new PlatformEpromException("An error occurred while reading platform's versions.", null);
                 }
             }
         }
