@@ -186,8 +186,8 @@ namespace Ralsanex.Kernos.Platform
         {
             m_f200ApplicativeLed = f200ApplicativeLed;
             this.ledType = ledType;
-            // Starts as Off in memory only. Nothing is sent to the service until State or Reset is
-            // used.
+            // Starts as Off in memory only. Nothing is sent to the service until State, Reset or
+            // F200ServiceApplicativeLed is used.
             m_state = F200LedState.Off;
         }
 
@@ -210,6 +210,7 @@ namespace Ralsanex.Kernos.Platform
                     // The "as" cast makes any object that does not implement the COM interface
                     // become null, with no exception.
                     m_f200ApplicativeLed = value as F200ApplicativeLed.IF200ApplicativeLed;
+                    UpdateLedState();
                 }
             }
         }
