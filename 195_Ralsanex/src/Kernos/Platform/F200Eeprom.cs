@@ -11,7 +11,7 @@ namespace Ralsanex.Kernos.Platform
         /// <summary>
         /// IF200Eeprom interface that this class uses to communicate with F200Eeprom service.
         /// </summary>
-        [Guid("7EFB18A5-E9AD-4999-A8E2-BEF96A5E840F"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+        [ComImport, Guid("7EFB18A5-E9AD-4999-A8E2-BEF96A5E840F"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
         internal interface IF200Eeprom
         {
             /// <summary>
@@ -28,7 +28,7 @@ namespace Ralsanex.Kernos.Platform
         /// <summary>
         /// IF200Eeprom2 interface that this class uses to communicate with F200Eeprom service.
         /// </summary>
-        [Guid("7CCCB20D-0A88-4d34-9FDC-F38B53F77949"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+        [ComImport, Guid("7CCCB20D-0A88-4d34-9FDC-F38B53F77949"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
         internal interface IF200Eeprom2
         {
             /// <summary>
