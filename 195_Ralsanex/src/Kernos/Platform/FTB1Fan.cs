@@ -51,8 +51,8 @@ namespace Ralsanex.Kernos.Platform
         #region Attributes
 
         /// <summary>
-        /// Null when the COM class is not registered or could not be created; every later call then
-        /// goes through a null reference.
+        /// Null when the COM class is not registered or could not be created; later calls then do
+        /// nothing.
         /// </summary>
         private IFTB1VirtualThermalZoneManager fbt1VirtualThermalZoneClient;
         /// <summary>
@@ -90,9 +90,11 @@ namespace Ralsanex.Kernos.Platform
         /// <param name="speed">The new spped to be set.</param>
         public void SetFanSpeed(int speed)
         {
-            // Throws NullReferenceException when the service could not be created in the
-            // constructor.
-            fbt1VirtualThermalZoneClient.SetVirtualThermalZoneFanSpeed(handle, speed);
+            // Does nothing when the service could not be created in the constructor.
+            if (fbt1VirtualThermalZoneClient != null)
+            {
+                fbt1VirtualThermalZoneClient.SetVirtualThermalZoneFanSpeed(handle, speed);
+            }
         }
 
         /// <summary>
