@@ -268,9 +268,9 @@ namespace Ralsanex.Kernos.Platform
             {
                 ushort mA = 0;
                 Susi.ECSMBusReadWord(boardHandle, 0x2, 0x16, 0xb, ref mA);
-                // The word is returned unsigned, so a reading at or above 0x8000 comes back as a
-                // large positive number instead of a negative one.
-                return mA;
+                // The word is signed, so a reading at or above 0x8000 is returned as a negative
+                // (discharge) current.
+                return unchecked((short)mA);
             }
         }
 
@@ -283,8 +283,8 @@ namespace Ralsanex.Kernos.Platform
             {
                 ushort mA = 0;
                 Susi.ECSMBusReadWord(boardHandle, 0x2, 0x16, 0xa, ref mA);
-                // Same unsigned conversion as BatteryAverageCurrent; no sign extension is applied.
-                return mA;
+                // Same signed conversion as BatteryAverageCurrent; the word is sign extended.
+                return unchecked((short)mA);
             }
         }
 
