@@ -135,36 +135,38 @@ namespace Ralsanex.Kernos.Platform {
 		/// runs.
 		/// </summary>
 		public void Dispose() {
-			// The usage-mode reference is only cleared, not released through Marshal.
-			if(this.platformUsageMode != null) {
-				this.platformUsageMode = null;
-			}
-			if(this.platformEventsSubscription != null) {
-				this.platformEventSink = null;
-				Marshal.FinalReleaseComObject(this.platformEventsSubscription);
-				this.platformEventsSubscription = null;
-			}
-			if(this.platformEnvironment != null) {
-				try {
-					IConnectionPointContainer pointContainer = (IConnectionPointContainer) this.platformEnvironment;
-					Guid interfaceID = typeof(IPlatformEnvironmentEvents).GUID;
-					IConnectionPoint connectionPoint;
-					pointContainer.FindConnectionPoint(ref interfaceID, out connectionPoint);
-					connectionPoint.Unadvise(this.cookiePlatformEnvironmentEvents);
+			lock(syncRoot) {
+				// The usage-mode reference is only cleared, not released through Marshal.
+				if(this.platformUsageMode != null) {
+					this.platformUsageMode = null;
 				}
-				catch(Exception err) {
-					System.Diagnostics.Trace.WriteLine(err.ToString());
+				if(this.platformEventsSubscription != null) {
+					this.platformEventSink = null;
+					Marshal.FinalReleaseComObject(this.platformEventsSubscription);
+					this.platformEventsSubscription = null;
 				}
-				Marshal.FinalReleaseComObject(this.platformEnvironment);
-				this.platformEnvironment = null;
-			}
-			if(this.f200PlatformEnvironment != null) {
-				try {
-					Marshal.FinalReleaseComObject(this.f200PlatformEnvironment);
-					this.f200PlatformEnvironment = null;
+				if(this.platformEnvironment != null) {
+					try {
+						IConnectionPointContainer pointContainer = (IConnectionPointContainer) this.platformEnvironment;
+						Guid interfaceID = typeof(IPlatformEnvironmentEvents).GUID;
+						IConnectionPoint connectionPoint;
+						pointContainer.FindConnectionPoint(ref interfaceID, out connectionPoint);
+						connectionPoint.Unadvise(this.cookiePlatformEnvironmentEvents);
+					}
+					catch(Exception err) {
+						System.Diagnostics.Trace.WriteLine(err.ToString());
+					}
+					Marshal.FinalReleaseComObject(this.platformEnvironment);
+					this.platformEnvironment = null;
 				}
-				catch(Exception err) {
-					System.Diagnostics.Trace.WriteLine(err.ToString());
+				if(this.f200PlatformEnvironment != null) {
+					try {
+						Marshal.FinalReleaseComObject(this.f200PlatformEnvironment);
+						this.f200PlatformEnvironment = null;
+					}
+					catch(Exception err) {
+						System.Diagnostics.Trace.WriteLine(err.ToString());
+					}
 				}
 			}
 		}
@@ -241,8 +243,10 @@ namespace Ralsanex.Kernos.Platform {
 			Guid clsid = new Guid(0xb12d1fe3, 0xe766, 0x45a8, 0x8b, 0x41, 0xed, 0x2e, 0xa7, 0x99, 0xe5, 0x36);
 			Type type = Type.GetTypeFromCLSID(clsid, false);
 			if(type != null) {
+				object instance = null;
 				try {
-					IPlatformEnvironment platformEnv = (IPlatformEnvironment) Activator.CreateInstance(type);
+					instance = Activator.CreateInstance(type);
+					IPlatformEnvironment platformEnv = (IPlatformEnvironment) instance;
 					IConnectionPointContainer pointContainer = (IConnectionPointContainer) platformEnv;
 					Guid interfaceID = typeof(IPlatformEnvironmentEvents).GUID;
 					IConnectionPoint connectionPoint;
@@ -254,6 +258,9 @@ namespace Ralsanex.Kernos.Platform {
 				}
 				catch(Exception err) {
 					System.Diagnostics.Trace.WriteLine(err.ToString());
+					if(instance != null && Marshal.IsComObject(instance)) {
+						Marshal.FinalReleaseComObject(instance);
+					}
 				}
 			}
 		}
