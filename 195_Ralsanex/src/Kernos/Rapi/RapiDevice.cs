@@ -351,12 +351,12 @@ namespace Ralsanex.Kernos.Rapi
 
         public bool CopyFileToDevice(string localFileName, string remoteFileName, bool overwrite)
         {
-            // The remote file is created before the local source is opened, so a missing local
-            // file can leave a new empty remote file.
+            // The local source is opened before the remote file is created, so a missing local
+            // file leaves the remote side untouched.
             FileMode mode = overwrite ? FileMode.Create : FileMode.CreateNew;
-            using (RapiFileStream target = File.Open(remoteFileName, mode, FileAccess.Write, FileShare.None))
+            using (FileStream source = new FileStream(localFileName, FileMode.Open, FileAccess.Read))
             {
-                using (FileStream source = new FileStream(localFileName, FileMode.Open, FileAccess.Read))
+                using (RapiFileStream target = File.Open(remoteFileName, mode, FileAccess.Write, FileShare.None))
                 {
                     int lastProgress = 0;
                     CopyFileProgressEventArgs progress = new CopyFileProgressEventArgs(localFileName, remoteFileName, lastProgress);
@@ -451,7 +451,15 @@ namespace Ralsanex.Kernos.Rapi
                     IRAPISession session = rapiDevice.CreateSession();
                     // The session is stored only after CeRapiInit succeeds, so a failed init is
                     // retried on the next access.
-                    session.CeRapiInit();
+                    try
+                    {
+                        session.CeRapiInit();
+                    }
+                    catch
+                    {
+                        Marshal.ReleaseComObject(session);
+                        throw;
+                    }
                     internalSession = session;
                 }
                 return internalSession; 
