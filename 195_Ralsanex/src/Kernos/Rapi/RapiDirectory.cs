@@ -95,11 +95,17 @@ namespace Ralsanex.Kernos.Rapi
                 string[] subFiles = GetFiles(path, "*", SearchOption.AllDirectories);
                 foreach (string subFile in subFiles)
                 {
-                    Delete(subFile);
+                    int fr = session.CeDeleteFile(subFile);
+                    int fh = session.CeRapiGetError();
+                    if (fh != 0)
+                        Marshal.ThrowExceptionForHR(fh);
+                    if (fr == 0)
+                        throw new Win32Exception(session.CeGetLastError());
                 }
-                // Directories come back parents first, so deleting a parent can fail while it
-                // still has child folders.
+                // Directories come back parents first, so the list is reversed to delete child
+                // folders before their parents.
                 string[] subDirs = GetDirectories(path, "*", SearchOption.AllDirectories);
+                Array.Reverse(subDirs);
                 foreach (string subDir in subDirs)
                 {
                     Delete(subDir, false);
