@@ -51,11 +51,24 @@ namespace Ralsanex.Kernos.Rapi
                 throw new ArgumentNullException("path");
             }
 
-            this.session.CeDeleteFile(path);
+            int result = this.session.CeDeleteFile(path);
             int hresult = this.session.CeRapiGetError();
             if(hresult != 0)
             {
                 Marshal.ThrowExceptionForHR(hresult);
+            }
+
+            if(result == 0)
+            {
+                int lastError = this.session.CeGetLastError();
+                if(lastError == 2)
+                {
+                    throw new FileNotFoundException();
+                }
+                else
+                {
+                    throw new Win32Exception(lastError);
+                }
             }
         }
 
