@@ -65,6 +65,11 @@ namespace Ralsanex.Kernos.Rapi
                         ceMode = 5;
                         break;
                     }
+                case System.IO.FileMode.Append:
+                    {
+                        ceMode = 4;
+                        break;
+                    }
             }
 
             // These are GENERIC_READ and GENERIC_WRITE, and ReadWrite sets both bits.
@@ -107,6 +112,11 @@ namespace Ralsanex.Kernos.Rapi
             // Access is recorded only once the handle is valid. CanRead and CanWrite answer from
             // this field, not from the device.
             this.access = access;
+
+            if(mode == System.IO.FileMode.Append)
+            {
+                this.Seek(0, System.IO.SeekOrigin.End);
+            }
         }
 
         /// <summary>
@@ -183,10 +193,13 @@ namespace Ralsanex.Kernos.Rapi
                     Marshal.ThrowExceptionForHR(hresult);
                 }
 
-                if(sizeHigh == uint.MaxValue)
+                if(size == uint.MaxValue)
                 {
                     int lastError = this.session.CeGetLastError();
-                    throw new Win32Exception(lastError);
+                    if(lastError != 0)
+                    {
+                        throw new Win32Exception(lastError);
+                    }
                 }
 
                 long fileSize = (long)sizeHigh;
