@@ -326,6 +326,10 @@ namespace Ralsanex.Kernos.Serialization
 				{
 					constructorsCache.Add(type, ctor);
 				}
+				else
+				{
+					throw new SerializationException("Type \"" + fullTypeName + "\" has no constructor taking (ISerializationInfo, StreamingContext).");
+				}
 			}
 
 			StreamingContext context = new StreamingContext(StreamingContextStates.Persistence);
@@ -478,7 +482,8 @@ namespace Ralsanex.Kernos.Serialization
 							tagIndex.obj = "Array of Object Count: " + count.ToString(CultureInfo.InvariantCulture);
 
 							node1.tags = ReadTreeTags(tagIndex.size - 4);
-							tags.Add(node1);
+							node1.obj = tagIndex.obj;
+							tags[tags.Count - 1] = node1;
 							break;
 						default:
 							tagIndex.obj = "Unknown object";
@@ -626,7 +631,7 @@ namespace Ralsanex.Kernos.Serialization
 
 			writer.Write((Int16) TypeSave.CharAdd);
 			writer.Write(TagKeysForAdd.GetIndex(name));
-			writer.Write(2);
+			writer.Write(System.Text.Encoding.UTF8.GetByteCount(new char[] { value }));
 			writer.Write(value);
 		}
 
@@ -1104,6 +1109,7 @@ namespace Ralsanex.Kernos.Serialization
 		private object GetValueArrayObject(string name, Type elementType)
 		{
 			SerializeLight.TagIndex tag = FindTag(name);
+			if (tag.typeOfTag == TypeSave.NullAdd) return null;
 			if (tag.typeOfTag != TypeSave.ObjectArrayAdd) throw new SerializationException("Member \"" + name + "\" not found.");
 
 			bufferStream.Seek(tag.position, SeekOrigin.Begin);
@@ -1173,6 +1179,9 @@ namespace Ralsanex.Kernos.Serialization
 						break;
 					case TypeSave.StringAdd:
 						valueArray.SetValue(info.GetString(itemName), i);
+						break;
+					case TypeSave.ArrayAdd:
+						valueArray.SetValue(info.GetValue(itemName, elementType.IsArray ? elementType : typeof(object[])), i);
 						break;
 					case TypeSave.NullAdd:
 						valueArray.SetValue(info.GetValue(itemName, typeof (object)), i);
@@ -1282,8 +1291,10 @@ namespace Ralsanex.Kernos.Serialization
 		{
 			ReadHeader(serializationStream);
 
+			long dataStart = serializationStream.Position;
 			byte[] bytes = new byte[serializationStream.Length - serializationStream.Position];
 			serializationStream.Read(bytes, 0,bytes.Length);
+			tagKeysForGet = null;
 
 			using (MemoryStream stream = new MemoryStream(bytes))
 			{
@@ -1299,6 +1310,7 @@ namespace Ralsanex.Kernos.Serialization
 
 				Object graph = GetValue("root", typeof(object));
 				pos.GotoEndOfTags(stream);
+				serializationStream.Seek(dataStart + pos.BlockLength, SeekOrigin.Begin);
 				return graph;
 			}
 		}
