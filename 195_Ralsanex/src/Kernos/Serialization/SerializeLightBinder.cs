@@ -42,9 +42,8 @@ namespace Ralsanex.Kernos.Serialization
 							StringComparison.CurrentCultureIgnoreCase) == 0)
 					{
 						if (String.Compare(
-							typeName, 0,
-							typeLoadPair.loadTypeName, 0,
-							typeLoadPair.loadTypeName.Length,
+							typeName,
+							typeLoadPair.loadTypeName,
 							StringComparison.CurrentCultureIgnoreCase) == 0)
 						{
 							assemblyName = typeLoadPair.redirectedLoadAssemblyName;
@@ -74,9 +73,8 @@ namespace Ralsanex.Kernos.Serialization
 				foreach (TypeLoadPair typeLoadPair in typeLoadRedirectList)
 				{
 					if (String.Compare(
-							typeName, 0,
-							typeLoadPair.loadTypeName, 0,
-							typeLoadPair.loadTypeName.Length,
+							typeName,
+							typeLoadPair.loadTypeName,
 							StringComparison.CurrentCulture) == 0)
 					{
 						if (String.Compare(
