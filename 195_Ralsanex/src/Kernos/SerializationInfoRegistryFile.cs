@@ -734,7 +734,17 @@ namespace Ralsanex.Kernos
 			}
 
 			byte[] memStream = new byte[size];
-			stream.Read(memStream, 0, memStream.Length);
+			int totalRead = 0;
+			while (totalRead < memStream.Length)
+			{
+				int bytesRead = stream.Read(memStream, totalRead, memStream.Length - totalRead);
+				if (bytesRead <= 0)
+				{
+					break;
+				}
+
+				totalRead += bytesRead;
+			}
 			//read in the preview portion of the stream.
 			registryFilePreview.LoadFromMemory(memStream, false);
 
@@ -760,6 +770,8 @@ namespace Ralsanex.Kernos
 				registryFile = registryFilePreview;
 				registryFilePreview = regTemp;
 				registryFilePreview.Clear();
+				registryFileUsed = usePreview ? registryFilePreview : registryFile;
+				((IRegistryPropertyBag)propertyBag).RegistryFile = registryFileUsed;
 			}
 			else
 			{
@@ -1672,11 +1684,19 @@ namespace Ralsanex.Kernos
 
 							if (rType.Equals(typeof(Version)))
 							{
-								return new Version(
-									childRegistryFile.GetInt32("major"),
-									childRegistryFile.GetInt32("minor"),
-									childRegistryFile.GetInt32("build"),
-									childRegistryFile.GetInt32("revision"));
+								int major = childRegistryFile.GetInt32("major");
+								int minor = childRegistryFile.GetInt32("minor");
+								int build = childRegistryFile.GetInt32("build");
+								int revision = childRegistryFile.GetInt32("revision");
+								if (build < 0)
+								{
+									return new Version(major, minor);
+								}
+								else if (revision < 0)
+								{
+									return new Version(major, minor, build);
+								}
+								return new Version(major, minor, build, revision);
 							}
 							else
 							{
@@ -1770,7 +1790,7 @@ namespace Ralsanex.Kernos
 			if ((error == 0) && (oldValue != null) && oldValue.GetType().IsValueType && oldValue.Equals(value))
 			{
 				object obj = true;
-				object val = registryFile.ReadData(this.Path, name, obj);
+				object val = registryFileUsed.ReadData(this.Path, name, obj);
 				if (val is bool)
 				{
 					error = unchecked((int)0x80070057);
@@ -1897,7 +1917,10 @@ namespace Ralsanex.Kernos
 
 				Assembly assem = Assembly.Load(assemblyName);
 				type = assem.GetType(fullName);
-				guidToTypeTable.Add(guid, type);
+				if (type != null)
+				{
+					guidToTypeTable.Add(guid, type);
+				}
 				
 				return type;
 			}
