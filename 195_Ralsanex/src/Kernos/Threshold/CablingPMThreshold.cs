@@ -18,17 +18,17 @@ namespace Ralsanex.Kernos.Threshold
 		/// <summary>
 		/// This threshold is enabled when the Attenuation is applicable.
 		/// </summary>
-		private ThresholdValue attenuation;
+		private ThresholdValue attenuation = new ThresholdValue();
 
 		/// <summary>
 		/// This threshold is enabled when the ConnectorLoss is applicable.
 		/// </summary>
-		private ThresholdValue connectorLoss;
+		private ThresholdValue connectorLoss = new ThresholdValue();
 
 		/// <summary>
 		/// This threshold is enabled when the SpliceLoss is applicable.
 		/// </summary>
-		private ThresholdValue spliceLoss;
+		private ThresholdValue spliceLoss = new ThresholdValue();
 
 		/// <summary>
 		/// Initializes a new instance of the Ralsanex.Kernos.Threshold.CablingPMThreshold class.
@@ -54,7 +54,7 @@ namespace Ralsanex.Kernos.Threshold
 				throw new ArgumentNullException("info");
 
 			// Data saved without these keys raises SerializationException, which is swallowed;
-			// fields read before the failure keep their values and the rest stay null.
+			// fields read before the failure keep their values and the rest keep their defaults.
 			try
 			{
 				this.attenuation = (ThresholdValue)info.GetValue("attenuation", typeof(ThresholdValue));
@@ -65,8 +65,7 @@ namespace Ralsanex.Kernos.Threshold
 			{
 			}
 
-			// Sets Id on all three values, so a null left by the swallowed exception above makes
-			// this throw.
+			// Sets Id on all three values; fields not read above keep their default instances.
 			SetupUnifiedMeasureModelAPI();
 		}
 
@@ -122,9 +121,8 @@ namespace Ralsanex.Kernos.Threshold
 		public ThresholdValue Attenuation
 		{
 			get { return this.attenuation; }
-			// The setter does not call SetThresholdValues, so a newly assigned value is not in the
-			// registered list until the next clone or load.
-			set { this.attenuation = value; }
+			// The setter calls SetThresholdValues, so a new value is registered at once.
+			set { this.attenuation = value; SetupUnifiedMeasureModelAPI(); }
 		}
 
 		/// <summary>
@@ -133,7 +131,7 @@ namespace Ralsanex.Kernos.Threshold
 		public ThresholdValue ConnectorLoss
 		{
 			get { return this.connectorLoss; }
-			set { this.connectorLoss = value; }
+			set { this.connectorLoss = value; SetupUnifiedMeasureModelAPI(); }
 		}
 
 		/// <summary>
@@ -142,7 +140,7 @@ namespace Ralsanex.Kernos.Threshold
 		public ThresholdValue SpliceLoss
 		{
 			get { return this.spliceLoss; }
-			set { this.spliceLoss = value; }
+			set { this.spliceLoss = value; SetupUnifiedMeasureModelAPI(); }
 		}
 
 		/// <summary>
