@@ -16,12 +16,12 @@ namespace Ralsanex.Kernos.Threshold
 		/// <summary>
 		/// This threshold is enabled when the InsertionLoss is applicable.
 		/// </summary>
-		private ThresholdValue insertionLoss;
+		private ThresholdValue insertionLoss = new ThresholdValue();
 
 		/// <summary>
 		/// This threshold is enabled when the MaxLength is applicable.
 		/// </summary>
-		private ThresholdValue maxLength;
+		private ThresholdValue maxLength = new ThresholdValue();
 
 		/// <summary>
 		/// Initializes a new instance of the Ralsanex.Kernos.Threshold.NetworkPMThreshold class.
@@ -47,7 +47,7 @@ namespace Ralsanex.Kernos.Threshold
 				throw new ArgumentNullException("info");
 
 			// Data saved without these keys raises SerializationException, which is swallowed;
-			// fields read before the failure keep their values and the rest stay null.
+			// fields read before the failure keep their values and the rest keep their defaults.
 			try
 			{
 				this.insertionLoss = (ThresholdValue)info.GetValue("insertionLoss", typeof(ThresholdValue));
@@ -57,8 +57,7 @@ namespace Ralsanex.Kernos.Threshold
 			{
 			}
 
-			// Sets Id on both values, so a null left by the swallowed exception above makes this
-			// throw.
+			// Sets Id on both values; fields not read above keep their default instances.
 			SetupUnifiedMeasureModelAPI();
 		}
 
@@ -107,9 +106,8 @@ namespace Ralsanex.Kernos.Threshold
 		public ThresholdValue InsertionLoss
 		{
 			get { return this.insertionLoss; }
-			// The setter does not call SetThresholdValues, so a new value is not registered until
-			// the next clone or load.
-			set { this.insertionLoss = value; }
+			// The setter re-registers the values through SetThresholdValues.
+			set { this.insertionLoss = value; SetupUnifiedMeasureModelAPI(); }
 		}
 
 		/// <summary>
@@ -118,7 +116,7 @@ namespace Ralsanex.Kernos.Threshold
 		public ThresholdValue MaxLength
 		{
 			get { return this.maxLength; }
-			set { this.maxLength = value; }
+			set { this.maxLength = value; SetupUnifiedMeasureModelAPI(); }
 		}
 
 		/// <summary>
