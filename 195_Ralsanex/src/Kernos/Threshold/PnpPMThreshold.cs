@@ -16,12 +16,12 @@ namespace Ralsanex.Kernos.Threshold
 		/// <summary>
 		/// This threshold is enabled when the Attenuation is applicable.
 		/// </summary>
-		private ThresholdValue attenuation;
+		private ThresholdValue attenuation = new ThresholdValue();
 
 		/// <summary>
 		/// This threshold is enabled when the ModuleLoss is applicable.
 		/// </summary>
-		private ThresholdValue moduleLoss;
+		private ThresholdValue moduleLoss = new ThresholdValue();
 
 		/// <summary>
 		/// Initializes a new instance of the Ralsanex.Kernos.Threshold.PnpPMThreshold class.
@@ -47,7 +47,7 @@ namespace Ralsanex.Kernos.Threshold
 				throw new ArgumentNullException("info");
 
 			// Data saved without these keys raises SerializationException, which is swallowed;
-			// fields read before the failure keep their values and the rest stay null.
+			// fields read before the failure keep their values and the rest keep their defaults.
 			try
 			{
 				this.attenuation = (ThresholdValue)info.GetValue("attenuation", typeof(ThresholdValue));
@@ -57,8 +57,7 @@ namespace Ralsanex.Kernos.Threshold
 			{
 			}
 
-			// Sets Id on both values, so a null left by the swallowed exception above makes this
-			// throw.
+			// Sets Id on both values; fields not read above keep their default instances.
 			SetupUnifiedMeasureModelAPI();
 		}
 
@@ -107,9 +106,8 @@ namespace Ralsanex.Kernos.Threshold
 		public ThresholdValue Attenuation
 		{
 			get { return this.attenuation; }
-			// The setter does not call SetThresholdValues, so a new value is not registered until
-			// the next clone or load.
-			set { this.attenuation = value; }
+			// The setter calls SetThresholdValues, so a new value is registered at once.
+			set { this.attenuation = value; SetupUnifiedMeasureModelAPI(); }
 		}
 
 		/// <summary>
@@ -118,7 +116,7 @@ namespace Ralsanex.Kernos.Threshold
 		public ThresholdValue ModuleLoss
 		{
 			get { return this.moduleLoss; }
-			set { this.moduleLoss = value; }
+			set { this.moduleLoss = value; SetupUnifiedMeasureModelAPI(); }
 		}
 
 		/// <summary>
