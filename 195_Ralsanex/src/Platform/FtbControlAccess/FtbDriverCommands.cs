@@ -255,7 +255,7 @@ namespace Ralsanex.Platform.FtbControlAccess
             /// </summary>
             ReadModuleByte = 0x222051,
             WriteModuleByte = 0x222055,
-            ReadModuleWord = 0x222055,
+            ReadModuleWord = 0x222059,
             WriteModuleWord = 0x22205D,
             ReadModuleDword = 0x222061,
             WriteModuleDword = 0x222065,
