@@ -69,14 +69,13 @@ namespace Ralsanex.Kernos.Optical {
       var powerValueList = new List<IPowerValue>(PowerValues);
       if (minLoss != null) {
         minLoss.MeasureData = this;
-        // The losses reuse the ids "Min" and "Max", so the indexer returns them instead of the
-        // base min/max power.
-        minLoss.Id = "Min";
+        // The losses use their own ids, so the base min/max power entries stay distinct.
+        minLoss.Id = "MinLoss";
         powerValueList.Add(minLoss);
       }
       if (maxLoss != null) {
         maxLoss.MeasureData = this;
-        maxLoss.Id = "Max";
+        maxLoss.Id = "MaxLoss";
         powerValueList.Add(maxLoss);
       }
       PowerValues = new ReadOnlyCollection<IPowerValue>(powerValueList);
@@ -127,11 +126,11 @@ namespace Ralsanex.Kernos.Optical {
     public override IPowerValue this[string pPowerValueId] {
       get {
         switch (pPowerValueId) {
-          case "Min":
-            // Shadows the base "Min" and "Max" power entries; ComputeInsertionLoss only looks up
-            // Reference and Power, which still go to the base.
+          case "MinLoss":
+            // The loss ids are distinct from the base "Min" and "Max" power entries, which still
+            // go to the base along with Reference and Power.
             return minLoss;
-          case "Max":
+          case "MaxLoss":
             return maxLoss;
           default:
             return base[pPowerValueId];

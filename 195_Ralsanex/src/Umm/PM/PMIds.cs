@@ -7,17 +7,13 @@ namespace Ralsanex.Umm.PM {
         // power values...
 
         public const string ValueMinId = "Min";
-        /// <summary>
-        /// ValueMinLossId and ValueMaxLossId share the strings "Min" and "Max" with ValueMinId and
-        /// ValueMaxId, so the id alone cannot tell them apart.
-        /// </summary>
         public const string ValueMaxId = "Max";
         public const string ValuePowerId = "Power";
         public const string ValueReferenceId = "Reference";
         public const string ValueInsertionLossId = "InsertionLoss";
         public const string ValueReferencedPowerId = "ReferencedPower";
-        public const string ValueMinLossId = "Min";
-        public const string ValueMaxLossId = "Max";
+        public const string ValueMinLossId = "MinLoss";
+        public const string ValueMaxLossId = "MaxLoss";
 
         // thresholds...
 
