@@ -149,7 +149,7 @@ namespace Ralsanex.Umm.Olts {
             Reporter.FieldValue(FieldWavelength, xOltsThresholdElement.Wavelength);
             // Wavelength is held in metres and written in nanometres; for example 1.31e-6 becomes
             // 1310 nm.
-            Reporter.FieldValue(FieldFormattedWavelength, String.Format(CultureInfo.CurrentCulture, "{00000}", xOltsThresholdElement.Wavelength * 1e9) + " nm");
+            Reporter.FieldValue(FieldFormattedWavelength, String.Format(CultureInfo.CurrentCulture, "{0:0}", xOltsThresholdElement.Wavelength * 1e9) + " nm");
             Reporter.FieldValue(FieldPersistedPowerUnit, xOltsThresholdElement.PersistedPowerUnit);
             Reporter.FieldValue(FieldDisplayedPowerUnit, xOltsThresholdElement.DisplayedPowerUnit);
 
