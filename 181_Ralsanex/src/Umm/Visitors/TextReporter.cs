@@ -103,9 +103,8 @@ namespace Ralsanex.Umm.Visitors
         {
             if (pValue == null)
             {
-                // A null version is reported like an empty block: a "[name]" header, not a "name:"
-                // line, and nothing when noEmptyField is set.
-                EmptyBlock(pField);
+                // A null version is written as an empty field.
+                FieldValue(pField, String.Empty);
                 return;
             }
             string txt = pValue.ToString();

@@ -81,8 +81,8 @@ namespace Ralsanex.Umm.Visitors {
         public void FieldValue(String pField, Version pValue) {
 
             if (pValue == null) {
-                // A null version is written as an empty block header, not as an empty field.
-                EmptyBlock(pField);
+                // A null version is written as an empty field.
+                FieldValue(pField, String.Empty);
                 return;
             }
 
