@@ -75,11 +75,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 				Connection oCon = m_ConnCol[m_index];
 				System.Text.StringBuilder b = new System.Text.StringBuilder();
 				
-				// The text has no closing quote after the target name.
+				// The text quotes both the source and the target name.
 				b.Append("Connects the control '");
 				b.Append(oCon.FromCtrl.Name);
 				b.Append("' to '");
 				b.Append(oCon.ToCtrl.Name);
+				b.Append("'");
 
 				return b.ToString();
 			}
