@@ -47,6 +47,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			ReturnObject.m_bIsEditable = true;
 			ReturnObject.m_charList = (ArrayList) this.m_charList.Clone();
 			ReturnObject.m_nMaxNbChar = this.m_nMaxNbChar;
+			ReturnObject.m_maskForThisGroup = this.m_maskForThisGroup;
+			ReturnObject.m_maskStartIndex = this.m_maskStartIndex;
 
 			return ReturnObject;
 		}
@@ -247,7 +249,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 						}
 
 						// Type check reaffirmed
-						if(bTypeCheckOk)
+						if(bTypeCheckOk || nBeginningOfCharPos != nCursor)
 						{
 							// The char should be types as FixedEditableChar
 							bResult = charTemp.AddChar(cChar, ref nBeginningOfCharPos, ref nCursor);
@@ -259,8 +261,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 						else
 						{
 							bResult = false;
-							// Any character that fails its type check stops the loop, even one
-							// that is not at the cursor.
+							// The character at the cursor failed its type check, which stops the
+							// loop; characters before the cursor are not type checked.
 							break; // Failed type check, no more loop
 						}
 					}
@@ -442,7 +444,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			}
 			
 			// At this point the mask has at least one character. A mask that is only a default
-			// value with no '[' would index past the end at the next read.
+			// value with no '[' returns false after the default value is read.
 			char cCurrentChar = charStringArray[nIndex];
 
 			// Check if we have default value
@@ -469,6 +471,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 					nIndex++;
 				}
 			}
+			if (nIndex >= charStringArray.Length)
+				return false;
 			cCurrentChar = charStringArray[nIndex];
 
 			if(charStringArray[nIndex] != PARSE_BEGIN_EDITABLE_CHAR_GROUP)
