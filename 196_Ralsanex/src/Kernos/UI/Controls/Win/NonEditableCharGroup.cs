@@ -20,8 +20,13 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 		public NonEditableCharGroup(NonEditableCharGroup original)
 		{
 			m_bIsEditable = false;
-			this.JumpingChars = string.Empty;
-			m_AutoJumpEnabled = false;
+			this.JumpingChars = original.JumpingChars;
+			m_AutoJumpEnabled = original.m_AutoJumpEnabled;
+			foreach (BaseChar charInList in original.m_charList)
+			{
+				m_charList.Add(charInList);
+				IncrementMaxNumberOfChars();
+			}
 		}
 
 		#region CharGroup Methods
@@ -151,7 +156,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 				}
 			}
 
-			charTemp = strMask[iMaskPos];
+			charTemp = (iMaskPos < strMask.Length) ? strMask[iMaskPos] : '\0';
 			if ('(' == charTemp)
 			{
 				iMaskPos++;
