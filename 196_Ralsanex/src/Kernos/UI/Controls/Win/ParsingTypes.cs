@@ -685,13 +685,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 		{
 			bool bResult = false;	
 
-			// The loop index starts from beginningOfChar and is also passed by reference to
-			// IsChar, which increments it. Together with the for-increment, each step moves the
-			// index by two.
-			for (int ii=beginningOfChar; ii<m_charList.Count; ii++)
+			// The loop walks the list by index, while IsChar advances the caller's running
+			// position beginningOfChar by one for each character inspected.
+			for (int ii=0; ii<m_charList.Count; ii++)
 			{
 				BaseChar theChar = (BaseChar) m_charList[ii];
-				if (theChar.IsChar(ref ii, ref Cursor, cChar))
+				if (theChar.IsChar(ref beginningOfChar, ref Cursor, cChar))
 				{
 					bResult = true;
 					break;
