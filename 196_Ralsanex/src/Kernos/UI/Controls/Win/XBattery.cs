@@ -189,7 +189,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 
 				RectangleF drawRect = new RectangleF(0,0,this.ClientRectangle.Width, this.ClientRectangle.Height);
 				
-				g.DrawString(m_value.ToString()+"%", this.Font, new SolidBrush(ForeColor), drawRect, drawFormat);
+				using(Brush textBrush = new SolidBrush(ForeColor))
+					g.DrawString(m_value.ToString()+"%", this.Font, textBrush, drawRect, drawFormat);
 
 				drawFormat.Dispose();
 			}
@@ -215,6 +216,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			{
 				// Segments 0-1 are red, 2-3 are yellow and the rest lime, so a charge up to 40
 				// shows no green at all.
+				indicatorBrush.Dispose();
 				if(j == 0 || j == 1) indicatorBrush = new SolidBrush(Color.Red);
 				if(j == 2 || j == 3) indicatorBrush = new SolidBrush(Color.Yellow);
 				if(j > 3) indicatorBrush = new SolidBrush(Color.Lime);
