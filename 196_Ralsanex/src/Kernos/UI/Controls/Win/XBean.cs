@@ -203,8 +203,10 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			this.Region = new Region(path);
 
 			if(m_lightenUp)
-				g.FillPath(new SolidBrush(m_glowColor), path);
+				using(SolidBrush glow = new SolidBrush(m_glowColor))
+					g.FillPath(glow, path);
 
+			path.Dispose();
 			path = new GraphicsPath();
 
 			// The inner body is inset by 3 pixels on each side, so the diameter shrinks by 6 and
@@ -224,7 +226,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			LinearGradientBrush b = new LinearGradientBrush(new Rectangle(3, 3, maxX, maxY+1), m_beanColor, Color.White, gMode);
 			g.FillPath(b, path);
 
-			g.DrawPath(new Pen(Color.FromArgb(200,m_beanColor), 1), path);
+			using(Pen pen = new Pen(Color.FromArgb(200,m_beanColor), 1))
+				g.DrawPath(pen, path);
 
 			// The gloss strip spans the straight section between the two cap centres and covers
 			// the top half of the inner body, with half-height rounded ends.
@@ -234,6 +237,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			int height = maxY/2;
 			int heightsmall = height/2;
 
+			path.Dispose();
 			path = new GraphicsPath();
 			path.StartFigure();
 			path.AddArc(x1 - heightsmall, y, heightsmall*2, heightsmall*2, 90, 180);
@@ -243,7 +247,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			path.CloseFigure();
 
 			// Semi-transparent white (alpha 96) over the gradient gives the glossy highlight.
-			g.FillPath(new SolidBrush(Color.FromArgb(96,Color.White)), path);
+			using(SolidBrush gloss = new SolidBrush(Color.FromArgb(96,Color.White)))
+				g.FillPath(gloss, path);
 
 			DrawText(g);
 			
@@ -275,7 +280,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			this.Region = new Region(path);
 
 			if(m_lightenUp)
-				g.FillPath(new SolidBrush(m_glowColor), path);
+				using(SolidBrush glow = new SolidBrush(m_glowColor))
+					g.FillPath(glow, path);
 			#endregion
 
 			#region Outer shell
@@ -287,6 +293,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			int subBottomHeight = height-4;
 			const int beanX = 2;
 			const int beanY = 2;
+			path.Dispose();
 			path = new GraphicsPath();
 			path.StartFigure();
 			path.AddLine(beanX,beanY+1,beanX+width-1,beanY+height/3-1);
@@ -299,10 +306,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			
 			g.FillPath(b, path);
 
-			g.DrawPath(new Pen(m_beanColor, 1), path);
+			using(Pen pen = new Pen(m_beanColor, 1))
+				g.DrawPath(pen, path);
 			#endregion
 
 			#region Inner highlight
+			path.Dispose();
 			path = new GraphicsPath();
 			path.StartFigure();
 			width = width - 2;
@@ -314,7 +323,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			path.AddLine(i_x+width-1,i_y+height/3-1, i_x+width-1, i_y+height/3+newHeight/3-1);
 			path.AddLine(i_x+width-1,i_y+height/3+newHeight/3-1, i_x, i_y+subBottomHeight/3-2);
 			path.CloseFigure();
-			g.FillPath(new SolidBrush(Color.FromArgb(96,Color.White)), path);
+			using(SolidBrush gloss = new SolidBrush(Color.FromArgb(96,Color.White)))
+				g.FillPath(gloss, path);
 			#endregion
 
 			#region Text
@@ -348,7 +358,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			this.Region = new Region(path);
 
 			if(m_lightenUp)
-				g.FillPath(new SolidBrush(m_glowColor), path);
+				using(SolidBrush glow = new SolidBrush(m_glowColor))
+					g.FillPath(glow, path);
 			#endregion
 
 			#region Outer shell
@@ -357,6 +368,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			int subBottomHeight = height-4;
 			const int beanX = 2;
 			const int beanY = 2;
+			path.Dispose();
 			path = new GraphicsPath();
 			path.StartFigure();
 			path.AddLine(beanX,beanY+height/3-1,beanX+width-1,beanY+1);
@@ -369,10 +381,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			
 			g.FillPath(b, path);
 
-			g.DrawPath(new Pen(m_beanColor, 1), path);
+			using(Pen pen = new Pen(m_beanColor, 1))
+				g.DrawPath(pen, path);
 			#endregion
 
 			#region Inner highlight
+			path.Dispose();
 			path = new GraphicsPath();
 			path.StartFigure();
 			width = width - 2;
@@ -384,7 +398,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			path.AddLine(i_x+width-1,i_y+1, i_x+width-1, i_y+subBottomHeight/3-2);
 			path.AddLine(i_x+width-1,i_y+subBottomHeight/3-2, i_x, i_y+height/3+newHeight/3-1);
 			path.CloseFigure();
-			g.FillPath(new SolidBrush(Color.FromArgb(96,Color.White)), path);
+			using(SolidBrush gloss = new SolidBrush(Color.FromArgb(96,Color.White)))
+				g.FillPath(gloss, path);
 			#endregion
 
 			#region Text
@@ -450,7 +465,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			// and highlight.
 			RectangleF r = new RectangleF(6, 6, this.ClientSize.Width-12, this.ClientSize.Height-12);
 			if (Enabled)
-				oGraphics.DrawString(Text, Font, new SolidBrush(ForeColor), r, sf);
+				using(SolidBrush textBrush = new SolidBrush(ForeColor))
+					oGraphics.DrawString(Text, Font, textBrush, r, sf);
 			else
 				ControlPaint.DrawStringDisabled(oGraphics, Text, Font, SystemColors.ControlLightLight, r, sf);
 
