@@ -254,11 +254,13 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 				// one-pixel highlight and shadow would not cover it.
 				pn.SetLineCap(LineCap.Flat, LineCap.Flat, DashCap.Flat);
 				pe.Graphics.DrawLine(pn, x1, y1, x2, y2);
+				pn.Dispose();
 	 
 				//create pen for the highlight
 				pn = new Pen(Color.FromArgb(200, System.Drawing.Color.White), 1);
 				//paint pen on 3/4 levels of base line
 				pe.Graphics.DrawLine(pn, x1, y1 - 1, x2, y2 - 1);
+				pn.Dispose();
 
 				//create pen for the shadow
 				pn = new Pen(Color.FromArgb(50, System.Drawing.Color.Black), 1);
@@ -336,6 +338,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 				pe.Graphics.DrawLines(pn, oPoints);           
 
 				//create pen for the highlight   
+				pn.Dispose();
 				pn = new Pen(Color.FromArgb(200, System.Drawing.Color.White), 1);
 				//paint pen on 3/4 levels of base line
 				pe.Graphics.DrawLine(pn, x1, y1 - 1, xVertLine + addone, y1 - 1);
@@ -343,6 +346,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 				// right, matching the light-from-top-left look of the horizontal parts.
 				pe.Graphics.DrawLine(pn, xVertLine - 1, y1 + addone, xVertLine - 1, y2 + addone);
 				pe.Graphics.DrawLine(pn, xVertLine + addone, y2 - 1, x2, y2 - 1);
+				pn.Dispose();
 
 				//create pen for the shadow
 				pn = new Pen(Color.FromArgb(50, System.Drawing.Color.Black), 1);
@@ -359,9 +363,11 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 				pe.Graphics.DrawLines(pn, oPoints);
 
 				//create pen for the highlight   
+				pn.Dispose();
 				pn = new Pen(Color.FromArgb(200, System.Drawing.Color.White), 1);
 				//paint pen on 3/4 levels of base line
 				pe.Graphics.DrawLine(pn, x1, y1 - 1, x2, y1 - 1);
+				pn.Dispose();
 
 				//create pen for the shadow
 				pn = new Pen(Color.FromArgb(50, System.Drawing.Color.Black), 1);
