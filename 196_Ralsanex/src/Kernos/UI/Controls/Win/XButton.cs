@@ -226,12 +226,14 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 				g.DrawRectangle(p, oC);
 
 				//set pen to shadow color
+				p.Dispose();
 				p = new Pen(SystemColors.ControlDarkDark, 1);
 
 				gB.Dispose();
 			}
 			else
 			{
+				bg.Dispose();
 				bg = new SolidBrush(System.Drawing.Color.FromArgb(50, SystemColors.ControlLightLight));
 				g.FillRectangle(bg, oRect);
 				
@@ -299,6 +301,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			Rectangle oC = new Rectangle(oRect.X+1, oRect.Y+1, oRect.Width-3, oRect.Height);
 			g.DrawRectangle(p, oC);
 			//set pen to shadow color
+			p.Dispose();
 			p = new Pen(SystemColors.ControlDarkDark, 1);
 
 			//set up to draw a rectangle
