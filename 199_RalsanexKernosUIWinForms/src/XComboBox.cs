@@ -121,7 +121,7 @@ namespace Ralsanex.Kernos.UI.WinForms {
 				// Accepts -1 (no selection) up to Items.Count - 1; anything else throws before the
 				// flag is set, so no event gets suppressed by mistake.
 				if (value > -2 && value < Items.Count){
-					m_selChangedNoEvent = true;
+					m_selChangedNoEvent = (value != base.SelectedIndex);
 					base.SelectedIndex = value;
 				}
 				else{

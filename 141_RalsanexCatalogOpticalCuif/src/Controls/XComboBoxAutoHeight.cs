@@ -122,7 +122,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 				}
 				// The flag makes OnSelectedIndexChanged swallow the one event this assignment
 				// raises.
-				selChangedNoEvent = true;
+				selChangedNoEvent = (value != base.SelectedIndex);
 				base.SelectedIndex = value;
 			}
 		}

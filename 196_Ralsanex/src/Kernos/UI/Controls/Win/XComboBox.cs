@@ -130,7 +130,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 				if(value >-2 && value < Items.Count)
 				{
 					// OnSelectedIndexChanged consumes this flag and skips the event once.
-					m_selChangedNoEvent = true;
+					m_selChangedNoEvent = (value != this.SelectedIndex);
 					this.SelectedIndex = value;
 				}
 				else
@@ -223,7 +223,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 				myfore = System.Drawing.SystemColors.GrayText;
 			}
 
-			e.Graphics.FillRectangle(new SolidBrush(myback), e.Bounds);
+			using(SolidBrush backBrush = new SolidBrush(myback)) e.Graphics.FillRectangle(backBrush, e.Bounds);
 			
 			System.Drawing.StringFormat formater = new StringFormat();
 			formater.LineAlignment = System.Drawing.StringAlignment.Center;
@@ -239,7 +239,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			// some items from the control declaration which could lead to an exception. 
 			if(e.Index >= 0 && Items.Count > e.Index)
 			{
-				e.Graphics.DrawString(Items[e.Index].ToString(), this.Font, new SolidBrush(myfore),
+				using(SolidBrush foreBrush = new SolidBrush(myfore)) e.Graphics.DrawString(Items[e.Index].ToString(), this.Font, foreBrush,
 					e.Bounds, formater);
 			}
 			else if(DesignMode)
@@ -247,7 +247,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 				// If we are in design mode, we could also show something if there is no
 				// items defines yet (to make it more "usable" and to see what in the end 
 				// the component will look like).
-				e.Graphics.DrawString(this.Name, this.Font, new SolidBrush(SystemColors.GrayText),
+				e.Graphics.DrawString(this.Name, this.Font, SystemBrushes.GrayText,
 					e.Bounds, formater);
 			}
 
@@ -291,9 +291,9 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 						// on the bottom.
 						RECT r = new RECT();
 						GetWindowRect(this.Handle, ref r);
-						// Compares the list's bottom edge with the working-area height. If the
+						// Compares the list's bottom edge with the working-area bottom. If the
 						// list would pass it, the list opens above the control.
-						if(r.bottom + nListHeight> System.Windows.Forms.SystemInformation.WorkingArea.Height) 
+						if(r.bottom + nListHeight> Screen.FromHandle(this.Handle).WorkingArea.Bottom) 
 						{ 
 							nTop = r.top - nListHeight; 
 						} 
