@@ -61,8 +61,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			// Reformat the output
 			reformatOutputValue();
 
-			// Shows the formatted default, because reformatOutputValue only writes the text once
-			// the digit string is non-empty.
+			// Shows the formatted default.
 			base.Text = m_text;
 
 			// default max length should be assigned
@@ -279,8 +278,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			// we want to redraw the field)
 			MaxLength = GetMaxLength();
 
-			// An empty digit string leaves the display unchanged.
-			if(m_unformatedValue.Length > 0)
+			// An empty digit string is padded with zeroes like any short one.
+			if(m_unformatedValue != null)
 			{
 				// Now check the "usual" size (padding by zeroes)
 				if(m_unformatedValue.Length < m_blockCount * m_blockSize)
