@@ -352,7 +352,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 					}
 					else
 					{
-						int nCurrNum = Convert.ToInt32( currNum );
+						int nCurrNum;
+						if( nCurr > 3 || !int.TryParse( currNum, out nCurrNum ) )
+						{
+							bRetVal = false;
+							break;
+						}
 						nParts[nCurr++] = nCurrNum;
 						currNum = "";
 					}
@@ -362,7 +367,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 					if ( i == this.Text.Length - 1 ) //if it's the end
 					{
 						currNum += chars[i].ToString();
-						int nCurrNum = Convert.ToInt32( currNum );
+						int nCurrNum;
+						if( nCurr > 3 || !int.TryParse( currNum, out nCurrNum ) )
+						{
+							bRetVal = false;
+							break;
+						}
 						nParts[nCurr++] = nCurrNum;
 					}
 					else
