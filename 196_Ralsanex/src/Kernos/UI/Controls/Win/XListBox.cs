@@ -81,7 +81,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			if( (e.State & DrawItemState.Disabled) == DrawItemState.Disabled ) {
 				fColor = SystemColors.GrayText;
 			}
-			e.Graphics.FillRectangle (new SolidBrush(bColor), e.Bounds);
+			using (var bBrush = new SolidBrush(bColor)) e.Graphics.FillRectangle (bBrush, e.Bounds);
 
 			var sf = new StringFormat();
 			sf.LineAlignment = StringAlignment.Center;
@@ -94,10 +94,10 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			// Index can be -1 or past the end, for example in an empty list; the designer then
 			// shows the control name in gray instead.
 			if (e.Index >= 0 && Items.Count > e.Index) {
-				e.Graphics.DrawString (Items[e.Index].ToString(), Font, new SolidBrush(fColor ), e.Bounds, sf );
+				using (var fBrush = new SolidBrush(fColor)) e.Graphics.DrawString (Items[e.Index].ToString(), Font, fBrush, e.Bounds, sf );
 			}
 			else if (DesignMode) {
-				e.Graphics.DrawString (Name, Font, new SolidBrush(SystemColors.GrayText), e.Bounds, sf);
+				using (var gBrush = new SolidBrush(SystemColors.GrayText)) e.Graphics.DrawString (Name, Font, gBrush, e.Bounds, sf);
 			}
 			sf.Dispose();
 
