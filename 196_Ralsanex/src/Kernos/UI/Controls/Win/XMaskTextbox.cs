@@ -109,10 +109,10 @@ namespace Ralsanex.Kernos.UI.Controls.Win
                     throw new System.ArgumentException(message , "MaxLength");
                 }
 
-                // When the mask gives no limit (negative, or 32767, the fallback MaskString sets
-                // for an unbounded mask), the caller's value is used. Otherwise the mask length
+                // When the mask gives no limit (zero or negative, or 32767, the fallback MaskString
+                // sets for an unbounded mask), the caller's value is used. Otherwise the mask length
                 // wins and the value passed in is ignored.
-                if (m_maskTree.GetMaxNumberOfChars() < 0 || m_maskTree.GetMaxNumberOfChars() == 32767)
+                if (m_maskTree.GetMaxNumberOfChars() <= 0 || m_maskTree.GetMaxNumberOfChars() == 32767)
                 {
                     base.MaxLength = value;
                 }
