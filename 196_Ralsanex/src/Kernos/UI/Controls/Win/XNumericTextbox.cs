@@ -517,7 +517,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 
             return isLengthOnPastValid(checkText)
                 && validatePrecision(checkText)
-                && isTextValid(checkText);
+                && isTextValid(checkText)
+                && (m_allowNegative || double.Parse(checkText, m_fieldType) >= 0);
         }
 
         private bool isTextValid(string text)
