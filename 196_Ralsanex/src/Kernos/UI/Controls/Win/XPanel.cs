@@ -48,11 +48,11 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 		public Image Image
 		{
 			get { return m_image; }
-			// Unlike the other properties, this setter does not call Invalidate, so a new image
-			// shows only at the next repaint.
+			// Like the other properties, this setter calls Invalidate so a new image is shown.
 			set
 			{
 				m_image = value;
+				Invalidate();
 			}
 		}
 
@@ -169,7 +169,10 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			// one so the right and bottom edges stay inside the client area.
 			if( m_PanelBorder == Border3DStyle.Flat)
 			{
-				bufferGraphics.DrawRectangle(new Pen( m_flatBorderColor, 1.0f), 0, 0, this.ClientRectangle.Width - 1,  this.ClientRectangle.Height - 1);
+				using (Pen borderPen = new Pen( m_flatBorderColor, 1.0f))
+				{
+					bufferGraphics.DrawRectangle(borderPen, 0, 0, this.ClientRectangle.Width - 1,  this.ClientRectangle.Height - 1);
+				}
 			}
 			else
 			{
@@ -320,11 +323,14 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 
 			//create the text rectangle for the text with margin info
 			RectangleF r = new RectangleF(this.ClientRectangle.X + m_TextMargins.Left, this.ClientRectangle.Y + m_TextMargins.Top, 
-							this.ClientRectangle.Width - m_TextMargins.Right, this.ClientRectangle.Height - m_TextMargins.Bottom);
+							this.ClientRectangle.Width - m_TextMargins.Left - m_TextMargins.Right, this.ClientRectangle.Height - m_TextMargins.Top - m_TextMargins.Bottom);
 
 			if( base.Enabled )
 			{
-				oGraphics.DrawString( base.Text, base.Font, new SolidBrush( base.ForeColor ), r, sf );
+				using (SolidBrush textBrush = new SolidBrush( base.ForeColor ))
+				{
+					oGraphics.DrawString( base.Text, base.Font, textBrush, r, sf );
+				}
 			}
 			else
 			{
