@@ -206,7 +206,10 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			//draw string first
 			if (Enabled)
 			{
-				pe.Graphics.DrawString(Text, Font, new SolidBrush(ForeColor), textRectangle, sf);
+				using (SolidBrush textBrush = new SolidBrush(ForeColor))
+				{
+					pe.Graphics.DrawString(Text, Font, textBrush, textRectangle, sf);
+				}
 			}
 			else
 			{
@@ -215,11 +218,11 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 				Rectangle	disabledTextRectangle = new Rectangle(textRectangle.Location, textRectangle.Size);
 				//draw light shadow
 				disabledTextRectangle.Offset(1,1);
-				pe.Graphics.DrawString(Text, Font, new SolidBrush(SystemColors.ControlLightLight), disabledTextRectangle, sf);
+				pe.Graphics.DrawString(Text, Font, SystemBrushes.ControlLightLight, disabledTextRectangle, sf);
 
 				//draw dark text
 				disabledTextRectangle.Offset(-1,-1);
-				pe.Graphics.DrawString(Text, Font, new SolidBrush(SystemColors.ControlDark), disabledTextRectangle, sf);
+				pe.Graphics.DrawString(Text, Font, SystemBrushes.ControlDark, disabledTextRectangle, sf);
 			}
 
 			switch(m_lineType)
