@@ -158,14 +158,18 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 				// A white sheen fades out over the top 10 pixels, and a second gradient brightens
 				// the rest toward the bottom, giving the raised look. A disabled tab skips both
 				// and stays flat.
+				b.Dispose();
 				b = new LinearGradientBrush(new Rectangle(0, 0, rc.Width, 11), Color.FromArgb(255, SystemColors.ControlLightLight), Color.FromArgb(0, SystemColors.ControlLightLight), 90);
 				bmpGraphics.FillRectangle(b, new Rectangle(0, 1, rc.Width, 10));
+				b.Dispose();
 				b = new LinearGradientBrush(new Rectangle(0, 9, rc.Width, rc.Height - 9), Color.FromArgb(0, SystemColors.ControlLightLight), Color.FromArgb(180, SystemColors.ControlLightLight), 90);
 				bmpGraphics.FillRectangle(b, new Rectangle(0, 10, rc.Width, rc.Height - 10));
 			}
-			bmpGraphics.Clip = new Region(new Rectangle(0, 0, rc.Width, rc.Height));
+			using (Region clipAll = new Region(new Rectangle(0, 0, rc.Width, rc.Height)))
+				bmpGraphics.Clip = clipAll;
 			Pen p = new Pen(SystemBrushes.Control, 1);
 			bmpGraphics.DrawLine(p, 0, rc.Height - 1, rc.Width - 1, rc.Height - 1);
+			p.Dispose();
 			p = new Pen(SystemBrushes.ControlDarkDark, 1);
 			bmpGraphics.DrawLine(p, new Point(0, rc.Height - 1), new Point(0, 5 + Shrink));
 			bmpGraphics.DrawArc(p, new Rectangle(0, Shrink, 10, 10), 180, 90);
@@ -193,11 +197,14 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 				{
 					// The text area is pushed right by the image width so the icon, drawn 5 pixels
 					// in, does not overlap the text.
-					rect = new RectangleF(rc.X + ImageList.Images[oTab.ImageIndex].Width, rc.Y + Shrink, rc.Width - Shrink - ImageList.Images[oTab.ImageIndex].Width, rc.Height - Shrink);
-					bmpGraphics.DrawImageUnscaled(ImageList.Images[oTab.ImageIndex], 5, (rc.Height - Shrink) / 2 - ImageList.Images[oTab.ImageIndex].Height / 2 + Shrink);
+					Image tabImage = ImageList.Images[oTab.ImageIndex];
+					rect = new RectangleF(rc.X + tabImage.Width, rc.Y + Shrink, rc.Width - Shrink - tabImage.Width, rc.Height - Shrink);
+					bmpGraphics.DrawImageUnscaled(tabImage, 5, (rc.Height - Shrink) / 2 - tabImage.Height / 2 + Shrink);
+					tabImage.Dispose();
 				}
 
 			bmpGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
+			b.Dispose();
 
 			if (Enabled)
 				b = new SolidBrush(oTab.ForeColor);
@@ -249,7 +256,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			if (Selected)
 			{
 				g.FillRectangle(b, TabRect);
-				g.DrawRectangle(new Pen(TabColor, 1), TabRect);
+				using (Pen border = new Pen(TabColor, 1))
+					g.DrawRectangle(border, TabRect);
 			}
 
 			if (this.Appearance == TabAppearance.FlatButtons)
@@ -269,11 +277,14 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			if (ImageList != null)
 				if (oTab.ImageIndex >= 0)
 				{
-					rect = new RectangleF(TabRect.X + ImageList.Images[oTab.ImageIndex].Width, TabRect.Y, TabRect.Width - ImageList.Images[oTab.ImageIndex].Width, TabRect.Height);
-					g.DrawImageUnscaled(ImageList.Images[oTab.ImageIndex], TabRect.X + 2, TabRect.Y + TabRect.Height / 2 - ImageList.Images[oTab.ImageIndex].Height / 2);
+					Image tabImage = ImageList.Images[oTab.ImageIndex];
+					rect = new RectangleF(TabRect.X + tabImage.Width, TabRect.Y, TabRect.Width - tabImage.Width, TabRect.Height);
+					g.DrawImageUnscaled(tabImage, TabRect.X + 2, TabRect.Y + TabRect.Height / 2 - tabImage.Height / 2);
+					tabImage.Dispose();
 				}
 			
 			g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
+			b.Dispose();
 			
 			if (Enabled)
 				b = new SolidBrush(oTab.ForeColor);
@@ -294,7 +305,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 
 			//Hover
 			if (HoverDraw)
-				g.DrawRectangle(new Pen(GraphicShared.HlsTransform(SelectedTabColor, 0.7f, -0.57f), 1), TabRect);
+				using (Pen hoverPen = new Pen(GraphicShared.HlsTransform(SelectedTabColor, 0.7f, -0.57f), 1))
+					g.DrawRectangle(hoverPen, TabRect);
 						
 			drawFormat.Dispose();
 			b.Dispose();
@@ -396,7 +408,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 						// The click position goes in the low word of lParam, which holds x.
 						// Clicking at the arrow's right coordinate should hit the right-hand
 						// arrow, while position 0 hits the left-hand one.
-						int test = rectUD.right & 0xffff;
+						int test = (rectUD.right - rectUD.left - 1) & 0xffff;
 						SendMessage(hwndUD, WM_LBUTTONDOWN, 0, test);
 						SendMessage(hwndUD, WM_LBUTTONUP, 0, test);
 					}
