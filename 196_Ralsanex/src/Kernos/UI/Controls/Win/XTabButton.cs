@@ -10,10 +10,10 @@ using System.Reflection;
 namespace Ralsanex.Kernos.UI.Controls.Win
 {
 	/// <summary>
-	/// The converter is named by string. The designer then serializes the button as a plain
+	/// The converter is named by type. The designer then serializes the button as a plain
 	/// parameterless construction.
 	/// </summary>
-	[TypeConverter("XTabButtonConverter")]
+	[TypeConverter(typeof(XTabButtonConverter))]
 	public class XTabButton : RadioButton
 	{
 		/// <summary>
@@ -96,14 +96,18 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			{
 				// The gradients are drawn only when the button is enabled. A disabled button keeps
 				// the flat fill color.
+				b.Dispose();
 				b = new LinearGradientBrush(new Rectangle(0, 0, rc.Width, 11), Color.FromArgb(255, SystemColors.ControlLightLight), Color.FromArgb(0, SystemColors.ControlLightLight), 90);
 				bmpGraphics.FillRectangle(b, new Rectangle(0, 1, rc.Width, 10));
+				b.Dispose();
 				b = new LinearGradientBrush(new Rectangle(0, 9, rc.Width, rc.Height - 9), Color.FromArgb(0, SystemColors.ControlLightLight), Color.FromArgb(180, SystemColors.ControlLightLight), 90);
 				bmpGraphics.FillRectangle(b, new Rectangle(0, 10, rc.Width, rc.Height - 10));
 			}
-			bmpGraphics.Clip = new Region(new Rectangle(0, 0, rc.Width, rc.Height));
+			using (Region fullClip = new Region(new Rectangle(0, 0, rc.Width, rc.Height)))
+				bmpGraphics.Clip = fullClip;
 			Pen p = new Pen(SystemBrushes.Control, 1);
 			bmpGraphics.DrawLine(p, 0, rc.Height - 1, rc.Width - 1, rc.Height - 1);
+			p.Dispose();
 			p = new Pen(SystemBrushes.ControlDarkDark, 1);
 			bmpGraphics.DrawLine(p, new Point(0, rc.Height - 1), new Point(0, 5 + Shrink));
 			bmpGraphics.DrawArc(p, new Rectangle(0, Shrink, 10, 10), 180, 90);
@@ -125,6 +129,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			RectangleF rect = new RectangleF(rc.X, rc.Y + Shrink, rc.Width - Shrink, rc.Height - Shrink);
 			
 			bmpGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
+
+			b.Dispose();
 
 			if (Enabled)
 				b = new SolidBrush(ForeColor);
