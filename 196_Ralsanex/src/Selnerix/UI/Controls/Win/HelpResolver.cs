@@ -114,12 +114,11 @@ namespace Ralsanex.Selnerix.UI.Controls.Win
         }
         public void ShowHelp(Control parent, int TopicID)
         {
-            // The navigator is passed as a raw numeric value with the topic number as its
-            // parameter.
+            // The topic number is passed as text, the form TopicId expects.
             System.Windows.Forms.Help.ShowHelp(parent, 
                 m_realUrl,
-                (HelpNavigator)15,
-                TopicID);
+                HelpNavigator.TopicId,
+                TopicID.ToString(CultureInfo.InvariantCulture));
         }
         public string TopicURL(string ContextID)
         {
@@ -127,11 +126,12 @@ namespace Ralsanex.Selnerix.UI.Controls.Win
             // RelationshipXml must be the full manifest resource name, not a file path.
             Assembly asm = Assembly.GetEntryAssembly();
             string asmName = asm.GetName().Name;
-            Stream xmlStream = asm.GetManifestResourceStream(m_relationshipXml);
+            Stream xmlStream = String.IsNullOrEmpty(m_relationshipXml) ? null : asm.GetManifestResourceStream(m_relationshipXml);
+            if (null == xmlStream) return string.Empty;
             XmlDocument doc = new XmlDocument();
             // No resolver, so a DTD or external entity in the resource is never fetched.
             doc.XmlResolver = null;
-            doc.Load(xmlStream);
+            using (xmlStream) doc.Load(xmlStream);
             if (null == doc) return string.Empty;
             if (doc.HasChildNodes)
             {
