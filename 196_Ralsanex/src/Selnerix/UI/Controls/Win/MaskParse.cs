@@ -446,7 +446,7 @@ namespace Ralsanex.Selnerix.UI.Controls.Win
 					//insert char in valid char group (still not manual insertion)
 					foreach(BaseCharGroup curg in m_CharGroupList)
 					{
-						//nCurrentGroup is subtracted 1 at the end of InsertKeyAt. This adjustment is needed 
+						//nCurrentGroup runs one past the group tried; the restore check below subtracts 1. This adjustment is needed 
 						//when the cursor is on the char. The parameter is therefore set to the correct value
 					    //in the next step so that the focus doesn't hang on.
 						nCurrentGroup++;
@@ -497,7 +497,7 @@ namespace Ralsanex.Selnerix.UI.Controls.Win
 
 						// if the mask is fixed length, the data can be restored to is previous 
 						// position that the cursor was on.
-						if((isFixedLengthChar())&& IsEditableCharGroup(nCurrentGroup))
+						if((isFixedLengthChar())&& IsEditableCharGroup(nCurrentGroup - 1))
 						{
 							SetString(preString, nPreSelectionStart, nPreSelectionEnd);
 						}
