@@ -104,10 +104,15 @@ namespace Ralsanex.Selnerix.UI.Controls.Win
 		{
 			IComponentChangeService ccs = GetService(typeof(IComponentChangeService)) as IComponentChangeService; 
 
-			// Any XTabButton added to the host gets this strip's color and height and becomes its
-			// child control; it is not put into Tabs here.
+			// An XTabButton added while this strip or one of its children is selected gets this
+			// strip's color and height and becomes its child control; it is not put into Tabs here.
 			if(e.Component is XTabButton)
 			{
+				ISelectionService ss = GetService(typeof(ISelectionService)) as ISelectionService;
+				Control selected = ss == null ? null : ss.PrimarySelection as Control;
+				if(selected == null || (selected != m_tabStrip && selected.Parent != m_tabStrip))
+					return;
+
 				XTabButton xnewtab = (XTabButton)e.Component;
 
 				ccs.OnComponentChanging(m_tabStrip, null);
