@@ -177,7 +177,10 @@ namespace Ralsanex.Selnerix.UI.Controls.Win
 			
 			// One-pixel dark line along the bottom edge, at Height - 1 so it stays inside the
 			// client area.
-			e.Graphics.DrawLine(new Pen(SystemColors.ControlDarkDark, 1), 0, ClientRectangle.Height - 1, ClientRectangle.Width, ClientRectangle.Height - 1);
+			using(Pen pen = new Pen(SystemColors.ControlDarkDark, 1))
+			{
+				e.Graphics.DrawLine(pen, 0, ClientRectangle.Height - 1, ClientRectangle.Width, ClientRectangle.Height - 1);
+			}
 		}
 
 		protected override void OnMouseWheel(MouseEventArgs e)
@@ -299,6 +302,7 @@ namespace Ralsanex.Selnerix.UI.Controls.Win
 				int index = m_startVisibleIndex;
 				m_tabs[index].Height = Height;
 				m_tabs[index].Left = 0;
+				m_tabs[index].Visible = true;
 				m_tabs[index].TabIndex = index;
 				m_tabs[index].TabStop = false;
 
@@ -536,7 +540,13 @@ namespace Ralsanex.Selnerix.UI.Controls.Win
 			{
 				ItemToRemove.CheckedChanged -= new EventHandler(newTabItem_CheckedChanged);
 
+				int removedIndex = List.IndexOf(ItemToRemove);
 				List.Remove(ItemToRemove);
+				ItemToRemove.Parent = null;
+				if(removedIndex < m_tabStrip.SelectedIndex)
+				{
+					m_tabStrip.SelectedIndex = m_tabStrip.SelectedIndex - 1;
+				}
 
 				// Re do TabStrip Control Layout
 				m_tabStrip.UpdateLayout();
