@@ -237,8 +237,10 @@ namespace Ralsanex.Selnerix.UI.Controls.Win
 			sf.LineAlignment = StringAlignment.Center;
 			sf.Alignment = StringAlignment.Center;
 			sf.FormatFlags = StringFormatFlags.NoWrap | StringFormatFlags.NoClip | StringFormatFlags.NoFontFallback;
-			g.DrawString(c.ToString(), font, new SolidBrush(clr), rect, sf);
+			using(SolidBrush captionBrush = new SolidBrush(clr))
+				g.DrawString(c.ToString(), font, captionBrush, rect, sf);
 			sf.Dispose();
+			font.Dispose();
 		}
 
 		private void DrawButtonFrame(Graphics g)
@@ -287,6 +289,7 @@ namespace Ralsanex.Selnerix.UI.Controls.Win
 							  new Point(x,cy-2), new Point(x,y+1),
 							  new Point(x+1,y)};
 
+			path.Dispose();
 			path = new GraphicsPath();
 			path.StartFigure();
 			path.AddPolygon(points2);
@@ -306,7 +309,8 @@ namespace Ralsanex.Selnerix.UI.Controls.Win
 				clr = Color.FromArgb(221, 221, 221);
 			}
 
-			g.FillPath(new SolidBrush(clr), path);
+			using(SolidBrush bodyBrush = new SolidBrush(clr))
+				g.FillPath(bodyBrush, path);
 
 			// ***************************************************************************************
 			// * Gradients and transpanents
@@ -356,8 +360,10 @@ namespace Ralsanex.Selnerix.UI.Controls.Win
 			g.DrawLine(p, cx - 1, y + 1, cx -1, cy-2);
 
 			clr = Color.FromArgb(48, Color.Black);
+			p.Dispose();
 			p = new Pen(clr, 1);
 			g.DrawLine(p, x+1, cy-1, cx-2, cy-1);
+			p.Dispose();
 			
 			// 4 ************************************************************************
 			// * Exterior Text
@@ -368,7 +374,8 @@ namespace Ralsanex.Selnerix.UI.Controls.Win
 				if(m_hover && !m_pushed)
 				{
 					clr = Color.FromArgb(48, Color.White);
-					g.FillPath(new SolidBrush(clr), path);
+					using(SolidBrush hoverBrush = new SolidBrush(clr))
+						g.FillPath(hoverBrush, path);
 				}	
 
 				DrawButtonCaption(g);
@@ -379,7 +386,8 @@ namespace Ralsanex.Selnerix.UI.Controls.Win
 				// BackColor, so it looks dimmed.
 				DrawButtonCaption(g);
 				clr = Color.FromArgb(160, BackColor);
-				g.FillRectangle(new SolidBrush(clr), ClientRectangle);
+				using(SolidBrush dimBrush = new SolidBrush(clr))
+					g.FillRectangle(dimBrush, ClientRectangle);
 			}
 
 			lgb.Dispose();
