@@ -62,6 +62,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win.IqsControls
 			{
 				ItemToRemove.CheckedChanged -= new EventHandler(newTabItem_CheckedChanged);			
 				List.Remove(ItemToRemove);		
+				ItemToRemove.Parent = null;
 				sideMenu.PositionTabs();
 			}
 		}
@@ -229,7 +230,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win.IqsControls
 				tabItem.ForeColor = System.Drawing.Color.White;
 				tabItem.ColorTheme = this.sideMenu.Color;
 				
-				this.sideMenu.Controls.Add(tabItem);
+				this.sideMenu.Tabs.Add(tabItem);
 				this.sideMenu.PositionTabs();
 				changeService.OnComponentChanged(this.sideMenu, null, null, null);
 			}
