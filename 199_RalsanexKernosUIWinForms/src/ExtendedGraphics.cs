@@ -61,6 +61,7 @@ namespace Ralsanex.Kernos.UI.WinForms {
 			this.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 			this.Graphics.FillPath(brush, roundedRect);
 			this.Graphics.DrawPath(pen, roundedRect);
+			roundedRect.Dispose();
 			// Resets to Default, not to the mode the surface had before the call.
 			this.Graphics.SmoothingMode = SmoothingMode.Default;
 		}
@@ -145,6 +146,7 @@ namespace Ralsanex.Kernos.UI.WinForms {
 			// Unlike DrawFillHalfRoundedRect, the full width and height are used, and the
 			// surface's current SmoothingMode is left as it is.
 			this.Graphics.FillPath(brush, path);
+			path.Dispose();
 		}
 		#endregion
 
@@ -184,6 +186,7 @@ namespace Ralsanex.Kernos.UI.WinForms {
 			// pixels.
 			GraphicsPath path = GetRoundedRect(component, radius);
 			this.Graphics.DrawPath(pen, path);
+			path.Dispose();
 		}
 		#endregion
 
@@ -223,6 +226,7 @@ namespace Ralsanex.Kernos.UI.WinForms {
 			RectangleF component = new RectangleF(x, y, width, height);
 			GraphicsPath path = GetHalfRoundedRect(component, radius, anchor);
 			this.Graphics.DrawPath(pen, path);
+			path.Dispose();
 		}
 		#endregion
 
