@@ -285,9 +285,9 @@ namespace Ralsanex.Kernos.UI.WinForms {
 
         private void CalculateMaxDisplayableMenuItems() {
             // Rows are ItemHeight plus a gap of -1, so neighbours share one pixel. At the default
-            // 150 height: (150 - 16) / 37 = 3.62, floored to 3 rows. This uses unscaled constants,
-            // while button layout uses scaled heights.
-            _maxDisplayedItems = (int)Math.Floor((double)(Bounds.Height - HeaderHeight) / (ItemHeight + MenuItemVerticalGap));
+            // 150 height: (150 - 16) / 37 = 3.62, floored to 3 rows. Heights are scaled the same
+            // way as in button layout.
+            _maxDisplayedItems = (int)Math.Floor((double)(Bounds.Height - ScaleFactor.ScaleHeight(HeaderHeight)) / (ScaleFactor.ScaleHeight(ItemHeight) + MenuItemVerticalGap));
 
             // A control shorter than the header gives a negative count, which is clamped to zero
             // so the button array is never given a negative length.
@@ -306,6 +306,9 @@ namespace Ralsanex.Kernos.UI.WinForms {
             set {
                 base.Text = value;
                 _rootItem.Text = value;
+                if (_selectedItem == _rootItem) {
+                    _menuPath = value;
+                }
                 Invalidate();
             }
         }
@@ -316,6 +319,14 @@ namespace Ralsanex.Kernos.UI.WinForms {
         protected override void OnResize(EventArgs e) {
             // The old buttons are dropped and rebuilt because the number of rows that fit depends
             // on the new height.
+            if (_displayedButtons != null) {
+                foreach (MenuItemButton btn in _displayedButtons) {
+                    btn.Dispose();
+                }
+            }
+            if (_backButton != null) {
+                _backButton.Dispose();
+            }
             Controls.Clear();
             CalculateMaxDisplayableMenuItems();
             InitializeMenuButtons();
@@ -335,9 +346,10 @@ namespace Ralsanex.Kernos.UI.WinForms {
         public void PaintRequest() {
             // Suppresses OnPaint while buttons are reassigned, so a paint in between cannot show
             // half-updated rows.
+            bool wasSuspended = _suspendPaint;
             _suspendPaint = true;
             RefreshMenuButtons();
-            _suspendPaint = false;
+            _suspendPaint = wasSuspended;
             Invalidate();
         }
 
