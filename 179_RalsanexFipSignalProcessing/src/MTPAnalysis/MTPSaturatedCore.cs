@@ -57,6 +57,8 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                             Math.Min(distXMax,
                             Math.Min(distYMin, distYMax))) -
                             mensuringStep) / mensuringStep);
+            if (numSteps <= 0)
+                return 0;
 
             int[] sumGrayscale = new int[numSteps];
             int[] sumRelativeGrayscale = new int[numSteps];
