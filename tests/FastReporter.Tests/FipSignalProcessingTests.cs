@@ -63,5 +63,39 @@ namespace FastReporter.Tests
             Assert.False(setup.Zones[3].Result.Pass);
             Assert.False(setup.Result.Pass);
         }
+
+        [Fact]
+        public void ASetupWithThreeZonesIsAnalysed()
+        {
+            // A plain end face (cladding of radius 100 px, thin dark border, grey contact) and zones A, B, C only.
+            var bitmap = new Bitmap(640, 480, PixelFormat.Format24bppRgb);
+            var random = new Random(1);
+            for (int y = 0; y < 480; y++)
+            {
+                for (int x = 0; x < 640; x++)
+                {
+                    double r = Math.Sqrt((x - 320) * (x - 320) + (y - 240) * (y - 240));
+                    int gray = (r < 10 ? 170 : r < 100 ? 180 : r < 103 ? 90 : 140) + random.Next(-3, 4);
+                    bitmap.SetPixel(x, y, Color.FromArgb(gray, gray, gray));
+                }
+            }
+
+            var setup = new AnalysisSetup { ConnectorType = ConnectorType.SingleFiber, Result = new AnalysisResult() };
+            double[,] diameters = { { 0, 25 }, { 25, 120 }, { 120, 130 } };
+            for (int i = 0; i < 3; i++)
+            {
+                var zone = new Zone { InternalDiameter = diameters[i, 0], ExternalDiameter = diameters[i, 1], IsDefectsAnalysisActive = true, IsScratchesAnalysisActive = true };
+                zone.DefectsCriteria.Add(new Criterion<Defect> { MinimumSize = 0, MaximumSize = 9999, ToleranceCount = 5 });
+                zone.ScratchesCriteria.Add(new Criterion<Scratch> { MinimumSize = 0, MaximumSize = 9999, ToleranceCount = 5 });
+                setup.Zones.Add(zone);
+            }
+
+            var measure = new CmaxV2Measure(bitmap, false) { AnalysisSetup = setup };
+            measure.CapturedDrawingImage.GenerateGrayScaleBuffer();
+
+            Analyze.Execute(ref measure);
+
+            Assert.Equal(AnalysisError.NoError, setup.Result.AnalysisError);
+        }
     }
 }

@@ -268,6 +268,33 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// An MPO inspection without a test configuration goes to the exchange's JSON (180's V2 data contract, the brief of a
+        /// probe file) with its inspection marked inactive.
+        /// </summary>
+        [Fact]
+        public void AnMpoInspectionWithoutTestConfigurationConvertsToTheExchangeJson()
+        {
+            var json = Ralsanex.Fip.Serialization.CmaxV2StorageExtension.ToV2DataContractMeasurement(new CmaxV2MultiMeasures3Images().AsOpticalData(), true, false);
+
+            Assert.False(((Ralsanex.Fip.Serialization.JsonV2.Models.FipMeasurement)json.Measurement).TestConfiguration.TestSetup.IsInspectionAnalysisActive);
+        }
+
+        /// <summary>
+        /// An image of odd width (padded rows) keeps its pixels in place through the gray data that the analysis reads.
+        /// </summary>
+        [Fact]
+        public void AnOddWidthImageKeepsItsPixelsThroughItsGrayData()
+        {
+            using (var bmp = new Bitmap(3, 2))
+            {
+                bmp.SetPixel(0, 1, Color.FromArgb(200, 200, 200));
+                var image = Ralsanex.Fip.Images.DrawingImage.CreateWithGrayScale(bmp, false);
+                using (var back = (Bitmap)image.GetInternalImage())
+                    Assert.Equal((200, 0, 200), ((int)image.GrayScaleBuffer.Buffer[3], (int)back.GetPixel(2, 0).G, (int)back.GetPixel(0, 1).G));
+            }
+        }
+
+        /// <summary>
         /// The probe plug-in's texts (158's Resources.resx, written for the build: the ribbon's Import Images, the
         /// zone columns, the report sections, the messages) read what they label, not their key's name; only the keys
         /// whose words are their label keep them.

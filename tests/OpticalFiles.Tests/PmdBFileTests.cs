@@ -93,6 +93,22 @@ namespace OpticalFiles.Tests
         }
 
         [Fact]
+        public void TheAcquisitionsOfOneFiberKeepTheirOrderInAPmdBFile()
+        {
+            var data = new OpticalData();
+            var fiber = Guid.NewGuid();
+            for (var pmd = 1; pmd <= 20; pmd++)
+                data.Measures.Add(NewPmdB(pmd, 4000, FiberCouplingType.Telecom, fiber));
+            var file = Path.Combine(folder, "order.pmdB");
+
+            FileReadWrite.Write(file, data, FileType.pmdB);
+            var read = FileReadWrite.Read(file);
+
+            var order = System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<PmdMeasure>(read.OpticalData.Measures), m => (int)m.Pmd.Value);
+            Assert.Equal(System.Linq.Enumerable.Range(1, 20), order);
+        }
+
+        [Fact]
         public void UnknownCouplingIsWrittenAsFiberToChip()
         {
             var data = new OpticalData();

@@ -276,6 +276,22 @@ namespace OtdrF200.Tests
             Assert.Null(read.BasicThresholds.FindByWavelength(1310e-9));
         }
 
+        [Fact]
+        public void OneSerializerReadsASecondFileWithOtherMembers()
+        {
+            // ConfigurationStorage keeps one SerializeLight for every load.
+            MemoryStream one = new MemoryStream(), two = new MemoryStream();
+            new SerializeLight().Serialize(one, DefaultValue.CreateThreshold(double.NaN, Ralsanex.Kernos.Optical.FiberCode.SingleMode));
+            Ralsanex.Otdr.F200.UI.Configuration.Threshold thresholds = new Ralsanex.Otdr.F200.UI.Configuration.Threshold();
+            thresholds.BasicThresholds.Add(DefaultValue.CreateThreshold(double.NaN, Ralsanex.Kernos.Optical.FiberCode.SingleMode));
+            new SerializeLight().Serialize(two, thresholds);
+            one.Position = two.Position = 0;
+            SerializeLight serializer = new SerializeLight();
+            serializer.Deserialize(one);
+            Ralsanex.Otdr.F200.UI.Configuration.Threshold read = (Ralsanex.Otdr.F200.UI.Configuration.Threshold)serializer.Deserialize(two);
+            Assert.Single(read.BasicThresholds);
+        }
+
         // As Program.Main joins the analyser: the mode registered, the extension loaded, the main form shown, link.mbd opened.
         private static TraceManager Open(MainApplication application, OtdrExtension extension)
         {
