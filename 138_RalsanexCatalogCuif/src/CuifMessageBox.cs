@@ -327,6 +327,7 @@ namespace Ralsanex.Catalog.Cuif
 		    {
 		        graphics.DrawString(m_messageTitle, titleFont, brush, messageLeftBorder, ICON_MESSAGE_OFFSET);
 		    }
+		    titleFont.Dispose();
 
 		    // Whatever height the title takes is no longer available to the message lines.
 		    m_maxMessageBoxHeight -= (int) m_titleSize.Height;

@@ -293,14 +293,22 @@ namespace Ralsanex.Kernos.UI.WinForms
         /// </summary>
         private void OrlLiveSectionCallback(object state)
         {
-            if (measureAction != null)
+            Func<string> action = measureAction;
+            if (action != null)
             {
-                measureAction.Invoke();
+                action.Invoke();
 
             }
-            if (m_resultTimer != null)
+            System.Threading.Timer timer = m_resultTimer;
+            if (timer != null)
             {
-                m_resultTimer.Change(_dueTime, Timeout.Infinite);
+                try
+                {
+                    timer.Change(_dueTime, Timeout.Infinite);
+                }
+                catch (ObjectDisposedException)
+                {
+                }
             }
         }
 
@@ -782,16 +790,18 @@ namespace Ralsanex.Kernos.UI.WinForms
         /// </summary>
         private void DrawTitle(Graphics graphics)
         {
-            Font font = new Font("Tahoma", TITLE_FONT_SIZE, FontStyle.Regular);
-            int maxLines = m_maxMessageBoxHeight / (int)graphics.MeasureString("W", font).Height;
-            m_titleSize = GraphicHelper.MeasureAndFormatString(graphics, ref m_messageTitle, font, maxMessageWidth, maxLines);
-
-            int msgPosX = side_Offset + (m_iconType != WindowIcon.None ? (image_Width + icon_Message_Offset) : 0);
-            int msgPosY = top_Offset;
-
-            using (Brush textBrush = new SolidBrush(GetTitleTextColor()))
+            using (Font font = new Font("Tahoma", TITLE_FONT_SIZE, FontStyle.Regular))
             {
-                graphics.DrawString(m_messageTitle, font, textBrush, msgPosX, msgPosY);
+                int maxLines = m_maxMessageBoxHeight / (int)graphics.MeasureString("W", font).Height;
+                m_titleSize = GraphicHelper.MeasureAndFormatString(graphics, ref m_messageTitle, font, maxMessageWidth, maxLines);
+
+                int msgPosX = side_Offset + (m_iconType != WindowIcon.None ? (image_Width + icon_Message_Offset) : 0);
+                int msgPosY = top_Offset;
+
+                using (Brush textBrush = new SolidBrush(GetTitleTextColor()))
+                {
+                    graphics.DrawString(m_messageTitle, font, textBrush, msgPosX, msgPosY);
+                }
             }
              
             m_maxMessageBoxHeight = m_maxMessageBoxHeight - (int)m_titleSize.Height;
@@ -1152,15 +1162,17 @@ namespace Ralsanex.Kernos.UI.WinForms
         /// </summary>
         private void AdjustButtonSize()
         {
-            Graphics g = CreateGraphics();
-            m_buttonWidth = GetButtonDefaultWidth(m_buttonOk, g, m_buttonWidth);
-            m_buttonWidth = GetButtonDefaultWidth(m_buttonCancel, g, m_buttonWidth);
-            m_buttonWidth = GetButtonDefaultWidth(m_buttonYes, g, m_buttonWidth);
-            m_buttonWidth = GetButtonDefaultWidth(m_buttonNo, g, m_buttonWidth);
-            m_buttonWidth = GetButtonDefaultWidth(m_buttonRetry, g, m_buttonWidth);
-            m_buttonWidth = GetButtonDefaultWidth(m_buttonAbort, g, m_buttonWidth);
-            m_buttonWidth = GetButtonDefaultWidth(m_buttonIgnore, g, m_buttonWidth);
-            m_buttonWidth = GetButtonDefaultWidth(m_buttonOk, g, m_buttonWidth);
+            using (Graphics g = CreateGraphics())
+            {
+                m_buttonWidth = GetButtonDefaultWidth(m_buttonOk, g, m_buttonWidth);
+                m_buttonWidth = GetButtonDefaultWidth(m_buttonCancel, g, m_buttonWidth);
+                m_buttonWidth = GetButtonDefaultWidth(m_buttonYes, g, m_buttonWidth);
+                m_buttonWidth = GetButtonDefaultWidth(m_buttonNo, g, m_buttonWidth);
+                m_buttonWidth = GetButtonDefaultWidth(m_buttonRetry, g, m_buttonWidth);
+                m_buttonWidth = GetButtonDefaultWidth(m_buttonAbort, g, m_buttonWidth);
+                m_buttonWidth = GetButtonDefaultWidth(m_buttonIgnore, g, m_buttonWidth);
+                m_buttonWidth = GetButtonDefaultWidth(m_buttonOverwrite, g, m_buttonWidth);
+            }
         }
 
         /// <summary>
