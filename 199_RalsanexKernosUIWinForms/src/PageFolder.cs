@@ -86,12 +86,12 @@ namespace Ralsanex.Kernos.UI.WinForms
         /// </summary>
         public void PaintRequest(PageFolderItem pageFolderItem)
         {
-            // IndexOf returns -1 for an item that is not in the collection, which passes this
-            // check and would then index the list with -1.
+            // IndexOf returns -1 for an item that is not in the collection, which this check
+            // skips.
             int index = m_items.IndexOf(pageFolderItem);
             // Items past the number of displayed buttons have no button, so nothing is repainted
             // for them.
-            if (index < m_displayedButtons.Count)
+            if (index >= 0 && index < m_displayedButtons.Count)
             {
                 m_displayedButtons[index].AssociatedPageFolderItem = pageFolderItem;
                 m_displayedButtons[index].Invalidate();
@@ -107,9 +107,9 @@ namespace Ralsanex.Kernos.UI.WinForms
         }
 
         /// <summary>
-        /// The designer default shown here differs from the constructor value of ItemDefaultHeight.
+        /// The designer default shown here matches the constructor value of ItemDefaultHeight.
         /// </summary>
-        [DefaultValue(38)]
+        [DefaultValue(ItemDefaultHeight)]
         public int PageFolderItemHeight
         {
             get { return m_itemHeight; }
@@ -166,11 +166,12 @@ namespace Ralsanex.Kernos.UI.WinForms
             set
             {
                 m_margins = value;
+                SetPageFolderItemButtonsBounds();
                 PaintRequest();
             }
         }
 
-        [DefaultValue(ContentAlignment.MiddleCenter)]
+        [DefaultValue(ContentAlignment.MiddleLeft)]
         public ContentAlignment TextAlign
         {
             get { return m_textAlign; }
@@ -234,6 +235,7 @@ namespace Ralsanex.Kernos.UI.WinForms
             set
             {
                 m_headerTextHeight = value;
+                InitializePageFolderItemButtons();
                 PaintRequest();
             }
         }
