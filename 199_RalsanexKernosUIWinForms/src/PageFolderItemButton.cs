@@ -54,7 +54,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                     Tag = value.Tag;
                     TextAlign = value.TextAlign;
                     // Uses the scale factor held at the moment of assignment.
-                    Image = value.ScaledImages.GetScaledImage(scaleFactor);
+                    Image = value.ScaledImages != null ? value.ScaledImages.GetScaledImage(scaleFactor) : null;
                     ImageAlign = value.ImageAlign;
                     BackColor = value.BackColor;
                     ForeColor = value.ForeColor;
@@ -152,6 +152,8 @@ namespace Ralsanex.Kernos.UI.WinForms
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            base.OnMouseUp(e);
+
             if (e.Button == MouseButtons.Left && isMouseDown)
             {
                 // Selection fires on release only if the press began here and the pointer has not
@@ -161,8 +163,6 @@ namespace Ralsanex.Kernos.UI.WinForms
 
                 OnSelectionChange(EventArgs.Empty);
             }
-
-            base.OnMouseUp(e);
         }
 
         protected override void OnClick(EventArgs e)
@@ -404,6 +404,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                     sf.Alignment = vAlign;
 
                     g.DrawString(item.Text, item.Font, brush, textRect, sf);
+                    sf.Dispose();
                 }
             }
         }
