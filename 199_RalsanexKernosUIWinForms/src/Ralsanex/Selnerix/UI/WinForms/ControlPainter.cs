@@ -48,20 +48,21 @@ namespace Ralsanex.Selnerix.UI.WinForms
       GetImageTextBounds(item, btnSize, clientRect,
         out textbound, out imagebound, factor);
 
-      ImageAttributes att =
-        GetTransparentAttributes(image, item.TransparentPixelPosition, item.TransparentImage);
-
-      // Only btnSize pixels are read from the source image, so a larger image is cropped rather
-      // than scaled.
-      g.DrawImage(image, imagebound, 0, 0, btnSize.Width, btnSize.Height, GraphicsUnit.Pixel, att);
+      using (ImageAttributes att =
+        GetTransparentAttributes(image, item.TransparentPixelPosition, item.TransparentImage))
+      {
+        // Only btnSize pixels are read from the source image, so a larger image is cropped rather
+        // than scaled.
+        g.DrawImage(image, imagebound, 0, 0, btnSize.Width, btnSize.Height, GraphicsUnit.Pixel, att);
+      }
 
       //Assigns text!
       if (!string.IsNullOrEmpty(item.Text))
       {
         using (Brush textbrush = new SolidBrush(
           item.Enabled ? item.ForeColor : RalsanexColors.DisabledText))
+        using (StringFormat strFormat = new StringFormat())
         {
-          StringFormat strFormat = new StringFormat();
           strFormat.Alignment = StringAlignment.Center;
           strFormat.LineAlignment =
             (item.ImageTextRelation == ImageAndTextRelation.TextOverImage ? StringAlignment.Center :
@@ -313,17 +314,18 @@ namespace Ralsanex.Selnerix.UI.WinForms
       Rectangle destRect = new Rectangle(imageLocation.X, imageLocation.Y,
         image.Width, image.Height);
 
-      ImageAttributes attr = new ImageAttributes();
+      using (ImageAttributes attr = new ImageAttributes())
+      {
+        if (!transparent)
+          attr.ClearColorKey();
+        else
+          attr.SetColorKey(transparentColorKey, transparentColorKey);
 
-      if (!transparent)
-        attr.ClearColorKey();
-      else
-        attr.SetColorKey(transparentColorKey, transparentColorKey);
-
-      // Replaces the caller's clip region on gx and leaves it set after returning.
-      gx.Clip = new Region(bounds);
-      gx.DrawImage(image, destRect, 0, 0, image.Width, image.Height,
-        GraphicsUnit.Pixel, attr);
+        // Replaces the caller's clip region on gx and leaves it set after returning.
+        gx.SetClip(bounds);
+        gx.DrawImage(image, destRect, 0, 0, image.Width, image.Height,
+          GraphicsUnit.Pixel, attr);
+      }
     }
 
     private static Point GetImageLocation(Image image, ContentAlignment align, Rectangle bounds)
