@@ -48,13 +48,16 @@ namespace Ralsanex.Selnerix.UI.WinForms
     }
 
     /// <summary>
-    /// BindToGrid must have been called first, otherwise bindingList is null. Clearing first also
-    /// works when newSource is the same list, since AddRange then adds nothing.
+    /// BindToGrid must have been called first, otherwise bindingList is null. When newSource is
+    /// the same list, its contents are kept and only the bindings are reset.
     /// </summary>
     public void Refresh(List<T> newSource)
     {
-      source.Clear();
-      source.AddRange(newSource);
+      if (!ReferenceEquals(source, newSource))
+      {
+        source.Clear();
+        source.AddRange(newSource);
+      }
       bindingList.ResetBindings();
     }
   }
