@@ -397,12 +397,17 @@ namespace Ralsanex.Kernos.Windows.Forms
 						OnItemCheck(EventArgs.Empty);
 						DrawProperCheckBox(selItem);
 					}
-					chkIndexClicked = -1;
-					mouseDown = false;
 				}
 				catch (ArgumentOutOfRangeException){}
+				finally
+				{
+					chkIndexClicked = -1;
+					mouseDown = false;
+					base.OnMouseUp(e);
+				}
 			}
-			base.OnMouseUp(e);
+			else
+				base.OnMouseUp(e);
 		}
 
 		/// <summary>
@@ -995,9 +1000,9 @@ namespace Ralsanex.Kernos.Windows.Forms
 
 		private void Item_AddedAt(object sender, EventArgs e) 
 		{
-			// An insertion before the selection pushes the selected item down one place, so the
-			// index follows it.
-			if(items.AddedIndex < selectedIndex) 
+			// An insertion at or before the selection pushes the selected item down one place, so
+			// the index follows it.
+			if(items.AddedIndex <= selectedIndex) 
 			{
 				selectedIndex +=1;
 				OnSelectedIndexChanged(EventArgs.Empty);

@@ -266,6 +266,12 @@ namespace Ralsanex.Selnerix.UI.WinForms
 
     private void DrawProperCheckBox (int index)
     {
+      if (_gxScreen == null)
+      {
+        Invalidate();
+        return;
+      }
+
       Image imgBox = GetCheckBoxImage(index);
 
       _gxScreen.DrawImage(imgBox, new Rectangle(4, (int) (_scaledItemHeight/2 + (index - _topIndex)*_scaledItemHeight - imgBox.Height/2), imgBox.Width, imgBox.Height), 0, 0, imgBox.Width, imgBox.Height, System.Drawing.GraphicsUnit.Pixel);
@@ -338,7 +344,7 @@ namespace Ralsanex.Selnerix.UI.WinForms
 
     private void Item_AddedAt (object sender, System.EventArgs e)
     {
-      if (_items.AddedIndex < _selectedIndex)
+      if (_items.AddedIndex <= _selectedIndex)
       {
         _selectedIndex++;
         OnSelectedIndexChanged(EventArgs.Empty);
@@ -664,14 +670,21 @@ namespace Ralsanex.Selnerix.UI.WinForms
             OnItemCheck(EventArgs.Empty);
             DrawProperCheckBox(indexClicked);
           }
-          _chkIndexClicked = -1;
-          _mouseDown = false;
         }
         catch (ArgumentOutOfRangeException)
         {
         }
+        finally
+        {
+          _chkIndexClicked = -1;
+          _mouseDown = false;
+          base.OnMouseUp(e);
+        }
       }
-      base.OnMouseUp(e);
+      else
+      {
+        base.OnMouseUp(e);
+      }
     }
 
     protected override void OnMouseWheel (MouseEventArgs e)
@@ -762,12 +775,17 @@ namespace Ralsanex.Selnerix.UI.WinForms
 
     protected override void OnResize (System.EventArgs e)
     {
-      // Only the bitmap is released here; the next paint recreates it and its Graphics at the new
+      // The bitmap and its Graphics are released here; the next paint recreates both at the new
       // size.
       if (_bmpScreen != null)
       {
         _bmpScreen.Dispose();
         _bmpScreen = null;
+      }
+      if (_gxScreen != null)
+      {
+        _gxScreen.Dispose();
+        _gxScreen = null;
       }
       Invalidate();
       base.OnResize(e);
