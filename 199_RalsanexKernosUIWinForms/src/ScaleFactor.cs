@@ -353,10 +353,10 @@ namespace Ralsanex.Kernos.UI.WinForms {
             uint dpiY;
 
             var monitor = NativeMethods.MonitorFromWindow(control.Handle,NativeMethods.RetrieveMonitorFlag.MONITOR_DEFAULTTONEAREST);
-            NativeMethods.GetDpiForMonitor(monitor,NativeMethods.MonitorDpiType.MDT_Effective_DPI,out dpiX,out dpiY);
-            // The monitor DPI read above is discarded here, so the system DPI is returned on every
-            // OS version.
-            return (SizeF) GetSystemDpi();
+            // The monitor DPI is returned here; a failing call and older OS versions use the
+            // system DPI.
+            if (NativeMethods.GetDpiForMonitor(monitor,NativeMethods.MonitorDpiType.MDT_Effective_DPI,out dpiX,out dpiY) == 0)
+              return new SizeF(dpiX, dpiY);
           }
           return (SizeF) GetSystemDpi();
         }
