@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Collections.Generic;
 
 namespace Ralsanex.Kernos.UI.WinForms
 {
@@ -42,6 +43,8 @@ namespace Ralsanex.Kernos.UI.WinForms
             _image200 = image200;
         }
 
+        private readonly List<Image> _generated = new List<Image>();
+
         private Image _image100;
         public Image Image100
         {
@@ -50,6 +53,7 @@ namespace Ralsanex.Kernos.UI.WinForms
             {
                 if (!ReferenceEquals(value, _image100))
                 {
+                    ClearGeneratedImages();
                     _image100 = value;
                     OnImageChanged();
                 }
@@ -64,6 +68,7 @@ namespace Ralsanex.Kernos.UI.WinForms
             {
                 if (!ReferenceEquals(value, _image125))
                 {
+                    ClearGeneratedImages();
                     _image125 = value;
                     OnImageChanged();
                 }
@@ -78,6 +83,7 @@ namespace Ralsanex.Kernos.UI.WinForms
             {
                 if (!ReferenceEquals(value, _image150))
                 {
+                    ClearGeneratedImages();
                     _image150 = value;
                     OnImageChanged();
                 }
@@ -92,6 +98,7 @@ namespace Ralsanex.Kernos.UI.WinForms
             {
                 if (!ReferenceEquals(value, _image200))
                 {
+                    ClearGeneratedImages();
                     _image200 = value;
                     OnImageChanged();
                 }
@@ -128,6 +135,7 @@ namespace Ralsanex.Kernos.UI.WinForms
 
             // now, save the image so we don't have to scale it every time!
             SetImageFromScaleFactor(scaleFactor, outputImage);
+            _generated.Add(outputImage);
 
             return outputImage;
         }
@@ -282,6 +290,15 @@ namespace Ralsanex.Kernos.UI.WinForms
         }
 
         public event EventHandler ImageChanged;
+
+        private void ClearGeneratedImages()
+        {
+            if (_generated.Contains(_image100)) _image100 = null;
+            if (_generated.Contains(_image125)) _image125 = null;
+            if (_generated.Contains(_image150)) _image150 = null;
+            if (_generated.Contains(_image200)) _image200 = null;
+            _generated.Clear();
+        }
 
         private void OnImageChanged()
         {

@@ -15,6 +15,7 @@ namespace Ralsanex.Kernos.Windows.Controls
         private Image m_scaledImage125;
         private Image m_scaledImage150;
         private Image m_scaledImage200;
+        private readonly System.Collections.Generic.List<Image> m_generatedImages = new System.Collections.Generic.List<Image>();
         private System.ComponentModel.IContainer components;
 
         #region Constructor
@@ -87,6 +88,7 @@ namespace Ralsanex.Kernos.Windows.Controls
             {
                 if (this.m_originalImage != value)
                 {
+                    ClearGeneratedImages();
                     this.m_originalImage = value;
 
                     // notify code generator of a property change
@@ -108,6 +110,7 @@ namespace Ralsanex.Kernos.Windows.Controls
             {
                 if (this.m_scaledImage125 != value)
                 {
+                    ClearGeneratedImages();
                     this.m_scaledImage125 = value;
 
                     // notify code generator of a property change
@@ -129,6 +132,7 @@ namespace Ralsanex.Kernos.Windows.Controls
             {
                 if (this.m_scaledImage150 != value)
                 {
+                    ClearGeneratedImages();
                     this.m_scaledImage150 = value;
 
                     // notify code generator of a property change
@@ -150,6 +154,7 @@ namespace Ralsanex.Kernos.Windows.Controls
             {
                 if (this.m_scaledImage200 != value)
                 {
+                    ClearGeneratedImages();
                     this.m_scaledImage200 = value;
 
                     // notify code generator of a property change
@@ -191,8 +196,22 @@ namespace Ralsanex.Kernos.Windows.Controls
 
             // preset this image or the next scaling
             SetImageFromScaleFactor(scaleFactor, outputImage);
+            this.m_generatedImages.Add(outputImage);
 
             return outputImage;
+        }
+
+        /// <summary>
+        /// Empties the variants generated from the images set before, so they are generated again
+        /// from the new image.
+        /// </summary>
+        private void ClearGeneratedImages()
+        {
+            if (this.m_generatedImages.Contains(this.m_originalImage)) this.m_originalImage = null;
+            if (this.m_generatedImages.Contains(this.m_scaledImage125)) this.m_scaledImage125 = null;
+            if (this.m_generatedImages.Contains(this.m_scaledImage150)) this.m_scaledImage150 = null;
+            if (this.m_generatedImages.Contains(this.m_scaledImage200)) this.m_scaledImage200 = null;
+            this.m_generatedImages.Clear();
         }
 
         // This method raises the ScaledImagesCommitted event to 
