@@ -136,7 +136,7 @@ namespace Ralsanex.Kernos.UI.WinForms
 			{
 				for (int i = index; i < m_items.Count; i++)
 				{
-					int offsetX = 0;
+					int offsetX = LeftMargin;
 					if (i > 0)
 					{
 						Rectangle prevBounds = m_items[i - 1].Bounds;
@@ -179,7 +179,9 @@ namespace Ralsanex.Kernos.UI.WinForms
 		private Rectangle CalculateBounds(TabItem button, int index)
 		{	
 			Font font = this.Font;
-			SizeF sizeF = CreateGraphics().MeasureString(button.Text, font);	
+			SizeF sizeF;
+			using (Graphics graphics = CreateGraphics())
+				sizeF = graphics.MeasureString(button.Text, font);
 			
 			sizeF.Width += 10;
 			if (sizeF.Width < 80)
@@ -264,7 +266,10 @@ namespace Ralsanex.Kernos.UI.WinForms
 				// Removing the selected tab selects the first enabled tab; removing one before it
 				// moves the index down one so the same tab stays selected.
 				if (m_selectedIndex == args.Index)
+				{
+					m_selectedIndex = -1;
 					TrySetSafeSelectedIndex(0);
+				}
 				else if (m_selectedIndex > args.Index)
 					TrySetSafeSelectedIndex(SelectedIndex - 1);
 				
