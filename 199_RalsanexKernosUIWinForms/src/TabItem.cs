@@ -131,7 +131,8 @@ namespace Ralsanex.Kernos.UI.WinForms
 		{
 			if (e.Button == MouseButtons.Left)
 			{
-				SelectTab();
+				if (_isMouseDown && ClientRectangle.Contains(e.Location))
+					SelectTab();
 				if (_isMouseDown)
 				{
 					_isMouseDown = false;
@@ -332,7 +333,7 @@ namespace Ralsanex.Kernos.UI.WinForms
 				Color tempDashColor;
 				if (!isSelected)
 					tempDashColor = 
-						TabStyle.GetSpecifiedTabSelectedForeColor(TabStyle) ??
+						TabStyle.GetSpecifiedTabForeColor(TabStyle) ??
 						bar.ForeColor;
 				else
 					tempDashColor = 
