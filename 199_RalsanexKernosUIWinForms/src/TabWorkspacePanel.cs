@@ -74,6 +74,8 @@ namespace Ralsanex.Kernos.UI.WinForms
                 {
                     pair.Value.Dispose();
                 }
+
+                this.tabBar.Dispose();
             }
 
             base.Dispose(disposing);
@@ -198,7 +200,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                     // A newly created view is scaled only when it replaces an existing view and
                     // both ids are real, that is not -1, so the first view created is left
                     // unscaled.
-                    if (viewID != this.currViewID && this.currViewID != -1 && viewID != -1)
+                    if (view != null && viewID != this.currViewID && this.currViewID != -1 && viewID != -1)
                     {
                         ((Control)view).Scale(DpiHelper.ScaleFactor);
                     }
