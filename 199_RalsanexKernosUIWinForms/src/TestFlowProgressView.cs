@@ -117,6 +117,7 @@ namespace Ralsanex.Kernos.UI.WinForms
         {
             // ViewLoaded is raised on the calling thread before any waiting starts, so handlers
             // may call HideView at once.
+            working = modal;
             if(ViewLoaded!=null)
                 ViewLoaded(this,EventArgs.Empty);
 
@@ -124,9 +125,9 @@ namespace Ralsanex.Kernos.UI.WinForms
             if (modal)
             {
                 // A modal call blocks until HideView, pumping messages through DoEvents every 100
-                // ms so the UI and the test flow keep running. HideView must be reached through
-                // those pumped messages or another thread, or this call never returns.
-                working = true;
+                // ms so the UI and the test flow keep running. HideView must be reached from a
+                // ViewLoaded handler, those pumped messages or another thread, or this call never
+                // returns.
                 while (working)
                 {
                     Thread.Sleep(100);
