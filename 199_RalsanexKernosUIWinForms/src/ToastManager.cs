@@ -91,6 +91,12 @@ namespace Ralsanex.Kernos.UI.WinForms
         /// </param>
         public void AddToast(string msg, NotificationKind notificationKind, Form owner)
         {
+            if (this.Owner != null)
+            {
+                this.Owner.Activated -= this.Owner_Activated;
+                this.Owner.Move -= this.Owner_Move;
+            }
+
             this.Owner = owner;
             // The handlers are removed before they are added, so calling AddToast many times
             // leaves only one subscription on the owner.
@@ -120,6 +126,11 @@ namespace Ralsanex.Kernos.UI.WinForms
             // the oldest toast is closed first.
             if (this.messagelist.Count > 3)
             {
+                if (this.activeForm[0] == svrMsgControl)
+                {
+                    svrMsgControl = null;
+                }
+
                 this.toastControl_ControlClosing(this.activeForm[0], System.EventArgs.Empty);
             }
 
@@ -244,6 +255,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                     this.activeForm[0].ReleaseTimer();
                     this.Controls.Remove(this.activeForm[0]);
                     this.messagelist.Remove(this.activeForm[0].Message);
+                    this.activeForm[0].Dispose();
                     this.activeForm.Remove(this.activeForm[0]);
                     if (NativeMethods.IsVisibleToTheUser(this))
                     {
@@ -341,6 +353,7 @@ namespace Ralsanex.Kernos.UI.WinForms
             this.messagelist.Remove(toastcontrol.Message);
             this.activeForm.Remove(toastcontrol);
             this.Controls.Remove(toastcontrol);
+            toastcontrol.Dispose();
             // Only the new first toast has its timer started.
             for (int formCount = 0; formCount < this.activeForm.Count; formCount++)
             {
