@@ -302,7 +302,10 @@ namespace Ralsanex.Kernos.UI.WinForms
 
             // The size is reduced by one because a 1-pixel pen draws one pixel past the
             // rectangle's width and height.
-            e.Graphics.DrawRectangle(new Pen(Color.Black, 1), new Rectangle(0, 0, messageWidth - DpiHelper.ScaleX(1), messageHeight - DpiHelper.ScaleY(1)));
+            using (var borderPen = new Pen(Color.Black, 1))
+            {
+                e.Graphics.DrawRectangle(borderPen, new Rectangle(0, 0, messageWidth - DpiHelper.ScaleX(1), messageHeight - DpiHelper.ScaleY(1)));
+            }
 
             // Draw icon
             if (notificationKind != NotificationKind.None)
