@@ -540,6 +540,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                         penOutline = new Pen(Color.FromArgb(150, colorOutline.R, colorOutline.G, colorOutline.B));
                     Graph.DrawPath(penOutline, path1);
                     penOutline.Dispose();
+                    path1.Dispose();
                     if (focus && NeedToDrawBackground())
                     {
                         //Dessiner une bordure pour indiquer que le bouton a le "Focus".
@@ -553,12 +554,13 @@ namespace Ralsanex.Kernos.UI.WinForms
                             // gets a 28x28 rounded rectangle at (2,2).
                             var path = GraphicsHelper2D.GetRoundRectangle(new Rectangle(2, 2, ButtonSize.Width - 4, ButtonSize.Height - 4), 12, Corners.All);
                             Graph.DrawPath(pen, path);
+                            path.Dispose();
                             Graph.SmoothingMode = SmoothingMode.AntiAlias;
                         }
                     }
 
                     //Drawing the image portion
-                    Image normalImage = _normalImages.GetScaledImage(ScaleFactor);
+                    Image normalImage = _normalImages != null ? _normalImages.GetScaledImage(ScaleFactor) : null;
                     if (normalImage != null)
                     {
                         // The image is centred in the button: a 24-pixel image in a 32-pixel
@@ -586,11 +588,11 @@ namespace Ralsanex.Kernos.UI.WinForms
                         // bitmap, so it is not stretched with the button image.
                         using (Brush textbr = new SolidBrush((Enabled) ? ForeColor : RalsanexColors.DisabledText))
                         {
-                            StringFormat StrF = new StringFormat {
+                            using (StringFormat StrF = new StringFormat {
                                 FormatFlags = StringFormatFlags.NoClip,
                                 Alignment = StringAlignment.Center,
                                 LineAlignment = (ImageTextRelation == ImageAndTextRelation.TextOverImage) ? StringAlignment.Center : StringAlignment.Near
-                            };
+                            })
                             graphicsObject.DrawString(Text, Font, textbr, textBounds, StrF);
                         }
                     }
