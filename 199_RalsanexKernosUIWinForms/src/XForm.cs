@@ -71,7 +71,7 @@ namespace Ralsanex.Kernos.UI.WinForms {
             if (m.Msg == WM_DPICHANGED) {
                 // The low word of WParam carries the new horizontal DPI.
                 float dpi = (UInt16)m.WParam.ToInt32();
-                if (_formLoaded) {
+                if (_formLoaded && scaleForm) {
                     _scaleFactor = _scaleFactor.FromDpi(dpi);
                     _scaleFactor.Scale(this, ScaleFrom.Relative);
                 }
