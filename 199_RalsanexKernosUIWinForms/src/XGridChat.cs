@@ -45,9 +45,8 @@ namespace Ralsanex.Kernos.UI.WinForms
                 {
                     SizeF size = new SizeF();
 
-                    // first is never set to false in the loop, so betweenMessageLineSpace is never
-                    // added here; DrawMessage adds it between lines, so the bubble height can
-                    // differ from the drawn text height.
+                    // betweenMessageLineSpace is added between lines, as DrawMessage does, so the
+                    // bubble height matches the drawn text height.
                     bool first = true;
 
                     foreach (MessageLine line_info in messageLines)
@@ -55,8 +54,8 @@ namespace Ralsanex.Kernos.UI.WinForms
                         if (first == false)
                         {
                             size.Height += betweenMessageLineSpace;
-                            first = false;
                         }
+                        first = false;
                         size.Height += line_info.LineMeasurement.Height;
                         size.Width = Math.Max(size.Width, line_info.LineMeasurement.Width);
                     }
@@ -156,7 +155,7 @@ namespace Ralsanex.Kernos.UI.WinForms
 
             // Distance from the click up from the bottom edge, because items are stacked upward
             // from the newest.
-            int totalHeight = this.Height - (e.Y - this.Location.Y);
+            int totalHeight = this.Height - e.Y;
 
             int count = 0;
 
@@ -207,7 +206,7 @@ namespace Ralsanex.Kernos.UI.WinForms
         {
             vScroll.Maximum = items.Count + vScroll.LargeChange - 1;
             vScroll.Value = items.Count;
-            bufferImage = null;
+            ReleaseBufferImage();
             this.Invalidate();
         }
 
@@ -221,7 +220,7 @@ namespace Ralsanex.Kernos.UI.WinForms
             vScroll.Visible = false;
             vScroll.Maximum = items.Count + vScroll.LargeChange - 1;
             vScroll.Value = items.Count;
-            bufferImage = null;
+            ReleaseBufferImage();
             this.Invalidate();
         }
 
@@ -229,7 +228,7 @@ namespace Ralsanex.Kernos.UI.WinForms
         {
             vScroll.Maximum = items.Count + vScroll.LargeChange - 1;
             vScroll.Value = items.Count;
-            bufferImage = null;
+            ReleaseBufferImage();
             this.Invalidate();
         }
 
@@ -256,7 +255,7 @@ namespace Ralsanex.Kernos.UI.WinForms
             base.OnResize(e);
 
             vScroll.Bounds = new Rectangle(this.Width - 24, 0, 24, this.Height);
-            bufferImage = null;
+            ReleaseBufferImage();
             
             this.Invalidate();
         }
@@ -313,12 +312,25 @@ namespace Ralsanex.Kernos.UI.WinForms
             }
         }
 
+        private void ReleaseBufferImage()
+        {
+            if (bufferImage != null)
+            {
+                bufferImage.Dispose();
+                bufferImage = null;
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && vScroll != null)
             {
                 vScroll.Dispose();
                 vScroll = null;
+            }
+            if (disposing)
+            {
+                ReleaseBufferImage();
             }
             base.Dispose(disposing);
         }
@@ -375,6 +387,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                     {
                         vScroll.Visible = false;
                     }
+                    scrollOffset = vScroll.Visible ? (int)((float)Math.Abs(vScroll.Value + vScroll.LargeChange - 1 - vScroll.Maximum) / (float)items.Count * ((float)(this.Height - bufferImage.Height))) : 0;
                     using (Graphics g = Graphics.FromImage(bufferImage))
                     {
                         g.Clear(RalsanexColors.WindowBack);
@@ -469,8 +482,8 @@ namespace Ralsanex.Kernos.UI.WinForms
                 bool first = true;
 
                 int ht = 0;
-                // first is never cleared, so every line adds messageMarginY + 5 and the lines are
-                // drawn at the same y.
+                // The first line starts messageMarginY + 5 down; each later line follows the
+                // previous line's height plus betweenMessageLineSpace.
                 foreach (MessageLine message_info in (xgci.Tag as MessageInfo).MessageLines)
                 {
                     if (first == true)
@@ -484,6 +497,8 @@ namespace Ralsanex.Kernos.UI.WinForms
 
                     graphics.DrawString(message_info.LineText, font, messageBrush, new RectangleF(location.X + messageMarginX, location.Y + ht,
                                         message_info.LineMeasurement.Width, message_info.LineMeasurement.Height));
+                    ht += (int)Math.Round(message_info.LineMeasurement.Height);
+                    first = false;
                 }
                 graphics.DrawString(xgci.DateTime.ToLocalTime().ToString("t"), dateFont, messageBrush, location.X + datePositionX, location.Y + bubbleMarginY + dateMarginY);
             }
