@@ -153,8 +153,12 @@ namespace Ralsanex.Kernos.UI.WinForms
 
         private void DataSource_RowDeleting(object sender, GridChatItemRowEventArgs e)
         {
-            // If no item has the key, null is passed to Remove.
-            Remove(this[e.Row.Key]);
+            // If no item has the key, nothing is removed.
+            XGridChatItem listItem = this[e.Row.Key];
+            if (listItem != null)
+            {
+                Remove(listItem);
+            }
 
             EventHandler<GridChatItemRowEventArgs> handler = GridChatItemRowDeleting;
             if (handler != null)
