@@ -115,8 +115,12 @@ namespace Ralsanex.Kernos.UI.WinForms
         }
         private void DataSource_RowDeleting(object sender, GridListItemRowEventArgs e)
         {
-            // If no item has this key, Remove receives null.
-            Remove(this[e.Row.Key]);
+            // If no item has this key, nothing is removed.
+            XGridListItem item = this[e.Row.Key];
+            if (item != null)
+            {
+                Remove(item);
+            }
         }
         /// <summary>
         /// Every inserted item is subscribed here, whether added by the table or by Add/Insert.
