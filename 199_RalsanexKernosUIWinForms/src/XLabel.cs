@@ -74,7 +74,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                 }
             }
         }
-        [DefaultValue(typeof(Color), "0, 0, 0")]
+        [DefaultValue(typeof(Color), "ControlDark")]
         public Color CustomBorderColor
         {
             get
