@@ -86,8 +86,10 @@ namespace Ralsanex.Kernos.UI.WinForms
 
 	private void DataSource_RowDeleting(object sender, ListItemRowEventArgs e)
 	{
-	    // When no item has that key the lookup gives null and List.Remove receives null.
-	    Remove(this[e.Row.Key]);
+	    // When no item has that key the lookup gives null and the row is ignored.
+	    XListItem bound = this[e.Row.Key];
+	    if (bound != null)
+		Remove(bound);
 	}
 	
 	#endregion // Bound DataSource Support

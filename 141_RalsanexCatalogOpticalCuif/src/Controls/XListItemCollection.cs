@@ -143,8 +143,12 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 
         private void DataSource_RowDeleting(object sender, ListItemRowEventArgs e)
         {
-            // If no item has the key, null is passed to Remove.
-            Remove(this[e.Row.Key]);
+            // If no item has the key, nothing is removed.
+            XListItem item = this[e.Row.Key];
+            if (item != null)
+            {
+                Remove(item);
+            }
         }
 
         private void DataSource_TableCleared(object sender, DataTableClearEventArgs e)
