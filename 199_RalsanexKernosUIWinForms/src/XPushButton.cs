@@ -179,6 +179,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                     // CheckedChangeCommitted is raised only from InvertCheckedState.
                     if (CheckedChanged != null) CheckedChanged.Invoke(this, EventArgs.Empty);
                     UpdateImage();
+                    Invalidate();
                 }
             }
         }
@@ -420,16 +421,17 @@ namespace Ralsanex.Kernos.UI.WinForms
             using(var gradientBrush = GetGradientBackBrush())
             using(var borderPen = GetBorderPen())
             {
-                var path = GraphicsHelper2D.GetRoundRectangle(ClientRectangle, 12, Corners.All);
+                using (var path = GraphicsHelper2D.GetRoundRectangle(ClientRectangle, 12, Corners.All))
+                {
+                    g.SmoothingMode = SmoothingMode.AntiAlias;
 
-                g.SmoothingMode = SmoothingMode.AntiAlias;
+                    // Solid colour first, then the translucent gradient over it. The gradient's middle
+                    // stops have alpha 0, so the solid colour shows through there.
+                    g.FillPath(solidBrush, path);
+                    g.FillPath(gradientBrush, path);
 
-                // Solid colour first, then the translucent gradient over it. The gradient's middle
-                // stops have alpha 0, so the solid colour shows through there.
-                g.FillPath(solidBrush, path);
-                g.FillPath(gradientBrush, path);
-
-                g.DrawPath(borderPen, path);
+                    g.DrawPath(borderPen, path);
+                }
             }
 
             if (Enabled && Focused)
@@ -443,8 +445,10 @@ namespace Ralsanex.Kernos.UI.WinForms
                     focusedPen.DashStyle = DashStyle.Dot;
 
                     // Inset 3 px on each side; a 60x60 button gets a frame at (3,3) sized 54x54.
-                    var path = GraphicsHelper2D.GetRoundRectangle(new Rectangle(3, 3, Width - 6, Height - 6), 12, Corners.All);
-                    g.DrawPath(focusedPen, path);
+                    using (var path = GraphicsHelper2D.GetRoundRectangle(new Rectangle(3, 3, Width - 6, Height - 6), 12, Corners.All))
+                    {
+                        g.DrawPath(focusedPen, path);
+                    }
 
                     g.SmoothingMode = SmoothingMode.AntiAlias;
                 }
