@@ -86,6 +86,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                     Height,
                     GraphicsUnit.Pixel,
                     attributes);
+                attributes.Dispose();
 
                 // Text starts 4 px to the right of the bitmap.
                 int textBuffer = image.Width + 4;
@@ -95,7 +96,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                     using (var brush = Enabled ? new SolidBrush(ForeColor) : new SolidBrush(m_disabledForeColor))
                     {
                         var textRect = new Rectangle(textBuffer, 0, Width - textBuffer, Height);
-                        var stringFormat = new StringFormat { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Center };
+                        using (var stringFormat = new StringFormat { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Center })
                         g.DrawString(Text, Font, brush, textRect, stringFormat);
                     }
                 }
@@ -153,6 +154,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                     if (!ClientRectangle.Contains(e.X, e.Y))
                     {
                         m_isPressed = false;
+                        Invalidate();
                     }
                 }
 
@@ -161,6 +163,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                     if (ClientRectangle.Contains(e.X, e.Y))
                     {
                         m_isPressed = true;
+                        Invalidate();
                     }
                 }
             }

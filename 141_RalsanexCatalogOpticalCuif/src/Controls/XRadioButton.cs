@@ -166,6 +166,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
                             GraphicsUnit.Pixel,
                             imageAttributes
                         );
+                        imageAttributes.Dispose();
 
                         // The text starts 4 pixels to the right of the image.
                         int textX = bitmap.Width + bitmapTextSeperationWidth;
@@ -176,13 +177,14 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
                             {
                                 var textBounds = new Rectangle(textX, 0, Width - textX, Height);
 
-                                var textFormat = new StringFormat
+                                using (var textFormat = new StringFormat
                                 {
                                     Alignment = StringAlignment.Near,
                                     LineAlignment = StringAlignment.Center
-                                };
-
-                                g.DrawString(Text, Font, textBrush, textBounds, textFormat);
+                                })
+                                {
+                                    g.DrawString(Text, Font, textBrush, textBounds, textFormat);
+                                }
                             }
                         }
 
@@ -239,6 +241,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
                     if (!bounds.Contains(e.X, e.Y))
                     {
                         m_isPressed = false;
+                        Invalidate();
                     }
                 }
 
@@ -247,6 +250,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
                     if (ClientRectangle.Contains(e.X, e.Y))
                     {
                         m_isPressed = true;
+                        Invalidate();
                     }
                 }
              }
