@@ -231,6 +231,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                 if (val != this.bullet)
                 {
                     this.bullet = val;
+                    BuildDrawLines();
                     ForceRedraw();
                 }
             }
@@ -404,6 +405,7 @@ namespace Ralsanex.Kernos.UI.WinForms
         private void BuildDrawLines()
         {
             this.scrollOffsetY = 0;
+            this.vScrollBar.Value = 0;
             this.bulletOffset = 0;
 
             if (this.textLines.Count > 0)
@@ -479,7 +481,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                         // Only the first pass aborts. Returning false makes the caller lay out
                         // again with the scrollbar. With FitHeightToContent the pass never aborts
                         // and the buffer just grows.
-                        if (!fitHeightToContent && !scrollVisible && bufferImageHeight > displayAreaHeight)
+                        if (!fitHeightToContent && !scrollVisible && bufferImageHeight > this.Height)
                         {
                             return false;
                         }
