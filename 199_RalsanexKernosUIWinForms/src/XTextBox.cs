@@ -24,8 +24,8 @@ namespace Ralsanex.Kernos.UI.WinForms
         private bool restoreValueOnEscape = true;
         private string textOnGotFocus = string.Empty;
         /// <summary>
-        /// Only ever set to false, so Escape restores the text captured the first time the box
-        /// gained focus.
+        /// Set to false on capture and back to true after successful validation, so Escape restores
+        /// the text captured when the box gained focus after its last committed edit.
         /// </summary>
         private bool saveTextAllowed = true;
         public event EventHandler FocusVoidRequired;
@@ -202,6 +202,10 @@ namespace Ralsanex.Kernos.UI.WinForms
             {
                 // Cancelled validation keeps focus here, so the on-screen keyboard is shown again.
                 this.ShowVirtualKeyboard();
+            }
+            else
+            {
+                this.saveTextAllowed = true;
             }
         }
 
