@@ -37,19 +37,32 @@ namespace Ralsanex.Mpc.Instruments.Ble
         {
             State = InstrumentState.Preparing;
 
-            // Guards against starting twice; the flag is set before the awaits, so a failed lookup
-            // is not retried.
+            // Guards against starting twice; the flag is set before the awaits and cleared again
+            // when the lookup fails, so a later call can retry.
             if(!_commStarted)
             {
                 _commStarted = true;
-                var svc = await _device.GetServiceAsync(ChannelServiceGuid);
-                if (svc != null)
+                ICharacteristic characteristic = null;
+                try
                 {
-                    var characteristic = await svc.GetCharacteristicAsync(ChannelCharacteristicGuid);
-                    if (characteristic != null)
+                    var svc = await _device.GetServiceAsync(ChannelServiceGuid);
+                    if (svc != null)
                     {
-                        await StartInstrument(new BleCommunicationService(characteristic));
+                        characteristic = await svc.GetCharacteristicAsync(ChannelCharacteristicGuid);
                     }
+                }
+                catch
+                {
+                    _commStarted = false;
+                    throw;
+                }
+                if (characteristic != null)
+                {
+                    await StartInstrument(new BleCommunicationService(characteristic));
+                }
+                else
+                {
+                    _commStarted = false;
                 }
             }
         }
