@@ -166,13 +166,15 @@ namespace Ralsanex.Mpc.Instruments
 
         /// <summary>
         /// Retries the same request until a reply with its Id arrives. Each one-second timeout
-        /// counts once; the third in a row restarts the link and resets the count. Any other
+        /// counts once; the third in a row restarts the link and resets the count. If the link
+        /// was already restarted once, that third timeout reaches the caller instead. Any other
         /// exception ends the loop and reaches the caller. The semaphore stays held through all
         /// retries, so other calls wait.
         /// </summary>
         private async Task<IResponse> ExchangeAsync(IRequest request) 
         {
             var errorCount = 0;
+            var restarted = false;
             while (true)
             {
                 try
@@ -185,7 +187,12 @@ namespace Ralsanex.Mpc.Instruments
                     errorCount++;
                     if (errorCount > MaxErrorCountBeforeRestart)
                     {
+                        if (restarted)
+                        {
+                            throw;
+                        }
                         await _communicationService.Restart();
+                        restarted = true;
                         errorCount = 0;
                     }
                 }
