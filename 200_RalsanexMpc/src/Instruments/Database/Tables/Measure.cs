@@ -58,7 +58,15 @@ namespace Ralsanex.Mpc.Instruments.Database.Tables
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + Wvl;
+                hash = hash * 31 + Mode;
+                hash = hash * 31 + (Power == 0 ? 0 : Power.GetHashCode());
+                hash = hash * 31 + DateTime.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
