@@ -542,17 +542,20 @@ namespace Ralsanex.Mpc.Instruments
             // Must be set before reference powers are loaded, since they are selected by this ID.
             _deviceID = device.ID;
 
-            // update reference power list
-            _refPowers.Clear();
-            foreach (var refPower in _dbSvc.SelectRefPowersByDevice(_deviceID))
+            lock (_syncRoot)
             {
-                _refPowers.Add(refPower);
-            }
+                // update reference power list
+                _refPowers.Clear();
+                foreach (var refPower in _dbSvc.SelectRefPowersByDevice(_deviceID))
+                {
+                    _refPowers.Add(refPower);
+                }
 
-            // Each device info update resets the configuration to the default and forces the next
-            // measure to flag a wavelength change.
-            _testCfg = _modelSvc.CreateDefaultTestCfg();
-            _applyTestCfg = true;
+                // Each device info update resets the configuration to the default and forces the next
+                // measure to flag a wavelength change.
+                _testCfg = _modelSvc.CreateDefaultTestCfg();
+                _applyTestCfg = true;
+            }
         }
 
         /// <summary>
