@@ -74,8 +74,8 @@ namespace Ralsanex.Mpc.Instruments.Models
                 Wvl         = wvl,
                 Power       = power,
                 RefPower    = double.NaN,
-                MinFail     = minFail <= 0 ? double.NaN : minFail,
-                MaxFail     = maxFail <= 0 ? double.NaN : maxFail
+                MinFail     = minFail == 0 ? double.NaN : minFail,
+                MaxFail     = maxFail == 0 ? double.NaN : maxFail
             };
         }
 
