@@ -127,8 +127,10 @@ namespace Ralsanex.Mpc.Instruments
                     // retried on the next pass.
                     ManageStates(wvlChanged);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    System.Diagnostics.Debug.WriteLine(ex);
+                    await Task.Delay(GetMeasureDataDelay);
                 }
             }
         }
@@ -175,8 +177,8 @@ namespace Ralsanex.Mpc.Instruments
 
         private async Task<bool> GetMeasureData()
         {
-            // Spaces readings at least 200 ms apart. This is the only delay in the loop, including
-            // between retries.
+            // Spaces readings at least 200 ms apart. A failed step waits the same interval before
+            // it is retried.
             await Task.Delay(GetMeasureDataDelay);
             var powerdBm = await _client.GetPowerValueAsync();
             var wvlIndex = await _client.GetWavelengthIndexAsync();
