@@ -20,7 +20,7 @@ namespace Ralsanex.Mpc.Instruments.Requests
         protected override byte[] GetExtraBytes() {
             // The value is sent in hundredths of a dBm, truncated toward zero, so -45.678 dBm
             // becomes -4567.
-            var valueInCentiBm = (Int32)(_fail * 100.0);
+            var valueInCentiBm = (Int32)((decimal)_fail * 100m);
             return BitConverter.GetBytes(valueInCentiBm);
         }
         
