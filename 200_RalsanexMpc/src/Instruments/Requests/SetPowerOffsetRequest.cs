@@ -21,7 +21,7 @@ namespace Ralsanex.Mpc.Instruments.Requests
         {
             // The offset is sent in hundredths, truncated toward zero, so 1.239 becomes 123, as
             // four BitConverter bytes.
-            int valueInCentiBm = (int)(_offset * 100.0);
+            int valueInCentiBm = (int)((decimal)_offset * 100m);
             return BitConverter.GetBytes(valueInCentiBm);
         }
 
