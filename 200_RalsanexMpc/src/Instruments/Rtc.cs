@@ -68,7 +68,7 @@ namespace Ralsanex.Mpc.Instruments
                 month--;
                 monthsize = daysToMonth[(int)month];
 
-                if (month > 2 && yearssince1900 % 4 == 0)
+                if (month >= 2 && yearssince1900 % 4 == 0)
                 {
                     monthsize += 1;
                 }
