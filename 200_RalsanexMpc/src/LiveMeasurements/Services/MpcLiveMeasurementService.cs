@@ -99,8 +99,15 @@ namespace Ralsanex.Mpc.LiveMeasurements.Services
         /// </summary>
         private async void OnMeasureDataChanged(object sender, MeasureDataEventArgs e)
         {
-            var measurement = await CreateLiveMeasurement();
-            _messageHub.Publish(new MpcLiveMeasurementAvailable() { Measurement = measurement });
+            try
+            {
+                var measurement = await CreateLiveMeasurement();
+                _messageHub.Publish(new MpcLiveMeasurementAvailable() { Measurement = measurement });
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine($"{nameof(MpcLiveMeasurementService)}: {ex.Message}");
+            }
         }
 
         private async Task<MpcLiveMeasurement> CreateLiveMeasurement()
