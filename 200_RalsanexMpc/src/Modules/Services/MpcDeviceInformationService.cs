@@ -54,8 +54,8 @@ namespace Ralsanex.Mpc.Modules.Services
 
         public async Task SetAndStoreLastConnectionTimestamp(DateTimeOffset lastConnectionTimestamp)
         {
-            // The module is stamped with the current time rather than the passed-in value.
-            Session.Module.LastConnectionTimestamp = DateTimeOffset.Now;
+            // The module is stamped with the passed-in value.
+            Session.Module.LastConnectionTimestamp = lastConnectionTimestamp;
             await _moduleRepository.Save(Session.Module);
         }
     }

@@ -76,11 +76,11 @@ namespace Ralsanex.Ppm.Modules.Services
         }
 
         /// <summary>
-        /// The parameter is not used; the stored value is the current time.
+        /// The module is stamped with the passed-in value.
         /// </summary>
         public virtual async Task SetAndStoreLastConnectionTimestamp(DateTimeOffset lastConnectionTimestamp)
         {
-            Session.Module.LastConnectionTimestamp = DateTimeOffset.Now;
+            Session.Module.LastConnectionTimestamp = lastConnectionTimestamp;
             await _moduleRepo.Save(Session.Module);
         }
     }
