@@ -36,12 +36,15 @@ namespace Ralsanex.Mpc.TestConfigurations
             IsDuplex = testConfigData.IsDuplex;
             TxLabel = testConfigData.TxLabel;
             RxLabel = testConfigData.RxLabel;
-            // When the data model has no wavelength list, Thresholds stays null, and
-            // CreateDataModel and Equals would then throw on it.
+            // When the data model has no wavelength list, Thresholds starts as an empty list.
             if (testConfigData.Wavelengths != null)
             {
                 Thresholds =
                     testConfigData.Wavelengths.Select(wavelength => new MpcThresholds(wavelength)).ToList();
+            }
+            else
+            {
+                Thresholds = new List<MpcThresholds>();
             }
 
             IsDefault = isDefault;
