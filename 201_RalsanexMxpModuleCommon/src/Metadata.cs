@@ -78,14 +78,14 @@ namespace Ralsanex.Mxp.Module.Common
         {
             // An empty stored value reads as the default. So the empty string the constructor
             // stores when "dateformat" is missing reads back as "yyyy/MM/dd", and the same holds
-            // for "hh:mm:ss".
+            // for "HH:mm:ss".
             get { return GetField(EMetadataField.DateFormat, "yyyy/MM/dd"); }
             set { SetField(EMetadataField.DateFormat, value); }
         }
 
         public String TimeFormat
         {
-            get { return GetField(EMetadataField.TimeFormat, "hh:mm:ss"); }
+            get { return GetField(EMetadataField.TimeFormat, "HH:mm:ss"); }
             set { SetField(EMetadataField.TimeFormat, value); }
         }
 

@@ -60,7 +60,7 @@ namespace Ralsanex.Report.Module.Common.Metadata
             UpdateImageContentSize(commonSettings);
             // A missing "dateformat" or "timeformat" stores an empty string here, not the getter
             // default. Because GetField treats empty as absent, the getters still return
-            // "yyyy/MM/dd" and "hh:mm:ss".
+            // "yyyy/MM/dd" and "HH:mm:ss".
             UpdateDateFormat(commonSettings);
             UpdateTimeFormat(commonSettings);
             UpdateGlobalStatus(commonSettings);
@@ -179,8 +179,7 @@ namespace Ralsanex.Report.Module.Common.Metadata
 
         public string TimeFormat
         {
-            // "hh" is the 12-hour clock, so 14:05:00 formats as 02:05:00 with this default.
-            get { return GetField(EMetadataField.TimeFormat, "hh:mm:ss"); }
+            get { return GetField(EMetadataField.TimeFormat, "HH:mm:ss"); }
             set { SetField(EMetadataField.TimeFormat, value); }
         }
 
