@@ -1382,9 +1382,8 @@ namespace Ralsanex.Report.Module.Fip
                 // bad format string lands in the catch and gives empty text.
                 dateTime = dateTime.Add(new TimeSpan(this.fipMetadata.TimeZone.Ticks));
 
-                // The default format uses hh, which is a 12-hour clock, and has no AM/PM marker.
                 string timeFormat = string.IsNullOrEmpty(this.fipMetadata.TimeFormat) ?
-                        "{0:hh:mm:ss}" :
+                        "{0:HH:mm:ss}" :
                         "{0:" + this.fipMetadata.TimeFormat + "}";
 
                 return string.Format(timeFormat, dateTime);

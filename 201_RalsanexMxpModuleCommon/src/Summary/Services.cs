@@ -115,7 +115,7 @@ namespace Ralsanex.Mxp.Module.Common.Summary
                 {
                     dateTime = dateTime.Add(new TimeSpan(metadata.TimeZoneTicks));
                     return string.Format(
-                        string.IsNullOrEmpty(metadata.TimeFormat) ? "{0:hh:mm:ss}" : "{0:" + metadata.TimeFormat + "}",
+                        string.IsNullOrEmpty(metadata.TimeFormat) ? "{0:HH:mm:ss}" : "{0:" + metadata.TimeFormat + "}",
                         dateTime);
                 }
                 return dateTime.ToLocalTime().ToLongTimeString();
