@@ -62,10 +62,9 @@ namespace Ralsanex.Mxp.Module.Common.Summary
         /// <returns>The restrict string.</returns>
         public static string RestrictNumberOfCharaters(string infoA, string infoB)
         {
-            // Trimming starts only when the two raw lengths add up to more than 256. The ";" added
-            // by ConcatInfo is not counted, so 130 + 126 = 256 is kept whole and yields 257
-            // characters.
-            if (((infoA.Length + infoB.Length)) > MAX_NUMBER_OF_CHARACTERS)
+            // Trimming starts when the two raw lengths add up to more than 256, or when the merged
+            // text with the ";" added by ConcatInfo would be longer than 256 characters.
+            if (((infoA.Length + infoB.Length)) > MAX_NUMBER_OF_CHARACTERS || ConcatInfo(infoA, infoB).Length > MAX_NUMBER_OF_CHARACTERS)
             {
                 // Each end is cut to 123 characters on its own, so a short end keeps its full
                 // text, e.g. 10 + 300 becomes 10 + 123. The trimmed pair is then merged, so equal
