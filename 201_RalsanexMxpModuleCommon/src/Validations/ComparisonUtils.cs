@@ -676,7 +676,8 @@ namespace Ralsanex.Mxp.Module.Common.Validations
                         
                             break;
                         default:
-                            mdfElt = new MdfElement("Unknown", elementEnumValue, elementName);
+                            elementType = "Unknown";
+                            mdfElt = new MdfElement(elementType, elementEnumValue, elementName);
                             break;
                     }
 
