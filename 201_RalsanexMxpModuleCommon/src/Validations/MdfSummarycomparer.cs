@@ -127,9 +127,9 @@ namespace Ralsanex.Mxp.Module.Common.Validations
                                 }
 
                                 // After a failed lookup, errortemp still refers to the diagnostic
-                                // that was already added, so the same object is added a second
-                                // time here.
-                                if (errortemp != null)
+                                // that was already added, so it is only added here after a
+                                // successful lookup.
+                                if (correspondantMdfData != null && errortemp != null)
                                 {
                                     globalErrorList.Add(errortemp);
                                 }
@@ -142,10 +142,11 @@ namespace Ralsanex.Mxp.Module.Common.Validations
                 else
                 {
                     // When no definitions exist, only this Fail is recorded and errorListUpdated
-                    // is not raised.
+                    // is raised before returning.
                     var mdfError = new MdfSummaryDiagnostic(" ", " ", " ", " ", " ", settings.DisplayResults);
                     mdfError.DiagnosticDataList.Add(new MdfSummaryDiagnosticData(MdfSummaryDiagnosticType.Fail, Properties.Resources.ErrorMdfListEmpty));
                     globalErrorList.Add(mdfError);
+                    OnerrorListUpdated(EventArgs.Empty);
                     return;
                 }
             }
@@ -436,7 +437,7 @@ namespace Ralsanex.Mxp.Module.Common.Validations
                     }
 
                     errortemp.SubFolderPath = mdfdatas.MdfFilepath;
-                    errortemp.DiagnosticDataList.Add(new MdfSummaryDiagnosticData(MdfSummaryDiagnosticType.Fail, string.Format(Ralsanex.Mxp.Module.Common.Properties.Resources.ErrorMdfIncompatible, mdfdatas.TestName, summaryData.MajorNumber, summaryData.MajorNumber)));
+                    errortemp.DiagnosticDataList.Add(new MdfSummaryDiagnosticData(MdfSummaryDiagnosticType.Fail, string.Format(Ralsanex.Mxp.Module.Common.Properties.Resources.ErrorMdfIncompatible, mdfdatas.TestName, summaryData.MajorNumber, mdfdatas.MajorNumber)));
                     globalErrorList.Add(errortemp);
                     return null;
                 }
@@ -543,9 +544,9 @@ namespace Ralsanex.Mxp.Module.Common.Validations
                 }
             }
 
-            // The blob dictionary count includes entry 0, so with one entry and two images (Count
-            // 3) the 3 > 3 test is false and no warning is raised.
-            if (tempPngFilesList.Count > 0 && resultBlobDictionaryTovalidate.Count > 1 && tempPngFilesList.Count > resultBlobDictionaryTovalidate.Count)
+            // The blob dictionary count includes entry 0, so one is subtracted to compare only
+            // against the image entries.
+            if (tempPngFilesList.Count > 0 && resultBlobDictionaryTovalidate.Count > 1 && tempPngFilesList.Count > resultBlobDictionaryTovalidate.Count - 1)
             {
                 errortemp.DiagnosticDataList.Add(new MdfSummaryDiagnosticData(MdfSummaryDiagnosticType.Warning, string.Format(Ralsanex.Mxp.Module.Common.Properties.Resources.ErrorImageNameNotFoundBlob, tempPngNameMidPart)));
             }
