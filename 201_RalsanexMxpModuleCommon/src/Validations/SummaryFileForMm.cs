@@ -211,13 +211,14 @@ namespace Ralsanex.Mxp.Module.Common.Validations
 
                             // The blank test and major names are placeholders, overwritten below
                             // once the tags are read.
+                            subPath = ".." + filePath.Replace(summaryPath, String.Empty);
                             diagnosticTemp = new MdfSummaryDiagnostic(" ", " ", fileName, subPath, " ",
                                                                          settings.DisplayResults);
 
                             //extract data to element dictionaries
                             List<MdfSummaryDiagnosticData> diagnosticResults;
                             // Messages from each extraction are appended in a fixed order:
-                            // parameters, results, parameter groups, then variable results.
+                            // parameters, results, parameter groups, variable results, then result blobs.
                             var parameterDictionary = ComparisonUtils.GetDictionnaryOfParameterOrResultElementsByTagInfo(parameterNodeList, out diagnosticResults);
                             foreach (var diag in diagnosticResults)
                             {
@@ -243,6 +244,10 @@ namespace Ralsanex.Mxp.Module.Common.Validations
                             {
                                 diagnosticTemp.DiagnosticDataList.Add(diag);
                             }
+                            foreach (var diag in resultBlobDiagnosticResults)
+                            {
+                                diagnosticTemp.DiagnosticDataList.Add(diag);
+                            }
 
                             //general test info
                             string testName = ComparisonUtils.GetSummaryTagInnerText("test-name", xdoc)[tCount];
@@ -263,7 +268,6 @@ namespace Ralsanex.Mxp.Module.Common.Validations
                             }
 
                             // creates object
-                            subPath = ".." + filePath.Replace(summaryPath, String.Empty);
                             // subPath strips summaryPath from filePath. With summaryPath "C:\out"
                             // and filePath "C:\out\a\x.summary.xml" it becomes
                             // "..\a\x.summary.xml". The initializer goes through the null-checking
