@@ -43,7 +43,7 @@ namespace Ralsanex.Mxp.Module.Fip
             // Works on a clone so that later conversion and edits never reach the caller's object.
             this.opticalData = (OpticalData)opticalData.Clone();
             // If conversion fails, opticalData becomes null; GetSummary then returns an empty
-            // pair, but the other members do not check for null.
+            // pair, and SplitMeasures and MeasureImages return null.
             ConvertCmaxV1Measures();
         }
 
@@ -105,7 +105,7 @@ namespace Ralsanex.Mxp.Module.Fip
             get
             {
                 // Returns null, not an empty list, when split files are not requested.
-                if (!Metadata.GenerateSplitMeasures) return null;
+                if (!Metadata.GenerateSplitMeasures || opticalData == null) return null;
 
                 var list = new SplitMeasures();
                 int currentIndex = 0;
@@ -151,9 +151,9 @@ namespace Ralsanex.Mxp.Module.Fip
                     List<CmaxV2Measure> list2 = opticalData.Measures.Where(x => x.GetType() == typeof(CmaxV2Measure)).Cast<CmaxV2Measure>().ToList();
                     if (list2.Count <= 1)
                     {
-                        // With at most one measure and no power-meter data, no split is produced
-                        // at all.
-                        if (opticalData.PMMeasures.Count == 0)
+                        // With at most one measure and no power-meter data, or with no measure at
+                        // all, no split is produced.
+                        if (opticalData.PMMeasures.Count == 0 || list2.Count == 0)
                         {
                             return null;
                         }
@@ -163,8 +163,7 @@ namespace Ralsanex.Mxp.Module.Fip
                         var opticalData2 = new OpticalData();
                         foreach (PMMeasure pmMeasure in this.opticalData.PMMeasures)
                         {
-                            // Assumes exactly one CMAX measure here; an empty list2 would throw at
-                            // this index.
+                            // Exactly one CMAX measure is present here.
                             UpdateInfoFromCmaxtoPm(list2[0], pmMeasure);
                             opticalData2.PMMeasures.Add((PMMeasure)pmMeasure.Clone());
                         }
@@ -252,6 +251,7 @@ namespace Ralsanex.Mxp.Module.Fip
         {
             get
             {
+                if (opticalData == null) return null;
                 var list = new MeasureImages();
                 // The 1-based measure number suffixes image names. Multi-measure objects advance
                 // it once per fiber, and the Instant image uses the value before its fibers are
