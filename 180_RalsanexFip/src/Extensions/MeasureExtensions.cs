@@ -309,7 +309,7 @@ namespace Ralsanex.Fip.Extensions
             {
                 // Fibers with no zone results are skipped even when Pass is false. They count as
                 // not analysed, which matches GetResult returning null for them.
-                if (fiberResult.MFAnalysisResults.Pass) continue;
+                if (fiberResult.MFAnalysisResults == null || fiberResult.MFAnalysisResults.Pass) continue;
                 if (fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count <= 0) continue;
                 if (!hasFound)
                 {

@@ -172,9 +172,9 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
             AddTestInfoElement(testInformationNode, "contractor-name", Common.Summary.TestInfoData.GetCompanyName(fipMeasure.JobInformation()));
 
             AddTestInfoElement(testInformationNode, "operator-id", "0");
-            // The comparison is against the type of the wrapper object held in fipData, not the
-            // optical data it wraps.
-            if (fipData.GetType() != typeof(CmaxV2MultiMeasures))
+            // The comparison is against the type of the optical data wrapped by fipData, not the
+            // wrapper object itself.
+            if (fipData.OpticalData().GetType() != typeof(CmaxV2MultiMeasures))
             {
                 AddTestInfoElement(testInformationNode, "comment", fipMeasure.Comment());
             }
@@ -611,9 +611,9 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
         private void BuilAreaResults(XmlNode testVariableResultsNode, FiberResult fiberResult, int currentIndex, bool isMultiFiber, AnalysisSetup analysisSetup)
         {
             var zoneCounter = 1;
-            // MFAnalysisResults is dereferenced before its own null check. The caller only skips
+            // MFAnalysisResults is checked for null first. The caller only skips
             // fibers without an image.
-            if (fiberResult.MFAnalysisResults.FiberZoneAnalysisResults != null && fiberResult.MFAnalysisResults.AnalysisError == AnalysisError.NoError)
+            if (fiberResult.MFAnalysisResults != null && fiberResult.MFAnalysisResults.FiberZoneAnalysisResults != null && fiberResult.MFAnalysisResults.AnalysisError == AnalysisError.NoError)
             {
                 foreach (var fiberZoneAnalysisResult in fiberResult.MFAnalysisResults.FiberZoneAnalysisResults)
                 {
