@@ -412,6 +412,7 @@ namespace Ralsanex.Mxp.Module.Iolm
 					// earlier links.
 					if (!olm.HasOlmResult && !olm.HasBidirResult)
 					{
+						this.UpdateArtifactNameBuilder(0);
 						return null;
 					}
 
@@ -554,17 +555,17 @@ namespace Ralsanex.Mxp.Module.Iolm
 			}
 			else if (olm.OlmBidirectionalMeasures.Count > 0)
 			{
-				if (pm.OlmMeasures.Count > 0)
+				if (pm.OlmBidirectionalMeasures.Count > 0)
 				{
-					pm.OlmMeasures[0].Duration = olm.OlmBidirectionalMeasures[0].Duration;
+					pm.OlmBidirectionalMeasures[0].Duration = olm.OlmBidirectionalMeasures[0].Duration;
 					if (olm.OlmBidirectionalMeasures[0].UnitA != null)
 					{
-						pm.OlmMeasures[0].UnitA = (UnitInformation)olm.OlmBidirectionalMeasures[0].UnitA.Clone();
+						pm.OlmBidirectionalMeasures[0].UnitA = (UnitInformation)olm.OlmBidirectionalMeasures[0].UnitA.Clone();
 					}
 
 					if (olm.OlmBidirectionalMeasures[0].UnitB != null)
 					{
-						pm.OlmMeasures[0].UnitB = (UnitInformation)olm.OlmBidirectionalMeasures[0].UnitB.Clone();
+						pm.OlmBidirectionalMeasures[0].UnitB = (UnitInformation)olm.OlmBidirectionalMeasures[0].UnitB.Clone();
 					}
 				}
 
