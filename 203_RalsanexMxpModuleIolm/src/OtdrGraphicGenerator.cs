@@ -245,6 +245,11 @@ namespace Ralsanex.Mxp.Module.Iolm
                 traceIndex++;
             }
 
+            if (graph.Series.Count == 0)
+            {
+                return false;
+            }
+
             // The injection band always comes from the first trace in the OTDR data, whichever
             // wavelengths were drawn.
             TraceMeasurements traceMeasurements = GetInjectionLevel(otdrData.SinglePulseTraces[0]);
@@ -330,9 +335,9 @@ namespace Ralsanex.Mxp.Module.Iolm
         /// <returns>Converted wavelength</returns>
         private static int ConvertWavelengthToNm(double wavelengthToConvert)
         {
-            // The wavelength is taken to be in metres and is truncated, not rounded, to whole
-            // nanometres. For example, 1.55e-6 gives 1550.
-            return (int)(wavelengthToConvert * 1e9);
+            // The wavelength is taken to be in metres and is rounded to the nearest whole
+            // nanometre. For example, 1.55e-6 gives 1550.
+            return (int)Math.Round(wavelengthToConvert * 1e9);
         }
 
         /// <summary>
