@@ -57,11 +57,12 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
         private void BuildSummary()
         {
             int summaryIndex = 0;
-            int olmDataIndex = 0;
+            int olmDataIndex = -1;
             XmlNode testSummaryNode = GetTestSummaryNode();
 
             foreach (OlmData olmData in OlmDataList)
             {
+                olmDataIndex++;
                 // When split measures are generated, OlmData without a bidir result produce no
                 // test-info entry at all, so they also do not consume a file name index.
                 if (Metadata.GenerateSplitMeasures && !olmData.HasBidirResult) // this to avoid ugly pdf/TSK which will not be useful when splitting.
@@ -93,9 +94,8 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
                     BuildResults(testInfoNode, olmBidir, thresholdsValidator, olmDataIndex);
 
-                    // olmDataIndex advances once per bidirectional measurement, not once per
-                    // OlmData. The builders below use it to index OlmDataList.
-                    olmDataIndex++;
+                    // olmDataIndex is the position of the current OlmData in OlmDataList. The
+                    // builders above use it to index OlmDataList.
                 }
             }
         }
