@@ -701,7 +701,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
                 AddParameterElement(ubThruReflectanceParameterNode, unbalancedSplitterName, "name");
 
-                bool used = CheckThresholdsUsed(LinkElementType.UnbalancedSplitter, String.Empty, false, true, ubSplitter.Ratio, ubSplitter.SplitterRatio, ubSplitter.ThruLoss.Applicable, false, linkElements, null, ubSplitter.Tag);
+                bool used = CheckThresholdsUsed(LinkElementType.UnbalancedSplitter, String.Empty, false, true, ubSplitter.Ratio, ubSplitter.SplitterRatio, (unbalancedSplitterReflectanceValue == null || unbalancedSplitterReflectanceValue.Applicable), false, linkElements, null, ubSplitter.Tag);
                 AddParameterElement(ubThruReflectanceParameterNode, used.ToString(CultureInfo.InvariantCulture), "used");
                 AddParameterElement(ubThruReflectanceParameterNode, ParametersData.GetReflectanceThresholdValue(unbalancedSplitterReflectanceValue), "maxUnbalancedSplitterReflectance", Unit.dB.ToString());
 
@@ -721,7 +721,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 }
 
                 AddParameterElement(ubTapReflectanceParameterNode, unbalancedSplitterName, "name");
-                used = CheckThresholdsUsed(LinkElementType.UnbalancedSplitter, String.Empty, false, false, ubSplitter.Ratio, ubSplitter.SplitterRatio, ubSplitter.TapLoss.Applicable, false, linkElements, null, ubSplitter.Tag);
+                used = CheckThresholdsUsed(LinkElementType.UnbalancedSplitter, String.Empty, false, false, ubSplitter.Ratio, ubSplitter.SplitterRatio, (unbalancedSplitterReflectanceValue == null || unbalancedSplitterReflectanceValue.Applicable), false, linkElements, null, ubSplitter.Tag);
                 AddParameterElement(ubTapReflectanceParameterNode, used.ToString(CultureInfo.InvariantCulture), "used");
                 AddParameterElement(ubTapReflectanceParameterNode, ParametersData.GetReflectanceThresholdValue(unbalancedSplitterReflectanceValue), "maxUnbalancedSplitterReflectance", Unit.dB.ToString());
             }
