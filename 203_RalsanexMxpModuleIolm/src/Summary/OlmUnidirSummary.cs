@@ -40,14 +40,14 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
         private void BuildSummary()
         {
             // k counts the file names taken, and m indexes OlmDataList. m moves forward once per
-            // measurement, not once per OlmData, so it only lines up with OlmDataList when each
-            // OlmData holds a single measurement.
+            // OlmData, so it always lines up with the OlmData being processed.
             int k = 0;
-            int m = 0;
+            int m = -1;
 
             var summaryNode = GetTestSummaryNode();
             foreach (var olmData in OlmDataList)
             {
+                m++;
                 // With split measures on, an OlmData without an OLM result skips this block. Its
                 // power meter measures can still produce a test info entry in the split block
                 // below.
@@ -73,9 +73,8 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
                         BuildTestInfo(testInfoNode, olmMeasurement, filename);
                         BuildParameters(testInfoNode, olmMeasurement, m);
-                        // m moves forward only after BuildParameters and BuildResults, so both get
-                        // the same index for one measurement.
-                        BuildResults(testInfoNode, olmMeasurement, olmData.PMMeasures, m++);
+                        // BuildParameters and BuildResults get the same index for one measurement.
+                        BuildResults(testInfoNode, olmMeasurement, olmData.PMMeasures, m);
                     }
                 }
 
@@ -84,10 +83,9 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 if (Metadata.GenerateSplitMeasures && olmData.PMMeasures != null && olmData.PMMeasures.Count != 0 &&
                     olmData.OlmMeasures != null && olmData.OlmMeasures.Count != 0)
                 {
-                    // k is read without being incremented. The split entry therefore reuses the
-                    // index that the next OLM measurement would take, and both can get the same
-                    // file name.
-                    string filename = GetFilename(k);
+                    // The split entry takes its own file name index, so the next OLM measurement
+                    // gets the following name.
+                    string filename = GetFilename(k++);
                     XmlNode testInfoNode = GetTestInfoNode(summaryNode);
 
                     // Only the first OLM measurement of this OlmData supplies the test information
