@@ -39,6 +39,11 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
         /// </summary>
         private static readonly string standard = "Standard";
 
+        /// <summary>
+        /// Shared generator for ids created without a record of issued values.
+        /// </summary>
+        private static readonly Random sharedRandom = new Random();
+
         #endregion
 
         #region Methods
@@ -854,7 +859,10 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
         internal static string CreateUniqueRandomID()
         {
             // This overload keeps no record of issued ids, so uniqueness is not checked.
-            return new Random().Next(int.MaxValue).ToString(CultureInfo.InvariantCulture);
+            lock (sharedRandom)
+            {
+                return sharedRandom.Next(int.MaxValue).ToString(CultureInfo.InvariantCulture);
+            }
         }
 
         /// <summary>
