@@ -328,10 +328,10 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
 		internal static string GetElementAttenuationStatus(LinkElement element, OlmPhysicalEvent olmPhysicalEvent, ThresholdsValidator thresholdsValidator)
 		{
-            // The guard checks PreviousFiberSectionVisible, but the value that gets validated
-            // comes from PreviousFiberSection.
+            // The guard and the value that gets validated both come from
+            // PreviousFiberSectionVisible.
             if (olmPhysicalEvent != null && (olmPhysicalEvent.PreviousFiberSectionVisible != null) && ThresholdValid(thresholdsValidator, olmPhysicalEvent.PreviousFiberSectionVisible.Attenuation))
-                return Services.GetStatus(thresholdsValidator.ValidateAttenuation(element, olmPhysicalEvent.PreviousFiberSection.Attenuation));
+                return Services.GetStatus(thresholdsValidator.ValidateAttenuation(element, olmPhysicalEvent.PreviousFiberSectionVisible.Attenuation));
             return Services.GetStatus(MeasureState.Unknown);
 		}
 
