@@ -172,16 +172,18 @@ namespace Ralsanex.Mxp.Module.Otdr
 
 			Color color1 = Color.Black;
 
+			// The B-to-A samples are reversed in place whatever the color, and
+			// they are reversed back at the end of this method. Any early exit or exception
+			// between the two reversals would leave the caller's array flipped.
+			if (!traceAtoB)
+				Array.Reverse(singleTrace.Samples);
+
 			if (!color.IsEmpty)
 				color1 = color;
 			else
 			{
-				// The B-to-A samples are reversed in place only when no color is supplied, and
-				// they are reversed back at the end of this method. Any early exit or exception
-				// between the two reversals would leave the caller's array flipped.
 				if (!traceAtoB)
 				{
-					Array.Reverse(singleTrace.Samples);
 					color1 = Color.Blue;
 				}
 			}
