@@ -19,6 +19,7 @@ namespace Ralsanex.CalvaVel.App
         {
             try
             {
+                diagnosticsService = ServiceHelper.GetService<IDiagnosticsService>();
                 this.InitializeComponent();
                 _analyticsService = analyticsService;
                 MainPage = new MainPageShell();
