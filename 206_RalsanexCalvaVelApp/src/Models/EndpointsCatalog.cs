@@ -105,11 +105,12 @@ namespace Ralsanex.CalvaVel.App.Models
                 // Relative joining follows URI rules, so a BaseAuthUrl without a trailing slash
                 // drops its last path segment.
                 result = new Uri( new Uri( BaseAuthUrl ), String.Format( KEYCLOAK_REALM_PATH, protocolComposite ) );
-            } catch {
+            } catch (Exception ex) {
                 var parameterValues = new Dictionary <string,string> ();
                 parameterValues.Add( "BaseAuthUrl", BaseAuthUrl );
                 parameterValues.Add( "protocolComposite", protocolComposite );
                 parameterValues.Add( "leafmostResource", leafmostResource );
+                System.Diagnostics.Trace.TraceWarning( "EndpointsCatalog: cannot build auth URL ({0}): {1}", String.Join( ", ", parameterValues ), ex );
 
             }
             return result;
