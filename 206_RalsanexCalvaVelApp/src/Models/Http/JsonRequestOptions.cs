@@ -35,12 +35,13 @@ public class JsonRequestOptions
             throw new UriFormatException($"Cannot use URI [{UriEndpointBuilder?.Uri?.ToString() ?? "null"}] as it is not a valid URI for HTTP requests.");
         }
 
-        // The merged query is written back to the builder, so any later call starts from the
-        // merged query.
+        // The merged query is written to a copy of the builder, so any later call starts from the
+        // endpoint's own query.
+        var uriBuilder = new UriBuilder(UriEndpointBuilder.Uri);
         if (AdditionalQueryStrings != null && AdditionalQueryStrings.Any())
         {
             // Create a query string "to be" object based on the endpoint's existing query string
-            var query = HttpUtility.ParseQueryString(UriEndpointBuilder.Query);
+            var query = HttpUtility.ParseQueryString(uriBuilder.Query);
 
             // Append all the extra query string arguments to the endpoint's existing query strings
             foreach (var (key, value) in AdditionalQueryStrings)
@@ -50,11 +51,11 @@ public class JsonRequestOptions
             }
 
             // Set the endpoint's query string to a new string compounding all the query strings in totality
-            UriEndpointBuilder.Query = query.ToString();
+            uriBuilder.Query = query.ToString();
         }
 
         // Create the request message with the provided base + query string uri
-        var msg = new HttpRequestMessage(Method, UriEndpointBuilder.Uri)
+        var msg = new HttpRequestMessage(Method, uriBuilder.Uri)
         {
             Content = Content
         };
@@ -71,7 +72,7 @@ public class JsonRequestOptions
     }
 
     public void SetJsonContent<T>(T? value) where T : class, new() =>
-        Content = new StringContent(value == null ? null : JsonConvert.SerializeObject(value), Encoding.UTF8, "application/json");
+        Content = new StringContent(value == null ? string.Empty : JsonConvert.SerializeObject(value), Encoding.UTF8, "application/json");
 
     public void SetJsonContent(string value) =>
         Content = new StringContent(value, Encoding.UTF8, "application/json");
