@@ -50,9 +50,9 @@ public class Site
     public string? ManageBy { get; set; }
 
     /// <summary>
-    /// GeoPosition is bound to the "manufacturer" JSON key, so that key's value is what lands here.
+    /// GeoPosition is bound to the "geoPosition" JSON key, so that key's value is what lands here.
     /// </summary>
-    [JsonProperty("manufacturer")]
+    [JsonProperty("geoPosition")]
     public object? GeoPosition { get; set; }
 
     [JsonProperty("address")]
