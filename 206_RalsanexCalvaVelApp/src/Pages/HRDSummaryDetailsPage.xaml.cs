@@ -23,6 +23,7 @@ public partial class HRDSummaryDetailsPage : OrientationContentPage
         var scrollView = new ScrollView
         {
             VerticalOptions = LayoutOptions.FillAndExpand,
+            Orientation = ScrollOrientation.Horizontal,
             HorizontalScrollBarVisibility = ScrollBarVisibility.Default
         };
 
