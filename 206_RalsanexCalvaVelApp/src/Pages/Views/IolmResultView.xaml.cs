@@ -82,8 +82,9 @@ public partial class IolmResultView : WebView
             var js = $@"document.getElementById('olx-iolm').{fieldName}={param.ToString(Formatting.None)};";
             Webview.Eval(js);
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            System.Diagnostics.Debug.WriteLine($"IolmResultView: failed to update viewer field '{fieldName}': {ex}");
         }
     }
 }
