@@ -21,7 +21,7 @@ public partial class OpticalTerminalPortSelectionView
     /// itself rather than to its BindingContext.
     /// </summary>
     public static readonly BindableProperty PortCheckedProperty =
-        BindableProperty.Create(nameof(PortChecked), typeof(bool), typeof(OpticalTerminalPortDetailView),
+        BindableProperty.Create(nameof(PortChecked), typeof(bool), typeof(OpticalTerminalPortSelectionView),
             default(bool), BindingMode.TwoWay);
 
     public bool PortChecked
@@ -31,7 +31,7 @@ public partial class OpticalTerminalPortSelectionView
     }
 
     public static readonly BindableProperty PortNumberProperty =
-        BindableProperty.Create(nameof(PortNumber), typeof(string), typeof(OpticalTerminalPortDetailView),
+        BindableProperty.Create(nameof(PortNumber), typeof(string), typeof(OpticalTerminalPortSelectionView),
             string.Empty, BindingMode.TwoWay);
 
     public string PortNumber
@@ -41,7 +41,7 @@ public partial class OpticalTerminalPortSelectionView
     }
 
     public static readonly BindableProperty LinkedRouteProperty =
-        BindableProperty.Create(nameof(LinkedRoute), typeof(string), typeof(OpticalTerminalPortDetailView),
+        BindableProperty.Create(nameof(LinkedRoute), typeof(string), typeof(OpticalTerminalPortSelectionView),
             string.Empty, BindingMode.TwoWay);
 
     public string LinkedRoute
@@ -55,7 +55,7 @@ public partial class OpticalTerminalPortSelectionView
     /// until a non-null result is set.
     /// </summary>
     public static readonly BindableProperty TestResultProperty =
-        BindableProperty.Create(nameof(TestResult), typeof(BaseTestResult), typeof(OpticalTerminalPortDetailView),
+        BindableProperty.Create(nameof(TestResult), typeof(BaseTestResult), typeof(OpticalTerminalPortSelectionView),
             default(BaseTestResult), BindingMode.TwoWay, propertyChanged: TestResultPropertyChanged);
 
     public BaseTestResult TestResult
