@@ -21,7 +21,7 @@ public partial class RouteMonitoringView
     public static readonly BindableProperty RouteProperty = BindableProperty.Create(
             nameof(Route),
             typeof(FmsOpticalRoute),
-            typeof(RouteBuildAndAdHocView),
+            typeof(RouteMonitoringView),
             default(FmsOpticalRoute),
             BindingMode.OneWay,
             propertyChanged: (view, _, route) => ((RouteMonitoringView)view).OnRouteChanged((FmsOpticalRoute)route));
