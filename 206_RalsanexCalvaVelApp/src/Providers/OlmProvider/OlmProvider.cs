@@ -16,8 +16,7 @@ public class OlmProvider : IOlmProvider
 {
     
     /// <summary>
-    /// Returns null when the JSON has no "measurement" or no measures, but the null-forgiving
-    /// dereference below needs a result to be present.
+    /// Returns null when the JSON has no "measurement" or no measures.
     /// </summary>
     public HrdTestResult? HRDTestResultFromJson(string jsonData)
     {
@@ -31,6 +30,8 @@ public class OlmProvider : IOlmProvider
         Enum.TryParse(jsonObject["brief"]?["GlobalVerdict"]?.ToString(), out MeasurementStatus globalVerdict);
 
         var hrdTestResult = TestResultFromOlmMeasurement(olmMeasurements, globalVerdict);
+        if (hrdTestResult is null)
+            return null;
         hrdTestResult!.GlobalVerdict = globalVerdict;
         hrdTestResult.TestTime = jsonObject["metadata"]?["TestTime"]?.Value<DateTime>();
         hrdTestResult.TestCategory = jsonObject["metadata"]?["TestCategory"]?.ToString();
@@ -170,22 +171,22 @@ public class OlmProvider : IOlmProvider
                 var calibrationLoss = (curveLevelStart - curveLevelEnd);
                 loss = calibrationLoss.ToString("0.000");
 
-                double.TryParse(jsonObject["brief"]?["LinkResults"]?["Length"]?.ToString(), NumberStyles.Any, NumberFormatInfo.InvariantInfo, out var lenCalibration);
                 double.TryParse(jsonObject["brief"]?["Measurement"]?["Elements"]?[0]?["Position"]?.ToString(), NumberStyles.Any, NumberFormatInfo.InvariantInfo, out var initialPosition);
 
-                var lenCalibrStr = lenCalibration.ToString();
+                var lenCalibrStr = jsonObject["brief"]?["LinkResults"]?["Length"]?.ToString() ?? string.Empty;
 
                 var symbol = string.Empty;
                 // Only a '<' or '>' in the first position is treated as a bound marker and kept in
                 // front of the result; the rest of the string is parsed as the number.
-                if (lenCalibrStr[0] == '<' || lenCalibrStr[0] == '>')
+                if (lenCalibrStr.Length > 0 && (lenCalibrStr[0] == '<' || lenCalibrStr[0] == '>'))
                 {
                     symbol = lenCalibrStr[0].ToString();
                     lenCalibrStr = lenCalibrStr.Remove(0, 1);
                 }
                 // Length is measured from the first element's position, so a link length of 1250.0
                 // with the first element at 50.0 gives 1200.
-                var lenCalibrationFixed = Convert.ToDouble(lenCalibrStr) - initialPosition;
+                double.TryParse(lenCalibrStr, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out var lenCalibration);
+                var lenCalibrationFixed = lenCalibration - initialPosition;
 
                 length = symbol + lenCalibrationFixed;
 
@@ -340,7 +341,7 @@ public class OlmProvider : IOlmProvider
 
         foreach (var chr in specialChars.ToCharArray())
         {
-            if (strValue.Contains(chr))
+            if (strValue?.Contains(chr) == true)
             {
                 symbol = chr.ToString();
                 strModifiedValue = strValue.Replace(chr.ToString(), string.Empty);

@@ -386,11 +386,11 @@ public class FmsApiService : IFmsApiService
         var promiseId = await StartTestAsync(token, submitJobBody, endpoint);
         var result = await WaitForTestResultAsync(token, routeId, testSetupId, promiseId, "brief,metadata,measurement", cancellationToken, useWebSocket, clientWebSocket);
         
-        // An empty wait result leaves the default HrdTestResult, which is what the end-of-test
-        // event then reports.
+        // An empty wait result, or one without a measurement, leaves the default HrdTestResult,
+        // which is what the end-of-test event then reports.
         if (!string.IsNullOrEmpty(result.Json))
         {
-            testResult = _olmProvider.HRDTestResultFromJson(result.Json);
+            testResult = _olmProvider.HRDTestResultFromJson(result.Json) ?? testResult;
         }
 
         _analyticsService.Track(AnalyticsEvents.ENDTESTROUTE.ToString(), new Dictionary<string, string>() { { "RouteId:Result", $"{routeId}:{testResult.HasErrorsInMeasurements.ToString()}" } });
