@@ -64,6 +64,10 @@ public class RequestProvider : IRequestProvider
 			request.CancellationToken
 			);
 
+		// A cancelled send is swallowed by the retry and fallback, so cancellation is surfaced
+		// here before a null response is treated as a network failure.
+		request.CancellationToken.ThrowIfCancellationRequested();
+
 		// The default fallback returns null after a failed retry, so null here means the request
 		// never got a response.
 		if (response == null)
@@ -71,7 +75,7 @@ public class RequestProvider : IRequestProvider
 			return new JsonObjectResponse<TResult>(null, null);
 		}
 
-		// Cancellation is checked only after a response arrives; a cancelled send ends up in the
+		// Cancellation is checked again after a response arrives; a cancelled send ends up in the
 		// retry and fallback path first.
 		request.CancellationToken.ThrowIfCancellationRequested();
 
