@@ -115,9 +115,9 @@ public class StompProvider : IStompProvider
 		// from ReadLine also ends the loop.
 		while (!string.IsNullOrEmpty(line = reader.ReadLine()))
 		{
-			string[] headerParts = line.Split(':');
-			// A line splitting into anything but two parts is dropped, so a value containing ':'
-			// loses the whole header.
+			string[] headerParts = line.Split(':', 2);
+			// A line without ':' is dropped; the name ends at the first ':' and the value keeps
+			// any further ':'.
 			if (headerParts.Length == 2)
 			{
 				// A repeated header name keeps the last value seen.
