@@ -32,13 +32,13 @@ namespace Ralsanex.CalvaVel.App.Services.AnalyticsService
             // With no current endpoint, analytics counts as not requested by the catalog.
             bool activateAnalytics = _endpointsService.GetCurrentEndpoint() != null && _endpointsService.GetCurrentEndpoint().AnalyticsActive;
             bool isCollectAnalyticsEnabled = _preferences.Get(Localization.PREFERENCES_COLLECT_ANALYTIC_DATA, true);
-            // Both branches act only when the consent preference is false; with consent given,
-            // which is the default, the SDK state is left unchanged.
-            if (!activateAnalytics && isEnabled && !isCollectAnalyticsEnabled)
+            // The SDK is switched off whenever the catalog disallows analytics, and switched on
+            // only when the catalog requests it and consent is given.
+            if (!activateAnalytics && isEnabled)
             {
                 await Analytics.SetEnabledAsync(false);
             }
-            if (activateAnalytics && !isEnabled && !isCollectAnalyticsEnabled)
+            if (activateAnalytics && !isEnabled && isCollectAnalyticsEnabled)
             {
                 await Analytics.SetEnabledAsync(true);
             }
