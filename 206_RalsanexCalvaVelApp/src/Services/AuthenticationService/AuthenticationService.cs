@@ -6,6 +6,7 @@ using Ralsanex.CalvaVel.App.Models.Http;
 using Ralsanex.CalvaVel.App.Providers.Authentification;
 using Ralsanex.CalvaVel.App.Services.AnalyticsService;
 using Ralsanex.CalvaVel.App.Resources;
+using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Maui.Storage;
 
@@ -26,6 +27,8 @@ namespace Ralsanex.CalvaVel.App.Services.AuthenticationService
         /// Instance de la session courante
         /// </summary>
         private AuthSession session;
+
+        private Task pendingSave = Task.CompletedTask;
 
         public AuthenticationService(ISecureStorage secureStorageService, IAuthentificatorProvider authProvider, IAnalyticsService analytics, IMessenger messenger)
         {
@@ -67,6 +70,7 @@ namespace Ralsanex.CalvaVel.App.Services.AuthenticationService
             // The logging-out message is sent before the session is cleared, so receivers can
             // still read it.
             messenger.Send(new LoggingOutMessage("LoggingOut"));
+            await pendingSave;
             InvalidateSession();
             analytics.Track(AnalyticsEvents.USERLOGOUT.ToString());
         }
@@ -145,14 +149,16 @@ namespace Ralsanex.CalvaVel.App.Services.AuthenticationService
         private void SaveData([NotNull]SecureSession data)
         {
             string sessionSerialized = JsonConvert.SerializeObject(data);
-            // The write is not awaited, so a storage failure goes unobserved and a later read may
-            // run before it completes.
-            secureStorageService.SetAsync(Localization.SYS_SECURE_STORAGE_KEY, sessionSerialized);
+            // The write is tracked so that later reads and removal wait for it; a storage failure
+            // is logged.
+            pendingSave = secureStorageService.SetAsync(Localization.SYS_SECURE_STORAGE_KEY, sessionSerialized)
+                .ContinueWith(t => { if (t.IsFaulted) Debug.WriteLine(t.Exception); }, TaskScheduler.Default);
         }
 
         private async Task<SecureSession> GetSavedDataAsync()
         {
             SecureSession secureSession = null;
+            await pendingSave;
             // Reads through SecureStorage.Default rather than the injected storage that writes
             // use.
             string sessionSerialized = await SecureStorage.Default.GetAsync(Localization.SYS_SECURE_STORAGE_KEY);
