@@ -136,7 +136,7 @@ public class FmsApiService : IFmsApiService
     public List<FmsOpticalRoute> DeserializePonOpticalRoutes(string routesJson)
     {
         var root = JToken.Parse(routesJson);
-        var jsonResult = root["objects"] as JArray ?? JArray.Parse(routesJson);
+        var jsonResult = (root as JObject)?["objects"] as JArray ?? JArray.Parse(routesJson);
         return jsonResult?.Children().ToList()?
             .Select(jtoken => DeserializePonOpticalRoute(jtoken.ToString()))
             .Where(route => route.IsAttached()).ToList();
@@ -298,9 +298,13 @@ public class FmsApiService : IFmsApiService
 
         var requestOptions = new JsonRequestOptions(requestUri)
             .AuthorizeWithBearer(authToken);
-        // A null ResponseObject makes JObject.Parse throw, since no empty check is made here,
-        // unlike the other result readers.
-        var jsonObject = JObject.Parse((await _requestProvider.GetAsync<string>(requestOptions)).ResponseObject);
+        // An empty or null ResponseObject returns null, as in the other result readers.
+        var rawResult = (await _requestProvider.GetAsync<string>(requestOptions)).ResponseObject;
+        if (string.IsNullOrEmpty(rawResult))
+        {
+            return null;
+        }
+        var jsonObject = JObject.Parse(rawResult);
 
         var results = jsonObject.SelectToken("results");
         if (results == null || !results.HasValues)
@@ -1824,7 +1828,7 @@ public class FmsApiService : IFmsApiService
             var data = await response.ResponseMessage.Content.ReadAsStringAsync();
             RaiseResponseApiError(data);
         }
-        else if (response.ResponseMessage.StatusCode == System.Net.HttpStatusCode.NoContent)
+        else if (response?.ResponseMessage?.StatusCode == System.Net.HttpStatusCode.NoContent)
         {
             return true;
         }
