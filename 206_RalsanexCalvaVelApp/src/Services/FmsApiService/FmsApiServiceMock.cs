@@ -156,9 +156,8 @@ namespace Ralsanex.CalvaVel.App.Services.FmsApiService
         {
             // The payload may be either an object wrapping the list under "objects" or a bare
             // array. The indexer returns null when the key is absent, and the fallback then parses
-            // the same text as an array. A bare array first fails on the string indexer of a
-            // JArray, so only the wrapped form reaches the fallback path as written.
-            var routesArray = JToken.Parse(routesJson)["objects"] as JArray ?? JArray.Parse(routesJson);
+            // the same text as an array; a bare array is parsed by the fallback too.
+            var routesArray = (JToken.Parse(routesJson) as JObject)?["objects"] as JArray ?? JArray.Parse(routesJson);
             // Routes are filtered to attached ones here, so all three route searches share this
             // filter regardless of which search path they used. An entry without an "opticalRoute"
             // key deserializes to null, and the IsAttached call would then throw on it.
@@ -194,10 +193,11 @@ namespace Ralsanex.CalvaVel.App.Services.FmsApiService
             JsonObjectResponse<FmsOpticalRoute> response = null;
             if (_connectivityService.InternetAccessAvailable())
             {
-                // Unlike the searches, this request carries no bearer token, and routeId is
+                // Like the searches, this request carries the bearer token, and routeId is
                 // appended directly after the configured path.
                 var options = new JsonRequestOptions(
-                    _endpointsService.GetCurrentEndpoint().TopologyUrl + _configuration.OpticalRoutesEndPoint + routeId);
+                    _endpointsService.GetCurrentEndpoint().TopologyUrl + _configuration.OpticalRoutesEndPoint + routeId)
+                    .AuthorizeWithBearer(token);
                 response = await _requestProvider.GetAsync<FmsOpticalRoute>(options, DeserializePonOpticalRoute);
             }
 
