@@ -43,6 +43,7 @@ public class WavelengthsService : IWavelengthsService
             if (string.IsNullOrEmpty(FatToken))
             {
                 await _routingService.RedirectToLogin();
+                return WavelengthsList;
             }
             var RtuDetail = await _fmsApiService.GetRemoteTestUnitDetail(FatToken, RtuId);
             if (RtuDetail != null && RtuDetail.RegistrationKey != null)
