@@ -1,3 +1,4 @@
+using System;
 using Ralsanex.CalvaVel.App.Services.ConnectivityService;
 using Microsoft.Maui.Networking;
 
@@ -11,6 +12,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
         /// models subscribe to the same event source.
         /// </summary>
         readonly IConnectivityService connectivity;
+        readonly ConnectivityRelay connectivityRelay;
 
         bool isNotConnected;
         bool isConnected;
@@ -26,7 +28,8 @@ namespace Ralsanex.CalvaVel.App.ViewModels
         public BaseViewModel(IConnectivityService connectivity)
         {
             this.connectivity = connectivity;
-            this.connectivity.ConnectivityChanged += Connectivity_ConnectivityChanged;
+            connectivityRelay = new ConnectivityRelay(this);
+            this.connectivity.ConnectivityChanged += connectivityRelay.Handle;
             // The initial state is read at construction because the event only reports later
             // changes. Only NetworkAccess.Internet counts as connected; Local,
             // ConstrainedInternet, None and Unknown all give IsConnected false.
@@ -38,7 +41,23 @@ namespace Ralsanex.CalvaVel.App.ViewModels
 
         ~BaseViewModel()
         {
-            connectivity.ConnectivityChanged -= Connectivity_ConnectivityChanged;
+            connectivity.ConnectivityChanged -= connectivityRelay.Handle;
+        }
+
+        private sealed class ConnectivityRelay
+        {
+            readonly WeakReference<BaseViewModel> target;
+
+            public ConnectivityRelay(BaseViewModel target)
+            {
+                this.target = new WeakReference<BaseViewModel>(target);
+            }
+
+            public void Handle(object sender, ConnectivityChangedEventArgs e)
+            {
+                if (target.TryGetTarget(out var viewModel))
+                    viewModel.Connectivity_ConnectivityChanged(sender, e);
+            }
         }
 
         void Connectivity_ConnectivityChanged(object sender, ConnectivityChangedEventArgs e)
