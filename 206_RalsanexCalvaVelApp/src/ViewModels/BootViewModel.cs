@@ -155,9 +155,14 @@ public class BootViewModel : BaseViewModel
 
     private async Task GetTokens()
     {
-        // Offline, this returns without touching the flags, so IsRefreshingToken stays true and
-        // the sign-in button stays hidden.
-        if (IsNotConnected) return;
+        // Offline, this returns after showing the sign-in button, which stays disabled until
+        // connectivity returns.
+        if (IsNotConnected)
+        {
+            AuthenticationNeeded = true;
+            IsRefreshingToken = false;
+            return;
+        }
 
         await _authenticationService.RegenerateSessionFromStoredSession();
 
