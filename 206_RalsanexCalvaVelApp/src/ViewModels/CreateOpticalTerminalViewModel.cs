@@ -137,6 +137,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
             {
                 TerminalPortsToLink.Add(item);
             }
+            LinkAllPortsToRoute = TerminalPortsToLink.All(x => x.IsChecked);
         }
 
         public bool LinkAllPortsToRoute
