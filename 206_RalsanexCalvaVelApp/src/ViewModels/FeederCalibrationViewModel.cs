@@ -148,11 +148,10 @@ namespace Ralsanex.CalvaVel.App.ViewModels
 
         void RenewFeederCalibrationExpiration()
         {
-            // Extends from the previous expiry, not from now: an expiry 3 hours away becomes 27
-            // hours away, and one already 5 hours past becomes 19 hours ahead. FeederCalibration
+            // Extends to 24 hours from now in UTC, whatever the previous expiry was. FeederCalibration
             // must already be set, so a renew message that arrives before any load or run
             // dereferences whatever the base class holds.
-            FeederCalibration.ExpirationTime = FeederCalibration.ExpirationTime.AddHours(24);
+            FeederCalibration.ExpirationTime = DateTime.UtcNow.AddHours(24);
             FeederCalibration.State = FeederCalibrationState.Valid;
             _feederCalibrationService.SaveFeederCalibrationResult(FeederCalibration);
         }
@@ -168,9 +167,11 @@ namespace Ralsanex.CalvaVel.App.ViewModels
             CalibrationRunning = true;
             DisplayMeasurementError = false;
             // The previous result is replaced before the remote call, so screens bound to
-            // FeederCalibration show an empty result while the run is in progress and after a run
-            // that throws.
-            FeederCalibration = new FeederCalibrationResult();
+            // FeederCalibration show an empty result while the run is in progress. It is put back
+            // if the run ends without a new result.
+            var previousCalibration = FeederCalibration;
+            var placeholderCalibration = new FeederCalibrationResult();
+            FeederCalibration = placeholderCalibration;
 
             // Try to cancel test cancellation token source if any
             TryCancelCalibrationCancellationTokenSource();
@@ -259,6 +260,8 @@ namespace Ralsanex.CalvaVel.App.ViewModels
                 }
                 finally
                 {
+                    if (ReferenceEquals(FeederCalibration, placeholderCalibration))
+                        FeederCalibration = previousCalibration;
                     IsBusy = false;
                     CalibrationRunning = false;
                 }
