@@ -187,10 +187,15 @@ public class GenerateToneViewModel : TestViewModel
     }
 
     private bool generatingTone;
+    private CancellationTokenSource? _progressionCts;
     public bool GeneratingTone
     {
         get => generatingTone;
-        set => SetProperty(ref generatingTone, value);
+        set
+        {
+            SetProperty(ref generatingTone, value);
+            GenerateToneCommand?.ChangeCanExecute();
+        }
     }
 
     private string? generateToneProgressLabel;
@@ -214,6 +219,7 @@ public class GenerateToneViewModel : TestViewModel
         {
             // The countdown starts without awaiting, so it runs alongside the location lookup and
             // the API call; it is awaited only after the request succeeds.
+            _progressionCts = new CancellationTokenSource();
             var progression = ShowProgression();
             var location = await GetLocationAsync();
             var duration = GetDuration();
@@ -263,8 +269,8 @@ public class GenerateToneViewModel : TestViewModel
         }
         finally
         {
-            // On failure the countdown task keeps running on its own and may set GeneratingTone to
-            // true again after this line runs.
+            // On failure the countdown task is told to stop at its next tick.
+            _progressionCts?.Cancel();
             this.CurrentStartTestButtonState = StartTestButtonState.Normal;
             this.GeneratingTone = false;
             IsBusy = false;
@@ -276,7 +282,7 @@ public class GenerateToneViewModel : TestViewModel
         // Remaining time comes from the wall clock, not from counting loop passes, so delays in
         // Task.Delay do not stretch the countdown.
         var start = DateTime.Now;
-
+        var token = _progressionCts?.Token ?? CancellationToken.None;
 
         var duration = GetDuration();
         int remaining = duration;
@@ -286,10 +292,10 @@ public class GenerateToneViewModel : TestViewModel
 
         // The last tick shows 0, and the loop exits once the elapsed time passes the duration, so
         // a 30 s tone shows 31 values from 30 down to 0.
-        while (remaining >= 0)
+        while (remaining >= 0 && !token.IsCancellationRequested)
         {
             remaining = duration - (int)(DateTime.Now - start).TotalSeconds;
-            if (remaining >= 0)
+            if (remaining >= 0 && !token.IsCancellationRequested)
             {
                 GenerateToneProgressLabel = string.Format(Localization.LABEL_PROGRESSION_GENERATE_TONE, remaining);
                 ProgressionChanged?.Invoke(this, remaining);
