@@ -451,8 +451,8 @@ namespace Ralsanex.CalvaVel.App.ViewModels
         }
 
         /// <summary>
-        /// Re-evaluates CanExecute after connectivity changes. Only the load, reload and validate
-        /// commands depend on IsConnected; TestHRDNowCommand is not refreshed here.
+        /// Re-evaluates CanExecute after connectivity changes. Only the load, reload, validate and
+        /// test-now commands depend on IsConnected.
         /// </summary>
         [ExcludeFromCodeCoverage]
         protected override void ConnectivityChangeRefreshCanExecutes()
@@ -460,6 +460,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
             LoadPageCommand.ChangeCanExecute();
             ValidateCanStartTestCommand.ChangeCanExecute();
             ReloadHRDSummaryDetailsCommand.ChangeCanExecute();
+            TestHRDNowCommand.ChangeCanExecute();
             DistanceTapCommand.ChangeCanExecute();
             LossTapCommand.ChangeCanExecute();
             LimitTapCommand.ChangeCanExecute();
