@@ -153,6 +153,8 @@ namespace Ralsanex.CalvaVel.App.ViewModels
                         // key is validated again.
                         newKey.Error = GetErrorMessageFromResult(keyUseResult);
                         newKey.HasError = true;
+                        CanConnect = false;
+                        ((Command)ConnectCommand).ChangeCanExecute();
                     }
 
                     break;
