@@ -203,6 +203,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
             }
             catch (Exception)
             {
+                SearchMessage = Resources.Localization.EXCEPTION_GENERAL_MSG;
                 return;
             }
             finally
