@@ -300,7 +300,7 @@ public class OpticalRouteDetailsViewModel : TestViewModel
         // API fetch, which needs a valid token.
         if (Route.CrossedOpticalDevicePorts.Count > 0)
         {
-            portsContainer = Route.CrossedOpticalDevicePorts;
+            portsContainer = new List<FmsOpticalDevicePort>(Route.CrossedOpticalDevicePorts);
         }
         else
         {
@@ -433,10 +433,9 @@ public class OpticalRouteDetailsViewModel : TestViewModel
                         identifiers: identifiers,
                         location: await GetLocationAsync(),
                         cancellationToken: TestCancellationTokenSource.Token);
-                    // Reads InConflict before it is overwritten. The conflict message therefore
-                    // reflects the previous HRD result, and InConflict takes the new one.
-                    ShowInConflictMessage = InConflict;
+                    // InConflict takes the new result, and the conflict message reflects it.
                     InConflict = testResult.HasConflicts;
+                    ShowInConflictMessage = InConflict;
 
                     DisplayTestInfo(testResult);
 
@@ -446,11 +445,19 @@ public class OpticalRouteDetailsViewModel : TestViewModel
                 }
                 else
                 {
+                    if (TestType == TestType.RemoteiOLM && (FeederCalibration.Loss is null || FeederCalibration.Length is null))
+                    {
+                        _notificationService.DisplayToast(Localization.LABEL_FEEDER_CALIBRATION_MISSING,
+                                                          ToastMessageType.Error,
+                                                          10);
+                        return;
+                    }
+
                     var selectedTestConfig = TestConfigList.FirstOrDefault(x => x.Id.ToString() == this.TestConfigId);
 
                     // RemoteiOLM only calls the API when both feeder calibration loss and length
-                    // are present. Otherwise it falls to the default arm and keeps the current
-                    // TestResult, which ResetTestResults has just set to null.
+                    // are present. Any type that is not listed falls to the default arm and keeps
+                    // the current TestResult, which ResetTestResults has just set to null.
                     BaseTestResult testResult = TestType switch
                     {
                         TestType.RemoteiOLM when FeederCalibration.Loss is not null && FeederCalibration.Length is not null =>
@@ -573,5 +580,6 @@ public class OpticalRouteDetailsViewModel : TestViewModel
       GoToGenerateToneCommand.ChangeCanExecute();
       ValidateCanStartTestCommand.ChangeCanExecute();
       SendRenewFeederCalibrationCommand.ChangeCanExecute();
+      LoadDetailsCommand.ChangeCanExecute();
     }
 }
