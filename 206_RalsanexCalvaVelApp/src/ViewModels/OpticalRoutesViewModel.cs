@@ -92,7 +92,14 @@ namespace Ralsanex.CalvaVel.App.ViewModels
             NavigateToSearchHistoryItemCommand = new Command<SearchHistoryItem>(
 async (item) =>
 {
-    await NavigateToSearchHistoryItem(item);
+    try
+    {
+        await NavigateToSearchHistoryItem(item);
+    }
+    catch (Exception)
+    {
+        _notificationService.DisplayToast(Localization.EXCEPTION_GENERAL_MSG, ToastMessageType.Error, 0);
+    }
 
 },
       canExecute: (item) =>
@@ -105,7 +112,14 @@ async (item) =>
             SaveHistoryAndNavigateToRouteDetailsCommand = new Command<FmsOpticalRoute>(
 async (route) =>
 {
-    await SaveHistoryAndNavigateToRoute(route);
+    try
+    {
+        await SaveHistoryAndNavigateToRoute(route);
+    }
+    catch (Exception)
+    {
+        _notificationService.DisplayToast(Localization.EXCEPTION_GENERAL_MSG, ToastMessageType.Error, 0);
+    }
 
 });
 
@@ -211,6 +225,7 @@ async (route) =>
             }
             else
             {
+                _numberOfCharsInSearchBeforeDelay = 0;
                 ShowSearchMessage = false;
                 SearchMessage = string.Empty;
                 OpticalRoutes.Clear();
@@ -262,7 +277,8 @@ async (route) =>
             }
             catch (Exception)
             {
-                // ignored
+                // Show the no-results text instead of leaving the message area empty
+                SearchMessage = Localization.MSG_NO_ROUTES_FOUND;
             }
             finally
             {
@@ -303,14 +319,12 @@ async (route) =>
             OpticalRoutesHistory = searchHistory.ToArray();
         }
 
-        private Task SaveHistoryAndNavigateToRoute(FmsOpticalRoute route)
+        private async Task SaveHistoryAndNavigateToRoute(FmsOpticalRoute route)
         {
-            // Not awaited, so the history is updated while navigation is still in progress, and
-            // exceptions from GoToDetails are not observed here.
-            GoToDetails(route);
+            // Awaited, so the history is updated only after navigation succeeds, and
+            // exceptions from GoToDetails reach the caller.
+            await GoToDetails(route);
             AddRouteToSearchHistory(route);
-
-            return Task.CompletedTask;
         }
 
         private async Task NavigateToSearchHistoryItem(SearchHistoryItem searchHistoryItem)
