@@ -231,6 +231,8 @@ public class OpticalTerminalDetailsViewModel : TestViewModel
                 return;
             }
             IsBusy = true;
+            try
+            {
             await Authenticate();
             OpticalTerminal = JsonConvert.DeserializeObject<FmsOpticalDevice>(value);
             // Only the first load copies the name. A name already shown, for example after a
@@ -243,13 +245,18 @@ public class OpticalTerminalDetailsViewModel : TestViewModel
             // Renaming is offered only to the user who created the terminal. The
             // CanModifyTerminalName getter also requires a connection.
             CanModifyTerminalName = await IsTerminalNameModificationAllow(OpticalTerminal);
+            EditTerminalNameCommand.ChangeCanExecute();
             if (!string.IsNullOrEmpty(OpticalTerminal?.SiteId))
             {
                 await LoadSite();
             }
-            // IsBusy must be cleared before LoadPorts, because LoadMorePortsDetailsAsync returns
-            // immediately while IsBusy is true and no ports would load.
-            IsBusy = false;
+            }
+            finally
+            {
+                // IsBusy must be cleared before LoadPorts, because LoadMorePortsDetailsAsync
+                // returns immediately while IsBusy is true and no ports would load.
+                IsBusy = false;
+            }
             await LoadPorts();
             DisplayLoading = false;
         }
@@ -288,6 +295,7 @@ public class OpticalTerminalDetailsViewModel : TestViewModel
     {
         CanLinkPortsToTerminal = OpticalTerminalDetailPorts.Any(x => x.Checked);
         AllPortsSelected = OpticalTerminalDetailPorts.All(x => x.Checked);
+        ConfirmSelectionCommand.ChangeCanExecute();
     }
 
     private async Task<bool> IsTerminalNameModificationAllow(FmsOpticalDevice terminal)
@@ -315,6 +323,10 @@ public class OpticalTerminalDetailsViewModel : TestViewModel
     {
         // A full reload restarts paging from index 0 and clears the restriction flag, so
         // GetPortsInfoAsync can set it again from fresh data.
+        if (IsBusy)
+        {
+            return;
+        }
         ClearOpticalTerminalDetailPorts();
         _currentlyLoadedPortIndex = 0;
         IsLinkedPortsRestricted = false;
@@ -349,6 +361,8 @@ public class OpticalTerminalDetailsViewModel : TestViewModel
             return;
         }
         IsBusy = true;
+        try
+        {
         await Authenticate();
         // Every page fetches the terminal's full port list and slices it locally from
         // _currentlyLoadedPortIndex.
@@ -392,7 +406,11 @@ public class OpticalTerminalDetailsViewModel : TestViewModel
                 OpticalTerminalDetailPorts.Add(port);
             }
         }
-        IsBusy = false;
+        }
+        finally
+        {
+            IsBusy = false;
+        }
     }
     
     /// <summary>
@@ -698,5 +716,8 @@ public class OpticalTerminalDetailsViewModel : TestViewModel
         ReloadOpticalTerminalPortsCommand.ChangeCanExecute();
         LoadMoreOpticalTerminalPortsCommand.ChangeCanExecute();
         EditTerminalNameCommand.ChangeCanExecute();
+        GoToTestDetailCommand.ChangeCanExecute();
+        LinkPortToRouteCommand.ChangeCanExecute();
+        ConfirmSelectionCommand.ChangeCanExecute();
     }
 }
