@@ -238,7 +238,17 @@ namespace Ralsanex.CalvaVel.App.ViewModels
 
             // Port updates from other pages reload the port and its last result summary, then
             // re-check whether it is linked.
-            _messenger.Register<FmsOpticalDevicePortMessage>(this, async (r, m) => await PortUpdatedTask(m.Value));
+            _messenger.Register<FmsOpticalDevicePortMessage>(this, async (r, m) =>
+            {
+                try
+                {
+                    await PortUpdatedTask(m.Value);
+                }
+                catch (Exception ex)
+                {
+                    _diagnosticsService.TrackError(ex, new Dictionary<string, string> { { "PortUpdated", nameof(Exception) } });
+                }
+            });
             messenger.Register<FeederCalibrationLoadedMessage>(this, (r, message) => FeederCalibration = message.Value);
             // Only a different value is applied, so the two pages' TestType messages do not echo
             // back and forth. Setting setDefaultTestType keeps UpdateDrawer from later replacing
@@ -673,7 +683,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
                         this.OpticalDevicePort.Routes = port.Routes;
                         // Only the first linked route is used for the last result and the drawer,
                         // even when the port is linked to several routes.
-                        routeId = port.Routes.FirstOrDefault().ToString();
+                        routeId = port.Routes?.Count > 0 ? port.Routes.First().ToString() : string.Empty;
                     }
 
                     // Ports reached from a list may lack the device name. It is fetched so the
@@ -731,9 +741,10 @@ namespace Ralsanex.CalvaVel.App.ViewModels
             }
             catch (Exception ex)
             {
-                // Load errors are only tracked, never shown to the user. The page keeps the
+                // Load errors are tracked and shown to the user. The page keeps the
                 // cleared state that InitializeOpticalPortState set up.
                 _diagnosticsService.TrackError(ex, new Dictionary<string, string> { { "LoadDetails", nameof(Exception) } });
+                _notificationService.DisplayToast(Localization.EXCEPTION_GENERAL_MSG, ToastMessageType.Error, 10);
             }
             finally
             {
@@ -862,11 +873,17 @@ namespace Ralsanex.CalvaVel.App.ViewModels
                     else
                     {
 
+                        if (TestType == TestType.RemoteiOLM && (FeederCalibration.Loss is null || FeederCalibration.Length is null))
+                        {
+                            _notificationService.DisplayToast(Localization.LABEL_FEEDER_CALIBRATION_MISSING, ToastMessageType.Error, 10);
+                            return;
+                        }
+
                         //Find the selected test configuration
                         var testConfig = TestConfigList.FirstOrDefault(x => x.Id.ToString() == TestConfigId);
 
                         // RemoteiOLM runs only when the feeder calibration has both loss and
-                        // length. Otherwise, like any type that is not listed, TestResult keeps
+                        // length. For any type that is not listed, TestResult keeps
                         // the null it was given above while the viewer is still shown.
                         this.TestResult = TestType switch
                         {
