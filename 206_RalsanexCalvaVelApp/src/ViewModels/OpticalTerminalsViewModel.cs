@@ -151,6 +151,8 @@ namespace Ralsanex.CalvaVel.App.ViewModels
             }
             else
             {
+                _currentNumberOfCharsInSearch = 0;
+                _numberOfCharsInSearchBeforeDelay = 0;
                 ShowTerminalSearchMessage = false;
                 TerminalSearchMessage = string.Empty;
                 OpticalTerminals.Clear();
@@ -204,6 +206,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
             }
             catch (Exception)
             {
+                TerminalSearchMessage = Localization.EXCEPTION_GENERAL_MSG;
                 return;
             }
             finally
