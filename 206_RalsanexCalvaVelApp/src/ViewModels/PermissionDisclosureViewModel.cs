@@ -131,11 +131,13 @@ namespace Ralsanex.CalvaVel.App.ViewModels
         }
 
         /// <summary>
-        /// Not bounded at zero; IsFirstCarouselPage turns true only when the position lands exactly
+        /// Bounded at zero; IsFirstCarouselPage turns true only when the position lands exactly
         /// on 0.
         /// </summary>
         private void MoveToPreviousPosition()
         {
+            if (CurrentPosition <= 0)
+                return;
             CurrentPosition -= 1;
             if (CurrentPosition == 0)
             {
