@@ -24,6 +24,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
     public class RefreshPeakReferenceViewModel : TestViewModel
     {
         private readonly IAnalyticsService _analyticsService;
+        private bool _refreshCancelledByUser;
         public Command RefreshCommand { get; }
         public Command CancelRefreshCommand { get; }
 
@@ -55,6 +56,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
                 return;
 
             IsBusy = true;
+            _refreshCancelledByUser = false;
             CurrentStartTestButtonState = StartTestButtonState.Started;
             // The location is fetched before the token source exists, so Cancel cannot stop this
             // step.
@@ -105,7 +107,8 @@ namespace Ralsanex.CalvaVel.App.ViewModels
                 }
                 catch (OperationCanceledException)
                 {
-
+                    if (!_refreshCancelledByUser)
+                        _notificationService.DisplayToast(Localization.EXCEPTION_GENERAL_MSG, ToastMessageType.Error, 10);
                 }
                 catch (Exception)
                 {
@@ -128,6 +131,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
             {
                 try
                 {
+                    _refreshCancelledByUser = true;
                     TestCancellationTokenSource?.Cancel();
                 }
                 catch (ObjectDisposedException)
