@@ -138,14 +138,22 @@ public class RouteBuildAndAdHocViewModel : TestViewModel, IRouteTerminalPorts
 
     /// <summary>
     /// The flag is set by messages from test, terminal-link and route-change flows; it is cleared
-    /// only after the reload finishes, so a failure mid-reload leaves it set for the next attempt.
+    /// before the reload starts and set again if the reload fails, so a failure mid-reload leaves it set for the next attempt.
     /// </summary>
     private async Task ReloadDataIfNecessaryAsync()
     {
         if (_dataNeedsToBeReloaded == true)
         {
-            await ReloadDataAsync();
             _dataNeedsToBeReloaded = false;
+            try
+            {
+                await ReloadDataAsync();
+            }
+            catch
+            {
+                _dataNeedsToBeReloaded = true;
+                throw;
+            }
         }
     }
 
@@ -495,6 +503,7 @@ public class RouteBuildAndAdHocViewModel : TestViewModel, IRouteTerminalPorts
         // without loading, so callers cannot assume the lists were refreshed when this returns.
         if(IsBusy)
         {
+            _dataNeedsToBeReloaded = true;
             return;
         }
         IsBusy = true;
@@ -505,11 +514,10 @@ public class RouteBuildAndAdHocViewModel : TestViewModel, IRouteTerminalPorts
         _opticalTerminalPorts?.Clear();
         LinkedTerminals?.Clear();
 
-        var opticalRoute = await _fmsApiService.GetOpticalRouteAsync(token, Route.Id.ToString());
-        _opticalTerminalPorts = opticalRoute?.CrossedOpticalDevicePorts;
-
         try
         {
+            var opticalRoute = await _fmsApiService.GetOpticalRouteAsync(token, Route.Id.ToString());
+            _opticalTerminalPorts = opticalRoute?.CrossedOpticalDevicePorts;
 
             if(IsConnected)
             {
@@ -632,5 +640,7 @@ public class RouteBuildAndAdHocViewModel : TestViewModel, IRouteTerminalPorts
         NavigateToTestResultCommand.ChangeCanExecute();
         ReloadDataCommand.ChangeCanExecute();
         ReloadDataIfNecessaryCommand.ChangeCanExecute();
+        DisplayLinkedTerminalPortDetailsCommand.ChangeCanExecute();
+        HideLinkedTerminalPortDetailsCommand.ChangeCanExecute();
     }
 }
