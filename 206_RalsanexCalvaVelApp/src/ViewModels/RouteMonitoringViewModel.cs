@@ -242,14 +242,23 @@ namespace Ralsanex.CalvaVel.App.ViewModels
             // Load latest Baseline result
             Task loadLatestBaselineResultSummaryTask = LoadLatestBaselineResultSummaryAsync(token);
 
-            // The three requests run at the same time; if any of them throws, WhenAll rethrows,
-            // the measures are not added and DisplayLoading stays true.
-            await Task.WhenAll(new[]
+            // The three requests run at the same time; if any of them throws, the measures are not
+            // added, the loading label is hidden and the data is marked for a later reload.
+            try
             {
-                troubleshootingMeasuresTask,
-                loadLastFastMonitoringTestSummaryTask,
-                loadLatestBaselineResultSummaryTask
-            });
+                await Task.WhenAll(new[]
+                {
+                    troubleshootingMeasuresTask,
+                    loadLastFastMonitoringTestSummaryTask,
+                    loadLatestBaselineResultSummaryTask
+                });
+            }
+            catch (Exception)
+            {
+                DisplayLoading = false;
+                _dataNeedsToBeReloaded = true;
+                return;
+            }
 
             // Add troubleshooting measures for optical route
             if (troubleshootingMeasuresTask.Result != null)
@@ -261,14 +270,13 @@ namespace Ralsanex.CalvaVel.App.ViewModels
 
         private async Task ReloadDataIfNecessaryAsync()
         {
-            // Nothing in this class sets the flag to true, so the reload runs only once some other
-            // code sets it.
+            // The flag is set to true by a failed load or by other code.
             if (_dataNeedsToBeReloaded)
             {
-                await LoadMonitoringData();
-                // The flag is cleared only after a load that did not throw, so a failed reload is
-                // tried again next time.
+                // The flag is cleared before the load; a failed load sets it again, so a failed
+                // reload is tried again next time.
                 _dataNeedsToBeReloaded = false;
+                await LoadMonitoringData();
             }
         }
 
