@@ -121,7 +121,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
                         // The list is cleared only after a token exists, so a redirect to login
                         // leaves the previous list in place.
                         TestConfigList.Clear();
-                        testConfigDetails = await _fmsApiService.GetTestConfigAsync(token).ConfigureAwait(true);
+                        testConfigDetails = await _fmsApiService.GetTestConfigAsync(token).WaitAsync(TestCancellationTokenSource.Token).ConfigureAwait(true);
                         if (testConfigDetails != null)
                         {
                             foreach (var testConfigDetail in testConfigDetails)
