@@ -7,7 +7,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels.Validation
         /// <summary>
         /// Exactly six ASCII letters or digits, nothing before or after.
         /// </summary>
-        public const string SixAlphaNumericCharsFormat = @"^[0-9a-zA-Z]{6}$";
+        public const string SixAlphaNumericCharsFormat = @"^[0-9a-zA-Z]{6}\z";
 
         public string? ValidationMessage { get; set; }
 
