@@ -130,7 +130,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
             {
                 try
                 {
-                    wavelengthsList = await wavelengthsService.GetWavelengthsList(IsConnected, RtuId);
+                    wavelengthsList = await wavelengthsService.GetWavelengthsList(IsConnected, RtuId).WaitAsync(TestCancellationTokenSource.Token);
 
                     // An empty list from the service leaves the panel hidden, so no stale or empty
                     // selection is shown.
