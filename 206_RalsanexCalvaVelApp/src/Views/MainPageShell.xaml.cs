@@ -27,7 +27,7 @@ public partial class MainPageShell : Shell
     {
         InitializeComponent();
 
-        ScaleY = 1.23;
+        ScaleY = 1;
 
         // There is a bug in Shell that if it does not startup at the first tab is broken forever.
         // We cannot initialize first in the Tab, but we can enfore a reset here.
