@@ -283,7 +283,7 @@ namespace Ralsanex.Olm.Cidm.Converters
         private static void AddCustomElementSplice(Otdr.OtdrFormatter otdrFormatter, Otdr.Threshold.BasicThresholdCollection otdrUnidirThresholds, Otdr.Threshold.BasicThreshold waveThreshold, iOlmThresholdsPerWavelength linkItem)
         {
             var splice = Converter.AddCustomElementThresholds(linkItem.CustomElements, waveThreshold.NamedSpliceLoss, otdrFormatter, LinkElementType.Splice.ToString(), Converter.OtdrValueType.Loss);
-            Converter.AddUnidirNamedSpliceLossCustomElementThresholds(otdrUnidirThresholds, splice, waveThreshold, otdrFormatter, LinkElementType.Connector.ToString(), Converter.OtdrValueType.Loss);
+            Converter.AddUnidirNamedSpliceLossCustomElementThresholds(otdrUnidirThresholds, splice, waveThreshold, otdrFormatter, LinkElementType.Splice.ToString(), Converter.OtdrValueType.Loss);
         }
 
 
