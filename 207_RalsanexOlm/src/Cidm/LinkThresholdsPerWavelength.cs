@@ -44,6 +44,10 @@ namespace Ralsanex.Olm.Cidm {
                 this.dynamicLossBudget = (Threshold)this.dynamicLossBudget.Clone();
             if (this.linkOrl != null)
                 this.linkOrl = (Threshold)this.linkOrl.Clone();
+            if (this.frontEndLoss != null)
+                this.frontEndLoss = (Threshold)this.frontEndLoss.Clone();
+            if (this.averageSpliceLoss != null)
+                this.averageSpliceLoss = (Threshold)this.averageSpliceLoss.Clone();
         }
 
         /// <summary>
