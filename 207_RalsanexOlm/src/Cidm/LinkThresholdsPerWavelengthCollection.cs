@@ -35,7 +35,7 @@ namespace Ralsanex.Olm.Cidm {
         /// </summary>
         public LinkThresholdsPerWavelength CreateWavelength(Wavelength wavelength, IFormatProvider formatProvider) {
             foreach (LinkThresholdsPerWavelength item in this.Items) {
-                if (wavelength == Wavelength.Parse(item.Wavelength, formatProvider))
+                if (item != null && wavelength == Wavelength.Parse(item.Wavelength, formatProvider))
                     return item;
             }
             LinkThresholdsPerWavelength result = new LinkThresholdsPerWavelength();

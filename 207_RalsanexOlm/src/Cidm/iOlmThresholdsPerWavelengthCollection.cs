@@ -34,9 +34,9 @@ namespace Ralsanex.Olm.Cidm {
         /// </summary>
         public iOlmThresholdsPerWavelength CreateWavelength(Wavelength wavelength, IFormatProvider formatProvider) {
             foreach (iOlmThresholdsPerWavelength item in this.Items) {
-                // Every entry is parsed with formatProvider, so stored text must be readable with
-                // that same provider.
-                if (wavelength == Wavelength.Parse(item.Wavelength, formatProvider))
+                // Null entries are skipped; every other entry is parsed with formatProvider, so
+                // stored text must be readable with that same provider.
+                if (item != null && wavelength == Wavelength.Parse(item.Wavelength, formatProvider))
                     return item;
             }
             iOlmThresholdsPerWavelength result = new iOlmThresholdsPerWavelength();
