@@ -749,7 +749,7 @@ namespace Ralsanex.Olm.Cidm
             ICloneable measurementAsCloneable = measurement as ICloneable;
             if (measurementAsCloneable != null)
             {
-                measurement = (iOlmMeasurement)measurementAsCloneable.Clone();
+                measurement = measurementAsCloneable.Clone();
             }
         }
         #endregion
