@@ -74,7 +74,7 @@ namespace Ralsanex.Olm.Cidm
             }
             if (this.datapoints != null)
             {
-                this.datapoints.Clone();
+                this.datapoints = (DataPoints)this.datapoints.Clone();
             }
         }
         #endregion
