@@ -49,9 +49,8 @@ namespace Ralsanex.Olm.Cidm
         {
             foreach (iOlmCustomElementThreshold threshold in this.Items)
             {
-                // A null entry in the collection would throw here, because threshold.Name is read
-                // without a check.
-                if (((name == threshold.Name) 
+                // Null entries in the collection are skipped.
+                if (((threshold != null) && (name == threshold.Name) 
                             && (basicType == threshold.BasicType)))
                 {
                     // Existing threshold found. Return that one.
