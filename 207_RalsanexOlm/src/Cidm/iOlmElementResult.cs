@@ -28,11 +28,15 @@ namespace Ralsanex.Olm.Cidm
         }
         
         /// <summary>
-        /// AB and BA are copied so the clone owns them. Deviation is not copied here, so the clone
-        /// and the source still share one Deviation object.
+        /// AB and BA are copied so the clone owns them. Deviation is copied here as well, so the clone
+        /// and the source each own their Deviation object.
         /// </summary>
         protected virtual void CloneReferenceMembers()
         {
+            if ((this.Deviation != null))
+            {
+                this.Deviation = ((iOlmElementDeviation)(this.Deviation.Clone()));
+            }
             if ((this.ab != null))
             {
                 this.ab = ((iOlmElementUnidirResult)(this.ab.Clone()));
@@ -79,8 +83,7 @@ namespace Ralsanex.Olm.Cidm
             set;
         }
         /// <summary>
-        /// Omitted from the output when null. Because it is an auto-property, cloning shares it
-        /// rather than copying it.
+        /// Omitted from the output when null. Cloning copies it rather than sharing it.
         /// </summary>
         [DataMember(IsRequired=false, EmitDefaultValue=false)]
         public iOlmElementDeviation Deviation
