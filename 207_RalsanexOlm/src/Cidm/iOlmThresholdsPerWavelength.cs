@@ -96,6 +96,14 @@ namespace Ralsanex.Olm.Cidm {
                 this.switchLoss = (Threshold)this.switchLoss.Clone();
             if (this.tamLoss != null)
                 this.tamLoss = (Threshold)this.tamLoss.Clone();
+            if (this.connectorLossUnidir != null)
+                this.connectorLossUnidir = (Threshold)this.connectorLossUnidir.Clone();
+            if (this.firstConnectorLossUnidir != null)
+                this.firstConnectorLossUnidir = (Threshold)this.firstConnectorLossUnidir.Clone();
+            if (this.lastConnectorLossUnidir != null)
+                this.lastConnectorLossUnidir = (Threshold)this.lastConnectorLossUnidir.Clone();
+            if (this.spliceLossUnidir != null)
+                this.spliceLossUnidir = (Threshold)this.spliceLossUnidir.Clone();
 
             if (this.averageSpliceLoss != null)
                 this.averageSpliceLoss = (Threshold)this.averageSpliceLoss.Clone();
