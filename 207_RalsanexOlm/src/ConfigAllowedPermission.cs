@@ -40,8 +40,13 @@ namespace Ralsanex.Olm
 				AuthorizationRuleCollection rules = System.IO.File.GetAccessControl(configFileName).GetAccessRules(true, true, typeof(SecurityIdentifier));
 
 				// Return collection of groups of the current (windows) user
-				IdentityReferenceCollection groups = WindowsIdentity.GetCurrent().Groups;
-				string user = WindowsIdentity.GetCurrent().User.Value;
+				IdentityReferenceCollection groups;
+				string user;
+				using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
+				{
+					groups = identity.Groups;
+					user = identity.User.Value;
+				}
 
 				// Check through all the rules in the rules collection to see it the current user had permission
 				int i;

@@ -419,8 +419,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 // with the user and group SIDs below.
                 AuthorizationRuleCollection collection = File.GetAccessControl(filePathName).GetAccessRules(true, true, typeof(SecurityIdentifier));
 
-                IdentityReferenceCollection groups = WindowsIdentity.GetCurrent().Groups;
-                string CurrentUser = WindowsIdentity.GetCurrent().User.Value;
+                IdentityReferenceCollection groups;
+                string CurrentUser;
+                using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
+                {
+                    groups = identity.Groups;
+                    CurrentUser = identity.User.Value;
+                }
 
                 #region "check whether user is explicitly denied for write access"
 
