@@ -293,11 +293,14 @@ namespace Ralsanex.Olm {
 			newNames = news.ToArray();
 		}
 		/// <summary>
-		/// Resets the rename and retype tracking after the changes have been applied. Unlike the
-		/// other members, this does not skip null entries.
+		/// Resets the rename and retype tracking after the changes have been applied. Like the
+		/// other members, this skips null entries.
 		/// </summary>
 		internal void ClearChanges() {
 			foreach (CustomElement elem in this) {
+				if (elem == null) {
+					continue;
+				}
 				elem.PreviousName = string.Empty;
 				elem.PreviousType = LinkElementType.Unknown;
 			}
