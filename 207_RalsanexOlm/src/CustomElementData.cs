@@ -89,6 +89,8 @@ namespace Ralsanex.Olm
         /// </summary>
         protected virtual void CloneReferenceMembers()
         {
+            if (data != null)
+                data = (byte[])data.Clone();
         }
 
         #endregion
