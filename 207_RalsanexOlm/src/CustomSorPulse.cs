@@ -135,12 +135,22 @@ namespace Ralsanex.Olm {
 			if (info == null) {
 				throw new ArgumentNullException("info");
 			}
-			// Fields are read in order, and a missing key leaves that field and every later one at
-			// its default.
+			// Fields are read in order. A missing optional field keeps its default, and any other
+			// missing key leaves that field and every later one at its default.
+			this.pulse = double.NaN;
+			this.wavelength = double.NaN;
 			try {
-				this.minLength = info.GetDouble("minLength");
+				try {
+					this.minLength = info.GetDouble("minLength");
+				}
+				catch (SerializationException) {
+				}
 				this.maxLength = info.GetDouble("maxLength");
-				this.maxLinkLoss = info.GetDouble("maxLinkLoss");
+				try {
+					this.maxLinkLoss = info.GetDouble("maxLinkLoss");
+				}
+				catch (SerializationException) {
+				}
 				this.pulse = info.GetDouble("pulse");
 				this.acquisitionTime = ((TimeSpan)(info.GetValue("acquisitionTime", typeof(TimeSpan))));
 				// Wavelength has its own try block, so streams without it still load every other
