@@ -48,6 +48,11 @@ namespace Ralsanex.Olm
             try
             {
                 subLinkElements = (SubLinkElementCollection)info.GetValue("subLinkElements", typeof(SubLinkElementCollection));
+            }
+            catch (System.Runtime.Serialization.SerializationException)
+            { }
+            try
+            {
                 // Stored as an int; a value read back here skips the ConnectionType setter, so it
                 // is not normalized.
                 connectionType = (LinkElementType)info.GetInt32("connectionType");
