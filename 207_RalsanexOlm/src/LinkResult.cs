@@ -108,7 +108,7 @@ namespace Ralsanex.Olm {
                 orlAdvisorRating = info.GetInt32("orlAdvisorRating");
                 cumulatedLoss = info.GetDouble("cumulatedLoss");
                 cumulatedLossDistance = info.GetDouble("cumulatedLossDistance");
-                cumulatedLossAccuracy = (ValueAccuracy)info.GetInt32("cumulatedLossAccuracy");
+                cumulatedLossAccuracy = (ValueAccuracy)info.GetValue("cumulatedLossAccuracy", typeof(ValueAccuracy));
                 lossError = info.GetDouble("lossError");
                 testInjectionLossError = info.GetDouble("testInjectionLossError");
                 averageSpliceLoss = info.GetDouble("averageSpliceLoss");
