@@ -149,10 +149,14 @@ namespace Ralsanex.Olm {
             // There is no null check on info here, unlike the parent class, so a null info fails
             // inside the try on the first read.
             try {
-                // Keys are read in the order they are written; the first missing key throws and
-                // ends the reads, leaving the remaining fields at their initial values.
+                // Keys are read in the order they are written; apart from the optional injection
+                // loss, the first missing key throws and ends the reads, leaving the remaining
+                // fields at their initial values.
                 loss = info.GetDouble("loss");
-                injectionLoss = info.GetDouble("injectionLoss");
+                try {
+                    injectionLoss = info.GetDouble("injectionLoss");
+                } catch(SerializationException) {
+                }
                 // Accuracies here are stored boxed as the enum type, not as integers as in
                 // LinkResult, so the two formats cannot be mixed.
                 lossAccuracy = (ValueAccuracy)info.GetValue("lossAccuracy", typeof(ValueAccuracy));
