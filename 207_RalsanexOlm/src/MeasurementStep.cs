@@ -51,11 +51,18 @@ namespace Ralsanex.Olm
                 throw new ArgumentNullException(nameof(info));
             }
 
-            // If a field is missing, the later fields are not read either. For example, a missing
-            // "stepTypeName" leaves acquisitionDatas null until the property getter creates it.
+            // Each field is read on its own, so a missing field leaves only that field at its default.
+            // For example, a missing "acquisitionDatas" leaves the field null until the property getter creates it.
             try
             {
                 this.stepTypeName = info.GetString("stepTypeName");
+            }
+            catch (SerializationException)
+            {
+            }
+
+            try
+            {
                 this.acquisitionDatas = (AcquisitionDataCollection)info.GetValue("acquisitionDatas", typeof(AcquisitionDataCollection));
             }
             catch (SerializationException)
