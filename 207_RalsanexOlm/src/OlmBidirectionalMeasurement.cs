@@ -519,7 +519,7 @@ namespace Ralsanex.Olm
         {
             if (cultureDependent != null)
             {
-                cultureDependent = (CultureDependentData)cultureDependent.Clone();
+                cultureDependent = clean ? null : (CultureDependentData)cultureDependent.Clone();
             }
         }
 
@@ -585,8 +585,8 @@ namespace Ralsanex.Olm
             clone.SoftwareVersions.Clear();
             clone.UnitA = null;
             clone.UnitB = null;
-            clone.measurementAB.CloneAndClean();
-            clone.measurementBA.CloneAndClean();
+            clone.measurementAB = clone.measurementAB.CloneAndClean();
+            clone.measurementBA = clone.measurementBA.CloneAndClean();
             return clone;
         }
 
@@ -940,7 +940,7 @@ namespace Ralsanex.Olm
                     // Standard names are cleared so that the CUSTOM verdict uses only the custom
                     // thresholds.
                     clone.Thresholds.Names = new string[0];
-                    ThresholdsValidator validator = new ThresholdsValidator(this.Thresholds, wav, clone, true);
+                    ThresholdsValidator validator = new ThresholdsValidator(clone.Thresholds, wav, clone, true);
                     if (!ret.ContainsKey("CUSTOM"))
                     {
                         ret.Add("CUSTOM", validator.GetValidator(string.Empty, wav).Validate());
@@ -1214,6 +1214,7 @@ namespace Ralsanex.Olm
                     }
                     if (thresh != null)
                     {
+                        thresh = (BasicThreshold)((OtdrThreshold)thresh).Clone();
                         thresh.Combine(dependent, true);
                     }
                     else
