@@ -28,6 +28,13 @@ namespace Ralsanex.Olm
 			try
 			{
                 this.length = info.GetDouble("length");
+            }
+            catch (System.Runtime.Serialization.SerializationException)
+            {
+            }
+
+            try
+            {
                 // A stored null can land in the field here; the Comment getter turns it into an
                 // empty string.
                 this.comment = info.GetString("comment");
