@@ -39,24 +39,96 @@ namespace Ralsanex.Olm
 		protected OlmLineMeasurement(ISerializationInfo info, StreamingContext context)
 			: base(info, context)
 		{
-			// A SerializationException from any read ends the reads, so fields after the failing
-			// one keep their defaults; OnDeserialized then replaces the null ones.
+			// A SerializationException from a read leaves only that field at its default;
+			// OnDeserialized then replaces the null ones.
 			try
 			{
 				calibrationEepromData = (byte[])info.GetValue("calibrationEepromData", typeof(byte[]));
+			}
+			catch (SerializationException)
+			{
+			}
+			try
+			{
 				linkElements = (LinkElementCollection)info.GetValue("linkElements", typeof(LinkElementCollection));
+			}
+			catch (SerializationException)
+			{
+			}
+			try
+			{
 				linkReports = (LinkReportCollection)info.GetValue("linkReports", typeof(LinkReportCollection));
+			}
+			catch (SerializationException)
+			{
+			}
+			try
+			{
 				measurementSteps = (MeasurementStepCollection)info.GetValue("measurementSteps", typeof(MeasurementStepCollection));
+			}
+			catch (SerializationException)
+			{
+			}
+			try
+			{
 				singlePulseTraces = (SinglePulseTraceCollection)info.GetValue("singlePulseTraces", typeof(SinglePulseTraceCollection));
+			}
+			catch (SerializationException)
+			{
+			}
+			try
+			{
 				// Read back as Int32 because GetObjectData writes the enum as an integer; both
 				// sides must change together.
 				completionStatus = (CompletionStatus)info.GetInt32("completionStatus");
+			}
+			catch (SerializationException)
+			{
+			}
+			try
+			{
 				id = (string)info.GetString("id");
+			}
+			catch (SerializationException)
+			{
+			}
+			try
+			{
 				lossBudgetPerConnector = (double)info.GetDouble("lossBudgetPerConnector");
+			}
+			catch (SerializationException)
+			{
+			}
+			try
+			{
 				lossBudgetPerSplice = (double)info.GetDouble("lossBudgetPerSplice");
+			}
+			catch (SerializationException)
+			{
+			}
+			try
+			{
 				faultLinkLossThreshold = (double)info.GetDouble("faultLinkLossThreshold");
+			}
+			catch (SerializationException)
+			{
+			}
+			try
+			{
 				hrdReferenceElement = (LinkElement)info.GetValue("hrdReferenceElement", typeof(LinkElement));
+			}
+			catch (SerializationException)
+			{
+			}
+			try
+			{
 				otdrParameters = (OtdrParametersCollection)info.GetValue("otdrParameters", typeof(OtdrParametersCollection));
+			}
+			catch (SerializationException)
+			{
+			}
+			try
+			{
 				thresholds = (Thresholds)info.GetValue("thresholds", typeof(Thresholds));
 			}
 			catch (SerializationException)
