@@ -1065,7 +1065,7 @@ namespace Ralsanex.Olm
         {
             if (this.cultureDependent != null)
             {
-                this.cultureDependent = (CultureDependentData)this.cultureDependent.Clone();
+                this.cultureDependent = clean ? null : (CultureDependentData)this.cultureDependent.Clone();
             }
         }
 
@@ -2524,6 +2524,14 @@ namespace Ralsanex.Olm
                 if(thresholds != null)
                 {
                     foreach(BasicThreshold basicThreshold in thresholds.Otdr)
+                    {
+                        basicThreshold.NamedSpliceLoss.RenameItem(oldSpliceNames[index], newSpliceNames[index]);
+                    }
+                }
+
+                if ((thresholds != null) && (thresholds.Bidir != null))
+                {
+                    foreach (BasicThreshold basicThreshold in thresholds.Bidir)
                     {
                         basicThreshold.NamedSpliceLoss.RenameItem(oldSpliceNames[index], newSpliceNames[index]);
                     }
@@ -4149,6 +4157,7 @@ namespace Ralsanex.Olm
 
                     if (localOtdrThreshold != null)
                     {
+                        localOtdrThreshold = (BasicThreshold)localOtdrThreshold.Clone();
                         localOtdrThreshold.Combine(genericOtdrThreshold, copyFromSimpleMode: true);
                     }
                     else
@@ -5042,7 +5051,7 @@ namespace Ralsanex.Olm
                 if (fiberTypes == FiberTypes.None || fiberTypes == FiberTypes.Unspecified)
                 {
                     // fibertype is not included
-                    if (!double.IsNaN((double)wavelengthArray[0]))
+                    if (wavelengthArray.Length > 0 && !double.IsNaN((double)wavelengthArray[0]))
                     {
                         // fibertype is not included
                         fiberTypes = Ralsanex.Otdr.Helper.Wavelength.IsSingleMode((double)wavelengthArray[0]) ? FiberTypes.g652 : FiberTypes.g651;
@@ -5122,7 +5131,7 @@ namespace Ralsanex.Olm
                     if (!string.IsNullOrEmpty(standardName))
                     {
                         // Only the iOLM limits and associated standards must be checked. 
-                        FiberTypes fiberTypes = this.FiberTypes != FiberTypes.Unspecified ? this.FiberTypes 
+                        FiberTypes fiberTypes = this.FiberTypes != FiberTypes.Unspecified || wavelengthArray.Length == 0 ? this.FiberTypes 
                             : Ralsanex.Otdr.Helper.Wavelength.IsSingleMode((double)wavelengthArray[0]) ? Ralsanex.Otdr.FiberTypes.g652 : Ralsanex.Otdr.FiberTypes.g651;
 
                         Ralsanex.Otdr.Threshold.Standard.Standard standard = Ralsanex.Otdr.Threshold.Standard.StandardsRepository.Instance.FindStandardByKey(standardName);
