@@ -79,12 +79,14 @@ namespace Ralsanex.Olm
         }
 
         /// <summary>
-        /// Only the main counter is closed here.
+        /// Closes the main counter and the base counter.
         /// </summary>
         public void Dispose()
         {
             if (counter != null)
                 counter.Close();
+            if (counterBase != null)
+                counterBase.Close();
         }
 
         public string Name
