@@ -139,7 +139,8 @@ namespace Ralsanex.Olm
         {
             get
             {
-                if (processPerfCount == null)
+                OlmPerformanceCounterCategory current = processPerfCount;
+                if (current == null)
                 {
                     lock (CategoryName)
                     {
@@ -147,9 +148,10 @@ namespace Ralsanex.Olm
                         {
                             CreateProcessInstance();
                         }
+                        current = processPerfCount;
                     }
                 }
-                return processPerfCount;
+                return current;
             }
             set
             {
@@ -229,7 +231,6 @@ namespace Ralsanex.Olm
                     multiPulseNormalizationTime,
                     linkOverviewTime,
                     basicP2PStepTime,
-                    measurementUpdateCount,
                     connectorCheckTime
                 };
             }
@@ -360,10 +361,13 @@ namespace Ralsanex.Olm
             // built once Create returns.
             if (install)
             {
-                if (processPerfCount != null)
+                lock (CategoryName)
                 {
-                    processPerfCount.Dispose();
-                    processPerfCount = null;
+                    if (processPerfCount != null)
+                    {
+                        processPerfCount.Dispose();
+                        processPerfCount = null;
+                    }
                 }
 
                 CounterCreationDataCollection creationDataCollection = new CounterCreationDataCollection();
@@ -542,7 +546,9 @@ namespace Ralsanex.Olm
                 // lets each process write under its own instance name.
                 PerformanceCounterCategory.Create(CategoryName, "Contains counters for iOLM", PerformanceCounterCategoryType.MultiInstance, creationDataCollection);
 
-                // The new process instance relies on the cached CategoryPresent flag.
+                // The category now exists, so the cached CategoryPresent flag is updated before the
+                // new process instance is built.
+                OlmPerformanceCounter.CategoryPresent = true;
                 CreateProcessInstance();
             }
         }
@@ -555,10 +561,13 @@ namespace Ralsanex.Olm
         {
             if (PerformanceCounterCategory.Exists(CategoryName))
             {
-                if (processPerfCount != null)
+                lock (CategoryName)
                 {
-                    processPerfCount.Dispose();
-                    processPerfCount = null;
+                    if (processPerfCount != null)
+                    {
+                        processPerfCount.Dispose();
+                        processPerfCount = null;
+                    }
                 }
                 PerformanceCounterCategory.Delete(CategoryName);
             }
