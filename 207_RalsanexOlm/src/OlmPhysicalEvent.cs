@@ -1143,9 +1143,12 @@ namespace Ralsanex.Olm
 				{
 					this.traces = value;
 					// Each section receives the same collection as its parent Rbs.
-					foreach (RbsSection rbsSection in this.rbsSections)
+					foreach (RbsSection rbsSection in this.RbsSections)
 					{
-						rbsSection.Traces = value;
+						if (rbsSection!=null)
+						{
+							rbsSection.Traces = value;
+						}
 					}
 				}
 			}
