@@ -260,7 +260,7 @@ namespace Ralsanex.Olm
       xmlWriterSettings.CloseOutput = false;
       xmlWriterSettings.OmitXmlDeclaration = false;
       xmlWriterSettings.Indent = true;
-      using (XmlWriter xmlWriter = XmlWriter.Create(stream, xmlWriterSettings))
+      using (XmlDictionaryWriter xmlWriter = JsonReaderWriterFactory.CreateJsonWriter(stream, System.Text.Encoding.UTF8, false))
       {
         dataContractJsonSerializer.WriteObject(xmlWriter, measurement);
       }
@@ -295,7 +295,7 @@ namespace Ralsanex.Olm
       xmlWriterSettings.CloseOutput = false;
       xmlWriterSettings.OmitXmlDeclaration = false;
       xmlWriterSettings.Indent = true;
-      using (XmlWriter xmlWriter = XmlWriter.Create(stream, xmlWriterSettings))
+      using (XmlDictionaryWriter xmlWriter = JsonReaderWriterFactory.CreateJsonWriter(stream, System.Text.Encoding.UTF8, false))
       {
         dataContractJsonSerializer.WriteObject(xmlWriter, data);
       }
@@ -480,6 +480,7 @@ namespace Ralsanex.Olm
             {
               olmData = XmlLoadInternal(fileStream, fileName);
             }
+            olmData.UpdateOldthresholds();
             break;
 
           case unchecked((int)0x80030005): // 0x80030005 is STG_E_ACCESSDENIED (It may occurs in case the file is locked)
