@@ -442,12 +442,12 @@ namespace Ralsanex.Olm
 					// place on big-endian hosts.
 					if (!BitConverter.IsLittleEndian)
 					{
-						for (int i = 0; i < byteValue.Length; i += dataSize)
+						for (int i = 0; i < newValue.Length * dataSize; i += dataSize)
 						{
 							Array.Reverse(byteValue, i, dataSize);
 						}
 					}
-					Buffer.BlockCopy(byteValue, 0, newValue, 0, byteValue.Length);
+					Buffer.BlockCopy(byteValue, 0, newValue, 0, newValue.Length * dataSize);
 					value = newValue;
 				}
 				return value;
