@@ -197,10 +197,6 @@ namespace Ralsanex.Olm {
 		/// <param name="reflTol">The value by which a this fault reflectance can be different from the other fault.</param>
 		/// <returns>True if the given values are valid and the reflectance and loss is close enough.</returns>
 		public bool IsSimilarTo(OpticalFault previousFault, double lossTol, double reflTol) {
-			// The arguments are overwritten here, so every call compares with a loss tolerance of
-			// 1.5 and a reflectance tolerance of 8, whatever the caller passes.
-			lossTol = 1.5;
-			reflTol = 8;
 			//First if the dapov test was not run, then, cut out fibers on a tier 2 do not belong with a dapov fault;
 			if (!previousFault.tier1Test && this.tier1Test) {
 				// When only the current fault is from a tier 1 test, it matches as soon as it lies
