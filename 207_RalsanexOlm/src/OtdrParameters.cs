@@ -52,8 +52,8 @@ namespace Ralsanex.Olm
 				// characteristics read and leaves that field null.
 				wavelength = info.GetDouble ("wavelength");
 				// Data without this entry leaves the field null; the PhysicalFiberCharacteristics
-				// getter replaces it lazily, but FirstPhysicalFiberCharacteristics reads the field
-				// directly.
+				// getter replaces it lazily, and FirstPhysicalFiberCharacteristics falls back to the
+				// invariant fiber.
 				physicalFiberCharacteristics = (PhysicalFiberCharacteristicsCollection) info.GetValue ("physicalFiberCharacteristics", typeof (PhysicalFiberCharacteristicsCollection));
 			}
 			catch (SerializationException)
@@ -148,9 +148,9 @@ namespace Ralsanex.Olm
 		{
 			get
 			{
-				// An empty collection falls back to the shared InvariantFiber instance instead of
+				// A missing or empty collection falls back to the shared InvariantFiber instance instead of
 				// indexing past the end.
-				return (physicalFiberCharacteristics.Count <= 0) ? Otdr.PhysicalFiberCharacteristics.InvariantFiber : physicalFiberCharacteristics [0];
+				return (physicalFiberCharacteristics == null || physicalFiberCharacteristics.Count <= 0) ? Otdr.PhysicalFiberCharacteristics.InvariantFiber : physicalFiberCharacteristics [0];
 			}
 		}
    }
