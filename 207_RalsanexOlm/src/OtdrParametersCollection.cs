@@ -251,9 +251,9 @@ namespace Ralsanex.Olm
 			if (!Double.IsNaN (refChars.Rbs) && !Double.IsInfinity (refChars.Rbs) && refChars.Rbs != 0.0)
 			{
 				double sourceRbs = refChars.Rbs;
-				// Rbs deviation is carried as an offset. It is nominal minus measured, so with
-				// nominal -81.0 and measured -80.0 gRbs is -1.0.
-				gRbs = target.Rbs - sourceRbs;
+				// Rbs deviation is carried as an offset. It is measured minus nominal, so with
+				// nominal -81.0 and measured -80.0 gRbs is 1.0.
+				gRbs = sourceRbs - target.Rbs;
 			}
 			// The result has only one characteristics entry, for the requested wavelength,
 			// whatever the sample had.
