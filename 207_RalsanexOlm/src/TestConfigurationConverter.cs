@@ -155,6 +155,7 @@ namespace Ralsanex.Olm
 
         // Set fiber section attenuation to default values
         SetFiberSectionAttenuationtoDefaultValues(olmMeasurement, defaultValues);
+        AddUnbalanceSplitterThresholds(olmMeasurement, defaultValues);
       }
       else if (!AreFiberAttenuationInDynamicBudgetLoaded(olmMeasurement))
       {
@@ -163,6 +164,7 @@ namespace Ralsanex.Olm
 
         // Set fiber section attenuation to default values
         SetFiberSectionAttenuationtoDefaultValues(olmMeasurement, defaultValues);
+        AddUnbalanceSplitterThresholds(olmMeasurement, defaultValues);
       }
       else if (!AreUnbalancedSplittersPresent(olmMeasurement))
       {
