@@ -141,6 +141,9 @@ namespace Ralsanex.Olm.Threshold
 					break;
 			}
 
+			if (Double.IsNaN(nominalLoss)) {
+				nominalLoss = elementBudgetStdDev;
+			}
 			if (!Double.IsNaN(elementBudgetStdDev)) {
 				// Nominal loss never exceeds the fail value, which keeps the sigma term at or
 				// above zero.
@@ -169,12 +172,12 @@ namespace Ralsanex.Olm.Threshold
 
 		private double GetSplitterValueFromRatio(int splitterRatio, double[] values) {
 			// Index is computed before the ratio-1 check; ratio 0 or below gives a bad index that
-			// the length check does not catch.
+			// the range check rejects.
 			int index = (int) Math.Round(Math.Log(splitterRatio) / Math.Log(2) - 1);
 			if (splitterRatio == 1) {
 				return 0;
 			}
-			if (index >= values.Length) {
+			if (index < 0 || index >= values.Length) {
 				return Double.NaN;
 			}
 
