@@ -117,7 +117,7 @@ namespace Ralsanex.Olm.Threshold
 		/// ratios 2 to 128 is used. Any other ratio gives 0 dB, not NaN.
 		/// </summary>
 		public double GetLossValueForSplitterRatio(int ratio) {
-			foreach (Splitter currSplitter in splitters) {
+			foreach (Splitter currSplitter in Splitters) {
 				if (currSplitter.Ratio == ratio) {
 					return currSplitter.Loss;
 				}
@@ -210,9 +210,8 @@ namespace Ralsanex.Olm.Threshold
 			public int Ratio {
 				get { return ratio; }
 				set {
-					// The check is on the current ratio, not the incoming value, so any value is
-					// accepted while the ratio is 2 or more.
-					if (ratio < 2) {
+					// The check is on the incoming value, so a ratio below 2 is rejected.
+					if (value < 2) {
 						throw new ArgumentOutOfRangeException();
 					}
 					ratio = value;
