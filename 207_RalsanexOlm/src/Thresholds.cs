@@ -318,8 +318,8 @@ namespace Ralsanex.Olm {
     /// </summary>
     public void Combine(Thresholds thresholds, double wavelength, FiberTypes fiberTypes) {
       if (thresholds != null) {
-              // The otdr and bidir fields are used directly here, so they must be non-null. The
-              // public getters are not called on this instance to create them.
+              // The otdr field is used directly here, so it must be non-null. The bidir collection
+              // is read through its public getter on this instance, which creates it when missing.
               BasicThreshold thresholdsOtdrEx = thresholds.Otdr.FindByWavelength(wavelength, fiberTypes);
         if (thresholdsOtdrEx != null) {
                 BasicThreshold otdrEx = otdr.FindByWavelength(wavelength, fiberTypes);
@@ -336,7 +336,7 @@ namespace Ralsanex.Olm {
         }
         BasicThreshold thresholdsBidirEx = thresholds.Bidir.FindByWavelength(wavelength, fiberTypes);
         if (thresholdsBidirEx != null) {
-          BasicThreshold bidirEx = bidir.FindByWavelength(wavelength, fiberTypes);
+          BasicThreshold bidirEx = Bidir.FindByWavelength(wavelength, fiberTypes);
           if (bidirEx == null) {
             bidirEx = new BasicThreshold();
             bidirEx.Wavelength = thresholdsBidirEx.Wavelength;
