@@ -276,6 +276,7 @@ namespace Ralsanex.Olm
                                         thresholdValue = thv;
                                         group.AddElementToGroup(sub, thv);
                                     }
+                                    else thresholdNotApplicableForAtLeastOneSub = true;
                                 }
                                 else if (sub.Type == LinkElementType.UnbalancedSplitter)
                                 {
