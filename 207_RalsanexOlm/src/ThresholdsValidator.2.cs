@@ -28,7 +28,7 @@ namespace Ralsanex.Olm
 			// Acquisition counts as running if the single measurement is running or either
 			// direction of a bidirectional one is running.
 			if ((this.olmMeasurement != null && this.olmMeasurement.acquisitionRunning)
-				|| (this.olmBidirectionalMeasurement != null && (this.olmBidirectionalMeasurement.MeasurementAB.acquisitionRunning || this.olmBidirectionalMeasurement.MeasurementBA.acquisitionRunning)))
+				|| (this.olmBidirectionalMeasurement != null && ((this.olmBidirectionalMeasurement.MeasurementAB != null && this.olmBidirectionalMeasurement.MeasurementAB.acquisitionRunning) || (this.olmBidirectionalMeasurement.MeasurementBA != null && this.olmBidirectionalMeasurement.MeasurementBA.acquisitionRunning))))
 			{
 				passNotAllowedTMP = true;
 			}
@@ -53,7 +53,7 @@ namespace Ralsanex.Olm
 			bool globalPassNotAllowedTMP = false;
 
 			if ((this.olmMeasurement != null && this.olmMeasurement.acquisitionRunning)
-				|| (this.olmBidirectionalMeasurement != null && (this.olmBidirectionalMeasurement.MeasurementAB.acquisitionRunning || this.olmBidirectionalMeasurement.MeasurementBA.acquisitionRunning)))
+				|| (this.olmBidirectionalMeasurement != null && ((this.olmBidirectionalMeasurement.MeasurementAB != null && this.olmBidirectionalMeasurement.MeasurementAB.acquisitionRunning) || (this.olmBidirectionalMeasurement.MeasurementBA != null && this.olmBidirectionalMeasurement.MeasurementBA.acquisitionRunning))))
 			{
 				passNotAllowedTMP = true;
 			}

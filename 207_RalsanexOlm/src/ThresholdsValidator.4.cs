@@ -769,8 +769,8 @@ namespace Ralsanex.Olm
         {
             bool acquisitionRunning = false;
             bool hasBetterValue = false;
-            // This reads MeasurementAB and MeasurementBA without null checks, unlike Validate.
-            if ((this.olmMeasurement != null && this.olmMeasurement.acquisitionRunning) || (this.olmBidirectionalMeasurement != null && (this.olmBidirectionalMeasurement.MeasurementAB.acquisitionRunning || this.olmBidirectionalMeasurement.MeasurementBA.acquisitionRunning)))
+            // A null MeasurementAB or MeasurementBA adds nothing here, as in Validate.
+            if ((this.olmMeasurement != null && this.olmMeasurement.acquisitionRunning) || (this.olmBidirectionalMeasurement != null && ((this.olmBidirectionalMeasurement.MeasurementAB != null && this.olmBidirectionalMeasurement.MeasurementAB.acquisitionRunning) || (this.olmBidirectionalMeasurement.MeasurementBA != null && this.olmBidirectionalMeasurement.MeasurementBA.acquisitionRunning))))
             {
                 acquisitionRunning = true;
             }

@@ -846,7 +846,7 @@ namespace Ralsanex.Olm
             bool globalPassNotAllowed = false;
             // The deviation state is held back while any acquisition is running, whether
             // single-direction or in either direction of a bidirectional measurement.
-            if ((this.olmMeasurement != null && this.olmMeasurement.acquisitionRunning) || (this.olmBidirectionalMeasurement != null && (this.olmBidirectionalMeasurement.MeasurementAB.acquisitionRunning || this.olmBidirectionalMeasurement.MeasurementBA.acquisitionRunning)))
+            if ((this.olmMeasurement != null && this.olmMeasurement.acquisitionRunning) || (this.olmBidirectionalMeasurement != null && ((this.olmBidirectionalMeasurement.MeasurementAB != null && this.olmBidirectionalMeasurement.MeasurementAB.acquisitionRunning) || (this.olmBidirectionalMeasurement.MeasurementBA != null && this.olmBidirectionalMeasurement.MeasurementBA.acquisitionRunning))))
             {
                 passNotAllowed = true;
             }
@@ -867,7 +867,7 @@ namespace Ralsanex.Olm
         {
             bool passNotAllowed = false;
             bool globalPassNotAllowed = false;
-            if ((this.olmMeasurement != null && this.olmMeasurement.acquisitionRunning) || (this.olmBidirectionalMeasurement != null && (this.olmBidirectionalMeasurement.MeasurementAB.acquisitionRunning || this.olmBidirectionalMeasurement.MeasurementBA.acquisitionRunning)))
+            if ((this.olmMeasurement != null && this.olmMeasurement.acquisitionRunning) || (this.olmBidirectionalMeasurement != null && ((this.olmBidirectionalMeasurement.MeasurementAB != null && this.olmBidirectionalMeasurement.MeasurementAB.acquisitionRunning) || (this.olmBidirectionalMeasurement.MeasurementBA != null && this.olmBidirectionalMeasurement.MeasurementBA.acquisitionRunning))))
             {
                 passNotAllowed = true;
             }

@@ -886,7 +886,7 @@ namespace Ralsanex.Olm
 
          // && binds tighter than ||, so each part tests one measurement type; for bidirectional
          // measurements either direction still running counts.
-         if (linkMeasure != null && linkMeasure.acquisitionRunning || bidirectionalMeasure != null && bidirectionalMeasure.MeasurementAB.acquisitionRunning || bidirectionalMeasure != null && bidirectionalMeasure.MeasurementBA.acquisitionRunning)
+         if (linkMeasure != null && linkMeasure.acquisitionRunning || bidirectionalMeasure != null && bidirectionalMeasure.MeasurementAB != null && bidirectionalMeasure.MeasurementAB.acquisitionRunning || bidirectionalMeasure != null && bidirectionalMeasure.MeasurementBA != null && bidirectionalMeasure.MeasurementBA.acquisitionRunning)
          {
             acquisitionIsRunning = true;
          }
