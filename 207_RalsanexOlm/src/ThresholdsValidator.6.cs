@@ -206,7 +206,7 @@ namespace Ralsanex.Olm {
 									double deviation = (double)Loss.Parse(normalizedDeviation2, otdrFormatter.Reflectance);
 									if (!double.IsNaN(deviation)) {
 
-										double deviationThreshold = (double)Reflectance.Parse(new Reflectance(monitoringThreshold.ReflectanceDeviation.Fail).ToString(), otdrFormatter.Reflectance);
+										double deviationThreshold = (double)Reflectance.Parse(new Reflectance(monitoringThreshold.ReflectanceDeviation.Fail).ToString(otdrFormatter.Reflectance), otdrFormatter.Reflectance);
 										double error = (double)Loss.Parse(new Loss(physicalDeviation.ReflectanceError).ToString(otdrFormatter.Reflectance), otdrFormatter.Reflectance);
 
 										if (deviation > 0) {
@@ -657,7 +657,7 @@ namespace Ralsanex.Olm {
 			if (hrd == null) {
 				return MeasureState.Pass;
 			}
-			if ((linkElement != null && (linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink) || (hrd.Status != HrdStatus.Active && hrd.Status != HrdStatus.New) || (this.hiddenSupported && linkElement.Hidden)) {
+			if ((linkElement != null && (linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink) || (hrd.Status != HrdStatus.Active && hrd.Status != HrdStatus.New) || (this.hiddenSupported && linkElement != null && linkElement.Hidden)) {
 				if (hrd.CultureDependent != null) {
 					hrd.CultureDependent.LinkLossState = MeasureState.Pass;
 					hrd.CultureDependent.LinkLossDeviationState = MeasureState.Pass;
@@ -745,7 +745,7 @@ namespace Ralsanex.Olm {
 			if (hrd == null) {
 				return MeasureState.Pass;
 			}
-			if ((linkElement != null && (linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink) || (hrd.Status != HrdStatus.Active && hrd.Status != HrdStatus.New) || (this.hiddenSupported && linkElement.Hidden)) {
+			if ((linkElement != null && (linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink) || (hrd.Status != HrdStatus.Active && hrd.Status != HrdStatus.New) || (this.hiddenSupported && linkElement != null && linkElement.Hidden)) {
 				return MeasureState.Pass;
 			}
 
@@ -787,7 +787,7 @@ namespace Ralsanex.Olm {
 
 			ThresholdsValidator validator = this;
 
-			OlmPhysicalEvent physicalEvent = GetCorrespondingPhysicalEvent(linkElement, hrd);
+			OlmPhysicalEvent physicalEvent = linkElement != null ? GetCorrespondingPhysicalEvent(linkElement, hrd) : null;
 			if (physicalEvent != null) {
 				validator = this.GetValidator(physicalEvent.Wavelength);
 			}
@@ -810,7 +810,7 @@ namespace Ralsanex.Olm {
 			if (hrd == null) {
 				return MeasureState.Pass;
 			}
-			if ((linkElement != null && (linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink) || (hrd.Status != HrdStatus.Active && hrd.Status != HrdStatus.New) || (this.hiddenSupported && linkElement.Hidden)) {
+			if ((linkElement != null && (linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink) || (hrd.Status != HrdStatus.Active && hrd.Status != HrdStatus.New) || (this.hiddenSupported && linkElement != null && linkElement.Hidden)) {
 				return MeasureState.Pass;
 			}
 
