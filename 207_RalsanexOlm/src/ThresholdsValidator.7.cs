@@ -37,7 +37,7 @@ namespace Ralsanex.Olm
 			// Active and New hrds reach the comparison.
 			if ((linkElement != null && (linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink)
 			    || (hrd.Status != HrdStatus.Active && hrd.Status != HrdStatus.New)
-			    || (hiddenSupported && linkElement.Hidden)) {
+			    || (hiddenSupported && linkElement != null && linkElement.Hidden)) {
 				return MeasureState.Unknown;
 			}
 			MeasureState state = MeasureState.Unknown;
