@@ -218,7 +218,7 @@ namespace Ralsanex.Olm
 
             // Hidden sub-elements are reported as off-link only when hidden elements are
             // supported.
-            if ((subLinkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink)
+            if (subLinkElement != null && (subLinkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink)
             {
                 bool previousFound = false;
                 bool foundLinkEnd = false;
