@@ -164,11 +164,11 @@ namespace Ralsanex.Olm
 
         void ICollection.CopyTo(Array array, int index)
         {
-            // The temporary array matches the target length, and the result is copied back
-            // starting at 0. Slots before index are overwritten with null.
-            LinkReport[] tmp = new LinkReport[array.Length];
-            this.CopyTo(tmp, index);
-            tmp.CopyTo(array, 0);
+            // The temporary array matches the collection size, and the result is copied into
+            // the target starting at index.
+            LinkReport[] tmp = new LinkReport[this.Count];
+            this.CopyTo(tmp, 0);
+            tmp.CopyTo(array, index);
         }
 
         public IEnumerator<LinkReport> GetEnumerator()
