@@ -90,6 +90,7 @@ namespace Ralsanex.Olm.SignalProcessing
             }
             // Set before the worker thread starts, so a second call made right away is rejected.
             this.status = BatchAnalysisStatus.InProgress;
+            this.abort = false;
 
             System.Threading.ThreadStart start = new System.Threading.ThreadStart(BatchAnalysisThread);
             System.Threading.Thread thread = new System.Threading.Thread(start);
@@ -107,6 +108,10 @@ namespace Ralsanex.Olm.SignalProcessing
             List<ThreadedLinkAnalysis> analysisThreads = new List<ThreadedLinkAnalysis>();
             this.status = BatchAnalysisStatus.InProgress;
             this.processedFilesCount = 0;
+            this.successCount = 0;
+            this.failureCount = 0;
+            this.batchLog.Clear();
+            this.batchAnalysisFailResults.Clear();
             // CREATE NEW THREAD FOR EACH FILE NAME since we are I/O bound
             int executeCount;
             for (executeCount = 0; executeCount < filenames.Count; executeCount++)
@@ -166,8 +171,8 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 ThreadedLinkAnalysis analysis = analysisThreads[i];
 
-                // A worker is finished once its thread has stopped or aborted. Success or failure
-                // is read only from its fail result, so a MustRetry worker counts as a success.
+                // A worker is finished once its thread has stopped or aborted. A fail result or a
+                // MustRetry status counts as a failure.
                 if (analysis.thread.ThreadState == System.Threading.ThreadState.Aborted || analysis.thread.ThreadState == System.Threading.ThreadState.Stopped)
                 {
                     string logline = string.Empty;
@@ -176,6 +181,15 @@ namespace Ralsanex.Olm.SignalProcessing
                     {
                         logline += "Analysis failed for " + analysis.Filename;
                         this.batchAnalysisFailResults.Add(analysis.BatchAnalysisFailResult);
+                        this.failureCount++;
+                    }
+                    else if (analysis.Status == ThreadedLinkAnalysis.AnalysisStatus.MustRetry)
+                    {
+                        logline += "Analysis failed for " + analysis.Filename;
+                        BatchAnalysisFailResult retryResult = new BatchAnalysisFailResult();
+                        retryResult.Filename = analysis.Filename;
+                        retryResult.AnalysisException = new OutOfMemoryException();
+                        this.batchAnalysisFailResults.Add(retryResult);
                         this.failureCount++;
                     }
                     else
@@ -420,12 +434,12 @@ namespace Ralsanex.Olm.SignalProcessing
                                 }
                                 else
                                 {
-                                    if (System.IO.Path.GetExtension(filename).ToLower().CompareTo(".olx") == 0)
+                                    if (System.IO.Path.GetExtension(targetFilename).ToLower().CompareTo(".olx") == 0)
                                     {
                                         Ralsanex.Olm.OlxStorage storage = new Ralsanex.Olm.OlxStorage();
                                         // As for the overwrite case, only the first measurement is
                                         // written to an .olx target. The extension checked is the
-                                        // source's, not the target's.
+                                        // target's.
                                         storage.SaveOlmMeasurement(olmData.OlmMeasures[0], targetFilename,true);
                                     }
                                     else
