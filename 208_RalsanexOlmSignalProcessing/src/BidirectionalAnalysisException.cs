@@ -69,6 +69,12 @@ namespace Ralsanex.Olm.SignalProcessing {
 
 		#region Serialization
 
+		private static string FormatWavelengths(double[] wavelengths) {
+			if(wavelengths == null) {
+				return string.Empty;
+			}
+			return string.Join(", ", Array.ConvertAll(wavelengths, w => new Wavelength(w).ToString(CultureInfo.CurrentCulture)));
+		}
 		public override string Message {
 			get {
 				if(DefaultMessage) {
@@ -80,7 +86,7 @@ namespace Ralsanex.Olm.SignalProcessing {
 							new Distance(abLength), new Distance(baLength));
 					} else if(abWavelengths != null || baWavelengths != null) {
 						return string.Format(CultureInfo.CurrentCulture, Properties.Resources.BidirectionalAnalysisExceptionMessageWavelengths,
-							abWavelengths, baWavelengths);
+							FormatWavelengths(abWavelengths), FormatWavelengths(baWavelengths));
 					} else if(notAllowedType != LinkElementType.Unknown) {
 						return string.Format(CultureInfo.CurrentCulture, Properties.Resources.BidirectionalAnalysisExceptionMessageNotAllowedType,
 							notAllowedType);
