@@ -639,8 +639,8 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // allowZero offers a plain type change. Before and after offer a split into a
             // two-element group with a new element on that side. The first element, or the first
-            // sub element of the first group, cannot have anything before it and only gets plain
-            // changes.
+            // sub element of the first group, cannot have anything before it and gets plain
+            // changes and the split after it.
             bool allowZero = false;
             bool allowAfter = true;
             bool allowBefore = true;
@@ -651,12 +651,12 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (linkElement == this.measurement.LinkElements[0])
                 {
                     allowZero = true;
-                    allowAfter = false;
+                    allowBefore = false;
                 }
                 else if (this.measurement.LinkElements[0].SubLinkElements.Count > 0 && linkElement == this.measurement.LinkElements[0].SubLinkElements[0])
                 {
                     allowZero = true;
-                    allowAfter = false;
+                    allowBefore = false;
                 }
             }
 
