@@ -1339,7 +1339,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                                 if (startIdx > 0 && startIdx < ev.CursorAIndex)
                                 {
-                                    int indexMaxNoise = DspTools.MaxIndex(this.trc.Trace.Samples, startIdx, ev.CursorAIndex - startIdx);
+                                    int indexMaxNoise = DspTools.MaxIndex(this.trc.Trace.Samples, startIdx, ev.CursorAIndex);
                                     double maxValue = this.trc.Trace.Samples[indexMaxNoise];
                                     double slopeFromCursor = maxValue - this.trc.Trace.Samples[ev.CursorAIndex];
 
