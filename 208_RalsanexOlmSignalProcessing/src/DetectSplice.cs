@@ -493,9 +493,9 @@ namespace Ralsanex.Olm.SignalProcessing
 
                     ApproximateEnd(positionEventBeginInPts, physicalEventRefined);
                     // The refined end only ever extends CursorBIndex, never shortens it.
-                    if ((physicalEventRefined.CursorBIndex + nptsStart) > physicalEvent.CursorBIndex)
+                    if (physicalEventRefined.CursorBIndex > physicalEvent.CursorBIndex)
                     {
-                        physicalEvent.CursorBIndex = physicalEventRefined.CursorBIndex + nptsStart;
+                        physicalEvent.CursorBIndex = physicalEventRefined.CursorBIndex;
                     }
                 }
             }
@@ -843,7 +843,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             int i = index;
 
-            double CursorALevel = vectorData[physicalEvent.CursorAIndex];
+            double CursorALevel = vectorData[physicalEvent.CursorAIndex + nptsStart];
 
             if (physicalEvent.Type == EventType.NegativeSplice)            // Reflective event this should be continuously checking until there's no reflection
             {
@@ -852,7 +852,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 for (; i < endOfSearch; i++)
                 {
                     double difference = (double)(vectorData[i] - vectorData[i + nptsLength]);
-                    double noiseLevel = (double)(2 * (traceLayerForAnalysis.GetNoiseLevelAtIndex(i + nptsStart) + noiseSpeckle_dB));
+                    double noiseLevel = (double)(2 * (traceLayerForAnalysis.GetNoiseLevelAtIndex(i) + noiseSpeckle_dB));
 
                     // A loss ends once the drop over nptsLength falls below the fibre slope plus
                     // twice the noise and speckle.
