@@ -1195,7 +1195,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 // Stops early when the tailing error has no sample diffSize ahead. The rest is
                 // then padded below.
-                if (rangeStartIdx + index + diffSize >= segmentedTailingError.Length)
+                if (startIdx + rangeStartIdx + index + diffSize >= segmentedTailingError.Length)
                 {
                     break;
                 }
@@ -1440,7 +1440,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         float data2 = filteredDiff[i];
                         if (Math.Abs(data2) > maxValue)
                         {
-                            maxValue = data2;
+                            maxValue = Math.Abs(data2);
                             startSectionAdjusted = i;
                             allowedSeparatingIdx = 0;
                         }
