@@ -35,6 +35,7 @@ namespace Ralsanex.Olm.SignalProcessing
             IsOutOfRange = false;
 
             EndOfRbsPosition = double.NaN;
+            EndOfRbsPositionTolerance = double.NaN;
             EndOfRbsTrace = null;
 
             PositionTolerance = double.NaN;
