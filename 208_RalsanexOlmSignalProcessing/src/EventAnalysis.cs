@@ -362,9 +362,9 @@ namespace Ralsanex.Olm.SignalProcessing
                                 higherEvent.SubCursorAIndex = Math.Max(newLaunchEvent.CursorBIndex, higherEvent.SubCursorAIndex);
                                 if (launchEventIndex > 0)
                                 {
-                                    // After the insert and removals, launchEventIndex - 1 points
-                                    // at the event left just before the new launch event.
-                                    lowerEvent = trc.PhysicalEvents[launchEventIndex - 1];
+                                    // After the insert and removals, the event left just before
+                                    // the new launch event is taken as the lower event.
+                                    lowerEvent = trc.PhysicalEvents[trc.PhysicalEvents.IndexOf(newLaunchEvent) - 1];
                                     lowerEvent.SubCursorBIndex = Math.Min(newLaunchEvent.CursorAIndex, lowerEvent.SubCursorBIndex);
                                 }
                             }
@@ -397,7 +397,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             // event's end up to the launch index.
                             Lsa levelLsa = new Lsa();
                             levelLsa.Fit(newLaunchEvent.SubCursorAIndex, newLaunchEvent.CursorAIndex, trc.Trace.Samples);
-                            newLaunchEvent.CurveLevel = levelLsa.ValueFit(newLaunchEvent.CursorAIndex);
+                            newLaunchEvent.CurveLevel = levelLsa.ValueFit(newLaunchEvent.CursorAIndex - newLaunchEvent.SubCursorAIndex);
 
                             // Only the newly created launch event goes through the merge step, so
                             // it can absorb a following event hidden inside its pulse.
