@@ -1000,6 +1000,13 @@ namespace Ralsanex.Olm.SignalProcessing
                     newEvent.CursorBIndex = trace.ConvertPositionToSampleIndex(newEvent.CursorB);
                     newEvent.SubCursorBIndex = trace.ConvertPositionToSampleIndex(newEvent.SubCursorB);
 
+                    int indEvNextCheck = FindNextPhysEvent(index);
+                    if (indEvNextCheck >= 0
+                        && modifiedEvent.CursorB >= ((PhysicalEvent)eventTable[indEvNextCheck]).CursorA)
+                    {
+                        throw new OverlappingPhysicalEventsException();
+                    }
+
                     // The replacement goes in before the neighbours are recomputed, so their
                     // windows clamp against the new cursors.
                     this.trace.EventTable[index] = newEvent;
@@ -1035,10 +1042,24 @@ namespace Ralsanex.Olm.SignalProcessing
             else
             {
                 // delete
+                int matchIndex = this.FindMatchingEvent(originalEvent, this.Tolerance);
+                PhysicalEvent storedEvent = matchIndex >= 0 ? (PhysicalEvent)eventTable[matchIndex] : null;
                 int indexEvent = this.DeleteEvent(originalEvent);
 
                 // insert
-                prevPhysEv = this.InsertEvent(modifiedEvent, fixSubCursor);
+                try
+                {
+                    prevPhysEv = this.InsertEvent(modifiedEvent, fixSubCursor);
+                }
+                catch
+                {
+                    if (storedEvent != null)
+                    {
+                        PhysicalEvent restored = this.InsertEvent(storedEvent, false);
+                        restored.Type = storedEvent.Type;
+                    }
+                    throw;
+                }
             }
 
             // Length is kept equal to CursorB - CursorA on both paths.
