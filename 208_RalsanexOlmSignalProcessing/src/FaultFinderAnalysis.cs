@@ -232,9 +232,9 @@ namespace Ralsanex.Olm.SignalProcessing
             // another.
             this.olmDiagnosis = new OlmDiagnosis(this.OlmMeasurement);
 
-            // This may return null when there are no traces or no fibre characteristics, and that
-            // null is stored on the measurement.
-            LinkElementCollection linkElements = this.BuildLinkElements(singlePulseTraces);
+            // This may return null when there are no traces or no fibre characteristics, in which
+            // case an empty collection is stored on the measurement.
+            LinkElementCollection linkElements = this.BuildLinkElements(singlePulseTraces) ?? new LinkElementCollection();
             this.OlmMeasurement.LinkElements = linkElements;
 
             // Update Group Types
