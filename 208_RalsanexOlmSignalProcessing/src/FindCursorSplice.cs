@@ -389,7 +389,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
 
                 double threshold3 = this.trc.GetNoiseLevelAtIndex(physicalEvent.CursorAIndex, 6);
-                int idxValley = DspTools.MinIndex(this.trc.Samples, physicalEvent.CursorAIndex - projectionTrace, physicalEvent.CursorBIndex + projectionTrace);
+                int idxValley = DspTools.MinIndex(this.trc.Samples, Math.Max(0, physicalEvent.CursorAIndex - projectionTrace), Math.Min(this.trc.Samples.Length, physicalEvent.CursorBIndex + projectionTrace));
                 // Peak-to-valley swing with the left-side slope removed; it must exceed the
                 // 6-sigma local noise.
                 double softSlope = this.trc.Samples[idxBounce] - this.trc.Samples[idxValley] + this.lsaaA.Slope * (idxValley - idxBounce);
@@ -792,7 +792,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			double sl;
 			// Above noise + 6 dB the normal measurement is used; at the floor, the fixed-slope
 			// measurement.
-			if (noiseB > relatedNoiseThreshold)
+			if (noiseB <= relatedNoiseThreshold)
 			{
 				// she slope of the trace which is clean is not the same as for the trace which is now
 				// at the noise floor. We have to subtract the slope to gain of one which we won't loss.
