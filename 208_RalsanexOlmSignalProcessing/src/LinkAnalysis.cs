@@ -672,12 +672,13 @@ namespace Ralsanex.Olm.SignalProcessing
                             }
                         }
 
-                        // The 2xN clone keeps the ratio of the last entry it was cloned from (128
-                        // or the last custom). The loop below then resets it from 4 upward.
+                        // The 2xN clone starts again from ratio 2. The loop below then adds the
+                        // ratios from 4 upward.
                         if (this.measurement != null && this.measurement.IsTwoByNSplitter && !linkElement.TwoByNSplitter)
                         {
                             // deep copy is required
                             splitterLinkElement = (LinkElement)splitterLinkElement.Clone();
+                            splitterLinkElement.SubLinkElements[1].SplitterRatio = 2;
                             splitterLinkElement.SubLinkElements[1].TwoByNSplitter = true;
                             allowedLinkElements.Add(splitterLinkElement);
 
@@ -835,9 +836,9 @@ namespace Ralsanex.Olm.SignalProcessing
                         SubLinkElement subLinkElementToChangeCandidate = new SubLinkElement();
 
                         // The candidate is rebuilt as an unbalanced splitter template, using the
-                        // inserted element's ratio and output count, when the current element is
+                        // inserted element's ratio and output count, when the inserted element is
                         // an unbalanced splitter.
-                        if (subLinkElementToChange.Type == LinkElementType.UnbalancedSplitter)
+                        if (newSubLinkElementToInsert.Type == LinkElementType.UnbalancedSplitter)
                         {
                             // define as a u-splitter if u-splitter custom element is changed into splittable (U2000-5290)
                             subLinkElementToChangeCandidate = new SubLinkElement(DistributedTapTopology.ConvertToUnbalancedSplitter(new LinkElement(), newSubLinkElementToInsert.Ratio, newSubLinkElementToInsert.SplitterRatio, LinkElementType.UndefinedCandidate));
@@ -1019,7 +1020,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             parentElement.Status &= ~LinkElementStatus.DeviceSplitter;
 
-            // Precedence, highest first: unbalanced splitter, splitter, port, fusion, and
+            // Precedence, highest first: unbalanced splitter, splitter, connector, splice, and
             // undefined candidate; faulty pigtail is next, and generic significant only fills an
             // undefined parent. An unbalanced splitter child always wins, and its attributes come
             // from the last such child.
@@ -1030,7 +1031,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     case LinkElementType.UndefinedCandidate:
 
-                        if (parentElement.Type != LinkElementType.Splitter && parentElement.Type != LinkElementType.UnbalancedSplitter)
+                        if (parentElement.Type != LinkElementType.Splitter && parentElement.Type != LinkElementType.UnbalancedSplitter && parentElement.Type != LinkElementType.Connector && parentElement.Type != LinkElementType.Splice)
                         {
                             parentElement.Type = LinkElementType.UndefinedCandidate;
                         }
