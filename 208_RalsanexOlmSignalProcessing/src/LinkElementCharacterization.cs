@@ -40,6 +40,8 @@ namespace Ralsanex.Olm.SignalProcessing
 						foreach (SubLinkElement sle in linkElement.SubLinkElements)
 						{
 							OlmPhysicalEvent childEvent = sle.PhysicalEvents.FindByWavelength(olmEvent.Wavelength);
+							if (childEvent == null)
+								continue;
 
 							//Now that we have the link element, now find an OLMEvent that matches the wavelenth of the above link element.
 							MultiPulseEventCharacterization.UpdateEventReflectance(olmEvent, childEvent, attributes);
@@ -151,8 +153,11 @@ namespace Ralsanex.Olm.SignalProcessing
 
 					// The backscatter data is cloned before the previous event's copy is cleared,
 					// so the two events never share one RbsAttribute.
-					eventAttribute.NextRbs = (RbsAttribute)prevAttribute.NextRbs.Clone();
-					prevAttribute.NextRbs.Clear();
+					if (prevAttribute != null)
+					{
+						eventAttribute.NextRbs = (RbsAttribute)prevAttribute.NextRbs.Clone();
+						prevAttribute.NextRbs.Clear();
+					}
 
 					// These run after this event has copied the previous event's B cursors; moving
 					// them earlier would make this event copy its own A cursor.
