@@ -152,10 +152,10 @@ namespace Ralsanex.Kernos.UI.WinForms {
 			// The new ScaleFactor instance is not stored; only its construction side effects, if
 			// any, matter here.
 			new ScaleFactor(factor);
-			// Scales the stored height, so each ScaleControl call compounds it, e.g. 35 at 125%
-			// becomes 44 and a second call makes it 55.
-			m_listItemHeight =  DpiHelper.ScaleY(m_listItemHeight);
-			ItemHeight = DpiHelper.ScaleY(ItemHeight);
+			// Scales the stored height by the given factor, which is relative to the current
+			// scale, so repeated calls do not compound.
+			m_listItemHeight =  (int)Math.Round(m_listItemHeight * factor.Height);
+			ItemHeight = (int)Math.Round(ItemHeight * factor.Height);
 			RefreshItems();
 			OnScaleControl(factor, specified);
 		}
@@ -234,11 +234,11 @@ namespace Ralsanex.Kernos.UI.WinForms {
 		protected override void OnKeyDown(KeyEventArgs e){
 			switch (e.KeyCode){
 				case System.Windows.Forms.Keys.Escape:
-					// Escape closes the list, restores the index from before opening and commits
-					// it, so listeners see the revert.
+					// Escape restores the index from before opening, then closes the list and
+					// commits it, so the browsed value is never reported.
 					if (DroppedDown == true){
-						DroppedDown = false;
 						SelectedIndex = m_selectedIndex;
+						DroppedDown = false;
 						OnSelectionChangeCommitted(EventArgs.Empty);
 						e.Handled = true;
 					}
@@ -285,9 +285,11 @@ namespace Ralsanex.Kernos.UI.WinForms {
 		protected override void OnDropDownClosed(EventArgs e){
 			base.OnDropDownClosed(e);
 			// Raises the events held back by the DroppedDown checks, once, after the list is
-			// closed.
-			base.OnSelectedIndexChanged(e);
-			base.OnSelectionChangeCommitted(e);
+			// closed, if the index differs from the one captured on opening.
+			if (SelectedIndex != m_selectedIndex) {
+				base.OnSelectedIndexChanged(e);
+				base.OnSelectionChangeCommitted(e);
+			}
 		}
 
 		protected override void OnDropDown(EventArgs e){
@@ -319,7 +321,7 @@ namespace Ralsanex.Kernos.UI.WinForms {
 						GetWindowRect(this.Handle, ref comboBoxPosition);
 						// When the list would run past the bottom of the working area it opens
 						// above the combo box instead.
-						if (comboBoxPosition.bottom + height > SystemInformation.WorkingArea.Height) {
+						if (comboBoxPosition.bottom + height > Screen.FromHandle(this.Handle).WorkingArea.Bottom) {
 							newY = comboBoxPosition.top - height;
 						}
 						MoveWindow(

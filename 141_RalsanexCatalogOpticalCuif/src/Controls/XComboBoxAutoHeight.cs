@@ -253,9 +253,12 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 		{
 			base.OnDropDownClosed(e);
 			// Selection events are suppressed while the list is open, so they are raised here once
-			// after it closes.
-			base.OnSelectedIndexChanged(e);
-			base.OnSelectionChangeCommitted(e);
+			// after it closes, if the index changed.
+			if (SelectedIndex != selectedIndex)
+			{
+				base.OnSelectedIndexChanged(e);
+				base.OnSelectionChangeCommitted(e);
+			}
 		}
 
 		protected override void OnEnabledChanged(EventArgs e)
@@ -301,9 +304,9 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 			case Keys.Escape:
 				if (DroppedDown)
 				{
-					DroppedDown = false;
 					// Escape cancels browsing by restoring the index saved when the list opened.
 					SelectedIndex = selectedIndex;
+					DroppedDown = false;
 					OnSelectionChangeCommitted(EventArgs.Empty);
 					e.Handled = true;
 				}
@@ -353,9 +356,11 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 				hWndDropDown = m.LParam;
 				if (SafeNativeMethods.IsWindow(hWndDropDown))
 				{
-					// Screen Y of the box's top edge, used as the space available above it.
+					// Screen Y of the box's top edge; the space above it runs up to the top of the
+					// working area of the box's screen.
 					int num = base.Parent.PointToScreen(base.Location).Y;
-					int num2 = Screen.PrimaryScreen.WorkingArea.Height - (num + Height);
+					Rectangle workingArea = Screen.FromHandle(Handle).WorkingArea;
+					int num2 = workingArea.Bottom - (num + Height);
 					// Height needed to show every row; the 2 extra pixels allow for the list
 					// border. 10 rows of 28 need 282.
 					int num3 = listItemHeight * Items.Count + 2;
@@ -368,7 +373,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 						nHeight = num3;
 						y = num + Height;
 					}
-					else if (num2 >= num)
+					else if (num2 >= num - workingArea.Top)
 					{
 						nHeight = num2;
 						y = num + Height;
@@ -377,7 +382,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 					{
 						// Otherwise opens above, sized to the smaller of the space above and the
 						// full list, so its bottom meets the box's top.
-						nHeight = Math.Min(num, num3);
+						nHeight = Math.Min(num - workingArea.Top, num3);
 						y = num - nHeight;
 					}
 					SafeNativeMethods.RECT lpRect = default(SafeNativeMethods.RECT);
