@@ -144,6 +144,16 @@ namespace CalvaVelMobile.Tests
         }
 
         [Fact]
+        public void ARemoteIolmTestWithoutAFeederCalibrationShowsNoEmptyResult() => OnPhone(async () =>
+        {
+            var details = await RouteDetails("backbone");
+            Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.RemoteiOLM);
+            await details.StartTestAsync(details.RouteId, details.TestSetupId, details.RtuId);
+            Assert.False(details.DisplayViewer);
+            Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.StandardiOLM);
+        });
+
+        [Fact]
         public void AnAdHocHrdTestStartedOnTheAdHocPageListsTheHrdsOfTheRoute() => OnPhone(async () =>
         {
             var details = await RouteDetails("main st 01");
@@ -298,6 +308,18 @@ namespace CalvaVelMobile.Tests
         });
 
         [Fact]
+        public void AFeederLengthGivenAsABoundKeepsItsMarkerAndValue()
+        {
+            var result = new Ralsanex.CalvaVel.App.Providers.OlmProvider.OlmProvider().FeederCalibrationResultFromJson(
+                "{'brief':{'LinkResults':{'Length':'<1250.0'},'Measurement':{'Elements':[{'Position':50,'Results':[{'CurveLevel':-3.2}]}]}}}");
+            Assert.Equal("<1200", result.Length);
+        }
+
+        [Fact]
+        public void AnHrdResultWithoutMeasurementReadsAsNoResult() =>
+            Assert.Null(new Ralsanex.CalvaVel.App.Providers.OlmProvider.OlmProvider().HRDTestResultFromJson("{'brief':{'GlobalVerdict':'Pass'}}"));
+
+        [Fact]
         public void APeakReferenceIsRefreshedOnTheRouteWithTheGpsFix() => OnPhone(async () =>
         {
             await SignIn();
@@ -359,6 +381,18 @@ namespace CalvaVelMobile.Tests
             Assert.Equal(("Cabinet 9", 3), _service.CreatedTerminals.Select(t => (t.Name, t.PortCount)).Single());
             Assert.Equal(new[] { 1, 3 }, _service.LinkedPorts[201].Select(p => (int)p["number"]));
             await Settle();
+        });
+
+        [Fact]
+        public void APortListRebuiltForAnotherPortCountHasAllPortsLinked() => OnPhone(async () =>
+        {
+            var create = Phone.Get<CreateOpticalTerminalViewModel>();
+            create.OpticalTerminalNumberOfPorts.Value = 2;
+            Run(create.ValidatePortNumberCommand);
+            Run(create.ToggleCheckedForPortCommand, 1);
+            create.OpticalTerminalNumberOfPorts.Value = 4;
+            Run(create.ValidatePortNumberCommand);
+            Assert.True(create.LinkAllPortsToRoute);
         });
 
         [Fact]

@@ -98,5 +98,24 @@ namespace FastReporter.Tests
             Assert.Contains(statuses.Cast<XmlNode>(), node => node.InnerText == "LinkEnd");
             Assert.All(statuses.Cast<XmlNode>(), node => Assert.DoesNotContain(",", node.InnerText));
         }
+
+        /// <summary>
+        /// Two links, the second without results (its acquisition cut short): the summary is named after the first.
+        /// </summary>
+        [Fact]
+        public void TheSummaryOfTwoLinksIsNamedAfterTheFirstWhenTheSecondHasNoResults()
+        {
+            string path = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm");
+            Ralsanex.Olm.OlmData link = Ralsanex.Olm.OlmStorage.Load(path);
+            Ralsanex.Olm.OlmData empty = Ralsanex.Olm.OlmStorage.Load(path);
+            empty.OlmMeasures[0].LinkElements.Clear();
+            var validator = new Ralsanex.Olm.ThresholdsValidator(link.OlmMeasures[0].Thresholds, double.NaN, link.OlmMeasures[0], true);
+            var metadata = new IolmMetadata { Type = "iolm", FileName = "first.iolm", GenerateSplitMeasures = false, GenerateImage = false, GenerateSecondImage = false };
+
+            using (var aggregator = new ArtifactsAggregator(new IolmFileBuilder(new List<Ralsanex.Olm.OlmData> { link, empty }, validator, metadata.AsDictionary(), new List<string> { "first.iolm", "second.iolm" })))
+            {
+                Assert.Contains("first_summary.xml", aggregator.Artifacts.Keys);
+            }
+        }
     }
 }

@@ -59,7 +59,23 @@ namespace KernosUI.Tests
 
                 bar.Items.Remove(tabs[2]);
                 Assert.Same(tabs[1], bar.SelectedItem);
+
+                var last = new TabItem { Text = "D" };
+                bar.Items.Add(last);
+                int changes = 0;
+                bar.SelectedIndexChanged += (sender, e) => changes++;
+                bar.Items.Remove(tabs[1]);
+                Assert.Equal(1, changes);
+                Assert.Equal(TabBar.LeftMargin, last.Left);
             }
+        }
+
+        [Fact]
+        public void AModalProgressViewHiddenAsItLoadsReturns()
+        {
+            var view = new TestFlowProgressView();
+            view.ViewLoaded += (sender, e) => view.HideView();
+            Assert.True(System.Threading.Tasks.Task.Run(() => view.ShowView(null, true)).Wait(5000));
         }
     }
 }

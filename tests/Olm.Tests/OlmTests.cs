@@ -41,6 +41,19 @@ namespace Olm.Tests
         }
 
         [Fact]
+        public void ParametersForAnotherWavelengthKeepTheMeasuredRbsOffset()
+        {
+            var characteristics = new Ralsanex.Otdr.PhysicalFiberCharacteristics(1550e-9, Ralsanex.Kernos.Optical.FiberCode.G652);
+            double nominal1310 = new Ralsanex.Otdr.PhysicalFiberCharacteristics(1310e-9, Ralsanex.Kernos.Optical.FiberCode.G652).Rbs;
+            characteristics.Rbs += 1.0;
+            var parameters = new OtdrParameters { Wavelength = 1550e-9 };
+            parameters.PhysicalFiberCharacteristics.Add(characteristics);
+            var collection = new OtdrParametersCollection();
+            collection.Add(parameters);
+            Assert.Equal(nominal1310 + 1.0, collection.CreateForWavelength(1310e-9).FirstPhysicalFiberCharacteristics.Rbs, 6);
+        }
+
+        [Fact]
         public void LoadingAMissingIolmFileThrowsFileNotFound()
         {
             Assert.Throws<FileNotFoundException>(() => OlmStorage.Load(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".iolm")));
@@ -79,6 +92,31 @@ namespace Olm.Tests
                 Assert.Equal(expected.Item2, Assert.Single(data.OlmMeasures[0].GetDetailedStatus()).Value);
                 Assert.Equal(expected.Item2, Assert.Single(data.GetDetailedStatus()).Value);
             }
+        }
+
+        [Fact]
+        public void AMeasurementWithAStandardButNoResultsYetGivesItsStatus()
+        {
+            var measurement = new OlmMeasurement();
+            measurement.Thresholds.Names = new[] { "Some standard" };
+            measurement.OtdrParameters.Add(measurement.OtdrParameters.CreateForWavelength(1550e-9));
+            measurement.FiberTypes = Ralsanex.Otdr.FiberTypes.Unspecified;
+
+            Assert.Empty(measurement.GetApplicableStandardsNames());
+            Assert.Empty(measurement.GetDetailedStatus());
+        }
+
+        [Fact]
+        public void ACleanCloneOfABidirectionalMeasurementHasNoResults()
+        {
+            var ab = new OlmMeasurement();
+            ab.LinkElements.Add(new LinkElement());
+            var bidirectional = new OlmBidirectionalMeasurement(ab, new OlmMeasurement());
+
+            OlmBidirectionalMeasurement clean = bidirectional.CloneAndClean();
+
+            Assert.Empty(clean.MeasurementAB.LinkElements);
+            Assert.Single(ab.LinkElements);
         }
     }
 }

@@ -32,6 +32,17 @@ namespace OpmMobile.Tests
         }
 
         [Fact]
+        public void TheMetersClockReadsBackALeapYearsFebruaryAndMarchDates()
+        {
+            var rtc = typeof(MpcTestConfigConverter).Assembly.GetType("Ralsanex.Mpc.Instruments.Rtc");
+            foreach (var date in new[] { new DateTime(2024, 2, 29, 14, 5, 0), new DateTime(2024, 3, 31, 9, 0, 0) })
+            {
+                var ticks = rtc.GetMethod("DateTimeToTicks").Invoke(null, new object[] { date });
+                Assert.Equal(date, rtc.GetMethod("TicksToUtcDateTime").Invoke(null, new[] { ticks }));
+            }
+        }
+
+        [Fact]
         public void LossIsReferenceMinusPowerOnlyWhenBothAreValid()
         {
             IChannelResult Loss(Validity reference) => ChannelResult.From(1310, -12.5, Validity.Valid, -2.0, reference,

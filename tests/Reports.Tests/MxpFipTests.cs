@@ -55,6 +55,13 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void AnAfternoonTestDateKeepsItsHourInTheSummary()
+        {
+            Assert.Equal("2024/05/06;14:05:00",
+                         Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetTestDate(new System.DateTime(2024, 5, 6, 14, 5, 0), new FipMetadata()));
+        }
+
+        [Fact]
         public void MeasuresHandedInExportTheirCaptureImages()
         {
             var data = new OpticalData();
