@@ -608,7 +608,8 @@ namespace Ralsanex.Olm.SignalProcessing
         {
           //only at non-reflective wavelengths hrds should get off reflectance
 
-          physicalEvent.Reflectance = Math.Max(linkElement.Hrd.MaxOffReflectance - randomGenerator.NextDouble() * 20, physicalEvent.Reflectance);
+          double offReflectance = linkElement.Hrd.MaxOffReflectance - randomGenerator.NextDouble() * 20;
+          physicalEvent.Reflectance = Double.IsNaN(physicalEvent.Reflectance) ? offReflectance : Math.Max(offReflectance, physicalEvent.Reflectance);
         }
       }
 
