@@ -82,10 +82,9 @@ namespace Ralsanex.Olm.SignalProcessing
             double linkLength;
             var linkElements = GetLinkElements(measurement, out linkLength);
 
-            // This overload reads FiberInformation without a null check, unlike Match, which falls
-            // back to OneWay.
-            var refLocationsDirection = refMeasurement.TestMetadata.FiberInformation.LocationsDirection;
-            var locationsDirection = measurement.TestMetadata.FiberInformation.LocationsDirection;
+            // As in Match, a missing FiberInformation counts as AToB (one way).
+            var refLocationsDirection = refMeasurement.TestMetadata.FiberInformation != null ? refMeasurement.TestMetadata.FiberInformation.LocationsDirection : LocationsDirection.AToB;
+            var locationsDirection = measurement.TestMetadata.FiberInformation != null ? measurement.TestMetadata.FiberInformation.LocationsDirection : LocationsDirection.AToB;
 
             if (refLocationsDirection == LocationsDirection.Unknown || locationsDirection == LocationsDirection.Unknown)
                 throw new ArgumentException("Measurement direction are not set.");
