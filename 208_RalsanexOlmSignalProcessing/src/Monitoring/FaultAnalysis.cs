@@ -1021,7 +1021,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             OlmPhysicalEvent.MultiPulse refMultiPulse = refEvent.MultiPulseData;
 
             double deviation = 0.0;
-            if (refMultiPulse != null && mesMultiPulse != null && mesMultiPulse.PeakPower - mesMultiPulse.PeakTrace.RmsNoise > minimumDR)
+            if (refMultiPulse != null && mesMultiPulse != null && mesMultiPulse.PeakTrace != null && mesMultiPulse.PeakPower - mesMultiPulse.PeakTrace.RmsNoise > minimumDR)
             {
                 /* Found reflectance peak level */
                 double unattPowerLevelMeas = 60.00 - mesMultiPulse.PeakPower;
@@ -1779,7 +1779,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                 if (i * acqDataMeas.DeltaT + acqDataMeas.RangeStart > acqDataMeas.UsedPortionEnd)
                 {
-                    acqDataMeas = traceReference.FindAcquisitionDataForSampleIndex(i - this.samplesToOutputConnector);
+                    acqDataMeas = traceMeasure.FindAcquisitionDataForSampleIndex(i - this.samplesToOutputConnector);
                 }
 
                 if (acqDataRef == null || acqDataMeas == null)
@@ -2200,7 +2200,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                 if (sampleIdxAcqData * acqDataMeas.DeltaT + acqDataMeas.RangeStart > acqDataMeas.UsedPortionEnd)
                 {
-                    acqDataMeas = traceReference.FindAcquisitionDataForSampleIndex(sampleIdxAcqData - this.samplesToOutputConnector);
+                    acqDataMeas = traceMeasure.FindAcquisitionDataForSampleIndex(sampleIdxAcqData - this.samplesToOutputConnector);
                 }
 
                 if (acqDataRef == null || acqDataMeas == null)
@@ -2289,7 +2289,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 fault.RbsAfterPositionA = traceMeasure.ConvertSampleIndexToPosition(endOfEventAcqDataIndex - this.samplesToOutputConnector);
                 fault.RbsAfterPositionAidx = endOfEventAcqDataIndex - this.samplesToOutputConnector;
                 fault.RbsAfterPositionBidx = Math.Min(endOfEventAcqDataIndex + pwSample, sampleInSummSamplesFiber1End) - this.samplesToOutputConnector;
-                fault.RbsAfterPositionB = traceMeasure.ConvertSampleIndexToPosition(fault.RbsAfterPositionBidx - this.samplesToOutputConnector);
+                fault.RbsAfterPositionB = traceMeasure.ConvertSampleIndexToPosition(fault.RbsAfterPositionBidx);
                 fault.LossThreshold = fault.TriggerThreshold;
                 fault.ReflectanceThreshold = fault.TriggerThreshold;
             }
@@ -3444,7 +3444,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             }
             else
             {
-                this.SetDefaultOpticalFault(opticalFaultIsolation, this.Tree.GetThresholdAtPosition(lossToSearch));
+                this.SetDefaultOpticalFault(opticalFaultIsolation, lossToSearch);
             }
         }
 
@@ -3737,7 +3737,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     this.BuildTree(this.linkElements);
                 }
 
-                this.firstSplitter = this.GetFirstSplitter();
+                this.firstSplitter = this.splitterCollection != null ? this.GetFirstSplitter() : null;
             }
 
             #endregion
@@ -3784,7 +3784,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 get
                 {
-                    if (this.firstSplitter == null)
+                    if (this.firstSplitter == null && this.splitterCollection != null)
                     {
                         this.firstSplitter = this.GetFirstSplitter();
                     }
