@@ -656,6 +656,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 this.numberOfReflectanceToFit = eventToFit.SubEvents.Count;
                 reflectanceEventAmplitudeLinear = new double[this.numberOfReflectanceToFit];
 
+                this.position = new double[this.numberOfReflectanceToFit];
                 this.amplitude = new double[this.numberOfReflectanceToFit];
 
                 int i = 0;
@@ -663,6 +664,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 {
                     double linearAmplitude = this.linearSamples[subEvent.PeakPositionIndex];
                     reflectanceEventAmplitudeLinear[i] = linearAmplitude;
+                    this.position[i] = subEvent.Position;
                     this.amplitude[i] = linearAmplitude;
                     i++;
                 }
@@ -671,6 +673,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 this.numberOfReflectanceToFit = 1;
 
+                this.position = new double[this.numberOfReflectanceToFit];
                 this.amplitude = new double[this.numberOfReflectanceToFit];
                 reflectanceEventAmplitudeLinear = new double[this.numberOfReflectanceToFit];
 
@@ -678,6 +681,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                 reflectanceEventAmplitudeLinear[0] = maximum;
 
+                this.position[0] = eventToFit.Position;
                 this.amplitude[0] = maximum;
             }
 
@@ -1027,12 +1031,12 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 partialA = deltaIndex - indexOfPartialValue;
                 partialB = 1.0 - partialA;
 
-                // The template is truncated at the window end. The weights look mirrored, with
-                // partialA applied to sample i, compared with the negative branch.
-                this.lengthOfFit = Math.Min(this.dataFromReferenceLinear.Length - 1, valuesToCompute.Length - indexOfPartialValue);
+                // The template is truncated at the window end. It starts one sample after
+                // indexOfPartialValue, so it joins the negative branch at deltaIndex 0.
+                this.lengthOfFit = Math.Min(this.dataFromReferenceLinear.Length - 1, valuesToCompute.Length - indexOfPartialValue - 1);
                 for (int i = 0; i < this.lengthOfFit; i++)
                 {
-                    valuesToCompute[i + indexOfPartialValue] = reflectanceEventAmplitudeLinear * (this.dataFromReferenceLinear[i] * partialA + this.dataFromReferenceLinear[i + 1] * partialB);
+                    valuesToCompute[i + indexOfPartialValue + 1] = reflectanceEventAmplitudeLinear * (this.dataFromReferenceLinear[i] * partialA + this.dataFromReferenceLinear[i + 1] * partialB);
                 }
             }
         }
