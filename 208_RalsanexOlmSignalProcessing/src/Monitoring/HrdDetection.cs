@@ -626,7 +626,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     }
                     else
                     {
-                        currentOlmPhysicalEvent = currentLinkElement.PhysicalEvents.FindByWavelength(hrdElement.Hrd.ReflectiveWavelength);
+                        currentOlmPhysicalEvent.PhysicalEvent = currentLinkElement.PhysicalEvents.FindByWavelength(hrdElement.Hrd.ReflectiveWavelength).PhysicalEvent;
                     }
                 }
                 // Passing false for both flags keeps the known position, initial loss, reference
@@ -1134,8 +1134,9 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 if (trace.IsTraceHrdDetection())
                 {
-                    // The on trace must match the wavelength exactly, and the first match is kept.
-                    if ((Math.Abs(trace.Wavelength - hrdReflectiveWavelength) < double.Epsilon) && (onTrace == null))
+                    // The on trace must match the wavelength within the off test's tolerance, and the
+                    // first match is kept.
+                    if ((Math.Abs(trace.Wavelength - hrdReflectiveWavelength) <= .005 / 1000000) && (onTrace == null))
                     {
                         onTrace = trace;
                     }
@@ -1372,7 +1373,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             int offStartIndex = offHrdAcqData.ConvertTraceTimeToSampleIndex(offStartTime);
 
             // The on trace starts one pulse width later, skipping the pulse rise.
-            int onStartIndex = offStartIndex + (int)(onHrdAcqData.NominalPulseWidth / onHrdAcqData.DeltaT);
+            int onStartIndex = offStartIndex + bias + (int)(onHrdAcqData.NominalPulseWidth / onHrdAcqData.DeltaT);
 
             // End point
             int endIndex = Math.Min(onHrdAcqData.SummedSamples.Length - 1, offHrdAcqData.SummedSamples.Length - 1 + bias);
@@ -1408,7 +1409,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 factor *= ldB;
                 
                 // On off full compare
-                int offIndex = onIndex + bias;
+                int offIndex = onIndex - bias;
                 double maxValue = offHrdSumedSamples[offIndex] * factor;
                 double ratio = onHrdSumedSamples[onIndex] / maxValue;
 
@@ -1459,7 +1460,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 factor *= ldB;
 
-                int offIndex = onIndex + bias;
+                int offIndex = onIndex - bias;
                 // The off level is floored at twice the noise, so a quiet off trace cannot create
                 // a false excess.
                 double maxValue = Math.Max(offHrdSumedSamples[offIndex], 2 * offHrdAcqData.UnfilteredRawDataRmsNoise) * estimatedRatio * factor;
@@ -1479,7 +1480,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 {
                     // Reports the first sample of the qualifying run. Stays NaN when no run is
                     // found.
-                    res = onHrdAcqData.ConvertSampleIndexToTraceTime(onIndex - locCounter);
+                    res = onHrdAcqData.ConvertSampleIndexToTraceTime(onIndex - locCounter + 1);
                     break;
                 }
             }
@@ -1507,8 +1508,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             foreach (LinkElement currentLinkElement in hrdEnumerator)
             {
                 // ID matching is skipped once a candidate is found. Any later positional match
-                // overrides it, and the last match within tolerance wins rather than the closest
-                // one.
+                // overrides it, and the closest match within tolerance wins.
                 if (double.IsNaN(currentLinkElement.Position) && foundLinkElement == null)
                 {
                     if (hrd.ID == currentLinkElement.Hrd.ID)
@@ -1519,7 +1519,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 else
                 {
                     double currentDist = Math.Abs(hrd.Position - currentLinkElement.Hrd.Position);
-                    if (currentDist < ResolutionTolerance)
+                    if (currentDist < ResolutionTolerance && currentDist < distanceOfPrededent)
                     {
                         foundLinkElement = currentLinkElement;
                         distanceOfPrededent = currentDist;
