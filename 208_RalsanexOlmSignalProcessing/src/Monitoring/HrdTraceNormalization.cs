@@ -211,9 +211,9 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         }
                         break;
                     case GainMode.High:
-                        // The Boosted trace is left only once its sample rises above the higher
-                        // entry threshold. The next trace depends on the Normal level.
-                        if (negativeGainAcqDatas.SummedSamples[i] > reflectionFoundStichLinearThreshold)
+                        // The Boosted trace is left only once the Normal sample rises above the
+                        // higher entry threshold. The next trace depends on the Normal level.
+                        if (positiveGainAcqDatas.SummedSamples[i] > reflectionFoundStichLinearThreshold)
                         {
                             if (positiveGainAcqDatas.SummedSamples[i] > stichLinarThreshold * normalStitchNormalizationFactor)
                             {
