@@ -308,8 +308,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 string address = "";
                 foreach (Hrdc nonHrdPeak in nonHrdPeaks)
                 {
-                    // nonHrdPeaks comes from DetectHrdcByFit, so this method needs the fit path to
-                    // have run; it relies on nonHrdPeaks being in position order for the break
+                    // nonHrdPeaks comes from DetectHrdcByFit (the peak path leaves it empty), and
+                    // this method relies on nonHrdPeaks being in position order for the break
                     // below.
                     if (nonHrdPeak.RelativeToReferencePosition < notEchoPosition)
                         continue;// Not an echo but a normal PON peak (1625+mux leakage)
@@ -464,7 +464,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
         public void DetectHrdcFromTraces()
         {
-            DetectHrdcFromTraces(true);
+            DetectHrdcFromTraces(useFitReflectance);
         }
 
         /// <summary>
@@ -497,6 +497,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         {
             // Find hrdc position from onTrace peaks, and compare each of them with the level of the offTrace:
             DetectedHrdcList.Clear();
+            nonHrdPeaks = new HrdcCollection();
 
             double[] peakPositions = FindEventsPeakPositions();
             // Runs after FindEventsPeakPositions, so the peak positions are still absolute and are
@@ -602,11 +603,11 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         {
                             bool checkNeighbourRight = true;
                             bool checkNeighbourLeft = true;
-                            // With a single sub-event j is both first and last, but only the left
-                            // check is turned off, so the right check would read past the end.
+                            // With a single sub-event j is both first and last, so both checks
+                            // are turned off.
                             if (j == 0)
                                 checkNeighbourLeft = false;
-                            else if (j == peak.SubEvents.Count - 1)
+                            if (j == peak.SubEvents.Count - 1)
                                 checkNeighbourRight = false;
                             
                             // Sub-events closer than 0.38 m are taken as merged peaks, so their
@@ -869,6 +870,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
         public double DetecNewPositionAndSolveConflict(int idxNewHrdInConflict)
         {
+            for (int i = idxNewHrdInConflict - 1; i >= 0; i--)
+                if (ponToUpdate.HrdcList[i].PossibleEcho)
+                    idxNewHrdInConflict--;
+            ClearEchos();
             int count = ponToUpdate.HrdcList.Count;
             Hrdc hrdCondidate = (ponToUpdate.HrdcList[idxNewHrdInConflict] as Hrdc);
             DetectHrdcFromTraces();
