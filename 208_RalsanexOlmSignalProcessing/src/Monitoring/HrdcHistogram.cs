@@ -57,6 +57,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     histogramValues[currBin]++;
                 }
             }
+            for (int b = currBin + 1; b < bins.Length; b++)
+            {
+                bins[b] = bins[b - 1] + binSize;
+            }
         }
     }
 }
