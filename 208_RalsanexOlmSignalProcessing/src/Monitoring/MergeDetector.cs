@@ -672,6 +672,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                 subEvent.Type = EventType.Reflection;
                                 subEvent.PeakPositionIndex = DspTools.MaxIndex(samples, lastPos, physicalEvent.CursorBIndex);
                                 subEvent.PeakPosition = trace.ConvertSampleIndexToPosition(subEvent.PeakPositionIndex);
+                                subEvent.PeakLevel = valMax;
                                 subEvent.PositionIndex = lastPos;
                                 subEvent.Position = trace.ConvertSampleIndexToPosition(lastPos);
                             
