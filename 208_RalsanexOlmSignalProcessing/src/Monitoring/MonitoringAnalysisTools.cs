@@ -109,7 +109,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 LinkElement currentLinkElement = olmMeasure.LinkElements[currentLinkElementPosition];
                 foreach (OlmPhysicalEvent currentOlmPhysicalEvent in currentLinkElement.PhysicalEvents)
                 {
-                    if ((currentOlmPhysicalEvent.PhysicalEvent.Status & OlmPhysicalEventStatus.BelowLossThreshold) == OlmPhysicalEventStatus.BelowLossThreshold)
+                    if (currentOlmPhysicalEvent.PhysicalEvent != null && (currentOlmPhysicalEvent.PhysicalEvent.Status & OlmPhysicalEventStatus.BelowLossThreshold) == OlmPhysicalEventStatus.BelowLossThreshold)
                     {
                         missedReflectionsPosition = currentLinkElement.Position;
                         missedReflectionsPositionTolerance = currentOlmPhysicalEvent.PositionTolerance;
