@@ -104,9 +104,9 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     }
 
                     MultiPulseEventAttribute eventAttribute = physicalEvent.PhysicalEvent.Tag as MultiPulseEventAttribute;
-                    // The Tag is cast with as and used unchecked. Every event reaching this point
-                    // must carry a MultiPulseEventAttribute.
-                    if (eventAttribute.PreviousRbs != null && eventAttribute.PreviousRbs.IsInNoise)
+                    // The Tag is cast with as. Events without a MultiPulseEventAttribute keep
+                    // their cumulative loss accuracy.
+                    if (eventAttribute != null && eventAttribute.PreviousRbs != null && eventAttribute.PreviousRbs.IsInNoise)
                     {
                         physicalEvent.RawDeviation.CumulativeLossAccuracy = ValueAccuracy.NotAvailable;
                     }
@@ -293,6 +293,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
         static void SetElementAsLinkStart(OlmMeasurement measure, BaseLinkElement baseLinkStart)
         {
+            bool found = false;
             foreach (BaseLinkElement baseElement in measure.LinkElements.GetLinkElementsEnumerator())
             {
                 if (baseElement != baseLinkStart)
@@ -310,15 +311,16 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         if (element.Type == LinkElementType.LinkStart)
                         {
                             baseElement.CustomElementName = element.CustomElementName;
-                            return;
+                            break;
                         }
                     }
-                    return;
+                    found = true;
                 }
             }
-            // Reached only when the enumerator never yields baseLinkStart. Every element visited
-            // before it has had LinkStart cleared by then.
-            throw new Exception("LinkStart element not found");
+            // Thrown only when the enumerator never yields baseLinkStart. Every element visited
+            // has had LinkStart cleared by then.
+            if (!found)
+                throw new Exception("LinkStart element not found");
         }
 
         static void SetElementAsTam(OlmMeasurement measure, BaseLinkElement baseLinkStart)
@@ -532,9 +534,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 }
 
                 MultiPulseEventAttribute eventAttribute = twoWayEvent.PhysicalEvent.Tag as MultiPulseEventAttribute;
-                // Only Lsa is checked for null here. PreviousRbs itself is dereferenced without a
-                // check.
-                if (eventAttribute != null && eventAttribute.PreviousRbs.Lsa != null)
+                // PreviousRbs and its Lsa are both checked for null here.
+                if (eventAttribute != null && eventAttribute.PreviousRbs != null && eventAttribute.PreviousRbs.Lsa != null)
                 {
                     RbsLsa lsa = eventAttribute.PreviousRbs.Lsa;
                     rmsError = lsa.GetProjectedLevelError(twoWayEvent.PhysicalEvent.CursorA);
@@ -563,7 +564,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 // multipulse data, no previous trace, or an end level at or below the RMS noise of
                 // that trace.
                 if (linkEndHasNoReflectance || groupEndOfF1.Type == LinkElementType.OutOfRange || twoWayEvent.MultiPulseData == null ||
-                    twoWayEvent.MultiPulseData.PreviousRbs.Trace == null ||
+                    twoWayEvent.MultiPulseData.PreviousRbs == null || twoWayEvent.MultiPulseData.PreviousRbs.Trace == null ||
                     twoWayEvent.PhysicalEvent.CurveLevel <= twoWayEvent.MultiPulseData.PreviousRbs.Trace.RmsNoise)
                 {
                     linkResult.LossAccuracy = ValueAccuracy.NotAvailable;
