@@ -2031,16 +2031,19 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             LinkElementCollectionTools.SortLinkElementsByPosition(allElementWithHrd);
 
             SinglePulseTrace tempDiaTrace = hrdTraces.FindByWavelength(hrdType.ReflectiveWavelength);
-            // InternalReferenceEvent is read without a null check on the trace found at the HRD
-            // reflective wavelength.
-            PhysicalEvent refEvent = tempDiaTrace.InternalReferenceEvent;
+            // Without a trace at the HRD reflective wavelength there is no reference event, and
+            // HRD values are not set from it.
+            PhysicalEvent refEvent = tempDiaTrace != null ? tempDiaTrace.InternalReferenceEvent : null;
 
             // Matched items are removed while iterating, so i is stepped back to revisit the
             // element that moved into the freed slot.
             for (int i = 0; i < detectedElement.Count; i++)
             {
                 LinkElement item = detectedElement[i];
-                hrdDetection.SetHrdValuesFromLinkElement(item, refEvent, true, true);
+                if (refEvent != null)
+                {
+                    hrdDetection.SetHrdValuesFromLinkElement(item, refEvent, true, true);
+                }
                 LinkElement match = HrdDetection.FindMatchingHrd(item, allElementWithHrd);
 
                 if (match != null)
@@ -3265,10 +3268,9 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 }
             }
 
-            // The last point is dropped; with no points Count - 1 is -1 and the array allocation
-            // throws.
-            temp.Values = new OlmProfileSeries.Point[positions.Count - 1];
-            for (int k = 0; k < positions.Count - 1; k++)
+            // Every collected point is kept; with no points the profile is empty.
+            temp.Values = new OlmProfileSeries.Point[positions.Count];
+            for (int k = 0; k < positions.Count; k++)
             {
                 temp.Values[k] = new OlmProfileSeries.Point(positions[k], lossProfile[k]);
             }
@@ -3644,7 +3646,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             // A 50 m section is required; the 0.01 m margin lets a section start exactly at the
             // switch.
             FiberSection fiberSection = this.FindFiberSection(olmAnalysis.OlmMeasurement.LinkElements, 50.0, swPosition - 0.01);
-            LinkElement linkElement = this.FindSplitterFromLinkElementLoss(olmAnalysis.OlmMeasurement.LinkElements, fiberSection);
+            LinkElement linkElement = fiberSection != null ? this.FindSplitterFromLinkElementLoss(olmAnalysis.OlmMeasurement.LinkElements, fiberSection) : null;
             // The splitter offset is applied only when a splitter candidate is found;
             // CorrectTamOffset can move linkStartPosition.
             if (linkElement != null)
@@ -4256,9 +4258,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     clone.Status &= ~LinkElementStatus.SelectedForFaultValidation;
                     newSubElement.Position = linkElement.Position;
                     newSubElement.Type = LinkElementType.OpenSwitchFromTam;
-                    // This AND clears the new sub element's status rather than setting
-                    // SelectedForFaultValidation.
-                    newSubElement.Status &= LinkElementStatus.SelectedForFaultValidation;
+                    // The new sub element is marked SelectedForFaultValidation.
+                    newSubElement.Status |= LinkElementStatus.SelectedForFaultValidation;
                     linkElement.SubLinkElements.Add(new SubLinkElement(clone));
                     linkElement.SubLinkElements.Add(newSubElement);
                 }
@@ -4298,9 +4299,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             foreach (BaseLinkElement element in linkElements.GetLinkElementsEnumerator())
             {
                 LinkElementStatus currentstatus = element.Status & LinkElementStatus.SelectedForFaultValidation;
-                // This AND keeps only SelectedForFaultValidation and drops every other status flag
-                // on the element.
-                element.Status = element.Status & LinkElementStatus.SelectedForFaultValidation;
+                // Only SelectedForFaultValidation is cleared; every other status flag is kept.
+                element.Status = element.Status & ~LinkElementStatus.SelectedForFaultValidation;
 
                 if (currentstatus == LinkElementStatus.SelectedForFaultValidation)
                 {
@@ -4747,6 +4747,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             }
 
             linkResult.TestInjectionLoss = maxLoss;
+            this.injectionLossAtLinkStart = maxLoss;
         }
 
         /// <summary>
@@ -5156,7 +5157,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                             if (found)
                             {
-                                continue;
+                                break;
                             }
 
                             LinkElement temp2 = new LinkElement(element);
