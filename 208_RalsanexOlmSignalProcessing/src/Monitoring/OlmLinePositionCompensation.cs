@@ -434,14 +434,22 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         }
 
         /// <summary>
-        /// Builds the arrays sized on the reference collection and passes them to the array
+        /// Builds the position arrays of both collections and passes them to the array
         /// overload.
         /// </summary>
         private Line EstimateLine(LinkElementCollection xLinkCollection, LinkElementCollection yLinkCollection)
         {
             // Create x array
             double[] x = new double[xLinkCollection.Count];
-            double[] y = new double[xLinkCollection.Count];
+            for (int i = 0; i < x.Length; i++)
+            {
+                x[i] = xLinkCollection[i].Position;
+            }
+            double[] y = new double[yLinkCollection.Count];
+            for (int i = 0; i < y.Length; i++)
+            {
+                y[i] = yLinkCollection[i].Position;
+            }
             return (EstimateLine(x, y));
 
 
@@ -734,7 +742,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 List<double> tmp = new List<double>();
                 tmp = x0.GetRange(0, 20);
-                tmp.AddRange(x0.GetRange(x0.Count - 21, 20));
+                tmp.AddRange(x0.GetRange(Math.Max(20, x0.Count - 20), Math.Min(20, x0.Count - 20)));
                 x0.Clear();
                 x0.AddRange(tmp);
             }
@@ -743,7 +751,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 List<double> tmp = new List<double>();
                 tmp = y0.GetRange(0, 20);
-                tmp.AddRange(y0.GetRange(y0.Count - 21, 20));
+                tmp.AddRange(y0.GetRange(Math.Max(20, y0.Count - 20), Math.Min(20, y0.Count - 20)));
                 y0.Clear();
                 y0.AddRange(tmp);
             }
@@ -1274,7 +1282,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 foreach (LinkElement it_measHrd in allMeasHrds)
                 {
                     double shiftedHrdMeasuredPosition = it_measHrd.Position - offset;
-                    if (Math.Abs(linkElementHrd.Position - it_measHrd.Position) < tolerance)
+                    if (Math.Abs(linkElementHrd.Position - shiftedHrdMeasuredPosition) < tolerance)
                     {
                         if (!offsetFound)
                         {
