@@ -185,8 +185,14 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			{
 				// Scanning from the end finds the last final-analysis trace whose dead zone is
 				// shorter than the golden's, and the golden goes right after it. If none matches,
-				// the i == 0 branch puts the golden first. With an empty traces list the loop body
-				// never runs and the golden is dropped.
+				// the i == 0 branch puts the golden first. With an empty traces list the golden is
+				// simply appended.
+				if (traces.Count == 0)
+				{
+					traces.Add(golden);
+					kept.Add(EvaluateTraceDeadzone(golden));
+					continue;
+				}
 				for (int i = traces.Count - 1; i >= 0; i--) // We need to iterate in reverse order because we add traces
 				{
 					SinglePulseTrace currentTrace = traces[i];
@@ -638,7 +644,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				AdjustTracesUsedForReflectanceComparison(nullingMes, nullingMes);
 
 				// Fix measured peak and tolerance
-				double connectorLoss = nullingMes.LinkResults.FindByWavelength(wavelength).TestInjectionLoss;
+				LinkResult nullingResult = nullingMes.LinkResults.FindByWavelength(wavelength);
+				double connectorLoss = nullingResult != null ? nullingResult.TestInjectionLoss : double.NaN;
 				if (double.IsNaN(connectorLoss))
 				{
 					// We need to set a value ... Too bad
