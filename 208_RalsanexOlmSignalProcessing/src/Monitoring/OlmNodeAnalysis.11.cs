@@ -299,7 +299,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     Int32 maxIndex;
                     // A start index beyond the sample array means the trace holds no data for the
                     // event. The peak is then pinned to the noise-floor limit.
-                    if (startIndex > trace.Samples.Length)
+                    if (startIndex >= trace.Samples.Length)
                     {
                         // We assume that the peak can not be found in this trace because more than 50dB is there
                         maxValue = powerLimit;
