@@ -871,13 +871,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
             if (!double.IsNaN(injectionLoss))
             {
-                var result = measure.LinkResults.FindByWavelength(wavelength);
-                // A result created here is not added to measure.LinkResults, so these values only
-                // land on a result the measurement already holds.
-                if (result == null)
-                {
-                    result = new LinkResult();
-                }
+                // A missing result for the wavelength is created and added to the measurement.
+                var result = measure.LinkResults.FindByWavelength(wavelength, true);
 
                 result.TestInjectionLoss = injectionLoss;
                 result.TestInjectionLossAccuracy = finalAccuracy;
