@@ -305,6 +305,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             }
             if (inputNulling != null &&
                 inputNulling.LinkElements != null &&
+                inputNulling.LinkElements.Count > 0 &&
                 !double.IsNaN(inputNulling.LinkElements[0].Position))
             {
                 // The nulling measurement is shifted by its own first element, not by the baseline
