@@ -441,7 +441,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 							if (multiAttribute != null && multiAttribute.NextRbs != null && multiAttribute.NextRbs.Lsa != null)
 							{
 								RbsLsa lsa = multiAttribute.NextRbs.Lsa;
-								resError += Math.Abs(lsa.GetProjectedLevelError(lsa.EndPosition));
+								resError += Math.Abs(lsa.GetProjectedLevelError(lsa.StartPosition));
 							}
 							
 							// Only the last physical event sets abnormalRbs, because each pass
@@ -771,7 +771,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			
 			if (isP2MP)
 			{
-				if (analysisType == FullAnalysisType.Monitor)
+				if (analysisType == FullAnalysisType.Monitor && inputNulling != null)
 				{
 					CorrectDilatation(measure, inputNulling, false);
 					AddHrdsToMeasure(inputNulling.ExpectedLinkElements, measure);
@@ -779,7 +779,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				else if (inputNulling != null)
 				{
 					LinkElementCollection expectedRds = null;
-					if (analysisType == FullAnalysisType.Init)
+					if (analysisType == FullAnalysisType.Init || inputBaseline == null)
 					{
 						expectedRds = GetAllRDWithID(inputNulling.ExpectedLinkElements);
 					}
