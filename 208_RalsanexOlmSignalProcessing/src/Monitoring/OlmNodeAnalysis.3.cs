@@ -53,6 +53,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             if (linkResult == null)
             {
                 linkResult = new LinkResult();
+                linkResult.Wavelength = wavelength;
+                measure.LinkResults.Add(linkResult);
             }
 
             LinkResult linkResultBaseline = inputBaseline.LinkResults.FindByWavelength(wavelength);
@@ -581,6 +583,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             if (linkResult == null)
             {
                 linkResult = new LinkResult();
+                linkResult.Wavelength = wavelength;
+                measure.LinkResults.Add(linkResult);
             }
 
             LinkResult linkResultBaseline = inputBaseline.LinkResults.FindByWavelength(wavelength);
