@@ -167,13 +167,13 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                  {
                      // Starting at Double.MinValue means any event tolerance replaces it; each
                      // replacement stores twice the tolerance, so with tolerances 1.0 and 1.5 the
-                     // result is 2.0 for the first, then 3.0 for the second, since 1.5 exceeds the
-                     // stored 2.0 only when compared before doubling. With no events the tolerance
+                     // result is 2.0 for the first, then 3.0 for the second, since the doubled
+                     // 3.0 exceeds the stored 2.0. With no events the tolerance
                      // stays at Double.MinValue.
                      double cumulMaxPosTol = Double.MinValue;
                      foreach (OlmPhysicalEvent olmPhysEvent in measEl.PhysicalEvents)
                      {
-                         if (olmPhysEvent.PositionTolerance > cumulMaxPosTol)
+                         if (2 * olmPhysEvent.PositionTolerance > cumulMaxPosTol)
                          {
                              cumulMaxPosTol = 2 * olmPhysEvent.PositionTolerance; //faulty HRD have typically ~ 6.6 m of pos diff - increase tol to match them
                          }
@@ -199,9 +199,9 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                          
 
                          // A taken reference element is reused only when multiple matching is
-                         // allowed and the broken-fibre condition above forbids a second match; an
+                         // allowed and the broken-fibre condition above permits a second match; an
                          // untaken one is always accepted.
-                         if ((allowMatchingWithMultipleMesElems && !doubleMatchIsPossibleBecauseFiberIsBroken) || matchJustWithSwitch == false)
+                         if ((allowMatchingWithMultipleMesElems && doubleMatchIsPossibleBecauseFiberIsBroken) || matchJustWithSwitch == false)
                          {
                              measEl.ID = refLe.ID;
                              measEl.CustomElementName = refLe.CustomElementName;
@@ -381,6 +381,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                              {
                                  bool eventIsInsertedInAMiddle = false;
                                  leWithoutMatchPositioned = InsertLinkElement(leWithoutMatch, (LinkElementCollection)currentMeasure.LinkElements.Clone(), currentMeasure);
+                                 if (leWithoutMatchPositioned == null)
+                                 {
+                                     continue;
+                                 }
                                  foreach (OlmPhysicalEvent ope in leWithoutMatchPositioned.PhysicalEvents)
                                  {
                                      if (ope.PhysicalEvent.Type == EventType.Type3)
@@ -412,6 +416,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                              else
                              {
                                  leWithoutMatchPositioned = InsertLinkElement(leWithoutMatch, currentMeasure.LinkElements, currentMeasure);
+                                 if (leWithoutMatchPositioned == null)
+                                 {
+                                     continue;
+                                 }
                                  foreach (OlmPhysicalEvent ope in leWithoutMatchPositioned.PhysicalEvents)
                                  {
                                      if (ope.PhysicalEvent.Type == EventType.Type3)
