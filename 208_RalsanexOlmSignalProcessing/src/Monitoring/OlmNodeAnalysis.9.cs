@@ -45,9 +45,9 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
             Otdr.Threshold.BasicThreshold inputRdRatioThreshold = measure.Thresholds.Otdr.FindByWavelength(wavelength);
 
-            // With no threshold for this wavelength the cap stays NaN, and Math.Min then gives NaN
-            // as every RD loss budget.
-            double inputRdRatio = double.NaN;
+            // With no threshold for this wavelength the cap stays infinite, and Math.Min then keeps
+            // the computed RD loss budget.
+            double inputRdRatio = double.PositiveInfinity;
 
             if (inputRdRatioThreshold != null)
             {
@@ -491,8 +491,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
             int index = 0;
 
-            // Index stays 0, so every matched candidate is checked against the first flattened
-            // element; any match returns true when that element is a splitter.
+            // Each matched candidate is checked against the flattened element at the same index;
+            // any match returns true when that element is a splitter.
             for (int i = 0; i < measurePositionMatchedwithHardware.Count; i++)
             {
                 LinkElement elem = measurePositionMatchedwithHardware[i];
@@ -503,6 +503,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 {
                     return true;
                 }
+
+                index++;
             }
 
 
@@ -811,7 +813,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                         // interactions could be perceived at 2/3 of width + resolution distance.
 
-                        maxWait = Math.Max(maxWait, pulseWidth + 2 * measurementResolution / 3);
+                        maxWait = Math.Max(maxWait, 2 * pulseWidth / 3 + measurementResolution);
                     }
 
                     foreach (LinkElement j in currentLinkElements)
