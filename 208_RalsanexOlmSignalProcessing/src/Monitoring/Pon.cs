@@ -53,14 +53,20 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             hrdcAbsoluteMaxLoss = info.GetDouble("hrdcAbsoluteMaxLoss");
             firstStageSplitter = (Splitter)info.GetValue("firstStageSplitter", typeof(Splitter));
             secondStageSplitters = (SplitterCollection)info.GetValue("secondStageSplitters", typeof(SplitterCollection));
-            // connectorsAndSplicesLoss is not read back and stays zero after restore, which lowers
-            // ComputeHrdcExpectedLoss by that amount.
             hrdcList = (HrdcCollection)info.GetValue("hrdcList", typeof(HrdcCollection));
             faultPosition = info.GetDouble("faultPosition");
             maxFaultPosition = info.GetDouble("maxFaultPosition");
             fiberReferenceExpired = info.GetBoolean("fiberReferenceExpired");
             shortF1FiberLength = info.GetBoolean("shortF1FiberLength");
             typicalOltToWdmLoss = info.GetDouble("typicalOltToWdmLoss");
+            // Data saved before this key was written has none; the loss then stays zero.
+            try
+            {
+                connectorsAndSplicesLoss = info.GetDouble("connectorsAndSplicesLoss");
+            }
+            catch (System.Runtime.Serialization.SerializationException)
+            {
+            }
         }
         #endregion
 
@@ -93,6 +99,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             info.AddValue("hrdDeltaLossVsReference", hrdDeltaLossVsReference);
             info.AddValue("hrdExcessLoss", hrdExcessLoss);
             info.AddValue("hrdcAbsoluteMaxLoss", hrdcAbsoluteMaxLoss);
+            info.AddValue("connectorsAndSplicesLoss", connectorsAndSplicesLoss);
             info.AddValue("firstStageSplitter", firstStageSplitter);
             info.AddValue("secondStageSplitters", secondStageSplitters);
             info.AddValue("hrdcList", hrdcList);
