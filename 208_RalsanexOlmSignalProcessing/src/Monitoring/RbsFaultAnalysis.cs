@@ -764,7 +764,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
 				int maxPulseWidthAverage= (int)(maxAvgPulseWidthRatio * hrdAcqDataRef.NominalPulseWidth * hrdAcqDataRef.NumberOfPhases /
 					(hrdAcqDataRef.BaseClockPeriod * hrdAcqDataRef.NumberOfAddedSamplesDecimation) + 0.5);
-				int nbPtsToAverage = ComputeRequiredAverageLength(hrdAcqDataRef, acqDataStartIndex, ref snr);
+				int nbPtsToAverage = ComputeRequiredAverageLength(hrdAcqDataRef, acqDataStartIndex, ref snr, maxPulseWidthAverage);
 				
 				endIndex = acqDataStartIndex + nbPtsToAverage - 1;
 
