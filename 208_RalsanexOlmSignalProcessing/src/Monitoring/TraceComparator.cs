@@ -117,9 +117,9 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             // This shouldn't generate any BOTDR_LinkEndNotAClearEnd error.
             GetLinkEndElement();
 
-            // Traces are selected only once per instance. A second call reuses the clones already
-            // picked, including any earlier dilatation adjustment.
-            if (baselineTrace == null || MeasureTrace == null)
+            // Traces are selected once per instance, and again on every call that applies the
+            // dilatation compensation, so the adjustment always starts from fresh clones.
+            if (baselineTrace == null || MeasureTrace == null || !CompareOutsideTheDilatationWindow)
                 SelectTracesToCompare();
 
             // Offset between the event cursor indices and the sample indices. It is added to every
@@ -851,8 +851,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 {
                     if (evt.Type == Ralsanex.Otdr.EventType.IntersectionEvent)
                     {
-                        // Unlike the overlap test above, indexOffset is not added here.
-                        result = Math.Max(linkEndIdx - evt.CursorBIndex, 1);
+                        // As in the overlap test above, indexOffset is added here.
+                        result = Math.Max(linkEndIdx - (evt.CursorBIndex + indexOffset), 1);
                         break;
                     }
                 }
