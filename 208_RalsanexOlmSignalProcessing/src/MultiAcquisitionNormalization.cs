@@ -420,8 +420,6 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 if (lastMajorityState == 0)
                     lastMajorityState = sampleCounter;
-
-                sampleCounter++;
             }
 
             if (numOfSlope >= 1)
