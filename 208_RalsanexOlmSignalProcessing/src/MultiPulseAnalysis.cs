@@ -40,8 +40,8 @@ namespace Ralsanex.Olm.SignalProcessing
     public MultiPulseAnalysis()
     {
       multiPulseEventTable = new OlmPhysicalEventCollection();
-      // NaN means no out-of-range event has been seen; any real position compared with NaN is
-      // false, so the first out-of-range event will not replace it in RemoveTagEvents.
+      // NaN means no out-of-range event has been seen; the first out-of-range event replaces it
+      // in RemoveTagEvents.
       outOfRangePosition = Double.NaN;
       doNotMergeEvents = false;
       doSkipEventValidation = false;
@@ -1016,7 +1016,7 @@ namespace Ralsanex.Olm.SignalProcessing
         if (longTail)
         {
           double sum = 0;
-          for (int k = firstIndex; k < lastIndex; k++)
+          for (int k = firstIndex; k <= lastIndex; k++)
             sum += samples[k];
 
           double fiberSlope = -hiDynPonTrace.FirstPhysicalFiberCharacteristics.TypicalFiberAttenuation / sampleSpacing;
@@ -1721,7 +1721,7 @@ namespace Ralsanex.Olm.SignalProcessing
         if (olmEvent.PhysicalEvent.Type == EventType.Out_of_Range || olmEvent.PhysicalEvent.Type == EventType.Out_of_Range_MAX)
         {
           // Keeps the furthest out-of-range position; out-of-range events never enter the table.
-          if (outOfRangePosition < olmEvent.PhysicalEvent.CursorA)
+          if (Double.IsNaN(outOfRangePosition) || outOfRangePosition < olmEvent.PhysicalEvent.CursorA)
             outOfRangePosition = olmEvent.PhysicalEvent.CursorA; // keep track of out of range events
 
           events.RemoveAt(ii);
@@ -2612,12 +2612,12 @@ namespace Ralsanex.Olm.SignalProcessing
     /// <returns></returns>
     public static double GetMinimumPower(SinglePulseTraceCollection singlePulseTraces, double minPosition, double maxPosition)
     {
-      double result = double.MaxValue;
+      double result = Double.NaN;
       foreach(SinglePulseTrace trace in singlePulseTraces)
       {
         double tmp = GetMinimumPower(trace, minPosition, maxPosition);
         if (!Double.IsNaN(tmp))
-          result = Math.Min(result, tmp);
+          result = Double.IsNaN(result) ? tmp : Math.Min(result, tmp);
       }
       return result;
     }
