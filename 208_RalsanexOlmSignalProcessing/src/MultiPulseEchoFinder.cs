@@ -390,10 +390,9 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             foreach (var olmEvent in olmEvents)
             {
-                // The scan stops at the first event above -22 dB, so only events before the first
-                // reflective one are checked.
+                // Events above -22 dB are skipped, so only less reflective events are checked.
                 if (olmEvent.PhysicalEvent.Reflectance > -22)
-                    return;
+                    continue;
                 if ((olmEvent.PhysicalEvent.Status & EventStatus.Echo) == EventStatus.Echo)
                 {
                     double tolerance = 2.0;
@@ -467,7 +466,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                     // A region is cleared when most of its events are echoes, or when a single
                     // event is examined and it is an echo.
-                    if ((eventCount > 1 && statusCount > (eventCount / 2)) || statusCount == eventCount)
+                    if ((eventCount > 1 && statusCount > (eventCount / 2)) || (eventCount > 0 && statusCount == eventCount))
                     {
                         clearExtraEchoEvents = true;
                         maxExtraEchoEventsPosition = maxPositionToChech;
@@ -1086,7 +1085,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                         correctedCurveLevel = lsa.ValueFit(actualEvent.CursorAIndex);
                                     }
                                     else
-                                        correctedCurveLevel = acquisitionData.UnfilteredRawDataRmsNoise;
+                                        correctedCurveLevel = singlePulseTrace.RmsNoise;
                                     if (correctedCurveLevel < actualEvent.CurveLevel)
                                     {
                                         CorrectCurveLevelAndReflectanceValue(actualEvent, correctedCurveLevel, singlePulseTrace);
@@ -1184,7 +1183,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                     // forced to Echo.
                                     if (eventIndex >= 3)
                                     {
-                                        PhysicalEvent olderEvent = physicalEvents[eventIndex - 2];
+                                        PhysicalEvent olderEvent = physicalEvents[eventIndex - 1];
                                         if ((olderEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion)
                                         {
                                             if (olderEvent.Type == EventType.EndOfFiber || olderEvent.Type == EventType.Event)
