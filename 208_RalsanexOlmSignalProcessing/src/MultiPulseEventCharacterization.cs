@@ -84,7 +84,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 // Rules for the right neighbour: the new event must not extend past its CursorA,
                 // and its sub cursors must point at the new event.
                 PhysicalEvent nextEvent = olmEvents[insertIndex + 1].PhysicalEvent;
-                nextEvent.SubCursorA = newEvent.CursorB;
+                nextEvent.SubCursorA = Math.Min(newEvent.CursorB, nextEvent.CursorA);
                 newEvent.SubCursorB = nextEvent.CursorA;
 
                 // The CursorB clip makes sure the following "previous RBS" span has positive
@@ -238,9 +238,9 @@ namespace Ralsanex.Olm.SignalProcessing
                     OlmPhysicalEvent leftOlmEvent = multiPulseEventTable[leftIndex - 1];
                     leftOlmEvent.PhysicalEvent.SubCursorB = newPhysicalEvent.CursorA;
                 }
-                if (index < multiPulseEventTable.Count)
+                if (index - 1 < multiPulseEventTable.Count)
                 {
-                    OlmPhysicalEvent rightEvent = multiPulseEventTable[index];
+                    OlmPhysicalEvent rightEvent = multiPulseEventTable[index - 1];
                     rightEvent.PhysicalEvent.SubCursorA = lastUpgradedPhysicalEvent.CursorB;
                 }
             }
@@ -436,6 +436,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 OlmPhysicalEvent olmEvent = eventTable[i];
                 OlmPhysicalEvent previousOlmEvent = eventTable[i - 1];
                 olmEvent.PhysicalEvent.SubCursorA = previousOlmEvent.PhysicalEvent.CursorB;
+                previousOlmEvent.PhysicalEvent.SubCursorB = olmEvent.PhysicalEvent.CursorA;
 
                 if (i < eventTable.Count - 1)
                 {
@@ -1925,7 +1926,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     cursorANextEvent = peas.subEvent.Position;
 
                     nextEventIsShifted = (peas.subEvent.Status & EventStatus.UnderEstimatedReflectance) != 0;
-                    nextEventHasDetectionIssue |= (peas.physicalEvent.Status & EventStatus.InvalidSplicePosition) != 0;
+                    nextEventHasDetectionIssue |= (peas.subEvent.Status & EventStatus.InvalidSplicePosition) != 0;
 
                     int index = peas.physicalEvent.SubEvents.IndexOf(peas.subEvent);
                     if (index < peas.physicalEvent.SubEvents.Count - 1)
@@ -3822,7 +3823,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 double sigmaR = lsaRight.GetProjectedLevelError(fiberSection.CursorB);
                 // The projection errors of the two fits add in quadrature.
                 double mpoIorEffect = Math.Sqrt(Math.Pow(sigmaL, 2) + Math.Pow(sigmaR, 2));
-                if ((mpoIorEffect > fiberSection.Loss && mpoIorEffect / (fiberSection.CursorA - fiberSection.CursorB) > 0.002)
+                if ((mpoIorEffect > fiberSection.Loss && mpoIorEffect / (fiberSection.CursorB - fiberSection.CursorA) > 0.002)
 					|| fiberSection.Loss == 0 || lsaRight.Slope == 0
 					)
 				{
