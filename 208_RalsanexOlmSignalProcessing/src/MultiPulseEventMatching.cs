@@ -1872,7 +1872,7 @@ namespace Ralsanex.Olm.SignalProcessing
                else if (isMatchSaturated || isCheckSaturated)
                {
                   if ((isMatchSaturated && delta2 <= 2) ||
-                      (isCheckSaturated && corrReflectance >= -2))
+                      (isCheckSaturated && delta2 >= -2))
                   {
                      // one event is saturated, the other not, but the non-saturated event can still fit
                      corrReflectance = 0.8;
@@ -1883,7 +1883,7 @@ namespace Ralsanex.Olm.SignalProcessing
                      corrReflectance = 0;
                   }
                }
-               if (DspTools.Min(evAttr.PeakSnr, checkEvAttr.PeakSnr) > 8)
+               else if (DspTools.Min(evAttr.PeakSnr, checkEvAttr.PeakSnr) > 8)
                {
                   // compare the numbers when both events have a strong peak
                   corrReflectance = Math.Max(0, 1 - Math.Abs(delta2) / 20);
