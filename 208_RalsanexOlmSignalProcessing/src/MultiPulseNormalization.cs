@@ -671,6 +671,7 @@ namespace Ralsanex.Olm.SignalProcessing
             if (attRef == 0)
             {
                 PhysicalFiberCharacteristics fiberChars = new PhysicalFiberCharacteristics(acqData.NominalWavelength, this.fiberCode);
+                attRef = fiberChars.TypicalFiberAttenuation;
             }
 
             // Compute attenuation of the link for rolloffs left and right of data
