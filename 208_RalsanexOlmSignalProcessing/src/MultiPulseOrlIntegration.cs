@@ -331,7 +331,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                     // Once the signal falls back within one RMS of the backscatter, the event's
                     // summed signal is weighted by the level after the event. This level is taken
-                    // from the next five samples, divided by 4, relative to the reference level
+                    // from the next five samples, divided by 5, relative to the reference level
                     // before the event. The weighted value is added to the reverse reflectance.
                     if (followingEvent && sample < rbsSig + rms)
                     {
@@ -343,7 +343,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                 nextSamples += acqData.SummedSamples[n];
                             }
                         }
-                        nextSamples *= acqData.NormalizationFactor / 4.0;
+                        nextSamples *= acqData.NormalizationFactor / 5.0;
                         double Ax = expectedInjLevel / lossCoeff;
                         double nextAx = expectedInjLevel / (nextSamples / Ax) / againRef;
 
