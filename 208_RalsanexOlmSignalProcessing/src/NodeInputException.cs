@@ -37,6 +37,7 @@ namespace Ralsanex.Olm.SignalProcessing
 				hrd = (Hrd)info.GetValue("hrd", typeof(Hrd));
 
 				linkElements = (LinkElementCollection)info.GetValue("linkElements", typeof(LinkElementCollection));
+				isTecAbsent = info.GetBoolean("isTecAbsent");
 			}
 			catch (SerializationException) // info fields may be missing?
 			{}
@@ -52,6 +53,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
 			info.AddValue("isP2P", isP2P);
 			info.AddValue("wavelength", wavelength);
+			info.AddValue("isTecAbsent", isTecAbsent);
 
 			info.AddValue("traceAttributes", traceAttributes);
 			// These are stored as objects, so Hrd and LinkElementCollection must themselves be
