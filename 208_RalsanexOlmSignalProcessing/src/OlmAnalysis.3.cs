@@ -396,10 +396,13 @@ namespace Ralsanex.Olm.SignalProcessing
 			double rbsDiff = newRbs.PhysicalFiberCharacteristics[0].Rbs - userDefinedOtdrParameters.PhysicalFiberCharacteristics[0].Rbs;
 			userDefinedOtdrParameters.PhysicalFiberCharacteristics[0].Rbs = newRbs.PhysicalFiberCharacteristics[0].Rbs;
 			List<double> wavelengths = LinkAnalysis.GetUsedWavelengths(olmMeasurement.SinglePulseTraces);
-			// The same difference is applied to every used wavelength, not just the one in newRbs.
+			// The difference is applied only to the used wavelength that matches newRbs.
 			foreach (double wavelength in wavelengths)
 			{
-				ApplyRbsDifferenceToMeasurement(olmMeasurement, rbsDiff, wavelength);
+				if (Math.Abs(wavelength - newRbs.Wavelength) < wavelengthEpsilon)
+				{
+					ApplyRbsDifferenceToMeasurement(olmMeasurement, rbsDiff, wavelength);
+				}
 			}
 		}
 
@@ -812,8 +815,7 @@ namespace Ralsanex.Olm.SignalProcessing
 					// first check wavelength
 					if (Math.Abs(wavelength - otdrParameters.Wavelength) < wavelengthEpsilon)
 					{
-						bestOtdrParameters = otdrParameters;
-						break;
+						return otdrParameters;
 					}
 
 					// then check fiber code
