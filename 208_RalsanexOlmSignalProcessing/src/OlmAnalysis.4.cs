@@ -273,11 +273,11 @@ namespace Ralsanex.Olm.SignalProcessing
 			// Group elements status should be set equal to connected linkElement after tagging
 			// not on link below threshold because effective lead in fiber determines not on
 			// link state. Otherwise will break Cable testing.
-			if (olmMeasurement.EffectiveReceiveFiberLength != 0 && !faultElement.IsGroup())
+			if (olmMeasurement.EffectiveReceiveFiberLength != 0 && faultElement != null && !faultElement.IsGroup())
 			{
 				// This runs after the NotOnLink tagging above, so the untagging of the fault group
-				// wins. It dereferences faultElement whenever the effective receive fiber length
-				// is nonzero.
+				// wins. It applies only when a fault element exists and the effective receive
+				// fiber length is nonzero.
 				UntagGroupElements(faultElement, LinkElementStatus.NotOnLink);
 			}
 
