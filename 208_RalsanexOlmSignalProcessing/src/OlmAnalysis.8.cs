@@ -336,8 +336,15 @@ namespace Ralsanex.Olm.SignalProcessing
             }
             LinkElementPair fiberEndElement = LinkElementCollectionTools.GetFiberEndElement(linkElements);
 
-            // The loop length is the distance from the start to the fiber end, clamped at zero. A
-            // missing fiber end is not checked here.
+            // If no fiber end is found, the cord is reported as too long and the loop length is
+            // left at zero.
+            if (fiberEndElement.LinkElement == null)
+            {
+                olmDiag.AddGlobalLinkReport(new Ralsanex.Olm.LinkReports.TestCordTooLongLinkReport(OlmMeasurement.TestCordLengthLimits.MaximumLoop));
+                return;
+            }
+
+            // The loop length is the distance from the start to the fiber end, clamped at zero.
             OlmMeasurement.LoopLength = Math.Max(0.0, fiberEndElement.LinkElement.Position - calibrationStartElement.LinkElement.Position);
 
             // Clear Status for Receive cord
@@ -575,8 +582,7 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <summary>
         /// Moves the next-section backscatter data from one sub-element to another at each
         /// wavelength, leaving a new empty attribute on the source. When the target has no
-        /// attribute, a new one is made but never attached to its event, so the data moved to it is
-        /// dropped.
+        /// attribute, a new one is made and attached to its event.
         /// </summary>
         internal static void MoveNextAttribute(SubLinkElement fromSubElement, SubLinkElement toSubElement)
         {
@@ -587,6 +593,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (toAttribute == null)
                 {
                     toAttribute = new MultiPulseEventAttribute();
+                    toSubElement.PhysicalEvents.FindByWavelength(olmPhysicalEvent.Wavelength).PhysicalEvent.Tag = toAttribute;
                 }
 
                 if (fromAttribute != null)
