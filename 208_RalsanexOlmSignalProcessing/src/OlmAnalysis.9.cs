@@ -124,7 +124,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 // Every reporting trace copies the measurement's direction. This keeps all traces
                 // the same, whatever each held before.
-                spTrace.TestMetadata.FiberInformation.LocationsDirection = olmMeasurement.TestMetadata.FiberInformation.LocationsDirection;
+                spTrace.TestMetadata.FiberInformation.LocationsDirection = olmMeasurement.TestMetadata.FiberInformation != null ? olmMeasurement.TestMetadata.FiberInformation.LocationsDirection : GetReversedDirection(spTrace.TestMetadata.FiberInformation.LocationsDirection);
             }
         }
 
@@ -201,7 +201,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     followingElement = linkElements[indexToRemove + 1];
                 }
 
-                foreach (OlmPhysicalEvent elementToRemovePE in elementToRemove.GroupElement.PhysicalEvents)
+                foreach (OlmPhysicalEvent elementToRemovePE in elementToRemove.LinkElement.PhysicalEvents)
                 {
                     OlmPhysicalEvent previousElementPE = previousElement.PhysicalEvents.FindByWavelength(elementToRemovePE.Wavelength);
                     OlmPhysicalEvent followingElementPE = null;
