@@ -75,6 +75,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // kept unchanged.
             if (singlePulseTraces.Count == 0)
             {
+                OlmPerformanceCounterCategory.Current.AnalysisEnd();
                 return;
             }
 
@@ -127,6 +128,7 @@ namespace Ralsanex.Olm.SignalProcessing
             if (singlePulseTraces.Count == 0)
             {
                 Clear();
+                OlmPerformanceCounterCategory.Current.AnalysisEnd();
                 return;
             }
 

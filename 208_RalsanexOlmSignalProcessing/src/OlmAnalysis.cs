@@ -290,43 +290,53 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             OlmPerformanceCounterCategory.Current.AnalysisBegin();
 
-            // Both the traces kept on the instance and the filtered set for the current wavelength
-            // come from the early-analysis filter.
-            allWavelengthsSinglePulseTraces = FilterEarlyAnalysisSinglePulseTraces(allWavelengthsSinglePulseTraces);
-            this.allWavelengthsSinglePulseTraces = allWavelengthsSinglePulseTraces;
-
-            SinglePulseTraceCollection singlePulseTraces = FilterSinglePulseTraces(allWavelengthsSinglePulseTraces, this.currentWavelength);
-
-            // With no trace at the current wavelength, the method returns before AnalysisEnd, so
-            // the performance counter's end is not recorded.
-            if (singlePulseTraces.Count == 0)
+            try
             {
-                return;
+                // Both the traces kept on the instance and the filtered set for the current wavelength
+                // come from the early-analysis filter.
+                allWavelengthsSinglePulseTraces = FilterEarlyAnalysisSinglePulseTraces(allWavelengthsSinglePulseTraces);
+                this.allWavelengthsSinglePulseTraces = allWavelengthsSinglePulseTraces;
+
+                SinglePulseTraceCollection singlePulseTraces = FilterSinglePulseTraces(allWavelengthsSinglePulseTraces, this.currentWavelength);
+
+                // With no trace at the current wavelength, the method returns early; AnalysisEnd
+                // still runs in the finally block.
+                if (singlePulseTraces.Count == 0)
+                {
+                    return;
+                }
+
+                ApplyAnalysis(singlePulseTraces, false);
             }
-
-            ApplyAnalysis(singlePulseTraces, false);
-
-            OlmPerformanceCounterCategory.Current.AnalysisEnd();
+            finally
+            {
+                OlmPerformanceCounterCategory.Current.AnalysisEnd();
+            }
         }
 
         public virtual void Analyse(SinglePulseTraceCollection allWavelengthsSinglePulseTraces, bool finalAnalysis)
         {
             OlmPerformanceCounterCategory.Current.AnalysisBegin();
 
-            allWavelengthsSinglePulseTraces = FilterFinalAnalysisSinglePulseTraces(allWavelengthsSinglePulseTraces);
-
-            this.allWavelengthsSinglePulseTraces = allWavelengthsSinglePulseTraces;
-
-            SinglePulseTraceCollection singlePulseTraces = FilterSinglePulseTraces(allWavelengthsSinglePulseTraces, this.currentWavelength);
-
-            if (singlePulseTraces.Count == 0)
+            try
             {
-                return;
-            }
+                allWavelengthsSinglePulseTraces = FilterFinalAnalysisSinglePulseTraces(allWavelengthsSinglePulseTraces);
 
-            ApplyAnalysis(singlePulseTraces, finalAnalysis);
-            
-            OlmPerformanceCounterCategory.Current.AnalysisEnd();
+                this.allWavelengthsSinglePulseTraces = allWavelengthsSinglePulseTraces;
+
+                SinglePulseTraceCollection singlePulseTraces = FilterSinglePulseTraces(allWavelengthsSinglePulseTraces, this.currentWavelength);
+
+                if (singlePulseTraces.Count == 0)
+                {
+                    return;
+                }
+
+                ApplyAnalysis(singlePulseTraces, finalAnalysis);
+            }
+            finally
+            {
+                OlmPerformanceCounterCategory.Current.AnalysisEnd();
+            }
         }
 
         public void FindOverviewEndOfLink(SinglePulseTraceCollection singlePulseTraces)
@@ -737,6 +747,9 @@ namespace Ralsanex.Olm.SignalProcessing
                     // written for the rest of this chain.
                     for (int i = 1; i < element.SubLinkElements.Count; i++)
                     {
+                        // Sets previousSubElementEvent to sub-element i-1. This is the starting
+                        // event for the zone of this iteration.
+                        previousSubElementEvent = element.SubLinkElements[i - 1].PhysicalEvents.FindByWavelength(olmPhysicalEvent.Wavelength);
                         OlmPhysicalEvent subElementEvent = element.SubLinkElements[i].PhysicalEvents.FindByWavelength(olmPhysicalEvent.Wavelength);
                         double estimatedEndLevel = double.NaN;
                         MultiPulseEventAttribute subAttribute = subElementEvent.PhysicalEvent.Tag as MultiPulseEventAttribute;
@@ -770,9 +783,6 @@ namespace Ralsanex.Olm.SignalProcessing
                             }
                             estimatedEndLevel = EstimateSubEventCurveLevel(subElementEvent, subAttribute.DetectionTrace, zoneStart, zoneEnd);
                         }
-                        // Sets previousSubElementEvent to sub-element i-1. This is also the
-                        // starting event for the zone of the next iteration.
-                        previousSubElementEvent = element.SubLinkElements[i - 1].PhysicalEvents.FindByWavelength(olmPhysicalEvent.Wavelength);
                         // Rejects any estimate that does not lie strictly below the running level
                         // and below the group level. It also rejects an estimate below the group's
                         // own end level, sub-events that are too reflective, and sub-events less
