@@ -997,9 +997,9 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 connected = false;
                 
-                double minimumRecommendedReceiveCordLength = GetMinimumRecommendedReceiveCordLength();
+                double minimumRecommendedReceiveCordLength = minimumRecommandedLength;
                 
-                // A cord longer than the recommended receive length but still failing means the
+                // A cord longer than the recommended length but still failing means the
                 // free length is too short, not the cord. Example: a 600 m cord where 500 m is
                 // recommended still fails if its connectors are less than 5 m apart.
                 if(testCordLength > minimumRecommendedReceiveCordLength)
@@ -1600,10 +1600,10 @@ namespace Ralsanex.Olm.SignalProcessing
 
                         foreach (OlmPhysicalEvent physicalEvent in receiveEndElement.PhysicalEvents)
                         {
-                            // This looks up the receive end's own event, not the link end's, so
-                            // the same tolerance is added twice.
+                            // The link end's event at the same wavelength supplies the link end's
+                            // own tolerance.
                             OlmPhysicalEvent linkEndEvent =
-                              receiveEndElement.PhysicalEvents.FindByWavelength(physicalEvent.Wavelength);
+                              linkEndElement.GroupElement.PhysicalEvents.FindByWavelength(physicalEvent.Wavelength);
                             if ((distance + physicalEvent.PositionTolerance + linkEndEvent.PositionTolerance +
                                  free2) >= olmMeasurement.EffectiveReceiveFiberLength)
                             {
@@ -2921,7 +2921,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             if(element.Type == LinkElementType.Splitter)
             {
-                if (0 == (element.Status & LinkElementStatus.SplitterRatioNotSpecified))
+                if (0 != (element.Status & LinkElementStatus.SplitterRatioNotSpecified))
                 {
                     AddLinkReportToElement(element, new SplitterRatioNotSpecifiedLinkReport());
                 }
