@@ -9,7 +9,7 @@ namespace Ralsanex.Olm.SignalProcessing
     public class OrlFast
     {
         const int TableScaleFactor = 0;
-        long[] vExpTable;        
+        double[] vExpTable;        
         double convertdBOtdr;
 
         private static OrlFast orlFast;
@@ -37,7 +37,7 @@ namespace Ralsanex.Olm.SignalProcessing
             this.convertdBOtdr = convertdBOtrdValue;
 
             int tablesize = 65536;
-            this.vExpTable = new long[tablesize];
+            this.vExpTable = new double[tablesize];
 
             // Samples are in dB times convertdBOtdr, and dividing by 5 matches the /5.0 applied to
             // orlReference in Orl.
@@ -45,9 +45,9 @@ namespace Ralsanex.Olm.SignalProcessing
             for (int i = 0; i < this.vExpTable.Length; i++)
             {
                 double v = i / bspinTable;
-                // Scaling by orlScaleFactor keeps fractional powers in the long table; with 512, i
+                // Scaling by orlScaleFactor keeps fractional powers in the table; with 512, i
                 // = 2560 gives 10^1 * 1024 = 10240.
-                this.vExpTable[i] = (long)(System.Math.Pow(10, v) * this.orlScaleFactor);
+                this.vExpTable[i] = System.Math.Pow(10, v) * this.orlScaleFactor;
             }
         }
 
@@ -57,7 +57,7 @@ namespace Ralsanex.Olm.SignalProcessing
             ushort minimumSignalThreshold = (ushort)(minimumSignalLevel * convertdBOtdr);
 
             saturated = false;
-            long upperSum = 0;
+            double upperSum = 0;
 
             // indexB is exclusive; an empty range returns 0 with saturated false.
             for (int i = indexA; i < indexB; i++)
