@@ -891,7 +891,7 @@ namespace Ralsanex.Olm.SignalProcessing
             float aNormMulFactor = (float)(lowDeltaTAcqData.NormalizationFactor / higDeltaTAcqData.NormalizationFactor);
             int samplesToGenerate = lowDeltaTAcqDataEndIndex - lowDeltaTAcqDataStartIndex;
             float[] result = new float[samplesToGenerate];
-            float aLowDeltaNoise = (float)(higDeltaTAcqData.UnfilteredRawDataRmsNoise * 2);
+            float aLowDeltaNoise = (float)(lowDeltaTAcqData.UnfilteredRawDataRmsNoise * 2);
             float aHigDeltaNoise = (float)(higDeltaTAcqData.UnfilteredRawDataRmsNoise * 2);
             float aLowDeltaSat = (float)(lowDeltaTAcqData.SaturationLevelLinear * lowDeltaTAcqData.NumberOfAddedSamplesDecimation * lowDeltaTAcqData.NumberOfAverages);
             float aHigDeltaSat = (float)(higDeltaTAcqData.SaturationLevelLinear * higDeltaTAcqData.NumberOfAddedSamplesDecimation * higDeltaTAcqData.NumberOfAverages);
