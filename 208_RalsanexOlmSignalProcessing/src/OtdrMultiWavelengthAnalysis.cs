@@ -820,8 +820,16 @@ namespace Ralsanex.Olm.SignalProcessing
                         last.Status |= LinkElementStatus.NotOnLink;
                     }
 
-                    this.PatchElementCurveLevel((LinkElement)lastElement);
-                    this.PatchElementCurveLevel(last);
+                    LinkElement lastLinkElement = lastElement as LinkElement;
+                    if (lastLinkElement != null)
+                    {
+                        this.PatchElementCurveLevel(lastLinkElement);
+                    }
+
+                    if (last != null)
+                    {
+                        this.PatchElementCurveLevel(last);
+                    }
                     bool injectionIsSufficent = true;
                     foreach (SinglePulseTrace spt in this.olmMeasurement.SinglePulseTraces)
                     {
