@@ -869,8 +869,8 @@ namespace Ralsanex.Olm.SignalProcessing
                                                                     || (previousLsaParamameter.IsInNoise && !lkEnEndLsa.IsInNoise)));
 
                                         // Hack related to lack of robustness of the current algorithm to missing pulse
-                                        shouldReplace =
-                                              lkEnEndLsa.StartPosition > previousLsaParamameter.EndPosition + ttrace.PulseWidth
+                                        shouldReplace = shouldReplace
+                                              || lkEnEndLsa.StartPosition > previousLsaParamameter.EndPosition + ttrace.PulseWidth
                                               && lkEnEndLsa.Offset > lkEnEndLsa.RmsNoiseLevel + 1.5
                                               && lkEnEndLsa.ValueFit(p) < previousLsaParamameter.ValueFit(p);
                                     }
