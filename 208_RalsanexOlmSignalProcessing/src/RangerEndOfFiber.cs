@@ -1053,10 +1053,10 @@ namespace Ralsanex.Olm.SignalProcessing
 								if (Trigger == EndTrigger.Loss || Trigger == EndTrigger.Noise ||
 									ranger.Trigger == EndTrigger.Loss || ranger.Trigger == EndTrigger.Noise)
 								{
-									// One of the two traces has HighReflectance here, so one of
-									// these events is set.
+									// One of the two traces has HighReflectance here, though its
+									// trigger may have been copied without an event.
 									PhysicalEvent potFitr = ranger.worm.ReflectiveEndOfFiber ?? worm.ReflectiveEndOfFiber;
-									farthestWins = potFitr.Reflectance < -30 && potFitr.CursorA < Math.Max(Position, ranger.Position);
+									farthestWins = potFitr != null && potFitr.Reflectance < -30 && potFitr.CursorA < Math.Max(Position, ranger.Position);
 								}
 							}
 						}
