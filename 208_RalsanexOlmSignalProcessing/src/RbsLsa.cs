@@ -209,6 +209,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 slope = ghostLsa.slope;
                 slopeError = ghostLsa.slopeError;
                 mean = ghostLsa.mean;
+                rmsError = ghostLsa.rmsError;
                 // Inputs with different sampling resolutions leave the merged resolution
                 // undefined.
                 if (samplingResolution != lsaToMerge.samplingResolution)
@@ -1185,7 +1186,7 @@ namespace Ralsanex.Olm.SignalProcessing
             double projectionErrors = Math.Sqrt(Math.Pow(GetProjectionError(section.CursorA),2) + Math.Pow(GetProjectionError(section.CursorB), 2));
             // No loss is returned when the projection error is larger than the loss and more than
             // 0.002 per unit of cursor distance, when the loss is zero, or when the slope is flat.
-            if ((projectionErrors > loss && projectionErrors / (section.CursorA-section.CursorB) > 0.002) || loss == 0.0 || this.slope == 0.0)
+            if ((projectionErrors > loss && projectionErrors / Math.Abs(section.CursorB-section.CursorA) > 0.002) || loss == 0.0 || this.slope == 0.0)
             {
                 return double.NaN;
             }
