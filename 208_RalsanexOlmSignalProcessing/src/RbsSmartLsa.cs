@@ -544,7 +544,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                         seedIsValid = IsValid(data[stopIndex], pulseWidth);
                         if (!seedIsValid && mean < (((Trace)singlePulseTrace).RmsNoise + 2.38) &&
-                            mean > (((Trace)singlePulseTrace).RmsNoise + 5.5 * Math.Log10(9 / (stopIndex - startIndex + 1))))
+                            mean > (((Trace)singlePulseTrace).RmsNoise + 5.5 * Math.Log10(9.0 / (stopIndex - startIndex + 1))))
                         {
                             // This section might be too short for RBS slope estimation.
                             // Keep it as no-slope RBS section.
@@ -845,8 +845,8 @@ namespace Ralsanex.Olm.SignalProcessing
             Extend(leftLimit, rightLimit, data, maxGapWidth, maxGapWidth);
 
             // Uses samplingResolution, which Seed sets from dx.
-            startPosition = startIndex * samplingResolution + xOffset;
-            endPosition = endIndex * samplingResolution + xOffset;
+            startPosition = this.startIndex * samplingResolution + xOffset;
+            endPosition = this.endIndex * samplingResolution + xOffset;
         }
 
         public void Seed(RbsLsa lsa)
@@ -1083,8 +1083,7 @@ namespace Ralsanex.Olm.SignalProcessing
             double delta=double.NaN;
             for (int i = startIndex; i <= stopIndex; i++)
             {
-                double x = i * samplingResolution + xOffset;
-                delta = data[i] - Get(x);
+                delta = data[i] - Get(i);
 
                 smoothedDeltaError.Set(delta);
             }
@@ -1158,7 +1157,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             fitIndexes.Remove(index);
                             index++;
                         }
-                        startIndex = index - 1;
+                        startIndex = index;
                     }
                 }
             }
@@ -1230,7 +1229,7 @@ namespace Ralsanex.Olm.SignalProcessing
             bool pointAccepted = false;
 
             double x = index * samplingResolution + xOffset;
-            double delta = data[index] - Get(x);
+            double delta = data[index] - Get(index);
 
             // The residual is measured against the fit before the point is added, then the point
             // is always added, accepted or not, and removed later if the extension ends beyond it.
