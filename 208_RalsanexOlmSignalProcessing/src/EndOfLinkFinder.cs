@@ -1684,7 +1684,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // per sample gives 10 m.
             double slopeDistance = singlePulseTrace.ConvertSampleIndexToPosition(halfSlopeWidth) - singlePulseTrace.ConvertSampleIndexToPosition(-halfSlopeWidth);
             double[] slope = new double[samples.Length];
-            int slopeEndIndex = samples.Length - halfSlopeWidth - 1;
+            int slopeEndIndex = samples.Length - halfSlopeWidth;
             for (int i = halfSlopeWidth; i < slopeEndIndex; ++i)
             {
                 slope[i] = (samples[i - halfSlopeWidth] - samples[i + halfSlopeWidth]) / slopeDistance;
@@ -1694,7 +1694,7 @@ namespace Ralsanex.Olm.SignalProcessing
             for (int i = 0; i < halfSlopeWidth; ++i)
             {
                 slope[i] = slope[halfSlopeWidth];
-                slope[i + samples.Length - halfSlopeWidth] = slope[samples.Length - halfSlopeWidth - 2];
+                slope[i + samples.Length - halfSlopeWidth] = slope[samples.Length - halfSlopeWidth - 1];
             }
 
             // Smooth the slope

@@ -350,7 +350,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			double[] deriv1=new double[origSamples.Length];
 			// Central difference over one pulse width. The edges then copy the nearest computed
 			// value, so the array holds no unset zeros.
-			for (int i = halfSquare; i < origSamples.Length - halfSquare - 1; i++)
+			for (int i = halfSquare; i < origSamples.Length - halfSquare; i++)
 			{
 				deriv1[i] = (origSamples[i - halfSquare] - origSamples[i + halfSquare]) / halfSquareWidthDb;
 			}
@@ -358,7 +358,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			for (int i = 0; i < halfSquare; i++)
 			{
 				deriv1[i] = deriv1[halfSquare];
-				deriv1[i + origSamples.Length - halfSquare] = deriv1[origSamples.Length - halfSquare - 2];
+				deriv1[i + origSamples.Length - halfSquare] = deriv1[origSamples.Length - halfSquare - 1];
 			}
 
 
