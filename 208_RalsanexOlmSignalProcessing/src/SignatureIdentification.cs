@@ -206,6 +206,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // pairs rather than stale values.
             bool identificationCompleted = false;
             this.foundSignature = null;
+            this.matchingDistanceError = Double.NaN;
             this.estimatedLoss = Double.NaN;
             this.matchingWavelength = Double.NaN;
             foundStart.Clear();
