@@ -713,7 +713,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                                     // If the descent ends inside the window, its bottom
                                                     // becomes the tail end. Otherwise the tail end is
                                                     // the first sample below backscatter plus noise.
-                                                    if (rightmostMinIndex < endSearchLimit)
+                                                    if (rightmostMinIndex < endSearchLimit - 1)
                                                     {
                                                         tailingZoneEndIndex = rightmostMinIndex;
                                                     }
