@@ -129,7 +129,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                                         // adjust start and end of zone according to prev/next event
                                         if ((olmPhysicalEvent.MultiPulseData != null)
-                                            && (olmPhysicalEvent.MultiPulseData.NextRbs != null))
+                                            && (olmPhysicalEvent.MultiPulseData.PreviousRbs != null))
                                         {
                                             zoneStart = Math.Max(zoneStart, olmPhysicalEvent.MultiPulseData.PreviousRbs.StartPosition);
                                             zoneEnd = Math.Min(zoneEnd, olmPhysicalEvent.MultiPulseData.PreviousRbs.EndPosition);
