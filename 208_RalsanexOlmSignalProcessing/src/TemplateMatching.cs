@@ -249,7 +249,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 expectedElements = tdTopology.GetExpectedLinkElements();
                 // The tap-measurement mode follows the first expected element only. It applies
                 // when that element is not a pass-through.
-                this.unbalancedSplitterTapMeasurement = !expectedElements[0].UnbalancedSplitterPassThru;
+                this.unbalancedSplitterTapMeasurement = expectedElements.Count > 0 && !expectedElements[0].UnbalancedSplitterPassThru;
             }
 
             if (expectedElements.Count == 0)
