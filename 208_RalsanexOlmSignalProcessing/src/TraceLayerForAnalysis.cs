@@ -592,7 +592,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 // itself.
                 int nMin = (int)(eventAnalysisSettings.MinLSANpts * analogfilterENBW / trace.SamplingPeriod);
                 double fresnelWidth = GetFresnelWidthSec(acquisitionData);
-                int nCheck = (int)(2.0 * analogfilterENBW + (fresnelWidth / 3.0) / trace.SamplingPeriod);
+                int nCheck = (int)((2.0 * analogfilterENBW + (fresnelWidth / 3.0)) / trace.SamplingPeriod);
                 nMin = Math.Max(nMin, nCheck);
                 return Math.Max(nMin, eventAnalysisSettings.MinLSANpts);
             }
