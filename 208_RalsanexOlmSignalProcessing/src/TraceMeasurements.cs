@@ -702,9 +702,9 @@ namespace Ralsanex.Olm.SignalProcessing
     // Python: .Trace.Module.TraceOperations.injectionFirstConnector(self, a, b, newc, TypAx)
     internal double InjectionFirstConnector(int cursorAIndex, int cursorBIndex, int subCursorBIndex, double defaultAttenuationPerPoints)
     {
-      // This fit passes the reciprocal of RawSamplesFactor, unlike every other Fit call in this
+      // This fit passes RawSamplesFactor, like every other Fit call in this
       // class.
-      lsa.Fit(cursorBIndex, subCursorBIndex, singlePulseTrace.RawSamples, 1.0 / singlePulseTrace.RawSamplesFactor);
+      lsa.Fit(cursorBIndex, subCursorBIndex, singlePulseTrace.RawSamples, singlePulseTrace.RawSamplesFactor);
 
       double minFitSlope = 20;
       double maxFitSlope = -1 * defaultAttenuationPerPoints;
