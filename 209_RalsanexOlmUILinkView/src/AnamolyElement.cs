@@ -8,10 +8,13 @@ namespace Ralsanex.Olm.UI.LinkView
         {
             // The icon sits 18 pixels in from the right edge and 6 pixels from the top, at its own
             // size.
-            graphics.DrawImage(Properties.Resources.TYPE_OVERLAY_UNKNOWN___Fiber, 
-                clientSize.Width - 18,
-                6, Properties.Resources.TYPE_OVERLAY_UNKNOWN___Fiber.Width,
-                Properties.Resources.TYPE_OVERLAY_UNKNOWN___Fiber.Height);
+            using (Bitmap overlay = Properties.Resources.TYPE_OVERLAY_UNKNOWN___Fiber)
+            {
+                graphics.DrawImage(overlay, 
+                    clientSize.Width - 18,
+                    6, overlay.Width,
+                    overlay.Height);
+            }
         }
     }
 }

@@ -7,7 +7,8 @@ namespace Ralsanex.Olm.UI.LinkView
         public void DesignDiagnosed(Graphics graphics, Rectangle clientSize)
         {
             // Drawn 21 pixels in from the right edge and 5 pixels from the top.
-            graphics.DrawImage(Properties.Resources.Diagnosed, clientSize.Width - 21, 5);
+            using (Bitmap diagnosed = Properties.Resources.Diagnosed)
+                graphics.DrawImage(diagnosed, clientSize.Width - 21, 5);
         }
     }
 }

@@ -13,7 +13,8 @@ namespace Ralsanex.Olm.UI.LinkView
         /// </summary>
         public void DesignDiagnosed(Graphics graphics, Rectangle clientSize)
         {
-            graphics.DrawImage(Resources.TYPE_OVERLAY_UNKNOWN___Fiber, clientSize.Width - 14, 0, Resources.TYPE_OVERLAY_UNKNOWN___Fiber.Width, Resources.TYPE_OVERLAY_UNKNOWN___Fiber.Height);
+            using (Bitmap overlay = Resources.TYPE_OVERLAY_UNKNOWN___Fiber)
+                graphics.DrawImage(overlay, clientSize.Width - 14, 0, overlay.Width, overlay.Height);
         }
         #endregion
     }

@@ -13,7 +13,8 @@ namespace Ralsanex.Olm.UI.LinkView
         /// </summary>
         public void DesignDiagnosed(Graphics graphics, Rectangle clientSize)
         {
-            graphics.DrawImage(Resources.Diagnosed__Fiber, clientSize.Width - 15, -1, Resources.Diagnosed__Fiber.Width, Resources.Diagnosed__Fiber.Height);
+            using (Bitmap diagnosed = Resources.Diagnosed__Fiber)
+                graphics.DrawImage(diagnosed, clientSize.Width - 15, -1, diagnosed.Width, diagnosed.Height);
         }
         #endregion
     }
