@@ -246,11 +246,15 @@ namespace Ralsanex.Olm.UI.LinkView
                             -.8f);
                     }
 
+                    inverseFiberImage?.Dispose();
+
                 }
 
                 // The bitmap is assigned after the Graphics object is disposed, so all drawing is
                 // finished before the picture box shows it.
+                var previousImage = picBoxSection.Image;
                 picBoxSection.Image = generalBmp;
+                previousImage?.Dispose();
             }
         }
 
@@ -296,9 +300,12 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 // not sure we need to do this, but let's make sure the backcolor 
                 // is set to default PictureBoxCustom
-                graphics.FillRectangle(
-                    new SolidBrush(Constant.BackColor),
-                    picBoxSection.ClientRectangle);
+                using (Brush backBrush = new SolidBrush(Constant.BackColor))
+                {
+                    graphics.FillRectangle(
+                        backBrush,
+                        picBoxSection.ClientRectangle);
+                }
             }
         }
 
@@ -421,7 +428,7 @@ namespace Ralsanex.Olm.UI.LinkView
                                         selectedHighlightPen,
                                         picBoxSection.Width - 2,
                                         0,
-                                        picBoxSection.Width - 3,
+                                        picBoxSection.Width - 2,
                                         29);
                                 }
                             }
