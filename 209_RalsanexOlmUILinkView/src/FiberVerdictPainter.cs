@@ -75,9 +75,16 @@ namespace Ralsanex.Olm.UI.LinkView
                             Font font = new Font("Tahoma", defaultFontSize, FontStyle.Regular);
                             // Shrinks the font until the label fits the maxWidth by 20 box at
                             // (14,4).
-                            font = Utils.GetFontToFitInGivenArea(graphics, textToDraw, maxWidth, 20, font);
-                            graphics.DrawString(textToDraw, font, brush, 14f,
-                                                4f);
+                            Font fittedFont = Utils.GetFontToFitInGivenArea(graphics, textToDraw, maxWidth, 20, font);
+                            if (!ReferenceEquals(fittedFont, font))
+                            {
+                                font.Dispose();
+                            }
+                            using (fittedFont)
+                            {
+                                graphics.DrawString(textToDraw, fittedFont, brush, 14f,
+                                                    4f);
+                            }
                         }
                     }
                 }
@@ -89,12 +96,14 @@ namespace Ralsanex.Olm.UI.LinkView
                 case Status.Pass:
                     // The badge is drawn last so it sits above the background and icon, 16 pixels
                     // in from the bottom-right corner.
-                    graphics.DrawImage(Properties.Resources.Success___Fiber, clientSize.Width - 16,
-                        clientSize.Height - 16);
+                    using (Bitmap badge = Properties.Resources.Success___Fiber)
+                        graphics.DrawImage(badge, clientSize.Width - 16,
+                            clientSize.Height - 16);
                     break;
                 case Status.Fail:
-                    graphics.DrawImage(Properties.Resources.Fail___Fiber, clientSize.Width - 16,
-                        clientSize.Height - 16);
+                    using (Bitmap badge = Properties.Resources.Fail___Fiber)
+                        graphics.DrawImage(badge, clientSize.Width - 16,
+                            clientSize.Height - 16);
                     break;
             }
         }
