@@ -261,6 +261,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
             var fiberRepresentation = FiberRepresentationCollection[rowIndex];
             fiberRepresentation.CompositeView.SelectElement(nextOrderElement);
+            visibleRange.SelectedIndex = SelectionDetails.SelectedX = nextOrderElement.FiberElementDetails.Index;
 
             // Refreshes a row that has no control yet at the selected slot, so the indexing below
             // can reach it.
@@ -273,11 +274,9 @@ namespace Ralsanex.Olm.UI.LinkView
             SelectionDetails.SelectedY = visibleRange.SelectedYIndex = rowIndex + 1;
             RaiseLinkElementSelectedEvent(nextOrderElement, location, size);
             fiberRepresentation.CompositeView.SetFocus();
+            foreach (FiberRepresentation representation in FiberRepresentationCollection)
+                UnRegisterEvents(representation.CompositeView);
             RegisterEvents(fiberRepresentation.CompositeView);
-
-            // SelectedX moves to the element's fiber index only after the event, so listeners
-            // still see the previous index.
-            visibleRange.SelectedIndex = SelectionDetails.SelectedX = nextOrderElement.FiberElementDetails.Index;
         }
 
         /// <summary>
