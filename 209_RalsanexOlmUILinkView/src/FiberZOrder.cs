@@ -34,28 +34,28 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 if (numberOfElement < 100)
                 {
-                    graphics.DrawImage(Resources.ZORDER, 0, yOffset, Resources.ZORDER.Width, Resources.ZORDER.Height);
                     zOrderImage = Resources.ZORDER;
+                    graphics.DrawImage(zOrderImage, 0, yOffset, zOrderImage.Width, zOrderImage.Height);
                 }
                 else
                 {
-                    graphics.DrawImage(Resources.ZORDER_GreaterThan10_Fiber, 1, yOffset, Resources.ZORDER_GreaterThan10_Fiber.Width,
-                        Resources.ZORDER_GreaterThan10_Fiber.Height);
                     zOrderImage = Resources.ZORDER_GreaterThan10_Fiber;
+                    graphics.DrawImage(zOrderImage, 1, yOffset, zOrderImage.Width,
+                        zOrderImage.Height);
                 }
             }
 
             else if (numberOfElement < 100)
             {
-                graphics.DrawImage(Resources.ZORDER_LessThan10_Missing, 0, yOffset, Resources.ZORDER_LessThan10_Missing.Width,
-                    Resources.ZORDER_LessThan10_Missing.Height);
                 zOrderImage = Resources.ZORDER_LessThan10_Missing;
+                graphics.DrawImage(zOrderImage, 0, yOffset, zOrderImage.Width,
+                    zOrderImage.Height);
             }
             else
             {
-                graphics.DrawImage(Resources.ZORDER_GreaterThan10_Missing_Fiber, 1, yOffset, Resources.ZORDER_GreaterThan10_Missing_Fiber.Width,
-                    Resources.ZORDER_GreaterThan10_Missing_Fiber.Height);
                 zOrderImage = Resources.ZORDER_GreaterThan10_Missing_Fiber;
+                graphics.DrawImage(zOrderImage, 1, yOffset, zOrderImage.Width,
+                    zOrderImage.Height);
             }
 
             var brushColor = Color.Black;
@@ -63,10 +63,10 @@ namespace Ralsanex.Olm.UI.LinkView
 
             using (Brush brush = new SolidBrush(brushColor))
             using (zOrderImage)
+            using (var baseFont = new Font("Arial", 7, FontStyle.Bold))
+            // Shrinks the font until the number fits the badge image, then centers it.
+            using (var font = Utils.GetFontToFitInGivenArea(graphics, text, zOrderImage.Width, zOrderImage.Height, baseFont))
             {
-                var font = new Font("Arial", 7, FontStyle.Bold);
-                // Shrinks the font until the number fits the badge image, then centers it.
-                font = Utils.GetFontToFitInGivenArea(graphics, text, zOrderImage.Width, zOrderImage.Height, font);
                 SizeF stringSize = graphics.MeasureString(text, font);
                 float y = (zOrderImage.Height - stringSize.Height) / 2;
                 float x = (zOrderImage.Width - stringSize.Width) / 2;
