@@ -15,7 +15,7 @@ namespace Ralsanex.Olm.UI.LinkView.HelperClasses
         /// <summary>
         /// Steps the font down by one point until the text, wrapped to maxWidth, fits that width.
         /// It never goes below 1 point and ignores height. A new Font is created on each step and
-        /// none is disposed here.
+        /// each intermediate one is disposed here; the suggested font is not.
         /// </summary>
         internal static Font GetFontToFitInGivenArea(Graphics graphics, string textToDraw, int maxWidth, int maxHeight, Font suggestedFont)
         {
@@ -26,7 +26,10 @@ namespace Ralsanex.Olm.UI.LinkView.HelperClasses
             {
                 if (font.Size <= 1f)
                     break;
-                font = new Font(font.FontFamily.Name, font.Size - 1f, font.Style);
+                var smallerFont = new Font(font.FontFamily.Name, font.Size - 1f, font.Style);
+                if (font != suggestedFont)
+                    font.Dispose();
+                font = smallerFont;
                 stringSize = TextRenderer.MeasureText(textToDraw, font, new Size(maxWidth, maxHeight), TextFormatFlags.WordBreak);
             }
             return font;
