@@ -13,7 +13,8 @@ namespace Ralsanex.Olm.UI.LinkView
         /// </summary>
         public void DesignPosition(Graphics graphics, Rectangle clientSize)
         {
-            graphics.DrawImage(Resources.Fiber_LoopStart, 0, clientSize.Height - 15, Resources.Fiber_LoopStart.Width, Resources.Fiber_LoopStart.Height);
+            using (Bitmap loopStart = Resources.Fiber_LoopStart)
+                graphics.DrawImage(loopStart, 0, clientSize.Height - 15, loopStart.Width, loopStart.Height);
         }
         #endregion
     }

@@ -13,7 +13,8 @@ namespace Ralsanex.Olm.UI.LinkView
         /// </summary>
         public void DesignPosition(Graphics graphics, Rectangle clientSize)
         {
-            graphics.DrawImage(Resources.Fiber_LoopMiddle, 0, clientSize.Height - 15, Resources.Fiber_LoopMiddle.Width, Resources.Fiber_LoopMiddle.Height);
+            using (Bitmap loopMiddle = Resources.Fiber_LoopMiddle)
+                graphics.DrawImage(loopMiddle, 0, clientSize.Height - 15, loopMiddle.Width, loopMiddle.Height);
         }
 
         #endregion

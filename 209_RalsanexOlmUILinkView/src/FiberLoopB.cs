@@ -13,7 +13,8 @@ namespace Ralsanex.Olm.UI.LinkView
         /// </summary>
         public void DesignPosition(Graphics graphics, Rectangle clientSize)
         {
-            graphics.DrawImage(Resources.Fiber_LoopEnd, 0, clientSize.Height - 15, Resources.Fiber_LoopEnd.Width, Resources.Fiber_LoopEnd.Height);
+            using (Bitmap loopEnd = Resources.Fiber_LoopEnd)
+                graphics.DrawImage(loopEnd, 0, clientSize.Height - 15, loopEnd.Width, loopEnd.Height);
         }
 
         #endregion

@@ -12,7 +12,8 @@ namespace Ralsanex.Olm.UI.LinkView
         /// </summary>
         public void DesignPosition(Graphics graphics, Rectangle clientSize)
         {
-            graphics.DrawImage(Resources.PositionA___Fiber, 0, clientSize.Height - 15);
+            using (Bitmap positionA = Resources.PositionA___Fiber)
+                graphics.DrawImage(positionA, 0, clientSize.Height - 15);
         }
         #endregion
     }

@@ -12,7 +12,8 @@ namespace Ralsanex.Olm.UI.LinkView
         /// </summary>
         public void DesignPosition(Graphics graphics, Rectangle clientSize)
         {
-            graphics.DrawImage(Resources.POSITION_AB___Fiber, 0, clientSize.Height - 15);
+            using (Bitmap positionAB = Resources.POSITION_AB___Fiber)
+                graphics.DrawImage(positionAB, 0, clientSize.Height - 15);
         }
 
         #endregion

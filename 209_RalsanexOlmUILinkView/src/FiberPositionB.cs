@@ -12,7 +12,8 @@ namespace Ralsanex.Olm.UI.LinkView
         /// </summary>
         public void DesignPosition(Graphics graphics, Rectangle clientSize)
         {
-            graphics.DrawImage(Resources.PositionB_Fiber, 0, clientSize.Height - 15);
+            using (Bitmap positionB = Resources.PositionB_Fiber)
+                graphics.DrawImage(positionB, 0, clientSize.Height - 15);
         }
         #endregion
     }

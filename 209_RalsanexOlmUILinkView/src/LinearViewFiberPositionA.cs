@@ -11,7 +11,10 @@ namespace Ralsanex.Olm.UI.LinkView
         public void DesignPosition(Graphics graphics, Rectangle clientSize)
         {
             // Pinned 16 pixels above the bottom edge.
-            graphics.DrawImage(Resources.OTDR_SpanStart, 0, clientSize.Height - 16, Resources.OTDR_SpanStart.Width, Resources.OTDR_SpanStart.Height);
+            using (Bitmap spanStart = Resources.OTDR_SpanStart)
+            {
+                graphics.DrawImage(spanStart, 0, clientSize.Height - 16, spanStart.Width, spanStart.Height);
+            }
         }
     }
 }
