@@ -11,7 +11,10 @@ namespace Ralsanex.Olm.UI.LinkView
         public void DesignPosition(Graphics graphics, Rectangle clientSize)
         {
             // Pinned 16 pixels above the bottom edge.
-            graphics.DrawImage(Resources.OTDR_SpanStop, 0, clientSize.Height - 16, Resources.OTDR_SpanStop.Width, Resources.OTDR_SpanStop.Height);
+            using (var spanStop = Resources.OTDR_SpanStop)
+            {
+                graphics.DrawImage(spanStop, 0, clientSize.Height - 16, spanStop.Width, spanStop.Height);
+            }
         }
     }
 }
