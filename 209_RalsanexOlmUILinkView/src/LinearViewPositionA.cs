@@ -8,9 +8,12 @@ namespace Ralsanex.Olm.UI.LinkView
         {
             // The start marker is drawn at the bottom left, 21 pixels above the bottom edge, at
             // its own size.
-            graphics.DrawImage(Properties.Resources.OTDR_SpanStart, 5,
-                clientSize.Height - 21,
-                Properties.Resources.OTDR_SpanStart.Width, Properties.Resources.OTDR_SpanStart.Height);
+            using (var startMarker = Properties.Resources.OTDR_SpanStart)
+            {
+                graphics.DrawImage(startMarker, 5,
+                    clientSize.Height - 21,
+                    startMarker.Width, startMarker.Height);
+            }
         }
     }
 }

@@ -12,7 +12,8 @@ namespace Ralsanex.Olm.UI.LinkView
         public void DesignPosition(Graphics graphics, Rectangle clientSize)
         {
             // Drawn 5 px from the left and 21 px above the bottom of the client area.
-            graphics.DrawImage(Resources.PositionA, 5, clientSize.Height - 21);
+            using (Bitmap positionA = Resources.PositionA)
+                graphics.DrawImage(positionA, 5, clientSize.Height - 21);
         }
     }
 }

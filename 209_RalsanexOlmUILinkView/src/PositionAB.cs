@@ -13,7 +13,8 @@ namespace Ralsanex.Olm.UI.LinkView
         {
             // Uses the same 5 px left offset and 21 px bottom offset as the A and B markers, so
             // all three line up.
-            graphics.DrawImage(Resources.POSITION_AB, 5, clientSize.Height - 21);
+            using (Bitmap positionAB = Resources.POSITION_AB)
+                graphics.DrawImage(positionAB, 5, clientSize.Height - 21);
         }
     }
 }
