@@ -8,9 +8,12 @@ namespace Ralsanex.Olm.UI.LinkView
         {
             // The stop marker is drawn in the same bottom-left spot as the start marker, so an
             // element shows only one of them.
-            graphics.DrawImage(Properties.Resources.OTDR_SpanStop, 5,
-                clientSize.Height - 21,
-                Properties.Resources.OTDR_SpanStop.Width, Properties.Resources.OTDR_SpanStop.Height);
+            using (Bitmap stop = Properties.Resources.OTDR_SpanStop)
+            {
+                graphics.DrawImage(stop, 5,
+                    clientSize.Height - 21,
+                    stop.Width, stop.Height);
+            }
         }
     }
 }
