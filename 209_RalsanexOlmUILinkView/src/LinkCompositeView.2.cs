@@ -248,8 +248,9 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 innerPanel.Height = outerPanel.Height;
                 innerPanel.AutoScroll = true;
-                // The handler is added each time this runs while the scroll bar is displayed, so
-                // repeated calls attach it more than once.
+                // The handler is removed before it is added, so repeated calls attach it only
+                // once.
+                innerPanel.Scroll -= innerPanel_Scroll;
                 innerPanel.Scroll += innerPanel_Scroll;
             }
             else
@@ -878,8 +879,9 @@ namespace Ralsanex.Olm.UI.LinkView
             else
             {
                 UnRegisterScrollablepanelEvents(innerPanel);
-                foreach (Control c in control.Controls)
+                for (int i = control.Controls.Count - 1; i >= 0; --i)
                 {
+                    Control c = control.Controls[i];
                     if (c is LinkElementControl)
                     {
                         UnRegisterLinkElementEvents(c as LinkElementControl);
