@@ -328,6 +328,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 // be set before fitting, because the fit is measured against the label's current
                 // size.
                 Font fontToFit = new Font("Tahoma", 9.0F);
+                Font initialFont = fontToFit;
 
                 String positionString;
 
@@ -350,12 +351,15 @@ namespace Ralsanex.Olm.UI.LinkView
                         lblPosition.Width,
                         lblPosition.Height,
                         fontToFit);
+                    Font previousPositionFont = this.lblPosition.Font;
                     this.lblPosition.Font = fontToFit;
+                    DisposeReplacedFonts(this.lblPosition, previousPositionFont, initialFont, fontToFit);
                 }
 
                 String lengthString = Properties.Resources.Length;
                 this.lblLength.Text = lengthString;
                 var fontToFit1 = new Font("Tahoma", 9.0F);
+                Font initialFont1 = fontToFit1;
                 using (Graphics graphics = lblLength.CreateGraphics())
                 {
                     fontToFit1 = Utils.GetFontToFitInGivenArea(graphics, lengthString,
@@ -363,8 +367,27 @@ namespace Ralsanex.Olm.UI.LinkView
                         lblLength.Height,
                         fontToFit1);
 
+                    Font previousLengthFont = this.lblLength.Font;
                     this.lblLength.Font = fontToFit1;
+                    DisposeReplacedFonts(this.lblLength, previousLengthFont, initialFont1, fontToFit1);
                 }
+            }
+        }
+
+        private static void DisposeReplacedFonts(Control label, Font previousFont, Font initialFont, Font appliedFont)
+        {
+            if (initialFont != null && !ReferenceEquals(initialFont, appliedFont))
+            {
+                initialFont.Dispose();
+            }
+
+            // Inherited fonts (parent or default) are not owned by the label and stay alive.
+            if (previousFont != null
+                && !ReferenceEquals(previousFont, appliedFont)
+                && !ReferenceEquals(previousFont, Control.DefaultFont)
+                && (label.Parent == null || !ReferenceEquals(previousFont, label.Parent.Font)))
+            {
+                previousFont.Dispose();
             }
         }
 
