@@ -799,7 +799,7 @@ namespace Ralsanex.Olm.UI.LinkView
 						{
 							int endIndexLeft = LinkElementControls[LinkElementControls.Count - 1].Left;
 							int endIndexRight = LinkElementControls[LinkElementControls.Count - 1].Right;
-							IBaseElement baseElement = LinkElementControls[LinkElementControls.Count - 1].Elements[0];
+							IBaseElement baseElement = LinkElementControls[LinkElementControls.Count - 1].Elements != null ? LinkElementControls[LinkElementControls.Count - 1].Elements[0] : LinkElementControls[LinkElementControls.Count - 1].Element;
 							if (endIndexRight != innerPanel.Right)
 							{
 								// The last sub-element of a group is tested with a 14 pixel
