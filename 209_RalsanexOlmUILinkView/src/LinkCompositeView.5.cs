@@ -509,9 +509,9 @@ namespace Ralsanex.Olm.UI.LinkView
             // Now Place Link Element Section
             DrawLinkElementSections();
 
-            // currentInnerPanel is still null when innerPanel was not in outerPanel on entry. This
-            // method, unlike DrawLinkElements, does not check for that.
-            bool hasFocus = currentInnerPanel.Focused;
+            // currentInnerPanel is still null when innerPanel was not in outerPanel on entry. The
+            // steps that use the old panel are skipped in that case.
+            bool hasFocus = currentInnerPanel != null && currentInnerPanel.Focused;
             outerPanel.Controls.Add(innerPanel);
 
             // When Focus is lost the control is destroyed before the focuse event is triggered.
@@ -528,16 +528,18 @@ namespace Ralsanex.Olm.UI.LinkView
             }
 
             // Set all labels properly
-            ResetLinkCompositeView(currentInnerPanel);
+            if (currentInnerPanel != null)
+                ResetLinkCompositeView(currentInnerPanel);
 
             // Set text for Fiber Link Length, so that it is displayed in the footer.
             // Call this method last, in order to display the fiber length text after all other controls have been rendered.
             SetFiberLinkLengthText(pair);
 
             // Remove ScrollablePanel events
-            UnRegisterScrollablepanelEvents(currentInnerPanel);
+            if (currentInnerPanel != null)
+                UnRegisterScrollablepanelEvents(currentInnerPanel);
 
-            doubleBuffering.Dispose();
+            doubleBuffering?.Dispose();
         }
 
         /// <summary>Draws the link elements.</summary>
@@ -792,7 +794,8 @@ namespace Ralsanex.Olm.UI.LinkView
             // Show fiber link's length only if user enables it
             if (this.DisplayLinkLength)
             {
-                this.lblLinkLength.Font = new Font("Tahoma", 7f, FontStyle.Regular);
+                if (this.lblLinkLength.Font.Name != "Tahoma" || this.lblLinkLength.Font.Size != 7f || this.lblLinkLength.Font.Style != FontStyle.Regular)
+                    this.lblLinkLength.Font = new Font("Tahoma", 7f, FontStyle.Regular);
 
                 // Format and display link length
                 lblLinkLength.Text = pair.PrimaryMeasurementBuilder.BuildLinkLength(pair.PrimaryMeasurement).DisplayValueWithFormatting(distanceUnit, true);
@@ -874,10 +877,10 @@ namespace Ralsanex.Olm.UI.LinkView
 
             // The elements form a circular list that wraps back to Head. The loop ends when the
             // walk returns to Head, and the index check lets the first pass start at Head.
-            // Elements are only built, and the node only advances, when targetMultiMeasurement is
-            // set.
-            while (currentNode != this.linkViewSpecificAdaptee.ElementsLinkedList.Head ||
-                currentElementIndex == 0)
+            // The loop runs only when targetMultiMeasurement is set.
+            while (this.targetMultiMeasurement != null &&
+                (currentNode != this.linkViewSpecificAdaptee.ElementsLinkedList.Head ||
+                currentElementIndex == 0))
             {
                 // Check whether element need to be selected or not by comparing whether it is top-level/first-level or second-level element
                 bool elementSelected = this.IsElementToBeSelected(currentElementIndex);
