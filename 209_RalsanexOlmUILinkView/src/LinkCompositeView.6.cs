@@ -439,10 +439,11 @@ namespace Ralsanex.Olm.UI.LinkView
                     }
                     else
                     {
-                        prevElementPosition = (GetPreviousElementPositionHavingProperValue(currentNode) + 10);
-                        // Here dist is set to that fallback position itself, not to a difference,
-                        // so an unknown position can push the next control a long way right.
-                        dist = prevElementPosition;
+                        double fallbackPosition = (GetPreviousElementPositionHavingProperValue(currentNode) + 10);
+                        // Here dist is the scaled difference from the previous position to that
+                        // fallback position.
+                        dist = (fallbackPosition - prevElementPosition) * delta;
+                        prevElementPosition = fallbackPosition;
                     }
                 }
 
@@ -1042,7 +1043,7 @@ namespace Ralsanex.Olm.UI.LinkView
             // controls between the ends. For example, an error of 100 over 400 gap pixels and 4
             // controls of 68 gives 100/672, about 0.15. This divides by zero when there are only
             // two controls and no gaps.
-            float device = Math.Abs(currentGap - expectedNoOfPixels) / (actualNoOfPixels + ((LinkElementControls.Count - 2) * GetElementWidth()));
+            float device = (currentGap - expectedNoOfPixels) / (actualNoOfPixels + ((LinkElementControls.Count - 2) * GetElementWidth()));
             // readjust the elements
 
             // LinkElementControls - 2 - because we do not change the location of last 2 elements
