@@ -44,11 +44,10 @@ namespace Ralsanex.Olm.UI.LinkView
         private int GetLastElementWidth(ElementNode elementNode)
         {
             int lastElementWidth = 0;
-            // The element is read only once, before the loop. Each pass adds the width and gap of
-            // that same element, once per remaining node, rather than of each node in turn.
-            IBaseElement elementDetails = elementNode.Value[0];
+            // The element is read on each pass, so each remaining node adds its own width and gap.
             do
             {
+                IBaseElement elementDetails = elementNode.Value[0];
                 lastElementWidth += GetElementWidth(elementDetails);
                 if (elementDetails.CableElementDetails.MergedPosition == Direction.Center)
                 {
@@ -88,11 +87,10 @@ namespace Ralsanex.Olm.UI.LinkView
                 double position = elementNode.Value[0].Position.Value;
                 // The node is advanced before its position is read. On the last pass this reads
                 // Head again, so the wrapped pair is tail to head, where nextPosition - position
-                // is negative. That negative value becomes the minimum whenever the list has more
-                // than one node.
+                // is negative. That wrapped pair is skipped, so it never becomes the minimum.
                 elementNode = elementNode.NextNode;
                 double nextPosition = elementNode.Value[0].Position.Value;
-                if (nextPosition - position < minDistance)
+                if (!ReferenceEquals(elementNode, linkViewSpecificAdaptee.ElementsLinkedList.Head) && nextPosition - position < minDistance)
                 {
                     minDistance = nextPosition - position;
                 }
