@@ -436,7 +436,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 {
                     // Only the first entry of the group is tested. The list is assumed to hold at
                     // least one entry.
-                    if (Elements != null && Elements[0].IsSubElement)
+                    if ((Elements != null && Elements[0].IsSubElement) || (Element != null && Element.IsSubElement))
                     {
                         if (selected)
                         {
@@ -616,6 +616,7 @@ namespace Ralsanex.Olm.UI.LinkView
             this.InitializeComponent();
             this.Elements = elements;
             this.BackColor = backGroundColor;
+            this.distanceUnit = distanceUnit;
             IsAllLinkElementsReverted = isAllLinkElementsReverted;
             GetLinkElementUi(this.ElementSize);
             RegisterElementScrollingEvents();
@@ -758,6 +759,7 @@ namespace Ralsanex.Olm.UI.LinkView
             this.InitializeComponent();
             this.Elements = elements;
             this.BackColor = backGroundColor;
+            GetLinkElementUi(this.ElementSize);
             this.lblPosition.BackColor = backGroundColor;
             this.diagnosedPainter = diagnosedPainter;
             this.positionPainter = positionPainter;
@@ -840,7 +842,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 if ((linkElementBox != null) && (linkElementBox.Length > 0))
                 {
                     this.picBoxBase = linkElementControl.Controls.Find("picBoxBase", false)[0] as PictureBoxCustom;
-                    this.BoxHeight = picBoxBase.ClientRectangle.Y;
+                    this.BoxHeight = picBoxBase.ClientRectangle.Height;
                     this.BoxLocationY = picBoxBase.Location.Y;
                     // The vertical centre in this control's coordinates. A box at Top 10 with
                     // Height 64 gives 42.
