@@ -183,6 +183,7 @@ namespace Ralsanex.Olm.UI.LinkView
                                     }
                                 }
 
+                                pictureBoxExpander.Image?.Dispose();
                                 pictureBoxExpander.Image = expandable;
                                 // The start row is reset so the stub drawn at the base picture's
                                 // right edge lines up with the stripe in the expander.
@@ -634,7 +635,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
         protected void SetLinkElementLength(Label position)
         {
-            if (LinkElementControl.Elements != null)
+            if (LinkElementControl.Elements != null && !LinkElementControl.Elements.IsEmpty)
             {
                 SetPosition(LinkElementControl.Elements[0], position, LinkElementControl.Elements.ElementNumber);
             }
