@@ -582,17 +582,20 @@ namespace Ralsanex.Olm.UI.LinkView
         {
             // The top line runs along row Y and the bottom line along Height - 1, the last visible
             // row. For example, a height of 14 gives rows 0 and 13.
-            graphics.DrawLine(new Pen(Constant.Groupbordercolor, 1),
-                picBoxSection.ClientRectangle.X,
-                picBoxSection.ClientRectangle.Y,
-                picBoxSection.ClientRectangle.Width,
-                picBoxSection.ClientRectangle.Y);
+            using (Pen borderPen = new Pen(Constant.Groupbordercolor, 1))
+            {
+                graphics.DrawLine(borderPen,
+                    picBoxSection.ClientRectangle.X,
+                    picBoxSection.ClientRectangle.Y,
+                    picBoxSection.ClientRectangle.Width,
+                    picBoxSection.ClientRectangle.Y);
 
-            graphics.DrawLine(new Pen(Constant.Groupbordercolor, 1),
-                picBoxSection.ClientRectangle.X,
-                picBoxSection.ClientRectangle.Height - 1,
-                picBoxSection.ClientRectangle.Width,
-                picBoxSection.ClientRectangle.Height - 1);
+                graphics.DrawLine(borderPen,
+                    picBoxSection.ClientRectangle.X,
+                    picBoxSection.ClientRectangle.Height - 1,
+                    picBoxSection.ClientRectangle.Width,
+                    picBoxSection.ClientRectangle.Height - 1);
+            }
         }
 
         /// <summary>
@@ -777,13 +780,15 @@ namespace Ralsanex.Olm.UI.LinkView
         public virtual event EventHandler<MouseEventArgs> SelectedLinkElementSectionMouseMove;
 
         /// <summary>
-        /// Disposes the drawn image but leaves the reference on the picture box.
+        /// Disposes the drawn image and removes it from the picture box.
         /// </summary>
         public void Clear()
         {
             if (this.picBoxSection.Image != null)
             {
-                this.picBoxSection.Image.Dispose();
+                Image image = this.picBoxSection.Image;
+                this.picBoxSection.Image = null;
+                image.Dispose();
             }
         }
 
