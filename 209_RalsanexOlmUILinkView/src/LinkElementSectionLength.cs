@@ -102,6 +102,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
                 if(value)
                 {
+                    UnRegisterElementPositionScrollingEvents();
                     RegisterElementPositionScrollingEvents();
                 }
                 else
