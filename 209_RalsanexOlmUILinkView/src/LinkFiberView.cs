@@ -252,10 +252,10 @@ namespace Ralsanex.Olm.UI.LinkView
             get { return this.distanceUnit; }
             set
             {
+                Ralsanex.FastReporter.LinkViewData.LinkViewData.ValueFormatter.SetDistanceUnit(value);
                 if (this.distanceUnit != value)
                 {
                     this.distanceUnit = value;
-                    Ralsanex.FastReporter.LinkViewData.LinkViewData.ValueFormatter.SetDistanceUnit(value);
                     fibersView.DistanceUnit = value;
                 }
             }
@@ -1504,7 +1504,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 pnlTopLeft.Width = 105;
                 if ((lblPosition.Location.X + lblPosition.Width) > pnlTopLeft.Width)
                 {
-                    lblPosition.Location = new Point(pnlTopLeft.Width - lblPosition.Location.X, lblPosition.Location.Y);
+                    lblPosition.Location = new Point(pnlTopLeft.Width - lblPosition.Width, lblPosition.Location.Y);
                 }
                 pnlMeasurementDetails.Width = 106;
                 pnlHiddenBottom.Width = 105;
@@ -1772,8 +1772,9 @@ namespace Ralsanex.Olm.UI.LinkView
                 UnRegisterEvents();
                 if (!disposing)
                 {
-                    foreach (Control control in pnlFibers.Controls)
+                    for (int i = pnlFibers.Controls.Count - 1; i >= 0; --i)
                     {
+                        Control control = pnlFibers.Controls[i];
                         if (control is LinkCompositeView)
                         {
                             (control as LinkCompositeView).Clear();
@@ -1781,8 +1782,9 @@ namespace Ralsanex.Olm.UI.LinkView
                         }
                     }
                     pnlFibers.Controls.Clear();
-                    foreach (Control control in pnlIdentifiers.Controls)
+                    for (int i = pnlIdentifiers.Controls.Count - 1; i >= 0; --i)
                     {
+                        Control control = pnlIdentifiers.Controls[i];
                         if (control is PrimaryMeasurementDetailsView)
                         {
                             (control as PrimaryMeasurementDetailsView).Clear();
@@ -1792,12 +1794,14 @@ namespace Ralsanex.Olm.UI.LinkView
                     pnlIdentifiers.Controls.Clear();
 
 
-                    foreach (Control control in pnlLinkView.Controls)
+                    for (int i = pnlLinkView.Controls.Count - 1; i >= 0; --i)
                     {
+                        Control control = pnlLinkView.Controls[i];
                         if (control is LinkView)
                         {
                             (control as LinkView).Clear();
-                            (control as LinkView).Dispose();
+                            if (control != linkView)
+                                (control as LinkView).Dispose();
                         }
                     }
                     pnlLinkView.Controls.Clear();
@@ -2050,13 +2054,13 @@ namespace Ralsanex.Olm.UI.LinkView
         private void ScrollRight()
         {
             int distance = pnlFibers.HorizontalScroll.SmallChange * 3;
-            if ((this.HorizintalScrollPosition + distance) > pnlFibers.HorizontalScroll.Minimum)
+            if ((this.HorizintalScrollPosition + distance) < pnlFibers.HorizontalScroll.Maximum)
             {
                 HorizintalScrollPosition += distance;
             }
             else
             {
-                pnlFibers.AutoScrollHPos = pnlFibers.HorizontalScroll.Minimum;
+                pnlFibers.AutoScrollHPos = pnlFibers.HorizontalScroll.Maximum;
             }
             // The cable view is moved by the same distance, so its elements stay over the fiber
             // columns.
@@ -2464,7 +2468,12 @@ namespace Ralsanex.Olm.UI.LinkView
 
                 }
                 if (picBoxStatus != null)
+                {
+                    Image oldStatusImg = picBoxStatus.Image;
                     picBoxStatus.Image = statusImg;
+                    if (oldStatusImg != null)
+                        oldStatusImg.Dispose();
+                }
             }
         }
 
@@ -2768,12 +2777,12 @@ namespace Ralsanex.Olm.UI.LinkView
         private static readonly Color PrimaryDetailsBackColor = Color.FromArgb(220, 220, 220);
         private static readonly Color CableSectionBackColor = LinkFiberView.PrimaryDetailsBackColor;
         /// <summary>
-        /// These are static, so every LinkFiberView instance shares the same first and last
-        /// laid-out fiber indexes. That includes the temporary views built for snapshots and
-        /// reports. Scrolling, key and selection logic all compare fiber indexes against them.
+        /// Each LinkFiberView instance keeps its own first and last laid-out fiber indexes, so the
+        /// temporary views built for snapshots and reports do not change those of a live view.
+        /// Scrolling, key and selection logic all compare fiber indexes against them.
         /// </summary>
-        private static int firstIndex = -1;
-        private static int lastIndex = 0;
+        private int firstIndex = -1;
+        private int lastIndex = 0;
 
         #region EventHandler
         /// <summary>
@@ -2952,11 +2961,11 @@ namespace Ralsanex.Olm.UI.LinkView
                 visibleFibers++;
                 if (fiberRepresentations.Count >= visibleFibers)
                 {
-                    firstIndex = currentSelection = fiberRepresentations.Count - visibleFibers + 1;
+                    linkFiberView.firstIndex = currentSelection = fiberRepresentations.Count - visibleFibers + 1;
                 }
                 else
                 {
-                    firstIndex = currentSelection = 0;
+                    linkFiberView.firstIndex = currentSelection = 0;
                 }
             }
             // One extra row is laid out, and the window begins one row before firstIndex. Partly
@@ -2965,7 +2974,7 @@ namespace Ralsanex.Olm.UI.LinkView
             if (fiberRepresentations.Count > visibleFibers)
             {
                 visibleFibers++;
-                firstIndex = currentSelection;
+                linkFiberView.firstIndex = currentSelection;
 
                 if (currentSelection > 0)
                     currentSelection--;
@@ -3009,8 +3018,8 @@ namespace Ralsanex.Olm.UI.LinkView
                     // This only fires when neither branch above set firstIndex, which happens when
                     // all fibers fit and RedrawElements reset it to -1. The first laid-out row
                     // then becomes firstIndex.
-                    if (firstIndex == -1)
-                        firstIndex = top;
+                    if (linkFiberView.firstIndex == -1)
+                        linkFiberView.firstIndex = top;
 
                     // A row that is already a child of pnlFibers is kept and struck off the
                     // removal list, so only rows entering the window are added and refreshed.
@@ -3036,7 +3045,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     bottomMostControls.Add(tempCompositeView);
                     bottomMostControlsIdentifier.Add(primaryMeasureDetails);
                     count++;
-                    lastIndex = top;
+                    linkFiberView.lastIndex = top;
                 }
                 else
                 {
@@ -3094,7 +3103,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
             // Window starting at row 0: panels at the top. Otherwise they are scrolled to the end
             // of their range.
-            if (firstIndex == 0)
+            if (linkFiberView.firstIndex == 0)
             {
                 linkFiberView.pnlFibers.VerticalScroll.Value = linkFiberView.pnlFibers.VerticalScroll.Minimum;
                 linkFiberView.pnlIdentifiers.VerticalScroll.Value = linkFiberView.pnlIdentifiers.VerticalScroll.Minimum;
@@ -3218,24 +3227,30 @@ namespace Ralsanex.Olm.UI.LinkView
 
 
         /// <summary>
-        /// The temporary view is never disposed here.
+        /// The temporary view is disposed once the image is taken.
         /// </summary>
         public static Image GetReportImage(ITargtetMultiMeasurement data, Unit displayUnit)
         {
-            LinkFiberView linkFiberviewSnap = new LinkFiberView() { Location = new Point(0, 0), DistanceUnit = displayUnit };
-            return GetImage(linkFiberviewSnap, data);
+            using (LinkFiberView linkFiberviewSnap = new LinkFiberView() { Location = new Point(0, 0), DistanceUnit = displayUnit })
+            {
+                return GetImage(linkFiberviewSnap, data);
+            }
         }
 
         public static Image GetReportImage(ITargtetMultiMeasurement data, Unit displayUnit, bool displayCableView)
         {
-            LinkFiberView linkFiberviewSnap = new LinkFiberView() { Location = new Point(0, 0), DistanceUnit = displayUnit, showCableView = displayCableView };
-            return GetImage(linkFiberviewSnap, data);
+            using (LinkFiberView linkFiberviewSnap = new LinkFiberView() { Location = new Point(0, 0), DistanceUnit = displayUnit, showCableView = displayCableView })
+            {
+                return GetImage(linkFiberviewSnap, data);
+            }
         }
 
         public static Image GetReportImage(ITargtetMultiMeasurement data, Unit displayUnit, bool displayCableView, Ralsanex.FastReporter.LinkViewData.LinkViewData.FormattingType formattingType, int? positionOrDistancePrecision)
         {
-            LinkFiberView linkFiberviewSnap = new LinkFiberView() { Location = new Point(0, 0), DisplayFormattingType = formattingType, DistanceUnit = displayUnit, showCableView = displayCableView, PositionOrDistancePrecision = positionOrDistancePrecision };
-            return GetImage(linkFiberviewSnap, data);
+            using (LinkFiberView linkFiberviewSnap = new LinkFiberView() { Location = new Point(0, 0), DisplayFormattingType = formattingType, DistanceUnit = displayUnit, showCableView = displayCableView, PositionOrDistancePrecision = positionOrDistancePrecision })
+            {
+                return GetImage(linkFiberviewSnap, data);
+            }
         }
 
         /// <summary>
