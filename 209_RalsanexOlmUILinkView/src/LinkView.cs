@@ -221,12 +221,19 @@ namespace Ralsanex.Olm.UI.LinkView
         protected override void OnResize(EventArgs e)
         {
             // The control stays hidden while the base class lays out the children, so they are not
-            // painted at intermediate sizes. It is always visible again when OnResize returns.
-            this.Visible = false;
+            // painted at intermediate sizes. It returns to its previous visibility when OnResize returns.
+            bool wasVisible = this.Visible;
+            if (wasVisible)
+            {
+                this.Visible = false;
+            }
 
             base.OnResize(e);
 
-            this.Visible = true;
+            if (wasVisible)
+            {
+                this.Visible = true;
+            }
         }
 
         #endregion
@@ -989,11 +996,11 @@ namespace Ralsanex.Olm.UI.LinkView
             set
             {
                 // The unit reaches the formatter through a static ValueFormatter call, then the
-                // overview and the composite view. Setting the same unit again does nothing.
+                // overview and the composite view. Setting the same unit again only updates the formatter.
+                Ralsanex.FastReporter.LinkViewData.LinkViewData.ValueFormatter.SetDistanceUnit(value);
                 if (this.distanceUnit != value)
                 {
                     this.distanceUnit = value;
-                    Ralsanex.FastReporter.LinkViewData.LinkViewData.ValueFormatter.SetDistanceUnit(value);
                     linkOverView.DistanceUnit = value;
                     this.LinkCompositeView.DistanceUnit = value;
                 }
@@ -2858,6 +2865,10 @@ namespace Ralsanex.Olm.UI.LinkView
         private bool ValidateTargetPmMeasurements(ITargetMeasurement targetMeasurements)
         {
             bool targetPmMeasuresExist = false;
+            if (targetMeasurements == null)
+            {
+                return targetPmMeasuresExist;
+            }
           
             // Returns true when at least one pair has a non-empty secondary measurement.
             targetMeasurements.MeasurementPairs.ForEach((FastReporter.LinkViewData.LinearViewData.MeasurementPair measurePair) =>
