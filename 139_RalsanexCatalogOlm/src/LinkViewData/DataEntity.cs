@@ -52,9 +52,9 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
         public DataEntity(double value, string unit, int significantDigit, Status status): this(value, string.Empty, string.Empty, unit, significantDigit, status){}
 
         /// <summary>
-        /// Leaves SignificantDigit at 0, unlike the other overloads, which default it to 2.
+        /// SignificantDigit defaults to 2, as in the other overloads.
         /// </summary>
-        public DataEntity(double value, string unit, Status status): this(value, string.Empty, string.Empty, unit, status){}
+        public DataEntity(double value, string unit, Status status): this(value, string.Empty, string.Empty, unit, 2, status){}
 
         public DataEntity(double value, string name, string caption, string unit, int significantDigit, Status status)
             : this(value, name, caption, unit, status)

@@ -55,11 +55,10 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
         }
 
         /// <summary>
-        /// Chains to the five-argument constructor, which never sets significantDigit, so it stays
-        /// 0 instead of the default 2.
+        /// Chains to the six-argument constructor with the default significant digit count of 2.
         /// </summary>
         public DataEntity(double value, string unit, Status status)
-               : this(value, String.Empty, String.Empty, unit, status)
+               : this(value, String.Empty, String.Empty, unit, 2, status)
         {
         }
 

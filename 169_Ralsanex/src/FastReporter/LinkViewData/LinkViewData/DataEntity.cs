@@ -68,10 +68,10 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         }
 
         /// <summary>
-        /// This overload leaves SignificantDigit at 0, while the other overloads default to 2.
+        /// SignificantDigit defaults to 2, as in the other overloads.
         /// </summary>
         public DataEntity(double value, string unit, Status status)
-            : this(value, string.Empty, string.Empty, unit, status)
+            : this(value, string.Empty, string.Empty, unit, 2, status)
         {
 
         }
