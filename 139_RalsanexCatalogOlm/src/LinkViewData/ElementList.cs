@@ -13,7 +13,7 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
         private readonly List<IElement> elements;
         /// <summary>
         /// Stays true only while every appended or inserted element has the same Type as the one
-        /// added just before it; removals never reset it.
+        /// added just before it; Remove and RemoveAt never reset it, Clear does.
         /// </summary>
         private bool isElementsSameType = true;
         private ElementType previousElementType;
@@ -130,6 +130,7 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
         public void Clear()
         {
             elements.Clear();
+            isElementsSameType = true;
         }
 
         public void Append(IElement element)
@@ -169,6 +170,7 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
             {
                 UpdateElementType(element);
                 elements.Insert(zOrder, element);
+                element.Order.Y = index;
             }
         }
 

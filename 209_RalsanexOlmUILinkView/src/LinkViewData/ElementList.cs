@@ -24,6 +24,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
         public void Clear()
         {
             elements.Clear();
+            isElementsSameType = true;
         }
     
         public void Append(IElement element)
@@ -64,6 +65,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             {
                 UpdateElementType(element);
                 elements.Insert(zOrder, element);
+                element.Order.Y = index;
             }
         }
 
