@@ -276,10 +276,9 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             if (targetElement.IsSubElement)
             {
                 // Sub-elements are reported through their group, indexing SubLinkElements by
-                // SubElementIndexInGroup. That index skips hidden entries, so it equals the list
-                // position only when no earlier sub-element is hidden.
+                // ActualSubElementIndexInGroup, the position in the list including hidden entries.
                 linkReports = thresholdValidator.GetLinkReports(targetElement.GroupElement,
-                                                                targetElement.GroupElement.SubLinkElements[targetElement.SubElementIndexInGroup]
+                                                                targetElement.GroupElement.SubLinkElements[targetElement.ActualSubElementIndexInGroup]
                                                                 as SubLinkElement);
             }
             else
@@ -321,10 +320,10 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
         /// </summary>
         private void RefreshLinkElements()
         {
-            if (this.linkViewSpecificAdoptee != null)
+            if (this.linkViewSpecificAdoptee != null && this.linkViewSpecificAdoptee.ElementsLinkedList.Head != null)
             {                
-                // Same assumption as in UpdateCableDetails: the do/while loop dereferences Head
-                // before any null check, so an element list with no head throws.
+                // The do/while loop dereferences Head before any null check, so it runs only
+                // when the element list has a head.
                 var currentIterator = this.linkViewSpecificAdoptee.ElementsLinkedList.Head;
 
                 do
@@ -884,9 +883,9 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             if (olmLinkElement.IsSubElement)
             {
                 // As in UpdateDiagnostics, sub-element reports are fetched through the group using
-                // the visible-only SubElementIndexInGroup as the list index.
+                // ActualSubElementIndexInGroup as the list index.
                 linkReports = thresholdValidator.GetLinkReports(olmLinkElement.GroupElement,
-                                                                olmLinkElement.GroupElement.SubLinkElements[olmLinkElement.SubElementIndexInGroup] as SubLinkElement);
+                                                                olmLinkElement.GroupElement.SubLinkElements[olmLinkElement.ActualSubElementIndexInGroup] as SubLinkElement);
             }
             else
             {
@@ -1250,7 +1249,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                 // LinkElement. The derived copy has no SubLinkElements, and the validator needs
                 // the group to judge a section.
                 linkReports = thresholdValidator.GetLinkReports(olmLinkElement.GroupElement,
-                                                                olmLinkElement.GroupElement.SubLinkElements[olmLinkElement.SubElementIndexInGroup] as SubLinkElement);
+                                                                olmLinkElement.GroupElement.SubLinkElements[olmLinkElement.ActualSubElementIndexInGroup] as SubLinkElement);
             }
             else
             {
@@ -1347,12 +1346,10 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                 }
                 else
                 {
-                    // The sub-element is looked up again on the group by SubElementIndexInGroup,
-                    // which counts only visible sub-elements. When a hidden sub-element comes
-                    // before this one, that index and the position in SubLinkElements differ, so a
-                    // different sub-element from the one the view was built from can be validated.
+                    // The sub-element is looked up again on the group by ActualSubElementIndexInGroup,
+                    // its position in SubLinkElements including hidden sub-elements.
                     MeasureState measureState = thresholdValidator.ValidateSubLinkElement(olmLinkElement.GroupElement as LinkElement,
-                                                                        olmLinkElement.GroupElement.SubLinkElements[olmLinkElement.SubElementIndexInGroup] as SubLinkElement);
+                                                                        olmLinkElement.GroupElement.SubLinkElements[olmLinkElement.ActualSubElementIndexInGroup] as SubLinkElement);
                     olmLinkElement.Status = this.GetLinkViewStatus(measureState);                    
                 }
 

@@ -285,7 +285,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			LinkReportCollection linkReports = null;
 			if (targetElement.IsSubElement)
 			{
-				linkReports = thresholdsValidator.GetLinkReports(targetElement.GroupElement, targetElement.GroupElement.SubLinkElements[targetElement.SubElementIndexInGroup]);
+				linkReports = thresholdsValidator.GetLinkReports(targetElement.GroupElement, targetElement.GroupElement.SubLinkElements[targetElement.ActualSubElementIndexInGroup]);
 			}
 			else
 			{
@@ -324,10 +324,10 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 		/// </summary>
 		private void RefreshLinkElements()
 		{
-			if (this.linkViewSpecificAdoptee != null)
+			if (this.linkViewSpecificAdoptee != null && this.linkViewSpecificAdoptee.ElementsLinkedList.Head != null)
 			{
-				// The do-while reads Head before any check, so this expects at least one element
-				// node to exist.
+				// The do-while reads Head before any check, so it runs only when the element list
+				// has a head.
 				ElementNode elementNode = this.linkViewSpecificAdoptee.ElementsLinkedList.Head;
 				do
 				{
@@ -918,7 +918,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				// This reads WavelengthsUsed[0], so the measurement must list at least one
 				// wavelength or this throws.
 				ThresholdsValidator thresholdsValidator = new ThresholdsValidator(olmMeasurement.Thresholds, olmMeasurement.WavelengthsUsed[0], olmMeasurement);
-				linkReports = thresholdsValidator.GetLinkReports(olmLinkElement.GroupElement, olmLinkElement.GroupElement.SubLinkElements[olmLinkElement.SubElementIndexInGroup]);
+				linkReports = thresholdsValidator.GetLinkReports(olmLinkElement.GroupElement, olmLinkElement.GroupElement.SubLinkElements[olmLinkElement.ActualSubElementIndexInGroup]);
 			}
 			else
 			{
@@ -1250,7 +1250,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			LinkReportCollection linkReports = null;
 			if (olmLinkElement.IsSubElement)
 			{
-				linkReports = thresholdsValidator.GetLinkReports(olmLinkElement.GroupElement, olmLinkElement.GroupElement.SubLinkElements[olmLinkElement.SubElementIndexInGroup]);
+				linkReports = thresholdsValidator.GetLinkReports(olmLinkElement.GroupElement, olmLinkElement.GroupElement.SubLinkElements[olmLinkElement.ActualSubElementIndexInGroup]);
 			}
 			else
 			{
@@ -1345,7 +1345,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				}
 				else
 				{
-					MeasureState linkElementMeasureState = thresholdsValidator.ValidateSubLinkElement(olmLinkElement.GroupElement, olmLinkElement.GroupElement.SubLinkElements[olmLinkElement.SubElementIndexInGroup]);
+					MeasureState linkElementMeasureState = thresholdsValidator.ValidateSubLinkElement(olmLinkElement.GroupElement, olmLinkElement.GroupElement.SubLinkElements[olmLinkElement.ActualSubElementIndexInGroup]);
 					olmLinkElement.Status = this.GetLinkViewStatus(linkElementMeasureState);
 				}
 
