@@ -166,7 +166,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     picGroupStatus.Size = new Size(14, 43);
                     if (showElementNumber)
                     {
-                        linkElementControlSize = new Size(59, 71);
+                        linkElementControlSize = showPosition ? new Size(59, 71) : new Size(59, 57);
                     }
                     else
                     {
@@ -310,7 +310,12 @@ namespace Ralsanex.Olm.UI.LinkView
                                     }
                                 }
 
+                                var previousExpanderImage = pictureBoxExpander.Image;
                                 pictureBoxExpander.Image = bitmap;
+                                if (previousExpanderImage != null)
+                                {
+                                    previousExpanderImage.Dispose();
+                                }
                                 // The row counter is reset because the expander drawing above
                                 // advanced it by three.
                                 tranWidth = pictureBoxExpander.Height / 2 - 2;
