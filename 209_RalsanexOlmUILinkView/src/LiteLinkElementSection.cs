@@ -245,7 +245,9 @@ namespace Ralsanex.Olm.UI.LinkView
             }
 
             // A new bitmap is assigned on every Design call.
+            Image previousImage = this.picBoxSection.Image;
             this.picBoxSection.Image = bitmapGraphics;
+            previousImage?.Dispose();
         }
 
         #region PrivateMethods
@@ -286,8 +288,10 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             else
             {
-                Brush normalBackBrush = new SolidBrush(section.BackColor);
-                graphics.FillRectangle(normalBackBrush, this.picBoxSection.ClientRectangle);
+                using (Brush normalBackBrush = new SolidBrush(section.BackColor))
+                {
+                    graphics.FillRectangle(normalBackBrush, this.picBoxSection.ClientRectangle);
+                }
             }
         }
 
