@@ -43,7 +43,10 @@ namespace Ralsanex.Olm.UI.LinkView
             // ResizeImage then fails on the null image.
             if (customElementData != null)
             {
-                return ResizeImage(GetImageFromData(customElementData), 58, 54);
+                using (Image image = GetImageFromData(customElementData))
+                {
+                    return ResizeImage(image, 58, 54);
+                }
             }
             // This runs after the custom-data return, so a custom element keeps its text in the
             // cable view. The fiber view clears it before that check.
@@ -258,11 +261,14 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             try
             {
-                // The bitmap is built from a stream that is disposed on return. GDI+ expects such
-                // a stream to stay open for the bitmap's lifetime.
+                // The decoded bitmap is copied before its stream is disposed on return, because
+                // GDI+ expects such a stream to stay open for the source bitmap's lifetime.
                 using (MemoryStream memoryStream = new MemoryStream(data))
+                using (Bitmap source = new Bitmap(memoryStream))
                 {
-                    return new Bitmap(memoryStream);
+                    Bitmap copy = new Bitmap(source);
+                    copy.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+                    return copy;
                 }
             }
             catch
@@ -326,7 +332,10 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             if (customElementData != null)
             {
-                return ResizeImage(GetImageFromData(customElementData), 36, 36);
+                using (Image image = GetImageFromData(customElementData))
+                {
+                    return ResizeImage(image, 36, 36);
+                }
             }
             switch (type)
             {
