@@ -75,6 +75,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     e.Graphics.DrawLine(pen, 0, 0, width, 0);
                     e.Graphics.DrawLine(pen, 0, height, width, height);
                     e.Graphics.DrawLine(pen, width, 0, width, height);
+                    pen.Dispose();
                     if (mainImage != null)
                     {
                         // An x of -1 moves the image one pixel left, past the control edge.
@@ -94,6 +95,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     e.Graphics.DrawLine(pen, 0, 0, width, 0);
                     e.Graphics.DrawLine(pen, 0, height, width, height);
                     e.Graphics.DrawLine(pen, width, 0, width, height);
+                    pen.Dispose();
                     if (mainImage != null)
                     {
                         e.Graphics.DrawImage(mainImage, -1, 28);
