@@ -230,6 +230,8 @@ namespace Ralsanex.Olm.UI.LinkView
                     if (loopStatusImage != null)
                         graphics.DrawImage(loopStatusImage, 0, 0, loopStatusImage.Width, loopStatusImage.Height);
                 }
+                if (loopStatusImage != null)
+                    loopStatusImage.Dispose();
                 picBoxLoopStatus.Image = bitmap;
             }
         }
@@ -261,6 +263,8 @@ namespace Ralsanex.Olm.UI.LinkView
                     if (statusImage != null)
                         graphics.DrawImage(statusImage, 2, 0);
                 }
+                if (statusImage != null)
+                    statusImage.Dispose();
                 picBoxStatus.Image = bitmap;
             }
         }
