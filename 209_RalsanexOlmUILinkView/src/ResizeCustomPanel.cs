@@ -24,6 +24,10 @@ namespace Ralsanex.Olm.UI.LinkView
 				// it on the calling thread.
 				BeginInvoke(new MethodInvoker(() => base.OnSizeChanged(e)));
 			}
+			else
+			{
+				base.OnSizeChanged(e);
+			}
 		}
 	}
 
