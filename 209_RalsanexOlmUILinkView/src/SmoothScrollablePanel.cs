@@ -19,7 +19,7 @@ namespace Ralsanex.Olm.UI.LinkView
         {
             try
             {
-                SendMessage(this.Handle, WM_HSCROLL, new UIntPtr((uint)this.Right), new IntPtr(RIGHT));
+                SendMessage(this.Handle, WM_HSCROLL, new UIntPtr((uint)RIGHT), IntPtr.Zero);
                 this.HorizontalScroll.Value = value;
                 HorizontalValue = value;
             }
