@@ -16,16 +16,19 @@ namespace Ralsanex.Olm.UI.LinkView
 
         private void DesignStatusWithType(Graphics graphics, Bitmap typeBitmap, Rectangle clientSize, String textToDraw, Direction direction)
         {
-            Bitmap pass = Resources.BACKGROUND_FAIL;
-            
-            // Inset by 4 pixels on each side to leave a margin round the tile.
-            Rectangle r1 = new Rectangle(4, 4, clientSize.Width - 8, clientSize.Height - 8);
-            
-            ImageAttributes ia = new ImageAttributes();
-            // Pixel (0,0) is treated as the transparent colour so the bitmap's background does not
-            // paint over the tile.
-            ia.SetColorKey(pass.GetPixel(0, 0), pass.GetPixel(0, 0));
-            graphics.DrawImage(pass, r1, 0, 0, pass.Width, pass.Height, GraphicsUnit.Pixel, ia);
+            using (Bitmap pass = Resources.BACKGROUND_FAIL)
+            {
+                // Inset by 4 pixels on each side to leave a margin round the tile.
+                Rectangle r1 = new Rectangle(4, 4, clientSize.Width - 8, clientSize.Height - 8);
+
+                using (ImageAttributes ia = new ImageAttributes())
+                {
+                    // Pixel (0,0) is treated as the transparent colour so the bitmap's background does not
+                    // paint over the tile.
+                    ia.SetColorKey(pass.GetPixel(0, 0), pass.GetPixel(0, 0));
+                    graphics.DrawImage(pass, r1, 0, 0, pass.Width, pass.Height, GraphicsUnit.Pixel, ia);
+                }
+            }
             
             if (typeBitmap != null)
             {
@@ -38,9 +41,10 @@ namespace Ralsanex.Olm.UI.LinkView
                 if (!String.IsNullOrEmpty(textToDraw))
                 {
                     using (Brush brush = new SolidBrush(Constant.BACK_COLOR))
+                    using (Font font = new Font("Arial", 7f, FontStyle.Bold))
                     {
                         // The text is drawn only when an element bitmap exists.
-                        graphics.DrawString(textToDraw, new Font("Arial", 7f, FontStyle.Bold), brush, 32f, 20f);
+                        graphics.DrawString(textToDraw, font, brush, 32f, 20f);
                     }
                 }
             }
