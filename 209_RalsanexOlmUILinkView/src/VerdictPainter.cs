@@ -116,11 +116,13 @@ namespace Ralsanex.Olm.UI.LinkView
 
                             using (Brush drawColor = new SolidBrush(Constant.LettersColor))
                             {
-                                Font drawFont = new Font("Arial", 7, FontStyle.Bold);
+                                using (Font originalFont = new Font("Arial", 7, FontStyle.Bold))
                                 // Shrinks the font as needed so the label fits the small box,
                                 // which is 20 pixels high.
-                                drawFont = Ralsanex.Olm.UI.LinkView.HelperClasses.Utils.GetFontToFitInGivenArea(graphics, textToDraw, smallBoxWidth, 20, drawFont);
-                                graphics.DrawString(textToDraw, drawFont, drawColor, xAdjustedFromCalc, yAdjustedFromCalc);
+                                using (Font drawFont = Ralsanex.Olm.UI.LinkView.HelperClasses.Utils.GetFontToFitInGivenArea(graphics, textToDraw, smallBoxWidth, 20, originalFont))
+                                {
+                                    graphics.DrawString(textToDraw, drawFont, drawColor, xAdjustedFromCalc, yAdjustedFromCalc);
+                                }
                             }
                         }
                     }
@@ -131,10 +133,12 @@ namespace Ralsanex.Olm.UI.LinkView
                 switch (linkElementStatus)
                 {
                     case Status.Pass:
-                        graphics.DrawImage(Properties.Resources.Success, clientSize.Width - 21, clientSize.Height - 21);
+                        using (Bitmap badge = Properties.Resources.Success)
+                            graphics.DrawImage(badge, clientSize.Width - 21, clientSize.Height - 21);
                         break;
                     case Status.Fail:
-                        graphics.DrawImage(Properties.Resources.Fail, clientSize.Width - 21, clientSize.Height - 21);
+                        using (Bitmap badge = Properties.Resources.Fail)
+                            graphics.DrawImage(badge, clientSize.Width - 21, clientSize.Height - 21);
                         break;
                     default:
                         break;
