@@ -45,6 +45,8 @@ namespace Ralsanex.Olm.UI.LinkView
             // matching it shows the cell beneath.
             imgAttributes.SetColorKey(p_Bitmap.GetPixel(0, 0), p_Bitmap.GetPixel(0, 0));
             graphics.DrawImage(p_Bitmap, rectDest, 0, 0, p_Bitmap.Width, p_Bitmap.Height, GraphicsUnit.Pixel, imgAttributes);
+            imgAttributes.Dispose();
+            p_Bitmap.Dispose();
 
             if (typeBitmap!=null)
             {
@@ -64,13 +66,17 @@ namespace Ralsanex.Olm.UI.LinkView
                 if (!String.IsNullOrEmpty(textToDraw))
                 {
                     Brush FontBrush = new SolidBrush(Ralsanex.Olm.UI.LinkView.Constant.LETTERS_COLOR);
-                    graphics.DrawString(textToDraw, new Font("Arial", 7, FontStyle.Bold), FontBrush, 32, 20);
+                    Font TextFont = new Font("Arial", 7, FontStyle.Bold);
+                    graphics.DrawString(textToDraw, TextFont, FontBrush, 32, 20);
+                    TextFont.Dispose();
                     FontBrush.Dispose();
                 }
                 
             }
             //Image on bottom right
-            graphics.DrawImage(Resources.Success, clientSize.Width-21, clientSize.Height-21);
+            Bitmap successBitmap = Resources.Success;
+            graphics.DrawImage(successBitmap, clientSize.Width-21, clientSize.Height-21);
+            successBitmap.Dispose();
         }
     }
 }
