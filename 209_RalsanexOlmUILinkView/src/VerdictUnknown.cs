@@ -43,6 +43,8 @@ namespace Ralsanex.Olm.UI.LinkView
             // The top-left pixel colour of the background image becomes transparent when drawn.
             imgAttributes.SetColorKey(p_Bitmap.GetPixel(0, 0), p_Bitmap.GetPixel(0, 0));
             graphics.DrawImage(p_Bitmap, rectDest, 0, 0, p_Bitmap.Width, p_Bitmap.Height, GraphicsUnit.Pixel, imgAttributes);
+            imgAttributes.Dispose();
+            p_Bitmap.Dispose();
 
             if (typeBitmap!=null)
             {
@@ -62,7 +64,9 @@ namespace Ralsanex.Olm.UI.LinkView
                 if (!String.IsNullOrEmpty(textToDraw))
                 {
                     Brush FontBrush = new SolidBrush(Ralsanex.Olm.UI.LinkView.Constant.LETTERS_COLOR);
-                    graphics.DrawString(textToDraw, new Font("Arial", 7, FontStyle.Bold), FontBrush, 32, 20);
+                    Font LabelFont = new Font("Arial", 7, FontStyle.Bold);
+                    graphics.DrawString(textToDraw, LabelFont, FontBrush, 32, 20);
+                    LabelFont.Dispose();
                     FontBrush.Dispose();
                 }
                 
