@@ -17,6 +17,8 @@ namespace Ralsanex.Olm.UI.LinkView
 	internal class VisibleRange
 	{
 		private System.Type currentlySelectionType;
+		// Handlers detached by UnRegisterAllEvents, restored by RegisterAllEvents
+		private VisibleRangeChangeHandler suspendedHandlers;
 		// Event on visible range changes
 		public event VisibleRangeChangeHandler VisibleRangeChanged;
 
@@ -143,6 +145,7 @@ namespace Ralsanex.Olm.UI.LinkView
 		UnRegisterAllEvents()
 		{
 			if (VisibleRangeChanged != null) {
+				suspendedHandlers = VisibleRangeChanged;
 				Delegate[] delList = VisibleRangeChanged.GetInvocationList();
 				if (delList.Length > 0) {
 					for (int i = 0; i < delList.Length; i++) {
@@ -155,13 +158,14 @@ namespace Ralsanex.Olm.UI.LinkView
 		internal void
 		RegisterAllEvents()
 		{
-			if (VisibleRangeChanged != null) {
-				Delegate[] delList = VisibleRangeChanged.GetInvocationList();
+			if (suspendedHandlers != null) {
+				Delegate[] delList = suspendedHandlers.GetInvocationList();
 				if (delList.Length > 0) {
 					for (int i = 0; i < delList.Length; i++) {
 						VisibleRangeChanged += delList[i] as VisibleRangeChangeHandler;
 					}
 				}
+				suspendedHandlers = null;
 			}
 		}
 	}
