@@ -56,33 +56,33 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 if (numberOfElement == this.totalMeasurementsCount)
                 {
-                    graphics.DrawImage(Properties.Resources.ZORDER, margin, margin,
-                        Properties.Resources.ZORDER.Width, Properties.Resources.ZORDER.Height);
                     zorderImage = Properties.Resources.ZORDER;
+                    graphics.DrawImage(zorderImage, margin, margin,
+                        zorderImage.Width, zorderImage.Height);
                 }
                 else
                 {
-                    graphics.DrawImage(Properties.Resources.ZORDER_LessThan10_Missing, margin, margin,
-                        Properties.Resources.ZORDER_LessThan10_Missing.Width,
-                        Properties.Resources.ZORDER_LessThan10_Missing.Height);
                     zorderImage = Properties.Resources.ZORDER_LessThan10_Missing;
+                    graphics.DrawImage(zorderImage, margin, margin,
+                        zorderImage.Width,
+                        zorderImage.Height);
                 }
             }
             else
             {
                 if (numberOfElement == this.totalMeasurementsCount)
                 {
-                    graphics.DrawImage(Properties.Resources.ZORDER_GreaterThan10, margin, margin,
-                        Properties.Resources.ZORDER_GreaterThan10.Width,
-                        Properties.Resources.ZORDER_GreaterThan10.Height);
                     zorderImage = Properties.Resources.ZORDER_GreaterThan10;
+                    graphics.DrawImage(zorderImage, margin, margin,
+                        zorderImage.Width,
+                        zorderImage.Height);
                 }
                 else
                 {
-                    graphics.DrawImage(Properties.Resources.ZORDER_GreaterThan10_Missing, margin, margin,
-                        Properties.Resources.ZORDER_GreaterThan10_Missing.Width,
-                        Properties.Resources.ZORDER_GreaterThan10_Missing.Height);
                     zorderImage = Properties.Resources.ZORDER_GreaterThan10_Missing;
+                    graphics.DrawImage(zorderImage, margin, margin,
+                        zorderImage.Width,
+                        zorderImage.Height);
                 }
             }
 
@@ -91,16 +91,18 @@ namespace Ralsanex.Olm.UI.LinkView
                 // The chosen resource image is disposed once its size has been used.
                 using (zorderImage)
                 {
-                    Font drawFont = new Font("Arial", 8, FontStyle.Bold);
+                    using (Font initialFont = new Font("Arial", 8, FontStyle.Bold))
                     // The font is shrunk to fit the marker, so large numbers get smaller text
                     // instead of spilling past the edge.
-                    drawFont = Ralsanex.Olm.UI.LinkView.HelperClasses.Utils.GetFontToFitInGivenArea(graphics, textToDraw, zorderImage.Width, zorderImage.Height, drawFont);
-                    var font = graphics.MeasureString(textToDraw, drawFont);
-                    // Centres the text in the marker. For example, a 20x20 marker with 10x12 text
-                    // gives x = 5 and y = 4, then the 5-pixel margin is added.
-                    float y = (zorderImage.Height - font.Height) / 2;
-                    float x = (zorderImage.Width - font.Width) / 2;
-                    graphics.DrawString(textToDraw, drawFont, drawColor, (x + margin), (y + margin));
+                    using (Font drawFont = Ralsanex.Olm.UI.LinkView.HelperClasses.Utils.GetFontToFitInGivenArea(graphics, textToDraw, zorderImage.Width, zorderImage.Height, initialFont))
+                    {
+                        var font = graphics.MeasureString(textToDraw, drawFont);
+                        // Centres the text in the marker. For example, a 20x20 marker with 10x12 text
+                        // gives x = 5 and y = 4, then the 5-pixel margin is added.
+                        float y = (zorderImage.Height - font.Height) / 2;
+                        float x = (zorderImage.Width - font.Width) / 2;
+                        graphics.DrawString(textToDraw, drawFont, drawColor, (x + margin), (y + margin));
+                    }
                 }
             }
         }
