@@ -23,10 +23,9 @@ namespace Ralsanex.Olts.Cidm
             // fields when no job information is present.
             var outIdentification = new Identification();
 
-            // Power-meter measures take the comment from their fiber information, so a PMMeasure
-            // whose FiberInformation is null fails here instead of falling back to the measure's
-            // own comment.
-            if (measurement is PMMeasure)
+            // Power-meter measures take the comment from their fiber information; a PMMeasure
+            // whose FiberInformation is null falls back to the measure's own comment.
+            if (measurement is PMMeasure && measurement.FiberInformation != null)
             {
                 outIdentification.Comment = measurement.FiberInformation.Comment;
             }
