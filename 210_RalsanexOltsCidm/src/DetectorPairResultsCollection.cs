@@ -12,7 +12,7 @@ namespace Ralsanex.Olts.Cidm
     /// </summary>
     [Description("Results for both outputs of an instrument and for a given source modulation and wavelength if applicable.")]
     [Serializable]
-    [DataContract(Name = "DetectorPairResultsCollection")]
+    [CollectionDataContract(Name = "DetectorPairResultsCollection")]
     public class DetectorPairResultsCollection : Collection<DetectorPairResults>, ICloneable
     {
         #region " ICloneable "

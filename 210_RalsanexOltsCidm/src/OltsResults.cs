@@ -174,7 +174,7 @@ namespace Ralsanex.Olts.Cidm
 		}
     }
 
-    [Serializable, DataContract(Name = "SourceCollection")]
+    [Serializable, CollectionDataContract(Name = "SourceCollection")]
     public class SourceCollection : Collection<Source>, ICloneable
     {
 		/// <summary>
@@ -232,7 +232,7 @@ namespace Ralsanex.Olts.Cidm
 		}
     }
 
-    [Serializable, DataContract(Name = "SourceModulationCollection")]
+    [Serializable, CollectionDataContract(Name = "SourceModulationCollection")]
     public class SourceModulationCollection : Collection<SourceModulation>, ICloneable
     {
 		/// <summary>

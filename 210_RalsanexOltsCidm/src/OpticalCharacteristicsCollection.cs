@@ -10,7 +10,7 @@ namespace Ralsanex.Olts.Cidm
     /// positions instead of being dropped.
     /// </summary>
     [Serializable]
-    [DataContract(Name = "OpticalCharacteristicsCollection")]
+    [CollectionDataContract(Name = "OpticalCharacteristicsCollection")]
     public class OpticalCharacteristicsCollection : Collection<OpticalCharacteristics>, ICloneable
     {
         public virtual object Clone()

@@ -10,7 +10,7 @@ namespace Ralsanex.Olts.Cidm
     /// order match the source.
     /// </summary>
     [Serializable]
-    [DataContract(Name = "OpticalConstantCollection")]
+    [CollectionDataContract(Name = "OpticalConstantCollection")]
     public class OpticalConstantCollection : Collection<OpticalConstant>, ICloneable
     {
         public virtual object Clone()

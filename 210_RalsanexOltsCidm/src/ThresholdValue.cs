@@ -28,7 +28,7 @@ namespace Ralsanex.Olts.Cidm
         public string Wavelength { get; set; }
     }
 
-    [Serializable, DataContract(Name = "ThresholdValueCollection")]
+    [Serializable, CollectionDataContract(Name = "ThresholdValueCollection")]
     public class ThresholdValueCollection : Collection<ThresholdValue>, ICloneable
     {
 		/// <summary>

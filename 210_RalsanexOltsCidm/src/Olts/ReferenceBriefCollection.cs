@@ -10,7 +10,7 @@ namespace Ralsanex.Olts.Cidm.Olts
     /// <para>This type is not intended to be used by other libraries as it maps the XML structure 1:1.</para>
     /// </summary>
     [Serializable]
-    [DataContract(Name = "ReferenceBriefCollection")]
+    [CollectionDataContract(Name = "ReferenceBriefCollection")]
     public class ReferenceBriefCollection : Collection<ReferenceBrief>, ICloneable
     {
         #region ICloneable Members
