@@ -20,8 +20,8 @@ namespace Ralsanex.Olts.Cidm
         /// </summary>
         public virtual object Clone()
         {
-            // Data is a shared dictionary reference: the clone points at the same DiagnosticData
-            // because nothing copies it here.
+            // Data is a dictionary reference: CloneReferenceMembers gives the clone its own
+            // copy of the DiagnosticData.
             Diagnostic diagnostic = (Diagnostic)MemberwiseClone();
             diagnostic.CloneReferenceMembers();
             return diagnostic;
@@ -32,6 +32,10 @@ namespace Ralsanex.Olts.Cidm
         /// </summary>
         protected virtual void CloneReferenceMembers()
         {
+            if (Data != null)
+            {
+                Data = new DiagnosticData(Data);
+            }
         }
         #endregion
 
