@@ -12,7 +12,7 @@ namespace Ralsanex.Olts.Cidm
     /// </summary>
     [Description("The diagnostic collection for unit.")]
     [Serializable]
-    [DataContract(Name = "DiagnosticCollection")]
+    [CollectionDataContract(Name = "DiagnosticCollection")]
     public class DiagnosticCollection : Collection<Diagnostic>, ICloneable
     {
         #region " ICloneable "
