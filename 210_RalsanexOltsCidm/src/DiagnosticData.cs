@@ -9,7 +9,7 @@ namespace Ralsanex.Olts.Cidm
     /// Provides data of diagnostic.
     /// </summary>
     [Serializable]
-    [DataContract(Name = "DiagnosticData")]
+    [CollectionDataContract(Name = "DiagnosticData")]
     public class DiagnosticData : Dictionary<string, object>
     {
         /// <summary>
