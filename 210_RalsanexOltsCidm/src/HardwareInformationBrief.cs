@@ -10,7 +10,7 @@ namespace Ralsanex.Olts.Cidm
     /// Provides hardware information brief.
     /// </summary>
     [Serializable]
-    [DataContract(Name = "CidmHardwareInformationFull")]
+    [DataContract(Name = "CidmHardwareInformationBrief")]
     [SuppressMessage(
         "Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "int", Justification = "CIDM Format.")]
     public class HardwareInformationBrief
