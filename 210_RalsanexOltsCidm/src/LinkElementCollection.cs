@@ -12,7 +12,7 @@ namespace Ralsanex.Olts.Cidm
     /// </summary>
     [Description("Provides a collection of Link Elements.")]
     [Serializable]
-    [DataContract(Name = "LinkElementCollection")]
+    [CollectionDataContract(Name = "LinkElementCollection")]
     public class LinkElementCollection : Collection<LinkElement>, ICloneable
     {
         #region " ICloneable "
