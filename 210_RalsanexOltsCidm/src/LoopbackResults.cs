@@ -28,6 +28,19 @@ namespace Ralsanex.Olts.Cidm
         {
         }
 
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            initialPowerReference = double.NaN;
+            factoryPowerAtDetector = double.NaN;
+            loopbackTc1Length = double.NaN;
+            loopbackTc1LossTc1OnEui = double.NaN;
+            loopbackTc1Tc2ConnectionLossTc1Tc2 = double.NaN;
+            loopbackTc1Tc2Loss = double.NaN;
+            loopbackTc1Tc2Length = double.NaN;
+            loopbackTc1Tc2LengthTc2 = double.NaN;
+        }
+
         /// <summary>
         /// Every member is a double, so the memberwise copy already stands on its own.
         /// </summary>
