@@ -90,7 +90,7 @@ namespace Ralsanex.Olts.Cidm.Olts
                 // This is an exact, case-sensitive match. A value such as "bidir" is treated as
                 // not bidirectional here, even though the enum parse in FillFiberInformation
                 // ignores case.
-                var isBidir = cidmBrief.FiberInformation.LocationDirection.Equals("Bidir");
+                var isBidir = cidmBrief.FiberInformation != null && "Bidir".Equals(cidmBrief.FiberInformation.LocationDirection);
                 var resultX = new MeasureResults(cidmMeasure.Key, isBidir, lastPassRequired, false);
                 var bidirLossFormula = TryParseEnum<ValueFormula>(cidmMeasure.TestConfiguration.BidirLossFormula);
                 var mainUnitCloserTo = TryParseEnum<PonUnitCloserTo>(cidmMeasure.TestConfiguration.MainUnitCloserTo);
@@ -754,7 +754,7 @@ namespace Ralsanex.Olts.Cidm.Olts
                     FirmwareVersions = cidmUnit.FirmwareVersions,
                     SoftwareProductVersion = version,
                     SourceRegionTemperature = cidmUnit.SourceRegionTemperature,
-                    Sources = CreateSourceCollection(cidmUnit.Sources)
+                    Sources = cidmUnit.Sources != null ? CreateSourceCollection(cidmUnit.Sources) : new Ralsanex.Oltsx.SourceCollection()
                 };
             }
             return unitInfo;
@@ -777,8 +777,13 @@ namespace Ralsanex.Olts.Cidm.Olts
             {
                 // Each key is resolved through the shared standards repository.
                 var std = StandardsRepository.Instance.FindStandardByKey(key);
+                if (std == null)
+                {
+                    continue;
+                }
                 var standardResult = measureResult.Fiber1Results.PassFailInfos.FirstOrDefault(x => x.Name == std.Name);
-                var passFail = TryParseEnum<PassFail>(brief.Standards.Where(x => x.Name == std.Name).FirstOrDefault().Verdict);
+                var briefStandard = brief.Standards.Where(x => x.Name == std.Name).FirstOrDefault();
+                var passFail = TryParseEnum<PassFail>(briefStandard != null ? briefStandard.Verdict : null);
                 standards.Add(std);
             }
         }
