@@ -34,7 +34,7 @@ namespace Ralsanex.Olts.Cidm
         private OltsResults oltsResults;
         /// <summary>
         /// This private field is separate from the CustomIdConfigurations auto-property. Nothing
-        /// shown assigns it, so the clone step below only acts when this field is set.
+        /// shown assigns it, so the field's clone step below only acts when this field is set.
         /// </summary>
         private CustomIdConfigurationCollection customIdConfigurations;
         #endregion
@@ -423,11 +423,16 @@ namespace Ralsanex.Olts.Cidm
         /// </summary>
         protected virtual void CloneReferenceMembers()
         {
-            // This clones only the private field and not the CustomIdConfigurations property's own
-            // storage, so changes through that property on the copy still reach the source.
+            // This clones both the private field and the CustomIdConfigurations property's own
+            // storage, so changes through that property on the copy do not reach the source.
             if (this.customIdConfigurations != null)
             {
                 this.customIdConfigurations = (CustomIdConfigurationCollection)this.customIdConfigurations.Clone();
+            }
+
+            if (this.CustomIdConfigurations != null)
+            {
+                this.CustomIdConfigurations = (CustomIdConfigurationCollection)this.CustomIdConfigurations.Clone();
             }
         }
         #endregion
