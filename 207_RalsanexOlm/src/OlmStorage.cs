@@ -1831,7 +1831,8 @@ namespace Ralsanex.Olm
                 attributes = type.GetCustomAttributes(typeof(System.Runtime.Serialization.KnownTypeAttribute), false);
                 foreach (var attribute in attributes)
                 {
-                  knownTypes.Add((System.Runtime.Serialization.KnownTypeAttribute)attribute);
+                  if (!knownTypes.Any(k => k.Type == ((System.Runtime.Serialization.KnownTypeAttribute)attribute).Type))
+                    knownTypes.Add((System.Runtime.Serialization.KnownTypeAttribute)attribute);
                 }
               }
             }
@@ -1940,6 +1941,8 @@ namespace Ralsanex.Olm
         {
           if (!lookup.ContainsKey(keyName))
           {
+            while (lookup.ContainsValue(nextBuildValue.ToString("x", CultureInfo.InvariantCulture)))
+              ++nextBuildValue;
             lookup.Add(keyName, nextBuildValue.ToString("x", CultureInfo.InvariantCulture));
             ++nextBuildValue;
           }

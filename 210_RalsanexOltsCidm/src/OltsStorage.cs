@@ -495,8 +495,14 @@ namespace Ralsanex.Olts.Cidm
                     // this again for the same names leaves the table unchanged.
                     if (!this.lookup.ContainsKey(keyName))
                     {
-                        this.lookup.Add(keyName, this.nextBuildValue.ToString("x", CultureInfo.InvariantCulture));
-                        this.nextBuildValue++;
+                        string lookupName;
+                        do
+                        {
+                            lookupName = this.nextBuildValue.ToString("x", CultureInfo.InvariantCulture);
+                            this.nextBuildValue++;
+                        }
+                        while (this.lookup.ContainsValue(lookupName));
+                        this.lookup.Add(keyName, lookupName);
                     }
                 }
 
@@ -523,8 +529,8 @@ namespace Ralsanex.Olts.Cidm
 
                 /// <summary>
                 /// Builds the lookup from the JSON form of a plain object map produced by ToJson.
-                /// The hex counter starts again at 0, so a later AddAuto can produce a short name
-                /// that is already in use.
+                /// The hex counter starts again at 0, and a later AddAuto skips short names that
+                /// are already in use.
                 /// </summary>
                 public static PropertyNameLookup FromJson(string json)
                 {
@@ -892,9 +898,8 @@ namespace Ralsanex.Olts.Cidm
                             }
 
                             // The list grows while it is being walked, so known types of known
-                            // types are also added. The loop has no duplicate check, so a
-                            // KnownType cycle between types would keep appending entries without
-                            // end.
+                            // types are also added. A type already in the list is not added
+                            // again, so a KnownType cycle between types ends.
                             for (int i = 0; i < knownTypes.Count; i++)
                             {
                                 Type type = knownTypes[i].Type;
@@ -910,7 +915,10 @@ namespace Ralsanex.Olts.Cidm
                                 // see if we have any new known types
                                 foreach (object attribute in type.GetCustomAttributes(typeof(KnownTypeAttribute), false))
                                 {
-                                    knownTypes.Add((KnownTypeAttribute)attribute);
+                                    if (!knownTypes.Any(k => k.Type == ((KnownTypeAttribute)attribute).Type))
+                                    {
+                                        knownTypes.Add((KnownTypeAttribute)attribute);
+                                    }
                                 }
                             }
                         }

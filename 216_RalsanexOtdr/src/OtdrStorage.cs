@@ -645,7 +645,8 @@ namespace Ralsanex.Otdr
                                     var customs = type.GetCustomAttributes(typeof(KnownTypeAttribute), false);
                                     foreach (var c in customs)
                                     {
-                                        types.Add((KnownTypeAttribute)c);
+                                        if (!types.Any(k => k.Type == ((KnownTypeAttribute)c).Type))
+                                            types.Add((KnownTypeAttribute)c);
                                     }
                                 }
                             }
@@ -768,6 +769,8 @@ namespace Ralsanex.Otdr
                 {
                     if (!lookup.ContainsKey(keyName))
                     {
+                        while (lookup.ContainsValue(nextBuildValue.ToString("x", CultureInfo.InvariantCulture)))
+                            ++nextBuildValue;
                         lookup.Add(keyName, nextBuildValue.ToString("x", CultureInfo.InvariantCulture));
                         ++nextBuildValue;
                     }
