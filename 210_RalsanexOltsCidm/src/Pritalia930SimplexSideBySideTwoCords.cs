@@ -60,12 +60,22 @@ namespace Ralsanex.Olts.Cidm
 
 
         /// <summary>
-        /// Unlike the three-cord class, ReferenceLength and ReferenceLoss are not cloned here, so a
-        /// copy shares those acquisitions with its source.
+        /// As in the three-cord class, ReferenceLength and ReferenceLoss are cloned here, so a
+        /// copy does not share those acquisitions with its source.
         /// </summary>
         protected override void CloneReferenceMembers()
         {
             base.CloneReferenceMembers();
+
+            if (ReferenceLength != null)
+            {
+                ReferenceLength = (Acquisition)ReferenceLength.Clone();
+            }
+
+            if (ReferenceLoss != null)
+            {
+                ReferenceLoss = (Acquisition)ReferenceLoss.Clone();
+            }
 
             if (results != null)
             {
