@@ -143,8 +143,8 @@ namespace Ralsanex.Olts.Cidm
             // FillOltsxReference writes the shared reference fields first, and the lines after it
             // set the fields specific to this type.
             this.FillOltsxReference(result);
-            // LinkId and IsCompleted are not written here, so they only reach the result if
-            // FillOltsxReference sets them.
+            // LinkId and IsCompleted are read-only in the exchange type: it makes its own LinkId and
+            // computes IsCompleted from the acquisitions below.
             result.OtherUnitLinkId = this.OtherUnitLinkId;
             result.Results = new Oltsx.SimplexLoopbackResultsCollection(this.Results.ToOltsx());
             result.UnitA = this.UnitA.ToOltsx();
