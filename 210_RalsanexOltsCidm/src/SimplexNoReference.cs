@@ -88,8 +88,7 @@ namespace Ralsanex.Olts.Cidm
         /// <returns>SimplexNoReference</returns>
         public Oltsx.SimplexNoReference ToOltsx()
         {
-            // IsCompleted is not set in this initializer; it only reaches the result if
-            // FillOltsxReference writes it.
+            // The type-specific fields are set in this initializer; the exchange type computes IsCompleted.
             Oltsx.SimplexNoReference result = new Oltsx.SimplexNoReference
             {
                 UserTc1Length = this.UserTc1Length,
