@@ -74,7 +74,7 @@ namespace Ralsanex.Olts.Cidm
 		}
 	}
 
-    [Serializable, DataContract(Name = "TxRxCollection")]
+    [Serializable, CollectionDataContract(Name = "TxRxCollection")]
     public class TxRxCollection : Collection<TxRx>, ICloneable
     {
 		/// <summary>
