@@ -492,7 +492,14 @@ namespace Ralsanex.Oltsx.Detection
                 PnpDeviceAddress deviceAddress = PnpDeviceAddress.Parse(addrString.Remove(0, 5));
                 if (deviceAddress != null)
                 {
-                    SetModuleStorageRapi(device, deviceAddress.DevicePath, data);
+                    try
+                    {
+                        SetModuleStorageRapi(device, deviceAddress.DevicePath, data);
+                    }
+                    catch (Exception)
+                    {
+                        return false;
+                    }
                     return true;
                 }
                 return false;
@@ -834,6 +841,7 @@ namespace Ralsanex.Oltsx.Detection
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                 }
             }
