@@ -69,8 +69,8 @@ namespace Ralsanex.Oltsx.Detection
 		}
 
 		/// <summary>
-		/// Only the power meter is deep-copied here; the sources collection is not cloned, so a
-		/// clone shares it with the original.
+		/// The power meter and the sources collection are deep-copied here, so a clone can add or
+		/// remove sources without changing the original.
 		/// </summary>
 		protected override void CloneReferenceMembers()
 		{
@@ -79,6 +79,11 @@ namespace Ralsanex.Oltsx.Detection
 			if (this.powerMeter != null)
 			{
 				this.powerMeter = (PowerMeter.Manifest.Section)this.powerMeter.Clone();
+			}
+
+			if (this.sources != null)
+			{
+				this.sources = (SourceManifestCollection)this.sources.Clone();
 			}
 		}
 
