@@ -193,10 +193,9 @@ namespace Ralsanex.Oltsx
 			if (linkReport.GetType().Equals(typeof(Diagnostic)))
 			{
 				string typeName = linkReport.TypeName;
-				// The type is looked up in the assembly that defines System.Type, not the one that
-				// defines Diagnostic, and needs a public parameterless constructor; when it is not
-				// found, the plain instance is returned.
-				Type reportType = typeof(Diagnostic).GetType().Assembly.GetType(typeName);
+				// The type is looked up in the assembly that defines Diagnostic, and needs a public
+				// parameterless constructor; when it is not found, the plain instance is returned.
+				Type reportType = typeof(Diagnostic).Assembly.GetType(typeName);
 				if (reportType != null)
 				{
 					result = (Diagnostic)Activator.CreateInstance(reportType);
