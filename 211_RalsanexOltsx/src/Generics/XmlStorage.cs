@@ -148,9 +148,10 @@ namespace Ralsanex.Oltsx.Generics
         {
             // If a background build was started, this waits for it, so callers always see the
             // finished serializer instead of starting a second build.
-            if (XmlStorage<T>.threadCreateXmlSerializer != null)
+            Thread thread = XmlStorage<T>.threadCreateXmlSerializer;
+            if (thread != null)
             {
-                XmlStorage<T>.threadCreateXmlSerializer.Join();
+                thread.Join();
                 XmlStorage<T>.threadCreateXmlSerializer = null;
             }
             // Without a prior PrepareXmlSerializer call, the serializer is built synchronously on
