@@ -105,7 +105,9 @@ namespace Ralsanex.Oltsx {
                     wavelength.Value = binaryReader.ReadDouble();
                 } else {
                     // Version-1 data has no units or wavelength, so they get defaults.
+                    bool activeThresholds = this.ActiveThresholds;
                     this.SetDefaultValuesOfVersion2();
+                    this.ActiveThresholds = activeThresholds;
                 }
                 reader.Align();
             }
