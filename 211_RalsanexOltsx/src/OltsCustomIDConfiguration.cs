@@ -253,9 +253,8 @@ namespace Ralsanex.Oltsx
 					return String.Empty;
 				}
 
-				// When auto-increment is on and the counter is null, .Value throws
-				// InvalidOperationException.
-				return !this.AutoIncrement ? Properties.Resources.NotActive : this.currentIncrementValue.Value.ToString(incrementFormat);
+				// When auto-increment is on and the counter is null, the text is empty.
+				return !this.AutoIncrement ? Properties.Resources.NotActive : (this.currentIncrementValue.HasValue ? this.currentIncrementValue.Value.ToString(incrementFormat) : String.Empty);
 			}
 		}
 
