@@ -47,13 +47,18 @@ namespace Ralsanex.Oltsx
 		#endregion
 
 		/// <summary>
-		/// Only the main counter is closed here. The base counter is not.
+		/// Closes the main counter and the base counter.
 		/// </summary>
 		public void Dispose()
 		{
 			if (this.counter != null)
 			{
 				this.counter.Close();
+			}
+
+			if (this.counterBase != null)
+			{
+				this.counterBase.Close();
 			}
 		}
 
