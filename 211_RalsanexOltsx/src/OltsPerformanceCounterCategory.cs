@@ -433,7 +433,7 @@ namespace Ralsanex.Oltsx
 			{
 				foreach (KeyValuePair<string, TraceData> kvp in perf.traces)
 				{
-					if (String.IsNullOrEmpty(id) || kvp.Key.StartsWith(id, StringComparison.Ordinal))
+					if (String.IsNullOrEmpty(id) || kvp.Key.StartsWith(id + " ", StringComparison.Ordinal))
 					{
 						Trace.WriteLine(string.Format("{0} S:{1} E:{2} D:{3}", kvp.Value.Name, kvp.Value.Start, kvp.Value.End, kvp.Value.Duration));
 					}
