@@ -333,7 +333,8 @@ namespace Ralsanex.Oltsx
                 }
                 else
                 {
-                    this.data.Measures = new MeasureCollection(this.storageMeasures);
+                    this.data = value;
+                    this.data.Measures = new MeasureCollection(new CollectionPreview<Measure>(this.storageMeasures, this.storageMeasuresPreview));
                 }
             }
         }
@@ -1378,6 +1379,17 @@ namespace Ralsanex.Oltsx
                     if (type == null)
                     {
                         type = Type.GetType(typeName + ", " + assemblyName);
+
+                        if (type != null)
+                        {
+                            lock (this.syncRoot)
+                            {
+                                if (!this.dataContractNameToType.ContainsValue(type))
+                                {
+                                    throw new JsonSerializationException(string.Format(CultureInfo.InvariantCulture, "Type '{0}' is not a known type.", typeName));
+                                }
+                            }
+                        }
                     }
 
                     return type;
