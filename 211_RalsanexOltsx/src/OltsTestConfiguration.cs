@@ -740,9 +740,9 @@ namespace Ralsanex.Oltsx
             get { return lengthMarginPercent; }
             set 
             {
-                // NaN, infinity and exactly 1.5 all reset to 0.5. Any other value is clamped to
+                // NaN and infinity reset to 0.5. Any other value is clamped to
                 // the range 0.5 to 10, so 0.2 becomes 0.5 and 12 becomes 10.
-                if (double.IsNaN(value) || double.IsInfinity(value) || value == 1.5)
+                if (double.IsNaN(value) || double.IsInfinity(value))
                 {
                     lengthMarginPercent = 0.5;
                 }
