@@ -137,13 +137,18 @@ namespace Ralsanex.Oltsx
                     // the old key and replace only the values.
                     this.oltsThresholds = new OltsThresholds(value.ManualThresholds.Key);
                 }
+                OltsThresholds source = value.ManualThresholds;
+                if (object.ReferenceEquals(source, this.oltsThresholds))
+                {
+                    source = (OltsThresholds)source.Clone();
+                }
                 this.oltsThresholds.Values.Clear();
                 int i;
-                for (i = 0; i < value.ManualThresholds.Values.Count; i++)
+                for (i = 0; i < source.Values.Count; i++)
                 {
-                    if (value.ManualThresholds.Values[i].Kind == ValueKind.LinkOrl)
+                    if (source.Values[i].Kind == ValueKind.LinkOrl)
                     {
-                        this.oltsThresholds.Values.Add(value.ManualThresholds.Values[i]);
+                        this.oltsThresholds.Values.Add(source.Values[i]);
                     }
                 }
             }
