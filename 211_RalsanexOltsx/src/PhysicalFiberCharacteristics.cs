@@ -251,10 +251,10 @@ namespace Ralsanex.Oltsx {
         // the rows are 2.7E-8 or more apart, so this tolerance covers every row near lambda.
         if (IsEquivalent(values[i, 0], lambda, 1E-9) || values[i, 0] > lambda) {
           // At or below the first wavelength there is no lower row to blend with, so the first
-          // value is used. The loop does not break here, so it keeps scanning, and the next row
-          // that also passes overwrites this result by interpolation.
+          // value is used and the scan stops here.
           if (i == 0) {
             result = values[i, 1];
+            break;
           }
           else {
             double upperLambda = values[i, 0];
@@ -340,7 +340,7 @@ namespace Ralsanex.Oltsx {
         if ((fiberTypes & (FiberTypes.OM2 | FiberTypes.OM3 | FiberTypes.OM4 | FiberTypes.OM5)) == FiberTypes.None) {
           // The lazy load is not locked. Concurrent first calls may each build the tables, which
           // only replaces them with equal data.
-          if (PhysicalFiberCharacteristics.iorFiberOm1 == null)
+          if (PhysicalFiberCharacteristics.typicalAttenuationFiberOm1 == null)
             LazyLoadFiberOm1();
           this.ior = GetInterpolateValue(PhysicalFiberCharacteristics.iorFiberOm1, wavelength);
           this.rbs = GetInterpolateValue(PhysicalFiberCharacteristics.rbsFiberOm1, wavelength);
@@ -349,7 +349,7 @@ namespace Ralsanex.Oltsx {
           this.typicalFiberAttenuation = GetInterpolateValue(PhysicalFiberCharacteristics.typicalAttenuationFiberOm1, wavelength);
         }
         else {
-          if (PhysicalFiberCharacteristics.iorFiberOm2 == null)
+          if (PhysicalFiberCharacteristics.typicalAttenuationFiberOm2 == null)
             LazyLoadFiberOm2();
           this.ior = GetInterpolateValue(PhysicalFiberCharacteristics.iorFiberOm2, wavelength);
           this.rbs = GetInterpolateValue(PhysicalFiberCharacteristics.rbsFiberOm2, wavelength);
@@ -359,7 +359,7 @@ namespace Ralsanex.Oltsx {
         }
       }
       else {
-        if (PhysicalFiberCharacteristics.iorFiberOs1 == null)
+        if (PhysicalFiberCharacteristics.typicalAttenuationFiberOs1 == null)
           LazyLoadFiberOs1();
         this.ior = GetInterpolateValue(PhysicalFiberCharacteristics.iorFiberOs1, wavelength);
         this.rbs = GetInterpolateValue(PhysicalFiberCharacteristics.rbsFiberOs1, wavelength);

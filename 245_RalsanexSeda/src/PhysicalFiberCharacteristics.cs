@@ -175,7 +175,7 @@ namespace Ralsanex.Seda
 			switch (fiberCode)
 			{
 			case Kernos.Optical.FiberCode.G655c:
-				if (iorFiberC == null)
+				if (typicalAttenuationFiberC == null)
 					LazyLoadFiberC();
 				ior = GetInterpolateValue(iorFiberC, wavelength);
 				rbs = GetInterpolateValue(rbsFiberC, wavelength);
@@ -186,7 +186,7 @@ namespace Ralsanex.Seda
 			case Kernos.Optical.FiberCode.G655d:
 			case Kernos.Optical.FiberCode.G655e:
 			case Kernos.Optical.FiberCode.G655f:
-				if (iorFiberD == null)
+				if (typicalAttenuationFiberD == null)
 					LazyLoadFiberD();
 				ior = GetInterpolateValue(iorFiberD, wavelength);
 				rbs = GetInterpolateValue(rbsFiberD, wavelength);
@@ -195,7 +195,7 @@ namespace Ralsanex.Seda
 				typicalFiberAttenuation = GetInterpolateValue(typicalAttenuationFiberD, wavelength);
 				break;
 			default:
-				if (iorFiberB == null)
+				if (typicalAttenuationFiberB == null)
 					LazyLoadFiberB();
 				ior = GetInterpolateValue(iorFiberB, wavelength);
 				rbs = GetInterpolateValue(rbsFiberB, wavelength);
