@@ -154,9 +154,8 @@ namespace Ralsanex.Oltsx
             }
             set
             {
-                // This tests the current field rather than value, so a null value is accepted once
-                // the field is set.
-                if (this.unitA == null)
+                // This tests the incoming value, so a null value is rejected.
+                if (value == null)
                 {
                     throw new ArgumentNullException();
                 }
@@ -175,7 +174,7 @@ namespace Ralsanex.Oltsx
             }
             set
             {
-                if (this.unitB == null)
+                if (value == null)
                 {
                     throw new ArgumentNullException();
                 }
