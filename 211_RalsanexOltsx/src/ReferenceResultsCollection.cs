@@ -147,7 +147,7 @@ namespace Ralsanex.Oltsx
             Wavelength wl = new Wavelength(wavelength);
             foreach (ReferenceResults resulst in this)
             {
-                if (wl == (Wavelength)resulst.Wavelength)
+                if (resulst != null && wl == (Wavelength)resulst.Wavelength)
                     return resulst;
             }
             return null;
