@@ -11,7 +11,7 @@ namespace Ralsanex.Oltsx
             try
             {
                 var directorySecurity = new DirectorySecurity(directory, AccessControlSections.All);
-                var accessRule = new FileSystemAccessRule("Users", FileSystemRights.FullControl, AccessControlType.Allow);
+                var accessRule = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null), FileSystemRights.FullControl, AccessControlType.Allow);
                 directorySecurity.AddAccessRule(accessRule);
                 Directory.SetAccessControl(directory, directorySecurity);
             }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Security.AccessControl;
+using System.Security.Principal;
 
 using Ralsanex.Kernos;
 
@@ -138,7 +139,7 @@ namespace Ralsanex.Catalog.Optical.Model
             try
             {
                 var directorySecurity = new DirectorySecurity(directory, AccessControlSections.All);
-                var permission = new FileSystemAccessRule("Users", FileSystemRights.FullControl, AccessControlType.Allow);
+                var permission = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null), FileSystemRights.FullControl, AccessControlType.Allow);
                 directorySecurity.AddAccessRule(permission);
                 Directory.SetAccessControl(directory, directorySecurity);
             }
