@@ -122,7 +122,7 @@ namespace Ralsanex.Oltsx
             Wavelength value = new Wavelength(wavelength);
             foreach (Results results in this)
             {
-                if (value == (Wavelength)results.Wavelength)
+                if (results != null && value == (Wavelength)results.Wavelength)
                     return results;
             }
             return null;

@@ -150,15 +150,15 @@ namespace Ralsanex.Oltsx
 
         /// <summary>
         /// The comparison goes through Wavelength, so values that map to the same Wavelength count
-        /// as a match. Null entries in the collection are not checked and would throw here. The
-        /// method returns null when nothing matches.
+        /// as a match. Null entries in the collection are skipped. The method returns null when
+        /// nothing matches.
         /// </summary>
         public SimplexSideBySideThreeCordsResults FindByWavelength(double wavelength)
         {
             Wavelength wl = new Wavelength(wavelength);
             foreach (SimplexSideBySideThreeCordsResults result in this)
             {
-                if (wl == (Wavelength)result.Wavelength)
+                if (result != null && wl == (Wavelength)result.Wavelength)
                 {
                     return result;
                 }

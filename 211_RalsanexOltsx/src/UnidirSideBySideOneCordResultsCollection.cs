@@ -176,7 +176,7 @@ namespace Ralsanex.Oltsx
             Wavelength w = new Wavelength(wavelength);
             foreach (UnidirSideBySideOneCordResults fr in this)
             {
-                if (w == (Wavelength)fr.Wavelength)
+                if (fr != null && w == (Wavelength)fr.Wavelength)
                     return fr;
             }
             // Returns null when no entry matches; when several match, the first one in list order

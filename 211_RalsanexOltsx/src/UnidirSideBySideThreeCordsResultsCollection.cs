@@ -174,7 +174,7 @@ namespace Ralsanex.Oltsx
             Wavelength w = new Wavelength(wavelength);
             foreach (UnidirSideBySideThreeCordsResults fr in this)
             {
-                if (w == (Wavelength)fr.Wavelength)
+                if (fr != null && w == (Wavelength)fr.Wavelength)
                     return fr;
             }
             // Returns null when nothing matches; otherwise the first match in list order is

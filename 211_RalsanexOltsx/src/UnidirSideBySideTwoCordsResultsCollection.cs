@@ -156,8 +156,7 @@ namespace Ralsanex.Oltsx
 
 			foreach (UnidirSideBySideTwoCordsResults item in this)
 			{
-				// The loop reads item.Wavelength without a null check, so a null item throws here.
-				if (wavelengthNominal == (Wavelength)item.Wavelength)
+				if (item != null && wavelengthNominal == (Wavelength)item.Wavelength)
 					return item;
 			}
 			return null;
