@@ -1413,9 +1413,8 @@ namespace Ralsanex.Oltsx.SignalProcessing
                             double refOrlLossAB = 0.0;
 
 
-                            // Reference is dereferenced without a null check. It must be set
-                            // whenever a result has a length and length acquisitions exist.
-                            if (oltsMeasurement.Reference.ABResults.FindByWavelength(lastOrlWLAB) != null &&
+                            // Without a reference, no reference loss is added back.
+                            if (oltsMeasurement.Reference != null && oltsMeasurement.Reference.ABResults.FindByWavelength(lastOrlWLAB) != null &&
                                 !double.IsNaN(oltsMeasurement.Reference.ABResults.FindByWavelength(lastOrlWLAB).Loss))
                             {
                                 refOrlLossAB = oltsMeasurement.Reference.ABResults.FindByWavelength(lastOrlWLAB).Loss;
@@ -1450,7 +1449,7 @@ namespace Ralsanex.Oltsx.SignalProcessing
                                     {
                                         double refPreviousOrlLossAB = 0.0;
 
-                                        if (oltsMeasurement.Reference.ABResults.FindByWavelength(previousResultsAB.Wavelength) != null &&
+                                        if (oltsMeasurement.Reference != null && oltsMeasurement.Reference.ABResults.FindByWavelength(previousResultsAB.Wavelength) != null &&
                                             !double.IsNaN(oltsMeasurement.Reference.ABResults.FindByWavelength(previousResultsAB.Wavelength).Loss))
                                         {
                                             refPreviousOrlLossAB = oltsMeasurement.Reference.ABResults.FindByWavelength(previousResultsAB.Wavelength).Loss;
@@ -1502,7 +1501,7 @@ namespace Ralsanex.Oltsx.SignalProcessing
                             validationBA = false;
                             double refOrlLossBA = 0.0;
                             
-                            if (oltsMeasurement.Reference.BAResults.FindByWavelength(lastOrlWLBA) != null &&
+                            if (oltsMeasurement.Reference != null && oltsMeasurement.Reference.BAResults.FindByWavelength(lastOrlWLBA) != null &&
                                 !double.IsNaN(oltsMeasurement.Reference.BAResults.FindByWavelength(lastOrlWLBA).Loss))
                             {
                                 refOrlLossBA = oltsMeasurement.Reference.BAResults.FindByWavelength(lastOrlWLBA).Loss;
@@ -1529,7 +1528,7 @@ namespace Ralsanex.Oltsx.SignalProcessing
                                     {
                                         double refPreviousOrlLossBA = 0.0;
 
-                                        if (oltsMeasurement.Reference.BAResults.FindByWavelength(previousResultsBA.Wavelength) != null &&
+                                        if (oltsMeasurement.Reference != null && oltsMeasurement.Reference.BAResults.FindByWavelength(previousResultsBA.Wavelength) != null &&
                                             !double.IsNaN(oltsMeasurement.Reference.BAResults.FindByWavelength(previousResultsBA.Wavelength).Loss))
                                         {
                                             refPreviousOrlLossBA = oltsMeasurement.Reference.BAResults.FindByWavelength(previousResultsBA.Wavelength).Loss;
