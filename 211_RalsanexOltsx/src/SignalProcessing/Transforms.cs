@@ -89,9 +89,8 @@ namespace Ralsanex.Oltsx.SignalProcessing
 
             ulong sum = 0;
 
-                // The loop excludes stopIndex, yet the divisor below counts it, so the mean
-                // divides by one more sample than was summed.
-                for (int i = startIndex; i < stopIndex; i++)
+                // The loop includes stopIndex, matching the sample count used as the divisor below.
+                for (int i = startIndex; i <= stopIndex; i++)
                 {
                     sum += acquisition[i];
                 }
@@ -588,7 +587,7 @@ namespace Ralsanex.Oltsx.SignalProcessing
                 // Sample standard deviation of the raw counts, computed over every visited sample.
                 // Overlapping windows count each sample twice. The Abs guards against a tiny
                 // negative value caused by rounding.
-                double amplitudeNoise = Math.Sqrt(Math.Abs((double)((sumOfSquares) - (double)(sum * sum) / (double)(sampleCount)) / (sampleCount - 1)));
+                double amplitudeNoise = Math.Sqrt(Math.Abs((double)((sumOfSquares) - ((double)sum * (double)sum) / (double)(sampleCount)) / (sampleCount - 1)));
                 double phaseVariance;
                 detectorResults.FrequencyShift = ComputeFrequencyShift(points, amplitudes, modulation.Frequency, demodulationCycleLength, DFTLength, out phaseVariance);
                 detectorResults.PhaseVariance = phaseVariance;
