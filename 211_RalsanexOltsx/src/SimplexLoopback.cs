@@ -32,8 +32,8 @@ namespace Ralsanex.Oltsx
                 this.results = SimplexLoopbackResultsCollection.CreateFrom(br);
                 fsReader.Align();
             }
-            // An older stream may lack these entries; whatever is missing stays null, and the
-            // getters create it on demand.
+            // An older stream may lack these entries; a missing unit stays null and its getter
+            // creates it on demand, while a missing link id gets a new one.
             try
             {
                 this.unitA = (SimplexLoopbackOneSide)info.GetValue("unitA", typeof(SimplexLoopbackOneSide));
@@ -44,6 +44,8 @@ namespace Ralsanex.Oltsx
             catch (SerializationException)
             {
             }
+            if (this.linkId == null)
+                this.linkId = Guid.NewGuid().ToListKey();
         }
 
         [CLSCompliant(false)]
