@@ -157,7 +157,7 @@ namespace Ralsanex.Oltsx
             Wavelength value = new Wavelength(wavelength);
             foreach (SimplexLoopbackResults results in this)
             {
-                if (value == (Wavelength)results.Wavelength)
+                if (results != null && value == (Wavelength)results.Wavelength)
                     return results;
             }
             return null;
