@@ -901,8 +901,7 @@ namespace Ralsanex.Oltsx
 			Wavelength target = new Wavelength(wavelength);
 			foreach (SimplexSideBySideOneCordResults item in this)
 			{
-				// A null item here would throw when its Wavelength is read.
-				if (target == (Wavelength)item.Wavelength)
+				if (item != null && target == (Wavelength)item.Wavelength)
 				{
 					return item;
 				}

@@ -106,7 +106,7 @@ namespace Ralsanex.Oltsx {
 		public SimplexSideBySideTwoCordsResults FindByWavelength(double wavelength) {
 			var wl = new Wavelength(wavelength);
 			foreach (var item in this) {
-				if (wl == (Wavelength)item.Wavelength)
+				if (item != null && wl == (Wavelength)item.Wavelength)
 					return item;
 			}
 			return null;
