@@ -99,7 +99,7 @@ namespace Ralsanex.Oltsx.Thresholds
 
         public override int GetHashCode()
         {
-            return name.GetHashCode();
+            return key.GetHashCode();
         }
 
         /// <summary>
