@@ -139,6 +139,7 @@ namespace Ralsanex.Oltsx.Thresholds
             // Sets through the property so that the base Value also becomes NaN; otherwise
             // ValueText would dereference a null Orl.
             OrlValue = new Orl(double.NaN);
+            OrlMarginValue = new Orl(double.NaN);
             HasMinLimit = true;
         }
 
@@ -160,8 +161,8 @@ namespace Ralsanex.Oltsx.Thresholds
             set
             {
                 orlMarginValue = value;
-                // Mirrors the ORL margin into the base MarginValue for the same reason; until this
-                // is set, MarginText dereferences a null Orl.
+                // Mirrors the ORL margin into the base MarginValue for the same reason; the
+                // constructor sets a NaN Orl, so MarginText reads an unset value.
                 MarginValue = orlMarginValue.Value;
             }
         }
