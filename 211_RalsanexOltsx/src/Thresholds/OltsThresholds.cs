@@ -549,7 +549,7 @@ namespace Ralsanex.Oltsx.Thresholds
 
         public override int GetHashCode()
           {
-            return Name.GetHashCode();
+            return key == null ? 0 : key.GetHashCode();
           }
 
         public override bool Equals(object obj)
