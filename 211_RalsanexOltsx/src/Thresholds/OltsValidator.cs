@@ -631,7 +631,7 @@ namespace Ralsanex.Oltsx.Thresholds
 											}
 										}
 
-										SetReportOrlThresholdsWavelength(reportResults, reportThresholds, measureResults.Fiber2Results, i, tvMinOrl.Fail, sensitivityAB, sensitivityBA, negativeLossFail, config.ActiveCertification);
+										SetReportOrlThresholdsWavelength(reportResults, reportThresholds, measureResults.Fiber2Results, i, tvMinOrl.Fail, negativeLossFail, sensitivityAB, sensitivityBA, config.ActiveCertification);
 									}
 								}
 							}
@@ -971,11 +971,6 @@ namespace Ralsanex.Oltsx.Thresholds
 				ThresholdValue tvLinkLength = thresholds.Values.SelectFirst(ValueKind.LinkLength, fiberType);
 				if (tvLinkLength != null)
 				{
-                    if (tvLinkLength.Fail == 6666.6)
-                    {
-                        throw new Exception("GOTU");
-                    }
-
 					// Without a length, the verdict is Unknown and the remaining sets are not
 					// examined.
 					if (!double.IsNaN(length))
