@@ -44,14 +44,17 @@ namespace Ralsanex.Oltsx.Thresholds
                 // Assigning the same lookup again does nothing, so the name is not re-keyed.
                 if(nameLookup != value)
                 {
+                    string currentName = nameLookup != null ? Name : name;
                     nameLookup = value;
                     if(value != null)
                     {
                         // The key must be taken from the name before the name is cleared, since
                         // afterwards the name is only reachable through the lookup.
-                        nameLookupKey = nameLookup.GetLookupKey(name);
+                        nameLookupKey = nameLookup.GetLookupKey(currentName);
                         name = null;
                     }
+                    else
+                        name = currentName;
                 }
             }
         }
@@ -69,7 +72,8 @@ namespace Ralsanex.Oltsx.Thresholds
         /// <returns>A hash code for the current System.Object.</returns>
         public override int GetHashCode()
         {
-            return name != null ? name.GetHashCode() : base.GetHashCode();
+            string currentName = nameLookup != null ? Name : name;
+            return currentName != null ? currentName.GetHashCode() : 0;
         }
         /// <summary>
         /// Check for equality between this Ralsanex.Oltsx.Thresholds.PassFailInfo object and an object of unspecified type.
