@@ -60,7 +60,7 @@ namespace Ralsanex.Oltsx.Thresholds
 
         public override int GetHashCode()
         {
-            return this.wavelengths.GetHashCode();
+            return this.key == null ? 0 : StringComparer.CurrentCulture.GetHashCode(this.key);
         }
 
         public int CompareTo(object obj)
