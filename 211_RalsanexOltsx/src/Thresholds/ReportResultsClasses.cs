@@ -584,7 +584,7 @@ namespace Ralsanex.Oltsx.Thresholds
         {
             // The stored value is divided by 1000 before it is formatted. For example, 350 is
             // passed as 0.35.
-            get { return OltsFormatter.CurrentFormatter.FormatAttenuation(maxAttenuationValue / 1000, false, false); }
+            get { return IsMaxAttenuationApplicable() ? OltsFormatter.CurrentFormatter.FormatAttenuation(maxAttenuationValue / 1000, false, false) : String.Empty; }
         }
 
         public double MinManualPowerValue
