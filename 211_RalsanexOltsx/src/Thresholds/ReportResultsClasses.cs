@@ -644,13 +644,9 @@ namespace Ralsanex.Oltsx.Thresholds
             }
         }
 
-        /// <summary>
-        /// Equals is based on the wavelength, but this hash is not. Equal entries can therefore
-        /// hash differently, so do not use them as dictionary or hash-set keys.
-        /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return wavelength.GetHashCode();
         }
 
         public int CompareTo(Object obj)

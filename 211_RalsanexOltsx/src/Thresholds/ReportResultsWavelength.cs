@@ -127,7 +127,7 @@ namespace Ralsanex.Oltsx.Thresholds
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.wavelength.GetHashCode();
         }
 
         public int CompareTo(object obj)
