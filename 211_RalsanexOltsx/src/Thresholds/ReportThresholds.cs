@@ -183,7 +183,8 @@ namespace Ralsanex.Oltsx.Thresholds
 
         public override int GetHashCode()
         {
-            return this.wavelengths.GetHashCode();
+            int h = this.name == null ? 0 : StringComparer.CurrentCulture.GetHashCode(this.name);
+            return (h * 397) ^ this.isCertified.GetHashCode();
         }
 
         public int CompareTo(object obj)
