@@ -407,7 +407,11 @@ namespace Ralsanex.Oltsx.Thresholds
         /// <returns>Hash code value.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = ((int)kind * 397) ^ (int)fiberTypes;
+                return (hash * 397) ^ (fail == 0.0 ? 0 : fail.GetHashCode());
+            }
         }
 
         /// <summary>
