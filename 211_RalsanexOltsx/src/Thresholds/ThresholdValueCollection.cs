@@ -101,14 +101,19 @@ namespace Ralsanex.Oltsx.Thresholds
         public virtual void GetObjectData(ISerializationInfo info, StreamingContext context)
         {
             // filter out the disabled values
-            this.RemoveDisabledValues();
+            List<ThresholdValue> enabledValues = new List<ThresholdValue>();
+            foreach (ThresholdValue value in Items)
+            {
+                if (value.IsEnabled)
+                {
+                    enabledValues.Add(value);
+                }
+            }
 
             // Convert the list to an array to serialize it as XmlArray
-            ThresholdValue[] values = new ThresholdValue[this.Count];
-            // Since disabled values were removed from this collection beforehand, serializing
-            // changes the live collection as well as the output. While IgnoreEnabledStatus is set,
-            // nothing is removed.
-            this.CopyTo(values, 0);
+            // Disabled values are left out of the output only; the live collection is not
+            // changed. While IgnoreEnabledStatus is set, nothing is left out.
+            ThresholdValue[] values = enabledValues.ToArray();
             info.AddValue("items", values);
         }
 
@@ -427,7 +432,16 @@ namespace Ralsanex.Oltsx.Thresholds
         /// <returns>Hash code value.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            int hash = this.Count;
+            foreach (ThresholdValue value in Items)
+            {
+                if (value != null)
+                {
+                    hash = unchecked(hash + value.GetHashCode());
+                }
+            }
+
+            return hash;
         }
 
         /// <summary>
@@ -447,20 +461,22 @@ namespace Ralsanex.Oltsx.Thresholds
         /// <returns><b>true</b> if the two collections are equal; otherwise, <b>false</b>.</returns>
         public bool Equals(ThresholdValueCollection other)
         {
-            // Order is ignored, and each item only has to find some equal item in the other
-            // collection. With equal counts, [A, A] is therefore equal to [A, B].
+            // Order is ignored, and each item has to find its own equal item in the other
+            // collection, so duplicates must match in number.
             if (other == null || this.Count != other.Count)
             {
                 return false;
             }
 
+            bool[] matched = new bool[other.Count];
             foreach (ThresholdValue value in Items)
             {
                 bool found = false;
-                foreach (ThresholdValue otherValue in other.Items)
+                for (int i = 0; i < other.Count; i++)
                 {
-                    if (value.Equals(otherValue))
+                    if (!matched[i] && value.Equals(other[i]))
                     {
+                        matched[i] = true;
                         found = true;
                         break;
                     }
