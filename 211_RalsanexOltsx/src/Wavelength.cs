@@ -123,7 +123,9 @@ namespace Ralsanex.Oltsx
         /// </returns>
         public override int GetHashCode()
         {
-            return value.GetHashCode();
+            // Values within Epsilon compare equal and that relation is not transitive, so only a
+            // constant hash agrees with Equals for every pair.
+            return 0;
         }
 
         /// <summary>
