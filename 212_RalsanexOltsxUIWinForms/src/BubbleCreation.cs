@@ -125,6 +125,7 @@ namespace Ralsanex.Oltsx.UI.WinForms
                   verticalOffset += limitSpacing;
                   foreach (var marginMeterInfo in meterInfo.MarginMeterInfos)
                   {
+                    bool hadMaxLimit = marginMeterInfo.HasMaxLimit;
                     // A failed meter at -100 percent, outside the listed threshold groups and
                     // without a min limit, is drawn for this row as a min-limit meter with its
                     // LimitText in the left column. If no earlier meter had a min limit, the later
@@ -213,12 +214,12 @@ namespace Ralsanex.Oltsx.UI.WinForms
 
                     verticalOffset += 22 + lineSpacing;
 
-                    // Clears the forced min-limit form after the row is painted. HasMaxLimit ends
-                    // up true whatever it was before.
+                    // Clears the forced min-limit form after the row is painted. HasMaxLimit gets
+                    // back the value it had before.
                     if (displayGlobalLimit)
                     {
                       marginMeterInfo.HasMinLimit = false;
-                      marginMeterInfo.HasMaxLimit = true;
+                      marginMeterInfo.HasMaxLimit = hadMaxLimit;
                       displayGlobalLimit = false;
                     }
 
@@ -374,11 +375,11 @@ namespace Ralsanex.Oltsx.UI.WinForms
                     }
 
                     String itemText;
-                    // Names wider than textWidth are shortened with FitText, which adds the
-                    // ellipsis text.
-                    if (gPanel1.MeasureString(info.Name, font).Width > textWidth)
+                    // Names wider than the space right of offset are shortened with FitText, which
+                    // adds the ellipsis text.
+                    if (gPanel1.MeasureString(info.Name, font).Width > textWidth - offset)
                     {
-                      itemText = (info.Name.FitText(gPanel1, font, textWidth, true, Properties.Resources.ThreePoints));
+                      itemText = (info.Name.FitText(gPanel1, font, textWidth - offset, true, Properties.Resources.ThreePoints));
                     }
                     else
                     {
@@ -456,7 +457,7 @@ namespace Ralsanex.Oltsx.UI.WinForms
       {
         // Collects the source lines after lastItemIndex from the end, then reverses them so the
         // next bitmap keeps the original order.
-        for (int drawIndex = diagLines.Length - 1; drawIndex > 0; drawIndex--)
+        for (int drawIndex = diagLines.Length - 1; drawIndex > lastItemIndex; drawIndex--)
         {
           if (drawIndex == lastItemIndex)
             break;
@@ -646,6 +647,11 @@ namespace Ralsanex.Oltsx.UI.WinForms
 
                       for (int j = (lines.Count - 1); j > 2; j--)
                       {
+                        if (lines[j].LineType == DiagnosticLineType.Wording)
+                        {
+                          lines.RemoveAt(j);
+                          return lines;
+                        }
                         lines.RemoveAt(j);
                         if (lines[j - 1].LineType == DiagnosticLineType.Wording)
                         {
