@@ -430,10 +430,10 @@ namespace Ralsanex.Oltsx.UI.WinForms
                                                     {
                                                         string colTxt = fiberResults.MainUnitCloserTo.IsSpecified() ? Properties.Resources.CO : Properties.Resources.A;
                                                         SizeF colTxtSize = gx.MeasureString(colTxt, fontBold);
-                                                        gx.DrawString(colTxt, fontBold, textBrush, abMeterX + (abMeterWidth + colTxtSize.Width) / 2, curMeterY + textOffsetY);
+                                                        gx.DrawString(colTxt, fontBold, textBrush, abMeterX + (abMeterWidth - colTxtSize.Width) / 2, curMeterY + textOffsetY);
                                                         string rowTxt = fiberResults.MainUnitCloserTo.IsSpecified() ? Properties.Resources.Pr : Properties.Resources.B;
                                                         SizeF rowTxtSize = gx.MeasureString(rowTxt, fontBold);
-                                                        gx.DrawString(rowTxt, fontBold, textBrush, baMeterX + (abMeterWidth + rowTxtSize.Width) / 2, curMeterY + textOffsetY);
+                                                        gx.DrawString(rowTxt, fontBold, textBrush, baMeterX + (abMeterWidth - rowTxtSize.Width) / 2, curMeterY + textOffsetY);
                                                         // The column labels take a row of their own above
                                                         // the group label.
                                                         curMeterY += this.meterHeight;
@@ -603,14 +603,14 @@ namespace Ralsanex.Oltsx.UI.WinForms
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            if (showSideDiag && this.sideDiagRect.Contains(new Point(e.X, e.Y)))
+            if (showSideDiag && this.sideDiagRect.Contains(new Point(e.X, e.Y - this.headerHeight + scrollOffsetY)))
             {
                 Form owner = FindOwnerForm(true);
                 List<Bitmap> diagItmaps = BubbleCreation.FillDiagnostics(owner, this.sideDiagLines, SharedResources.ListBullet, 
                     DpiHelper.ScaleX(450), owner.ClientSize.Height - SideDiagMarginX, 0F, true);
                 if (diagItmaps.Count > 0)
                 {
-                    Point screen = PointToScreen(new Point(this.sideDiagRect.Width / 2 + this.sideDiagRect.X, this.sideDiagRect.Height / 2 + this.sideDiagRect.Y));
+                    Point screen = PointToScreen(new Point(this.sideDiagRect.Width / 2 + this.sideDiagRect.X, this.sideDiagRect.Height / 2 + this.sideDiagRect.Y + this.headerHeight - scrollOffsetY));
                     using (BubbleMarginMeter margin = new BubbleMarginMeter(owner, screen, diagItmaps,
                         0, RalsanexColors.InfoBack))
                     {
@@ -719,6 +719,11 @@ namespace Ralsanex.Oltsx.UI.WinForms
                         VScrollBar.Maximum = vsbMaximum;
                     }
                 }
+                if (!scrollForDetails)
+                {
+                    scrollOffsetY = 0;
+                    VScrollBar.Value = 0;
+                }
                 VScrollBar.Visible = scrollForDetails;
             }
 
@@ -742,13 +747,11 @@ namespace Ralsanex.Oltsx.UI.WinForms
                         if (lastRowGroup != RowGroup.None && row.Group != lastRowGroup)
                         {
                             reqIfDetailsHeight += this.groupMarginY;
-
-                            // A location row is counted only when FiberInformation follows another
-                            // group.
-                            if (row.Group == RowGroup.FiberInformation && showLocation)
-                            {
-                                reqIfDetailsHeight += this.meterHeight;
-                            }
+                        }
+                        // A location row is counted whenever a FiberInformation group starts.
+                        if (row.Group != lastRowGroup && row.Group == RowGroup.FiberInformation && showLocation)
+                        {
+                            reqIfDetailsHeight += this.meterHeight;
                         }
                         reqIfDetailsHeight += this.meterHeight + this.rowMarginY;
                         lastRowGroup = row.Group;
@@ -789,16 +792,16 @@ namespace Ralsanex.Oltsx.UI.WinForms
                         {
                             unified = false;
                         }
-                        if (row.Group == RowGroup.FiberInformation && showLocation)
-                        {
-                            hasLocation = true;
-                        }
                         countGroupChanges++;
                         unifiedCurRow = 0;
                     }
                     else
                     {
                         unifiedRowCount++;
+                    }
+                    if (row.Group == RowGroup.FiberInformation && showLocation)
+                    {
+                        hasLocation = true;
                     }
                     lastRowGroup = row.Group;
                     unifiedCurRow++;
