@@ -166,7 +166,7 @@ public class FiberLinkView : MeterHostControl
     /// <summary>
     /// If true, display a tooltip when the status bubble for the fiber is clicked
     /// </summary>
-    [DefaultValue(true)]
+    [DefaultValue(false)]
     public override bool StatusBubbleInfoEnabled
     {
         get => statusBubbleInfoEnabled;
@@ -264,13 +264,24 @@ public class FiberLinkView : MeterHostControl
     public bool DrawGradient
     {
         get => drawGradient;
-        set => drawGradient = value;
+        set
+        {
+            drawGradient = value;
+            FiberDetails1.DrawGradient = value;
+            FiberDetails2.DrawGradient = value;
+        }
     }
 
     public Color GradientBackColor
     {
         get => gradientBackColor;
-        set => gradientBackColor = value;
+        set
+        {
+            gradientBackColor = value;
+            FiberDetails1.GradientBackColor = value;
+            FiberDetails2.GradientBackColor = value;
+            UpdateControl();
+        }
     }
 
     /// <summary>
@@ -375,6 +386,12 @@ public class FiberLinkView : MeterHostControl
     protected override void OnResize(EventArgs e)
     {
         base.OnResize(e);
+        UpdateControl();
+    }
+
+    protected override void OnParentChanged(EventArgs e)
+    {
+        base.OnParentChanged(e);
         UpdateControl();
     }
 
@@ -485,6 +502,12 @@ public class FiberLinkView : MeterHostControl
         if (disposing && (components != null))
         {
             components.Dispose();
+        }
+
+        if (disposing && bufferImage != null)
+        {
+            bufferImage.Dispose();
+            bufferImage = null;
         }
 
         base.Dispose(disposing);
