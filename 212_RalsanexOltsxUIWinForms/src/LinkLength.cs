@@ -123,6 +123,12 @@ public class LinkLength : MeterHostControl
             components.Dispose();
         }
 
+        if (disposing && bufferImage != null)
+        {
+            bufferImage.Dispose();
+            bufferImage = null;
+        }
+
         base.Dispose(disposing);
     }
 
