@@ -1260,7 +1260,7 @@ namespace Ralsanex.Oltsx.UI.WinForms
 			// centered near the left edge and Remote near the right.
 			SizeF dimMain = gx.MeasureString (SharedResources.Main, font);
 			SizeF dimRemote = gx.MeasureString (SharedResources.Remote, font);
-			int mainPos = DpiHelper.ScaleX (066 - ((int) dimMain.Width / 2));
+			int mainPos = DpiHelper.ScaleX (066) - ((int) dimMain.Width / 2);
 			int remotePos = width - DpiHelper.ScaleX (022) - ((int) dimRemote.Width / 2);
 			Rectangle rectMain = new System.Drawing.Rectangle ((mainPos - ((int) (dimMain.Width / 2) + 7)), textTop,
 				(int) (dimMain.Width + 12), (int) (dimMain.Height + 2));
@@ -1496,7 +1496,7 @@ namespace Ralsanex.Oltsx.UI.WinForms
 			{
 				string label = String.Format (Resources.LblWithColon, Resources.PonMode);
 				gx.DrawString (label, font, brushText, x, y);
-				x += (int) gx.MeasureString (label, font).Width;
+				x += (int) Math.Ceiling (gx.MeasureString (label, font).Width);
 
 				GraphicsExtensions.DrawBitmapImage (gx, bmpUpstream, 
 					new System.Drawing.Rectangle (x, y, bmpUpstream.Width, bmpUpstream.Height), false);
