@@ -114,6 +114,7 @@ namespace Ralsanex.Oltsx.UI.WinForms {
 
                 if (!fsci.DiagnosticRectangle.IsEmpty) {
                     if (fsci.DiagnosticRectangle.Contains(mousePt)) {
+                        if (statusBubbleInfoEnabled) {
                         callOutPoint = new Point(fsci.DiagnosticRectangle.Left + 2 + 12, fsci.DiagnosticRectangle.Top + fsci.DiagnosticRectangle.Height/2);
                         // This replaces the list rather than adding to it. Width is capped at 450
                         // scaled pixels, and height at the owner form's client height less 20
@@ -122,6 +123,8 @@ namespace Ralsanex.Oltsx.UI.WinForms {
                                                                           DpiHelper.ScaleX(450),
                                                                           ownerForm.ClientSize.Height - this.ScaleHeight(20), 0, true);
                         backColor = RalsanexColors.InfoBack;
+                        }
+
                         bubbleResultFound = true;
                         break;
                     }
