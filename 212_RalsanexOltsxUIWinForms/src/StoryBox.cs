@@ -67,11 +67,15 @@ namespace Ralsanex.Oltsx.UI.WinForms
                     if (newStoryToPlay != null && newStoryToPlay.VoidsResumingFrames) {
                         resumeQueue.Clear();
                     }
-                    else if (storyToPlay != null && !storyToPlay.HasOnlyOneFrame) {
-                        resumeQueue.Enqueue(storyToPlay);
-                        resumeTimer.Interval = storyToPlay.ResumeFrameDuration;
-                        resumeTimer.Enabled = true;
-                        resume = true;
+                    else {
+                        if (storyToPlay != null && !storyToPlay.HasOnlyOneFrame) {
+                            resumeQueue.Enqueue(storyToPlay);
+                        }
+                        if (resumeQueue.Count > 0) {
+                            resumeTimer.Interval = resumeQueue.Peek().ResumeFrameDuration;
+                            resumeTimer.Enabled = true;
+                            resume = true;
+                        }
                     }
 
                     animToPlay = value;
@@ -317,15 +321,17 @@ namespace Ralsanex.Oltsx.UI.WinForms
 			pen.StartCap = LineCap.Round;
 			pen.EndCap = LineCap.Round;
 
-			GraphicsPath path = new GraphicsPath();
-			path.AddArc(rect.X, rect.Y, radius, radius, 180, 90);
-			path.AddArc(rect.X + rect.Width - radius, rect.Y, radius, radius, 270, 90);
-			path.AddArc(rect.X + rect.Width - radius, rect.Y + rect.Height - radius, radius, radius, 0, 90);
-			path.AddArc(rect.X, rect.Y + rect.Height - radius, radius, radius, 90, 90);
-			path.CloseAllFigures();
+			using (GraphicsPath path = new GraphicsPath())
+			{
+				path.AddArc(rect.X, rect.Y, radius, radius, 180, 90);
+				path.AddArc(rect.X + rect.Width - radius, rect.Y, radius, radius, 270, 90);
+				path.AddArc(rect.X + rect.Width - radius, rect.Y + rect.Height - radius, radius, radius, 0, 90);
+				path.AddArc(rect.X, rect.Y + rect.Height - radius, radius, radius, 90, 90);
+				path.CloseAllFigures();
 
-			gx.FillPath(fillBrush, path);
-			gx.DrawPath(pen, path);
+				gx.FillPath(fillBrush, path);
+				gx.DrawPath(pen, path);
+			}
 		}
 
 		protected override void Dispose(bool disposing)
