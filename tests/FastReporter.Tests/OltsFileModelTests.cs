@@ -47,6 +47,32 @@ namespace FastReporter.Tests
         }
 
         [Fact]
+        public void ALengthMarginOfOneAndAHalfPercentIsReadBackAsSaved()
+        {
+            var measurement = NewMeasurement();
+            measurement.TestConfiguration.LengthMarginPercent = 1.5;
+            var data = new OltsData();
+            data.Measures.Add(measurement);
+
+            OltsStorage.Save(data, file + ".oltsx");
+
+            Assert.Equal(1.5, OltsStorage.Load(file + ".oltsx").Measures.OfType<OltsMeasurement>().Single().TestConfiguration.LengthMarginPercent);
+        }
+
+        [Fact]
+        public void TheMeanOfAFlatAcquisitionIsItsLevel()
+        {
+            // 100 samples at 1000, 1 us apart; the modulation covers samples 10 to 60.
+            var acquisition = new AcquisitionData { Samples = Enumerable.Repeat((ushort)1000, 100).ToArray(), SamplingPeriod = 1e-6, UsedPortionEnd = 1e-4, ElectricConstant = 1 };
+            acquisition.OpticalConstants.Add(new OpticalConstant { Wavelength = 1310e-9 });
+            var mean = new DetectorResults();
+
+            Ralsanex.Oltsx.SignalProcessing.Transforms.ComputeMean(null, acquisition, 1310e-9, new SourceModulation { StartTime = 1e-5, Duration = 5e-5 }, mean, 0);
+
+            Assert.Equal(1000, mean.Amplitude, 9);
+        }
+
+        [Fact]
         public void AMeasurementExportedAsExchangeJsonIsReadBackByTheJsonConverter()
         {
             OltsToJsonConverter.SaveOpticalMeasurementJson(file + ".json", OltsToJsonConverter.ToOpticalMeasurement(NewMeasurement()));

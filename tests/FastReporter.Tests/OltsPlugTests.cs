@@ -259,6 +259,16 @@ namespace FastReporter.Tests
             }
         }
 
+        [Fact]
+        public void AJsonMeasurementWithoutFiberInformationConvertsBack()
+        {
+            var measurement = new Ralsanex.Oltsx.OltsMeasurement { Key = "fiber-9", TestConfiguration = new Ralsanex.Oltsx.OltsTestConfiguration(), Reference = new Ralsanex.Oltsx.Reference(), WavelengthsUsed = new[] { 1550e-9 } };
+            var json = Ralsanex.Olts.Cidm.Olts.OltsToJsonConverter.ToOpticalMeasurement(measurement);
+            json.brief.FiberInformation = null;
+
+            Assert.Equal("fiber-9", Ralsanex.Olts.Cidm.Olts.JsonToOltsConverter.ToMeasure(json).Key);
+        }
+
         private static string WritePx1Opm()
         {
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-px1-" + System.Guid.NewGuid().ToString("N") + ".opm");
@@ -522,6 +532,16 @@ namespace FastReporter.Tests
             {
                 System.IO.File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void AnOrlLimitTurnedOffStaysInTheManualOrlMeasurementWhenItIsSaved()
+        {
+            var config = new Ralsanex.Oltsx.OltsTestConfiguration("manual", "Manual", false);
+            config.ManualThresholds.Values.Add(new Ralsanex.Oltsx.Thresholds.ThresholdValue(Ralsanex.Oltsx.Thresholds.ValueKind.LinkOrl, Ralsanex.Oltsx.FiberTypes.SingleMode, 1310, 35) { IsEnabled = false });
+            var measurement = new Ralsanex.Oltsx.OrlManualMeasurement(config);
+            System.IO.File.Delete(SaveManual(measurement, 0.35));
+            Assert.Equal(35, measurement.OrlTestConfiguration.ManualThresholds.Values.Single().Fail);
         }
 
         [Fact]

@@ -86,6 +86,31 @@ namespace Olm.Tests
         }
 
         /// <summary>
+        /// A new Rbs for 1550 nm on a link measured at 1310 and 1550 nm (the parameter change, once per wavelength): only
+        /// the 1550 nm reflectances move (the 1310 nm ones moved by the 1550 nm difference too).
+        /// </summary>
+        [Fact]
+        public void ANewRbsForOneWavelengthMovesOnlyItsReflectances()
+        {
+            var measurement = new Ralsanex.Olm.OlmMeasurement();
+            var element = new Ralsanex.Olm.LinkElement { Position = 300 };
+            foreach (double wavelength in new[] { 1310e-9, Wavelength })
+            {
+                measurement.SinglePulseTraces.Add(new SinglePulseTrace { Wavelength = wavelength });
+                element.PhysicalEvents.Add(new Ralsanex.Olm.OlmPhysicalEvent { Wavelength = wavelength, PhysicalEvent = new PhysicalEvent { Position = 300, Reflectance = -50 } });
+            }
+            measurement.LinkElements.Add(element);
+            var stored = new Ralsanex.Olm.OtdrParameters { Wavelength = Wavelength };
+            stored.PhysicalFiberCharacteristics.Add(new PhysicalFiberCharacteristics(Wavelength, FiberCode.FiberB) { Rbs = -80 });
+            measurement.OtdrParameters.Add(stored);
+            var changed = new Ralsanex.Olm.OtdrParameters { Wavelength = Wavelength };
+            changed.PhysicalFiberCharacteristics.Add(new PhysicalFiberCharacteristics(Wavelength, FiberCode.FiberB) { Rbs = -79 });
+            new LinkAnalysis(measurement).ChangeRbs(changed);
+            Assert.Equal(-50, element.PhysicalEvents.FindByWavelength(1310e-9).PhysicalEvent.Reflectance);
+            Assert.Equal(-49, element.PhysicalEvents.FindByWavelength(Wavelength).PhysicalEvent.Reflectance, 6);
+        }
+
+        /// <summary>
         /// A trace the OLM sequence starts on the module's internal event (a negative pulse sampling delay, 70 ns before
         /// the output connector, which the pulse reaches 80 ns after it leaves): the analysis takes its first sample
         /// where the acquisition's range starts, and the built trace puts the connector (70 samples on) at 0 m.

@@ -171,5 +171,43 @@ namespace Olm.Tests
                 Assert.Equal(expected.Item3, builder.LinkViewSpecific.LinkInformation.GlobalStatusFromMeasurement);
             }
         }
+
+        /// <summary>
+        /// link.iolm shown in the link view and shown again (as each refresh of 064's link view page does): every element and
+        /// section control of the first drawing is disposed, not every other one.
+        /// </summary>
+        [Fact]
+        public void ALinkViewDrawnAgainDisposesEveryElementControlOfTheFirstDrawing()
+        {
+            OlmMeasurement measurement = OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm")).OlmMeasures[0];
+            var builder = new OlmMeasurementDataBuilder(new MeasurementPair(measurement));
+            builder.SetElements();
+            using (var view = new Ralsanex.Olm.UI.LinkView.LinkView { Size = new System.Drawing.Size(800, 200) })
+            {
+                view.SetElements(builder);
+                IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control c) => c.Controls.Cast<System.Windows.Forms.Control>().SelectMany(x => All(x).Prepend(x));
+                var first = All(view).Where(c => c.GetType().Name.StartsWith("LinkElement")).ToList();
+                view.SetElements(builder);
+                Assert.True(first.Count > 1);
+                Assert.All(first, c => Assert.True(c.IsDisposed));
+            }
+        }
+
+        /// <summary>
+        /// A bidirectional OLM result whose link elements are all hidden is refreshed, as after a threshold change, to an
+        /// empty link view instead of ending with an exception.
+        /// </summary>
+        [Fact]
+        public void ABidirectionalResultWithOnlyHiddenElementsIsRefreshed()
+        {
+            var measurement = new OlmMeasurement { LinkLength = 5000, WavelengthsUsed = new[] { 1310.0 } };
+            var bidirectional = new OlmBidirectionalMeasurement(measurement, measurement) { LinkLength = 5000 };
+            bidirectional.LinkElements.Add(new LinkElement { Type = LinkElementType.Connector, Hidden = true });
+
+            var builder = new OlmBiDirectionalMeasurementDataBuilder(new MeasurementPair(bidirectional));
+            builder.SetElements();
+            builder.RefreshMeasurements();
+            Assert.True(builder.LinkViewSpecific.ElementsLinkedList.IsEmpty);
+        }
     }
 }

@@ -42,5 +42,43 @@ namespace Reports.Tests
 
             Assert.True(InkedPixels(results) > InkedPixels(new FiberResults(false, PonUnitCloserTo.Unspecified)));
         }
+
+        [Fact]
+        public void ScrolledFiberDetailsEnlargedToShowAllRowsStartAtTheTop()
+        {
+            OltsMeasurement measurement = MxpOltsxTests.NewOltsData().Measures.OfType<OltsMeasurement>().First();
+            using (var form = new Form { ClientSize = new Size(560, 300) })
+            using (var details = new FiberDetails { Size = new Size(560, 50) })
+            {
+                form.Controls.Add(details);
+                form.Show();
+                details.FiberResults = OltsValidator.CurrentValidator.ValidateMeasure(measurement, true, UnitRole.Main).Fiber1Results;
+                details.VScrollValue = 10;
+                details.Height = 300;
+
+                Assert.Equal(0, details.VScrollValue);
+            }
+        }
+
+        [Fact]
+        public void ADiagnosticTooLongForOneBubbleWithOnlyOneHeadingIsDrawnOnce()
+        {
+            using (var form = new Form { ClientSize = new Size(400, 300) })
+            {
+                var lines = new[] { new DiagnosticLine("Loss", DiagnosticLineType.Wording) }
+                    .Concat(Enumerable.Range(0, 30).Select(i => new DiagnosticLine("Fiber " + i + " over the limit", DiagnosticLineType.Fail))).ToArray();
+
+                Assert.Single(BubbleCreation.FillDiagnostics(form, lines, "- ", 450, 200, 0, true));
+            }
+        }
+
+        [Fact]
+        public void AMeasurementUnderItsLengthLimitPassesItsLength()
+        {
+            OltsMeasurement measurement = MxpOltsxTests.NewOltsData().Measures.OfType<OltsMeasurement>().First();
+            measurement.TestConfiguration.ApplyCustomThresholds = true;
+            measurement.TestConfiguration.CustomThresholds.Values.Add(new ThresholdValue(ValueKind.LinkLength, measurement.TestConfiguration.FiberTypes, Wavelength.Any, 6666.6));
+            Assert.Equal(PassFail.Pass, OltsValidator.CurrentValidator.ValidateMeasure(measurement, true, UnitRole.Main).Fiber1Results.PassFail);
+        }
     }
 }
