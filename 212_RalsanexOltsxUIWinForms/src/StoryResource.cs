@@ -129,7 +129,11 @@ namespace Ralsanex.Oltsx.UI.WinForms
             {
                 if (stream != null)
                 {
-                    image = new Bitmap(stream);
+                    // The bitmap keeps reading from its stream, so it gets a copy that stays open.
+                    MemoryStream buffer = new MemoryStream();
+                    stream.CopyTo(buffer);
+                    buffer.Position = 0;
+                    image = new Bitmap(buffer);
                 }
             }
 
