@@ -83,9 +83,9 @@ namespace Ralsanex.Oltsx.UI.WinForms
         public int Percent
         {
             get { return this.percent; }
-            // Clamped to [-100, 100], so 150 is stored as 100 and -250 as -100. Unlike Text,
-            // setting this does not repaint the control.
-            set { this.percent = System.Math.Min(100, System.Math.Max(-100, value)); }
+            // Clamped to [-100, 100], so 150 is stored as 100 and -250 as -100. Like Text,
+            // setting this repaints the control.
+            set { this.percent = System.Math.Min(100, System.Math.Max(-100, value)); this.Invalidate(); }
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace Ralsanex.Oltsx.UI.WinForms
         public PassFail PassFail
         {
             get { return this.passFail; }
-            set { this.passFail = value; }
+            set { this.passFail = value; this.Invalidate(); }
         }
 
         /// <summary>
