@@ -179,7 +179,16 @@ namespace Ralsanex.Oltsx.UI.WinForms
             }
 
             // The bitmap is sized to the text, not the control. Because background painting is
-            // skipped, area outside it is not repainted.
+            // skipped, area outside it is filled here with the background colour.
+            using (Region outside = new Region(this.ClientRectangle))
+            {
+                outside.Exclude(new Rectangle(0, 0, this.roleBmp.Width, this.roleBmp.Height));
+                using (SolidBrush back = new SolidBrush(this.BackColor))
+                {
+                    e.Graphics.FillRegion(back, outside);
+                }
+            }
+
             e.Graphics.DrawImage(this.roleBmp, 0, 0);
             base.OnPaint(e);
         }
