@@ -97,10 +97,9 @@ namespace Ralsanex.Opm.Devices.Detection
             // appears first in the list.
             if (await IsSimulatorEnabled())
             {
-                OnDeviceDiscovered(this, new DeviceEventArgs
-                {
-                    Device = await CreateSimulatorDevice()
-                });
+                var simulatorDevice = await CreateSimulatorDevice();
+                var simulatorModule = await _moduleRepository.GetById(simulatorDevice.Id.ToString());
+                NearbyDevices.Add(_opmDeviceFactory.Create(simulatorDevice, simulatorModule?.LastConnectionTimestamp));
             }
 
             // The adapter takes milliseconds, so 20 s becomes 20000.
