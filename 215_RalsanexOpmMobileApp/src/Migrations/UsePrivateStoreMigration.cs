@@ -35,9 +35,9 @@ namespace Ralsanex.Opm.MobileApp.Migrations
                 }
             }
 
-            // The Android database sits in Library/Databases next to Documents, so it needs its
+            // The iOS database sits in Library/Databases next to Documents, so it needs its
             // own path.
-            if (Device.RuntimePlatform == Device.Android)
+            if (Device.RuntimePlatform == Device.iOS)
             {
                 MoveFileIfExists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "..", "Library", "Databases"), "ppm.db3");
             }
