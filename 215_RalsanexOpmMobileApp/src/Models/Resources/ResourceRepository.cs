@@ -16,10 +16,12 @@ namespace Ralsanex.Opm.MobileApp.Models.Resources
             // "Sub.file.html".
             var pathedFilename = "Ralsanex.Opm.MobileApp.Resources." + filename;
             // Returns null for an unknown name, and the StreamReader constructor then throws.
-            var stream = assembly.GetManifestResourceStream(pathedFilename);
-            var reader = new StreamReader(stream);
-            var content = reader.ReadToEnd();
-            return content;
+            using (var stream = assembly.GetManifestResourceStream(pathedFilename))
+            using (var reader = new StreamReader(stream))
+            {
+                var content = reader.ReadToEnd();
+                return content;
+            }
         }
     }
 }
