@@ -325,9 +325,9 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.LiveMeasurements
 
         private void UpdateWavelengths(MpcLiveMeasurement measurement)
         {
-            // The wavelength list is built from the first reading's test config only and is not
-            // rebuilt afterwards.
-            if (Wavelengths == null)
+            // The wavelength list is built from the first reading's test config and rebuilt when
+            // the test config changes; _previousTestConfig still holds the previous reading's config here.
+            if (Wavelengths == null || !measurement.TestConfig.Equals(_previousTestConfig))
             {
                 Wavelengths = measurement.TestConfig.Thresholds
                     .Select(thresholds => new WavelengthViewModel(thresholds.Wavelength))
