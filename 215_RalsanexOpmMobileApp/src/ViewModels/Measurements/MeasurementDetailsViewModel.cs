@@ -174,19 +174,21 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.Measurements
         }
 
         /// <summary>
-        /// The loading popup surrounds only PDF generation; if conversion throws, the popup is not
-        /// popped.
+        /// The loading popup surrounds only PDF generation; it is popped even if conversion throws.
         /// </summary>
         private async Task<string> BuildPdfFromMeasurement()
         {
             await _navigator.PushLoadingPopupAsync();
 
-            var measurementModulePdf = _measurementViewModelFactory.CreateMeasurementModulePdf(Measurement);
-            var filePath = await _measurementToPdfConverter.Convert(measurementModulePdf);
-            
-            await _navigator.PopLoadingPopupAsync();
-
-            return filePath;
+            try
+            {
+                var measurementModulePdf = _measurementViewModelFactory.CreateMeasurementModulePdf(Measurement);
+                return await _measurementToPdfConverter.Convert(measurementModulePdf);
+            }
+            finally
+            {
+                await _navigator.PopLoadingPopupAsync();
+            }
         }
 
         /// <summary>
