@@ -176,8 +176,13 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.Measurements
                 return channels;
             }
 
-            // Non-duplex tests always produce one unnamed entry from TxChannelResult; TestResult
-            // is dereferenced here without a null check.
+            // Non-duplex tests produce one unnamed entry from TxChannelResult, or none when
+            // there is no TestResult.
+            if (mpcMeasurement.TestResult == null)
+            {
+                return new List<MpcChannelResultViewModel>();
+            }
+
             return new List<MpcChannelResultViewModel>
             {
                 new MpcChannelResultViewModel(mpcMeasurement.TestResult.TxChannelResult, string.Empty)
