@@ -140,12 +140,10 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.Measurements
                 Subscribe<ItemsDeleted<MpcMeasurement>>(RemoveDeletedMpcMeasurements);
 
                 await LoadMeasurements();
-
-                // Only reached when loading succeeds; if it throws, the loading flag stays set.
-                Device.BeginInvokeOnMainThread(() => IsLoadingMeasurements = false);
             }
             finally
             {
+                Device.BeginInvokeOnMainThread(() => IsLoadingMeasurements = false);
                 _measurementsSemaphore.Release();
             }
         }
@@ -186,21 +184,24 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.Measurements
             Device.BeginInvokeOnMainThread(async () =>
             {
                 await _measurementsSemaphore.WaitAsync();
-                
-                var newMeasurements = itemsSaved
-                    .Where(measurement => Measurements.Contains(measurement) == false)
-                    .OrderByDescending(measurement => measurement.Timestamp)
-                    .Select(measurement => _measurementViewModelFactory.CreateMeasurementItemViewModel(measurement))
-                    .ToArray();
-                // Inserted at index 0 as a block, newest first, so newer items stay above older
-                // ones.
-                Measurements.InsertRange(newMeasurements, 0);
 
-                UpdateMeasurementCounts();
+                try
+                {
+                    var newMeasurements = itemsSaved
+                        .Where(measurement => Measurements.Contains(measurement) == false)
+                        .OrderByDescending(measurement => measurement.Timestamp)
+                        .Select(measurement => _measurementViewModelFactory.CreateMeasurementItemViewModel(measurement))
+                        .ToArray();
+                    // Inserted at index 0 as a block, newest first, so newer items stay above older
+                    // ones.
+                    Measurements.InsertRange(newMeasurements, 0);
 
-                // Not in a finally block: an exception above would leave the semaphore held and
-                // block every later wait.
-                _measurementsSemaphore.Release();
+                    UpdateMeasurementCounts();
+                }
+                finally
+                {
+                    _measurementsSemaphore.Release();
+                }
             });
         }
 
@@ -228,10 +229,12 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.Measurements
             }
             else
             {
-                // Looked up by key outside the semaphore and before the main-thread dispatch; a
-                // deleted measurement not in the list makes the indexer fail here.
-                var deletedMeasurements = itemsDeleted.Select(measurement => Measurements[measurement]).ToArray();
-                RemoveDeletedMeasurementsFromMeasurementList(measurements => measurements.RemoveRange(deletedMeasurements));
+                // Looked up by key under the semaphore on the main thread; deleted measurements not
+                // in the list are skipped.
+                RemoveDeletedMeasurementsFromMeasurementList(measurements => measurements.RemoveRange(itemsDeleted
+                    .Where(measurement => measurements.Contains(measurement))
+                    .Select(measurement => measurements[measurement])
+                    .ToArray()));
             }
         }
 
@@ -241,11 +244,15 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.Measurements
             {
                 await _measurementsSemaphore.WaitAsync();
 
-                deleteAction(Measurements);
-                UpdateMeasurementCounts();
-
-                // Same as on add: released only on success, not in a finally block.
-                _measurementsSemaphore.Release();
+                try
+                {
+                    deleteAction(Measurements);
+                    UpdateMeasurementCounts();
+                }
+                finally
+                {
+                    _measurementsSemaphore.Release();
+                }
             });
         }
 
@@ -321,12 +328,16 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.Measurements
         {
             await _navigator.PushLoadingPopupAsync();
 
-            // Deletes run concurrently; each one raises a delete message, and the list is updated
-            // from that message, not here.
-            await Task.WhenAll((await GetSelectedMeasurements()).Select(_appMeasurementService.Delete));
-
-            // If a delete throws, this line is skipped and the popup stays open.
-            await _navigator.PopLoadingPopupAsync();
+            try
+            {
+                // Deletes run concurrently; each one raises a delete message, and the list is updated
+                // from that message, not here.
+                await Task.WhenAll((await GetSelectedMeasurements()).Select(_appMeasurementService.Delete));
+            }
+            finally
+            {
+                await _navigator.PopLoadingPopupAsync();
+            }
         }
 
         private async Task ExportCheckedMeasurementsToJson()
@@ -354,13 +365,19 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.Measurements
             
             await _navigator.PushLoadingPopupAsync();
 
-            var measurementsToExport = await GetSelectedMeasurements();
-            // Run on a worker thread so PDF creation does not block the UI; the files are
-            // converted concurrently and returned in selection order.
-            var filePaths = await Task.Run(() => Convert(measurementsToExport));
-
-            // The popup is closed before sharing so the share sheet is not hidden behind it.
-            await _navigator.PopLoadingPopupAsync();
+            string[] filePaths;
+            try
+            {
+                var measurementsToExport = await GetSelectedMeasurements();
+                // Run on a worker thread so PDF creation does not block the UI; the files are
+                // converted concurrently and returned in selection order.
+                filePaths = await Task.Run(() => Convert(measurementsToExport));
+            }
+            finally
+            {
+                // The popup is closed before sharing so the share sheet is not hidden behind it.
+                await _navigator.PopLoadingPopupAsync();
+            }
             _fileSharer.ShareLocalFiles(filePaths, AppResources.MessageExportContent);
         }
 
