@@ -171,40 +171,47 @@ namespace Ralsanex.Opm.MobileApp.ViewModels
         /// Every property set in this class comes through here, including the sets made during
         /// LoadAsync. A value that matches the module is not pushed back, but local app settings
         /// are saved again on load. The handler is async void, so an exception from a push or save
-        /// is not observed by any caller.
+        /// is caught here, as no caller observes it.
         /// </summary>
         private async void OnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            switch (e.PropertyName)
+            try
             {
-                case nameof(IsTelemetryEnabled):
-                    await UpdateTelemetry();
-                    break;
-                case nameof(ModuleSettings):
-                    UpdateAutoShutoffDelay();
-                    break;
-                case nameof(IsBeepEnabled):
-                    await UpdateBeep();
-                    break;
-                case nameof(IsUpstreamSignalCw):
-                    await UpdateUpstreamCw();
-                    break;
-                case nameof(IsGeolocationEnabled):
-                    await UpdateGeolocationEnabled();
-                    break;
-                // The guards skip the push when the value already matches the module. This is what
-                // happens when UpdateAutoShutoffDelay writes back the module's own value, so
-                // loading or pulling settings does not echo them to the device.
-                case nameof(AutoShutoffDelay) when ModuleSettings is not null && AutoShutoffDelay is not null && Session is not null && AutoShutoffDelay.Value != ModuleSettings.AutoShutoffDelay:
-                    ModuleSettings.AutoShutoffDelay = AutoShutoffDelay.Value;
-                    await Session.SettingsService.PushSettings(ModuleSettings);
-                    break;
-                case nameof(PowerUnit):
-                    await UpdatePowerUnit();
-                    break;
-                case nameof(IsAutomaticJsonEnabled):
-                    await UpdateIsAutomaticJson();
-                    break;
+                switch (e.PropertyName)
+                {
+                    case nameof(IsTelemetryEnabled):
+                        await UpdateTelemetry();
+                        break;
+                    case nameof(ModuleSettings):
+                        UpdateAutoShutoffDelay();
+                        break;
+                    case nameof(IsBeepEnabled):
+                        await UpdateBeep();
+                        break;
+                    case nameof(IsUpstreamSignalCw):
+                        await UpdateUpstreamCw();
+                        break;
+                    case nameof(IsGeolocationEnabled):
+                        await UpdateGeolocationEnabled();
+                        break;
+                    // The guards skip the push when the value already matches the module. This is what
+                    // happens when UpdateAutoShutoffDelay writes back the module's own value, so
+                    // loading or pulling settings does not echo them to the device.
+                    case nameof(AutoShutoffDelay) when ModuleSettings is not null && AutoShutoffDelay is not null && Session is not null && AutoShutoffDelay.Value != ModuleSettings.AutoShutoffDelay:
+                        ModuleSettings.AutoShutoffDelay = AutoShutoffDelay.Value;
+                        await Session.SettingsService.PushSettings(ModuleSettings);
+                        break;
+                    case nameof(PowerUnit):
+                        await UpdatePowerUnit();
+                        break;
+                    case nameof(IsAutomaticJsonEnabled):
+                        await UpdateIsAutomaticJson();
+                        break;
+                }
+            }
+            catch (Exception)
+            {
+                // A failed push or save leaves the value as set on screen.
             }
         }
 
