@@ -67,12 +67,13 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.TestConfigurations
             {
                 // Handlers are detached from the old items before they are replaced, so discarded
                 // items no longer raise selection changes here.
-                this.TestConfigurations
+                var oldTestConfigs = this.TestConfigurations
                     .SelectMany(group => group)
-                    .ForEach(testConfig => testConfig.PropertyChanged -= this.TestConfigOnPropertyChanged);
-                // The old items are dropped here without being disposed. Only the items present at
-                // Dispose are disposed.
+                    .ToList();
+                oldTestConfigs.ForEach(testConfig => testConfig.PropertyChanged -= this.TestConfigOnPropertyChanged);
+                // The old items are disposed once they have been replaced in the collection.
                 this.TestConfigurations.ClearAndAddRange(testConfigsGroups);
+                oldTestConfigs.ForEach(testConfig => testConfig.Dispose());
 
                 this.TestConfigurations
                     .SelectMany(group => group)
