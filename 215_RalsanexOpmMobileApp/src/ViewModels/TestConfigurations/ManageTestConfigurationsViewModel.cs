@@ -79,8 +79,16 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.TestConfigurations
         {
             // Handlers are removed from the old items before the lists are replaced, so discarded
             // items do not keep raising selection changes.
-            ConfigurationsOnUnit.ForEach(testConfig => testConfig.PropertyChanged -= TestConfigOnPropertyChanged);
-            ConfigurationsInStorage.ForEach(testConfig => testConfig.PropertyChanged -= TestConfigOnPropertyChanged);
+            ConfigurationsOnUnit.ForEach(testConfig =>
+            {
+                testConfig.PropertyChanged -= TestConfigOnPropertyChanged;
+                testConfig.Dispose();
+            });
+            ConfigurationsInStorage.ForEach(testConfig =>
+            {
+                testConfig.PropertyChanged -= TestConfigOnPropertyChanged;
+                testConfig.Dispose();
+            });
             // Both lists are split from one snapshot, so each setup lands in exactly one of them
             // by IsStoredOnDevice.
             var everyDeviceTestConfig = _testConfigManager.TestConfigsByType
