@@ -107,8 +107,10 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.TestConfigurations
                         testConfigsGroup.Key,
                         testConfigsGroup.Select(_viewModelFactory.CreateTestConfigItemViewModel).ToList()));
             // Replaces the whole list in one step rather than diffing; item view-models from the
-            // old groups are not disposed here.
+            // old groups are disposed once they are replaced.
+            List<TestConfigurationItemViewModel> oldItems = TestConfigs.SelectMany(group => group).ToList();
             TestConfigs.ClearAndAddRange(testConfigsVm);
+            oldItems.ForEach(testConfigViewModel => testConfigViewModel.Dispose());
         }
 
         /// <summary>
@@ -224,8 +226,8 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.TestConfigurations
         {
             _testConfigManager.PropertyChanged -= TestConfigManagerOnPropertyChanged;
             _testConfigManager.Dispose();
-            // Item view-models are disposed here because FillList replaces groups without
-            // disposing them.
+            // Item view-models still in the list are disposed here; FillList disposes only the
+            // ones it replaces.
             TestConfigs.SelectMany(group => group).ForEach(testConfigViewModel => testConfigViewModel.Dispose());
 
             base.Dispose();
