@@ -45,12 +45,13 @@ namespace Ralsanex.Opm.MobileApp.Views
                 canvas.DrawRect(rect1, paint);
             }
 
+            using (SKShader shader = SKShader.CreateLinearGradient(
+                new SKPoint(blankWidth, 0), new SKPoint(info.Width, info.Height),
+                colors, pos, SKShaderTileMode.Clamp))
             using (SKPaint paint = new SKPaint())
             {
                 paint.Style = SKPaintStyle.Fill;
-                paint.Shader = SKShader.CreateLinearGradient(
-                    new SKPoint(blankWidth, 0), new SKPoint(info.Width, info.Height),
-                    colors, pos, SKShaderTileMode.Clamp);
+                paint.Shader = shader;
                 SKRect rect = SKRect.Create(blankWidth, 0, width, info.Height);
                 canvas.DrawRect(rect, paint);
             }
