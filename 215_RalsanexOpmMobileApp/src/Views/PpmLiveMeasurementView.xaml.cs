@@ -24,6 +24,7 @@ namespace Ralsanex.Opm.MobileApp.Views
         private ToolbarItem VflStatusButton => (ToolbarItem)Resources["VflStatusButton"];
         private ToolbarItem UpstreamStatusButton => (ToolbarItem)Resources["UpstreamStatusButton"];
         private readonly IList<ToolbarItem> _toolbarItems;
+        private PpmLiveMeasurementViewModel _subscribedViewModel;
 
         public PpmLiveMeasurementView(IList<ToolbarItem> toolbarItems)
         {
@@ -59,16 +60,25 @@ namespace Ralsanex.Opm.MobileApp.Views
         /// </summary>
         private void InitializeToolbarButtons()
         {
+            if (_subscribedViewModel != null)
+            {
+                _subscribedViewModel.PropertyChanged -= ViewModelOnPropertyChanged;
+                _subscribedViewModel = null;
+            }
             if (BindingContext is PpmLiveMeasurementViewModel bindingContext)
             {
                 UpstreamStatusButton.IconImageSource = ConvertUpstreamStatusToIcon(bindingContext.UpstreamStatus);
                 VflStatusButton.IconImageSource = ConvertVflStatusToIcon(bindingContext.VflStatus);
                 bindingContext.PropertyChanged += ViewModelOnPropertyChanged;
+                _subscribedViewModel = bindingContext;
                 
                 // The direction button is always shown; the VFL button only while its status may
                 // be changed.
-                _toolbarItems.Add(UpstreamStatusButton);
-                if (bindingContext.CanChangeVflStatus)
+                if (!_toolbarItems.Contains(UpstreamStatusButton))
+                {
+                    _toolbarItems.Add(UpstreamStatusButton);
+                }
+                if (bindingContext.CanChangeVflStatus && !_toolbarItems.Contains(VflStatusButton))
                 {
                     _toolbarItems.Add(VflStatusButton);
                 }
