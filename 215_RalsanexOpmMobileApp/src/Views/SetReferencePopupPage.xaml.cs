@@ -34,7 +34,7 @@ namespace Ralsanex.Opm.MobileApp.Views
 
 		public Task<(bool, double)> PageClosedTask => PageClosedTaskCompletionSource.Task;
 		/// <summary>
-		/// Completed exactly once per page; a second SetResult throws.
+		/// Completed once per page; a later OK, Cancel or back press leaves the first result.
 		/// </summary>
 		private TaskCompletionSource<(bool, double)> PageClosedTaskCompletionSource { get; }
 
@@ -51,12 +51,12 @@ namespace Ralsanex.Opm.MobileApp.Views
 			Entry.Focus();
 		}
 
-		private void OnOkButtonClicked(object sender, EventArgs e) => PageClosedTaskCompletionSource.SetResult((true, FormatReference(Reference)));
-		private void OnCancelButtonClicked(object sender, EventArgs e) => PageClosedTaskCompletionSource.SetResult((false, 0));
+		private void OnOkButtonClicked(object sender, EventArgs e) => PageClosedTaskCompletionSource.TrySetResult((true, FormatReference(Reference)));
+		private void OnCancelButtonClicked(object sender, EventArgs e) => PageClosedTaskCompletionSource.TrySetResult((false, 0));
 		protected override bool OnBackButtonPressed()
 		{
 			// Back reports (false, 0) like Cancel.
-			PageClosedTaskCompletionSource.SetResult((false, 0));
+			PageClosedTaskCompletionSource.TrySetResult((false, 0));
 			return base.OnBackButtonPressed();
 		}
 
