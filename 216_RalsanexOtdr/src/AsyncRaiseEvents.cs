@@ -240,7 +240,14 @@ namespace Ralsanex.Otdr
                 }
                 if (null != eventToCall)
                 {
-                    eventToCall.RaiseEvent();
+                    try
+                    {
+                        eventToCall.RaiseEvent();
+                    }
+                    catch (Exception)
+                    {
+                        // a failing handler must not stop the remaining queued events
+                    }
                 }
             }
             while (!stop && (null != eventToCall));

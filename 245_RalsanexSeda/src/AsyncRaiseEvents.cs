@@ -302,9 +302,15 @@ namespace Ralsanex.Seda
                 }
 
                 // The handler is invoked outside the lock so that it can call Add without
-                // deadlocking. An exception thrown here ends the loop with callbackRunning still
-                // true.
-                eventRaise?.RaiseEvent();
+                // deadlocking.
+                try
+                {
+                    eventRaise?.RaiseEvent();
+                }
+                catch (Exception)
+                {
+                    // a failing handler must not stop the remaining queued events
+                }
             }
             while (!stop && eventRaise != null);
         }
