@@ -1720,7 +1720,10 @@ namespace Ralsanex.Otdr.Cidm
             spTrace.TestName = otdrBidir.TestName;
             spTrace.UnitA = otdrBidir.UnitA;
             spTrace.UnitB = otdrBidir.UnitB;
-            spTrace.SpansLength = otdrBidir.TraceAB.SpansLength;
+            if (otdrBidir.TraceAB != null)
+            {
+                spTrace.SpansLength = otdrBidir.TraceAB.SpansLength;
+            }
             spTrace.Thresholds = otdrBidir.Thresholds;
 
             return spTrace;
@@ -1804,6 +1807,7 @@ namespace Ralsanex.Otdr.Cidm
             // gain from averaging, so the original array is returned as is rather than a copy.
             if (samples.Length <= nbPoints || stepSize < 2)
             {
+                stepSize = 1;
                 return samples;
             }
 
