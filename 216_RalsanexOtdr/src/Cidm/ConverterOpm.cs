@@ -83,8 +83,7 @@ namespace Ralsanex.Otdr.Cidm
         
         // Sort by an ascending order to send the cidm structure in the correct order
  		PmMeasureData[] opmResults = new PmMeasureData[opmMeasureResults.Count];
-        // Sorting a copy leaves opmMeasureResults in its original order. AddFillOpmResult relies
-        // on that order to find each result's index in pmMeasures.
+        // Sorting a copy leaves opmMeasureResults in its original order.
         opmMeasureResults.CopyTo(opmResults, 0);
 
         // Array.Sort is not stable, so results with equal wavelengths may come out in any relative
@@ -152,11 +151,12 @@ namespace Ralsanex.Otdr.Cidm
     }
 
     /// <summary>
-    /// Works on a clone so the caller's collection keeps every reading.
+    /// Works on a copy of the list so the caller's collection keeps every reading. The readings
+    /// themselves are not cloned: AddFillOpmResult finds each one in pmMeasures.
     /// </summary>
     private static PMMeasureDataCollection FilterPonResults(PMMeasureDataCollection opmResults)
     {
-      PMMeasureDataCollection result = (PMMeasureDataCollection)opmResults.Clone();
+      PMMeasureDataCollection result = new PMMeasureDataCollection(opmResults.ToList());
       
       // Filtering applies only when at least one reading has a PON standard other than None.
       if (result.Any(x => ((PmMeasureData)x).PonStandard != PonStandard.None))
@@ -174,7 +174,7 @@ namespace Ralsanex.Otdr.Cidm
           || ((PmMeasureData)x).PonStandard == Otdr.PowerValue.PonStandard.None);
 
         // A single Unknown or None reading is dropped when other readings are present.
-        if (ponCount == 1)
+        if (ponCount == 1 && result.Count > 1)
         {
           result.Remove(result.First(x => ((PmMeasureData)x).PonStandard == Otdr.PowerValue.PonStandard.Unknown
             || ((PmMeasureData)x).PonStandard == Otdr.PowerValue.PonStandard.None));
@@ -189,7 +189,7 @@ namespace Ralsanex.Otdr.Cidm
         // When two GPON readings remain, the first in list order is removed.
         if (result.Count(x => ((PmMeasureData)x).PonStandard == Otdr.PowerValue.PonStandard.GPON) == 2)
         {
-          result.RemoveAt(0);
+          result.Remove(result.First(x => ((PmMeasureData)x).PonStandard == Otdr.PowerValue.PonStandard.GPON));
         }
       }
 
@@ -197,9 +197,8 @@ namespace Ralsanex.Otdr.Cidm
     }
 
     /// <summary>
-    /// Adds one formatted result per sorted reading. The detector type is looked up by the
-    /// reading's position in the unsorted list, read as an index into pmMeasures. This assumes that
-    /// list lines up one-to-one with pmMeasures.
+    /// Adds one formatted result per sorted reading. The detector type is taken from the measure
+    /// in pmMeasures that holds the reading.
     /// </summary>
     private static void AddFillOpmResult(
       OtdrMeasurement otdrMeasurement,
@@ -216,12 +215,12 @@ namespace Ralsanex.Otdr.Cidm
 
       foreach (PmMeasureData opmResult in opmResults)
       {
-        // IndexOf returns -1 if the reading is missing, and the indexer then throws. That
-        // exception is swallowed by the catch in FillOpmData.
-        int index = measurementOpmResults.IndexOf(opmResult);
+        // First throws if no measure holds the reading. That exception is swallowed by the
+        // catch in FillOpmData.
+        var pmMeasure = pmMeasures.First(m => m.Measures.Contains(opmResult));
 
         // DetectorType opmResult used to calculate SensorOffsetLevel. Otherwise not possible!
-        DetectorType detectorType = pmMeasures[index].DetectorType;
+        DetectorType detectorType = pmMeasure.DetectorType;
 
         // Fill results
         OpmResult result = new OpmResult()
