@@ -74,6 +74,10 @@ namespace Ralsanex.Otdr.Cidm
       {
         // Parse runs on every stored entry. An entry with text the provider cannot parse makes the
         // lookup throw.
+        if (data == null || data.Wavelength == null)
+        {
+          continue;
+        }
         if (wavelength == Wavelength.Parse(data.Wavelength, formatProvider))
         {
           return data;

@@ -63,6 +63,10 @@ namespace Ralsanex.Otdr.Cidm
         {
             foreach (var threshold in Items)
             {
+                if (threshold == null || threshold.Wavelength == null)
+                {
+                    continue;
+                }
                 if (wavelength == Wavelength.Parse(threshold.Wavelength, formatProvider))
                 {
                     return threshold;
