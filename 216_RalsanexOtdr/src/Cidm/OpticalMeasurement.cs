@@ -94,7 +94,7 @@ namespace Ralsanex.Otdr.Cidm
             var cloneableMeasurement = measurement as ICloneable;
             if (cloneableMeasurement != null)
             {
-                measurement = (OtdrMeasurements)cloneableMeasurement.Clone();
+                measurement = cloneableMeasurement.Clone();
             }
         }
 
