@@ -11,7 +11,7 @@ namespace Ralsanex.Otdr.Detection
     [ComVisible(true)]
     [Guid("B252AF07-62A3-477d-92ED-9CC96B34B94C")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    internal interface ILaserManifestCollectionCom
+    public interface ILaserManifestCollectionCom
     {
         [DispId(1)]
         int Count { get; }
