@@ -690,9 +690,10 @@ namespace Ralsanex.Otdr.Detection
 				w.Write(int107); // Common Options
 				w.Write((byte)mpoConnectorNumberOfFibers);
 
-				// The product number lives at fixed offset 111. Bytes between the MPO byte and 111
-				// keep whatever came from actualBytes, or zero otherwise.
-				stream.Seek(111, SeekOrigin.Begin);
+				// The product number lives at fixed offset 125 (offset 111 after the 14-byte id,
+				// length and serial header). Bytes between the MPO byte and 125 keep whatever came
+				// from actualBytes, or zero otherwise.
+				stream.Seek(111 + 14, SeekOrigin.Begin);
 				w.Write((byte)(NonStandardProductNumber >> 8));
 				w.Write((byte)NonStandardProductNumber);
 			}
