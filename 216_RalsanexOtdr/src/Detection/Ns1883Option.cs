@@ -192,6 +192,8 @@ namespace Ralsanex.Otdr.Detection
                             }
                         }
                     }
+
+                    localMachineRegistry.Close ();
                 }
 
                 return ret;
