@@ -55,6 +55,10 @@ namespace Ralsanex.Otdr.Detection
             string regPath = FindProductKey("OTDR NS-1484", out baseLineName);
             if( string.Compare(regPath, string.Empty, StringComparison.OrdinalIgnoreCase) != 0)
             {
+                if (otdrSubKey != null)
+                {
+                    otdrSubKey.Close();
+                }
                 otdrSubKey = Registry.LocalMachine.OpenSubKey(regPath);
                 if (otdrSubKey != null)
                 {
@@ -137,12 +141,17 @@ namespace Ralsanex.Otdr.Detection
                             }
                         }
                     }
+                    tcomkey.Close();
                 }
             }
 
             // The fixed OTDR key is preferred. The baseline search runs only when that key is
             // absent, so if the fixed key exists, baseLineName keeps its value from the NS-1773
             // search.
+            if (otdrSubKey != null)
+            {
+                otdrSubKey.Close();
+            }
             otdrSubKey = Registry.LocalMachine.OpenSubKey(@"Software\Ralsanex\Installed Products\OTDR");
             if(otdrSubKey == null)
             {
@@ -419,8 +428,7 @@ namespace Ralsanex.Otdr.Detection
                        }
                     }
                 }
-                // Only this handle is closed. The handles opened for the NS-1484 and NS-1773 paths
-                // are not closed.
+                // The handles opened for the NS-1484 and NS-1773 paths are closed earlier.
                 otdrSubKey.Close();
             }
             // This is a fallback that reads a platform key with LocalPath. It runs only when every
