@@ -29,8 +29,7 @@ namespace Ralsanex.Otdr
 		/// </summary>
         public OpticalSwitchCalibration()
         {
-            // ports is never null after construction, which FillOpticalSwitch relies on because it
-            // reads the field directly.
+            // ports is never null after construction.
             ports = new OpticalSwitchCalibrationPortCollection();
         }
 		#endregion
@@ -133,7 +132,7 @@ namespace Ralsanex.Otdr
         {
             // A missing port is not added here, so the switch is left unchanged and false is
             // returned. opticalSwitch must not be null when the port exists.
-            OpticalSwitchCalibrationPort port = ports.GetPort(portNumber);
+            OpticalSwitchCalibrationPort port = Ports.GetPort(portNumber);
             if (port != null)
             {
                 opticalSwitch.MeasuredLoss = port.MeasuredLoss;
