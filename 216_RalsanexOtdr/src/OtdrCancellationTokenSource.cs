@@ -10,7 +10,7 @@ namespace Ralsanex.Otdr
     /// <summary>
     /// Internal so tokens can read the flag directly; set only by Cancel and never reset.
     /// </summary>
-    internal bool cancellationRequested = false;
+    internal volatile bool cancellationRequested = false;
     private OtdrCancellationToken token;
 
     public OtdrCancellationTokenSource()
