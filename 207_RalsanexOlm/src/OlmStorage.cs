@@ -1166,7 +1166,7 @@ namespace Ralsanex.Olm
           var jsonObject = json as Newtonsoft.Json.Linq.JObject;
           if (null != jsonObject)
           {
-            using (var jsonReader = new MyJTokenReader(jsonObject.Root))
+            using (var jsonReader = new MyJTokenReader(jsonObject))
             {
               value = serializer.Deserialize(jsonReader, objectType);
               return true;

@@ -151,7 +151,7 @@ namespace Ralsanex.Olts.Cidm
                         JObject oOpts = json as JObject;
                         if (oOpts != null)
                         {
-                            using (var oReader = new MyJTokenReader(oOpts.Root))
+                            using (var oReader = new MyJTokenReader(oOpts))
                             {
                                 value = serializer.Deserialize(oReader, objectType);
                                 return true;

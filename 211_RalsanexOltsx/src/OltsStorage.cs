@@ -917,7 +917,7 @@ namespace Ralsanex.Oltsx
 
                     if (null != (jsonObject = json as JObject))
                     {
-                        using (MyJTokenReader jsonReader = new MyJTokenReader(jsonObject.Root))
+                        using (MyJTokenReader jsonReader = new MyJTokenReader(jsonObject))
                         {
                             value = serializer.Deserialize(jsonReader, objectType);
                             return true;

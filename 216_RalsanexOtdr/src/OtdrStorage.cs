@@ -132,7 +132,7 @@ namespace Ralsanex.Otdr
                     var jo = json as JObject;
                     if (jo != null)
                     {
-                        using (var jr = new MyJTokenReader(jo.Root))
+                        using (var jr = new MyJTokenReader(jo))
                         {
                             value = serializer.Deserialize(jr, objectType);
                             return true;

@@ -251,9 +251,7 @@ namespace Ralsanex.Seda {
 				}
 				JObject jsonAsJtoken = json as JObject;
 				if (jsonAsJtoken != null) {
-					// Root is the top of the tree, so a JObject nested inside a larger document
-					// deserializes that whole document.
-					using (var retVal = new MyJTokenReader(jsonAsJtoken.Root)) {
+					using (var retVal = new MyJTokenReader(jsonAsJtoken)) {
 						value = serializer.Deserialize(retVal, objectType);
 						return true;
 					}
