@@ -183,6 +183,7 @@ namespace Ralsanex.Otdr
 
 				for (Int32 i = 1; i < curNodeList.Count; i++)
 				{
+					yield return curNodeList[i];
 					if (curNodeList[i].NextPhysicalEventNodeList.Count > 0)
 						TreeLayerNodeList.Add(curNodeList[i].NextPhysicalEventNodeList);
 				}
