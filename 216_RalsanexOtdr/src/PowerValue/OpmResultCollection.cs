@@ -156,9 +156,9 @@ namespace Ralsanex.Otdr.PowerValue
             foreach (OpmResult item in this.Items)
             {
                 // Wavelengths are in meters, so 1e-13 m (0.0001 nm) is the match tolerance; for
-                // example 1550E-9 and 1550.00005E-9 match. The first match wins, and a null item
-                // would throw here.
-                if (Math.Abs(item.Wavelength - wavelength) < 1e-13)
+                // example 1550E-9 and 1550.00005E-9 match. The first match wins; null items are
+                // skipped.
+                if ((item != null) && (Math.Abs(item.Wavelength - wavelength) < 1e-13))
                 {
                     return item;
                 }

@@ -156,7 +156,7 @@ namespace Ralsanex.Otdr.PowerValue
             foreach (OpmThreshold item in this.Items)
             {
                 // No break: when several items match, the last match is returned.
-                if (value == item.Wavelength)
+                if ((item != null) && (value == item.Wavelength))
                 {
                     found = item;
                 }
