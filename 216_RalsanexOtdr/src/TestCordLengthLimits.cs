@@ -203,21 +203,28 @@ namespace Ralsanex.Otdr
 			if(info == null)
 				throw new ArgumentNullException("info");
 
-			// GetDouble throws SerializationException when a name is absent; the catch leaves that
-			// field and every later one at its NaN initial value, so the read order decides which
-			// fields survive partial data.
+			// GetDouble throws SerializationException when a name is absent; ReadDouble then keeps
+			// that field at its initial value, so each field survives partial data on its own.
+			loss			= ReadDouble(info, "loss", loss);
+			minimumLaunch   = ReadDouble(info, "minimumLaunch", minimumLaunch);
+			maximumLaunch   = ReadDouble(info, "maximumLaunch", maximumLaunch);
+			minimumReceive  = ReadDouble(info, "minimumReceive", minimumReceive);
+			minimumF1AndReceive  = ReadDouble(info, "minimumF1AndReceive", minimumF1AndReceive);
+			maximumReceive  = ReadDouble(info, "maximumReceive", maximumReceive);
+			minimumLoop     = ReadDouble(info, "minimumLoop", minimumLoop);
+			maximumLoop     = ReadDouble(info, "maximumLoop", maximumLoop);
+		}
+
+		private static double ReadDouble(ISerializationInfo info, string name, double fallback)
+		{
 			try
 			{
-				loss			= info.GetDouble("loss");
-				minimumLaunch   = info.GetDouble("minimumLaunch");
-				maximumLaunch   = info.GetDouble("maximumLaunch");
-				minimumReceive  = info.GetDouble("minimumReceive");
-				minimumF1AndReceive  = info.GetDouble("minimumF1AndReceive");
-				maximumReceive  = info.GetDouble("maximumReceive");
-				minimumLoop     = info.GetDouble("minimumLoop");
-				maximumLoop     = info.GetDouble("maximumLoop");
+				return info.GetDouble(name);
 			}
-			catch(SerializationException) { }
+			catch(SerializationException)
+			{
+				return fallback;
+			}
 		}
 
 		/// <summary>
