@@ -48,8 +48,8 @@ namespace Ralsanex.Otdr
             if (info == null) throw new ArgumentNullException("info");
 
             // Any missing entry ends reading early, and the fields after it keep their defaults;
-            // fibers may stay null, which the Fibers getter handles but Length, LengthTolerance,
-            // WorstLoss and WorstReflectance do not.
+            // fibers may stay null, which the Fibers getter handles for Length, LengthTolerance,
+            // WorstLoss and WorstReflectance too.
             try {
                 name = info.GetString("name");
                 calibrationMethod = (TestFiberCalibrationMethod)info.GetInt32("calibrationMethod");
@@ -223,7 +223,7 @@ namespace Ralsanex.Otdr
 
 				double lowestTolerance = double.PositiveInfinity;
 
-				foreach (OpticalFiber item in fibers)
+				foreach (OpticalFiber item in Fibers)
 				{
 					// A strict less-than keeps the first fiber when tolerances tie, and a fiber
 					// with positive infinity tolerance is never chosen.
@@ -246,7 +246,7 @@ namespace Ralsanex.Otdr
 			{
 				double lowestTolerance = double.PositiveInfinity;
 
-				foreach (OpticalFiber item in fibers)
+				foreach (OpticalFiber item in Fibers)
 				{
 					if (item.LengthTolerance < lowestTolerance)
 					{
@@ -269,7 +269,7 @@ namespace Ralsanex.Otdr
 			{
 				OpticalFiber.Result worst = null;
 
-				foreach (OpticalFiber item in fibers)
+				foreach (OpticalFiber item in Fibers)
 				{
 					OpticalFiber.Result result = item.Results.WorstLoss;
 					if (result != null)
@@ -298,7 +298,7 @@ namespace Ralsanex.Otdr
 			{
 				OpticalFiber.Result worst = null;
 
-				foreach (OpticalFiber item in fibers)
+				foreach (OpticalFiber item in Fibers)
 				{
 					OpticalFiber.Result result = item.Results.WorstReflectance;
 					if (result != null)
