@@ -107,7 +107,7 @@ public class PowerMeterThresholdsValidator
 						}
 						if (value < minthr) {
 							state = MeasureState.Fail;
-							if (error != 0 && value > minthr + error) {
+							if (error != 0 && value > minthr - error) {
 								state |= MeasureState.Warning;
 							}
 						} else {
@@ -115,7 +115,7 @@ public class PowerMeterThresholdsValidator
 								couldBeBetterThan = true;
 							} else {
 								state = MeasureState.Success;
-								if (error != 0 && value < minthr - error) {
+								if (error != 0 && value < minthr + error) {
 									state |= MeasureState.Warning;
 								}
 							}
@@ -176,7 +176,7 @@ public class PowerMeterThresholdsValidator
 						double minthr = ThresholdsValidator.ParseValue(OtdrFormatter.FormatLoss(minLossThreshold.Fail), OtdrFormatter.Loss);
 						if (value < minthr) {
 							state = MeasureState.Fail;
-							if (error != 0 && value > minthr + error) {
+							if (error != 0 && value > minthr - error) {
 								state |= MeasureState.Warning;
 							}
 						} else {
@@ -184,7 +184,7 @@ public class PowerMeterThresholdsValidator
 								couldBeBetterThan = true;
 							} else {
 								state = MeasureState.Success;
-								if (error != 0 && value < minthr - error) {
+								if (error != 0 && value < minthr + error) {
 									state |= MeasureState.Warning;
 								}
 							}
