@@ -114,7 +114,7 @@ namespace Ralsanex.Oltsx.Thresholds
                 return false;
             }
 
-            return Equals((Committee)obj);
+            return Equals(obj as Committee);
         }
 
         #endregion

@@ -92,7 +92,7 @@ namespace Ralsanex.Otdr.Threshold.Standard
 
         public override int GetHashCode()
         {
-            return this.name.GetHashCode();
+            return this.key == null ? 0 : StringComparer.CurrentCulture.GetHashCode(this.key);
         }
 
         public override bool Equals(object obj)
@@ -101,7 +101,7 @@ namespace Ralsanex.Otdr.Threshold.Standard
             {
                 return false;
             }
-            return this.Equals((Committee)obj);
+            return this.Equals(obj as Committee);
         }
 
         #region IEquatable<Committee> Members
