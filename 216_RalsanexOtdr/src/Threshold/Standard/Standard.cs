@@ -93,7 +93,7 @@ namespace Ralsanex.Otdr.Threshold.Standard
         {
             info.AddValue("key", this.key);
             info.AddValue("name", this.name);
-            info.AddValue("values", this.values);
+            info.AddValue("values", this.Values);
             info.AddValue("category", this.category);
             info.AddValue("committeeKey", this.committeeKey);
             info.AddValue("hidden", this.hidden);
