@@ -2306,7 +2306,7 @@ namespace Ralsanex.Otdr.Threshold {
                 return MeasureState.None;
             }
 
-            return ValidateReflectance(physicalEvent, OtdrFormatter.FormatLoss(physicalEvent.Reflectance, physicalEvent.Status, false));
+            return ValidateReflectance(physicalEvent, OtdrFormatter.FormatReflectance(physicalEvent.Reflectance, (physicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated || (physicalEvent.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance, false));
         }
 
         /// <summary>
@@ -2328,7 +2328,7 @@ namespace Ralsanex.Otdr.Threshold {
                 return MeasureState.None;
             }
 
-            return ValidateReflectance(physicalEvent, subEvent, OtdrFormatter.FormatLoss(subEvent.Reflectance, physicalEvent.Status, false));
+            return ValidateReflectance(physicalEvent, subEvent, OtdrFormatter.FormatReflectance(subEvent.Reflectance, (subEvent.Status & EventStatus.Saturated) == EventStatus.Saturated || (subEvent.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance, false));
         }
 
         /// <summary>
