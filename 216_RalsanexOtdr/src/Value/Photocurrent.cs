@@ -844,7 +844,7 @@ namespace Ralsanex.Otdr.Value
 			switch (conversionTypeCode) {
 				case TypeCode.Object:
 					if (conversionType.Equals(typeof(Power)))
-						return this;
+						return this.Power;
 					break;
 				// A string goes through ToString(provider), so the power formatter rules above
 				// apply.
