@@ -53,8 +53,9 @@ namespace Ralsanex.Otdr.Value {
         /// <seealso cref="Equals(object)" />
         /// <seealso cref="Equals(Pulse,Pulse)" />
         public override int GetHashCode() {
-            // Hashes the width counted in steps of Epsilon, truncated toward zero to an int.
-            return (int)(value / Epsilon);
+            // Equality allows an Epsilon tolerance that no bucketing of the width can respect, so
+            // every width shares one hash.
+            return 0;
         }
 
         /// <summary>
@@ -568,6 +569,7 @@ namespace Ralsanex.Otdr.Value {
                     {
                         // Looks for a distance provider on the caller's original provider, not on
                         // the resolved pulse provider.
+                        formatProvider = null;
                         if (originalFormatProvider != null) {
                             formatProvider = originalFormatProvider.GetFormat(typeof(OtdrFormatter.DistanceFormatProvider)) as IFormatProvider;
                         }
@@ -600,6 +602,7 @@ namespace Ralsanex.Otdr.Value {
                 case 'd':
                 case 'D':
                     {
+                        formatProvider = null;
                         if (originalFormatProvider != null) {
                             formatProvider = originalFormatProvider.GetFormat(typeof(OtdrFormatter.DistanceFormatProvider)) as IFormatProvider;
                         }
