@@ -162,10 +162,10 @@ namespace Ralsanex.Otdr.Value
         public override int GetHashCode()
         {
             unchecked {
-                // Divides by Epsilon, which gives the value in picometres, then truncates toward
-                // zero. 1550 nm gives about 1,550,000. Inside unchecked, a NaN or out-of-range
-                // value yields an unspecified int instead of an OverflowException.
-                return (int) (this.value/Epsilon);
+                // Equality tolerates differences below Epsilon and is not transitive, so any
+                // bucketing of the value would split some equal pairs across a boundary. Every
+                // instance therefore shares one hash code.
+                return 0;
             }
         }
 
