@@ -345,11 +345,10 @@ namespace Ralsanex.Otdr.Bellcore
 
 							pulseStat[trace.Pulse] = index;
 
-							// This uses trace.Wavelength, not the exact wavelength used for
-							// grouping, so a tunable group can format a different value here than
-							// its group key.
+							// This uses the same wavelength as the grouping, so a tunable trace
+							// formats its exact wavelength.
 							var suffix = GetSuffixWithWavelengthAndPulse(
-								trace.Wavelength,
+								trace.TunableWavelength ? trace.ExactWavelength : trace.Wavelength,
 								trace.Pulse,
 								index);
 							result.Add(trace, suffix);
@@ -380,24 +379,23 @@ namespace Ralsanex.Otdr.Bellcore
 
 			var bellcoreFilenameSuffix = GetBellcoreFilenameSuffix(singlePulseTraces);
 
+			if (source.PMMeasures != null)
+			{
+				foreach (var pmres in source.PMMeasures)
+				{
+					dest.Measures.Add(pmres);
+				}
+			}
+
 			foreach (var keyValuePair in bellcoreFilenameSuffix)
 			{
 				var singlePulseTrace = keyValuePair.Key;
 				var suffix = keyValuePair.Value;
 
 				// One destination object is reused for every file, so its single trace is replaced
-				// on each pass. Measures is not cleared here, so each later file receives the PM
-				// measures again along with those of earlier passes.
+				// on each pass. The PM measures are added once, before the loop.
 				dest.SinglePulseTraces.Clear();
 				dest.SinglePulseTraces.Add(singlePulseTrace);
-
-				if (source.PMMeasures != null)
-				{
-					foreach (var pmres in source.PMMeasures)
-					{
-						dest.Measures.Add(pmres);
-					}
-				}
 
 				var filename = AddSuffixInFilename(fileName, suffix);
 
@@ -838,7 +836,7 @@ namespace Ralsanex.Otdr.Bellcore
 				fixedParametersBlock.AcquisitionOffset = 0;
 			}
 
-			fixedParametersBlock.AcquisitionOffsetDistance = (int)(saveableOtdr.FirstPhysicalFiberCharacteristics.ConvertTimeOfFlightToDistance(fixedParametersBlock.AcquisitionOffset * saveableOtdr.SamplingPeriod) * 10);
+			fixedParametersBlock.AcquisitionOffsetDistance = (int)(saveableOtdr.FirstPhysicalFiberCharacteristics.ConvertTimeOfFlightToDistance(Math.Max(startPoint, 0.0)) * 10);
 
 			// The range end is the time of the last sample. For example, 1000 samples at a period
 			// of 2.5 ns after a start of 0 end at 2497.5 ns.
@@ -849,7 +847,7 @@ namespace Ralsanex.Otdr.Bellcore
 			}
 
 			fixedParametersBlock.AcquisitionRange = BellcoreUtils.SampleTimeToOneWayTime(endPoint);
-			fixedParametersBlock.AcquisitionRangeDistance = (int)(saveableOtdr.FirstPhysicalFiberCharacteristics.ConvertTimeOfFlightToDistance(fixedParametersBlock.AcquisitionRange * saveableOtdr.SamplingPeriod) * 10);
+			fixedParametersBlock.AcquisitionRangeDistance = (int)(saveableOtdr.FirstPhysicalFiberCharacteristics.ConvertTimeOfFlightToDistance(endPoint) * 10);
 
 			var acquisitionDataAtInjection = saveableOtdr.AcquisitionDataAtInjection;
 			if (acquisitionDataAtInjection != null)
@@ -1786,7 +1784,7 @@ namespace Ralsanex.Otdr.Bellcore
 						}
 						else
 						{
-							firstFiberSection.CursorBIndex = dataFrontPanelOffset + originTo;
+							firstFiberSection.CursorBIndex = originTo;
 						}
 
 						departureDistance = departureDistance / 1000;
