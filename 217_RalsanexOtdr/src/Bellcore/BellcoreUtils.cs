@@ -203,7 +203,7 @@ namespace Ralsanex.Otdr.Bellcore
 
                 if (bellcoreActualWavelength < 2000)
                     return bellcoreActualWavelength / 1000000000.0;
-                return bellcoreActualWavelength / BaseSumBits / 1000000000.0;
+                return bellcoreActualWavelength / (double)BaseSumBits / 1000000000.0;
             }
 
             public static double OtdrDataGetPulse(double bellcorePulseWidthsUsed)
@@ -601,7 +601,7 @@ namespace Ralsanex.Otdr.Bellcore
 			if (Double.IsInfinity(powerValue))
 				return (Int16)(32767);
 			
-			Int16 ret = Int16.Parse((Math.Round(powerValue, 2) * POWER_CONVERSION).ToString());
+			Int16 ret = (Int16)Math.Max(Int16.MinValue, Math.Min(Int16.MaxValue, Math.Round(Math.Round(powerValue, 2) * POWER_CONVERSION)));
 			
 			return ret;
 		}
