@@ -83,6 +83,7 @@ namespace Ralsanex.Otdr
                     {
                         for (int i = 0; i < customIDList.Count; i++)
                             traceSpt2.CustomIDList.Add(Convert(customIDList[i]));
+                        System.Runtime.InteropServices.Marshal.FinalReleaseComObject(customIDList);
                     }
                     // This runs even when CustomIDList is null. Only the custom ID copy is
                     // skipped.
@@ -250,9 +251,9 @@ namespace Ralsanex.Otdr
 			}
 
 			// The fiber details are written through traceSpt2, which is null when the COM trace is
-			// not a single-pulse trace. A fiber passed with any other trace kind would therefore
-			// throw here.
-			if (fiber != null)
+			// not a single-pulse trace. A fiber passed with any other trace kind is therefore
+			// skipped here.
+			if (fiber != null && traceSpt2 != null)
             {
                 CableInformation ci = new CableInformation();
                 ci.Id = fiber.Cable;
