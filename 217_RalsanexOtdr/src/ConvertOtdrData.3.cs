@@ -732,6 +732,8 @@ namespace Ralsanex.Otdr
                                         customId.Name = FixBellcoreString(customId.Name);
                                         customId.Value = FixBellcoreString(customId.Value);
                                     }
+
+                                    Marshal.FinalReleaseComObject(customIDs);
                                 }
                             }
                         }
