@@ -286,8 +286,8 @@ namespace Ralsanex.Otdr.Instrument
             {
                 data.FresnelSaturationLevelLinear = acqData5.FresnelSaturationLevelLinear;
 
-                // Unlike the recovery time list, neither these items nor this collection are
-                // released here.
+                // As with the recovery time list, each item and then the collection are released
+                // once copied.
                 IPonTailingCorrectionCollection ponTailingCorrectionCollectionC = acqData5.PonTailingCorrectionList;
 
                 if (null != ponTailingCorrectionCollectionC)
@@ -308,7 +308,9 @@ namespace Ralsanex.Otdr.Instrument
                             ponTailingCorrection.RxStage = correction2.RxStage;
                         }
                         data.PonTailingCorrectionList.Add(ponTailingCorrection);
+                        Marshal.FinalReleaseComObject(correction);
                     }
+                    Marshal.FinalReleaseComObject(ponTailingCorrectionCollectionC);
                 }
             }
 

@@ -556,8 +556,8 @@ namespace Ralsanex.Otdr
                 {
                     for (int i = 0; i < ponTailingCorrs.Count; ++i)
                     {
-                        // The PON items are copied field by field here and are not released inside
-                        // this loop.
+                        // The PON items are copied field by field here and each is released once
+                        // its fields have been read.
                         IPonTailingCorrection ponTailingCorrection = (IPonTailingCorrection)ponTailingCorrs[i];
                         PonTailingCorrection newCorr = new PonTailingCorrection();
                         newCorr.Pole = ponTailingCorrection.Pole;
@@ -567,7 +567,10 @@ namespace Ralsanex.Otdr
                         if (ponTailingCorrection2 != null)
                             newCorr.RxStage = ponTailingCorrection2.RxStage;
                         newAcqData.PonTailingCorrectionList.Add(newCorr);
+                        Marshal.FinalReleaseComObject(ponTailingCorrection);
                     }
+
+                    Marshal.FinalReleaseComObject(ponTailingCorrs);
                 }
             }
             if (acqData6 != null)
