@@ -196,7 +196,12 @@ namespace Ralsanex.Otdr.RegistryFileFormat
                         throw new System.IO.InvalidDataException("Block length not valid.");
                     }
 
-                    int len = reader.Read(compressBlock, 0, compressLength);
+                    int len = 0;
+                    int readCount;
+                    while (len < compressLength && (readCount = reader.Read(compressBlock, len, compressLength - len)) > 0)
+                    {
+                        len += readCount;
+                    }
                     if (len != compressLength)
                     {
                         throw new System.IO.InvalidDataException(string.Format("Compress block shorter than expected. ReadLength:{0} CompressLength:{1}", len, compressLength));
@@ -259,7 +264,11 @@ namespace Ralsanex.Otdr.RegistryFileFormat
             }
             else
             {
-                reader.Read(fileData, 0, fileDataQty);
+                fileData = reader.ReadBytes(fileDataQty);
+                if (fileData.Length != fileDataQty)
+                {
+                    throw new System.IO.InvalidDataException("Data shorter than expected.");
+                }
             }
 
             this.LoadFileData(fileData);
