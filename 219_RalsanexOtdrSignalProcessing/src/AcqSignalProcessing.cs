@@ -508,7 +508,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 			if (inputAcquisition.SummedSamples.Length != samples.Length)
 				return;
 
-			double thresold = 3 * inputAcquisition.UnfilteredRmsNoise;
+			double thresold = 3 * inputAcquisition.UnfilteredRawDataRmsNoise;
 			int phases = inputAcquisition.NumberOfPhases;
 
 			for (int length = samples.Length, i = 0; i < length; ++i)
@@ -4212,7 +4212,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 				sum += data[i];
 				accumulator[i] = data[i];
 			}
-			for (int i = offsetSize + 2; i < count - offsetSize; i++)
+			for (int i = offsetSize + 1; i < count - offsetSize; i++)
 			{
 				sum -= data[i - offsetSize - 1];
 				sum += data[i + offsetSize];
