@@ -782,10 +782,7 @@ namespace Ralsanex.Otdr.SignalProcessing
         endIndex--;
       }
 
-      // One index is skipped between the pre-fill and the sliding loop, so the first slide leaves
-      // a one-sample gap in the window.
-      endIndex--;
-
+      // The sliding loop continues from the sample just before the pre-filled window.
       while (endIndex >= 0)
       {
         mean -= sourceData[endIndex + impulsionWidthSamples];
@@ -898,6 +895,8 @@ namespace Ralsanex.Otdr.SignalProcessing
 
         AcquisitionData result = acqDataSource.CloneWithoutSamples();
         result.OriginalAcquisitionData = acqDataSource;
+        result.RangeStart = Math.Max(acqDataSource.RangeStart, traceTimeStart);
+        result.RangeEnd = Math.Min(acqDataSource.RangeEnd, traceTimeEnd);
 
         // Adjust PSD based on new range
         if (acqDataSource.PulseSamplingDelay < acqDataSource.DeltaT)
@@ -911,9 +910,6 @@ namespace Ralsanex.Otdr.SignalProcessing
           // start change counts.
           result.PulseSamplingDelay += Math.Max(0, result.RangeStart - acqDataSource.RangeStart);
         }
-
-        result.RangeStart = Math.Max(acqDataSource.RangeStart, traceTimeStart);
-        result.RangeEnd = Math.Min(acqDataSource.RangeEnd, traceTimeEnd);
 
         return result;
       }
@@ -2068,7 +2064,7 @@ namespace Ralsanex.Otdr.SignalProcessing
         double normalizationOfOtdrNoSlopeToTotalAverageTarget = 5 * Math.Log10(Math.Sqrt(30 / measurementTimeSec));
 
         // "StandardDeviationNoSlopedOtdrDbOtdr"      -> "StandardDeviationNoSlopeOtdrNoFilter"          * NormalizationFactor * 10^(dB / 10);
-        double standardDeviationNoSlopedOtdrDbOtdr = Math.Max(1.0, standardDeviationNoSlopeOtdrNoFilter * acqDataDiffHigh.NormalizationFactor - normalizationOfOtdrNoSlopeToTotalAverageTarget);
+        double standardDeviationNoSlopedOtdrDbOtdr = Math.Max(1.0, standardDeviationNoSlopeOtdrNoFilter * acqDataDiffHigh.NormalizationFactor * Math.Pow(10, normalizationOfOtdrNoSlopeToTotalAverageTarget / 5));
 
         // Force to 0 dB @ times smaller than 30m
         double standardDeviationNoSlopedOtdrTotalAveragingDb = standardDeviationNoSlopedOtdrDbOtdr > 1.0 ? 5 * Math.Log10(standardDeviationNoSlopedOtdrDbOtdr) : 0;
@@ -3493,7 +3489,7 @@ namespace Ralsanex.Otdr.SignalProcessing
       // Ln of the linear ratio; times the time constant this gives the decay time to fall by the
       // linear maximum.
       double minSnrDiv = -Math.Log(Math.Pow(10, -linearMaximum / 5));
-      int minPonTailPeriodInSamples = (int)Math.Ceiling(minDuration * minSnrDiv);
+      int minPonTailPeriodInSamples = (int)Math.Ceiling(minDuration * minSnrDiv / acqData.DeltaT);
       decimator = Math.Min(decimator, minPonTailPeriodInSamples);
 
       int index = 0;
@@ -3512,8 +3508,7 @@ namespace Ralsanex.Otdr.SignalProcessing
           double startAt = acqData.ConvertSampleIndexToTraceTime(index);
           double stopAt = acqData.ConvertSampleIndexToTraceTime(index + minPonTailPeriodInSamples);
           result.Add(new StartEndTimeValues(startAt, stopAt));
-          // The step is counted in samples but minDuration is in seconds, so the period comes out
-          // as 1 sample at most.
+          // The step is counted in samples.
           index += 3 * minPonTailPeriodInSamples;
         }
 
@@ -3648,7 +3643,7 @@ namespace Ralsanex.Otdr.SignalProcessing
       int endIndex = (int)Math.Floor(acqData.TimeToOutputConnectorInternalSamples / acqData.DeltaT);
       int startOfAngulatedDesc50nsSamples = endIndex;
 
-      if ((startOfAngulatedDesc50nsSamples > (internalSamples.Length - 1)) || (startOfAngulatedDesc50nsSamples < averagingPoints))
+      if ((startOfAngulatedDesc50nsSamples > (internalSamples.Length - 1)) || (startOfAngulatedDesc50nsSamples < 2 * averagingPoints))
       {
         return double.NaN;
       }
