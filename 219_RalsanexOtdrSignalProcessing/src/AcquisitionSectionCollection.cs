@@ -86,7 +86,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 			// first pass to adjoin the start and stop points discounting overlaps
 			bool done = true;
 			AcquisitionSection currentSection = sgmStk[0];
-			while (done)
+			while (done && sgmStk.Count > 1)
 			{
 				AcquisitionSection nextSection = sgmStk[1];
 				// Loops only while the second section starts no later than the first, i.e. shares
@@ -185,6 +185,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 				}
 				sgmStk = sgmStk.OrderBy(o => o.TofF_Start).ToList<AcquisitionSection>();
 			}
+			sgmSet.Add(currentSection);
 			// The collection is replaced by the chained sections in coverage order.
 			this.Clear();
 			foreach(AcquisitionSection sgm in sgmSet)
