@@ -326,9 +326,9 @@ namespace Ralsanex.Otdr.SignalProcessing {
                     CombinePoleAndApdGainDiffTailing(includeTzPoleForSaturationCases);
                 }
                 if (keepAllData) {
-                    // Tests the field, not the parameter. The field can still hold the diff-gain
+                    // Tests the parameter, not the field. The field can still hold the diff-gain
                     // acquisition of an earlier call even when the parameter is null.
-                    if (acqDataApdDiffGain != null) {
+                    if (apdDiffGainAcqData != null) {
                         localErrorAcqDatas.Add(apdDiffGainTailingAcqData);
                     }
                     localErrorAcqDatas.Add(poleTailingAcqData);
@@ -336,10 +336,10 @@ namespace Ralsanex.Otdr.SignalProcessing {
                 }
             }
             // When Te poles were already folded into the APD pole set, running them again would
-            // add their response twice. With false, the Te response is summed into the existing
-            // pole trace instead of replacing it.
+            // add their response twice. With APD poles, the Te response is summed into the APD
+            // pole trace of this call; without them, the pole trace starts fresh.
             if (hasTzCorrections & !includeTzPoleForSaturationCases) {
-                ComputeTzPolesTailing(false);
+                ComputeTzPolesTailing(!hasApdGainCorrections);
             }
             if (hasDeadZoneCorrection) {
                 ComputeTzUndershootMask(targetAcqData);
