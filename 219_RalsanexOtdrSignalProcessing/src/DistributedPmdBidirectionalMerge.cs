@@ -780,11 +780,11 @@ namespace Ralsanex.Otdr.SignalProcessing {
 
 						// To avoid having wrong status in the final result, force raw pmd status to valid when pmd value is below the tolerance level
 						if(((int)pmdTraceBToA.RawPmdCurveStatus[indexOnBA] & (int)PmdSectionStatus.BelowNoise) != 0) {
-							// This writes back into the B-to-A input trace's status array. In this
-							// branch newStatus for the sample is not assigned, so it keeps the
-							// enum's default zero value.
+							// The B-to-A status is copied into the stitched status, and the
+							// below-noise flag is removed there when the value is small enough.
+							newStatus[indexStitched]				= pmdTraceBToA.RawPmdCurveStatus[indexOnBA];
 							if((pmdTraceBToA.RawPmdCurve[indexOnBA] / linkTotalPmd) < 0.224)
-								pmdTraceBToA.RawPmdCurveStatus[indexOnBA]	-= PmdSectionStatus.BelowNoise;
+								newStatus[indexStitched]	-= PmdSectionStatus.BelowNoise;
 						}
 						else
 							newStatus[indexStitched]				= pmdTraceBToA.RawPmdCurveStatus[indexOnBA];
