@@ -226,7 +226,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 			if (filterSize <= 1)
 			{
 				// filtering not required
-				data.CopyTo(results, 0);
+				Array.Copy(data, startIndex, results, 0, Math.Min(numberOfPoints, data.Length - startIndex));
 				return;
 			}
 			this.stopwatch.Reset();
@@ -314,7 +314,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 			if (filterSize <= 1)
 			{
 				// filtering not required
-				data.CopyTo(results, 0);
+				Array.Copy(data, startIndex, results, 0, Math.Min(numberOfPoints, data.Length - startIndex));
 				return;
 			}
 			this.stopwatch.Reset();
@@ -392,7 +392,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 			if (filterSize <= 1)
 			{
 				// filtering not required
-				data.CopyTo(results, 0);
+				Array.Copy(data, startIndex, results, 0, Math.Min(numberOfPoints, data.Length - startIndex));
 				return;
 			}
 			this.stopwatch.Reset();
@@ -477,7 +477,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 			if (maxFilterSize <= 1)
 			{
 				// filtering not required
-				data.CopyTo(results, 0);
+				Array.Copy(data, startIndex, results, 0, Math.Min(numberOfPoints, data.Length - startIndex));
 				return;
 			}
 
@@ -530,7 +530,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 				else
 				{
 					// Set unfiltered data point.
-					results[index] = data[index];
+					results[index] = data[index + startIndex];
 				}
 
 				RemoveElementFromFastMedianList(this.sortedBuffer, this.ringBuffer[this.ringBufferIndex], ref this.median);
