@@ -120,7 +120,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 
         /// <summary>
         /// Zero marks an unset field, the default for a parameterless instance. LambdaZero starts
-        /// as NaN, which is not equal to zero, so an unset LambdaZero passes this check; SlopeZero,
+        /// as NaN, so NaN is also treated as unset for LambdaZero; SlopeZero,
         /// ModelCoefficient and FitStandardError are not checked.
         /// </summary>
         public void CheckDataInitialized()
@@ -133,7 +133,7 @@ namespace Ralsanex.Otdr.SignalProcessing
             {
                 throw new InvalidDataException("referenceIor", referenceIor);
             }
-            if (lambdaZero == 0)
+            if (lambdaZero == 0 || double.IsNaN(lambdaZero))
             {
                 throw new InvalidDataException("lambdaZero", lambdaZero);
             }
