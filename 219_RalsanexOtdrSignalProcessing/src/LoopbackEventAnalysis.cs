@@ -774,6 +774,16 @@ namespace Ralsanex.Otdr.SignalProcessing
                 }
             }
             
+            // Extremities already flagged on the trace are kept over any found by the search.
+            if(loopStart != null)
+            {
+                loopFiberStart = loopStart;
+            }
+            if(loopEnd != null)
+            {
+                loopFiberEnd = loopEnd;
+            }
+            
             // If either extremity is still missing, the nearest existing event is used. When none
             // is near enough, a point event is inserted at the computed position.
             if( (loopFiberStart == null) || (loopFiberEnd == null))
@@ -853,10 +863,10 @@ namespace Ralsanex.Otdr.SignalProcessing
                     bidirectionalAnalyse.CheckCompatiblePulse			= true;
                     bidirectionalAnalyse.CheckDifferentIorHelixRbs		= true;
                     bidirectionalAnalyse.ThrowOnBuildError				= true;
-                    // The bidirectional trace is rebuilt from BA and AB so that it includes the
+                    // The bidirectional trace is rebuilt from AB and BA so that it includes the
                     // inserted events. The field now refers to the new trace, and the old
                     // BidirectionalPhysicalEvent references are no longer valid here.
-                    bidirTrace = bidirectionalAnalyse.BuildBidirectionalTrace(bidirTrace.TraceBA as SinglePulseTrace , bidirTrace.TraceAB as SinglePulseTrace);
+                    bidirTrace = bidirectionalAnalyse.BuildBidirectionalTrace(bidirTrace.TraceAB as SinglePulseTrace , bidirTrace.TraceBA as SinglePulseTrace);
                     
                     bool searchLoopStart = true;
                     bool searchLoopEnd = true;
@@ -941,7 +951,7 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// Returns the event nearest to position, excluding excludedEvent. The match is accepted
         /// only if it is strictly within tolerance, or if position falls between the event's
         /// CursorA and CursorB. If the collection holds nothing but the excluded event,
-        /// nearestMatch stays null and the cursor test dereferences it.
+        /// nearestMatch stays null and null is returned.
         /// </summary>
         private PhysicalEvent FindMatchingEvent(PhysicalEventCollection physicalEvents, double position, PhysicalEvent excludedEvent)
         {
@@ -966,7 +976,7 @@ namespace Ralsanex.Otdr.SignalProcessing
             {
                 eventFound = nearestMatch;
             }
-            else if((position >= nearestMatch.CursorA) && (position <= nearestMatch.CursorB))
+            else if((nearestMatch != null) && (position >= nearestMatch.CursorA) && (position <= nearestMatch.CursorB))
             {
                 eventFound = nearestMatch;
             }
