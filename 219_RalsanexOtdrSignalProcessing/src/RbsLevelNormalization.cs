@@ -471,7 +471,7 @@ namespace Ralsanex.Otdr.SignalProcessing
             int firstSampleToConsider = Math.Max(0, acqData.ConvertTraceTimeToSampleIndex(x1));
             int offset = validSamplesX1Idx - firstSampleToConsider;
 
-            int indexMin = Math.Max(acqData.SummedSamples.Length, acqData.ConvertTraceTimeToSampleIndex(x2));
+            int indexMin = Math.Min(acqData.SummedSamples.Length, acqData.ConvertTraceTimeToSampleIndex(x2));
             // Upper bound keeps index + distFromE inside both the sample array and the mask.
             int indexMax = Math.Min(indexMin - distFromE, validSlopeSamples.Length - distFromE);
 
@@ -489,6 +489,7 @@ namespace Ralsanex.Otdr.SignalProcessing
             if (typAttd == 0)
             {
                 PhysicalFiberCharacteristics pfc = new PhysicalFiberCharacteristics(acqData.NominalWavelength, fiberCode);
+                typAttd = pfc.TypicalFiberAttenuation;
             }
 
             //A little trick to avoid using too many exp calls : the same value will 
