@@ -172,9 +172,8 @@ namespace Ralsanex.Otdr.SignalProcessing
 
             for (ssP1 = newAcq1PtNumberStart; ssP1 < newAcq1PtNumberEnd; ssP1 += bufferOverSampleDecimateFactor)
             {
-                // The time is advanced before use because the stamp was set one sample behind the
-                // start index.
-                dTimeAcq1 += dDeltaTAcq1Sec;    // To have the time stamp of the 'i1'th point
+                // The time is taken from the current index, so it follows the decimated step.
+                dTimeAcq1 = dStartAcq1Sec + ssP1 * dDeltaTAcq1Sec;    // To have the time stamp of the 'i1'th point
 
                 // Brings the second trace forward to the first sample at or after the current time
                 // of the first trace. This pairs samples taken at different rates.
@@ -1638,7 +1637,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 
                 if ((pfDataLowerGainAcq[ssP1] < fSaturationAmplitudeLowerGainAcq && pfDataLowerGainAcq[ssP1] > fAcceptedNoiseAmplitudeLowerGainAcq) &&
                     (pfDataHigherGainAcq[Acq2PtNumber] < fSaturationAmplitudeHigherGainAcq && pfDataHigherGainAcq[Acq2PtNumber] > fAcceptedNoiseAmplitudeHigherGainAcq) &&
-                    !this.exclusionZones.IsInside(ssP1 * dDeltaTLowerGainAcqSec) && !this.exclusionZones.IsInside(Acq2PtNumber * dDeltaTHigherGainAcqSec))
+                    !this.exclusionZones.IsInside(dStartLowerGainAcqSec + ssP1 * dDeltaTLowerGainAcqSec) && !this.exclusionZones.IsInside(dStartHigherGainAcqSec + Acq2PtNumber * dDeltaTHigherGainAcqSec))
                 {
                     //found a point that is within amplitude limit and find ratio. Should throw out too noisy (out of amplitude limit) points
                     float ratio = pfDataLowerGainAcq[ssP1] / pfDataHigherGainAcq[Acq2PtNumber];
@@ -1797,7 +1796,7 @@ namespace Ralsanex.Otdr.SignalProcessing
                             // Each index is halved before adding. For example, 7 and 5 give 3+2=5
                             // instead of 6. The midpoint may therefore be one sample early.
                             int average = (ssP1 / 2 + LocalAcq1PtNumValid / 2);
-                            if (!this.exclusionZones.IsInside(average * dDeltaTHigherGainAcqSec))
+                            if (!this.exclusionZones.IsInside(dStartLowerGainAcqSec + average * dDeltaTLowerGainAcqSec))
                             {
                                 bestLowToHighRatio = ratio;
                                 stitchZoneEnd = average;
