@@ -492,9 +492,9 @@ namespace Ralsanex.Otdr.SignalProcessing
             float[] compGainTrace = new float[this.MainAcqData.SummedOffsetSamples.Length];            
             float[] residualTraceOffset = new float[this.MainAcqData.SummedOffsetSamples.Length];
             float offsetSum = 0;
-            // The loop starts at avgWindow, so the running sum never holds samples below that
-            // index. The i < avgWindow branch inside it therefore never runs.
-            for (int i = avgWindow; i < compGainTrace.Length; i++)
+            // The running sum starts at index 0. The i < avgWindow branch averages the partial
+            // prefix until the window is full.
+            for (int i = 0; i < compGainTrace.Length; i++)
             {                
                 float tempresidualTraceOffset;
                 // Mixing the two offset readings with their gain products cancels the optical
@@ -509,8 +509,8 @@ namespace Ralsanex.Otdr.SignalProcessing
                 residualTraceOffset[i] = tempresidualTraceOffset;
                 offsetSum += tempresidualTraceOffset;
 
-                // The first avgWindow samples of compGainTrace stay zero, and they still count in
-                // the standard deviation taken below.
+                // The first avgWindow samples of compGainTrace hold averages of the partial
+                // prefix, and they count in the standard deviation taken below.
                 if (i < avgWindow)
                 {
                     compGainTrace[i] = offsetSum / (i + 1);
@@ -578,7 +578,7 @@ namespace Ralsanex.Otdr.SignalProcessing
             // The last convolBeggining samples are copied after the end and reversed in the same
             // way. The buffer is mainTracesLength + convolEnd long, and with even convolEnd both
             // pads are the same size.
-            Array.Copy(traceOut, mainTracesLength - convolBeggining, valuesToRemoveFinitePed, mainTracesLength, convolBeggining);
+            Array.Copy(traceOut, mainTracesLength - convolBeggining, valuesToRemoveFinitePed, mainTracesLength + convolBeggining, convolBeggining);
 
             Array.Reverse(valuesToRemoveFinitePed, 0, convolBeggining);
             Array.Reverse(valuesToRemoveFinitePed, (valuesToRemoveFinitePed.Length - convolBeggining), convolBeggining);
@@ -648,8 +648,8 @@ namespace Ralsanex.Otdr.SignalProcessing
             for (int i = 0; i < this.MainAcqData.SummedSamples.Length; i++)
             {                
                 // if traces are saturted, don't use 
-                double maxReading = Math.Max((double)this.MainAcqData.SummedSamples[i], this.MainAcqData.SummedSamples[i] * normFactor);
-                double minReading = Math.Min((double)this.MainAcqData.SummedSamples[i], this.MainAcqData.SummedSamples[i] * normFactor);
+                double maxReading = Math.Max((double)this.MainAcqData.SummedSamples[i], this.AuxAcqData.SummedSamples[i] * normFactor);
+                double minReading = Math.Min((double)this.MainAcqData.SummedSamples[i], this.AuxAcqData.SummedSamples[i] * normFactor);
                 if (maxReading < topLimit && minReading > botLimit)
                 {
                     double valueToAppend = this.MainAcqData.SummedSamples[i] / (this.AuxAcqData.SummedSamples[i] * normFactor);
@@ -1027,7 +1027,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 
                 // StartIdx is pulled back to at most one pulse width before the ramp, clamped at
                 // 0.
-                tempTailingZones.StartIdx = Math.Min(Math.Max(tailingZones[i].MaxRampIdx - pwSamples, 0), tempTailingZones.StartIdx);
+                tempTailingZones.StartIdx = Math.Min(Math.Max(tempTailingZones.MaxRampIdx - pwSamples, 0), tempTailingZones.StartIdx);
                 tailingZones[i] = tempTailingZones;
             }
 
@@ -1212,9 +1212,8 @@ namespace Ralsanex.Otdr.SignalProcessing
                     // larger ratios keep factor 1 and are marked valid.
                     if (ratio < minAcceptableTailingModelAdjustFactor && this.EnableModelAdj)
                     {
-                        // The loop stops at zonelength - 1, so the last window sample is left
-                        // unscaled in the error below.
-                        for (int j = 0; j < zonelength - 1; j++)
+                        // Every window sample is scaled before the error below.
+                        for (int j = 0; j < zonelength; j++)
                         {
                             modelTailing[j] = (float)(modelTailing[j] * ratio);
                         }
@@ -1574,8 +1573,8 @@ namespace Ralsanex.Otdr.SignalProcessing
             double bandwidthSamples = 1 / (2 * Math.PI * this.MainAcqData.Bandwidth) / this.MainAcqData.DeltaT;
             int lowPassModelSamples = (int)(6 * bandwidthSamples + .49);
             int undershootLenght = lowPassModelSamples;
-            // undershootCompensation is never reset inside the loop. Once a new unsaturated zone
-            // sets it to 1.1, every later zone also uses 1.1.
+            // undershootCompensation is reset to 1.5 for each zone inside the loop. A new
+            // unsaturated zone uses 1.1.
             double undershootCompensation = 1.5;
             int maxNoiseSamples = lowPassModelSamples;
             int[] indices = new int[this.TailingZoneList.Length];
@@ -1586,6 +1585,7 @@ namespace Ralsanex.Otdr.SignalProcessing
             for (int i = 0; i < this.TailingZoneList.Length; i++)
             {
                 TailingZone tempTailingZone = this.TailingZoneList[i];
+                undershootCompensation = 1.5;
 
                 if (tempTailingZone.IsNewZone && !tempTailingZone.IsSaturated)
                 {
