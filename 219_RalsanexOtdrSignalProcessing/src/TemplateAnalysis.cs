@@ -165,21 +165,25 @@ namespace Ralsanex.Otdr.SignalProcessing
 				switch (refUnitA.FiberCode) {
 					case FiberCode.B652SMF:
 					case FiberCode.B652Bending:
+						refMode = true;
+						break;
 					case FiberCode.MM:
 					case FiberCode.MM_OM3_OM4:
-						refMode = true;
+						refMode = false;
 						break;
 				}
 				bool curMode = false;
 				switch (curUnitA.FiberCode) {
 					case FiberCode.B652SMF:
 					case FiberCode.B652Bending:
-					case FiberCode.MM:
-					case FiberCode.MM_OM3_OM4:
 						curMode = true;
 						break;
+					case FiberCode.MM:
+					case FiberCode.MM_OM3_OM4:
+						curMode = false;
+						break;
 				}
-				// Both modules must be in the listed fiber group, or both outside it; mixing
+				// Both modules must be in the single-mode fiber group, or both outside it; mixing
 				// throws.
 				if (refMode != curMode) {
 					throw new MonomodeWithMultimodeNotAllowedException();
