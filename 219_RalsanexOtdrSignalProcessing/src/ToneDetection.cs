@@ -70,11 +70,11 @@ namespace Ralsanex.Otdr.SignalProcessing
                             var observations = 0;
                             for (int j = 0; j < vectorDft.Length; j++)
                             {
-                                // For 270 Hz the 2 kHz strength is left out of its noise base, and
-                                // for 330 Hz the 1 kHz strength is left out. The other three
+                                // For 270 Hz the 330 Hz strength is left out of its noise base, and
+                                // for 330 Hz the 270 Hz strength is left out. The other three
                                 // candidates normally make up the noise base, so observations is 2
                                 // in those two cases and 3 otherwise.
-                                var shouldIgnore = (i == 0 && j == 3) || (i == 1 && j == 2);
+                                var shouldIgnore = (i == 0 && j == 1) || (i == 1 && j == 0);
                                 if (j != i && !shouldIgnore)
                                 {
                                     noiseBase += vectorDft[j];
