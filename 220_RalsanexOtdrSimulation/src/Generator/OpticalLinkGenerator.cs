@@ -543,21 +543,24 @@ namespace Ralsanex.Otdr.Simulation.Generator
 
         public string GetFirstChildName(string opticalElementName, bool loadChanges)
         {
-            if (loadChanges)
+            lock (this.syncRoot)
             {
-                LoadSimulationDataChanges();
-            }
-            foreach (var item in this.opticalElements)
-            {
-                if (String.Equals(item.Name, opticalElementName, StringComparison.Ordinal))
+                if (loadChanges)
                 {
-                    if (item.Childs.Count > 0)
+                    LoadSimulationDataChanges();
+                }
+                foreach (var item in this.opticalElements)
+                {
+                    if (String.Equals(item.Name, opticalElementName, StringComparison.Ordinal))
                     {
-                        return item.Childs[0].Name;
+                        if (item.Childs.Count > 0)
+                        {
+                            return item.Childs[0].Name;
+                        }
                     }
                 }
+                return String.Empty;
             }
-            return String.Empty;
         }
 
         internal void ToggleDefintion(string[] definitions)
