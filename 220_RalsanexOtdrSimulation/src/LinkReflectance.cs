@@ -417,12 +417,12 @@ namespace Ralsanex.Otdr.Simulation
 				userAcquisitionStopTime = this.ComputeEndOfSignalTime();
 				userAcquisitionStopTime = Math.Max(userAcquisitionStopTime, Math.Max(this.acquisitionData.RangeEnd, this.acquisitionData.RepetitionPeriod));
 			}
-			// A margin of three pulse widths, or one sample if larger, keeps the trailing edge of
-			// the last pulse inside the buffer.
-			double maximumAcquisitionStopTime = userAcquisitionStopTime + this.acquisitionData.TimeToOutputConnector + Math.Max(this.acquisitionData.NominalPulseWidth * 3.0, this.simulationData.TimeResolution);
 			this.simulationData.OverSamplingFactor = this.ComputeOversamplingFactor(this.acquisitionData);
 			this.simulationData.NumberOfAddedSamplesDecimation = this.acquisitionData.NumberOfAddedSamplesDecimation;
 			this.simulationData.TimeResolution = TraceGenerator.GetTimeResolution(this.acquisitionData, this.simulationData.OverSamplingFactor);
+			// A margin of three pulse widths, or one sample if larger, keeps the trailing edge of
+			// the last pulse inside the buffer.
+			double maximumAcquisitionStopTime = userAcquisitionStopTime + this.acquisitionData.TimeToOutputConnector + Math.Max(this.acquisitionData.NominalPulseWidth * 3.0, this.simulationData.TimeResolution);
 			// Traces beyond 1 ms and over 2 million samples get a quarter of the oversampling
 			// (never below 1) to bound memory.
 			if (maximumAcquisitionStopTime > 0.001 && maximumAcquisitionStopTime / this.simulationData.TimeResolution > 2000000.0)
@@ -871,6 +871,7 @@ namespace Ralsanex.Otdr.Simulation
 					}
 					physicalEvent.CursorA = physicalEvent.Position;
 					physicalEvent.PeakLevel = num2;
+					physicalEvent.Reflectance = num;
 				}
 				physicalEvent.Reflectance = 10.0 * Math.Log10(physicalEvent.Reflectance);
 			}
