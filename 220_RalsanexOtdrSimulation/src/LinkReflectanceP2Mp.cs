@@ -292,7 +292,7 @@ namespace Ralsanex.Otdr.Simulation
                         {
                             LinkReflectance.Ray rayDup = (LinkReflectance.Ray)rayT.Clone();
                             rayDup.EventNode = node;
-                            double a = Math.Pow(10, node.PhysicalEvent.Loss / 10);
+                            double a = double.IsNaN(node.PhysicalEvent.Loss) ? 1 : Math.Pow(10, node.PhysicalEvent.Loss / 10);
                             rayDup.Power /= a;
                             PropagateRay(rayDup, ray.Direction, depth + 1); // continue recursion
                         }
