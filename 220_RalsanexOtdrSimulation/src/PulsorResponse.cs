@@ -21,6 +21,9 @@ namespace Ralsanex.Otdr.Simulation
             // The summed gains are divided by 5 and used as a power of ten: a combined gain of 10
             // divides the expected injection by 100.
             double wantedLinearAmplitude = AcquisitionData.ExpectedInjectionLinear / Math.Pow(10, (AcquisitionData.TypicalApdGain + AcquisitionData.TypicalAnalogGain) / 5);
+            // A NaN target leaves the data unscaled.
+            if (double.IsNaN(wantedLinearAmplitude))
+                return data;
 
             GainModel gain = new GainModel();
             // Ratio of target level to the trace's current injection level.
