@@ -29,7 +29,7 @@ namespace Ralsanex.Otdr.Simulation
         public PhysicalEventCollection RawReflections
         {
             get { return rawReflections; }
-            set { rawReflections = value; }
+            set { rawReflections = value; reflections = null; }
         }
         private PhysicalEventCollection rawReflections = new PhysicalEventCollection();
 
