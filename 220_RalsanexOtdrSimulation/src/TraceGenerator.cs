@@ -286,9 +286,9 @@ namespace Ralsanex.Otdr.Simulation
 				this.acquisitionData.RangeStart = this.acquisitionData.ConvertSampleIndexToTraceTime(rangeStartIndex);
 				sampleCount = this.acquisitionData.ConvertTraceTimeToSampleIndex(this.acquisitionData.RangeEnd) + 1;
 			}
-			// Reading data.Trace[i + OffsetIndex] assumes the trace extends OffsetIndex samples
-			// past the copied count.
-			float[] summedSamples = new float[Math.Min(sampleCount, data.Trace.Length)];
+			// Reading data.Trace[i + OffsetIndex] limits the copied count to the samples that
+			// remain after OffsetIndex.
+			float[] summedSamples = new float[Math.Max(0, Math.Min(sampleCount, data.Trace.Length - data.OffsetIndex))];
 			for (int i = 0; i < summedSamples.Length; i++)
 			{
 				summedSamples[i] = (float)data.Trace[i + data.OffsetIndex];
@@ -392,6 +392,12 @@ namespace Ralsanex.Otdr.Simulation
 			GainModel gainModel = new GainModel();
 			gainModel.Gain = levelRatio * typicalGain * (double)acquisitionDataForGain.NumberOfAddedSamplesDecimation;
 			gainModel.ApplyGain(simulationData);
+			int blockSize = simulationData.NumberOfAddedSamplesDecimation * simulationData.OverSamplingFactor;
+			simulationData.Trace = TraceGenerator.ApplyAddedSamples(simulationData.Trace, 1, blockSize);
+			if (simulationData.NoiseOffset != null)
+			{
+				simulationData.NoiseOffset = TraceGenerator.ApplyAddedSamples(simulationData.NoiseOffset, 1, blockSize);
+			}
 			this.StoreFinalData(simulationData);
 		}
 
