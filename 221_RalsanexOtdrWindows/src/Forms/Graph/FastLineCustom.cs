@@ -723,7 +723,7 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
 
         private void MouseCursorMayChange()
         {
-            Graph graph = this.Chart.Parent as Graph;
+            Graph graph = this.Chart != null ? this.Chart.Parent as Graph : null;
             if (graph != null)
             {
                 graph.FeakMouseMove();
@@ -878,9 +878,9 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
                     }
 
                     // Checks the segment from the previous point to this one and returns the index
-                    // of its start point. The iter > firstVisible test skips the first pass, where
+                    // of its start point. The iter > minIndex test skips the first pass, where
                     // px and py are still 0.
-                    if (iter > firstVisible && Steema.TeeChart.Drawing.Graphics3D.PointInLineTolerance(point, newX, newY, px, py, this.ClickedTolerance))
+                    if (iter > minIndex && Steema.TeeChart.Drawing.Graphics3D.PointInLineTolerance(point, newX, newY, px, py, this.ClickedTolerance))
                         return iter - 1;
 
                     px = newX;
@@ -1380,7 +1380,7 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
         }
 
         /// <summary>
-        /// Noise samples (0) are skipped; the j == 0 test lets the first non-zero sample replace
+        /// Noise samples (0) are skipped; the minSample == 0 test lets the first non-zero sample replace
         /// the starting 0, since otherwise no sample could be below it.
         /// </summary>
         private unsafe double UshortSamplesGetMinYValue(ushort* ptrSamples, int samplesLength, int firstIndex, int lastIndex)
@@ -1396,7 +1396,7 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
                 {
                     noiseCount++;
                 }
-                else if (sample < minSample || j == 0)
+                else if (sample < minSample || minSample == 0)
                 {
                     minSample = sample;
                 }
