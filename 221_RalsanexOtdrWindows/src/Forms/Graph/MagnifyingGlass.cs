@@ -248,6 +248,8 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
                                                                        imageZoomVertical.Height),
                                        0, 0, imageZoomVertical.Width, imageZoomVertical.Height, GraphicsUnit.Pixel,
                                        imageAttributes);
+
+                imageAttributes.Dispose();
             }
         }
 
