@@ -465,6 +465,8 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
     {
       if (disposing)
       {
+        this.graph.AfterDraw -= this.graphic_AfterDraw;
+        ((Control)this.graph).MouseUp -= this.graph_MouseUp;
         this.subMarkerA.Dispose();
         this.markerA.Dispose();
         this.markerB.Dispose();
@@ -720,12 +722,11 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
       }
       double subMarker2Position = subMarker2.CalcDecreasePosition(steps, true);
       double subMarker2Minimum = subMarker2.MinimumXValue;
-      // When marker2 moves too, subMarker2's minimum is lowered by the gap between marker2's
-      // current value and marker1's proposed position. A limit derived from a marker that is
-      // itself moving then does not block the step.
+      // When marker2 moves too, subMarker2's minimum is lowered by marker2's proposed travel. A
+      // limit derived from a marker that is itself moving then does not block the step.
       if (marker2.Selected)
       {
-        subMarker2Minimum -= marker2.XValue - marker1Position;
+        subMarker2Minimum -= marker2.XValue - marker2Position;
       }
       if (subMarker2.Selected && subMarker2Position < subMarker2Minimum)
       {
