@@ -196,11 +196,11 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             if (this.showColoredWavelengthBox)
             {
                 widthMiniGraph = (widthMiniGraph > this.miniGraphMinimumWidth) ? widthMiniGraph : this.miniGraphMinimumWidth;
+                this.miniGraphTitleHeight = 36;
             }
 
-            // The position uses the title height from the previous Draw, so on the first draw with
-            // the box shown the mini chart sits at the top and moves down 36 pixels on the next
-            // draw.
+            // The position uses the title height, which is set above as soon as the box is shown,
+            // so the mini chart sits below the box from the first draw.
             this.position = new Point(this.parentChart.ChartBounds.Width - widthMiniGraph - 1, 1 + this.miniGraphTitleHeight);
 
             Rectangle rectangle = new Rectangle(
@@ -216,6 +216,11 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             // changes alone do not re-render it.
             if (this.lastMiniChart == null || needToRefreshMiniChart)
             {
+                if (this.lastMiniChart != null)
+                {
+                    this.lastMiniChart.Dispose();
+                }
+
                 this.lastMiniChart = this.miniChart.Bitmap(widthMiniGraph, heightMiniGraph);
             }
 
@@ -276,6 +281,11 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
 
             // Dropping the cache forces the next Draw to render the mini chart with the new
             // colors.
+            if (this.lastMiniChart != null)
+            {
+                this.lastMiniChart.Dispose();
+            }
+
             this.lastMiniChart = null;
             this.Invalidate();
         }
@@ -456,6 +466,8 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
                     graphics.DrawString(this.wavelengthBoxText, font, brush, rectangleCurrentWavelength, stringFormatCurrentWavelength);
                 }
             }
+
+            stringFormatCurrentWavelength.Dispose();
 
             using (Pen pen = new Pen(this.borderColor, this.borderPixelThick))
             {
