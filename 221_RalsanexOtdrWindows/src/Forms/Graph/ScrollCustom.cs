@@ -168,7 +168,12 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
 				}
 
 				// The brush takes the current wall colour on each press. Any brush from an earlier
-				// press is replaced here, and only the last one is disposed in Dispose.
+				// press is disposed and replaced here, and the last one is disposed in Dispose.
+				if (this.backBrush != null)
+				{
+					this.backBrush.Dispose();
+				}
+
 				this.backBrush = new SolidBrush(this.parentGraph.Walls.Back.Brush.Color);
 
 				this.parentGraph.Panning.Active = true;
@@ -295,7 +300,7 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
 				}
 
 				// Only draw the image if the image will still be in the chart rectangle:
-				if (imageMovementRectangle.Y < this.correctChartRect.Bottom)
+				if ((imageMovementRectangle.Width > 0) && (imageMovementRectangle.Height > 0) && (imageMovementRectangle.Y < this.correctChartRect.Bottom))
 				{
 					// below statement does not update everytime so we need the timer to make the image refresh
 					graphics.DrawImage(this.bitmapForPanning, imageMovementRectangle, newImageRectangle, GraphicsUnit.Pixel);
