@@ -75,7 +75,7 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             {
                 i = series.Count - 1;
             }
-            else
+            else if (i > lastindex)
             {
                 i--;
             }
@@ -101,8 +101,8 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             x1 = series.XValues[i - difference];
             y1 = series.YValues[i - difference];
 
-            // Walks right starting at i itself, skipping null points, up to lastindex. The right
-            // point may therefore be i, not the first point beyond xvalue.
+            // Walks right starting at i itself, the first point beyond xvalue unless clamped above,
+            // skipping null points, up to lastindex.
             difference = -1;
             do
             {
@@ -119,9 +119,9 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
                 return 0;
             }
 
-            // Example: X 0,1,2 with Y 10,20,30 and xvalue 1.5. The loop stops at i = 2, then i--
-            // gives 1. The left point is (0,10) and the right point is (1,20), so the result is
-            // 1.5 * 10 / 1 + 10 = 25.
+            // Example: X 0,1,2 with Y 10,20,30 and xvalue 1.5. The loop stops at i = 2. The left
+            // point is (1,20) and the right point is (2,30), so the result is
+            // 0.5 * 10 / 1 + 20 = 25.
             x2 = series.XValues[i + difference];
             y2 = series.YValues[i + difference];
 
@@ -638,7 +638,7 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
                     graph.Markers.AssociatedSeries = null;
                 }
 
-                foreach(AssociatedSerie associatedSerie in graph.SpansWhole.AssociatedSeries)
+                foreach(AssociatedSerie associatedSerie in new List<AssociatedSerie>(graph.SpansWhole.AssociatedSeries))
                 {
                     if(fastLineCustom.Equals(associatedSerie.FastLineCustom))
                     {
@@ -646,7 +646,7 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
                     }
                 }
 
-                foreach (Series series in graph.TickMarks.AssociatedSeries)
+                foreach (Series series in new List<Series>(graph.TickMarks.AssociatedSeries))
                 {
                     if (fastLineCustom.Equals(series))
                     {
