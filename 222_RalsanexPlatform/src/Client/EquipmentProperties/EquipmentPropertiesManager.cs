@@ -26,8 +26,16 @@ namespace Ralsanex.Platform.Client.EquipmentProperties
         if (IsInitialize == false)
         {
           this.EquipmentPropertiesFactory = new Wcf.EquipmentProperties.EquipmentPropertiesFactory();
-          EquipmentPropertiesFactory.Initialize();
-          ((Wcf.EquipmentProperties.WcfEventSubscriber)EquipmentPropertiesFactory.Evnt).EquipmentStatusChanged += new EquipmentStatusChangedEventHandler(OnEquipmentStatusChangedNotification);
+          try
+          {
+            EquipmentPropertiesFactory.Initialize();
+            ((Wcf.EquipmentProperties.WcfEventSubscriber)EquipmentPropertiesFactory.Evnt).EquipmentStatusChanged += new EquipmentStatusChangedEventHandler(OnEquipmentStatusChangedNotification);
+          }
+          catch
+          {
+            EquipmentPropertiesFactory.Dispose();
+            throw;
+          }
           // Mark as initialized.
           this.IsInitialize = true;
         }
