@@ -89,7 +89,7 @@ namespace Ralsanex.Platform.Client.EquipmentProperties
       }
       catch (Exception except)
       {
-        EventLog.WriteEntry(Process.GetCurrentProcess().ProcessName, except.ToString(), EventLogEntryType.Error);
+        EventLog.WriteEntry("Ralsanex.Platform.Client", string.Format(" --- {0} ---\n\n{1}", Process.GetCurrentProcess().ProcessName, except.ToString()), EventLogEntryType.Error);
       }
     }
     #endregion

@@ -146,8 +146,8 @@ namespace Ralsanex.Platform.Client.EquipmentProperties
       }
       catch (Exception except)
       {
-        // Unlike the constructor, this logs with the process name as event source.
-        EventLog.WriteEntry(Process.GetCurrentProcess().ProcessName, except.ToString(), EventLogEntryType.Error);
+        // Like the constructor, this logs with the client event source and the process name in the message.
+        EventLog.WriteEntry("Ralsanex.Platform.Client", string.Format(" --- {0} ---\n\n{1}", Process.GetCurrentProcess().ProcessName, except.ToString()), EventLogEntryType.Error);
       }
     }
     #endregion
