@@ -65,8 +65,8 @@ namespace Ralsanex.Platform.Hardware
                 WcfPluginAttribute.GetIpcUri(typeof(IHardwareWcf).FullName)
                 );
 
-            // This subscription to a static system event is never removed, so the instance stays
-            // reachable and keeps notifying observers after Dispose.
+            // This subscription to a static system event is removed in Dispose, so the instance
+            // stops notifying observers after Dispose.
             Microsoft.Win32.SystemEvents.PowerModeChanged += new Microsoft.Win32.PowerModeChangedEventHandler (SystemEventsPowerModeChanged);
         }
 
@@ -418,28 +418,39 @@ namespace Ralsanex.Platform.Hardware
         public void Subscribe(Ralsanex.Platform.Client.IObserver observer)
         {
             // Observers are compared by reference, so the same instance is added at most once.
-            if (observers.Find(test => test == observer) == null)
+            lock (observers)
             {
-                observers.Add(observer);
+                if (observers.Find(test => test == observer) == null)
+                {
+                    observers.Add(observer);
+                }
             }
         }
 
         public void Unsubscribe(Ralsanex.Platform.Client.IObserver observer)
         {
             // Removing an observer that was never subscribed does nothing.
-            if (observers.Find(test => test == observer) != null)
+            lock (observers)
             {
-                observers.Remove(observer);
+                if (observers.Find(test => test == observer) != null)
+                {
+                    observers.Remove(observer);
+                }
             }
         }
 
         /// <summary>
-        /// Called from the timer thread and the system events thread; subscribing or unsubscribing
-        /// during a notification changes the list under the loop and makes the enumeration throw.
+        /// Called from the timer thread and the system events thread; observers are notified from
+        /// a copy of the list taken under the lock, so concurrent subscriptions do not disturb the loop.
         /// </summary>
         public void Notify()
         {
-            foreach (Client.IObserver observer in observers)
+            List<Client.IObserver> snapshot;
+            lock (observers)
+            {
+                snapshot = new List<Client.IObserver>(observers);
+            }
+            foreach (Client.IObserver observer in snapshot)
             {
                 observer.Update(this);
             }
@@ -497,12 +508,14 @@ namespace Ralsanex.Platform.Hardware
         #region IDisposable Members
 
         /// <summary>
-        /// Only stops the polling; the power mode subscription and the shared observer list are
-        /// left as they are.
+        /// Stops the polling, releases the timer and removes the power mode subscription; the
+        /// shared observer list is left as it is.
         /// </summary>
         public void Dispose ()
         {
             timerBatteryLifeTimeCheck.Enabled = false;
+            Microsoft.Win32.SystemEvents.PowerModeChanged -= new Microsoft.Win32.PowerModeChangedEventHandler (SystemEventsPowerModeChanged);
+            timerBatteryLifeTimeCheck.Dispose();
         }
         #endregion
        
