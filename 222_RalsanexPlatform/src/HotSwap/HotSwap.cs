@@ -22,12 +22,13 @@ namespace Ralsanex.Platform.HotSwap
         {
             try
             {
-                // A failed initialization is swallowed without logging; later calls reach the
-                // proxy in whatever state it was left in.
+                // A failed initialization is logged and not rethrown, as the other platform
+                // clients do.
                 this.Proxy.Initialize();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Diagnostics.EventLog.WriteEntry("Ralsanex.Platform.Client", " --- " + System.Diagnostics.Process.GetCurrentProcess().ProcessName + " ---\n\n" + ex.ToString(), System.Diagnostics.EventLogEntryType.Error);
             }
         }
 
