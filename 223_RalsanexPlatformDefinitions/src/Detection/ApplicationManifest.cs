@@ -116,10 +116,9 @@ namespace Ralsanex.Platform.Definitions.Detection
                 return false;
             }
 
-            // When this ApplicationData is null, the other side's data is ignored, so a null array
-            // equals any array. When this side is not null and the other is, SequenceEqual throws
-            // ArgumentNullException.
-            if (ApplicationData != null && !this.ApplicationData.SequenceEqual(applicationManifest.ApplicationData))
+            // A null ApplicationData equals only another null ApplicationData.
+            if ((ApplicationData == null) != (applicationManifest.ApplicationData == null) ||
+                ApplicationData != null && !this.ApplicationData.SequenceEqual(applicationManifest.ApplicationData))
             {
                 return false;
             }
