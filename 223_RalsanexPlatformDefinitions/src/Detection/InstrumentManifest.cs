@@ -156,13 +156,13 @@ namespace Ralsanex.Platform.Definitions.Detection
                 return false;
             }
 
-            // AssemblyName and ClassName are called on directly, so both must be non-null.
-            if (!AssemblyName.Equals(im.AssemblyName))
+            // String == handles null on either side, so AssemblyName and ClassName may be null.
+            if (AssemblyName != im.AssemblyName)
             {
                 return false;
             }
 
-            if (!ClassName.Equals(im.ClassName))
+            if (ClassName != im.ClassName)
             {
                 return false;
             }
@@ -229,8 +229,8 @@ namespace Ralsanex.Platform.Definitions.Detection
             int hash = 0;
 
             hash ^= Address == null ? 0 : Address.GetHashCode();
-            hash ^= AssemblyName.GetHashCode();
-            hash ^= ClassName.GetHashCode();
+            hash ^= AssemblyName == null ? 0 : AssemblyName.GetHashCode();
+            hash ^= ClassName == null ? 0 : ClassName.GetHashCode();
             hash ^= DefaultKeepRunning.GetHashCode();
             hash ^= DefaultRemotable.GetHashCode();
             hash ^= InstrumentIdentifier.GetHashCode();
