@@ -108,7 +108,7 @@ namespace Ralsanex.Ppm.Measurements
             // Picks the first channel with matching direction and signal that also carries the
             // configured wavelength; when none exists the direction yields no result rather than a
             // failure.
-            var powerChannelMeasurement = powerPonMeasurement.ChannelMeasurements.FirstOrDefault(x =>
+            var powerChannelMeasurement = powerPonMeasurement?.ChannelMeasurements.FirstOrDefault(x =>
                 x.Direction == direction && x.Signal == signal &&
                 x.WavelengthMeasurements.Any(y => y.Wavelength == channelConfig.Wavelength));
             if (powerChannelMeasurement == null)
