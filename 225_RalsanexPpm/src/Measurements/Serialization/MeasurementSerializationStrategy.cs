@@ -223,8 +223,8 @@ namespace Ralsanex.Ppm.Measurements.Serialization
             }
             else
             {
-                // All 20 bytes are zero, so the slot's first byte is not the 255 marker that
-                // Deserialize looks for as "no layer".
+                // Pad writes 0xFF, so the slot's first byte is the 255 marker that Deserialize
+                // looks for as "no layer".
                 writer.Pad( 20);
             }
         }
