@@ -66,13 +66,17 @@ namespace Ralsanex.Ppm.Measurements.Serialization
         }
 
         /// <summary>
-        /// This does not write the 4-byte value that Deserialize skips for schemas of version 2 and
+        /// This writes zero for the 4-byte value that Deserialize skips for schemas of version 2 and
         /// above.
         /// </summary>
         public void Serialize(PonMeasurement model, byte version, BinaryWriter writer)
         {
             var startingPosition = writer.BaseStream.Position;
             writer.Write(System.Convert.ToByte(model.SchemaVersion));
+            if (System.Convert.ToByte(model.SchemaVersion) >= CalibrationDateMinimumSchemaVersion)
+            {
+                writer.Write((uint) 0);
+            }
             writer.Write(System.Convert.ToByte(model.ChannelMeasurements.Count));
             foreach (var measurement in model.ChannelMeasurements)
             {
