@@ -52,10 +52,11 @@ namespace Ralsanex.Ppm.Settings.Services
             networkSettings.PhoneId = await GetPhoneId();
             // Values assigned to .LocalTime and .LocalTimeOffset needs to be in sync
             // This way when the module re-create a local time it won't be off
-            networkSettings.LocalTime = DateTimeOffset.Now.LocalDateTime;
+            var now = DateTimeOffset.Now;
+            networkSettings.LocalTime = now.LocalDateTime;
             // Both values come from the same source so the meter can rebuild local time from them;
-            // they are not read at one instant, though.
-            networkSettings.LocalTimeOffset = DateTimeOffset.Now.Offset;
+            // they are read at one instant.
+            networkSettings.LocalTimeOffset = now.Offset;
 
             await PushNetworkSettings(networkSettings);
 
