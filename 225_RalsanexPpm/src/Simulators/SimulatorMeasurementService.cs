@@ -233,7 +233,7 @@ namespace Ralsanex.Ppm.Simulators
 
 				// Downloads are marked as done only when the last chunk is read. A transfer that
 				// stops partway leaves them still counted as new.
-				if (_cursor == _preparedData.Length)
+				if (chunk.Length > 0 && _cursor == _preparedData.Length)
 				{
 					if (GetCommand() == PpmMeasurementService.MeasurementLECommand.DOWNLOAD_ALL)
 					{
