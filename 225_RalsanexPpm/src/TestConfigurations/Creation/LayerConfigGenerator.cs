@@ -14,8 +14,8 @@ namespace Ralsanex.Ppm.TestConfigurations.Creation
         private static readonly Collection<LayerConfigDataModel> LayerConfigs;
 
         /// <summary>
-        /// Load failures are swallowed here. In that case LayerConfigs stays null, and every query
-        /// below throws when it is used.
+        /// Load failures are rethrown here, so the type fails to initialise and the original cause
+        /// is kept as the inner exception.
         /// </summary>
         static LayerConfigGenerator()
         {
@@ -25,6 +25,7 @@ namespace Ralsanex.Ppm.TestConfigurations.Creation
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
