@@ -68,7 +68,7 @@ namespace Ralsanex.Ppm.Common
         /// </returns>
         public static byte AddBool(this byte source, int index, bool value)
         {
-            return source.AddBits(index, Convert.ToByte(value));
+            return ((byte) (source & ~(1 << index))).AddBits(index, Convert.ToByte(value));
         }
 
         /// <summary>
