@@ -27,7 +27,7 @@ namespace Ralsanex.Ppm.Data
 
 		protected T Get<T>(Func<T> factory, [CallerMemberName] string propertyName = null)
 		{
-			return (T)_properties.FindOrCreate(propertyName, factory as Func<object>);
+			return (T)_properties.FindOrCreate(propertyName, () => factory());
 		}
 
 		protected void Set<T>(T value, [CallerMemberName] string propertyName = null)
