@@ -59,8 +59,8 @@ namespace Ralsanex.Ppm.Standards
 		private static readonly Collection<Layer> LayerConfigs;
 
 		/// <summary>
-		/// If loading throws, the error only goes to debug output and LayerConfigs stays null, so
-		/// later queries throw.
+		/// If loading throws, the error goes to debug output and is rethrown, so the type fails to
+		/// initialize with the original cause.
 		/// </summary>
 		static LayerStorage()
 		{
@@ -71,6 +71,7 @@ namespace Ralsanex.Ppm.Standards
 			catch (Exception exception)
 			{
 				Debug.Write(exception.StackTrace);
+				throw;
 			}
 		}
 
