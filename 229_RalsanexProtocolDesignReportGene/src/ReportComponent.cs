@@ -126,9 +126,9 @@ namespace Ralsanex.Protocol.Design.ReportGenerator
 		/// <summary>Formats the xml node into a normalized string representation.</summary>
 		public override string ToString()
 		{
-			// Requires GenerateOutputNode to have run first, since m_xmlNode stays null until
-			// then.
-			return (m_xmlNode.OuterXml);
+			// Falls back to the default representation until GenerateOutputNode has built
+			// m_xmlNode.
+			return (m_xmlNode != null ? m_xmlNode.OuterXml : base.ToString());
 		}
 
 		/// <summary>Creates a part of an xml river document representing a component of an DORLEREX compliant report.</summary>
