@@ -31,10 +31,11 @@ namespace Ralsanex.Protocol.Design.ReportGenerator
 		{
 			// The target file is created before the transform, so a failing transform leaves it
 			// empty or partial.
+			TextWriter textWriter = null;
 			try
 			{
 				// destination file? attention!! an existing file with the same name will be overwritten...
-				TextWriter textWriter = new StreamWriter(filename);
+				textWriter = new StreamWriter(filename);
 
 				// create a memory stream for the temporary .xml file
 				MemoryStream tmpXmlDocStream = new MemoryStream();
@@ -76,6 +77,11 @@ namespace Ralsanex.Protocol.Design.ReportGenerator
 			{	// StreamWriter exception!
 				ReportGenerationException generationException = new ReportGenerationException("ReportFormat",  "Either the output filepath specified is directory or you don't have the right permissions.", cause);
 				throw generationException;
+			}
+			finally
+			{
+				if (textWriter != null)
+					textWriter.Close();
 			}
 		}
 	}
