@@ -76,7 +76,13 @@ namespace Ralsanex.Protocol.Design.ReportGenerator
 				// Waits so the temporary file is not deleted while the converter is still reading
 				// it.
 				process.WaitForExit();
+				int exitCode = process.ExitCode;
+				process.Dispose();
 				process = null;
+				if (exitCode != 0)
+				{
+					throw new IOException("PDF conversion failed with exit code " + exitCode + ".");
+				}
 			
 				// Delete temporary HTML file
 				File.Delete(temporaryFilename);
