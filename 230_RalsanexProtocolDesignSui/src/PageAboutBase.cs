@@ -772,14 +772,15 @@ namespace Ralsanex.Protocol.Design.Sui
 			// Start the default help module
 			try
 			{
-				System.Diagnostics.Process helpProcess = new System.Diagnostics.Process();
-				// If the help file is missing, the click does nothing and shows no message.
-				if (System.IO.File.Exists(SuiBase.Instance.HelpFileName))
+				using (System.Diagnostics.Process helpProcess = new System.Diagnostics.Process())
 				{
-					helpProcess.StartInfo.FileName = SuiBase.Instance.HelpFileName;
-					helpProcess.Start();
+					// If the help file is missing, the click does nothing and shows no message.
+					if (System.IO.File.Exists(SuiBase.Instance.HelpFileName))
+					{
+						helpProcess.StartInfo.FileName = SuiBase.Instance.HelpFileName;
+						helpProcess.Start();
+					}
 				}
-				helpProcess = null;
 			}
 			catch (System.ComponentModel.Win32Exception ex)
 			{
