@@ -285,6 +285,7 @@ namespace Ralsanex.Protocol.Design.Sui
             // Remove the old settings handle
             if (pageFolderInfo.PageSettingsHandle != null)
             {
+               pageFolderInfo.PageSettingsHandle.Dispose();
                pageFolderInfo.PageSettingsHandle = null;
             }
 
