@@ -242,9 +242,11 @@ namespace Ralsanex.Protocol.Design.Sui
          {
             object InstanceFrom = m_pageFolderInfo[indexFrom];
 
-            // Only the entries swap; their CurrentPageFolderPos values are left unchanged.
+            // The entries swap; their CurrentPageFolderPos values follow the new indices.
             m_pageFolderInfo[indexFrom] = m_pageFolderInfo[indexTo];
             m_pageFolderInfo[indexTo] = InstanceFrom;
+            ((PanelConfigInfoData)m_pageFolderInfo[indexFrom]).CurrentPageFolderPos = (uint)indexFrom;
+            ((PanelConfigInfoData)m_pageFolderInfo[indexTo]).CurrentPageFolderPos = (uint)indexTo;
          }
 
       }
@@ -266,8 +268,8 @@ namespace Ralsanex.Protocol.Design.Sui
          {
             PageIdentifier pageTypeInfo = new PageIdentifier();
             pageId.Add(pageTypeInfo);
-            // Both positions share one PageIdentifier instance, unlike in Add.
-            pageId.Add(pageTypeInfo);
+            // Each position gets its own PageIdentifier instance, as in Add.
+            pageId.Add(new PageIdentifier());
          };
          
 
@@ -277,6 +279,10 @@ namespace Ralsanex.Protocol.Design.Sui
          
          // Throws if pageFolderPos is greater than Count.
          m_pageFolderInfo.Insert((int)pageFolderPos, pgConfigInfo);         
+         for (int iPos = (int)pageFolderPos + 1; iPos < m_pageFolderInfo.Count; iPos++)
+         {
+            ((PanelConfigInfoData)m_pageFolderInfo[iPos]).CurrentPageFolderPos = (uint)iPos;
+         }
       }
       #endregion
 
