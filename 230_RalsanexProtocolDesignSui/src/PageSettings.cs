@@ -65,7 +65,10 @@ namespace Ralsanex.Protocol.Design.Sui
 					{
 						SettingElement settingElement = (SettingElement)enumerator.Value;
 						// Keys must be strings, or the cast throws.
-						settingElement.Path = String.Format("{0}.Setting[{1}]", m_Path, ((string)enumerator.Key).ToString());
+						if (settingElement != null)
+						{
+							settingElement.Path = String.Format("{0}.Setting[{1}]", m_Path, ((string)enumerator.Key).ToString());
+						}
 					}
 				}
 			}
@@ -123,7 +126,7 @@ namespace Ralsanex.Protocol.Design.Sui
             while (enumerator.MoveNext())
             {
                 SettingElement settingElement = (SettingElement)enumerator.Value;
-                // Null entries are skipped here, but Deserialize below does not skip them.
+                // Null entries are skipped here, as in Deserialize below.
                 if (settingElement != null)
                 {
                     settingElement.Store(dataModel);
@@ -147,7 +150,10 @@ namespace Ralsanex.Protocol.Design.Sui
             {
                 SettingElement settingElement = (SettingElement)enumerator.Value;
 
-                settingElement.Restore(dataModel);
+                if (settingElement != null)
+                {
+                    settingElement.Restore(dataModel);
+                }
             }	
 			// Always returns 1 when no exception occurs.
 			return(1);
@@ -180,6 +186,11 @@ namespace Ralsanex.Protocol.Design.Sui
 			while (enumerator.MoveNext())
 			{
 				SettingElement settingElement  = (SettingElement)enumerator.Value;
+				if (settingElement == null)
+				{
+					SetSettingElement((string)enumerator.Key, null);
+					continue;
+				}
 				// Each element is cloned, so the copy and the source do not share setting objects.
 				SettingElement clonedElement   = settingElement.Clone();
 
