@@ -587,6 +587,8 @@ namespace Ralsanex.Protocol.Design.Sui
 				"GetInterfaceInstance", data.FullName, "instrumentVariableName", new string[] { m_cbInterface.SelectedItem.ToString() }, out localMethodName ));
 			sb.Append( Environment.NewLine );
 			MethodData method = (MethodData) m_cbMember.SelectedItem;
+			if( method == null )
+				return;
 			// getting parameters
 			ParameterData[] parameters = m_scriptLineEdit.GetParameters( method.MethodInfoRef );
 			object[] methodParameters;
@@ -671,6 +673,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			bool allowRetry = true;
 			do
 			{
+				allowRetry = true;
 				m_openSaveDialog.ShowSaveDlg( ref parentHwnd );
 
 				if( !m_openSaveDialog.Canceled )
@@ -689,9 +692,10 @@ namespace Ralsanex.Protocol.Design.Sui
 						allowRetry = false;
 						returnVal = false;
 					}
-					catch( IOException )
+					catch( IOException err )
 					{
 						m_isFileLoaded = false;
+						MessageBox.Show( err.Message, SuiBase.Instance.ProtocolTranslator.GetString("Protocol.Presentation.Message.Title.ErrorSavingFile"), MessageBoxButtons.OK, MessageBoxIcon.Error );
 					}
 					finally
 					{
@@ -753,9 +757,11 @@ namespace Ralsanex.Protocol.Design.Sui
 								data = new byte[stream.Length];
 								stream.Read( data, 0, data.Length );
 							}
-							catch( IOException )
+							catch( IOException err )
 							{
 								m_isFileLoaded = false;
+								MessageBox.Show( this, err.Message, SuiBase.Instance.ProtocolTranslator.GetString( "Protocol.Script.Message.UnableToLoadFile" ), MessageBoxButtons.OK, MessageBoxIcon.Error );
+								continue;
 							}
 							finally
 							{
@@ -771,6 +777,8 @@ namespace Ralsanex.Protocol.Design.Sui
 							{
 								if( data.Length > 0 )
 									m_rtxtScript.Text = Encoding.ASCII.GetString( data );
+								else
+									m_rtxtScript.Text = string.Empty;
 							}
 							else
 							{
@@ -846,11 +854,11 @@ namespace Ralsanex.Protocol.Design.Sui
 					string title = SuiBase.Instance.ProtocolTranslator.GetString("Protocol.Script.Message.UnableToSaveFile");
 					MessageBox.Show( this, desc, title, MessageBoxButtons.OK, MessageBoxIcon.Warning );
 					result = createNewFile();
-				}
 
-				if( !result )
-				{
-					m_isFileReadOnly = true;
+					if( !result )
+					{
+						m_isFileReadOnly = true;
+					}
 				}
 			}
             
@@ -893,6 +901,7 @@ namespace Ralsanex.Protocol.Design.Sui
 						catch( Exception err )
 						{
 							Console.WriteLine( err );
+							MessageBox.Show( err.Message, SuiBase.Instance.ProtocolTranslator.GetString("Protocol.Presentation.Message.Title.ErrorSavingFile"), MessageBoxButtons.OK, MessageBoxIcon.Error );
 						}
 						finally
 						{
