@@ -241,12 +241,19 @@ namespace Ralsanex.Protocol.Design.Sui
 							rempList.Add(pageInfo);
 							m_pagesToBeRemoved.Add(pageInfo.PageType, rempList);
 						}
-						// A page still waiting to be added is withdrawn so it is not both added
-						// and removed in the same refresh.
+						// A page still waiting to be added is withdrawn once no path of its type
+						// remains, so it is not both added and removed in the same refresh.
 						int arrayIndex = m_pagesToBeAdded.IndexOfValue(pageInfo);
 						if (arrayIndex >= 0)
 						{
-							m_pagesToBeAdded.RemoveAt(arrayIndex);
+							if (pgList.Count == 0)
+							{
+								m_pagesToBeAdded.RemoveAt(arrayIndex);
+							}
+							else
+							{
+								m_pagesToBeAdded.SetByIndex(arrayIndex, pgList[0]);
+							}
 						}
 					}
 				}
@@ -278,6 +285,7 @@ namespace Ralsanex.Protocol.Design.Sui
 		/// </summary>
 		public void SetPathAvailableInfo(PageIdentifier pgTypeInfo)
 		{
+			s_mutex.WaitOne();
 			ArrayList pgList = null;
 			if (m_pageAvailableInfo.ContainsKey(pgTypeInfo.PageType))
 			{
@@ -290,6 +298,7 @@ namespace Ralsanex.Protocol.Design.Sui
 					}
 				}
 			}
+			s_mutex.ReleaseMutex();
 		}
 
 		/// <summary>
@@ -298,6 +307,7 @@ namespace Ralsanex.Protocol.Design.Sui
 		public void RemoveAllAvailablePages()
 		{
 			s_mutex.WaitOne();
+			m_pagesToBeAdded.Clear();
 
 			IDictionaryEnumerator pgEnum = m_pageAvailableInfo.GetEnumerator();
 			while (pgEnum.MoveNext())
