@@ -32,9 +32,11 @@ namespace Ralsanex.Protocol.Design.Sui
             m_currentPageFolderPos = panelCfInfoData.CurrentPageFolderPos;
             m_pageFolderTitle = panelCfInfoData.PageFolderTitle;
             m_pageFolderHandler = panelCfInfoData.PageFolderHandler;
-            // The handler is used here before any null check, so the copy constructor requires a
-            // source with a non-null PageFolderHandler.
-            m_pageFolderHandler.FolderTitle = m_pageFolderTitle;
+            // The title is only pushed when the source has a PageFolderHandler.
+            if (m_pageFolderHandler != null)
+            {
+                m_pageFolderHandler.FolderTitle = m_pageFolderTitle;
+            }
 
             int i = 0;
             // The list index doubles as the page position: the first identifier goes to position
