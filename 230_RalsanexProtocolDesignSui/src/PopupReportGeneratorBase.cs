@@ -112,10 +112,10 @@ namespace Ralsanex.Protocol.Design.Sui {
                 if (components != null) {
                     components.Dispose();
                 }
-                // A generation still running its viewer thread is suspended on dispose, so no
-                // message box from that thread appears after the form is gone.
+                // A generation still running its viewer thread is waited for on dispose, so that
+                // thread does not outlive the form.
                 if (m_viewReportThread !=null && m_viewReportThread.IsAlive) {
-                    m_viewReportThread.Suspend();
+                    m_viewReportThread.Join();
                 }
                 if (m_ApplicationMessageBox != null) {
                     m_ApplicationMessageBox.CloseDialog();
@@ -683,17 +683,17 @@ namespace Ralsanex.Protocol.Design.Sui {
         }
         private void viewReport() {
             try {
-                Process p =new Process();
-                // The file is opened only if generation really wrote it. A failed or cancelled
-                // generation leaves no file, and then nothing is started.
-                if (File.Exists(m_saveReportFileName)) { //Report overview screen file
-                    p.StartInfo.FileName = m_saveReportFileName;
-                    // Starting a Process with only a file name relies on shell execution, which is
-                    // the default on .NET Framework. The system opens the file with the program
-                    // registered for its extension.
-                    p.Start();
+                using (Process p =new Process()) {
+                    // The file is opened only if generation really wrote it. A failed or cancelled
+                    // generation leaves no file, and then nothing is started.
+                    if (File.Exists(m_saveReportFileName)) { //Report overview screen file
+                        p.StartInfo.FileName = m_saveReportFileName;
+                        // Starting a Process with only a file name relies on shell execution, which is
+                        // the default on .NET Framework. The system opens the file with the program
+                        // registered for its extension.
+                        p.Start();
+                    }
                 }
-                p = null;
             }
             catch (Win32Exception WinEx) {
                 System.Windows.Forms.MessageBox.Show(WinEx.Message);
