@@ -616,12 +616,16 @@ namespace Ralsanex.Protocol.Design.Sui
 
 		#region Private event handler
 		/// <summary>
-		/// Every close asks for confirmation, including one started by Close(). Answering anything
-		/// other than Yes cancels it. Needs ProtocolTranslator and CommandLineParserBase.Instance
-		/// to be non-null.
+		/// Every close asks for confirmation, including one started by Close(), unless the
+		/// translator was not created. Answering anything other than Yes cancels it. Needs
+		/// CommandLineParserBase.Instance to be non-null when the translator exists.
 		/// </summary>
 		private void SuiBase_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			if( ProtocolTranslator == null )
+			{
+				return;
+			}
 			String  msg = String.Format( ProtocolTranslator.GetString("Protocol.Presentation.Message.ExitWithUnsavedInformation"), CommandLineParserBase.Instance.ApplicationName );
 			String title = String.Format( ProtocolTranslator.GetString("Protocol.Presentation.Message.Exit.Title"), CommandLineParserBase.Instance.ApplicationName );
 
@@ -863,11 +867,16 @@ namespace Ralsanex.Protocol.Design.Sui
 		}
 
 		/// <summary>
-		/// It is called from the timer thread and sets the label text directly. Nothing is shown
+		/// It is called from the timer thread and posts the label update to the UI thread. Nothing is shown
 		/// until preferences are assigned.
 		/// </summary>
 		public void DisplayTime()
 		{
+			if(this.InvokeRequired)
+			{
+				this.BeginInvoke(new MethodInvoker(DisplayTime));
+				return;
+			}
 			if(m_suiPreferences != null)
 			{
 				DateTime now;
