@@ -738,9 +738,8 @@ namespace Ralsanex.Protocol.Design.Sui
                     length = partsX.Length;
                 }
 
-                // Only the shared leading parts are compared, so when every shared part is equal
-                // the result is 0 even if one string has more parts, e.g. "1.2" and "1.2.3"
-                // compare as equal.
+                // The shared leading parts are compared first; when every shared part is equal
+                // the string with fewer parts sorts first, e.g. "1.2" before "1.2.3".
                 for (int i = 0; i < length; i++)
                 {
                     if (!partsX[i].Equals(partsY[i]))
@@ -774,6 +773,11 @@ namespace Ralsanex.Protocol.Design.Sui
                             return -1;
                         }
                     }
+                }
+
+                if (partsX.Length != partsY.Length)
+                {
+                    return partsX.Length.CompareTo(partsY.Length);
                 }
             }
 
