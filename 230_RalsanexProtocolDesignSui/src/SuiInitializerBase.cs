@@ -23,6 +23,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			if (dlg != null)
 			{
 				dlg.ShowDialog();
+				dlg.Dispose();
 			}
 		}
 
