@@ -124,8 +124,21 @@ namespace Ralsanex.Protocol.Design.Sui {
 				EnableDisableButton();
 			}else if (e.Action ==TestElementChangedAction.TEST_DOCUMENT_SYNC_DONE  ) {
 				// Editing handlers are attached only when sync completes, not when the document is
-				// assigned. Each SYNC_DONE adds them again, so a repeated SYNC_DONE makes every
-				// handler run once per subscription.
+				// assigned. Each SYNC_DONE first detaches them, so a repeated SYNC_DONE keeps a
+				// single subscription per handler.
+				m_TestDocument.TestNodeRemoved -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeRemoved);
+				m_TestDocument.SelectElementType -=new Ralsanex.Protocol.Design.Sui.TestDocumentChangedEventHandler(this.m_TestDocument_SelectElementType);
+				m_TestDocument.SelectElementPosition -=new Ralsanex.Protocol.Design.Sui.TestDocumentChangedEventHandler(this.m_TestDocument_SelectElementPosition);
+				m_TestDocument.CurrentElementToEditPositionChanged -=new Ralsanex.Protocol.Design.Sui.TestDocumentChangedEventHandler(this.m_TestDocument_CurrentElementToEditPositionChanged);
+				m_TestDocument.CurrentLayerPositionChanged -=new Ralsanex.Protocol.Design.Sui.TestDocumentChangedEventHandler(this.m_TestDocument_CurrentLayerPositionChanged);
+				m_TestDocument.TestNodeInserted -=new Ralsanex.Protocol.Design.Sui.TestXmlNodeChangedEventHandler(this.m_TestDocument_NodeInserted);
+				m_TestDocument.LockDocument -=new TestDocumentChangedEventHandler(this.m_TestDocument_LockDocument);
+				m_TestDocument.UnLockDocument -=new TestDocumentChangedEventHandler(this.m_TestDocument_UnLockDocument);
+				m_TestDocument.VCATGroupChanged -=new TestDocumentChangedEventHandler(this.m_TestDocument_VCATGroupChanged);
+				m_TestDocument.BeginTestNodeMoved -=new TestDocumentChangedEventHandler(this.m_TestDocument_BeginTestNodeMoved);
+				m_TestDocument.EndTestNodeMoved -=new TestDocumentChangedEventHandler(this.m_TestDocument_EndTestNodeMoved);
+				m_TestDocument.TestNodeAfterRemoved -=new TestXmlNodeChangedEventHandler(this.m_TestDocument_TestNodeAfterRemoved);
+
 				m_TestDocument.TestNodeRemoved += new TestXmlNodeChangedEventHandler(m_TestDocument_NodeRemoved);
 
 				m_TestDocument.SelectElementType +=new Ralsanex.Protocol.Design.Sui.TestDocumentChangedEventHandler(this.m_TestDocument_SelectElementType);
