@@ -556,9 +556,9 @@ namespace Ralsanex.Protocol.Design.Sui
       try
       {
        // The name and index come from the current layer, not from the root, which the
-       // AppendingChildName and AppendingChildIndex properties write to. The document itself is
-       // passed as the child.
-       this.AppendTestElement(this,m_CurrentLayerTestElement.AppendingChildName ,m_CurrentLayerTestElement.AppendingChildIndex);
+       // AppendingChildName and AppendingChildIndex properties write to. A new element of that
+       // name is created as the child.
+       this.AppendTestElement(this.CreateElement(m_CurrentLayerTestElement.AppendingChildName),m_CurrentLayerTestElement.AppendingChildName ,m_CurrentLayerTestElement.AppendingChildIndex);
       }
       catch (Exception exception)
       {
