@@ -112,12 +112,31 @@ namespace Ralsanex.Protocol.Design.Sui
 			{
 				return m_TestDocument;
 			}
-			// Handlers are added on every set and never removed from a previous document, so
-			// assigning twice gives duplicate handlers, and a null value throws at the first
-			// subscription.
+			// Handlers are moved from the previous document to the new one; assigning the same
+			// document again changes nothing, and a null value leaves the grid unattached.
 			set
 			{
+				if(m_TestDocument == value)
+					return;
+				if(m_TestDocument != null)
+				{
+					m_TestDocument.TestSyncChanged -= new TestDocumentChangedEventHandler(m_TestDocument_TestSyncChanged);
+					m_TestDocument.LockDocument -= new TestDocumentChangedEventHandler(m_TestDocument_LockDocument);
+					m_TestDocument.UnLockDocument -= new TestDocumentChangedEventHandler(m_TestDocument_UnLockDocument);
+					m_TestDocument.BeginTestNodeMoved -= new TestDocumentChangedEventHandler(m_TestDocument_BeginTestNodeMoved);
+					m_TestDocument.EndTestNodeMoved -= new TestDocumentChangedEventHandler(m_TestDocument_EndTestNodeMoved);
+					m_TestDocument.VCATGroupChanged -= new TestDocumentChangedEventHandler(m_TestDocument_VCATGroupChanged);
+					m_TestDocument.TestNodeInserted -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeInserted);
+					m_TestDocument.TestNodeRemoved -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeRemoved);
+					m_TestDocument.CurrentLayerPositionChanged -= new TestDocumentChangedEventHandler(m_TestDocument_CurrentLayerPositionChanged);
+					m_TestDocument.SelectElementType -= new TestDocumentChangedEventHandler(m_TestDocument_SelectElementType);
+					m_TestDocument.TestNodeChanged -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeChanged);
+					m_TestDocument.CurrentElementToEditPositionChanged -= new TestDocumentChangedEventHandler(m_TestDocument_CurrentElementToEditPositionChanged);
+					m_TestDocument.TestNodeBeforeRemoved -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeBeforeRemoved);
+				}
 				m_TestDocument = value;
+				if(m_TestDocument == null)
+					return;
 					
 				// Only sync, lock and move events are wired here; the rest wait for
 				// TEST_DOCUMENT_SYNC_DONE in m_TestDocument_TestSyncChanged.
@@ -160,9 +179,8 @@ namespace Ralsanex.Protocol.Design.Sui
 		{
 			TestGridControl aTestGridControl = null;
 
-			// Hashtable lookup by key: an index below Count whose key was never added returns
-			// null, and a key at or above Count is never looked up.
-			if(index < m_GridControlList.Count)
+			// Hashtable lookup by key: a key that was never added returns null.
+			if(m_GridControlList.ContainsKey(index))
 			{
 				aTestGridControl = (TestGridControl)m_GridControlList[index];
 			}
@@ -338,8 +356,8 @@ namespace Ralsanex.Protocol.Design.Sui
 		protected virtual void m_TestDocument_TestSyncChanged(object sender,TestElementChangedEventArgs e)
 		{
 			// Handlers for the remaining events are attached only on SYNC_DONE, so the grid
-			// ignores them before the document finishes syncing; a second SYNC_DONE attaches them
-			// again.
+			// ignores them before the document finishes syncing; a second SYNC_DONE leaves a
+			// single subscription of each.
 			switch(e.Action)
 			{
 				case TestElementChangedAction.TEST_DOCUMENT_SYNC_IDLE:
@@ -355,6 +373,14 @@ namespace Ralsanex.Protocol.Design.Sui
 					break;
 
 				case TestElementChangedAction.TEST_DOCUMENT_SYNC_DONE:
+					m_TestDocument.VCATGroupChanged -= new TestDocumentChangedEventHandler(m_TestDocument_VCATGroupChanged);
+					m_TestDocument.TestNodeInserted -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeInserted);
+					m_TestDocument.TestNodeRemoved -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeRemoved);
+					m_TestDocument.CurrentLayerPositionChanged -= new TestDocumentChangedEventHandler(m_TestDocument_CurrentLayerPositionChanged);
+					m_TestDocument.SelectElementType -= new TestDocumentChangedEventHandler(m_TestDocument_SelectElementType);
+					m_TestDocument.TestNodeChanged -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeChanged);
+					m_TestDocument.CurrentElementToEditPositionChanged -= new TestDocumentChangedEventHandler(m_TestDocument_CurrentElementToEditPositionChanged);
+					m_TestDocument.TestNodeBeforeRemoved -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeBeforeRemoved);
 		            m_TestDocument.VCATGroupChanged += new TestDocumentChangedEventHandler(m_TestDocument_VCATGroupChanged);
 		            m_TestDocument.TestNodeInserted += new TestXmlNodeChangedEventHandler(m_TestDocument_NodeInserted);
                     m_TestDocument.TestNodeRemoved += new TestXmlNodeChangedEventHandler(m_TestDocument_NodeRemoved);
