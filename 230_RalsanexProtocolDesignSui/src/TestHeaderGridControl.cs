@@ -233,16 +233,23 @@ namespace Ralsanex.Protocol.Design.Sui
 					break;
 
 				// As in the base class, the remaining handlers are attached only once syncing is
-				// done, and again on each repeat.
+				// done; a repeat leaves a single subscription of each.
 				case TestElementChangedAction.TEST_DOCUMENT_SYNC_DONE:
 
+					m_TestDocument.TestNodeInserted -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeInserted);
 					m_TestDocument.TestNodeInserted += new TestXmlNodeChangedEventHandler(m_TestDocument_NodeInserted);
+					m_TestDocument.TestNodeAfterRemoved -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeAfterRemoved);
 					m_TestDocument.TestNodeAfterRemoved += new TestXmlNodeChangedEventHandler(m_TestDocument_NodeAfterRemoved);
+					m_TestDocument.TestNodeRemoved -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeRemoved);
 					m_TestDocument.TestNodeRemoved += new TestXmlNodeChangedEventHandler(m_TestDocument_NodeRemoved);
 					
+					m_TestDocument.SelectElementPosition -=new TestDocumentChangedEventHandler(m_TestDocument_SelectElementPosition);
 					m_TestDocument.SelectElementPosition +=new TestDocumentChangedEventHandler(m_TestDocument_SelectElementPosition);
+					m_TestDocument.SelectElementType -=new TestDocumentChangedEventHandler(m_TestDocument_SelectElementType);
 					m_TestDocument.SelectElementType +=new TestDocumentChangedEventHandler(m_TestDocument_SelectElementType);
+					m_TestDocument.CurrentLayerPositionChanged -=new TestDocumentChangedEventHandler(m_TestDocument_CurrentLayerPositionChanged);
 					m_TestDocument.CurrentLayerPositionChanged +=new TestDocumentChangedEventHandler(m_TestDocument_CurrentLayerPositionChanged);
+					m_TestDocument.CurrentElementToEditPositionChanged -=new TestDocumentChangedEventHandler(m_TestDocument_CurrentElementToEditPositionChanged);
 					m_TestDocument.CurrentElementToEditPositionChanged +=new TestDocumentChangedEventHandler(m_TestDocument_CurrentElementToEditPositionChanged);
 
                     // Header selections are always drawn in this colour from SYNC_DONE on.
