@@ -177,6 +177,13 @@ namespace Ralsanex.Protocol.Design.Sui
 					break;
 
 				case TestElementChangedAction.TEST_DOCUMENT_SYNC_DONE:
+					m_TestDocument.CurrentLayerPositionChanged -= new TestDocumentChangedEventHandler(m_TestDocument_CurrentLayerPositionChanged);
+					m_TestDocument.SelectElementType -=new TestDocumentChangedEventHandler(m_TestDocument_SelectElementType);
+					m_TestDocument.SelectElementPosition -=new TestDocumentChangedEventHandler(m_TestDocument_SelectElementPosition);
+					m_TestDocument.TestNodeRemoved -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeRemoved);
+					m_TestDocument.TestNodeInserted -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeInserted);
+					m_TestDocument.VCATGroupChanged -= new TestDocumentChangedEventHandler(m_TestDocument_VCATGroupChanged);
+					m_TestDocument.CurrentElementToEditPositionChanged -= new TestDocumentChangedEventHandler(m_TestDocument_CurrentElementToEditPositionChanged);
 					m_TestDocument.CurrentLayerPositionChanged += new TestDocumentChangedEventHandler(m_TestDocument_CurrentLayerPositionChanged);
 					m_TestDocument.SelectElementType +=new TestDocumentChangedEventHandler(m_TestDocument_SelectElementType);
 					m_TestDocument.SelectElementPosition +=new TestDocumentChangedEventHandler(m_TestDocument_SelectElementPosition);
@@ -259,10 +266,9 @@ namespace Ralsanex.Protocol.Design.Sui
 						    m_LastSelectedCell = clickedCell;
 						    m_TestDocument.CurrentLayerTestElement.AppendingChildName = clickedCell.Text;
 					    }
-					    // Unlocks only when the type has entries; a type with zero entries leaves
-					    // the document locked.
-					    m_TestDocument.UnLockTheDocument();
                     }
+				    // Unlocks whether or not the type has entries.
+				    m_TestDocument.UnLockTheDocument();
                 }
 			}
             catch(Exception exception)
@@ -374,7 +380,7 @@ namespace Ralsanex.Protocol.Design.Sui
                 Invalidate();
 
 			    //simulate the initial selected element
-			    if(m_LastSelectedCell == null && m_TestDocument.CurrentLayerTestElement.ListOfAvailableTestElement.Count > 0)
+			    if(m_LastSelectedCell == null && this.CellsList.Count > 0)
 			    {
 				    m_LastSelectedCell = this.CellsList[0];
 				    // With nothing picked, the first cell shown becomes the default element type
