@@ -175,6 +175,7 @@ namespace Ralsanex.Protocol.Design.Sui
 		public override void InitializeComponent()
 		{
 			this.m_Label = new System.Windows.Forms.Label();
+			this.m_ComboBox = new XComboBox();
 			this.m_checkBox = new System.Windows.Forms.CheckBox();
 			this.m_textBox = new InputDialogTextBox();
 			this.m_btnOnOff = new XLedButton();
