@@ -34,10 +34,19 @@ namespace Ralsanex.Protocol.Design.Sui
 			set
 			{
 				// Null is ignored, so the previous document stays attached; each non-null
-				// assignment adds the handlers again, so assigning the same document twice makes
-				// every handler run twice.
+				// assignment first removes the handlers from the previous document, so every
+				// handler runs once.
 				if ( value != null )
 				{
+					if ( this.m_TestDocument != null )
+					{
+						m_TestDocument.TestSyncChanged -= new TestDocumentChangedEventHandler(m_TestDocument_TestSyncChanged);
+						m_TestDocument.LockDocument  -= new TestDocumentChangedEventHandler( this.m_TestDocument_LockDocument );
+						m_TestDocument.UnLockDocument -= new TestDocumentChangedEventHandler( this.m_TestDocument_UnLockDocument );
+						m_TestDocument.BeginTestNodeMoved -= new TestDocumentChangedEventHandler( this.m_TestDocument_BeginTestNodeMoved );
+						m_TestDocument.EndTestNodeMoved -= new TestDocumentChangedEventHandler( this.m_TestDocument_EndTestNodeMoved );
+						DetachEditingHandlers();
+					}
 					this.m_TestDocument = value;
 					m_TestDocument.TestSyncChanged += new TestDocumentChangedEventHandler(m_TestDocument_TestSyncChanged);
 
@@ -177,8 +186,9 @@ namespace Ralsanex.Protocol.Design.Sui
 			}
 			else if ( e.Action == TestElementChangedAction.TEST_DOCUMENT_SYNC_DONE )
 			{
-				// These handlers are added on every sync-done event and never removed, so a second
-				// sync of the same document makes each one fire twice.
+				// These handlers are removed and added again on every sync-done event, so a second
+				// sync of the same document still makes each one fire once.
+				DetachEditingHandlers();
 				m_TestDocument.CurrentElementToEditPositionChanged += new TestDocumentChangedEventHandler(m_TestDocument_CurrentEditPositionChanged);
 
 				m_TestDocument.SelectElementType += new TestDocumentChangedEventHandler(m_TestDocument_SelectElementType);
@@ -202,6 +212,16 @@ namespace Ralsanex.Protocol.Design.Sui
 
 		}
 
+		private void DetachEditingHandlers()
+		{
+			m_TestDocument.CurrentElementToEditPositionChanged -= new TestDocumentChangedEventHandler(m_TestDocument_CurrentEditPositionChanged);
+			m_TestDocument.SelectElementType -= new TestDocumentChangedEventHandler(m_TestDocument_SelectElementType);
+			m_TestDocument.SelectElementPosition -= new TestDocumentChangedEventHandler(m_TestDocument_SelectElementPosition);
+			m_TestDocument.TestNodeRemoved -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeDeleted);
+			m_TestDocument.TestNodeChanged -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeChanged);
+			m_TestDocument.TestNodeInserted -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeInserted);
+		}
+
 		protected virtual void ComboBox_SelectionChangeCommitted( object sender, System.EventArgs e )
 		{
 		}
@@ -210,6 +230,14 @@ namespace Ralsanex.Protocol.Design.Sui
 		public override void InitializeComponent()
 		{
 			this.m_TitleLabel = new System.Windows.Forms.Label();
+			this.m_ComboBox1 = new Ralsanex.Protocol.Design.Sui.TestPropertyGridControl();
+			this.m_ComboBox2 = new Ralsanex.Protocol.Design.Sui.TestPropertyGridControl();
+			this.m_ComboBox3 = new Ralsanex.Protocol.Design.Sui.TestPropertyGridControl();
+			this.m_ComboBox4 = new Ralsanex.Protocol.Design.Sui.TestPropertyGridControl();
+			this.testPropertyGridControl1 = new Ralsanex.Protocol.Design.Sui.TestPropertyGridControl();
+			this.testPropertyGridControl2 = new Ralsanex.Protocol.Design.Sui.TestPropertyGridControl();
+			this.testPropertyGridControl3 = new Ralsanex.Protocol.Design.Sui.TestPropertyGridControl();
+			this.testPropertyGridControl4 = new Ralsanex.Protocol.Design.Sui.TestPropertyGridControl();
 			this.SuspendLayout();
 			// 
 			// m_TitleLabel
