@@ -152,6 +152,15 @@ namespace Ralsanex.Protocol.Design.Sui
 			{
 				if(value != null)
 				{
+					if(m_TestDocument != null)
+					{
+						m_TestDocument.TestSyncChanged	-= new TestDocumentChangedEventHandler(this.m_TestDocument_TestSyncChanged);
+						m_TestDocument.LockDocument		-= new TestDocumentChangedEventHandler(m_TestDocument_LockDocument);
+						m_TestDocument.UnLockDocument	-= new TestDocumentChangedEventHandler(m_TestDocument_UnLockDocument);
+						m_TestDocument.BeginTestNodeMoved -= new TestDocumentChangedEventHandler(m_TestDocument_BeginTestNodeMoved);
+						m_TestDocument.EndTestNodeMoved -= new TestDocumentChangedEventHandler(m_TestDocument_EndTestNodeMoved);
+					}
+
 					m_TestDocument					= value;
 
 					// Initialize the local TestDocument.
@@ -163,9 +172,8 @@ namespace Ralsanex.Protocol.Design.Sui
 					m_rowHeaderGridControl.TestDocument	= m_TestDocument;
 					m_columnHeaderGridControl.TestDocument	= m_TestDocument;
 
-					// These handlers are added each time a non-null document is set and none are
-					// ever removed, so setting the same document twice makes every event run twice
-					// here.
+					// These handlers are added each time a non-null document is set, and those on
+					// the previous document are removed first, so every event runs once here.
 					m_TestDocument.TestSyncChanged	+= new TestDocumentChangedEventHandler(this.m_TestDocument_TestSyncChanged);
 					
 					m_TestDocument.LockDocument		+= new TestDocumentChangedEventHandler(m_TestDocument_LockDocument);
@@ -231,6 +239,7 @@ namespace Ralsanex.Protocol.Design.Sui
 		{
 			m_TreeView.BringToFront();
 			m_TogglerButton.BringToFront();
+			m_TogglerButton.Dock			= DockStyle.None;
 			m_GridControl.Visible			= true;
 			m_TreeView.Visible				= true;
 		}
@@ -292,6 +301,8 @@ namespace Ralsanex.Protocol.Design.Sui
 				m_TogglerButton.Location		= new Point(Width - m_TogglerButton.Width, 0);
 				m_TogglerButton.Dock			= DockStyle.Right;
 				m_TogglerButton.Text			= "Tree View";
+				m_TreeView.Dock					= DockStyle.None;
+				m_TreeView.Visible				= false;
 				RefreshGridViewLayout();
 			}
 			else if(mode == Modes.Tree)				
@@ -311,9 +322,11 @@ namespace Ralsanex.Protocol.Design.Sui
 			if(m_TimerAnimation.Enabled)
 			{
 				m_TimerAnimation.Stop();
-				// The event field is invoked directly, so this throws if nothing has subscribed to
-				// TestTogglerSlidedEvent.
-				m_onTestTogglerSlidedEvent(this, new TestTogglerSlidedEventArgs(m_mode));
+				// The event is raised only when something has subscribed to TestTogglerSlidedEvent.
+				if(m_onTestTogglerSlidedEvent != null)
+				{
+					m_onTestTogglerSlidedEvent(this, new TestTogglerSlidedEventArgs(m_mode));
+				}
 			}
 		}
 
@@ -363,6 +376,11 @@ namespace Ralsanex.Protocol.Design.Sui
 		public override void  InitializeComponent()
 		{
 			this.m_TogglerButton = new Ralsanex.Kernos.UI.Controls.Win.XButton();
+			this.m_TreeView = new TestTreeView();
+			this.m_GridControl = new TestGridControl();
+			this.m_vcatGridControl = new TestVCATGridControl();
+			this.m_rowHeaderGridControl = new TestHeaderGridControl();
+			this.m_columnHeaderGridControl = new TestHeaderGridControl();
 			this.SuspendLayout();
 			// 
 			// m_TogglerButton
