@@ -90,16 +90,26 @@ namespace Ralsanex.Protocol.Design.Sui
 			get{return m_TestDocument;}
 			set
 			{
-				// Setting null clears the nodes but keeps the old document in m_TestDocument, so
-				// setting that same document again later does nothing.
+				// Setting null clears the nodes and releases the old document, so setting a
+				// document again later subscribes to it anew.
 				if(value != m_TestDocument)
 				{
+					if(m_TestDocument != null)
+					{
+						m_TestDocument.TestSyncChanged -= new TestDocumentChangedEventHandler(m_TestDocument_TestSyncChanged);
+						m_TestDocument.BeginTestNodeMoved -= new TestDocumentChangedEventHandler(m_TestDocument_BeginTestNodeMoved);
+						m_TestDocument.EndTestNodeMoved -= new TestDocumentChangedEventHandler(m_TestDocument_EndTestNodeMoved);
+						m_TestDocument.TestNodeInserted -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeInserted);
+						m_TestDocument.TestNodeRemoved -= new TestXmlNodeChangedEventHandler(m_TestDocument_NodeRemoved);
+						m_TestDocument.SelectElementPosition -= new TestDocumentChangedEventHandler(this.m_TestDocument_SelectElementPosition);
+						m_TestDocument.CurrentElementToEditPositionChanged -= new TestDocumentChangedEventHandler(this.m_TestDocument_CurrentElementToEditPositionChanged);
+					}
+					m_TestDocument = value;
 					if(value == null)
 					{
 						Nodes.Clear();
 						return;
 					}
-					m_TestDocument = value;
 					m_TestDocument.TestSyncChanged += new TestDocumentChangedEventHandler(m_TestDocument_TestSyncChanged);
 
 					m_TestDocument.BeginTestNodeMoved += new TestDocumentChangedEventHandler(m_TestDocument_BeginTestNodeMoved);
@@ -228,19 +238,22 @@ namespace Ralsanex.Protocol.Design.Sui
 
 					if(m_HasBeenClick)
 					{
-						m_TestDocument.LockTheDocument();
-
-						// Each node's Tag must hold a TestElement. Any other Tag throws here and
-						// is logged by the catch below.
-						TestElement tempTestElement		= (TestElement)e.Node.Tag;
-						m_TestDocument.CurrentLayerTestElement		= (TestElement)tempTestElement.ParentNode;
-						m_TestDocument.CurrentEditTestElement		= tempTestElement;
-
 						m_HasBeenClick				= false;
 
-						// When an exception is thrown before this point, the document stays
-						// locked, because the catch only logs it.
-						m_TestDocument.UnLockTheDocument();
+						m_TestDocument.LockTheDocument();
+						try
+						{
+							// Each node's Tag must hold a TestElement. Any other Tag throws here and
+							// is logged by the catch below.
+							TestElement tempTestElement		= (TestElement)e.Node.Tag;
+							m_TestDocument.CurrentLayerTestElement		= (TestElement)tempTestElement.ParentNode;
+							m_TestDocument.CurrentEditTestElement		= tempTestElement;
+						}
+						finally
+						{
+							// The document is unlocked even when an exception is thrown above.
+							m_TestDocument.UnLockTheDocument();
+						}
 					}
 				}
 				catch(Exception err)
