@@ -28,9 +28,17 @@ namespace Ralsanex.Protocol.Design.Sui
 		{
 			set
 			{
-				// Handlers are attached to the new document and never removed, so assigning the
-				// property twice leaves the earlier document still raising events here. A null
+				// Handlers on any earlier document are removed before the new one is attached. A null
 				// value throws on the first subscription.
+				if (m_TestDocument != null)
+				{
+					m_TestDocument.TestSyncChanged -= new TestDocumentChangedEventHandler(this.m_TestDocument_TestSyncChanged);
+					m_TestDocument.LockDocument -= new TestDocumentChangedEventHandler(m_TestDocument_LockDocument);
+					m_TestDocument.UnLockDocument -= new TestDocumentChangedEventHandler(m_TestDocument_UnLockDocument);
+					m_TestDocument.BeginTestNodeMoved -= new TestDocumentChangedEventHandler(m_TestDocument_BeginTestNodeMoved);
+					m_TestDocument.EndTestNodeMoved -= new TestDocumentChangedEventHandler(m_TestDocument_EndTestNodeMoved);
+					RemoveSyncDoneHandlers();
+				}
 				m_TestDocument = value;
 				m_TestDocument.TestSyncChanged += new TestDocumentChangedEventHandler(this.m_TestDocument_TestSyncChanged);
 				m_TestDocument.LockDocument += new TestDocumentChangedEventHandler(m_TestDocument_LockDocument);
@@ -47,6 +55,17 @@ namespace Ralsanex.Protocol.Design.Sui
 		private void m_TestDocument_LockDocument(object sender, TestElementChangedEventArgs e)
 		{
 			this.Enabled = false;
+		}
+
+		private void RemoveSyncDoneHandlers()
+		{
+			m_TestDocument.TestNodeInserted -= new TestXmlNodeChangedEventHandler(this.m_TestDocument_NodeInserted);
+			m_TestDocument.TestNodeAfterRemoved -= new TestXmlNodeChangedEventHandler(this.m_TestDocument_NodeAfterRemoved);
+			m_TestDocument.TestNodeRemoved -= new TestXmlNodeChangedEventHandler(this.m_TestDocument_NodeRemoved);
+			m_TestDocument.SelectElementPosition -= new TestDocumentChangedEventHandler(m_TestDocument_SelectElementPosition);
+			m_TestDocument.SelectElementType -= new TestDocumentChangedEventHandler(m_TestDocument_SelectElementType);
+			m_TestDocument.CurrentLayerPositionChanged -= new TestDocumentChangedEventHandler(this.m_TestDocument_CurrentLayerPositionChanged);
+			m_TestDocument.CurrentElementToEditPositionChanged -= new TestDocumentChangedEventHandler(m_TestDocument_CurrentElementToEditPositionChanged);
 		}
 
 		private void m_TestDocument_UnLockDocument(object sender, TestElementChangedEventArgs e)
@@ -115,9 +134,10 @@ namespace Ralsanex.Protocol.Design.Sui
 
 			// Editing and selection events are subscribed only once a sync reports done, so the
 			// grid ignores node changes while the document is still loading. Each further done
-			// event adds the handlers again.
+			// event replaces the earlier subscriptions.
 			if (e.Action == TestElementChangedAction.TEST_DOCUMENT_SYNC_DONE)
 			{
+				RemoveSyncDoneHandlers();
 				m_TestDocument.TestNodeInserted += new TestXmlNodeChangedEventHandler(this.m_TestDocument_NodeInserted);
 				m_TestDocument.TestNodeAfterRemoved += new TestXmlNodeChangedEventHandler(this.m_TestDocument_NodeAfterRemoved);
 				m_TestDocument.TestNodeRemoved += new TestXmlNodeChangedEventHandler(this.m_TestDocument_NodeRemoved);
