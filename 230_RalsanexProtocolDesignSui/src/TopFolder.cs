@@ -244,7 +244,10 @@ namespace Ralsanex.Protocol.Design.Sui
             {
                 m_pageFolderTab.SelectedIndexChanged -= new EventHandler(m_pageFolderTab_SelectedIndexChanged);
             }
-            m_pagesAvailableContainer.Dispose();
+            if (m_pagesAvailableContainer != null)
+            {
+                m_pagesAvailableContainer.Dispose();
+            }
             m_pageFolderInfo.Dispose();
 
             base.Dispose(disposing);
@@ -285,6 +288,10 @@ namespace Ralsanex.Protocol.Design.Sui
         public SettingElement GetSettingsElement(uint PagePos, string key)
         {
 			PageFolder pgFolder = m_pageFolderInfo.GetPageFolder(m_currentDisplayTab);
+			if (pgFolder == null)
+			{
+				return null;
+			}
 			PageSettings pgSettings = pgFolder.GetPageSettingsInstance((PagePosition)PagePos);
 
 			if (pgSettings != null)
@@ -349,7 +356,7 @@ namespace Ralsanex.Protocol.Design.Sui
 				{
 					SettingElement settingElement = null;
 					settingElement = pgSettings.GetSettingElement(key);
-					if (settingElement != null)
+					if (settingElement != null && defaultSetiingElement != null)
 					{
                         settingElement.Value = defaultSetiingElement.Value;
 					}
@@ -384,7 +391,7 @@ namespace Ralsanex.Protocol.Design.Sui
 
 		public void ShowPage(int DisplayTabNumber, bool bforceDisplay)
 		{
-			if (DisplayTabNumber <= m_pageFolderTab.Controls.Count)
+			if (DisplayTabNumber < m_pageFolderTab.Controls.Count)
 			{
 				m_pageFolderTab.SelectedIndex = DisplayTabNumber;
 				ShowPages(bforceDisplay);
@@ -401,6 +408,8 @@ namespace Ralsanex.Protocol.Design.Sui
 				m_panelConfigPopup = new PopupPanelConfig(this, m_currentDisplayTab);
 				m_panelConfigPopup.PanelConfigChanged += new EventHandler(UpdatePanelConfigChanged);
 				m_panelConfigPopup.ShowDialog();
+				m_panelConfigPopup.PanelConfigChanged -= new EventHandler(UpdatePanelConfigChanged);
+				m_panelConfigPopup.Dispose();
 			}
 			Cursor.Current = Cursors.Default;
 		}
