@@ -361,12 +361,14 @@ namespace Ralsanex.Protocol.Design.Sui {
         /// </returns>
         public ushort LoadConfiguration(string loadFileName) {
 
+            SuiPersistencyMgr hdlPersistencyMgr = null;
+
             try 
             {
                 // The load state is only ever left as FinishLoading, by the finally block, even
                 // when the load throws.
                 m_eTestLoadState = LoadTestState.StartLoading;
-                SuiPersistencyMgr hdlPersistencyMgr = SuiBase.Instance.RequestSuiPersistencyMgr();
+                hdlPersistencyMgr = SuiBase.Instance.RequestSuiPersistencyMgr();
                 // A load is skipped if there is no persistency manager or if the name is empty; it
                 // still reports success.
                 if(hdlPersistencyMgr!=null && loadFileName!=String.Empty)
@@ -376,14 +378,16 @@ namespace Ralsanex.Protocol.Design.Sui {
                     FolderManagerTest hdlFolderManager = (FolderManagerTest)m_hdlFolderManager;
                     this.m_eTestLoadState = LoadTestState.Running;
                     hdlPersistencyMgr.Load(loadFileName, hdlFolderManager.DataPath, hdlFolderManager.TestNumber);
-                    // The manager is released only after a successful load, because the release is
-                    // not inside the finally block.
-                    SuiBase.Instance.ReleaseSuiPersistencyMgr(hdlPersistencyMgr);
                 }               
             } 
             finally 
             {
                 m_eTestLoadState = LoadTestState.FinishLoading;
+                // The manager is released in the finally block, whether the load ran or not.
+                if (hdlPersistencyMgr != null)
+                {
+                    SuiBase.Instance.ReleaseSuiPersistencyMgr(hdlPersistencyMgr);
+                }
             }
             // The method always returns 0, so a caller cannot tell a skipped load from a completed
             // one.
@@ -524,9 +528,15 @@ namespace Ralsanex.Protocol.Design.Sui {
                         hdlPersistencyMgr.SetOutputType(SuiPersistencyMgr.OUTPUT_TYPE.CFG_OUTPUT, relationFlags);
                         // The path is rebuilt from the dialog's folder and file name, so a folder
                         // the user picked in the dialog replaces the default configuration path.
-                        hdlPersistencyMgr.Save(fileNameToSave, hdlFolderManager.DataPath);
-                        // The release is skipped if Save throws.
-                        SuiBase.Instance.ReleaseSuiPersistencyMgr(hdlPersistencyMgr);
+                        try
+                        {
+                            hdlPersistencyMgr.Save(fileNameToSave, hdlFolderManager.DataPath);
+                        }
+                        finally
+                        {
+                            // The manager is released even if Save throws.
+                            SuiBase.Instance.ReleaseSuiPersistencyMgr(hdlPersistencyMgr);
+                        }
                     }
                 }
             }
