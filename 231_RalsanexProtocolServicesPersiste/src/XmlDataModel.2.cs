@@ -774,6 +774,7 @@ namespace Ralsanex.Protocol.Services.Persistency
                 // On a parse error the catch returns false; what the previous tree still holds
                 // after a failed LoadXml depends on XmlDocument.
                 m_currentDoc.LoadXml(dataModel);
+                m_currentNode=null;
                 bLoad=true;
             }
             catch
@@ -820,7 +821,7 @@ namespace Ralsanex.Protocol.Services.Persistency
         /// </summary>
         private string removeXmlInvalidCharacters(string str)
         {
-            // Control characters below 32 that are not whitespace, such as 0x01, become '?'; tab,
+            // Control characters below 32 other than tab, LF and CR, such as 0x01, become '?'; tab,
             // LF and CR are kept. Characters at 32 and above are not changed.
             StringBuilder sb = new StringBuilder(str);
 
@@ -828,7 +829,7 @@ namespace Ralsanex.Protocol.Services.Persistency
             {
                 char currentChar = sb[i];
                 if (currentChar < 32 
-                    && !Char.IsWhiteSpace(currentChar))
+                    && currentChar != '\t' && currentChar != '\n' && currentChar != '\r')
                 {
                     sb[i] = '?';
                 }               
