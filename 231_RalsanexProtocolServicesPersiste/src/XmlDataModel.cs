@@ -40,7 +40,8 @@ namespace Ralsanex.Protocol.Services.Persistency
 			m_xmlDataModelCurrent = null;
 			m_xmlDataModelRoot = null;
 			m_xmlDataModelDoc = new XmlDocument();
-			m_xmlDataModelDoc.LoadXml( dataModel.InnerXml);
+			if (dataModel.DocumentElement != null)
+				m_xmlDataModelDoc.LoadXml( dataModel.InnerXml);
 
 			InitDataModel();
 
@@ -329,7 +330,7 @@ namespace Ralsanex.Protocol.Services.Persistency
         public override bool BackToParent()
         {
             if (this.m_xmlDataModelCurrent != null )
-                if (this.m_xmlDataModelCurrent.ParentNode != null)
+                if (this.m_xmlDataModelCurrent.ParentNode != null && this.m_xmlDataModelCurrent != m_xmlDataModelRoot)
                     this.m_xmlDataModelCurrent = m_xmlDataModelCurrent.ParentNode;
             return true;
 
@@ -375,7 +376,9 @@ namespace Ralsanex.Protocol.Services.Persistency
             if (this.m_xmlDataModelCurrent != null)
             {
 
-                this.m_xmlDataModelCurrent.ParentNode.RemoveChild(this.m_xmlDataModelCurrent);
+                XmlNode parentNode = this.m_xmlDataModelCurrent.ParentNode;
+                parentNode.RemoveChild(this.m_xmlDataModelCurrent);
+                this.m_xmlDataModelCurrent = parentNode;
                 return (true);
             }
             return false;
