@@ -131,9 +131,9 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 		{
 			if (m_direction == Direction.Forward) 
 			{
-				// The check runs before moving, so the position product can go one step past 1
-				// before the direction reverses.
-				if (m_currentPos * m_frameStep > 1)
+				// The check looks at the next position, so the direction reverses before the
+				// position product can go past 1.
+				if ((m_currentPos + 1) * m_frameStep > 1)
 				{
 					m_currentPos--;
 					m_direction = Direction.Backward;
