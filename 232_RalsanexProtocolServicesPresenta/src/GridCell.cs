@@ -97,9 +97,13 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 				graphics.RotateTransform(180);
 				graphics.TranslateTransform(-cellDimension.Width, -cellDimension.Height);
 			}
-			graphics.DrawString(Text, font, new SolidBrush(textColor), cellDimension.Width/2, cellDimension.Height/2, stringStyle);
+			using (SolidBrush textBrush = new SolidBrush(textColor))
+			{
+				graphics.DrawString(Text, font, textBrush, cellDimension.Width/2, cellDimension.Height/2, stringStyle);
+			}
 			graphics.ResetTransform();
 			stringStyle.Dispose();
+			graphics.Dispose();
 			return bmpText;
 		}
 
@@ -144,9 +148,9 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 			get { return m_text; }
 			set 
 			{ 
-				// Throws if the current text is null, which is possible when null was passed to
+				// The current text may be null, which is possible when null was passed to
 				// the constructor.
-				if (m_text.Equals(value) == false)
+				if (string.Equals(m_text, value) == false)
 				{
 					m_text = value; 
 				}
