@@ -15,8 +15,8 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 		public event ClearListEventHandler ClearList;
 
 		/// <summary>
-		/// Selected cells are kept in their own list; Remove does not take a cell out of it, and
-		/// only Clear empties both.
+		/// Selected cells are kept in their own list; Remove also takes a cell out of it, and
+		/// Clear empties both.
 		/// </summary>
 		private ArrayList m_selectedCells = new ArrayList();
 		private bool m_toggleSelection = false;
@@ -42,7 +42,7 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 		/// property, means selected cells gets unselected on click.
 		/// <para>This property is most useful when <see cref="GridCellsList.MultipleSelection"/> 
 		/// is <c>true</c>.</para></remarks>
-		[System.ComponentModel.DefaultValue(true)]
+		[System.ComponentModel.DefaultValue(false)]
 		[System.ComponentModel.Description("Gets or sets the state of selection toggle.")]
 		public bool ToggleSelection
 		{
@@ -102,6 +102,7 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 		public void Remove(GridCell removedCell)
 		{
 			List.Remove(removedCell);
+			m_selectedCells.Remove(removedCell);
 			if (RemoveCell != null)
 			{
 				RemoveCell(this, new CellRemoveEventArgs(removedCell));

@@ -172,7 +172,7 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
         /// Gets or sets the state of selection toggle.
         /// </summary>
         [                    
-        DefaultValue(true),
+        DefaultValue(false),
         Description("Gets or sets the state of selection toggle.")
         ]
         public bool ToggleSelection
