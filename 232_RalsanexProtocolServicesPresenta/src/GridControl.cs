@@ -357,6 +357,11 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 
             // Measure the length 
             SizeF measure = g.MeasureString(m_informationString, this.Font);
+            if (measure.Width <= 0)
+            {
+                matrix.Dispose();
+                return;
+            }
             SolidBrush b = new SolidBrush(this.ForeColor);
 
             StringFormat sFormat = new StringFormat();
@@ -386,6 +391,7 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
             // Memory management.
             sFormat.Dispose();
             matrix.Dispose();
+            b.Dispose();
         }
 
         /// <summary>
@@ -446,7 +452,10 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
         }
         protected void FillCell(Graphics g, GraphicsPath cellPath, Color color)
         {
-            g.FillPath(new SolidBrush(color), cellPath);
+            using (SolidBrush fillBrush = new SolidBrush(color))
+            {
+                g.FillPath(fillBrush, cellPath);
+            }
 
         }
         /// <summary>
@@ -457,7 +466,10 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
         protected void DrawCellBorder(Graphics g, GraphicsPath cellPath)
         {
             // Draw the cell's border
-            g.DrawPath(new Pen(GridColor), cellPath);
+            using (Pen cellPen = new Pen(GridColor))
+            {
+                g.DrawPath(cellPen, cellPath);
+            }
         }
 
         /// <summary>
@@ -490,7 +502,13 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 
             // The cell's text is laid out in the rectangle for its zero-based Location, whichever
             // direction is set.
-            g.DrawString(cell.Text, this.Font, new SolidBrush(textColor), GetRectangleFromLocation(cell.Location), sFormat);
+            if (cell != null)
+            {
+                using (SolidBrush textBrush = new SolidBrush(textColor))
+                {
+                    g.DrawString(cell.Text, this.Font, textBrush, GetRectangleFromLocation(cell.Location), sFormat);
+                }
+            }
 
             // Reset the transform.            
             g.ResetTransform();
