@@ -150,7 +150,7 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 
 			int rows = m_topicList.Count;
 			int border = (fraTopic.Height - fraTopic.ClientRectangle.Height);
-			fraTopic.Size = new Size(fraTopic.Width, rows * RADIO_BUTTON_HEIGHT + (START_LOCATION_Y * 2) + border);
+			fraTopic.Size = new Size(fraTopic.Width, rows * DELTA_LOCATION_Y + (START_LOCATION_Y * 2) + border);
 			// The buttons panel is docked to the bottom, so the form grows to fit the resized
 			// group box above it.
 			ClientSize = new Size(ClientSize.Width, 2 + fraTopic.Top + fraTopic.Height + panButtons.Height);
