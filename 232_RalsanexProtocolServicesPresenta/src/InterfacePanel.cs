@@ -10,7 +10,7 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 	{
         // Variables
         private Color m_interfacePanelColor = SystemColors.Control;
-        private String m_interfacePanelString = "";
+        private String m_interfacePanelString = "Interface";
 
         /// <summary>
         /// Gets or sets the interface panel back color
