@@ -201,17 +201,20 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 			offscreenGraphics.Clip = shellRegion;
 			// Only the area inside the outline gets the back colour; outside it the shell colour
 			// from Clear remains.
-			offscreenGraphics.FillRectangle(new SolidBrush(m_backColor), 0, 0, m_width, m_height);
+			using (SolidBrush backBrush = new SolidBrush(m_backColor))
+				offscreenGraphics.FillRectangle(backBrush, 0, 0, m_width, m_height);
 
 
 			//
 			//  Turn off clipping and draw our border lines
 			//
+			shellRegion.Dispose();
 			shellRegion = new Region(new Rectangle(0, 0, m_width, m_height));
 			offscreenGraphics.Clip = shellRegion;
 
 			// This is the main border line.
-			offscreenGraphics.DrawPath(new Pen(SystemBrushes.ControlDark, 1), mainFormPath);
+			using (Pen borderPen = new Pen(SystemBrushes.ControlDark, 1))
+				offscreenGraphics.DrawPath(borderPen, mainFormPath);
 
 			// Title text starts at m_titlePosition, right of the tab, and is centred vertically in
 			// the 28 pixel title bar.
@@ -220,7 +223,8 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 			titleFormat.LineAlignment = StringAlignment.Center;
 			titleFormat.Alignment = StringAlignment.Near;
 
-			offscreenGraphics.DrawString(m_form.Text, m_font, new SolidBrush(Color.White), titleRect, titleFormat);
+			using (SolidBrush titleBrush = new SolidBrush(Color.White))
+				offscreenGraphics.DrawString(m_form.Text, m_font, titleBrush, titleRect, titleFormat);
 
 			//
 			// Finally draw the offscreen buffer onto the screen.
@@ -233,6 +237,8 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 			offscreenBitmap.Dispose();
 
 			shellRegion.Dispose();
+			mainFormPath.Dispose();
+			titleFormat.Dispose();
 			offscreenGraphics.Dispose();
 			renderGraphics.Dispose();
 		}
