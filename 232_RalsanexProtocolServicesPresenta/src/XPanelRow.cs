@@ -355,6 +355,11 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 
 				 if (InnerList.Count > m_iNumOfColumns)
 				 {
+					 for (i = m_iNumOfColumns; i < InnerList.Count; i++)
+					 {
+						 this[i].Click -= new EventHandler(handlesPanelClick);
+						 this[i].Dispose();
+					 }
 					 RemoveRange(m_iNumOfColumns, diff);
 				 }
 				 else
