@@ -363,14 +363,14 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 			}
 			set
 			{
-				if(row < 0 || row > m_arrayOfRows.Count)
+				if(row < 0 || row >= m_arrayOfRows.Count)
 				{
 					throw new ArgumentException("Invalid row number", "Row");
 				}
 
 				ArrayList tmpRow = (ArrayList) (m_arrayOfRows[row]);
 				
-				if(column < 0 || column > tmpRow.Count)
+				if(column < 0 || column >= tmpRow.Count)
 				{
 					throw new ArgumentException("Invalid column number", "Column");
 				}
@@ -473,7 +473,7 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 		{
 			if(m_iHighlightedRowIndex != -1)
 			{
-				XPanelRow tmpRow = (XPanelRow) (m_arrayOfRows[m_iHighlightedRowIndex + 1]);
+				XPanelRow tmpRow = (XPanelRow) (m_arrayOfRows[m_iHighlightedRowIndex]);
 				tmpRow.SetHighlight(XPanelRow.XPanelHighlightState.LostFocus);
 			}
 		}
@@ -699,9 +699,9 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 				
 				foreach(XPanel tmpPanel in tmpRow)
 				{
-					tmpPanel.PanelBorder = Border3DStyle.RaisedInner;
+					tmpPanel.PanelBorder = m_headerRowCellBorder;
 					tmpPanel.Font = m_headerFont;
-					tmpPanel.TextAlign = ContentAlignment.MiddleCenter;
+					tmpPanel.TextAlign = m_headerPanelTextAlign;
 				}
 			}
 		}
@@ -749,6 +749,10 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 				if(m_iNumOfRows < m_arrayOfRows.Count)
 				{//Rows have been reduced
 					int extraRows = (m_arrayOfRows.Count - m_iNumOfRows);
+					for(int i = m_iNumOfRows;i<m_arrayOfRows.Count;i++)
+					{
+						((XPanelRow) m_arrayOfRows[i]).Dispose();
+					}
 					m_arrayOfRows.RemoveRange(m_iNumOfRows, extraRows);
 				}
 				else
