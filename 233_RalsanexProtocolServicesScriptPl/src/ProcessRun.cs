@@ -43,6 +43,16 @@ namespace Ralsanex.Protocol.Services.Script.Player
 		private Process scriptProcess = null;
 
 		/// <summary>
+		/// Represents the exit code of the last script process run.
+		/// </summary>
+		private Int32 processExitCode = NoErrorRetValue;
+
+		/// <summary>
+		/// Represents the lock guarding access to the script process between threads.
+		/// </summary>
+		private readonly Object processLock = new Object();
+
+		/// <summary>
 		/// Represents an instance of the ProcessRun object
 		/// </summary>
 		/// <param name="assemblyGen">Represents the generated assembly.</param>
@@ -64,13 +74,14 @@ namespace Ralsanex.Protocol.Services.Script.Player
 		/// </summary>
 		internal void ThreadProcessScript()
 		{
-			// The exit code of the child process is never read, so completion always reports 0.
+			// The exit code of the child process is reported to the completion handler.
 			Int32 retVal = NoErrorRetValue;
 
 			try
 			{
 				// start the actual process
 				ProcessScript();
+				retVal = processExitCode;
 			}
 			catch(ThreadAbortException)
 			{
@@ -136,6 +147,7 @@ namespace Ralsanex.Protocol.Services.Script.Player
 
 				// wait for the process to finish
 				scriptProcess.WaitForExit();
+				processExitCode = scriptProcess.ExitCode;
 			}
 			catch(Exception ex)
 			{
@@ -148,12 +160,22 @@ namespace Ralsanex.Protocol.Services.Script.Player
 				{
 					// A Kill from StopProcess may not have finished yet; waiting means Close does
 					// not release a process that is still running.
-					if (scriptProcess.HasExited == false)
-						scriptProcess.WaitForExit();
+					try
+					{
+						if (scriptProcess.HasExited == false)
+							scriptProcess.WaitForExit();
+					}
+					catch (InvalidOperationException)
+					{
+						// the process was never started
+					}
 
-					scriptProcess.Close();
-					scriptProcess.Dispose();
-					scriptProcess = null;
+					lock (processLock)
+					{
+						scriptProcess.Close();
+						scriptProcess.Dispose();
+						scriptProcess = null;
+					}
 				}
 			}
 		}
@@ -164,11 +186,14 @@ namespace Ralsanex.Protocol.Services.Script.Player
 		internal void StopProcess()
 		{
 			// kill the process
-			if (scriptProcess != null)
+			lock (processLock)
 			{
-				// Kill throws if the process has already exited or was never started, and the
-				// exception reaches the StopScript caller.
-				scriptProcess.Kill();
+				if (scriptProcess != null)
+				{
+					// Kill throws if the process has already exited or was never started, and the
+					// exception reaches the StopScript caller.
+					scriptProcess.Kill();
+				}
 			}
 		}
 	}
