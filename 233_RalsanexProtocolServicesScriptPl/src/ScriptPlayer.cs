@@ -132,6 +132,9 @@ namespace Ralsanex.Protocol.Services.Script.Player
 				Console.SetError(outputStream);
 			}
 
+			// stop a run that is still going before its files and references are replaced
+			StopScript();
+
 			// delete old temp files
 			DeleteTempFiles(assemblyGen);
 			// Cleared so that, if the constructor below throws, the finalizer and the next call do
@@ -173,7 +176,7 @@ namespace Ralsanex.Protocol.Services.Script.Player
 									LogAllErrMsgs(ResourceHelper.InvalidOutpathDirective());
 									errFlag = true;
 								}
-								else if (!Directory.Exists(Path.GetDirectoryName(assemblyGen.script.OutputPath)))
+								else if (!Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(assemblyGen.script.OutputPath))))
 								{
 									// directory needs to exist
 									LogAllErrMsgs(ResourceHelper.DirMustExist());
@@ -212,12 +215,11 @@ namespace Ralsanex.Protocol.Services.Script.Player
 								else
 								{
 									// error occured
-									ScriptError(this, new ScriptErrorEventArgs(new ErrorOccuredException()));
-									// Both events are invoked without a null check, so a failed
-									// compile throws NullReferenceException when no handler is
-									// attached, and the catch below then logs it as a compile
-									// error.
-									ScriptCompleted(this, new ScriptCompletedEventArgs(1));
+									if (ScriptError != null)
+										ScriptError(this, new ScriptErrorEventArgs(new ErrorOccuredException()));
+									// Each event is raised only when a handler is attached.
+									if (ScriptCompleted != null)
+										ScriptCompleted(this, new ScriptCompletedEventArgs(1));
 								}
 							}
 						}
