@@ -1019,6 +1019,11 @@ namespace Ralsanex.Protocol.Design.Sui
 
 		private void m_scriptPlayer_ScriptCompleted( object sender, ScriptCompletedEventArgs e )
 		{
+			if( InvokeRequired )
+			{
+				BeginInvoke( new ScriptCompletedEventHandler( m_scriptPlayer_ScriptCompleted ), new object[] { sender, e } );
+				return;
+			}
 			m_lbtnPlay.LedValue = false;
 			m_isScriptPlaying = false;
 			updatePageControlsStates();
@@ -1030,6 +1035,11 @@ namespace Ralsanex.Protocol.Design.Sui
 
 		private void m_scriptPlayer_ScriptError( object sender, ScriptErrorEventArgs e )
 		{
+			if( InvokeRequired )
+			{
+				BeginInvoke( new ScriptErrorEventHandler( m_scriptPlayer_ScriptError ), new object[] { sender, e } );
+				return;
+			}
 			m_isScriptPlaying = false;
 			updatePageControlsStates();
 

@@ -59,6 +59,11 @@ namespace Ralsanex.Protocol.Services.Script.Player
 		{
 			// Only the char overload is overridden, so every string is appended one character at a
 			// time.
+			if (target.InvokeRequired)
+			{
+				target.BeginInvoke(new MethodInvoker(() => target.AppendText(value.ToString())));
+				return;
+			}
 			target.AppendText(value.ToString());
 		}
 	}
