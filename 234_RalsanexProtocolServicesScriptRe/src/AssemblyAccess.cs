@@ -278,9 +278,19 @@ namespace Ralsanex.Protocol.Services.Script.Recorder
 			// Passing true makes a missing type name throw TypeLoadException rather than return
 			// null.
 			Type objectType = assembly.GetType(typeName, true);
-			// GetMethod by name alone throws AmbiguousMatchException when the type has overloads
-			// of memberName.
-			MethodInfo methodInfo = objectType.GetMethod(memberName);
+			// Overloads of memberName are told apart by the number of arguments supplied; the
+			// lookup by name alone is used when no overload has that count.
+			MethodInfo methodInfo = null;
+			int argCount = (arguments == null) ? 0 : arguments.Length;
+			foreach (MethodInfo candidate in objectType.GetMethods())
+			{
+				if (candidate.Name == memberName && candidate.GetParameters().Length == argCount)
+				{
+					methodInfo = candidate;
+					break;
+				}
+			}
+			if (methodInfo == null) methodInfo = objectType.GetMethod(memberName);
 			// The variable name is made before the statement kind is known, so it is drawn from
 			// the generator even for void calls that never declare it.
 			returnVarName = GenerateUniqueVarName(methodInfo.ReturnType.Name + "_");
@@ -296,11 +306,12 @@ namespace Ralsanex.Protocol.Services.Script.Recorder
 				// setup a variable declaration statement assigned to a cast expression
 				string castName = castTypeName;
 				// GetType without throwOnError returns null for an unknown name, and the cast
-				// expression then receives that null type.
+				// expression then uses the type name as given.
 				Type castType = assembly.GetType(castName);
 				codeStatement = new CodeVariableDeclarationStatement(
 					castName, returnVarName, 
-					new CodeCastExpression(castType, invoke));
+					(castType != null) ? new CodeCastExpression(castType, invoke)
+						: new CodeCastExpression(castName, invoke));
 			} 
 			else if (methodInfo.ReturnType.Equals(typeof(void))) 
 			{
