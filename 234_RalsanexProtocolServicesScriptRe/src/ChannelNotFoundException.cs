@@ -28,11 +28,11 @@ using Ralsanex.Protocol.Services.Script.Recorder.Resources;
             defaultMessage = false;
         }
 		/// <summary>
-		/// Only remoteUrl and defaultMessage are read back, so after deserialization typeName is
-		/// null.
+		/// remoteUrl, typeName and defaultMessage are read back.
 		/// </summary>
 		protected ChannelNotFoundException(SerializationInfo info, StreamingContext context) : base(info, context) {
 			remoteUrl = info.GetString("remoteUrl");
+            typeName = info.GetString("typeName");
             defaultMessage = info.GetBoolean("defaultMessage");
         }
 
@@ -40,6 +40,7 @@ using Ralsanex.Protocol.Services.Script.Recorder.Resources;
 			base.GetObjectData(info, context);
 			// Field names here must match the keys read in the deserialization constructor.
 			info.AddValue("remoteUrl", remoteUrl, typeof(string));
+            info.AddValue("typeName", typeName, typeof(string));
             info.AddValue("defaultMessage", defaultMessage);
 		}
 
