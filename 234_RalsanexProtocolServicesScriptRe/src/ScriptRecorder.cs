@@ -121,9 +121,12 @@ namespace Ralsanex.Protocol.Services.Script.Recorder
 			{
 				// The queue is processed before isRunning is cleared, and cleared only after
 				// processing, so all queued elements reach the generator.
-				generator.ProcessQueue();
-				isRunning = false;
-				queue.Clear();
+				lock (queue)
+				{
+					generator.ProcessQueue();
+					isRunning = false;
+					queue.Clear();
+				}
 			}
 		}
 
