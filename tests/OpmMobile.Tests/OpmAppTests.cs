@@ -206,6 +206,24 @@ namespace OpmMobile.Tests
         }
 
         [Fact]
+        public void ASimplexMpcMeasurementSavedWithoutAResultOpens()
+        {
+            OnPhone(container =>
+            {
+                var measurement = new Ralsanex.Mpc.Measurements.MpcMeasurement(Guid.NewGuid(), "MPC1", DateTimeOffset.Now, new Ralsanex.Opm.Modules.Module { Id = "mpc" }, Ralsanex.Opm.Measurements.MeasurementType.Power)
+                {
+                    Identification = new Ralsanex.Opm.Measurements.Identification(),
+                    TestConfig = new Ralsanex.Mpc.TestConfigurations.MpcTestConfigDataModel()
+                };
+
+                var details = container.Resolve<IMeasurementViewModelFactory>().CreateMeasurementDetailsViewModel(measurement);
+
+                Assert.Empty(Assert.Single(details.ChannelGroups));
+                return Task.CompletedTask;
+            });
+        }
+
+        [Fact]
         public void JsonExportSharesTheMeasurement()
         {
             OnPhone(async container =>

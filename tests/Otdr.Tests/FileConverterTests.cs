@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Ralsanex.Kernos;
+using Ralsanex.Kernos.Optical;
 using Ralsanex.Otdr;
 using Xunit;
 
@@ -127,6 +128,23 @@ namespace Otdr.Tests
         }
 
         [Fact]
+        public void EachBellcoreFileOfATwoWavelengthSaveKeepsThePowerReadingOnce()
+        {
+            OtdrData measurement = TraceFactory.Measurement();
+            SinglePulseTrace second = (SinglePulseTrace)OnlyTrace(measurement).Clone();
+            second.Wavelength = 1310e-9;
+            measurement.Measures.Add(second);
+            PMMeasure reading = new PMMeasure { DetectorType = DetectorType.InGaAs };
+            reading.Measures.Add(new PMMeasureData { Wavelength = 1550e-9, Power = new PMMeasureValue { Value = 1e-4 } });
+            measurement.PMMeasures.Add(reading);
+
+            new FileConverter().Save(measurement, this.PathOf("link.sor"), FileFormat.DorlerexBellcore200);
+
+            Assert.Single(new FileConverter().Load(this.PathOf("link_1550.sor")).PMMeasures);
+            Assert.Single(new FileConverter().Load(this.PathOf("link_1310.sor")).PMMeasures);
+        }
+
+        [Fact]
         public void XmlFileRoundTrip()
         {
             OtdrData measurement = TraceFactory.Measurement();
@@ -157,6 +175,21 @@ namespace Otdr.Tests
             Assert.Contains("\"Comment\":\"generated\"", text);
             Assert.Contains("\"NumberOfPoints\":\"25000\"", text);
             Assert.Contains("\"Wavelength\":\"1550\"", text);
+        }
+
+        [Fact]
+        public void EveryPowerMeterReadingOfOneMeasureIsConvertedToCidm()
+        {
+            OtdrData measurement = TraceFactory.Measurement();
+            var meter = new Ralsanex.Kernos.Optical.PMMeasure { DetectorType = Ralsanex.Kernos.Optical.DetectorType.InGaAs };
+            foreach (double wavelength in new[] { 1550e-9, 1310e-9 })
+                meter.Measures.Add(new Ralsanex.Otdr.PowerValue.PmMeasureData { Wavelength = wavelength, MeasurementUnit = Unit.dBm, Power = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = 1e-4, CorrectedValue = 1e-4 } });
+            measurement.PMMeasures.Add(meter);
+
+            var cidm = new Ralsanex.Otdr.Cidm.Converter().ToOpticalMeasurement(measurement, null, null, null, false);
+
+            var results = ((Ralsanex.Otdr.Cidm.OtdrMeasurements)cidm.Measurement).Measurements[0].OpmResults.Results;
+            Assert.Equal(new[] { "1310", "1550" }, System.Linq.Enumerable.Select(results, r => r.Wavelength));
         }
 
         [Fact]

@@ -154,6 +154,19 @@ namespace Otdr.Tests
         }
 
         [Fact]
+        public void TwoSimulatedReflectionsAtOneSampleMergeIntoTheSumOfTheirReflectances()
+        {
+            PhysicalEventCollection raw = new PhysicalEventCollection();
+            raw.Add(new PhysicalEvent { Position = 100, CursorAIndex = 40, Reflectance = 1e-3 });
+            raw.Add(new PhysicalEvent { Position = 100, CursorAIndex = 40, Reflectance = 1e-3 });
+
+            PhysicalEventCollection merged = Ralsanex.Otdr.Simulation.LinkReflectance.GetSortedReflections(raw);
+
+            Assert.Single(merged);
+            Assert.Equal(10 * Math.Log10(2e-3), merged[0].Reflectance, 6);
+        }
+
+        [Fact]
         public void SpansAreSetByLaunchAndSpanLengthWithinTheTrace()
         {
             SinglePulseTrace trace = TraceFactory.AnalysedTrace();

@@ -114,6 +114,22 @@ namespace OtdrF200.Tests
             }
         }
 
+        [Fact]
+        public void AMarkerBetweenTwoInnerPointsReadsTheLineBetweenThem()
+        {
+            using (Graph graph = new Graph())
+            {
+                FastLine line = new FastLine();
+                graph.Series.Add(line);
+                line.Add(0, 0);
+                line.Add(1, 10);
+                line.Add(2, 20);
+                line.Add(3, 60);
+
+                Assert.Equal(40, SeriesUtilities.InterpolateLineSeries(line, 2.5), 9);
+            }
+        }
+
         // 042 takes a closed trace's lines off the chart while the span and tick layers still list them.
         [Fact]
         public void TheLayersPaintOnceTheirTraceIsTakenOffTheChart()

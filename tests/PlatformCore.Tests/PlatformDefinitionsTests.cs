@@ -24,5 +24,13 @@ namespace PlatformCore.Tests
             Assert.Throws<FormatException>(() => manifest.CalibrationDate = new DateTime(2020, 1, 2, 0, 0, 0, DateTimeKind.Local));
             Assert.False(manifest.Equals(new DeviceManifest()));
         }
+
+        [Fact]
+        public void ApplicationManifestsWithAndWithoutDataDifferEitherWay()
+        {
+            ApplicationManifest withData = new ApplicationManifest { ApplicationData = new byte[] { 1 } };
+            Assert.False(withData.Equals(new ApplicationManifest()));
+            Assert.False(new ApplicationManifest().Equals(withData));
+        }
     }
 }

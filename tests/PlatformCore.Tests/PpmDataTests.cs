@@ -50,5 +50,11 @@ namespace PlatformCore.Tests
                 Assert.Equal(unit, KernosConvert.UnitParse(KernosConvert.ToString(unit)));
             }
         }
+
+        [Fact]
+        public void AFalseFlagClearsItsSetBit()
+        {
+            Assert.Equal(0xF7, Ralsanex.Ppm.Common.ByteExtensions.AddBool(0xFF, 3, false));
+        }
     }
 }

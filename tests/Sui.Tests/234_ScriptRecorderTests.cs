@@ -118,5 +118,23 @@ namespace Sui.Tests
 				Console.SetError(errors);
 			}
 		}
+
+		[Fact]
+		public void ADebugScriptBuiltInTheWorkingFolderReportsItsExitCode()
+		{
+			string folder = Environment.CurrentDirectory, dir = Path.Combine(Path.GetTempPath(), "sui-script-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			Environment.CurrentDirectory = dir;
+			try
+			{
+				Exception error;
+				Assert.Equal(3, Play("[languageName=C#]\n[entryPoint=S.Main]\n[debugMode=true]\n[outputPath=s.exe]\npublic class S { public static void Main() { System.Environment.Exit(3); } }", out error));
+			}
+			finally
+			{
+				Environment.CurrentDirectory = folder;
+				Directory.Delete(dir, true);
+			}
+		}
 	}
 }
