@@ -277,7 +277,7 @@ namespace Ralsanex.Protocol.Services.Script.Recorder
 				}
 				else
 				{
-					sbContent.Append(temp);
+					sbContent.Append(temp == "\\" || temp == "{" || temp == "}" ? "\\" + temp : temp);
 				}
 			}
 
