@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100 {
         public void OnNotifyUpdate(object sender, BackplaneSynchronizationConfigurationTxEventArgs e) {
             ISynchronizeInvoke invokedObject = notifyUpdate.Target as ISynchronizeInvoke;
             if ((invokedObject != null) && invokedObject.InvokeRequired) {
-                notifyUpdate.BeginInvoke(sender, e, null, null);
+                invokedObject.BeginInvoke(notifyUpdate, new object[] { sender, e });
             }
             else {
                 notifyUpdate(sender, e);
