@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			if ( (this.notifyUpdate.Target is System.ComponentModel.ISynchronizeInvoke) && ((System.ComponentModel.ISynchronizeInvoke)this.notifyUpdate.Target).InvokeRequired )
 			{
 				// Using BeginInvoke as its most likely marshaling, which can cause cross-thread/process deadlocks.  Using Begin avoids this.
-				this.notifyUpdate.BeginInvoke(sender, e, null, null);
+				((System.ComponentModel.ISynchronizeInvoke)this.notifyUpdate.Target).BeginInvoke(this.notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{
