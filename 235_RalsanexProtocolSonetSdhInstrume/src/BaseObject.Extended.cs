@@ -115,6 +115,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100 {
                         // other exceptions propagate and stop the rest of the list.
                         lock (syncRoot) {
                             baseNotifyUpdate -= hookNotifyUpdate as EventHandler;
+
+                            if ((baseNotifyUpdate == null) && (comObjectEvent != null)) {
+                                comObjectEvent.Dispose();
+                                comObjectEvent = null;
+                            }
                         }
                     }
                 }

@@ -414,7 +414,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 						{
 							// Only a remoting timeout drops the subscriber. Any other exception
 							// escapes the loop and skips the remaining handlers for this event.
-							this.m_instrumentEvStateChanged -= (Ralsanex.Protocol.SonetSdh.Instrument8100.InstrumentEvStateChangedEventHandler)d;
+							this.InstrumentEvStateChanged -= (Ralsanex.Protocol.SonetSdh.Instrument8100.InstrumentEvStateChangedEventHandler)d;
 						}
 					}
 				}
@@ -593,7 +593,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 						{
 							// The handler is cast back to the concrete delegate type, because
 							// subtracting a plain Delegate would not compile against this field.
-							this.m_instrumentEvNotifyFwUpdateProgressChanged -= (Ralsanex.Protocol.SonetSdh.Instrument8100.InstrumentEvNotifyFwUpdateProgressChangedEventHandler)d;
+							this.InstrumentEvNotifyFwUpdateProgressChanged -= (Ralsanex.Protocol.SonetSdh.Instrument8100.InstrumentEvNotifyFwUpdateProgressChangedEventHandler)d;
 						}
 					}
 				}
@@ -687,7 +687,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 						// to remove the subscriber or we will continue go get errors.
 						lock(this.syncRoot)
 						{
-							this.m_instrumentEvNotifyPwUpUpdateProgressChanged -= (Ralsanex.Protocol.SonetSdh.Instrument8100.InstrumentEvNotifyPwUpUpdateProgressChangedEventHandler)d;
+							this.InstrumentEvNotifyPwUpUpdateProgressChanged -= (Ralsanex.Protocol.SonetSdh.Instrument8100.InstrumentEvNotifyPwUpUpdateProgressChangedEventHandler)d;
 						}
 					}
 				}

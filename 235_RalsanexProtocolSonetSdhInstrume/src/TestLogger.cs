@@ -196,7 +196,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
                         lock (this.syncRoot)
                         {
                             // we must remove those who got expired first @ the time of exception occurred
-                            this.logRecordAdded -= multicastDelegate;
+                            this.LogRecordAdded -= multicastDelegate;
                         }
                     }
                 }
@@ -292,7 +292,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
                         lock (this.syncRoot)
                         {
                             // we must remove those who got expired first @ the time of exception occurred
-                            this.logRecordUpdated -= multicastDelegate;
+                            this.LogRecordUpdated -= multicastDelegate;
                         }
                     }
                 }
@@ -386,7 +386,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
                         lock (this.syncRoot)
                         {
                             // we must remove those who got expired first @ the time of exception occurred
-                            this.logCleared -= multicastDelegate;
+                            this.LogCleared -= multicastDelegate;
                         }
                     }
                 }
@@ -480,7 +480,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
                         lock (this.syncRoot)
                         {
                             // we must remove those who got expired first @ the time of exception occurred
-                            this.logCreated -= multicastDelegate;
+                            this.LogCreated -= multicastDelegate;
                         }
                     }
                 }

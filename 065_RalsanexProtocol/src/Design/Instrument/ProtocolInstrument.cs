@@ -591,7 +591,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 					{
 						lock(syncRoot)
 						{
-							m_instrumentEvStateChanged -= (InstrumentEvStateChangedEventHandler)d;
+							InstrumentEvStateChanged -= (InstrumentEvStateChangedEventHandler)d;
 						}
 					}
 				}
@@ -627,7 +627,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 					{
 						lock(syncRoot)
 						{
-							m_instrumentEvNotifyFwUpdateProgressChanged -= (InstrumentEvNotifyFwUpdateProgressChangedEventHandler)d;
+							InstrumentEvNotifyFwUpdateProgressChanged -= (InstrumentEvNotifyFwUpdateProgressChangedEventHandler)d;
 						}
 					}
 				}
@@ -663,7 +663,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 					{
 						lock(syncRoot)
 						{
-							m_instrumentEvNotifyPwUpUpdateProgressChanged -= (InstrumentEvNotifyPwUpUpdateProgressChangedEventHandler)d;
+							InstrumentEvNotifyPwUpUpdateProgressChanged -= (InstrumentEvNotifyPwUpUpdateProgressChangedEventHandler)d;
 						}
 					}
 				}
