@@ -221,6 +221,8 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			strdataPath.Replace(Id," [");
 			strdataPath.Replace(Timeslot," [");
 			strdataPath.Replace(Group," [");
+			strdataPath.Replace("@timeslot='","");
+			strdataPath.Replace("@group='","");
 			strdataPath.Replace("[@ds2='"," [");
 			strdataPath.Replace("[@ds1='"," [");
 			strdataPath.Replace("@ds2='","");
