@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
         {
             get
             {
-                return this.data[index];
+                return this.data[index - 1];
             }
         }
 		public Device this[int index]

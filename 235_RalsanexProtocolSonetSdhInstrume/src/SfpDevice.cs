@@ -224,7 +224,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
         object IDeviceList.this[int index]
         {
-            get { return data[index]; }
+            get { return data[index - 1]; }
         }
 
         /// <summary>
