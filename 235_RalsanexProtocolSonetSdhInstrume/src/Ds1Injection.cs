@@ -177,7 +177,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             System.ComponentModel.ISynchronizeInvoke;
             if (target != null && target.InvokeRequired)
             {
-                this.notifyUpdate.BeginInvoke(sender, e, null, null);
+                target.BeginInvoke(this.notifyUpdate, new object[] { sender, e });
                 return;
             }
             else
