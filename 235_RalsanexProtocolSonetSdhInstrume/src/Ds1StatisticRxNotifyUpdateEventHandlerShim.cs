@@ -35,10 +35,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             {
                 if (synchInvoke.InvokeRequired)
                 {
-                    // Delegate BeginInvoke runs the handler on a thread-pool thread and returns at
-                    // once, so the raiser does not wait for it. This is not the target's own
-                    // ISynchronizeInvoke.BeginInvoke.
-                    notifyUpdate.BeginInvoke(sender, e, null, null);
+                    // The target's own ISynchronizeInvoke.BeginInvoke runs the handler on the
+                    // target's thread and returns at once, so the raiser does not wait for it.
+                    synchInvoke.BeginInvoke(notifyUpdate, new object[] { sender, e });
                     return;
                 }
                 else
