@@ -33,9 +33,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             {
                 if (synchInvoke.InvokeRequired)
                 {
-                    // This call is queued on the thread pool and does not wait for the handler to
+                    // This call is queued on the target's thread and does not wait for the handler to
                     // finish.
-                    notifyUpdate.BeginInvoke(sender, e, null, null);
+                    synchInvoke.BeginInvoke(notifyUpdate, new object[] { sender, e });
                     return;
                 }
                 else
