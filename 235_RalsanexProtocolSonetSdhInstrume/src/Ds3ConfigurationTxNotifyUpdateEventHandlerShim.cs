@@ -33,9 +33,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             {
                 if (synchInvoke.InvokeRequired)
                 {
-                    // This call is queued on the thread pool and returns at once, without waiting
+                    // This call is queued on the target's thread and returns at once, without waiting
                     // for the handler.
-                    notifyUpdate.BeginInvoke(sender, e, null, null);
+                    synchInvoke.BeginInvoke(notifyUpdate, new object[] { sender, e });
                     return;
                 }
                 else
