@@ -33,8 +33,8 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             {
                 if (synchInvoke.InvokeRequired)
                 {
-                    // This call is queued on the thread pool and does not wait for the handler.
-                    notifyUpdate.BeginInvoke(sender, e, null, null);
+                    // This call is marshaled to the target's thread and does not wait for the handler.
+                    synchInvoke.BeginInvoke(notifyUpdate, new object[] { sender, e });
                     return;
                 }
                 else
