@@ -132,7 +132,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             ISynchronizeInvoke  invoker = notifyUpdate.Target as ISynchronizeInvoke;
             if ( invoker != null  &&  invoker.InvokeRequired )
             {
-                notifyUpdate.BeginInvoke( sender, e, null, null );
+                invoker.BeginInvoke( notifyUpdate, new object[] { sender, e } );
             }
             else
             {
