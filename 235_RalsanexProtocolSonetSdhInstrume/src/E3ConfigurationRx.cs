@@ -119,7 +119,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             ISynchronizeInvoke  invoker = notifyUpdate.Target as ISynchronizeInvoke;
             if ( invoker != null  &&  invoker.InvokeRequired )
             {
-                notifyUpdate.BeginInvoke( sender, e, null, null );
+                invoker.BeginInvoke( notifyUpdate, new Object[] { sender, e } );
             }
             else
             {
