@@ -169,10 +169,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             // handler runs directly on the calling thread.
             if (target != null && target.InvokeRequired)
             {
-                // This is delegate BeginInvoke, not the target's own BeginInvoke, so the call runs
-                // on a thread-pool thread and not on the target's thread; the result is never
-                // awaited, so an exception thrown there goes unseen.
-                this.notifyUpdate.BeginInvoke(sender, e, null,null);
+                // The target's own BeginInvoke queues the call onto the target's thread, where an
+                // exception thrown by the handler surfaces in that thread's normal handling.
+                target.BeginInvoke(this.notifyUpdate, new object[] { sender, e });
                 return;
             }
             // A null delegate here throws NullReferenceException, as does reading Target at the
