@@ -274,9 +274,8 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             ISynchronizeInvoke target = this.notifyUpdate.Target as ISynchronizeInvoke;
             if (target != null && target.InvokeRequired)
             {
-                // Delegate BeginInvoke runs the handler on a thread-pool thread and not on the
-                // control's thread; the result is never collected.
-                this.notifyUpdate.BeginInvoke(sender, e, null,null);
+                // The target's BeginInvoke queues the handler to run on the control's thread.
+                target.BeginInvoke(this.notifyUpdate, new object[] { sender, e });
                 return;
             }
             // Reached when the target is not ISynchronizeInvoke or no thread switch is needed;
