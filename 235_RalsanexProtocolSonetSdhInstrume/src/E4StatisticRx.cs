@@ -190,9 +190,8 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             ISynchronizeInvoke target = this.notifyUpdate.Target as ISynchronizeInvoke;
             if (target != null && target.InvokeRequired)
             {
-                // Delegate BeginInvoke runs the handler on a thread-pool thread and not on the
-                // target's thread; the result is never awaited.
-                this.notifyUpdate.BeginInvoke(sender, e, null,null);
+                // ISynchronizeInvoke.BeginInvoke runs the handler on the target's thread.
+                target.BeginInvoke(this.notifyUpdate, new object[] { sender, e });
                 return;
             }
             // Runs on the calling thread.
