@@ -87,9 +87,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			if (this.notifyUpdate.Target is System.ComponentModel.ISynchronizeInvoke
 				&& ((System.ComponentModel.ISynchronizeInvoke)this.notifyUpdate.Target).InvokeRequired)
 			{
-				// No callback or EndInvoke is passed, so this returns at once and the sender never
-				// sees the handler's result or exceptions.
-				notifyUpdate.BeginInvoke(sender, e, null, null);
+				// The call is posted to the control's thread and EndInvoke is not called, so this
+				// returns at once and the sender never sees the handler's result or exceptions.
+				((System.ComponentModel.ISynchronizeInvoke)this.notifyUpdate.Target).BeginInvoke(
+					notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{
