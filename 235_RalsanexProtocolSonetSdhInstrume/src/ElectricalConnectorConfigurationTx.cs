@@ -154,7 +154,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			{
 				// The call runs asynchronously with no EndInvoke, so the notifier neither waits
 				// for the handler nor sees its exceptions.
-				notifyUpdate.BeginInvoke(sender, e, null, null);
+				((System.ComponentModel.ISynchronizeInvoke)this.notifyUpdate.Target).BeginInvoke(notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{
