@@ -147,7 +147,8 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			{
 				// Fire-and-forget. Neither the result nor any exception reaches the notifying
 				// side.
-				notifyUpdate.BeginInvoke(sender, e, null, null);
+				((System.ComponentModel.ISynchronizeInvoke)this.notifyUpdate.Target).BeginInvoke(
+					notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{
