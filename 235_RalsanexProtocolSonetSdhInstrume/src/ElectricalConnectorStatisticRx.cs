@@ -293,7 +293,8 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			{
 				// The handler runs asynchronously with no completion callback, so the caller does
 				// not wait for it.
-				notifyUpdate.BeginInvoke(sender, e, null, null);
+				((System.ComponentModel.ISynchronizeInvoke)this.notifyUpdate.Target).BeginInvoke(
+					notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{
