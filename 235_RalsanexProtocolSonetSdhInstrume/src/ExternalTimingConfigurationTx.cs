@@ -104,12 +104,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
     #region ExternalTimingConfigurationTxEventHandlerShim
 
     /// <summary>
-    /// Unlike the other configuration args, this class derives from BaseObjectEventArgs rather than
-    /// BaseConfigurationEventArgs, so handlers that expect the configuration args base type will
-    /// not match it.
+    /// Like the other configuration args, this class derives from BaseConfigurationEventArgs, so
+    /// handlers that expect the configuration args base type will match it.
     /// </summary>
     [Serializable]
-    public class ExternalTimingConfigurationTxEventArgs : BaseObjectEventArgs, Interop.IExternalTimingConfigurationTx
+    public class ExternalTimingConfigurationTxEventArgs : BaseConfigurationEventArgs, Interop.IExternalTimingConfigurationTx
     {
         public ExternalTimingConfigurationTxEventArgs()
         {}
