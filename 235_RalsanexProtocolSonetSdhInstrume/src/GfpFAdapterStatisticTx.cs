@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 		{
 			ISynchronizeInvoke synchronizer = notifyUpdate.Target as ISynchronizeInvoke;
 			if (synchronizer != null && synchronizer.InvokeRequired)
-				notifyUpdate.BeginInvoke (sender, e, null, null);
+				synchronizer.BeginInvoke (notifyUpdate, new object[] { sender, e });
 			else
 				notifyUpdate (sender, e);
 		}
