@@ -528,12 +528,12 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 					// The same first-add and last-remove rules apply as for
 					// InstrumentEvStateChanged.
 					this.m_instrumentEvNotifyFwUpdateProgressChanged -= value;
-					if(this.m_instrumentEvNotifyFwUpdateProgressChanged==null)
+					if(this.m_instrumentEvNotifyFwUpdateProgressChanged==null && this.m_instrumentEvNotifyPwUpUpdateProgressChanged==null)
 					{
 						if (m_instrument8100Events != null)
 						{
-							// This disposes the helper that is shared with the power-up progress
-							// event.
+							// The helper is shared with the power-up progress event, so it is
+							// disposed only once neither event has a subscriber.
 							m_instrument8100Events.Dispose();
 							m_instrument8100Events = null;
 						}
@@ -625,13 +625,13 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 				lock(this.syncRoot)
 				{
 					this.m_instrumentEvNotifyPwUpUpdateProgressChanged -= value;
-					if(this.m_instrumentEvNotifyPwUpUpdateProgressChanged==null)
+					if(this.m_instrumentEvNotifyPwUpUpdateProgressChanged==null && this.m_instrumentEvNotifyFwUpdateProgressChanged==null)
 					{
 						if (m_instrument8100Events != null)
 						{
 							m_instrument8100Events.Dispose();
-							// This disposes the helper that is shared with the firmware progress
-							// event.
+							// The helper is shared with the firmware progress event, so it is
+							// disposed only once neither event has a subscriber.
 							m_instrument8100Events = null;
 						}
 					}
