@@ -165,7 +165,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
 			if (eventHandlers != null)
 			{
-				object[] p = { sender, e};
+				object[] p = { this, e};
 				ISynchronizeInvoke syncTarget;
 				Control syncControl;
 
@@ -253,20 +253,24 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 		{
 			InstrumentInterface interfaceInstance = null;
 
-			// If request throws, the mutex is not released here, and later callers would block on
-			// it.
+			// The mutex is released even if request throws, so later callers do not block on it.
 			s_mutex.WaitOne();
 
-			if (addToNotificationManager)
+			try
 			{
-				interfaceInstance = request(instrumentInstance, path, typeofInstance);
+				if (addToNotificationManager)
+				{
+					interfaceInstance = request(instrumentInstance, path, typeofInstance);
+				}
+				else
+				{
+					interfaceInstance = requestBlind(instrumentInstance, path, typeofInstance);
+				}
 			}
-			else
+			finally
 			{
-				interfaceInstance = requestBlind(instrumentInstance, path, typeofInstance);
+				s_mutex.ReleaseMutex();
 			}
-
-			s_mutex.ReleaseMutex();
 
 			return interfaceInstance;
 		}
