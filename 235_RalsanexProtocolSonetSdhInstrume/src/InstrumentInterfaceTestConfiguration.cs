@@ -110,8 +110,8 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
 
 		/// <summary>
-		/// Dispatches a node event per handler: marshalled to the owning thread if needed, skipped
-		/// for disposed controls, otherwise called directly with this wrapper as sender.
+		/// Dispatches a node event per handler, with this wrapper as sender: marshalled to the owning
+		/// thread if needed, skipped for disposed controls, otherwise called directly.
 		/// </summary>
 		private void m_testConfigurationInstance_NodeAdded(object sender, NodeEventArgs e)
 		{
@@ -122,7 +122,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
 			if (eventHandlers != null)
 			{
-				object[] p = { sender, e};
+				object[] p = { this, e};
 				ISynchronizeInvoke syncTarget;
 
 				foreach (Delegate d in eventHandlers) 
@@ -165,7 +165,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			
 			if (eventHandlers != null)
 			{
-				object[] p = { sender, e};
+				object[] p = { this, e};
 				ISynchronizeInvoke syncTarget;
 
 				foreach (Delegate d in eventHandlers) 
@@ -206,7 +206,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			
 			if (eventHandlers != null)
 			{
-				object[] p = { sender, e};
+				object[] p = { this, e};
 				ISynchronizeInvoke syncTarget;
 
 				foreach (Delegate d in eventHandlers) 

@@ -178,7 +178,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
 			if (eventHandlers != null)
 			{
-				object[] p = { sender, e};
+				object[] p = { this, e};
 				ISynchronizeInvoke syncTarget;
 				
 				foreach (Delegate d in eventHandlers) 
@@ -190,8 +190,6 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 					// does not reach this loop.
 					if ((syncTarget != null) && syncTarget.InvokeRequired)
 					{
-						// The queued call receives the original remote sender, while direct calls
-						// below receive this wrapper as sender.
 						syncTarget.BeginInvoke(d, p);
 					}
 					else
@@ -226,7 +224,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
 			if (eventHandlers != null)
 			{
-				object[] p = { sender, e};
+				object[] p = { this, e};
 				ISynchronizeInvoke syncTarget;
 				
 				foreach (Delegate d in eventHandlers) 
@@ -271,7 +269,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
 			if (eventHandlers != null)
 			{
-				object[] p = { sender, e};
+				object[] p = { this, e};
 				ISynchronizeInvoke syncTarget;
 				
 				foreach (Delegate d in eventHandlers) 
@@ -312,7 +310,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
 			if (eventHandlers != null)
 			{
-				object[] p = { sender, e};
+				object[] p = { this, e};
 				ISynchronizeInvoke syncTarget;
 				
 				foreach (Delegate d in eventHandlers) 
