@@ -125,6 +125,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 		/// <summary>
 		/// The trace is read and written per format. Pass the same format to GetTrace and SetTrace.
 		/// </summary>
+		[Recordable(false)]
 		public
 		String
 		GetTrace(
@@ -355,12 +356,12 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			// is checked for thread affinity.
 			ISynchronizeInvoke syncInvoke = notifyUpdate.Target as ISynchronizeInvoke;
 
-			// When the target needs invoking, the handler is started with the delegate's
-			// BeginInvoke and the caller does not wait. Otherwise it runs synchronously on the
+			// When the target needs invoking, the handler is posted to the target's thread with
+			// its BeginInvoke and the caller does not wait. Otherwise it runs synchronously on the
 			// calling thread.
 			if ((syncInvoke != null) && (syncInvoke.InvokeRequired))
 			{
-				notifyUpdate.BeginInvoke(sender, e, null, null);
+				syncInvoke.BeginInvoke(notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{
