@@ -100,8 +100,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 		}
 
 		/// <summary>
-		/// Unlike the receive-side variant, this query has no Recordable(false).
+		/// Like the receive-side variant, this query is not a script step.
 		/// </summary>
+		[ Recordable(false) ]
 		public
 		ComPathSignalLabelList
 		GetAvailablePathSignalLabels()
@@ -199,7 +200,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
 			if ((syncInvoke != null) && (syncInvoke.InvokeRequired))
 			{
-				notifyUpdate.BeginInvoke(sender, e, null, null);
+				syncInvoke.BeginInvoke(notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{
