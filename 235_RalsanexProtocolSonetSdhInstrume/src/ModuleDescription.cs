@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 		{
 			get
 			{
-				return CalibrationDate;
+				return calibrationDate;
 			}
 		}
 		#endregion
