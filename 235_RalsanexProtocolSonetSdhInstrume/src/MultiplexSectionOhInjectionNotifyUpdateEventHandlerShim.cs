@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
          {
             // The asynchronous invoke does not wait, so the sender continues before the handler
             // runs and never sees its exceptions.
-            notifyUpdate.BeginInvoke(sender, e, null, null);
+            synchronizeInvoke.BeginInvoke(notifyUpdate, new object[] { sender, e });
          }
          else
          {
