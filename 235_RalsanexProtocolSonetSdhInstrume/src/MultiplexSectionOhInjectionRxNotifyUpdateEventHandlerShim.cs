@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
          {
             // Fire and forget: the call returns before the handler runs, and the handler's
             // exceptions are not passed back.
-            notifyUpdate.BeginInvoke(sender, e, null, null);
+            synchronizeInvoke.BeginInvoke(notifyUpdate, new object[] { sender, e });
          }
          else
          {
