@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
          {
             // The asynchronous call returns at once, so the handler's exceptions do not reach the
             // sender.
-            notifyUpdate.BeginInvoke(sender, e, null, null);
+            synchronizeInvoke.BeginInvoke(notifyUpdate, new object[] { sender, e });
          }
          else
          {
