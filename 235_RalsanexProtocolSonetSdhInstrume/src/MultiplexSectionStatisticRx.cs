@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             {
                 // Queued on the control's thread without waiting, so the COM callback thread is
                 // not blocked by UI work.
-                notifyUpdate.BeginInvoke(sender, e, null, null);
+                syncInvoker.BeginInvoke(notifyUpdate, new object[] { sender, e });
             }
             else
             {
