@@ -165,7 +165,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             {
                 // Runs asynchronously on the control's thread; exceptions thrown by the handler do
                 // not reach the notifying thread.
-                notifyUpdate.BeginInvoke(sender, e, null, null);
+                syncInvoker.BeginInvoke(notifyUpdate, new object[] { sender, e });
             }
             else
             {
