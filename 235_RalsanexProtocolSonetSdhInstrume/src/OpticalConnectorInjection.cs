@@ -145,7 +145,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             if (syncInvoker != null && syncInvoker.InvokeRequired)
             {
                 // Fire-and-forget; the IAsyncResult is discarded, so no EndInvoke is called.
-                notifyUpdate.BeginInvoke(sender, e, null, null);
+                syncInvoker.BeginInvoke(notifyUpdate, new object[] { sender, e });
             }
             else
             {
