@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
             if (syncInvoker != null && syncInvoker.InvokeRequired)
             {
-                notifyUpdate.BeginInvoke(sender, e, null, null);
+                syncInvoker.BeginInvoke(notifyUpdate, new object[] { sender, e });
             }
             else
             {
