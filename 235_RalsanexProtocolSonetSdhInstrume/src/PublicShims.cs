@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 				// The call does not wait for the handler, so the sender is not blocked while the
 				// receiver handles the update. Exceptions from the handler do not reach the sender
 				// here.
-				notifyUpdate.BeginInvoke(sender, e, null, null);
+				((System.ComponentModel.ISynchronizeInvoke)notifyUpdate.Target).BeginInvoke(notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{
@@ -78,7 +78,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			// when the Target is an ISynchronizeInvoke that reports InvokeRequired.
 			if ((notifyUpdate.Target is System.ComponentModel.ISynchronizeInvoke) && ((System.ComponentModel.ISynchronizeInvoke)notifyUpdate.Target).InvokeRequired)
 			{
-				notifyUpdate.BeginInvoke(sender, e, null, null);
+				((System.ComponentModel.ISynchronizeInvoke)notifyUpdate.Target).BeginInvoke(notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{
