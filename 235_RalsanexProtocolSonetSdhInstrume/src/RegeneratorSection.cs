@@ -237,11 +237,11 @@ public sealed class RegeneratorSectionInjectionNotifyUpdateEventHandlerShim : Ma
         ISynchronizeInvoke isi = notifyUpdate.Target as ISynchronizeInvoke;
             
         // When the target implements ISynchronizeInvoke and reports InvokeRequired, the delegate
-        // is started with its own BeginInvoke and this method returns without waiting for the
-        // handler. Otherwise the handler runs synchronously, and any exception it throws reaches
-        // the raiser.
+        // is posted to the target's thread with the target's BeginInvoke and this method returns
+        // without waiting for the handler. Otherwise the handler runs synchronously, and any
+        // exception it throws reaches the raiser.
         if (isi != null && isi.InvokeRequired) //Check if we need to synchronize this call
-            notifyUpdate.BeginInvoke(sender, e, null, null);
+            isi.BeginInvoke(notifyUpdate, new object[] { sender, e });
         else //Synchronize not required so emit directly
             notifyUpdate(sender, e);
     }
@@ -407,7 +407,7 @@ public sealed class RegeneratorSectionInjectionRxNotifyUpdateEventHandlerShim : 
         ISynchronizeInvoke isi = notifyUpdate.Target as ISynchronizeInvoke;
             
         if (isi != null && isi.InvokeRequired) //Check if we need to synchronize this call
-            notifyUpdate.BeginInvoke(sender, e, null, null);
+            isi.BeginInvoke(notifyUpdate, new object[] { sender, e });
         else //Synchronize not required so emit directly
             notifyUpdate(sender, e);
     }
@@ -517,7 +517,7 @@ public sealed class RegeneratorSectionOhInjectionNotifyUpdateEventHandlerShim : 
         ISynchronizeInvoke isi = notifyUpdate.Target as ISynchronizeInvoke;
             
         if (isi != null && isi.InvokeRequired) //Check if we need to synchronize this call
-            notifyUpdate.BeginInvoke(sender, e, null, null);
+            isi.BeginInvoke(notifyUpdate, new object[] { sender, e });
         else //Synchronize not required so emit directly
             notifyUpdate(sender, e);
     }
@@ -606,7 +606,7 @@ public sealed class RegeneratorSectionOhStatisticRxNotifyUpdateEventHandlerShim 
         ISynchronizeInvoke isi = notifyUpdate.Target as ISynchronizeInvoke;
             
         if (isi != null && isi.InvokeRequired) //Check if we need to synchronize this call
-            notifyUpdate.BeginInvoke(sender, e, null, null);
+            isi.BeginInvoke(notifyUpdate, new object[] { sender, e });
         else //Synchronize not required so emit directly
             notifyUpdate(sender, e);
     }
@@ -760,7 +760,7 @@ public sealed class RegeneratorSectionStatisticRxNotifyUpdateEventHandlerShim : 
         ISynchronizeInvoke isi = notifyUpdate.Target as ISynchronizeInvoke;
             
         if (isi != null && isi.InvokeRequired) //Check if we need to synchronize this call
-            notifyUpdate.BeginInvoke(sender, e, null, null);
+            isi.BeginInvoke(notifyUpdate, new object[] { sender, e });
         else //Synchronize not required so emit directly
             notifyUpdate(sender, e);
     }
