@@ -115,7 +115,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			{
 				// Asynchronous and unobserved, so handler exceptions do not propagate back to the
 				// notifier.
-				notifyUpdate.BeginInvoke(sender, e, null, null);
+				((System.ComponentModel.ISynchronizeInvoke)this.notifyUpdate.Target).BeginInvoke(notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{

@@ -347,7 +347,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 				&& ((System.ComponentModel.ISynchronizeInvoke)this.notifyUpdate.Target).InvokeRequired)
 			{
 				// Async, with no EndInvoke. Results and exceptions are discarded.
-				notifyUpdate.BeginInvoke(sender, e, null, null);
+				((System.ComponentModel.ISynchronizeInvoke)this.notifyUpdate.Target).BeginInvoke(notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{

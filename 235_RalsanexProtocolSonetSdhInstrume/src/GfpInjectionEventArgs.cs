@@ -115,7 +115,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			ISynchronizeInvoke interactiveControl = notifyUpdate.Target as ISynchronizeInvoke;
 			if (interactiveControl != null && interactiveControl.InvokeRequired)
 			{
-				notifyUpdate.BeginInvoke(sender, e, null, null);
+				interactiveControl.BeginInvoke(notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{

@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
 			if ((syncInvoke != null) && (syncInvoke.InvokeRequired))
 			{
-				notifyUpdate.BeginInvoke(sender, e, null, null);
+				syncInvoke.BeginInvoke(notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{

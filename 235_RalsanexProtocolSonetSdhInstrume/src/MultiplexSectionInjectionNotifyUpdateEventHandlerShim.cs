@@ -22,9 +22,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
          System.ComponentModel.ISynchronizeInvoke synchronizeInvoke = target as System.ComponentModel.ISynchronizeInvoke;
          if (synchronizeInvoke != null && synchronizeInvoke.InvokeRequired)
          {
-            // The asynchronous delegate call returns without waiting, so the handler's exceptions
+            // The target's BeginInvoke returns without waiting, so the handler's exceptions
             // and return are not seen by the sender.
-            notifyUpdate.BeginInvoke(sender, e, null, null);
+            synchronizeInvoke.BeginInvoke(notifyUpdate, new object[] { sender, e });
          }
          else
          {

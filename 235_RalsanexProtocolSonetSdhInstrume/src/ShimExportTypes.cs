@@ -32,9 +32,8 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
             if (targetInvoker != null && targetInvoker.InvokeRequired)
             {
-                // BeginInvoke on a delegate runs it on a thread-pool thread, not the UI thread,
-                // and only works for a single-target delegate.
-                this.notifyUpdate.BeginInvoke (sender, e, null, null);
+                // The invoker posts the delegate to the subscriber's own thread asynchronously.
+                targetInvoker.BeginInvoke (this.notifyUpdate, new object[] { sender, e });
 
             }
             else 
@@ -86,7 +85,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
             if (targetInvoker != null && targetInvoker.InvokeRequired)
             {
-                this.notifyUpdate.BeginInvoke (sender, e, null, null);
+                targetInvoker.BeginInvoke (this.notifyUpdate, new object[] { sender, e });
 
             }
             else 
