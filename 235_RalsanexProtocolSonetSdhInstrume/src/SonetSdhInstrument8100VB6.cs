@@ -645,10 +645,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 				ISynchronizeInvoke invoker = (ISynchronizeInvoke)this.notifyUpdate.Target;
 				if (invoker.InvokeRequired)
 				{
-					// BeginInvoke on the delegate queues the handler to a thread-pool thread; it
-					// does not marshal onto the invoker's own thread. The handler must therefore
-					// not assume it runs on the UI thread.
-					this.notifyUpdate.BeginInvoke(sender, e, null, null);
+					// BeginInvoke on the invoker queues the handler onto the invoker's own
+					// thread, so the handler runs on the UI thread.
+					invoker.BeginInvoke(this.notifyUpdate, new object[] { sender, e });
 					return;
 				}
 			}
