@@ -91,12 +91,12 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
                     try
                     {
                         // A handler whose target is an ISynchronizeInvoke needing invoke is
-                        // started with the delegate's own BeginInvoke, so this thread does not
-                        // wait for it.
+                        // started with the target's BeginInvoke, so it runs on the target's
+                        // thread and this thread does not wait for it.
                         ISynchronizeInvoke syncDel = newdel.Target as ISynchronizeInvoke;
                         if (syncDel != null && syncDel.InvokeRequired)
                         {
-                            newdel.BeginInvoke(this, e, null, null);
+                            syncDel.BeginInvoke(newdel, new object[] { this, e });
                         }
                         else
                         {
@@ -154,7 +154,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
                         ISynchronizeInvoke syncDel = newdel.Target as ISynchronizeInvoke;
                         if (syncDel != null && syncDel.InvokeRequired)
                         {
-                            newdel.BeginInvoke(this, e, null, null);
+                            syncDel.BeginInvoke(newdel, new object[] { this, e });
                         }
                         else
                         {
@@ -209,7 +209,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
                         ISynchronizeInvoke syncDel = newdel.Target as ISynchronizeInvoke;
                         if (syncDel != null && syncDel.InvokeRequired)
                         {
-                            newdel.BeginInvoke(this, e, null, null);
+                            syncDel.BeginInvoke(newdel, new object[] { this, e });
                         }
                         else
                         {
