@@ -179,10 +179,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
                         if (null != syncInvoke && syncInvoke.InvokeRequired)
                         {
-                            // When the target reports InvokeRequired, the delegate is started
-                            // asynchronously and not awaited. EndInvoke is never called, so its
-                            // exceptions never reach the catch below.
-                            multicastDelegate.BeginInvoke(this, e, null, null);
+                            // When the target reports InvokeRequired, the delegate is posted to
+                            // the target's thread and not awaited, so its exceptions don't reach
+                            // the catch below.
+                            syncInvoke.BeginInvoke(multicastDelegate, new object[] { this, e });
                         }
                         else
                         {
@@ -280,7 +280,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
                         if (null != syncInvoke && syncInvoke.InvokeRequired)
                         {
-                            multicastDelegate.BeginInvoke(this, e, null, null);
+                            syncInvoke.BeginInvoke(multicastDelegate, new object[] { this, e });
                         }
                         else
                         {
@@ -374,7 +374,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
                         if (null != syncInvoke && syncInvoke.InvokeRequired)
                         {
-                            multicastDelegate.BeginInvoke(this, e, null, null);
+                            syncInvoke.BeginInvoke(multicastDelegate, new object[] { this, e });
                         }
                         else
                         {
@@ -468,7 +468,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
                         if (null != syncInvoke && syncInvoke.InvokeRequired)
                         {
-                            multicastDelegate.BeginInvoke(this, e, null, null);
+                            syncInvoke.BeginInvoke(multicastDelegate, new object[] { this, e });
                         }
                         else
                         {
