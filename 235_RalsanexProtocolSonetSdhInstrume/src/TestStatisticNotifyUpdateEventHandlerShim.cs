@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
             if (null != syncInvoke && syncInvoke.InvokeRequired)
             {
-                this.notifyUpdate.BeginInvoke(sender, e, null, null);
+                syncInvoke.BeginInvoke(this.notifyUpdate, new object[] { sender, e });
             }
             else
             {
