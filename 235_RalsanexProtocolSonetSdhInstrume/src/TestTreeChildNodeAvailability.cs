@@ -42,16 +42,14 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             ITestTreeChildNodeAvailability objectToCopy, 
             bool releaseComObject)
         {
-            availableNodePosition =
-                new TestTreeNodePositionList(
-                    objectToCopy.AvailableNodePosition);
+            // Positions that are already managed objects are shared as they are.
+            ComTestTreeNodePositionList available = objectToCopy.AvailableNodePosition;
+            availableNodePosition = Marshal.IsComObject(available) ? new TestTreeNodePositionList(available) : available;
             nodeType = objectToCopy.NodeType;
-            unavailableNodePosition =
-                new TestTreeNodePositionList(
-                    objectToCopy.UnavailableNodePosition);
-            childNodeAvailability =
-                new TestTreeNodePosition(
-                    objectToCopy.MaximumPosition);
+            ComTestTreeNodePositionList unavailable = objectToCopy.UnavailableNodePosition;
+            unavailableNodePosition = Marshal.IsComObject(unavailable) ? new TestTreeNodePositionList(unavailable) : unavailable;
+            ComTestTreeNodePosition maximum = objectToCopy.MaximumPosition;
+            childNodeAvailability = Marshal.IsComObject(maximum) ? new TestTreeNodePosition(maximum) : maximum;
 
             // Repeats until the wrapper's reference count reaches zero, fully detaching it. It
             // runs only after every property has been read, because a released wrapper can no

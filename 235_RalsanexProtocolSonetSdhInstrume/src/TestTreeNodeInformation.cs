@@ -37,7 +37,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
          DatapathList = objectToCopy.DatapathList;
          // The one-argument constructor copies the five level numbers and then fully releases the
          // position's own wrapper.
-         nodePosition = new TestTreeNodePosition(objectToCopy.NodePosition);
+         // A position that is already a managed object is shared as it is.
+         Interop.ComTestTreeNodePosition position = objectToCopy.NodePosition;
+         nodePosition = Marshal.IsComObject(position) ? new TestTreeNodePosition(position) : position;
          if (releaseComObject)
          {
             // Loops until the count reaches zero. objectToCopy must not be touched by the caller
