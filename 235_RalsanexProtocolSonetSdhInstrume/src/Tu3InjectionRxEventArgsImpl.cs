@@ -36,7 +36,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			// it. In every other case it runs synchronously here.
 			if (invokeTarget != null && invokeTarget.InvokeRequired)
 			{
-				this.notifyUpdate.BeginInvoke(sender, e, null, null);
+				invokeTarget.BeginInvoke(this.notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{
