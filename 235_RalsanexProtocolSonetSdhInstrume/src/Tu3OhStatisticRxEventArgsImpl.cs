@@ -36,7 +36,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			// at once. Otherwise it runs synchronously.
 			if (invokeTarget != null && invokeTarget.InvokeRequired)
 			{
-				this.notifyUpdate.BeginInvoke(sender, e, null, null);
+				invokeTarget.BeginInvoke(this.notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{
