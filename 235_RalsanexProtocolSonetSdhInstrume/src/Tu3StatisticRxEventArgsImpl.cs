@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			// it runs on the calling thread.
 			if (invokeTarget != null && invokeTarget.InvokeRequired)
 			{
-				this.notifyUpdate.BeginInvoke(sender, e, null, null);
+				invokeTarget.BeginInvoke(this.notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{
