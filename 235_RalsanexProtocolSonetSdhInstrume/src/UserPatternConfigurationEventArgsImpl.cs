@@ -49,7 +49,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			// thread.
 			if (invokeTarget != null && invokeTarget.InvokeRequired)
 			{
-				this.notifyUpdate.BeginInvoke(sender, e, null, null);
+				invokeTarget.BeginInvoke(this.notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{
