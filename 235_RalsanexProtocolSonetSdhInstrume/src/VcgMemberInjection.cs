@@ -210,7 +210,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 				&& ((System.ComponentModel.ISynchronizeInvoke)(notifyUpdate.Target)).InvokeRequired )
 			{
 				// Asynchronous invocation.
-				notifyUpdate.BeginInvoke(sender, e, null, null);
+				((System.ComponentModel.ISynchronizeInvoke)(notifyUpdate.Target)).BeginInvoke(notifyUpdate, new object[] { sender, e });
 			}
 			else
 			{
