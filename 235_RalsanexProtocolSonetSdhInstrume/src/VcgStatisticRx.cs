@@ -148,7 +148,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			// handler does not reach the caller. Otherwise Invoke runs the handler inline and its
 			// exceptions propagate.
 			if (syncInvoke != null && syncInvoke.InvokeRequired)
-				this.notifyUpdate.BeginInvoke(sender, e, null, null);
+				syncInvoke.BeginInvoke(this.notifyUpdate, new object[] { sender, e });
 			else
 				this.notifyUpdate.Invoke(sender, e);
 		}
