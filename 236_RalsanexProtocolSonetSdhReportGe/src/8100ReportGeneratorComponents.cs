@@ -424,7 +424,6 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             }
 
             hoptable[4][0] = new Report8100TableRowItem(TranslatorManager.GetTranslatorManager().SonetTranslator.GetString(id));
-            hoptable[4][0] = new Report8100TableRowItem(TranslatorManager.GetTranslatorManager().SonetTranslator.GetString("SonetSdh.Alarms.Hop.PathAlarmTypeTim"));
             // The TIM monitoring flag is shown as a check box, not as text.
             hoptable[4][1] = new Report8100TableRowCheckBoxItem(injInfo.TimMonitoringStatus);
             hoptable[4].State = injInfo.GetMemberState("TimMonitoringStatus");
