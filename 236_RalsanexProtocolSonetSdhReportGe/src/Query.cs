@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
                     // node.Value is the node's own value, not InnerText, so the node type decides
                     // what comes back.
                     toReturn = node.Value;
-                    if (toReturn.Equals("")){
+                    if (toReturn == null){
                         toReturn = "";
                     }
                 }
@@ -128,9 +128,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // Throws a QueryException when the node is missing or is not an integer.
             int intVal = this.GetSingleXmlIntValue(nodeToQuery, xPath);
             if (!Enum.IsDefined(enumType, intVal)) {
-                // The exception built here is never thrown, so a value outside the enum is still
-                // returned to the caller.
-                new QueryException("Query", "The specify value are not in a correct format : " + xPath);
+                // A value outside the enum is not returned to the caller.
+                throw new QueryException("Query", "The specify value are not in a correct format : " + xPath);
             }
             return intVal;
         }

@@ -49,8 +49,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
                 int valueIndex = GetSingleXmlEnumValue(
                     this.XPath + FRAMING + VALUE,
                     typeof(EDs1Framing));
-                // The index is cast straight to the enum, so a stored number outside EDs1Framing
-                // still yields an enum value with no name.
+                // A stored number outside EDs1Framing throws a QueryException before the cast.
                 return (EDs1Framing)valueIndex;
             }
             set

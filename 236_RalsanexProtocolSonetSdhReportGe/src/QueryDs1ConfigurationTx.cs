@@ -48,8 +48,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
                 int valueIndex = GetSingleXmlEnumValue(
                     this.XPath + FRAMING + VALUE,
                     typeof(EDs1Framing));
-                // The cast does no range check, so a stored number outside EDs1Framing passes
-                // through unchanged.
+                // A stored number outside EDs1Framing throws a QueryException before the cast.
                 return (EDs1Framing)valueIndex;
             }
             set

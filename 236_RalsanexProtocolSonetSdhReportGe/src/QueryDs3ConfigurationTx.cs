@@ -49,8 +49,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
                 int valueIndex = GetSingleXmlEnumValue(
                     this.XPath + FRAMING + VALUE,
                     typeof(EDs3Framing));
-                // The cast does no range check, so a stored number outside EDs3Framing passes
-                // through unchanged.
+                // A stored number outside EDs3Framing throws a QueryException before the cast.
                 return (EDs3Framing)valueIndex;
             }
             set

@@ -56,8 +56,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             int errValue = GetSingleXmlEnumValue(
                 value,
                 typeof(EDs3ErrorType));
-            // The cast does no range check, so a stored number outside EDs3ErrorType passes
-            // through unchanged.
+            // A stored number outside EDs3ErrorType throws a QueryException before the cast.
             return (EDs3ErrorType)errValue;
         }
 

@@ -49,8 +49,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
                 int valueIndex = GetSingleXmlEnumValue(
                     this.XPath + FRAMING + VALUE,
                     typeof(EE1Framing));
-                // The cast does no range check, so a stored number outside EE1Framing passes
-                // through unchanged.
+                // A stored number outside EE1Framing throws a QueryException before the cast.
                 return (EE1Framing)valueIndex;
             }
             set

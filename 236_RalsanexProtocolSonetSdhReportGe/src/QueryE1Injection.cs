@@ -82,8 +82,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
                 this.XPath + setmode + VALUE,
                 typeof(EE1ErrorType));
 
-            // The cast does no range check, so a stored number outside EE1ErrorType passes through
-            // unchanged.
+            // A stored number outside EE1ErrorType throws a QueryException before the cast.
             return (EE1ErrorType)errValue;
         }
 

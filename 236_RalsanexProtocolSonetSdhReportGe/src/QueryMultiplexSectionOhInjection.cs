@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			get
 			{
 				// The stored value is converted to an int using the enum type given, then cast
-				// back. A value outside that enum's members is not rejected by the cast.
+				// back. A value outside that enum's members throws a QueryException.
 				int enumValue = GetSingleXmlEnumValue(XPath + APS_SWITCHING_MODE + VALUE, typeof(EApsSwitchingMode));
 			
 				return (EApsSwitchingMode) enumValue;

@@ -30,8 +30,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
         {
             get
             {
-                // The stored value is read as the integer of ELaserWavelength and cast back, so a
-                // value outside the enum passes through without a check.
+                // The stored value is read as the integer of ELaserWavelength and cast back; a
+                // value outside the enum throws a QueryException.
                 int laserWaveLength = GetSingleXmlEnumValue(this.XPath + LASER_WAVE_LENGTH + VALUE,
                     typeof(ELaserWavelength));
                 return (ELaserWavelength)laserWaveLength;

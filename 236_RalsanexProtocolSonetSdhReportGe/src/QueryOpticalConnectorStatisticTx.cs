@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
         }
 
         /// <summary>
-        /// Unlike the configuration getter, this one checks the read value against ELaserWavelength
+        /// Like the configuration getter, this one checks the read value against ELaserWavelength
         /// and throws QueryException when it is not a defined member.
         /// </summary>
         public ELaserWavelength LaserWavelengthDetected

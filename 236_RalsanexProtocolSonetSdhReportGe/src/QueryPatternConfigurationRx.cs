@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
         }
 
         /// <summary>
-        /// Read as the integer of EPattern and cast back without a range check.
+        /// Read as the integer of EPattern and cast back; a value outside EPattern throws.
         /// </summary>
         public EPattern Pattern
         {

@@ -36,8 +36,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 		{
 			get
 			{
-				// The enum value is read as an int and then cast, so an undefined stored number
-				// still becomes an EClockMode.
+				// The enum value is read as an int and then cast; an undefined stored number
+				// throws a QueryException.
 				int clockMode = GetSingleXmlEnumValue(XPath+CLOCK_MODE+VALUE, typeof(EClockMode));
 				return (EClockMode)clockMode;
 			}
