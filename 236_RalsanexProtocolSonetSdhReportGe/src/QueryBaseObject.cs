@@ -63,13 +63,18 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
         /// Gets the names of the members, the state node excepted.
         /// </summary>
         public ComMemberList GetAvailableMembers() {
-            // Every child element is counted, the State node included.
+            // Every child element is selected, the State node included.
             XmlNodeList nodeList = InputData.SelectNodes(XPath + CHILD);
             QueryMemberList memberList;
-            if (nodeList.Count > 1) {
-                // One slot is reserved for State; if there are several children and none is named
-                // State, the last write would go past the end of the list.
-                memberList = new QueryMemberList(nodeList.Count - 1);
+            int memberCount = 0;
+            foreach (XmlNode child in nodeList) {
+                if (child.Name != STATE_NAME) {
+                    memberCount++;
+                }
+            }
+            if (memberCount > 0) {
+                // The list is sized to the children that are not named State.
+                memberList = new QueryMemberList(memberCount);
                 int memberIndex = 0;
                 for (int i = 0; i < nodeList.Count; i++) {
                     XmlNode node = nodeList[i];
