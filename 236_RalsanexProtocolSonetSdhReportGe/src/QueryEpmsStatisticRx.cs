@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             }
             if (false == Enum.IsDefined(typeof(EObjectState), value))
             {
-                new QueryException("Query", "The specify value are not in a correct format : " + formatString);
+                throw new QueryException("Query", "The specify value are not in a correct format : " + formatString);
             }
             return (EObjectState)value;
         }
