@@ -91,7 +91,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 		{
 			get
 			{
-				int value = GetSingleXmlEnumValue(XPath + ALARM_TYPE + VALUE, typeof(EGfpAlarmTypeTx));
+				int value = GetSingleXmlEnumValue(XPath + ALARM_TYPE + VALUE, typeof(EMultiplexSectionAlarmType));
 
                 return (EMultiplexSectionAlarmType)value;
 			}
