@@ -101,6 +101,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			}
 			set
 			{
+				m_value = value;
 				switch (m_mask)
 				{
 					case ReportStringFormat.Binary4x2:
