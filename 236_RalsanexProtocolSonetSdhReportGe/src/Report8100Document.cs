@@ -84,13 +84,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
 				XmlDocument lTempXmlDoc = new XmlDocument();
 
-				lTempXmlDoc.LoadXml(new System.Text.ASCIIEncoding().GetString(arrayBytes));
+				lTempXmlDoc.Load(new MemoryStream(arrayBytes));
 
-				instrNodeRoot.AppendChild(m_inputData.ImportNode(lTempXmlDoc.FirstChild, true));
+				instrNodeRoot.AppendChild(m_inputData.ImportNode(lTempXmlDoc.DocumentElement, true));
 			}
-			catch (XmlException)
+			catch (XmlException xmlException)
 			{
-				// Do nothing
+				throw new ReportGenerationException("ReportDocument", "The provided input data is not valid XML.", xmlException);
 			}
 			catch (ArgumentNullException)
 			{
