@@ -18,7 +18,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 		{
             if (isOn)
             {
-                Text = "0n";
+                Text = "On";
             }
             else
             {
@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
         {
             if (isOn)
             {
-                Text = "0n";
+                Text = "On";
             }
             else
             {
