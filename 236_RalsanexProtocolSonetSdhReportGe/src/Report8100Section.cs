@@ -43,12 +43,20 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
 
         /// <summary>
+        /// Whether the title has already been added to the components.
+        /// </summary>
+        private bool m_titleAdded;
+
+
+        /// <summary>
         /// Create the Report8100Section.
         /// </summary>
         /// <param name="xPath">Section's queries "xPath"</param>
         public Report8100Section( string xPath )
             : base( "SECTION" )
         {
+            m_title = new Report8100Title(String.Empty);
+            m_xPath = xPath;
         }
 
 
@@ -75,8 +83,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // rely on it being non-null.
             m_title = new Report8100Title(title);
             m_inputData = inputData;
-            // The single-argument constructor sets none of these fields, so Title would throw on a
-            // section built that way.
+            // The single-argument constructor sets the title and xPath but leaves the input data
+            // unset.
             m_xPath = xPath;
         }
 
@@ -131,8 +139,12 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
         public override void GenerateOutputNode( XmlDocument inputData, XmlDocument outputDocument )
         {
             // The title is added at generation time, so it follows the components added in the
-            // constructor; calling this twice adds it again under a new key.
-            AddComponent( m_title );
+            // constructor; it is added only once.
+            if ( !m_titleAdded )
+            {
+                AddComponent( m_title );
+                m_titleAdded = true;
+            }
             base.GenerateOutputNode( inputData, outputDocument );
         }
     }
