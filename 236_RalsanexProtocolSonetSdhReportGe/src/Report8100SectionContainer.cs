@@ -71,7 +71,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 		/// </param>
 		public override void GenerateOutputNode(XmlDocument inputData, XmlDocument outputDocument)
 		{
-			AddComponent(m_title);
+			if (!m_componentList.ContainsValue(m_title))
+			{
+				AddComponent(m_title);
+			}
 			base.GenerateOutputNode(inputData, outputDocument);
 		}
 
