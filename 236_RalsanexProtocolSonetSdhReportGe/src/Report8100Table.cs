@@ -115,7 +115,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 		{
 			get
 			{
-				if (m_componentList.ContainsKey(index))
+				if (m_componentList.ContainsKey(index) && m_componentList[index] is Report8100TableRow)
 				{
 					return (Report8100TableRow)m_componentList[index];
 				}
@@ -146,6 +146,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 		private Report8100TableHeader m_headerColumn;
 		private Report8100TableHeader m_headerRow;
 		private Report8100TableColumnLabel m_columnLabel;
+		private bool m_headersAdded = false;
 
 		#endregion
 
@@ -214,9 +215,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 		/// </param>
 		public override void GenerateOutputNode(XmlDocument inputData, XmlDocument outputDocument)
 		{
-			AddComponent(m_headerColumn);
-			AddComponent(m_headerRow);
-			AddComponent(m_columnLabel);
+			if (!m_headersAdded)
+			{
+				AddComponent(m_headerColumn);
+				AddComponent(m_headerRow);
+				AddComponent(m_columnLabel);
+				m_headersAdded = true;
+			}
 
 			if (inputData != null && outputDocument != null)
 			{
