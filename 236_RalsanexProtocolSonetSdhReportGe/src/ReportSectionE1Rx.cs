@@ -35,17 +35,17 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // statistics
             Report8100SectionContainer statisticsSection = new Report8100SectionContainer(presentationTranslator.GetString("Protocol.Common.Statistics"));
 
-            // The statistics container is never given these sections; they are added straight to
-            // this page.
+            // These sections are grouped in the statistics container, which is added to this page.
             ReportSectionE1RxStatisticAlarms alarmsStatistic = new ReportSectionE1RxStatisticAlarms(inputData, XPath);
             ReportSectionE1RxStatisticErrors errorsStatistic = new ReportSectionE1RxStatisticErrors(inputData, XPath);
             ReportSectionE1RxStatisticSpareBits spareBitStatistic = new ReportSectionE1RxStatisticSpareBits(inputData, XPath);
 
             
             // Errors are added before alarms here, which is the reverse of the DS3 receive order.
-            AddComponent(errorsStatistic);
-            AddComponent(alarmsStatistic);
-            AddComponent(spareBitStatistic);
+            statisticsSection.AddReportSection(errorsStatistic);
+            statisticsSection.AddReportSection(alarmsStatistic);
+            statisticsSection.AddReportSection(spareBitStatistic);
+            AddComponent(statisticsSection);
         }
     }
 

@@ -47,9 +47,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
 			// The order of these calls sets the report order: errors appear before alarms, then
 			// spare bits.
-			AddComponent(errors);
-			AddComponent(alarms);
-			AddComponent(spareBits);
+			statisticContainer.AddReportSection(errors);
+			statisticContainer.AddReportSection(alarms);
+			statisticContainer.AddReportSection(spareBits);
+			AddComponent(statisticContainer);
 		}
 		#endregion 
 	}

@@ -34,8 +34,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             ReportSectionE3RxConfig configuration = new ReportSectionE3RxConfig(inputData, XPath);
             this.AddComponent(configuration);
 
-            // This container is built but never added, so the statistics subsections sit straight
-            // under this section.
+            // The statistics subsections are grouped in this container under this section.
             Report8100SectionContainer statistic = new Report8100SectionContainer(translator.GetString("Protocol.Common.Statistics"));
 
             ReportSectionE3RxStatisticAlarms statisticAlarms = new ReportSectionE3RxStatisticAlarms(inputData, XPath);
@@ -44,9 +43,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
             // Errors are added before alarms, so the print order differs from the order they are
             // created in.
-            this.AddComponent(statisticErrors);
-            this.AddComponent(statisticAlarms);
-            this.AddComponent(statisticSpareBits);
+            statistic.AddReportSection(statisticErrors);
+            statistic.AddReportSection(statisticAlarms);
+            statistic.AddReportSection(statisticSpareBits);
+            this.AddComponent(statistic);
 
         }
 

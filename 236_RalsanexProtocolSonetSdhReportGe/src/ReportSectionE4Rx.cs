@@ -34,8 +34,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             ReportSectionE4RxConfig configuration = new ReportSectionE4RxConfig(inputData, XPath);
             this.AddComponent(configuration);
 
-            // This container is created but not added, so the statistics subsections are direct
-            // children of this section.
+            // The statistics subsections are grouped in this container under this section.
             Report8100SectionContainer statistic = new Report8100SectionContainer(translator.GetString("Protocol.Common.Statistics"));
 
             ReportSectionE4RxStatisticAlarms statisticAlarms = new ReportSectionE4RxStatisticAlarms(inputData, XPath);
@@ -43,9 +42,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             ReportSectionE4RxStatisticSpareBits statisticSpareBits = new ReportSectionE4RxStatisticSpareBits(inputData, XPath);
 
             // Errors are added before alarms even though alarms are built first.
-            this.AddComponent(statisticErrors);
-            this.AddComponent(statisticAlarms);
-            this.AddComponent(statisticSpareBits);
+            statistic.AddReportSection(statisticErrors);
+            statistic.AddReportSection(statisticAlarms);
+            statistic.AddReportSection(statisticSpareBits);
+            this.AddComponent(statistic);
 
         }
 
