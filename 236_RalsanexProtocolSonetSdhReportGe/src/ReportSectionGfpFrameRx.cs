@@ -17,9 +17,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 		{
 			// Translator
 			Ralsanex.Kernos.Globalization.Translator applicationTranslator = TranslatorManager.GetTranslatorManager().ApplicationTranslator;
-			// The same title key as the transmit section is used, so both sections get the same
-			// heading.
-			Title = applicationTranslator.GetString("Application8100.Title.GFPFrameTx");
+			// The receive title key is used, so this section gets its own heading.
+			Title = applicationTranslator.GetString("Application8100.Title.GFPFrameRx");
 			//***
 			ReportSectionGfpFrameRxConfig gfpFrameConfiguration = new ReportSectionGfpFrameRxConfig( inputData, XPath );
 			// Components are added in the order shown, so the configuration comes before the alarm
