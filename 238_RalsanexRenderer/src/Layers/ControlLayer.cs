@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Threading;
 using Ralsanex.Renderer.Interfaces;
@@ -90,9 +91,11 @@ namespace Ralsanex.Renderer.Layers
         {
             HitTest(lastMousePoint, false);
 
-            if (mouseDownTimer != null)
+            Timer timer = mouseDownTimer;
+            if (timer != null)
             {
-                mouseDownTimer.Change(100, Timeout.Infinite);
+                try { timer.Change(100, Timeout.Infinite); }
+                catch (ObjectDisposedException) { }
             }
         }
     }
