@@ -70,6 +70,13 @@ namespace Ralsanex.Renderer.Layers
         internal Rectangle layoutCoordinates = Rectangle.Empty;
 
         /// <summary>
+        /// Padding added by the last content-sized Measure, and the size it produced.
+        /// </summary>
+        private Size measuredPadding = Size.Empty;
+
+        private Size measuredSize = Size.Empty;
+
+        /// <summary>
         /// New layers are white, take part in layout and accept hits by default.
         /// </summary>
         protected Layer(IRenderer renderer)
@@ -472,6 +479,14 @@ namespace Ralsanex.Renderer.Layers
                 var width = canvas.WorldCoordinate.Width;
                 var height = canvas.WorldCoordinate.Height;
 
+                // A size produced by the previous pass already holds its padding, so that padding
+                // is taken off before measuring again.
+                if (canvas.WorldCoordinate.Size == this.measuredSize)
+                {
+                    width -= this.measuredPadding.Width;
+                    height -= this.measuredPadding.Height;
+                }
+
                 if (this.Layers != null)
                 {
                     foreach (Layer childLayer in this.Layers)
@@ -492,16 +507,20 @@ namespace Ralsanex.Renderer.Layers
                 // Padding is added on top of the largest size. Example: a 100x40 canvas with a
                 // 120x30 child and padding of 5 on every side gives 130x50.
                 var padding = GetLayoutParameter<LayoutParameter<Padding>>(this);
+                this.measuredPadding = Size.Empty;
                 if (padding != null)
                 {
+                    this.measuredPadding = new Size(padding.Value.Left + padding.Value.Right, padding.Value.Top + padding.Value.Bottom);
                     width += padding.Value.Left + padding.Value.Right;
                     height += padding.Value.Top + padding.Value.Bottom;
                 }
 
                 this.CreateFlattenedCanvas(width, height);
+                this.measuredSize = new Size(width, height);
             }
             else
             {
+                this.measuredPadding = Size.Empty;
                 this.CreateFlattenedCanvas(this.containerSize.Width, this.containerSize.Height);
             }
         }
