@@ -18,6 +18,8 @@ namespace Ralsanex.Renderer.Layouts.LinearLayout
         private readonly List<int> linesSize = new List<int>();
         private int nextLayoutPosition;
         private int otherAxisNextLayoutPosition;
+        private int currentLineSize;
+        private int lineStartPosition;
 
         public LinearLayout(IRenderer renderer)
             : base(renderer)
@@ -47,6 +49,8 @@ namespace Ralsanex.Renderer.Layouts.LinearLayout
                     // The other-axis position must start at zero before the trial layout, because
                     // ApplyLayout advances it on every new line.
                     this.otherAxisNextLayoutPosition = 0;
+                    this.lineStartPosition = 0;
+                    this.currentLineSize = 0;
 
                     // pritent forslag til stoerrelse for layout
                     foreach (Layer l in this.Layers)
@@ -100,6 +104,9 @@ namespace Ralsanex.Renderer.Layouts.LinearLayout
                                     break;
                             }
 
+                            break;
+                        default:
+                            this.otherAxisNextLayoutPosition = 0;
                             break;
                     }
                 }
@@ -178,7 +185,7 @@ namespace Ralsanex.Renderer.Layouts.LinearLayout
                         int currentLinesSize = 0;
                         if (this.Alignment == LinearLayoutAlignment.Center && this.linesSize.Count > 0)
                         {
-                            // Centre alignment centres each child on the first line's size, e.g. a
+                            // Centre alignment centres each child on the current line's size, e.g. a
                             // line 30 high and a child 10 high gives an offset of 10.
                             currentLinesSize = (this.linesSize[0] - bounds.Height) / 2;
                         }
@@ -188,8 +195,8 @@ namespace Ralsanex.Renderer.Layouts.LinearLayout
                         {
                             // A NewLine child opens the next line at the start and the next child
                             // is placed right after it.
-                            nextLayoutPosition = bounds.Width;
-                            layoutCoordinates.X = 0;
+                            nextLayoutPosition = this.lineStartPosition + bounds.Width;
+                            layoutCoordinates.X = this.lineStartPosition;
                             if (doAlignment && this.Alignment == LinearLayoutAlignment.Far)
                             {
                                 // Far alignment drops the finished line and recomputes the start
@@ -201,17 +208,25 @@ namespace Ralsanex.Renderer.Layouts.LinearLayout
                             }
                             else
                             {
-                                // Without Far alignment the next line starts after the height
-                                // gathered so far.
-                                this.otherAxisNextLayoutPosition += layoutCoordinates.Height;
+                                // Without Far alignment the next line starts after the thickness
+                                // of the line just finished.
+                                this.otherAxisNextLayoutPosition += this.currentLineSize;
+                                if (this.Alignment == LinearLayoutAlignment.Center && this.linesSize.Count > 0)
+                                {
+                                    this.linesSize.RemoveAt(0);
+                                    currentLinesSize = this.linesSize.Count > 0 ? (this.linesSize[0] - bounds.Height) / 2 : 0;
+                                }
                             }
 
+                            this.currentLineSize = bounds.Height;
+                            layoutCoordinates.Y = this.otherAxisNextLayoutPosition + (currentLinesSize);
                             layoutCoordinates.Width = Math.Max(layoutCoordinates.Width, bounds.Width);
                             layoutCoordinates.Height += bounds.Height;
                         }
                         else
                         {
                             nextLayoutPosition = nextLayoutPosition + bounds.Width;
+                            this.currentLineSize = Math.Max(this.currentLineSize, bounds.Height);
                             // Width tracks the right edge of the furthest child, not a sum,
                             // because the line may already have been wrapped.
                             layoutCoordinates.Width = Math.Max(layoutCoordinates.X + bounds.Width, layoutCoordinates.Width);
@@ -230,7 +245,7 @@ namespace Ralsanex.Renderer.Layouts.LinearLayout
                         layoutCoordinates.Y = nextLayoutPosition;
                         if (layoutHandle == LinearLayoutHint.NewLine)
                         {
-                            nextLayoutPosition = bounds.Height;
+                            nextLayoutPosition = this.lineStartPosition + bounds.Height;
                             if (doAlignment && this.Alignment == LinearLayoutAlignment.Far)
                             {
                                 this.linesSize.RemoveAt(0);
@@ -238,16 +253,24 @@ namespace Ralsanex.Renderer.Layouts.LinearLayout
                             }
                             else
                             {
-                                this.otherAxisNextLayoutPosition += layoutCoordinates.Width;
+                                this.otherAxisNextLayoutPosition += this.currentLineSize;
+                                if (this.Alignment == LinearLayoutAlignment.Center && this.linesSize.Count > 0)
+                                {
+                                    this.linesSize.RemoveAt(0);
+                                    currentLinesSize = this.linesSize.Count > 0 ? (this.linesSize[0] - bounds.Width) / 2 : 0;
+                                }
                             }
 
-                            layoutCoordinates.Y = 0;
+                            this.currentLineSize = bounds.Width;
+                            layoutCoordinates.X = this.otherAxisNextLayoutPosition + (currentLinesSize);
+                            layoutCoordinates.Y = this.lineStartPosition;
                             layoutCoordinates.Width += bounds.Width;
                             layoutCoordinates.Height = Math.Max(layoutCoordinates.Height, bounds.Height);
                         }
                         else
                         {
                             nextLayoutPosition = nextLayoutPosition + bounds.Height;
+                            this.currentLineSize = Math.Max(this.currentLineSize, bounds.Width);
                             layoutCoordinates.Width = Math.Max(layoutCoordinates.Width, bounds.Width);
                             layoutCoordinates.Height = Math.Max(layoutCoordinates.Y + bounds.Height, layoutCoordinates.Height);
                         }
@@ -281,6 +304,9 @@ namespace Ralsanex.Renderer.Layouts.LinearLayout
             {
                 this.nextLayoutPosition = 0;
             }
+
+            this.lineStartPosition = this.nextLayoutPosition;
+            this.currentLineSize = 0;
         }
 
         /// <summary>
