@@ -128,11 +128,9 @@ namespace Ralsanex.Renderer.Layouts.TableLayout
                                 // are fitted in the pass below.
                                 if (parameters.Column == columnIndex && parameters.ColumnSpan == 1)
                                 {
-                                    maxWidth = Math.Max(maxWidth, (tableChildLayer.Canvas as Canvas2D).WorldCoordinate.Width);
-                                    // The margin is added after every matching child, not only the
-                                    // widest, so two margin-bearing children in one column add the
-                                    // margin twice.
-                                    maxWidth += parameters.Margin.Left + parameters.Margin.Right;
+                                    // The margin is counted with each child's width, so the
+                                    // column fits the widest child plus its margins.
+                                    maxWidth = Math.Max(maxWidth, (tableChildLayer.Canvas as Canvas2D).WorldCoordinate.Width + parameters.Margin.Left + parameters.Margin.Right);
                                 }
                             }
                         }
@@ -154,8 +152,7 @@ namespace Ralsanex.Renderer.Layouts.TableLayout
                                 TableLayoutParameters parameters = GetLayoutParameter<TableLayoutParameters>(tableChildLayer);
                                 if (parameters.Row == rowIndex && parameters.RowSpan == 1)
                                 {
-                                    maxHeight = Math.Max(maxHeight, (tableChildLayer.Canvas as Canvas2D).WorldCoordinate.Height);
-                                    maxHeight += parameters.Margin.Top + parameters.Margin.Bottom;
+                                    maxHeight = Math.Max(maxHeight, (tableChildLayer.Canvas as Canvas2D).WorldCoordinate.Height + parameters.Margin.Top + parameters.Margin.Bottom);
                                 }
                             }
                         }
@@ -163,7 +160,7 @@ namespace Ralsanex.Renderer.Layouts.TableLayout
                         this.SetRowHeight(rowIndex, maxHeight);
                     }
 
-                    // Widest row total. For each column the first child in that column (any row)
+                    // Widest row total. For each column the first child in that cell of the row
                     // decides the step, and a spanning child widens its columns in proportion to
                     // their widths.
                     int width = 0;
@@ -176,7 +173,7 @@ namespace Ralsanex.Renderer.Layouts.TableLayout
                             foreach (Layer tableChildLayer in undeterminedSizeLayers)
                             {
                                 TableLayoutParameters parameters = GetLayoutParameter<TableLayoutParameters>(tableChildLayer);
-                                if (parameters.Column == columnIndex)
+                                if (parameters.Column == columnIndex && parameters.Row == rowIndex)
                                 {
                                     if (parameters.ColumnSpan == 1)
                                     {
@@ -191,10 +188,9 @@ namespace Ralsanex.Renderer.Layouts.TableLayout
                                             cellWidth += this.cellsCoordinates[column, 0].Width;
                                         }
 
-                                        // Skips the spanned columns; the loop increment then adds
-                                        // one more, so the column just after the span is also
-                                        // skipped in this row's total.
-                                        columnIndex = column;
+                                        // Skips the spanned columns; the loop increment then moves
+                                        // on to the column just after the span.
+                                        columnIndex = column - 1;
                                         int layerWidth = (tableChildLayer.Canvas as Canvas2D).WorldCoordinate.Width + parameters.Margin.Left + parameters.Margin.Right;
                                         if (layerWidth > cellWidth)
                                         {
@@ -206,8 +202,8 @@ namespace Ralsanex.Renderer.Layouts.TableLayout
                                                 // (total 40) with a child needing 60 gives remainder
                                                 // 20, so the columns become 45 and 15. Integer
                                                 // division can leave the sum a little short, and a
-                                                // total of zero divides by zero.
-                                                this.SetColumnWidth(column, (this.cellsCoordinates[column, 0].Width * widthRemainder / cellWidth) + this.cellsCoordinates[column, 0].Width);
+                                                // total of zero shares the remainder equally.
+                                                this.SetColumnWidth(column, cellWidth == 0 ? widthRemainder / (Math.Min(parameters.Column + parameters.ColumnSpan, this.columnCount) - parameters.Column) : (this.cellsCoordinates[column, 0].Width * widthRemainder / cellWidth) + this.cellsCoordinates[column, 0].Width);
                                             }
 
                                             tmpWidth += layerWidth;
@@ -244,7 +240,7 @@ namespace Ralsanex.Renderer.Layouts.TableLayout
                             foreach (Layer tableChildLayer in undeterminedSizeLayers)
                             {
                                 TableLayoutParameters parameters = GetLayoutParameter<TableLayoutParameters>(tableChildLayer);
-                                if (parameters.Row == rowIndex)
+                                if (parameters.Row == rowIndex && parameters.Column == columnIndex)
                                 {
                                     if (parameters.RowSpan == 1)
                                     {
@@ -259,9 +255,9 @@ namespace Ralsanex.Renderer.Layouts.TableLayout
                                             cellHeight += this.cellsCoordinates[0, row].Height;
                                         }
 
-                                        // As with columns, the row just after a span is also
-                                        // skipped by the following increment.
-                                        rowIndex = row;
+                                        // As with columns, the following increment moves on to
+                                        // the row just after the span.
+                                        rowIndex = row - 1;
                                         int layerHeight = (tableChildLayer.Canvas as Canvas2D).WorldCoordinate.Height + parameters.Margin.Top + parameters.Margin.Bottom;
                                         if (layerHeight > cellHeight)
                                         {
@@ -270,8 +266,8 @@ namespace Ralsanex.Renderer.Layouts.TableLayout
                                             for (row = parameters.Row; row < parameters.Row + parameters.RowSpan && row < this.rowCount; row++)
                                             {
                                                 // Proportional share of the missing height; a zero
-                                                // cellHeight divides by zero.
-                                                this.SetRowHeight(row, (this.cellsCoordinates[0, row].Height * heightRemainder / cellHeight) + this.cellsCoordinates[0, row].Height);
+                                                // cellHeight shares it equally.
+                                                this.SetRowHeight(row, cellHeight == 0 ? heightRemainder / (Math.Min(parameters.Row + parameters.RowSpan, this.rowCount) - parameters.Row) : (this.cellsCoordinates[0, row].Height * heightRemainder / cellHeight) + this.cellsCoordinates[0, row].Height);
                                             }
                                             tmpHeight += layerHeight;
                                         }
@@ -458,12 +454,12 @@ namespace Ralsanex.Renderer.Layouts.TableLayout
                 }
 
                 this.layoutCoordinates = this.cellsCoordinates[parameters.Column, parameters.Row];
-                // A child given a container size uses that size as the alignment area, which
-                // excludes the margins already subtracted in Measure.
+                // A child given a container size uses that size plus its margins as the alignment
+                // area, since Measure subtracted the margins from it.
                 if (!childLayer.ContainerSize.IsEmpty)
                 {
-                    this.layoutCoordinates.Width = childLayer.ContainerSize.Width;
-                    this.layoutCoordinates.Height = childLayer.ContainerSize.Height;
+                    this.layoutCoordinates.Width = childLayer.ContainerSize.Width + parameters.Margin.Left + parameters.Margin.Right;
+                    this.layoutCoordinates.Height = childLayer.ContainerSize.Height + parameters.Margin.Top + parameters.Margin.Bottom;
                 }
 
                 switch (alignment)
