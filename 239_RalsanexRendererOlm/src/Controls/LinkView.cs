@@ -367,6 +367,19 @@ namespace Ralsanex.Renderer.Olm.Controls
                         this.toolTipTimer.Tick -= new EventHandler(this.toolTipTimer_Tick);
                         this.toolTipTimer.Dispose();
                     }
+
+                    if (this.toolTip != null)
+                    {
+                        this.toolTip.Dispose();
+                    }
+
+                    var ownedImage = this.Image;
+                    this.Image = null;
+
+                    if (ownedImage != null)
+                    {
+                        ownedImage.Dispose();
+                    }
                 }
 
                 base.Dispose(disposing);
@@ -690,10 +703,13 @@ namespace Ralsanex.Renderer.Olm.Controls
             // image after new data already shows the selection.
             if (this.ensureSelectionVisible)
             {
-                this.ensureSelectionVisible = false;
-                this.linkViewLayer.EnsureSelectionVisible();
-                this.linkViewLayer.Animate();
-                image = this.GenerateLinkViewImage();
+                lock (this.syncRoot)
+                {
+                    this.ensureSelectionVisible = false;
+                    this.linkViewLayer.EnsureSelectionVisible();
+                    this.linkViewLayer.Animate();
+                    image = this.GenerateLinkViewImage();
+                }
             }
 
             return image;
@@ -729,8 +745,7 @@ namespace Ralsanex.Renderer.Olm.Controls
                 }
                 catch
                 {
-                    // Retries on failure with no limit, for example when the image is in use.
-                    this.DrawFPS(image, fpsText);
+                    // Skips the FPS text on failure, for example when the image is in use.
                 }
             }
         }
