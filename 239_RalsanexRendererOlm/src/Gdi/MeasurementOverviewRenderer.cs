@@ -384,6 +384,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
             gdiCanvasParam.WorldCoordinate = worldCoordinate;
 
             canvasParam = gdiCanvasParam;
+            workingTransparencyAttributes.Dispose();
 
             // Status bits 0x02 and 0x04 pick the A, B or combined AB marker. Only one marker is
             // added per element.
@@ -544,6 +545,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
             gdiCanvasParam.WorldCoordinate = worldCoordinate;
 
             canvasParam = gdiCanvasParam;
+            workingTransparencyAttributes.Dispose();
 
             // Same marker rules as top-level elements, with smaller offsets to fit inside the
             // group frame.
@@ -683,8 +685,8 @@ namespace Ralsanex.Renderer.Olm.Gdi
             }
 
             this.availablePixelForFiberSections = this.ContainerWidth - linkElementsVisible * DEFAULT_OVERVIEW_LINK_ELEMENT_WIDTH;
-            // This subtraction is in raw pixels, not scaled pixels.
-            this.availablePixelForFiberSections -= subElementGroupCount * 2; // We need 1 pixel in front and one after empty space
+            // This subtraction is in scaled pixels, matching the group canvas padding.
+            this.availablePixelForFiberSections -= subElementGroupCount * this.ScaleX(2); // We need 1 pixel in front and one after empty space
             
         }
 
