@@ -215,10 +215,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             try
             {
                 using (MemoryStream ms = new MemoryStream(data))
+                using (Bitmap source = new Bitmap(ms))
                 {
-                    // The bitmap is created from a stream that is disposed right after; GDI+ may
-                    // need the stream for the bitmap's lifetime.
-                    image = new Bitmap(ms);
+                    // The bitmap is copied before its stream is disposed, as GDI+ may need the
+                    // stream for the decoded bitmap's lifetime.
+                    image = new Bitmap(source);
                 }
             }
             catch

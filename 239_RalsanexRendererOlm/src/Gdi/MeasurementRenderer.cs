@@ -428,7 +428,10 @@ namespace Ralsanex.Renderer.Olm.Gdi
                 destCanvas.LocalCoordinate.Width - ScaleX(1), 
                 destCanvas.LocalCoordinate.Height - ScaleY(1));
 
-            g.DrawRectangle(new Pen(Color.Black), rect);
+            using (Pen borderPen = new Pen(Color.Black))
+            {
+                g.DrawRectangle(borderPen, rect);
+            }
 
             Image overlayImage = null;
 
@@ -763,7 +766,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
                                 Font renderFont = boldFont;
 
                                 // Text measured wider than 45 px is drawn 1.5 pt smaller. That
-                                // smaller font is not disposed here.
+                                // smaller font is disposed once the text is drawn.
                                 if(size.Width > 45)
                                     renderFont = new Font(Ralsanex.Renderer.Properties.RenderingSettings.Default.FontFamily, boldFont.Size - 1.5F, FontStyle.Bold);
 
@@ -772,6 +775,9 @@ namespace Ralsanex.Renderer.Olm.Gdi
                                     SPLITTER_TEXT_BRUSH,
                                     ScaleX(4),
                                     ScaleY(2));
+
+                                if (renderFont != boldFont)
+                                    renderFont.Dispose();
 
                                 string splitterRatio = string.Format("{0}{1}", "1:", element.SplitterRatio);
 
@@ -873,8 +879,9 @@ namespace Ralsanex.Renderer.Olm.Gdi
             try
             {
                 using (MemoryStream stream = new MemoryStream(data))
+                using (Bitmap decoded = new Bitmap(stream))
                 {
-                    return new Bitmap(stream);
+                    return new Bitmap(decoded);
                 }
             }
             catch
@@ -894,11 +901,13 @@ namespace Ralsanex.Renderer.Olm.Gdi
             CustomElement customElement = customElements == null ? null : customElements.Find(element.CustomElementName, element.Type);
 
             Bitmap image = null;
+            Bitmap customImage = null;
 
             if (customElement != null)
             {
                 CustomElementData data = customElement.Datas.Find("Icon");
                 image = data == null ? null : GetImageFromData(data.Data);
+                customImage = image;
             
                 // The DPI is changed only when scaling is active, so that the icon is drawn at the
                 // box's scale.
@@ -932,6 +941,11 @@ namespace Ralsanex.Renderer.Olm.Gdi
             {
                 // The icon is stretched to fill the whole box.
                 boxGraphics.DrawImage(image, srcRect, image.GetBounds(ref graphicsUnit), graphicsUnit);
+            }
+
+            if (customImage != null)
+            {
+                customImage.Dispose();
             }
         }
 

@@ -442,8 +442,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
             try
             {
                 using (MemoryStream memstream = new MemoryStream(data))
+                using (Bitmap source = new Bitmap(memstream))
                 {
-                    image = new Bitmap(memstream);
+                    image = new Bitmap(source);
                 }
             }
             catch
