@@ -26,6 +26,7 @@ namespace Ralsanex.Renderer.Olm.Layers
         private ThresholdsValidator validator;
         private MeasureState groupState;
         private readonly IOlmRenderer olmRenderer;
+        private Overlay linkElementNumberOverlay;
         public event EventHandler<Ralsanex.Renderer.EventArgs.EventArgs<BaseLinkElement>> SubLinkElementHit;
 
         public GroupLinkElementLayer(LinkElement element, ThresholdsValidator validator,
@@ -120,8 +121,14 @@ namespace Ralsanex.Renderer.Olm.Layers
                 // All other elements use their index.
                 int exactPosition = ((splitTerminatedBool || !pointZeroBool) || reflectorLossBool ) ? this.Position.ExactPosition : 0;
 
-                // The number overlay is added on every render, forced or not.
+                // The number overlay is replaced on every render, forced or not.
+                if (linkElementNumberOverlay != null)
+                {
+                    overlays.Remove(linkElementNumberOverlay);
+                    linkElementNumberOverlay.Dispose();
+                }
                 var numberOverlay = MeasurementRenderer.CreateLinkElementNumberOverlay(canvas, exactPosition, olmRenderer.LabelRenderer);
+                linkElementNumberOverlay = numberOverlay;
                 if (numberOverlay != null)
                     overlays.Add(numberOverlay);
 			}
