@@ -49,10 +49,6 @@ namespace Ralsanex.Renderer.Olm.Layers
             this.thresholdsValidator = thresholdsValidator;
             IsPostItActivated = isPostItActivated;
 
-            // Built from Left/Right/Bottom = 5 and Top = rowTopMargin. At this point rowTopMargin
-            // has not been assigned yet, so Top is always 0 here, not the scaled 2 px set below.
-            marginForPostItLabel = new Margin { Left = 5, Right = 5, Top = rowTopMargin, Bottom = 5 };
-
             // Every size is scaled through IDpiScaling from a 96-dpi base. For example, at 144 dpi
             // ScaleY(21) would give about 31 px.
             rowHeight = ((IDpiScaling)Renderer).ScaleY(21);
@@ -60,6 +56,10 @@ namespace Ralsanex.Renderer.Olm.Layers
             rowBottomMargin = ((IDpiScaling)Renderer).ScaleY(3);
             wavelengthColumnLeftMargin = ((IDpiScaling)Renderer).ScaleX(2);
             headerColumnLeftMargin = ((IDpiScaling)Renderer).ScaleX(4);
+
+            // Built from Left/Right/Bottom = 5 and Top = rowTopMargin, after the scaled margins
+            // above have been assigned.
+            marginForPostItLabel = new Margin { Left = 5, Right = 5, Top = rowTopMargin, Bottom = 5 };
 
             // Runs last, because the layout reads the scaled sizes assigned just above.
             UpdateLayers();
@@ -412,8 +412,12 @@ namespace Ralsanex.Renderer.Olm.Layers
         {
             if (olmData != null)
             {
-                // With neither kind of result, this reads an empty or absent bidirectional list
-                // before the assert below can run.
+                // With neither kind of result there is no length to read.
+                if (!(olmData.HasOlmResult || olmData.HasBidirResult))
+                {
+                    Debug.Assert(false);
+                    return;
+                }
                 double linkLength = olmData.HasOlmResult ? olmData.OlmMeasures[0].LinkLength : olmData.OlmBidirectionalMeasures[0].LinkLength;
                 LinkLengthValue = OtdrFormatter.CurrentFormatter.FormatDistance(linkLength, true);
                 LinkLengthState = thresholdsValidator.ValidateLinkLength(LinkLengthValue);
@@ -424,12 +428,6 @@ namespace Ralsanex.Renderer.Olm.Layers
                     {
                         (layer as LabelLayer).Text = Resources.SPAN_LENGTH_COLON_CAP + LinkLengthValue;
                     }
-                }
-                // Reaching here with neither result present is treated as a programming error, and
-                // is checked only in debug builds.
-                if (!(olmData.HasOlmResult || olmData.HasBidirResult))
-                {
-                    Debug.Assert(false);
                 }
             }
         }
