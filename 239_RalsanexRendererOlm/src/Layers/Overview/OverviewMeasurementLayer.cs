@@ -453,7 +453,7 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
                                             List<Overlay> removeOverlaysList = new List<Overlay>();
                                             foreach (Overlay parentOverlay in this.Overlays)
                                             {
-                                                if (overlay.RelativeToChildLayer != null)
+                                                if (parentOverlay.RelativeToChildLayer != null)
                                                 {
                                                     removeOverlaysList.Add(parentOverlay);
                                                     parentOverlay.Dispose();
@@ -526,9 +526,13 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
                         Canvas2D groupLinkElementLayerCanvas = subElementsOverlaysLayerRelations[overlay].Canvas as Canvas2D;
                         if (groupLinkElementLayerCanvas != null)
                         {
-                            overlay.RelativeLocation = new Point(overlay.RelativeLocation.X + groupLinkElementLayerCanvas.WorldCoordinate.X, overlay.RelativeLocation.Y + groupLinkElementLayerCanvas.WorldCoordinate.Y);
                             if (groupLinkElementLayerCanvas.WorldCoordinate.X == 0)
                                 forceOffsetSubElementOverlays = true; 
+                            else
+                            {
+                                overlay.RelativeLocation = new Point(overlay.RelativeLocation.X + groupLinkElementLayerCanvas.WorldCoordinate.X, overlay.RelativeLocation.Y + groupLinkElementLayerCanvas.WorldCoordinate.Y);
+                                subElementsOverlaysLayerRelations.Remove(overlay);
+                            }
                         }
                     }
                 }
