@@ -366,6 +366,14 @@ namespace Ralsanex.Renderer.Otdr.Controls
 					{
                         detailsTablesHeaderFont.Dispose();
 					}
+
+					// The control owns the clone it shows, so it is released with the control.
+					Image ownedImage = this.Image;
+					this.Image = null;
+					if (ownedImage != null)
+					{
+						ownedImage.Dispose();
+					}
 		        }
 
                 base.Dispose(disposing);
@@ -567,12 +575,6 @@ namespace Ralsanex.Renderer.Otdr.Controls
 									otdrDataOrTraceChanged = true;
 									linearViewLayer.Trace = trace;
 								}
-								else
-								{
-									// This overwrites the result from the data block, so only a
-									// trace change defers the selection.
-									otdrDataOrTraceChanged = false;
-								}
 							}
 
 							// A queued selection waits while new data or trace arrives, so it
@@ -604,11 +606,17 @@ namespace Ralsanex.Renderer.Otdr.Controls
 		private void GetLinearViewImage()
 		{
 			Image image;
+			Boolean imageWasRedrawn;
 			try
 			{
 				lock (syncRoot)
 				{
 					image = linearViewLayer.Image;
+					imageWasRedrawn = linearViewLayer.ImageWasRedrawn;
+					if (imageWasRedrawn && image != null)
+					{
+						image = (Image)image.Clone();
+					}
 				}
 			}
 			catch
@@ -616,13 +624,13 @@ namespace Ralsanex.Renderer.Otdr.Controls
 				throw;
 			}
 
-			if (linearViewLayer.ImageWasRedrawn)
+			if (imageWasRedrawn)
 			{
 				if (image != null)
 				{
 					// A clone is handed to the UI thread so the control owns and disposes its own
 					// copy independently of the layer.
-					this.SetImage((Image)image.Clone());
+					this.SetImage(image);
 				}
 				else
 				{
@@ -634,7 +642,11 @@ namespace Ralsanex.Renderer.Otdr.Controls
 		private void SetImage(Image image)
 		{
 			// Without a handle BeginInvoke would throw, so the frame is dropped instead.
-			if (this.IsDisposed || !this.IsHandleCreated) return;
+			if (this.IsDisposed || !this.IsHandleCreated)
+			{
+				if (image != null) image.Dispose();
+				return;
+			}
 
 			if (this.InvokeRequired)
 			{
