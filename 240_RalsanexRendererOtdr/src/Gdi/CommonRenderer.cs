@@ -106,10 +106,9 @@ namespace Ralsanex.Renderer.Otdr.Gdi
                 int width = (int)(selection_icon_ratio * EVENT_SIZE.Width);
                 int height = (int)(selection_icon_ratio * EVENT_SIZE.Height);
 
-                // Takes off one scaled X unit, even for the height. At a scale other than 1, this
-                // step may not land on an even number.
-                width = (width % 2 != 0) ? width - ScaleX(1) : width;
-                height = (height % 2 != 0) ? height - ScaleX(1) : height;
+                // Takes off one pixel from each odd dimension so that both end up even.
+                width = (width % 2 != 0) ? width - 1 : width;
+                height = (height % 2 != 0) ? height - 1 : height;
 
                 return new Size(width, height);
             }
@@ -360,7 +359,7 @@ namespace Ralsanex.Renderer.Otdr.Gdi
             EVENT_LARGE_SIZE = new Size((int)(selection_icon_ratio * ScaledImageResources.GetBG_NoStatus_Large(this).Width), (int)(selection_icon_ratio * ScaledImageResources.GetBG_NoStatus_Large(this).Height));
             EVENT_SMALL_SIZE = new Size((int)(selection_icon_ratio * ScaledImageResources.GetBG_NoStatus_Small(this).Width), (int)(selection_icon_ratio * ScaledImageResources.GetBG_NoStatus_Small(this).Height));
             FIBER_SECTION_LARGE_SIZE = new Size(RenderingSettings.Default.FiberSectionEnabledWidth, ((ScaledImageResources.GetBG_NoStatus_Large(this).Size.Height) / 2) + 2 * DEFAULT_SELECTION_BORDER_WIDTH);
-            FIBER_SECTION_SMALL_SIZE = new Size(RenderingSettings.Default.FiberSectionEnabledWidth, ((ScaledImageResources.GetBG_NoStatus_Small(this).Size.Height) / 2) + 2 * DEFAULT_SELECTION_BORDER_WIDTH);
+            FIBER_SECTION_SMALL_SIZE = new Size(RenderingSettings.Default.FiberSectionEnabledWidth / 2, ((ScaledImageResources.GetBG_NoStatus_Small(this).Size.Height) / 2) + 2 * DEFAULT_SELECTION_BORDER_WIDTH);
         }
 
         protected Size EVENT_SIZE { get { return BG_NoStatus.Size; } }
@@ -383,6 +382,18 @@ namespace Ralsanex.Renderer.Otdr.Gdi
             {
                 if (disposing)
                 {
+                    if (SELECTION_BORDER_PEN != null)
+                    {
+                        SELECTION_BORDER_PEN.Dispose();
+                        SELECTION_BORDER_PEN = null;
+                    }
+
+                    if (BORDER_PEN != null)
+                    {
+                        BORDER_PEN.Dispose();
+                        BORDER_PEN = null;
+                    }
+
                     base.Dispose(true);
                 }
 
