@@ -144,7 +144,7 @@ namespace Ralsanex.Renderer.Otdr.Gdi
             // Update local y coordinate
             var localCoordinate = canvas.LocalCoordinate;
             localCoordinate.X = UseSmallImages ? position.X : 0;
-            localCoordinate.Y = fiberSectionEnable ? 1 * FIBER_SECTION_HEIGHT_WITH_SELECTION : 2 * FIBER_SECTION_HEIGHT_WITH_SELECTION;
+            localCoordinate.Y = fiberSectionEnable ? 1 * FIBER_SECTION_HEIGHT_WITH_SELECTION : 0 * FIBER_SECTION_HEIGHT_WITH_SELECTION;
             localCoordinate.Height = FIBER_SECTION_HEIGHT_WITH_SELECTION;
             canvas.LocalCoordinate = localCoordinate;
 
