@@ -140,6 +140,11 @@ namespace Ralsanex.Renderer.Otdr.Layers.DetailTables
 
             if(details == null || details.Count == 0)
             {
+                foreach(MeasureStateLabelLayer valueLabelLayer in measureValueLabelLayers)
+                {
+                    valueLabelLayer.Text = String.Empty;
+                }
+
                 return;
             }
 
@@ -172,12 +177,16 @@ namespace Ralsanex.Renderer.Otdr.Layers.DetailTables
 
             if(details == null || details.Count == 0)
             {
+                foreach(MeasureStateLabelLayer valueLabelLayer in measureValueLabelLayers)
+                {
+                    valueLabelLayer.Text = String.Empty;
+                }
+
                 return;
             }
 
             // Same three-value assumption as for physical events. The captions have already been
-            // replaced even when no details are found, so stale values from the previous event
-            // stay visible.
+            // replaced even when no details are found, so the values are cleared in that case.
             measureValueLabelLayers[0].Text = details[0].FormattedValueWithUnit;
             measureValueLabelLayers[1].Text = details[1].FormattedValueWithUnit;
             measureValueLabelLayers[1].MeasureState = details[1].State;
