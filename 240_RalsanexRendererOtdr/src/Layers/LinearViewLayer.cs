@@ -202,9 +202,9 @@ namespace Ralsanex.Renderer.Otdr.Layers
 			get { return this.detailsTablesHeaderFontFamily; }
 			set
 			{
-				// A null family is never replaced once stored. New values reach only labels and
+				// A null family is ignored. New values reach only labels and
 				// info tables created on the next UpdateLayers.
-				if (this.detailsTablesHeaderFontFamily != null && value != this.detailsTablesHeaderFontFamily)
+				if (value != null && value != this.detailsTablesHeaderFontFamily)
 					this.detailsTablesHeaderFontFamily = value;
 			}
 		}
