@@ -128,7 +128,7 @@ namespace Ralsanex.Renderer.Otdr.Layers
 		
 		public void ScrollFirstEvent()
 		{
-			if(this.Layers == null)
+			if(this.Layers == null || this.Layers.Count == 0)
 			{
 				return;
 			}
@@ -137,7 +137,7 @@ namespace Ralsanex.Renderer.Otdr.Layers
 
 		public void ScrollLastEvent()
 		{
-			if(this.Layers == null)
+			if(this.Layers == null || this.Layers.Count == 0)
 			{
 				return;
 			}
@@ -151,7 +151,7 @@ namespace Ralsanex.Renderer.Otdr.Layers
 		/// </summary>
 		public void ScrollPreviousEvent()
 		{
-			if(this.Layers == null)
+			if(this.Layers == null || this.Layers.Count == 0)
 			{
 				return;
 			}
@@ -294,7 +294,10 @@ namespace Ralsanex.Renderer.Otdr.Layers
 
 			Transform2DAnimation dragAnimation = new Transform2DAnimation(this.Layers, scrollDistance, 1);
 			dragAnimation.Completed += this.dragAnimation_AnimationCompleted;
-			this.dragAnimations.Add(dragAnimation);
+			lock(dragAnimationsLockObject)
+			{
+				this.dragAnimations.Add(dragAnimation);
+			}
 			this.Animations.Add(dragAnimation);
 
 			this.OnScrolling(new ScrollEventArgs(dragAnimation.Direction, 1));
@@ -440,11 +443,17 @@ namespace Ralsanex.Renderer.Otdr.Layers
 				{
 					if(layer.GetType() == typeof(EventLayer))
 					{
-						graphics.DrawImage(this.GetLargeEventImage(layer as EventLayer, this.fiberSectionEnable), xSpan, (80 - this.otdrRenderer.MeasurementRenderer.EventLargeSize.Height) / 2);
+						using(Image eventImage = this.GetLargeEventImage(layer as EventLayer, this.fiberSectionEnable))
+						{
+							graphics.DrawImage(eventImage, xSpan, (80 - this.otdrRenderer.MeasurementRenderer.EventLargeSize.Height) / 2);
+						}
 					}
 					else if(layer.GetType() == typeof(FiberSectionLayer) && this.fiberSectionEnable)
 					{
-						graphics.DrawImage(this.GetLargeFiberSectionImage(layer as FiberSectionLayer), xSpan, (80 - this.otdrRenderer.MeasurementRenderer.FiberSectionLargeSize.Height) / 2);
+						using(Image fiberSectionImage = this.GetLargeFiberSectionImage(layer as FiberSectionLayer))
+						{
+							graphics.DrawImage(fiberSectionImage, xSpan, (80 - this.otdrRenderer.MeasurementRenderer.FiberSectionLargeSize.Height) / 2);
+						}
 					}
 					if(layer.Image != null)
 					{
