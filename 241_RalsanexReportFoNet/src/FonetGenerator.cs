@@ -33,6 +33,7 @@ namespace Ralsanex.Report.FoNet {
 
         public byte[] GeneratePdf(Stream xslFoStream, ReportImages images) {
             using (MemoryStream memoryStream = new MemoryStream()) {
+                try {
                 using (FonetDriver fonet = FonetDriver.Make()) {
                     fonet.CloseOnExit = true;
 
@@ -68,9 +69,11 @@ namespace Ralsanex.Report.FoNet {
                     fonet.OnWarning -= FonetInfoWarning;
                     fonet.Options = null;
                 }
+                } finally {
                 // Images are released only after the driver is disposed, since rendering resolves
-                // them by name through images.FindByName; an exception in Render skips this call.
+                // them by name through images.FindByName; this runs even if Render throws.
                 images.Dispose();
+                }
 
                 return memoryStream.ToArray();
             }
