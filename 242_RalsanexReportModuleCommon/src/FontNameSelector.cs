@@ -1,3 +1,4 @@
+using System;
 using System.Drawing.Text;
 
 using Ralsanex.Report.Module.Common.Metadata;
@@ -8,7 +9,7 @@ namespace Ralsanex.Report.Module.Common
 	/// Picks a font family name for CJK report languages, preferring the localized family name when
 	/// a font is installed under it and falling back to the English name.
 	/// </summary>
-	public class FontNameSelector
+	public class FontNameSelector : IDisposable
 	{
 		// We should be able to use these definitions for English fonts, because the other languages are not
 		// required to switch to local-language fonts for names. At least, they do not need to.
@@ -27,6 +28,11 @@ namespace Ralsanex.Report.Module.Common
 			// Takes the installed font list once per instance; fonts installed later are not seen
 			// by this selector.
 			this.installedFontCollection = new InstalledFontCollection();
+		}
+
+		public void Dispose()
+		{
+			installedFontCollection.Dispose();
 		}
 		
 		public string GetFontName(ELanguage language)
