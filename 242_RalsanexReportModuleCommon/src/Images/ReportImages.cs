@@ -157,8 +157,8 @@ namespace Ralsanex.Report.Module.Common.Images
 
         public static ReportImages CreateFromArtifacts(Dictionary<String, Byte[]> artifactsImages, MetaData metadata)
         {
-            // The logo is added after the artifacts, so an artifact named "Logo" makes this
-            // assignment throw on the duplicate key.
+            // The logo is added after the artifacts, so an artifact named "Logo" is replaced by
+            // the logo.
             var result = new ReportImages(artifactsImages)
             {
                 Logo = metadata.CustomerLogo != null && metadata.CustomerLogo.Equals("LogoDorlerex") ?
@@ -178,12 +178,12 @@ namespace Ralsanex.Report.Module.Common.Images
         {
             // The old entry is removed by its key before the new one is added, so reassigning a
             // property replaces its entry instead of adding a second one. newImage must not be
-            // null, and its key must not belong to another stored image.
+            // null, and it replaces any other stored image with the same key.
             if (oldImage != null)
             {
                 images.Remove(oldImage.GetXslFoName());
             }
-            images.Add(newImage.GetXslFoName(), newImage);
+            images[newImage.GetXslFoName()] = newImage;
 
             return newImage;
         }
