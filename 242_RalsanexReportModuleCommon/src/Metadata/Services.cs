@@ -141,7 +141,7 @@ namespace Ralsanex.Report.Module.Common.Metadata
                     // Neutral cultures carry no date or time patterns, so a specific one such as
                     // "de" becoming "de-DE" is needed before DateTimeFormat is read.
                     currentCulture =
-                        CultureInfo.CreateSpecificCulture(currentCulture.TwoLetterISOLanguageName);
+                        CultureInfo.CreateSpecificCulture(currentCulture.Name);
                 }
                 return currentCulture;
             }
@@ -182,6 +182,7 @@ namespace Ralsanex.Report.Module.Common.Metadata
                     {"sv", ELanguage.sv},
                     {"zh-CHS", ELanguage.zhCHS},
                     {"zh-CHT", ELanguage.zhCHT},
+                    {"zh-Hant", ELanguage.zhCHT},
                     {"zh-CN", ELanguage.zhCHS},
                     {"zh-HK", ELanguage.zhCHT},
                     {"zh-MO", ELanguage.zhCHT},
