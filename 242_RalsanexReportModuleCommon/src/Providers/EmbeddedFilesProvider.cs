@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace Ralsanex.Report.Module.Common.Providers
@@ -23,6 +24,8 @@ namespace Ralsanex.Report.Module.Common.Providers
 		private readonly string reportPrefix;
 
 		private readonly AssemblyAdapterBase reportAssembly;
+
+		private readonly List<Stream> issuedStreams = new List<Stream>();
 
 		public EmbeddedFilesProvider(string reportPrefix, AssemblyAdapterBase reportAssembly)
 		{
@@ -70,7 +73,13 @@ namespace Ralsanex.Report.Module.Common.Providers
 				
 		private Stream GetStream(string resourceName)
 		{
-			return this.reportAssembly.GetStream(resourceName);
+			Stream stream = this.reportAssembly.GetStream(resourceName);
+			if (stream != null)
+			{
+				this.issuedStreams.Add(stream);
+			}
+
+			return stream;
 		}
 
 		protected virtual void Dispose(bool disposing)
@@ -82,24 +91,16 @@ namespace Ralsanex.Report.Module.Common.Providers
 
 			if (disposing)
 			{
-				if (this.CommonTemplateStream != null)
+				foreach (Stream stream in this.issuedStreams)
 				{
-					this.CommonTemplateStream.Dispose();
+					stream.Dispose();
 				}
+
+				this.issuedStreams.Clear();
 
 				if (this.TemplateStream != null)
 				{
 					this.TemplateStream.Dispose();
-				}
-
-				if (this.XmlStyleSheetStream != null)
-				{
-					this.XmlStyleSheetStream.Dispose();
-				}
-
-				if (this.XmlVariablesStream != null)
-				{
-					this.XmlVariablesStream.Dispose();
 				}
 			}
 
