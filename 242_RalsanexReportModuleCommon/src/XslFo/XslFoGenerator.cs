@@ -127,11 +127,6 @@ namespace Ralsanex.Report.Module.Common.XslFo
 
 			if (disposing)
 			{
-				if (this.XsltStream != null)
-				{
-					this.XsltStream.Dispose();
-				}
-
 				if (this.xsltWriter != null)
 				{
 					this.xsltWriter.Dispose();
