@@ -26,7 +26,7 @@ namespace Ralsanex.Report.Module.Common.Xslt {
         {
             if (String.IsNullOrEmpty(select))
                 return NewElement("apply-templates");
-            return NewElement("apply-templates", new XAttribute("select", "/test-summary"));
+            return NewElement("apply-templates", new XAttribute("select", select));
         }
 
         internal XElement NewTemplateElement(String match, params Object[] content)
