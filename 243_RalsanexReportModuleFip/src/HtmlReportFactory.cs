@@ -24,13 +24,14 @@ namespace Ralsanex.Report.Module.Fip
             TempFilePath = FileName;
             try
             {
-                // Failures are only traced, never rethrown, so a caller cannot tell a saved report
+                // Failures are traced and then rethrown, so a caller can tell a saved report
                 // from a failed one.
                 CreateReportInfo(fipData);
             }
             catch (Exception)
             {
                 Trace.WriteLine(("Failed to save file: " + FileName));
+                throw;
             }
         }
     }
