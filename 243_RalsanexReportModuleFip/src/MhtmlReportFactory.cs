@@ -21,7 +21,8 @@ namespace Ralsanex.Report.Module.Fip
         {
             // The HTML goes to a temp path with .mht in place of .tmp, and images are written next
             // to it.
-            TempFilePath = Path.GetTempFileName().Replace(ReportUtil.TempFileExtension, ReportUtil.MhtmlFileExtension);
+            string systemTempFile = Path.GetTempFileName();
+            TempFilePath = systemTempFile.Replace(ReportUtil.TempFileExtension, ReportUtil.MhtmlFileExtension);
             ExternFiles = new FipReportExternFiles(TempFilePath);
             // The final name gets the .mht extension, so the archive never overwrites the temp
             // HTML it is built from.
@@ -36,11 +37,13 @@ namespace Ralsanex.Report.Module.Fip
             catch
             {
                 Trace.WriteLine(("Failed to save file: " + FileName));
+                throw;
             }
             finally
             {
                 // Runs on success and failure alike, so the temp page and images do not pile up.
                 ExternFiles.CleanUpFiles(TempFilePath);
+                File.Delete(systemTempFile);
             }
         }
 
