@@ -29,7 +29,7 @@ namespace Ralsanex.Report.Module.Fip.Properties
         private static String GetCurrent()
         {
 #if __ANDROID__
-            return global::Java.Util.Locale.Default.ToString().Replace("_", "-");
+            return global::Java.Util.Locale.Default.ToLanguageTag();
 #else
             return System.Globalization.CultureInfo.CurrentUICulture.Name;
 #endif
