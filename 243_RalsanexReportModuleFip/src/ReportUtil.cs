@@ -57,8 +57,10 @@ namespace Ralsanex.Report.Module.Fip
         {   
             string htmlRawContent = ExtractRawHtmlContent(htmlSourceFilePath);
             Hashtable resolvedImages = ResoveldImage(htmlRawContent);
-            MailMessage message = CreateMailMessage(CreateHTMLAlternateView(htmlRawContent, htmlSourceFilePath, resolvedImages), address, Properties.Resources.reportTitle);
-            SaveMailMessageToFile(message, mhtDestinationFilePath);
+            using (MailMessage message = CreateMailMessage(CreateHTMLAlternateView(htmlRawContent, htmlSourceFilePath, resolvedImages), address, Properties.Resources.reportTitle))
+            {
+                SaveMailMessageToFile(message, mhtDestinationFilePath);
+            }
         }
 
         private static Stream GetEmbeddedFileAsStream(string fileName)
@@ -100,10 +102,6 @@ namespace Ralsanex.Report.Module.Fip
                 string key = match.Groups["Value"].ToString().ToLower();
                 if(resolvedImages[key] == null)
                 {
-                    string imageUri = string.Format("cid:{0}", key);
-                    // This rewrite changes only the local copy of the string. The caller's HTML
-                    // keeps the original src values.
-                    htmlRawContent = Regex.Replace(htmlRawContent, Regex.Escape(key), imageUri, RegexOptions.IgnoreCase);
                     resolvedImages.Add(key, key);
                 }
             }
@@ -114,6 +112,14 @@ namespace Ralsanex.Report.Module.Fip
         {
             // Image keys are taken as relative to the folder of the HTML file.
             string imagesFolderPath = Path.GetDirectoryName(htmlSourceFilePath);
+
+            // Point each src value at the content ID of its linked resource.
+            htmlRawContent = Regex.Replace(htmlRawContent, "(\\ssrc)\\s*=\\s*((?<Key>\"(?<Value>[^\"]+)\")|(?<Key>'(?<Value>[^']+)'))", match =>
+            {
+                Group value = match.Groups["Value"];
+                int start = value.Index - match.Index;
+                return match.Value.Substring(0, start) + string.Format("cid:{0}", resolvedImages[value.Value]) + match.Value.Substring(start + value.Length);
+            }, (RegexOptions.Multiline | RegexOptions.IgnoreCase));
 
             AlternateView htmlAlternateView = AlternateView.CreateAlternateViewFromString(htmlRawContent,new ContentType("text/html"));
             htmlAlternateView.TransferEncoding = System.Net.Mime.TransferEncoding.QuotedPrintable;
