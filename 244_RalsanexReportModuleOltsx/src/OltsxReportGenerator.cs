@@ -584,9 +584,11 @@ namespace Ralsanex.Report.Module.Oltsx
             try
             {
                 var fontsDirectory = Path.Combine(Directory.GetParent(Environment.GetFolderPath(Environment.SpecialFolder.System)).FullName, "Fonts");
-                PrivateFontCollection fonts = new PrivateFontCollection();
-                fonts.AddFontFile(Path.Combine(fontsDirectory, fontFilePath));
-                return fonts.Families[0].Name;
+                using (PrivateFontCollection fonts = new PrivateFontCollection())
+                {
+                    fonts.AddFontFile(Path.Combine(fontsDirectory, fontFilePath));
+                    return fonts.Families[0].Name;
+                }
             }
             catch (Exception)
             {
