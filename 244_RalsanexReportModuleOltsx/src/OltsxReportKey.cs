@@ -137,7 +137,7 @@ namespace Ralsanex.Report.Module.Oltsx
         /// <returns>Returns a hash key value.</returns>
         public override int GetHashCode()
         {
-            return key.GetHashCode();
+            return System.StringComparer.CurrentCulture.GetHashCode(key);
         }
 
         /// <summary>
