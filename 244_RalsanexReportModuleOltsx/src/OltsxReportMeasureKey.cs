@@ -79,7 +79,7 @@ namespace Ralsanex.Report.Module.Oltsx
         public override int GetHashCode()
         {
             // Depends only on the key text, as Equals does. It throws if the key is null.
-            return key.GetHashCode();
+            return System.StringComparer.CurrentCulture.GetHashCode(key);
         }
 
         /// <summary>
