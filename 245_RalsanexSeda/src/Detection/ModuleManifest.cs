@@ -94,6 +94,8 @@ namespace Ralsanex.Seda.Detection
                 // this manifest version is not good for deserialization
                 // but will be updated later
             }
+            if (lasers == null)
+                lasers = new LaserManifestCollection();
         }
 
         #endregion
