@@ -260,7 +260,7 @@ namespace Ralsanex.Seda.Detection
                 {
                     // The type must be loadable and must have a constructor taking one Option,
                     // public or not. Otherwise the result stays null.
-                    Type type = Type.GetType(this.typeName, false);
+                    Type type = this.typeName == null ? null : Type.GetType(this.typeName, false);
                     if (type != null)
                     {
                         ConstructorInfo cinfo = type.GetConstructor(
