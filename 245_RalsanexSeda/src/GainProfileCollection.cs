@@ -26,9 +26,9 @@ namespace Ralsanex.Seda
                 if (Math.Abs(this[step].ComputeTotalGain()) >
                     Math.Abs(this[step + 1].ComputeTotalGain()))
                 {
-                    // The clone is what gets stored at step+1, so the collection ends up holding a
-                    // new instance rather than the original object.
-                    var element = (GainProfile) this[step].Clone();
+                    // The original object is what gets stored at step+1, so references held by
+                    // callers stay attached to the collection.
+                    var element = this[step];
                     this[step] = this[step + 1];
                     this[step + 1] = element;
                     // Steps back one position after a swap (with the loop increment) so that the
