@@ -75,7 +75,7 @@ namespace Ralsanex.Seda
                 return 0;
             // Reaching this line means the values differ by more than delta, so this check orders
             // them.
-            if (value1 < value2 - delta)
+            if (value1 < value2)
                 return -1;
             return 1;
         }
