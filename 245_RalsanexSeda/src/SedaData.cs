@@ -644,10 +644,10 @@ namespace Ralsanex.Seda
 
         public override string ToString()
         {
-            // Duration.Seconds and Milliseconds are components, not totals: 65.25 s prints as
-            // 05.250, and milliseconds above 99 show three digits.
+            // Whole seconds are printed as a total and milliseconds as three digits: 65.25 s
+            // prints as 65.250.
             return string.Format(
-                "Duration:{0:00}.{1:00} "
+                "Duration:{0:00}.{1:000} "
               + "Apd1:{2:0.00}°C "
               + "Apd2:{3:0.00}°C "
               + "pcbRxB:{4:0.00}°C "
@@ -659,7 +659,7 @@ namespace Ralsanex.Seda
               + "CalibDate:{10} "
               + "Cur.Puls1:{11} "
               + "Cur.Puls2:{12}",
-                Duration.Seconds,
+                (long)Duration.TotalSeconds,
                 Duration.Milliseconds,
                 TemperatureApd1,
                 TemperatureApd2,
