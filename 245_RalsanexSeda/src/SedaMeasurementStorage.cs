@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using Ralsanex.Kernos;
@@ -96,6 +97,7 @@ namespace Ralsanex.Seda {
 							string entryName;
 							string entryDirectory = rootFolder + SedaMeasurementMultipulseAcquisitionDataDirectory;
 							GetEntry(zipArchive, out bsonLoad, out entry, i, entryDirectory, out entryName);
+							if (entry == null) { continue; }
 							using (Stream entryStream = entry.Open()) {
 								using (BufferedStream bufferedStream = new BufferedStream(entryStream)) {
 									// Each LoadBson call consumes one document from the shared
@@ -113,6 +115,7 @@ namespace Ralsanex.Seda {
 							string entryName;
 							string entryDirectory = rootFolder + SedaMeasurementSingleEndCDDirectory;
 							GetEntry(zipArchive, out bsonLoad, out entry, i, entryDirectory, out entryName);
+							if (entry == null) { continue; }
 							using (Stream entryStream = entry.Open()) {
 								using (BufferedStream bufferedStream = new BufferedStream(entryStream)) {
 									object cdAcquisition = LoadBson(jsonStorage, bufferedStream, typeof(CDAcquisitionData));
@@ -142,6 +145,7 @@ namespace Ralsanex.Seda {
 							string entryName;
 							string entryDirectory = rootFolder + SedaMeasurementSingleEndPMDDirectory;
 							GetEntry(zipArchive, out bsonLoad, out entry, i, entryDirectory, out entryName);
+							if (entry == null) { continue; }
 							using (Stream entryStream = entry.Open()) {
 								using (BufferedStream bufferedStream = new BufferedStream(entryStream)) {
 									object lmdAcquisition = LoadBson(jsonStorage, bufferedStream, typeof(SopAcquisition));
@@ -189,6 +193,7 @@ namespace Ralsanex.Seda {
 			CDAcquisitionDataCollection sedaCDAcquisitionDatas = null;
 			CDAcquisitionDataCollection sedaCDAcquisitionDatasConvoluted = null;
 			SopAcquisitionCollection sedaLMDAcquisition = null;
+			ExceptionDispatchInfo sideEntryError = null;
 
 			// leaveOpen is true so the caller's stream survives. The central directory is only
 			// written when the archive is disposed, which the finally below does before control
@@ -202,9 +207,9 @@ namespace Ralsanex.Seda {
 				// then embeds every acquisition inline.
 				if (options == Options.AllInOne || options == Options.Full) {
 
-					// An exception anywhere in this section is swallowed and the next section
-					// still runs. Items already moved stay in the copy collection and are restored
-					// by the finally below.
+					// An exception anywhere in this section is kept and the next section still
+					// runs. The first one kept is thrown before the main record is written. Items
+					// already moved stay in the copy collection and are restored by the finally below.
 					try {
 						multiplyPulseAcquisitionDatas = new AcquisitionCollection();
 						entryDirectory = rootFolder + SedaMeasurementMultipulseAcquisitionDataDirectory;
@@ -230,7 +235,8 @@ namespace Ralsanex.Seda {
 							}
 						}
 
-					} catch {
+					} catch (Exception ex) {
+						sideEntryError = sideEntryError ?? ExceptionDispatchInfo.Capture(ex);
 					}
 
 					try {
@@ -245,7 +251,8 @@ namespace Ralsanex.Seda {
 							}
 						}
 
-					} catch {
+					} catch (Exception ex) {
+						sideEntryError = sideEntryError ?? ExceptionDispatchInfo.Capture(ex);
 					}
 
 					try {
@@ -260,7 +267,8 @@ namespace Ralsanex.Seda {
 							}
 						}
 
-					} catch {
+					} catch (Exception ex) {
+						sideEntryError = sideEntryError ?? ExceptionDispatchInfo.Capture(ex);
 					}
 
 					try {
@@ -275,7 +283,8 @@ namespace Ralsanex.Seda {
 							}
 						}
 
-					} catch {
+					} catch (Exception ex) {
+						sideEntryError = sideEntryError ?? ExceptionDispatchInfo.Capture(ex);
 					}
 				}
 
@@ -302,6 +311,7 @@ namespace Ralsanex.Seda {
 				// one open entry stream at a time.
 				using (Stream entryStream = zip.CreateEntry(rootFolder + SedaMeasurementEntryName + ".json", CompressionLevel.Optimal).Open()) {
 					try {
+						sideEntryError?.Throw();
 						jsonStorage.Save(entryStream, sedaMeasurement, typeof(SedaData));
 					} catch {
 						entryStream.Close();
@@ -310,24 +320,24 @@ namespace Ralsanex.Seda {
 						// This runs whether or not the main record was written. It puts back every
 						// item nulled out above, using the same i and j the save loops used.
 						for (int i = 0; i < sedaMeasurement?.AcquisitionCollection?.Count; i++) {
-							if (multiplyPulseAcquisitionDatas != null) {
-								for (int j = 0; j < sedaMeasurement?.AcquisitionCollection?[i]?.Result?.TraceCollection?.Count; j++) {
+							if (i < multiplyPulseAcquisitionDatas?.Count) {
+								for (int j = 0; j < sedaMeasurement?.AcquisitionCollection?[i]?.Result?.TraceCollection?.Count && j < multiplyPulseAcquisitionDatas[i].Result.TraceCollection.Count; j++) {
 									sedaMeasurement.AcquisitionCollection[i].Result.TraceCollection[j] = multiplyPulseAcquisitionDatas[i].Result.TraceCollection[j];
 								}
 							}
 						}
 						for (int i = 0; i < sedaMeasurement?.SingleEndedCD?.CDAcquisitionDatas?.Count; i++) {
-							if (sedaCDAcquisitionDatas != null) {
+							if (i < sedaCDAcquisitionDatas?.Count) {
 								sedaMeasurement.SingleEndedCD.CDAcquisitionDatas[i] = sedaCDAcquisitionDatas[i];
 							}
 						}
 						for (int i = 0; i < sedaMeasurement?.SingleEndedCD?.CDAcquisitionDatasConvoluted?.Count; i++) {
-							if (sedaCDAcquisitionDatasConvoluted != null) {
+							if (i < sedaCDAcquisitionDatasConvoluted?.Count) {
 								sedaMeasurement.SingleEndedCD.CDAcquisitionDatasConvoluted[i] = sedaCDAcquisitionDatasConvoluted[i];
 							}
 						}
 						for (int i = 0; i < sedaMeasurement?.SingleEndedPmd?.ScanAcquisitions?.Count; i++) {
-							if (sedaLMDAcquisition != null) {
+							if (i < sedaLMDAcquisition?.Count) {
 								sedaMeasurement.SingleEndedPmd.ScanAcquisitions[i] = sedaLMDAcquisition[i];
 							}
 						}
