@@ -173,7 +173,7 @@ namespace Ralsanex.Seda
         {
             get
             {
-                if (this.cdResults.Count > 0)
+                if (this.cdResults?.Count > 0)
                     return this.cdResults[0].DispersionSlope;
                 return null;
             }
@@ -672,6 +672,8 @@ namespace Ralsanex.Seda
         {
             if (this.cdAcquisitionDatas != null)
                 this.cdAcquisitionDatas = (CDAcquisitionDataCollection)this.cdAcquisitionDatas.Clone();
+            if (this.cdAcquisitionDatasConvoluted != null)
+                this.cdAcquisitionDatasConvoluted = (CDAcquisitionDataCollection)this.cdAcquisitionDatasConvoluted.Clone();
             if (this.cdResults != null)
                 this.cdResults = (CDResultCollection)this.cdResults.Clone();
             if (this.rgdDatas != null)
@@ -1067,8 +1069,8 @@ namespace Ralsanex.Seda
         {
             get
             {
-                // Last() throws when Wavelengths is empty.
-                this.rgdDatas?.Wavelengths.Last();
+                // LastOrDefault() does not throw when Wavelengths is empty.
+                this.rgdDatas?.Wavelengths.LastOrDefault();
                 var firstWavelengthInOBand = this.rgdDatas?.Wavelengths.FirstOrDefault(x => Math.Round(x, this.LambdaZeroPrecision) >= 1.307e-6 && Math.Round(x, this.LambdaZeroPrecision) <= 1.313e-6);
                 // FirstOrDefault yields 0 when nothing matches, so the value must be above zero to
                 // count.
