@@ -792,8 +792,9 @@ namespace Ralsanex.Seda
                 if (this.Coefficient == null || double.IsNaN((double)this.Coefficient))
                 {
                     this.CoefficientState = MeasureState.NotComputed;
-                    return;
                 }
+                else
+                {
 
                 // The coefficient is scaled by 1e15 / sqrt(1000) before it is compared with
                 // PmdCoefficientMax. For example, 1e-16 becomes about 0.0032 after rounding to 4
@@ -813,6 +814,7 @@ namespace Ralsanex.Seda
                 else
                 {
                     this.CoefficientState = MeasureState.Failed;
+                }
                 }
             }
 
