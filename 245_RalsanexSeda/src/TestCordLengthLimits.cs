@@ -29,24 +29,36 @@ namespace Ralsanex.Seda
 		protected TestCordLengthLimits(ISerializationInfo info, StreamingContext context)
 		{
 			// Keys are read in a fixed order. If one is missing, the SerializationException is
-			// swallowed and that key and all later ones keep their initializer values (NaN, or
+			// swallowed and that key keeps its initializer value (NaN, or
 			// 5000 for maximumLoop).
 			if (info == null)
 				throw new ArgumentNullException("info");
 
 			try
 			{
-                this.loss = info.GetDouble("loss");
-                this.minimumLaunch = info.GetDouble("minimumLaunch");
-                this.maximumLaunch = info.GetDouble("maximumLaunch");
-                this.minimumReceive = info.GetDouble("minimumReceive");
-                this.minimumF1AndReceive = info.GetDouble("minimumF1AndReceive");
-                this.maximumReceive = info.GetDouble("maximumReceive");
-                this.minimumLoop = info.GetDouble("minimumLoop");
-                this.maximumLoop = info.GetDouble("maximumLoop");
+                this.loss = GetDoubleOrDefault(info, "loss", this.loss);
+                this.minimumLaunch = GetDoubleOrDefault(info, "minimumLaunch", this.minimumLaunch);
+                this.maximumLaunch = GetDoubleOrDefault(info, "maximumLaunch", this.maximumLaunch);
+                this.minimumReceive = GetDoubleOrDefault(info, "minimumReceive", this.minimumReceive);
+                this.minimumF1AndReceive = GetDoubleOrDefault(info, "minimumF1AndReceive", this.minimumF1AndReceive);
+                this.maximumReceive = GetDoubleOrDefault(info, "maximumReceive", this.maximumReceive);
+                this.minimumLoop = GetDoubleOrDefault(info, "minimumLoop", this.minimumLoop);
+                this.maximumLoop = GetDoubleOrDefault(info, "maximumLoop", this.maximumLoop);
 			}
 			catch (SerializationException)
 			{
+			}
+		}
+
+		private static double GetDoubleOrDefault(ISerializationInfo info, string name, double defaultValue)
+		{
+			try
+			{
+				return info.GetDouble(name);
+			}
+			catch (SerializationException)
+			{
+				return defaultValue;
 			}
 		}
 
