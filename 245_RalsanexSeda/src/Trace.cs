@@ -31,13 +31,13 @@ namespace Ralsanex.Seda
          this.samplesApd1 = new float[samplesApd1.Length];
          this.samplesApd2 = new float[samplesApd2.Length];
 
-         // This overload never assigns Id, so traces built from uint samples always have a null
-         // Id.
          wavelength = currentWavelength;
 
-         // Frequency is the given wavelength divided by the speed of light in m/s, e.g. 1.55e-6 /
-         // 2.99792458e8 gives about 5.17e-15.
-         frequency = currentWavelength / 2.99792458e+08;
+         this.Id = Id;
+
+         // Frequency is the speed of light in m/s divided by the given wavelength, e.g. 2.99792458e8 /
+         // 1.55e-6 gives about 1.93e14.
+         frequency = 2.99792458e+08 / currentWavelength;
 
          for (int i = 0; i < samplesApd1.Length; i++)
          {
@@ -62,7 +62,7 @@ namespace Ralsanex.Seda
 
          this.Id = Id;
 
-         frequency = currentWavelength / 2.99792458e+08;
+         frequency = 2.99792458e+08 / currentWavelength;
 
          for (int i = 0; i < samplesApd1.Length; i++)
          {
