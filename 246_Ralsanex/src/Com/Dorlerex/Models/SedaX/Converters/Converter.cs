@@ -80,8 +80,8 @@ namespace Com.Dorlerex.Models.SedaX.Converters
         internal static DateTime DateTimeToIso8600DateTime(DateTime Input)
         {
             // Formats the value with the round-trip "o" pattern and parses it back with the
-            // current culture.
-            return DateTime.Parse(Input.ToString("o", CultureInfo.InvariantCulture));
+            // invariant culture, keeping the original kind.
+            return DateTime.Parse(Input.ToString("o", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
         }
 
         #region Thresholds
@@ -174,7 +174,7 @@ namespace Com.Dorlerex.Models.SedaX.Converters
             double nm2toNano = Convert.ToUnit(1, Unit.m, Unit.nm);
             double m2toKm = Convert.ToUnit(1, Unit.m, Unit.km);
 
-            return Math.Round(slope / meterToKm * ((ps2ToNanoMicro) / (m2toKm) / (nm2toNano * nm2toNano)), 4).ToString("F4", CultureInfo.InvariantCulture) + " ps/(nm².km)";
+            return Math.Round(slope / meterToKm * ((ps2ToNanoMicro) / (nm2toNano * nm2toNano)), 4).ToString("F4", CultureInfo.InvariantCulture) + " ps/(nm².km)";
         }
 
         internal static string ForcedTwoDigitsCoverter(double ret)
