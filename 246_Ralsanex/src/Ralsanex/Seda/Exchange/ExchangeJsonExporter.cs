@@ -29,10 +29,11 @@ namespace Ralsanex.Seda.Exchange
   public static bool ForceBase64Graph = true;
 
   /// <summary>
-  /// Shared static state that passes the source or target file name down to GenerateCommonPart.
-  /// Because it is static, concurrent conversions on different threads can see each other's name.
+  /// Thread-static state that passes the source or target file name down to GenerateCommonPart.
+  /// It is thread-static, so each thread keeps its own name.
   /// The public entry points reset it to empty when they finish.
   /// </summary>
+  [ThreadStatic]
   private static string FileNameOnly = string.Empty;
 
   /// <summary>
@@ -256,9 +257,8 @@ namespace Ralsanex.Seda.Exchange
   {
    GeneralInformation generalInformation = new GeneralInformation();
    double fiberLength = Converter.ExtractDouble(sedaData.FiberLength);
-   // PhysicalFiberCharacteristic is dereferenced without a null check here, although
-   // GenerateFiberInformation does check it.
-   double indexOfRefraction = Converter.ExtractDouble(sedaData.PhysicalFiberCharacteristic.Ior);
+   // PhysicalFiberCharacteristic may be null here, as GenerateFiberInformation also allows.
+   double indexOfRefraction = Converter.ExtractDouble(sedaData.PhysicalFiberCharacteristic?.Ior);
    generalInformation.GlobalVerdict = GenerateGlobalVerdict(sedaData);
    generalInformation.FiberLength = new FiberLength(fiberLength, indexOfRefraction, "Fiber Length");
    generalInformation.HasCd = sedaData.SingleEndedCD != null;
@@ -391,7 +391,7 @@ namespace Ralsanex.Seda.Exchange
    if (!double.IsNaN(wavelength2))
    {
     string formattedValue = Converter.RangeConverter(wavelength2, 2);
-    cd.SecondaryWavelength = new Reference(wavelength2, "s", "Secondary Wavelength", formattedValue);
+    cd.SecondaryWavelength = new Reference(wavelength2, "m", "Secondary Wavelength", formattedValue);
    }
 
    // Cd/Dispersion
@@ -581,9 +581,8 @@ namespace Ralsanex.Seda.Exchange
       }
      }
 
-     // Index 1 is read with only a Count > 0 check, so a list with a single entry throws
-     // ArgumentOutOfRangeException here.
-     if (thr.WavelengthThresholds[1] != null)
+     // Index 1 is read only when the list holds a second entry.
+     if (thr.WavelengthThresholds.Count > 1 && thr.WavelengthThresholds[1] != null)
      {
       double dispMinAtSecondary = Converter.ExtractDouble(thr.WavelengthThresholds[1].DispersionMin);
       if (!double.IsNaN(dispMinAtSecondary))
@@ -1245,9 +1244,9 @@ namespace Ralsanex.Seda.Exchange
      identifiers.Add(i);
     }
 
-    // FiberInformation is dereferenced here without the null-conditional used for the locations
+    // FiberInformation is read here with the null-conditional used for the locations
     // below.
-    if (!string.IsNullOrEmpty(sedaData.FiberInformation.Id))
+    if (!string.IsNullOrEmpty(sedaData.FiberInformation?.Id))
     {
      Identifier i = new Identifier()
      {
