@@ -91,7 +91,7 @@ namespace Ralsanex.Seda.SignalProcessing
                 // The fractional part of the step count between freqMin and 1.931e14 Hz shifts
                 // freqMin so the frequency grid lands on points that are whole steps from that
                 // frequency.
-                double lambdaZeroRefOffset = Math.Abs(1.931e14 - freqMin) / resolution;
+                double lambdaZeroRefOffset = (1.931e14 - freqMin) / resolution;
                 lambdaZeroRefOffset = lambdaZeroRefOffset - Math.Floor(lambdaZeroRefOffset);
                 freqMin = freqMin + lambdaZeroRefOffset*resolution;
                 double[] fittedFreq = SPTools.LinspaceInclusive(freqMin, freMax, resolution);
