@@ -1241,7 +1241,7 @@ namespace Ralsanex.Otdr.SignalProcessing
             }
 
             Buffer.BlockCopy(data, startIndex * sizeof(float), sortedBuffer, 0, numberOfPoints * sizeof(float));
-            Array.Sort(sortedBuffer);
+            Array.Sort(sortedBuffer, 0, numberOfPoints);
             int i = (numberOfPoints + 1) / 2 - 1;
             int j = i + (numberOfPoints + 1 & 1);
             // index is a position in the sorted buffer, not in data.

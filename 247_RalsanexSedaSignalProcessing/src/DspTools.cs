@@ -2161,7 +2161,7 @@ namespace Ralsanex.Seda.SignalProcessing
             }
 
             Buffer.BlockCopy(data, startIndex * sizeof(float), sortedBuffer, 0, numberOfPoints * sizeof(float));
-            Array.Sort(sortedBuffer);
+            Array.Sort(sortedBuffer, 0, numberOfPoints);
             int i = (numberOfPoints + 1) / 2 - 1;
             int j = i + (numberOfPoints + 1 & 1);
             // index is a position in the sorted buffer, not in data.
@@ -2298,11 +2298,11 @@ namespace Ralsanex.Seda.SignalProcessing
 
             for (int i = 0; i < numberOfMeanPoints; i++)
             {
-                Buffer.BlockCopy(data, startIndex * sizeof(double), sortedArray, 0, (i) * sizeof(double));
+                Buffer.BlockCopy(data, startIndex * sizeof(double), sortedArray, 0, (i + 1) * sizeof(double));
 
-                Array.Sort(sortedArray);
+                Array.Sort(sortedArray, 0, i + 1);
 
-                // For i samples, j and k are the middle positions. For example, i = 3 gives 1 and
+                // For i + 1 samples, j and k are the middle positions. For example, i = 3 gives 1 and
                 // 2.
                 int j = i / 2;
                 int k = j + (i & 1);
@@ -2353,9 +2353,9 @@ namespace Ralsanex.Seda.SignalProcessing
 
             for (int i = 0; i < numberOfMeanPoints; i++)
             {
-                Buffer.BlockCopy(data, startIndex * sizeof(double), sortedArray, 0, (i) * sizeof(double));
+                Buffer.BlockCopy(data, startIndex * sizeof(double), sortedArray, 0, (i + 1) * sizeof(double));
 
-                Array.Sort(sortedArray);
+                Array.Sort(sortedArray, 0, i + 1);
 
                 int j = i / 2;
                 int k = j + (i & 1);
@@ -2408,9 +2408,9 @@ namespace Ralsanex.Seda.SignalProcessing
                     data,
                     startIndex * sizeof(ushort),
                     sortedArray,
-                    0, (i) * sizeof(ushort));
+                    0, (i + 1) * sizeof(ushort));
 
-                Array.Sort(sortedArray);
+                Array.Sort(sortedArray, 0, i + 1);
 
                 int j = i / 2;
                 int k = j + (i & 1);
@@ -2924,7 +2924,7 @@ namespace Ralsanex.Seda.SignalProcessing
                 start = 0;
                 stop = samples.Length - Math.Abs(tempPoints) - 1;
                 // A positive shift reads past the end, so the tail outputs repeat the last sample.
-                for (int i = samples.Length - 1, length = samples.Length - Math.Abs(tempPoints); i > length; i--)
+                for (int i = samples.Length - 1, length = Math.Max(0, stop); i >= length; i--)
                 {
                     diff[i] = samples[samples.Length - 1];
                 }
@@ -2971,6 +2971,11 @@ namespace Ralsanex.Seda.SignalProcessing
             if (length <= 0)
             {
                 throw new ArgumentOutOfRangeException("length");
+            }
+
+            if (length == 1)
+            {
+                return new[] { 1.0 };
             }
 
             double arg = 2.0 * Math.PI / (length - 1);
