@@ -87,6 +87,7 @@ namespace Ralsanex.Report.Module.Common.Metadata
             UpdateSplitMeasures(commonSettings);
             UpdatePowerUnit(commonSettings);
             UpdateMpoReport(commonSettings);
+            UpdateIncludeEmptyValues(commonSettings);
 
             // Set only on this path, so ApplyOptionalDisplay is true exactly for instances built
             // from a settings map.
@@ -883,8 +884,8 @@ namespace Ralsanex.Report.Module.Common.Metadata
         }
 
         /// <summary>
-        /// Not called from the settings constructor, so IncludeEmptyValues keeps its false default
-        /// unless it is set directly.
+        /// Called from the settings constructor. IncludeEmptyValues keeps its false default when
+        /// the key is missing.
         /// </summary>
         private void UpdateIncludeEmptyValues(Dictionary<string, object> settings)
         {
