@@ -733,9 +733,9 @@ namespace Ralsanex.Report.Module.Fip
                 if (currentZone.IsDefectsAnalysisActive || currentZone.IsScratchesAnalysisActive)
                 {
                     // A zone's row span is the larger of its two criterion lists. Example: 3
-                    // scratch criteria and 2 defect criteria give 3 rows. The span takes the
-                    // larger count even when only one of the two analyses is active.
-                    rowSpan = Math.Max(currentZone.ScratchesCriteria.Count, currentZone.DefectsCriteria.Count);
+                    // scratch criteria and 2 defect criteria give 3 rows. Only the criteria of
+                    // active analyses are counted.
+                    rowSpan = Math.Max(currentZone.IsScratchesAnalysisActive ? currentZone.ScratchesCriteria.Count : 0, currentZone.IsDefectsAnalysisActive ? currentZone.DefectsCriteria.Count : 0);
                 }
 
                 this.Reporter.FieldValue("Count", rowSpan); // $NON-NLS-1
