@@ -698,10 +698,10 @@ namespace Ralsanex.Olts.Cidm
                         {
                             string jsonValue = reader.Value.ToString();
 
-                            // An ISO duration starts with "P" and is parsed with XmlConvert. Any
-                            // other text, for example "01:30:00", goes through TimeSpan.Parse
+                            // An ISO duration starts with "P" or "-P" and is parsed with XmlConvert.
+                            // Any other text, for example "01:30:00", goes through TimeSpan.Parse
                             // using the current culture.
-                            if (jsonValue.StartsWith("P"))
+                            if (jsonValue.StartsWith("P") || jsonValue.StartsWith("-P"))
                             {
                                 // use XML
                                 value = XmlConvert.ToTimeSpan(jsonValue);

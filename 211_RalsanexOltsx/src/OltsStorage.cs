@@ -1192,7 +1192,7 @@ namespace Ralsanex.Oltsx
                         {
                             string text = reader.Value.ToString();
 
-                            if (text.StartsWith("P"))
+                            if (text.StartsWith("P") || text.StartsWith("-P"))
                             {
                                 value = XmlConvert.ToTimeSpan(text);
                             }
@@ -1356,7 +1356,8 @@ namespace Ralsanex.Oltsx
 
                             foreach (object tAttribute in t.GetCustomAttributes(typeof(KnownTypeAttribute), false))
                             {
-                                knownTypes.Add((KnownTypeAttribute)tAttribute);
+                                if (!knownTypes.Exists(k => k.Type == ((KnownTypeAttribute)tAttribute).Type))
+                                    knownTypes.Add((KnownTypeAttribute)tAttribute);
                             }
                         }
                     }

@@ -866,9 +866,9 @@ namespace Ralsanex.Seda {
 
 					if (t == typeof(TimeSpan)) {
 						string str = reader.Value.ToString();
-						// Text starting with "P" is read as an ISO 8601 duration. Anything else
-						// goes through TimeSpan.Parse with the invariant culture, e.g. "01:30:00".
-						if (str.StartsWith("P")) {
+						// Text starting with "P" or "-P" is read as an ISO 8601 duration. Anything
+						// else goes through TimeSpan.Parse with the invariant culture, e.g. "01:30:00".
+						if (str.StartsWith("P") || str.StartsWith("-P")) {
 							retVal = System.Xml.XmlConvert.ToTimeSpan(str);
 						} else {
 							retVal = TimeSpan.Parse(str, CultureInfo.InvariantCulture);
@@ -1101,7 +1101,10 @@ namespace Ralsanex.Seda {
 						// added too. Below the first level, attributes are read without
 						// inheritance.
 						foreach (object item in knownType.GetCustomAttributes(typeof(KnownTypeAttribute), false)) {
-							listOfKnownTypeAttributes.Add((KnownTypeAttribute)item);
+							var knownTypeAttribute = (KnownTypeAttribute)item;
+							if (!listOfKnownTypeAttributes.Any(a => a.Type == knownTypeAttribute.Type)) {
+								listOfKnownTypeAttributes.Add(knownTypeAttribute);
+							}
 						}
 					}
 				}
