@@ -30,6 +30,12 @@ namespace Ralsanex.Seda
         private Kernos.Optical.FiberCode fiberCode;
 		[NonSerialized]
 		private double rbsLinear = double.NaN;
+
+		[OnDeserialized]
+		private void OnDeserialized(StreamingContext context)
+		{
+			rbsLinear = double.NaN;
+		}
 		/// <summary>
 		/// Optional, so streams written without this field still deserialise.
 		/// </summary>
@@ -45,19 +51,19 @@ namespace Ralsanex.Seda
 		static double[,] rbsFiberB;
 		static double[,] minAttenuationFiberB;
 		static double[,] maxAttenuationFiberB;
-		static double[,] typicalAttenuationFiberB;
+		static volatile double[,] typicalAttenuationFiberB;
 		
 		static double[,] iorFiberC;
 		static double[,] rbsFiberC;
 		static double[,] minAttenuationFiberC;
 		static double[,] maxAttenuationFiberC;
-		static double[,] typicalAttenuationFiberC;
+		static volatile double[,] typicalAttenuationFiberC;
 			
 		static double[,] iorFiberD;
 		static double[,] rbsFiberD;
 		static double[,] minAttenuationFiberD;
 		static double[,] maxAttenuationFiberD;
-		static double[,] typicalAttenuationFiberD;
+		static volatile double[,] typicalAttenuationFiberD;
 
 		private static void LazyLoadFiberB()
 		{
@@ -568,7 +574,6 @@ namespace Ralsanex.Seda
 			{
 				case Kernos.Optical.FiberCode.G652a:
 				case Kernos.Optical.FiberCode.G652b:
-				case Kernos.Optical.FiberCode.G655f:
 				case Kernos.Optical.FiberCode.G657a:
 					return true;
 			}
@@ -587,6 +592,7 @@ namespace Ralsanex.Seda
 			case Kernos.Optical.FiberCode.G655c:
 			case Kernos.Optical.FiberCode.G655d:
 			case Kernos.Optical.FiberCode.G655e:
+			case Kernos.Optical.FiberCode.G655f:
 				return true;
 			}
 			return false;
