@@ -2,6 +2,7 @@ using System.Drawing;
 using Ralsanex.Renderer.Canvas;
 using Ralsanex.Renderer.Gdi;
 using Ralsanex.Renderer.Layers;
+using Ralsanex.Renderer.Layouts;
 using Ralsanex.Renderer.Layouts.LayoutParameters;
 using Ralsanex.Renderer.Layouts.TableLayout;
 using Xunit;
@@ -36,6 +37,40 @@ namespace Olm.Tests
             Assert.Equal(100 + table.BorderWidth, labelCanvas.WorldCoordinate.X);
             Assert.Equal(150, labelCanvas.WorldCoordinate.Width);
             Assert.True(HasDarkPixel(image, new Rectangle(labelCanvas.WorldCoordinate.X, 0, 150, 40)), "the label's text is drawn in its cell");
+        }
+
+        /// <summary>
+        /// A self-sizing table whose only child spans both columns shares the child's width between them, though
+        /// neither column has a width of its own (the share divided by that zero width).
+        /// </summary>
+        [Fact]
+        public void ASelfSizingTableSharesASpanningChildsWidthBetweenEmptyColumns()
+        {
+            var table = new TableLayer(new TableRenderer()) { RowCount = 1, ColumnCount = 2 };
+            var label = new LabelLayer(new LabelRenderer()) { Text = "Loss", BackColor = Color.White, ForeColor = Color.Black };
+            label.LayoutParameters.Add(new TableLayoutParameters(0, 0, 1, 2));
+            table.Layers.Add(label);
+
+            table.Render(true);
+            var image = table.Image;
+
+            Assert.True(image.Width >= ((Canvas2D)label.Canvas).WorldCoordinate.Width, "the table holds the spanning label");
+        }
+
+        /// <summary>
+        /// A self-sizing layer with padding keeps its size when it is drawn again: a 20x10 layer with 5 px on every
+        /// side stays 30x20 (each redraw added the padding once more).
+        /// </summary>
+        [Fact]
+        public void APaddedLayerKeepsItsSizeWhenDrawnAgain()
+        {
+            var layer = new BlankLayer(new BlankRenderer(), 20, 10);
+            layer.LayoutParameters.Add(new LayoutParameter<Padding>(new Padding { Left = 5, Top = 5, Right = 5, Bottom = 5 }));
+
+            layer.Render(true);
+            Assert.Equal(new Size(30, 20), layer.Image.Size);
+            layer.Render(true);
+            Assert.Equal(new Size(30, 20), layer.Image.Size);
         }
 
         internal static bool HasDarkPixel(Bitmap image, Rectangle area)

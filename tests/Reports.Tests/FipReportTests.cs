@@ -68,6 +68,61 @@ namespace Reports.Tests
             }
         }
 
+        /// <summary>
+        /// The MHTML archive's page shows its images: each img src names the content ID of the image attached beside it.
+        /// </summary>
+        [Fact]
+        public void TheMhtmlReportsPagePointsItsImagesAtTheirAttachments()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var factory = new MhtmlReportFactory(new Ralsanex.Report.Module.Fip.FipMetadata(), new MetaData { MeasurementFile = "connector.cmax2" }, Path.Combine(folder, "connector"));
+                factory.SaveFile(Inspection());
+
+                string page = File.ReadAllText(factory.Filename).Split(new[] { "Content-Type: text/html" }, 2, System.StringSplitOptions.None)[1];
+                page = page.Substring(page.IndexOf("\r\n\r\n") + 4);
+                string html = Encoding.UTF8.GetString(System.Convert.FromBase64String(page.Substring(0, page.IndexOf("\r\n--"))));
+                Assert.Contains("<img src=\"cid:", html);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// A zone whose scratch analysis alone is active spans the rows of its scratch criteria, not of its defect criteria.
+        /// </summary>
+        [Fact]
+        public void AZoneSpansTheRowsOfItsActiveAnalysisOnly()
+        {
+            var zone = new Zone { Name = "Cladding", InternalDiameter = 25, ExternalDiameter = 120, IsVisible = true, IsScratchesAnalysisActive = true, Result = new ZoneAnalysisResult() };
+            zone.ScratchesCriteria.Add(new Criterion<Scratch> { MinimumSize = 0, MaximumSize = 9999, ToleranceCount = 1 });
+            for (int i = 0; i < 3; i++)
+            {
+                zone.DefectsCriteria.Add(new Criterion<Defect> { MinimumSize = 0, MaximumSize = 9999, ToleranceCount = 7 });
+            }
+            var setup = new AnalysisSetup { ConnectorType = ConnectorType.SingleFiber, Result = new AnalysisResult() };
+            setup.Zones.Add(zone);
+            var data = new OpticalData();
+            data.Measures.Add(new CmaxV2Measure(new Bitmap(64, 48), false) { AnalysisSetup = setup });
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                new HtmlReportFactory(new Ralsanex.Report.Module.Fip.FipMetadata(), new MetaData { MeasurementFile = "connector.cmax2" }, Path.Combine(folder, "connector.html")).SaveFile(data);
+
+                string html = File.ReadAllText(Path.Combine(folder, "connector.html"));
+                Assert.Matches("<td>TotalRowCount</td>\\s*<td>1</td>", html);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
         [Fact]
         public void AnAnalysedInspectionSummaryGivesAPdfReportWithItsIdentifiersAndResults()
         {

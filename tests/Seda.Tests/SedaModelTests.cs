@@ -43,6 +43,41 @@ namespace Seda.Tests
         }
 
         [Fact]
+        public void MeasurementSavedWithNormalOptionsReadsBack()
+        {
+            // Normal keeps the traces and CD acquisitions inline: the file has no side entries.
+            var data = new SedaData { SoftwareVersions = new AssemblyInformationCollection(), SingleEndedCD = new SingleEndedCD { FiberLength = 25000 } };
+            var acquisition = new Acquisition();
+            acquisition.Result.TraceCollection.Add(new Trace(new float[] { 1, 2, 3 }, new float[] { 4, 5, 6 }, 1.55e-6, 0, new GainProfile(), "t0"));
+            data.AcquisitionCollection.Add(acquisition);
+            data.SingleEndedCD.CDAcquisitionDatas.Add(new CDAcquisitionData { Wavelength = 1.31e-6 });
+
+            SedaData loaded;
+            using (var storage = new SedaStorage())
+            using (var stream = new MemoryStream())
+            {
+                storage.Seda.SaveSedaMeasurement(data, stream, SedaStorage.Options.Normal);
+                stream.Position = 0;
+                loaded = storage.Seda.LoadSedaMeasurement(stream);
+            }
+
+            Assert.Equal(new float[] { 1, 2, 3 }, loaded.AcquisitionCollection.Single().Result.TraceCollection.Single().NormalizedSamplesApd1);
+            Assert.Equal(1.31e-6, loaded.SingleEndedCD.CDAcquisitionDatas.Single().Wavelength);
+        }
+
+        [Fact]
+        public void PmdFailedWithoutACoefficientFailsTheMeasurement()
+        {
+            var thresholds = new PmdThresholds { Name = ThresholdFiberType.Typical, PmdMax = 1e-12, PmdMaxEnabled = true, PmdCoefficientMax = 0.1, PmdCoefficientMaxEnabled = true };
+            var result = new SingleEndedPmd { Thresholds = thresholds, Pmd = 1.5e-12 };
+            result.ComputePassFail();
+
+            Assert.Equal(MeasureState.Failed, result.PmdState);
+            Assert.Equal(MeasureState.NotComputed, result.CoefficientState);
+            Assert.Equal(MeasureState.Failed, result.State);
+        }
+
+        [Fact]
         public void PmdIsGradedAgainstItsMaximumWithAnAlarmBand()
         {
             var thresholds = new PmdThresholds { Name = ThresholdFiberType.Typical, PmdMax = 1e-12, PmdMaxEnabled = true };

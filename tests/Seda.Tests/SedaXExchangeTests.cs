@@ -95,6 +95,18 @@ namespace Seda.Tests
         }
 
         [Fact]
+        public void SlopeCoefficientAt1550IsPerKilometre()
+        {
+            SedaData data = Measurement(MeasureState.Pass, null);
+            // 0.92 ps/nm² over the 10 km fiber.
+            data.SingleEndedCD.CDResults[0].DispersionSlope = 920000;
+            JToken cd = JObject.Parse(ExchangeJsonExporter.ConvertSedaDataObjectToJsonString(data)).SelectToken("..SedaResultsData.CD");
+
+            Assert.Equal("0.0920 ps/(nm².km)", (string)cd.SelectToken("DispersionSlopeCoefficient.FormattedValue"));
+            Assert.Equal("0.0920 ps/(nm².km)", (string)cd.SelectToken("DispersionSlope.FormattedValue"));
+        }
+
+        [Fact]
         public void StatesMapToExchangeVerdicts()
         {
             JObject json = JObject.Parse(ExchangeJsonExporter.ConvertSedaDataObjectToJsonString(Measurement(MeasureState.Fail, MeasureState.Failure)));

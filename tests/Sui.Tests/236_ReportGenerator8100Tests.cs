@@ -80,5 +80,13 @@ namespace Sui.Tests
 				Assert.Throws<ReportGenerationException>(() => Create(new ReportFormatPdf(), "report.pdf"));
 			}
 		}
+
+		[Fact]
+		public void DataWithDeclarationKeepsItsAccentedText()
+		{
+			byte[] testData = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><Instrument8100><Test><Operator>Zo\u00eb</Operator></Test></Instrument8100>");
+			Report8100Document report = new Report8100Document(testData);
+			Assert.Equal("Zo\u00eb", report.InputData.SelectSingleNode(TestPath + "/Operator").InnerText);
+		}
 	}
 }
