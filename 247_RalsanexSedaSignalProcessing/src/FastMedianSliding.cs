@@ -522,7 +522,7 @@ namespace Ralsanex.Seda.SignalProcessing
                 }
                 else
                 {
-                    results[i] = data[i];
+                    results[i] = data[i + startIndex];
                 }
 
                 RemoveElementFromFastMedianList(sortedBuffer, ringBuffer[ringBufferIndex], ref median);
