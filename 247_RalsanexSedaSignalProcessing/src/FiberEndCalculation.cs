@@ -99,9 +99,9 @@ namespace Ralsanex.Seda.SignalProcessing
                 // If no value is positive, index1 keeps the last convolution index.
                 fiberEndData.MaxAmplitudeB = 0;
                 index2 = (int)(firstPeakPositionInIndexA - peaksDistanceRange);
-                // The loop does no bounds check. A peak closer than the window to either end of
-                // the array would index outside the convolved trace.
-                for (; index2 < (firstPeakPositionInIndexA + peaksDistanceRange); index2++)
+                // The loop stops at the end of the convolved trace, so a peak closer than the
+                // window to that end is searched only up to the last sample.
+                for (; index2 < (firstPeakPositionInIndexA + peaksDistanceRange) && index2 < fiberEndData.AcquisitionConvolutedB.Length; index2++)
                 {
                     if (fiberEndData.AcquisitionConvolutedB[index2] > fiberEndData.MaxAmplitudeB)
                     {
@@ -120,7 +120,7 @@ namespace Ralsanex.Seda.SignalProcessing
             {
                 fiberEndData.MaxAmplitudeA = 0;
                 index2 = (int)(firstPeakPositionInIndexB - peaksDistanceRange);
-                for (; index2 < (firstPeakPositionInIndexB + peaksDistanceRange); index2++)
+                for (; index2 < (firstPeakPositionInIndexB + peaksDistanceRange) && index2 < fiberEndData.AcquisitionConvolutedA.Length; index2++)
                 {
                     if (fiberEndData.AcquisitionConvolutedA[index2] > fiberEndData.MaxAmplitudeA)
                     {
@@ -345,7 +345,7 @@ namespace Ralsanex.Seda.SignalProcessing
 
                 // This reads a position inside the section's own window, so for later sections it
                 // is not the same point of the full trace.
-                if (data.AcquisitionConvolutedPolSum[indexFor10KM] > RMS * 100)
+                if (indexFor10KM < data.AcquisitionConvolutedPolSum.Length && data.AcquisitionConvolutedPolSum[indexFor10KM] > RMS * 100)
                 {
                     signalAt10KM = true;
                 }
