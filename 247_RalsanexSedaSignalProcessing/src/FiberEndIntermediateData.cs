@@ -79,7 +79,7 @@ namespace Ralsanex.Seda.SignalProcessing
 
         /// <summary>
         /// Same as the full-trace constructor, but only over [analysisStart, analysisEnd),
-        /// converted to samples with rounding. The input delay moves by analysisStart so that peak
+        /// converted to samples with rounding. The input delay moves by the rounded start so that peak
         /// times stay absolute.
         /// </summary>
         public FiberEndIntermediateData(float[] acquisitionA, float[] acquisitionB, PulseRecipeObject pulseRecipe, double timeResolution,
@@ -91,7 +91,7 @@ namespace Ralsanex.Seda.SignalProcessing
             TimeResolution = timeResolution;
             int start = (int)((analysisStart / timeResolution) + 0.5);
             int end = (int)((analysisEnd / timeResolution) + 0.5);
-            dEPOfInputData = inputdEP + analysisStart;
+            dEPOfInputData = inputdEP + start * timeResolution;
             // If end is before start the length is negative and array creation throws. Equal
             // limits give an empty trace.
             AcquisitionPolSum = new float[end - start];
