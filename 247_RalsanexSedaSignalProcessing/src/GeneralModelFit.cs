@@ -26,6 +26,7 @@ namespace Ralsanex.Seda.SignalProcessing
         private double[] xData;
         private double[] yData;
         private double[] weight;
+        private bool weightIsDefault;
         private double[] modelCoefficient;
 
         private double xDataNormCoef;
@@ -101,6 +102,7 @@ namespace Ralsanex.Seda.SignalProcessing
             set
             {
                 weight = value;
+                weightIsDefault = false;
             }
         }
         /// <summary>
@@ -199,6 +201,8 @@ namespace Ralsanex.Seda.SignalProcessing
             // Fil A
             for (int i = 0; i < matrixRows; i++)
             {
+                // Rows with zero weight are left as zeros
+                if (weightData[i] == 0) continue;
                 //Each row
                 for (int j = 0; j < matrixColumns; j++)
                 {
@@ -235,7 +239,7 @@ namespace Ralsanex.Seda.SignalProcessing
             double[] newB = new double[vectorLength];
             for (int i = 0; i < vectorLength; i++)
             {
-                newB[i] = yData[i] * weightData[i];
+                newB[i] = weightData[i] == 0 ? 0 : yData[i] * weightData[i];
             }
 
             return newB;
@@ -247,8 +251,9 @@ namespace Ralsanex.Seda.SignalProcessing
         public void SolveParameters()
         {
             // If the weight is not provided, set them all 1
-            if (this.weight == null)
+            if (this.weight == null || this.weightIsDefault)
             {
+                this.weightIsDefault = true;
                 // Default weights of 1 are stored back into the field, so later checks and the
                 // error computation see them.
                 this.weight = new double[this.xData.Length];
@@ -266,12 +271,20 @@ namespace Ralsanex.Seda.SignalProcessing
             // Scaling X and Y by their largest absolute value keeps the normal equations well
             // conditioned.
             NormalizeData(out normalizedX, out normalizedY);
+            double[] fitWeight = (double[])this.weight.Clone();
+            for (int i = 0; i < fitWeight.Length && i < normalizedX.Length && i < normalizedY.Length; i++)
+            {
+                if (double.IsNaN(normalizedX[i]) || double.IsNaN(normalizedY[i]))
+                {
+                    fitWeight[i] = 0;
+                }
+            }
 
             // Step 2: Build design matrix A
-            double[,] matrixA = BuildDesignMatrix(normalizedX, weight);
+            double[,] matrixA = BuildDesignMatrix(normalizedX, fitWeight);
 
             // Step 3: Build result vector b
-            double[] vectorB = BuildResultVector(normalizedY, weight);
+            double[] vectorB = BuildResultVector(normalizedY, fitWeight);
 
             // Step 4: solve the equation
             RalvonoNormalEquationSolver solver = new RalvonoNormalEquationSolver();
