@@ -38,11 +38,10 @@ namespace Ralsanex.Seda.SignalProcessing
             double currentStop = startHistogramValue;
 
             int startId = 0;
-            // Skips samples at or below start, so a sample exactly equal to start is never
-            // counted.
+            // Skips samples below start; a sample exactly equal to start falls in bin 0.
             for (startId = 0; startId < dataSorted.Length; startId++)
             {
-                if (dataSorted[startId] > startHistogramValue)
+                if (dataSorted[startId] >= startHistogramValue)
                     break;
             }
 
@@ -51,19 +50,23 @@ namespace Ralsanex.Seda.SignalProcessing
             for (int i = startId; i < dataSorted.Length; i++)
             {
                 // Because samples are sorted, each sample either lands in the current bin or moves
-                // the cursor one bin up.
+                // the cursor up to the bin that holds it.
                 if (dataSorted[i] < currentStop)
                     dataHistogram[histogramId]++;
                 else
                 {
-                    // When a sample crosses a bin edge the cursor advances by one bin and that
-                    // sample is not counted.
-                    histogramId++;
-                    currentStop += step;
+                    // When a sample crosses a bin edge the cursor advances to the bin that holds
+                    // the sample, which is then counted.
+                    while (histogramId < dataHistogram.Length && dataSorted[i] >= currentStop)
+                    {
+                        histogramId++;
+                        currentStop += step;
+                    }
                     // Samples at or above end are dropped here instead of indexing past the last
                     // bin.
                     if (histogramId == dataHistogram.Length)
                         break;
+                    dataHistogram[histogramId]++;
                 }
             }
         }
@@ -242,20 +245,20 @@ namespace Ralsanex.Seda.SignalProcessing
         {
             // Deviation on top and bottom should be similar
             double middle = PeakMassCenter();
-            // Window lower bound is a quarter of the mass centre; its width is another quarter of
-            // its magnitude.
+            // Window spans a quarter of the mass centre's magnitude on each side of the mass
+            // centre.
             double dev = middle / 4.0;
             start = 0;
             while (start < dataSorted.Length)
             {
-                if (dataSorted[start] > dev)
+                if (dataSorted[start] > middle - Math.Abs(dev))
                     break;
                 start++;
             }
             stop = start;
             while (stop < dataSorted.Length)
             {
-                if (dataSorted[stop] > dev + Math.Abs(middle / 4.0))
+                if (dataSorted[stop] > middle + Math.Abs(dev))
                     break;
                 stop++;
             }
