@@ -539,7 +539,7 @@ namespace Ralsanex.Seda.SignalProcessing
             }
 
             // gradient to left of maximum
-            for (index = maxIndex - 1; index >= maxIndex - averageingSpan && index > 0; index--)
+            for (index = maxIndex - 1; index >= maxIndex - averageingSpan && index >= 0; index--)
             {
                 if (acq[index] > acq[index + 1])
                 {
