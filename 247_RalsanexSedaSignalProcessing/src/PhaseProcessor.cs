@@ -121,11 +121,10 @@ namespace Ralsanex.Seda.SignalProcessing
                     // truncates, so steps 1, 2, 2, 2 give 1.
                     outputAcquisitionData.Frequency = frequency / numberOfPhases;
                     outputAcquisitionData.Wavelength = Constants.SpeedOfLightInVacuum / outputAcquisitionData.Frequency;
-                    // Sop and NumberAverage always come from the first input trace, not from the
-                    // group.
-                    outputAcquisitionData.Sop = acquisitionDatas[0].Sop;
+                    // Sop and NumberAverage come from the last trace of the group.
+                    outputAcquisitionData.Sop = acquisitionDatas[index].Sop;
                     outputAcquisitionData.PhaseNumber = 0;
-                    outputAcquisitionData.NumberAverage = acquisitionDatas[0].NumberAverage;
+                    outputAcquisitionData.NumberAverage = acquisitionDatas[index].NumberAverage;
                     outputAcquisitionData.MotorStep = motorStep / numberOfPhases;
 
                     outputData.Add(outputAcquisitionData);
@@ -185,9 +184,9 @@ namespace Ralsanex.Seda.SignalProcessing
                     outputAcquisitionData.NormalizedSamplesApd2 = apd2;
                     outputAcquisitionData.Frequency = frequency / numberOfAggregation;
                     outputAcquisitionData.Wavelength = Constants.SpeedOfLightInVacuum / outputAcquisitionData.Frequency;
-                    outputAcquisitionData.Sop = acquisitionDatas[0].Sop;
+                    outputAcquisitionData.Sop = acquisitionDatas[index].Sop;
                     outputAcquisitionData.PhaseNumber = 0;
-                    outputAcquisitionData.NumberAverage = acquisitionDatas[0].NumberAverage;
+                    outputAcquisitionData.NumberAverage = acquisitionDatas[index].NumberAverage;
                     outputAcquisitionData.MotorStep = motorStep / numberOfAggregation;
 
                     aggregationAcquisitionDatas.Add(outputAcquisitionData);
