@@ -63,6 +63,17 @@ namespace Ralsanex.Seda.SignalProcessing
         }
 
         /// <summary>
+        /// Initializes a new instance of the PmdAnalysisProgressUpdatedEventArgs class
+        /// </summary>
+        /// <param name="info">Serialization info</param>
+        /// <param name="context">Serialization context</param>
+        protected PmdAnalysisProgressUpdatedEventArgs(SerializationInfo info, StreamingContext context)
+        {
+            this.cancel = info.GetBoolean("cancel");
+            this.percentCompleted = info.GetDouble("percentCompleted");
+        }
+
+        /// <summary>
         /// Gets or sets a value indicating whether to cancel
         /// </summary>
         public bool Cancel
