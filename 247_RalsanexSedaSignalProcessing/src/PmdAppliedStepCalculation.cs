@@ -144,7 +144,7 @@ namespace Ralsanex.Seda.SignalProcessing
                                 innerData.CorrectedTransmittance2 != 0)
                             {
                                 double quotient1 = innerData.CorrectedTransmittance1 - innerData.CorrectedTransmittance2;
-                                noiseVatianceSumLocal += quotient1;
+                                noiseVatianceSumLocal += quotient1 * quotient1;
                                 double quotient2 = outerData.CorrectedTransmittance1 - outerData.CorrectedTransmittance2;
                                 noiseVatianceLocalCount += ((quotient1 * quotient1) + (quotient2 * quotient2));
                                 noiseVarianceCountLocal += 2;
