@@ -108,9 +108,9 @@ namespace Ralsanex.Seda.SignalProcessing
                 {
                     foreach (PmdAcquisitionData pmdAcquisitionData in sopAcquisition.PmdAcquisitionDatas)
                     {
-                        // A zero or negligible factor would give infinities, so the code divides
-                        // by double.Epsilon instead. That produces very large values rather than a
-                        // division error.
+                        // A zero or negligible factor would give infinities, so the code leaves
+                        // the transmittances unscaled instead. That produces finite values rather
+                        // than a division error.
                         if (Math.Abs(transmittanceNormalizationFactor) > double.Epsilon)
                         {
                             pmdAcquisitionData.CorrectedTransmittance1 = pmdAcquisitionData.Transmittance1 / transmittanceNormalizationFactor;
@@ -118,8 +118,8 @@ namespace Ralsanex.Seda.SignalProcessing
                         }
                         else
                         {
-                            pmdAcquisitionData.CorrectedTransmittance1 = pmdAcquisitionData.Transmittance1 / double.Epsilon;
-                            pmdAcquisitionData.CorrectedTransmittance2 = pmdAcquisitionData.Transmittance2 / double.Epsilon;
+                            pmdAcquisitionData.CorrectedTransmittance1 = pmdAcquisitionData.Transmittance1;
+                            pmdAcquisitionData.CorrectedTransmittance2 = pmdAcquisitionData.Transmittance2;
                         }
                     }
                 }
