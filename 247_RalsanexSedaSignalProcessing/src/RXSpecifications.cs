@@ -299,7 +299,7 @@ namespace Ralsanex.Seda.SignalProcessing
         public double GetDynamicRange(RXSpecifications rxSpec, [Unit(Unit.dBm)] double value, int numberOfAverages, int numberOfAddedSamples)
         {
             double converted = ConvetPowerValue(rxSpec, value);
-            double noise = GetNoiseLevel(numberOfAverages, numberOfAddedSamples);
+            double noise = rxSpec.GetNoiseLevel(numberOfAverages, numberOfAddedSamples);
             return converted - noise;
         }
     }
