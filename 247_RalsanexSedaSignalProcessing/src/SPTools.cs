@@ -236,14 +236,13 @@ namespace Ralsanex.Seda.SignalProcessing
             int shortenNumberPulses = numberOfPulses;
             for (int i = dataPoints - numberOfPulses * pointsGap; i < dataPoints; i++)
             {
+                // In the tail the tooth count shrinks to the number of gaps still left. It is
+                // updated before use, so each sample uses the count computed for itself.
+                shortenNumberPulses = (dataPoints - i) / pointsGap;
                 for (int comb = 0; comb < shortenNumberPulses; comb++)
                 {
                     result[i] += x[i + comb * pointsGap];
                 }
-                // In the tail the tooth count shrinks to the number of gaps still left. It is
-                // updated after use, so each sample uses the count computed for the sample before
-                // it.
-                shortenNumberPulses = (dataPoints - i) / pointsGap;
             }
 
             result = Normalize(result);
@@ -670,7 +669,7 @@ namespace Ralsanex.Seda.SignalProcessing
             // Tries every offset with the template fully inside the data. The score is the mean
             // relative error over template samples at or above the level; 1000 acts as the
             // starting best error.
-            for (int i = 0; i < data.Length - theo.Length; i++)
+            for (int i = 0; i <= data.Length - theo.Length; i++)
             {
 
                 double error_tmp = 0;
@@ -832,6 +831,7 @@ namespace Ralsanex.Seda.SignalProcessing
             // resolution 0.1 and data resolution 1 gives 0.1, so 10 sub-steps per sample.
             int resampledLength = (int)System.Math.Floor(data.Length / multiplicationFactor) + 1;
             double resampledData = 0;//this is the "Y"
+            double levelOnData = analysisLevelLin * SPTools.Max(data);
             double numerator = 0;
             double denominator = 0;
 
@@ -840,7 +840,7 @@ namespace Ralsanex.Seda.SignalProcessing
                 resampledData = SPTools.ComputeSplineInterpolation(data, 0, data.Length, secondDerivative, i * multiplicationFactor);
                 // Only interpolated values at or above the level weigh into the centroid. If none
                 // do, 0 is returned, which cannot be told apart from a centre at index 0.
-                if (resampledData >= analysisLevelLin)
+                if (resampledData >= levelOnData)
                 {
                     numerator += resampledData * i;
                     denominator += resampledData;
@@ -941,14 +941,14 @@ namespace Ralsanex.Seda.SignalProcessing
                     {
                         double dataDifference = normalizedData[peakIndex + y] - normalizedData[(peakIndex + y) + 1];
                         double lowerLevel = 1 - System.Math.Abs(normalizedData[peakIndex + y] - minPeakLevel) / dataDifference;
-                        double higherLevel = 1 - System.Math.Abs(normalizedData[(peakIndex + y) - 1] - minPeakLevel) / dataDifference;
+                        double higherLevel = 1 - System.Math.Abs(normalizedData[(peakIndex + y) + 1] - minPeakLevel) / dataDifference;
                         if (higherLevel > lowerLevel)
                         {
-                            upperIndex = peakIndex + y;
+                            upperIndex = (peakIndex + y) + 1;
                         }
                         else
                         {
-                            upperIndex = (peakIndex + y) + 1;
+                            upperIndex = peakIndex + y;
                         }
                         foundAbove = true;
                     }
@@ -1034,14 +1034,14 @@ namespace Ralsanex.Seda.SignalProcessing
                     {
                         double dataDifference = normalizedData[peakIndex + y] - normalizedData[peakIndex + y + 1];
                         double lowerLevel = 1 - System.Math.Abs(normalizedData[peakIndex + y] - minPeakLevel) / dataDifference;
-                        double higherLevel = 1 - System.Math.Abs(normalizedData[peakIndex + y - 1] - minPeakLevel) / dataDifference;
+                        double higherLevel = 1 - System.Math.Abs(normalizedData[peakIndex + y + 1] - minPeakLevel) / dataDifference;
                         if (higherLevel > lowerLevel)
                         {
-                            upperIndex = peakIndex + y;
+                            upperIndex = (peakIndex + y) + 1;
                         }
                         else
                         {
-                            upperIndex = (peakIndex + y) + 1;
+                            upperIndex = peakIndex + y;
                         }
                         foundAbove = true;
                     }
@@ -1322,12 +1322,11 @@ namespace Ralsanex.Seda.SignalProcessing
                 potentialStepMotorsCoarse[i] = Math.Abs(potentialStepMotorsCoarse[i] - wavelength);
             }
             int firstGuessIndex = SPTools.MinIndex(potentialStepMotorsCoarse);
-            // A coarse best at index 0 returns step 0 without any fine search.
+            // A coarse best at index 0 starts the fine search at step 0.
             if (firstGuessIndex == 0)
             {
-                return 0;
+                firstGuessIndex = 1;
             }
-            else
             {
                 double[] potentialStepMotorsFine = new double[2*stepCoarse];
 
@@ -1372,9 +1371,8 @@ namespace Ralsanex.Seda.SignalProcessing
             int firstGuessIndex = SPTools.MinIndex(potentialStepMotorsCoarse);
             if (firstGuessIndex == 0)
             {
-                return 0;
+                firstGuessIndex = 1;
             }
-            else
             {
                 double[] potentialStepMotorsFine = new double[2 * stepCoarse];
 
@@ -1490,8 +1488,9 @@ namespace Ralsanex.Seda.SignalProcessing
         {
             var currentCulture = (CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
             currentCulture.NumberFormat.NumberDecimalSeparator = ".";
-            // Replaces the calling thread's culture for good, not only for this write, so that
+            // Replaces the calling thread's culture only while the lines are formatted, so that
             // string.Format emits '.' decimals.
+            var previousCulture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = currentCulture;
             StringBuilder csv = new StringBuilder();
             for (int i = 0; i < x.Length; i++)
@@ -1501,12 +1500,14 @@ namespace Ralsanex.Seda.SignalProcessing
                 string newLine = string.Format("{0}",  x[i]);
                 csv.AppendLine(newLine);
             }
+            Thread.CurrentThread.CurrentCulture = previousCulture;
             File.WriteAllText(Path.Combine(path, fileName), csv.ToString());
         }
         public static void SaveArrayToCSV(float[] x, string path, string fileName)
         {
             var currentCulture = (CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
             currentCulture.NumberFormat.NumberDecimalSeparator = ".";
+            var previousCulture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = currentCulture;
             StringBuilder csv = new StringBuilder();
             for (int i = 0; i < x.Length; i++)
@@ -1516,12 +1517,14 @@ namespace Ralsanex.Seda.SignalProcessing
                 string newLine = string.Format("{0}", x[i]);
                 csv.AppendLine(newLine);
             }
+            Thread.CurrentThread.CurrentCulture = previousCulture;
             File.WriteAllText(Path.Combine(path, fileName), csv.ToString());
         }
         public static void SaveArrayToCSV(int[] x, string path, string fileName)
         {
             var currentCulture = (CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
             currentCulture.NumberFormat.NumberDecimalSeparator = ".";
+            var previousCulture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = currentCulture;
             StringBuilder csv = new StringBuilder();
             for (int i = 0; i < x.Length; i++)
@@ -1531,6 +1534,7 @@ namespace Ralsanex.Seda.SignalProcessing
                 string newLine = string.Format("{0}", x[i]);
                 csv.AppendLine(newLine);
             }
+            Thread.CurrentThread.CurrentCulture = previousCulture;
             File.WriteAllText(Path.Combine(path, fileName), csv.ToString());
         }
         /// <summary>
