@@ -247,7 +247,7 @@ namespace Ralsanex.Seda.SignalProcessing
             {
                 // Vertex ihi gets weight zero, and lower vertices get negative weights.
                 scale[i] = vectY[i] - vectY[ihi];
-                temp += vectY[i];
+                temp += scale[i];
             }
 
             for (int j = 0; j < this.numberOfDimension; j++)
