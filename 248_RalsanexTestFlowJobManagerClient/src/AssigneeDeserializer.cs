@@ -153,9 +153,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
         /// <param name="actionOnMerge">The action on merge.</param>
         protected override void NotifyMerge(System.Collections.Generic.List<ISynchroObject> syncObjects, Action<JobEntityChangeEventArg<ISynchroObject>> actionOnMerge)
         {
-            // The change event is raised with typeof(GeneralProperty) as the entity type even
-            // though this class handles assignees.
-            actionOnMerge?.Invoke(new JobEntityChangeEventArg<ISynchroObject>(this.Job, syncObjects, typeof(GeneralProperty)));
+            // The change event is raised with typeof(Assignee) as the entity type.
+            actionOnMerge?.Invoke(new JobEntityChangeEventArg<ISynchroObject>(this.Job, syncObjects, typeof(Assignee)));
         }
     }
 }
