@@ -50,14 +50,15 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
         protected override ISynchroObject OnDelete(Guid entityId)
         {
-            IAttachmentFile file = Job.Attachments.FirstOrDefault(t => t.ObjectUniqueIdentifier == entityId);
-
-            if (file != null)
+            IAttachmentFile file;
+            lock (Job.AttachmentFilesLock)
             {
-                // The lookup runs outside the lock, so another thread can change the list between
-                // finding the file and removing it.
-                lock (Job.AttachmentFilesLock)
+                file = Job.Attachments.FirstOrDefault(t => t.ObjectUniqueIdentifier == entityId);
+
+                if (file != null)
                 {
+                    // The lookup and the removal share one lock, so the list cannot change between
+                    // finding the file and removing it.
                     Job.Attachments.Remove(file);
                 }
             }
@@ -78,6 +79,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
             AttachmentFile file = entity as AttachmentFile;
             if ((Job) != null && file != null)
             {
+                lock (Job.AttachmentFilesLock)
+                {
                 IAttachmentFile current = null;
 
                 // We must look for the same file only for a file received from another client
@@ -108,6 +111,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     {
                         Job.Attachments.Add(file);
                     }
+                }
                 }
             }
 
