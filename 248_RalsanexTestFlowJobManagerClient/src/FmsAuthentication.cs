@@ -163,7 +163,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             while (string.IsNullOrEmpty(commonAuthId) && retryCount < 10)
             {
                 retryCount++;
-                string iamPostData = "username=" + userId + "@" + account + "&password=" + password + "&email=" + userId + "&sessionDataKey=" + sessionDataKey + "&organization=" + account + "&scope=openid";
+                string iamPostData = "username=" + WebUtility.UrlEncode(userId + "@" + account) + "&password=" + WebUtility.UrlEncode(password) + "&email=" + WebUtility.UrlEncode(userId) + "&sessionDataKey=" + WebUtility.UrlEncode(sessionDataKey) + "&organization=" + WebUtility.UrlEncode(account) + "&scope=openid";
                 // No-cache policy so each retry actually reaches the server.
                 HttpWebRequest request = WebRequestHelper.CreateHttpPostRequest(iamHost + "/commonauth", ContentTypeUrlEncoded, iamPostData, ContentTypeAny, HttpVersion.Version11, new RequestCachePolicy(RequestCacheLevel.NoCacheNoStore));
                 commonAuthId = WebRequestHelper.GetResponseCookie(request, CookieCommonAuthId);
