@@ -325,7 +325,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             // kept its id, this reassignment changes nothing.
             var operatorAGeneralPropertyOriginal = GeneralProperties.Items.Find(x => x.DisplayName.Equals("Operator A"));
             var operatorAGeneralProperty = job.GeneralProperties.Items.Find(x => x.DisplayName.Equals("Operator A"));
-            var operatorA = job.Assignees.FirstOrDefault(a => a.Operator.Equals(operatorAGeneralPropertyOriginal.ObjectUniqueIdentifier));
+            var operatorA = job.Assignees.FirstOrDefault(a => operatorAGeneralPropertyOriginal != null && a.Operator.Equals(operatorAGeneralPropertyOriginal.ObjectUniqueIdentifier));
             if(operatorA != null && operatorAGeneralProperty != null)
             {
               ((Assignee) operatorA).Operator = operatorAGeneralProperty.ObjectUniqueIdentifier;
@@ -333,7 +333,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
             var operatorBGeneralPropertyOriginal = GeneralProperties.Items.Find(x => x.DisplayName.Equals("Operator B"));
             var operatorBGeneralProperty = job.GeneralProperties.Items.Find(x => x.DisplayName.Equals("Operator B"));
-            var operatorB = job.Assignees.FirstOrDefault(a => a.Operator.Equals(operatorBGeneralPropertyOriginal.ObjectUniqueIdentifier));
+            var operatorB = job.Assignees.FirstOrDefault(a => operatorBGeneralPropertyOriginal != null && a.Operator.Equals(operatorBGeneralPropertyOriginal.ObjectUniqueIdentifier));
             if(operatorB != null && operatorBGeneralProperty != null)
             {
               ((Assignee) operatorB).Operator = operatorBGeneralProperty.ObjectUniqueIdentifier;
@@ -436,11 +436,11 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
         public bool IsLinkBreak<T>(List<T> items) where T : IOrderedEntity, ISynchroObject
         {
-            // Counts items with an empty Previous or Next. The result is true only when that count
-            // is even and nonzero. For example, two separate heads give 2 and return true, while a
+            // Counts items with an empty Previous and items with an empty Next. The result is true
+            // when either count is above one. For example, two separate heads return true, while a
             // single intact chain of three has one head and one tail.
-            var breaks = items.FindAll(i => i.PreviousObjectUniqueIdentifier.Equals(System.Guid.Empty) || i.NextObjectUniqueIdentifier.Equals(System.Guid.Empty));
-            return breaks.Any() && breaks.Count > 0 && breaks.Count % 2 == 0;
+            var breaks = items.FindAll(i => i.PreviousObjectUniqueIdentifier.Equals(System.Guid.Empty));
+            return breaks.Count > 1 || items.Count(i => i.NextObjectUniqueIdentifier.Equals(System.Guid.Empty)) > 1;
         }
 
         /// <summary>
