@@ -107,8 +107,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
             if (jAuthor.HasValues)
             {
                 User user = new User();
-                // The author is given the job's identifier, not one read from the author object.
-                user.ObjectUniqueIdentifier = new Guid(jobEntity["ObjectUniqueIdentifier"].Value<string>());
+                // The author is given its own identifier, or the job's when the author object has none.
+                user.ObjectUniqueIdentifier = new Guid((jAuthor["ObjectUniqueIdentifier"] ?? jobEntity["ObjectUniqueIdentifier"]).Value<string>());
                 user.UserId = jAuthor["UserId"].Value<string>();
                 user.FirstName = jAuthor["FirstName"].Value<string>();
                 user.LastName = jAuthor["LastName"].Value<string>();
