@@ -91,7 +91,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
             // Minor Version is higher then current JobManager.
             bool requireVersionCompatibility = false;
-            if (receivedMinorVersion > currentMinorVersion)
+            if (receivedMajorVersion == currentMajorVersion && receivedMinorVersion > currentMinorVersion)
             {
                 requireVersionCompatibility = true;
             }

@@ -198,14 +198,14 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 throw new InCompatibleVersionException("Current JobManager can’t handle this job. Please upgrade to latest version.");
             }
 
-            // Only reached when the received major is equal or lower, so the minor comparison
-            // alone decides; for example, received "1.9" against local "2.0" gives 9 > 0 and still
-            // keeps extra fields.
+            // Only reached when the received major is equal or lower; extra fields are kept only
+            // when the majors match and the received minor is higher, so received "1.9" against
+            // local "2.0" keeps none.
             int receivedMinorVersion = int.Parse(receivedVersion.Split('.')[1]);
             int currentMinorVersion = int.Parse(Job.Version.Split('.')[1]);
 
             // Minor Version is higher then current JobManager.
-            bool requireVersionCompatibility = receivedMinorVersion > currentMinorVersion;
+            bool requireVersionCompatibility = receivedMajorVersion == currentMajorVersion && receivedMinorVersion > currentMinorVersion;
 
             var syncObject = OnDeserialize(jobEntity, requireVersionCompatibility);
 
@@ -243,7 +243,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 settings.Converters.Add(timeConverter);
 
                 // An empty text yields DateTime.MinValue instead of throwing.
-                dateTime = string.IsNullOrEmpty(actualDateTime) ? new DateTime() : Newtonsoft.Json.JsonConvert.DeserializeObject<DateTime>(actualDateTime, settings);
+                dateTime = string.IsNullOrEmpty(actualDateTime) ? new DateTime() : Newtonsoft.Json.JsonConvert.DeserializeObject<DateTime>(jsonTime.ToString(Newtonsoft.Json.Formatting.None), settings);
             }
 
             return dateTime;
