@@ -348,9 +348,10 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     }
                     catch (Exception)
                     {
-                        // The exception is rethrown, so DeleteLocalJob below is never reached.
-                        // Setting keepHistory here has no effect on the local job.
+                        // The job is removed locally with a copy kept in Job History before the
+                        // exception is rethrown.
                         keepHistory = true;
+                        DeleteLocalJob(jobId, keepHistory);
                         throw;
                     }
                 }
