@@ -142,13 +142,14 @@ namespace Ralsanex.TestFlow.JobManager.Client
         }
 
         /// <summary>
-        /// Registered under IKafkaPersistencyOptions, not IStreamPersistencyOptions, so
-        /// CreateSynchroConfiguration will not find it unless a stream registration also exists.
+        /// Registered under both IKafkaPersistencyOptions and IStreamPersistencyOptions, so
+        /// CreateSynchroConfiguration finds it like the other stream overloads.
         /// </summary>
         public virtual IJobManagerConfiguration AddStreamPersistency(IKafkaPersistencyOptions persistencyOption)
         {
             StreamPersistencyOptions = persistencyOption;
             Container.Register(persistencyOption);
+            Container.Register<IStreamPersistencyOptions>(persistencyOption);
             return this;
         }
         public IJobManagerConfiguration AddStreamPersistency(IStreamPersistencyOptions persistencyOption)
