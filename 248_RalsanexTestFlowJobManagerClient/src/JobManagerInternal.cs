@@ -415,9 +415,12 @@ namespace Ralsanex.TestFlow.JobManager.Client
             }
 
             IsJobDownloadCompleted = true;
-            // Validity is restored even when IsJobFound is false, which undoes an earlier
-            // JobNotExists from OnSynchroException.
-            HasValidJob = true;
+            // Validity is restored only when the job was found, so an earlier JobNotExists
+            // from OnSynchroException is kept otherwise.
+            if (e.IsJobFound)
+            {
+                HasValidJob = true;
+            }
             UpdateJobAccessTime();
             if (OnJobComplete != null)
             {
