@@ -458,10 +458,13 @@ namespace Ralsanex.TestFlow.JobManager.Client
 				CreateJobOperation();
 			}
 
-			// These are set even when no job was found, so a finished download that returns
-			// nothing still marks the job as valid.
+			// The download is marked complete even when no job was found, but the job is marked
+			// valid only when one was found.
 			IsJobDownloadCompleted = true;
-			HasValidJob = true;
+			if (e.IsJobFound && Job != null)
+			{
+				HasValidJob = true;
+			}
 
 			UpdateJobAccessTime();
 
@@ -472,7 +475,10 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
 			// This runs after OnJobComplete so that listeners see the download completion before
 			// the test list transaction signal.
-			SignalTestListUpdated();
+			if (Job != null)
+			{
+				SignalTestListUpdated();
+			}
 		}
 
 		private void SynchroJobReady(object sender, EventArgs<bool> e)
