@@ -126,11 +126,15 @@ namespace Ralsanex.TestFlow.JobManager.Client
             }
             List<IConfigurationFile> configFiles = configurationFiles.ToList();
 
+            if (configFiles.Any(c => job.ConfigurationFiles.Find(t => t.ObjectUniqueIdentifier.Equals(c.ObjectUniqueIdentifier)) != null))
+            {
+                throw new DuplicateEntityException("Configuration file already exist");
+            }
+
             foreach (IConfigurationFile configFile in configFiles)
             {
-                // If a later item is a duplicate, the items before it are already in
-                // job.ConfigurationFiles but have not been saved, because saving happens only
-                // after the loop.
+                // Duplicates against the job are rejected before the loop, so no item is added
+                // when one is found.
                 if (job.ConfigurationFiles.Find(t => t.ObjectUniqueIdentifier.Equals(configFile.ObjectUniqueIdentifier)) != null)
                 {
                     throw new DuplicateEntityException("Configuration file already exist");
@@ -496,10 +500,10 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 this.logger.Write(LogType.Info, this.GetType().Name, " AddGeneralProperty: DisplayName:" + generalProperty.DisplayName + "Value"+generalProperty.Value);
             }
            
-            // The summary is refreshed before the merge here, so it is built from the state before
-            // these properties are applied.
-            job.UpdateSummaryForModifiedGeneralProperty();
+            // The summary is refreshed after the merge, so it is built from the state with
+            // these properties applied.
             var updatedProperties = job.GeneralProperties.Merge(localGeneralProperties);
+            job.UpdateSummaryForModifiedGeneralProperty();
             if (updatedProperties.Any())
             {
                 UpdateJobEntity(updatedProperties);
@@ -617,7 +621,11 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     }
                     else if (String.IsNullOrEmpty(generalPropertyEntity.DisplayName))
                     {
-                        // This delete is local only and does not go through synchro.
+                        // This delete also goes through synchro when one is present.
+                        if (Synchro != null)
+                        {
+                            Synchro.DeleteJobEntity(generalProperty);
+                        }
                         job.GeneralProperties.Delete(new List<IGeneralProperty> { generalProperty });
                     }
                     else
@@ -996,10 +1004,14 @@ namespace Ralsanex.TestFlow.JobManager.Client
             }
 
             // Paths of 260 characters or more reach the classic Windows MAX_PATH limit. Such
-            // downloads go to a shorter temp folder under the user's id.
+            // downloads go to a shorter temp folder under the user's id when one can be built.
             if (downloadFilePath.Length >= 260)
             {
-                downloadFilePath = GetAlternateShortFilePath(attachment.FileName);
+                String alternateFilePath = GetAlternateShortFilePath(attachment.FileName);
+                if (!String.IsNullOrEmpty(alternateFilePath))
+                {
+                    downloadFilePath = alternateFilePath;
+                }
             }
 
             var tfsCommunicationInput = new TFSCommunicationInput()
@@ -1024,8 +1036,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
         }
 
         /// <summary>
-        /// Returns an empty string when there is no file name or no current user. That empty path
-        /// is then passed on to the download.
+        /// Returns an empty string when there is no file name or no current user. The download
+        /// then keeps its original path.
         /// </summary>
         private string GetAlternateShortFilePath(string fileName)
         {
@@ -1048,8 +1060,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
         }
 
         /// <summary>
-        /// FileName is stored as given, with no trimming to the last segment. The copy below then
-        /// uses that stored name as its source path.
+        /// FileName is stored trimmed to its last segment, as when adding. The copy below uses
+        /// the given name as its source path.
         /// </summary>
         public bool UpdateAttachments(Guid objectUniqueIdentifier, long fileSize, String logicalName, String fileName)
         {
@@ -1063,7 +1075,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
             attachment.FileSize = fileSize;
             attachment.FileLogicalName = logicalName;
-            attachment.FileName = fileName;
+            attachment.FileName = Path.GetFileName(fileName);
             attachment.TimeStamp = DateTime.UtcNow;
             attachment.State = (byte)SyncObjectState.Dirty;
 
@@ -1072,7 +1084,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             if (Synchro != null && localPersistencyOptions != null)
             {
                 IAttachmentFile attachmentFile = job.Attachments.FirstOrDefault(att => att.ObjectUniqueIdentifier == objectUniqueIdentifier);
-                String originalAttachmentFilePath = ((IFile)attachmentFile).FileName;
+                String originalAttachmentFilePath = fileName;
                 String destinationPath = Path.Combine(Path.Combine(GetLocalPersistencyPath(), job.ObjectUniqueIdentifier.ToString()), "Attachments");
 
                 if (jobFileCopyUtility != null)
@@ -1138,8 +1150,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         }
 
         /// <summary>
-        /// The comments are only checked and saved. They are never added to job.PredefinedComments
-        /// here.
+        /// The comments are checked, added to job.PredefinedComments and saved.
         /// </summary>
         public bool AddPredefinedCommentList(IEnumerable<IPredefinedComment> predefinedCommentList)
         {
@@ -1156,6 +1167,14 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     throw new DuplicateEntityException("Predefined comment with same id already exists");
                 }
 
+            }
+
+            lock (job.PredefinedCommentLock)
+            {
+                foreach (IPredefinedComment predefinedComment in localList)
+                {
+                    job.PredefinedComments.Add(predefinedComment);
+                }
             }
 
             UpdateJobEntity(localList);
@@ -1311,8 +1330,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
             {
                 lock (job.UserCommentLock)
                 {
-                    // CurrentUser is used without a null check whenever userManagement is set.
-                    if (userManagement != null)
+                    // The author is set only when a user is signed in.
+                    if (userManagement != null && userManagement.CurrentUser != null)
                     {
                         ((UserComment)userComment).AddedBy = userManagement.CurrentUser.GetUserBasicInfo();
                     }
@@ -1334,15 +1353,15 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 throw new InvalidIdException("Invalid user comment id");
             }
 
-            // The comment replaced is the first one in the list, not the one with userCommentId.
-            IUserComment existingComment = job.Comments.FirstOrDefault();
+            // The comment replaced is the one with userCommentId.
+            IUserComment existingComment = job.Comments.Find(c => c.ObjectUniqueIdentifier.Equals(userCommentId));
 
             if(existingComment == null)
             {
                 throw new NoEntityFoundException("Unable to find requested user comment");
             }
 
-            // The replacement takes the given id, so the removed comment's id can change.
+            // The replacement takes the given id.
             UserComment updatedComment = new UserComment()
             {
                 ObjectUniqueIdentifier = userCommentId,
@@ -1372,7 +1391,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 throw new InvalidIdException("Invalid user comment id");
             }
 
-            IUserComment existingComment = job.Comments.FirstOrDefault();
+            IUserComment existingComment = job.Comments.Find(c => c.ObjectUniqueIdentifier.Equals(userCommentId));
 
             if (existingComment == null)
             {
@@ -1967,9 +1986,9 @@ namespace Ralsanex.TestFlow.JobManager.Client
                             if (validPV != null)
                             {
                                 ((GeneralProperty)g).Value = validPV.Value;
-                                // The constraint failure is raised on the synchro job, so this
-                                // path needs Synchro to be set.
-                                IJobInternal job = (IJobInternal)Synchro.Job;
+                                // The constraint failure is raised on the synchro job, or on
+                                // this job when there is no synchro.
+                                IJobInternal job = Synchro != null ? (IJobInternal)Synchro.Job : (IJobInternal)this.job;
                                 this.UpdateJobEntity((GeneralProperty)g);
                                 ConstraintFailEventArgs eventArgs = new ConstraintFailEventArgs()
                                 {
