@@ -23,7 +23,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         public bool Execute()
         {
             IJobSummary jobSummary = m_job.GetJobSummary();
-            return jobSummary.FailTests + jobSummary.PassTests + jobSummary.UndoneTests + jobSummary.UndoneTests == jobSummary.PassTests;
+            return jobSummary.FailTests + jobSummary.PassTests + jobSummary.UndoneTests + jobSummary.UnknownTests == jobSummary.PassTests;
         }
     }
 
