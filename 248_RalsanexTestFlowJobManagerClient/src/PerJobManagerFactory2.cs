@@ -306,19 +306,24 @@ namespace Ralsanex.TestFlow.JobManager.Client
 		}
 
 		/// <summary>
-		/// These reads take no lock, unlike GetJobSynchroState, so they can race with Create and
-		/// Release.
+		/// These reads take syncRoot, like GetJobSynchroState.
 		/// </summary>
 		public bool Exists(Guid guid)
 		{
-			return m_jobManagers.ContainsKey(guid);
+			lock (syncRoot)
+			{
+				return m_jobManagers.ContainsKey(guid);
+			}
 		}
 
 		public IJobSyncState GetJobSyncState(Guid jobID)
 		{
-			if (jobsSyncState.ContainsKey(jobID))
+			lock (syncRoot)
 			{
-				return jobsSyncState[jobID];
+				if (jobsSyncState.ContainsKey(jobID))
+				{
+					return jobsSyncState[jobID];
+				}
 			}
 			return null;
 		}
