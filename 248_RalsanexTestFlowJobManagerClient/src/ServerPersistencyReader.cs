@@ -206,12 +206,15 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
         private void OnJobCategoryChanged(object sender, JobCategoryChangeEventArgs e)
         {
-            // The category is changed only when someone listens, and only when it differs, so
+            // The category is changed only when it differs, so
             // repeated equal values raise no event.
-            if (JobCategoryChanged != null && ((IJobInternal)Job).JobCategory != e.JobCategory)
+            if (((IJobInternal)Job).JobCategory != e.JobCategory)
             {
                 ((IJobInternal)Job).JobCategory = e.JobCategory;
-                JobCategoryChanged(this, e);
+                if (JobCategoryChanged != null)
+                {
+                    JobCategoryChanged(this, e);
+                }
             }
         }
         #endregion
