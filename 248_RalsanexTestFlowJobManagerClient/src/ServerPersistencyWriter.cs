@@ -37,8 +37,9 @@ namespace Ralsanex.TestFlow.JobManager.Client
             this.persistencyLocalOptions = localPersistencyOptions;
             this.tfsCommunicationOptions = tfsCommunicationOptions;
             this.logger = logger;
-            // The user is read once here, so the serializer and the local path keep using this
-            // user even if the logged-in user changes later.
+            // The user is read once here, so the local path keeps using this user even if the
+            // logged-in user changes later. The serializer uses it too, or the current user if
+            // none was logged in here.
             this.currentLoggedInUser = userManagement.CurrentUser;
             this.userManagement = userManagement;
             this.timerDisposed = new ManualResetEvent(false);
@@ -331,7 +332,12 @@ namespace Ralsanex.TestFlow.JobManager.Client
         {
             List<T> copyOfEntities = entities.ToList();
             // The entity type is taken from the first element, so all entities in one call are
-            // treated as that type. An empty sequence makes First() throw.
+            // treated as that type. An empty sequence returns before First() is reached.
+            if (!copyOfEntities.Any())
+            {
+                return true;
+            }
+
             Type entityType = copyOfEntities.First().GetType();
 
             int pageSize = 500;
@@ -357,8 +363,9 @@ namespace Ralsanex.TestFlow.JobManager.Client
         }
 
         /// <summary>
-        /// Drains the retry queue one entity type at a time until it is empty or the writer is
-        /// disposed. While offline, it keeps looping with a 200 ms pause instead of returning.
+        /// Drains the retry queue one entity type at a time until it is empty, a pass removes
+        /// nothing, or the writer is disposed; entities left queued re-arm the timer. While
+        /// offline with an empty queue, it keeps looping with a 200 ms pause instead of returning.
         /// </summary>
         private void SaveEntityAsyncCallback(object state)
         {
@@ -390,12 +397,14 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     if (syncEntity != null)
                     {
                         List<ISynchroObject> syncEntityList;
+                        int queuedCount;
                         lock (this.syncEntityQueueLock)
                         {
                             // All queued entities with the same runtime type as the head are sent
                             // together. The list is copied under the lock, so publishing happens
                             // outside it.
                             syncEntityList = this.entitiesListForSync.FindAll((x) => x.GetType().Equals(syncEntity.GetType())).ToList();
+                            queuedCount = this.entitiesListForSync.Count;
                         }
 
                         Type entityType = syncEntity.GetType();
@@ -415,15 +424,16 @@ namespace Ralsanex.TestFlow.JobManager.Client
                             this.publishHandlersDictionary[key].Invoke(syncEntityList);
                         }
 
+                        bool queueShrank;
                         lock (this.syncEntityQueueLock)
                         {
                             // Synced tests are kept in the queue while any of them still has a
-                            // Dirty result, so their results are retried with them. This cast
-                            // assumes that every queued item is an ITest.
+                            // Dirty result, so their results are retried with them. Only queued
+                            // items that are ITest are considered here.
                             if (syncEntity is ITest)
                             {
                                 List<ITest> dirtyTestWithResults = this.entitiesListForSync
-                                    .Cast<ITest>()
+                                    .OfType<ITest>()
                                     .Where(x => x.State == Synced).ToList();
 
                                 if (dirtyTestWithResults.Any())
@@ -446,8 +456,9 @@ namespace Ralsanex.TestFlow.JobManager.Client
                             }
 
                             // If no handler matched, or publishing failed, nothing is removed, and
-                            // the loop retries the same head type again right away.
+                            // the loop ends so that the timer retries it later.
                             entityPending = this.entitiesListForSync.Any();
+                            queueShrank = this.entitiesListForSync.Count < queuedCount;
                             this.logger.Debug(
                                 "ServerPersistencyWriter:",
                                 "SaveEntityAsyncCallback: EntityListCount: " + this.entitiesListForSync.Count
@@ -456,7 +467,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
                         // Only checked after a processed entity. When the head is null, the loop
                         // just continues while entityPending stays true.
-                        if (this.disposedValue)
+                        if (this.disposedValue || !queueShrank)
                         {
                             break;
                         }
@@ -472,6 +483,16 @@ namespace Ralsanex.TestFlow.JobManager.Client
             {
                 this.logger.Debug("ServerPersistencyWriter:", "SaveEntityAsyncCallback: Finally");
                 this.syncingTimerExecuting = false;
+                bool entitiesQueued;
+                lock (this.syncEntityQueueLock)
+                {
+                    entitiesQueued = this.entitiesListForSync.Any();
+                }
+
+                if (entitiesQueued && !this.disposedValue)
+                {
+                    this.EnableAutoSync();
+                }
             }
         }
 
@@ -512,8 +533,21 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
             this.logger.Write(LogType.Debug, "ServerPersistencyWriter: ", "SaveEntityAsyncCallback");
             // The timer is replaced by one that drains the entity queue. The previous Timer
-            // instance is not disposed here.
-            this.syncTimer = new Timer(this.SaveEntityAsyncCallback, null, Timeout.Infinite, Timeout.Infinite);
+            // instance is disposed here, and no timer is created after disposal.
+            lock (this.timerLock)
+            {
+                if (this.disposedValue)
+                {
+                    return;
+                }
+
+                if (this.syncTimer != null)
+                {
+                    this.syncTimer.Dispose();
+                }
+
+                this.syncTimer = new Timer(this.SaveEntityAsyncCallback, null, Timeout.Infinite, Timeout.Infinite);
+            }
 
             this.EnableAutoSync();
         }
@@ -524,12 +558,15 @@ namespace Ralsanex.TestFlow.JobManager.Client
         /// </summary>
         private bool PublishJobModifications(object state)
         {
-            if (this.syncTimer != null)
+            lock (this.timerLock)
             {
-                this.logger.Debug("ServerPersistencyWriter:", "PublishJobModifications timer Infinite");
-                // The timer is stopped first so that a callback cannot start while this publish
-                // runs. The caller re-arms it afterwards.
-                syncTimer.Change(Timeout.Infinite, Timeout.Infinite);
+                if (this.syncTimer != null)
+                {
+                    this.logger.Debug("ServerPersistencyWriter:", "PublishJobModifications timer Infinite");
+                    // The timer is stopped first so that a callback cannot start while this publish
+                    // runs. The caller re-arms it afterwards.
+                    syncTimer.Change(Timeout.Infinite, Timeout.Infinite);
+                }
             }
 
             lock (this.lockPublish)
@@ -546,16 +583,21 @@ namespace Ralsanex.TestFlow.JobManager.Client
                         typeof(IJob));
                     IEnumerable<string> messagesForMQ = new List<string>() { sJsonSynchroObject };
 
-                    // The result of publishing the job record itself is ignored and does not
-                    // affect isDirty, so the job's own State is not updated here.
-                    this.persistencyStream.Publish<IJob>(messagesForMQ, typeof(IJob));
+                    // A failed publish of the job record itself sets isDirty. Outside a first
+                    // upload, which sets the State itself, success marks the job Synced.
+                    bool jobPublished = this.persistencyStream.Publish<IJob>(messagesForMQ, typeof(IJob));
+                    isDirty = !jobPublished;
+                    if (jobPublished && !this.isNewJobUpload)
+                    {
+                        ((ISynchroObjectInternal)this.Job).State = Synced;
+                    }
                     this.logger.Debug("ServerPersistencyWriter:", " PublishJobModifications: jobJson: " + sJsonSynchroObject);
                 }
 
                 this.logger.Debug("ServerPersistencyWriter: PublishJobModifications", "General Properties:");
                 IEnumerable<IGeneralProperty> dirtyGeneralProperties = job.GeneralProperties.GetDirtyItems();
                 this.PublishEntity(dirtyGeneralProperties);
-                isDirty = dirtyGeneralProperties.Any(x => x.State == Dirty);
+                isDirty = isDirty || dirtyGeneralProperties.Any(x => x.State == Dirty);
                 this.logger.Debug("ServerPersistencyWriter: PublishJobModifications", "General Properties: IsDirty: " + isDirty);
                 this.RemovePublishedEntities(dirtyGeneralProperties);
 
@@ -653,8 +695,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 {
                     // The event is raised here only for timer-driven syncs that are not part of a
                     // first upload (which raises its own) and only while the writer is not
-                    // disposed. It fires whether or not isDirty is set.
-                    if (this.syncingTimerExecuting && !this.isNewJobUpload && !this.disposedValue)
+                    // disposed. It fires only when nothing is left Dirty.
+                    if (this.syncingTimerExecuting && !this.isNewJobUpload && !this.disposedValue && dataPublishedToServer)
                     {
                         this.JobSyncedToServer.Invoke(this, new EventArgs<bool>(true));
                     }
@@ -672,8 +714,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
         /// <summary>
         /// Removes queue items that match a published entity by identifier and TimeStamp, but only
-        /// once that entity is Synced. The lookup runs outside the queue lock, and only the removal
-        /// is locked.
+        /// once that entity is Synced. The lookup and the removal each take the queue lock.
         /// </summary>
         private void RemovePublishedEntities<T>(IEnumerable<T> publishedEntities) where T : ISynchroObject
         {
@@ -685,7 +726,11 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
             foreach (T publishedEntity in publishedEntities)
             {
-                ISynchroObject foundItem = this.entitiesListForSync.FirstOrDefault(x => x.ObjectUniqueIdentifier == publishedEntity.ObjectUniqueIdentifier && x.TimeStamp == publishedEntity.TimeStamp);
+                ISynchroObject foundItem;
+                lock (this.syncEntityQueueLock)
+                {
+                    foundItem = this.entitiesListForSync.FirstOrDefault(x => x.ObjectUniqueIdentifier == publishedEntity.ObjectUniqueIdentifier && x.TimeStamp == publishedEntity.TimeStamp);
+                }
 
                 if (foundItem != null)
                 {
@@ -864,13 +909,13 @@ namespace Ralsanex.TestFlow.JobManager.Client
             published = this.persistencyStream.Publish<T>(messagesForMQ, entityType);
 
             this.logger.Debug("ServerPersistencyWriter: ", "PublishEntity: Published: " + published);
-            // A successful delete alone also marks the dirty entities as Synced, even when the
-            // update publish failed.
+            // A successful delete alone also raises the synced event, but the dirty entities are
+            // marked Synced only when the update publish succeeded.
             if (published || isDeletedEntitiesPublished)
             {
                 foreach (T entity in dirtyEntities)
                 {
-                    ((ISynchroObjectInternal)entity).State = Synced;
+                    ((ISynchroObjectInternal)entity).State = (byte)(published ? Synced : Dirty);
                 }
 
                 if (this.JobEntitySyncedToServer != null)
@@ -899,7 +944,9 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 List<ITFSCommunicationInput> inputList = new List<ITFSCommunicationInput>();
                 // A new handle is created for each upload. Dispose sets the current one, so a
                 // blocked WaitOne below returns on shutdown.
-                this.resultUploadWaitHandle = new AutoResetEvent(false);
+                EventWaitHandle uploadWaitHandle = new AutoResetEvent(false);
+                this.resultUploadWaitHandle = uploadWaitHandle;
+                bool uploadWaitFinished = false;
                 string laaaSToken = string.Empty;
                 if (this.userManagement != null && this.userManagement.UserRoleValidators != null && this.userManagement.UserRoleValidators.UserAuthentication != null)
                 {
@@ -981,7 +1028,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
                                 if (this.JobEntitySyncedToServer != null)
                                 {
-                                    Type entityType = uploadedResultFiles.GetType();
+                                    Type entityType = uploadedResultFiles.Any() ? uploadedResultFiles[0].GetType() : typeof(IResultFile);
                                     // Only files that were not reported in an earlier callback are
                                     // raised, so each synced file is announced once.
                                     List<IResultFile> progressUploadedResultFiles = uploadedResultFiles.Except(totalUploadedFiles).ToList();
@@ -1011,9 +1058,9 @@ namespace Ralsanex.TestFlow.JobManager.Client
                         }
                         finally
                         {
-                            if (resultFileCnt == inputList.Count)
+                            if (resultFileCnt == inputList.Count && !uploadWaitFinished)
                             {
-                                this.resultUploadWaitHandle.Set();
+                                uploadWaitHandle.Set();
                             }
                         }
                     }
@@ -1034,8 +1081,19 @@ namespace Ralsanex.TestFlow.JobManager.Client
                         // Blocks the calling thread until the completion callback or Dispose sets
                         // the handle. If no callback ever reports the full count, this waits
                         // indefinitely.
-                        this.resultUploadWaitHandle.WaitOne();
+                        uploadWaitHandle.WaitOne();
                     }
+                }
+
+                lock (this.resultFileLock)
+                {
+                    uploadWaitFinished = true;
+                    if (this.resultUploadWaitHandle == uploadWaitHandle)
+                    {
+                        this.resultUploadWaitHandle = null;
+                    }
+
+                    uploadWaitHandle.Dispose();
                 }
             }
         }
@@ -1156,10 +1214,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
                         else
                         {
                             bool historyVersionExist = this.entitiesListForSync.Any(i => (i.ObjectUniqueIdentifier == entity.ObjectUniqueIdentifier) && (i.TimeStamp != entity.TimeStamp)); // any sync entity.OUID == any sync OUID and not current version
-                            // True as soon as any queued item has a different identifier. This
-                            // means that a duplicate is skipped only when every queued item shares
-                            // this entity's identifier and TimeStamp.
-                            bool notAlreadyPresentEntity = this.entitiesListForSync.Any(i => (i.ObjectUniqueIdentifier != entity.ObjectUniqueIdentifier));
+                            // True when no queued item has this entity's identifier.
+                            bool notAlreadyPresentEntity = !this.entitiesListForSync.Any(i => (i.ObjectUniqueIdentifier == entity.ObjectUniqueIdentifier));
 
                             if (!this.entitiesListForSync.Any() || historyVersionExist || notAlreadyPresentEntity)
                             {
@@ -1170,7 +1226,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     else
                     {
                         bool historyVersionExist = this.entitiesListForSync.Any(i => (i.ObjectUniqueIdentifier == entity.ObjectUniqueIdentifier) && (i.TimeStamp != entity.TimeStamp)); // any sync entity.OUID == any sync OUID and not current version
-                        bool notAlreadyPresentEntity = this.entitiesListForSync.Any(i => (i.ObjectUniqueIdentifier != entity.ObjectUniqueIdentifier));
+                        bool notAlreadyPresentEntity = !this.entitiesListForSync.Any(i => (i.ObjectUniqueIdentifier == entity.ObjectUniqueIdentifier));
 
                         if (!this.entitiesListForSync.Any() || historyVersionExist || notAlreadyPresentEntity)
                         {
@@ -1189,10 +1245,11 @@ namespace Ralsanex.TestFlow.JobManager.Client
             // job keep the first serializer.
             if (this.jobSerializer == null)
             {
+                IUser user = this.currentLoggedInUser ?? this.userManagement.CurrentUser;
                 UserSynchroInformation userSynchroInformation = new UserSynchroInformation
                 {
-                    Account = this.currentLoggedInUser.Tenant.AccountName,
-                    UserId = this.currentLoggedInUser.UserId
+                    Account = user.Tenant.AccountName,
+                    UserId = user.UserId
                 };
 
                 this.jobSerializer = new JobSerializer((Job)job, userSynchroInformation, this.jobManagerClientAppName, this.jobManagerClientInformation);
@@ -1265,10 +1322,13 @@ namespace Ralsanex.TestFlow.JobManager.Client
                         // the disposal and stop at their next check.
                         this.disposedValue = true;
 
-                        if (this.syncTimer != null)
+                        lock (this.timerLock)
                         {
-                            this.syncTimer.Dispose();
-                            this.syncTimer = null;
+                            if (this.syncTimer != null)
+                            {
+                                this.syncTimer.Dispose();
+                                this.syncTimer = null;
+                            }
                         }
 
                         this.persistencyStream.OnException -= this.OnSynchroException;
@@ -1293,9 +1353,12 @@ namespace Ralsanex.TestFlow.JobManager.Client
             }
             finally
             {
-                if (this.resultUploadWaitHandle != null)
+                lock (this.resultFileLock)
                 {
-                    this.resultUploadWaitHandle.Set();
+                    if (this.resultUploadWaitHandle != null)
+                    {
+                        this.resultUploadWaitHandle.Set();
+                    }
                 }
             }
 
