@@ -23,6 +23,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             this.LocalPersistencyOptions = container.Resolve<ILocalPersistencyOptions>();
             this.StreamPersistencyOptions = streamPersistencyOptions;
             this.DiskManagerOptions = container.Resolve<IDiskManagerOptions>();
+            this.TFSOptions = container.Resolve<ITFSOptions>();
             this.TFSCommunicationOptions = container.Resolve<ITFSCommunicationOptions>();
             // The persistency factory and copy utility are also resolved once and kept for the
             // life of this object.
