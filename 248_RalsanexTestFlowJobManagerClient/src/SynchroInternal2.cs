@@ -70,9 +70,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
       this.JobSyncState = jobSyncState;
       this.m_userManagement = userManagement;
 
-      // Subscriptions depend on the stream store being present, but they go to the reader and
-      // writer. When the stream store is null, no server events are forwarded at all.
-      if (m_streamPersistency != null)
+      // Server events are forwarded from the reader and the writer whenever each is present.
+      if (m_serverPersistencyReader != null)
       {
         m_serverPersistencyReader.JobUpdated += ServerPersistencyReaderJobUpdated;
         m_serverPersistencyReader.JobReady += ServerPersistencyReaderJobReady;
@@ -80,7 +79,10 @@ namespace Ralsanex.TestFlow.JobManager.Client
         m_serverPersistencyReader.JobDeleted += ServerPersistencyReaderJobDeleted;
         m_serverPersistencyReader.JobEntityDeleted += ServerPersistencyReaderJobEntityDeleted;
         m_serverPersistencyReader.OnException += ServerPersistencyReader_OnException;
+      }
 
+      if (m_serverPersistencyWriter != null)
+      {
         m_serverPersistencyWriter.OnException += ServerPersistencyWriter_OnException;
         m_serverPersistencyWriter.JobSyncedToServer += ServerPersistencyWriter_JobSyncedToServer;
         m_serverPersistencyWriter.JobEntitySyncedToServer += ServerPersistencyWriter_JobEntitySyncedToServer;
@@ -747,7 +749,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         }
 
         // then order stream persistency
-        consolidatedState = m_streamPersistency.SynchroState;
+        consolidatedState = m_streamPersistency != null ? m_streamPersistency.SynchroState : SynchroState.None;
         {
           if ((consolidatedState & SynchroState.Publish) == SynchroState.Publish)
           {
