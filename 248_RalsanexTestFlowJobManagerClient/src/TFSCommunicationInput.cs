@@ -71,7 +71,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         /// <returns>The copy of the object</returns>
         public ITFSCommunicationInput Copy()
         {
-            // FileSize is not copied and reads 0 on the copy. ServerList is shared by reference,
+            // FileSize is copied. ServerList is shared by reference,
             // and File is copied, so File must not be null.
             return new TFSCommunicationInput()
             {
@@ -79,6 +79,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 TestId = this.TestId,
                 FilePath = this.FilePath,
                 JsonFilePath = this.JsonFilePath,
+                FileSize = this.FileSize,
                 ServerList = this.ServerList,
                 File = this.File.Copy()
             };
