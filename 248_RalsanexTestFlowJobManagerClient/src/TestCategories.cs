@@ -134,8 +134,11 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
       // Only an unlinked item that base.Merge accepted is appended after the current tail. A null
       // item returns false, any other item returns true whatever base.Merge did.
-      if (base.Merge(item) && isFirstOrLasdtItem)
-        LinkToPreviousTestCategory(item);
+      lock (EntityLock)
+      {
+        if (base.Merge(item) && isFirstOrLasdtItem)
+          LinkToPreviousTestCategory(item);
+      }
 
       return true;
     }
@@ -169,6 +172,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
     /// </param>
     public bool InsertTestCategoryAfter(ITestCategory testCategory, Guid testCategoryId)
     {
+      lock (EntityLock)
+      {
       // The category that currently follows testCategoryId is found before any link changes, so
       // the new item can be placed between the two.
       var previousTestCategory = Items.Find(i => i.ObjectUniqueIdentifier == testCategoryId);
@@ -209,6 +214,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
       RawItems.Add(testCategory);
 
       return true;
+      }
     }
 
     /// <summary>
@@ -222,6 +228,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
     /// </param>
     public bool InsertTestCategoryBefore(ITestCategory testCategory, Guid testCategoryId)
     {
+      lock (EntityLock)
+      {
       // The category that currently precedes testCategoryId is found through its next link before
       // any link changes.
       var nextTestCategory = Items.Find(i => i.ObjectUniqueIdentifier == testCategoryId);
@@ -260,6 +268,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
       RawItems.Add(testCategory);
 
       return true;
+      }
     }
 
     /// <summary>
@@ -418,9 +427,11 @@ namespace Ralsanex.TestFlow.JobManager.Client
       }
 
       // If a cycle was cut off or nothing could be ordered, the unsorted filtered list is
-      // returned. A chain broken part way returns only the linked prefix.
+      // returned. A chain broken part way returns the linked prefix followed by the unlinked items.
       if (sortedItems.Count > items.Count || sortedItems.Count == 0)
         sortedItems = items.ToList();
+      else if (sortedItems.Count < items.Count)
+        sortedItems.AddRange(items.Where(i => !sortedItems.Contains(i)).ToList());
 
       return sortedItems;
     }
