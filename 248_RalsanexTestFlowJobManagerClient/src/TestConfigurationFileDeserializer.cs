@@ -75,9 +75,9 @@ namespace Ralsanex.TestFlow.JobManager.Client
         {
             if (actionOnMerge != null)
             {
-                // Each sync object is cast to ITestUserComment here, so a list holding other types
+                // Each sync object is cast to ITestConfigurationFile here, so a list holding other types
                 // throws InvalidCastException.
-                var workItems = this.Job.Tests.FindAll(i => syncObjects.Any(c => ((ITestUserComment)c).TestId == i.ObjectUniqueIdentifier)).ToList();
+                var workItems = this.Job.Tests.FindAll(i => syncObjects.Any(c => ((ITestConfigurationFile)c).TestId == i.ObjectUniqueIdentifier)).ToList();
                 if (workItems.Any())
                 {
                     actionOnMerge(new JobEntityChangeEventArg<ISynchroObject>(this.Job, workItems.Cast<ISynchroObject>().ToList(), typeof(Test)));
