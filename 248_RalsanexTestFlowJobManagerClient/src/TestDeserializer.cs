@@ -92,15 +92,15 @@ namespace Ralsanex.TestFlow.JobManager.Client
                                             TestId = test.ObjectUniqueIdentifier,
                                             State = SyncObjectState.Synced,
                                         };
+                var addedBy = comments[Constants.AddedByKey];
                 if (requireVersionCompatibility)
                 {
                     comments.RemoveFields(Constants.ObjectUniqueIdentifierKey, Constants.StateKey, Constants.TimeStampKey,
-                        Constants.VersionKey, Constants.PredefinedCommentKey, Constants.CommentKey);
-                    // Unknown fields are captured before AddedBy is read, so AddedBy stays in this
-                    // text as well as being parsed.
+                        Constants.VersionKey, Constants.PredefinedCommentKey, Constants.CommentKey, Constants.AddedByKey);
+                    // AddedBy is read before unknown fields are captured, so it is parsed and kept out
+                    // of this text.
                     comment.VersionInCompatibleFields = comments.ToString();
                 }
-                var addedBy = comments[Constants.AddedByKey];
                 if (addedBy != null && addedBy.HasValues)
                 {
                     var basicInformation = new UserBasicInformation()
@@ -166,10 +166,10 @@ namespace Ralsanex.TestFlow.JobManager.Client
             var test = Job.Tests.Items.FirstOrDefault(t => t.ObjectUniqueIdentifier == entityId);
             if (test != null)
             {
-                // The summary is recomputed before the test is removed from Job.Tests here, but
-                // after removal in the list overload.
-                Job.UpdateSummaryForModifiedTests();
+                // The summary is recomputed after the test is removed from Job.Tests, as in the
+                // list overload.
                 Job.Tests.DeleteSyncEntities(new List<ITest> { test });
+                Job.UpdateSummaryForModifiedTests();
             }
             return test;
         }
