@@ -178,6 +178,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                                         // get the linked order.
                                         this.RawItems.Remove(toBeModified);
                                         this.RawItems.Add(testIdentifier);
+                                        this.m_thereMayBeLinkBreak = true;
                                         mergedItems.Add(testIdentifier);
                                     }
                                 }
@@ -241,6 +242,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         /// </returns>
         public override List<ITestIdentifier> GetDeletedItems()
         {
+            this.MakeListReady();
             return this.m_deletedIdentifiers.ToList();
         }
 
@@ -260,8 +262,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 }
 
                 // The set is flattened in group-date order, and each group's tail is chained to
-                // the next group's head. These link writes change the live source items, not the
-                // copies.
+                // the next group's head. These link writes change the copies, not the live source
+                // items.
                 var entityGroups =
                     this.RawItems.GroupBy(e => e.GroupId)
                         .OrderBy(g => Utility.GetDateFromIdentifierGroupId(g.Key));
@@ -274,12 +276,6 @@ namespace Ralsanex.TestFlow.JobManager.Client
                             .ToList()
                             .FindAll(i => i.GroupId.Equals(entityGroup.Key));
                     var sortedGroupItems = this.SortGroupItems(groupItems);
-                    if (allIdentifiers.Any())
-                    {
-                        ((ITestIdentifierInternal)allIdentifiers.Last()).NextObjectUniqueIdentifier = sortedGroupItems.First().ObjectUniqueIdentifier;
-                        ((ITestIdentifierInternal)sortedGroupItems.First()).PreviousObjectUniqueIdentifier = allIdentifiers.Last().ObjectUniqueIdentifier;
-                    }
-
                     allIdentifiers.AddRange(sortedGroupItems);
                 }
 
@@ -295,6 +291,12 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     var newIdentifier = ((ICopy<ITestIdentifier>)identifier).Copy();
                     ((ISynchroObjectInternal)newIdentifier).TimeStamp = creationDate;
                     ((ITestIdentifierInternal)newIdentifier).GroupId = groupId;
+                    if (newItems.Any())
+                    {
+                        ((ITestIdentifierInternal)newItems.Last()).NextObjectUniqueIdentifier = newIdentifier.ObjectUniqueIdentifier;
+                        ((ITestIdentifierInternal)newIdentifier).PreviousObjectUniqueIdentifier = newItems.Last().ObjectUniqueIdentifier;
+                    }
+
                     newItems.Add(newIdentifier);
                 }
 
@@ -308,10 +310,13 @@ namespace Ralsanex.TestFlow.JobManager.Client
         /// </summary>
         public override void RemoveDeletedFlagItems()
         {
-            base.RemoveDeletedFlagItems();
             // After a sync, state 0 means the tombstone has been acknowledged and can be dropped.
             // Tombstones still at state 1 remain pending.
-            this.m_deletedIdentifiers.RemoveAll(i => ((ISynchroObject)i).State == 0);
+            lock (this.EntityLock)
+            {
+                base.RemoveDeletedFlagItems();
+                this.m_deletedIdentifiers.RemoveAll(i => ((ISynchroObject)i).State == 0);
+            }
         }
 
         /// <summary>
