@@ -270,42 +270,42 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 {
                     return false;
                 }
+
+                // In this overload, the duplicate check and the replacement of the result also run
+                // under the EntityLock.
+                if ((from x in test.Results
+                     where x.ObjectUniqueIdentifier == testResult.ObjectUniqueIdentifier
+                     select x).FirstOrDefault() != null)
+                {
+                    throw new DuplicateEntityException("Result file already exists.");
+                }
+
+                var fileName = Path.GetFileName(testResult.FileName);
+                CommonUtils.CopyFileToTestResultsFolder(fileName, GetLocalPersistencyPath(), testResult.FileName, Synchro.Job.ObjectUniqueIdentifier.ToString());
+                var resultFilePath = CommonUtils.GetTestResultFilePath(testResult.FileName, GetLocalPersistencyPath(), Synchro.Job.ObjectUniqueIdentifier.ToString());
+                if (string.IsNullOrEmpty(resultFilePath))
+                {
+                    return false;
+                }
+
+                ((IResultFileInternal)testResult).FileName = fileName;
+
+                if (NetworkAvailabilityHandler.Instance.IsOnline)
+                {
+                    // This overload starts the upload without a completion callback and does not wait
+                    // for it.
+                    UploadResult(testResult, resultFilePath);
+                }
+
+                // The one-result-per-test rule applies here too. The previous entry is removed before
+                // the new one is added.
+                if (test.Results.Any())
+                {
+                    ((ITestInternal)test).Results.Clear();
+                }
+
+                ((ITestInternal)test).Results.Add(testResult);
             }
-
-            // In this overload, the duplicate check and the replacement of the result run outside
-            // the EntityLock. Only the test lookup is done under the lock.
-            if ((from x in test.Results
-                 where x.ObjectUniqueIdentifier == testResult.ObjectUniqueIdentifier
-                 select x).FirstOrDefault() != null)
-            {
-                throw new DuplicateEntityException("Result file already exists.");
-            }
-
-            var fileName = Path.GetFileName(testResult.FileName);
-            CommonUtils.CopyFileToTestResultsFolder(fileName, GetLocalPersistencyPath(), testResult.FileName, Synchro.Job.ObjectUniqueIdentifier.ToString());
-            var resultFilePath = CommonUtils.GetTestResultFilePath(testResult.FileName, GetLocalPersistencyPath(), Synchro.Job.ObjectUniqueIdentifier.ToString());
-            if (string.IsNullOrEmpty(resultFilePath))
-            {
-                return false;
-            }
-
-            ((IResultFileInternal)testResult).FileName = fileName;
-
-            if (NetworkAvailabilityHandler.Instance.IsOnline)
-            {
-                // This overload starts the upload without a completion callback and does not wait
-                // for it.
-                UploadResult(testResult, resultFilePath);
-            }
-
-            // The one-result-per-test rule applies here too. The previous entry is removed before
-            // the new one is added.
-            if (test.Results.Any())
-            {
-                ((ITestInternal)test).Results.Clear();
-            }
-
-            ((ITestInternal)test).Results.Add(testResult);
 
             return true;
         }
@@ -525,10 +525,9 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 }
 
                 var comment = (TestUserComment)userComment;
-                if (m_userManagement != null)
+                if (m_userManagement != null && m_userManagement.CurrentUser != null)
                 {
-                    // CurrentUser is used without a null check here, unlike in the verdict and
-                    // token code.
+                    // CurrentUser is checked for null here, as in the verdict and token code.
                     comment.AddedBy = m_userManagement.CurrentUser.GetUserBasicInfo();
                 }
 
@@ -567,7 +566,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     userComment.TimeStamp = DateTime.UtcNow;
                     userComment.State = Dirty;
 
-                    if (m_userManagement != null)
+                    if (m_userManagement != null && m_userManagement.CurrentUser != null)
                     {
                         userComment.AddedBy = m_userManagement.CurrentUser.GetUserBasicInfo();
                     }
@@ -604,7 +603,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     comment.TimeStamp = DateTime.UtcNow;
                     comment.State = Dirty;
 
-                    if (m_userManagement != null)
+                    if (m_userManagement != null && m_userManagement.CurrentUser != null)
                     {
                         comment.AddedBy = m_userManagement.CurrentUser.GetUserBasicInfo();
                     }
@@ -641,7 +640,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     userComment.TimeStamp = DateTime.UtcNow;
                     userComment.State = Dirty;
 
-                    if (m_userManagement != null)
+                    if (m_userManagement != null && m_userManagement.CurrentUser != null)
                     {
                         userComment.AddedBy = m_userManagement.CurrentUser.GetUserBasicInfo();
                     }
@@ -664,10 +663,13 @@ namespace Ralsanex.TestFlow.JobManager.Client
         {
             // This returns false when a block is already open, so blocks do not nest. The sync and
             // async variants share one flag, so either kind blocks the other.
-            if (m_isSynchronizationInBlock == false)
+            lock (m_syncLock)
             {
-                m_isSynchronizationInBlock = true;
-                return m_isSynchronizationInBlock;
+                if (m_isSynchronizationInBlock == false)
+                {
+                    m_isSynchronizationInBlock = true;
+                    return m_isSynchronizationInBlock;
+                }
             }
 
             return false;
@@ -691,10 +693,13 @@ namespace Ralsanex.TestFlow.JobManager.Client
         /// <returns>true if we were able to acquire lock</returns>
         public bool BeginAsyncSynchronization()
         {
-            if (!m_isSynchronizationInBlock)
+            lock (m_syncLock)
             {
-                m_isSynchronizationInBlock = true;
-                return m_isSynchronizationInBlock;
+                if (!m_isSynchronizationInBlock)
+                {
+                    m_isSynchronizationInBlock = true;
+                    return m_isSynchronizationInBlock;
+                }
             }
 
             return false;
@@ -773,6 +778,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
         {
             lock (m_job.Tests.EntityLock)
             {
+                EventWaitHandle resultUploadWaitHandle = null;
+                Exception uploadError = null;
                 try
                 {
                     var test = (Test)GetTest();
@@ -787,7 +794,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
                             ServerList = m_tfsCommunicationOptions.ServerList
                         };
 
-                        m_resultUploadWaitHandle = new EventWaitHandle(false, EventResetMode.AutoReset);
+                        resultUploadWaitHandle = new EventWaitHandle(false, EventResetMode.AutoReset);
+                        m_resultUploadWaitHandle = resultUploadWaitHandle;
 
                         Action<List<FileUploadEventArgs>> fileUploadComplete = fileUploadEventArgs =>
                         {
@@ -796,22 +804,26 @@ namespace Ralsanex.TestFlow.JobManager.Client
                                 try
                                 {
                                     // The upload arguments are matched to this result by file
-                                    // name. The state is set only when a completion action was
-                                    // given and a match was found.
+                                    // name. The state is set whenever a match was found.
                                     var uploadEventArgs = fileUploadEventArgs.FirstOrDefault(x => x.File.FileName.Equals(testResult.FileName));
-                                    if (uploadEventArgs != null && resultFileUploadCompletedAction != null)
+                                    if (uploadEventArgs != null)
                                     {
-                                        var uploadArgs = new ResultFileUploadEventArgs(this.Synchro.Job.ObjectUniqueIdentifier, fileUploadEventArgs.FirstOrDefault());
-                                        resultFileUploadCompletedAction(uploadArgs);
+                                        if (resultFileUploadCompletedAction != null)
+                                        {
+                                            var uploadArgs = new ResultFileUploadEventArgs(this.Synchro.Job.ObjectUniqueIdentifier, uploadEventArgs);
+                                            resultFileUploadCompletedAction(uploadArgs);
+                                        }
+
                                         ((ResultFile)testResult).State = (byte)(uploadEventArgs.IsFileUploaded ? Synced : Dirty);
                                     }
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
+                                    uploadError = ex;
                                 }
                                 finally
                                 {
-                                    m_resultUploadWaitHandle.Set();
+                                    resultUploadWaitHandle.Set();
                                 }
                             }
                         };
@@ -826,18 +838,21 @@ namespace Ralsanex.TestFlow.JobManager.Client
                         // This blocks the calling thread, while it still holds the tests'
                         // EntityLock, until the upload callback sets the handle. The callback
                         // takes only m_resultFileLock, and its finally block always calls Set,
-                        // even when the completion action throws.
-                        m_resultUploadWaitHandle.WaitOne();
+                        // even when the completion action throws. Such an error is raised here.
+                        resultUploadWaitHandle.WaitOne();
+                        if (uploadError != null)
+                        {
+                            throw new InvalidOperationException("Result file upload completion failed.", uploadError);
+                        }
                     }
                 }
                 finally
                 {
-                    if (m_resultUploadWaitHandle != null)
+                    if (resultUploadWaitHandle != null)
                     {
-                        // This sets the handle again after the wait, or after an exception before
-                        // it. Any other waiter on this shared field is then released, and the
-                        // auto-reset handle is left signalled.
-                        m_resultUploadWaitHandle.Set();
+                        // This sets this call's handle again after the wait, or after an exception
+                        // before it, and the auto-reset handle is left signalled.
+                        resultUploadWaitHandle.Set();
                     }
                 }
             }
@@ -886,22 +901,23 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     }
                 }
 
+                // count accumulates across callback calls. The wait handle is set once the calls
+                // together report as many entries as files were requested.
+                int count = 0;
                 Action<List<FileDownloadEventArgs>> fileDownloadComplete = filedownloadEventArgs =>
                 {
-                    // count is local to each callback call and starts at zero. The wait handle is
-                    // set only when a single call reports as many entries as testInfoList holds.
-                    // For example, 3 tests reported in one call of 3 sets it, but calls of 2 and
-                    // then 1 do not.
-                    int count = 0;
                     lock (m_resultFileLock)
                     {
                         try
                         {
-                            if (filedownloadEventArgs != null && filedownloadEventArgs.Any() && resultFileDownloadCompletedAction != null)
+                            if (filedownloadEventArgs != null && filedownloadEventArgs.Any())
                             {
                                 count = count + filedownloadEventArgs.Count;
-                                var downloadArgs = new BulkResultFileDownloadEventArgs(this.Synchro.Job.ObjectUniqueIdentifier, filedownloadEventArgs);
-                                resultFileDownloadCompletedAction(downloadArgs);
+                                if (resultFileDownloadCompletedAction != null)
+                                {
+                                    var downloadArgs = new BulkResultFileDownloadEventArgs(this.Synchro.Job.ObjectUniqueIdentifier, filedownloadEventArgs);
+                                    resultFileDownloadCompletedAction(downloadArgs);
+                                }
                             }
                         }
                         catch (Exception)
@@ -909,9 +925,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
                         }
                         finally
                         {
-                            // testInfoList is an IEnumerable, so Count() enumerates it again on
-                            // every callback.
-                            if (count == testInfoList.Count())
+                            // fileCollection holds only the tests that have a result file.
+                            if (count >= fileCollection.Count)
                             {
                                 m_resultDownloadWaitHandle.Set();
                             }
@@ -938,8 +953,11 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
                 // This blocks until the download callback sets the handle. Only that callback and
                 // Dispose's handling of the upload handle can release waiters, and Dispose does
-                // not touch this download handle.
-                m_resultDownloadWaitHandle.WaitOne();
+                // not touch this download handle. With no file to request, no callback comes.
+                if (fileCollection.Any())
+                {
+                    m_resultDownloadWaitHandle.WaitOne();
+                }
             }
         }
 
@@ -953,7 +971,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
             if (testInfoList.Any())
             {
                 var fileCollection = new List<ITFSCommunicationInput>();
-                m_resultUploadWaitHandle = new EventWaitHandle(false, EventResetMode.AutoReset);
+                var resultUploadWaitHandle = new EventWaitHandle(false, EventResetMode.AutoReset);
+                m_resultUploadWaitHandle = resultUploadWaitHandle;
 
                 foreach (var testInfo in testInfoList)
                 {
@@ -991,32 +1010,39 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     }
                 }
 
+                // As in the download callback, the count accumulates across calls. The handle is
+                // set once the calls together carry as many upload entries as files were sent.
+                int count = 0;
+                Exception uploadError = null;
                 Action<List<FileUploadEventArgs>> fileUploadComplete = fileUploadEventArgs =>
                 {
-                    // As in the download callback, the count is per call. The handle is set only
-                    // when one call carries exactly testInfoList.Count upload entries, or when the
-                    // list handed to the callback is null or empty and the list holds no tests.
-                    int count = 0;
                     lock (m_resultFileLock)
                     {
                         try
                         {
-                            if (fileUploadEventArgs != null && fileUploadEventArgs.Any() && resultFileUploadCompletedAction != null)
+                            if (fileUploadEventArgs != null && fileUploadEventArgs.Any())
                             {
                                 count = count + fileUploadEventArgs.Count;
                                 var uploadArgs = new BulkResultFileUploadEventArgs(this.Synchro.Job.ObjectUniqueIdentifier, fileUploadEventArgs);
                                 this.SetResultFileState(testInfoList, uploadArgs);
-                                resultFileUploadCompletedAction(uploadArgs);
+                                if (resultFileUploadCompletedAction != null)
+                                {
+                                    resultFileUploadCompletedAction(uploadArgs);
+                                }
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            if (uploadError == null)
+                            {
+                                uploadError = ex;
+                            }
                         }
                         finally 
                         {
-                            if (count == testInfoList.Count)
+                            if (count >= fileCollection.Count)
                             {
-                                m_resultUploadWaitHandle.Set();
+                                resultUploadWaitHandle.Set();
                             }
                         }
                     }
@@ -1029,7 +1055,16 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 }
 
                 m_createTFSOperations.Upload(fileCollection, fileUploadComplete, token);
-                m_resultUploadWaitHandle.WaitOne();
+                // With no file to send, no callback comes.
+                if (fileCollection.Any())
+                {
+                    resultUploadWaitHandle.WaitOne();
+                }
+
+                if (uploadError != null)
+                {
+                    throw new InvalidOperationException("Result file upload completion failed.", uploadError);
+                }
             }
         }
 
@@ -1701,7 +1736,10 @@ namespace Ralsanex.TestFlow.JobManager.Client
                         // Index 0 assumes a non-empty list. An empty list throws here, which the
                         // empty catch swallows, and the handle is still set.
                         var uploadArgs = new TestAttachmentFileUploadEventArgs(this.Synchro.Job.ObjectUniqueIdentifier, test.ObjectUniqueIdentifier, fileUploadEventArgs[0]);
-                        ValidateAndUpdateSynchro(fileUploadEventArgs[0], testAttachment);
+                        lock (m_job.Tests.EntityLock)
+                        {
+                            ValidateAndUpdateSynchro(fileUploadEventArgs[0], testAttachment);
+                        }
                         attachmentFileUploadCompletedAction(uploadArgs);
                     }
                 }
