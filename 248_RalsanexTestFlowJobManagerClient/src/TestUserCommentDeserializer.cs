@@ -58,9 +58,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
         protected override ISynchroObject Find(Guid entityId)
         {
-            // Reads i.Comment on every test, so a test with a null Comment throws
-            // NullReferenceException here.
-            var test = this.Job.Tests.FirstOrDefault(i => i.Comment.ObjectUniqueIdentifier== entityId);
+            // Reads i.Comment on every test, skipping tests whose Comment is null.
+            var test = this.Job.Tests.FirstOrDefault(i => i.Comment != null && i.Comment.ObjectUniqueIdentifier== entityId);
             if (test != null)
             {
                 return test.Comment;
