@@ -76,7 +76,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         public bool IsCopyForSync { get; protected set; }
 
         /// <summary>
-        /// The copy shares the same Tenant instance. The source, not the copy, is flagged
+        /// The copy shares the same Tenant instance. The copy, not the source, is flagged
         /// IsCopyForSync. T must be a type User can be cast to, or the cast throws.
         /// </summary>
         public virtual T CopyForSync<T>() where T : ISynchroObject
@@ -93,7 +93,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             temp.IAMToken = IAMToken;
             temp.VersionInCompatibleFields = VersionInCompatibleFields;
             temp.Version = Version;
-            IsCopyForSync = true;
+            temp.IsCopyForSync = true;
             return (T)(object)temp;
         }
 
