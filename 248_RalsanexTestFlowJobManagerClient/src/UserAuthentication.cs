@@ -146,7 +146,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                         logger.Write(LogType.Debug, this.GetType().Name, " RefreshToken: After fetching tokens from IAM");
                         // If IAM returns an unchanged token, nothing is stored and the refresh is
                         // retried in 5 seconds. RetryAttempts is not counted here.
-                        if ((userAuthenticationInfo.ServerSessionToken.Equals(refreshtokenresponse.AccessToken)) 
+                        if ((userAuthenticationInfo.AccessToken.Equals(refreshtokenresponse.AccessToken)) 
                             || userAuthenticationInfo.RefreshToken.Equals(refreshtokenresponse.RefreshToken))
                         {
 
