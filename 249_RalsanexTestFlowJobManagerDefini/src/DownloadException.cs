@@ -6,9 +6,10 @@ namespace Ralsanex.TestFlow.JobManager.Definitions
     {
         #region Constructors
         public DownloadException(string message)
+            : base(message)
         {
-            // The message goes only into ExceptionMessage and not to the base, so
-            // Exception.Message shows the default text.
+            // The message goes into ExceptionMessage and to the base, so
+            // Exception.Message shows the same text.
             ExceptionMessage = message;
         }
         #endregion

@@ -7,7 +7,7 @@ namespace Ralsanex.TestFlow.JobManager.Definitions
         #region Constructors
         public OperationNotAllowedException(string message)
         {
-            // As with DownloadException, Exception.Message does not contain this text.
+            // Exception.Message does not contain this text.
             ExceptionMessage = message;
         }
         #endregion
