@@ -116,7 +116,7 @@ namespace Ralsanex.TestFlow.Persistency
         {
             foreach (var entity in jobEntities)
             {
-                DeleteJobEntity(entity, false);
+                DeleteJobEntity(entity, keepWithFlag);
             }
             return true;
         }
@@ -179,11 +179,36 @@ namespace Ralsanex.TestFlow.Persistency
 
         private IAttachmentFile ReadAttachmentFile(Guid id)
         {
-            var files = Read(id);
-            // Read selects by DependentEntityGuid, while the match here is on
-            // ObjectUniqueIdentifier. A row is found only when both columns hold the same id,
-            // otherwise null is returned.
-            return files.Find(x => x.ObjectUniqueIdentifier == id);
+            // The row is selected by its own ObjectUniqueIdentifier; null is returned when none
+            // is stored.
+            using (var command =
+                m_sqliteConnectionAdapter.CreateSQLiteCommand(
+                    "SELECT* FROM AttachmentFile where ObjectUniqueIdentifier = :objectUniqueIdentifier"))
+            {
+                command.Parameters.AddWithValue("objectUniqueIdentifier", id);
+
+                using (var reader = command.ExecuteReader())
+                {
+                    if (!reader.Read())
+                    {
+                        return null;
+                    }
+
+                    var entity = (IAttachmentFileInternal)m_persistencyJobEntityFactory.CreateAttachment();
+                    entity.ObjectUniqueIdentifier = (Guid)reader["ObjectUniqueIdentifier"];
+                    entity.FileLogicalName =
+                        reader["FileLogicalName"] is DBNull
+                            ? string.Empty
+                            : (string)reader["FileLogicalName"];
+                    entity.FileSize = (long)reader["FileSize"];
+                    entity.FileName = (string)reader["FileName"];
+                    entity.TimeStamp = Utility.GetDateFromSqLiteString(reader["TimeStamp"].ToString());
+                    entity.State = byte.Parse(reader["State"].ToString());
+                    entity.IsDeleted = (bool)reader["IsDeleted"];
+                    entity.VersionInCompatibleFields = (string)reader["Json"];
+                    return entity;
+                }
+            }
         }
 
         private void UpdateSyncStatus(Guid objectUniqueIdentifier, byte isSynced)
@@ -324,15 +349,14 @@ namespace Ralsanex.TestFlow.Persistency
                 {
 
                     // INSERT OR REPLACE removes any row with the same ObjectUniqueIdentifier and
-                    // writes a new one, so IsDeleted is not in the column list and falls back to
-                    // its default of 0 on every save.
+                    // writes a new one, so IsDeleted is written from the entity on every save.
                     command.CommandText =
                         "INSERT OR REPLACE INTO AttachmentFile(" + "DependentEntityGuid,"
                         + "ObjectUniqueIdentifier," + "FileLogicalName," + "FileName,"
-                        + "FileSize," + "TimeStamp," + "State," + "Json) "
+                        + "FileSize," + "TimeStamp," + "State," + "Json," + "IsDeleted) "
                         + "VALUES(:dependentEntityGuid," + ":objectUniqueIdentifier,"
                         + ":fileLogicalName," + ":fileName," + ":fileSize," + ":timeStamp,"
-                        + ":state," + ":json)";
+                        + ":state," + ":json," + ":isDeleted)";
 
 
                     command.Parameters.AddWithValue("dependentEntityGuid", dependentEntityUniqueId);
@@ -343,6 +367,7 @@ namespace Ralsanex.TestFlow.Persistency
                     command.Parameters.AddWithValue("timeStamp", Utility.GetSqLiteDateString(jobEntity.TimeStamp));
                     command.Parameters.AddWithValue("state", jobEntity.State);
                     command.Parameters.AddWithValue("json", jobEntity.VersionInCompatibleFields);
+                    command.Parameters.AddWithValue("isDeleted", ((ISynchroObjectInternal)jobEntity).IsDeleted);
 
                     command.ExecuteNonQuery();
                 }

@@ -256,8 +256,8 @@ namespace Ralsanex.TestFlow.Persistency
                 using (ISQLiteCommandAdapter command = sqliteConnectionAdapter.CreateSQLiteCommand())
                 {
                     // INSERT OR REPLACE makes saving and updating the same operation; IsDeleted is
-                    // not in the column list, so a replaced row gets the column default.
-                    command.CommandText = "INSERT OR REPLACE INTO AttachmentFile(DependentEntityGuid,ObjectUniqueIdentifier,FileLogicalName,FileName,FileSize,TimeStamp,State,Json) VALUES(:dependentEntityGuid,:objectUniqueIdentifier,:fileLogicalName,:fileName,:fileSize,:timeStamp,:state,:json)";
+                    // written from the entity, so a replaced row keeps its deleted flag.
+                    command.CommandText = "INSERT OR REPLACE INTO AttachmentFile(DependentEntityGuid,ObjectUniqueIdentifier,FileLogicalName,FileName,FileSize,TimeStamp,State,Json,IsDeleted) VALUES(:dependentEntityGuid,:objectUniqueIdentifier,:fileLogicalName,:fileName,:fileSize,:timeStamp,:state,:json,:isDeleted)";
                     command.Parameters.AddWithValue("dependentEntityGuid", dependentEntityUniqueId);
                     command.Parameters.AddWithValue("objectUniqueIdentifier", jobEntity.ObjectUniqueIdentifier);
                     command.Parameters.AddWithValue("fileLogicalName", jobEntity.FileLogicalName);
@@ -266,6 +266,7 @@ namespace Ralsanex.TestFlow.Persistency
                     command.Parameters.AddWithValue("timeStamp", Utility.GetSqLiteDateString(jobEntity.TimeStamp));
                     command.Parameters.AddWithValue("state", jobEntity.State);
                     command.Parameters.AddWithValue("json", jobEntity.VersionInCompatibleFields);
+                    command.Parameters.AddWithValue("isDeleted", ((ISynchroObjectInternal)jobEntity).IsDeleted);
                     command.ExecuteNonQuery();
                 }
             }
