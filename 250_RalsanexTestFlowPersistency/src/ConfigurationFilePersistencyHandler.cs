@@ -83,9 +83,8 @@ namespace Ralsanex.TestFlow.Persistency
         {
             foreach (var entity in jobEntities)
             {
-                // Always passes false, so entities are removed from the table whatever
-                // keepWithFlag says.
-                DeleteJobEntity(entity, false);
+                // Passes keepWithFlag on, so entities are flagged or removed as asked.
+                DeleteJobEntity(entity, keepWithFlag);
             }
             return true;
         }
@@ -133,9 +132,22 @@ namespace Ralsanex.TestFlow.Persistency
         }
         private IConfigurationFile ReadConfigurationFile(Guid id)
         {
-            // Read filters by DependentEntityGuid, so this id is used as a dependent guid; Find
-            // returns null when no row's ObjectUniqueIdentifier matches it.
-            var cfl = Read(id);
+            // Looks up the owning guid of the row with this ObjectUniqueIdentifier, then reads that
+            // dependent entity's files; returns null when no row's ObjectUniqueIdentifier matches it.
+            Guid dependentEntityGuid;
+            using (var cmd = m_sqliteConnectionAdapter.CreateSQLiteCommand("SELECT DependentEntityGuid FROM ConfigurationFile where ObjectUniqueIdentifier = :objectUniqueIdentifier"))
+            {
+                cmd.Parameters.AddWithValue("objectUniqueIdentifier", id);
+                using (var reader = cmd.ExecuteReader())
+                {
+                    if (!reader.Read())
+                    {
+                        return null;
+                    }
+                    dependentEntityGuid = (Guid)reader["DependentEntityGuid"];
+                }
+            }
+            var cfl = Read(dependentEntityGuid);
             return cfl.Find(x => x.ObjectUniqueIdentifier == id);
         }
         private void UpdateSyncStatus(Guid objectUniqueIdentifier, byte isSynced)
@@ -306,10 +318,13 @@ namespace Ralsanex.TestFlow.Persistency
             {
                 if (keepHistory)
                 {
-                    // Passes the object's own id where ReadConfigFile queries by
-                    // DependentEntityGuid.
-                    var oldEntity = ReadConfigFile(jobEntity.ObjectUniqueIdentifier);
-                    UpdateHistoryTable(oldEntity, dependentEntityUniqueId);
+                    // Reads the stored copy by the object's own id; with no stored copy there is
+                    // nothing to keep as history.
+                    var oldEntity = ReadConfigurationFile(jobEntity.ObjectUniqueIdentifier);
+                    if (oldEntity != null)
+                    {
+                        UpdateHistoryTable(oldEntity, dependentEntityUniqueId);
+                    }
                 }
 
                 using (var cmd = m_sqliteConnectionAdapter.CreateSQLiteCommand())
