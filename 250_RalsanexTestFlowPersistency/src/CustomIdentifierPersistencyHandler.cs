@@ -109,12 +109,11 @@ namespace Ralsanex.TestFlow.Persistency
 
         public bool DeleteJobEntity(Guid dependentEntityUniqueId )
         {
-            // Despite the parameter name, this matches on ObjectUniqueIdentifier, so it removes at
-            // most one row.
-            const string cmdText = "delete from CustomIdentifier where ObjectUniqueIdentifier = :objectUniqueIdentifier";
+            // Matches on DependentEntityGuid, so it removes every identifier of the dependent entity.
+            const string cmdText = "delete from CustomIdentifier where DependentEntityGuid = :dependentEntityGuid";
             using (var cmd = m_sqliteConnectionAdapter.CreateSQLiteCommand(cmdText))
             {
-                cmd.Parameters.AddWithValue("objectUniqueIdentifier", dependentEntityUniqueId);
+                cmd.Parameters.AddWithValue("dependentEntityGuid", dependentEntityUniqueId);
                 cmd.ExecuteNonQuery();
             }
 
