@@ -115,13 +115,23 @@ namespace Ralsanex.TestFlow.Persistency
             }
         }
         /// <summary>
-        /// Read filters by DependentEntityGuid, but here it is passed the assignee's own id. A row
-        /// is found only when that id is also stored as its dependent guid. Otherwise Find returns
-        /// null.
+        /// Looks up the DependentEntityGuid stored for the assignee's own id, then reads that group
+        /// and finds the assignee in it. Returns null when no row has that id.
         /// </summary>
         private IAssignee ReadAssignee(Guid id)
         {
-            var assigneeList = Read(id);
+            Guid dependentEntityGuid;
+            using (var command = m_sqLiteConnectionAdapter.CreateSQLiteCommand("SELECT DependentEntityGuid FROM Assignee where ObjectUniqueIdentifier = @objectUniqueIdentifier"))
+            {
+                command.Parameters.AddWithValue("@objectUniqueIdentifier", id);
+                using (var dataReader = command.ExecuteReader())
+                {
+                    if (!dataReader.Read())
+                        return null;
+                    dependentEntityGuid = (Guid)dataReader["DependentEntityGuid"];
+                }
+            }
+            var assigneeList = Read(dependentEntityGuid);
             return assigneeList.Find(x => x.ObjectUniqueIdentifier == id);
         }
 
@@ -136,13 +146,13 @@ namespace Ralsanex.TestFlow.Persistency
             }
         }
         /// <summary>
-        /// keepWithFlag is ignored. Every entity is removed with a hard delete.
+        /// keepWithFlag is passed on to DeleteJobEntity for every entity.
         /// </summary>
         public bool DeleteJobEntities(IEnumerable<ISynchroObject> jobEntities, bool keepWithFlag)
         {
             foreach (var jobEntity in jobEntities)
             {
-                DeleteJobEntity(jobEntity, false);
+                DeleteJobEntity(jobEntity, keepWithFlag);
             }
             return true;
         }
