@@ -352,13 +352,15 @@ namespace Ralsanex.TestFlow.Persistency
 
         /// <summary>
         /// Unlike SaveJob, this writes only the Job row and the general properties, with no author
-        /// and no other entities. There is also no try/finally, so an exception here leaves the
-        /// connection open.
+        /// and no other entities. As in SaveJob, the connection is closed even when an exception
+        /// is thrown.
         /// </summary>
         public bool SaveBasicJob()
         {
             lock (m_lockObjWrite)
             {
+                try
+                {
                 m_sqliteConnectionAdapter.Open();
                 using (var transaction = m_sqliteConnectionAdapter.BeginTransaction())
                 {
@@ -398,7 +400,11 @@ namespace Ralsanex.TestFlow.Persistency
 
                     transaction.Commit();
                 }
-                m_sqliteConnectionAdapter.Close();
+                }
+                finally
+                {
+                    m_sqliteConnectionAdapter.Close();
+                }
             }
             return true;
         }
@@ -437,8 +443,11 @@ namespace Ralsanex.TestFlow.Persistency
         public IJob ReadJob()
         {
             lock (m_lockObjRead)
+            lock (m_lockObjWrite)
             {
                 m_sqliteConnectionAdapter.Open();
+                try
+                {
 
                 // HasColumns must run while the connection is open and before any row is read,
                 // because the Json and SourceJobObjectUniqueIdentifier reads below depend on the
@@ -521,22 +530,30 @@ namespace Ralsanex.TestFlow.Persistency
                             // never overlap in any instance, but loads of different kinds can run
                             // side by side.
                             ISQLiteConnectionAdapter pDelegateSqliteConnectionAdapter = m_sqliteFactory.CreateConnection(GetDatabasePath("Job.db"));
-                            pDelegateSqliteConnectionAdapter.Open();
-                            var pHandler = new TestIdentifiersPersistencyHandler(pDelegateSqliteConnectionAdapter, m_persistencyJobEntityFactory, m_job);
-                            var pLstTestIdentifiers = pHandler.Read();
-                            pDelegateSqliteConnectionAdapter.Close();
-                            return pLstTestIdentifiers;
+                            try
+                            {
+                                pDelegateSqliteConnectionAdapter.Open();
+                                var pHandler = new TestIdentifiersPersistencyHandler(pDelegateSqliteConnectionAdapter, m_persistencyJobEntityFactory, m_job);
+                                var pLstTestIdentifiers = pHandler.Read();
+                                return pLstTestIdentifiers;
+                            }
+                            finally
+                            {
+                                pDelegateSqliteConnectionAdapter.Close();
+                                ((IDisposable)pDelegateSqliteConnectionAdapter).Dispose();
+                            }
                         }
                     });
 
                     // Inside GetTestPersistencyHandler, the result-history and test-history
-                    // handlers still take m_sqliteConnectionAdapter rather than this delegate's
-                    // connection.
+                    // handlers also take this delegate's connection.
                     job.Tests.RegisterDelayLoading(() =>
                     {
                         lock (m_lockObjReadDelayLoadingTests)
                         {
                             ISQLiteConnectionAdapter pDelegateSqliteConnectionAdapter = m_sqliteFactory.CreateConnection(GetDatabasePath("Job.db"));
+                            try
+                            {
                             pDelegateSqliteConnectionAdapter.Open();
                             var pTestUserCommentPersistencyHandler = new TestUserCommentPersistencyHandler(pDelegateSqliteConnectionAdapter, m_persistencyJobEntityFactory, m_job);
                             var pTestConfigurationFilePersistencyHandler = new TestConfigurationFilePersistencyHandler(pDelegateSqliteConnectionAdapter, m_persistencyJobEntityFactory, m_job);
@@ -545,8 +562,13 @@ namespace Ralsanex.TestFlow.Persistency
                             var pTestsPersistencyHandler = GetTestPersistencyHandler(pDelegateSqliteConnectionAdapter, pTestUserCommentPersistencyHandler, pTestConfigurationFilePersistencyHandler, pTestAttachmentFilePersistencyHandler, m_job);
 
                             var pLstTests = pTestsPersistencyHandler.Read();
-                            pDelegateSqliteConnectionAdapter.Close();
                             return pLstTests;
+                            }
+                            finally
+                            {
+                                pDelegateSqliteConnectionAdapter.Close();
+                                ((IDisposable)pDelegateSqliteConnectionAdapter).Dispose();
+                            }
                         }
                     });
 
@@ -559,11 +581,18 @@ namespace Ralsanex.TestFlow.Persistency
                             lock (m_lockObjReadDelayLoadingTestHistory)
                             {
                                 ISQLiteConnectionAdapter pDelegateSqliteConnectionAdapter = m_sqliteFactory.CreateConnection(GetDatabasePath("Job.db"));
-                                pDelegateSqliteConnectionAdapter.Open();
-                                var pTestHistoryPersistencyHandler = GetTestHistoryPersistencyHandler(pDelegateSqliteConnectionAdapter, m_job);
-                                var pLstTestHistory = pTestHistoryPersistencyHandler.Read();
-                                pDelegateSqliteConnectionAdapter.Close();
-                                return pLstTestHistory;
+                                try
+                                {
+                                    pDelegateSqliteConnectionAdapter.Open();
+                                    var pTestHistoryPersistencyHandler = GetTestHistoryPersistencyHandler(pDelegateSqliteConnectionAdapter, m_job);
+                                    var pLstTestHistory = pTestHistoryPersistencyHandler.Read();
+                                    return pLstTestHistory;
+                                }
+                                finally
+                                {
+                                    pDelegateSqliteConnectionAdapter.Close();
+                                    ((IDisposable)pDelegateSqliteConnectionAdapter).Dispose();
+                                }
                             }
                         });
                     }
@@ -575,6 +604,11 @@ namespace Ralsanex.TestFlow.Persistency
                     ((IJobInternal)m_job).HasValidJob = (generalProperties != null) && (generalProperties.Any() && (m_job.JobType != JobType.InTransit));
 
                     return m_job;
+                }
+                }
+                finally
+                {
+                    m_sqliteConnectionAdapter.Close();
                 }
             }
         }
@@ -709,6 +743,9 @@ namespace Ralsanex.TestFlow.Persistency
                           
                             m_sqliteConnectionAdapter.Open();
 
+                            if (!m_readColumnDetails)
+                                HasColumns();
+
                             var element = jobEntities.ElementAt(0);
                             var entityType = element.GetType();
 
@@ -718,8 +755,7 @@ namespace Ralsanex.TestFlow.Persistency
                             if (entityType.Name == "Job")
                             {
                                 var job = jobEntities.First() as IJob;
-                                UpdateJobEntity(job);
-                                return true;
+                                return UpdateJobEntity(job);
                             }
 
                             var jobId = m_jobId;
@@ -983,11 +1019,10 @@ namespace Ralsanex.TestFlow.Persistency
 
         private TestsPersistencyHandler GetTestPersistencyHandler(ISQLiteConnectionAdapter sqLiteConnectionAdapter, TestUserCommentPersistencyHandler testUserCommentPersistencyHandler, TestConfigurationFilePersistencyHandler testConfigurationFilePersistencyHandler, TestAttachmentFilePersistencyHandler testAttachmentFilePersistencyHandler, IJob job)
         {
-            // The history handlers are tied to the shared connection whatever adapter is passed
-            // in, so loaded tests still reach m_sqliteConnectionAdapter for history.
-            var testResultHistoryPersistencyHandler = new TestResultHistoryPersistencyHandler(m_sqliteConnectionAdapter, m_persistencyJobEntityFactory, m_localPersistencyOptions, m_jobId.ToString(), m_currentLoggedInUser, job);
+            // The history handlers use the adapter that is passed in, like the other handlers.
+            var testResultHistoryPersistencyHandler = new TestResultHistoryPersistencyHandler(sqLiteConnectionAdapter, m_persistencyJobEntityFactory, m_localPersistencyOptions, m_jobId.ToString(), m_currentLoggedInUser, job);
             var testResultFilePersistencyHandler = new TestResultFilePersistencyHandler(sqLiteConnectionAdapter, m_persistencyJobEntityFactory, m_localPersistencyOptions, testResultHistoryPersistencyHandler, m_jobId.ToString(), m_currentLoggedInUser, job);
-            var testHistoryPersistencyHandler = new TestHistoryPersistencyHandler(m_sqliteConnectionAdapter, m_persistencyJobEntityFactory, testResultHistoryPersistencyHandler, job);
+            var testHistoryPersistencyHandler = new TestHistoryPersistencyHandler(sqLiteConnectionAdapter, m_persistencyJobEntityFactory, testResultHistoryPersistencyHandler, job);
             var testsPersistencyHandler = new TestsPersistencyHandler(sqLiteConnectionAdapter, m_persistencyJobEntityFactory, testConfigurationFilePersistencyHandler, testUserCommentPersistencyHandler, testResultFilePersistencyHandler, testHistoryPersistencyHandler, testAttachmentFilePersistencyHandler, job);
             
             return testsPersistencyHandler;
