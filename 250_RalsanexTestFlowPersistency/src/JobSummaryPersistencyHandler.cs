@@ -145,7 +145,7 @@ namespace Ralsanex.TestFlow.Persistency
 
                 // Updating
                 List<IJobSummary> jobSummaryUpdated = GetUpdatedJobSummaries(lastUpdated);
-                jobSummary.AddRange(jobSummaryUpdated);
+                jobSummary.AddRange(jobSummaryUpdated.Where(js => skipJobs.Contains(js.JobId)));
 
                 return jobSummary;
             }
@@ -161,7 +161,7 @@ namespace Ralsanex.TestFlow.Persistency
         {
             List<IJobSummary> jobSummary = new List<IJobSummary>();
             // A zero lastUpdated is treated as "nothing read yet", so no Updated entries are
-            // produced. Any other value only switches the full-table read on.
+            // produced. Any other value selects only rows written after it.
             if (lastUpdated == 0) // If lastUpdated = 0, it means there is no updated job summary
             {
                 return jobSummary;
@@ -169,7 +169,7 @@ namespace Ralsanex.TestFlow.Persistency
             string sqlQuery = "SELECT * FROM JobSummary";
             // General properties are read per row here with one query per job, unlike the batched
             // ReadAll used by the plain read.
-            IEnumerable<IJobSummary> jobSummaryUpdated = ReadJobSummarySkipGeneralPropertiesReadAll(sqlQuery).Select(js =>
+            IEnumerable<IJobSummary> jobSummaryUpdated = ReadJobSummarySkipGeneralPropertiesReadAll(sqlQuery).Where(js => js.LastUpdated > lastUpdated).Select(js =>
             {
                 IJobSummaryInternal internalJs = (IJobSummaryInternal)js;
                 internalJs.JobSummaryState = JobSummaryState.Updated;
@@ -186,11 +186,10 @@ namespace Ralsanex.TestFlow.Persistency
         private List<IJobSummary> GetDeletedJobSummaries(IList<Guid> skipJobs)
         {
             List<IJobSummary> jobSummary = new List<IJobSummary>();
-            // Every subfolder name of the per-user folder must parse as a Guid. One folder with
-            // any other name makes the Guid constructor throw, and the caller then returns an
-            // empty list for the whole read.
+            // Subfolders of the per-user folder whose names are not Guids are skipped.
             List<Guid> readAllJobs =
-                Directory.GetDirectories(GetDatabaseFolder()).Select(p => new Guid(Path.GetFileNameWithoutExtension(p)))
+                Directory.GetDirectories(GetDatabaseFolder()).Select(p => Path.GetFileNameWithoutExtension(p))
+                    .Where(n => { Guid g; return Guid.TryParse(n, out g); }).Select(n => new Guid(n))
                     .ToList();
             // A job the caller already holds whose folder no longer exists is reported as Deleted.
             // Only JobId and state are filled in on these placeholders.
@@ -217,8 +216,7 @@ namespace Ralsanex.TestFlow.Persistency
             List<Guid> readAllJobs = new List<Guid>();
             foreach (string jobDirPath in allDirectories)
             {
-                // Folders whose names are not Guids are skipped here, unlike in the deleted-job
-                // scan.
+                // Folders whose names are not Guids are skipped here, as in the deleted-job scan.
                 try
                 {
                     readAllJobs.Add(new Guid(Path.GetFileNameWithoutExtension(jobDirPath)));
