@@ -117,15 +117,24 @@ namespace Ralsanex.TestFlow.Persistency
 
                 var generalPropertyList = jobInternal.GeneralProperties.Items.ToList();
                 jobInternal.GeneralProperties.Delete(generalPropertyList);
-
-                m_jobPersistencyHandler = new JobPersistencyHandler(Job,
-                    m_localPersistencyOptions, m_persistencyJobEntityFactory, m_sqLiteDataFactory, m_currentLoggedInUser);
-                // Cleared so SaveEntity calls between SaveBegin and SaveEnd skip the summary;
-                // SaveEnd creates a new summary handler. Delete and sync methods called in this
-                // window would hit a null summary handler.
-                m_jobSummaryPersistencyHandler = null;
-                m_jobPersistencyHandler.SaveBasicJob();
-                jobInternal.GeneralProperties.Merge(generalPropertyList);
+                try
+                {
+                    m_jobPersistencyHandler = new JobPersistencyHandler(Job,
+                        m_localPersistencyOptions, m_persistencyJobEntityFactory, m_sqLiteDataFactory, m_currentLoggedInUser);
+                    // Cleared so SaveEntity calls between SaveBegin and SaveEnd skip the summary;
+                    // SaveEnd creates a new summary handler. Delete and sync methods called in this
+                    // window skip the summary as well.
+                    if (m_jobSummaryPersistencyHandler != null)
+                    {
+                        m_jobSummaryPersistencyHandler.Dispose();
+                    }
+                    m_jobSummaryPersistencyHandler = null;
+                    m_jobPersistencyHandler.SaveBasicJob();
+                }
+                finally
+                {
+                    jobInternal.GeneralProperties.Merge(generalPropertyList);
+                }
             }
             finally
             {
@@ -155,6 +164,10 @@ namespace Ralsanex.TestFlow.Persistency
                 jobInternal.JobType = JobType.ServerJob;
             }
 
+            if (m_jobSummaryPersistencyHandler != null)
+            {
+                m_jobSummaryPersistencyHandler.Dispose();
+            }
             m_jobSummaryPersistencyHandler = new JobSummaryPersistencyHandler(m_localPersistencyOptions,
                 m_persistencyJobEntityFactory, m_sqLiteDataFactory, m_currentLoggedInUser);
             m_jobSummaryPersistencyHandler.CreateJobSummaryDatabase();
@@ -210,9 +223,12 @@ namespace Ralsanex.TestFlow.Persistency
             if (persistencyHandler != null)
             {
                 m_jobPersistencyHandler.DeleteJobEntity(jobEntity, keepWithFlag);
-                // Assumes the summary handler exists whenever the job handler does; after
-                // SaveBegin and before SaveEnd it is null.
-                m_jobSummaryPersistencyHandler.DeleteJobEntity(jobEntity, keepWithFlag);
+                // The summary handler is null after SaveBegin and before SaveEnd, so the summary
+                // is skipped in that window.
+                if (m_jobSummaryPersistencyHandler != null)
+                {
+                    m_jobSummaryPersistencyHandler.DeleteJobEntity(jobEntity, keepWithFlag);
+                }
                 return true;
             }
             return false;
@@ -222,7 +238,10 @@ namespace Ralsanex.TestFlow.Persistency
         {
             var jobEntityList = jobEntities.ToList();
             m_jobPersistencyHandler.DeleteJobEntity(jobEntityList, keepWithFlag);
-            m_jobSummaryPersistencyHandler.DeleteJobEntity(jobEntityList, keepWithFlag);
+            if (m_jobSummaryPersistencyHandler != null)
+            {
+                m_jobSummaryPersistencyHandler.DeleteJobEntity(jobEntityList, keepWithFlag);
+            }
             return true;
         }
 
@@ -231,8 +250,11 @@ namespace Ralsanex.TestFlow.Persistency
             if (m_jobPersistencyHandler != null)
             {
                 m_jobPersistencyHandler.JobSyncedToServer();
-                m_jobSummaryPersistencyHandler.UpdateJobSummarySyncStatus(Job);
-                m_jobSummaryPersistencyHandler.UpdateJobSummaryJobType(Job);
+                if (m_jobSummaryPersistencyHandler != null)
+                {
+                    m_jobSummaryPersistencyHandler.UpdateJobSummarySyncStatus(Job);
+                    m_jobSummaryPersistencyHandler.UpdateJobSummaryJobType(Job);
+                }
                 return true;
             }
             return false;
@@ -243,7 +265,10 @@ namespace Ralsanex.TestFlow.Persistency
             if (m_jobPersistencyHandler != null)
             {
                 m_jobPersistencyHandler.EntitySyncedToServer(changeEntity);
-                m_jobSummaryPersistencyHandler.UpdateJobSummarySyncStatus(Job);
+                if (m_jobSummaryPersistencyHandler != null)
+                {
+                    m_jobSummaryPersistencyHandler.UpdateJobSummarySyncStatus(Job);
+                }
             }
         }
 
@@ -258,16 +283,30 @@ namespace Ralsanex.TestFlow.Persistency
 
             var jobSummaryPersistencyHandler = new JobSummaryPersistencyHandler(m_localPersistencyOptions,
                 m_persistencyJobEntityFactory, m_sqLiteDataFactory, m_currentLoggedInUser);
-            var jobSummaryList = jobSummaryPersistencyHandler.ReadJobSummary();
-            return jobSummaryList;
+            try
+            {
+                var jobSummaryList = jobSummaryPersistencyHandler.ReadJobSummary().ToList();
+                return jobSummaryList;
+            }
+            finally
+            {
+                jobSummaryPersistencyHandler.Dispose();
+            }
         }
 
         public IEnumerable<IJobSummary> GetJobSummaryList(IList<Guid> skipThisJobList, long lastUpdate)
         {
             var jobSummaryPersistencyHandler = new JobSummaryPersistencyHandler(m_localPersistencyOptions,
                 m_persistencyJobEntityFactory, m_sqLiteDataFactory, m_currentLoggedInUser);
-            var jobSummaryList = jobSummaryPersistencyHandler.ReadJobSummary(skipThisJobList, lastUpdate);
-            return jobSummaryList;
+            try
+            {
+                var jobSummaryList = jobSummaryPersistencyHandler.ReadJobSummary(skipThisJobList, lastUpdate).ToList();
+                return jobSummaryList;
+            }
+            finally
+            {
+                jobSummaryPersistencyHandler.Dispose();
+            }
         }
 
         /// <summary>
