@@ -232,9 +232,23 @@ namespace Ralsanex.TestFlow.Persistency
 
         private IPredefinedComment ReadPredefinedComment(Guid id)
         {
-            // Read filters by DependentEntityGuid, so the comment is only found when its own id is
-            // also the dependent entity id; otherwise this yields null.
-            var results = Read(id);
+            // Read filters by DependentEntityGuid, so the owning dependent entity is looked up
+            // first; an unknown comment id yields null.
+            Guid dependentEntityGuid;
+            using (var sqliteCommandAdapter = m_sqliteConnectionAdapter.CreateSQLiteCommand())
+            {
+                sqliteCommandAdapter.CommandText = "SELECT DependentEntityGuid FROM PredefinedComment where ObjectUniqueIdentifier = :objectUniqueIdentifier";
+                sqliteCommandAdapter.Parameters.AddWithValue("objectUniqueIdentifier", id);
+                using (var sqLiteDataReader = sqliteCommandAdapter.ExecuteReader())
+                {
+                    if (!sqLiteDataReader.Read())
+                    {
+                        return null;
+                    }
+                    dependentEntityGuid = (Guid)sqLiteDataReader["DependentEntityGuid"];
+                }
+            }
+            var results = Read(dependentEntityGuid);
             return results.Find(x => x.ObjectUniqueIdentifier == id);
         }
 
