@@ -38,6 +38,7 @@ namespace Ralsanex.TestFlow.Persistency
                 {
                     semaphore.Release();
                 }
+                if (semaphore != null) semaphore.Dispose();
             }
         }
 
@@ -55,6 +56,7 @@ namespace Ralsanex.TestFlow.Persistency
                 return true;
             }
             // On timeout the handle is dropped without Release because it was never acquired.
+            JobSemaphore.Dispose();
             JobSemaphore = null;
             return false;
         }
@@ -64,6 +66,7 @@ namespace Ralsanex.TestFlow.Persistency
             if (JobSemaphore != null)
             {
                 JobSemaphore.Release();
+                JobSemaphore.Dispose();
                 JobSemaphore = null;
             }
         }
