@@ -143,9 +143,9 @@ namespace Ralsanex.TestFlow.Persistency
                     synchroEntity
                         .UpdatePersistencySyncStatus(ReadAttachmentFile, UpdateSyncStatus);
 
-                    // The in-memory object found here is the test that holds the attachment, not
-                    // the attachment itself, so the sync state is copied onto that test.
-                    var targetEntity = job.Tests.FirstOrDefault(x => x.AttachmentFiles.Any(c => c != null && c.ObjectUniqueIdentifier == synchroEntity.ObjectUniqueIdentifier));
+                    // The in-memory object found here is the attachment itself, looked up among
+                    // the attachments of the job's tests, so the sync state is copied onto it.
+                    var targetEntity = job.Tests.SelectMany(x => x.AttachmentFiles).FirstOrDefault(c => c != null && c.ObjectUniqueIdentifier == synchroEntity.ObjectUniqueIdentifier);
 
                     if (targetEntity != null)
                     {
@@ -159,9 +159,24 @@ namespace Ralsanex.TestFlow.Persistency
         }
         private ITestAttachmentFile ReadAttachmentFile(Guid id)
         {
-            var testEntities = Read(id);
-            // Read takes the test id, but the attachment's own id is passed here, so a match is
-            // found only where those rows carry that id as DependentEntityGuid.
+            // Read takes the test id, so the test id of the attachment is looked up first.
+            Guid? testId = null;
+            using (ISQLiteCommandAdapter command = sqliteConnectionAdapter.CreateSQLiteCommand("SELECT DependentEntityGuid FROM AttachmentFile where ObjectUniqueIdentifier = :objectUniqueIdentifier"))
+            {
+                command.Parameters.AddWithValue("objectUniqueIdentifier", id);
+                using (var dataReader = command.ExecuteReader())
+                {
+                    if (dataReader.Read())
+                    {
+                        testId = (Guid)dataReader["DependentEntityGuid"];
+                    }
+                }
+            }
+            if (testId == null)
+            {
+                return null;
+            }
+            var testEntities = Read(testId.Value);
             return testEntities.Find(x => x.ObjectUniqueIdentifier == id);
         }
 
