@@ -53,8 +53,8 @@ namespace Ralsanex.TestFlow.Persistency
         {
             foreach (var jobEntity in jobEntities)
             {
-                // Each entity is removed from the table outright, whatever keepWithFlag holds.
-                DeleteJobEntity(jobEntity, false);
+                // Each entity is flagged or removed from the table according to keepWithFlag.
+                DeleteJobEntity(jobEntity, keepWithFlag);
             }
             return true;
         }
