@@ -234,10 +234,12 @@ namespace Ralsanex.TestFlow.Persistency
         public void UpdateHistoryTable(ITestConfigurationFile jobEntity, Guid dependentEntityUniqueId)
         {
             var sqlCommandHistory = "INSERT INTO " + "ConfigurationFileHistory (DependentEntityGuid,HistoryId,ObjectUniqueIdentifier,FileLogicalName,FileName,FileSize,TimeStamp,State,Json) VALUES";
-            sqlCommandHistory += "(@dependentEntityGuid, @historyId, @objectUniqueIdentifier,@fileLogicalName,@fileName,@fileSize,@repositoryLocation,@timeStamp,@state,@json)";
+            sqlCommandHistory += "(@dependentEntityGuid, @historyId, @objectUniqueIdentifier,@fileLogicalName,@fileName,@fileSize,@timeStamp,@state,@json)";
             using (var sqliteCommand = m_sqliteConnectionAdapter.CreateSQLiteCommand())
             {
                 sqliteCommand.CommandText = sqlCommandHistory;
+                sqliteCommand.Parameters.AddWithValue("dependentEntityGuid", dependentEntityUniqueId);
+                sqliteCommand.Parameters.AddWithValue("historyId", Guid.NewGuid());
                 sqliteCommand.Parameters.AddWithValue("objectUniqueIdentifier", jobEntity.ObjectUniqueIdentifier);
                 sqliteCommand.Parameters.AddWithValue("fileLogicalName", jobEntity.FileLogicalName);
                 sqliteCommand.Parameters.AddWithValue("fileName", jobEntity.FileName);
@@ -253,7 +255,7 @@ namespace Ralsanex.TestFlow.Persistency
         {
             foreach (var file in jobEntities)
             {
-                DeleteJobEntity(file, false);
+                DeleteJobEntity(file, keepWithFlag);
             }
 
             return true;
@@ -288,7 +290,25 @@ namespace Ralsanex.TestFlow.Persistency
 
         private ITestConfigurationFile ReadTestConfigurationFile(Guid id)
         {
-            var entities = Read(id);
+            Guid? dependentEntityUniqueId = null;
+            using (var cmd = m_sqliteConnectionAdapter.CreateSQLiteCommand("SELECT DependentEntityGuid FROM ConfigurationFile where ObjectUniqueIdentifier = :objectUniqueIdentifier"))
+            {
+                cmd.Parameters.AddWithValue("objectUniqueIdentifier", id);
+                using (var reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read())
+                    {
+                        dependentEntityUniqueId = (Guid)reader["DependentEntityGuid"];
+                    }
+                }
+            }
+
+            if (dependentEntityUniqueId == null)
+            {
+                return null;
+            }
+
+            var entities = Read(dependentEntityUniqueId.Value);
             // Find returns null when no entry has the requested identifier.
             return entities.Find(x => x.ObjectUniqueIdentifier == id);
         }
@@ -349,8 +369,11 @@ namespace Ralsanex.TestFlow.Persistency
                 // The previous version is read and archived before the upsert overwrites it.
                 if (keepHistory)
                 {
-                    var prevVersionEntity = ReadConfigFile(jobEntity.ObjectUniqueIdentifier);
-                    UpdateHistoryTable(prevVersionEntity, dependentEntityUniqueId);
+                    var prevVersionEntity = Read(dependentEntityUniqueId).Find(x => x.ObjectUniqueIdentifier == jobEntity.ObjectUniqueIdentifier);
+                    if (prevVersionEntity != null)
+                    {
+                        UpdateHistoryTable(prevVersionEntity, dependentEntityUniqueId);
+                    }
                 }
 
                 using (var sqliteCommand = m_sqliteConnectionAdapter.CreateSQLiteCommand())
