@@ -160,6 +160,7 @@ namespace Ralsanex.TestFlow.Persistency
             }
             catch (Exception)
             {
+                throw;
 
             }
 
@@ -167,8 +168,8 @@ namespace Ralsanex.TestFlow.Persistency
         }
 
         /// <summary>
-        /// Returns the last matching row the reader yields, or null if there is none or any
-        /// exception occurs. Unlike Read, it ignores State and does not delete anything.
+        /// Returns the last matching row the reader yields, or null if there is none. Errors
+        /// are passed on to the caller. Unlike Read, it ignores State and does not delete anything.
         /// </summary>
         public ITest ReadTestHistory(Guid testGuid)
         {
@@ -225,6 +226,7 @@ namespace Ralsanex.TestFlow.Persistency
             }
             catch (Exception)
             {
+                throw;
 
             }
 
