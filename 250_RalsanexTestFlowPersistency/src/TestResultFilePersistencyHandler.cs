@@ -155,6 +155,7 @@ namespace Ralsanex.TestFlow.Persistency
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
 
@@ -218,7 +219,7 @@ namespace Ralsanex.TestFlow.Persistency
         }
 
         /// <summary>
-        /// Tests with no Results still reach EntitySyncedToServer, which calls Any() on them.
+        /// Tests whose Results is null are skipped.
         /// </summary>
         public bool JobSyncedToServer(IJob job)
         {
@@ -226,7 +227,8 @@ namespace Ralsanex.TestFlow.Persistency
             {
                 foreach (var test in job.Tests)
                 {
-                    EntitySyncedToServer(test.Results);
+                    if (test.Results != null)
+                        EntitySyncedToServer(test.Results);
                 }
             }
 
@@ -272,9 +274,9 @@ namespace Ralsanex.TestFlow.Persistency
                 {
                     synchroEntity.UpdatePersistencySyncStatus(ReadTestResult, UpdateSyncStatus);
                     // The in-memory copies in every test of m_job that hold a result with this id
-                    // are also refreshed from the synced entity. This requires m_job to be
-                    // non-null.
-                    IEnumerable<ITest> tests = m_job.Tests.Where(x=> x.Results != null && x.Results.Any(r => r != null && r.ObjectUniqueIdentifier == synchroEntity.ObjectUniqueIdentifier));
+                    // are also refreshed from the synced entity. This is skipped when m_job or
+                    // its Tests is null.
+                    IEnumerable<ITest> tests = m_job == null || m_job.Tests == null ? null : m_job.Tests.Where(x=> x.Results != null && x.Results.Any(r => r != null && r.ObjectUniqueIdentifier == synchroEntity.ObjectUniqueIdentifier));
                     if(tests != null && tests.Any())
                     {
                         foreach(var test in tests)
@@ -300,7 +302,7 @@ namespace Ralsanex.TestFlow.Persistency
         {
             // The sync state is written only when the job's folder exists under the database
             // folder. Otherwise the call silently does nothing.
-            string jobDirectory = Path.Combine(GetDatabaseFolder(), m_job.ObjectUniqueIdentifier.ToString());
+            string jobDirectory = m_job == null ? null : Path.Combine(GetDatabaseFolder(), m_job.ObjectUniqueIdentifier.ToString());
             if (Directory.Exists(jobDirectory))
             {
                 using (ISQLiteCommandAdapter command = m_sqliteConnectionAdapter.CreateSQLiteCommand())
@@ -372,8 +374,20 @@ namespace Ralsanex.TestFlow.Persistency
 
         private void DeleteResultFilesFromPhysicalLocation(Guid testId)
         {
-            string filename = Path.GetFileNameWithoutExtension(ReadFileName(testId));
-            DeleteResultFilesFromPhysicalLocation(filename);
+            using (ISQLiteCommandAdapter command = m_sqliteConnectionAdapter.CreateSQLiteCommand())
+            {
+                command.CommandText =
+                    "SELECT FileName FROM TestResultFile where DependentEntityGuid = :dependentEntityGuid";
+                command.Parameters.AddWithValue("dependentEntityGuid", testId);
+                using (ISQLiteDataReaderAdapter reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        string filename = reader["FileName"] is DBNull ? string.Empty : Path.GetFileNameWithoutExtension((string)reader["FileName"]);
+                        DeleteResultFilesFromPhysicalLocation(filename);
+                    }
+                }
+            }
         }
         
 
@@ -393,10 +407,10 @@ namespace Ralsanex.TestFlow.Persistency
                          // The extension is stripped again here, so callers may pass the name with
                          // or without an extension.
                          string finalFileName = Path.GetFileNameWithoutExtension(testResultFileName);
-                         // Every file whose name starts with the base name is deleted, whatever
-                         // follows it. For example, "R1" matches "R1.xml" and "R1_log.txt", and
-                         // also "R10.xml".
-                         List<string> files = Directory.GetFiles(jobRootDirectory, finalFileName + "*.*").ToList();
+                         // Every file whose name starts with the base name followed by a character
+                         // that is not a letter or digit is deleted. For example, "R1" matches
+                         // "R1.xml" and "R1_log.txt", but not "R10.xml".
+                         List<string> files = Directory.GetFiles(jobRootDirectory, finalFileName + "*.*").Where(file => { string name = Path.GetFileName(file); return name.Length == finalFileName.Length || !char.IsLetterOrDigit(name[finalFileName.Length]); }).ToList();
                          files.ForEach(file => { File.Delete(file); });
                      }
 
