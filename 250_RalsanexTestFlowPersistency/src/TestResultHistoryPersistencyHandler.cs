@@ -258,9 +258,14 @@ namespace Ralsanex.TestFlow.Persistency
             // Files are removed before the rows, because the file name is looked up through the
             // dependent entity id and would be gone once the rows are deleted.
             DeleteResultFilesFromPhysicalLocation(dependentEntityUniqueId);
-            // The dependent entity id is matched against the ObjectUniqueIdentifier column here,
-            // so only rows whose object id equals that id are removed.
-            DeleteTestResult(dependentEntityUniqueId);
+            // The dependent entity id is matched against the DependentEntityGuid column here,
+            // so every history row of that dependent entity is removed.
+            using (ISQLiteCommandAdapter sqliteCommand = m_sqliteConnectionAdapter.CreateSQLiteCommand())
+            {
+                sqliteCommand.CommandText = @"delete from TestResultFileHistory where DependentEntityGuid = @dependentEntityGuid";
+                sqliteCommand.Parameters.AddWithValue("@dependentEntityGuid", dependentEntityUniqueId);
+                sqliteCommand.ExecuteNonQuery();
+            }
             return true;
         }
 
@@ -270,10 +275,9 @@ namespace Ralsanex.TestFlow.Persistency
         /// <param name="dependentEntityUniqueId"></param>
         private void DeleteResultFilesFromPhysicalLocation(Guid dependentEntityUniqueId)
         {
-            // The name passed on has its extension removed, so the file deleted on disk is the
-            // bare name joined to the result folder; a stored name with an extension only matches
-            // a file saved without one.
-            string fileName = Path.GetFileNameWithoutExtension(ReadFileName(dependentEntityUniqueId));
+            // The name passed on keeps its extension, so the file deleted on disk is the stored
+            // file name joined to the result folder.
+            string fileName = Path.GetFileName(ReadFileName(dependentEntityUniqueId));
             DeleteResultFilesFromPhysicalLocation(fileName);
         }
 
