@@ -338,8 +338,9 @@ namespace Ralsanex.TestFlow.Persistency
 
         private ITestUserComment ReadTestUserComment(Guid id)
         {
-            var userComment = Read(id);
-            return userComment.Find(x => x.ObjectUniqueIdentifier == id);
+            var key = (ITestUserCommentInternal)m_persistencyJobEntityFactory.CreateTestUserComment();
+            key.ObjectUniqueIdentifier = id;
+            return ReadUserComment(key);
         }
 
         private void UpdateSyncStatus(Guid objectUniqueIdentifier, byte isSynced)
@@ -475,11 +476,11 @@ namespace Ralsanex.TestFlow.Persistency
                 commad.Parameters.AddWithValue("objectUniqueIdentifier", jobEntity.ObjectUniqueIdentifier);
                 using (var reader = commad.ExecuteReader())
                 {
-                    userComment = (ITestUserCommentInternal)m_persistencyJobEntityFactory.CreateTestUserComment();
                     while (reader.Read())
                     {
+                        userComment = (ITestUserCommentInternal)m_persistencyJobEntityFactory.CreateTestUserComment();
                         userComment.ObjectUniqueIdentifier = (Guid)reader["ObjectUniqueIdentifier"];
-                        userComment.PredefinedComment = (string)reader["PredefinedComment"];
+                        userComment.PredefinedComment = (string)(reader["PredefinedComment"] == DBNull.Value ? string.Empty : reader["PredefinedComment"]);
                         userComment.Comment = (string)reader["Comment"];
                         userComment.TimeStamp = Utility.GetDateFromSqLiteString(reader["TimeStamp"].ToString());
                         userComment.State = byte.Parse(reader["State"].ToString());
