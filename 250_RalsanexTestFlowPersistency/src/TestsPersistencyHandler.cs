@@ -191,7 +191,7 @@ namespace Ralsanex.TestFlow.Persistency
         public bool UpdateJobEntity(ITest jobentity, bool keepHistory)
         {
             ISynchroObject historyEntity;
-            return PersistData(jobentity, false, out historyEntity);
+            return PersistData(jobentity, keepHistory, out historyEntity);
         }
 
         /// <summary>
@@ -420,6 +420,7 @@ namespace Ralsanex.TestFlow.Persistency
             }
             catch (Exception)
             {
+                throw;
             }
 
             return testEntities;
@@ -511,7 +512,7 @@ namespace Ralsanex.TestFlow.Persistency
             foreach (ITest testEntity in jobentity)
             {
                 ISynchroObject history;
-                PersistData(testEntity, false, out history);
+                PersistData(testEntity, keepHistory, out history);
             }
 
             return true;
