@@ -182,7 +182,10 @@ namespace Ralsanex.TestFlow.Persistency
                     // The history must be taken from the stored row before PersistData overwrites
                     // it; reversing the order would record the new values as history.
                     var dependentJobEntity = ReadUserComment(jobentity);
-                    UpdateHistoryTable(dependentJobEntity, dependentEntityUniqueId);
+                    if (dependentJobEntity != null)
+                    {
+                        UpdateHistoryTable(dependentJobEntity, dependentEntityUniqueId);
+                    }
                 }
                 PersistData(jobentity, dependentEntityUniqueId);
             }
@@ -297,13 +300,13 @@ namespace Ralsanex.TestFlow.Persistency
         }
 
         /// <summary>
-        /// Looks up the rows by id used as a dependent item key, then picks the row whose own id
-        /// matches; it returns null when no row matches.
+        /// Looks up the row whose own id matches; it returns null when no row matches.
         /// </summary>
         private IUserComment ReadUserComment(Guid id)
         {
-            var comments = Read(id);
-            return comments.Find(x => x.ObjectUniqueIdentifier == id);
+            var key = (IUserCommentInternal)m_persistencyJobEntityFactory.CreateUserComment();
+            key.ObjectUniqueIdentifier = id;
+            return ReadUserComment(key);
         }
 
         /// <summary>
@@ -375,12 +378,12 @@ namespace Ralsanex.TestFlow.Persistency
             }
 
             // INSERT OR REPLACE deletes any row that conflicts on ObjectUniqueIdentifier or
-            // DependentEntityGuid before inserting, so columns not listed, such as IsDeleted,
-            // return to their defaults.
-            var sqlCommand = m_userCommentUserInfoColumnsExists ? "INSERT OR REPLACE INTO UserComment(DependentEntityGuid,ObjectUniqueIdentifier,PredefinedComment,Comment,TimeStamp,State,Json,UserId,FirstName,LastName)"
-                : "INSERT OR REPLACE INTO UserComment(DependentEntityGuid,ObjectUniqueIdentifier,PredefinedComment,Comment,TimeStamp,State,Json)";
-            sqlCommand += m_userCommentUserInfoColumnsExists ? "VALUES(@dependentEntityGuid, @objectUniqueIdentifier,@predefinedComment,@comment,@timeStamp,@state,@json,@userId,@firstName,@lastName)"
-                : "VALUES(@dependentEntityGuid, @objectUniqueIdentifier,@predefinedComment,@comment,@timeStamp,@state,@json)";
+            // DependentEntityGuid before inserting, so columns not listed return to their
+            // defaults.
+            var sqlCommand = m_userCommentUserInfoColumnsExists ? "INSERT OR REPLACE INTO UserComment(DependentEntityGuid,ObjectUniqueIdentifier,PredefinedComment,Comment,TimeStamp,State,Json,IsDeleted,UserId,FirstName,LastName)"
+                : "INSERT OR REPLACE INTO UserComment(DependentEntityGuid,ObjectUniqueIdentifier,PredefinedComment,Comment,TimeStamp,State,Json,IsDeleted)";
+            sqlCommand += m_userCommentUserInfoColumnsExists ? "VALUES(@dependentEntityGuid, @objectUniqueIdentifier,@predefinedComment,@comment,@timeStamp,@state,@json,@isDeleted,@userId,@firstName,@lastName)"
+                : "VALUES(@dependentEntityGuid, @objectUniqueIdentifier,@predefinedComment,@comment,@timeStamp,@state,@json,@isDeleted)";
             using (var command = m_sqliteConnectionAdapter.CreateSQLiteCommand())
             {
                 command.CommandText = sqlCommand;
@@ -391,6 +394,7 @@ namespace Ralsanex.TestFlow.Persistency
                 command.Parameters.AddWithValue("timeStamp", jobentity.TimeStamp.GetSqLiteDateString());
                 command.Parameters.AddWithValue("state", jobentity.State);
                 command.Parameters.AddWithValue("json", jobentity.VersionInCompatibleFields);
+                command.Parameters.AddWithValue("isDeleted", ((ISynchroObjectInternal)jobentity).IsDeleted);
                 if (m_userCommentUserInfoColumnsExists)
                 {
                     if (jobentity.AddedBy != null)
@@ -414,7 +418,7 @@ namespace Ralsanex.TestFlow.Persistency
         }
 
         /// <summary>
-        /// Returns a blank factory-made comment when no row exists; with several rows, the last one
+        /// Returns null when no row exists; with several rows, the last one
         /// read wins.
         /// </summary>
         private IUserComment ReadUserComment(IUserComment jobentity)
@@ -424,7 +428,7 @@ namespace Ralsanex.TestFlow.Persistency
                 HasUserInfoColumns();
             }
 
-            var comment = (IUserCommentInternal)m_persistencyJobEntityFactory.CreateUserComment();
+            IUserCommentInternal comment = null;
             using (var command = m_sqliteConnectionAdapter.CreateSQLiteCommand())
             {
                 command.CommandText = "SELECT * FROM UserComment where ObjectUniqueIdentifier = :objectUniqueIdentifier";
@@ -433,6 +437,7 @@ namespace Ralsanex.TestFlow.Persistency
                 {
                     while (reader.Read())
                     {
+                        comment = (IUserCommentInternal)m_persistencyJobEntityFactory.CreateUserComment();
                         comment.ObjectUniqueIdentifier = (Guid)reader["ObjectUniqueIdentifier"];
                         comment.PredefinedComment = (string)(reader["PredefinedComment"] == DBNull.Value ? string.Empty : reader["PredefinedComment"]);
                         comment.Comment = (string)reader["Comment"];
