@@ -12,7 +12,7 @@ namespace Ralsanex.TestFlow.Persistency
         /// </summary>
         public static string GetSqLiteDateString(this DateTime dateTime)
         {
-            return dateTime.ToString("yyyy-MM-dd'T'HH:mm:ss.fffffff'Z'");
+            return dateTime.ToString("yyyy-MM-dd'T'HH:mm:ss.fffffff'Z'", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
