@@ -17,7 +17,7 @@ namespace Ralsanex.TestFlow.Persistency
                 using (var sr = new StreamReader(m_fileFullName)) 
                 {
                     var json = sr.ReadToEnd();
-                    CurrentTopicOffset = JsonConvert.DeserializeObject<TopicOffset>(json);                
+                    CurrentTopicOffset = JsonConvert.DeserializeObject<TopicOffset>(json) ?? new TopicOffset();
                 }                
             } 
             else
@@ -40,7 +40,7 @@ namespace Ralsanex.TestFlow.Persistency
                 var dir = Path.GetDirectoryName(m_fileFullName);
                 // Without an existing folder the file is skipped, but the in-memory offset still
                 // changes.
-                if (Directory.Exists(dir) && !string.IsNullOrEmpty(dir))
+                if (string.IsNullOrEmpty(dir) || Directory.Exists(dir))
                 {
                     WriteAllText(m_fileFullName, json);
                 }
