@@ -22,6 +22,11 @@ namespace Ralsanex.TestFlow.TFSCommunication
 
             var downloadResponse = GetS3DownloadResponse(s3Url, serverSessionToken);
 
+            if (downloadResponse == null)
+            {
+                return new DownloadResult(false);
+            }
+
             return new DownloadResult(DownloadAttachmentFile(downloadResponse, downloadInput, serverSessionToken) == HttpStatusCode.OK);
         }
 
@@ -72,7 +77,7 @@ namespace Ralsanex.TestFlow.TFSCommunication
         }        
 
         /// <summary>
-        /// Returns null on a non-200 status or an empty JSON body; Download does not check for it.
+        /// Returns null on a non-200 status or an empty JSON body; Download checks for it.
         /// </summary>
         internal S3ConfigDownloadResponse GetS3DownloadResponse(string url, string serverSessionToken)
         {

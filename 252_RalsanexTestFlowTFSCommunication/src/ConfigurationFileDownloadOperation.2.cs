@@ -14,6 +14,11 @@ namespace Ralsanex.TestFlow.TFSCommunication
 
             var downloadResponse = GetS3DownloadResponse(url, serverSessionToken);
 
+            if (downloadResponse == null)
+            {
+                return new DownloadResult(false);
+            }
+
             return new DownloadResult(DownloadConfigurationFile(downloadResponse, downloadInput, serverSessionToken) == HttpStatusCode.OK);
         }
     }

@@ -59,8 +59,8 @@ namespace Ralsanex.TestFlow.TFSCommunication
         }
 
         /// <summary>
-        /// Returns null if the status is not 200 or the body deserialises to null; callers then
-        /// dereference Result.
+        /// Returns null if the status is not 200 or the body deserialises to null; Download checks
+        /// for it.
         /// </summary>
         private S3ConfigDownloadResponse GetS3DownloadResponse(string url, string serverSessionToken)
         {
