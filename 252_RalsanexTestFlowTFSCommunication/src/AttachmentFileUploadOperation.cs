@@ -37,16 +37,15 @@ namespace Ralsanex.TestFlow.TFSCommunication
                 S3Response prepareAttachmentResult = PrepareAttachmentFile(uploadInput, serverSessionToken);
 
                 // check if any errors
-                if (prepareAttachmentResult.DataInfo.Results != null && prepareAttachmentResult.DataInfo.Results.Any() && UploadErrorCode.Contains(prepareAttachmentResult.DataInfo.Results[0].Code))
+                if (prepareAttachmentResult != null && prepareAttachmentResult.DataInfo.Results != null && prepareAttachmentResult.DataInfo.Results.Any() && UploadErrorCode.Contains(prepareAttachmentResult.DataInfo.Results[0].Code))
                 {
                     // The code string becomes the exception message so callers can match it
                     // against the public constants.
                     throw new Exception(prepareAttachmentResult.DataInfo.Results[0].Code);
                 }
 
-                // A null prepare result throws here, and the error check above also assumes it is
-                // non-null.
-                if (prepareAttachmentResult.DataInfo.Status.Code == 200 &&
+                // A null prepare result leaves the upload result unsuccessful.
+                if (prepareAttachmentResult != null && prepareAttachmentResult.DataInfo.Status.Code == 200 &&
                     UploadFileUsingMultiPart(prepareAttachmentResult, uploadInput.FilePath, serverSessionToken) == HttpStatusCode.OK)
                 {
                     uploadResult.Result = prepareAttachmentResult.DataInfo.Results;
@@ -109,9 +108,9 @@ namespace Ralsanex.TestFlow.TFSCommunication
             {
                 if (response != null && response.StatusCode == HttpStatusCode.OK)
                 {
-                    // ASCII decoding loses non-ASCII characters such as those in file names in the
+                    // UTF-8 decoding keeps non-ASCII characters such as those in file names in the
                     // reply.
-                    var encoder = Encoding.ASCII;
+                    var encoder = Encoding.UTF8;
 
                     using (var responseStream = response.GetResponseStream())
                     {

@@ -43,7 +43,7 @@ namespace Ralsanex.TestFlow.TFSCommunication
             // directory.
             string path = Path.Combine(CommonUtils.GetExecutingDirectoryName(), uploadInput.File.FileName);
 
-            if (UploadFileUsingMultiPart(s3Result, path, serverSessionToken) == HttpStatusCode.OK)
+            if (s3Result != null && UploadFileUsingMultiPart(s3Result, path, serverSessionToken) == HttpStatusCode.OK)
             {
                 uploadResult.Result = s3Result.DataInfo.Results;
             }
