@@ -157,8 +157,6 @@ namespace Ralsanex.TestFlow.TFSCommunication
 
                 request.KeepAlive = false;
 
-                request.Headers["TFS_AUTH_TOKEN"] = serverSessionToken;
-
                 using (var fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     // ContentLength must match the bytes written or the request fails when the

@@ -62,8 +62,6 @@ namespace Ralsanex.TestFlow.TFSCommunication
             // holding the whole file in memory.
             request.AllowWriteStreamBuffering = true;
 
-            ((WebRequest)request).Headers["TFS_AUTH_TOKEN"] = serverSessionToken;
-
             using (var fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 using (var requestStream = request.GetRequestStream())

@@ -126,8 +126,6 @@ namespace Ralsanex.TestFlow.TFSCommunication
                 request.AllowWriteStreamBuffering = true;
 
                 request.KeepAlive = false;
-                
-                request.Headers["TFS_AUTH_TOKEN"] = serverSessionToken;
 
                 using (var fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
