@@ -24,8 +24,12 @@ namespace Ralsanex.TestFlow.TFSCommunication
 
             var downloadResponse = GetDownloadResponse(s3Url, serverSessionToken);
 
-            // A null link response from GetDownloadResponse causes a NullReferenceException, not a
-            // false result.
+            // A null link response from GetDownloadResponse gives a false result.
+            if (downloadResponse == null)
+            {
+                return new DownloadResult(false);
+            }
+
             return new DownloadResult(DownloadResultFile(downloadResponse, downloadInput, serverSessionToken) == HttpStatusCode.OK);
         }
 
