@@ -24,9 +24,9 @@ namespace Ralsanex.TestFlow.TFSCommunication
             {
                 S3Response prepareResultAttachmentResult = PrepareResultFileAttachment(uploadInput, serverSessionToken);
 
-                // PrepareResultFileAttachment may return null, so this line can throw rather than
-                // return false.
-                if (prepareResultAttachmentResult.DataInfo.Status.Code == 200 &&
+                // PrepareResultFileAttachment may return null, which counts as a failed upload.
+                if (prepareResultAttachmentResult != null &&
+                    prepareResultAttachmentResult.DataInfo.Status.Code == 200 &&
                     UploadFileUsingMultiPart(prepareResultAttachmentResult, uploadInput.FilePath, serverSessionToken) == HttpStatusCode.OK)
                 {
                     uploadResult.Result = prepareResultAttachmentResult.DataInfo.Results;
@@ -85,9 +85,8 @@ namespace Ralsanex.TestFlow.TFSCommunication
             {
                 if (response != null && response.StatusCode == HttpStatusCode.OK)
                 {
-                    // The response is decoded as ASCII, so any non-ASCII characters in the JSON
-                    // are replaced.
-                    var encoder = Encoding.ASCII;
+                    // The response is decoded as UTF-8.
+                    var encoder = Encoding.UTF8;
 
                     using (var responseStream = response.GetResponseStream())
                     {
