@@ -5,10 +5,6 @@ namespace Ralsanex.TestFlow.TFSCommunication
     /// </summary>
     public class JobListFilterOptions : IJobListFilter
     {
-        /// <summary>
-        /// When this and ShowUnassignedOperatorB are both set, every job passes the filter
-        /// regardless of assignment.
-        /// </summary>
         public bool ShowUnassignedOperatorA { get; set; }
 
         public bool ShowUnassignedOperatorB { get; set; }

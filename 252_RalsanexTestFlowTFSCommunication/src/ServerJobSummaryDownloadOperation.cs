@@ -88,7 +88,6 @@ namespace Ralsanex.TestFlow.TFSCommunication
             // Throws if CurrentUserId is null; a null operator email never matches.
             if (jobListFilterOptions.CurrentUserId.Equals(operatorAEmail)
                 || jobListFilterOptions.CurrentUserId.Equals(operatorBEmail)
-                || (jobListFilterOptions.ShowUnassignedOperatorA && jobListFilterOptions.ShowUnassignedOperatorB)
                 || (jobListFilterOptions.ShowUnassignedOperatorA && string.IsNullOrEmpty(operatorAEmail))
                 || (jobListFilterOptions.ShowUnassignedOperatorB && string.IsNullOrEmpty(operatorBEmail)))
             {
