@@ -23,9 +23,9 @@ namespace Ralsanex.TestFlow.TFSCommunication
             var searchResponse = GetDownloadResponseNew(url, token);
             if (searchResponse.Results.Length > 0)
             {
-                // ToLower throws if any scanned hit has a null status; hits before the first match
-                // are still checked.
-                SearchResultWithDownloadLink searchResult = searchResponse.Results.FirstOrDefault(s => s.ResultFileStatus.ToLower() == "processed");
+                // A hit with a null status is skipped; hits before the first match are still
+                // checked.
+                SearchResultWithDownloadLink searchResult = searchResponse.Results.FirstOrDefault(s => s.ResultFileStatus?.ToLower() == "processed");
 
                 if (searchResult != null)
                 {
@@ -43,8 +43,11 @@ namespace Ralsanex.TestFlow.TFSCommunication
             }
             else
             {
-                // With no processed hit, resultIDForDown stays empty and the brief and measurement
-                // stay null.
+                // With no processed hit, resultIDForDown stays empty and there is nothing to fetch.
+                if (string.IsNullOrEmpty(resultIDForDown))
+                {
+                    return new DownloadResult(false);
+                }
                 return new DownloadResult(DownloadResult(downloadInput, resultIDForDown, token, objJsonMeasurementAndBrief) == HttpStatusCode.OK);
             }
         }

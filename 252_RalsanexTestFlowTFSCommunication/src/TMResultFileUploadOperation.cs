@@ -208,7 +208,7 @@ namespace Ralsanex.TestFlow.TFSCommunication
                             // throw on Length.
                             if (jsonSearchDataResult != null && jsonSearchDataResult.Results.Length > 0)
                             {
-                                var processedResult = jsonSearchDataResult.Results.LastOrDefault(s => s.ResultFileStatus.ToLower() == "processed");
+                                var processedResult = jsonSearchDataResult.Results.LastOrDefault(s => s.ResultFileStatus?.ToLower() == "processed");
                                 if (processedResult != null)
                                 {
                                     m_logger.Debug("SearchResultEntries: ", "GetUploadLink:Exit****: ResultId - " + processedResult.Resultid + " " + processedResult.ResultFileStatus);
