@@ -465,10 +465,13 @@ namespace Ralsanex.TestFlow.TFSCommunication
         private static JObject GetJson(string jsonFilePath)
         {
             var serializer = new JsonSerializer();
-            // The reader is not disposed, so the file handle stays open until finalization and a
-            // later write to the file may fail.
-            var jsonTextReader = new JsonTextReader(new StreamReader(jsonFilePath));
-            var measurementAndBrief = serializer.Deserialize<JObject>(jsonTextReader);
+            // The reader is disposed after reading, so the file handle is released before the
+            // method returns.
+            JObject measurementAndBrief;
+            using (var jsonTextReader = new JsonTextReader(new StreamReader(jsonFilePath)))
+            {
+                measurementAndBrief = serializer.Deserialize<JObject>(jsonTextReader);
+            }
 
             return measurementAndBrief;
         }
@@ -480,8 +483,11 @@ namespace Ralsanex.TestFlow.TFSCommunication
         private static JsonMeasurementAndBrief GetJsonMeasurementAndBrief(string jsonFilePath)
         {
             var serializer = new JsonSerializer();
-            var jsonTextReader = new JsonTextReader(new StreamReader(jsonFilePath));
-            var measurementAndBrief = serializer.Deserialize<JsonMeasurementAndBrief>(jsonTextReader);
+            JsonMeasurementAndBrief measurementAndBrief;
+            using (var jsonTextReader = new JsonTextReader(new StreamReader(jsonFilePath)))
+            {
+                measurementAndBrief = serializer.Deserialize<JsonMeasurementAndBrief>(jsonTextReader);
+            }
 
             return measurementAndBrief;
         }
