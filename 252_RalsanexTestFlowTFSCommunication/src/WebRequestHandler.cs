@@ -12,6 +12,7 @@ namespace Ralsanex.TestFlow.TFSCommunication
     public class WebRequestHandler
     {
         private readonly WebRequest m_request;
+        private readonly byte[] m_requestData;
 
         private WebRequestHandler(string url, string serverSessionToken)
         {
@@ -37,8 +38,8 @@ namespace Ralsanex.TestFlow.TFSCommunication
         }
 
         /// <summary>
-        /// The body is written in the constructor, so headers added later through AddHeader are set
-        /// after the request stream has been opened.
+        /// The body is written when GetResponse is called, so headers added through AddHeader before
+        /// then are sent with the request.
         /// </summary>
         public WebRequestHandler(string url, string method, string data, string serverSessionToken) : this(url, method, serverSessionToken)
         {
@@ -47,10 +48,7 @@ namespace Ralsanex.TestFlow.TFSCommunication
             var encoded_request_data = Encoding.UTF8.GetBytes(raw_request_data);
             m_request.ContentType = "application/json";
             m_request.ContentLength = encoded_request_data.Length;
-            using (var outputStream = m_request.GetRequestStream())
-            {
-                outputStream.Write(encoded_request_data, 0, encoded_request_data.Length);
-            }
+            m_requestData = encoded_request_data;
         }
 
         public HttpStatusCode Status { get; private set; }
@@ -62,6 +60,14 @@ namespace Ralsanex.TestFlow.TFSCommunication
         public string GetResponse()
         {
             var result = string.Empty;
+
+            if (m_requestData != null)
+            {
+                using (var outputStream = m_request.GetRequestStream())
+                {
+                    outputStream.Write(m_requestData, 0, m_requestData.Length);
+                }
+            }
 
             using (var response = m_request.GetResponse())
             {
