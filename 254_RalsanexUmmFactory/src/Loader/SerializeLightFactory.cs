@@ -50,12 +50,17 @@ namespace Ralsanex.Umm.Factory.Loader
 				throw new ArgumentNullException("pFile");
 			}
 			var filePath = uri == null ? this.filePath : uri.LocalPath;
-			// An existing file is deleted before saving, so a failing Save leaves no file at all.
+			// The data is written to a temporary file first and only then replaces the existing file.
+			var tempPath = filePath + ".tmp";
+			if (File.Exists(tempPath)) {
+				File.Delete(tempPath);
+			}
+			var service = CreateSerializeLightFile();
+			service.Save(tempPath, pFile);
 			if (File.Exists(filePath)) {
 				File.Delete(filePath);
 			}
-			var service = CreateSerializeLightFile();
-			service.Save(filePath, pFile);
+			File.Move(tempPath, filePath);
 			return true;
 		}
 
