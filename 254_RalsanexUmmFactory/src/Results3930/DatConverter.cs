@@ -294,7 +294,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 					var iFasTestThreshold = Results3930Utils.GetBasicPMThreshold(
 						iFasTestMeasureData.Wavelength,
 						double.NaN, false, 
-						iRes.get_ThresholdLoss(pKey), !iRes.get_ThresholdLossActive(pKey), 
+						iRes.get_ThresholdLoss(pKey), iRes.get_ThresholdLossActive(pKey), 
 						iRes.get_ThresholdAttenuation(pKey), iRes.get_ThresholdAttenuationActive(pKey), 
 						double.NaN, false, 
 						iRes.get_ThresholdOrl(pKey), iRes.get_ThresholdOrlActive(pKey));
