@@ -115,7 +115,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 				th.MinimumPower = new ThresholdValue() {
 					ThresholdValueType = OltsValueType.AbsolutePower,
 					Fail = pPower,
-					Applicable = true,
+					Applicable = pPowerActive,
 				};
 			}
 			if (!double.IsNaN(pLoss)) {
