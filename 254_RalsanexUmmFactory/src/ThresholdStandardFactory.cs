@@ -10,10 +10,10 @@ namespace Ralsanex.Umm.Factory
 	{
 		private static ThresholdStandardFactory INSTANCE = new ThresholdStandardFactory();
 		/// <summary>
-		/// An instance property on a private-constructor class, so it can only be reached from an
-		/// existing instance.
+		/// A static property on a private-constructor class, so the single shared instance can be
+		/// reached without an existing instance.
 		/// </summary>
-		public ThresholdStandardFactory Instance
+		public static ThresholdStandardFactory Instance
 		{
 			get { return INSTANCE; }
 		}
