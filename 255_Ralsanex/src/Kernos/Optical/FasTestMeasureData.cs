@@ -287,6 +287,8 @@
                          return this.offset;
                      case FasTestIds.InsertionLossId:
                          return this.insertionLoss;
+                     case FasTestIds.ReferenceId:
+                         return this.reference;
                  }
 
                  return base[pPowerValueId];
