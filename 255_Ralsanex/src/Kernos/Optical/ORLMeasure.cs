@@ -20,6 +20,7 @@ namespace Ralsanex.Kernos.Optical
 		/// </summary>
 		private ORLMeasureDataCollection measures = new ORLMeasureDataCollection();
 		private BasicPMThresholdGroup pmThresholds;
+		private ORLMeasureDataCollection listenedMeasures;
 		private DetectorType detectorType = DetectorType.BothDetectors;
 		/// <summary>
 		/// Initializes a new instance of the <see cref="T:ORLMeasure"/> class.
@@ -178,21 +179,27 @@ namespace Ralsanex.Kernos.Optical
 
         /// <summary>
         /// Called from every constructor and from the setters that replace measures or thresholds.
-        /// Each call adds one more insert listener to the current collection, and earlier listeners
-        /// stay registered.
+        /// An insert listener is added once per collection, and it only acts while that collection
+        /// is still the current one.
         /// </summary>
         protected void SetupUnifiedMeasureModelApi()
         {
-            this.MeasureType = Umm.MeasureType.ORL;
+            this.MeasureType = (this is FasTestMeasure) ? Umm.MeasureType.FasTest : Umm.MeasureType.ORL;
             SetMeasureData(measures);
 
             foreach (ORLMeasureData measureData in this.measures)
                 measureData.Measure = this;
-            measures.AddInsertListener(
-                delegate(ORLMeasureData pData, int pIndex)
-                {
-                    pData.Measure = this;
-                });
+            if (!ReferenceEquals(listenedMeasures, measures))
+            {
+                ORLMeasureDataCollection owner = measures;
+                listenedMeasures = measures;
+                measures.AddInsertListener(
+                    delegate(ORLMeasureData pData, int pIndex)
+                    {
+                        if (ReferenceEquals(this.measures, owner))
+                            pData.Measure = this;
+                    });
+            }
 
             // Null thresholds leave any threshold groups set earlier unchanged.
             if (pmThresholds != null)
@@ -278,8 +285,6 @@ namespace Ralsanex.Kernos.Optical
         /// </summary>
         public FasTestMeasure()
         {
-            // The base constructor has already set MeasureType to ORL, so this assignment must
-            // come after it to take effect.
             MeasureType = Umm.MeasureType.FasTest;
         }
 
@@ -291,7 +296,6 @@ namespace Ralsanex.Kernos.Optical
         protected FasTestMeasure(ISerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            // Overrides the ORL type set during the base deserialization constructor.
             MeasureType = Umm.MeasureType.FasTest;
         }
     }
