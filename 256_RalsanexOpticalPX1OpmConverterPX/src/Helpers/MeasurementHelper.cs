@@ -32,7 +32,7 @@ namespace Ralsanex.Optical.PX1OpmConverter.PX1.Helpers
                     {
                         // A Live reading without formatted text is skipped and the search goes on
                         // to the next reading.
-                        if (reading.Formatted != null)
+                        if (reading.Formatted != null && reading.Formatted.Log != null)
                         {
                             result = new Com.Dorlerex.Models.Core.LinkResult();
                             // Keeps only the number before the first space of the log text, so
