@@ -35,7 +35,10 @@ namespace RegisterDSFilters
 
                     // Registration is done after the copy, so it loads the newly placed library
                     // rather than an older one.
-                    NativeMethods.DllRegisterServer();
+                    if (NativeMethods.DllRegisterServer() < 0)
+                    {
+                        return;
+                    }
                 }
 
                 // OpenSubKey returns null if Init is missing; the DeleteValue call then throws
