@@ -82,11 +82,12 @@ namespace Ralsanex.TestFlow.JobManager.Client
             {
                 var reason = response["data"]["status"]["reason"].Value<string>();
                 // Enum.Parse is case-insensitive but throws ArgumentException when the reason
-                // names no ServerExceptionCode member. Reasons that parse to a member other than
-                // INVALID_CREDENTIALS fall through and are treated like success.
+                // names no ServerExceptionCode member. Every member is reported as a failed
+                // sign-in, with the reason as the message.
                 switch ((ServerExceptionCode)Enum.Parse(typeof(ServerExceptionCode), reason, true))
                 {
                     case ServerExceptionCode.INVALID_CREDENTIALS:
+                    default:
                         throw new InvalidUsernameOrPasswordException(reason);
                 }
             }
