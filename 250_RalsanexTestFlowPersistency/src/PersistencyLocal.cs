@@ -10,7 +10,7 @@ namespace Ralsanex.TestFlow.Persistency
     /// Local store for one open job plus the per-user summary database. Holds at most one job at a
     /// time; Read takes a process-wide named semaphore on the job id and Dispose releases it.
     /// </summary>
-    public class PersistencyLocal : IPersistencyLocal
+    public class PersistencyLocal : IPersistencyLocal, IJobListing
     {
         private readonly ILocalPersistencyOptions m_localPersistencyOptions;
         private readonly IPersistencyJobEntityFactory m_persistencyJobEntityFactory;
