@@ -75,6 +75,20 @@ namespace OpticalFiles.Tests
             Assert.True(double.IsNaN(data.Orl.Value));
         }
 
+        [Fact]
+        public void FasTestMeasureKeepsItsTypeWhenItsThresholdsAreSet()
+        {
+            var measure = new FasTestMeasure { Thresholds = new Ralsanex.Kernos.Threshold.BasicPMThresholdGroup() };
+            Assert.Equal(Ralsanex.Umm.MeasureType.FasTest, measure.MeasureType);
+        }
+
+        [Fact]
+        public void FasTestDataGivesItsReferenceById()
+        {
+            var data = new FasTestMeasureData { FasTestOffset = new PMMeasureValue { Value = 0.8 } };
+            Assert.Same(data.FasTestReference, data[Ralsanex.Umm.FasTest.FasTestIds.ReferenceId]);
+        }
+
         private static Measurement Test(string olt, int ont, string location, double wavelength, int hour)
         {
             var m = new Measurement();

@@ -87,6 +87,13 @@ namespace Seda.Tests
         }
 
         [Fact]
+        public void CenterOfASymmetricPeakIsItsMiddleSample()
+        {
+            // The CD measure times each end reflection by this centre; both sides cross the 3 dB level alike.
+            Assert.Equal(4.0, SPTools.FindPeakCenterIndex(new float[] { 0, 0, 0.2f, 0.6f, 1, 0.6f, 0.2f, 0, 0 }, 3), 9);
+        }
+
+        [Fact]
         public void GraphOfStoredSellmeierFitFollowsTheModelAndRejectsOtherCoefficientCounts()
         {
             double[] k = Sellmeier(1310e-9, 2.3e6);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -7,6 +8,7 @@ using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Ralsanex.TestFlow.JobManager.Client;
 using Ralsanex.TestFlow.JobManager.Definitions;
+using Ralsanex.TestFlow.TFSCommunication;
 using Xunit;
 
 namespace TestFlow.Tests
@@ -76,6 +78,49 @@ namespace TestFlow.Tests
             Assert.StartsWith("POST /queue/v1/jobs/" + jobId + "/download/init", requests[0]);
             Assert.StartsWith("GET /queue/v1/jobs/" + jobId + "/download/data?startIndex=2&", requests[2]);
             Assert.StartsWith("POST /queue/v1/jobs/" + jobId + "/download/complete", requests[3]);
+        }
+
+        [Fact]
+        public void ProcessedResultIsDownloadedWhenAnEarlierHitHasNoStatus()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(address + "/");
+            listener.Start();
+            var server = Task.Run(() =>
+            {
+                // the result search, then the processed hit's own link
+                for (var i = 0; i < 2; i++)
+                {
+                    var context = listener.GetContext();
+                    var body = Encoding.UTF8.GetBytes(i == 0
+                        ? "{\"results\":[{\"resultid\":\"r1\",\"status\":null},{\"resultid\":\"r2\",\"status\":\"Processed\",\"downlink\":\"" + address + "/r2.sor\"}]}"
+                        : "trace r2");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            });
+            var path = Path.GetTempFileName();
+            var input = new TFSCommunicationInput
+            {
+                File = JobManager.Factory.CreateResultFile("r2.sor"),
+                FilePath = path,
+                ServerList = new Dictionary<ServerNames, string> { { ServerNames.TestResultManagement, address } }
+            };
+
+            try
+            {
+                Assert.True(new TMResultFileDownloadOperationOptimize().Download(input, "token").IsFileDownloaded);
+                Assert.Equal("trace r2", File.ReadAllText(path));
+            }
+            finally
+            {
+                listener.Stop();
+                File.Delete(path);
+            }
         }
     }
 }

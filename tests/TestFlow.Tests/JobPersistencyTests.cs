@@ -23,10 +23,10 @@ namespace TestFlow.Tests
             }
         }
 
-        private IPersistencyLocal CreatePersistency()
+        private IPersistencyLocal CreatePersistency(bool keepHistory = false)
         {
             var factory = new PersistencyFactoryWindows(null);
-            return factory.CreateLocalPersistency(null, new LocalPersistencyOptions { Name = "Local", Path = m_folder });
+            return factory.CreateLocalPersistency(null, new LocalPersistencyOptions { Name = "Local", Path = m_folder, IsHistoryRequire = keepHistory });
         }
 
         [Fact]
@@ -65,6 +65,89 @@ namespace TestFlow.Tests
             Assert.True(persistency.DeleteJob(job.ObjectUniqueIdentifier, false));
 
             Assert.Null(CreatePersistency().Read(job.ObjectUniqueIdentifier));
+        }
+
+        [Fact]
+        public void TestWithConfigurationFileIsSavedWhileHistoryIsKept()
+        {
+            var factory = JobManager.Factory;
+            var job = factory.CreateNewJob("Feeder 14");
+            var persistency = CreatePersistency(true);
+            Assert.True(persistency.Save(job));
+            var test = factory.CreateNewTest(Guid.NewGuid(), Guid.NewGuid());
+            ((List<ITestConfigurationFile>)test.ConfigurationFiles).Add(factory.CreateTestConfigurationFile("olm.cfg", 12, "OLM"));
+            ITest history;
+
+            Assert.True(persistency.SaveEntity(test, true, out history));
+
+            Assert.Equal("olm.cfg", CreatePersistency().Read(job.ObjectUniqueIdentifier).Tests.Single().ConfigurationFiles.Single().FileName);
+        }
+
+        [Fact]
+        public void DeletedTestLeavesTheResultFilesOfOtherTests()
+        {
+            var factory = JobManager.Factory;
+            var job = factory.CreateNewJob("Feeder 15");
+            var persistency = CreatePersistency();
+            Assert.True(persistency.Save(job));
+            var results = Path.Combine(m_folder, "Local", job.ObjectUniqueIdentifier.ToString(), "TestResults");
+            Directory.CreateDirectory(results);
+            var tests = new[] { "R1.sor", "R10.sor" }.Select(name =>
+            {
+                var test = factory.CreateNewTest(Guid.NewGuid(), Guid.NewGuid());
+                ((List<IResultFile>)test.Results).Add(factory.CreateResultFile(name));
+                File.WriteAllText(Path.Combine(results, name), name);
+                ITest history;
+                Assert.True(persistency.SaveEntity(test, false, out history));
+                return test;
+            }).ToList();
+
+            Assert.True(persistency.DeleteJobEntity(tests[0], false));
+
+            Assert.Equal(new[] { "R10.sor" }, Directory.GetFiles(results).Select(Path.GetFileName));
+        }
+
+        [Fact]
+        public void JobListSinceLastReadHoldsOnlyTheNewJob()
+        {
+            var held = JobManager.Factory.CreateNewJob("Feeder 14");
+            Assert.True(CreatePersistency().Save(held));
+            var lastRead = DateTime.UtcNow.Ticks;
+            var added = JobManager.Factory.CreateNewJob("Feeder 15");
+            Assert.True(CreatePersistency().Save(added));
+
+            var changes = ((IJobListing)CreatePersistency()).GetJobSummaryList(new List<Guid> { held.ObjectUniqueIdentifier }, lastRead).ToList();
+
+            Assert.Equal(new[] { added.ObjectUniqueIdentifier }, changes.Select(s => s.JobId));
+            Assert.Equal(JobSummaryState.Added, changes.Single().JobSummaryState);
+        }
+
+        [Fact]
+        public void UpdatingAUserCommentChangesThatCommentOnly()
+        {
+            JobManager.Configure(new JobManagerConfiguration("TestFlow.Tests"));
+            var factory = JobManager.Factory;
+            var job = factory.CreateNewJob("Feeder 14");
+            var operations = JobManager.For(job).JobOperations;
+            var first = factory.CreateUserComment("Connector cleaned");
+            var second = factory.CreateUserComment("Splice redone");
+            operations.AddUserComments(first);
+            operations.AddUserComments(second);
+
+            operations.UpdateUserComments(second.ObjectUniqueIdentifier, "Splice redone twice");
+
+            Assert.Equal(new[] { "Connector cleaned", "Splice redone twice" }, job.Comments.Select(c => c.Comment).OrderBy(c => c));
+        }
+
+        [Fact]
+        public void SyncCopyOfAUserIsFlaggedAsSuchAndItsSourceIsNot()
+        {
+            var user = JobManager.Factory.CreateUser("jdoe", "Jane", "Doe", "ACME");
+
+            var copy = user.CopyForSync<IUser>();
+
+            Assert.True(copy.IsCopyForSync);
+            Assert.False(user.IsCopyForSync);
         }
     }
 }
