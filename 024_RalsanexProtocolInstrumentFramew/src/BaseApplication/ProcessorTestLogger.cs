@@ -87,12 +87,11 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                         {
                             var dbTestLoggerDeltaCpp = (IDbTestLoggerDeltaCpp)objectParcel.Data;
                             processLoggerDeltaCppObject(dbTestLoggerDeltaCpp);
-                            // Both the delta and the full log are announced after every parcel, so
-                            // listeners may see the same change more than once within a single
-                            // shipment.
-                            m_objectNotifier.SendUpdate(m_testLoggerDeltaObjectID);
-                            m_objectNotifier.SendUpdate(m_testLoggerObjectID);
                         }
+                        // Both the delta and the full log are announced once, after all parcels
+                        // of the shipment have been processed.
+                        m_objectNotifier.SendUpdate(m_testLoggerDeltaObjectID);
+                        m_objectNotifier.SendUpdate(m_testLoggerObjectID);
                     }
                 }
             }
@@ -198,9 +197,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                 // difference.
                 logEvent.Duration = eventCpp.TotalPeriodCount;
                 // Threshold data is refreshed only after the event has been marked crossed by an
-                // earlier SdtThresholdCrossed record, whose type addBaseInformation stored in
-                // EventType.
-                if (logEvent.EventType == LoggerEventType.SdtThresholdCrossed)
+                // earlier SdtThresholdCrossed record, which sets ThresholdCrossed.
+                if (logEvent.ThresholdCrossed)
                 {
                     logEvent.ThresholdCrossed = true;
                     logEvent.ThresholdValue = eventCpp.ThresholdValue;
@@ -277,8 +275,9 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                 string[] eventIdentifier = eventCpp.CSharpEventIdentifier.Split('.');
                 Guard.ThrowIfTrue(eventIdentifier.Length != 2, new Exception("Invalid CSharpEventIdentifier."));
 
-                // When the pair is not in the alarm table, CSharpEventIdentifier keeps its default
-                // because, unlike counters, it is not copied from the record first.
+                // When the pair is not in the alarm table, CSharpEventIdentifier keeps the raw
+                // value, which, as for counters, is copied from the record first.
+                logEvent.CSharpEventIdentifier = eventCpp.CSharpEventIdentifier;
                 if (m_workContext.Services.GetService<IAlarmErrorEnumTranslationService>().ContainsAlarm(
                     eventIdentifier[0],
                     Convert.ToInt32(eventIdentifier[1])))
