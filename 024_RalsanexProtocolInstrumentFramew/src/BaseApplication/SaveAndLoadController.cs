@@ -83,11 +83,17 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                 ((ICtrlTestPortal)m_portal).ApplyCandidateTest(candidateTest);
 
                 var objectProvider = m_workContext.Services.GetService<IObjectProvider>();
-                // Deferred updates run with the loading-from-file state set. If an update throws,
-                // the state is left true.
+                // Deferred updates run with the loading-from-file state set. The state is reset
+                // even if an update throws.
                 objectProvider.SetLoadingFromFileState(true);
-                ApplyBatchUpdate();
-                objectProvider.SetLoadingFromFileState(false);
+                try
+                {
+                    ApplyBatchUpdate();
+                }
+                finally
+                {
+                    objectProvider.SetLoadingFromFileState(false);
+                }
             }
         }
 
