@@ -159,7 +159,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                 new DbTestLoggerCppTextFormatter(textPrimitiveFormatterFactory))));
 
             RegisterObjectAttributes(new DbObjectAttributes(m_dbTestLoggerDeltaCppID, new DbObjectFormatterPair(
-                new DbTestLoggerDeltaCppBinaryFormatter(binaryPrimitiveFormatterFactory, m_dbTestLoggerCppID),
+                new DbTestLoggerDeltaCppBinaryFormatter(binaryPrimitiveFormatterFactory, m_dbTestLoggerDeltaCppID),
                 new DbTestLoggerDeltaCppTextFormatter(textPrimitiveFormatterFactory))));
 
             RegisterObjectAttributes(new DbObjectAttributes(m_expertModeInjectionID, new DbObjectFormatterPair(
