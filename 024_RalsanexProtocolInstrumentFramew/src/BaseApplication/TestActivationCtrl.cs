@@ -371,7 +371,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             var btnChangesNotAvailable = m_dbTestInject.RunningStatus.Value ||
                 (m_testActivation.DelayedStartTimeArmEnable.Value && m_dbTestTimerInjection.TimerState.Value == DelayedTestActivationTimerState.WaitingToStart);
 
-            m_testActivation.DelayedStartTimeEnable.State = m_dbTestTimerInjection.StartTimeStatus.State;
+            m_testActivation.DelayedStartTimeEnable.State = btnChangesNotAvailable ? DataState.Unavailable : m_dbTestTimerInjection.StartTimeStatus.State;
 
             m_testActivation.DelayedStartTimeInUTCSeconds.State = btnChangesNotAvailable ? DataState.Unavailable : m_dbTestTimerInjection.StartTimeInUTCSeconds.State;
 
