@@ -25,6 +25,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
         private readonly IDictionary<IBusyReason, IList<IBusyListener>> m_listOfReasons = null;
         private IBusyReason m_currentBusyReason = null;
         private bool m_busyState;
+        private bool m_currentReasonHandled;
 
         /// <summary>
         /// Initializes a new <see cref="TestBusyStateManager"/> instance.
@@ -113,7 +114,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 
             IList<IBusyListener> listImplementedReasons;
 
-            if (m_listOfReasons.TryGetValue(reason, out listImplementedReasons))
+            m_currentReasonHandled = m_listOfReasons.TryGetValue(reason, out listImplementedReasons);
+            if (m_currentReasonHandled)
             {
                 foreach (IBusyListener listener in listImplementedReasons)
                 {
@@ -156,10 +158,11 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                         listener.EndBusy(reason);
                 }
             }
-            else
+            if (!m_currentReasonHandled)
             {
-                // This mirrors BeginBusy. If listeners were registered for the reason while it was
-                // busy, they get EndBusy without ever getting BeginBusy.
+                // The unhandled reason's listeners got BeginBusy, so they get EndBusy too, even
+                // when listeners registered for the reason while it was busy (told so at
+                // registration) got theirs above.
                 IUnhandledBusyReason unhandledReason = m_busyReasonFactory.GetUnhandledReason(reason);
                 if (m_listOfReasons.TryGetValue(unhandledReason, out listImplementedReasons))
                 {
