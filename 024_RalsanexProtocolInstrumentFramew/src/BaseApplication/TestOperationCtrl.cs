@@ -178,9 +178,9 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
         {
             set
             {
-                // The local value is written only when IsAllowed returns false; the test config
+                // The local value is written only when IsAllowed returns true; the test config
                 // always receives the value either way.
-                if (!m_ctrlDataClockMode.IsAllowed(value))
+                if (m_ctrlDataClockMode.IsAllowed(value))
                 {
                     m_ctrlDataClockMode.Value = value;
                 }
@@ -306,7 +306,11 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
         /// <param name="snapshotName">The snapshot name of the test, which should be deleted</param>        
         void ITestOperationCtrl.DeleteSnapshotFromCurrentTest(string snapshotName)
         {
-            // Unlike the other snapshot operations, no state check is made before deleting.
+            // Like the other snapshot operations, the state is checked before deleting.
+            if (!m_ctrlDeleteSnapshotFromCurrentTestOperation.IsChangeAllowed())
+            {
+                Guard.Throw(new NonFatalInvalidOperationException("Current state does not allow this operation"));
+            }
             string serverFilePath = m_workContext.Services.GetService<IInstrumentConfiguration>().ApplicationDataPath;
             serverFilePath = Path.Combine(serverFilePath, "ServerFiles");
             string snapshotFilepath = GetSnapshotFilePath(serverFilePath, snapshotName);
@@ -352,8 +356,12 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             string serverFilePath = m_workContext.Services.GetService<IInstrumentConfiguration>().ApplicationDataPath;
             serverFilePath = Path.Combine(serverFilePath, "ServerFiles");
             // Every file directly in the snapshot folder is deleted, not only snapshots;
-            // subfolders are left. GetFiles throws if the folder does not exist yet.
+            // subfolders are left. Nothing is done if the folder does not exist yet.
             DirectoryInfo directoryInfo = new DirectoryInfo(serverFilePath);
+            if (!directoryInfo.Exists)
+            {
+                return;
+            }
             foreach (FileInfo fileInfo in directoryInfo.GetFiles())
             {
                 fileInfo.Delete();
