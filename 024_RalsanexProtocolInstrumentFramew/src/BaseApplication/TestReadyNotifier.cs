@@ -44,6 +44,11 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             Guard.ThrowIfFalse(m_listOfListeners.Contains(listener), new NotSupportedException("Listener not present in the list"));
 
             m_listOfListeners.Remove(listener);
+            lock (m_listOfNotifications)
+            {
+                if (m_listOfNotifications.Remove(listener) && m_listOfNotifications.Count == 0)
+                    m_notUsingTestConfirmationEvent.Set();
+            }
             listener.UnregistrationConfirmation();
         }
 
@@ -94,6 +99,9 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                     foreach (ITestReadyListener listener in m_listOfListeners)
                     {
                         m_listOfNotifications.Add(listener);
+                    }
+                    foreach (ITestReadyListener listener in m_listOfListeners.ToList())
+                    {
                         listener.BeginTestChange();
                     }
                     numberOfNotifications = m_listOfNotifications.Count;
