@@ -475,8 +475,9 @@ namespace Ralsanex.Protocol.Instrument.Framework.Database
         void IDbObjectReceiver.OnReceive(IDictionary<IDbObjectID, IDbObject> objects)
         {
             // Without a subscriber the notification is dropped.
-            if(m_objectReceiver != null)
-                m_objectReceiver.OnReceive(objects);
+            IDbObjectReceiver objectReceiver = m_objectReceiver;
+            if(objectReceiver != null)
+                objectReceiver.OnReceive(objects);
         }
         #endregion
 
@@ -529,6 +530,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Database
                 availableObjects.AppendLine("--------------------------------------------------------------------------");
                 availableObjects.AppendLine("--------------------------------------------------------------------------");
                 availableObjects.AppendLine(" ");
+                Console.WriteLine(availableObjects.ToString());
             }
         }
     }
