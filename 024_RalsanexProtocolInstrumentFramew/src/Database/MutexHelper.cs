@@ -9,24 +9,29 @@ namespace Ralsanex.Protocol.Instrument.Framework.Database
     public class MutexHelper: IDisposable
     {
         private readonly IMutexWithOwnerCapability m_apiMutex;
+        private readonly bool m_acquired;
 
         public MutexHelper(IMutexWithOwnerCapability mutex)
         {
             m_apiMutex = mutex;
             m_apiMutex.AcquireMutex();
+            m_acquired = true;
         }
 
         public MutexHelper(IMutexWithOwnerCapability mutex, int milliseconds)
         {
             m_apiMutex = mutex;
-            // The result of the timed acquire is ignored, so Dispose still releases even when the
-            // wait ran out.
-            m_apiMutex.AcquireMutex(milliseconds);
+            // The result of the timed acquire is kept, so Dispose releases only when the mutex
+            // was actually taken.
+            m_acquired = m_apiMutex.AcquireMutex(milliseconds);
         }
 
         public void Dispose()
         {
-            m_apiMutex.ReleaseMutex();
+            if (m_acquired)
+            {
+                m_apiMutex.ReleaseMutex();
+            }
         }
     }
 }
