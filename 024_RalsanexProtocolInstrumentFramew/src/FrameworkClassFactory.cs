@@ -38,6 +38,8 @@ namespace Ralsanex.Protocol.Instrument.Framework
     {
         private readonly IWorkContext m_workContext;
         private readonly ProxyFactory m_proxyFactory;
+        private static TextWriterTraceListener s_profilingWriter;
+        private static readonly object s_profilingLock = new object();
 
         internal FrameworkClassFactory()
         {
@@ -50,11 +52,18 @@ namespace Ralsanex.Protocol.Instrument.Framework
             // proxies it builds can resolve those services.
             m_proxyFactory = new ProxyFactory(m_workContext);
             // Looger For Profiling
-            TextWriterTraceListener myWriter = new TextWriterTraceListener("C:\\ProfilingData\\Profiling.txt");
-            // Trace.Listeners is process-wide, so every Trace call in the process is written to
-            // this file, and each new factory adds another listener. The constructor fails if the
-            // listener cannot open the file.
-            Trace.Listeners.Add(myWriter);
+            lock (s_profilingLock)
+            {
+                if (s_profilingWriter == null)
+                {
+                    TextWriterTraceListener myWriter = new TextWriterTraceListener("C:\\ProfilingData\\Profiling.txt");
+                    // Trace.Listeners is process-wide, so every Trace call in the process is written to
+                    // this file, and the listener is added only once for all factories. The constructor fails if the
+                    // listener cannot open the file.
+                    Trace.Listeners.Add(myWriter);
+                    s_profilingWriter = myWriter;
+                }
+            }
         }
 
         #region IFrameworkClassFactory Members
