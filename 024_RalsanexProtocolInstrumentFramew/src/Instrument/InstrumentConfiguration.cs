@@ -30,8 +30,12 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
                 IgnoreComments = true
             };
 
-            var reader = XmlReader.Create(File.OpenRead(instrumentConfigFilePath), xmlReaderSettings);
-            var xDocument = XDocument.Load(reader);
+            XDocument xDocument;
+            using (var stream = File.OpenRead(instrumentConfigFilePath))
+            using (var reader = XmlReader.Create(stream, xmlReaderSettings))
+            {
+                xDocument = XDocument.Load(reader);
+            }
 
             Guard.ThrowIfParamNull(xDocument.Root, "Incompatible Instrument.ini used.");
 
