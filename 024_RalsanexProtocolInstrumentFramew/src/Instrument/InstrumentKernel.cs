@@ -375,12 +375,15 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
 
         /// <summary>
         /// Stops periodic saving and power management first, so no save runs while the test is
-        /// stopped and the template is cleared. Assumes initialization reached Ready; otherwise
-        /// m_testPortal is null and the call on it throws.
+        /// stopped and the template is cleared. Services that were never created, because
+        /// initialization did not reach Ready, are skipped.
         /// </summary>
         private void DisposeThread()
         {
-            m_workContext.Services.GetService<IPeriodicSaveService>().Dispose();
+            if (m_workContext.Services.IsRegistered<IPeriodicSaveService>())
+            {
+                m_workContext.Services.GetService<IPeriodicSaveService>().Dispose();
+            }
             m_powerManagement.Dispose();
             if (State == State.Operational)
             {
@@ -392,7 +395,10 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
                 // disposed.
                 m_testPortal.SetCurrentTestTemplate(string.Empty);
             }
-            m_testPortal.Dispose();
+            if (m_testPortal != null)
+            {
+                m_testPortal.Dispose();
+            }
             // The COM instrument is released last, after everything that uses it.
             m_comInstrumentFactory.DisposeCOMInstrument();
         }
