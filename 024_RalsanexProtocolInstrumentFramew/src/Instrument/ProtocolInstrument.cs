@@ -196,13 +196,29 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
 
             // Same MTA-thread pattern as Resume; the caller blocks until suspension and the state
             // update finish.
-            var thread = new Thread(() => OnSuspend(exitFromCriticalPower));
+            Exception suspendError = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    OnSuspend(exitFromCriticalPower);
+                }
+                catch (Exception ex)
+                {
+                    suspendError = ex;
+                }
+            });
 
             thread.Name = "Suspend application Thread";
             thread.SetApartmentState(ApartmentState.MTA);
             thread.Start();
 
             thread.Join();
+
+            if (suspendError != null)
+            {
+                throw suspendError;
+            }
         }
 
 
@@ -458,11 +474,18 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
             IProxyFactory proxyFactory = workContext.Services.GetService<IProxyFactory>();
 
             m_activationContext.Activate();
-            m_comInstrument = CreateSpecializedInstrument();
-            IComProtocolInstrument comInstrumentProxy =
-                (IComProtocolInstrument)proxyFactory.CreateComObjectInterceptors(typeof(IComProtocolInstrument),
-                    m_comInstrument, new ActivationContextInterceptor(proxyFactory, m_activationContext, m_comInstrument));
-            m_activationContext.Deactivate();
+            IComProtocolInstrument comInstrumentProxy;
+            try
+            {
+                m_comInstrument = CreateSpecializedInstrument();
+                comInstrumentProxy =
+                    (IComProtocolInstrument)proxyFactory.CreateComObjectInterceptors(typeof(IComProtocolInstrument),
+                        m_comInstrument, new ActivationContextInterceptor(proxyFactory, m_activationContext, m_comInstrument));
+            }
+            finally
+            {
+                m_activationContext.Deactivate();
+            }
             return comInstrumentProxy;
         }
 
