@@ -197,8 +197,9 @@ namespace Ralsanex.Protocol.Instrument.Framework.ObjectDelivery
                 case AccountType.External:
                 default:
                     HasError = true;
-                    // Runs outside m_locker, unlike every other access to the map.
-                    m_objectsOrdered.Clear();
+                    // Runs under m_locker, like every other access to the map.
+                    lock (m_locker)
+                        m_objectsOrdered.Clear();
                     break;
             }
         }
