@@ -292,6 +292,12 @@ namespace Ralsanex.Protocol.Instrument.Framework.ObjectDelivery
         private ObjectShipmentAccountID OpenGeneralAccount(AccountType accountType, IObjectShipmentConfiguration shipmentConfiguration, IObjectShipmentReceiver objectShipmentReceiver)
         {
             IObjectShipmentCourrier courrier;
+            UInt32 accountIdentifier;
+
+            lock (m_accountsLocker)
+            {
+                accountIdentifier = m_accountIdentifier++;
+            }
 
             if (accountType.Equals(AccountType.Internal))
             {
@@ -303,7 +309,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.ObjectDelivery
             else if (accountType.Equals(AccountType.External))
             {
                 courrier = m_objectShipmentFactory.CreateExternalObjectShipmentCourrier(
-                    m_accountIdentifier,
+                    accountIdentifier,
                     objectShipmentReceiver);
             }
             else
@@ -312,12 +318,10 @@ namespace Ralsanex.Protocol.Instrument.Framework.ObjectDelivery
             }
 
             IObjectShipmentAccount account = m_objectShipmentFactory.CreateObjectShipmentAccount(
-                m_accountIdentifier,
+                accountIdentifier,
                 shipmentConfiguration,
                 courrier,
                 accountType);
-
-            ++m_accountIdentifier;
 
             lock (m_accountsLocker)
             {
@@ -347,16 +351,12 @@ namespace Ralsanex.Protocol.Instrument.Framework.ObjectDelivery
 					clock.SubscribeCourrier(courrier);
 					return;
 				}
-			}
 
-			// The clock is created and put on the main timer outside the lock, so two callers with
-			// a new frequency can both get here and the second Add throws on the duplicate key.
-			clock = m_objectShipmentFactory.CreateObjectShipmentClock(frequency);
-			clock.SubscribeCourrier(courrier);
-			m_mainTimer.SubscribeClock(clock);
-
-			lock (m_clocksLocker)
-			{
+				// The clock is created and put on the main timer inside the lock, so only one clock
+				// exists per frequency.
+				clock = m_objectShipmentFactory.CreateObjectShipmentClock(frequency);
+				clock.SubscribeCourrier(courrier);
+				m_mainTimer.SubscribeClock(clock);
 				m_clocks.Add(frequency, clock);
 			}
 		}
@@ -471,7 +471,10 @@ namespace Ralsanex.Protocol.Instrument.Framework.ObjectDelivery
 		{
 			// Stops the notification thread before unsubscribing and waiting for accounts; it was
 			// only created if operationSynchronizationHelper was set.
-			m_objectShipmentTransportThreaded.Dispose();
+			if (m_objectShipmentTransportThreaded != null)
+			{
+				m_objectShipmentTransportThreaded.Dispose();
+			}
 			m_objectProvider.UnsubscribeForObjectChanged(this);
 
 			WaitUntilAccountsClosed();
