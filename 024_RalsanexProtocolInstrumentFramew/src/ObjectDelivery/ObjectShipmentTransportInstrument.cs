@@ -46,9 +46,10 @@ namespace Ralsanex.Protocol.Instrument.Framework.ObjectDelivery
         /// </summary>
         private void OnErrorFound(Exception ex)
         {
-            if (ErrorFound != null)
+            Action<Exception> handler = ErrorFound;
+            if (handler != null)
             {
-                ErrorFound(ex);
+                handler(ex);
             }
         }
 
