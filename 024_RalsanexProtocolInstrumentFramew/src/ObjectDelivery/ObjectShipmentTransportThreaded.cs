@@ -63,6 +63,14 @@ namespace Ralsanex.Protocol.Instrument.Framework.ObjectDelivery
             }
         }
 
+        private bool IsNextShipmentQueued()
+        {
+            lock (m_notificationQueue)
+            {
+                return m_notificationQueue.Count > 0 && m_notificationQueue.Peek().Key != null;
+            }
+        }
+
         /// <summary>
         /// Queues the shipment for delivery on the notification thread.
         /// </summary>
@@ -149,7 +157,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.ObjectDelivery
                                         // and more are queued, this shipment goes to the back and
                                         // the next queued one is delivered first.
                                         if (objectParcelKV.Key.Equals(m_operationSynchronizerHelper.InternalConfirmationTokenBrowser.ObjectId)
-                                            && !IsNotificationQueueEmpty())
+                                            && IsNextShipmentQueued())
                                         {   // confirmation token object is the top one (ie: the latest modified object id from confirmation token and other objets), so deliver its remaining changes first
                                             // insert the previously dequeued shipment at the end of the queue
                                             lock (m_notificationQueue)
