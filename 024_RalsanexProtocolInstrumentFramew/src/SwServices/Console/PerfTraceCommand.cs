@@ -147,13 +147,16 @@ namespace Ralsanex.Protocol.Instrument.Framework.SwServices.Console
         {
             // The first timing under a new name creates its result item; later timings accumulate
             // into it.
-            if (!m_traceTable.ContainsKey(itemName))
+            lock (syncRoot)
             {
-                m_traceTable.Add(itemName, new PerfTimerResultItem(itemName));
-            }
+                if (!m_traceTable.ContainsKey(itemName))
+                {
+                    m_traceTable.Add(itemName, new PerfTimerResultItem(itemName));
+                }
 
-            // Not synchronized; callers on different threads write into the same dictionary.
-            m_traceTable[itemName].AddResult(newTiming, kernelTime, userTime);
+                // Synchronized; callers on different threads write into the same dictionary.
+                m_traceTable[itemName].AddResult(newTiming, kernelTime, userTime);
+            }
         }
 
         /// <summary>
@@ -161,7 +164,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.SwServices.Console
         /// </summary>
         public void Clear()
         {
-            m_traceTable.Clear();
+            lock (syncRoot)
+                m_traceTable.Clear();
         }
 
         /// <summary>
@@ -174,6 +178,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.SwServices.Console
             // spreadsheet.
             sb.Append("\r\nName;Cnt;tot;totKernel;totUser;max;avg;\r\n");
 
+            lock (syncRoot)
             foreach (var kvp in m_traceTable)
             {
                 sb.Append(kvp.Value.Name);
@@ -229,6 +234,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.SwServices.Console
             sb.Append("\r\n");
 
             double avg;
+            lock (syncRoot)
             foreach (var kvp in m_traceTable)
             {
                 // Count is at least 1 for any stored item, so this division cannot be by zero.
@@ -274,6 +280,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.SwServices.Console
             sb.Append(m_traceTable.Count.ToString());
             sb.Append("\r\n");
 
+            lock (syncRoot)
             foreach (var kvp in m_traceTable)
             {
                 if (kvp.Value.Count > limit)
@@ -315,6 +322,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.SwServices.Console
             sb.Append(m_traceTable.Count.ToString());
             sb.Append("\r\n");
 
+            lock (syncRoot)
             foreach (var kvp in m_traceTable)
             {
                 // TotalTime is in seconds, being the sum of counter ticks divided by frequency.

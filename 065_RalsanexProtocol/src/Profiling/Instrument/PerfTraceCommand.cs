@@ -28,8 +28,7 @@ namespace Ralsanex.Protocol.Profiling.Instrument
         #region Variables.
 
         /// <summary>
-        /// Entries are keyed by item name. syncRoot is declared, but none of the methods shown take
-        /// a lock on it.
+        /// Entries are keyed by item name; every access to them takes a lock on syncRoot.
         /// </summary>
         private Dictionary<string, PerfTimerResultItem> m_traceTable;
         private object syncRoot = new object();
@@ -155,12 +154,15 @@ namespace Ralsanex.Protocol.Profiling.Instrument
         {
             // When an item name is seen for the first time, its result item is created, and the
             // timing is then added to it. Repeated names add to the same entry.
-            if (!m_traceTable.ContainsKey(itemName))
+            lock (syncRoot)
             {
-                m_traceTable.Add(itemName, new PerfTimerResultItem(itemName));
-            }
+                if (!m_traceTable.ContainsKey(itemName))
+                {
+                    m_traceTable.Add(itemName, new PerfTimerResultItem(itemName));
+                }
 
-            m_traceTable[itemName].AddResult(newTiming, kernelTime, userTime);
+                m_traceTable[itemName].AddResult(newTiming, kernelTime, userTime);
+            }
         }
 
         /// <summary>
@@ -168,7 +170,8 @@ namespace Ralsanex.Protocol.Profiling.Instrument
         /// </summary>
         public void Clear()
         {
-            m_traceTable.Clear();
+            lock (syncRoot)
+                m_traceTable.Clear();
         }
 
         /// <summary>
@@ -180,6 +183,7 @@ namespace Ralsanex.Protocol.Profiling.Instrument
             StringBuilder strBuilder = new StringBuilder();
 
             strBuilder.Append("\r\nName;Cnt;tot;totKernel;totUser;max;avg;\r\n");
+            lock (syncRoot)
             foreach (KeyValuePair<string, PerfTimerResultItem> kv in m_traceTable)
             {
                 strBuilder.Append(kv.Value.Name);
@@ -232,6 +236,7 @@ namespace Ralsanex.Protocol.Profiling.Instrument
             strBuilder.Append(m_traceTable.Count.ToString());
             strBuilder.Append("\r\n");
 
+            lock (syncRoot)
             foreach (KeyValuePair<string, PerfTimerResultItem> kv in m_traceTable)
             {
                 double myavg;
@@ -281,6 +286,7 @@ namespace Ralsanex.Protocol.Profiling.Instrument
             strBuilder.Append(m_traceTable.Count.ToString());
             strBuilder.Append("\r\n");
 
+            lock (syncRoot)
             foreach (KeyValuePair<string, PerfTimerResultItem> kv in m_traceTable)
             {
                 if (kv.Value.Count > count)
@@ -322,6 +328,7 @@ namespace Ralsanex.Protocol.Profiling.Instrument
             strBuilder.Append(m_traceTable.Count.ToString());
             strBuilder.Append("\r\n");
 
+            lock (syncRoot)
             foreach (KeyValuePair<string, PerfTimerResultItem> kv in m_traceTable)
             {
                 if (kv.Value.TotalTime > total)
