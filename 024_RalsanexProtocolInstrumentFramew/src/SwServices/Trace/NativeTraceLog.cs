@@ -168,7 +168,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.SwServices.Trace
                 // s, so timestamps compare reliably only within a short window.
                 ticks = perfTimerValue * 1000000.0 / TraceLog.Instance.Frequency;
 
-                entry.Timestamp = (UInt32) ticks;
+                entry.Timestamp = (UInt32) (ulong) ticks;
             }
         }
     }
@@ -218,9 +218,10 @@ namespace Ralsanex.Protocol.Instrument.Framework.SwServices.Trace
         {
             // A rooted path, so it resolves to the root of the current drive; each dump overwrites
             // the previous file.
+            string entries = GetLogEntries(traceEntries.Count, "\r\n");
             using (System.IO.StreamWriter sw = new System.IO.StreamWriter(@"/QUICK_PERF_TRACE_RESULTS.log", false))
             {
-                sw.Write(GetLogEntries(traceEntries.Count, "\r\n"));
+                sw.Write(entries);
                 sw.Flush();
             }
         }

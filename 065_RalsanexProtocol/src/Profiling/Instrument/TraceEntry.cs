@@ -140,10 +140,10 @@ namespace Ralsanex.Protocol.Profiling.Instrument
                 ulong tempStamp = 0;
                 NativePerformanceFunctions.QueryPerformanceCounter(out tempStamp);
                 // Converts counter ticks to microseconds. For example, 20,000,000 ticks at 10 MHz
-                // is 2,000,000 µs. The uint cast then wraps or truncates values above
+                // is 2,000,000 µs. The uint cast then wraps values above
                 // 4,294,967,295, which is about 71.6 minutes.
                 double timestampTemp = (tempStamp * 1000000.0) / (double)TraceLog.Instance.Frequency;
-                entry.Timestamp = (uint)timestampTemp;
+                entry.Timestamp = (uint)(ulong)timestampTemp;
             }
         }
     }

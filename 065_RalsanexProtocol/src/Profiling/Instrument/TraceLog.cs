@@ -52,9 +52,10 @@ namespace Ralsanex.Protocol.Profiling.Instrument
         {
             // A leading "/" resolves to the root of the current drive. The file is overwritten
             // each time.
+            string entries = this.GetLogEntries(traceEntries.Count, "\r\n");
             using (StreamWriter sw = new StreamWriter("/QUICK_PERF_TRACE_RESULTS.log", false))
             {
-                sw.Write(this.GetLogEntries(traceEntries.Count, "\r\n"));
+                sw.Write(entries);
                 sw.Flush();
             }
         }
