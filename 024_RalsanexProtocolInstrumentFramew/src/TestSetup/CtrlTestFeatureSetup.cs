@@ -156,15 +156,17 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
 
 		/// <summary>
 		/// Nodes already gone from the workbench test are skipped but still dropped from the list;
-		/// the selected-possibility list is not cleared here.
+		/// the selected-possibility list is cleared with it.
 		/// </summary>
 		void ICtrlTestFeatureSetupFwk.RemoveNodes()
 		{
 			foreach(var node in m_nodes)
 			{
+				ExcludeTestAppsInNode(node);
 				if(WorkbenchTest.IsInTest(node)) WorkbenchTest.RemoveNode(node);
 			}
 			m_nodes.Clear();
+			m_selectedPossibilityNodes.Clear();
 		}
 
 		void ICtrlTestFeatureSetupFwk.SetTestConstructionService(ITestConstructionService testConstructionService)
