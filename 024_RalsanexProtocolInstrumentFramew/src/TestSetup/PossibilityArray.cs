@@ -208,7 +208,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
 
                 if (addDif == 0)
                 {
-                    addDif = (OriginalPosition < other.OriginalPosition) ? -1 : 1;
+                    addDif = OriginalPosition.CompareTo(other.OriginalPosition);
                 }
 
                 return addDif;
