@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
             }
 
             // Both sides of each link are unhooked so that no remaining node keeps a reference to
-            // the removed one. Neighbours' cached root/leaf flags are not marked dirty here.
+            // the removed one. Each removal marks the neighbours' cached root/leaf flags dirty.
             foreach (KeyValuePair <ITestCanvasNodeId, TestCanvasConnection> parentConnPair in temp.GetConnectionsToParents())
             {
                 parentConnPair.Value.ConnectsTo.RemoveConnectionToChild(nodeId);

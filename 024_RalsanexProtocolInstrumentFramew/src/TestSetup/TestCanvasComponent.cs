@@ -239,7 +239,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
             m_childNodesMaximumNumber.Add(child.NodeId, maximumNbOfInstance);
 
             // Adding a parent link changes nothing about leaves, so AddConnectionToParent does not
-            // mark anything dirty.
+            // mark the leaf flag dirty.
             SetHasLeafDirty();
         }
 
@@ -250,6 +250,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
         void ITestCanvasComponent.AddConnectionToParent(ITestCanvasComponent parent)
         {
             m_parentConnections.Add(parent.NodeId, new TestCanvasConnection(parent));
+
+            SetHasRootDirty();
         }
 
         /// <summary>
@@ -263,10 +265,11 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
                 Guard.Throw(new NotSupportedException("ITestCanvasComponent.RemoveConnectionToChild: nodeId not a child of this node"));
             }
 
-            // Removing a link does not mark anything dirty, so cached reachability can stay stale
-            // until another change invalidates it.
+            // Removing a child link invalidates the leaf flag toward ancestors.
             m_childrenConnections.Remove(nodeId);
             m_childNodesMaximumNumber.Remove(nodeId);
+
+            SetHasLeafDirty();
         }
 
         /// <summary>
@@ -281,6 +284,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
             }
 
             m_parentConnections.Remove(nodeId);
+
+            SetHasRootDirty();
         }
 
         /// <summary>
