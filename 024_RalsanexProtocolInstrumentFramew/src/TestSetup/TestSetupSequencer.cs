@@ -61,10 +61,12 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
 
                 ITestFeature testFeature = (ITestFeature)depElement;
                 // Walks up through ParentElement until some ancestor has a selection, so an
-                // element with nothing selected narrows by its parent's choice instead; this never
-                // ends if no ancestor has a selection.
-                while (testFeature.SelectedPossibility.Count == 0)
+                // element with nothing selected narrows by its parent's choice instead; if no
+                // ancestor has a selection, the set is left as it is.
+                while (testFeature != null && testFeature.SelectedPossibility.Count == 0)
                     testFeature = testFeature.ParentElement;
+                if (testFeature == null)
+                    continue;
 
                 // Each element narrows the possibility set by its own selection, so every later
                 // element only sees choices consistent with those before it.
