@@ -146,13 +146,19 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
         /// <summary>
         /// Hardware configuration is turned off while the subclass applies the test, then turned
         /// back on before the engine pushes this template to hardware. If DoApplyTest throws, it
-        /// stays off.
+        /// is turned back on and the exception propagates.
         /// </summary>
         void ITestTemplateFwk.ApplyTest(ITestTemplateFwk testTemplateToApply)
         {
             m_engine.EnableHardwareConfiguration = false;
-            DoApplyTest(testTemplateToApply);
-            m_engine.EnableHardwareConfiguration = true;
+            try
+            {
+                DoApplyTest(testTemplateToApply);
+            }
+            finally
+            {
+                m_engine.EnableHardwareConfiguration = true;
+            }
             m_engine.ApplyTestToHardware(this);
         }
 
@@ -253,8 +259,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
         }
 
         /// <summary>
-        /// Wraps the engine's candidate in a proxy with validation, instrument-state and
-        /// notification-bundle interceptors, so calls on the candidate go through those checks.
+        /// Wraps the engine's candidate in a proxy with validation, API lock (default(InterceptorType)),
+        /// instrument-state and notification-bundle interceptors, so calls on the candidate go through those checks.
         /// </summary>
         T ICtrlTestTemplateSetup.GetCandidateTestTyped<T>()
         {
