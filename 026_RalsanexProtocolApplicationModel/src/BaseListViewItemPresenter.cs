@@ -243,7 +243,9 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
             IListViewItem listViewItem = ViewItem;
 
-            if (listViewItem != null)
+            if (listViewItem != null &&
+                listViewItem.SelectedEntryIndex >= 0 &&
+                listViewItem.SelectedEntryIndex < CurrentAvailableList.Count)
             {
                 selectedValue = GetCurrentSelection();
 
