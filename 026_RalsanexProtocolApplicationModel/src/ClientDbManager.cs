@@ -105,8 +105,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
         private readonly IPolymorphicFormatter            m_polymorphicFormatter;
         private readonly IList<ClientDbManager>                          m_clonedClientDbManagers = new List<ClientDbManager>();
         /// <summary>
-        /// Starts at 1 and is not incremented under a lock, so concurrent OpenAccount calls can get
-        /// the same ID.
+        /// Starts at 1 and is incremented under the account lock, so each OpenAccount call gets
+        /// its own ID.
         /// </summary>
         private uint m_accountIdValue = 1;
         private bool         m_isInitialized;
@@ -160,7 +160,10 @@ namespace Ralsanex.Protocol.Application.ModelServices
             }
             
             // Registered so AlwaysLive changes are forwarded to the clone in RaiseObjectChanged.
-            m_clonedClientDbManagers.Add(clone);
+            lock (m_clonedClientDbManagers)
+            {
+                m_clonedClientDbManagers.Add(clone);
+            }
             
             return clone;
         }
@@ -173,9 +176,12 @@ namespace Ralsanex.Protocol.Application.ModelServices
         {
             var c = clonedShipmentManager as ClientDbManager;
             
-            Guard.ThrowIfFalse(m_clonedClientDbManagers.Contains(c), new ApplicationException("The supplied ClientShipmentManager is not one of our clones !!"));
+            lock (m_clonedClientDbManagers)
+            {
+                Guard.ThrowIfFalse(m_clonedClientDbManagers.Contains(c), new ApplicationException("The supplied ClientShipmentManager is not one of our clones !!"));
 
-            m_clonedClientDbManagers.Remove(c);
+                m_clonedClientDbManagers.Remove(c);
+            }
         }
         
         public T AddFormatter<T>(IDbObjectID objectID, bool objectIsAlwaysLive, IDbObjectBinaryFormatter<T> dbObjectFormatter) where T : IDbObject
@@ -250,7 +256,12 @@ namespace Ralsanex.Protocol.Application.ModelServices
             // nesting inside ours.
             if (alwaysLive)
             {
-                foreach (var clientDbManager in m_clonedClientDbManagers)
+                List<ClientDbManager> clones;
+                lock (m_clonedClientDbManagers)
+                {
+                    clones = new List<ClientDbManager>(m_clonedClientDbManagers);
+                }
+                foreach (var clientDbManager in clones)
                 {
                     clientDbManager.RaiseObjectChanged(objectID);
                 }
@@ -274,11 +285,12 @@ namespace Ralsanex.Protocol.Application.ModelServices
             // Only Instant mode is supported; other modes throw before an ID is consumed.
             Guard.ThrowIfFalse(shipmentConfiguration.Mode == ObjectShipmentConfigurationMode.InstantDelivery, new ApplicationException("We currently only support INSTANT deliveries !!!"));
             
-            var accountID = new ObjectShipmentAccountID(m_accountIdValue++);
+            ObjectShipmentAccountID accountID;
             
             // Create a new account
             lock (m_deliveryAccounts)
             {
+                accountID = new ObjectShipmentAccountID(m_accountIdValue++);
                 m_deliveryAccounts.Add(accountID, new Account(objectShipmentReceiver));
             }
             
