@@ -87,18 +87,19 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
         protected override void OnSetupForReadOnlyState(IDbData<IAlarmContainer> dbData)
         {
+            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.Readonly), true);
             SetupAlarm(dbData);
         }
 
         protected override void OnSetupForEditableState(IDbData<IAlarmContainer> dbData)
         {
+            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.Editable), true);
             SetupAlarm(dbData);
         }
 
         private void SetupAlarm(IDbData<IAlarmContainer> dataAlarm)
         {
-            // Read-only and editable both go through here and share the pending visible status.
-            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.Pending), true);
+            // Read-only and editable both go through here; each caller sets its own visible status.
 
             // History values not listed, such as NotInitialized, leave the history indicator
             // unchanged.
