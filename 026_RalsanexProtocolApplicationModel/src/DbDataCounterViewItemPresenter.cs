@@ -98,16 +98,20 @@ namespace Ralsanex.Protocol.Application.ModelServices
             // only set when it is present.
             if (textViewItem != null)
             {
-                // Rate shows the Counter property and Count shows CountRate. Only the decimal
-                // translator is used here.
+                // Rate shows the Counter property and Count shows CountRate. Whichever translator
+                // was supplied is used here.
                 if (m_frameRateOrCount == FramesRateOrCount.Rate)
                 {
-                    textViewItem.Text = m_countTranslatorDecimal.ValueToString(dbData.Value.Counter);
+                    textViewItem.Text = m_countTranslatorDecimal != null
+                        ? m_countTranslatorDecimal.ValueToString(dbData.Value.Counter)
+                        : m_countTranslatordouble.ValueToString((double)dbData.Value.Counter);
                 }
 
                 else if (m_frameRateOrCount == FramesRateOrCount.Count)
                 {
-                    textViewItem.Text = m_countTranslatorDecimal.ValueToString(dbData.Value.CountRate);
+                    textViewItem.Text = m_countTranslatorDecimal != null
+                        ? m_countTranslatorDecimal.ValueToString(dbData.Value.CountRate)
+                        : m_countTranslatordouble.ValueToString((double)dbData.Value.CountRate);
                 }
             }
         }
