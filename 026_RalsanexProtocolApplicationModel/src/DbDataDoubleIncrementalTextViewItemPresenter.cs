@@ -86,12 +86,11 @@ namespace Ralsanex.Protocol.Application.ModelServices
         }
 
         /// <summary>
-        /// The value is narrowed to single precision before it is sent. For example, 0.1 becomes
-        /// about 0.100000001, and values beyond the float range become infinity.
+        /// The value is sent as entered, at full double precision.
         /// </summary>
         protected override double GetConvertedValue(double value)
         {
-            return Convert.ToSingle(value);
+            return value;
         }
 
         #endregion
