@@ -33,12 +33,12 @@ namespace Ralsanex.Protocol.Application.ModelServices
 		}
 
         /// <summary>
-        /// This overload leaves both steps at zero and the view field unset, so connecting a view
-        /// built this way would fail when the button events are wired.
+        /// This overload leaves both steps at zero.
         /// </summary>
         protected DbDataNumericDecimalValueIncrementalTextViewItemPresenter(IIncrementalTextViewItem incrementalTextViewItem, IViewItemPresenterDataStateManagementHelper dataStateManagementHelper, IUserInputBlocker userInputBlocker, MaskValueTranslator<decimal> translator)
             : base(incrementalTextViewItem, dataStateManagementHelper, userInputBlocker, translator)
         {
+            m_view = incrementalTextViewItem;
         }
 
         /// <summary>
