@@ -39,8 +39,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
             m_incrementValue = incrementValue;
             m_decrementValue = decrementValue;
-            // Only this constructor sets m_view. With the other constructor it stays null, and
-            // connecting the view throws.
+            // Both constructors set m_view, which connecting the view relies on.
             m_view = incrementalTextViewItem;
         }
 
@@ -48,6 +47,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
             IUserInputBlocker userInputBlocker, MaskValueTranslator<double> translator)
             : base(incrementalTextViewItem, dataStateManagementHelper, userInputBlocker, translator)
         {
+            m_view = incrementalTextViewItem;
         }
 
         protected override void OnApplicationConnectView()
