@@ -53,7 +53,11 @@ namespace Ralsanex.Protocol.Application.ModelServices
         protected override void SetupInputManager(IDbData<string> dbData)
         {
             // CurrentDbData must be a DbDataValidRange<string> or the cast throws; only the third
-            // constructor sets the delegate and mask, so the other two cannot set up input.
+            // constructor sets the delegate and mask, so with the other two no input manager is set up.
+            if (m_createTextInputManagerDelegate == null)
+            {
+                return;
+            }
             ITextInputManager textInputManager = m_createTextInputManagerDelegate(m_maskString, (DbDataValidRange<string>)CurrentDbData, m_textInputValueLabel, ValidateTextInput);
             ViewItem.SetInputManager(textInputManager);
         }
