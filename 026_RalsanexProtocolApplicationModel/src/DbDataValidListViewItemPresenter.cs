@@ -91,7 +91,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
             // A single allowed value leaves nothing to choose, so the item becomes read-only; it
             // is never set back to editable here.
-            if (textList.Count == 1)
+            if (textList.Count == 1 && ViewItem != null)
             {
                 ViewItem.ReadOnly = true;
             }
