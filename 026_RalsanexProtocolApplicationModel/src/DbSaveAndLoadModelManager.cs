@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
             foreach (KeyValuePair<IDbObjectID, IDbSaveAndLoadModelDescription<IDbTextFormatter>> item in m_portableModelRegistration)
             {
-                item.Value.LoadCompletedCallback.Invoke();
+                item.Value.LoadCompletedCallback?.Invoke();
             }
         }
 
