@@ -62,10 +62,6 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
 		public bool Load(string filePath)
 		{
-			// Set before any file access so that a model connect during LoadTest knows that client
-			// bytes are waiting.
-			IsLoadInProgress = true;
-
 			if (!File.Exists(filePath))
 			{
 				MessageBox.ShowWithKeypadNavigation(LanguageResources.LoadErrorFileNotFound, LanguageResources.LoadErrorTitle, LanguageResources.SaveAndLoad,
@@ -88,6 +84,10 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
 				try
 				{
+					// Set just before LoadTest so that a model connect during it knows that client
+					// bytes are waiting.
+					IsLoadInProgress = true;
+
 					// The instrument part goes first; loading it can connect the models and so set
 					// the client part processor.
 					TestOperation.LoadTest(instrumentBytesToLoad);
@@ -244,7 +244,15 @@ namespace Ralsanex.Protocol.Application.ModelServices
 				return false;
 			}
 
-			var packageVersion = new Version(reader.ReadValue(productVersion));
+			Version packageVersion;
+			if (!Version.TryParse(reader.ReadValue(productVersion), out packageVersion))
+			{
+				MessageBox.ShowWithKeypadNavigation(
+							string.Format(LanguageResources.LoadIncompatibilityMessage, LanguageResources.LoadIncompatibilityCorrupted),
+							LanguageResources.LoadErrorTitle, LanguageResources.SaveAndLoad, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
+			}
+
 			if (packageVersion > ApplicationInfo.ProductManifest.BaselinePackageVersion
 					|| reader.ReadValue(productName) != ApplicationInfo.ProductManifest.SoftwareProductShortName)
 			{
