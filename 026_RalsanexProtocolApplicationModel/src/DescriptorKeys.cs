@@ -62,11 +62,15 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
         /// <summary>
         /// Builds the on-screen text keyboard on each setup. This needs the constructor that
-        /// supplies a delegate; the shorter constructors leave it null, and invoking it then
-        /// throws.
+        /// supplies a delegate; the shorter constructors leave it null, and no keyboard is
+        /// set up then.
         /// </summary>
         protected override void SetupInputManager(IDbData<string> dbData)
         {
+            if (m_createTextInputManagerDelegate == null)
+            {
+                return;
+            }
             var inputManager = m_createTextInputManagerDelegate.Invoke(m_maxChar, m_textInputValueLabel, ValidateTextInput);
             ViewItem.SetInputManager(inputManager);
         }
