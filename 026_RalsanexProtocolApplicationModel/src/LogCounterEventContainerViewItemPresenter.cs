@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         /// Used only to measure text width; a zero handle gives a desktop-based Graphics, so
         /// measuring needs no control.
         /// </summary>
-        private readonly System.Drawing.Graphics m_graphics = System.Drawing.Graphics.FromHwnd(new System.IntPtr(0));
+        private static readonly System.Drawing.Graphics m_graphics = System.Drawing.Graphics.FromHwnd(new System.IntPtr(0));
         private readonly int m_columnWidth;
 
         public LogCounterEventContainerViewItemPresenter(
