@@ -189,7 +189,10 @@ namespace Ralsanex.Protocol.Application.ModelServices
                         lock(m_lock)
                         {
                             m_currentListOfModelsBeingRemoved.Remove(p.Key);
-                            m_modelReceivers.Remove(p.Key);
+                            if (!m_currentListOfModelsAdded.ContainsKey(p.Key))
+                            {
+                                m_modelReceivers.Remove(p.Key);
+                            }
                             // While disconnecting, the account closes only after the last pending
                             // removal is confirmed cancelled.
                             if (m_distributionIsStopping && m_currentListOfModelsBeingRemoved.Count == 0)
@@ -256,7 +259,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
                 foreach (var p in m_pendingModelsToAdd)
                 {
                     m_currentListOfModelsAdded.Add(p.Key, false);
-                    m_modelReceivers.Add(p.Key, p.Value.Receiver);
+                    m_modelReceivers[p.Key] = p.Value.Receiver;
                     viewItemsToAdd.Add(p.Value.DeliveryDescription);
                 }
             }
