@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         public bool Equals(ModelOrderAccountID other)
         {
             // Equality depends only on the numeric ID.
-            return ID == other.ID;
+            return !ReferenceEquals(other, null) && ID == other.ID;
         }
 
         /// <summary>

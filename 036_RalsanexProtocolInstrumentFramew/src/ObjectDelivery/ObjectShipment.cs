@@ -310,12 +310,11 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery
         }
 
         /// <summary>
-        /// A null other causes a NullReferenceException here; use == or Equals(object) when the
-        /// value can be null.
+        /// A null other is never equal.
         /// </summary>
         public bool Equals(ObjectShipmentAccountID other)
         {
-            return ID == other.ID;
+            return !ReferenceEquals(other, null) && ID == other.ID;
         }
 
         public override bool Equals(object obj)
