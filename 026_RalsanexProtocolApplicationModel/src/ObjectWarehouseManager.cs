@@ -97,7 +97,23 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
             // The wait runs outside the map lock so that other threads can still call
             // ReleaseWarehouse and bring the count down. Waiting while holding the lock would
-            // block those calls.
+            // block those calls. The entry is removed under the map lock only once no warehouse
+            // is left, so CreateWarehouse can still find the manager until that point.
+            bool removed = false;
+            while (!removed)
+            {
+                shipmentManagerInfo.ShipmentManagerLock.Wait();
+                lock (m_shipmentManagers)
+                {
+                    if (shipmentManagerInfo.Warehouses.Count == 0)
+                    {
+                        m_shipmentManagers.Remove(shipmentManagerID);
+                        removed = true;
+                    }
+                }
+            }
+
+            // No new warehouse can be created now; wait for any close still holding the lock.
             shipmentManagerInfo.ShipmentManagerLock.Wait();
 
             // Release the ShipmentManageLock. This object won't be needed anymore.
@@ -105,13 +121,6 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
             // The number of Warehouses should be 0 after the wait.
             Guard.ThrowIfFalse(shipmentManagerInfo.Warehouses.Count == 0, new ApplicationException("Still have warehouses after the wait!!."));
-
-            // The entry is removed only after the wait and the checks, so CreateWarehouse can
-            // still find the manager until that point.
-            lock (m_shipmentManagers)
-            {
-                m_shipmentManagers.Remove(shipmentManagerID);   
-            }
         }
 
         /// <summary>
