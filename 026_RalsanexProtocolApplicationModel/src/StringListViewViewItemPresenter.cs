@@ -8,7 +8,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 {
     /// <summary>
     /// List of string rows, where the first column of each row is its key text. Each constructor
-    /// sets only one of the two handlers, so only the matching event may fire.
+    /// sets only one of the two handlers; the event without a handler is ignored.
     /// </summary>
     internal sealed class StringListViewViewItemPresenter : ViewItemPresenter<ITableViewItem>, IStringListViewViewItemPresenter
     {
@@ -128,12 +128,18 @@ namespace Ralsanex.Protocol.Application.ModelServices
         private void ViewItem_RowClick(object sender, EventArgs e)
         {
             // The clicked row's first-column text is passed to the handler.
-            m_operationHandler(ViewItem[ViewItem.SelectedIndex][0].Text);
+            if (m_operationHandler != null)
+            {
+                m_operationHandler(ViewItem[ViewItem.SelectedIndex][0].Text);
+            }
         }
 
         private void ViewItem_AnyRowChecked(object sender, EventArgs e)
         {
-            m_anyRowCheckedPperationHandler();
+            if (m_anyRowCheckedPperationHandler != null)
+            {
+                m_anyRowCheckedPperationHandler();
+            }
         }
 
         /// <summary>
