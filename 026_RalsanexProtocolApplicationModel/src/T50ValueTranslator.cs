@@ -41,7 +41,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         }
 
         /// <summary>
-        /// Undoes ValueToString. Every char at or above T50_OFFSET is shifted down by it before the
+        /// Undoes ValueToString. Every char from T50_OFFSET to T50_OFFSET + 31 is shifted down by it before the
         /// subclass parses the text.
         /// </summary>
         public sealed override TDatatype StringToValue(string text)
@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
             foreach (var raw in text)
             {
                 filled = raw;
-                if (raw >= T50_OFFSET) filled = Convert.ToChar(raw - T50_OFFSET);
+                if (raw >= T50_OFFSET && raw < T50_OFFSET + 32) filled = Convert.ToChar(raw - T50_OFFSET);
                 padderString.Append(filled);
             }
 
