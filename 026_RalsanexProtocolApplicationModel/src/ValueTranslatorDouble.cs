@@ -164,10 +164,10 @@ namespace Ralsanex.Protocol.Application.ModelServices
                 }
             }
 
-            // The integer-width limit is checked only against positive values; with 3 digits,
+            // The integer-width limit is checked against the magnitude of the value; with 3 digits,
             // 999.4 passes and 1000 throws. A width of -1 switches the check off. The check runs
             // after rounding, so 999.6 with no decimals rounds up to 1000 and is rejected.
-            if (m_mask.NumberOfDigitsBeforeZero >= 0 && value >= Math.Pow(10, m_mask.NumberOfDigitsBeforeZero))
+            if (m_mask.NumberOfDigitsBeforeZero >= 0 && Math.Abs(value) >= Math.Pow(10, m_mask.NumberOfDigitsBeforeZero))
             {
                 Guard.Throw(new ApplicationException("The specified double value does not fit within the mask."));
             }
