@@ -100,10 +100,15 @@ namespace Ralsanex.Protocol.Application.ModelServices
         private readonly RoundingMethod m_roundingMethod;
 
         /// <summary>
-        /// Used only for the injection-rate mask; ConvertRateToString builds a pattern one digit
-        /// longer from this one.
+        /// Used only for the injection-rate mask; ConvertRateToString builds a pattern
+        /// TruncatedExtraDigits digits longer from this one.
         /// </summary>
         private string m_exponentialFormatTruncated = "{0:0.0E00}";
+
+        /// <summary>
+        /// Number of mantissa digits formatted beyond the shown ones and then removed.
+        /// </summary>
+        private const int TruncatedExtraDigits = 13;
 
         public ValueTranslatorExponential(string maskString)
             : this(maskString, RoundingMethod.Round, false)
@@ -135,7 +140,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
             // Trailing zeros and the point are stripped so a whole number leaves only its integer
             // digits.
-            valueString = valueString.TrimEnd(new char[] { '0', '.' });
+            valueString = valueString.TrimEnd('0').TrimEnd('.');
 
             int roundPosition = m_mask.NumberOfDigitsAfterZero + 1;
             bool digitFound = false;
@@ -152,10 +157,14 @@ namespace Ralsanex.Protocol.Application.ModelServices
                 }
                 else if (stringChar == '0')
                 {
-                    // do not count zeros before the decimal point
+                    // do not count leading zeros before the decimal point
                     if (digitFound)
                     {
                         ++roundPosition;
+                    }
+                    else if (roundPosition <= m_mask.NumberOfDigitsAfterZero)
+                    {
+                        --roundPosition;
                     }
                 }
                 else
@@ -232,21 +241,21 @@ namespace Ralsanex.Protocol.Application.ModelServices
         }       
 
         /// <summary>
-        /// Truncates instead of rounding. One extra mantissa digit is formatted and then removed;
-        /// for example, 1.29E-05 with "0.0E00" formats as "1.29E-05" and returns "1.2E-05".
+        /// Truncates instead of rounding. Extra mantissa digits are formatted and then removed;
+        /// for example, 1.29E-05 with "0.0E00" formats with the extra digits and returns "1.2E-05".
         /// </summary>
         public string ConvertRateToString(double rate)
         {
-            // add an extra digit before the exponent
-            System.Text.StringBuilder formatPattern = new System.Text.StringBuilder(m_exponentialFormatTruncated, m_exponentialFormatTruncated.Length + 1);
+            // add extra digits before the exponent
+            System.Text.StringBuilder formatPattern = new System.Text.StringBuilder(m_exponentialFormatTruncated, m_exponentialFormatTruncated.Length + TruncatedExtraDigits);
             int placeHolderPosition = m_exponentialFormatTruncated.IndexOf(ExponentialUpperCase);
-            formatPattern.Insert(placeHolderPosition, "0", 1);
+            formatPattern.Insert(placeHolderPosition, "0", TruncatedExtraDigits);
 
             string exponentialString = string.Format(formatPattern.ToString(), rate);
 
-            // remove the extra digit so that the value is truncated rather than rounded
+            // remove the extra digits so that the value is truncated rather than rounded
             placeHolderPosition = exponentialString.IndexOf(ExponentialUpperCase);
-            return exponentialString.Remove(placeHolderPosition - 1, 1);
+            return exponentialString.Remove(placeHolderPosition - TruncatedExtraDigits, TruncatedExtraDigits);
         }
         
         /// <override />
