@@ -149,7 +149,7 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
             {
                 // The writer must be disposed before ToArray, otherwise buffered output has not
                 // reached the memory stream and the bytes are cut short.
-                using (var writer = XmlWriter.Create(memStream))
+                using (var writer = XmlWriter.Create(memStream, new XmlWriterSettings { OmitXmlDeclaration = true }))
                 {
                     element.WriteTo(writer);
                 }
