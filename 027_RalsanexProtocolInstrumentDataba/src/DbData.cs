@@ -284,7 +284,7 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         /// </summary>
         public bool Equals(DbData<T> other)
         {
-            return m_dbData.Equals(other);
+            return ReferenceEquals(this, other) || m_dbData.Equals(other);
         }
 
         public override bool Equals(object obj)
@@ -680,7 +680,7 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         #region Equality
         public bool Equals(DbDataValidList<T> other)
         {
-            return m_dbDataValidList.Equals(other);
+            return ReferenceEquals(this, other) || m_dbDataValidList.Equals(other);
         }
 
         public override bool Equals(object obj)
@@ -958,7 +958,7 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         #region Equality
         public bool Equals(DbDataValidRange<T> other)
         {
-            return m_dbDataValidRange.Equals(other);
+            return ReferenceEquals(this, other) || m_dbDataValidRange.Equals(other);
         }
 
         public override bool Equals(object obj)
