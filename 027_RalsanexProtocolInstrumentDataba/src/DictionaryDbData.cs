@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System;
+using System.Runtime.Serialization;
 
 namespace Ralsanex.Protocol.Instrument.DatabaseTypes
 {
@@ -14,6 +15,23 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
    public class DictionaryDbData<TKey, TDbDataArgument> :
       Dictionary<TKey, DbData<TDbDataArgument>>
    {
+      /// <summary>
+      /// Default constructor
+      /// </summary>
+      public DictionaryDbData()
+      {
+      }
+
+      /// <summary>
+      /// Constructor used during deserialization
+      /// </summary>
+      /// <param name="info">Serialization info</param>
+      /// <param name="context">Streaming context</param>
+      protected DictionaryDbData(SerializationInfo info,
+         StreamingContext context) : base(info, context)
+      {
+      }
+
       /// <summary>
       /// Returns this dictionary as a read-only dictionary of the
       /// desired type
@@ -78,7 +96,7 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
                item.Value as DbData<TDbDataArgument>;
             KeyValuePair<TKey, DbData<TDbDataArgument>> newItem =
                new KeyValuePair<TKey, DbData<TDbDataArgument>>(item.Key, value);
-            // Unlike ReadOnlyDictionaryContainer, this compares the value as well as the key,
+            // Like ReadOnlyDictionaryContainer, this compares the value as well as the key,
             // using the default equality of DbData.
             return ((ICollection<KeyValuePair<TKey, DbData<TDbDataArgument>>>)
                m_dictionary).Contains(newItem);
@@ -174,9 +192,8 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
          System.Collections.IEnumerator 
             System.Collections.IEnumerable.GetEnumerator()
          {
-            // The non-generic enumerator yields the underlying DbData pairs, not IDbData pairs,
-            // unlike the generic GetEnumerator.
-            return m_dictionary.GetEnumerator();
+            // The non-generic enumerator yields IDbData pairs, like the generic GetEnumerator.
+            return GetEnumerator();
          }
          #endregion
 

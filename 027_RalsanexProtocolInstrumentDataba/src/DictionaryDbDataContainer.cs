@@ -196,9 +196,8 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
          System.Collections.IEnumerator 
             System.Collections.IEnumerable.GetEnumerator()
          {
-            // The non-generic enumerator yields the raw DbData pairs, not wrapped IDbData pairs as
-            // the generic one does.
-            return m_dictionary.GetEnumerator();
+            // The non-generic enumerator yields the wrapped IDbData pairs, like the generic one.
+            return GetEnumerator();
          }
          #endregion
 

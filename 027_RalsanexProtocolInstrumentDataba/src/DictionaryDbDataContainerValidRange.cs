@@ -113,12 +113,11 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
             }
 
             /// <summary>
-            /// Non-generic enumeration yields the underlying concrete pairs, unwrapped, unlike the
-            /// generic enumerator.
+            /// Non-generic enumeration yields the same wrapped pairs as the generic enumerator.
             /// </summary>
             IEnumerator IEnumerable.GetEnumerator()
             {
-                return m_dictionary.GetEnumerator();
+                return GetEnumerator();
             }
 
             #endregion

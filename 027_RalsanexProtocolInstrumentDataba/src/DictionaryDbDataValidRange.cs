@@ -119,9 +119,8 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
 
             IEnumerator IEnumerable.GetEnumerator()
             {
-                // Non-generic enumeration yields pairs with the concrete value type rather than
-                // the interface type.
-                return m_dictionary.GetEnumerator();
+                // Non-generic enumeration yields the same interface-typed pairs as the generic one.
+                return GetEnumerator();
             }
 
             #endregion
