@@ -23,9 +23,8 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
 
         void IPrimitiveTextFormatter<double>.Write(double value, AttributeWriter writer)
         {
-            // ToString without a format may not keep every digit, so a read-back value can differ
-            // slightly.
-            writer.WriteLine(value.ToString());
+            // The round-trip format keeps every digit, so a read-back value matches the written one.
+            writer.WriteLine(value.ToString("R"));
         }
 
         #endregion
