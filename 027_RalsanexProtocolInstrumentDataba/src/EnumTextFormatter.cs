@@ -35,13 +35,13 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
 
         TEnum IPrimitiveTextFormatter<TEnum>.Read(AttributeReader reader, AttributeReader.SerializerInfo serializerInfo)
         {
-            // Parsed as unsigned, so a stored negative member value makes the parse throw.
-            uint value = uint.Parse(reader.ReadValue(serializerInfo));
+            // Parsed as signed 64-bit, so a stored negative member value reads back.
+            long value = long.Parse(reader.ReadValue(serializerInfo));
             TEnum formattedValue = (TEnum)Enum.ToObject(typeof(TEnum), value);
 
             // A number with no named member falls back to the first value listed by
-            // Enum.GetValues, not to an error.
-            if (Enum.IsDefined(typeof(TEnum), formattedValue))
+            // Enum.GetValues, not to an error; a flags enumeration keeps combined values.
+            if (Enum.IsDefined(typeof(TEnum), formattedValue) || typeof(TEnum).IsDefined(typeof(FlagsAttribute), false))
             {
                 return formattedValue;
             }
