@@ -131,9 +131,10 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
       /// <returns>True if the element exists</returns>
       public bool Contains(KeyValuePair<TKey, TIContainer> item)
       {
-         // Only the key is compared, so a pair with the right key and any other value still counts
-         // as contained.
-         return m_dictionary.ContainsKey(item.Key);
+         // Both the key and the value must match for the pair to count as contained.
+         TContainer val;
+         return m_dictionary.TryGetValue(item.Key, out val) &&
+            EqualityComparer<TIContainer>.Default.Equals(val, item.Value);
       }
 
       /// <summary>
@@ -152,9 +153,8 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
          ((ICollection<KeyValuePair<TKey, TContainer>>)m_dictionary).
             CopyTo(tempArray, arrayIndex);
 
-         // Slots before arrayIndex are left untouched; slots after the copied entries get default
-         // pairs, which overwrites what the caller had there.
-         for (int pos = arrayIndex; pos < tempArray.Length; ++pos)
+         // Slots before arrayIndex and after the copied entries are left untouched.
+         for (int pos = arrayIndex; pos < arrayIndex + m_dictionary.Count; ++pos)
          {
             array[pos] = new KeyValuePair<TKey, TIContainer>(
                tempArray[pos].Key, (TIContainer)tempArray[pos].Value);
