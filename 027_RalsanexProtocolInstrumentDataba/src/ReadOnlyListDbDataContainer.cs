@@ -80,9 +80,8 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
     
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
     {
-      // The non-generic enumerator yields the raw DbData<T> items, not the wrappers that the
-      // generic one returns.
-      return m_list.GetEnumerator();
+      // The non-generic enumerator yields the same wrappers that the generic one returns.
+      return GetEnumerator();
     }
 
     public void Add(IDbData<TInterface> item)
