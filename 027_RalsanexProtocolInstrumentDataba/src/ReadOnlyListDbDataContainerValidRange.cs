@@ -79,8 +79,8 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
     
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
     {
-      // The non-generic enumerator yields the raw DbDataValidRange<T> items, without wrappers.
-      return m_list.GetEnumerator();
+      // The non-generic enumerator yields the same wrappers as the typed enumerator.
+      return GetEnumerator();
     }
 
     public void Add(IDbDataValidRange<TInterface> item)
