@@ -108,7 +108,6 @@ class AnnotationWriter:AnnotationWriterBase,IObjectWriter
 		public WordArea CreateTextObject(PdfWriter pdfContext, TextRun textRun)
 		{
 			int pageN=textRun.getPageNumberPlus3();
-			WordArea textObject=new WordArea(textRun.GetFontSize(), textRun.GetFont(), pageN);
 			IFont font=textRun.GetFont();
 			// A font found here is stored on the run so later writes reuse it.
 			if (font==null)
@@ -116,6 +115,7 @@ class AnnotationWriter:AnnotationWriterBase,IObjectWriter
 					font=pdfContext.GetFontFactory().getFont(textRun);
 					textRun.SetFont(font);
 			}
+			WordArea textObject=new WordArea(textRun.GetFontSize(), font, pageN);
 			ResourceWriter rcic=(ResourceWriter) pdfContext;
 			IRenderable ur=rcic.GetOrCreateFontEntry(font);
 		    // A subset font needs the Unicode map so extracted text maps back to characters.
