@@ -101,6 +101,7 @@ internal class AreaPlacementHelper {
         IntPoint end = new IntPoint();
         end.X = start.X - area.startOffset;
         ApplyAlignment(area, start, end);
+        CenterOnRule(area, start);
         end.Y = start.Y;
         int top = end.Y - thickness / 2;
         int available = area.yPosition - area.blockSize;
@@ -182,8 +183,8 @@ internal class AreaPlacementHelper {
             RuleArea2 rule = RuleArea2.Create(writer, start, end, thickness / 3, 100, color);
             block.Add((PositionedArea)rule);
             int gap = GetDoubleRuleGap(thickness);
-            start.Y -= gap;
-            end.Y -= gap;
+            start.X -= gap;
+            end.X -= gap;
             rule = RuleArea2.Create(writer, start, end, thickness / 3, 100, color);
             block.Add((PositionedArea)rule);
         }
