@@ -110,8 +110,8 @@ internal class AutoColumnWidthCalculator: EqualColumnWidthCalculator
         for (ListNode node = body.GetRowList().GetHeadNode(); node != null; node = node.Next)
         {
             TableRow thisRow = node.Value;
-            // The test is ">", so maxRows + 1 rows are scanned. A budget of 0 still scans one row.
-            if (rowsConsidered > maxRows)
+            // The test is ">=", so at most maxRows rows are scanned. A budget of 0 scans no row.
+            if (rowsConsidered >= maxRows)
             {
                 break;
             }
