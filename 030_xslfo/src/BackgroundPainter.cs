@@ -79,6 +79,9 @@ internal partial class BackgroundPainter : BackgroundPainterBase {
 				Logger.getLogger().warning("background image '" + pvalue + "' cannot be parsed" );
 				return;
 			} 
+			} else {
+				Logger.getLogger().warning("background image '" + pvalue + "' cannot be parsed" );
+				return;
 			}
 		}
 		
