@@ -125,11 +125,11 @@ internal class BackgroundPositionShorthandHandler : OperatorHandler
         Logger.getLogger().warning("No match for background position '" + s + "'");
     }
     
-    private RegexMatcher percentPattern = RegexFactory.CreateMatcher("^-?\\d+(\\.\\d*)?|\\.\\d+%$");
+    private RegexMatcher percentPattern = RegexFactory.CreateMatcher("^(-?\\d+(\\.\\d*)?|\\.\\d+)%$");
     
-    private RegexMatcher twoPercentsPattern = RegexFactory.CreateMatcher("-?\\d+(\\.\\d*)?|\\.\\d+%\\s+-?\\d+(\\.\\d*)?|\\.\\d+%");
+    private RegexMatcher twoPercentsPattern = RegexFactory.CreateMatcher("^(-?\\d+(\\.\\d*)?|\\.\\d+)%\\s+(-?\\d+(\\.\\d*)?|\\.\\d+)%$");
     
-    private RegexMatcher lengthPattern = RegexFactory.CreateMatcher("^-?\\d+(\\.\\d*)?|\\.\\d+$|^-?\\d+(\\.\\d*)?|\\.\\d+pt$|^-?\\d+(\\.\\d*)?|\\.\\d+mm$|^-?\\d+(\\.\\d*)?|\\.\\d+cm$|^-?\\d+(\\.\\d*)?|\\.\\d+px$|^-?\\d+(\\.\\d*)?|\\.\\d+pc$");
+    private RegexMatcher lengthPattern = RegexFactory.CreateMatcher("^(-?\\d+(\\.\\d*)?|\\.\\d+)[a-z]*$");
     
     private RegexMatcher twoLengthsPattern = RegexFactory.CreateMatcher("[0-9\\.]+|[0-9\\.]+pt|[0-9\\.]+mm|[0-9\\.]+cm|[0-9\\.]+pc|[0-9\\.]+px\\s+[0-9\\.]+|[0-9\\.]+pt|[0-9\\.]+mm|[0-9\\.]+cm|[0-9\\.]+pc|[0-9\\.]+px");
     
