@@ -94,7 +94,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
       if (run != null)
       {
          run.setParent(this);
-         inlineAreas.PushFirst(run);
+         inlineAreas.AddItem(run);
          if (run.startOffset > 0)
          {
             startOffset += run.startOffset;
