@@ -455,6 +455,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 			                                          + "pts is too big to fit on page, reducing space before to 0");
 			remaining.IsComplete = true;
 			spaceAfter = 0;
+			remaining.PageCount = context.PageCount - spaceAfter - context.StartPage;
 			area = getAreaImpl(remaining);
 		}
 		if(area != null)
@@ -483,9 +484,9 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 					overflow = area.blockSize - context.PageCount;
                     AreaUtil.IsSeparateBorder(this);
                     int maxBlockDepth = AreaUtil.GetBorderEndWidth(this);
-                    if (overflow <= maxBlockDepth)
+                    if (overflow > maxBlockDepth)
                     {
-                        wasLargeBlock = false;
+                        wasLargeBlock = true;
                     }
 
 				}
