@@ -22,13 +22,18 @@ internal class BmpImage : ImageLoader {
     public override LoadedImage Load(PdfWriter rc, bool convertPNGToJPEG) {
         Bitmap bitmap = null;
         MemoryStream ms = new MemoryStream(this.Data, 0, this.Data.Length);
-        // GDI+ needs its source stream open for the whole life of the image, so ms is not disposed
-        // here.
+        // GDI+ needs its source stream open for the whole life of the image, so ms is disposed
+        // only after the image data has been copied.
         Image imageFromStream = Image.FromStream(ms);
-        if (imageFromStream is Bitmap){
-            bitmap = (Bitmap)imageFromStream;
+        try {
+            if (imageFromStream is Bitmap){
+                bitmap = (Bitmap)imageFromStream;
+            }
+            this.postLoad(bitmap);
+        } finally {
+            imageFromStream.Dispose();
+            ms.Dispose();
         }
-        this.postLoad(bitmap);
         return this.ImageInfo;
     }
 
@@ -50,7 +55,7 @@ internal class BmpImage : ImageLoader {
         if( PixelFormat.Format1bppIndexed == pixelFormat)  {
             numcomp = 1;
         }
-        numcomp = 8;
+        numcomp = 3;
         byte[] bitmapData = new byte[width * height * numcomp];
         int num = 0;
 
