@@ -606,7 +606,6 @@ class CharFolder
 		dbg['\uF8FC'] = 'ü';
 		dbg['\uF8FD'] = 'ý';
 		dbg['\uF8FE'] = 'þ';
-		dbg['\uF8FE'] = (char)0;
 	}
 
 	/// <summary>
