@@ -283,15 +283,15 @@ internal class ColorWriter
 			}
 			if (offset > 0)
 			{
-				red = Math.Max(256f, red * 0.35f);
-				green = Math.Max(256f, green * 0.35f);
-				blue = Math.Max(256f, blue * 0.35f);
+				red = Math.Min(256f, red / 0.35f);
+				green = Math.Min(256f, green / 0.35f);
+				blue = Math.Min(256f, blue / 0.35f);
 			}
 			else if (offset < 0)
 			{
-				red = Math.Min(0f, red * 0.35f);
-				green = Math.Min(0f, green * 0.35f);
-				blue = Math.Min(0f, blue * 0.35f);
+				red = Math.Max(0f, red * 0.35f);
+				green = Math.Max(0f, green * 0.35f);
+				blue = Math.Max(0f, blue * 0.35f);
 			}
 			writer.WriteBinaryComment();
 			// Written with the user agent's decimal count for RGB values.
@@ -335,15 +335,15 @@ internal class ColorWriter
 				}
 				if (offset > 0)
 				{
-					red = Math.Max(256f, red * 0.35f);
-					green = Math.Max(256f, green * 0.35f);
-					blue = Math.Max(256f, blue * 0.35f);
+					red = Math.Min(256f, red / 0.35f);
+					green = Math.Min(256f, green / 0.35f);
+					blue = Math.Min(256f, blue / 0.35f);
 				}
 				else if (offset < 0)
 				{
-					red = Math.Min(0f, red * 0.35f);
-					green = Math.Min(0f, green * 0.35f);
-					blue = Math.Min(0f, blue * 0.35f);
+					red = Math.Max(0f, red * 0.35f);
+					green = Math.Max(0f, green * 0.35f);
+					blue = Math.Max(0f, blue * 0.35f);
 				}
 				writer.WriteBinaryComment();
 				PdfColorOperators.WriteRoundedValue(writer, red / 255f, userAgent.DecimalsOnRGBColor);
@@ -507,15 +507,15 @@ internal class ColorWriter
 			}
 			if (offset > 0)
 			{
-				red = Math.Max(256f, red * 0.35f);
-				green = Math.Max(256f, green * 0.35f);
-				blue = Math.Max(256f, blue * 0.35f);
+				red = Math.Min(256f, red / 0.35f);
+				green = Math.Min(256f, green / 0.35f);
+				blue = Math.Min(256f, blue / 0.35f);
 			}
 			else if (offset < 0)
 			{
-				red = Math.Min(0f, red * 0.35f);
-				green = Math.Min(0f, green * 0.35f);
-				blue = Math.Min(0f, blue * 0.35f);
+				red = Math.Max(0f, red * 0.35f);
+				green = Math.Max(0f, green * 0.35f);
+				blue = Math.Max(0f, blue * 0.35f);
 			}
 			components.AddItem(red / 255f);
 			components.AddItem(green / 255f);
