@@ -39,6 +39,9 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
             // block unchanged.
             c.children = (VisitableList)children.Clone();
         }
+        if (footnotes != null) {
+            c.footnotes = (VisitableList)footnotes.Clone();
+        }
         return c;
     }
 
@@ -111,7 +114,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
 
         // The first block ever added is remembered by serial so isYourFirstChild still answers
         // after splits or moves.
-        if (firstChildId == 0) {
+        if (firstChildId == 0 && child != null && !(child is SequencedBlock)) {
             firstChildId = child.getSerial();
         }
         // Pending inlines are flushed first so text written before this block stays before it in
@@ -1235,7 +1238,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
         }
         if (lastAreaNode.isSameInstance(firstAreaNode) &&
             firstAreaNode.prependSibling(lastAreaNode))
-            areaNode.children.RemoveLast();
+            ((IList)areaNode.children).Remove(lastAreaNode);
 
         for (; areaNode.children.Size() != 0; ) {
             IBlockLevelNode _object = (IBlockLevelNode)areaNode.children.RemoveLast();
