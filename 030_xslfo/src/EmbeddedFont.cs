@@ -161,8 +161,9 @@ class EmbeddedFont:PdfDictionary2, System.ICloneable
 			this.writeUInt16(outTables, i);
 			
 			// searchRange
-			short sr = (short) 3;
-			short searchRange = (short) (sr * 16);
+			short sr = (short) 0;
+			while ((1 << (sr + 1)) <= i) sr++;
+			short searchRange = (short) ((1 << sr) * 16);
 			this.writeUInt16(outTables, searchRange);
 			
 			// entrySelector
