@@ -123,14 +123,15 @@ internal class FixedColumnWidthCalculator: ColumnWidthCalculator {
             }
         }
 
-        // Negative when the fixed columns overflow, which makes the proportional widths negative
-        // too.
+        // Negative when the fixed columns overflow; it is then taken as zero, so the proportional
+        // columns get no width.
         int spaceLeft = availableWidth - totalFixedWidths;
         if (spaceLeft < 0 && propCols.Count > 0)
         {
             Logger.getLogger().warning("fo:table element has fixed width fo:table-column attributes equalling '" + totalFixedWidths
             + "', available space is only '" + availableWidth + "' and proportional width columns have no available space"
             );
+            spaceLeft = 0;
         }
 
         if (propCols.Count > 0)
