@@ -380,7 +380,7 @@ class FontRegistry
 						fulldir = fulldir + "fonts" + SEPERATOR_CHAR + fileName;
 					}
 					// TrueType collections are not handled, those stay with the standard fonts
-					if (!fulldir.EndsWith(".ttc"))
+					if (!fulldir.ToLower().EndsWith(".ttc"))
 					{
 						if (System.IO.File.Exists(fulldir))
 						{
@@ -438,6 +438,7 @@ class FontRegistry
 				}
 			}
 		}
+		ssKey.Close();
 
 	}
 
