@@ -23,13 +23,6 @@ internal class FontShorthandHandler : OperatorHandler
         SetLonghand(rc, container, 69, fontSuperShorthandParser.GetStyle(), PropertyValueWidths.ValueWidth15);
         SetLonghand(rc, container, 71, fontSuperShorthandParser.GetWeight(), PropertyValueWidths.ValueWidth15);
         SetLonghand(rc, container, 70, fontSuperShorthandParser.GetVariant(), PropertyValueWidths.ValueWidth15);
-        string text = fontSuperShorthandParser.GetStretch();
-        if (text != null) {
-            ConditionalLengthProperty lineHeightProperty = (ConditionalLengthProperty) container.getProperty(111);
-            if (lineHeightProperty == null) {
-                lineHeightProperty = new LineHeightProperty(rc);
-            }
-            lineHeightProperty.setSpecified(rc, text);
-        }
+        SetLonghand(rc, container, 111, fontSuperShorthandParser.GetStretch(), PropertyValueWidths.ValueWidth15);
     }
 }

@@ -147,14 +147,15 @@ class FontShorthandParser
 		fontStyle = FontStyleProperty.FontStyleDefault(rc);
 		fontVariant = FontVariantProperty.FontVariantDefault(rc);
 		fontWeight = FontWeightProperty.FontWeightDefault(rc);
+		lineHeight = null;
 		
 		// A token is either a bare word, optionally ending in %, or a quoted string without its
 		// quotes. For example, "bold 12pt 'Times New Roman'" gives bold, 12pt and Times New Roman.
-		RegexMatcher font_re = new RegexMatcher("([a-z_\\.\\-A-Z0-9]+%?)|(?:\"(.*)\")|(?:'(.*)')");
+		RegexMatcher font_re = new RegexMatcher("(/?[a-z_\\.\\-A-Z0-9]+%?)|(?:\"([^\"]*)\")|(?:'([^']*)')");
 
 		RegexMatcher font_size_re = RegexFactory.CreateMatcher("^xx\\-small$|^x\\-small$|^small$|^medium$|^large$|^x\\-large$|^xx\\-large$" 
 			+ "|^larger$|^smaller$|^\\d+pt$|^\\d+pc$|^\\d+%|^\\d+$|^[\\d|\\.]+pt$");
-		RegexMatcher line_re = RegexFactory.CreateMatcher("^/\\d+pt|^/\\d+%");
+		RegexMatcher line_re = RegexFactory.CreateMatcher("^/");
 		RegexMatcher font_style_re = RegexFactory.CreateMatcher("^oblique$|^italic$|^backslant$|^roman$");
 		RegexMatcher font_variant_re = RegexFactory.CreateMatcher("^small-caps$");
 		RegexMatcher font_weight_re = RegexFactory.CreateMatcher("^bold$|^bolder$|^lighter$|^100$|^200$|^300$|^400$|^500$|^600$|^700$|^800$|900$|^inherit$");
@@ -252,7 +253,7 @@ class FontShorthandParser
 			String fenum = tokens[i];
 			if (line_re.IsMatch(fenum)) 
 			{
-				lineHeight = fenum;
+				lineHeight = fenum.Substring(1);
 			}
 			else 
 			{
