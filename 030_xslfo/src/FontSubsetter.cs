@@ -46,6 +46,8 @@ class FontSubsetter
             // table is read as 32-bit offsets, which matches WriteLocaTable.
             targetFont.WriteByteAt(table.GetLength() + 50, (byte)0);
             targetFont.WriteByteAt(table.GetLength() + 51, (byte)1);
+            // The checksum adjustment is zeroed before the table and font checksums are summed.
+            targetFont.WriteUInt32At(headChecksumOffset, 0);
         }
         table.SetOffset((long)(targetFont.GetPosition() - table.GetLength()));
     }
@@ -187,8 +189,7 @@ class FontSubsetter
     {
         long checksum = targetFont.ComputeChecksum(0, fontLength);
         // This is the checksum adjustment: the constant minus the checksum of the whole font,
-        // truncated to 32 bits. It relies on the field holding a value that leaves the sum correct
-        // before it is overwritten.
+        // truncated to 32 bits. WriteHeadTable zeroed the field, so the sum leaves it out.
         targetFont.WriteUInt32At(headChecksumOffset, (int)(2981146554L - checksum));
     }
 
@@ -233,10 +234,11 @@ class FontSubsetter
 
         short n = (short)targetFont.GetTableCount();
         targetFont.WriteUInt16((int)n);
-        // These header fields are fixed at selector 3 rather than derived from the table count.
-        // rangeShift = n*16 - 48, so with 7 tables it is 64.
-        short entrySelector = 3;
-        short searchRange = (short)(entrySelector * 16);
+        // These header fields are derived from the table count: searchRange is the largest power
+        // of two not above n, times 16, and rangeShift = n*16 - searchRange.
+        short entrySelector = 0;
+        while ((1 << (entrySelector + 1)) <= n) entrySelector++;
+        short searchRange = (short)((1 << entrySelector) * 16);
         targetFont.WriteUInt16((int)searchRange);
         short selector = entrySelector;
         targetFont.WriteUInt16((int)selector);
@@ -430,7 +432,7 @@ class FontSubsetter
     private int PadLength(int length)
     {
         int remainder = length % 4;
-        return length + remainder;
+        return remainder == 0 ? length : length + (4 - remainder);
     }
 
     /// <summary>
