@@ -62,7 +62,8 @@ internal class FontWidthsObject : PdfTypeFont, ICloneable
 		try
 		{
 			FontWidthsObject obj = (FontWidthsObject)base.Clone();
-			obj.widthsObject = (PdfNumberedObject)widthsObject.Clone();
+			obj.widthArray = new PdfIntArray((int[])widthArray.GetContainer().Clone());
+			obj.widthsObject = new PdfNumberedObject(obj.widthArray);
             obj.addEntry(PdfNames.Widths, new PdfIndirectRef(obj.widthsObject));
 			return obj;
 		}
