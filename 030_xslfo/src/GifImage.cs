@@ -43,6 +43,9 @@ internal class GifImage : ImageLoader {
 			}
 		}
 
+		pngImage.Dispose();
+		inStream.Dispose();
+
 		bool imageCompressed = false;
 		try {
 			b = FlateCompression.Compress(b);
