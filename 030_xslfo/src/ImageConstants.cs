@@ -140,6 +140,7 @@ internal class ImageConstants {
             }else{
                 if (workingURL.StartsWith(ResourcePrefix)){
                     imageData = new ImageLoader2().LoadFromResource(workingURL);
+                    return imageData;
                 }
 
                 ImageLoader2 iic = new ImageLoader2();
