@@ -74,10 +74,12 @@ internal class ImageLoader2
       Logger.getLogger().info("Loading image file from uri:" + url);
       Credentials credentials = writer.FindCredentials(url);
       WebRequest request = CreateRequest(writer, credentials, uri);
-      WebResponse response = request.GetResponse();
-      Stream stream = response.GetResponseStream();
-      byte[] data = ReadAll(stream);
-      return data;
+      using (WebResponse response = request.GetResponse())
+      using (Stream stream = response.GetResponseStream())
+      {
+         byte[] data = ReadAll(stream);
+         return data;
+      }
    }
 
    // ---------------------------------------------------------------------
@@ -99,8 +101,11 @@ internal class ImageLoader2
          }
          else
          {
-            stream.Position = 0L;
-            data = ReadAll(stream);
+            using (stream)
+            {
+               stream.Position = 0L;
+               data = ReadAll(stream);
+            }
          }
       }
       return data;
