@@ -148,7 +148,7 @@ internal class InlineImageArea : TextRun, IWidthReducible, System.ICloneable, IW
 		FormattingObject region = ((FormattingObject)this).getAncestorRegion();
 		// The block size is capped by the region's remaining extent; zero means no cap, except
 		// that an empty ExcludedArea defers to its own ancestor.
-		int available = region.blockEndPosition - extent;
+		int available = region.blockEndPosition == 0 ? 0 : region.blockEndPosition - extent;
 		if (region is ExcludedArea && available == 0)
 		{
 			region = region.getAncestorRegion();
@@ -185,7 +185,7 @@ internal class InlineImageArea : TextRun, IWidthReducible, System.ICloneable, IW
 		int extent = ErrorReporter();
 		blockSize += extent;
 		FormattingObject region = ((FormattingObject)this).getAncestorRegion();
-		int available = region.blockEndPosition - extent;
+		int available = region.blockEndPosition == 0 ? 0 : region.blockEndPosition - extent;
 		if (region is ExcludedArea && available == 0)
 		{
 			region = region.getAncestorRegion();
@@ -218,8 +218,8 @@ internal class InlineImageArea : TextRun, IWidthReducible, System.ICloneable, IW
 	public void reduceWidthTo(int mps, bool force)
 	{
 		startOffset = mps;
-		scaledWidth = mps;
 		double ratio = computeAspectRatio();
+		scaledWidth = mps;
 		if (ratio == 0.0)
 		{
 			ratio = image.GetAspectRatio();
