@@ -23,6 +23,9 @@ internal class InlineLayoutBuilder : IInlineFormattable {
         VisitableList part2 = container.getLines();
         append(rc, inlineProgressionDimension, container, part1);
                applyTextTransform(rc, part1);
+               if (inlineProgressionDimension < 0) {
+                   inlineProgressionDimension = 50000;
+               }
                append(rc, inlineProgressionDimension, container, part2, part1);
                append(rc, inlineProgressionDimension, part2);
 
@@ -437,6 +440,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
                                 System.Convert.ToString((int) original, 16),
                                 "' in font '", font.getBaseFont(), "'"};
                           logger.warning(string.Concat(parts));
+                          ch = original;
                       } else {
                          // Width is measured at 12 pt only to test whether the glyph exists; zero
                          // means it is missing.
@@ -1125,8 +1129,8 @@ internal class InlineLayoutBuilder : IInlineFormattable {
 
     /// <summary>
     /// Counts runs at the end of the line that must stay with the next word and moves them to the
-    /// front of the queue. A keep-with-previous run counts twice. If the count equals the whole
-    /// line, nothing moves, so a line cannot be emptied.
+    /// front of the queue. A run that keeps with previous also holds the run before it. If the
+    /// count equals the whole line, nothing moves, so a line cannot be emptied.
     /// </summary>
     private void noBreakBefore(VisitableList currentLine, BlockArea2 cl, TextRun word) {
 
@@ -1144,19 +1148,15 @@ internal class InlineLayoutBuilder : IInlineFormattable {
                 if (area.hasKeepWithNextInline()) {
                     lastRenderedWordWithBreakBeforeAndAfter = lastRenderedWordWithBreakBeforeAndAfter + 1;
 
-                    if (area.keepWithPreviousOnPageOrColumn()) {
-                        lastRenderedWordWithBreakBeforeAndAfter = lastRenderedWordWithBreakBeforeAndAfter + 1;
-                    } // end if
+                    breakAfterEnabled = area.keepWithPreviousOnPageOrColumn();
                 } else {
-                    if ((lastRenderedWordWithBreakBeforeAndAfter != 0) || (! breakAfterEnabled)) {
+                    if (! breakAfterEnabled) {
                         break;
                     } // end if
 
                     lastRenderedWordWithBreakBeforeAndAfter = lastRenderedWordWithBreakBeforeAndAfter + 1;
 
-                    if (area.keepWithPreviousOnPageOrColumn()) {
-                        lastRenderedWordWithBreakBeforeAndAfter = lastRenderedWordWithBreakBeforeAndAfter + 1;
-                    } // end if
+                    breakAfterEnabled = area.keepWithPreviousOnPageOrColumn();
                 } // end if
             } // end of for
 
