@@ -15,6 +15,9 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         VisitableList lines = container.getLines();
         this.CollectWords(rc, inlineProgressionDimension, container, words);
         this.ApplyTextTransform(rc, words);
+        if (inlineProgressionDimension < 0) {
+            inlineProgressionDimension = 50000;
+        }
         //
         // Break glyphs into Blocks at each line
         //
@@ -87,8 +90,8 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             this.CollapseWhiteSpace(words, flag2);
             this.ApplyWhiteSpaceTreatment(words, flag2);
             container.markProcessed();
-            // The width is replaced locally with 50000 and only a warning is logged; the callers
-            // still pass the original value.
+            // The width is replaced locally with 50000 and a warning is logged; the same
+            // replacement is applied before line breaking.
             if (inlineProgressionDimension < 0) {
                 torbera.logging.Logger.getLogger().warning("Block has negative width");
                 inlineProgressionDimension = 50000;
@@ -294,6 +297,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                             array[3] = font.getBaseFont();
                             array[4] = "'";
                             logger.warning(String.Concat(array));
+                            ch = original;
                         } else {
                             int width = font.getWidthOf(ch, 12f);
                             // A bullet that folds to a glyph with zero width, measured at 12pt,
@@ -679,6 +683,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         int num3 = num - currentLine.GetOrderIndex() - num2;
         while (word.startOffset > num3 && word.GetCharacterCount() > 0) {
             word.getAncestorSpan();
+            word.GetCharacters().RemoveLast();
             //
             // Recalculate its width
             //
@@ -774,17 +779,13 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                 TextRun text = (TextRun)words.GetAt(num3);
                 if (text.hasKeepWithNextInline()) {
                     num++;
-                    if (text.keepWithPreviousOnPageOrColumn()) {
-                        num++;
-                    }
+                    flag = text.keepWithPreviousOnPageOrColumn();
                 } else {
-                    if (num == 0 && flag) {
+                    if (flag) {
                         // this is allowed only when previous and current are with
                         // keeps
                         num++;
-                        if (text.keepWithPreviousOnPageOrColumn()) {
-                            num++;
-                        }
+                        flag = text.keepWithPreviousOnPageOrColumn();
                     } else {
                         break;
                     }
@@ -977,6 +978,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                     lastWord.Baseline = offsetAndDelta.GetSpacing().GetOptimum();
                 }
                 pp += lastWord.Baseline;
+                lastDbg = lastWord;
             }
             if (pp <= inlineWidth) {
                 lastPp = pp;
