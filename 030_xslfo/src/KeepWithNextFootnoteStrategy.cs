@@ -73,8 +73,6 @@ class KeepWithNextFootnoteStrategy : PageBreakStrategy
 				
 				if (footnoteAnchors.IsEmptyList())
 				{
-					acceptedCount = acceptedCount + firstLevelBlocks.Size();
-					
 					FootnoteRegion footnoteRegion = context.currentFont.getFootnoteRegion();
 					if (footnoteRegion != null)
 					{
