@@ -172,7 +172,7 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
     }
 
     /// <summary>
-    /// The result is the smaller of the label and body depths, and it is also stored in inlineSize.
+    /// The result is the larger of the label and body depths, and it is also stored in inlineSize.
     /// </summary>
     public override int getEstimatedDepth() {
         int retvalX = 0;
@@ -183,7 +183,7 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
         if (label != null) {
             retvalY = label.getEstimatedDepth();
         }
-        inlineSize = System.Math.Min(retvalY, retvalX);
+        inlineSize = System.Math.Max(retvalY, retvalX);
         return inlineSize;
     }
 
