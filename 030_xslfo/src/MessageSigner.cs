@@ -31,6 +31,7 @@ class MessageSigner
 		System.IO.StreamReader r = new System.IO.StreamReader(stream2);
 		
 		System.String keyText = r.ReadToEnd();
+		r.Close();
 		System.Security.Cryptography.RSACryptoServiceProvider rsa = new System.Security.Cryptography.RSACryptoServiceProvider();
 		
 		rsa.FromXmlString(keyText);
