@@ -1170,7 +1170,10 @@ internal class PdfSampledFunction : PdfBoundedFunction
 		{
 			AddFloatList(PdfNames.Size, SizeValues);
 		}
-		GetContentStream();
+		if (encodeValues != null)
+		{
+			GetContentStream();
+		}
 		addEntry(PdfNames.BitsPerSample, new PdfInteger(bitsPerSample));
 		// Order is written only for the values 1 and 3. Any other value is left out of the
 		// dictionary.
@@ -1186,7 +1189,7 @@ internal class PdfSampledFunction : PdfBoundedFunction
 		if (filters != null)
 		{
 			int count = filters.Size();
-			// A single filter is written as a name, and several filters as a list of strings.
+			// A single filter is written as a name, and several filters as a list of names.
 			if (count == 1)
 			{
 				string filterName = (string)filters.PeekFirst();
@@ -1197,7 +1200,7 @@ internal class PdfSampledFunction : PdfBoundedFunction
 				PdfObjectList filterList = new PdfObjectList();
 				foreach (string item in filters)
 				{
-					filterList.AddItem(new PdfString(this, item));
+					filterList.AddItem(new PdfName(item));
 				}
 				addEntry(PdfNames.Filter, filterList);
 			}
@@ -1273,12 +1276,12 @@ internal class PdfStitchingFunction : PdfBoundedFunction
 			return;
 		}
 		int count = subFunctions.Size();
-		// There is one bound fewer than there are subfunctions, and each bound is 1/count. With 4
-		// subfunctions the result is [0.25 0.25 0.25].
+		// There is one bound fewer than there are subfunctions, and bound i is (i + 1)/count. With 4
+		// subfunctions the result is [0.25 0.5 0.75].
 		float[] array = new float[count - 1];
 		for (int i = 0; i + 1 < count; i++)
 		{
-			array[i] = 1f / (float)count;
+			array[i] = (float)(i + 1) / (float)count;
 		}
 		addEntry(PdfNames.Bounds, new PdfFloatArray(array));
 	}
