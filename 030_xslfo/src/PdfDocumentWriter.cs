@@ -151,13 +151,14 @@ internal class PdfDocumentWriter {
             try {
                 System.IO.MemoryStream buffer = new System.IO.MemoryStream();
                 byte[] chunk = new byte[1024];
-                System.IO.FileStream input = new System.IO.FileStream(profilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                int read = 0;
-                while ((read = input.Read(chunk, 0, chunk.Length)) > 0) {
-                    buffer.Write(chunk, 0, read);
-                }
+                using (System.IO.FileStream input = new System.IO.FileStream(profilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read)) {
+                    int read = 0;
+                    while ((read = input.Read(chunk, 0, chunk.Length)) > 0) {
+                        buffer.Write(chunk, 0, read);
+                    }
 
-                input.Close();
+                    input.Close();
+                }
                 byte[] profileBytes = buffer.ToArray();
                 if (profileBytes != null) {
                     Logger.getLogger().info("uncompressed size of color profile file is " + profileBytes.Length);
