@@ -21,6 +21,8 @@ internal class PdfGraphicsRenderer
     private double maxX;
     private double maxY;
     private bool viewportSet = false;
+    private int containerDepth = 0;
+    private int viewportDepth = 0;
     private double width;
     private double height;
     private System.IO.MemoryStream stream;
@@ -119,6 +121,7 @@ internal class PdfGraphicsRenderer
         // Each BeginContainer needs a matching EndContainer so q and Q stay balanced; the returned
         // wrapper carries no state.
         this.Write("q % graphics::BeginContainer");
+        this.containerDepth++;
         var container = new SharpVectors.Renderer.PDF.GraphicsContainerWrapper();
         container.mainGraphicsContainer = null;
         return container;
@@ -127,6 +130,11 @@ internal class PdfGraphicsRenderer
     public void EndContainer(SharpVectors.Renderer.PDF.GraphicsContainerWrapper container)
     {
         this.Write("Q % graphics::EndContainer");
+        this.containerDepth--;
+        if (this.viewportSet && this.viewportDepth > this.containerDepth)
+        {
+            this.SetViewport(new System.Drawing.RectangleF(0, 0, (float)this.width, (float)this.height));
+        }
     }
 
     public System.Drawing.Drawing2D.SmoothingMode SmoothingMode
@@ -218,7 +226,7 @@ internal class PdfGraphicsRenderer
     /// <summary>
     /// Width and height are stored even when not positive. In that case viewportSet stays false and
     /// GetWidth/GetHeight fall back to the drawn bounds. Each successful call concatenates another
-    /// flip, so the shown callers only call it while no viewport is set.
+    /// flip, so the shown callers only call it while no viewport is in effect.
     /// </summary>
     public void SetViewport(System.Drawing.RectangleF rect)
     {
@@ -231,6 +239,7 @@ internal class PdfGraphicsRenderer
 
         torbera.logging.Logger.getLogger().info("SVG image size is " + this.width + " " + this.height);
         this.viewportSet = true;
+        this.viewportDepth = this.containerDepth;
         // This is a fixed scale with y inverted. Together with the translate below, y maps to 0.8
         // * (height - y): for height 100, y 0 lands at 80 and y 100 lands at 0.
         var scale = 0.8;
@@ -282,7 +291,8 @@ internal class PdfGraphicsRenderer
         this.Write("% starting graphics::FillPath");
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
         System.Drawing.Color color = new System.Drawing.Color();
-        var fillOperator = "f % fill the path ";
+        var fillOperator = path.FillMode == System.Drawing.Drawing2D.FillMode.Alternate ? "f* % fill the path " : "f % fill the path ";
+        var restoreState = false;
         if (brush is System.Drawing.SolidBrush)
         {
             var solidBrush = brush as System.Drawing.SolidBrush;
@@ -291,20 +301,21 @@ internal class PdfGraphicsRenderer
             double red = color.R;
             double green = color.G;
             double blue = color.B;
-            // Components are divided by 256: 128 gives 0.5, and 255 gives about 0.996.
-            red /= 256.0f;
-            green /= 256.0f;
-            blue /= 256.0f;
-            // Only partial alpha (1 to 254) adds an ExtGState; 255 needs none. If no entry comes
-            // back, the fill is painted without one.
-            if (color.A != 0 && color.A != 255 && writer != null)
+            // Components are divided by 255: 128 gives about 0.502, and 255 gives 1.
+            red /= 255.0f;
+            green /= 255.0f;
+            blue /= 255.0f;
+            // Any alpha below 255 adds an ExtGState, saved with q and restored after the fill;
+            // 255 needs none. If no entry comes back, the fill is painted without one.
+            if (color.A != 255 && writer != null)
             {
                 var graphicsState = writer.CreateResourceEntry(resources, color.A, false);
                 if (graphicsState != null)
                 {
                     // drawing with alpha transparency
-                    sb.Append("/" + graphicsState.getName() + " gs\n");
+                    sb.Append("q /" + graphicsState.getName() + " gs\n");
                     this.AddGraphicsState(graphicsState);
+                    restoreState = true;
                 }
             }
 
@@ -321,14 +332,14 @@ internal class PdfGraphicsRenderer
                 var rect = gradientBrush.Rectangle;
                 // need to transform brush coords by workspace transformation
                 var transform = gradientBrush.Transform;
-                // The axis runs from the rectangle's top-left corner to its bottom-right corner,
-                // after the brush transform is applied.
+                // The axis runs along the rectangle's top edge, from left to right, after the
+                // brush transform is applied.
                 var coords = new VisitableList();
                 System.Drawing.PointF[] points = new System.Drawing.PointF[2];
                 points[0].X = rect.Left;
                 points[0].Y = rect.Top;
                 points[1].X = rect.Left + rect.Width;
-                points[1].Y = rect.Top + rect.Height;
+                points[1].Y = rect.Top;
                 transform.TransformPoints(points);
                 coords.Add(points[0].X);
                 coords.Add(points[0].Y);
@@ -454,6 +465,10 @@ internal class PdfGraphicsRenderer
         }
 
         this.Write(fillOperator);
+        if (restoreState)
+        {
+            this.Write("Q % restore graphics state");
+        }
         this.Write("% ending graphics::FillPath");
         this.Write("%");
     }
@@ -483,11 +498,11 @@ internal class PdfGraphicsRenderer
         // draw the path
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
         float red = color.R;
-        red /= 256.0f;
+        red /= 255.0f;
         float green = color.G;
-        green /= 256.0f;
+        green /= 255.0f;
         float blue = color.B;
-        blue /= 256.0f;
+        blue /= 255.0f;
         // Color and width are not wrapped in q/Q, so they carry over to later strokes until set
         // again.
         sb.AppendFormat(PdfStreamWriter.NumberFormat, "{0:####0.#######} {1:####0.#######} {2:####0.#######} RG", red, green, blue);
@@ -505,7 +520,7 @@ internal class PdfGraphicsRenderer
             System.Text.StringBuilder dash = new System.Text.StringBuilder();
             if (pen.DashPattern.Length >= 2)
             {
-                dash.Append("[").AppendFormat(PdfStreamWriter.NumberFormat, "{0:####.##}", pen.DashPattern[0]).AppendFormat(PdfStreamWriter.NumberFormat, " {0:####.##}", pen.DashPattern[1]).Append("] 0 d ");
+                dash.Append("[").AppendFormat(PdfStreamWriter.NumberFormat, "{0:####.##}", pen.DashPattern[0] * pen.Width).AppendFormat(PdfStreamWriter.NumberFormat, " {0:####.##}", pen.DashPattern[1] * pen.Width).Append("] 0 d ");
                 this.Write(dash + " % set dash pattern ");
             }
         }
@@ -567,6 +582,11 @@ internal class PdfGraphicsRenderer
                         sb.AppendFormat(PdfStreamWriter.NumberFormat, "{0:####0.#######}", pathPoints[index + 2].Y).Append(" ");
                         sb.AppendFormat(PdfStreamWriter.NumberFormat, " c");
                         this.Write(sb + " % bezier ");
+                        if ((pathTypes[index + 2] & 128) != 0)
+                        {
+                            this.Write("h % close subpath ");
+                            afterClose = true;
+                        }
                         index = index + 2;
                     }
                 }

@@ -12,8 +12,8 @@ using System.Xml;
 /// Covered: the svg element's width, height and viewBox; g, rect, circle, ellipse, line,
 /// polyline, polygon and path (M, L, H, V, C, S, Q, T, Z, absolute and relative; arcs are drawn
 /// as straight lines to their end point); the transform attribute (matrix, translate, scale,
-/// rotate, skewX, skewY); fill, stroke, stroke-width and opacity from attributes or the style
-/// attribute, inherited through groups. Text is not drawn, so no fonts are used. Bad numbers or
+/// rotate, skewX, skewY); fill, fill-rule, stroke, stroke-width and opacity from attributes or the
+/// style attribute, inherited through groups. Text is not drawn, so no fonts are used. Bad numbers or
 /// colours raise an SvgException of type SvgInvalidValueErr; a non-SVG root raises
 /// SvgWrongTypeErr.
 /// </summary>
@@ -34,6 +34,7 @@ internal class SvgDocumentReader
 		public Color? Stroke;
 		public float StrokeWidth = 1f;
 		public float Opacity = 1f;
+		public FillMode FillRule = FillMode.Winding;
 
 		public Style Copy()
 		{
@@ -213,6 +214,7 @@ internal class SvgDocumentReader
 			return;
 		}
 		path.Transform(transform);
+		path.FillMode = style.FillRule;
 		if (style.Fill.HasValue)
 		{
 			using (SolidBrush brush = new SolidBrush(WithOpacity(style.Fill.Value, style.Opacity)))
@@ -239,7 +241,7 @@ internal class SvgDocumentReader
 	private Style ApplyStyle(XmlElement element, Style style)
 	{
 		Dictionary<string, string> values = new Dictionary<string, string>();
-		foreach (string name in new string[] { "fill", "stroke", "stroke-width", "opacity", "fill-opacity" })
+		foreach (string name in new string[] { "fill", "fill-rule", "stroke", "stroke-width", "opacity", "fill-opacity" })
 		{
 			if (element.HasAttribute(name))
 			{
@@ -258,6 +260,10 @@ internal class SvgDocumentReader
 		if (values.TryGetValue("fill", out value))
 		{
 			style.Fill = ParseColor(value);
+		}
+		if (values.TryGetValue("fill-rule", out value))
+		{
+			style.FillRule = value == "evenodd" ? FillMode.Alternate : FillMode.Winding;
 		}
 		if (values.TryGetValue("stroke", out value))
 		{
