@@ -29,7 +29,7 @@ internal class PdfName : PdfValue, IComparable
     { char c = name[i];
       if (c < FirstRegularChar || c > LastRegularChar || Delimiters.IndexOf (c) > -1)
       { x.Append ('#');
-        x.AppendFormat (PdfStreamWriter.NumberFormat, "{0:X}", (int) c);
+        x.AppendFormat (PdfStreamWriter.NumberFormat, "{0:X2}", (int) c);
       }
       else
       { x.Append (c); }
