@@ -222,8 +222,8 @@ internal class PdfNames
     public static readonly PdfName Predictor = new PdfName("Predictor");
     public static readonly PdfName Colors = new PdfName("Colors");
     /// <summary>
-    /// Spelled in upper case; PDF names are case-sensitive.
+    /// Spelled in mixed case as the key is defined; PDF names are case-sensitive.
     /// </summary>
-    public static readonly PdfName Order = new PdfName("ORDER");
+    public static readonly PdfName Order = new PdfName("Order");
     public static readonly PdfName YStep = new PdfName("YStep");
 }
