@@ -404,9 +404,9 @@ internal class PdfPage : PdfDictionary2
 		content.GetResourceCatalog();
 		if (content.IsFontSubsetting() && (this.IsOverprintFill() || this.IsOverprintStroke()))
 		{
-			// Selects the overprint graphics state registered under the GSOP name; it is emitted
+			// Selects the overprint graphics state registered under the GSPDFX name; it is emitted
 			// only when that state was created.
-			content.WriteString(" /GSOP gs\n");
+			content.WriteString(" /GSPDFX gs\n");
 		}
 		foreach (object item in this.items)
 		{
