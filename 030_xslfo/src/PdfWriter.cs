@@ -1210,8 +1210,9 @@ internal partial class PdfWriter
     }
 
     /// <summary>
-    /// Returns the first registered url that is a prefix of the given url. Enumeration order
-    /// decides which one wins when several prefixes match.
+    /// Returns the first registered url that is a prefix of the given url; a prefix that ends in the
+    /// host name must end where the host name does. Enumeration order decides which one wins when
+    /// several prefixes match.
     /// </summary>
     public Credentials FindCredentials(string url)
     {
@@ -1223,12 +1224,23 @@ internal partial class PdfWriter
         while (e.MoveNext())
         {
             string prefix = (string)e.Key;
-            if (prefix != null && url.StartsWith(prefix))
+            if (prefix != null && url.StartsWith(prefix) && IsPrefixBoundary(url, prefix))
             {
                 return (Credentials)e.Value;
             }
         }
         return null;
+    }
+
+    private static bool IsPrefixBoundary(string url, string prefix)
+    {
+        int host = prefix.IndexOf("://");
+        if (url.Length == prefix.Length || prefix.EndsWith("/") || (host >= 0 && prefix.IndexOf('/', host + 3) >= 0))
+        {
+            return true;
+        }
+        char next = url[prefix.Length];
+        return next == '/' || next == '?' || next == '#';
     }
 
     public void WriteUtf16Text(PdfIndirectObject owner, StringBuilder text)
