@@ -202,10 +202,11 @@ class PngImageReader : ImageLoader
 
             Logger.getLogger().info("converting PNG '" + getFileName() + "' to JPEG to reduce image size");
 
+            Image _image = null;
             try
             {
                 MemoryStream ms = new MemoryStream(Data, 0, Data.Length);
-                Image _image = Image.FromStream(ms, true);
+                _image = Image.FromStream(ms, true);
                 PixelFormat pixelFormat = _image.PixelFormat;
                 Bitmap _bitmapImage = null;
                 if (_image is Bitmap)
@@ -229,6 +230,7 @@ class PngImageReader : ImageLoader
                                 _stripped.SetPixel(x, y, _c);
                             }
                         }
+                        _image.Dispose();
                         _bitmapImage = _stripped;
                         _image = _stripped;
                         pixelFormat = _image.PixelFormat;
@@ -258,6 +260,13 @@ class PngImageReader : ImageLoader
             catch (Exception _t)
             {
                 Logger.getLogger().warning("Failed to convert image", _t);
+            }
+            finally
+            {
+                if (_image != null)
+                {
+                    _image.Dispose();
+                }
             }
 
             // Reached when decoding fails or the image is not a Bitmap; the caller then gets null,
