@@ -25,7 +25,7 @@ internal class PositionShorthandHandler : OperatorHandler
             // If two words map to the same property, both reach SetLonghand, and its precision
             // check decides whether the later one replaces the first.
             string text = array[i];
-            if (colorPattern.IsMatch(text)) {
+            if (colorPattern.IsMatch(text) && !urlPattern.IsMatch(text)) {
                 string text2 = colorPattern.Match(text).GetGroup(0, 0);
                 if (text2 != null) {
                     this.SetLonghand(rc, container, 27, text2, PropertyValueWidths.ValueWidth2);
@@ -65,11 +65,11 @@ internal class PositionShorthandHandler : OperatorHandler
     /// <summary>
     /// Patterns are static and shared by all instances.
     /// </summary>
-    private static RegexMatcher colorPattern = RegexFactory.CreateMatcher("transparent|aqua|orange|black|blue|fuchsia|gray|green|lime|maroon|navy|olive|purple|red|silver|teal|white|yellow|#[0-9a-fA-F]+|rgb\\(*\\)");
+    private static RegexMatcher colorPattern = RegexFactory.CreateMatcher("transparent|aqua|orange|black|blue|fuchsia|gray|green|lime|maroon|navy|olive|purple|red|silver|teal|white|yellow|#[0-9a-fA-F]+|rgb\\(.*\\)");
     
     private static RegexMatcher iccColorPattern = RegexFactory.CreateMatcher("rgb-icc\\(.*\\)");
     
-    private static RegexMatcher repeatPattern = RegexFactory.CreateMatcher("repeat|repeat-x|repeat-y|no-repeat");
+    private static RegexMatcher repeatPattern = RegexFactory.CreateMatcher("repeat-x|repeat-y|no-repeat|repeat");
     
     private static RegexMatcher urlPattern = RegexFactory.CreateMatcher("^url\\(\\s*(['|\"]?)(.*)\\1\\s*\\)$");
     
