@@ -143,7 +143,7 @@ internal class RowList : System.ICloneable, IVisitable {
     }
     /// <summary>
     /// Rows are matched by reference, and only the first match is removed. With count 1 the single
-    /// node is removed whether it matches or not.
+    /// node is removed only when it matches.
     /// </summary>
     public void Remove(TableRow a) {
         ListNode b;
@@ -153,7 +153,7 @@ internal class RowList : System.ICloneable, IVisitable {
         if (count == 0) {
             return;
         }
-        if (count == 1) {
+        if (count == 1 && (object)head.Value == (object)a) {
             RemoveFirst();
             return;
         }
