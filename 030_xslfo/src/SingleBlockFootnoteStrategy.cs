@@ -33,7 +33,7 @@ class SingleBlockFootnoteStrategy : PageBreakStrategy
 				VisitableList lst = new VisitableList();
 				lst.AddItem(newBlockToReplaceOldWithPreProcessing);
 				
-				lst.AddItem(box);
+				context.pendingObjects.PushFirst(box);
 				
 				this.SwapLeadingBlocks(lst);
 				
