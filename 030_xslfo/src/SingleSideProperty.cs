@@ -19,7 +19,7 @@ internal abstract class SingleSideProperty : OperatorHandler
     
     private RegexMatcher stylePattern = RegexFactory.CreateMatcher("none|hidden|dotted|dashed|solid|double|groove|ridge|inset|outset");
     
-    private RegexMatcher colorPattern = RegexFactory.CreateMatcher("transparent|aqua|orange|black|blue|fuchsia|gray|green|lime|maroon|navy|olive|purple|red|silver|teal|white|yellow|#[0-9a-fA-F]+|rgb\\(*\\)");
+    private RegexMatcher colorPattern = RegexFactory.CreateMatcher("transparent|aqua|orange|black|blue|fuchsia|gray|green|lime|maroon|navy|olive|purple|red|silver|teal|white|yellow|#[0-9a-fA-F]+|rgb\\(.*\\)");
     
     private RegexMatcher iccColorPattern = RegexFactory.CreateMatcher("rgb-icc\\(.*\\)");
     
