@@ -57,7 +57,7 @@ internal class SpacingState : ObjectListBase {
                     return dim;
                 }else{
                     if (top != null){
-                        adds.SetUniform(top.RightPadding);
+                        adds.SetUniform(top.TopOffset);
                     }
                     return dim;
                 }
