@@ -249,6 +249,7 @@ partial class SvgImageLoader : JpegImage
                 EncoderParameters eps = new EncoderParameters();
                 src.Save(sourceStream, System.Drawing.Imaging.ImageFormat.Jpeg);
 
+                image.Dispose();
                 image = src;
             }
             Data = this.EncodeJpeg(rc, image);
