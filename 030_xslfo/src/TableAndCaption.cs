@@ -108,6 +108,7 @@ class TableAndCaption : BlockBox, IChildContainer, System.ICloneable, IWriterPro
 		// Decide whether the caption still fits after the table, does not apply if caption is on the top.
 		bool captionOnTop = isCaptionBefore();
 		int remainPPD;
+		bool captionFitsAfter = false;
 		// A bottom caption must fit in whatever room the table leaves. With 500 available, a 420
 		// table and a 100 caption, 80 remain and the area is refused.
 		if (!captionOnTop && caption != null && table.blockSize <= curAreaBPD)
@@ -117,6 +118,7 @@ class TableAndCaption : BlockBox, IChildContainer, System.ICloneable, IWriterPro
 			{
 				return null;
 			}
+			captionFitsAfter = true;
 		}
 
 		// A top caption takes its room before the table is measured.
@@ -139,8 +141,9 @@ class TableAndCaption : BlockBox, IChildContainer, System.ICloneable, IWriterPro
 		}
 
 		// A top caption goes with this first area only, and clearing it stops it from appearing
-		// again on later pieces. A bottom caption is kept back for the last piece.
-		if (captionOnTop)
+		// again on later pieces. A bottom caption goes here when the whole table fits with it, and
+		// is otherwise kept back for the last piece.
+		if (captionOnTop || captionFitsAfter)
 		{
 			result.SetCaption(caption);
 			caption = null;
@@ -430,6 +433,7 @@ class TableAndCaption : BlockBox, IChildContainer, System.ICloneable, IWriterPro
 			{
 				return null;
 			}
+			newTableAndCaptionArea.SetTable(newTable);
 			// A top caption stays with the first piece, so the new piece gets none. A bottom
 			// caption moves to the new, later piece and is removed from this one.
 			if (isCaptionBefore())
@@ -559,7 +563,7 @@ class TableCellHandler : FoElementHandler
 			context.GetPendingArea();
 			context.SetFlowArea(parent);
 		}
-		else if (pa.getProperty(EndsRowProperty).getBool())
+		if (pa.getProperty(EndsRowProperty).getBool())
 		{
 			// ends this table row (and the next cell to be processed starts a row)
 			child.SetFlagOne(true);
