@@ -40,7 +40,8 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         TableColumnArea c;
         foreach (TableColumnArea b in columns) {
             c = (TableColumnArea)b.Clone();
-            a.AddColumn(c);
+            c.setParent(a);
+            a.columns.AddItem(c);
         }
         return a;
     }
@@ -113,7 +114,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         if (header != null) {
             b -= header.blockSize;
         }
-        if (footer != null) {
+        if (footer != null && !OmitFooterAtBreak()) {
             b -= footer.blockSize;
         }
         if (b <= 0) {
@@ -168,8 +169,8 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
                 c.AddRow((TableBody)bodies.RemoveFirst());
                 a -= d.blockSize;
             }
-            // d is the last body looked at. If it was moved whole, dmp is still called on it.
-            if (d != null) {
+            // d is the last body looked at. dmp is called on it only when it was not moved whole.
+            if (d != null && bodies.Count > 0) {
                 PageLayoutState e = new PageLayoutState(context);
                 e.PageCount = a;
                 TableBody f = (TableBody)d.getArea(e);
@@ -758,7 +759,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
                 }
             }
             if (c.isSameInstance(d) && d.prependSibling(c)) {
-                a.bodies.RemoveLast();
+                a.bodies.Remove(c);
             }
         }
         // The bodies are taken from the back and pushed to the front, which keeps their original
