@@ -794,7 +794,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         // than kept as a duplicate row.
         if (ki.isSameInstance(kombinedHead) && kombinedHead.prependSibling(ki))
         {
-            c.rows.RemoveLast();
+            c.rows.Remove((TableRow)ki);
         }
         while (c.rows.GetCount() > 0)
         {
@@ -813,7 +813,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
             // end do nothing.
             for (int rij = 0; rij < count; ++rij)
             {
-                if (rij < this.rows.GetCount())
+                if (first < this.rows.GetCount())
                 {
                     this.rows.RemoveAt(first);
                 }
