@@ -65,6 +65,25 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
         return false;
     }
 
+    private static Marker FindMarkerByClass(VisitableList list, String name, bool first)
+    {
+        Marker found = null;
+        System.Collections.IEnumerator e = list.GetEnumerator();
+        while (e.MoveNext())
+        {
+            Marker m = (Marker)e.Current;
+            if (name.Equals(m.getProperty(168).getString(m)))
+            {
+                found = m;
+                if (first)
+                {
+                    break;
+                }
+            }
+        }
+        return found;
+    }
+
     public void AddRetrieveMarker(RetrieveMarker tm)
     {
         if (null == this.retrieveMarkers)
@@ -183,13 +202,13 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
                 {
                     if ("last-starting-within-table".Equals(strategy))
                     {
-                        choice = (Marker)global.PeekLast();
+                        choice = FindMarkerByClass(global, retr, false);
                     }
                     else
                     {
                         if ("first-starting-within-table".Equals(strategy))
                         {
-                            choice = (Marker)global.PeekFirst();
+                            choice = FindMarkerByClass(global, retr, true);
                         }
                         else
                         {
