@@ -213,9 +213,9 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 					{
 						foreach (RowSpanEntry current in obj3)
 						{
-							if (current.firstColumn == columnIndex)
+							if (current.firstColumn <= columnIndex && columnIndex <= current.lastColumn)
 							{
-								columnIndex = (short)(current.lastColumn - 1);
+								columnIndex = (short)(current.firstColumn - 1);
 							}
 						}
 					}
@@ -811,6 +811,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		}
 		VisitableList obj = new VisitableList();
 		VisitableList obj2 = new VisitableList(spanningCells);
+		int num2 = a.PageCount;
 		foreach (TableCell item in obj2)
 		{
 			bool flag = item.hasBeenSplit();
@@ -831,7 +832,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 			// The page budget is raised by the amount the spanning cell is taller than the
 			// enclosing body. This gives the cell room for the rows it spans above this one.
 			int num = item.blockSize - obj6.blockSize;
-			a.PageCount += num;
+			a.PageCount = num2 + num;
 			TableCell obj7 = (TableCell)item.getArea(a);
 			if (obj7 == null)
 			{
