@@ -4,8 +4,8 @@
 /// </summary>
 internal partial class TextLineAligner {
 	/// <summary>
-	/// Moves the content down until the top of the first line meets the block top. With a line top
-	/// of 120 and a block top of 100, everything moves down by 20.
+	/// Moves the content until the top of the first line meets the block top. With a line top
+	/// of 120 and a block top of 100, everything moves up by 20.
 	/// </summary>
 	private bool ShiftDownFromFirst(CompositeBlock block, VisitableList lines) {
 		if (lines == null || lines.Size() < 1) {
@@ -23,8 +23,8 @@ internal partial class TextLineAligner {
 				// Both the child's own position and its children's positions are shifted, so
 				// nested areas stay attached.
 				foreach (FormattingObject current in block.DumpState()) {
-				current.shiftPosition(0, shift);
-				current.offsetChildren(0, shift);
+				current.shiftPosition(0, -shift);
+				current.offsetChildren(0, -shift);
 			}
 			result = true;
 		}
