@@ -324,9 +324,9 @@ partial class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitabl
 		}
 
 		/// <summary>
-		/// Keeps the leading glyphs whose widths leave strictly positive room, 100 room with widths
-		/// 40, 40, 20 keeps two, since 20 would leave zero, and moves the rest, copied, into a new
-		/// run.
+		/// Keeps the leading glyphs whose widths leave non-negative room, 100 room with widths
+		/// 40, 40, 30 keeps two, since 30 would leave less than zero, and moves the rest, copied,
+		/// into a new run.
 		/// </summary>
 		public virtual TextRun shrinkAndReturnOverflow(PdfWriter rc, int mps, bool forced)
 		{
@@ -342,7 +342,7 @@ partial class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitabl
 						foreach (CharSlot glyphInfo in characters)
 						{
 								w=glyphInfo.GetAdvance();
-								if (haveNotIssuedOverflowYet && (tempMpd-w)>0)
+								if (haveNotIssuedOverflowYet && (tempMpd-w)>=0)
 								{
 										tempMpd-=w;
 										toRemove++;
