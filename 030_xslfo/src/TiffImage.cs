@@ -37,9 +37,8 @@ class TiffImage : ImageLoader
 
 		try
 		{
-			System.IO.MemoryStream ms = new System.IO.MemoryStream(Data, 0, Data.Length);
-			System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
-
+			using (System.IO.MemoryStream ms = new System.IO.MemoryStream(Data, 0, Data.Length))
+			using (System.Drawing.Image image = System.Drawing.Image.FromStream(ms))
 			if (image is System.Drawing.Bitmap)
 			{
 				System.Drawing.Bitmap bitMap = (System.Drawing.Bitmap) image;
@@ -77,17 +76,21 @@ class TiffImage : ImageLoader
 					int nw = (int) (imageVerticalResolution * bitMap.Width / bitMap.HorizontalResolution);
 					int nh = (int) (imageVerticalResolution * bitMap.Height / bitMap.VerticalResolution);
 
-					System.Drawing.Bitmap _out = new System.Drawing.Bitmap(nw, nh, image.PixelFormat);
-
-					_out.SetResolution(imageVerticalResolution, imageVerticalResolution);
-					System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(_out);
-					using (g)
+					using (System.Drawing.Bitmap _out = new System.Drawing.Bitmap(nw, nh,
+						(image.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0
+							? System.Drawing.Imaging.PixelFormat.Format32bppArgb
+							: image.PixelFormat))
 					{
-						g.DrawImage(image, new System.Drawing.Rectangle(0, 0, _out.Width, _out.Height), 0, 0,
-						            image.Width, image.Height, System.Drawing.GraphicsUnit.Pixel);
-					}
+						_out.SetResolution(imageVerticalResolution, imageVerticalResolution);
+						System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(_out);
+						using (g)
+						{
+							g.DrawImage(image, new System.Drawing.Rectangle(0, 0, _out.Width, _out.Height), 0, 0,
+							            image.Width, image.Height, System.Drawing.GraphicsUnit.Pixel);
+						}
 
-					_out.Save(ms2, fmt, encoderParameters);
+						_out.Save(ms2, fmt, encoderParameters);
+					}
 				}
 
 				Data = ms2.ToArray();
