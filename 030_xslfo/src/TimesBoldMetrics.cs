@@ -157,5 +157,5 @@ SetKerningPair('w','e',0);SetKerningPair('w',',',-55);SetKerningPair('w','a',0);
 SetKerningPair('y','.',-70);SetKerningPair('y','o',-25);SetKerningPair('y','e',-10);SetKerningPair('y',',',-55);
 SetKerningPair('y','a',0);SetKerningPair('z','o',0);SetKerningPair('z','e',0);
 }
-public override string getWindowsName() {return "helvetica";}
+public override string getWindowsName() {return "times";}
 }
