@@ -186,10 +186,13 @@ internal class TtfFontReader : System.ICloneable {
       filePath = path;
       try {
           System.IO.Stream stream = new System.IO.FileStream( path, System.IO.FileMode.Open, System.IO.FileAccess.Read );
+          try {
           data = new byte[(int)stream.Length];
           stream.Read( data, 0, data.Length );
           position = 0;
+          } finally {
           stream.Close();
+          }
       } catch ( System.Exception e ) {
           torbera.logging.Logger.getLogger().warning( e );
           throw new torbera.exceptions.TORBERAException( e );
@@ -746,16 +749,21 @@ internal class TtfFontReader : System.ICloneable {
 
       kern.Subtables = new KernSubtable[kern.SubtableCount];
 
+      int[] dataStarts = new int[kern.Subtables.Length];
       for ( int i = 0; i < kern.Subtables.Length; i++ ) {
           kern.Subtables[i] = new KernSubtable();
+          int subtableStart = position;
 
           kern.Subtables[i].Version = this.ReadUInt16();
           kern.Subtables[i].Length = this.ReadUInt16();
           kern.Subtables[i].Coverage = this.ReadUInt16();
+          dataStarts[i] = position;
+          position = subtableStart + kern.Subtables[i].Length;
       }
 
       for ( int j = 0; j < kern.Subtables.Length; j++ ) {
           KernSubtable subtable = kern.Subtables[j];
+          position = dataStarts[j];
           if ( subtable.GetFormat() == 0 ) {
               subtable.PairCount = this.ReadUInt16();
               position += 2;
