@@ -125,11 +125,11 @@ internal partial class WhitespaceUtil {
                 count++;
                 afterLinefeed = LinefeedChars.Linefeed == ch;
             }
-            else if (!WhitespaceHelper.IsWhitespace(ch))
+            else if (!WhitespaceHelper.IsWhitespace(ch) || LinefeedChars.Linefeed == ch)
             {
                 target[outIndex--] = ch;
                 count++;
-                afterLinefeed = false;
+                afterLinefeed = LinefeedChars.Linefeed == ch;
             }
         }
 
