@@ -406,8 +406,8 @@ internal class XslDocumentRenderer : RenderedDocument, IRenderingSession {
     }
     /// <summary>
     /// Resolves the base addresses first, then builds the area tree from the raw XML or from the
-    /// XSLT output, runs the layout and terminates the writer. A failed transform is logged and the
-    /// method returns without terminating the writer or closing the output stream.
+    /// XSLT output, runs the layout and terminates the writer. A failed transform is logged, the
+    /// output stream is closed if requested, and the exception is rethrown to the caller.
     /// </summary>
     private void RenderInternal(System.IO.Stream xmlStream, System.IO.Stream xslStream, System.IO.Stream pdfStream, bool closeOutput, System.Collections.Hashtable parameters) {
         PdfWriter writer = this.GetRenderingContext();
@@ -454,7 +454,13 @@ internal class XslDocumentRenderer : RenderedDocument, IRenderingSession {
                 torbera.logging.Logger.getLogger().info("XSLT transform completed");
             } catch (System.Exception ex) {
                 torbera.logging.Logger.getLogger().severe("XSLT Transformation failed(1).", ex);
-                return;
+                if (closeOutput) {
+                    try {
+                        pdfStream.Close();
+                    } catch (System.Exception) {
+                    }
+                }
+                throw;
             }
         }
         this.GetPdfRenderingContext().GetPageAssembler().setSAXImpl(builder.GetTreeBuilder());
@@ -611,7 +617,9 @@ internal class BaseUriResolver : System.Xml.XmlUrlResolver {
                             // The opened entity is used only as an existence probe and is not
                             // returned. A resource that fails to open moves the search on to the
                             // next base.
-                            base.GetEntity((System.Uri)obj, (string)null, (System.Type)null);
+                            System.IDisposable entity = base.GetEntity((System.Uri)obj, (string)null, (System.Type)null) as System.IDisposable;
+                            if (entity != null)
+                                entity.Dispose();
                         } catch (System.Exception ex) {
                             flag = false;
                         }
@@ -626,7 +634,9 @@ internal class BaseUriResolver : System.Xml.XmlUrlResolver {
                 if (obj != null && obj is System.Uri) {
                     bool flag = true;
                     try {
-                        base.GetEntity((System.Uri)obj, (string)null, (System.Type)null);
+                        System.IDisposable entity = base.GetEntity((System.Uri)obj, (string)null, (System.Type)null) as System.IDisposable;
+                        if (entity != null)
+                            entity.Dispose();
                     } catch (System.Exception ex) {
                         flag = false;
                     }
