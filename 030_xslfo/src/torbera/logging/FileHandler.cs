@@ -23,7 +23,13 @@ namespace torbera.logging
 
 		~FileHandler()
 		{
-			Dispose();
+			try
+			{
+				Dispose();
+			}
+			catch (Exception)
+			{
+			}
 		}
 
 		private Formatter formatter = new DefaultLogFormatter();
@@ -71,11 +77,18 @@ namespace torbera.logging
 		{
 			if (stream != null)
 			{
+				BufferedStream s = stream;
+				stream = null;
 				try
 				{
-					stream.Flush();
-					stream.Close();
-					stream = null;
+					try
+					{
+						s.Flush();
+					}
+					finally
+					{
+						s.Close();
+					}
 				}
 				catch (Exception e)
 				{
