@@ -622,6 +622,18 @@ namespace xslfo.text
 			mirrors.Add('⫸', '⫷');
 			mirrors.Add('⫹', '⫺');
 			mirrors.Add('⫺', '⫹');
+			mirrors.Add('\u2E02', '\u2E03');
+			mirrors.Add('\u2E03', '\u2E02');
+			mirrors.Add('\u2E04', '\u2E05');
+			mirrors.Add('\u2E05', '\u2E04');
+			mirrors.Add('\u2E09', '\u2E0A');
+			mirrors.Add('\u2E0A', '\u2E09');
+			mirrors.Add('\u2E0C', '\u2E0D');
+			mirrors.Add('\u2E0D', '\u2E0C');
+			mirrors.Add('\u2E1C', '\u2E1D');
+			mirrors.Add('\u2E1D', '\u2E1C');
+			mirrors.Add('\u2E20', '\u2E21');
+			mirrors.Add('\u2E21', '\u2E20');
 			// This is the CJK pair U+3008 and U+3009, a different pair of keys from U+2329 and
 			// U+232A above.
 			mirrors.Add('〈', '〉');
