@@ -103,9 +103,9 @@ namespace ProductRegistrationApplication
                     else
                     {
                         // The key did not exist, so it is created with write access to the whole
-                        // subtree. The created key is not disposed by the using block above.
-                        RegistryKey creationKey = Registry.CurrentUser.CreateSubKey("Software\\Ralsanex\\ProductRegistration",
-                                                                                    RegistryKeyPermissionCheck.ReadWriteSubTree);
+                        // subtree; the created key is disposed by its own using block.
+                        using (RegistryKey creationKey = Registry.CurrentUser.CreateSubKey("Software\\Ralsanex\\ProductRegistration",
+                                                                                    RegistryKeyPermissionCheck.ReadWriteSubTree))
                         if(creationKey != null)
                         {
                             creationKey.SetValue("ShowWindow", showWindow ? 1 : 0);
@@ -135,8 +135,8 @@ namespace ProductRegistrationApplication
                     {
                         // Same creation path as in SetShowWindow; both setters share one registry
                         // key.
-                        RegistryKey creationKey = Registry.CurrentUser.CreateSubKey("Software\\Ralsanex\\ProductRegistration",
-                                                                                    RegistryKeyPermissionCheck.ReadWriteSubTree);
+                        using (RegistryKey creationKey = Registry.CurrentUser.CreateSubKey("Software\\Ralsanex\\ProductRegistration",
+                                                                                    RegistryKeyPermissionCheck.ReadWriteSubTree))
                         if(creationKey != null)
                         {
                             creationKey.SetValue("RemindMeLater", setRemindMe ? 1 : 0);
@@ -268,8 +268,7 @@ namespace ProductRegistrationApplication
                 FileInfo exeFile = new FileInfo(assemblyPath);
                 procStartInfo.FileName = exeFile.DirectoryName + "\\" + ProductRegistrationApp.PlatformDetectionApp;
 
-                Process procDetect = Process.Start(procStartInfo);
-
+                using (Process procDetect = Process.Start(procStartInfo))
                 if (procDetect != null)
                 {
                     // Blocks the static constructor, and so the first access to any member of this
