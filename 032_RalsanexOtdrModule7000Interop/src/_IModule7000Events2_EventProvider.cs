@@ -537,11 +537,47 @@ namespace Ralsanex.Otdr.Module7000.Interop
     }
     
     /// <summary>
-    /// Only suppresses finalization. It neither unadvises sinks nor releases the connection point.
+    /// Unadvises all sinks, releases the connection point and suppresses finalization.
     /// </summary>
     public void Dispose()
     {
+        Cleanup();
         System.GC.SuppressFinalize(this);
+    }
+
+    ~_IModule7000Events2_EventProvider()
+    {
+      try
+      {
+        Cleanup();
+      }
+      catch (Exception)
+      {
+      }
+    }
+
+    private void Cleanup()
+    {
+      System.Threading.Monitor.Enter(this);
+      try
+      {
+        if (m_ConnectionPoint != null)
+        {
+          int count = m_aEventSinkHelpers.Count;
+          for (int index = 0; index < count; ++index)
+          {
+            _IModule7000Events2_SinkHelper sinkhelper = (_IModule7000Events2_SinkHelper)m_aEventSinkHelpers[index];
+            m_ConnectionPoint.Unadvise(sinkhelper.m_dwCookie);
+          }
+          System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+          m_ConnectionPoint = null;
+          m_aEventSinkHelpers = null;
+        }
+      }
+      finally
+      {
+        System.Threading.Monitor.Exit(this);
+      }
     }
 }
 }
