@@ -132,10 +132,21 @@ namespace Ralsanex.Protocol.Client.TopologyFeature
             List<ICheckableControl> radioList = new List<ICheckableControl>();
             int index = 0;
 
+            List<Control> oldControls = new List<Control>();
+            foreach (Control control in m_flowLayoutPanel.Controls)
+            {
+                oldControls.Add(control);
+            }
+
             m_flowLayoutPanel.Controls.Clear();
             // The panel and the group are both cleared first, so neither keeps buttons from an
             // earlier list.
             m_checkableRadioGroup.ClearControls();
+
+            foreach (Control control in oldControls)
+            {
+                control.Dispose();
+            }
 
             foreach (string item in entryList)
             {
