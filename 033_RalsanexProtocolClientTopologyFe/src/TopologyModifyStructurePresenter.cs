@@ -111,8 +111,9 @@ namespace Ralsanex.Protocol.Client.TopologyFeature
                                 // Setting the data back on the list returns the buttons to the
                                 // stored topology, which raises the selection change that the flag
                                 // then swallows.
-                                m_topologyListPresenter.SetDbData(m_currentTopologyCfg.Topology);
                                 m_topologyChangedCanceled = true;
+                                m_topologyListPresenter.SetDbData(m_currentTopologyCfg.Topology);
+                                m_topologyChangedCanceled = false;
                                 return;
                             }
                             else if (m_layoutParam.TopologyChangeConfirmationForm.Result == TopologyChangeConfirmationResult.PreserveRx)
