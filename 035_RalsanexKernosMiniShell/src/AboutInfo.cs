@@ -74,10 +74,10 @@ namespace Ralsanex.Kernos.MiniShell
 							{
 								string installPath = subKey.GetValue("InstallPath1", string.Empty).ToString();
 								//le shell ou ApplicationLauncher est installe
-								string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-								// The match is exact apart from case. The compared folder comes
-								// from the assembly's CodeBase.
-								if (string.Compare(installPath, path, true, CultureInfo.InvariantCulture) == 0)
+								string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+								// The match is exact apart from case and the install path's closing
+								// separator. The compared folder comes from the assembly's file location.
+								if (string.Compare(installPath.TrimEnd('\\', '/'), path, true, CultureInfo.InvariantCulture) == 0)
 								{
 									// A missing value keeps the default year.
 									copyrightFrom = subKey.GetValue("CopyrightFrom", copyrightFrom).ToString();
