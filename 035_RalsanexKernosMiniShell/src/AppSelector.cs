@@ -275,6 +275,7 @@ namespace Ralsanex.Kernos.MiniShell
 					{
 						return clonedIcon;
 					}
+					clonedIcon.Dispose();
 				}
 
 			}
