@@ -62,9 +62,6 @@ namespace Ralsanex.Kernos.MiniShell
             // Ok and cancel
             btnOK.Text = Ralsanex.Kernos.MiniShell.Properties.Resources.SystemInfoButtonOKText;
             btnCancel.Text = Ralsanex.Kernos.MiniShell.Properties.Resources.SystemInfoButtonCancelText;
-
-            // Events
-            btnOK.Click += new EventHandler(btnOK_Click);
         }
 
         void  btnOK_Click(object sender, EventArgs e)
