@@ -664,7 +664,7 @@ namespace Ralsanex.Kernos.MiniShell
       {
         // Bit 0x02 of byte 17 in the backplane EEPROM sets builtinWirelessPresent. Without a
         // backplane, backplaneBytes stays null and the flag stays false. LogStartup later reads
-        // byte 18, so it relies on this array having been filled.
+        // byte 18 from it, or writes N/A while it is null.
         backplaneBytes = Program.Backplane.IdentificationEeprom.GetBytes();
         builtinWirelessPresent = (backplaneBytes[17] & 0x02) == 0x02;
       }
@@ -1192,7 +1192,7 @@ namespace Ralsanex.Kernos.MiniShell
         // The find-parameters structure holds only its own size field, so 4 bytes.
         pbtfrp.dwSize = 4;
 
-        hRadio = SafeNativeMethods.BluetoothFindFirstRadio(ref pbtfrp, ref hFind);
+        hFind = SafeNativeMethods.BluetoothFindFirstRadio(ref pbtfrp, ref hRadio);
 
         if (hRadio != IntPtr.Zero)
           this.BeginInvoke(new EventHandler(BlueToothON));
@@ -1208,6 +1208,8 @@ namespace Ralsanex.Kernos.MiniShell
         // The find handle is closed on every path, including the DllNotFoundException path.
         if (hFind != IntPtr.Zero)
           SafeNativeMethods.BluetoothFindRadioClose(hFind);
+        if (hRadio != IntPtr.Zero)
+          SafeNativeMethods.CloseHandle(hRadio);
       }
     }
 
@@ -1478,8 +1480,7 @@ namespace Ralsanex.Kernos.MiniShell
                       {
                         if (keyShell != null)
                         {
-                          // Only the first subkey under SPSN is examined. The method returns true
-                          // from it whether or not InstallPath1 was set.
+                          // The first subkey under SPSN with a non-empty InstallPath1 is used.
                           foreach (string shell in keyShell.GetSubKeyNames()) // Use the first installed shell
                           {
                             using (RegistryKey keySPSN = keyShell.OpenSubKey(shell))
@@ -1551,8 +1552,8 @@ namespace Ralsanex.Kernos.MiniShell
                                   HideStartMessage();
                                   System.Windows.Forms.MessageBox.Show(this, String.Format(CultureInfo.CurrentCulture, Ralsanex.Kernos.MiniShell.Properties.Resources.MainFormErrorWhileLaunching, ex.Message), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 }
+                                return true;
                               }
-                              return true;
                             }
                           }
                         }
@@ -2395,7 +2396,7 @@ namespace Ralsanex.Kernos.MiniShell
           text.AppendFormat(CultureInfo.InvariantCulture, "  - PMIC        : {0}\r\n", "N/A");
         
         // Reads backplaneBytes, which is only filled when a backplane was present at construction.
-        text.AppendFormat(CultureInfo.InvariantCulture, "  - Hardware    : {0}\r\n", backplaneBytes[18]);
+        text.AppendFormat(CultureInfo.InvariantCulture, "  - Hardware    : {0}\r\n", backplaneBytes != null ? (object)backplaneBytes[18] : "N/A");
       }
       text.Append("  Modules information\r\n");
       if (productManifestCol.Count > 0)

@@ -271,6 +271,10 @@ namespace Ralsanex.Kernos.MiniShell
 
     // kernel32
 
+    [DllImport("kernel32.dll", SetLastError = true)]
+    [return: MarshalAs(UnmanagedType.Bool)]
+    internal static extern bool CloseHandle(IntPtr hObject);
+
     [DllImport("kernel32.dll")]
     internal static extern IntPtr GetCurrentProcess();
 
