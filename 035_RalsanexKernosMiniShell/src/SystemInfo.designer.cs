@@ -411,7 +411,8 @@ namespace Ralsanex.Kernos.MiniShell
             const int DBT_DEVNODES_CHANGED = 0x0007;
             const int DBT_DEVICEARRIVAL = 0x8000;
             const int DBT_DEVICEREMOVECOMPLETE = 0x8004;
-            switch (m.WParam.ToInt32())
+            const int WM_DEVICECHANGE = 0x0219;
+            switch (m.Msg == WM_DEVICECHANGE ? m.WParam.ToInt64() : -1L)
             {
                 case DBT_DEVNODES_CHANGED:
                 case DBT_DEVICEARRIVAL:
