@@ -93,22 +93,25 @@ namespace Ralsanex.Kernos.MiniShell
       {
         // Top 10 pixels fade from opaque highlight to clear; below that the highlight builds back
         // up to alpha 180 at the bottom edge.
+        b.Dispose();
         b = new LinearGradientBrush(new Rectangle(0, 0, rect.Width, 11), Color.FromArgb(255, SystemColors.ControlLightLight), Color.FromArgb(0, SystemColors.ControlLightLight), 90);
         graph2.FillRectangle(b, new Rectangle(0, 1, rect.Width, 10));
 
+        b.Dispose();
         b = new LinearGradientBrush(new Rectangle(0, 9, rect.Width, rect.Height - 9), Color.FromArgb(0, SystemColors.ControlLightLight), Color.FromArgb(180, SystemColors.ControlLightLight), 90);
         graph2.FillRectangle(b, new Rectangle(0, 10, rect.Width, rect.Height - 10));
       }
 
       // Resets the clip so the outline strokes on the rounded edge are not cut off by the fill
       // region.
-      graph2.Clip = new Region(new Rectangle(0, 0, rect.Width, rect.Height));
+      graph2.ResetClip();
 
       Pen p = new Pen(SystemBrushes.Control, 1);
       // Paints the bottom edge in the page colour so the selected tab merges with its page;
       // unselected tabs get a dark line over it below.
       graph2.DrawLine(p, 0, rect.Height - 1, rect.Width - 1, rect.Height - 1);
 
+      p.Dispose();
       p = new Pen(SystemBrushes.ControlDarkDark, 1);
       graph2.DrawLine(p, new Point(0, rect.Height - 1), new Point(0, 5 + cropShadow));
       graph2.DrawArc(p, new Rectangle(0, (int)cropShadow, 10, 10), 180, 90);
@@ -157,6 +160,7 @@ namespace Ralsanex.Kernos.MiniShell
       }
 
       graph2.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
+      b.Dispose();
 
       if (this.Enabled)
       {
@@ -208,7 +212,7 @@ namespace Ralsanex.Kernos.MiniShell
       if (Selected)
       {
         g.FillRectangle(b, TabRect); // background
-        g.DrawRectangle(new Pen(Color.SteelBlue, 1), TabRect); // border
+        using (Pen border = new Pen(Color.SteelBlue, 1)) g.DrawRectangle(border, TabRect); // border
       }
 
       if (Appearance == TabAppearance.FlatButtons)
@@ -247,6 +251,7 @@ namespace Ralsanex.Kernos.MiniShell
       }
 
       g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
+      b.Dispose();
       if (this.Enabled)
       {
         b = new SolidBrush(oTab.ForeColor);
@@ -270,7 +275,7 @@ namespace Ralsanex.Kernos.MiniShell
       {
         // Outline colour is the selected tab colour lightened by 70% of its way to white and
         // stripped of 57% of its saturation; L 0.5 and S 1 become L 0.85 and S 0.43.
-        g.DrawRectangle(new Pen(HlsTransform(selectedTabColor, 0.7f, -0.57f)), TabRect);
+        using (Pen hover = new Pen(HlsTransform(selectedTabColor, 0.7f, -0.57f))) g.DrawRectangle(hover, TabRect);
       }
 
       sf.Dispose();
