@@ -92,7 +92,7 @@ namespace Ralsanex.Kernos.MiniShell
 
 					try
 					{
-						this.Invoke(m_FadeOutDelegate);
+						this.BeginInvoke(m_FadeOutDelegate);
 
 						System.Threading.Thread.Sleep(FADE_OUT_INCREMENT_TIMER);
 					}
@@ -161,7 +161,12 @@ namespace Ralsanex.Kernos.MiniShell
 
 		private void ChangeVncState(Bitmap newImage)
 		{
+			Image oldImage = m_PctVnc.Image;
 			m_PctVnc.Image = newImage;
+			if (oldImage != null && oldImage != EMPTY_BITMAP && oldImage != newImage)
+			{
+				oldImage.Dispose();
+			}
 		}
 
 		private void ActivateVisibility(bool enabled)
