@@ -282,7 +282,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstAlarm2Ds3.Size = new System.Drawing.Size(147, 42);
             this.m_lstAlarm2Ds3.TabIndex = 312;
             this.m_lstAlarm2Ds3.TabStop = false;
-            this.m_lstAlarm1Ds3.Text = "m_lstAlarm1Ds3";
+            this.m_lstAlarm2Ds3.Text = "m_lstAlarm2Ds3";
             // 
             // m_lblAlarmsSeconds1
             // 
