@@ -238,6 +238,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
             panel.Bricks.Add(xrlblSizeValue);
             height += xrlblSizeTitle.Size.Height;
 
+            // restore the design-time Rx positions, which Rx-only mode moves
+            xrlblRx.Location = (PointF) ConvertPoint(10.00001F, 274.4167F);
+            xrTableRx.Location = (PointF) ConvertPoint(10.00001F, 290.4167F);
+
             // depending on direction configuration
             if (m_isDualRx) {
                 // The caption texts are set again on every render because the mode can change
@@ -294,8 +298,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
 
                     // In Rx-only mode the Rx label and grid are moved up to the Tx positions so
                     // the panel has no gap where the Tx section would be. The move changes the
-                    // brick locations on this instance, so a later call in another mode still sees
-                    // the Tx positions.
+                    // brick locations on this instance, so every call first restores the
+                    // design-time Rx positions.
                     case DirectionConfiguration.RxOnly:
                         // move rx fields to tx locations to save space
                         xrlblRx.Location = xrlblTx.Location;
@@ -483,7 +487,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
             xrlblRx.Location = (PointF) ConvertPoint(10.00001F, 274.4167F);
             xrlblRx.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrlblRx.BorderColor = Color.Empty;
-            xrlblRx.Size = ConvertSize(180.0833F, 60F);
+            xrlblRx.Size = ConvertSize(180.0833F, 23F);
             xrlblRx.Text = "Rx:";
             // 
             // xrTableTx
