@@ -162,6 +162,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         protected override void OnApplicationDisconnectView()
         {
+            if (m_idleCodeBinary != null && m_idleCodeBinary.IsViewConnected)
+                m_idleCodeBinary.DisconnectView();
+            if (m_idleCodeHex != null && m_idleCodeHex.IsViewConnected)
+                m_idleCodeHex.DisconnectView();
             m_idleCodeBinary = null;
             m_idleCodeHex = null;
         }
@@ -311,10 +315,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             var fs = data as IDbFractionalT1E1Settings;
             if (fs != null)
             {
-                // Only the stored flag changes here; the idle display is redrawn in the new format
-                // on the next call to UpdateIdleCode, which happens when transmit injection data
-                // arrives.
+                // The flag is stored and the last idle code, if any, is redrawn in the new format at once.
                 m_showIdleInBinaryFormat = fs.Ds0IdleBinaryFormat.Value;
+                UpdateIdleCode();
             }
         }
         #endregion

@@ -664,6 +664,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       m_e0ZeroSuppressionMethod = null;
       m_e0ToneFrequency = null;
 
+      if (m_idleCodeHex != null && m_idleCodeHex.IsViewConnected)
+        m_idleCodeHex.DisconnectView();
+      if (m_idleCodeBinary != null && m_idleCodeBinary.IsViewConnected)
+        m_idleCodeBinary.DisconnectView();
       m_idleCodeHex = null;
       m_idleCodeBinary = null;
       m_idleBinaryFormat = null;
