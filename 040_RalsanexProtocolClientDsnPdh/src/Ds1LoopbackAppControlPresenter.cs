@@ -143,6 +143,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_modifyLoopCodesViewItemPresenter = null;
             m_loopUpCodeViewItemPresenter = null;
             m_loopDownCodeViewItemPresenter = null;
+            if (m_loopcodeTypeViewItemPresenter != null)
+                m_loopcodeTypeViewItemPresenter.DisconnectView();
             m_loopcodeTypeViewItemPresenter = null;
 
             // Unsubscribing here matches the subscriptions made on connect; without it a reconnect
@@ -162,7 +164,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         protected sealed override void OnEndShipmentDelivery()
         {
-            if (m_isPersistentSettingsChanded)
+            if (m_isPersistentSettingsChanded && m_ds1Injection != null)
             {
                 // The old list presenter is disconnected before the new one connects so only one
                 // presenter is driving the combo box.
