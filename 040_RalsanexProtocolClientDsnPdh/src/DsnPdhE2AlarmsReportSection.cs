@@ -60,14 +60,14 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
       void LoadStrings()
          {
-         // The AIS, RAI and LOF label cells keep their designer texts "AIS:", "RAI:" and "LOF:";
-         // only the header and the seconds cells are set here.
+         // The AIS, RAI and LOF label cells replace their designer texts "AIS:", "RAI:" and "LOF:";
+         // only the header and the label cells are set here.
          m_secondsLabel  .Text  = LanguageResources.Seconds;
 
-         // Each alarm's seconds cell gets its formatted alarm name as initial text.
-         m_lofAlarm      .Text = string.Format(OneObjectLabelStringFormat, LanguageResources.AlarmLof);
-         m_aisAlarm      .Text = string.Format(OneObjectLabelStringFormat, LanguageResources.AlarmAis);
-         m_raiAlarm      .Text = string.Format(OneObjectLabelStringFormat, LanguageResources.AlarmRai);
+         // Each alarm's label cell gets its formatted alarm name as text.
+         m_lofAlarmLabel .Text = string.Format(OneObjectLabelStringFormat, LanguageResources.AlarmLof);
+         m_aisAlarmLabel .Text = string.Format(OneObjectLabelStringFormat, LanguageResources.AlarmAis);
+         m_raiAlarmLabel .Text = string.Format(OneObjectLabelStringFormat, LanguageResources.AlarmRai);
          }
 
       #endregion // "LoadStrings"

@@ -39,9 +39,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         private void LoadStrings()
         {
             m_secondsLabel.Text = Ralsanex.Protocol.Client.DsnPdh.Properties.LanguageResources.Seconds;
-            m_lofAlarm.Text     = string.Format(OneObjectLabelStringFormat, Client.DsnPdh.Properties.LanguageResources.AlarmLof);
-            m_aisAlarm.Text     = string.Format(OneObjectLabelStringFormat, Client.DsnPdh.Properties.LanguageResources.AlarmAis);
-            m_raiAlarm.Text     = string.Format(OneObjectLabelStringFormat, Client.DsnPdh.Properties.LanguageResources.AlarmRai);
+            m_lofAlarmLabel.Text = string.Format(OneObjectLabelStringFormat, Client.DsnPdh.Properties.LanguageResources.AlarmLof);
+            m_aisAlarmLabel.Text = string.Format(OneObjectLabelStringFormat, Client.DsnPdh.Properties.LanguageResources.AlarmAis);
+            m_raiAlarmLabel.Text = string.Format(OneObjectLabelStringFormat, Client.DsnPdh.Properties.LanguageResources.AlarmRai);
         }
 
         #endregion
