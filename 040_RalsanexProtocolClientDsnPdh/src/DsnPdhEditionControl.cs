@@ -58,6 +58,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         private readonly List<Control> m_fields;
 
+        private readonly Point m_lblField3Slot;
+
+        private readonly Point m_tbField3Slot;
+
         public event FieldFocusChangedEventHandler FieldFocusChanged
         {
             add
@@ -73,6 +77,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         public DsnPdhEditionControl()
         {
             InitializeComponent();
+            m_lblField3Slot = m_lblField3.Location;
+            m_tbField3Slot = m_tbField3.Location;
             m_controlToFieldIndex = new Dictionary<Control, int>();
             m_fields = new List<Control>();
             // This runs with the default mapping value, before any mapping is set, so at least the
@@ -229,19 +235,18 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_tbField3.Visible = true;
             m_tbField4.Visible = true;
             m_tbField5.Visible = true;
-            // Slot 3's location is copied to box 5 before line 207 overwrites box 3 with slot 1's
-            // location. Reordering these assignments would copy an already moved position.
-            m_lblField5.Location = m_lblField3.Location;
+            // Box 5 takes slot 3's original location, saved at construction, because box 3 itself
+            // is moved to slot 1 below.
+            m_lblField5.Location = m_lblField3Slot;
             m_lblField4.Location = m_lblField2.Location;
             m_lblField3.Location = m_lblField1.Location;
-            // The same ordering applies to the text boxes. m_tbField3.Location must be read before
-            // it is reassigned.
-            m_tbField5.Location = m_tbField3.Location;
+            // The same applies to the text boxes, using the saved slot 3 location.
+            m_tbField5.Location = m_tbField3Slot;
             m_tbField4.Location = m_tbField2.Location;
             m_tbField3.Location = m_tbField1.Location;
             // The offset is based on m_tbField1.Width, which is never changed here, so repeated
-            // calls shift by the same amount. The start points, however, are taken from slots that
-            // may already have been moved by an earlier layout.
+            // calls shift by the same amount. The start points are slot locations that no layout
+            // moves.
             m_lblField5.Left += m_tbField1.Width * 2;
             m_lblField4.Left += m_tbField1.Width * 2;
             m_lblField3.Left += m_tbField1.Width * 2;
