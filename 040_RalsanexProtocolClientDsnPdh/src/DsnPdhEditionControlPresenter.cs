@@ -163,7 +163,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             ITFDsnPdhPositionUtil l_u32SdhPosition = m_DsnPdhTextInputSettings.DsnPdhPositionUtil;
             // A field left empty gives an empty string, which uint.Parse rejects with a
-            // FormatException. That exception is not caught here.
+            // FormatException. That exception marks the field being edited as invalid.
             string[] hoPositionValues = MaskTree.GetString().Split(new[] { '.' });
             try
             {
@@ -233,6 +233,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             {
                 m_editionControl.SetFieldValidState(currentFieldIndex, true);
                 UpdateMaskTreeUsingHoPositionUtil();
+            }
+            catch (FormatException)//when a field is left empty
+            {
+                m_editionControl.SetFieldValidState(currentFieldIndex, false);
             }
         }
 

@@ -125,6 +125,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_editionControl.SetFieldValidState(currentFieldIndex, true);
                 UpdateMaskTreeUsingHoPositionUtil();
             }
+            catch (FormatException)//when a field is left empty
+            {
+                m_editionControl.SetFieldValidState(currentFieldIndex, false);
+            }
         }
 
         /// <summary>
