@@ -278,7 +278,6 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             DsnPdhSetupCtrl = null;
             FractionalT1E1SettingsOperation = null;
-            DsnPdhPersistentSettingsBrowser = null;
             DsnPdhPersistentSettingsOperation = null;
         }
 
@@ -737,6 +736,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 E1ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E1RxBrowser.ConfigurationID);
                 E1StatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.E1RxBrowser.StatisticID);
                 E1InjectionRxID = InstrumentModelPublicationFactory.CreateModelID(this.E1RxBrowser.InjectionID);
+                if (IsDualRx)
+                    E1StatisticRx2ID = InstrumentModelPublicationFactory.CreateModelID(this.E1Rx2Browser.StatisticID);
                 PublishE1EpmsModelIDs();
                 break;
             case DsnPdhMapping.E2:
@@ -753,7 +754,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 E3ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E3RxBrowser.ConfigurationID);
                 E2ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E2RxBrowser.ConfigurationID);
                 PublishE3EpmsModelIDs();
-                PublishE4EpmsModelIDs();
+                PublishE2EpmsModelIDs();
                 break;
             case DsnPdhMapping.E4:
                 E4ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E4RxBrowser.ConfigurationID);
@@ -899,6 +900,13 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             Ds1InjectionRxID = null;
             E1InjectionRxID = null;
             E1StatisticRxID = null;
+            E1StatisticRx2ID = null;
+            Ds1StatisticRxID = null;
+            Ds1StatisticRx2ID = null;
+            Ds3StatisticRxID = null;
+            Ds3StatisticRx2ID = null;
+            Ds1LoopcodeInjectionRxID = null;
+            Ds1LoopcodeStatisticRxID = null;
             Ds3SignalAutoDetectStatisticRxID = null;
             Ds1SignalAutoDetectStatisticRxID = null;
             Ds3EpmsG826IsmModelProvider = null;
