@@ -270,6 +270,14 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             ContentButtonsTx[21] = null;
             ContentButtonsTx[22] = null;
             ContentButtonsTx[23] = null;
+            ContentButtonsTx[24] = null;
+            ContentButtonsTx[25] = null;
+            ContentButtonsTx[26] = null;
+            ContentButtonsTx[27] = null;
+            ContentButtonsTx[28] = null;
+            ContentButtonsTx[29] = null;
+            ContentButtonsTx[30] = null;
+            ContentButtonsTx[31] = null;
             ContentButtonsRx[0] = null;
             ContentButtonsRx[1] = null;
             ContentButtonsRx[2] = null;
@@ -294,6 +302,14 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             ContentButtonsRx[21] = null;
             ContentButtonsRx[22] = null;
             ContentButtonsRx[23] = null;
+            ContentButtonsRx[24] = null;
+            ContentButtonsRx[25] = null;
+            ContentButtonsRx[26] = null;
+            ContentButtonsRx[27] = null;
+            ContentButtonsRx[28] = null;
+            ContentButtonsRx[29] = null;
+            ContentButtonsRx[30] = null;
+            ContentButtonsRx[31] = null;
 
         }
 
@@ -327,6 +343,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             var brickPanel = (PanelBrick)brick;
             brickPanel.Bricks.Add(m_labelBrickSizeTitle);
             brickPanel.Bricks.Add(m_labelBrickSizeValue);
+            m_labelBrickRx.Location = FractionalConfigReportCtrl.ConvertPoint(10.00001F, 290F);
+            m_pageTableBrickRx.Location = FractionalConfigReportCtrl.ConvertPoint(10.00001F, 304F);
             // The dual-Rx case returns early, so the direction switch below is never reached. Both
             // grids appear, with labels naming Tx1 and the shared Rx1/Rx2 side.
             if (m_isDualRx)
@@ -370,7 +388,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     break;
                 // With only the receive side, the Rx label and grid are moved to the Tx positions
                 // so they appear directly under the size row. This changes the bricks' own
-                // Location, so the new position stays on this instance for later builds. The
+                // Location; every build first restores the designer positions. The
                 // zero-code, tone and idle rows are not added in this case.
                 case DirectionConfiguration.RxOnly:
                     m_labelBrickRx.Location = m_labelBrickTx.Location;
