@@ -59,6 +59,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
     /// </summary>
     protected override void OnApplicationDisconnectView()
     {
+      if (m_idleCodeBinary != null && m_idleCodeBinary.IsViewConnected)
+        m_idleCodeBinary.DisconnectView();
+      if (m_idleCodeHex != null && m_idleCodeHex.IsViewConnected)
+        m_idleCodeHex.DisconnectView();
       m_idleCodeBinary = null;
       m_idleCodeHex = null;
     }
@@ -278,9 +282,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       IDbFractionalT1E1Settings dbFractionalT1E1Settings = data as IDbFractionalT1E1Settings;
       if (dbFractionalT1E1Settings != null)
       {
-        // Only the flag is stored here. The idle code is not redrawn, so a format change shows
-        // only when the next E1 injection record calls UpdateIdleCode.
+        // The flag is stored and the last idle code, if any, is redrawn in the new format at once.
         m_showIdleInBinaryFormat = dbFractionalT1E1Settings.Ds0IdleBinaryFormat.Value;
+        UpdateIdleCode();
       }
     }
 
