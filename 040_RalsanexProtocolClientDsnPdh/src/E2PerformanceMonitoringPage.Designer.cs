@@ -78,7 +78,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			  this.m_g826IsmStandard.BackColor = System.Drawing.Color.FromArgb( ((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))) );
 			  this.m_g826IsmStandard.Location = new System.Drawing.Point( 6, 2 );
 			  this.m_g826IsmStandard.Name = "m_g826IsmStandard";
-			  this.m_g826IsmStandard.Size = new System.Drawing.Size( 363, 85 );
+			  this.m_g826IsmStandard.Size = new System.Drawing.Size( 265, 85 );
 			  this.m_g826IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G826Ism;
 			  this.m_g826IsmStandard.TabIndex = 2;
 			  this.m_g826IsmStandard.TabStop = false;
