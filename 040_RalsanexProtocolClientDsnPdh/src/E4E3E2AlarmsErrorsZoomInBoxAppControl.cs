@@ -218,6 +218,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstE2Alarm = new XAlarmListView();
             m_lstE2Error = new XAlarmListView();
             m_lblE2 = new XTransparentLabel();
+            XAlarmListViewColumn e2AlarmColumn = new XAlarmListViewColumn();
             m_e2LofAlarmViewItem = new XAlarmListViewItem();
             m_e2AisAlarmViewItem = new XAlarmListViewItem();
             m_e2RaiAlarmViewItem = new XAlarmListViewItem();
@@ -534,8 +535,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstE2Alarm.AlarmOnForeColor = Color.FromArgb(255, 255, 255);
             m_lstE2Alarm.BackColor = Color.Transparent;
             m_lstE2Alarm.BorderColor = Color.FromArgb(139, 179, 218);
-            e3AlarmColumn.Width = 70;
-            m_lstE2Alarm.Columns.AddRange(new XAlarmListViewColumn[] { e3AlarmColumn });
+            e2AlarmColumn.Width = 70;
+            m_lstE2Alarm.Columns.AddRange(new XAlarmListViewColumn[] { e2AlarmColumn });
             m_lstE2Alarm.DisabledTextColor = Color.FromArgb(178, 178, 178);
             m_lstE2Alarm.Font = new Font("Tahoma", 9f);
             m_lstE2Alarm.GridLinesColor = Color.FromArgb(242, 242, 242);
