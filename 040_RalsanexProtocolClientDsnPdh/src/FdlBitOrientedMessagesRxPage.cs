@@ -84,10 +84,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_sepReceivedMessage.Text = LanguageResources.ReceivedMessages;
             m_gbPriority.Text = LanguageResources.Priority;
             m_gbCommandResponse.Text = LanguageResources.CommandResponse;
-            m_txtCurrentPriority.Text = LanguageResources.Current;
-            m_txtPreviousPriority.Text = LanguageResources.Previous;
-            m_txtCurrentCommandResponse.Text = LanguageResources.Current;
-            m_txtPreviousCommandResponse.Text = LanguageResources.Previous;
+            m_lblCurrentPriority.Text = LanguageResources.Current;
+            m_lblPreviousPriority.Text = LanguageResources.Previous;
+            m_lblCurrentCommandResponse.Text = LanguageResources.Current;
+            m_lblPreviousCommandResponse.Text = LanguageResources.Previous;
 
             // The list-item texts are the row captions in the link-activity alarm list. Their
             // order on screen follows the Items.AddRange call in InitializeComponent, not the
