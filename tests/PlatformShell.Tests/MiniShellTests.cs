@@ -261,6 +261,35 @@ namespace PlatformShell.Tests
         }
 
         [Fact]
+        public void DetectionFinishesOnAPlatformWithoutABackplane()
+        {
+            using (MainForm form = new MainForm())
+            {
+                typeof(MainForm).GetField("backplaneBytes", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, null);
+                form.Show();
+                WaitFor(() => (bool)Field(form, "detectiondone"));
+            }
+        }
+
+        [Fact]
+        public void AToolWhoseInstallPathIsEmptyIsNotReportedInstalled()
+        {
+            const string product = @"SOFTWARE\Ralsanex\Installed Products\MiniShellTests";
+            Registry.LocalMachine.CreateSubKey(product + @"\1\TESTTOOL\Tool").SetValue("InstallPath1", string.Empty);
+            try
+            {
+                using (MainForm form = ShowShell())
+                {
+                    Assert.False((bool)Call(form, "LaunchShellDefinedApplication", "TESTTOOL", "Tool", "tool.exe", null, true));
+                }
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(product, false);
+            }
+        }
+
+        [Fact]
         public void SystemInfoShowsTheDetectedPlatform()
         {
             using (MainForm form = ShowShell())
@@ -275,6 +304,25 @@ namespace PlatformShell.Tests
                 ListView table = (ListView)Field(info, "listTable");
                 Assert.Contains(table.Items.Cast<ListViewItem>(), item => item.SubItems.Count > 1 && item.SubItems[1].Text == "FTB-200v2");
                 Assert.Contains(table.Items.Cast<ListViewItem>(), item => item.SubItems.Count > 1 && item.SubItems[1].Text == "5100123");
+            }
+        }
+
+        [Fact]
+        public void SystemInfoKeepsTheModulesViewOnAMouseMoveWithButtonsHeld()
+        {
+            using (MainForm form = ShowShell())
+            using (SystemInfo info = new SystemInfo(form.Text))
+            {
+                info.ProductsInfo = (ProductManifestCollection)Field(form, "productManifestCol");
+                info.Show();
+                ((Ralsanex.Kernos.Windows.Forms.ListBox)Field(info, "listSubjects")).SelectedIndex = 2;
+                ListView table = (ListView)Field(info, "listTable");
+                string first = table.Items[0].SubItems[1].Text;
+
+                Message m = Message.Create(info.Handle, 0x0200, (IntPtr)7, IntPtr.Zero);
+                typeof(SystemInfo).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(info, new object[] { m });
+
+                Assert.Equal(first, table.Items[0].SubItems[1].Text);
             }
         }
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Ralsanex.Kernos.Instrument;
 using Ralsanex.Kernos.Platform.Detection;
@@ -15,6 +16,8 @@ using Ralsanex.Protocol.Instrument.Framework.Instrument;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery;
 using Ralsanex.Protocol.Instrument.Interop;
+using Ralsanex.Protocol.Instrument.Framework.TestSetup;
+using Ralsanex.Protocol.Instrument.TFSonetSdh;
 using Ralsanex.Protocol.ModuleCapabilitiesManager;
 using Ralsanex.Protocol.ModuleCapabilitiesManagerTypes;
 using Ralsanex.Protocol.ModuleDetection81x880;
@@ -189,6 +192,69 @@ namespace Protocol.Tests
             }
         }
 
+        private sealed class ReadyListener : ITestReadyListener
+        {
+            public Action OnBegin = () => { };
+            public volatile bool Began;
+            public void RegistrationConfirmation(bool isTestChanging, Ralsanex.Protocol.Instrument.DatabaseTypes.IDbObject template) { }
+            public void UnregistrationConfirmation() { }
+            public void BeginTestChange() { Began = true; OnBegin(); }
+            public void EndTestChange(Ralsanex.Protocol.Instrument.DatabaseTypes.IDbObject template) { }
+        }
+
+        [Fact]
+        public void DemoMode_ATestChangeWaitsForEveryListener_AndEndsWhenOneThatHasNotConfirmedUnregisters()
+        {
+            using (var instrument = new DemoInstrument())
+            {
+                WaitFor(() => instrument.State == State.Operational);
+                ICtrlTestPortal portal = ((IProtocolInstrument)instrument).CtrlTestPortal;
+                ITestReadyNotifier notifier = portal.TestReadyNotifier;
+
+                // The first listener confirms at once, the second a moment later: the change waits for the second.
+                var first = new ReadyListener();
+                first.OnBegin = () => notifier.ConfirmNotUsingTestComplete(first);
+                var second = new ReadyListener();
+                bool secondConfirmed = false;
+                second.OnBegin = () => new Thread(() => { Thread.Sleep(500); secondConfirmed = true; notifier.ConfirmNotUsingTestComplete(second); }).Start();
+                notifier.Register(first);
+                notifier.Register(second);
+                portal.SetCurrentTestTemplate(string.Empty);
+                Assert.True(secondConfirmed);
+                notifier.Unregister(first);
+                notifier.Unregister(second);
+
+                // A listener that leaves during a change without confirming does not hold the change up.
+                var leaving = new ReadyListener();
+                notifier.Register(leaving);
+                var change = new Thread(() => portal.SetCurrentTestTemplate(string.Empty));
+                change.Start();
+                WaitFor(() => leaving.Began);
+                notifier.Unregister(leaving);
+                bool ended = change.Join(TimeSpan.FromSeconds(10));
+                if (!ended)
+                {
+                    notifier.ConfirmNotUsingTestComplete(leaving);
+                    change.Join();
+                }
+                Assert.True(ended);
+            }
+        }
+
+        [Fact]
+        public void DemoMode_DeletingAllSnapshotsBeforeAnyWasTaken_DoesNothing()
+        {
+            using (var instrument = new DemoInstrument())
+            {
+                WaitFor(() => instrument.State == State.Operational);
+                string serverFiles = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ProtocolInstrument", "DEMO", "ServerFiles");
+                if (System.IO.Directory.Exists(serverFiles))
+                    System.IO.Directory.Delete(serverFiles, true);
+
+                ((IProtocolInstrument)instrument).CtrlTestPortal.TestCaseHandler.TestOperationCtrl.DeleteAllUserSnapshots();
+            }
+        }
+
         [Fact]
         public void AppliedStructureCutsTheInstrumentLinksOfTheNodesItGotBackWrapped()
         {
@@ -204,6 +270,29 @@ namespace Protocol.Tests
                 Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both, wrapped);
 
             Assert.Equal(0, node.GetActiveChildren(Ralsanex.Protocol.Instrument.TestSetup.Interop.EDirection.eDIR_Upstream).Count);
+        }
+
+        [Fact]
+        public void ACanvasNodeReportsItsPathAfterALinkIsAddedOrRemoved()
+        {
+            // A node whose path was read before its link changed, as Modify structure reads the supported children.
+            Type factoryType = typeof(TestCanvasEngine).Assembly.GetType("Ralsanex.Protocol.Instrument.Framework.FrameworkClassFactory");
+            var workContext = (Ralsanex.Kernos.Framework.Core.IWorkContext)factoryType.GetField("m_workContext", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(Activator.CreateInstance(factoryType, true));
+            ITestCanvas canvas = ((ITestCanvasEngine)new TestCanvasEngine(workContext)).TestCanvas;
+            var root = new SonetSdhRateTestCanvasNodeId(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.RateType.Oc3);
+            var leaf = new SonetSdhRateTestCanvasNodeId(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.RateType.Oc12);
+            canvas.AddNode(root, new SonetSdhTestFeatureID(), true, false);
+            canvas.AddNode(leaf, new SonetSdhTestFeatureID(), false, true);
+            Assert.False(canvas.NodeHasRootAndLeaf(leaf));
+
+            canvas.AddParentChildConnection(root, leaf, 1);
+            Assert.True(canvas.NodeHasRootAndLeaf(leaf));
+            Assert.True(canvas.NodeHasRootAndLeaf(root));
+
+            canvas.RemoveParentChildConnection(root, leaf);
+            Assert.False(canvas.NodeHasRootAndLeaf(leaf));
+            Assert.False(canvas.NodeHasRootAndLeaf(root));
         }
 
         private sealed class NoActivationContext : IActivationContext

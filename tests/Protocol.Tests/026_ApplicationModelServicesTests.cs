@@ -102,5 +102,20 @@ namespace Protocol.Tests
                 Assert.True(button.Visible && !button.Enabled);
             }
         }
+
+        [Fact]
+        public void AFlooredExponentialCountKeepsItsIntegerZeros()
+        {
+            var translator = new ValueTranslatorExponential(Ralsanex.Kernos.UI.Framework.TextInput.MaskStrings.ExponentialFormatTx,
+                                                            MaskValueTranslator<double>.RoundingMethod.Floor, true);
+            Assert.Equal("1.2E05", translator.ValueToString(129000));
+        }
+
+        [Fact]
+        public void AnInjectionRateIsTruncatedWithoutACarry()
+        {
+            var translator = new ValueTranslatorExponential(Ralsanex.Kernos.UI.Framework.TextInput.MaskStrings.InjectionRateMask);
+            Assert.Equal(string.Format("{0:0.0E00}", 1.2E-05), translator.ValueToString(1.296E-05));
+        }
     }
 }

@@ -133,6 +133,72 @@ namespace Protocol.Tests
             Assert.Equal(6u, b.Data1DerivedB);
         }
 
+        private enum Offset { Below = -1, None = 0 }
+
+        private static T TextRoundTrip<T>(IPrimitiveTextFormatter<T> formatter, T value)
+        {
+            var stream = new MemoryStream();
+            using (var writer = new AttributeWriter(stream))
+            {
+                writer.AddFileHeader();
+                writer.AddSerializerHeader("Value", formatter.Version);
+                formatter.Write(value, writer);
+                writer.AddSerializerFooter();
+                writer.AddFileFooter();
+            }
+            var reader = new AttributeReader(new MemoryStream(stream.ToArray()));
+            AttributeReader.SerializerInfo info;
+            Assert.True(reader.FindElement("Value", out info));
+            return formatter.Read(reader, info);
+        }
+
+        [Fact]
+        public void SavedTextReadsBackANegativeEnumMemberAndEveryDigitOfADouble()
+        {
+            Assert.Equal(Offset.Below, TextRoundTrip(Text.CreateEnumTextFormatter<Offset>(), Offset.Below));
+            Assert.Equal(0.1 + 0.2, TextRoundTrip(Text.CreateDoubleTextFormatter(), 0.1 + 0.2));
+        }
+
+        [Fact]
+        public void ASectionReadFromOneFileCanBeCopiedIntoAnother()
+        {
+            var source = new MemoryStream();
+            using (var writer = new AttributeWriter(source))
+            {
+                writer.AddFileHeader();
+                writer.AddSectionHeader(AttributeReader.InstrumentSection, 1);
+                writer.WriteLine("settings");
+                writer.AddSectionFooter();
+                writer.AddFileFooter();
+            }
+            byte[] section = new AttributeReader(new MemoryStream(source.ToArray())).ReadSection(AttributeReader.InstrumentSection);
+
+            var copy = new MemoryStream();
+            using (var writer = new AttributeWriter(copy))
+            {
+                writer.AddFileHeader();
+                writer.Write(section);
+                writer.AddFileFooter();
+            }
+
+            var reader = new AttributeReader(new MemoryStream(copy.ToArray()));
+            AttributeReader.SerializerInfo info;
+            Assert.True(reader.FindElement(AttributeReader.InstrumentSection, out info));
+            Assert.Equal("settings", reader.ReadValue(info));
+        }
+
+        [Fact]
+        public void ReadOnlyDictionaryViewEnumeratesInterfacePairsWithoutGenerics()
+        {
+            var dictionary = new DictionaryDbData<uint, string> { { 1, new DbData<string>("Upstream") } };
+            System.Collections.IEnumerable view = dictionary.AsReadOnly();
+
+            foreach (object item in view)
+            {
+                Assert.Equal("Upstream", ((KeyValuePair<uint, IDbData<string>>)item).Value.Value);
+            }
+        }
+
         [Fact]
         public void ReadOnlyViewFollowsTheListAndRefusesChanges()
         {

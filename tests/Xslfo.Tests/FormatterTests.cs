@@ -129,5 +129,22 @@ namespace Xslfo.Tests
             Exception e = Assert.ThrowsAny<Exception>(() => Format(Document("<fo:block>x</fo:block>", "2cm", "Letter")));
             Assert.Contains("master-reference attribute 'Letter' which does not exist", e.Message);
         }
+
+        [Fact]
+        public void BorderShorthandWithRgbColour_PaintsTheBorderInThatColour()
+        {
+            string content = PageContent(Format(Document("<fo:block border='2pt solid rgb(255,0,0)'>Box</fo:block>")));
+            Assert.Matches(@"q 1 0 0 rg [-\d. ]+ re", content);
+        }
+
+        [Fact]
+        public void CellThatStartsAndEndsARow_PutsTheNextCellInANewRow()
+        {
+            string table = "<fo:table><fo:table-column column-width='3cm'/><fo:table-column column-width='3cm'/><fo:table-body>"
+                + "<fo:table-cell><fo:block>Aa</fo:block></fo:table-cell>"
+                + "<fo:table-cell starts-row='true' ends-row='true'><fo:block>Bb</fo:block></fo:table-cell>"
+                + "<fo:table-cell><fo:block>Cc</fo:block></fo:table-cell></fo:table-body></fo:table>";
+            Assert.Equal(56.693, XOf(PageContent(Format(Document(table))), "Cc"), 2);
+        }
     }
 }
