@@ -156,7 +156,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_gbCommandResponse
             // 
-            this.m_gbCommandResponse.AvsRegistrationName = "m_gbLoopbackCommands";
+            this.m_gbCommandResponse.AvsRegistrationName = "m_gbCommandResponse";
             this.m_gbCommandResponse.Controls.Add(this.m_btnCommandResponseInject);
             this.m_gbCommandResponse.Controls.Add(this.m_lblCommandResponseAmount);
             this.m_gbCommandResponse.Controls.Add(this.m_cbCommandResponseCodeword);
