@@ -60,6 +60,12 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 				m_feacRx.Visible = false;
 				m_feacTx.Location = new System.Drawing.Point(0, 0);
 			}
+			else
+			{
+				// neither is visible
+				m_feacTx.Visible = false;
+				m_feacRx.Visible = false;
+			}
 		}
 	}
 }
