@@ -247,7 +247,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             {
                 // When generation is already running, the view is forced to continuous mode and
                 // locked, so the screen reflects a generation started elsewhere. A false flag
-                // leaves the current mode as it is.
+                // leaves the current mode as it is and unlocks the selector.
                 if (feacInjection.ContinuousAlarmGenerationStatus.Value)
                 {
                     InjectionMode = Ds3InjectionMode.Continuous;
@@ -255,6 +255,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     // list.
                     View.InjectionModeViewItem.SelectedEntryIndex = (int)InjectionMode;
                     View.InjectionModeViewItem.Enabled = false;
+                }
+                else
+                {
+                    View.InjectionModeViewItem.Enabled = true;
                 }
                 // The codeword always shows the continuous alarm type, even in manual mode,
                 // because the manual alarm type is never read back here.
