@@ -71,11 +71,11 @@ namespace Ralsanex.Otdr.F200.UI.Action
             FileInfo fileInfo = new FileInfo(activeTraceFile.Filename);
             if (!string.IsNullOrEmpty(fileInfo.Extension))
             {
-              // Replace swaps every occurrence of the extension text, not only the one at the end.
-              // For example, with ".x" as the extension, "a.x.b.x" changes in both places.
-              filename = filename.Replace(fileInfo.Extension, 
-                Resources.UnidirectionalSaveABSuffix 
-                + unidirectionalExtension);
+              // Only the extension at the end of the name is swapped for the suffix and extension.
+              // For example, with ".x" as the extension, only the last ".x" of "a.x.b.x" changes.
+              filename = filename.Substring(0, filename.Length - fileInfo.Extension.Length) 
+                + Resources.UnidirectionalSaveABSuffix 
+                + unidirectionalExtension;
             }
             else
             {
@@ -96,10 +96,10 @@ namespace Ralsanex.Otdr.F200.UI.Action
             }
 
             FileInfo saveFileInfo = new FileInfo(saveFileDialog.FileName);
-            // The comparison is case-sensitive, so an upper-case variant of the extension gets it
-            // appended a second time.
+            // The comparison ignores case, so an upper-case variant of the extension is kept as
+            // it is.
             if(string.IsNullOrEmpty(saveFileInfo.Extension) 
-              || (!saveFileInfo.Extension.Equals(unidirectionalExtension)))
+              || (string.Compare(saveFileInfo.Extension, unidirectionalExtension, true) != 0))
             {
               saveFileDialog.FileName 
                 = saveFileDialog.FileName + unidirectionalExtension;
