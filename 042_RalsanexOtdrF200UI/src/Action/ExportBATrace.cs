@@ -71,11 +71,11 @@ namespace Ralsanex.Otdr.F200.UI.Action
             FileInfo fileInfo = new FileInfo(activeTraceFile.Filename);
             if (!string.IsNullOrEmpty(fileInfo.Extension))
             {
-              // Replace swaps every occurrence of the extension text in the path, not only the
-              // trailing one.
-              filename = filename.Replace(fileInfo.Extension, 
-                Resources.UnidirectionalSaveBASuffix 
-                + unidirectionalExtension);
+              // Only the trailing extension is swapped for the suffix and unidirectional extension.
+              filename = filename.Substring(0, 
+                filename.Length - fileInfo.Extension.Length)
+                + Resources.UnidirectionalSaveBASuffix 
+                + unidirectionalExtension;
             }
             else
             {
@@ -96,10 +96,10 @@ namespace Ralsanex.Otdr.F200.UI.Action
             }
 
             FileInfo saveFileInfo = new FileInfo(saveFileDialog.FileName);
-            // The comparison is case-sensitive, so a differently cased extension leads to a
-            // doubled one.
+            // The comparison ignores case, so a differently cased extension is kept as it is.
             if(string.IsNullOrEmpty(saveFileInfo.Extension) 
-              || (!saveFileInfo.Extension.Equals(unidirectionalExtension)))
+              || (!saveFileInfo.Extension.Equals(unidirectionalExtension,
+                StringComparison.OrdinalIgnoreCase)))
             {
               saveFileDialog.FileName 
                 = saveFileDialog.FileName + unidirectionalExtension;
