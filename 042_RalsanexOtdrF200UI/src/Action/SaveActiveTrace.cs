@@ -91,10 +91,9 @@ namespace Ralsanex.Otdr.F200.UI.Action
 
 								FileInfo selected = new FileInfo(fileSave.FileName);
 
-								// The extension test is case-sensitive, so a name ending in an
-								// upper-case form of the extension gets the extension appended a
-								// second time.
-								if (string.IsNullOrEmpty(selected.Extension) || !selected.Extension.Equals(fileExtension))
+								// The extension test ignores case, so a name ending in any case
+								// form of the extension keeps its name as typed.
+								if (string.IsNullOrEmpty(selected.Extension) || !selected.Extension.Equals(fileExtension, StringComparison.OrdinalIgnoreCase))
 								{
 									fileSave.FileName = fileSave.FileName + fileExtension;
 								}
@@ -123,8 +122,9 @@ namespace Ralsanex.Otdr.F200.UI.Action
 													accept = false;
 													break;
 												case DialogResult.Cancel:
-													// Cancel here leaves the method without setting
-													// cancel, so Cancel still reads false.
+													// Cancel here leaves the method and marks the
+													// run as cancelled.
+													cancel = true;
 													return;
 											};
 
@@ -225,6 +225,7 @@ namespace Ralsanex.Otdr.F200.UI.Action
 				if (ex.ErrorCode == unchecked((int)0x80070070))
 				{
 					MessageBox.ShowWithKeypadNavigation(Resources.MessageNotEnoughSpace, mainForm.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					cancel = true;
 				}
 				else
 				{
@@ -234,18 +235,22 @@ namespace Ralsanex.Otdr.F200.UI.Action
 			catch(UnauthorizedAccessException)
 			{
 				MessageBox.ShowWithKeypadNavigation(Resources.MessageUnauthorizedAccessException, mainForm.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				cancel = true;
 			}
 			catch(PathTooLongException)
 			{
 				MessageBox.ShowWithKeypadNavigation(Resources.MessagePathTooLongException, mainForm.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				cancel = true;
 			}
 			catch(DirectoryNotFoundException ex)
 			{
 				MessageBox.ShowWithKeypadNavigation(ex.Message, mainForm.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				cancel = true;
 			}
 			catch(IOException)
 			{
 				MessageBox.ShowWithKeypadNavigation(Resources.MessageIOException, mainForm.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				cancel = true;
 			}
 			catch (Exception ex)
 			{
