@@ -71,9 +71,9 @@ namespace Ralsanex.Otdr.F200.UI.Action
                         filename = fileSave.FileName;
                         FileInfo info = new FileInfo(filename);
 
-                        // Case-sensitive check; the extension is added to the local name only, not
+                        // Case-insensitive check; the extension is added to the local name only, not
                         // to the dialog.
-                        if (string.IsNullOrEmpty(info.Extension) || !info.Extension.Equals(fileExtension))
+                        if (string.IsNullOrEmpty(info.Extension) || !info.Extension.Equals(fileExtension, StringComparison.OrdinalIgnoreCase))
                         {
                             filename += fileExtension;
                         }
