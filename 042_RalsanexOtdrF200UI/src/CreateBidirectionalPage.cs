@@ -200,9 +200,19 @@ namespace Ralsanex.Otdr.F200.UI
 					// instead of this disposed view's.
 					this.presenterFactory.Remove(PresenterName.CreateBidirectional);
 				}
+				this.openUnidirecitonalA.Dispose();
+				this.openUnidirecitonalB.Dispose();
 			}
 
 			base.Dispose(disposing);
+
+			if(disposing)
+			{
+				this.font.Dispose();
+				this.textBoxUnidirectionalA.Font.Dispose();
+				this.textBoxUnidirectionalB.Font.Dispose();
+				this.Font.Dispose();
+			}
 		}
 
 		#region Régions générées par le Concepteur de composants
