@@ -197,9 +197,8 @@ namespace Ralsanex.Otdr.F200.UI
 			string filename                  = unidirectionalAFileInfo.Name;
 			if(!String.IsNullOrEmpty(unidirectionalAFileInfo.Extension))
 			{
-				// Replace acts on every occurrence of the extension text in the name, not only the
-				// trailing one.
-				filename = filename.Replace(unidirectionalAFileInfo.Extension, Properties.Resources.BidirectionalFileExtension);
+				// Only the trailing extension of the name is replaced.
+				filename = filename.Substring(0, filename.Length - unidirectionalAFileInfo.Extension.Length) + Properties.Resources.BidirectionalFileExtension;
 			}
 			
 			traceFile.Filename = Path.Combine(this.storage.BidirectionalPath, filename);
