@@ -1472,7 +1472,7 @@ namespace Ralsanex.Otdr.F200.UI
                     ListViewItem eventItem = new ListViewItem();
                     eventItem.ImageIndex = ImageFormatter.GenerateEventSmallImage(evnt.Event);
                     eventItem.Tag = evnt.Event;
-                    eventItem.SubItems.Clear();
+                    // The item's own first sub item stands in the icon column.
                     // Only two formatted columns from the EventData are added as owner-drawn sub
                     // items.
                     for (int i = 0; i < 2; ++i)

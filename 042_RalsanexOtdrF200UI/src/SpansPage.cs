@@ -425,15 +425,13 @@ namespace Ralsanex.Otdr.F200.UI
 					this.eventTableFormatter.ShowInjectionLevel = false;
 					Collection<EventData> data = this.eventTableFormatter.BuildEventTable(this.configurationStorage.MainConfiguration.Threshold.BasicThresholds);
 
-					// One item is reused for every row. SubItems is cleared on each pass, and a
-					// clone is added, so every row gets its own copy.
-					ListViewItem item = new ListViewItem();
 					foreach (EventData dataItem in data)
 					{
+						// A new item per row keeps its own first sub item for the icon column.
+						ListViewItem item = new ListViewItem();
 						item.ImageIndex = (int)ImageFormatter.GenerateEventSmallImage(dataItem.Event);
 						item.Tag = dataItem.Event;
 
-						item.SubItems.Clear();
 						// Only the first two fields of each row are shown. The icon comes from
 						// ImageIndex, not from a text column.
 						for (int counter = 0; counter < 2; counter++)
