@@ -587,10 +587,12 @@ namespace Ralsanex.Otdr.F200.UI
 
             Kernos.Optical.Measure activeTrace = traceManager.ActiveTraceFile.ActiveTrace;
             singlePulseTrace = activeTrace as SinglePulseTrace;
-            // A plain single pulse trace returns here, so traceMeasurements.Trace is set only for
-            // a bidirectional trace.
+            // A plain single pulse trace is given to traceMeasurements and returns here.
             if (singlePulseTrace != null)
+            {
+                traceMeasurements.Trace = singlePulseTrace;
                 return;
+            }
 
             bidirectionalTrace = activeTrace as BidirectionalTrace;
             if (bidirectionalTrace == null)
