@@ -128,8 +128,8 @@ namespace Ralsanex.Otdr.F200.UI
 
             //Check if eventToSelect is already selected
             if (eventTable.Items.Count == 0 ||
-                eventTable.SelectedIndices.Count == 0 ||
-                eventTable.Items[eventTable.SelectedIndices[0]].Tag.Equals(eventToSelect))
+                (eventTable.SelectedIndices.Count > 0 &&
+                eventTable.Items[eventTable.SelectedIndices[0]].Tag.Equals(eventToSelect)))
             {
                 return;
             }
@@ -412,7 +412,7 @@ namespace Ralsanex.Otdr.F200.UI
                 {
                     eventTable.Items[selectedIndex].Selected = true;
                     eventTable.EnsureVisible(selectedIndex);
-                    SetSelectedEvent(selectedEvent);
+                    SetSelectedEvent(eventTable.Items[selectedIndex].Tag as Event);
                 }
             }
             finally
@@ -994,7 +994,7 @@ namespace Ralsanex.Otdr.F200.UI
                 // is anything to show.
                 if (toolTip != null)
                 {
-                    toolTip.Close();
+                    toolTip.Dispose();
                 }
 
                 // An empty toolTipTexts means the table has not been built since it was last
