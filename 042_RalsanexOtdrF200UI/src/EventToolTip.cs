@@ -20,6 +20,11 @@ namespace Ralsanex.Otdr.F200.UI
         {
             this.InitializeComponent();
             this.InitializeControls();
+            this.Disposed += delegate
+            {
+                this.font.Dispose();
+                this.brush.Dispose();
+            };
         }
 
         #endregion constructors
@@ -94,8 +99,8 @@ namespace Ralsanex.Otdr.F200.UI
 
         private void ResizeForm(PaintEventArgs e)
         {
-            // displayText is tested first so the null displayTexts of a new tooltip is never read,
-            // because only the DisplayText setter assigns it. Text made only of line breaks yields
+            // A new tooltip has an empty displayText and an empty displayTexts until the DisplayText
+            // setter assigns them. Text made only of line breaks yields
             // zero rows and leaves the previous size unchanged.
             if (string.IsNullOrEmpty(this.displayText) || displayTexts.Count == 0)
             {
@@ -200,8 +205,14 @@ namespace Ralsanex.Otdr.F200.UI
         private void FillForm(PaintEventArgs e)
         {
             // A 1 px black border, with the fill drawn inside it.
-            e.Graphics.DrawRectangle(new Pen(Color.Black), new Rectangle(0, 0, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1));
-            e.Graphics.FillRectangle(new SolidBrush(RalsanexColors.MessageBoxWarningBackground), new Rectangle(1, 1, this.ClientRectangle.Width - 2, this.ClientRectangle.Height - 2));
+            using (Pen borderPen = new Pen(Color.Black))
+            {
+                e.Graphics.DrawRectangle(borderPen, new Rectangle(0, 0, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1));
+            }
+            using (SolidBrush fillBrush = new SolidBrush(RalsanexColors.MessageBoxWarningBackground))
+            {
+                e.Graphics.FillRectangle(fillBrush, new Rectangle(1, 1, this.ClientRectangle.Width - 2, this.ClientRectangle.Height - 2));
+            }
 
             float locationH = 2;
             int i = 0;            
@@ -230,7 +241,10 @@ namespace Ralsanex.Otdr.F200.UI
             }
 
             // The close image is only drawn. A click anywhere on the form, box or label closes it.
-            e.Graphics.DrawImage(Ralsanex.Otdr.F200.UI.Properties.Resources.CloseToolTip, this.ClientRectangle.Width - Ralsanex.Otdr.F200.UI.Properties.Resources.CloseToolTip.Width - 3, 3);
+            using (Image closeImage = Ralsanex.Otdr.F200.UI.Properties.Resources.CloseToolTip)
+            {
+                e.Graphics.DrawImage(closeImage, this.ClientRectangle.Width - closeImage.Width - 3, 3);
+            }
         }
 
         /// <summary>
@@ -324,7 +338,7 @@ namespace Ralsanex.Otdr.F200.UI
         private List<float> columnWidth = new List<float>();
         private float lineHeight = 0;
         private string displayText = string.Empty;
-        private List<List<ToolTipItem>> displayTexts;
+        private List<List<ToolTipItem>> displayTexts = new List<List<ToolTipItem>>();
         private Point userMousePosition;
         #endregion properties
 
