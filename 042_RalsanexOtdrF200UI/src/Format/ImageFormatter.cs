@@ -50,7 +50,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
             buildGraphics = Graphics.FromImage(buildBitmap);
 
             BuildEventImage(statusEmpty, eventEmpty, statusEmpty);
-            eventSmallImageList.Images.Add(buildBitmap);
+            eventSmallImageList.Images.Add(buildBitmap.Clone() as Bitmap);
             eventImageDone.Add(null);
 
             BuildEventImage(statusEmpty, fiberSection, statusEmpty);
@@ -60,7 +60,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
             eventImageDone.Add(null);
 
             BuildEventImage(statusEmpty, fiberSection, statusStar);
-            eventSmallImageList.Images.Add(buildBitmap);
+            eventSmallImageList.Images.Add(buildBitmap.Clone() as Bitmap);
             eventImageDone.Add(null);
 
             // The images were already drawn into the list, so the source resources can be
@@ -187,7 +187,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 typeImage.Dispose();
                 secondStatusImage.Dispose();
 
-                eventSmallImageList.Images.Add(buildBitmap);
+                eventSmallImageList.Images.Add(buildBitmap.Clone() as Bitmap);
                 // Stores only the fields the lookup above compares, with a placeholder sub event
                 // to record that sub events exist.
                 PhysicalEvent eventInfo = new PhysicalEvent();
