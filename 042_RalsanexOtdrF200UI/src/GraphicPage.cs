@@ -827,8 +827,8 @@ namespace Ralsanex.Otdr.F200.UI
 
     protected override void OnResize ( EventArgs e )
     {
-      // The layout runs only when the bounds really change. Each run also adds another LostFocus
-      // handler to panelZoomDirections, so the number of handlers grows with each resize.
+      // The layout runs only when the bounds really change. Each run also reattaches the LostFocus
+      // handler to panelZoomDirections, so only one stays attached.
       if ( this.Bounds != this.graphicPageRec )
       {
         System.Drawing.Rectangle rect = new System.Drawing.Rectangle ( 0, 0, ( this.Width - GraphicPage.RightButtonWidth - 4 ), this.Height );
@@ -861,6 +861,7 @@ namespace Ralsanex.Otdr.F200.UI
         
         this.panelZoomDirections.Left = ( rectButton.Left - this.panelZoomDirections.Width );
         this.panelZoomDirections.Top = this.buttonZoomSection.Top;
+        this.panelZoomDirections.LostFocus -= new EventHandler ( this.panelZoomDirections_LostFocus );
         this.panelZoomDirections.LostFocus += new EventHandler ( this.panelZoomDirections_LostFocus );
 
         this.graphicPageRec = this.Bounds;
@@ -1003,7 +1004,10 @@ namespace Ralsanex.Otdr.F200.UI
     private FastLineCustom AddCustomFastLine ( SinglePulseTrace singlePulseTrace, ApplicationView traceDirection )
     {
       var customFastLine = this.GenerateFastLineCustom ( singlePulseTrace, traceDirection );
-	  this.graphic.Series.Add ( customFastLine );
+      if ( customFastLine != null )
+      {
+	    this.graphic.Series.Add ( customFastLine );
+      }
       return customFastLine;
     }
     #endregion
@@ -1218,7 +1222,7 @@ namespace Ralsanex.Otdr.F200.UI
         }
       }
       // Returns null when the direction is neither A nor B or when there are no samples. Callers
-      // store that null in TraceFileInfo.FastLine and pass it to Series.Add, so an empty trace
+      // store that null in TraceFileInfo.FastLine without adding it to the chart, so an empty trace
       // leaves no drawable series.
       if (datas == null || (datas.Length <= 0))
       {
@@ -1252,8 +1256,8 @@ namespace Ralsanex.Otdr.F200.UI
       fastLineCustom.DisplayRange = new DisplayRange ( 0.0, singlePulseTrace.DisplayRange, Convert.ToUnit ( 0.0 * samplingResolution + tracePosition, Unit.m, this.distanceUnit ), Convert.ToUnit ( ( datas.Length - 1.0 ) * samplingResolution + tracePosition, Unit.m, this.distanceUnit ) );
 
       fastLineCustom.TickMarks.SetTextColor(this.tickTextColor);
-      // RefreshTickMarks reads SpanStartEvent and SpanEndEvent without a null check, so it needs a
-      // trace whose event table has both span events.
+      // RefreshTickMarks adds tick marks only for a trace whose event table has both span
+      // events.
       this.RefreshTickMarks(singlePulseTrace, fastLineCustom, traceDirection);
 
       return fastLineCustom;
@@ -1272,14 +1276,20 @@ namespace Ralsanex.Otdr.F200.UI
           if ( traceAB != null )
           {
             TraceFileInfo tfiAB = bidirectionalTraceFile.InfoUnidirectionalTraceAB.FindByWavelength ( traceAB.Wavelength );
-            fastLines.Add ( tfiAB.FastLine );
+            if ( tfiAB.FastLine != null )
+            {
+              fastLines.Add ( tfiAB.FastLine );
+            }
           }
 
           SinglePulseTrace traceBA = bidirectionalTrace.TraceBA as SinglePulseTrace;
           if ( traceBA != null )
           {
             TraceFileInfo tfiBA = bidirectionalTraceFile.InfoUnidirectionalTraceBA.FindByWavelength ( traceBA.Wavelength );
-            fastLines.Add ( tfiBA.FastLine );
+            if ( tfiBA.FastLine != null )
+            {
+              fastLines.Add ( tfiBA.FastLine );
+            }
           }
         }
       }
@@ -1478,7 +1488,7 @@ namespace Ralsanex.Otdr.F200.UI
       Double maxWidth = this.CalcHorizontalDistanceBetween2Points() * 1.05;
       Double maxHeight = 0.01;
       
-      if(windowWidth < maxWidth)
+      if(windowWidth < maxWidth && !Double.IsInfinity(maxWidth))
       {
         // A zero-width window gives an infinite factor here.
         Double factor = maxWidth / windowWidth;
@@ -1709,8 +1719,11 @@ namespace Ralsanex.Otdr.F200.UI
       Double distance = 0.0;
 
       Int32 eventNumeral = 1;
-      // Both span events must be present. The guards in GenerateFastLineCustom only decide span
-      // activation; they do not protect this call.
+      // Both span events must be present; without them no tick is added.
+      if (singlePulseTrace.EventTable == null || singlePulseTrace.EventTable.SpanStartEvent == null || singlePulseTrace.EventTable.SpanEndEvent == null)
+      {
+        return;
+      }
       Double spanStartEventPosition = singlePulseTrace.EventTable.SpanStartEvent.Position;
       Double spanEndEventPosition = singlePulseTrace.EventTable.SpanEndEvent.Position;
 
@@ -1828,6 +1841,10 @@ namespace Ralsanex.Otdr.F200.UI
 
       foreach ( TraceFileInfo traceFileInfo in bidirectionnalTraceFile.InfoUnidirectionalTraceAB )
       {
+        if ( traceFileInfo.FastLine == null )
+        {
+          continue;
+        }
         // Only traces of the active file at the active wavelength get the active colour or the
         // opposite-direction colour. All other traces, including those in other files, are drawn
         // in the inactive colour. The wavelengths must match within 1e-13.
@@ -1852,6 +1869,10 @@ namespace Ralsanex.Otdr.F200.UI
 
       foreach ( TraceFileInfo traceFileInfo in bidirectionnalTraceFile.InfoUnidirectionalTraceBA )
       {
+        if ( traceFileInfo.FastLine == null )
+        {
+          continue;
+        }
         if ( ( file == this.traceManager.ActiveTraceFile ) && ( Math.Abs ( traceFileInfo.Wavelength - this.traceManager.ActiveTraceFile.ActiveWavelength ) < 1.0e-13 ) )
         {
           if ( traceFileInfo.Active )
@@ -2191,7 +2212,7 @@ namespace Ralsanex.Otdr.F200.UI
       this.buttonFull.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
       this.buttonZoomIn.DisabledButtonImage = global::Ralsanex.Otdr.F200.UI.Properties.Resources.ZoomDisabledColorZoomInXY;
       this.buttonZoomIn.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
-      this.buttonZoomOut.DisabledButtonImage = global::Ralsanex.Otdr.F200.UI.Properties.Resources.ZoomDisabledColorZoomInXY;
+      this.buttonZoomOut.DisabledButtonImage = global::Ralsanex.Otdr.F200.UI.Properties.Resources.ZoomDisabledColorZoomOutXY;
       this.buttonZoomOut.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
       this.buttonZoomAuto.DisabledButtonImage = global::Ralsanex.Otdr.F200.UI.Properties.Resources.ZoomDisabledColorZoomAuto;
       this.buttonZoomAuto.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
