@@ -67,6 +67,10 @@ namespace Ralsanex.Otdr.F200.UI
             if (singlePulseTrace == null)
             {
                 BidirectionalTrace bidiTrace = measure as BidirectionalTrace;
+                if (bidiTrace == null)
+                {
+                    throw new InvalidOperationException("There is no active trace, or the trace analysis settings cannot be loaded in the bidirectional direction.");
+                }
 
                 switch (traceManager.ApplicationView)
                 {
