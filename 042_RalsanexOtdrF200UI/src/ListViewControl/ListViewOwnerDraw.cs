@@ -120,7 +120,7 @@ namespace Ralsanex.Otdr.F200.UI.ListViewControl
 			}
 
 			// When check boxes are on, column 0 shows the check image in place of the small image.
-			if (this.CheckBoxes && e.ColumnIndex == 0) {
+			if (this.CheckBoxes && e.ColumnIndex == 0 && stateImage != null) {
 				imageAttributes.SetColorKey (imageTransparentColor, imageTransparentColor);
 				Rectangle checkBoxPosition = new Rectangle (e.Bounds.X, e.Bounds.Y + (e.Bounds.Height - stateImage.Height) / 2, stateImage.Width, stateImage.Height);
 				if (e.Header.TextAlign == HorizontalAlignment.Left) {
