@@ -55,6 +55,12 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls
                             this.SelectionStart = position - 1;
                         }
                     }
+                    // if the number has a leading positive sign swap it for the negative sign
+                    else if (this.Text.StartsWith(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.PositiveSign))
+                    {
+                        this.Text = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign + this.Text.Remove(0, 1);
+                        this.SelectionStart = position;
+                    }
                     // if the number isn't negative add the negative sign
                     else
                     {

@@ -45,6 +45,10 @@ namespace Ralsanex.Kernos.Windows.Controls {
                         }
 
                     }
+                    else if (this.Text.StartsWith("+", true, System.Globalization.CultureInfo.CurrentCulture)) {
+                        this.Text = "-" + this.Text.Remove(0, 1);
+                        this.SelectionStart = keyPosition;
+                    }
                     else {
                         this.Text = "-" + this.Text;
                         // After prepending a minus the caret moves one place right to stay on the
