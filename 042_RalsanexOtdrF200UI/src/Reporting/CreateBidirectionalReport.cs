@@ -40,7 +40,7 @@ namespace Ralsanex.Otdr.F200.UI.Reporting {
         /// </summary>
         public void StartReport() {
             reportHtmlContent.Append("<!DOCTYPE html PUBLIC \"-//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\">" + newLine);
-            reportHtmlContent.Append("<html xmlns=\"http:///www.w3.org//1999//xhtml\">" + newLine);
+            reportHtmlContent.Append("<html xmlns=\"http://www.w3.org/1999/xhtml\">" + newLine);
             reportHtmlContent.Append("<head>" + newLine);
             reportHtmlContent.Append("<meta http-equiv=\"content-type\" content=\"text/html; charset=UTF-8\" />");
             reportHtmlContent.Append("<title>" + reportTitle + "</title>" + newLine);
