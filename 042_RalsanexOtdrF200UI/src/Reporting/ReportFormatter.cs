@@ -317,15 +317,15 @@ namespace Ralsanex.Otdr.F200.UI.Reporting
 
         /// <summary>
         /// Location A is read from the A to B trace and location B from the B to A trace. Both
-        /// tables show the unit from UnitA of their own trace. FiberInformation and UnitA must not
-        /// be null here, unlike the null checks made in the general section.
+        /// tables show the unit from UnitA of their own trace. UnitA must not be null here, while
+        /// a missing FiberInformation gives an empty location cell, as in the general section.
         /// </summary>
         private void CreateSectionLocation(Trace traceAb, Trace traceBa, CreateBidirectionalReport biDirectionalReport)
         {
             biDirectionalReport.AddReportSectionLine(ReportSectionType.SectionTitle, ReportingResources.LocationA);
 
             var locationData = new ReportPartsPropertiesCollection();
-            locationData.Add(SetCellData(ReportingResources.Location, traceAb.FiberInformation.LocationA,
+            locationData.Add(SetCellData(ReportingResources.Location, traceAb.FiberInformation?.LocationA ?? string.Empty,
                 string.Empty, "250", AlignLeft));
             locationData.Add(SetCellData(ReportingResources.Operator, traceAb.OperatorA, string.Empty, "250", AlignLeft));
             locationData.Add(SetCellData(ReportingResources.UnitModel, traceAb.UnitA.ModelName,
@@ -338,7 +338,7 @@ namespace Ralsanex.Otdr.F200.UI.Reporting
             biDirectionalReport.AddReportSectionLine(ReportSectionType.SectionTitle, ReportingResources.LocationB);
 
             var locationDataTwo = new ReportPartsPropertiesCollection();
-            locationDataTwo.Add(SetCellData(ReportingResources.Location, traceBa.FiberInformation.LocationB,
+            locationDataTwo.Add(SetCellData(ReportingResources.Location, traceBa.FiberInformation?.LocationB ?? string.Empty,
                 string.Empty, "250", AlignLeft));
             locationDataTwo.Add(SetCellData(ReportingResources.Operator, traceBa.OperatorB, string.Empty, "250",
                 AlignLeft));
