@@ -298,8 +298,8 @@ namespace Ralsanex.Otdr.F200.UI.Service
             Ralsanex.Otdr.Threshold.BasicThreshold basicThreshold = CreateThreshold(double.NaN, FiberCode.SingleMode);
             foreach (int wavelength in ThresholdWavelengths)
             {
-                // The eight listed wavelengths are written to NominalWavelength, while Wavelength
-                // stays NaN from CreateThreshold.
+                // The eight listed wavelengths are written to NominalWavelength, whose setter also
+                // sets Wavelength in meters.
                 basicThreshold.NominalWavelength = wavelength;
                 threshold.BasicThresholds.Add(basicThreshold.Clone() as Ralsanex.Otdr.Threshold.BasicThreshold);
             }
@@ -316,8 +316,9 @@ namespace Ralsanex.Otdr.F200.UI.Service
                         double wavelength = (double)item;
                         if (threshold.BasicThresholds.FindByWavelength(wavelength) == null)
                         {
-                            // NominalWavelength still holds the last listed value, 1650, from the
-                            // loop above.
+                            // The 1650 left in NominalWavelength by the loop above is cleared, so the
+                            // entry is read by its exact trace wavelength.
+                            basicThreshold.NominalWavelength = 0;
                             basicThreshold.Wavelength = wavelength;
                             threshold.BasicThresholds.Add(basicThreshold.Clone() as Ralsanex.Otdr.Threshold.BasicThreshold);
                         }
