@@ -452,7 +452,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 				this.SetActiveTraceFile(this.traceFiles[this.traceFiles.Count - 1]); 
 				return;
 			}
-			this.SetActiveTraceFile(this.traceFiles[(indexTraceFile + 1) % this.traceFiles.Count]);
+			this.SetActiveTraceFile(this.traceFiles[indexTraceFile % this.traceFiles.Count]);
 		}
 
 
