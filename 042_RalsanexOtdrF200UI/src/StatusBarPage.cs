@@ -55,6 +55,7 @@ namespace Ralsanex.Otdr.F200.UI
 			SizeF sizeWavelength = e.Graphics.MeasureString(wavelengthText, font);
 			SizeF sizeFile = e.Graphics.MeasureString(filenameText, font);
 			double width = sizeWavelength.Width + sizeFile.Width;
+			string displayText = filenameText;
 
 			if (width > this.Width)
 			{
@@ -62,19 +63,20 @@ namespace Ralsanex.Otdr.F200.UI
 				{
 					// Characters are removed one at a time from the end, re-measuring with the
 					// ellipsis appended each time. The loop stops at the first length that fits.
-					filenameText = filenameText.Remove(filenameText.Length-1, 1);
-					sizeFile = e.Graphics.MeasureString(filenameText + Resources.Ellipsis, font);
+					if (displayText.Length == 0)
+						break;
+					displayText = displayText.Remove(displayText.Length-1, 1);
+					sizeFile = e.Graphics.MeasureString(displayText + Resources.Ellipsis, font);
 					width = sizeWavelength.Width + sizeFile.Width + 2f;
 				}
 				while (width > this.Width);
 
-				// The ellipsis is written back into the field, so the next paint starts from the
-				// shortened text. The full name returns only when RefreshPage reloads it from the
-				// presenter.
-				filenameText = filenameText + Resources.Ellipsis;
+				// The ellipsis is added to a local copy only, so the next paint starts from the
+				// full name again.
+				displayText = displayText + Resources.Ellipsis;
 			}
 
-			e.Graphics.DrawString(filenameText, font, brush, new RectangleF(3f, 3f, sizeFile.Width, sizeFile.Height));
+			e.Graphics.DrawString(displayText, font, brush, new RectangleF(3f, 3f, sizeFile.Width, sizeFile.Height));
 			// Right-aligned with a 3 pixel margin, matching the 3 pixel left margin of the file
 			// name.
 			e.Graphics.DrawString(wavelengthText, font, brush, new RectangleF(this.Width - sizeWavelength.Width - 3f, 3f, sizeWavelength.Width, sizeWavelength.Height));
@@ -120,6 +122,8 @@ namespace Ralsanex.Otdr.F200.UI
 				{
 					components.Dispose();
 				}
+				brush.Dispose();
+				font.Dispose();
                 // Tells the shared factory to drop the status bar presenter it created for this
                 // page in OnCreateView.
                 if (presenterFactory != null)
