@@ -135,7 +135,7 @@ namespace Ralsanex.Otdr.F200.UI
             listViewEventInfos.Columns.Add(string.Empty, 92, HorizontalAlignment.Left); // Measurement
             // The last column is narrowed by the scroll bar width, so a vertical scroll bar does
             // not force a horizontal one.
-            listViewEventInfos.Columns.Add(string.Empty, 119 - SystemInformation.VerticalScrollBarWidth, HorizontalAlignment.Left);   // Threshold
+            listViewEventInfos.Columns.Add(string.Empty, 73 - SystemInformation.VerticalScrollBarWidth, HorizontalAlignment.Left);   // Threshold
 
             listViewEventInfos.SmallImageList = new ImageList();
             listViewEventInfos.SmallImageList.ColorDepth = ColorDepth.Depth32Bit;
@@ -287,6 +287,10 @@ namespace Ralsanex.Otdr.F200.UI
 				{
 					components.Dispose();
 				}
+				if (font != null)
+				{
+					font.Dispose();
+				}
                 // Tells the shared factory to drop the SummaryDetails presenter that was created
                 // for this page in OnCreateView.
                 if (presenterFactory != null)
@@ -309,8 +313,8 @@ namespace Ralsanex.Otdr.F200.UI
             this.listViewEventInfos.TabIndex = 0;
             this.listViewEventInfos.View = System.Windows.Forms.View.Details;
             this.listViewEventInfos.FullRowSelect = true;
-            this.listViewEventInfos.Font = new System.Drawing.Font("Tahoma", 9F);
-            this.Font = new System.Drawing.Font("Tahoma", 9F);
+            this.listViewEventInfos.Font = font;
+            this.Font = font;
             this.Name = "SummaryDetailsPage";
             this.Size = new System.Drawing.Size(500, 272);
             this.Controls.Add(this.listViewEventInfos);
