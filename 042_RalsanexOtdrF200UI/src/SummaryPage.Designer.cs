@@ -80,7 +80,7 @@ namespace Ralsanex.Otdr.F200.UI
 			this.pictureBoxPass.Visible = false;
 			this.pictureBoxFail.Image = Properties.Resources.Fail24;
 			this.pictureBoxFail.Bounds = new System.Drawing.Rectangle(181, 5, 24, 24);
-			this.pictureBoxPass.Visible = false;
+			this.pictureBoxFail.Visible = false;
 
 			// Buttons
 			this.buttonDetails.Bounds = new System.Drawing.Rectangle(listViewSummary.Right + 4, 34, 94, 32);
