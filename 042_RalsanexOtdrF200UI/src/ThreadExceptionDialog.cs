@@ -201,9 +201,11 @@ namespace Ralsanex.Otdr.F200.UI
             IThreadExceptionPresenter presenter = factory.GetPresenter(Presenter.Name.ThreadException) as IThreadExceptionPresenter;
             if (presenter != null)
             {
-                // Dereferences the exception without a null check, unlike InitializeControl and
-                // the save handler.
-                presenter.Message = this.exception.Message;
+                // Skipped when no exception was given, like InitializeControl and the save handler.
+                if (this.exception != null)
+                {
+                    presenter.Message = this.exception.Message;
+                }
             }
         }
 
@@ -276,9 +278,9 @@ namespace Ralsanex.Otdr.F200.UI
 				}
 
 				FileInfo fileInfo = new FileInfo(saveFileDialog.FileName);
-				// The comparison is case sensitive, so an extension differing only in case gets
-				// the extension appended again, giving for example "report.LOG" + ".log".
-				if (string.IsNullOrEmpty(fileInfo.Extension) == true || fileInfo.Extension.Equals(Properties.Resources.ErrorReportFileExtension) == false)
+				// The comparison ignores case, so an extension differing only in case is kept
+				// as the user chose it.
+				if (string.IsNullOrEmpty(fileInfo.Extension) == true || fileInfo.Extension.Equals(Properties.Resources.ErrorReportFileExtension, StringComparison.OrdinalIgnoreCase) == false)
 				{
 					saveFileDialog.FileName += Properties.Resources.ErrorReportFileExtension;
 					fileInfo = new FileInfo(saveFileDialog.FileName);
