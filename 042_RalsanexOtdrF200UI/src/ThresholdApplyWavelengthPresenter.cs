@@ -85,26 +85,31 @@ namespace Ralsanex.Otdr.F200.UI
         /// </summary>
         public void ApplyConfiguration()
         {
-            // The lookup result is dereferenced before the null check below. A wavelength with no
-            // threshold therefore throws here instead of skipping the copy.
+            // The lookup result is cloned only after the null check below. A wavelength with no
+            // threshold therefore skips the copy.
             Ralsanex.Otdr.Threshold.BasicThreshold sourceThreshold =
-                (thresholdConfiguration.BasicThresholds.FindByWavelength(wavelength) as Ralsanex.Otdr.Threshold.BasicThreshold).Clone() as Ralsanex.Otdr.Threshold.BasicThreshold;
+                thresholdConfiguration.BasicThresholds.FindByWavelength(wavelength) as Ralsanex.Otdr.Threshold.BasicThreshold;
 
             if (sourceThreshold != null)
             {
+                sourceThreshold = sourceThreshold.Clone() as Ralsanex.Otdr.Threshold.BasicThreshold;
                 foreach (double selectedWavelength in view.SelectedWavelengths)
                 {
                     Ralsanex.Otdr.Threshold.BasicThreshold destinationThreshold =
                         thresholdConfiguration.BasicThresholds.FindByWavelength(selectedWavelength);
+
+                    if (destinationThreshold == null)
+                    {
+                        continue;
+                    }
 
                     // A single clone is mutated for each target, so a fresh clone is added on
                     // every pass. Without that, all targets would share one object.
                     sourceThreshold.Wavelength = selectedWavelength;
                     sourceThreshold.FiberCode = destinationThreshold.FiberCode;
 
-                    // Remove followed by Add replaces the threshold in place. If a selected
-                    // wavelength has no threshold, destinationThreshold is null and the FiberCode
-                    // line above throws.
+                    // Remove followed by Add replaces the threshold in place. A selected
+                    // wavelength with no threshold is skipped above.
                     thresholdConfiguration.BasicThresholds.Remove(destinationThreshold);
                     thresholdConfiguration.BasicThresholds.Add(sourceThreshold.Clone() as Ralsanex.Otdr.Threshold.BasicThreshold);
                 }
