@@ -57,6 +57,7 @@ namespace Ralsanex.Otdr.F200.UI
         private XCheckBox                                               checkBoxSpanOrl           = new XCheckBox();
         private XButton                                                 buttonApplyToOtherWavelengths = new XButton();
         private XButton                                                 buttonRevertToFactorySettings = new XButton();
+        private bool                                                    refreshingWavelength      = false;
 
         #region Construction and Disposition
         public ThresholdSetupPage()
@@ -348,13 +349,21 @@ namespace Ralsanex.Otdr.F200.UI
         }
         /// <summary>
         /// Switching wavelength reloads all limits and check boxes for the new one. This goes
-        /// through Refresh*Check, which sets Checked, and once the handlers are attached that can
-        /// apply the check state to all wavelengths.
+        /// through Refresh*Check, which sets Checked; the check box handlers ignore that while
+        /// refreshingWavelength is set.
         /// </summary>
         private void comboWavelength_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Cursor information is not changed, since this is a system wide configuration.
-            RefreshCheckBoxes();
+            refreshingWavelength = true;
+            try
+            {
+                RefreshCheckBoxes();
+            }
+            finally
+            {
+                refreshingWavelength = false;
+            }
         }
         #region Span Orl
         /// <summary>
@@ -363,6 +372,7 @@ namespace Ralsanex.Otdr.F200.UI
         /// </summary>
         private void checkBoxSpanOrl_CheckStateChanged(object sender, EventArgs e)
         {
+            if(refreshingWavelength) return;
             /// Cursor information is not changed, since this is a system wide configuration.
             SelectSpanOrlCheck();
             presenter.SetDirty();
@@ -374,6 +384,7 @@ namespace Ralsanex.Otdr.F200.UI
         /// </summary>
         private void textBoxSpanOrl_TextChanged(object sender, EventArgs e)
         {
+            if(basicThreshold.SpanOrl == null) return;
             string spanOrl = OtdrFormatter.FormatSpanOrl(basicThreshold.SpanOrl.Fail);
             if(spanOrl.Equals(textBoxSpanOrl.Text) == false)
             {
@@ -431,12 +442,14 @@ namespace Ralsanex.Otdr.F200.UI
         #region Span Length
         private void checkBoxSpanLength_CheckStateChanged(object sender, EventArgs e)
         {
+            if(refreshingWavelength) return;
             /// Cursor information is not changed, since this is a system wide configuration.
             SelectSpanLengthCheck();
             presenter.SetDirty();
         }
         private void textBoxSpanLength_TextChanged(object sender, EventArgs e)
         {
+            if(basicThreshold.SpanLength == null) return;
             string spanLength = OtdrFormatter.FormatSpanLength(basicThreshold.SpanLength.Fail);
             if(spanLength.Equals(textBoxSpanLength.Text) == false)
             {
@@ -501,12 +514,14 @@ namespace Ralsanex.Otdr.F200.UI
         #region Span Loss
         private void checkBoxSpanLoss_CheckStateChanged(object sender, EventArgs e)
         {
+            if(refreshingWavelength) return;
             /// Cursor information is not changed, since this is a system wide configuration.
             SelectSpanLossCheck();
             presenter.SetDirty();
         }
         private void textBoxSpanLoss_TextChanged(object sender, EventArgs e)
         {
+            if(basicThreshold.SpanLoss == null) return;
             string spanLoss = OtdrFormatter.FormatSpanLoss(basicThreshold.SpanLoss.Fail);
             if(spanLoss.Equals(textBoxSpanLoss.Text) == false)
             {
@@ -555,12 +570,14 @@ namespace Ralsanex.Otdr.F200.UI
         #region Fiber Section Attenuation                
         private void checkBoxFiberSectionAttenuation_CheckStateChanged(object sender, EventArgs e)
         {
+            if(refreshingWavelength) return;
             // Cursor information is not changed, since this is a system wide configuration.
             SelectFiberSectionAttenuationCheck();
             presenter.SetDirty();
         }
         private void textBoxFiberSectionAttenuation_TextChanged(object sender, EventArgs e)
         {
+            if(basicThreshold.FiberSectionAttenuation == null) return;
             string fiberSectionAttenuation = OtdrFormatter.FormatFiberSectionAttenuation(basicThreshold.FiberSectionAttenuation.Fail);
             if(fiberSectionAttenuation.Equals(textBoxFiberSectionAttenuation.Text) == false)
             {
@@ -614,12 +631,14 @@ namespace Ralsanex.Otdr.F200.UI
         #region Reflectance
         private void checkBoxReflectance_CheckStateChanged(object sender, EventArgs e)
         {
+            if(refreshingWavelength) return;
             // Cursor information is not changed, since this is a system wide configuration.
             SelectReflectanceCheck();
             presenter.SetDirty();
         }
         private void textBoxReflectance_TextChanged(object sender, EventArgs e)
         {
+            if(basicThreshold.Reflectance == null) return;
             string reflectance = OtdrFormatter.FormatReflectance(basicThreshold.Reflectance.Fail, false);
             if(reflectance.Equals(textBoxReflectance.Text) == false)
             {
@@ -667,12 +686,14 @@ namespace Ralsanex.Otdr.F200.UI
         #region Connector Loss
         private void checkBoxConnectorLoss_CheckStateChanged(object sender, EventArgs e)
         {
+            if(refreshingWavelength) return;
             /// Cursor information is not changed, since this is a system wide configuration.
             SelectConnectorLossCheck();
             presenter.SetDirty();
         }
         private void textBoxConnectorLoss_TextChanged(object sender, EventArgs e)
         {
+            if(basicThreshold.ConnectorLoss == null) return;
             string connectorLoss = OtdrFormatter.FormatConnectorLoss(basicThreshold.ConnectorLoss.Fail);
             if(connectorLoss.Equals(textBoxConnectorLoss.Text) == false)
             {
@@ -723,12 +744,14 @@ namespace Ralsanex.Otdr.F200.UI
         #region Splice Loss
         private void checkBoxSpliceLoss_CheckStateChanged(object sender, EventArgs e)
         {
+            if(refreshingWavelength) return;
             /// Cursor information is not changed, since this is a system wide configuration.
             SelectSpliceLossCheck();
             presenter.SetDirty();
         }
         private void textBoxSpliceLoss_TextChanged(object sender, EventArgs e)
         {
+            if(basicThreshold.SpliceLoss == null) return;
             string spliceLoss = OtdrFormatter.FormatSpliceLoss(basicThreshold.SpliceLoss.Fail);
             if(spliceLoss.Equals(textBoxSpliceLoss.Text) == false)
             {
