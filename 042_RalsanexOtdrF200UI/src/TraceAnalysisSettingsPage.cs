@@ -259,9 +259,9 @@ namespace Ralsanex.Otdr.F200.UI
             groupBoxPhysicalFiber.Enabled = !presenter.LockIor || !presenter.LockHelixFactor || !presenter.LockRbs;
             groupBoxEventDetection.Enabled = !presenter.LockAnalysis;
 
-            // The IOR, length, helix and RBS controls are adjusted only when event detection is
-            // unlocked. When analysis is locked, they keep their earlier enabled state.
-            if (groupBoxEventDetection.Enabled)
+            // The IOR, length, helix and RBS controls are adjusted whenever the physical fiber group
+            // is enabled, whatever the analysis lock.
+            if (groupBoxPhysicalFiber.Enabled)
             {
                 if (presenter.LockIor)
                 {
@@ -486,7 +486,7 @@ namespace Ralsanex.Otdr.F200.UI
                     cancel = true;
                     // The fallback length is the one the factory IOR gives under the current helix
                     // factor.
-                    length = PhysicalFiberCharacteristics.FindLengthByIor(defaultPhysicalFiberCharacteristics.Ior, timeOfFlight, physicalFiberCharacteristics.HelixFactor);
+                    length = Kernos.Convert.ToUnit(PhysicalFiberCharacteristics.FindLengthByIor(defaultPhysicalFiberCharacteristics.Ior, timeOfFlight, physicalFiberCharacteristics.HelixFactor), Kernos.Unit.m, OtdrFormatter.DistanceUnit);
                 }
 
                 double convertedMinLength = Kernos.Convert.ToUnit(minLength, Kernos.Unit.m, OtdrFormatter.DistanceUnit);
@@ -499,7 +499,7 @@ namespace Ralsanex.Otdr.F200.UI
             catch
             {
                 cancel = true;
-                length = PhysicalFiberCharacteristics.FindLengthByIor(defaultPhysicalFiberCharacteristics.Ior, timeOfFlight, physicalFiberCharacteristics.HelixFactor);
+                length = Kernos.Convert.ToUnit(PhysicalFiberCharacteristics.FindLengthByIor(defaultPhysicalFiberCharacteristics.Ior, timeOfFlight, physicalFiberCharacteristics.HelixFactor), Kernos.Unit.m, OtdrFormatter.DistanceUnit);
             }
 
             // UpdateLength expects meters, so the value is converted back from the display unit.
@@ -801,6 +801,7 @@ namespace Ralsanex.Otdr.F200.UI
             if (radioButtonFixedIor.Checked)
             {
                 physicalFiberCharacteristics.HelixFactor = helixFactor;
+                UpdateMinMaxForLength();
                 textBoxLength.Text = OtdrFormatter.FormatDistance(PhysicalFiberCharacteristics.FindLengthByIor(physicalFiberCharacteristics.Ior, timeOfFlight, physicalFiberCharacteristics.HelixFactor));
             }
             else if (radioButtonFixedLength.Checked)
