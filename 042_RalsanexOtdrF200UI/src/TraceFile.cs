@@ -225,7 +225,10 @@ namespace Ralsanex.Otdr.F200.UI
             {
                 // Runs even on failure. After a successful move the temporary name no longer
                 // exists, and deleting a missing file does not throw.
-                File.Delete(filenameTemporary);
+                if (!String.IsNullOrEmpty(filenameTemporary))
+                {
+                    File.Delete(filenameTemporary);
+                }
             }
         }
 
