@@ -271,11 +271,12 @@ namespace Ralsanex.Kernos.Windows.Forms
 
 				// The escape flag lasts for exactly one character, so "\\\\." escapes the second
 				// backslash and the dot is still localized.
+				bool bWasEscaping = bEscapingMaskChar;
 				bEscapingMaskChar = false;
 
 				// The escape character itself is kept in the output, so later mask parsing still
 				// sees the escape.
-				if (MaskChar[k] == PARSE_ESCAPE_CHARACTER)
+				if ( (MaskChar[k] == PARSE_ESCAPE_CHARACTER) && (!bWasEscaping) )
 					bEscapingMaskChar = true;
 				
 				strTmp .Append(cMaskChar);

@@ -282,8 +282,9 @@ namespace Ralsanex.Selnerix.Windows.Controls
                 }
                 // The escape only protects the single character after it, so the flag is cleared
                 // on every pass before it can be set again.
+                bool bWasSkipping = bSkipCheck;
                 bSkipCheck = false;
-                if (charArray[i] == PARSE_ESCAPE_CHARACTER)
+                if ((charArray[i] == PARSE_ESCAPE_CHARACTER) && (bWasSkipping == false))
                 {
                     bSkipCheck = true;
                 }

@@ -638,11 +638,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 						cCurrentChar = Convert.ToChar(Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 				
 				// Determine if the character following this character is escaped
+				bool bWasEscapedCharacter = bIsEscapedCharacter;
 				bIsEscapedCharacter = false;
 				// The escape character itself is copied into the output, so later parsing still
 				// sees the escape sequence. An escaped backslash does not escape the character
-				// after it, because the flag is reset on every loop.
-				if (tempMaskString[i] == PARSE_ESCAPE_CHARACTER)
+				// after it.
+				if ((tempMaskString[i] == PARSE_ESCAPE_CHARACTER) && !bWasEscapedCharacter)
 					bIsEscapedCharacter = true;
 
 				// Copy the mask string into the readable buffer
