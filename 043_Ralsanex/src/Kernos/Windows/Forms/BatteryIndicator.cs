@@ -610,8 +610,13 @@ namespace Ralsanex.Kernos.Windows.Forms
 					(systemPowerStatus.BatteryFlag & BatteryChargeStatus.Unknown)
 					== BatteryChargeStatus.Unknown)
 				{
-					if ((systemPowerStatus.BatteryFlag & BatteryChargeStatus.Unknown)
-						== BatteryChargeStatus.Unknown) this.unknown = true;
+					bool isUnknown = (systemPowerStatus.BatteryFlag & BatteryChargeStatus.Unknown)
+						== BatteryChargeStatus.Unknown;
+					if (this.unknown != isUnknown)
+					{
+						this.unknown = isUnknown;
+						this.shouldRefresh = true;
+					}
 					if (this.criticalUnknow == false)
 					{
 						this.batteryState = BatteryState.Error;
@@ -623,6 +628,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 				{
 					this.batteryState = BatteryState.Ok;
 					this.criticalUnknow = false;
+					this.unknown = false;
 					this.shouldRefresh = true;
 				}
 				if ((systemPowerStatus.BatteryFlag & BatteryChargeStatus.High) 
