@@ -232,7 +232,8 @@ namespace Ralsanex.Kernos.Windows.Forms
 			{ 
 				// Color map for the image 
 				Color transparentkey = TransparentColorKey(useImage); 
-				ImageAttributes attr = new ImageAttributes(); 
+				using (ImageAttributes attr = new ImageAttributes()) 
+				{ 
 				// A fully transparent black key, which is also the value of Color.Empty when no
 				// pixel is chosen, means no colour keying.
 				if ((transparentkey.A == 0 && transparentkey.R == 0 && transparentkey.G == 0 &&
@@ -266,6 +267,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 					graphicsBuffer.DrawImage(useImage, ClientRectangle, 0, 0, 
 						useImage.Width, useImage.Height, GraphicsUnit.Pixel, attr);
 				}
+				} 
 			} 
 		} 
 		
@@ -298,7 +300,8 @@ namespace Ralsanex.Kernos.Windows.Forms
 				Color transparentkey = TransparentColorKey(displayedImage); 
 				Rectangle r = new Rectangle(imgLocation.X, imgLocation.Y, 
 					displayedImage.Width, displayedImage.Height); 
-				ImageAttributes attr = new ImageAttributes(); 
+				using (ImageAttributes attr = new ImageAttributes()) 
+				{ 
 				if ((transparentkey.A == 0 && transparentkey.R == 0 && transparentkey.G == 0 &&
 					transparentkey.B == 0) || !transparentImage) 
 				{ 
@@ -328,6 +331,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 					graphicsBuffer.DrawImage(displayedImage, r, 0, 0, 
 						displayedImage.Width, displayedImage.Height, GraphicsUnit.Pixel, attr);
 				}
+				} 
 			} 
 		} 
 		
