@@ -202,6 +202,7 @@ namespace Ralsanex.Kernos.Windows.Forms
             menuButton.DisabledForeColor = buttonDisabledForeColor;
             menuButton.ForeColor = buttonForeColor;
             menuButton.Font = buttonFont;
+            menuButton.TextAlign = buttonTextAlign;
             menuButton.ImageAlign = ContentAlignment.MiddleRight;
             menuButton.Click += eventHandlerButtonClick;
         }
@@ -922,7 +923,7 @@ namespace Ralsanex.Kernos.Windows.Forms
         {
             if (displayedMenu == mainMenu)
             {
-                headerPanel.Text = mainMenu.Text;
+                headerPanel.Text = this.Text;
                 return;
             }
 
