@@ -89,23 +89,32 @@ public static class ConfigInfo
 
     /// <summary>
     /// An existing value must be "R,G,B" in invariant decimals from 0 to 255, e.g. "70,130,180"
-    /// gives FromArgb(70, 130, 180). A name missing under an existing key gives black, not
-    /// defaultColor. Fewer than three parts or non-numeric text throws inside the static
-    /// constructor, which leaves the whole class unusable.
+    /// gives FromArgb(70, 130, 180). A name missing under an existing key, fewer than three
+    /// parts, non-numeric text or a part outside 0 to 255 gives defaultColor.
     /// </summary>
     private static Color GetColorInfo(RegistryKey key, string colorName, Color defaultColor)
     {
         if (key != null)
         {
-            string value = key.GetValue(colorName, "0,0,0").ToString();
+            object raw = key.GetValue(colorName);
+            if (raw == null)
+            {
+                return defaultColor;
+            }
+            string value = raw.ToString();
 
             string[] colors = value.Split(',');
 
-            return Color.FromArgb(
-                Convert.ToInt32(colors[0], CultureInfo.InvariantCulture),
-                Convert.ToInt32(colors[1], CultureInfo.InvariantCulture),
-                Convert.ToInt32(colors[2], CultureInfo.InvariantCulture)
-                );
+            byte r, g, b;
+            if (colors.Length < 3
+                || !byte.TryParse(colors[0], NumberStyles.Integer, CultureInfo.InvariantCulture, out r)
+                || !byte.TryParse(colors[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out g)
+                || !byte.TryParse(colors[2], NumberStyles.Integer, CultureInfo.InvariantCulture, out b))
+            {
+                return defaultColor;
+            }
+
+            return Color.FromArgb(r, g, b);
         }
 
         return defaultColor;
