@@ -287,7 +287,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 								}
 								else
 								{
-									deleteChar(nCharPos);
+									isCharAdded = false;
 								}
 							}
 						}
@@ -381,6 +381,10 @@ namespace Ralsanex.Kernos.Windows.Forms
 			}
 
 			// get the CharLimit ([#-W]) with # the minvalue and W the maxvalue
+			if (i >= maskString.Length)
+			{
+				return false;
+			}
 			c = maskString[i];
 			if (maskString[i] == '[')
 			{

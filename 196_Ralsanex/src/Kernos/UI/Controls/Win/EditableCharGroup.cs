@@ -345,8 +345,8 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 									nCharCountDelta++;
 								}
 								else
-									// Set to default
-									deleteChar(nIterator);
+									// Nothing was inserted
+									bResult = false;
 							}
 						}
 					}
