@@ -142,7 +142,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 		/// Resets the <see cref="LedShape"/> property to its initial value.
 		/// </summary>
 		[ EditorBrowsable( EditorBrowsableState.Never ) ]
-		private void ResetLedShape() => this.shape = Ralsanex.Kernos.Windows.Forms.LedShape.LedElliptical;
+		private void ResetLedShape() => this.LedShape = Ralsanex.Kernos.Windows.Forms.LedShape.LedElliptical;
 		
 
 		/// <summary>
