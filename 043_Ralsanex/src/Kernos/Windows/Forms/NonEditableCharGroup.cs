@@ -178,6 +178,10 @@ internal class NonEditableCharGroup : BaseCharGroup
         if ('A' == maskChars[nCounter])
         {
             nCounter++;
+            if (nCounter >= maskChars.Length)
+            {
+                return false;
+            }
 
             // Any character but '0' turns auto-jump on, but only '0' or '1' is consumed.
             if ('0' == maskChars[nCounter])
@@ -196,7 +200,7 @@ internal class NonEditableCharGroup : BaseCharGroup
         }
 
         // checking for jumping chars
-        if ('J' == maskChars[nCounter])
+        if ((nCounter < maskChars.Length) && ('J' == maskChars[nCounter]))
         {
             nCounter++;
 
@@ -224,7 +228,7 @@ internal class NonEditableCharGroup : BaseCharGroup
         }
 
         // asserting open brace
-        if (maskChars[nCounter] == '(')
+        if ((nCounter < maskChars.Length) && (maskChars[nCounter] == '('))
         {
             nCounter++;
 

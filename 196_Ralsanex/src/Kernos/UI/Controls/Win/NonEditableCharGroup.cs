@@ -128,13 +128,13 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			if ('A' == charTemp)
 			{
 				iMaskPos++;
-				charTemp = strMask[iMaskPos];
+				charTemp = (iMaskPos < strMask.Length) ? strMask[iMaskPos] : '\0';
 				m_AutoJumpEnabled = ( charTemp != '0' );
 				if ((charTemp == '0') || (charTemp == '1'))
 					iMaskPos++;
 			}
 
-			charTemp = strMask[iMaskPos];
+			charTemp = (iMaskPos < strMask.Length) ? strMask[iMaskPos] : '\0';
 			if ('J' == charTemp)
 			{
 				iMaskPos++;
