@@ -243,7 +243,8 @@ namespace Ralsanex.Kernos.Windows.Forms
 
 				// Output the label differently when the control is disabled
 				if (Enabled)
-					e.Graphics.DrawString(Text, Font, new SolidBrush(ForeColor), boundRect, format);
+					using (SolidBrush brushFore = new SolidBrush(ForeColor))
+						e.Graphics.DrawString(Text, Font, brushFore, boundRect, format);
 				else
 				{
 					// Disabled text is drawn twice: a light copy offset by one pixel, then the
@@ -251,9 +252,9 @@ namespace Ralsanex.Kernos.Windows.Forms
 					Point labelLocation = boundRect.Location;
 					Rectangle labelBoundRect = new Rectangle(labelLocation.X, boundRect.Location.Y, boundRect.Size.Width, boundRect.Size.Height);
 					labelBoundRect.Offset(1, 1);
-					e.Graphics.DrawString(Text, Font, new SolidBrush(SystemColors.ControlLightLight), labelBoundRect, format);
+					e.Graphics.DrawString(Text, Font, SystemBrushes.ControlLightLight, labelBoundRect, format);
 					labelBoundRect.Offset(-1, -1);
-					e.Graphics.DrawString(Text, Font, new SolidBrush(SystemColors.ControlDark), labelBoundRect, format);
+					e.Graphics.DrawString(Text, Font, SystemBrushes.ControlDark, labelBoundRect, format);
 				}
 				
 				// draw the line on the control
