@@ -119,7 +119,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 				{
 					checkBoxImage = GetProperCheckbox( CheckboxState.UnknownDisabled );
 				}
-				else if (mouseDown) 
+				else if (mouseDown && hitTest) 
 				{
 					checkBoxImage = GetProperCheckbox( CheckboxState.UnknownClicked );
 				}
