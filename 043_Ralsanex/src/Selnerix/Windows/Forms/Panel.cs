@@ -89,7 +89,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 			{
 				// Every line is assumed to have the first line's height. Example: Height 60, top
 				// and bottom margins of 3 and a line height of 13 give (60-6)/13 = 4 lines.
-				SizeF textSize = graphicsBuffer.MeasureString(textLines[0], this.Font);
+				SizeF textSize = graphicsBuffer.MeasureString(textLines[0].Length > 0 ? textLines[0] : " ", this.Font);
 				int iDisplayLines = (int)((this.Height - this.textMargins.Top - this.textMargins.Bottom) / textSize.Height);
 				if (iDisplayLines > this.textLines.Length)
 				{
@@ -288,6 +288,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 			{
 				oGraphics.DrawImage(this.image, destRectangle, 0, 0, this.image.Width, this.image.Height, GraphicsUnit.Pixel, transparency_attributes); 
 			}
+			transparency_attributes.Dispose();
 		}
 		/// <summary>
 		/// Alignment depends on the size, so the whole control repaints on resize.
