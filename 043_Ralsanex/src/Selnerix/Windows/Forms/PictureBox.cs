@@ -168,8 +168,13 @@ namespace Ralsanex.Kernos.Windows.Forms
 				}
 				else
 				{
-					ControlPaint.DrawImageDisabled (e.Graphics, this.Image, 0, 0, this.BackColor);
+					using (Bitmap scaled = new Bitmap (this.Image, destlocation.Size))
+					{
+						ControlPaint.DrawImageDisabled (e.Graphics, scaled, destlocation.X, destlocation.Y, this.BackColor);
+					}
 				}
+
+				imageAttrs.Dispose();
 			}
 			else if (icon != null)
 			{
