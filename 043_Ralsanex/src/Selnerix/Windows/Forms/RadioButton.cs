@@ -248,7 +248,8 @@ namespace Ralsanex.Selnerix.Windows.Forms
 			}
 
 			// Magenta pixels in the state images are drawn as transparent.
-			ImageAttributes imageAttrs = new ImageAttributes();
+			using (ImageAttributes imageAttrs = new ImageAttributes())
+			{
 			imageAttrs.SetColorKey (Color.Magenta, Color.Magenta);
 
 			if(this.ClientSize.Width > 0 && this.ClientSize.Height > 0)
@@ -284,6 +285,7 @@ namespace Ralsanex.Selnerix.Windows.Forms
 
                     e.Graphics.DrawImage(buffer, 0, 0);
                 }
+			}
 			}
 		}
 
