@@ -57,6 +57,7 @@ namespace Ralsanex.Kernos.Windows.Controls
             {
                 m_IsBlocked = true;
                 m_waitForUpdateEvent.WaitOne(m_waitForUpdateTimeout);
+                m_IsBlocked = false;
             }
         }
 
