@@ -52,9 +52,10 @@ namespace Ralsanex.Kernos.Windows.Controls
 				// A second key press while the list is already open leaves it open instead of
 				// toggling it.
 				if (!m_editing)
+				{
+					m_editing = true;
 					comboBox.DroppedDown = true;
-
-				m_editing = true;
+				}
 			}
 			else 
 				OnEndEditMode();
@@ -201,6 +202,8 @@ namespace Ralsanex.Kernos.Windows.Controls
 				if (Control != null && cb != null && ((ComboBox)Control).Items.Count > 0 && m_editionObserver != null)
 				{
 					m_editing = true;
+					cb.DropDownClosed -= new EventHandler(OnComboBoxDrowDownClosed);
+					cb.DropDownClosed += new EventHandler(OnComboBoxDrowDownClosed);
 					m_editionObserver.NotifyEnterEditMode(Control);
 				}
 
