@@ -85,7 +85,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 			// Turning the timer off before on restarts the 2000 ms countdown. Setting Enabled to
 			// true on a running Forms timer would not reset it.
 			m_autoAdvanceCursorTimer.Enabled=false;
-			m_autoAdvanceCursorTimer.Enabled=true;
+			m_autoAdvanceCursorTimer.Enabled=m_autoAdvanceCursor;
 		}
 
 		private void EndSameKeyRoundTripSequence()
