@@ -72,8 +72,8 @@ namespace Ralsanex.Kernos.Windows.Controls
             // methods agree on which character counts as decimal.
             char decChar = System.Convert.ToChar(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
 
-            // reject spaces, and the decimal character while the string holds none yet
-            if (newChar == ' ' || (currentString.ToString().IndexOf(decChar) == -1 && newChar == decChar))
+            // reject spaces, and the decimal character once the string already holds one
+            if (newChar == ' ' || (currentString.ToString().IndexOf(decChar) != -1 && newChar == decChar))
             {
                 return false;
             }
