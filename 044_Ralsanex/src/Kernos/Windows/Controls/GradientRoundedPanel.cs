@@ -82,7 +82,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                         {
                             using (Brush backBrush = new SolidBrush(this.BackColor))
                             {
-                                using (Pen borderPen = new Pen(RalsanexColors.FocusBackColor))
+                                using (Pen borderPen = new Pen(m_borderColor))
                                 {
                                     using (LinearGradientBrush gradientBrush = new LinearGradientBrush(rect, notSelectedGradientBorderColor, notSelectedGradientColor, LinearGradientMode.Vertical))
                                     {
