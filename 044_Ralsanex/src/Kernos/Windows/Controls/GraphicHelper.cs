@@ -263,7 +263,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                     }
                 }
                 res.Append(sb);
-                if ((res.ToString().LastIndexOf("\n")) != res.Length - 1)
+                if (s.Length == 0 || (res.ToString().LastIndexOf("\n")) != res.Length - 1)
                 {
                     res.Append("\n");
                     lineHeightMax--;
@@ -276,7 +276,8 @@ namespace Ralsanex.Kernos.Windows.Controls
             }
             text = res.ToString();
             // Removes the final newline that every line was given.
-            text = text.Remove(text.Length - 1, 1);
+            if (text.Length > 0)
+                text = text.Remove(text.Length - 1, 1);
                 
             result = g.MeasureString(text, font);
                     
