@@ -135,8 +135,8 @@ namespace Ralsanex.Kernos.Windows.Controls
 		public void FillRoundRectangle(Brush brush, float x, float y, float width, float height, float radius)
 		{
 			RectangleF baseRect = new RectangleF(x, y, width, height);
-			GraphicsPath path = GetRoundedRect(baseRect, radius);
-			Graphics.FillPath(brush, path);
+			using (GraphicsPath path = GetRoundedRect(baseRect, radius))
+				Graphics.FillPath(brush, path);
 		}
 
 		public void DrawAndFillHalfRoundRectangle(Pen p, Brush fillBrush, Rectangle rc, int radius, RoundedEdgePosition roundedEdgePosition) 
@@ -212,6 +212,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 			Graphics.FillPath(brush, p);
 			Graphics.DrawPath(pen, p);
 			Graphics.SmoothingMode = SmoothingMode.Default;
+			p.Dispose();
 		
 		}
 			#endregion
@@ -233,8 +234,8 @@ namespace Ralsanex.Kernos.Windows.Controls
 		public void FillHalfRoundRectangle(Brush brush, float x, float y, float width, float height, float radius, RoundedEdgePosition roundedEdgePosition)
 	{
 		RectangleF baseRect = new RectangleF(x, y, width, height);
-		GraphicsPath path = GetHalfRoundRect(baseRect, radius, roundedEdgePosition);
-		Graphics.FillPath(brush, path);
+		using (GraphicsPath path = GetHalfRoundRect(baseRect, radius, roundedEdgePosition))
+			Graphics.FillPath(brush, path);
 	}
 
 	#endregion
@@ -256,8 +257,8 @@ namespace Ralsanex.Kernos.Windows.Controls
 		public void DrawRoundRectangle(Pen pen, float x, float y, float width, float height, float radius)
 	{
 		RectangleF baseRect = new RectangleF(x, y, width, height);
-		GraphicsPath path = GetRoundedRect(baseRect, radius);
-		Graphics.DrawPath(pen, path);
+		using (GraphicsPath path = GetRoundedRect(baseRect, radius))
+			Graphics.DrawPath(pen, path);
 	}
 		#endregion
 
@@ -277,8 +278,8 @@ namespace Ralsanex.Kernos.Windows.Controls
 		public void DrawHalfRoundRectangle(Pen pen, float x, float y, float width, float height, float radius, RoundedEdgePosition roundedEdgePosition)
 	{
 		RectangleF baseRect = new RectangleF(x, y, width, height);
-		GraphicsPath path = GetHalfRoundRect(baseRect, radius, roundedEdgePosition);
-		Graphics.DrawPath(pen, path);
+		using (GraphicsPath path = GetHalfRoundRect(baseRect, radius, roundedEdgePosition))
+			Graphics.DrawPath(pen, path);
 	}
 	#endregion
 
@@ -509,11 +510,11 @@ namespace Ralsanex.Kernos.Windows.Controls
 
 		GraphicsPath gp = new GraphicsPath();
 
-		// With radius zero or less the whole rectangle is added, yet the corner steps below still
-		// run and append to the same path.
+		// With radius zero or less the whole rectangle is added and returned at once.
 		if (radius <= 0)
 		{
 			gp.AddRectangle(r);
+			return gp;
 		}
 		else if ((corners & Corners.TopLeft) == Corners.TopLeft)
 		{
