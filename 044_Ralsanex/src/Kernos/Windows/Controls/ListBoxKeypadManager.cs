@@ -94,9 +94,10 @@ namespace Ralsanex.Kernos.Windows.Controls
 
         public bool EnterEditModeOnKeyDown() 
         {
-            // A KeyDown handler is added on every call. Entering edit mode repeatedly adds
-            // duplicate handlers, and nothing shown removes them. Returning false reports that the
+            // The KeyDown handler is removed before it is added, so entering edit mode repeatedly
+            // leaves a single handler. Returning false reports that the
             // key was not consumed.
+            Control.KeyDown -= new KeyEventHandler(control_KeyDown);
             Control.KeyDown += new KeyEventHandler(control_KeyDown);
             m_editing = true;
             return false;
