@@ -13,6 +13,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 
     private const int WM_LBUTTONDOWN = 0x201;
     private const int WM_LBUTTONUP = 0x202;
+    private const int WM_LBUTTONDBLCLK = 0x203;
     private const int WM_MOUSEMOVE = 0x200;
     private const int WM_KEYDOWN = 0x100;
     private const int WM_KEYUP = 0x101;
@@ -57,10 +58,10 @@ namespace Ralsanex.Kernos.Windows.Controls
     }
     public static void SendDoubleClick(System.Windows.Forms.Control control)
     {
-      // Two press and release pairs go out back to back, all at client point (0,0).
+      // A press and release, then a double-click press and release, go out back to back, all at client point (0,0).
       SendMessage(control.Handle, WM_LBUTTONDOWN, 0, 0);
       SendMessage(control.Handle, WM_LBUTTONUP, 0, 0);
-      SendMessage(control.Handle, WM_LBUTTONDOWN, 0, 0);
+      SendMessage(control.Handle, WM_LBUTTONDBLCLK, 0, 0);
       SendMessage(control.Handle, WM_LBUTTONUP, 0, 0);
     }
   }
