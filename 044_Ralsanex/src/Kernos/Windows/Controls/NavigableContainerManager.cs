@@ -90,7 +90,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 			// The border colour keeps the RGB of SelectedControlColor but takes its alpha from the
 			// current animation frame, so the border fades as frames count down.
 			Color paintColor = Color.FromArgb(GetAlphaLevelForAnimation(), this.SelectedControlColor);
-			Rectangle r = this.HighlightedControl.Bounds;
+			Rectangle r = GetHighlightBounds();
 			using (Pen p = new Pen(paintColor, 2))
 			{
 				Rectangle rc = r;
@@ -163,10 +163,10 @@ namespace Ralsanex.Kernos.Windows.Controls
 		{
 			if (this.HighlightedControl != null)
 			{
-				Rectangle rc = this.HighlightedControl.Bounds;
-				rc.Inflate(2, 2);
 				if (this.Control != null)
 				{
+					Rectangle rc = GetHighlightBounds();
+					rc.Inflate(2, 2);
 					this.Control.Invalidate(rc);
 				}
 			}
@@ -179,6 +179,18 @@ namespace Ralsanex.Kernos.Windows.Controls
 				m_animationTimer.Enabled = false;
 				m_animationTimer.Stop();
 			}
+		}
+		/// <summary>
+		/// Gets the bounds of the highlighted control in the hosted control's coordinates.
+		/// </summary>
+		private Rectangle GetHighlightBounds()
+		{
+			Control child = this.HighlightedControl;
+			if (child.Parent == null || child.Parent == this.Control)
+			{
+				return child.Bounds;
+			}
+			return this.Control.RectangleToClient(child.Parent.RectangleToScreen(child.Bounds));
 		}
 		private void ResetAnimation()
 		{
@@ -308,6 +320,13 @@ namespace Ralsanex.Kernos.Windows.Controls
 		{
 			if( disposing )
 			{
+				if (m_animationTimer != null)
+				{
+					m_animationTimer.Stop();
+					m_animationTimer.Tick -= new EventHandler(m_animationTimer_Tick);
+					m_animationTimer.Dispose();
+					m_animationTimer = null;
+				}
 				if(components != null)
 				{
 					components.Dispose();
