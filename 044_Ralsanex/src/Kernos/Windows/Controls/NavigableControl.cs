@@ -362,10 +362,12 @@ namespace Ralsanex.Kernos.Windows.Controls
             else
             {
                 // Register for an handle creation
+                control.HandleCreated -= new EventHandler(OnParentHandleCreated);
                 control.HandleCreated += new EventHandler(OnParentHandleCreated);
                 // The top of the chain is not yet placed on a form, so one-shot handlers are
-                // hooked here to retry once it gets a handle or a parent. Each failed lookup adds
-                // another pair of these handlers.
+                // hooked here to retry once it gets a handle or a parent. At most one pair of
+                // these handlers is kept on a given control.
+                control.ParentChanged -= new EventHandler(OnParentParentChanged);
                 control.ParentChanged += new EventHandler(OnParentParentChanged);
             }
 
@@ -395,6 +397,7 @@ namespace Ralsanex.Kernos.Windows.Controls
         private void OnParentHandleCreated(object sender, EventArgs e)
         {
             (sender as Control).HandleCreated -= new EventHandler(OnParentHandleCreated);
+            (sender as Control).ParentChanged -= new EventHandler(OnParentParentChanged);
             if(!m_isManagerRegistered)
                 RegisterManager();
         }
@@ -405,6 +408,7 @@ namespace Ralsanex.Kernos.Windows.Controls
         private void OnParentParentChanged(object sender, EventArgs e)
         {
             (sender as Control).ParentChanged -= new EventHandler(OnParentParentChanged);
+            (sender as Control).HandleCreated -= new EventHandler(OnParentHandleCreated);
             if (!m_isManagerRegistered)
                 RegisterManager();
         }
