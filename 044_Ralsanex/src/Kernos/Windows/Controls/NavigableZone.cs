@@ -31,6 +31,7 @@ namespace Ralsanex.Kernos.Windows.Controls
     private IEditableControl m_editableControlInEdition;
     private Control m_controlInEdition;
     private bool m_isListeningToFormKeyEvents;
+    private Form m_listenedForm;
     private System.Drawing.Color m_hightlightColor = RalsanexColors.DarkHoverBackColor;
     private AlphaAnimation m_controlAnimation;
     private bool m_zoneSelectionUserPaint;
@@ -150,6 +151,10 @@ namespace Ralsanex.Kernos.Windows.Controls
     protected override void OnParentChanged(EventArgs e)
     {
       base.OnParentChanged(e);
+      if (m_isListeningToFormKeyEvents && (object)m_listenedForm != this.TopLevelControl)
+      {
+        UnregisterFromFormKeyEvents();
+      }
       // OnCreateControl can run before the zone is placed in a form, so subscription is retried
       // when the parent changes.
       if (!m_isListeningToFormKeyEvents)
@@ -158,7 +163,7 @@ namespace Ralsanex.Kernos.Windows.Controls
       }
     }
     /// <summary>
-    /// This subscribes once per instance, to the first top-level form found. The cast throws if the
+    /// This subscribes once, to the top-level form found. The cast throws if the
     /// top-level control is not a Form. KeyPreview is forced on so the form raises KeyDown and
     /// KeyUp before its child controls handle them.
     /// </summary>
@@ -172,10 +177,22 @@ namespace Ralsanex.Kernos.Windows.Controls
       if (topLevelFormControl != null)
       {
         m_isListeningToFormKeyEvents = true;
+        m_listenedForm = topLevelFormControl;
         topLevelFormControl.KeyPreview = true;
         topLevelFormControl.KeyDown += new System.Windows.Forms.KeyEventHandler(OnParentFormKeyDown);
         topLevelFormControl.KeyUp += new KeyEventHandler(OnParentFormKeyUp);
       }
+    }
+
+    private void UnregisterFromFormKeyEvents()
+    {
+      if (m_listenedForm != null)
+      {
+        m_listenedForm.KeyDown -= OnParentFormKeyDown;
+        m_listenedForm.KeyUp -= OnParentFormKeyUp;
+        m_listenedForm = null;
+      }
+      m_isListeningToFormKeyEvents = false;
     }
 
     protected override void OnControlAdded(ControlEventArgs e)
@@ -217,7 +234,7 @@ namespace Ralsanex.Kernos.Windows.Controls
         {
           // The alpha comes from the running animation, so each animation frame fades the frame
           // in.
-          Color color = Color.FromArgb(ControlAnimation.AlphaLevel, Color.FromArgb(53, 109, 166));
+          Color color = Color.FromArgb(ControlAnimation.AlphaLevel, m_hightlightColor);
           Rectangle zoneRect = m_focusControl.Bounds;
           using (Pen pen = new Pen(color, 2f))
           {
@@ -479,7 +496,7 @@ namespace Ralsanex.Kernos.Windows.Controls
       {
         return;
       }
-      if ((e.KeyCode & (Keys.Control | Keys.Alt)) == 0)
+      if ((e.KeyData & (Keys.Control | Keys.Alt)) == 0)
       {
         // ProcessArrowKey returns false for any non-arrow key and for disabled directions, so only
         // then is Enter checked.
@@ -1179,6 +1196,7 @@ namespace Ralsanex.Kernos.Windows.Controls
           if (this.m_waitingKeyUpForEdition)
           {
             m_editableControlInEdition.EnterEditModeOnKeyUp();
+            m_waitingKeyUpForEdition = false;
           }
         }
       }
@@ -1210,6 +1228,10 @@ namespace Ralsanex.Kernos.Windows.Controls
       if (disposing && (components != null))
       {
         components.Dispose();
+      }
+      if (disposing)
+      {
+        UnregisterFromFormKeyEvents();
       }
       base.Dispose(disposing);
       // The zone is unregistered after the base dispose. This only happens if it is still
