@@ -168,9 +168,9 @@ namespace Ralsanex.Kernos.Windows.Controls
 		/// </summary>
 		private bool LoadColorsFromRegistry()
 		{
-			// With the static instance built from an empty path, this opens the HKEY_LOCAL_MACHINE
-			// root itself unless a later constructor call changed the path.
-			RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(s_themeRegistryPath);
+			// With the static instance built from an empty path, no theme key is opened unless a
+			// later constructor call changed the path.
+			RegistryKey registryKey = (s_themeRegistryPath == String.Empty) ? null : Registry.LocalMachine.OpenSubKey(s_themeRegistryPath);
 			// Falls back to the platform key when the theme key does not exist or cannot be
 			// opened.
 			if (registryKey == null)
