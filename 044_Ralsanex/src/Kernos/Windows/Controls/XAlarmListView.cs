@@ -355,11 +355,10 @@ namespace Ralsanex.Kernos.Windows.Controls
             if (string.IsNullOrEmpty(text))
                 return;
 
-            string[] split = text.Split(new[] { '\r', '\n' });
+            string[] split = text.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
             // Each line gets an equal slice of the bounds height, so with a 16-pixel-high text
-            // area and two lines each slice is 8 pixels. Splitting on '\r' and '\n' separately
-            // turns a "\r\n" pair into two lines with an empty one between them, so a CRLF string
-            // takes three slices.
+            // area and two lines each slice is 8 pixels. A "\r\n" pair counts as a single line
+            // break, so a string with one CRLF takes two slices.
             int height = bounds.Height / split.Length;
             int top = bounds.Top;
 
@@ -442,11 +441,13 @@ namespace Ralsanex.Kernos.Windows.Controls
                         // the filled corners of the first and last rows.
                         GraphicsPath path = GraphicsHelper2D.GetRoundRectangle(new Rectangle(0, 0, Width, bottom + 1), 14, m_roundedCorners);
                         g.DrawPath(p, path);
+                        path.Dispose();
                     }
                     else
                     {
                         GraphicsPath path = GraphicsHelper2D.GetRoundRectangle(new Rectangle(0, 0, Width, Height + 1), 14, m_roundedCorners);
                         g.DrawPath(p, path);
+                        path.Dispose();
                     }
                 }
             }
@@ -456,10 +457,9 @@ namespace Ralsanex.Kernos.Windows.Controls
         {
             XAlarmListViewItem item = this.Items[index];
 
-            // Disabled items always use the shared disabled text colour. The DisabledTextColor
-            // property is not consulted here, so changing that property has no effect on row text.
+            // Disabled items use the DisabledTextColor property for their row text.
             if (!item.Enabled)
-                return RalsanexColors.DisabledText;
+                return m_disabledTextColor;
 
             switch (item.AlarmState)
             {
@@ -566,6 +566,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                 format.Alignment = item.StringAlignment;
 
                 SplitCrLfAndDrawText(g, item.Text, item.InheritFont ? Font : item.Font, foreBrush, textBounds, format);
+                format.Dispose();
                 // From here on, left is the X of the next column. It includes the strip offset
                 // when the strip is present, so every column after the first is shifted right by
                 // the strip width.
@@ -594,6 +595,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                         subFormat.Alignment = subItem.StringAlignment;
 
                         SplitCrLfAndDrawText(g, subItem.Text, subItem.InheritFont ? Font : subItem.Font, foreBrush, textBounds, subFormat);
+                        subFormat.Dispose();
 
                     }
                     left += this.Columns[columnIndex].Width;
@@ -622,10 +624,10 @@ namespace Ralsanex.Kernos.Windows.Controls
                     y = bounds.Y + bounds.Height / 2 - image.Height / 2;
                     break;
                 case ContentAlignment.TopCenter:
-                    // TopCenter adds the top margin to X, not Y, and sets Y with no margin.
+                    // TopCenter centres X and offsets Y by the top margin.
                     // Unlisted alignments, such as TopLeft, use the left and top margins.
-                    x = bounds.X + bounds.Width / 2 - image.Width / 2 + imageMargins.Top;
-                    y = bounds.Y;
+                    x = bounds.X + bounds.Width / 2 - image.Width / 2;
+                    y = bounds.Y + imageMargins.Top;
                     break;
                 case ContentAlignment.TopRight:
                     x = bounds.X + bounds.Width - image.Width - imageMargins.Right;
@@ -768,6 +770,7 @@ namespace Ralsanex.Kernos.Windows.Controls
             g.FillPath(br1, path);
             g.FillPath(br2, path);
             g.SmoothingMode = oldSmoothingMode;
+            path.Dispose();
         }
 
         private void DrawIndicatorBackgroundTwoState(GraphicsHelper2D graphics, int index, Rectangle itemBounds)
@@ -821,7 +824,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                         // through the rounded border.
                         if (Items.Count == 1)
                         {
-                            DrawFillRectangleCorners(graphics.Graphics, itemBounds, 7, historyBrush, backBrush, m_roundedCorners);
+                            DrawFillRectangleCorners(graphics.Graphics, itemBounds, 7, historyBrush, backBrush, m_roundedCorners, RoundedEdgePosition.Top);
                             if (m_historyIndicatorPresent && Items[index].HistoryOn && Items[index].Enabled)
                             {
                                 DrawFillRectangleCorners(graphics.Graphics, historyBounds, 7, historyBrush, historyOnBrush, m_roundedCorners,RoundedEdgePosition.Left);
@@ -937,7 +940,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                         {
                             if (Items.Count == 1)
                             {
-                                DrawFillRectangleCorners(graphics.Graphics, itemBounds, 7, historyBrush, alarmColorBrush, m_roundedCorners);
+                                DrawFillRectangleCorners(graphics.Graphics, itemBounds, 7, historyBrush, alarmColorBrush, m_roundedCorners, RoundedEdgePosition.Top);
                                 if (historyPresent && Items[index].Enabled)
                                 {
                                     DrawFillRectangleCorners(graphics.Graphics, historyBounds, 7, historyOnBrush, historyColorBrush, m_roundedCorners, RoundedEdgePosition.Left);
