@@ -103,7 +103,7 @@ namespace Ralsanex.Kernos.Windows.Controls {
       set {
         m_avsRegistrationName = value;
         // Apply the registration namespace to the subordinate control
-        m_checkBox.AvsRegistrationName = string.Format("{0}.{1}", m_avsRegistrationName, m_checkBox.AvsRegistrationName);
+        m_checkBox.AvsRegistrationName = string.Format("{0}.{1}", m_avsRegistrationName, "CheckBox");
       }
     }
 
