@@ -71,6 +71,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                 }
                 paintGraphics.DrawString(Text, Font, buttonTextBrush, textRectangle, buttonStringFormat);
             }
+            buttonStringFormat.Dispose();
         }
 
         private Image ResizeImage(Image imageToResize, int newWidth, int newHeight)
