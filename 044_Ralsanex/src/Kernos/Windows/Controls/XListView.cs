@@ -66,10 +66,7 @@ namespace Ralsanex.Kernos.Windows.Controls
           return;
         }
       }
-      else
-      {
-        base.OnKeyDown(e);
-      }
+      base.OnKeyDown(e);
     }
 
     protected override void OnGotFocus(EventArgs e)
