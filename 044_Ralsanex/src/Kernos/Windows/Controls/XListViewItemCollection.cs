@@ -112,13 +112,19 @@ namespace Ralsanex.Kernos.Windows.Controls
 		public virtual void Insert(int index, XListViewItem item)
 		{
 			item.Invalidated += new EventHandler(listViewItem_Invalidated);
-			// Index is set to the current count, not to the insert position, so items inserted
-			// before the end keep an index that differs from their place in the list.
-			item.Index = List.Count;
+			// Index is set to the insert position, and the items after it are renumbered so every
+			// index matches its place in the list.
+			item.Index = index;
 			m_owner.SetItemBounds(item);
 			item.CheckboxControl = new XCheckBox(false);
 			item.Parent = m_owner;
 			List.Insert(index, item);
+			for (int i = index + 1; i < List.Count; i++)
+			{
+				this[i].Index = i;
+				m_owner.SetItemBounds(this[i]);
+			}
+			m_owner.Invalidate();
 		}
 		public virtual void Remove(XListViewItem item)
 		{
@@ -176,6 +182,14 @@ namespace Ralsanex.Kernos.Windows.Controls
 			// Parent is cleared again so removals through the base RemoveAt, which skip Remove,
 			// also unlink the item.
 			item.Parent = null;
+			item.Invalidated -= new EventHandler(listViewItem_Invalidated);
+			item.CheckboxControl.Visible = false;
+			for (int i = index; i < List.Count; i++)
+			{
+				this[i].Index = i;
+				m_owner.SetItemBounds(this[i]);
+			}
+			m_owner.Invalidate();
 			OnItemRemoved(new XListViewItemArgs(index, (XListViewItem)value));
 		}
 		/// <summary>
