@@ -220,7 +220,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                 {
                     // Reading AlphaLevel requires m_controlAnimation, which exists only when
                     // keypad navigation was enabled in the constructor.
-                    Color color = Color.FromArgb(m_controlAnimation.AlphaLevel, Color.FromArgb(53, 109, 166));
+                    Color color = Color.FromArgb(m_controlAnimation.AlphaLevel, m_hightlightColor);
                     Rectangle rectangle = m_focusControl.Bounds;
                     using (Pen pen = new Pen(color, 2f))
                     {
@@ -435,7 +435,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                     return;
                 }
 
-                if ((e.KeyCode & (Keys.Control | Keys.Alt)) == 0)
+                if ((e.KeyData & (Keys.Control | Keys.Alt)) == 0)
                 {
                     if (!this.ProcessArrowKey(e.KeyCode) && e.KeyCode == Keys.Return)
                     {
@@ -996,7 +996,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 
         public void NotifyFocusChange(Control control)
         {
-            if (m_zoneActivationManager != null)
+            if (m_zoneActivationManager != null && m_zoneActivationManager.Enabled)
             {
                 bool isNavigable = false;
                 // Focus on a disabled or non-stop control is ignored, so the zone is neither
