@@ -43,7 +43,7 @@ namespace Ralsanex.Kernos.Windows.Controls {
             return base.ProcessDialogKey(keyData);
         }
 
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)] 
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)] 
         public Color SelectedControlColor {
             get {
                 // The manager is null after Dispose; the cached field then keeps the property

@@ -34,7 +34,7 @@ namespace Ralsanex.Selnerix.Windows.Controls
             return new XFlowLayoutPanelAccessibilityObject(this);
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public Color SelectedControlColor
         {
             get

@@ -156,7 +156,7 @@ namespace Ralsanex.Kernos.Windows.Controls
         }
 
         [Category("Appearance")]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public Color SelectedControlColor
         {
             // Reads through to the manager so the value shown always matches the one it uses; the
