@@ -19,6 +19,7 @@ namespace Ralsanex.Kernos.Windows.Controls
         private EPassFailImageSize m_passFailImageSize;
         private bool m_imageVisible;
         private bool m_textVisible;
+        private System.Drawing.Image m_ownedImage;
 
         protected override void Dispose(bool disposing)
         {
@@ -27,6 +28,11 @@ namespace Ralsanex.Kernos.Windows.Controls
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing && m_ownedImage != null)
+            {
+                m_ownedImage.Dispose();
+                m_ownedImage = null;
+            }
         }
 
         /// <summary>
@@ -79,7 +85,7 @@ namespace Ralsanex.Kernos.Windows.Controls
             // switch below is not reached.
             if (!ImageVisible || ResultStatus == EPassFailIndicatorStatus.None)
             {
-                Image = null;
+                SetOwnedImage(null);
                 return;
             }
 
@@ -99,23 +105,37 @@ namespace Ralsanex.Kernos.Windows.Controls
                 pass_img = Properties.Resource.Pass;
             }
 
-            // MakeTransparent runs on every update, on the shared resource bitmaps returned by
-            // Properties.Resource.
+            // MakeTransparent runs on every update, on the bitmaps returned by
+            // Properties.Resource, which hands out a new copy on each access.
             fail_img.MakeTransparent();
             pass_img.MakeTransparent();
 
             switch (ResultStatus)
             {
                 case EPassFailIndicatorStatus.Fail:
-                    Image = fail_img;
+                    SetOwnedImage(fail_img);
+                    pass_img.Dispose();
                     break;
                 case EPassFailIndicatorStatus.Pass:
-                    Image = pass_img;
+                    SetOwnedImage(pass_img);
+                    fail_img.Dispose();
                     break;
                 case EPassFailIndicatorStatus.None:
-                    Image = null;
+                    SetOwnedImage(null);
+                    fail_img.Dispose();
+                    pass_img.Dispose();
                     break;
             }
+        }
+
+        private void SetOwnedImage(System.Drawing.Image image)
+        {
+            Image = image;
+            if (m_ownedImage != null && m_ownedImage != image)
+            {
+                m_ownedImage.Dispose();
+            }
+            m_ownedImage = image;
         }
 
         private void UpdateText()
