@@ -512,6 +512,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 					g.SmoothingMode = SmoothingMode.AntiAlias;
 					g.FillPath( gray, shadowPath );
  					g.DrawPath( gray2, shadowPath );
+					shadowPath.Dispose();
 				}
 			} 
 			using ( Brush buttonBrush = GetButtonBrush() )
@@ -525,6 +526,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 				g.FillPath( buttonMainColorBrush, buttonPath );
 				g.FillPath( buttonBrush, buttonPath); 
 				g.DrawPath( buttonBorderPen, buttonPath );
+				buttonPath.Dispose();
 			}
 			// The dotted focus outline is suppressed while a selection is painted, since the halo
 			// already marks the button.
@@ -539,6 +541,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 					Rectangle dashBounds = new Rectangle(4, 4, Width-8, Height-8);
 					GraphicsPath dashPath = GraphicsHelper2D.GetRoundRectangle( dashBounds, 12, RoundedCorners );
 					g.DrawPath( dash, dashPath );
+					dashPath.Dispose();
 					g.SmoothingMode = SmoothingMode.AntiAlias;
 				}
 			}
@@ -623,6 +626,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 			{
 				g.FillRectangle( buttonBackground, r );
 				g.FillRectangle( backBrush, r );
+				backBrush.Dispose();
 				Rectangle shadowRect = new Rectangle( r.X + 1, r.Y + 1, r.Width -3, r.Height );
 				g.DrawRectangle( darkShadow, shadowRect );
 				r.Height -= 1;
@@ -661,6 +665,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 					graphicsObject.SmoothingMode = SmoothingMode.AntiAlias;
 					graphicsObject.FillPath( gray, shadowPath ); 
 					graphicsObject.DrawPath( gray2, shadowPath );
+					shadowPath.Dispose();
 				}
 			} 
 			Rectangle buttonBounds = PaintSelection ? boundsNoShadow : pressedBounds;
@@ -719,6 +724,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 					border = new Pen(Color.FromArgb(150, (int)borderColor.R, (int)borderColor.G, (int)borderColor.B));
 				}
 				cloneGraphics.DrawPath( border, path );
+				path.Dispose();
 				border.Dispose();
 				if ( focusEnabled && this.Enabled ) 
 				{
@@ -729,6 +735,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 						Rectangle dashBounds = new Rectangle(2, 2, buttonBounds.Width -4, buttonBounds.Height -4);
 						GraphicsPath dashPath = GraphicsHelper2D.GetRoundRectangle( dashBounds, 12,m_roundedCorners );
 						cloneGraphics.DrawPath( dash, dashPath );
+						dashPath.Dispose();
 						cloneGraphics.SmoothingMode = SmoothingMode.AntiAlias;
 					}
 				}
