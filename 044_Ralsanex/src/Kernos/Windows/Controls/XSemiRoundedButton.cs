@@ -115,8 +115,8 @@ namespace Ralsanex.Kernos.Windows.Controls
             Rectangle clientRectangle = ClientRectangle;
             g.FillRectangle(background, clientRectangle);
 
-            Color color1 = Color.FromArgb(63, Color.Black);
-            Color color2 = Color.FromArgb(127, Color.White);
+            Color color1 = Color.FromArgb(127, Color.White);
+            Color color2 = Color.FromArgb(63, Color.Black);
 
             ColorBlend cbl = new ColorBlend(4);
             cbl.Colors[0] = color1;
