@@ -717,10 +717,14 @@ namespace Ralsanex.Kernos.Windows.Controls
             get { return m_autoScroll; }
             set
             {
-                // With no scroller attached, the new value is not stored at all.
-                if (this.m_scrollerControl != null && m_autoScroll != value)
+                // With no scroller attached, only the new value is stored.
+                if (m_autoScroll != value)
                 {
                     m_autoScroll = value;
+                    if (this.m_scrollerControl == null)
+                    {
+                        return;
+                    }
                     if (!m_autoScroll)
                     {
                         m_scrollerControl.Scroll -= new ScrollEventHandler(m_scrollerControl_Scroll);
@@ -804,17 +808,17 @@ namespace Ralsanex.Kernos.Windows.Controls
                 int l_j = l_oneScreenItemCount - 1;
                 // Walks the list one screen at a time and takes the start of the block that holds
                 // the selection as the new first row.
-                while (l_j < this.Items.Count)
+                while (l_i <= l_j && l_i < this.Items.Count)
                 {
                     if ((this.SelectedIndex >= l_i)
                         &&
-                        (this.SelectedIndex < l_j))
+                        (this.SelectedIndex <= l_j))
                     {
                         this.m_firstViewedItemIndex = l_i;
                         return;
                     }
                     l_i = l_j + 1;
-                    l_j = l_i + l_oneScreenItemCount;
+                    l_j = l_i + l_oneScreenItemCount - 1;
                 }
             }        
         }
@@ -911,11 +915,11 @@ namespace Ralsanex.Kernos.Windows.Controls
         public XListViewItem GetItemAt(MouseEventArgs e)
         {
             XListViewItem l_match = null;
-            // Clicks on the header area return null. The row index counts from the first item in
-            // the collection: a click at Y 75 with a 30 px header and 20 px rows gives index 2.
+            // Clicks on the header area return null. The row index counts from the first viewed
+            // item: a click at Y 75 with a 30 px header and 20 px rows gives that index plus 2.
             if (e.Y > GetColumnHeaderHeight())
             {
-                int l_itemIndex = (e.Y - GetColumnHeaderHeight()) / this.m_itemHeight;
+                int l_itemIndex = (e.Y - GetColumnHeaderHeight()) / this.m_itemHeight + this.m_firstViewedItemIndex;
                 if (l_itemIndex < this.m_items.Count)
                 {
                     l_match = this.m_items[l_itemIndex];
@@ -989,7 +993,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                 item.Bounds = l_itemRectangle;
             }
 
-            int l_left = m_columns[0].Width;
+            int l_left = m_columns.Count > 0 ? m_columns[0].Width : 0;
             for (int i = 0; i < item.SubItems.Count; i++)
             {
                 XListViewSubItem l_itemToUpdate = item.SubItems[i];
@@ -1259,10 +1263,10 @@ namespace Ralsanex.Kernos.Windows.Controls
             // so the cursor moves with the mouse.
             if (this.SelectItemOnMouseMove && m_selectable && !m_multiSelectable)
             {
-                // Y above the header can give a negative row. The range check below drops it.
+                // Y above the bottom of the header is dropped by the check below.
                 int l_rowNumber = ((e.Y - GetColumnHeaderHeight()) / m_itemHeight);
                 l_rowNumber += this.m_firstViewedItemIndex;
-                if (l_rowNumber >= 0 && l_rowNumber < this.Items.Count)
+                if (e.Y >= GetColumnHeaderHeight() && l_rowNumber >= 0 && l_rowNumber < this.Items.Count)
                 {
                     this.SelectedIndex = l_rowNumber;
                 }
@@ -1759,6 +1763,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 
                 l_visibleIndex++;
             }
+            l_oStringFormatItem.Dispose();
         }
 
         private void SplitCrLfAndDrawText(
@@ -1770,11 +1775,11 @@ namespace Ralsanex.Kernos.Windows.Controls
             StringFormat stringFormat)
         {
             // The text must not be null, because Split is called on it directly.
-            string[] l_lines = text.Split(new char[] { '\r', '\n' });
-            // Each piece of the split gets an equal share of the height. Splitting on '\r' and
-            // '\n' separately turns "A\r\nB" into three pieces, "A", "" and "B", so in a 20 px
-            // cell each piece gets 6 px. Any remainder of the integer division is left blank at
-            // the bottom.
+            string[] l_lines = text.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
+            // Each line of the split gets an equal share of the height. A "\r\n" pair counts as a
+            // single line break, so "A\r\nB" gives two pieces, "A" and "B", and in a 20 px cell
+            // each piece gets 10 px. Any remainder of the integer division is left blank at the
+            // bottom.
             int l_lineHeight = bounds.Height / l_lines.Length;
             int l_currentTextLocation = bounds.Top;
 
@@ -2053,10 +2058,10 @@ namespace Ralsanex.Kernos.Windows.Controls
 
                         this.m_cursorIndex++;
 
-                        // Pixel position of the cursor row counted from the top of the list. Once
+                        // Pixel position of the cursor row's bottom counted from the top of the list. Once
                         // it passes the control height, the view scrolls so the cursor is the last
                         // row: with cursor 7 and 5 rows, the first row becomes 3.
-                        int l_cursorPosition = this.ColumnHeadersHeight + (this.m_cursorIndex * this.ItemHeight);
+                        int l_cursorPosition = this.ColumnHeadersHeight + ((this.m_cursorIndex + 1) * this.ItemHeight);
 
                         if (l_cursorPosition > this.Height)
                         {
@@ -2090,7 +2095,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 
                         this.SelectedIndex += 1;
 
-                        int l_cursorPosition = this.ColumnHeadersHeight + (this.SelectedIndex * this.ItemHeight);
+                        int l_cursorPosition = this.ColumnHeadersHeight + ((this.SelectedIndex + 1) * this.ItemHeight);
 
                         if (l_cursorPosition > this.Height)
                         {
@@ -2313,6 +2318,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                 // Clearing the items first raises ItemRemoved for each item while the control
                 // still exists, which detaches their checkboxes.
                 m_items.Clear();
+                m_updateTimer.Dispose();
                 m_penBorder.Dispose();
                 m_penGradient1.Dispose();
                 m_penGradient2.Dispose();
