@@ -93,7 +93,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                 ShowReadOnlyTextBox(); }
         }
 
-        [global::System.ComponentModel.DefaultValue(240)]
+        [global::System.ComponentModel.DefaultValue(243)]
         public new int DropDownHeight
         {
             get { return base.DropDownHeight; }
@@ -269,9 +269,14 @@ namespace Ralsanex.Kernos.Windows.Controls
                 m_dropDown.ListBox.Cancel -= new EventHandler(listBox_Cancel);
                 m_dropDown.ListBox.Accept -= new EventHandler(listBox_Accept);
                 m_dropDown.LostFocus -= new EventHandler(m_dropDown_LostFocus);
+                XTouchComboBoxDropDown dropDown = m_dropDown;
                 m_dropDown.Close();
                 m_bDroppedDown = false;
                 m_dropDown = null;
+                if (dropDown.IsHandleCreated)
+                    dropDown.BeginInvoke(new MethodInvoker(dropDown.Dispose));
+                else
+                    dropDown.Dispose();
                 OnEndEditMode();
             }
         }
@@ -377,8 +382,9 @@ namespace Ralsanex.Kernos.Windows.Controls
         }
 
         /// <summary>
-        /// Toggles the popup. An open popup is closed. Otherwise the list opens only if more than 1
-        /// ms has passed since the last hide, so the click that dismissed it doesn't reopen it.
+        /// Toggles the popup. An open popup is closed. Otherwise the list opens only if more than the
+        /// system double-click time has passed since the last hide, so the click that dismissed it
+        /// doesn't reopen it.
         /// </summary>
         private void AutoDropDown()
         {
@@ -388,7 +394,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                 return;
             }
 
-            if ((DateTime.Now - m_lastHideTime).TotalMilliseconds > 1)
+            if ((DateTime.Now - m_lastHideTime).TotalMilliseconds > SystemInformation.DoubleClickTime)
             {
                 // Items.Count must be above zero to enter edit mode here. An empty list can still
                 // open but doesn't notify the observer.
