@@ -46,6 +46,11 @@ namespace Ralsanex.Kernos.Windows.Controls
 				{
 					m_scroller.Visible = true;
 					m_listBox.Width = Width-m_scroller.Width;
+					if(ListBox.Columns.Count > 0)
+					{
+						ListBox.Columns[0].Width = Width-m_scroller.Width;
+						ListBox.Invalidate();
+					}
 					updateScrollerPosition();
 
 				}
