@@ -18,9 +18,10 @@ namespace Ralsanex.Kernos.Windows.Controls {
         private string m_text;
         private StringAlignment m_stringAlignment;
         /// <summary>
-        /// Each sub-item creates its own Font instance by default.
+        /// All sub-items share one default Font instance.
         /// </summary>
-        private Font m_font = new Font( "Tahoma", 9, FontStyle.Regular );
+        private static readonly Font s_defaultFont = new Font( "Tahoma", 9, FontStyle.Regular );
+        private Font m_font = s_defaultFont;
         private bool m_inheritFont = true;
         /// <summary>
         /// Defaults to false, so a new sub-item starts disabled until Enabled is set.

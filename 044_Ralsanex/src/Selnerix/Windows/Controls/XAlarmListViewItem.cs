@@ -41,7 +41,8 @@ namespace Ralsanex.Kernos.Windows.Controls
         }
 
         #region Font
-        private Font m_font = new Font("Tahoma", 9f, FontStyle.Regular);
+        private static readonly Font s_defaultFont = new Font("Tahoma", 9f, FontStyle.Regular);
+        private Font m_font = s_defaultFont;
         /// <summary>
         /// Gets or sets the font.
         /// </summary>
