@@ -104,11 +104,11 @@ namespace Ralsanex.Kernos.Windows.Controls
         /// following zone whose CanBeActivated is true. With four zones and the active one at index
         /// 2, it tests 3, 0 and 1 in that order. If no other zone qualifies, the loop stops back at
         /// the starting index and returns it, so the current zone stays selected. With no active
-        /// zone the walk starts from index 0 and never tests index 0 itself.
+        /// zone the walk tests every zone from index 0 and returns -1 if none qualifies.
         /// </summary>
         private int GetNextAvailableZoneIndex()
         {
-            int activatedZoneIndex = 0;
+            int activatedZoneIndex = m_zones.Count - 1;
             if (m_activatedZone != null)
             {
                 activatedZoneIndex = m_zones.IndexOf(m_activatedZone);
@@ -130,10 +130,10 @@ namespace Ralsanex.Kernos.Windows.Controls
                     found = true; 
 
                     // Special case: search for the first zone
-                    if (m_activatedZone == null)
+                    if (m_activatedZone == null && !m_zones[index].CanBeActivated)
                     {
-                        // Nothing has been tested and no zone has been found: no zone is available
-                        activatedZoneIndex = -1;
+                        // The last zone cannot be activated either: no zone is available
+                        index = -1;
                     }
                     
                 
@@ -144,7 +144,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                 }
             }
 
-            // The value returned here is the loop index, so this method never returns -1.
+            // The value returned here is the loop index, or -1 when no zone is available.
             return index;
         }
         #endregion
@@ -256,8 +256,7 @@ namespace Ralsanex.Kernos.Windows.Controls
             {
                 // Find next activable zone
                 int index = GetNextAvailableZoneIndex();
-                // This branch is never reached, because GetNextAvailableZoneIndex never returns
-                // -1.
+                // This branch is reached when no zone is active and none can be activated.
                 if( index == -1 )
                     throw new InvalidOperationException("No zone are available");
 
@@ -310,6 +309,7 @@ namespace Ralsanex.Kernos.Windows.Controls
         {
             if (disposing)
             {
+                ParentForm = null;
                 if (components != null)
                 {
                     components.Dispose();
