@@ -53,6 +53,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 		{
 			if( disposing )
 			{
+				m_closeTimer.Dispose();
 				if (components != null) 
 				{
 					components.Dispose();
