@@ -605,13 +605,13 @@ namespace Ralsanex.Selnerix.Windows.Controls
         }
 
         /// <summary>
-        /// Copy constructor leaves charList null, so methods that use the list throw until a list
-        /// is assigned; Clone fills it.
+        /// Copy constructor takes a shallow copy of the original's list, as Clone does.
         /// </summary>
         public BaseCharGroup(BaseCharGroup original)
         {
             this.nMaxNbChar = original.nMaxNbChar;
             this.bIsEditable = original.bIsEditable;
+            this.charList = (ArrayList)original.charList.Clone();
 
         }
         #endregion
