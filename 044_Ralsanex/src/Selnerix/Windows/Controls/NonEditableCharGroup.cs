@@ -127,7 +127,7 @@ namespace Ralsanex.Selnerix.Windows.Controls
                  if('A' == charTemp)
                  {
                      nCursor++;
-                     charTemp = charMaskString[nCursor];
+                     charTemp = (nCursor < charMaskString.Length) ? charMaskString[nCursor] : '\0';
                      // Any char other than '0' after 'A' turns auto-jump on, but only '0' or '1'
                      // is consumed as the flag.
                      autoJumpEnabled = (charTemp != '0')? true: false;
@@ -136,7 +136,7 @@ namespace Ralsanex.Selnerix.Windows.Controls
                          nCursor++;
                      }
                  }
-                charTemp            = charMaskString[nCursor];
+                charTemp            = (nCursor < charMaskString.Length) ? charMaskString[nCursor] : '\0';
                 if ('J' == charTemp)
                 {
                     nCursor++;
@@ -168,7 +168,7 @@ namespace Ralsanex.Selnerix.Windows.Controls
                 }
 
                 //character group is hard-coded
-                charTemp = charMaskString[nCursor];
+                charTemp = (nCursor < charMaskString.Length) ? charMaskString[nCursor] : '\0';
                 if (charTemp == '(')
                 {
                     nCursor++;
