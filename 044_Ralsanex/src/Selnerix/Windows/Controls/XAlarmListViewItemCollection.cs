@@ -91,10 +91,14 @@ namespace Ralsanex.Selnerix.Windows.Controls
         public virtual void Insert(int index, XAlarmListViewItem item)
         {
 
-            // Later items keep their old Index after an insert; only removal renumbers.
+            // Later items are renumbered after an insert, as after a removal.
             item.Index = index;
             item.Parent = m_owner;
             List.Insert(index, item);
+            for (int i = index + 1; i < List.Count; i++)
+            {
+                ((XAlarmListViewItem)List[i]).Index = i;
+            }
 
         }
 
