@@ -14,6 +14,7 @@ namespace Ralsanex.Selnerix.Windows.Controls
 		private Color m_backColor = Color.FromArgb(249, 250, 253);
 		private Color m_foreColor = SystemColors.WindowText;
 		private Font m_font;
+		private Font m_ownedFont;
 		private string m_text;
 		private Rectangle m_bounds;
 		private int m_index;
@@ -99,6 +100,7 @@ namespace Ralsanex.Selnerix.Windows.Controls
 			{
 				// Builds a new font that is only Bold or only Regular, dropping any other style.
 				// Unlike Font, this raises no Invalidated.
+				Font previous = m_ownedFont;
 				if (value == true)
 				{
 					m_font = new Font(m_font, FontStyle.Bold);
@@ -106,6 +108,11 @@ namespace Ralsanex.Selnerix.Windows.Controls
 				else
 				{
 					m_font = new Font(m_font, FontStyle.Regular);					
+				}
+				m_ownedFont = m_font;
+				if (previous != null)
+				{
+					previous.Dispose();
 				}
 			}
 		}
@@ -163,7 +170,11 @@ namespace Ralsanex.Selnerix.Windows.Controls
 
 		public void Dispose()
 		{
-
+			if (m_ownedFont != null)
+			{
+				m_ownedFont.Dispose();
+				m_ownedFont = null;
+			}
 		}
 	}
 }
