@@ -23,7 +23,7 @@ namespace Ralsanex.Selnerix.Windows.Controls
 		public void Add(XColumnHeader columnHeader)
 		{
 			columnHeader.Invalidated += new EventHandler(columnHeader_Invalidated);
-			// Index is the position at add time. Remove does not renumber the remaining headers.
+			// Index is the position at add time. Remove renumbers the remaining headers.
 			columnHeader.Index = m_columns.Count;
 			m_columns.Add(columnHeader);
 			// Bounds are computed after the header joins the list, so the owner can find it among
@@ -50,6 +50,10 @@ namespace Ralsanex.Selnerix.Windows.Controls
 				// and method.
 				columnHeader.Invalidated -= new EventHandler(columnHeader_Invalidated);
 				m_columns.Remove(columnHeader);
+				for (int i = 0; i < m_columns.Count; i++)
+				{
+					m_columns[i].Index = i;
+				}
 				if (m_columns.Count > 0)
 				{
 					// Only the last remaining column has its bounds recomputed.
