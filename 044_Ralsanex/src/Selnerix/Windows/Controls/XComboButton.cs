@@ -97,6 +97,11 @@ namespace Ralsanex.Selnerix.Windows.Controls
 		/// </summary>
 		protected override void OnClick(EventArgs e)
 		{
+			if (m_readOnly)
+			{
+				return;
+			}
+
 			// The window is at least as wide as the button, so the list never looks narrower than
 			// the control that opened it.
 			m_xComboButtonDropDownWindow.MinimumWidth = Width;
@@ -132,8 +137,8 @@ namespace Ralsanex.Selnerix.Windows.Controls
 		/// </summary>
 		private void m_comboButtonDropDown_Closed(object sender, ToolStripDropDownClosedEventArgs e)
 		{
-			// Closing either way ends edit mode; a click on an element may run OnEndEditMode once
-			// here and again when Closed fires.
+			// Closing either way ends edit mode; a click on an element also ends it through this
+			// handler.
 			m_xComboButtonToolStripDropDown.Close();
 			OnEndEditMode();
 		}
@@ -143,8 +148,26 @@ namespace Ralsanex.Selnerix.Windows.Controls
 		/// </summary>
 		private void DropDownElementClickEventHandler(IXComboButtonDropDownElement xComboButtonDropDownElement)
 		{
-			m_xComboButtonToolStripDropDown.Close();
-			OnEndEditMode();
+			if (m_xComboButtonToolStripDropDown.Visible)
+			{
+				m_xComboButtonToolStripDropDown.Close();
+			}
+			else
+			{
+				OnEndEditMode();
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && m_xComboButtonToolStripDropDown != null)
+			{
+				m_xComboButtonToolStripDropDown.Closed -= new ToolStripDropDownClosedEventHandler(m_comboButtonDropDown_Closed);
+				m_xComboButtonDropDownWindow.DropDownElementClick -= new ComboButtonDropDownElementClickEventHandler(DropDownElementClickEventHandler);
+				m_xComboButtonToolStripDropDown.Dispose();
+				m_xComboButtonToolStripDropDown = null;
+			}
+			base.Dispose(disposing);
 		}
 
 		#endregion
