@@ -180,6 +180,8 @@ namespace Ralsanex.Selnerix.Windows.Controls
         private void CreateAndOrganizeButtons()
         {
             this.Controls.Clear();
+            foreach (Control control in m_controlToDropDownElementMap.Keys)
+                control.Dispose();
             m_controlToDropDownElementMap.Clear();
             m_elementPositionToControlMap.Clear();
 
@@ -262,8 +264,10 @@ namespace Ralsanex.Selnerix.Windows.Controls
                         m_elementPositionToControlMap.Add(elementPosition, newControl);
                     }
                 }
-                // Requires the current position to exist in the new grid. Otherwise the lookup in
-                // SetFocus throws.
+                // Falls back to the first cell when the current position is not in the new grid,
+                // so the lookup in SetFocus always finds a control.
+                if (!m_elementPositionToControlMap.ContainsKey(m_currentElementPosition))
+                    m_currentElementPosition = new DropDownElementPosition(0, 0);
                 SetFocus(m_currentElementPosition);
             }
         }
