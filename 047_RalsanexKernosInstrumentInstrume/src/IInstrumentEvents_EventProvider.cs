@@ -77,7 +77,7 @@ namespace Ralsanex.Kernos.Instrument.InstrumentDef.Interop
             Monitor.Enter(this);
             try
             {
-                int nSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int nSinkHelpers = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < nSinkHelpers)
                 {
@@ -121,7 +121,7 @@ namespace Ralsanex.Kernos.Instrument.InstrumentDef.Interop
             Monitor.Enter(this);
             try
             {
-                int nSinkHelpers = this.m_aEventSinkHelpers.Count;
+                int nSinkHelpers = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < nSinkHelpers)
                 {

@@ -50,7 +50,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// </summary>
         public void remove_EvStateDescriptionChanged(IInstrumentEvents_EvStateDescriptionChangedEventHandler eventHandler) {
             lock(this) {
-                int cnt = m_aEventSinkHelpers.Count;
+                int cnt = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 // look for the helper that holds this event handler
                 for (int i=0; i<cnt; ++i) { 
                     IInstrumentEvents_SinkHelper l_SinkHelper = (IInstrumentEvents_SinkHelper)m_aEventSinkHelpers[i];
@@ -101,7 +101,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// </summary>
         public void remove_EvStateChanged(IInstrumentEvents_EvStateChangedEventHandler eventHandler) {
             lock(this) {
-                int cnt = m_aEventSinkHelpers.Count;
+                int cnt = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 // look for the helper that holds this event handler
                 for (int i=0; i<cnt; ++i) { 
                     IInstrumentEvents_SinkHelper l_SinkHelper = (IInstrumentEvents_SinkHelper)m_aEventSinkHelpers[i];
