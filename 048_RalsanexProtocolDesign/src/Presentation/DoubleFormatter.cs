@@ -97,16 +97,22 @@ namespace Ralsanex.Protocol.Design.Presentation
                     case ConversionType.Truncate:
                         // Floor moves negative values away from zero: with two decimals, -1.234
                         // becomes -1.24, not -1.23.
-                        double tempDoubleValueTruncate = Math.Floor(doubleValue * Math.Pow(10, m_nbOfDecimal)) / Math.Pow(10, m_nbOfDecimal);
+                        double tempDoubleValueTruncate = Math.Floor(TrimBinaryError(doubleValue * Math.Pow(10, m_nbOfDecimal))) / Math.Pow(10, m_nbOfDecimal);
                         return tempDoubleValueTruncate.ToString(mask.ToString(), m_culture);
                     case ConversionType.StrongRoundUp:
                         // With two decimals, 1.231 becomes 1.24. Any other conversion type falls
                         // through to the mask's normal rounding.
-                        double tempDoubleValueStrongRoundUp = Math.Ceiling(doubleValue * Math.Pow(10, m_nbOfDecimal)) / Math.Pow(10, m_nbOfDecimal);
+                        double tempDoubleValueStrongRoundUp = Math.Ceiling(TrimBinaryError(doubleValue * Math.Pow(10, m_nbOfDecimal))) / Math.Pow(10, m_nbOfDecimal);
                         return tempDoubleValueStrongRoundUp.ToString(mask.ToString(), m_culture);
                 }
                 return doubleValue.ToString(mask.ToString(), m_culture);
             }
+        }
+
+        // Keeps the 15 significant digits a double holds reliably, so 28.999999999999996 reads as 29.
+        private static double TrimBinaryError(double value)
+        {
+            return Double.Parse(value.ToString("G15", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         }
 
         #region IValueFormatter<double> Members
