@@ -44,8 +44,8 @@ namespace Ralsanex.Protocol.Design.Presentation
                     // 90061 seconds gives "1d 01:01:01".
                     return String.Format("{0}d {1:00}:{2:00}:{3:00}", timeSpan.Days, timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
                 case TimeDurationStyle.HoursMinutesSeconds:
-                    // Days are not shown, so 90061 gives "01:01:01"; the round trip loses a day.
-                    return String.Format("{0:00}:{1:00}:{2:00}", timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
+                    // Days are folded into the hours, so 90061 gives "25:01:01".
+                    return String.Format("{0:00}:{1:00}:{2:00}", (long)timeSpan.TotalHours, timeSpan.Minutes, timeSpan.Seconds);
                 case TimeDurationStyle.MinutesSeconds:
                     return String.Format("{0:00}:{1:00}", timeSpan.Minutes, timeSpan.Seconds);
                 default:

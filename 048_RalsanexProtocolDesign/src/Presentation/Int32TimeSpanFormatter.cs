@@ -54,9 +54,8 @@ namespace Ralsanex.Protocol.Design.Presentation
                     return string.Format("{00}d:{1:00}:{2:00}:{3:00}", timeSpanValue.Days, timeSpanValue.Hours, timeSpanValue.Minutes,
                                          timeSpanValue.Seconds);
                 case TimeDurationStyle.HoursMinutesSeconds:
-                    // Days are dropped, so durations of a day or more wrap; for example 90061
-                    // seconds shows as "01:01:01".
-                    return string.Format("{0:00}:{1:00}:{2:00}", timeSpanValue.Hours, timeSpanValue.Minutes, timeSpanValue.Seconds);
+                    // Days are folded into the hours; for example 90061 seconds shows as "25:01:01".
+                    return string.Format("{0:00}:{1:00}:{2:00}", (long)timeSpanValue.TotalHours, timeSpanValue.Minutes, timeSpanValue.Seconds);
                 case TimeDurationStyle.MinutesSeconds:
                     // Hours are dropped too, so 3661 seconds shows as "01:01".
                     return string.Format("{0:00}:{1:00}", timeSpanValue.Minutes, timeSpanValue.Seconds);
