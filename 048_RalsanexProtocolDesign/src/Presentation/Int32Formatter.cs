@@ -76,12 +76,19 @@ namespace Ralsanex.Protocol.Design.Presentation
             // The E check is case-sensitive, which matches the upper-case output of GetString.
             if (textValue.IndexOf(ExponentialUpperCase) != -1)
             {
-                // The result must be integral and within the int range, otherwise Parse throws. A
+                // The result must be integral, otherwise Parse throws; text rounded beyond the int
+                // range is clamped to the nearest int limit. A
                 // rounded value such as 1.2346E09 parses as 1234600000, so the round trip can lose
                 // digits.
-                return int.Parse(textValue, System.Globalization.NumberStyles.AllowLeadingWhite | System.Globalization.NumberStyles.AllowTrailingWhite | System.Globalization.NumberStyles.AllowLeadingSign
+                System.Globalization.NumberStyles styles = System.Globalization.NumberStyles.AllowLeadingWhite | System.Globalization.NumberStyles.AllowTrailingWhite | System.Globalization.NumberStyles.AllowLeadingSign
                                         | System.Globalization.NumberStyles.AllowTrailingSign | System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowThousands
-                                        | System.Globalization.NumberStyles.AllowExponent);
+                                        | System.Globalization.NumberStyles.AllowExponent;
+                decimal parsed = decimal.Parse(textValue, styles);
+                if (parsed > int.MaxValue)
+                    return int.MaxValue;
+                if (parsed < int.MinValue)
+                    return int.MinValue;
+                return int.Parse(textValue, styles);
             }
             else
                 return int.Parse(textValue);
