@@ -51,11 +51,8 @@ namespace Ralsanex.Protocol.Design.Presentation
 
         public ListValueModelElement(List<ListValueModelElementItem<T>> listOfValues, bool externalGetManagment, SharedAccessKey accessKey) : base(externalGetManagment, accessKey)
         {
-            // With external gets the given values are not copied and the list stays null.
-            if (!externalGetManagment)
-            {
-                m_valueList = new List<ListValueModelElementItem<T>>(listOfValues);
-            }
+            // The given values are copied in both modes.
+            m_valueList = new List<ListValueModelElementItem<T>>(listOfValues);
         }
 
         public GetValueCallback<T> SelectedValueGetterCallback
@@ -87,8 +84,8 @@ namespace Ralsanex.Protocol.Design.Presentation
                 // Loop into the list to find the index of the selected value
                 for (int i = 0; i < m_valueList.Count; i++)
                 {
-                    // Equals is called on the stored value, so a null item value throws here.
-                    if (m_valueList[i].Value.Equals(newSelectedValue))
+                    // object.Equals compares the stored value, so a null item value matches only null.
+                    if (object.Equals(m_valueList[i].Value, newSelectedValue))
                     {
                         newSelectedIndex = i;
                         break;
