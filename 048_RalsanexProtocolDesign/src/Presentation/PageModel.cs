@@ -162,6 +162,8 @@ namespace Ralsanex.Protocol.Design.Presentation
         private void SetState(PageModelState state)
         {
             Monitor.Enter(m_stateSection);
+            try
+            {
             // Setting the current state again raises no event.
             if (state != m_state)
             {
@@ -169,7 +171,11 @@ namespace Ralsanex.Protocol.Design.Presentation
                 m_state = state;
                 RaiseModelStateChanged(e);
             }
-            Monitor.Exit(m_stateSection);
+            }
+            finally
+            {
+                Monitor.Exit(m_stateSection);
+            }
         }
 
         protected virtual void OnInitialize()
@@ -454,6 +460,8 @@ namespace Ralsanex.Protocol.Design.Presentation
             ContextSwitchDelegate switchDelegate = delegate
                                                        {
                                                            Monitor.Enter(m_requestCountSection);
+                                                           try
+                                                           {
                                                            if (m_requestCount > 0)
                                                            {
                                                                m_requestCount--;
@@ -467,13 +475,14 @@ namespace Ralsanex.Protocol.Design.Presentation
                                                            {
                                                                if (m_state != PageModelState.Disconnected)
                                                                {
-                                                                   // The lock is left before throwing, since the Exit
-                                                                   // at the end of the delegate is skipped.
-                                                                   Monitor.Exit(m_requestCountSection);
                                                                    Guard.Throw(new InvalidOperationException("Invalid page model state transition"));
                                                                }
                                                            }
-                                                           Monitor.Exit(m_requestCountSection);
+                                                           }
+                                                           finally
+                                                           {
+                                                               Monitor.Exit(m_requestCountSection);
+                                                           }
                                                        };
             if (Invokable.InvokeRequired)
             {
@@ -569,6 +578,8 @@ namespace Ralsanex.Protocol.Design.Presentation
             ContextSwitchDelegate switchDelegate = delegate()
                                                        {
                                                            Monitor.Enter(m_requestCountSection);
+                                                           try
+                                                           {
                                                            if (m_requestCount == 0)
                                                            {
                                                                m_requestCount++;
@@ -584,7 +595,11 @@ namespace Ralsanex.Protocol.Design.Presentation
                                                            {
                                                                m_requestCount++;
                                                            }
-                                                           Monitor.Exit(m_requestCountSection);
+                                                           }
+                                                           finally
+                                                           {
+                                                               Monitor.Exit(m_requestCountSection);
+                                                           }
                                                            
                                                        };
 
