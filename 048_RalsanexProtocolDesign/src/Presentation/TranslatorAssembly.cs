@@ -116,11 +116,18 @@ namespace Ralsanex.Protocol.Design.Presentation
         /// </summary>
         public string GetString(string languageID, string key, CultureInfo cultureInfo)
         {
-            // This sets the culture on the shared Translator, and later calls without a culture
-            // keep using it. It stays until CurrentCulture is set again.
+            // This sets the culture on the shared Translator for this call only; afterwards it
+            // returns to CurrentCulture.
             Translator resources = GetTranslator(languageID);
             resources.Culture = cultureInfo;
-            return resources.GetString(key);
+            try
+            {
+                return resources.GetString(key);
+            }
+            finally
+            {
+                resources.Culture = m_currentCultureInfo;
+            }
         }
 
         /// <summary>
