@@ -141,10 +141,10 @@ namespace Ralsanex.Protocol.Design.Presentation
 
         public string GetString(string languageID, string key)
         {
-            // An unknown ID throws ArgumentOutOfRangeException, whose single string argument is
-            // taken as the parameter name, not the message.
+            // An unknown ID throws ArgumentOutOfRangeException, with the parameter name and the
+            // message passed separately.
             if (!m_allTransAssembly.ContainsKey(languageID))
-                throw new ArgumentOutOfRangeException(string.Format("The specified Language ID, {0}, cannot be found.", languageID));
+                throw new ArgumentOutOfRangeException("languageID", string.Format("The specified Language ID, {0}, cannot be found.", languageID));
             else
                 return m_allTransAssembly[languageID].GetString(languageID, key);
         }
@@ -152,7 +152,7 @@ namespace Ralsanex.Protocol.Design.Presentation
         public string GetString(string languageID, string key, CultureInfo cultureInfo)
         {
             if (!m_allTransAssembly.ContainsKey(languageID))
-                throw new ArgumentOutOfRangeException(string.Format("The specified Language ID, {0}, cannot be found.", languageID));
+                throw new ArgumentOutOfRangeException("languageID", string.Format("The specified Language ID, {0}, cannot be found.", languageID));
             else
                 return m_allTransAssembly[languageID].GetString(languageID, key, cultureInfo);
         }
