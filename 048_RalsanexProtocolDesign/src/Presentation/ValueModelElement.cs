@@ -109,7 +109,7 @@ namespace Ralsanex.Protocol.Design.Presentation
                 if (!ExternalGetEnabled)
                 {
                     // No multithread attention since the value should not change between these statements.
-                    if (!value.Equals(m_value))
+                    if (!object.Equals(value, m_value))
                     {
                         // This setter never writes m_value. Storing the value is left to
                         // ValueValidationMethod, which must be assigned.
