@@ -47,13 +47,14 @@ namespace Ralsanex.Protocol.Design.UI
         /// <param name="ex"></param>
         public void SignalException(Exception ex)
         {
-            // The field is read twice here without the lock. An unsubscribe that happens between
-            // the check and the invocation can leave it null.
-            if (m_handler != null)
+            // The field is read once into a local without the lock, so an unsubscribe that
+            // happens after the read cannot leave the invoked delegate null.
+            AvsExceptionEventHandler handler = m_handler;
+            if (handler != null)
             {
                // Handlers run on the signalling thread. An exception thrown by one handler stops
                // the remaining ones and propagates to the caller.
-               m_handler( this, new AvsExceptionArgs(ex));
+               handler( this, new AvsExceptionArgs(ex));
             }
         }
 
