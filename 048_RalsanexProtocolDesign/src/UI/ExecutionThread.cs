@@ -35,13 +35,13 @@ namespace Ralsanex.Protocol.Design.UI
         public ExecutionThreadQueue()
         {
             m_methodQueue = new Queue<ThreadExecuteMethodDelegate>();
-            // The thread is created but never started here, so queued delegates run only once
-            // something starts it.
+            // The thread is created here and started once the events it uses exist.
             m_executionThread = new Thread(new ThreadStart(executionThread));
             m_methodAvailableEvent = new AutoResetEvent(false);
             // Starts signalled because an empty queue counts as completed.
             m_methodQueueEmpty = new AutoResetEvent(true);
             m_synchronizeAction = new object();
+            m_executionThread.Start();
         }
 
         /// <summary>
@@ -55,6 +55,7 @@ namespace Ralsanex.Protocol.Design.UI
             Monitor.Enter(m_synchronizeAction);
             Monitor.Enter(m_methodQueue);
             m_methodQueue.Enqueue(del);
+            m_methodQueueEmpty.Reset();
             m_methodAvailableEvent.Set();
             Monitor.Exit(m_methodQueue);
             Monitor.Exit(m_synchronizeAction);
@@ -131,9 +132,10 @@ namespace Ralsanex.Protocol.Design.UI
         public void Dispose()
         {
             Monitor.Enter(m_disposeSection);
-            // Only sets the flag; the thread is not woken, so a thread waiting for work stops only
-            // after the next Queue call.
+            // Sets the flag and wakes the thread, so a thread waiting for work stops at its next
+            // pass.
             m_dispose = true;
+            m_methodAvailableEvent.Set();
             Monitor.Exit(m_disposeSection);
         }
     }
