@@ -144,6 +144,9 @@ namespace Ralsanex.Protocol.Design.UI
 
             // Events stay hooked until the base has hidden the view.
             UnregisterForEvents();
+            m_controlRegistration.BeginUnregistration();
+            UnregisterControlsForAutomation();
+            m_controlRegistration.EndUnregistration();
         }
 
         /// <summary>
