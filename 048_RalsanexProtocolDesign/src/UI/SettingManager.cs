@@ -41,6 +41,14 @@ namespace Ralsanex.Protocol.Design.UI
         /// trigger another save.
         /// </summary>
         private bool m_isDeserializationInProgress;
+        /// <summary>
+        /// The thread that reads the settings file back while m_isDeserializationInProgress is set.
+        /// </summary>
+        private int m_deserializationThreadId;
+        /// <summary>
+        /// Serializes writes and reads of the power-failure file.
+        /// </summary>
+        private readonly object m_powerFailureLock = new object();
 
         /// <summary>
         /// Maps a setting name to its default. The entry can be null when the configuration gives
@@ -346,22 +354,25 @@ namespace Ralsanex.Protocol.Design.UI
         {
             writer.WriteStartElement(SettingsTag);
 
-            // Not locked, so a setting created on another thread during this loop can make the
-            // enumeration throw.
-            foreach (string settingGuid in m_currentSettingsList.Keys)
+            // Locked like GetSuiSetting, so no setting can be created on another thread during
+            // this loop.
+            lock (m_currentSettingsList)
             {
-                Dictionary<string, ISuiSetting> originalSettings = m_currentSettingsList[settingGuid];
-
-                foreach (string settingID in originalSettings.Keys)
+                foreach (string settingGuid in m_currentSettingsList.Keys)
                 {
-                    // The selected tab page is never written, so it is not restored from a saved
-                    // XML file.
-                    if(settingID.Equals("Tab_PageSelection"))
-                        continue;
-                    
-                    ISuiSetting setting = originalSettings[settingID];
+                    Dictionary<string, ISuiSetting> originalSettings = m_currentSettingsList[settingGuid];
 
-                    WriteSettingElement(writer, settingGuid, setting, settingID);
+                    foreach (string settingID in originalSettings.Keys)
+                    {
+                        // The selected tab page is never written, so it is not restored from a saved
+                        // XML file.
+                        if(settingID.Equals("Tab_PageSelection"))
+                            continue;
+                    
+                        ISuiSetting setting = originalSettings[settingID];
+
+                        WriteSettingElement(writer, settingGuid, setting, settingID);
+                    }
                 }
             }
 
@@ -410,9 +421,12 @@ namespace Ralsanex.Protocol.Design.UI
             if (m_powerFailure &&
                 (!string.IsNullOrEmpty(m_powerFailureFile) && (File.Exists(m_powerFailureFile))))
             {
-                using (XmlReader reader = XmlReader.Create(m_powerFailureFile))
+                lock (m_powerFailureLock)
                 {
-                    LoadSetting(reader);
+                    using (XmlReader reader = XmlReader.Create(m_powerFailureFile))
+                    {
+                        LoadSetting(reader);
+                    }
                 }
             }
         }
@@ -456,8 +470,8 @@ namespace Ralsanex.Protocol.Design.UI
         }
 
         /// <summary>
-        /// The setting argument is not used. Only entries whose name equals their path, as created
-        /// by the one-argument GetSuiSetting, are reset.
+        /// Resets the given setting object to the default of the name it is stored under, in
+        /// whichever path holds it.
         /// </summary>
         public void ResetSetting(ISuiSetting setting)
         {
@@ -465,13 +479,18 @@ namespace Ralsanex.Protocol.Design.UI
             {
                 Dictionary<string, ISuiSetting> originalSettings = m_currentSettingsList[settingGuid];
                 ISuiSetting originalSetting;
-                if (originalSettings.TryGetValue(settingGuid, out originalSetting))
+                string settingName = null;
+                foreach (KeyValuePair<string, ISuiSetting> entry in originalSettings)
+                {
+                    if (ReferenceEquals(entry.Value, setting))
+                        settingName = entry.Key;
+                }
+                if (settingName != null && originalSettings.TryGetValue(settingName, out originalSetting))
                 {
                     ISuiSetting defaultSetting;
-                    // The first such entry without a default ends the loop, so later paths are not
-                    // reset.
-                    if (!m_defaultSettingsList.TryGetValue(settingGuid, out defaultSetting))
-                        return;
+                    // A name without a default is skipped, and the other paths are still searched.
+                    if (!m_defaultSettingsList.TryGetValue(settingName, out defaultSetting))
+                        continue;
 
                     if (originalSetting is SuiSetting<int>)
                     {
@@ -508,16 +527,19 @@ namespace Ralsanex.Protocol.Design.UI
                     Indent = true, OmitXmlDeclaration = true, NewLineOnAttributes = false
                 };
 
-                using (XmlWriter appConfigWriter = XmlWriter.Create(m_powerFailureFile, settings))
+                lock (m_powerFailureLock)
                 {
-                    if (appConfigWriter != null)
+                    using (XmlWriter appConfigWriter = XmlWriter.Create(m_powerFailureFile, settings))
                     {
-                        appConfigWriter.WriteStartElement("Application");
-                        SaveSetting(appConfigWriter);
-                        appConfigWriter.WriteEndElement();
+                        if (appConfigWriter != null)
+                        {
+                            appConfigWriter.WriteStartElement("Application");
+                            SaveSetting(appConfigWriter);
+                            appConfigWriter.WriteEndElement();
 
-                        appConfigWriter.Flush();
-                        appConfigWriter.Close();
+                            appConfigWriter.Flush();
+                            appConfigWriter.Close();
+                        }
                     }
                 }
             }
@@ -530,11 +552,12 @@ namespace Ralsanex.Protocol.Design.UI
             {
                 if (m_suiSettingsFileName != null)
                 {
+                    TextWriter textWriter = null;
                     try
                     {
                         // The file is overwritten on each save with one line per setting, in the
                         // form "path id value".
-                        TextWriter textWriter = new StreamWriter(m_suiSettingsFileName);
+                        textWriter = new StreamWriter(m_suiSettingsFileName);
                         List<string> settingGuidList = new List<string>(m_currentSettingsList.Keys);
 
                         foreach (string settingGuid in settingGuidList)
@@ -584,12 +607,20 @@ namespace Ralsanex.Protocol.Design.UI
                     catch (Exception)
                     {
                     }
+                    finally
+                    {
+                        if (textWriter != null)
+                            textWriter.Close();
+                    }
                 }
             }
         }
 
         private void DeserializeSuiSettingsThreadFunc(Object state)
         {
+            // Held until the read ends, so a save queued meanwhile waits for it.
+            Monitor.Enter(this);
+            m_deserializationThreadId = Thread.CurrentThread.ManagedThreadId;
             m_isDeserializationInProgress = true;
 
             try
@@ -601,9 +632,9 @@ namespace Ralsanex.Protocol.Design.UI
 
                     while ((textLine = textReader.ReadLine()) != null)
                     {
-                        // Splitting on single spaces means a path, ID or string value that
-                        // contains a space gives more than three parts, and the line is skipped.
-                        string[] splitLine = textLine.Split(' ');
+                        // Splitting into at most three parts keeps the spaces of a string value,
+                        // while a path or ID that contains a space still shifts the parts.
+                        string[] splitLine = textLine.Split(new char[] { ' ' }, 3);
 
                         if (3 == splitLine.GetLength(0))
                         {
@@ -613,25 +644,34 @@ namespace Ralsanex.Protocol.Design.UI
 
                             ISuiSetting setting = GetSuiSetting(splitLine[0], splitLine[1]);
 
-                            if (setting is SuiSetting<int>)
+                            try
                             {
-                                ((SuiSetting<int>)setting).Value = Convert.ToInt32(splitLine[2]);
+                                if (setting is SuiSetting<int>)
+                                {
+                                    ((SuiSetting<int>)setting).Value = Convert.ToInt32(splitLine[2]);
+                                }
+                                else if (setting is SuiSetting<bool>)
+                                {
+                                    ((SuiSetting<bool>)setting).Value = Convert.ToBoolean(splitLine[2]);
+                                }
+                                else if (setting is SuiSetting<double>)
+                                {
+                                    ((SuiSetting<double>)setting).Value = Convert.ToDouble(splitLine[2]);
+                                }
+                                else if (setting is SuiSetting<long>)
+                                {
+                                    ((SuiSetting<long>)setting).Value = Convert.ToInt64(splitLine[2]);
+                                }
+                                else if (setting is SuiSetting<string>)
+                                {
+                                    ((SuiSetting<string>)setting).Value = splitLine[2];
+                                }
                             }
-                            else if (setting is SuiSetting<bool>)
+                            catch (FormatException)
                             {
-                                ((SuiSetting<bool>)setting).Value = Convert.ToBoolean(splitLine[2]);
                             }
-                            else if (setting is SuiSetting<double>)
+                            catch (OverflowException)
                             {
-                                ((SuiSetting<double>)setting).Value = Convert.ToDouble(splitLine[2]);
-                            }
-                            else if (setting is SuiSetting<long>)
-                            {
-                                ((SuiSetting<long>)setting).Value = Convert.ToInt64(splitLine[2]);
-                            }
-                            else if (setting is SuiSetting<string>)
-                            {
-                                ((SuiSetting<string>)setting).Value = splitLine[2];
                             }
                         }
                     }
@@ -644,6 +684,7 @@ namespace Ralsanex.Protocol.Design.UI
                 // Cleared in finally so that a parse error cannot leave saving switched off for
                 // good.
                 m_isDeserializationInProgress = false;
+                Monitor.Exit(this);
             }
         }
 
@@ -759,7 +800,8 @@ namespace Ralsanex.Protocol.Design.UI
         {
             // Setting values that are deserialized should not trigger
             // the serialization function.
-            if (m_isDeserializationInProgress)
+            if (m_isDeserializationInProgress
+                && m_deserializationThreadId == Thread.CurrentThread.ManagedThreadId)
                 return;
 
             if (m_storePowerUpSetting && m_powerFailure)
