@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Instrument.Database
 
                 // Because the flag is sticky, a later identical assignment still rebuilds the list
                 // when an earlier change was never acknowledged.
-                if (this.m_validListChange)
+                if (this.m_validListChange && !object.ReferenceEquals(value, this.m_object.AvailableList))
                 {
                     // The existing list instance is cleared and refilled rather than replaced, so
                     // holders of a reference to AvailableList see the new items.
