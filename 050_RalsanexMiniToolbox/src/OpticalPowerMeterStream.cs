@@ -48,6 +48,17 @@ namespace Ralsanex.MiniToolbox
             memStream.SetLength(0);
         }
 
+        private void ReadFromStream(Byte[] buffer, Int32 offset, Int32 count) {
+            Int32 total = 0;
+            while (total < count) {
+                Int32 n = this.stream.Read(buffer, offset + total, count - total);
+                if (n <= 0) {
+                    break;
+                }
+                total += n;
+            }
+        }
+
         #region Properties
         public StreamStatistics StreamStatistics {
             get { return streamStatistics; }
@@ -127,9 +138,9 @@ namespace Ralsanex.MiniToolbox
                     if (this.active == false) {
                         throw new Exception("ModuleNotConnected");
                     }
-                    // Read's return value is ignored, so a short read leaves stale bytes in the
-                    // buffer. The frame check below then usually fails and the request is resent.
-                    this.stream.Read(readBuffer, 0, 3);
+                    // Each read loops until the requested byte count has arrived or the inner
+                    // stream ends.
+                    this.ReadFromStream(readBuffer, 0, 3);
                     if (this.active == false) {
                         throw new Exception("ModuleNotConnected");
                     }
@@ -142,7 +153,7 @@ namespace Ralsanex.MiniToolbox
                         if (this.active == false) {
                             throw new Exception("ModuleNotConnected");
                         }
-                        this.stream.Read(crcArray, 3, this.bytesToRead);
+                        this.ReadFromStream(crcArray, 3, this.bytesToRead);
                         if (this.active == false) {
                             throw new Exception("ModuleNotConnected");
                         }
@@ -152,7 +163,7 @@ namespace Ralsanex.MiniToolbox
                     if (this.active == false) {
                         throw new Exception("ModuleNotConnected");
                     }
-                    this.stream.Read(crcValue, 0, 2);
+                    this.ReadFromStream(crcValue, 0, 2);
                     if (this.active == false) {
                         throw new Exception("ModuleNotConnected");
                     }
