@@ -165,6 +165,7 @@ namespace Ralsanex.MiniToolbox.Views {
 			// control has focus.
 			systemInfoDialog.KeyPreview = true;
 			systemInfoDialog.ShowDialog();
+			systemInfoDialog.Dispose();
 
 		}
 
@@ -288,7 +289,7 @@ namespace Ralsanex.MiniToolbox.Views {
         /// <summary>
         /// Walks HKLM Installed Products, then product, then sub-product, then SPSN, then each
         /// child key, and uses the first child whose InstallPath1 is not empty. Returns true once
-        /// an SPSN child key is reached, even if its path is empty. Returns false, after a message
+        /// such a child is found. Returns false, after a message
         /// unless validIntallationOnly is set, when nothing matches.
         /// </summary>
         private Boolean LaunchShellDefinedApplication(String SPSN, String applicationName, String applicationTarget, object address, Boolean validIntallationOnly, IContext context) //Validity of installation active or passive. Active displays message.
@@ -304,9 +305,9 @@ namespace Ralsanex.MiniToolbox.Views {
                                 foreach (String subFromProductsName in subKeyFromProductsNames) {
                                     using (RegistryKey keySubProducts = keyProducts.OpenSubKey(subFromProductsName)) {
                                         if (keySubProducts != null) {
-                                            // This key is never disposed, unlike the other keys
+                                            // This key is disposed, like the other keys
                                             // opened in this walk.
-                                            RegistryKey keySPSN = keySubProducts.OpenSubKey(SPSN);
+                                            using (RegistryKey keySPSN = keySubProducts.OpenSubKey(SPSN))
                                             if (keySPSN != null) {
                                                 String[] subKeySPSNSubKeyNameArray = keySPSN.GetSubKeyNames();
                                                 foreach (String subKeySPSNSubKeyName in subKeySPSNSubKeyNameArray) {
@@ -365,11 +366,10 @@ namespace Ralsanex.MiniToolbox.Views {
                                                                     MessageBox.ShowWithKeypadNavigation(String.Format(CultureInfo.CurrentCulture, Ralsanex.MiniToolbox.Properties.Resources.MainFormErrorWhileLaunching, ex.Message), titleBarText, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                                 }
                                                             }
+                                                            // Reached only for a child with a non-empty
+                                                            // InstallPath1, so the walk stops at the first such child.
+                                                            return true;
                                                         }
-                                                        // Sits inside the first SPSN child, so the walk
-                                                        // stops there. Later children are never tried, even
-                                                        // when this one's InstallPath1 is empty.
-                                                        return true;
                                                     }
                                                 }
                                             }
