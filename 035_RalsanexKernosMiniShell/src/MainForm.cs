@@ -1587,8 +1587,11 @@ namespace Ralsanex.Kernos.MiniShell
       {
         // Suspend/Save State event
         case PowerBroadcastStatus.Suspend:
-          this.listModules.Items.Clear();
-          this.listApplications.Clear();
+          this.Invoke((MethodInvoker)delegate
+          {
+            this.listModules.Items.Clear();
+            this.listApplications.Clear();
+          });
           this.platformDetect.Connected = false;
           break;
 

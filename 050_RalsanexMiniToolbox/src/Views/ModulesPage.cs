@@ -216,6 +216,8 @@ namespace Ralsanex.MiniToolbox.Views
 			switch (status)
 			{
 				case PowerBroadcastStatus.Suspend:
+					this.Invoke((MethodInvoker)delegate
+					{
 					// Release the list of application
 					this.listModules.Items.Clear();
 					this.panelApplications.Controls.Clear();
@@ -235,6 +237,7 @@ namespace Ralsanex.MiniToolbox.Views
 
 						this.listMenuPM.Clear();
 					}
+					});
 
 					// Releae the current platform
 					this.platformDetect.Connected = false;
@@ -328,6 +331,7 @@ namespace Ralsanex.MiniToolbox.Views
 		#region Hardware Detection
 
         List<PushButtonLabel> listApplication;
+		Font labelFont;
 		WlanClient wlanClient;
 		VncFloatingWindow vncFloatingWindow;
 
@@ -542,6 +546,8 @@ namespace Ralsanex.MiniToolbox.Views
 					comPort.Dispose();
 					return true;
 				}
+				try
+				{
 				comPort.DtrEnable = false;
 				comPort.RtsEnable = false;
 				comPort.DiscardInBuffer();
@@ -590,10 +596,14 @@ namespace Ralsanex.MiniToolbox.Views
 					}
 				}
 				while (timeCount < 300 && responseSuccess == false);
-				// Close the serial port
-				comPort.Close();
-				comPort.Dispose();
 				return isPresent;
+				}
+				finally
+				{
+					// Close the serial port
+					comPort.Close();
+					comPort.Dispose();
+				}
 			}
 		}
 		#endregion
@@ -1250,6 +1260,19 @@ namespace Ralsanex.MiniToolbox.Views
 			PushDownButton pdb = null;
 			XLabel label = null;
 			List<PushButtonLabel> applicationButtonList = new List<PushButtonLabel>();
+			if (this.listApplication != null)
+			{
+				foreach (PushButtonLabel oldPbl in this.listApplication)
+				{
+					Image oldImage = oldPbl.PushButton.Image;
+					oldPbl.PushButton.Dispose();
+					oldPbl.LabelButton.Dispose();
+					if (oldImage != null)
+						oldImage.Dispose();
+				}
+			}
+			for (int c = this.panelApplications.Controls.Count - 1; c >= 0; c--)
+				this.panelApplications.Controls[c].Dispose();
 			this.panelApplications.Controls.Clear();
 
 			// create a list of buttons
@@ -1259,7 +1282,8 @@ namespace Ralsanex.MiniToolbox.Views
 				label = new XLabel();
 				label.Text = product.Applications[i].Name;
 				if (product.Applications[i].Icon != null)
-					pdb.Image = new Icon(product.Applications[i].Icon, 48, 48).ToBitmap();
+					using (Icon appIcon = new Icon(product.Applications[i].Icon, 48, 48))
+						pdb.Image = appIcon.ToBitmap();
 				// The index stored with each button is what StartApplication uses to pick
 				// product.Applications.
 				applicationButtonList.Add(new PushButtonLabel(pdb, label, i));
@@ -1326,7 +1350,7 @@ namespace Ralsanex.MiniToolbox.Views
 			if (listApplication.Count == 0)
 				return;
 
-			Font font = new Font("Tahoma", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			Font font = labelFont ?? (labelFont = new Font("Tahoma", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0))));
 			
 			const int labelOffset = 28;
 
@@ -1462,8 +1486,8 @@ namespace Ralsanex.MiniToolbox.Views
 		{
 			PushDownButton pdb = sender as PushDownButton;
 
-			panel1.ScrollControlIntoView(pdb);
-			panel1.ScrollControlIntoView(FindPushButtonLabel(pdb).LabelButton);
+			panelApplications.ScrollControlIntoView(pdb);
+			panelApplications.ScrollControlIntoView(FindPushButtonLabel(pdb).LabelButton);
 		}
 		#region Helper methods
 
