@@ -36,6 +36,7 @@ namespace Ralsanex.MiniToolbox.Views
         List<PushButtonLabel> listUtility;
         private bool wifiConnectInprogress = false;
         private Thread wifiConnectThread = null;
+        private System.Drawing.Font labelFont;
 
         protected override void Dispose(bool disposing)
         {
@@ -44,6 +45,8 @@ namespace Ralsanex.MiniToolbox.Views
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing && labelFont != null)
+                labelFont.Dispose();
         }
 
         private void InitializeComponent()
@@ -455,6 +458,8 @@ namespace Ralsanex.MiniToolbox.Views
 
                             System.Drawing.Icon tmp = System.Drawing.Icon.FromHandle(shinfo.hIcon);
 
+                            if (shortcutIcon != null)
+                                shortcutIcon.Dispose();
                             shortcutIcon = (System.Drawing.Icon)tmp.Clone();
 
                             tmp.Dispose();
@@ -473,6 +478,7 @@ namespace Ralsanex.MiniToolbox.Views
 
                         pdb = new PushDownButton();
                         pdb.Image = shortcutIcon.ToBitmap();
+                        shortcutIcon.Dispose();
                         res.Add(new PushButtonLabel(pdb, xl, f));
                     }
                     catch
@@ -604,6 +610,7 @@ namespace Ralsanex.MiniToolbox.Views
             Process p1 = new Process();
             p1.StartInfo = new ProcessStartInfo() { UseShellExecute = true, FileName = "ncpa.cpl" };
             p1.Start();
+            p1.Dispose();
             IntPtr id = FindWindowNetworkConnection();
             if (id != IntPtr.Zero)
             {
@@ -619,11 +626,12 @@ namespace Ralsanex.MiniToolbox.Views
             IntPtr res = IntPtr.Zero;
 
             bool find = false;
-            Process[] processes = Process.GetProcesses();
+            Process[] processes;
             // Up to 20 passes with 100 ms sleeps, about 2 seconds. The process list is captured
-            // once, so an explorer process started after that call is never seen.
+            // again on each pass, so an explorer process started later is also seen.
             for (int i = 0; !find && i < 20; i++)
             {
+                processes = Process.GetProcesses();
                 for (int j = 0; j < processes.Length; j++)
                 {
                     if (processes[j].ProcessName.Equals("explorer"))
@@ -663,6 +671,12 @@ namespace Ralsanex.MiniToolbox.Views
             XPanel panel = null;
             // The buttons are rebuilt from scratch on every call, including each resize, so the
             // old controls are removed first.
+            if (listUtility != null)
+                foreach (PushButtonLabel old in listUtility)
+                    if (old.PushButton != null && old.PushButton.Image != null)
+                        old.PushButton.Image.Dispose();
+            for (int c = panel1.Controls.Count - 1; c >= 0; c--)
+                panel1.Controls[c].Dispose();
             panel1.Controls.Clear();
 
             // Rebuilding also re-reads the TightVNC state and the files on disk, so a resize
@@ -685,7 +699,7 @@ namespace Ralsanex.MiniToolbox.Views
             // 3 per line give 3 lines.
             decimal numberLine = Math.Ceiling(listUtility.Count / numProgramOnALine);
             int index = 0;
-            System.Drawing.Font font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            System.Drawing.Font font = labelFont ?? (labelFont = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0))));
             int labelOffset = 28;
 
             for (int i = 0; i < numberLine; i++)

@@ -32,6 +32,7 @@ namespace Ralsanex.MiniToolbox.Views
 
         private readonly Launcher appLauncher;
         private List<PushButtonLabel> listTestTools;
+        private Font labelFont;
 
         #endregion
 
@@ -171,6 +172,7 @@ namespace Ralsanex.MiniToolbox.Views
                                     SafeNativeMethods.SHGetFileInfo(name, 0, out info2, (uint)SafeNativeMethods.SHFILEINFO.Size, SafeNativeMethods.SHGFI.ICON);
 
                                     var tmp = System.Drawing.Icon.FromHandle(info2.hIcon);
+                                    icon.Dispose();
                                     icon = (Icon)tmp.Clone();
                                     tmp.Dispose();
 
@@ -188,6 +190,7 @@ namespace Ralsanex.MiniToolbox.Views
                                 // shell gave it.
                                 if (name.ToLower().Contains("jperf.lnk"))
                                 {
+                                    icon.Dispose();
                                     icon = new Icon(Properties.Resources.JPerf, 48, 48);
                                 }
 
@@ -196,6 +199,7 @@ namespace Ralsanex.MiniToolbox.Views
 
                                 pdButton = new PushDownButton();
                                 pdButton.Image = icon.ToBitmap();
+                                icon.Dispose();
                                 list.Add(new PushButtonLabel(pdButton, label, info));
                             }
                             catch
@@ -288,6 +292,22 @@ namespace Ralsanex.MiniToolbox.Views
             GradientStrip GRStrip = null;
             XPanel EPanel = null;
 
+            if (this.listTestTools != null)
+            {
+                foreach (PushButtonLabel old in this.listTestTools)
+                {
+                    if (old.PushButton.Image != null)
+                    {
+                        old.PushButton.Image.Dispose();
+                    }
+                }
+            }
+
+            for (int c = panel1.Controls.Count - 1; c >= 0; c--)
+            {
+                panel1.Controls[c].Dispose();
+            }
+
             panel1.Controls.Clear();
             // The tool list is rebuilt from disk on every layout pass, including each resize. Each
             // rebuild makes new buttons, so the handlers attached below only ever go on fresh
@@ -308,7 +328,7 @@ namespace Ralsanex.MiniToolbox.Views
             decimal numLines = Math.Ceiling((decimal)listTestTools.Count / iPerLine);
 
             int cnt = 0;
-            var smallLabelFont = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
+            var smallLabelFont = this.labelFont ?? (this.labelFont = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0));
             int xOffset = 28;
             for (int a = 0; a < (int)numLines; a++)
             {
