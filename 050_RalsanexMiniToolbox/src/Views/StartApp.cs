@@ -85,9 +85,9 @@ namespace Ralsanex.MiniToolbox.Views {
             using (Pen borderPen = new Pen(SystemColors.WindowFrame)) {
                 using (SolidBrush textBrush = new SolidBrush(SystemColors.ControlText)) {
 
-                    // The size comes from the clip rectangle but the origin is fixed at 0,0. On a
-                    // partial repaint the border is drawn at the clip's size, not the form's.
-                    Rectangle formRectangle = new Rectangle(0,0, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
+                    // The size comes from the client rectangle and the origin is fixed at 0,0, so
+                    // the border always matches the form, even on a partial repaint.
+                    Rectangle formRectangle = new Rectangle(0,0, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
                     e.Graphics.DrawRectangle(borderPen, formRectangle);
 
                     SizeF textSize = e.Graphics.MeasureString(this.caption, this.Font);
