@@ -146,6 +146,7 @@ namespace Ralsanex.MiniToolbox.Views
 
             // refresh the platform information on the device change codes 7, 0x8000 and 32772
             IntPtr lParam = msg.WParam;
+            if (msg.Msg == 0x0219) // WM_DEVICECHANGE
             switch (lParam.ToInt32())
             {
                 case 7:
