@@ -108,7 +108,18 @@ namespace Ralsanex.MiniToolbox.Views
 
                 //call GetTcpTable again, this time the
                 //pointer will be valid instead of null
-                GetTcpTable(buffer, ref iBytes, false);
+                int ret = GetTcpTable(buffer, ref iBytes, false);
+                //the table may have grown since the size query, so retry with the new size
+                while (ret == 122)
+                {
+                    Marshal.FreeCoTaskMem(buffer);
+                    allocated = false;
+                    buffer = Marshal.AllocCoTaskMem(iBytes);
+                    allocated = true;
+                    ret = GetTcpTable(buffer, ref iBytes, false);
+                }
+                if (ret != 0)
+                    throw new Exception("GetTcpTable returned " + ret);
 
                 //store number of structures returned
                 int structCount = Marshal.ReadInt32(buffer);
