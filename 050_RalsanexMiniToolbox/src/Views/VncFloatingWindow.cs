@@ -86,11 +86,11 @@ namespace Ralsanex.MiniToolbox.Views
                         break;
                     }
 
-                    // The fade runs on a timer thread, so opacity is changed through Invoke. When
-                    // the form is closing, Invoke throws and the fade simply ends.
+                    // The fade runs on a timer thread, so opacity is changed through BeginInvoke. When
+                    // the form is closing, BeginInvoke throws and the fade simply ends.
                     try
                     {
-                        Invoke(m_FadeOutDelegate);
+                        BeginInvoke(m_FadeOutDelegate);
                         System.Threading.Thread.Sleep(FADE_OUT_INCREMENT_TIMER);
                     }
                     catch (ObjectDisposedException)
