@@ -668,9 +668,8 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
                     {
                         #region First Measure Minimum Power
                         ThresholdItem minimumPower = thresholdObjectForFirstMeasure.ThresholdItems[0];
-                        // FailValue is dereferenced without a null check here, unlike in the
-                        // Set...Threshold helpers.
-                        double firstMeasureMimimumPowerThresholdValue = minimumPower.FailValue.Value;
+                        // A missing FailValue gives NaN, as in the default fields.
+                        double firstMeasureMimimumPowerThresholdValue = minimumPower.FailValue != null ? minimumPower.FailValue.Value : double.NaN;
 
                         this.isMinimumPowerThresholdApplicableForFirstMeasure = minimumPower.IsApply;
 
@@ -693,7 +692,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
                         #region First Measure Maximum Power
                         // Item 1 is assumed to exist once the list is non-empty.
                         ThresholdItem maximumPower = thresholdObjectForFirstMeasure.ThresholdItems[1];
-                        double firstMeasureMaximumPowerThresholdValue = maximumPower.FailValue.Value;
+                        double firstMeasureMaximumPowerThresholdValue = maximumPower.FailValue != null ? maximumPower.FailValue.Value : double.NaN;
 
                         this.isMaximumPowerThresholdApplicableForFirstMeasure = maximumPower.IsApply;
 
@@ -759,7 +758,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
                         {
                             #region Second Measure Minimum Power
                             ThresholdItem minimumPower = thresholdObjectForSecondMeasurement.ThresholdItems[0];
-                            double secondMeasureMimimumPowerThresholdValue = minimumPower.FailValue.Value;
+                            double secondMeasureMimimumPowerThresholdValue = minimumPower.FailValue != null ? minimumPower.FailValue.Value : double.NaN;
 
                             this.isMinimumPowerThresholdApplicableForSecondMeasure = minimumPower.IsApply;
 
@@ -782,7 +781,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
 
                             #region Second Measure Maximum Power
                             ThresholdItem maximumPower = thresholdObjectForSecondMeasurement.ThresholdItems[1];
-                            double secondMeasureMaximumPowerThresholdValue = maximumPower.FailValue.Value;
+                            double secondMeasureMaximumPowerThresholdValue = maximumPower.FailValue != null ? maximumPower.FailValue.Value : double.NaN;
 
                             this.isMaximumPowerThresholdApplicableForSecondMeasure = maximumPower.IsApply;
 
@@ -861,12 +860,12 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
             }
             else
             {
-                // Uses Wavelength for the value, while the first measure and both Set...Wavelength
-                // helpers use OriginalWaveLength.
+                // Uses OriginalWaveLength for the value, as the first measure and both
+                // Set...Wavelength helpers do.
                 this.secondMeasureWavelength = new VariableDataElement<double>(
                     "SecondWavelengthValue",
-                    thresholdObjectForSecondMeasurement.Wavelength,
-                    thresholdObjectForFirstMeasurement.Wavelength,
+                    thresholdObjectForSecondMeasurement.OriginalWaveLength,
+                    thresholdObjectForFirstMeasurement != null ? thresholdObjectForFirstMeasurement.Wavelength : double.NaN,
                     EDataElementState.EDataElementStateReadonly,
                     double.NaN,
                     double.NaN);
@@ -922,10 +921,9 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
             }
             else
             {
-                // The stored selection is only reused if it is both in the new collection and
-                // among the current options, which are still the old ones at this point.
+                // The stored selection is reused if it is in the new collection.
                 if (!string.IsNullOrEmpty(lastSelectedWavelength) &&
-                    wavelengthsCollection.ContainsKey(lastSelectedWavelength) && this.supportedWavelengthsList.Options.Contains(lastSelectedWavelength))
+                    wavelengthsCollection.ContainsKey(lastSelectedWavelength))
                 {
                     this.supportedWavelengthsList.Value = lastSelectedWavelength;
                 }
@@ -941,8 +939,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
             {
                 supportedWavelengthsList.Value = defaultWaveLength;
             }
-            // Options are replaced after the value is chosen, so the check above compared against
-            // the previous options.
+            // Options are replaced after the value is chosen.
             this.supportedWavelengthsList.Options = new List<string>(wavelengthsCollection.Keys);
             this.supportedWavelengthsList.OptionsWithKeyValue = wavelengthsCollection;
         }
