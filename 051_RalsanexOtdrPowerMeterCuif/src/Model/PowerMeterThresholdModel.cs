@@ -403,18 +403,18 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
                     string measureUnit = Properties.Resources.dBm;
                     thresholdItems = new List<ThresholdItem>();
                     double original = HelperClass.GetOriginalWavelength(supportedPowerMeterWavelength[item.Key].ToString());
-                    // The flags computed here are not passed on; every added item is built with
-                    // the third argument true.
+                    // The flags computed here decide whether each added item is applied; without
+                    // service defaults both limits stay applied, as the "Min. and Max." first choice.
                     defaultPowerApplicable(out defaultMinimumPowerApplicable,
                         out defaultMaximumPowerApplicable);
                     // Each added wavelength gets the shared default limits; these are NaN when the
                     // service gave no defaults.
                     DataEntity minimumPower = new DataEntity(defaultMinimumPower, measureUnit);
                     ThresholdItem minimumPowerThresholdItem =  new ThresholdItem("Minimum Power", minimumPower,
-                        true);
+                        defaultMinimumPowerApplicable || defaultPowerMeterMinMax.Length == 0);
                     thresholdItems.Add(minimumPowerThresholdItem );
                     DataEntity maximumPower = new DataEntity(defaultMaximumPower, measureUnit);
-                    ThresholdItem maximumPowerThresholdItem = new ThresholdItem("Maximum Power", maximumPower, true);
+                    ThresholdItem maximumPowerThresholdItem = new ThresholdItem("Maximum Power", maximumPower, defaultMaximumPowerApplicable || defaultPowerMeterMinMax.Length == 0);
                     thresholdItems.Add(maximumPowerThresholdItem);
                     measureThresholdObject = new MeasureThresholdObject(original,thresholdItems,null);
                     // This adds to the list returned by the service, so the added wavelengths
