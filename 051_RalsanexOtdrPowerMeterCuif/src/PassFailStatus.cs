@@ -19,6 +19,11 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
         /// </summary>
         private bool resultStatus;
 
+        /// <summary>
+        /// this variable holds the font used for the pass/fail text
+        /// </summary>
+        private System.Drawing.Font statusFont;
+
         #endregion ///END OF MEMBER VARAIBLES
 
         #region PROPERTIES
@@ -173,7 +178,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
                         lblPassFailText.Text = Properties.Resources.Fail;
                         lblPassFailText.Visible = true;
                         pBoxPassFailImage.Image = Properties.Resources.Fail_20;
-                        lblPassFailText.Font = new System.Drawing.Font(PowerMeterContants.FONT_FAMILY_NAME, 9.0F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                        lblPassFailText.Font = statusFont ?? (statusFont = new System.Drawing.Font(PowerMeterContants.FONT_FAMILY_NAME, 9.0F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0))));
                     }
                     break;
                 case MeasureState.Success:
@@ -181,7 +186,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
                         lblPassFailText.Text = Properties.Resources.Pass;
                         lblPassFailText.Visible = true;
                         pBoxPassFailImage.Image = Properties.Resources.Pass_20;
-                        lblPassFailText.Font = new System.Drawing.Font(PowerMeterContants.FONT_FAMILY_NAME, 9.0F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                        lblPassFailText.Font = statusFont ?? (statusFont = new System.Drawing.Font(PowerMeterContants.FONT_FAMILY_NAME, 9.0F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0))));
 
                     }
                     break;
