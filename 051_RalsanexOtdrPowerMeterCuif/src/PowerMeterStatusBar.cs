@@ -88,16 +88,17 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
         /// </summary>
         public void UpdateStatusBar(PowerMeterValues pmValues, bool isFirstMeasureToBeUpdated)
         {
+            int pairWidth = (PlugOperations.PowerMeterViewSupportedPlatform == SupportedUIPlatform.UltraCompact) ? 251 : 330;
             if (PlugOperations.ProcessingMeasurements.Count == 2)
             {
-                if (this.Width != 330 || this.Height != 34)
+                if (this.Width != pairWidth || this.Height != 34)
                 {
-                    this.Size = new System.Drawing.Size(330, 34);
+                    this.Size = new System.Drawing.Size(pairWidth, 34);
                 }
             }
             else
             {
-                this.Size = new System.Drawing.Size(660, 34);
+                this.Size = new System.Drawing.Size(pairWidth * 2, 34);
             }
             
            this.createProgressBar(pmValues); 
