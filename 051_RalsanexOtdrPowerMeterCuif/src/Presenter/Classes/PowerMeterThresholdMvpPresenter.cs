@@ -155,8 +155,8 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Presenter.Classes
         public void ViewLoaded()
         {
             powermeterThresholdModel.RegisterMvpPresenter(this);
-            // DataElementUpdated handlers are added with += on every load and never removed here.
-            // Repeated loads can therefore stack handlers.
+            // DataElementUpdated handlers are added with += on every load and removed again in
+            // ViewUnloaded.
             registerEvents();
             powermeterThresholdView.SetWavelength(this.powermeterThresholdModel.SupportedWavelengthList);
             powermeterThresholdView.SetPowerMeterMinMax(this.powermeterThresholdModel.PowerMeterMinMaxList);
@@ -172,13 +172,17 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Presenter.Classes
         }
 
         /// <summary>
-        /// Only the model registration is removed; the element handlers and validators added in
+        /// The model registration and the element handlers are removed; the validators added in
         /// registerEvents stay attached.
         /// </summary>
         public void ViewUnloaded()
         {
             // Remove registration so that model does not hold reference to presenter
             this.powermeterThresholdModel.UnRegisterMvpPresenter(this);
+            powermeterThresholdModel.SupportedWavelengthList.DataElementUpdated -= this.SupportedWavelengthList_DataElementUpdated;
+            powermeterThresholdModel.PowerMeterMinMaxList.DataElementUpdated -= this.PowerMeterThreshold_DataElementUpdated;
+            powermeterThresholdModel.PowerMeterMin.DataElementUpdated -= this.PowerMeterMin_DataElementUpdated;
+            powermeterThresholdModel.PowerMeterMax.DataElementUpdated -= this.PowerMeterMax_DataElementUpdated;
         }
 
         /// <summary>
