@@ -18,12 +18,24 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (this.components != null))
+            if (disposing)
             {
-                this.components.Dispose();
+                if (this.components != null)
+                {
+                    this.components.Dispose();
+                }
+
                 this.powerMeterTimer.Dispose();
-                this.statusBarForFirstMeasure.Dispose();
-                this.statusBarForSecondMeasure.Dispose();
+                if (this.statusBarForFirstMeasure != null)
+                {
+                    this.statusBarForFirstMeasure.Dispose();
+                }
+
+                if (this.statusBarForSecondMeasure != null)
+                {
+                    this.statusBarForSecondMeasure.Dispose();
+                }
+
                 this.powermeterAdapter = null;
             }
 
