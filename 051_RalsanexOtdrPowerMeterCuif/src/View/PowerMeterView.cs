@@ -242,13 +242,17 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View
         {
             // The timer is paused so no tick asks the instrument for a new reading while the
             // quick-save values are collected and the event is raised; it is restarted afterwards
-            // whatever mode the page is in.
+            // only if it was running before.
+            bool wasTimerRunning = this.powerMeterTimer.Enabled;
             this.powerMeterTimer.Stop();
             this.presenter.GetQuickSaveMeasurements(this.selectedWavelength);
             // The event carries the measurements held in PlugOperations, so the presenter call
             // above has to run first to fill them for the selected wavelength.
             ServiceRepository.Plugservice.RaiseQuickSaveEvent(sender, new QuickPowerSaveEventArgs(PlugOperations.QuickSaveMeasurements));
-            this.powerMeterTimer.Start();
+            if (wasTimerRunning)
+            {
+                this.powerMeterTimer.Start();
+            }
         }
 
         /// <summary>
