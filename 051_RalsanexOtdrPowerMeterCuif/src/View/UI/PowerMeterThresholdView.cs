@@ -315,8 +315,8 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View.UI
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Escape while the navigable zone is active unhooks the page-level range check, so
-            // leaving the page does not raise the min/max warning. Nothing in this class
-            // subscribes it again.
+            // leaving the page does not raise the min/max warning. Any other key subscribes it
+            // again.
             if (keyData == Keys.Escape && this.ActiveControl == this.navigableZone)
             {
                 this.Validating -= this.PowerMeterThresholdView_Validating;
@@ -338,6 +338,11 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View.UI
                 // Returning false lets the Escape key continue through normal processing after the
                 // revert.
                 return false;
+            }
+            else if (keyData != Keys.Escape)
+            {
+                this.Validating -= this.PowerMeterThresholdView_Validating;
+                this.Validating += new CancelEventHandler(this.PowerMeterThresholdView_Validating);
             }
 
             return base.ProcessCmdKey(ref msg, keyData);
