@@ -161,6 +161,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_lblLineCodingValue.Visible = false;
                 m_lblDs1Framing.Visible = false;
                 m_lblDs1FramingValue.Visible = false;
+                m_lblDs3Framing.Visible = true;
+                m_lblDs3FramingValue.Visible = true;
                 m_lblDs3Framing.Location = new System.Drawing.Point(14, 11);
                 m_lblDs3FramingValue.Location = new System.Drawing.Point(94, 11);
                 m_lblTestPattern.Location = new System.Drawing.Point(14, 29);
@@ -176,6 +178,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_lblLineCodingValue.Visible = true;
                 m_lblDs3Framing.Visible = false;
                 m_lblDs3FramingValue.Visible = false;
+                m_lblDs1Framing.Visible = true;
+                m_lblDs1FramingValue.Visible = true;
                 // Only the pattern value is forced visible here, not its caption, so a false
                 // EnablePattern is partly undone by this branch.
                 m_lblTestPatternValue.Visible = true;
