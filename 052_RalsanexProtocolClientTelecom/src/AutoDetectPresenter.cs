@@ -168,6 +168,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_abortViewItemPresenter = null;
             this.m_retryViewItemPresenter = null;
             this.m_closeViewItemPresenter = null;
+            m_timer.Stop();
         }
         protected override void OnEndShipmentDelivery()
         {
@@ -203,8 +204,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         public void OnAbortStateChanged()
         {
             ModelProvider.SignalAutoDetectInjectionOperation.AbortDetection();
-            // Abort is disabled after one request so it cannot be sent again; only this handler
-            // changes it.
+            // Abort is disabled after one request so it cannot be sent again; Retry enables it
+            // again.
             View.Abort.Enabled = false;
         }
 
@@ -213,6 +214,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         public void OnCloseStateChanged()
         {
+            m_timer.Stop();
             ((IApplicationFormEvents)m_layoutParam.AutoDetectForm).Close();
         }
 
@@ -223,6 +225,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Retry only restarts detection; the dialog state is refreshed through the next
             // statistic delivery.
+            m_timer.Stop();
+            View.Abort.Enabled = true;
             ModelProvider.SignalAutoDetectInjectionOperation.StartDetection();
         }
 
