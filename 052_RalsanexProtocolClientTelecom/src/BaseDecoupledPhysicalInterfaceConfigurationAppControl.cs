@@ -83,9 +83,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     m_txCurrentMapping = value;
 
-                    // Only the newly set value is validated; the other direction's mapping was
-                    // checked when it was set. Setting the same value again does not rebuild.
-                    if(ValidateMapping(value) && m_txCurrentMapping != DsnPdhMapping.None && m_rxCurrentMapping != DsnPdhMapping.None)
+                    // Both directions' mappings are validated before sub-controls are built.
+                    // Setting the same value again does not rebuild.
+                    if(m_txCurrentMapping != DsnPdhMapping.None && m_rxCurrentMapping != DsnPdhMapping.None && ValidateMapping(m_txCurrentMapping) && ValidateMapping(m_rxCurrentMapping))
                         AddSubControls();
                 }
             }
@@ -102,7 +102,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     m_rxCurrentMapping = value;
 
-                    if (ValidateMapping(value) && m_txCurrentMapping != DsnPdhMapping.None && m_rxCurrentMapping != DsnPdhMapping.None)
+                    if (m_txCurrentMapping != DsnPdhMapping.None && m_rxCurrentMapping != DsnPdhMapping.None && ValidateMapping(m_txCurrentMapping) && ValidateMapping(m_rxCurrentMapping))
                         AddSubControls();
 
                 }
