@@ -153,12 +153,12 @@ namespace Ralsanex.Protocol.Client.Telecom
                                 // Example: masters with Bottom 40 and 60 share a dependent below;
                                 // a change on the first leaves the dependent placed under the
                                 // second.
-                                isDependency = (kvp.Key.Bottom > masterControl.Bottom);
+                                isDependency |= (kvp.Key.Bottom > masterControl.Bottom);
                             }
                             else if (dependencyLocation == DependencyLocation.Beside)
                             {
                                 // Same rule horizontally, comparing Right edges.
-                                isDependency = (kvp.Key.Right > masterControl.Right);
+                                isDependency |= (kvp.Key.Right > masterControl.Right);
                             }
                         }
                     }
@@ -166,7 +166,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 }
             }
 
-            // The flag holds only the result of the last matching master, not of all of them.
+            // The flag is set if any matching master reaches further.
             if (!isDependency)
             {
                 if (dependencyLocation == DependencyLocation.Below)
