@@ -182,8 +182,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             Guard.ThrowIfTrue(ds1Config == null, 
                 new ApplicationException("dataModel must be of type IDbDs1ConfigurationRx"));
 
-            // The flag is taken straight from FractionalStatus.Value. The view only acts on true,
-            // so it can add the DS0 section but never remove it again.
+            // The flag is taken straight from FractionalStatus.Value; the view adds the DS0
+            // section for true and removes it for false.
             m_view.AddDs0Section = ds1Config.FractionalStatus.Value;
             m_ds1FramingPresenter.SetDbData(ds1Config.Framing);
         }

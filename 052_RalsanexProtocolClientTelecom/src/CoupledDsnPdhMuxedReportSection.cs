@@ -119,10 +119,14 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             set
             {
-                // Only true adds the DS0 control. False removes nothing, and setting true twice
-                // adds it a second time.
-                if (value)                
-                    m_detailBand.Controls.AddRange(new XRControl[] { m_ds0ConfigCtrl }); 
+                // True adds the DS0 control once; false removes it.
+                if (value)
+                {
+                    if (!m_detailBand.Controls.Contains(m_ds0ConfigCtrl))
+                        m_detailBand.Controls.AddRange(new XRControl[] { m_ds0ConfigCtrl });
+                }
+                else if (m_detailBand.Controls.Contains(m_ds0ConfigCtrl))
+                    m_detailBand.Controls.Remove(m_ds0ConfigCtrl);
                
             }
         }
@@ -133,8 +137,13 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // Same rules as AddDs0Section. Both controls are placed at the same location, so
                 // adding both makes them overlap.
-                if (value)                
-                    m_detailBand.Controls.AddRange(new XRControl[] { m_e0ConfigCtrl }); 
+                if (value)
+                {
+                    if (!m_detailBand.Controls.Contains(m_e0ConfigCtrl))
+                        m_detailBand.Controls.AddRange(new XRControl[] { m_e0ConfigCtrl });
+                }
+                else if (m_detailBand.Controls.Contains(m_e0ConfigCtrl))
+                    m_detailBand.Controls.Remove(m_e0ConfigCtrl);
                 
             }
         }

@@ -132,11 +132,14 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             set
             {
-                // Only true has an effect. Setting false leaves the band unchanged, and each true
-                // adds m_ds0ConfigCtrl to the band again.
-                if (value)
+                // True adds m_ds0ConfigCtrl to the band once; false removes it.
+                if (value && !m_detailBand.Controls.Contains(m_ds0ConfigCtrl))
                 {
                     m_detailBand.Controls.AddRange(new XRControl[] { m_ds0ConfigCtrl });
+                }
+                else if (!value && m_detailBand.Controls.Contains(m_ds0ConfigCtrl))
+                {
+                    m_detailBand.Controls.Remove(m_ds0ConfigCtrl);
                 }
             }
         }

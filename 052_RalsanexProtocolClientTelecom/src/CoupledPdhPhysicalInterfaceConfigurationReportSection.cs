@@ -86,12 +86,14 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             set
             {
-                if (value)
+                if (value && !this.m_detailBand.Controls.Contains(m_e0ConfigCtrl))
                 {
-                    // This only ever adds the E0 control. Setting the flag to true again adds the
-                    // same control to the band a second time, and setting it to false never
-                    // removes it.
+                    // True adds the E0 control to the band once; false removes it.
                     this.m_detailBand.Controls.AddRange(new XRControl[] { m_e0ConfigCtrl });
+                }
+                else if (!value && this.m_detailBand.Controls.Contains(m_e0ConfigCtrl))
+                {
+                    this.m_detailBand.Controls.Remove(m_e0ConfigCtrl);
                 }
             }
         }

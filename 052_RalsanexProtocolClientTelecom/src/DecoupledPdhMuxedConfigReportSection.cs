@@ -231,11 +231,14 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             set
             {
-                // Only true has an effect. Setting false leaves the band unchanged, and each true
-                // adds m_e0ConfigCtrl again.
-                if (value)
+                // True adds m_e0ConfigCtrl once; false removes it.
+                if (value && !m_detailBand.Controls.Contains(m_e0ConfigCtrl))
                 {
                     m_detailBand.Controls.AddRange(new XRControl[] { m_e0ConfigCtrl });
+                }
+                else if (!value && m_detailBand.Controls.Contains(m_e0ConfigCtrl))
+                {
+                    m_detailBand.Controls.Remove(m_e0ConfigCtrl);
                 }
             }
         }

@@ -168,15 +168,16 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Only true has an effect: it appends the DS0 control to the detail band. False does not
-        /// remove a control that was added earlier, and setting true twice adds it again.
+        /// True adds the DS0 control to the detail band once; false removes it.
         /// </summary>
         public bool AddDs0Section
         {
             set
             {
-                if (value)
+                if (value && !m_detailBand.Controls.Contains(m_ds0ConfigCtrl))
                     m_detailBand.Controls.AddRange(new XRControl[] { m_ds0ConfigCtrl });
+                else if (!value && m_detailBand.Controls.Contains(m_ds0ConfigCtrl))
+                    m_detailBand.Controls.Remove(m_ds0ConfigCtrl);
             }
         }
 
@@ -192,8 +193,10 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             set
             {
-                if (value)
+                if (value && !m_detailBand.Controls.Contains(m_e0ConfigCtrl))
                     m_detailBand.Controls.AddRange(new XRControl[] { m_e0ConfigCtrl });
+                else if (!value && m_detailBand.Controls.Contains(m_e0ConfigCtrl))
+                    m_detailBand.Controls.Remove(m_e0ConfigCtrl);
             }
         }
         

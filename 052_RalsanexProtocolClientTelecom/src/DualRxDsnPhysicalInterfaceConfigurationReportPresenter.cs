@@ -106,8 +106,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 		private void OnDs1FramingReceivedHandler(IModelID modelId, IDbObject dataModel)
 		{
 			Guard.ThrowIfTrue(!(dataModel is IDbDs1ConfigurationRx), new System.ApplicationException("dataModel must be of type IDbDs1ConfigurationRx"));
-			// The DS0 section is added to the report only when fractional status is true; a later
-			// false does not remove it.
+			// The DS0 section is added to the report while fractional status is true; a later
+			// false removes it.
 			m_view.AddDs0Section = ((IDbDs1ConfigurationRx)dataModel).FractionalStatus.Value;
 			
 			m_ds1FramingListPresenter.SetDbData(((IDbDs1ConfigurationRx)dataModel).Framing);

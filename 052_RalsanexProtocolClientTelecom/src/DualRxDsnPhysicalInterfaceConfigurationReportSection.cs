@@ -82,12 +82,15 @@ namespace Ralsanex.Protocol.Client.Telecom
 		{
 			set
 			{
-				if (value)
+				if (value && !m_detailBand.Controls.Contains(m_ds0ConfigCtrl))
 				{
                     // The control is created in InitializeComponent but attached to the detail
-                    // band only here; setting false does nothing, and setting true twice adds it
-                    // again.
+                    // band only here, once; setting false removes it.
                     m_detailBand.Controls.AddRange(new XRControl[] { m_ds0ConfigCtrl });
+				}
+				else if (!value && m_detailBand.Controls.Contains(m_ds0ConfigCtrl))
+				{
+                    m_detailBand.Controls.Remove(m_ds0ConfigCtrl);
 				}
 			}
 		}
