@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 	            }
 	            else
 	            {
-                    Model.Ds1LoopbackType.State = ds1LoopcodeInjectionRx.LoopcodeType.State;
+                    Model.Ds1LoopbackType.State = ds1LoopcodeInjectionRx.LoopbackType.State;
 	            }
             
 	            if (ds1LoopcodeInjectionRx.LoopbackType.Value == LoopbackType.Line)
@@ -152,8 +152,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             Model.LoopcodeReceivedStatus.State = ds1LoopcodeStatisticRx.LoopcodeReceivedStatus.State;
 
             // LoopbackActive offers only the last received status: its list is cleared on each
-            // injection update and grows by one entry per statistic update until the next
-            // injection update.
+            // injection update and on each statistic update, which then adds its single entry.
+            Model.LoopbackActive.AvailableList.Clear();
             Model.LoopbackActive.AvailableList.Add(ds1LoopcodeStatisticRx.LoopcodeReceivedStatus.Value);
             Model.LoopbackActive.Value = ds1LoopcodeStatisticRx.LoopcodeReceivedStatus.Value;
             Model.LoopbackActive.State = DataState.Editable;
