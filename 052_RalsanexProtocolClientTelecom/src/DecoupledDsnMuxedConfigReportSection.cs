@@ -113,15 +113,16 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Setting true appends the DS0 sub-report to the detail band; setting false leaves the
-        /// band unchanged.
+        /// Setting true adds the DS0 sub-report to the detail band once; setting false removes it.
         /// </summary>
         public bool AddDs0Section
         {
             set
             {
-                if (value)
+                if (value && !m_detailBand.Controls.Contains(m_ds0ConfigCtrl))
                     m_detailBand.Controls.AddRange(new XRControl[] { m_ds0ConfigCtrl });
+                else if (!value && m_detailBand.Controls.Contains(m_ds0ConfigCtrl))
+                    m_detailBand.Controls.Remove(m_ds0ConfigCtrl);
             }
         }
 
@@ -131,16 +132,18 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Setting true appends the E0 sub-report to the detail band; setting false leaves the band
-        /// unchanged. It shares the DS0 location (0, 70.83), so the two would overlap if both were
+        /// Setting true adds the E0 sub-report to the detail band once; setting false removes it.
+        /// It shares the DS0 location (0, 70.83), so the two would overlap if both were
         /// added.
         /// </summary>
         public bool AddE0Section
         {
             set
             {
-                if (value)
+                if (value && !m_detailBand.Controls.Contains(m_e0ConfigCtrl))
                     m_detailBand.Controls.AddRange(new XRControl[] { m_e0ConfigCtrl });
+                else if (!value && m_detailBand.Controls.Contains(m_e0ConfigCtrl))
+                    m_detailBand.Controls.Remove(m_e0ConfigCtrl);
             }
         }
 
@@ -169,6 +172,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         private void AddSubControls()
         {
+            m_table.Rows.Clear();
             AddDynamicControl(m_channelEntryTxControl);
             AddDynamicControl(m_channelEntryRxControl);
             AddDynamicControl(m_framingReportControl);
