@@ -279,7 +279,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // 
             // m_txtChannelEntryRx
             // 
-            this.m_txtChannelEntryRx.AvsRegistrationName = "m_txtChannelEntryTx";
+            this.m_txtChannelEntryRx.AvsRegistrationName = "m_txtChannelEntryRx";
             this.m_txtChannelEntryRx.Location = new System.Drawing.Point(76, 38);
             this.m_txtChannelEntryRx.Name = "m_txtChannelEntryRx";
             this.m_txtChannelEntryRx.Size = new System.Drawing.Size(109, 20);
