@@ -164,7 +164,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 ResetComponentsToDefault();
              }
-            // Rows are appended on every call, and the table is not cleared here.
+            // The table is cleared and the rows are added again on every call.
+            m_table.Rows.Clear();
             AddSubControls();
         }
 
