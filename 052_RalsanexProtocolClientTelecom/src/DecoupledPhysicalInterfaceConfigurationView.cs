@@ -105,8 +105,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                     throw new ApplicationException("Transmission direction must be different from Both when the topology is decoupled.");
             }
 
-            // The title is the localized name of the selected interface.
-            m_view.TitleText = m_validListReferenceRates.GetString(dbInterfaceSetup.InterfaceSelection.Value);
+            // The title is the localized name of the selected interface followed by the direction caption.
+            m_view.TitleText = m_validListReferenceRates.GetString(dbInterfaceSetup.InterfaceSelection.Value) + direction;
         }
 
         protected virtual void OnBaseApplicationConnectModels()
