@@ -121,8 +121,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 m_decoupledDsnMuxedConfigAppCtrl.Location = new System.Drawing.Point(0, dsnPhysicalIFHeight + 10);
                 // With a 160 interface height and an 80 muxed height, the pattern control starts
-                // at y = 245.
-                m_patternAppControl.Location = new System.Drawing.Point(0, dsnPhysicalIFHeight + m_decoupledDsnMuxedConfigAppCtrl.DisplayRectangle.Height + 5);
+                // at y = 255.
+                m_patternAppControl.Location = new System.Drawing.Point(0, m_decoupledDsnMuxedConfigAppCtrl.Location.Y + m_decoupledDsnMuxedConfigAppCtrl.DisplayRectangle.Height + 5);
             }
             else
             {
