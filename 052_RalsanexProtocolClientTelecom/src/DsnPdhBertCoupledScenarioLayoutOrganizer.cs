@@ -89,7 +89,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             // OnUpdateLayout can choose between them by view id in that deck.
             OrganizationID dsnCoupledParameterSettingsPageOrgID = this.ViewBuildingServices.CreateOrganizationID(this.ApplicationScenarioManagerInterfaceTabWorkspaceAccessor.ParameterSettingsAreaDeckWorkspaceOrganizationID, "dsnCoupledParameterSettingsPage");
             OrganizationID pdhCoupledParameterSettingsPageOrgID = this.ViewBuildingServices.CreateOrganizationID(this.ApplicationScenarioManagerInterfaceTabWorkspaceAccessor.ParameterSettingsAreaDeckWorkspaceOrganizationID, "pdhCoupledParameterSettingsPage");
-            // The view ids are made in the constructor rather than in initialize because the
+            // The view ids are made in the constructor, and again in initialize only after an
+            // uninitialize has released them, because the
             // builders created in OnDsnPdhTelecomAppInitialize and the help registrations both
             // need these same ids.
             this.m_dsnCoupledParameterSettingsPageViewID = this.ViewBuildingServices.CreateViewID(typeof(IApplicationView<>), new ViewContext(dsnCoupledParameterSettingsPageOrgID));
@@ -112,6 +113,16 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.RegisterStaticBuilder(this.m_portStatusIndicatorPresenterBuilder);
 
             //Dsn & Pdh parameter settings
+            if (this.m_dsnCoupledParameterSettingsPageViewID == null)
+            {
+                OrganizationID dsnCoupledParameterSettingsPageOrgID = this.ViewBuildingServices.CreateOrganizationID(this.ApplicationScenarioManagerInterfaceTabWorkspaceAccessor.ParameterSettingsAreaDeckWorkspaceOrganizationID, "dsnCoupledParameterSettingsPage");
+                this.m_dsnCoupledParameterSettingsPageViewID = this.ViewBuildingServices.CreateViewID(typeof(IApplicationView<>), new ViewContext(dsnCoupledParameterSettingsPageOrgID));
+            }
+            if (this.m_pdhCoupledParameterSettingsPageViewID == null)
+            {
+                OrganizationID pdhCoupledParameterSettingsPageOrgID = this.ViewBuildingServices.CreateOrganizationID(this.ApplicationScenarioManagerInterfaceTabWorkspaceAccessor.ParameterSettingsAreaDeckWorkspaceOrganizationID, "pdhCoupledParameterSettingsPage");
+                this.m_pdhCoupledParameterSettingsPageViewID = this.ViewBuildingServices.CreateViewID(typeof(IApplicationView<>), new ViewContext(pdhCoupledParameterSettingsPageOrgID));
+            }
             this.m_dsnCoupledScenarioParameterSettingsPageBuilder = this.ViewBuilderFactory.CreateApplicationPageBuilder<DsnCoupledScenarioParameterSettingsPage, DsnCoupledScenarioParameterSettingsPresenter, IDsnPdhBertCoupledScenarioParameterSettingsModelProvider, ITxPhysicalInterfaceConfigurationLayoutParam, IDsnCoupledScenarioParameterSettingsView>(this.m_dsnCoupledParameterSettingsPageViewID);
             this.m_pdhCoupledScenarioParameterSettingsPageBuilder = this.ViewBuilderFactory.CreateApplicationPageBuilder<PdhCoupledScenarioParameterSettingsPage, PdhCoupledScenarioParameterSettingsPresenter, IDsnPdhBertCoupledScenarioParameterSettingsModelProvider, ITxPhysicalInterfaceConfigurationLayoutParam, IPdhCoupledScenarioParameterSettingsView>(this.m_pdhCoupledParameterSettingsPageViewID);
 

@@ -176,7 +176,6 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected sealed override void OnDsnPdhTelecomAppUninitialize()
         {
-            m_dsnPdhBertDualRxParameterSettingsPageViewID = null;
             m_dsnPdhBertDualRxScenarioParameterSettingsPageBuilder = null;
 
             m_tx1Rx1PortStatusIndicatorPresenterBuilder = null;
