@@ -316,6 +316,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             UnpublishElectricalConnectorModelIDs();
             UnpublishOpticalConnectorModelIDs();
+            Ds3StatisticRxID = null;
+            Ds1StatisticRxID = null;
+            E1StatisticRxID = null;
         }
 
         /// <summary>
@@ -548,8 +551,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// These signal-layer IDs are assigned only in OnPublishModelIDs, according to the receive
-        /// mapping.
+        /// These signal-layer IDs are assigned in OnPublishModelIDs, according to the receive
+        /// mapping, and cleared in OnUnpublishModelIDs.
         /// </summary>
         public IModelID Ds3StatisticRxID { get; private set; }
 
