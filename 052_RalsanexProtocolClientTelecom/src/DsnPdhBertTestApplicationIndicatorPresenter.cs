@@ -36,8 +36,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         #region Protected Methods
 
         /// <summary>
-        /// The indicator is filled when the view connects but cleared when the models disconnect,
-        /// not when the view disconnects, so it stays blank until the view connects again.
+        /// The indicator is filled when the view connects and again when the models connect,
+        /// and cleared when the models disconnect, not when the view disconnects.
         /// </summary>
         protected override sealed void OnApplicationConnectView()
         {
@@ -48,6 +48,9 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         protected override sealed void OnApplicationConnectModels()
         {
+            m_testApplicationIndicatorView.TestApplicationName = "BERT";
+
+            m_testApplicationIndicatorView.TestApplicationIcon = Resources.BertIcon16x16;
         }
 
         protected override sealed void OnApplicationDisconnectView()
