@@ -123,9 +123,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // 180 and GAP 3 it starts at y = 183.
                 this.m_throughDsnPdhMuxedConfigurationAppControl.Location = new Point(0, this.m_physicalInterfaceConfigurationAppControl.DisplayRectangle.Height + GAP);
 
-                // The pattern block follows both heights without an extra GAP, e.g. 180 + 70 =
-                // 250.
-                this.m_patternAppControl.Location = new Point(0, this.m_physicalInterfaceConfigurationAppControl.DisplayRectangle.Height + this.m_throughDsnPdhMuxedConfigurationAppControl.DisplayRectangle.Height);
+                // The pattern block follows both heights with a GAP after each, e.g. 180 + 3 + 70 + 3 =
+                // 256.
+                this.m_patternAppControl.Location = new Point(0, this.m_physicalInterfaceConfigurationAppControl.DisplayRectangle.Height + GAP + this.m_throughDsnPdhMuxedConfigurationAppControl.DisplayRectangle.Height + GAP);
             }
             else
             {
