@@ -191,6 +191,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_lblSecondaryContent.Text = LanguageResources.Content;
             m_lblSecondaryContent.Font = new Font("Tahoma", 9F);
             ResumeLayout(false);
+            ResumeLayout(false);
         }
 
         #endregion
