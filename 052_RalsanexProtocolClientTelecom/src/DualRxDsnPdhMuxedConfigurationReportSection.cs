@@ -54,15 +54,15 @@ namespace Ralsanex.Protocol.Client.Telecom
             PrimaryframingLabel = applicationUIFactory.CreateXRLabelTextViewItem(
                 m_primaryFraming.Label);
 
-            // This title item wraps the Value label, the same label as SecondaryChannelEntry
-            // below, not m_secondaryChannelEntry.Label, so both items write to one label.
+            // This title item wraps m_secondaryChannelEntry.Label, separate from the Value
+            // label that SecondaryChannelEntry below writes to.
             SecondaryChannelEntryLabel = applicationUIFactory.CreateXRLabelTextViewItem(
-                m_secondaryChannelEntry.Value);
+                m_secondaryChannelEntry.Label);
 
-            // This also wraps the Value label, so it writes to the same label as the
+            // This also wraps the Label, separate from the Value label of the
             // SecondaryFraming list item.
             SecondaryFramingLabel = applicationUIFactory.CreateXRLabelTextViewItem(
-                m_secondaryFraming.Value);
+                m_secondaryFraming.Label);
 
 
             PrimaryLineCoding = applicationUIFactory.CreateXRLabelListViewItem(
