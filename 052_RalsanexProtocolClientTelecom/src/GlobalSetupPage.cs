@@ -110,6 +110,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             m_bitErrorVerdictViewItem = null;
             m_bitErrorBerThresholdViewItem = null;
+            m_sdtLayerViewItem = null;
             m_sdtDefectViewItem = null;
             m_sdtVerdictViewItem = null;
             m_sdtNoDefectTimeViewItem = null;
