@@ -267,8 +267,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         // display shows consistent lists.
         PopulateConnectors(m_interfaceSetup.InterfaceSelection.Value);
 
-        // This keeps the rate to be used when only the connector changes. Later rate changes do
-        // not update it.
+        // This keeps the rate to be used when only the connector changes. Later rate changes
+        // update it too.
         m_currentInterface = m_interfaceSetup.InterfaceSelection.Value;
         m_shouldSetRatesDbData = false;
 
@@ -327,6 +327,7 @@ namespace Ralsanex.Protocol.Client.Telecom
       // Changing the rate can change which connector is valid, so the chosen connector is pushed
       // along with the rate.
       var connectorItem = PopulateConnectors(args);
+      m_currentInterface = args;
       OnRateConnectorViewItemSelectionChanged(args, connectorItem);
     }
 
