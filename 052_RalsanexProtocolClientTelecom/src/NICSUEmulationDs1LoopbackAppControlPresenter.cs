@@ -149,6 +149,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // are kept.
             m_modePresenter = null;
             m_typePresenter = null;
+            if (m_loopCodeIdPresenter != null && m_loopCodeIdPresenter.IsViewConnected) m_loopCodeIdPresenter.DisconnectView();
             m_loopCodeIdPresenter = null;
             m_statusPresenter = null;
             m_loopUpPresenter = null;
