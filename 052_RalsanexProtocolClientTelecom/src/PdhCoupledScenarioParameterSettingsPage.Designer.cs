@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 if (value == true)
                 {
                     m_coupledDsnPdhMuxedConfigurationAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + freqAppControlHeight + GAP);
-                    m_patternAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + freqAppControlHeight + m_coupledDsnPdhMuxedConfigurationAppControl.Height + GAP);
+                    m_patternAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + freqAppControlHeight + m_coupledDsnPdhMuxedConfigurationAppControl.Height + 2 * GAP);
                 }
                 else
                 {
@@ -108,7 +108,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             if (m_coupledDsnPdhMuxedConfigurationAppControl.Visible == true)
             {
                 m_coupledDsnPdhMuxedConfigurationAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + freqAppControlHeight + GAP);
-                m_patternAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + freqAppControlHeight + m_coupledDsnPdhMuxedConfigurationAppControl.Height + GAP);
+                m_patternAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + freqAppControlHeight + m_coupledDsnPdhMuxedConfigurationAppControl.Height + 2 * GAP);
             }
             else
             {

@@ -84,15 +84,15 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// <summary>
         /// Stacks the controls from the top down. Without the panel: pattern Y = physical height +
         /// GAP. With the panel: panel Y = physical height + GAP, and pattern Y = physical height +
-        /// panel height + GAP. For example, heights of 160 and 80 give 164 and 244, so only one GAP
-        /// is added in total, not one per gap.
+        /// panel height + 2 * GAP. For example, heights of 160 and 80 give 164 and 248, so one GAP
+        /// is added per gap.
         /// </summary>
         private void PdhThroughScenarioParameterSettingsPage_Layout(object sender, LayoutEventArgs e)
         {
             if (m_throughDsnPdhMuxedConfigurationAppControl.Visible)
             {
                 m_throughDsnPdhMuxedConfigurationAppControl.Location = new Point(0, m_physicalInterfaceConfigurationAppControl.DisplayRectangle.Height + GAP);
-                m_patternAppControl.Location = new Point(0, m_physicalInterfaceConfigurationAppControl.DisplayRectangle.Height + m_throughDsnPdhMuxedConfigurationAppControl.DisplayRectangle.Height + GAP);
+                m_patternAppControl.Location = new Point(0, m_physicalInterfaceConfigurationAppControl.DisplayRectangle.Height + m_throughDsnPdhMuxedConfigurationAppControl.DisplayRectangle.Height + 2 * GAP);
             }
             else
             {
