@@ -53,9 +53,10 @@ namespace Ralsanex.Protocol.Client.Telecom {
                 this.InitDefaultValues();
                 return;
             }
-            // With one module only the port 1 items are written. The port 2 items are not touched
-            // here, so they keep whatever text they held before.
+            // With one module the port 1 items are written and the port 2 items are reset to
+            // placeholders, so no text from an earlier delivery remains.
             if ((modInv.SfpConnectorModule.Value.Count == 1)) {
+                this.InitDefaultValues();
                 this.InitPort1Values(modInv);
                 return;
             }
