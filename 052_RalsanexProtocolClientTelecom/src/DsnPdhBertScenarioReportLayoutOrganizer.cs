@@ -165,6 +165,10 @@ namespace Ralsanex.Protocol.Client.Telecom
         protected sealed override void OnTelecomAppDeactivate()
         {
             OnDsnPdhBertTelecomAppDeactivate();
+            if (m_signalStructureSectionBuilder != null)
+            {
+                SectionRegistration.Remove(m_signalStructureSectionBuilder.ViewID);
+            }
         }
 
         protected sealed override void OnTelecomAppUninitialize()

@@ -179,11 +179,11 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Only pattern and clock sync are removed here; the signal structure section added on
-        /// activation is left registered.
+        /// Removes the signal structure, pattern and clock sync sections added on activation.
         /// </summary>
         protected override void OnSonetDsnTelecomAppDeactivate()
         {
+            SectionRegistration.Remove(m_signalStructureSectionBuilder.ViewID);
             SectionRegistration.Remove(m_patternReportSectionBuilder.ViewID);
             SectionRegistration.Remove(m_clockSyncReportSectionBuilder.ViewID);
         }

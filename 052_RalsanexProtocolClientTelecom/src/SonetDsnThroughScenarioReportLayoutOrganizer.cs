@@ -159,11 +159,11 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Only pattern and clock sync are removed here; the signal structure section added in
-        /// Activate is not removed by this method.
+        /// Removes the signal structure, pattern and clock sync sections added in Activate.
         /// </summary>
         protected override void OnSonetDsnTelecomAppDeactivate()
         {
+            SectionRegistration.Remove(m_signalStructureSectionBuilder.ViewID);
             SectionRegistration.Remove(m_patternReportSectionBuilder.ViewID);
             SectionRegistration.Remove(m_clockSyncReportSectionBuilder.ViewID);
         }

@@ -199,6 +199,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         protected sealed override void OnTelecomAppDeactivate()
         {
             OnSonetSdhBertTelecomAppDeactivate();
+            SectionRegistration.Remove(m_signalStructureSectionBuilder.ViewID);
         }
 
         protected sealed override void OnTelecomAppUninitialize()
