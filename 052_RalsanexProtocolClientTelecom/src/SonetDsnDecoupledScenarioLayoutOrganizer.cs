@@ -328,10 +328,10 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             if (content != null)
             {
-                // These dereference TxDsnPdh and RxDsnPdh without null checks, so non-null content
-                // must carry both. That runs before the RxDsnPdh null test further down.
-                DsnPdhMappingTx = content.TxDsnPdh.Mapping;
-                DsnPdhMappingRx = content.RxDsnPdh.Mapping;
+                // A missing TxDsnPdh or RxDsnPdh yields DsnPdhMapping.None for that direction.
+                // This runs before the RxDsnPdh null test further down.
+                DsnPdhMappingTx = content.TxDsnPdh != null ? content.TxDsnPdh.Mapping : DsnPdhMapping.None;
+                DsnPdhMappingRx = content.RxDsnPdh != null ? content.RxDsnPdh.Mapping : DsnPdhMapping.None;
 
                 // Each direction independently uses the SONET/SDH pages when its connector
                 // interface is a SONET/SDH rate. The two flags drive the choice among the three
