@@ -462,7 +462,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             if (m_useTxConnector)
             {
-                ConnectorModelPublisher.CleanupConnectorRxModels();
+                ConnectorModelPublisher.CleanupConnectorTxModels();
                 ConnectorModelPublisher.TxElectricalBrowser = null;
                 ConnectorModelPublisher.TxOpticalBrowser = null;
                 m_useTxConnector = false;
