@@ -25,6 +25,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         protected sealed override void OnApplicationConnectModels()
         {
+            m_testApplicationIndicatorView.TestApplicationName = "BERT";
+            m_testApplicationIndicatorView.TestApplicationIcon = Properties.Resources.BertIcon16x16;
         }
 
         protected sealed override void OnApplicationDisconnectView()

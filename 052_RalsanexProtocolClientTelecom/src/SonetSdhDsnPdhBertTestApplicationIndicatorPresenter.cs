@@ -28,8 +28,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         #region Methods
 
         /// <summary>
-        /// The indicator is filled when the view connects and cleared only when the models
-        /// disconnect. Disconnecting the view does not clear it.
+        /// The indicator is filled when the view connects and again when the models connect, and
+        /// cleared only when the models disconnect. Disconnecting the view does not clear it.
         /// </summary>
         protected sealed override void OnApplicationConnectView()
         {
@@ -39,7 +39,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         protected sealed override void OnApplicationConnectModels()
         {
-          
+            m_testApplicationIndicatorView.TestApplicationName = "BERT";
+            m_testApplicationIndicatorView.TestApplicationIcon = Resources.BertIcon16x16;
         }
 
         protected sealed override void OnApplicationDisconnectView()
