@@ -193,9 +193,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 //update the value on the view and update the available mappings
                 m_secondaryContentListPresenter.SetDbData(secondaryContent.Mapping);
-                // This tests the selected Value against None, whereas the primary handler tests
-                // the single available entry.
-                if (secondaryContent.Mapping.AvailableList.Count == 0 || (secondaryContent.Mapping.AvailableList.Count == 1 && secondaryContent.Mapping.Value == DsnPdhMapping.None))
+                // Like the primary handler, this tests the single available entry against None.
+                if (secondaryContent.Mapping.AvailableList.Count == 0 || (secondaryContent.Mapping.AvailableList.Count == 1 && secondaryContent.Mapping.AvailableList[0] == DsnPdhMapping.None))
                 {
                     // If neither capability is enabled, the secondary label is left unchanged.
                     bool isDsn = m_structureCandidateModelProvider.DsnPdhCapabilities.DsnEnabled;
