@@ -144,7 +144,7 @@ namespace Ralsanex.Protocol.Client.Telecom
  
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            Name = "SonetShdBertCoupledScenarioParameterSettingsPage";
+            Name = "SonetShdBertDecoupledScenarioParameterSettingsPage";
             Size = new System.Drawing.Size(430, 270);
             Controls.Add(m_txInterfaceConfigurationAppControl);
             Controls.Add(m_rxInterfaceConfigurationAppControl);

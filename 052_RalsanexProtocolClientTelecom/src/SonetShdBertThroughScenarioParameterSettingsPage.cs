@@ -135,7 +135,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.None;
-            Name = "SonetShdBertCoupledScenarioParameterSettingsPage";
+            Name = "SonetShdBertThroughScenarioParameterSettingsPage";
             Size = new Size(430, 270);
             this.Controls.Add(m_throughInterfaceConfigurationAppControl);
             this.Controls.Add(m_patternAppControl);
