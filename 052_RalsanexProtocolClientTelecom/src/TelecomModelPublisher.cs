@@ -416,6 +416,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             PatternSdtThresholdStatisticID = null;
             PatternThresholdStatisticID = null;
             PatternThresholdInjectionID = null;
+            PatternInjectionID = null;
             PatternSdtConfigurationID = null;
             PatternSdtInjectionID = null;
             TelecomPassFailVerdictSettingsID = null;
@@ -437,6 +438,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             PatternSdtThresholdInjection = null;
             PatternSdtConfiguration = null;
             PatternSdtInjection = null;
+            PatternThresholdInjection = null;
+            PatternInjectionOperation = null;
 
             TestActivationCtrl = null;
             TelecomPassFailVerdictSettings = null;
@@ -480,6 +483,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             PatternModelPublisher.PatternRxBrowser = null;
             PatternModelPublisher.PatternTxBrowser = null;
 
+            PatternTxBrowser = null;
+            PatternRxBrowser = null;
             PatternTestAppTxBrowser = null;
             PatternTestAppRxBrowser = null;
             SdtBrowser = null;
