@@ -112,7 +112,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             var epmsZoneLayout = new AnchoredFreeFormZoneLayout(684, 100);
 
             epmsZoneLayout.AddZone(EpmsLayerSelectionZoneID, new Rectangle(0, 0, 684, 78), BorderStyle.None);
-            epmsZoneLayout.AddZone(EpmsLayerContentZoneID, new Rectangle(0, 78, 684, 10), BorderStyle.None);
+            epmsZoneLayout.AddZone(EpmsLayerContentZoneID, new Rectangle(0, 78, 684, 22), BorderStyle.None);
 
             // The selection zone stretches only horizontally, keeping its 78-pixel height. The
             // content zone is anchored on all four sides, so it takes up all vertical growth of
