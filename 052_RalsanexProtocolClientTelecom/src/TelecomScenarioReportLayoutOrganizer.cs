@@ -297,6 +297,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             PatternLayoutOrganizer.AlarmsSectionWorkspaceID = null;
             PatternLayoutOrganizer.ErrorsSectionWorkspaceID = null;
             PatternLayoutOrganizer.PerformanceMonitoringSectionWorkspaceID = null;
+            PatternLayoutOrganizer.RoundTripDelaySectionWorkspaceID = null;
             ConnectorLayoutOrganizer.FrequencyResultsSectionWorkspaceID = null;
             ConnectorLayoutOrganizer.AlarmsSectionWorkspaceID = null;
             ConnectorLayoutOrganizer.ErrorSectionWorkspaceID = null;
