@@ -79,9 +79,10 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         public void UpdateLayout(DsnPdhMapping mappingType)
         {
-            // Each call appends two more rows to the table. The fixed indices 0 and 1 always refer
-            // to the first pair added.
-            this.AddSubControls();
+            // The two rows are appended only on the first call, so the fixed indices 0 and 1
+            // always refer to them.
+            if (this.m_table.Rows.Count == 0)
+                this.AddSubControls();
             this.ResetComponentsToDefault();
             switch (mappingType)
             {
@@ -112,16 +113,20 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Write-only property. True appends the DS0 control to the detail band. False does
-        /// nothing, so a control that was added earlier is not removed.
+        /// Write-only property. True adds the DS0 control to the detail band once; false
+        /// removes it.
         /// </summary>
         public bool AddDs0Section
         {
             set
             {
-                if (value)
+                if (value && !this.m_detailBand.Controls.Contains(m_ds0ConfigCtrl))
                 {
                     this.m_detailBand.Controls.AddRange(new XRControl[] { m_ds0ConfigCtrl });
+                }
+                else if (!value && this.m_detailBand.Controls.Contains(m_ds0ConfigCtrl))
+                {
+                    this.m_detailBand.Controls.Remove(m_ds0ConfigCtrl);
                 }
             }
         }
@@ -138,9 +143,13 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             set
             {
-                if (value)
+                if (value && !this.m_detailBand.Controls.Contains(m_e0ConfigCtrl))
                 {
                     this.m_detailBand.Controls.AddRange(new XRControl[] { m_e0ConfigCtrl });
+                }
+                else if (!value && this.m_detailBand.Controls.Contains(m_e0ConfigCtrl))
+                {
+                    this.m_detailBand.Controls.Remove(m_e0ConfigCtrl);
                 }
             }
         }
@@ -244,7 +253,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // m_e0ConfigCtrl
             // 
             this.m_e0ConfigCtrl.LocationFloat = new DevExpress.Utils.PointFloat(0F, 87.83334F);
-            this.m_e0ConfigCtrl.Name = "m_ds0ConfigCtrl";
+            this.m_e0ConfigCtrl.Name = "m_e0ConfigCtrl";
             this.m_e0ConfigCtrl.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.m_e0ConfigCtrl.SizeF = new System.Drawing.SizeF(487.9167F, 480.2083F);
             m_e0ConfigCtrl.Text = "xrLabel1";
