@@ -99,7 +99,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         protected override void OnApplicationDisconnectModels()
         {
-            m_channelEntryPresenter = null;
+            m_dsnPdhSetupStatusChanged = false;
         }
 
         /// <summary>
