@@ -418,11 +418,11 @@ namespace Ralsanex.Kernos.Windows.Forms
 		{
 			lastMouseDown = new Point(e.X, e.Y);
 			if (!Focused) Focus();
-			if (!selectableItems) return;
-			if (items.Count == 0) return;
+			if (!selectableItems) { base.OnMouseDown(e); return; }
+			if (items.Count == 0) { base.OnMouseDown(e); return; }
 			int selItem = vScroll.Value + (int)(e.Y/itemHeight);
-			if	(selItem >= items.Count) return;
-			if (!items[selItem].Enabled) return;
+			if	(selItem >= items.Count) { base.OnMouseDown(e); return; }
+			if (!items[selItem].Enabled) { base.OnMouseDown(e); return; }
 			int iy = (int)(e.Y/itemHeight);
 			if (e.Button == MouseButtons.Left)
 			{
@@ -465,6 +465,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 			else
 			{
 				mouseDown = false;
+				hitItem = false;
 			}
 			base.OnMouseDown (e);
 		}
@@ -560,6 +561,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 					}
 					break;
 				case Keys.PageDown:
+					if (selectedIndex == -1) break;
 					DrawToDefault(selectedIndex);
 					// Moves the selection by one page of complete rows, capped at the last item.
 					selectedIndex = (int)Math.Min(vScroll.Maximum, selectedIndex + CompleteViewableCount);
@@ -568,6 +570,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 					OnSelectedIndexChanged(EventArgs.Empty);
 					break;
 				case Keys.PageUp:
+					if (selectedIndex == -1) break;
 					DrawToDefault(selectedIndex);
 					selectedIndex = (int)Math.Max(vScroll.Minimum, selectedIndex - CompleteViewableCount);
 					DrawToSelected(selectedIndex);
@@ -575,6 +578,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 					OnSelectedIndexChanged(EventArgs.Empty);
 					break;
 				case Keys.Home:
+					if (selectedIndex == -1) break;
 					DrawToDefault(selectedIndex);
 					selectedIndex = 0;
 					DrawToSelected(selectedIndex);
@@ -582,6 +586,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 					OnSelectedIndexChanged(EventArgs.Empty);
 					break;
 				case Keys.End:
+					if (selectedIndex == -1) break;
 					DrawToDefault(selectedIndex);
 					selectedIndex = (items.Count-1);
 					DrawToSelected(selectedIndex);
@@ -598,6 +603,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 		/// <param name="e">Event args</param>
 		protected override void OnResize(EventArgs e)
 		{
+			borderChanged = true;
 			Invalidate();
 			base.OnResize (e);
 		}
@@ -694,9 +700,13 @@ namespace Ralsanex.Kernos.Windows.Forms
 			}
 
 			// The back buffer fits inside the border: 2 px smaller per axis for FixedSingle, 4 for
-			// Fixed3D. It is rebuilt only on first paint or after a border change, not on resize.
+			// Fixed3D. It is rebuilt on first paint, after a border change or after a resize.
 			if (bScreen == null || borderChanged == true) 
 			{
+				if (gScr != null) 
+				{
+					gScr.Dispose();
+				}
 				if (bScreen != null) 
 				{
 					bScreen.Dispose();
@@ -1186,7 +1196,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 
 		private bool itemIsVisible(int index)
 		{
-			return (!(index < topIndex) || !(index > CompleteViewableCount + 1 + topIndex));
+			return (!(index < topIndex) && !(index > CompleteViewableCount + 1 + topIndex));
 		}
 
 		// calculates number of items completly visible

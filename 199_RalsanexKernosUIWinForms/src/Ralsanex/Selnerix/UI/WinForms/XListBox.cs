@@ -406,9 +406,7 @@ namespace Ralsanex.Selnerix.UI.WinForms
 
     private bool itemIsVisible (int index)
     {
-      // The first condition alone accepts any index at or below the top row, so this returns false
-      // only for rows above the visible range.
-      return (index >= _topIndex) || !(index > (this.CompleteViewableCount + 1 + _topIndex));
+      return (index >= _topIndex) && !(index > (this.CompleteViewableCount + 1 + _topIndex));
     }
 
     private void ListBoxItemCheck (object sender, System.EventArgs e)
@@ -553,11 +551,8 @@ namespace Ralsanex.Selnerix.UI.WinForms
       {
         int indexClicked = _vScroll.Value + e.Y / _scaledItemHeight;
 
-        if (indexClicked < _items.Count)
+        if ((indexClicked < _items.Count) && _items[indexClicked].Enabled)
         {
-          if (!_items[indexClicked].Enabled)
-            return;
-
           int itemCount = e.Y / _scaledItemHeight;
           if (e.Button == System.Windows.Forms.MouseButtons.Left)
           {
@@ -598,10 +593,13 @@ namespace Ralsanex.Selnerix.UI.WinForms
             }
           }
           else
+          {
             _mouseDown = false;
-          base.OnMouseDown(e);
+            _hitItem = false;
+          }
         }
       }
+      base.OnMouseDown(e);
     }
 
     protected override void OnMouseMove (MouseEventArgs e)
