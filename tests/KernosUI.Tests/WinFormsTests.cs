@@ -34,6 +34,19 @@ namespace KernosUI.Tests
         }
 
         [Fact]
+        public void AMessageKeepsTheBlankLineBetweenItsParagraphs()
+        {
+            string text = "Copy done.\n\nRemove the USB key.";
+            using (var bitmap = new System.Drawing.Bitmap(10, 10))
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+            using (var font = new System.Drawing.Font("Tahoma", 9F))
+            {
+                GraphicHelper.MeasureAndFormatString(graphics, ref text, font, 400, 5);
+            }
+            Assert.Equal("Copy done.\n\nRemove the USB key.", text);
+        }
+
+        [Fact]
         public void DialogResultsAndWindowResultsConvertByName()
         {
             Assert.Equal(WindowResult.Retry, DialogResult.Retry.ToWindowResult());

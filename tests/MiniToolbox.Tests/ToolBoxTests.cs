@@ -249,4 +249,62 @@ namespace MiniToolbox.Tests
             }
         }
     }
+
+    /// <summary>The toolbox's list (043) takes the paging keys before any row is chosen.</summary>
+    public class ToolBoxListTests
+    {
+        [Fact]
+        public void TheEndKeyWithNoRowChosenLeavesTheListAsItIs()
+        {
+            // End read the chosen row at index -1 and threw out of the key handling.
+            using (Form form = new Form())
+            {
+                Ralsanex.Kernos.Windows.Forms.ListBox list = new Ralsanex.Kernos.Windows.Forms.ListBox();
+                form.Controls.Add(list);
+                list.Items.Add("PM-1");
+                form.Show();
+
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(Keys.End) });
+
+                Assert.Equal(-1, list.SelectedIndex);
+            }
+        }
+    }
+
+    /// <summary>The power meter's framed exchange (050) over a link that hands over one byte per read, as a serial port may.</summary>
+    public class OpticalPowerMeterStreamTests
+    {
+        private sealed class OneByteAtATime : Stream
+        {
+            private readonly MemoryStream reply;
+            public OneByteAtATime(byte[] reply) { this.reply = new MemoryStream(reply); }
+            public override int Read(byte[] buffer, int offset, int count) { return reply.Read(buffer, offset, Math.Min(count, 1)); }
+            public override void Write(byte[] buffer, int offset, int count) { }
+            public override void Flush() { }
+            public override bool CanRead { get { return true; } }
+            public override bool CanSeek { get { return false; } }
+            public override bool CanWrite { get { return true; } }
+            public override long Length { get { throw new NotSupportedException(); } }
+            public override long Position { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
+            public override long Seek(long offset, SeekOrigin origin) { throw new NotSupportedException(); }
+            public override void SetLength(long value) { throw new NotSupportedException(); }
+        }
+
+        [Fact]
+        public void AReplyArrivingByteByByteIsRead()
+        {
+            byte[] reply = { 0, 2, 0, (byte)'O', (byte)'K', 0, 0 };
+            ushort crc = (ushort)typeof(OpticalPowerMeterStream).Assembly.GetType("Ralsanex.MiniToolbox.Crc16")
+                .GetMethod("CalculateCRC16", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { reply, (ushort)5 });
+            Buffer.BlockCopy(BitConverter.GetBytes(crc), 0, reply, 5, 2);
+            OpticalPowerMeterStream stream = new OpticalPowerMeterStream(new OneByteAtATime(reply));
+
+            stream.WriteByte(0);
+            stream.Flush();
+
+            byte[] payload = new byte[2];
+            Assert.Equal(2, stream.Read(payload, 0, 2));
+            Assert.Equal("OK", System.Text.Encoding.ASCII.GetString(payload));
+        }
+    }
 }

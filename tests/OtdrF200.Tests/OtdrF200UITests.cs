@@ -659,6 +659,55 @@ namespace OtdrF200.Tests
         }
 
         [Fact]
+        public void ClosingTheActiveMiddleFileActivatesTheFileThatFollowedIt()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                manager.LoadBidirectionalTraceFile(Data("link.mbd"));
+                TraceFile third = manager.LoadBidirectionalTraceFile(Data("link.mbd"));
+                manager.PreviousFile();
+
+                manager.CloseActiveTraceFile();
+                Assert.Same(third, manager.ActiveTraceFile);
+            }
+        }
+
+        [Fact]
+        public void TheReportOfAFileWithoutFiberInformationIsMade()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                BidirectionalTrace trace = manager.ActiveTraceFile.OtdrData.BidirectionalTraces[0];
+                trace.TraceAB.FiberInformation = null;
+                trace.TraceBA.FiberInformation = null;
+                ReportFormatter formatter = new ReportFormatter();
+                formatter.TraceManager = manager;
+                formatter.MainConfiguration = application.WorkContext.Services.GetService<ConfigurationStorage>("ConfigurationStorageService").MainConfiguration;
+                formatter.GenerateReport();
+                string report = Path.Combine(this.folder, "link.html");
+                ReportFormatter.Save(formatter, report);
+
+                Assert.Contains(Data("link.mbd"), File.ReadAllText(report));
+            }
+        }
+
+        [Fact]
+        public void ANewEventToolTipPaintsBeforeItsTextIsGiven()
+        {
+            using (EventToolTip toolTip = new EventToolTip())
+            using (Bitmap bitmap = new Bitmap(100, 100))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                typeof(EventToolTip).GetMethod("OnPaint", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(toolTip, new object[] { new PaintEventArgs(graphics, new Rectangle(0, 0, 100, 100)) });
+            }
+        }
+
+        [Fact]
         public void TheKeyboardButtonWithoutTouchItDoesNothing()
         {
             using (MainApplication application = Host())
