@@ -62,9 +62,9 @@ namespace Ralsanex.Protocol.Client.Telecom
 			RegisterAdjustableControl(m_txInterfaceConfigurationAppControl, m_rxHopLopConfigAppControl, DependencyLocation.Below);
 			RegisterAdjustableControl(m_rxInterfaceConfigurationAppControl, m_rxHopLopConfigAppControl, DependencyLocation.Below);			
 			RegisterAdjustableControl(m_rxHopLopConfigAppControl, m_framingConfigurationControlAppControl, DependencyLocation.Below);
-			// The pattern control depends on both the framing control, beside it, and the HOP/LOP
+			// The pattern control depends on both the framing control and the HOP/LOP
 			// control, above it.
-			RegisterAdjustableControl(m_framingConfigurationControlAppControl, m_patternAppControl, DependencyLocation.Beside);
+			RegisterAdjustableControl(m_framingConfigurationControlAppControl, m_patternAppControl, DependencyLocation.Below);
 			RegisterAdjustableControl(m_rxHopLopConfigAppControl, m_patternAppControl, DependencyLocation.Below);
 		}
 

@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			// Framing and pattern follow the transmit path-mapping control only, so they move with
 			// its height, not with the receive one.
 			RegisterAdjustableControl(m_txHopLopConfigAppControl, m_patternAppControl, DependencyLocation.Below);
-			RegisterAdjustableControl(m_framingConfigurationControlAppControl, m_patternAppControl, DependencyLocation.Beside);
+			RegisterAdjustableControl(m_framingConfigurationControlAppControl, m_patternAppControl, DependencyLocation.Below);
 		}
 		
 		#region implement IApplicationViewContent members
