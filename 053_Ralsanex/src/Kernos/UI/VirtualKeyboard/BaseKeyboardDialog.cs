@@ -517,6 +517,10 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
 				{
 					return false;
 				}
+				catch (OverflowException)
+				{
+					return false;
+				}
 				catch (ArgumentNullException)
 				{
 					return false;
