@@ -108,7 +108,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
                 }
                 else
                 {
-                    return _minValue.ToString ();
+                    return _minValue == null ? string.Empty : _minValue.ToString ();
                 }
             }            
         }
@@ -126,7 +126,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
                 }
                 else
                 {
-                    return _maxValue.ToString ();
+                    return _maxValue == null ? string.Empty : _maxValue.ToString ();
                 }                
             }
         }
