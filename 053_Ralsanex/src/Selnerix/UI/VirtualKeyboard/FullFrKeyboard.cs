@@ -422,7 +422,7 @@ namespace Ralsanex.Selnerix.UI.VirtualKeyboard
                 if (ctrl.GetType() == typeof(XButton))
                 {
                     keyIndex = Convert.ToInt32(ctrl.Name.Substring(ctrl.Name.Length - 2, 2), CultureInfo.CurrentCulture);
-                    if ((keyIndex >= 15 && keyIndex <= 24) || (keyIndex >= 29 && keyIndex <= 37) ||
+                    if ((keyIndex >= 15 && keyIndex <= 24) || (keyIndex >= 29 && keyIndex <= 38) ||
                         (keyIndex >= 42 && keyIndex <= 48))
                     {
                         if (ctrl.Tag.ToString().Length >= 2)
