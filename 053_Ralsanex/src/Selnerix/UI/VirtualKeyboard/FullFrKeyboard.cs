@@ -217,6 +217,8 @@ namespace Ralsanex.Selnerix.UI.VirtualKeyboard
                             // Caps toggles independently and leaves Shift and Alt as they are.
                             m_Caps = !m_Caps;
                             SetCapsKeys(m_Caps);
+                            if (m_Shift)
+                                SetShiftKeys(m_Shift);
                             break;
                         case 40:
                             // With AcceptsEnter false, nothing reaches the linked control; only

@@ -1099,6 +1099,8 @@ namespace Ralsanex.Selnerix.UI.VirtualKeyboard {
                         case 28:
                             m_Caps = !m_Caps;
                             SetCapsKeys(m_Caps);
+                            if (m_Shift)
+                                SetShiftKeys(m_Shift);
                             break;
                         case 40:
                             // With AcceptsEnter false, Enter sends nothing to the linked control
