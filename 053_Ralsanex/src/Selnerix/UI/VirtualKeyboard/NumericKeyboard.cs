@@ -395,6 +395,8 @@ namespace Ralsanex.Selnerix.UI.VirtualKeyboard
 			btnKey08.Enabled = true;
 			// Only the octal layout disables 8 and 9, so every layout re-enables them first.
 			btnKey09.Enabled = true;
+			btnKey19.Text = "E";
+			btnKey20.Text = "F";
 
 			//	Panel visible depending on KbdType
 			panNumbers.Visible = false;
@@ -1200,15 +1202,15 @@ namespace Ralsanex.Selnerix.UI.VirtualKeyboard
 
 					//	Exponential "E+"
 					case 29:
-						// Both E+ and E- send only "E", so no sign character reaches the linked
-						// control from these keys.
+						// E+ sends only "E", so no sign character reaches the linked control
+						// from this key.
 						strKey = "E";
 						SendKey(strKey);
 						break;
 
 					//	Exponential "E-"
 					case 33:
-						strKey = "E";
+						strKey = "E-";
 						SendKey(strKey);
 						break;
 
