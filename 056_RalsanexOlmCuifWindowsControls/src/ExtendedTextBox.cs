@@ -55,7 +55,7 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls
                 // current value again.
                 if (value == Enabled) return;
                 ReadOnly = !value;
-                TabStop = !value;
+                TabStop = value;
                 SetStyle(ControlStyles.Selectable, value);
                 // Moves focus onward so a control just made read-only does not keep it; Parent
                 // must not be null when this runs while focused.
