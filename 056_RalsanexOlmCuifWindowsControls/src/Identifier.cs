@@ -1309,10 +1309,10 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls
                     if (!bfirstIdentifier)
                     {
                         string currentIdentifierName = string.Empty;
-                        // While the combo is open, the entry whose list position equals the
+                        // While the combo is open, the entry whose level equals the
                         // current row index takes the combo's uncommitted text instead of its
                         // stored name. This lets the tip preview a name before it is committed.
-                        if (currentRowIndex != -1 && currentRowIndex == lastRowIndex)
+                        if (currentRowIndex != -1 && currentRowIndex == customIdentifier.IdentifierLevel)
                             currentIdentifierName = cboIdentifiers.Text.Trim();
                         else
                             currentIdentifierName = customIdentifier.IdentifierName.Trim();
@@ -1323,7 +1323,7 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls
                     {
 
                         string currentIdentifierName = string.Empty;
-                        if (currentRowIndex!=-1 && currentRowIndex== lastRowIndex)
+                        if (currentRowIndex!=-1 && currentRowIndex== customIdentifier.IdentifierLevel)
                             currentIdentifierName = cboIdentifiers.Text.Trim();
                         else
                             currentIdentifierName = customIdentifier.IdentifierName.Trim();
@@ -2592,6 +2592,7 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls
                 }
                 else
                 {
+                    setValidations();
                     commitComboboxValueToIdentifierGridViewCell();
                     cboIdentifiers.Visible=false;
                 }
@@ -2922,6 +2923,7 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls
                     // The cell value is captured before EndEdit and written back afterwards, so
                     // Escape discards the typed text.
                     string Value = Convert.ToString(dgridviewCustomIdentifier.CurrentCell.Value);
+                    dgridviewCustomIdentifier.CancelEdit();
                     dgridviewCustomIdentifier.EndEdit();
                     dgridviewCustomIdentifier.CurrentCell.Value = Value;
 
