@@ -132,6 +132,20 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls.IdentifierControl
                 touchItKBInstance = null;
                 //ReAttach to keyboard
                 initKeyboard();
+                if (touchItKBInstance != null)
+                {
+                    try
+                    {
+                        touchItKBInstance.GetType().InvokeMember(
+                           "Show",
+                           BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod,
+                           null, touchItKBInstance, null);
+                    }
+                    catch (System.Runtime.InteropServices.COMException)
+                    {
+                        touchItKBInstance = null;
+                    }
+                }
             }
         }
 
@@ -240,9 +254,12 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls.IdentifierControl
             Process[] pss = Process.GetProcesses();
             foreach (Process p in pss)
             {
-                if (p.ProcessName.StartsWith("TouchIt"))
+                using (p)
                 {
-                    p.Kill();
+                    if (p.ProcessName.StartsWith("TouchIt"))
+                    {
+                        p.Kill();
+                    }
                 }
             }
         }

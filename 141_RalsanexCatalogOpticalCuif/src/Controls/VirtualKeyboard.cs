@@ -70,10 +70,21 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
             }
             catch (System.Runtime.InteropServices.COMException)
             {
-                // A dead automation object is dropped and recreated, but the keyboard is not shown
+                // A dead automation object is dropped and recreated, and the keyboard is shown
                 // again in this call.
                 touchItKBInstance = null;
                 initKeyboard();
+                if (touchItKBInstance != null)
+                {
+                    try
+                    {
+                        touchItKBInstance.GetType().InvokeMember("Show", BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Instance, null, touchItKBInstance, null);
+                    }
+                    catch (System.Runtime.InteropServices.COMException)
+                    {
+                        touchItKBInstance = null;
+                    }
+                }
             }
         }
 
@@ -150,9 +161,12 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
             //If TouchIt is on, we end him!
             foreach (Process currentProc in Process.GetProcesses())
             {
-                if (currentProc.ProcessName.StartsWith("TouchIt"))
+                using (currentProc)
                 {
-                    currentProc.Kill();
+                    if (currentProc.ProcessName.StartsWith("TouchIt"))
+                    {
+                        currentProc.Kill();
+                    }
                 }
             }
         }
