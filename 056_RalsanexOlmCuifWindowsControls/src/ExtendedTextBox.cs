@@ -43,7 +43,7 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls
             set { hideCursor = value; }
         }
 
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public new bool Enabled
         {
             // Enabled is mapped onto ReadOnly instead of the base property, so the text stays

@@ -59,7 +59,7 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls
         /// </summary>
         /// <returns>true if the control is enabled; otherwise, false. The default is true.</returns>
         /// <exception cref="T:System.InvalidOperationException">The control is not a top-level control and the parent control is disabled.</exception>
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public new bool Enabled
         {
             // Enabled is emulated through ReadOnly; the base Control.Enabled is hidden and stays
@@ -68,13 +68,13 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls
             set
             {
                 if (value == Enabled) return;
-                ReadOnly = !value;
 
                 // Disabled controls leave the tab order and cannot be selected, and focus moves on
                 // if it is currently here; Parent must not be null at that point.
-                TabStop = !value;
+                TabStop = value;
                 SetStyle(ControlStyles.Selectable, value);
                 if (Focused) Parent.SelectNextControl(this, true, true, true, true);
+                ReadOnly = !value;
             }
         }
 
