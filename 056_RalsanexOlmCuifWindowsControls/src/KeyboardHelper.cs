@@ -16,8 +16,9 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls
         /// <returns>returns true if succeed otherwize false.</returns>
         public static bool TryHandleKey(int keyValue, string data)
         {
-            // 110 is the keypad decimal key and 190 the period key.
-            bool not_comma_or_dot_key = keyValue != 110 && keyValue != 190; //for comma or dot signes
+            // 110 is the keypad decimal key, 190 the period key and 188 the comma key. Characters
+            // come through here too: the comma (44) passes, as the period (46) does as Delete.
+            bool not_comma_or_dot_key = keyValue != 110 && keyValue != 190 && keyValue != 188 && keyValue != 44; //for comma or dot signes
             
             bool handled = false;
             // Returns true, meaning reject, for any key other than digits on either key row,
