@@ -106,6 +106,7 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls
         boxLabel = value;
         // Assigned text also goes to the label, whose designer default is hidden.
         lblSplitterValue.Text = SplitterBoxStageValue;
+        Invalidate();
       }
     }
     #endregion
@@ -135,11 +136,12 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls
       if (!string.IsNullOrEmpty(SplitterBoxValue))
       {
         using (Brush textBrush = new SolidBrush(Constants.LETTERS_COLOR))
+        using (Font valueFont = new Font("Arial", 7, FontStyle.Bold))
         {
-          // A new Font is made on every paint and is never disposed.
+          // A new Font is made on every paint and is disposed after drawing.
           e.Graphics.DrawString(
             SplitterBoxValue,
-            new Font("Arial", 7, FontStyle.Bold),
+            valueFont,
             textBrush, 
             28, 
             12);
