@@ -6,12 +6,12 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 	#region 'IBaseList'
 	//===============
 	[TypeLibType(TypeLibTypeFlags.FOleAutomation|TypeLibTypeFlags.FDual)]
-	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[Guid("A4279DA7-83AF-445C-A196-74A5ED314888")]
 	public interface IBaseList : System.Collections.IEnumerable
 	{
 		/// <summary>
-		/// This interface is IUnknown-only, so calls bind by vtable order alone. The DispIds here
+		/// This interface is dual, so early-bound calls bind by vtable order after the IDispatch slots. The DispIds here
 		/// do not affect early-bound calls, but the member order does.
 		/// </summary>
 		[DispId(0)]
