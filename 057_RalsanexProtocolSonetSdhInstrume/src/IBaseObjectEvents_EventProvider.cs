@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 				try
 				{
 					int tmpIdx = 0;
-					int tmpCnt = m_aEventSinkHelpers.Count;
+					int tmpCnt = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 						
 					while ( tmpIdx < tmpCnt )
 					{
