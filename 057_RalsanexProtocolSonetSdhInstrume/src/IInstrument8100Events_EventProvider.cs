@@ -57,6 +57,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 				Monitor.Enter(this);
 				try 
 				{
+					if (m_aEventSinkHelpers == null)
+					{
+						return;
+					}
 					// Counted before RemoveAt, so a value above one means other sinks remain after
 					// this removal.
 					int nsinks = m_aEventSinkHelpers.Count;
@@ -117,6 +121,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 				Monitor.Enter(this);
 				try 
 				{
+					if (m_aEventSinkHelpers == null)
+					{
+						return;
+					}
 					int nsinks = m_aEventSinkHelpers.Count;
 					for (int index = 0; index < nsinks; index++)
 					{
