@@ -37,11 +37,14 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
 
         #region IDisposable memebers
         /// <summary>
-        /// Calls Finalize directly, then SuppressFinalize so the runtime does not run the finalizer
+        /// Releases the connection point, then SuppressFinalize so the runtime does not run the finalizer
         /// again for this object.
         /// </summary>
         public void Dispose() {
-            Finalize();
+            if (m_ConnectionPoint != null) {
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+            }
             GC.SuppressFinalize(this);
         }
         #endregion
