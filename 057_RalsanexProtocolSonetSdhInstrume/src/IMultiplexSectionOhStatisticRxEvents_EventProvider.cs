@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 
 		public void Dispose()
 		{
-			this.Finalize();
+			m_ConnectionPoint = null;
 			GC.SuppressFinalize(this);
 		}
 	}
