@@ -34,7 +34,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 
 		public void Dispose()
 		{
-			this.Finalize();
+			if (m_ConnectionPoint != null)
+			{
+				Marshal.ReleaseComObject(m_ConnectionPoint);
+				m_ConnectionPoint = null;
+			}
 			GC.SuppressFinalize(this);
 		}
 	}
