@@ -68,6 +68,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
             System.Threading.Monitor.Enter(this);
             try
             {
+                if ((this.m_aEventSinkHelpers == null))
+                {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1))
                 {
@@ -135,6 +139,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
             System.Threading.Monitor.Enter(this);
             try
             {
+                if ((this.m_aEventSinkHelpers == null))
+                {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1))
                 {
@@ -195,6 +203,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
             System.Threading.Monitor.Enter(this);
             try
             {
+                if ((this.m_aEventSinkHelpers == null))
+                {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1))
                 {
@@ -255,6 +267,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
             System.Threading.Monitor.Enter(this);
             try
             {
+                if ((this.m_aEventSinkHelpers == null))
+                {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1))
                 {
