@@ -366,6 +366,10 @@ internal sealed partial class ITestConfigurationEvents_EventProvider : ITestConf
         // search.
         lock (this)
         {
+            if (m_aEventSinkHelpers == null)
+            {
+                return;
+            }
             // Search for the helper to Unadvise
             int nCount = m_aEventSinkHelpers.Count;
             // One list is shared by the NodeChanged, NodeRemoved and NodeAdded helpers, so the
@@ -452,6 +456,10 @@ internal sealed partial class ITestConfigurationEvents_EventProvider : ITestConf
         // Serializes with every add and remove on this provider.
         lock (this)
         {
+            if (m_aEventSinkHelpers == null)
+            {
+                return;
+            }
             // Search for the helper to Unadvise
             int nCount = m_aEventSinkHelpers.Count;
             // Searches the shared list, which also holds NodeChanged and NodeAdded helpers.
@@ -528,6 +536,10 @@ internal sealed partial class ITestConfigurationEvents_EventProvider : ITestConf
         // subscribers.
         lock (this)
         {
+            if (m_aEventSinkHelpers == null)
+            {
+                return;
+            }
             // Search for the helper to Unadvise
             int nCount = m_aEventSinkHelpers.Count;
             // The list contains helpers for all three node events.
