@@ -130,10 +130,10 @@ namespace Ralsanex.Protocol.Client.PerformanceMonitoring
                     m_lblSecondStandard.Visible = true;
 
                     // These values restore the two-standard layout with a 16 px label. The icon
-                    // goes to y 33, which differs from the designer's initial y 25, so switching
-                    // modes does not return exactly to the designer layout.
+                    // goes back to the designer's initial y 25, so switching modes returns to the
+                    // designer layout.
                     m_lblFirstStandard.Size = new Size(95, 16);
-                    m_pbStandard1Warning.Location = new System.Drawing.Point(95, 33);
+                    m_pbStandard1Warning.Location = new System.Drawing.Point(95, 25);
                 }
             }
         }
