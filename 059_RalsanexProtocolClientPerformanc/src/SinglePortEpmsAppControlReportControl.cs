@@ -60,12 +60,13 @@ namespace Ralsanex.Protocol.Client.PerformanceMonitoring
 
         /// <summary>
         /// LoadStrings runs after InitializeComponent so the localized column headers overwrite the
-        /// fixed English placeholders set there. Standard is not assigned here.
+        /// fixed English placeholders set there. Standard is then set to its declared default.
         /// </summary>
         public SinglePortEpmsAppControlReportControl()
         {
             this.InitializeComponent();
             this.LoadStrings();
+            this.Standard = EpmsStandard.G828Ism;
         }
 
         /// <summary>
