@@ -351,6 +351,7 @@ namespace Ralsanex.Kernos.Platform.ApplicationLauncher {
 
                     SafeNativeMethods.IShellLinkW link = ( SafeNativeMethods.IShellLinkW )new SafeNativeMethods.ShellLink();
 
+                    try {
                     // If the .lnk is missing, the link stays unloaded, so GetPath returns an empty
                     // target and the File.Exists check below leaves the manifest unchanged.
                     if( File.Exists( applicationManifest.FileName ) ) {
@@ -375,7 +376,9 @@ namespace Ralsanex.Kernos.Platform.ApplicationLauncher {
                         }
                     }
 
+                    } finally {
                     Marshal.ReleaseComObject( link );
+                    }
                 }
             }
         }
@@ -406,6 +409,7 @@ namespace Ralsanex.Kernos.Platform.ApplicationLauncher {
 
                     SafeNativeMethods.IShellLinkW link = ( SafeNativeMethods.IShellLinkW )new SafeNativeMethods.ShellLink();
 
+                    try {
                     if( File.Exists( shortcut ) ) {
                         SafeNativeMethods.IPersistFile persistFile = ( SafeNativeMethods.IPersistFile )link;
                         persistFile.Load( shortcut, 0 );	// STGM_READ = 0
@@ -426,7 +430,9 @@ namespace Ralsanex.Kernos.Platform.ApplicationLauncher {
                         }
                     }
 
+                    } finally {
                     Marshal.ReleaseComObject( link );
+                    }
                 }
             }
 
