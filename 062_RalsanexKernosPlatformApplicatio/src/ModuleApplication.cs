@@ -10,7 +10,7 @@ namespace Ralsanex.Kernos.Platform.ApplicationLauncher
 		private ApplicationManifest applicationManifest;
 
 		/// <summary>
-		/// Address and manifest may be null here, but Equals and GetHashCode dereference them.
+		/// Address and manifest may be null here; Equals and GetHashCode allow for that.
 		/// </summary>
 		public ModuleApplication(object moduleAddress, ApplicationManifest applicationManifest)
 		{
@@ -52,7 +52,7 @@ namespace Ralsanex.Kernos.Platform.ApplicationLauncher
 			ModuleApplication ob = obj as ModuleApplication;
 			if (!object.ReferenceEquals(ob, null))
 			{
-				return ob.moduleAddress.Equals(this.moduleAddress) && ob.applicationManifest.Equals(this.applicationManifest);
+				return object.Equals(ob.moduleAddress, this.moduleAddress) && object.Equals(ob.applicationManifest, this.applicationManifest);
 			}
 			return false;
 		}
@@ -63,7 +63,7 @@ namespace Ralsanex.Kernos.Platform.ApplicationLauncher
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return this.moduleAddress.GetHashCode();
+			return this.moduleAddress == null ? 0 : this.moduleAddress.GetHashCode();
 		}
 
 		public object ModuleAddress
