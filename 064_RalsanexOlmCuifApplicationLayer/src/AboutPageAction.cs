@@ -19,8 +19,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         }
 
         /// <summary>
-        /// The model is a shared instance. The presenter ties the model to the view; nothing here
-        /// disposes the view, and it has no owner form.
+        /// The model is a shared instance. The presenter ties the model to the view; the view is
+        /// disposed once the dialog closes, and it has no owner form.
         /// </summary>
         public override void Execute()
         {
@@ -29,6 +29,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             AboutPagePresenter aboutPresenter = new AboutPagePresenter(view, aboutModel);
             view.StartPosition = FormStartPosition.CenterParent;
             view.ShowDialog();
+            view.Dispose();
         }
     }
 }
