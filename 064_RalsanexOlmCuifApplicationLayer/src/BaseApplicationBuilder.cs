@@ -370,8 +370,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             IPlugManagerService pluginManagerService = workContext.Services.GetService<IPlugManagerService>();
             IPlugService presentPowerPlug = pluginManagerService.PowerMeterPlug;
             // The power meter tab is added only when a power meter plug is present.
-            // ReleaseApplication checks the same plug condition before reading POWER_METER_VIEW_ID
-            // from listViewIDs.
+            // ReleaseApplication checks for POWER_METER_VIEW_ID in listViewIDs before reading it.
             if (presentPowerPlug != null)
             {
                 PlugNotificationManager plugNotificationManager = PlugNotificationManager.CreateInstance(workContext);
@@ -611,10 +610,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             IViewRegistrationService viewRegistrationService = workContext.Services.GetService<IViewRegistrationService>();
             if (upperWorkspaceController != null)
             {
-                if (workContext.Services.GetService<IPlugManagerService>().PowerMeterPlug != null)
+                if (listViewIDs.ContainsKey(POWER_METER_VIEW_ID))
                 {
                     // The power meter key is present only when the plug existed at build time,
-                    // which is the same condition checked here.
+                    // so the key itself is checked here.
                     removeView(viewRegistrationService, upperWorkspaceController.SelectedView, listViewIDs[POWER_METER_VIEW_ID]);
                 }
                 removeView(viewRegistrationService, upperWorkspaceController.SelectedView, listViewIDs[LINK_VIEW_ID]);
