@@ -903,8 +903,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 			}
 			else 
             {
-                // Completion of instrument initialization sets the flag to false here.
-                this.isInitialized = false;
+                // Completion of instrument initialization sets the flag to true here.
+                this.isInitialized = true;
             }
         }
 
