@@ -40,8 +40,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             registeredMvpPresenters = new List<IMvpPresenter>();
 
             measureModel = workContext.Services.GetService<MeasureModel>();
-            // These handlers are never detached here, so a discarded instance keeps receiving
-            // measure model events alongside any new one.
+            // These handlers are detached when the last presenter unregisters and the shared
+            // instance is dropped.
             measureModel.OlmMeasureUpdated += new EventHandler(measureModel_OlmMeasureUpdated);
             measureModel.Preference.DataElementUpdated += new EventHandler(Preference_DataElementUpdated);
             this.measureModel.SelectedElementUpdated += new EventHandler(measureModel_SelectedElementUpdated);
@@ -243,8 +243,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             registeredMvpPresenters.Remove(mvpPresenter);
             if (registeredMvpPresenters.Count == 0)
             {
-                // With no presenters left the shared instance is dropped; its event subscriptions
-                // on the measure model remain.
+                // With no presenters left the shared instance is dropped along with its event
+                // subscriptions on the measure model.
+                measureModel.OlmMeasureUpdated -= new EventHandler(measureModel_OlmMeasureUpdated);
+                measureModel.Preference.DataElementUpdated -= new EventHandler(Preference_DataElementUpdated);
+                measureModel.SelectedElementUpdated -= new EventHandler(measureModel_SelectedElementUpdated);
+                measureModel.OlmMeasureCleared -= new EventHandler(measureModel_OlmMeasureCleared);
                 instance =  null;
             }
         }
