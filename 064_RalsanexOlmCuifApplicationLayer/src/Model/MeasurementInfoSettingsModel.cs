@@ -311,7 +311,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                             levelIsValid = validateStartValue(currentCustomIdentifier.Start);
                             if (levelIsValid)
                                 customIdentifier.Start = currentCustomIdentifier.Start;
-                            else if (customIdentifier.Start == 0 && !customIdentifier.AutoIncrement)
+                            else if (currentCustomIdentifier.Start == 0 && !currentCustomIdentifier.AutoIncrement)
                                 customIdentifier.Start = currentCustomIdentifier.Start;
                             else
                                 customIdentifier.Start = defaultCustomIdentifiers[currentCustomIdentifier.IdentifierLevel].Start;
@@ -319,7 +319,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                             levelIsValid = validateStopValue(currentCustomIdentifier.Stop);
                             if (levelIsValid)
                                 customIdentifier.Stop = currentCustomIdentifier.Stop;
-                            else if (customIdentifier.Stop == 0 && !customIdentifier.AutoIncrement)
+                            else if (currentCustomIdentifier.Stop == 0 && !currentCustomIdentifier.AutoIncrement)
                                 customIdentifier.Stop = currentCustomIdentifier.Stop;
                             else
                                 customIdentifier.Stop = defaultCustomIdentifiers[currentCustomIdentifier.IdentifierLevel].Stop;
@@ -327,7 +327,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                             levelIsValid = validateStepValue(currentCustomIdentifier.Step);
                             if (levelIsValid)
                                 customIdentifier.Step = currentCustomIdentifier.Step;
-                            else if (customIdentifier.Step == 0 && !customIdentifier.AutoIncrement)
+                            else if (currentCustomIdentifier.Step == 0 && !currentCustomIdentifier.AutoIncrement)
                                 customIdentifier.Step = currentCustomIdentifier.Step;
                             else
                                 customIdentifier.Step = defaultCustomIdentifiers[currentCustomIdentifier.IdentifierLevel].Step;
