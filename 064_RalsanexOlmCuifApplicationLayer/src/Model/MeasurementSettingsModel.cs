@@ -884,8 +884,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             }
 
             // The configuration list and the active configuration are updated only when the setup
-            // file is written. A failed write still returns true from this method.
-            if (selectedFileappModel.SaveSetup(selectedFileName + ".iolmcfg"))
+            // file is written; this method returns what SaveSetup returns.
+            bool saved = selectedFileappModel.SaveSetup(selectedFileName + ".iolmcfg");
+            if (saved)
             {
                 //Update the list file if to make sure that test configuration list will have latest threshold data
                 TestConfigurationListModel.GetInstance(workContext).UpdateDataInList(selectedFileappModel);
@@ -925,7 +926,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                 }
             }
             
-            return true;
+            return saved;
         }
 
         /// <summary>
