@@ -299,6 +299,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             // the matching table row; the name column and any other columns stay as they are.
             DataRow tmpRow = appConfigurationModel.GetRowForFile(olmAppModel, selectedFile, testConfigurationTable.Value.NewRow());
             int tmpRowIndex = getIndexOfFile();
+            if (tmpRowIndex >= testConfigurationTable.Value.Rows.Count)
+            {
+                return;
+            }
             testConfigurationTable.Value.Rows[tmpRowIndex][1] = tmpRow[1];
             testConfigurationTable.Value.Rows[tmpRowIndex][2] = tmpRow[2];
             // Assigning the same table back to the element is what triggers its update
