@@ -426,6 +426,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             registeredMvpPresenters.Remove(mvpPresenter);
             if (registeredMvpPresenters.Count == 0)
             {
+                ((DataElement<IAppPreferenceModel>)measureModel.Preference).DataElementUpdated -= new EventHandler(Preference_DataElementUpdated);
                 instance = null;
             }
         }
