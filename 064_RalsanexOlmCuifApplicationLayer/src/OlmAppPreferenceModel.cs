@@ -574,12 +574,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 setIdentificationInfoToMeasure(appModel.OlmData);
                 
                 //To save identifier data into preferences file.
-                SavePreferenceIdentifier();
+                bool identifiersSaved = SavePreferenceIdentifier();
 
                 // This instance overload matches by the in-memory list. The static overload used
-                // during load matches through the table built from the saved XML.
+                // during load matches through the table built from the saved XML and the merged list.
                 this.setIdentificationConfigInfoToMeasure(appModel.OlmData);
-                return true;
+                return identifiersSaved;
             }
             catch
             {
@@ -615,7 +615,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             XmlNode xmlNode = xmlpreferencesDoc.CreateXmlDeclaration("1.0", "UTF-8", null);
             xmlpreferencesDoc.AppendChild(xmlNode);
 
-            createPreferenceIdentifierXML(xmlpreferencesDoc);
+            if (!createPreferenceIdentifierXML(xmlpreferencesDoc))
+                throw new InvalidOperationException("Preference identifiers could not be written.");
 
             return xmlpreferencesDoc;
         }
@@ -634,8 +635,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 XmlNode preferenceNode = xmlpreferencesDoc.CreateElement("PreferenceCustomIDList");
                 xmlpreferencesDoc.AppendChild(preferenceNode);
 
-                // If the list is null this throws, and the catch turns it into false, but the
-                // document is still returned with only the root element.
+                // If the list is null this throws, and the catch turns it into false, so the
+                // document is not used.
                 foreach (PreferenceIdentifiers preferenceIdentifier in this.PreferenceIdentifiers)
                 {
                     XmlNode identifierNode = xmlpreferencesDoc.CreateElement("CustomIDConfiguration");
