@@ -137,8 +137,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 {
                     string selectedFile = setupFilePath + "\\" + strFileName + ".iolmcfg";
 
-                    // The comparison is case-sensitive, so "defaultsetup" passes this check.
-                    if ("DefaultSetup" == strFileName)
+                    // The comparison ignores letter case, so "defaultsetup" is also rejected.
+                    if (string.Equals("DefaultSetup", strFileName, StringComparison.OrdinalIgnoreCase))
                     {
                         success = false;
                         message = string.Format(Properties.Resources.MSG_SETUP_FILE_ALREADY_EXISTS, strFileName);
