@@ -50,6 +50,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             measurementInfoSettingsModel.LinkLossMax.DataElementUpdated -= new EventHandler(LinkLossMax_DataElementUpdated);
 
             measurementInfoSettingsModel.WavelengthsSupportedForLink.DataElementUpdated -= new EventHandler(WavelengthsSupportedForLink_DataElementUpdated);
+            measurementInfoSettingsModel.WavelengthsSupportedForLink.ValidateAndSaveData = null;
         }
 
         /// <summary>
