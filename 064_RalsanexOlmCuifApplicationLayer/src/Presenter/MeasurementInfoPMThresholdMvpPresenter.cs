@@ -61,7 +61,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
 
         void unregisterEvents()
         {
-            // The ValidateAndSaveData hook set in registerEvents is not cleared here.
+            // The ValidateAndSaveData hook set in registerEvents is cleared here if it is still ours.
+            if (measurementInfoSettingsModel.SupportedWavelengthList.ValidateAndSaveData == new ValidateAndSaveData<string>(validateWavelength))
+            {
+                measurementInfoSettingsModel.SupportedWavelengthList.ValidateAndSaveData = null;
+            }
             measurementInfoSettingsModel.SupportedWavelengthList.DataElementUpdated -= new EventHandler(SupportedWavelengthList_DataElementUpdated);
             measurementInfoSettingsModel.PowerMeterMin.DataElementUpdated -= new EventHandler(PowerMeterMin_DataElementUpdated);
             measurementInfoSettingsModel.PowerMeterMax.DataElementUpdated -= new EventHandler(PowerMeterMax_DataElementUpdated);
