@@ -528,7 +528,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 if (rangeValue < customidentifier.Stop || rangeValue > customidentifier.Start)
                     rangeValue = customidentifier.Start;
             }
-            else if (Convert.ToInt32(customidentifier.Stop) > Convert.ToInt32(customidentifier.Start)) //Range value is between Start and Stop both inclusive
+            else //Range value is between Start and Stop both inclusive
             {
                 if (rangeValue < customidentifier.Start || rangeValue > customidentifier.Stop)
                     rangeValue = customidentifier.Start;

@@ -185,8 +185,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             string dataString = data as string;
             if ((dataString != null) && (dataElement != null))
             {
-                // An empty string is stored without the character check and does not set the dirty
-                // flag; a null or non-string value is ignored and still reports success.
+                // An empty string is stored without the character check; a null or non-string
+                // value is ignored and still reports success.
                 if (!string.IsNullOrEmpty(dataString))
                 {
                     // Only the trimmed text is checked, but the untrimmed text is what gets
@@ -210,6 +210,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 }
                 else
                 {
+                    if (jobId != dataString)
+                    {
+                        preferenceModel.IsDirty.Value = true;
+                    }
                     dataElement.Value = dataString;
                 }
             }
@@ -252,6 +256,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 }
                 else
                 {
+                    if (company != dataString)
+                    {
+                        preferenceModel.IsDirty.Value = true;
+                    }
                     dataElement.Value = dataString;                  
                 }
             }
@@ -293,6 +301,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 }
                 else
                 {
+                    if (customer != dataString)
+                    {
+                        preferenceModel.IsDirty.Value = true;
+                    }
                     dataElement.Value = dataString;                  
                 }
             }
@@ -335,6 +347,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 }
                 else
                 {
+                    if (opertor != dataString)
+                    {
+                        preferenceModel.IsDirty.Value = true;
+                    }
                     dataElement.Value = dataString;
                 }
             }
@@ -601,25 +617,32 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                     {
                         int iStart = -1, iStop = -1;
                         // Start and Stop may be given in either order and are swapped into
-                        // ascending order; when they are equal neither branch runs and both stay
-                        // -1, so every positive value fails.
+                        // ascending order.
                         if (Convert.ToInt32(preferenceIdentifier.Start) > Convert.ToInt32(preferenceIdentifier.Stop))
                         {
                             iStart = preferenceIdentifier.Stop;
                             iStop = preferenceIdentifier.Start;
                         }
-                        else if (Convert.ToInt32(preferenceIdentifier.Stop) > Convert.ToInt32(preferenceIdentifier.Start))
+                        else
                         {
                             iStart = preferenceIdentifier.Start;
                             iStop = preferenceIdentifier.Stop;
                         }
-                        // Convert.ToInt32 can throw for digit strings beyond Int32 range, since
-                        // only the digit format was checked.
-                        returnValue = validateNumericRange(Convert.ToInt32(data), iStart, iStop);
+                        // Digit strings beyond Int32 range are treated as above the upper bound.
+                        int iData;
+                        if (int.TryParse(dataString, out iData))
+                        {
+                            returnValue = validateNumericRange(iData, iStart, iStop);
+                        }
+                        else
+                        {
+                            returnValue = false;
+                            iData = int.MaxValue;
+                        }
                         // Values below the range clamp to the lower bound and all others, valid
                         // ones included, to the upper bound; with range 5..20, input 3 gives 5 and
                         // input 12 gives 20.
-                        if (Convert.ToInt32(data) < iStart)
+                        if (iData < iStart)
                         {
                             validValue = iStart;
                         }
@@ -646,7 +669,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                     iStart = preferenceIdentifier.Stop; 
                     iStop = preferenceIdentifier.Start;
                 }
-                else if(Convert.ToInt32(preferenceIdentifier.Stop) > Convert.ToInt32(preferenceIdentifier.Start))
+                else
                 {
                     iStart = preferenceIdentifier.Start; 
                     iStop = preferenceIdentifier.Stop;
