@@ -191,8 +191,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             }
             catch
             {
-                // Any exception from saving returns false with an empty message, unlike the other
-                // preference presenters which supply an error message.
+                // Any exception from saving returns false with the saving error message, like the
+                // other preference presenters.
+                message = Properties.Resources.MSG_ERROR_WHILE_SAVING;
                 return false; 
             }
             return returnValue; 
