@@ -140,13 +140,14 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             {
                 preferenceModel.EnableOtdrGraphic.DataElementUpdated += new EventHandler(EnableOtdrGraphic_DataElementUpdated);
                 // The validator is assigned rather than added, so it replaces any other;
-                // unregistering below leaves it assigned.
+                // unregistering below clears it.
                 preferenceModel.EnableOtdrGraphic.ValidateAndSaveData = new ValidateAndSaveData<bool>(validateEnableOtdrGraphic);
                 preferenceModel.IsDirty.DataElementUpdated += new EventHandler(IsDirty_DataElementUpdated);
             }
             else
             {
                 preferenceModel.EnableOtdrGraphic.DataElementUpdated -= new EventHandler(EnableOtdrGraphic_DataElementUpdated);
+                preferenceModel.EnableOtdrGraphic.ValidateAndSaveData = null;
                 preferenceModel.IsDirty.DataElementUpdated -= new EventHandler(IsDirty_DataElementUpdated);
             }
         }
