@@ -1482,10 +1482,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
                     foreach (Ralsanex.Kernos.Optical.PMMeasure pmMeasure in pmOldMeasures)
                     {
                         // This is the only place that builds dictionaryPMWaveLengthUsed. Only the
-                        // first entry of each PM measure's Measures is used. Add throws on a
-                        // duplicate key, so two PM measures at the same wavelength stop the report
-                        // here.
-                        this.dictionaryPMWaveLengthUsed.Add(pmMeasure.Measures[0].Wavelength, Ralsanex.Otdr.OtdrFormatter.CurrentFormatter.FormatWavelength(pmMeasure.Measures[0].Wavelength));
+                        // first entry of each PM measure's Measures is used. Two PM measures at
+                        // the same wavelength share a single dictionary entry.
+                        this.dictionaryPMWaveLengthUsed[pmMeasure.Measures[0].Wavelength] = Ralsanex.Otdr.OtdrFormatter.CurrentFormatter.FormatWavelength(pmMeasure.Measures[0].Wavelength);
                         this.Reporter.BlockOpen(PMResultBlock);
                         this.Reporter.FieldValue(PMWavelengthField, this.pmFormatter.FormatWavelength(pmMeasure.Measures[0].Wavelength));
                         this.Reporter.FieldValue(PMPowerStatusField, getPowerStatus(pmMeasure));
@@ -1759,7 +1758,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
                     this.Reporter.FieldValue(ThreeWavelengthsThresholdsSectionWidth, sectionWidth);
                     this.processPassFailThresholdsMultiLingualText();
 
-                    if (this.dictionaryOLMWaveLengthUsed != null && this.dictionaryOLMWaveLengthUsed.Count > 0)
+                    if (this.dictionaryOLMWaveLengthUsed != null && this.dictionaryOLMWaveLengthUsed.Count > 0 && olmMeasurement.Thresholds.Otdr != null)
                     {
                         this.processOLMThresholdBlock(olmMeasurement);
                     }
