@@ -837,7 +837,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 							{
 								tempcustomIdentifier.Start = customID.Start;
 							}
-							else if (tempcustomIdentifier.Start == 0 && !tempcustomIdentifier.AutoIncrement)
+							else if (customID.Start == 0 && !customID.AutoIncrement)
 							{
 								tempcustomIdentifier.Start = customID.Start;
 							}
@@ -852,7 +852,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 							{
 								tempcustomIdentifier.Stop = customID.Stop;
 							}
-							else if (tempcustomIdentifier.Stop == 0 && !tempcustomIdentifier.AutoIncrement)
+							else if (customID.Stop == 0 && !customID.AutoIncrement)
 							{
 								tempcustomIdentifier.Stop = customID.Stop;
 							}
@@ -865,7 +865,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 							{
 								tempcustomIdentifier.Step = customID.Step;
 							}
-							else if (tempcustomIdentifier.Step == 0 && !tempcustomIdentifier.AutoIncrement)
+							else if (customID.Step == 0 && !customID.AutoIncrement)
 							{
 								tempcustomIdentifier.Step = customID.Step;
 							}
