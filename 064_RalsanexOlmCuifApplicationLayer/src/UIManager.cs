@@ -268,9 +268,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         /// <param name="isCalibration">isCalibration</param>
         public void UpdateUIState(bool isCalibration)
         {
-            // isCalibration is ignored here: this overload always refreshes only the calibration
-            // controls.
-            this.UpdateUIState(instrumentManager.InstrumentState, true);
+            // isCalibration selects whether only the calibration controls are refreshed.
+            this.UpdateUIState(instrumentManager.InstrumentState, isCalibration);
         }
 
         /// <summary>
