@@ -158,8 +158,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                     MessageBox.ShowWithKeypadNavigation(errorMessage, Resources.APPLICATION_TITLE,
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     // The last saved value is written back to the box after a rejected entry;
-                    // unlike the other three handlers this one does not check it for NaN first.
-                    this.xtxtSplitterLoss.Text = OtdrFormatter.CurrentFormatter.FormatLoss(varaibleDataElement.Value);
+                    // as in the other three handlers, a NaN value leaves the rejected text.
+                    if (!double.IsNaN(varaibleDataElement.Value))
+                    {
+                        this.xtxtSplitterLoss.Text = OtdrFormatter.CurrentFormatter.FormatLoss(varaibleDataElement.Value);
+                    }
                     this.xtxtSplitterLoss.Focus();
                 }
             }
