@@ -608,12 +608,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 
         public void SetEditable(bool editable)
         {
-            xcmbSplitterRatio1.Enabled = false;
-            xcmbSplitterRatio2.Enabled = false;
-            xcmbSplitterRatio3.Enabled = false;
-            xtxtBackscatter.Enabled = false;
-            xtxtIOR.Enabled = false;
-            customIdentifier.Enabled = false;
+            xcmbSplitterRatio1.Enabled = editable;
+            xcmbSplitterRatio2.Enabled = editable;
+            xcmbSplitterRatio3.Enabled = editable;
+            xtxtBackscatter.Enabled = editable;
+            xtxtIOR.Enabled = editable;
+            customIdentifier.Enabled = editable;
         }
 
         public void SetCustomIdentifiers(VariableDataElement<List<Ralsanex.Olm.Cuif.Windows.Controls.CustomIdentifier>> customIdentifiers)
