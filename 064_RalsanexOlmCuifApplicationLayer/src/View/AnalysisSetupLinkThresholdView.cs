@@ -196,6 +196,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             if (!isSecondLevelValidation)
             {
                 presenter.SetFocus();
+                e.Cancel = true;
             }
         }
 
