@@ -36,6 +36,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         private IntPtr menu;
         private MeasureModel measureModel;
         private IUIManager uiManager;
+        private bool controlsRegistered;
 
         private System.ComponentModel.IContainer components;
         private Ralsanex.Kernos.Windows.Controls.NavigableZone navigableZone;
@@ -98,6 +99,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         private void RegisterDeregisterUIControls(bool isRegister)
         {
             uiManager = WorkContext.Services.GetService<IUIManager>();
+            controlsRegistered = isRegister;
 
             if (isRegister)
             {
@@ -254,6 +256,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         public override void DestroyView()
         {
             measureModel.CalibrationCompleted -= new EventHandler(measureModel_CalibrationCompleted); 
+            if (controlsRegistered)
+            {
+                RegisterDeregisterUIControls(false);
+            }
             base.DestroyView();
         }
         private void xbtnCancel_Click(object sender, EventArgs e)
@@ -297,6 +303,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         private void measureModel_CalibrationCompleted(object sender, EventArgs e)
         {
             UseWaitCursor = false;
+            xbtnOK.Enabled = true;
             Form mainForm = WorkContext.Services.GetService<IMainFormService>().GetMainForm();
 
             TestParametersModel testParameters = TestParametersModel.GetInstance(WorkContext);
