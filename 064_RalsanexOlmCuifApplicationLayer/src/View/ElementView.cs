@@ -179,7 +179,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                     {
                         string[] elements = selectedValue.Split(new char[] { ':' }, 2);
                         selectedSplitterRatio = selectedValue;
-                        if (elements.Length > 0)
+                        if (elements.Length > 1)
                         {
                             presenter.SetSplitterRatio(elements[1]);
                             presenter.SetElement(Properties.Resources.SC_SPLITTER, true);
@@ -1079,7 +1079,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 
                                     this.ActiveControl = cmbBox;
                                     
-                                    if (!cmbBox.DroppedDown && !(cmbBox.Items[selectedIndex] as DataRowView).Row["Type"].ToString().Contains("?"))
+                                    if (selectedIndex < cmbBox.Items.Count && !cmbBox.DroppedDown && !(cmbBox.Items[selectedIndex] as DataRowView).Row["Type"].ToString().Contains("?"))
                                     {
                                         this.updateElement((cmbBox.Items[selectedIndex] as DataRowView).Row["Type"].ToString());
                                         selectedElement = cmbBox.Text;
@@ -1102,7 +1102,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                                             presenter.RemoveUnknownSplitter(removeItemIndex);
                                         }
                                     }
-                                    else if ((cmbBox.Items[selectedIndex] as DataRowView).Row["Type"].ToString().Contains("?"))
+                                    else if (selectedIndex < cmbBox.Items.Count && (cmbBox.Items[selectedIndex] as DataRowView).Row["Type"].ToString().Contains("?"))
                                     {
                                         selectedElement = cmbBox.Text;
                                     }
@@ -1373,7 +1373,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                         }
                         else
                         {
-                            dgElements["Type", 0].Value = cmbBox.Text = selectedSplitterRatio;
+                            dgElements["Type", 0].Value = cmbBox.Text = value;
                             cmbBox.EndUpdate();
                         }
                     }
