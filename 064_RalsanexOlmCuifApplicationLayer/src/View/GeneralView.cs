@@ -43,7 +43,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 
             Validating += new CancelEventHandler(GeneralView_Validating);
 
-            // Any change to the path text, whether typed, browsed or loaded, marks the settings as
+            // Any change to the path text, whether typed or browsed, marks the settings as
             // modified.
             xtxtFileSavePath.TextChanged += new EventHandler(xtxtFileSavePath_TextChanged);
         }
@@ -367,10 +367,18 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 
         public void SetFileSavePath(VariableDataElement<string> fileSavePath)
         {
-            // Setting Text raises TextChanged, which marks the presenter dirty even when this is
-            // only a load or an Escape reset.
-            xtxtFileSavePath.Text = fileSavePath.Value;
-            xtxtFileSavePath.Tag = fileSavePath;
+            // The TextChanged handler is detached while the stored value is loaded, so a load or
+            // an Escape reset does not mark the presenter dirty.
+            xtxtFileSavePath.TextChanged -= new EventHandler(xtxtFileSavePath_TextChanged);
+            try
+            {
+                xtxtFileSavePath.Text = fileSavePath.Value;
+                xtxtFileSavePath.Tag = fileSavePath;
+            }
+            finally
+            {
+                xtxtFileSavePath.TextChanged += new EventHandler(xtxtFileSavePath_TextChanged);
+            }
         }
 
         public void SetFileFunctionality(VariableDataElement<bool> enableFileFunctionality)
