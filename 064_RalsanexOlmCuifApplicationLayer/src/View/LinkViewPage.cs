@@ -32,11 +32,14 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 
        
         /// <summary>
-        /// Any key on the page moves focus back to the link view, which must already exist by then.
+        /// Any key on the page moves focus back to the link view, once it has been created.
         /// </summary>
         private void LinkViewPage_KeyDown(object sender, KeyEventArgs e)
         {
-            this.linkView.SetFocus();
+            if (this.linkView != null)
+            {
+                this.linkView.SetFocus();
+            }
         }
 
         private void LinkViewPage_Load(object sender, EventArgs e)
