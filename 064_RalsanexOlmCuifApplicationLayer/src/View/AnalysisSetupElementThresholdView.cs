@@ -373,6 +373,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 // case.
                 this.xcmbWavelength.Tag = wavelengthsSupported;
                 this.xlblWavelengthUnit.Visible = true;
+                this.xcmbWavelength.Visible = true;
+                this.xlblSelectedWavelength.Visible = false;
             }
         }
         

@@ -360,6 +360,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 // SelectionChangeCommitted, so loading never triggers a save.
                 this.xcmbWavelength.Tag = wavelengthsSupported;
                 this.xlblWavelengthUnit.Visible = true;
+                this.xcmbWavelength.Visible = true;
+                this.xlblSelectedWavelength.Visible = false;
             }
         }
 
