@@ -1200,6 +1200,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 xcmbWavelength.SelectedItem = wavelengthSupported.Options[wavelengthSupported.Options.IndexOf(wavelengthSupported.Value)];
                 xcmbWavelength.Tag = wavelengthSupported;
                 xlblWavelengthUnit.Visible = true;
+                xcmbWavelength.Visible = true;
+                xlblSelectedWavelength.Visible = false;
             }
         }
 

@@ -740,6 +740,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 // The unit label is shown again here because an earlier single-option call may
                 // have hidden it.
                 this.xlblWavelengthUnit.Visible = true;
+                this.xcmbWavelength.Visible = true;
+                this.xlblSelectedWavelength.Visible = false;
             }
         }
 
