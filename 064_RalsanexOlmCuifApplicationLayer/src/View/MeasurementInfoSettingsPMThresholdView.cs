@@ -90,7 +90,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         {
             // The threshold list is rebuilt with this handler detached and re-attached in the
             // finally block, matching the pattern used for the wavelength list.
-            xcmbPowerMeterThreshold.SelectionChangeCommitted -= xcmbPowerMeterWavelength_SelectionChangeCommitted;
+            xcmbPowerMeterThreshold.SelectionChangeCommitted -= xcmbPowerMeterThreshold_SelectionChangeCommitted;
             xcmbPowerMeterThreshold.Items.Clear();
             try
             {
@@ -116,7 +116,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             }
             finally
             {
-                xcmbPowerMeterThreshold.SelectionChangeCommitted += xcmbPowerMeterWavelength_SelectionChangeCommitted;
+                xcmbPowerMeterThreshold.SelectionChangeCommitted += xcmbPowerMeterThreshold_SelectionChangeCommitted;
             }
         }
 
@@ -338,6 +338,33 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // Runs only on a user-committed pick, so the validation and any error box follow an
             // explicit user choice rather than the list being filled.
             validateWavelength(xcmbPowerMeterWavelength);
+        }
+
+        /// <summary>
+        /// Handles the SelectionChangeCommitted event of the xcmbPowerMeterThreshold control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
+        private void xcmbPowerMeterThreshold_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            // Items hold display values, so the matching key is looked up before it is saved.
+            FixedDataElement<string> thresholds = xcmbPowerMeterThreshold.Tag as FixedDataElement<string>;
+            if (thresholds != null && xcmbPowerMeterThreshold.SelectedItem != null)
+            {
+                string selected = xcmbPowerMeterThreshold.SelectedItem.ToString();
+                foreach (string key in thresholds.OptionsWithKeyValue.Keys)
+                {
+                    if (Convert.ToString(thresholds.OptionsWithKeyValue[key]) == selected)
+                    {
+                        string output = null;
+                        if (!thresholds.ValidateAndSaveData(thresholds, key, out output))
+                        {
+                            Ralsanex.Kernos.UI.Framework.Controls.MessageBox.ShowWithKeypadNavigation(output, Properties.Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Error);
+                        }
+                        break;
+                    }
+                }
+            }
         }
 
         /// <summary>
