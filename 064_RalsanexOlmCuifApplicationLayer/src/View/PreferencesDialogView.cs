@@ -145,10 +145,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             displayErrorMessage(presenter, isSaveOperationSucceded, errorMessage);
 
             // Power-meter preferences are saved only outside measure-info mode, and only after
-            // this tab saved. Their result then replaces the tab's result.
+            // the general tab saved. Their result then replaces the tab's result.
             if (!workContext.Services.GetService<ApplicationInfoServices>().IsCalledFromMeasuerInfo)
             {
-                if (isSaveOperationSucceded && workContext.Services.GetService<IPlugManagerService>().PowerMeterPlug != null)
+                if (isSaveOperationSucceded && general != null && presenter == general.Presenter && workContext.Services.GetService<IPlugManagerService>().PowerMeterPlug != null)
                     if (workContext.Services.GetService<IPlugManagerService>().PowerMeterPlug.ThresholdViewTobeLoaded)
                     {
                         isSaveOperationSucceded = workContext.Services.GetService<IPlugManagerService>().PowerMeterPlug.UpdatePowerMeterPreferencesTabPageData(
@@ -167,7 +167,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         {
             // Any message is shown, even after a successful save, so warnings from Save still
             // reach the user.
-            if (!string.IsNullOrEmpty(message))
+            if (isSaveOperationSucceded && !string.IsNullOrEmpty(message))
             {
                 MessageBox.ShowWithKeypadNavigation(message, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
@@ -191,25 +191,35 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         private bool saveSetup()
         {
             bool isSaveOperationSucceded = false;
+            bool anyTabFailed = false;
 
             // The directory path is checked before any tab is saved. If it fails, nothing is saved
             // and false is returned.
             if (secondLevelValidationSucceeded())
             {
                 // Tabs are saved in the order identification, file name, general. Tabs whose
-                // builder or presenter is null are skipped. The value returned is the result of
-                // the last tab saved.
+                // builder or presenter is null are skipped. The value returned is false if any
+                // tab saved failed.
                 if ((preferenceIdentification != null) && (preferenceIdentification.Presenter != null))
+                {
                     isSaveOperationSucceded = saveDataOfTab(preferenceIdentification.Presenter);
+                    anyTabFailed |= !isSaveOperationSucceded;
+                }
 
                 if ((fileNameView != null) && (fileNameView.Presenter != null))
+                {
                     isSaveOperationSucceded = saveDataOfTab(fileNameView.Presenter);
+                    anyTabFailed |= !isSaveOperationSucceded;
+                }
 
                 if ((general != null) && (general.Presenter != null))
+                {
                     isSaveOperationSucceded = saveDataOfTab(general.Presenter);
+                    anyTabFailed |= !isSaveOperationSucceded;
+                }
             }
 
-            return isSaveOperationSucceded;
+            return isSaveOperationSucceded && !anyTabFailed;
         }
 //-----------------------
         private bool secondLevelValidationSucceeded()
@@ -346,6 +356,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // sets the flag again.
             workContext.Services.GetService<ApplicationInfoServices>().IsCalledFromMeasuerInfo = false;
             this.preferenceModel.UnRegisterMvpPresenter(null);
+            this.preferenceModel.EnableFileFunctionality.DataElementUpdated -= new EventHandler(this.EnableFileFunctionality_DataElementUpdated);
+            if (workContext.Services.GetService<IPlugManagerService>().PowerMeterPlug != null)
+                (workContext.Services.GetService<IPlugManagerService>().PowerMeterPlug).PrefrencesModified -= new PowerMeterPrefrencesHandler(PowerMeterPlug_PrefrencesModified);
         }
 //-----------------------
 //-----------------------
