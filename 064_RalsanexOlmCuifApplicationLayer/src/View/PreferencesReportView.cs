@@ -88,9 +88,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             {
                 bool check = xchkOTDRGraphic.Checked;
                 // The validator both checks and stores the new checkbox state. On failure its
-                // message is shown, and the checkbox keeps whatever state the click produced.
+                // message is shown, and the checkbox is returned to its previous state.
                 if (!enableOtdrGraphic.ValidateAndSaveData.Invoke(enableOtdrGraphic, check, out message))
                 {                    
+                    xchkOTDRGraphic.CheckedChanged -= new EventHandler(xchkOTDRGraphic_CheckedChanged);
+                    xchkOTDRGraphic.Checked = !check;
+                    xchkOTDRGraphic.CheckedChanged += new EventHandler(xchkOTDRGraphic_CheckedChanged);
                     Ralsanex.Kernos.UI.Framework.Controls.MessageBox.ShowWithKeypadNavigation(message,
                       Olm.Cuif.ApplicationLayer.Properties.Resources.APPLICATION_TITLE,
                       Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Error);                    
@@ -118,8 +121,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         /// <param name="e"></param>
         void xchkOTDRGraphic_CheckedChanged(object sender, EventArgs e)
         {
-            // presenter must already be set, because any change to Checked, including the load in
-            // SetOTDRGraphic, reaches this handler.
+            // presenter must already be set, because any user change to Checked reaches this
+            // handler.
             presenter.IsDirty(true);
         }
 
@@ -158,9 +161,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         /// <param name="enableOtdrGraphic"></param>
         public void SetOTDRGraphic(VariableDataElement<bool> enableOtdrGraphic)
         {            
-            // Checked is set before Tag, so CheckedChanged fires, and presenter.IsDirty runs, even
-            // when the value is being loaded rather than changed by the user.
+            // Checked is set before Tag, with CheckedChanged detached so loading a value does not
+            // mark the preferences dirty.
+            xchkOTDRGraphic.CheckedChanged -= new EventHandler(xchkOTDRGraphic_CheckedChanged);
             xchkOTDRGraphic.Checked = enableOtdrGraphic.Value;               
+            xchkOTDRGraphic.CheckedChanged += new EventHandler(xchkOTDRGraphic_CheckedChanged);
             xchkOTDRGraphic.Tag = enableOtdrGraphic;
         }
 
