@@ -540,6 +540,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                     }
                 }
                 // Returning here means a cancelled save dialog ends the action silently.
+                saveFile.Dispose();
                 return ;
             }
             else
@@ -547,6 +548,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 MessageBox.ShowWithKeypadNavigation(strMsg, Resources.APPLICATION_NAME, MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
                 this.presenter.DeleteFile(selectedTestConfig.Trim(), out strMsg);
+                saveFile.Dispose();
             }
         }
 
@@ -861,6 +863,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             }
             finally
             {
+                // Sorted may have run SetSelection, which attached the handler again.
+                this.dgridFavoriteList.SelectionChanged -=
+                new EventHandler(this.dgridFavoriteList_SelectionChanged);
                 this.dgridFavoriteList.SelectionChanged +=
                 new EventHandler(this.dgridFavoriteList_SelectionChanged);
             }
@@ -894,6 +899,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             }
             finally
             {
+                this.dgridFavoriteList.SelectionChanged -=
+                new EventHandler(this.dgridFavoriteList_SelectionChanged);
                 this.dgridFavoriteList.SelectionChanged +=
                 new EventHandler(this.dgridFavoriteList_SelectionChanged);
             }
