@@ -434,6 +434,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             }
             finally
             {
+                // Sorted may have run SetSelection, which attached the handler again.
+                dgridFavoriteList.SelectionChanged -= new EventHandler(dgridFavoriteList_SelectionChanged);
                 dgridFavoriteList.SelectionChanged += new EventHandler(dgridFavoriteList_SelectionChanged);
             }
         }
@@ -463,6 +465,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             }
             finally
             {
+                dgridFavoriteList.SelectionChanged -= new EventHandler(dgridFavoriteList_SelectionChanged);
                 dgridFavoriteList.SelectionChanged += new EventHandler(dgridFavoriteList_SelectionChanged);
             }
         }
