@@ -649,6 +649,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // Deregistration runs before the presenter is told the view is unloading, while the
             // controls are still alive.
             registerDeregisterControlsFromUIManager(false);
+            WorkContext.Services.GetService<IUIManager>().DeRegisterAcquisitionControls(xbtnCalibrateFiber);
             testParametersPresenter.ViewUnloaded();
             base.DestroyView();
         }
