@@ -534,10 +534,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 oldValue = Convert.ToString(this.CurrentCell.Value);
                 if (this.CurrentCell.IsInEditMode)
                 {
-                    // The cell value is written back to itself before EndEdit, so the edit is
+                    // The pending edit is cancelled before EndEdit, so the typed text is
                     // dropped and the committed value stays; the following comparison therefore
                     // normally finds no change.
-                    this.CurrentCell.Value = oldValue;
+                    this.CancelEdit();
                     this.EndEdit();
                     this.CurrentCell.Style.BackColor = Constants.CELL_SELECTED_COLOR;
                     newValue = Convert.ToString(this.CurrentCell.Value);
