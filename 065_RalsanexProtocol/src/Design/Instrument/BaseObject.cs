@@ -142,19 +142,24 @@ namespace Ralsanex.Protocol.Design.Instrument
         {
             Monitor.Enter(m_selfReleaseLock);
 
-            if (m_selfReleaseWrapper)
+            try
             {
-                m_selfReleaseCount --;
-
-                if(m_selfReleaseCount == 0)
+                if (m_selfReleaseWrapper)
                 {
-                    // Dispose runs while m_selfReleaseLock is still held.
-                    Dispose();
+                    m_selfReleaseCount --;
+
+                    if(m_selfReleaseCount == 0)
+                    {
+                        // Dispose runs while m_selfReleaseLock is still held.
+                        Dispose();
+                    }
+
                 }
-
             }
-
-            Monitor.Exit(m_selfReleaseLock);
+            finally
+            {
+                Monitor.Exit(m_selfReleaseLock);
+            }
         }
 
         public event NotifyObjectChangedEventHandler BaseNotifyUpdate
@@ -421,15 +426,20 @@ namespace Ralsanex.Protocol.Design.Instrument
 
                     NotifyObjectChangedEventArgs noceh = new NotifyObjectChangedEventArgs(queryObject);
 
-                    if (baseObjectChanged != null)
+                    try
                     {
-                        baseObjectChanged(this, noceh);
+                        if (baseObjectChanged != null)
+                        {
+                            baseObjectChanged(this, noceh);
+                        }
                     }
-
-                    // This is skipped when a handler throws, so the wrapper's count stays at 1 and
-                    // it is not disposed here.
-                    if (baseObject != null)
-                        baseObject.ReleaseWrapper();
+                    finally
+                    {
+                        // This also runs when a handler throws, so the wrapper's count is
+                        // always released here.
+                        if (baseObject != null)
+                            baseObject.ReleaseWrapper();
+                    }
                 }
                 catch (Exception exception)
                 {
@@ -524,8 +534,8 @@ namespace Ralsanex.Protocol.Design.Instrument
 
 
         /// <summary>
-        /// Drops subscribers whose remote host can no longer be resolved. Each handler's Target
-        /// must be a MarshalByRefObject, otherwise the cast throws.
+        /// Drops subscribers whose remote host can no longer be resolved. Handlers whose Target
+        /// is not a MarshalByRefObject are kept.
         /// </summary>
         public virtual void RemoveClient()
         {
@@ -544,7 +554,7 @@ namespace Ralsanex.Protocol.Design.Instrument
                         NotifyObjectChangedEventHandler eh = 
                             (NotifyObjectChangedEventHandler)list[i];
 
-                        if (Belikov.GenuineChannels.GenuineUtility.FetchHostInformationFromMbr((MarshalByRefObject)eh.Target) == null)
+                        if ((eh.Target is MarshalByRefObject) && Belikov.GenuineChannels.GenuineUtility.FetchHostInformationFromMbr((MarshalByRefObject)eh.Target) == null)
                         {
                             // Tag for removal
                             System.Diagnostics.Trace.WriteLine(
@@ -564,7 +574,7 @@ namespace Ralsanex.Protocol.Design.Instrument
                         NotifyObjectChangedEventHandler eh =
                             (NotifyObjectChangedEventHandler)list[i];
 
-                        if (Belikov.GenuineChannels.GenuineUtility.FetchHostInformationFromMbr((MarshalByRefObject)eh.Target) == null)
+                        if ((eh.Target is MarshalByRefObject) && Belikov.GenuineChannels.GenuineUtility.FetchHostInformationFromMbr((MarshalByRefObject)eh.Target) == null)
                         {
                             // Tag for removal
                             System.Diagnostics.Trace.WriteLine(

@@ -189,9 +189,8 @@ namespace Ralsanex.Protocol.RemoteControl.Instrument
 					for (int invocationEntryIndex = 0; invocationEntryIndex < invocationEntries.Length; invocationEntryIndex++)
 					{
 						RemoteControlInjectionEventHandler eventHandler = (RemoteControlInjectionEventHandler)invocationEntries[invocationEntryIndex];
-						// The cast assumes every subscriber is a MarshalByRefObject. A handler
-						// whose target is anything else throws InvalidCastException here.
-						if (Belikov.GenuineChannels.GenuineUtility.FetchHostInformationFromMbr((MarshalByRefObject)eventHandler.Target) == null)
+						// A handler whose target is not a MarshalByRefObject is kept.
+						if ((eventHandler.Target is MarshalByRefObject) && Belikov.GenuineChannels.GenuineUtility.FetchHostInformationFromMbr((MarshalByRefObject)eventHandler.Target) == null)
 						{
 							System.Diagnostics.Trace.WriteLine(String.Format("[{0}] Removing disconnected client from {1}'s invocation list", this.GetType().Name, "BaseNotifyUpdate"));
 							RemoteControlInjectionUpdated -= eventHandler;
