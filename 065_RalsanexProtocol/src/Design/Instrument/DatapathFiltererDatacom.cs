@@ -229,8 +229,8 @@ namespace Ralsanex.Protocol.Design.Instrument
         internal System.Collections.Generic.IList<string> FilterForFlowFrameSizeAndStepNumber(
             string nodeName, object flowNumber, object frameSizeNumber, object stepNumber, DatapathFilter interiorFilter, DatapathKey key, System.Collections.Generic.IList<string> originalDatapathList)
         {
-            // The flow, framesize and step values are registered under nodeName, while the filter
-            // itself is built on FrameLossStatistic.
+            // The flow, framesize and step values are registered under nodeName, and the filter
+            // itself is built on the same node.
             DatapathFilter filterForFlowAndFrameSize = CreateFilterForFlowFrameSizeAndStepNumber(nodeName, flowNumber, frameSizeNumber, stepNumber, interiorFilter, key);
             return filterForFlowAndFrameSize.Filter(originalDatapathList, key);
         }
@@ -501,7 +501,7 @@ namespace Ralsanex.Protocol.Design.Instrument
             key.AddDatapathIndex(nodeName, "step", stepNumber);
 
             // Three indices, flow, framesize and step, are matched on one node.
-            DatapathFilter filter = new TripleIndexInclusiveDatapathFilter("FrameLossStatistic", "flow", "framesize", "step");
+            DatapathFilter filter = new TripleIndexInclusiveDatapathFilter(nodeName, "flow", "framesize", "step");
             filter.AddChildFilter(interiorFilter);
 
             return filter;
