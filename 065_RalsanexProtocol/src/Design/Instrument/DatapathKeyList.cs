@@ -99,20 +99,20 @@ namespace Ralsanex.Protocol.Design.Instrument
         }
 
         /// <summary>
-        /// Copies this list from arrayIndex onward into the start of array. For example, with 5
-        /// items and arrayIndex 2, data[2..4] goes to array[0..2]. On an empty list this always
-        /// throws.
+        /// Copies this whole list into array, starting at arrayIndex. For example, with 5
+        /// items and arrayIndex 2, data[0..4] goes to array[2..6]. It throws when the items
+        /// do not fit in array from arrayIndex onward.
         /// </summary>
         public void CopyTo(string[] array, int arrayIndex)
         {
-            if (arrayIndex < 0 || arrayIndex > data.Length - 1)
+            if (arrayIndex < 0 || arrayIndex > array.Length - data.Length)
             {
                 string message = String.Format("Index value {0} is out of bounds.", arrayIndex);
                 throw new IndexOutOfRangeException(message);
             }
 
-            for (int i = arrayIndex; i < data.Length; i++)
-                array[i - arrayIndex] = data[i];
+            for (int i = 0; i < data.Length; i++)
+                array[arrayIndex + i] = data[i];
         }
 
         public bool Remove(string item)
