@@ -61,7 +61,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         }
         catch (Exception e)
         {
-          System.Diagnostics.Trace.Assert(true, string.Format("[{0}] Error in EndInvoke on client {1}.  {2}.", GetType().Name, clientId, e.ToString()));
+          System.Diagnostics.Trace.WriteLine(string.Format("[{0}] Error in EndInvoke on client {1}.  {2}.", GetType().Name, clientId, e.ToString()));
           onInvocationError(clientId, ref eventContext);
         }
         finally
