@@ -34,12 +34,12 @@ namespace Ralsanex.Protocol.Design.Instrument
 			return !(local == remote);
 		}
 		/// <summary>
-		/// Returns the reference-based hash, so two equal instances usually hash differently.
-		/// Dictionaries and hash sets keyed on this type will not find an equal instance.
+		/// Returns the hash of the key string, so two equal instances hash alike.
+		/// Dictionaries and hash sets keyed on this type will find an equal instance.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return m_epmsStandard == null ? 0 : m_epmsStandard.GetHashCode();
 		}
 		
 		/// <summary>
