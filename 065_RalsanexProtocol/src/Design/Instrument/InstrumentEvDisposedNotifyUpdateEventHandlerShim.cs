@@ -47,10 +47,14 @@ namespace Ralsanex.Protocol.Design.Instrument
             //Check when using Async Marshal. Case of control who use this event such as CommandManager and SMLManager se usa a callback
             ISynchronizeInvoke invoke = this.notifyUpdate.Target as ISynchronizeInvoke;
             
-            // Both branches call the handler synchronously on the raising thread.
+            // Calls the handler directly unless the target requires marshalling to its own thread.
             if(invoke != null && !invoke.InvokeRequired )
             {
                 this.notifyUpdate.Invoke(sender,e);
+            }
+            else if(invoke != null)
+            {
+                invoke.BeginInvoke(this.notifyUpdate, new object[] { sender, e });
             }
             else
             {
