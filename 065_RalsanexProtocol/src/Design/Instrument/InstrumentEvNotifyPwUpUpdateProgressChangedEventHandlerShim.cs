@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 			}
 			else
 			{
-                this.notifyUpdate.Invoke(sender, e);	
+                invoke.Invoke(this.notifyUpdate, new object[] { sender, e });	
 			}
 			
 		}
