@@ -45,20 +45,25 @@ namespace Ralsanex.Protocol.Design.Instrument
         public void OnNotifyUpdate(object sender, EventArgs e)
         {
             //Check when using Async Marshal. Case of control who use this event such as CommandManager and SMLManager se usa a callback
-            ISynchronizeInvoke invoke = this.notifyUpdate.Target as ISynchronizeInvoke;
+            EventHandler handler = this.notifyUpdate;
+            if (handler == null)
+            {
+                return;
+            }
+            ISynchronizeInvoke invoke = handler.Target as ISynchronizeInvoke;
             
             // Calls the handler directly unless the target requires marshalling to its own thread.
             if(invoke != null && !invoke.InvokeRequired )
             {
-                this.notifyUpdate.Invoke(sender,e);
+                handler.Invoke(sender,e);
             }
             else if(invoke != null)
             {
-                invoke.BeginInvoke(this.notifyUpdate, new object[] { sender, e });
+                invoke.BeginInvoke(handler, new object[] { sender, e });
             }
             else
             {
-                this.notifyUpdate.Invoke(sender,e);	
+                handler.Invoke(sender,e);	
             }			
         }
 

@@ -44,7 +44,12 @@ namespace Ralsanex.Protocol.Design.Instrument
         public void OnNotifyUpdate(object sender, InstrumentEvNotifyFwUpdateProgressChangedEventArgs e)
         {
             //Check when using Async Marshal. Case of control who use this event such as CommandManager and SMLManager se usa a callback
-            ISynchronizeInvoke invoke = this.notifyUpdate.Target as ISynchronizeInvoke;
+            InstrumentEvNotifyFwUpdateProgressChangedEventHandler handler = this.notifyUpdate;
+            if (handler == null)
+            {
+                return;
+            }
+            ISynchronizeInvoke invoke = handler.Target as ISynchronizeInvoke;
             
             // With no synchronizing target, or no marshal needed, BeginInvoke is used, so handlers
             // may see progress reports out of order. Otherwise Invoke blocks until the target's
@@ -52,11 +57,11 @@ namespace Ralsanex.Protocol.Design.Instrument
             if(invoke ==null || !invoke.InvokeRequired )			
             {
                 //An Async is fired when on the same thread..(exmaple :Command) 
-                this.notifyUpdate.BeginInvoke(sender,e,null ,null );		
+                handler.BeginInvoke(sender,e,null ,null );		
             }
             else
             {
-                invoke.Invoke(this.notifyUpdate, new object[] { sender, e });	
+                invoke.Invoke(handler, new object[] { sender, e });	
             }			
         }
 

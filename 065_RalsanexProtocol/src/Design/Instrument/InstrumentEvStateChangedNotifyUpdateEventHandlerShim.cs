@@ -45,7 +45,12 @@ namespace Ralsanex.Protocol.Design.Instrument
         public void OnNotifyUpdate(object sender, InstrumentEvStateChangedEventArgs e)
 		{
             //Check when using Async Marshal. Case of control who use this event such as CommandManager and SMLManager se usa a callback
-            ISynchronizeInvoke invoke = this.notifyUpdate.Target as ISynchronizeInvoke;
+            InstrumentEvStateChangedEventHandler handler = this.notifyUpdate;
+            if (handler == null)
+            {
+                return;
+            }
+            ISynchronizeInvoke invoke = handler.Target as ISynchronizeInvoke;
             
             // With no synchronizing target, or one already on the right thread, the handler runs
             // asynchronously so the raising thread is not blocked. Otherwise Invoke blocks until
@@ -53,11 +58,11 @@ namespace Ralsanex.Protocol.Design.Instrument
             if(invoke ==null || !invoke.InvokeRequired )			
             {
                 //An Async is fired when on the same thread..(exmaple :Command) 
-                this.notifyUpdate.BeginInvoke(sender,e,null ,null );		
+                handler.BeginInvoke(sender,e,null ,null );		
             }
             else
             {
-                this.notifyUpdate.Invoke(sender,e);	
+                invoke.Invoke(handler, new object[] { sender, e });	
             }
 			
 		}
