@@ -282,13 +282,15 @@ namespace Ralsanex.Protocol.Design.Instrument
       // The argument is cached even when no one is subscribed, so it can be replayed to the next
       // subscriber.
       m_lastNotifyObjectChangedArgs = e;
-      if (onNotifyObjectHandler != null)
+      NotifyObjectChangedEventHandler handler = onNotifyObjectHandler;
+      NotificationEventHandler relay = onNotificationEventHandler;
+      if (handler != null)
       {
-        if (onNotificationEventHandler != null)
+        if (relay != null)
         {
           // Handlers are not called directly. The whole subscriber delegate is passed to the relay
           // handler, which decides how to invoke it.
-          onNotificationEventHandler(onNotifyObjectHandler, sender, e);
+          relay(handler, sender, e);
         }
       }
     }
@@ -330,11 +332,13 @@ namespace Ralsanex.Protocol.Design.Instrument
     {
       // The same caching and relay rule applies as for BaseNotifyUpdate, but for the second event.
       m_lastNotifyObjectChanged2Args = e;
-      if (onNotifyObjectHandler2 != null)
+      NotifyObjectChangedEventHandler handler = onNotifyObjectHandler2;
+      NotificationEventHandler relay = onNotificationBaseObjectChangedEventHandler;
+      if (handler != null)
       {
-        if (onNotificationBaseObjectChangedEventHandler != null)
+        if (relay != null)
         {
-          onNotificationBaseObjectChangedEventHandler(onNotifyObjectHandler2, sender, e);
+          relay(handler, sender, e);
         }
       }
     }
@@ -348,8 +352,13 @@ namespace Ralsanex.Protocol.Design.Instrument
     /// </summary>
     public virtual void Dispose()
     {
-      // Dispose only drops the references. It neither unhooks instrument events nor resets the
+      // Dispose unhooks the instrument events and drops the references. It does not reset the
       // reference counter.
+      if (m_interfaceInstance != null)
+      {
+        m_interfaceInstance.BaseNotifyUpdate -= m_interfaceInstance_BaseNotifyUpdate;
+        m_interfaceInstance.BaseObjectChanged -= m_interfaceInstance_BaseObjectChanged;
+      }
       m_instrumentInstance = null;
       m_path = null;
       m_interfaceInstance = null;
@@ -414,23 +423,30 @@ namespace Ralsanex.Protocol.Design.Instrument
         // One static mutex serializes every lookup, creation and reference-count change across all
         // interfaces. Without it, two callers could each create a wrapper for the same path. A
         // null instrument returns null without taking the lock.
-        s_mutex.WaitOne();
-        if (addToNotificationManager)
+        System.Threading.Mutex mutex = s_mutex;
+        mutex.WaitOne();
+        try
         {
-          temp = request(instrumentInstance, path, typeofInstance);
-          if (temp != null)
+          if (addToNotificationManager)
           {
-            NotificationManager.Instance.Add(temp);
-            // The instance is marked bound only after the manager has it, and this flag is what
-            // allows event subscription.
-            temp.m_boundToNotificationManager = true;
+            temp = request(instrumentInstance, path, typeofInstance);
+            if (temp != null)
+            {
+              NotificationManager.Instance.Add(temp);
+              // The instance is marked bound only after the manager has it, and this flag is what
+              // allows event subscription.
+              temp.m_boundToNotificationManager = true;
+            }
+          }
+          else
+          {
+            temp = requestBlind(instrumentInstance, path, typeofInstance);
           }
         }
-        else
+        finally
         {
-          temp = requestBlind(instrumentInstance, path, typeofInstance);
+          mutex.ReleaseMutex();
         }
-        s_mutex.ReleaseMutex();
       }
       return temp;
     }
@@ -453,21 +469,28 @@ namespace Ralsanex.Protocol.Design.Instrument
       }
       if (instrumentInstance != null)
       {
-        s_mutex.WaitOne();
-        if (addToNotificationManager)
+        System.Threading.Mutex mutex = s_mutex;
+        mutex.WaitOne();
+        try
         {
-          temp = request(instrumentInstance, path, typeofInstance, typeofWrapper);
-          if (temp != null)
+          if (addToNotificationManager)
           {
-            NotificationManager.Instance.Add(temp, typeofWrapper);
-            temp.m_boundToNotificationManager = true;
+            temp = request(instrumentInstance, path, typeofInstance, typeofWrapper);
+            if (temp != null)
+            {
+              NotificationManager.Instance.Add(temp, typeofWrapper);
+              temp.m_boundToNotificationManager = true;
+            }
+          }
+          else
+          {
+            temp = requestBlind(instrumentInstance, path, typeofInstance, typeofWrapper);
           }
         }
-        else
+        finally
         {
-          temp = requestBlind(instrumentInstance, path, typeofInstance, typeofWrapper);
+          mutex.ReleaseMutex();
         }
-        s_mutex.ReleaseMutex();
       }
       return temp;
     }
@@ -488,16 +511,23 @@ namespace Ralsanex.Protocol.Design.Instrument
       }
       if (instrumentInstance != null)
       {
-        s_mutex.WaitOne();
-        // This overload always binds to the notification manager and looks the wrapper up by the
-        // interface object's hash code instead of a path.
-        temp = request(instrumentInstance, typeofInstance, typeofWrapper, interfaceInstance);
-        if (temp != null)
+        System.Threading.Mutex mutex = s_mutex;
+        mutex.WaitOne();
+        try
         {
-          NotificationManager.Instance.Add(temp, typeofWrapper);
-          temp.m_boundToNotificationManager = true;
+          // This overload always binds to the notification manager and looks the wrapper up by the
+          // interface object's hash code instead of a path.
+          temp = request(instrumentInstance, typeofInstance, typeofWrapper, interfaceInstance);
+          if (temp != null)
+          {
+            NotificationManager.Instance.Add(temp, typeofWrapper);
+            temp.m_boundToNotificationManager = true;
+          }
         }
-        s_mutex.ReleaseMutex();
+        finally
+        {
+          mutex.ReleaseMutex();
+        }
       }
       return temp;
     }
@@ -511,23 +541,30 @@ namespace Ralsanex.Protocol.Design.Instrument
       // An unbound instance is disposed at once with no counting. A bound one is removed from the
       // manager when its count reaches zero, and a count already at zero still goes through
       // removal.
-      s_mutex.WaitOne();
-      if (instrumentInterface != null)
+      System.Threading.Mutex mutex = s_mutex;
+      mutex.WaitOne();
+      try
       {
-        if (instrumentInterface.m_boundToNotificationManager)
+        if (instrumentInterface != null)
         {
-          instrumentInterface.m_referenceCounter--;
-          if (instrumentInterface.m_referenceCounter <= 0)
+          if (instrumentInterface.m_boundToNotificationManager)
           {
-            NotificationManager.Instance.Remove(instrumentInterface);
+            instrumentInterface.m_referenceCounter--;
+            if (instrumentInterface.m_referenceCounter <= 0)
+            {
+              NotificationManager.Instance.Remove(instrumentInterface);
+            }
+          }
+          else
+          {
+            instrumentInterface.Dispose();
           }
         }
-        else
-        {
-          instrumentInterface.Dispose();
-        }
       }
-      s_mutex.ReleaseMutex();
+      finally
+      {
+        mutex.ReleaseMutex();
+      }
     }
 
     #endregion
