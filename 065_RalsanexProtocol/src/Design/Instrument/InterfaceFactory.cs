@@ -68,8 +68,8 @@ BaseObject retValue = null;
 string key = typeofWrapper.ToString() + interopInstance.GetHashCode();
 if(!IsCreated(interopInstance,typeofWrapper,ref retValue))
 {
-// GetConstructor returns null when no matching constructor exists. Invoke then throws, the catch
-// below handles it, and the method returns null.
+// GetConstructor returns null when no matching constructor exists. Invoke then throws, and the catch
+// below reports it and passes it on to the caller.
 ConstructorInfo ctorInfo = 
 typeofWrapper.GetConstructor(BindingFlags.NonPublic | 
 BindingFlags.Instance,
@@ -83,9 +83,10 @@ m_nativeWrappers.Add(key,retValue);
 }
 catch(Exception ex)
 {
-// The failure is reported through Debug.Assert only. In release builds it is silent, and the
-// caller gets null with nothing cached, so the next call tries to construct the wrapper again.
+// The failure is reported through Debug.Assert and then passed on to the caller. Nothing is
+// cached, so the next call tries to construct the wrapper again.
 Debug.Assert(false,"Wrapper Constructor call failed : " + typeofWrapper.Name + " -> " + ex.ToString());
+throw;
 }
 }
 
@@ -114,6 +115,7 @@ m_nativeWrappers.Add(key, retValue);
 catch(Exception ex)
 {
 Debug.Assert(false,"Wrapper Constructor call failed : " + typeofWrapper.Name + " -> " + ex.ToString());
+throw;
 }
 }
 
