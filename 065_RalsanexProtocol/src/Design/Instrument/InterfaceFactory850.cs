@@ -1047,7 +1047,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 
         public override IBaseObject GetSatTrafficStreamThresholdStatistic(FilterPortNumber portNumber, FilterStreamNumber streamNumber)
         {
-            return GetInstanceForDoubleIndex(typeof(ITrafficStreamThresholdInjection), typeof(Ralsanex.Protocol.Stream.Instrument.TrafficStreamThresholdInjection),
+            return GetInstanceForDoubleIndex(typeof(ITrafficStreamThresholdStatistic), typeof(Ralsanex.Protocol.Stream.Instrument.TrafficStreamThresholdStatistic),
                 m_filterer.FilterForPortNumberAndStreamNumber, portNumber, streamNumber) as IBaseObject;
         }
 
@@ -1392,14 +1392,14 @@ namespace Ralsanex.Protocol.Design.Instrument
         public override IBaseObject GetTrafficStreamJitterStatisticRx(FilterPortNumber portNumber, FilterStreamNumber streamNumber)
         {
             return GetInstanceForDoubleIndex(typeof(ITrafficStreamJitterStatisticRx), typeof(Ralsanex.Protocol.Stream.Instrument.TrafficStreamJitterStatisticRx),
-                m_filterer.FilterForTestNumberAndStreamNumber, portNumber, streamNumber) as IBaseObject;
+                m_filterer.FilterForPortNumberAndStreamNumber, portNumber, streamNumber) as IBaseObject;
         }
 
 
         public override IBaseObject GetTrafficStreamLatencyStatisticRx(FilterPortNumber portNumber, FilterStreamNumber streamNumber)
         {
             return GetInstanceForDoubleIndex(typeof(ITrafficStreamLatencyStatisticRx), typeof(Ralsanex.Protocol.Stream.Instrument.TrafficStreamLatencyStatisticRx),
-                m_filterer.FilterForTestNumberAndStreamNumber, portNumber, streamNumber) as IBaseObject;
+                m_filterer.FilterForPortNumberAndStreamNumber, portNumber, streamNumber) as IBaseObject;
         }
 
         public override IBaseObject GetTrafficStreamLatencyStatisticRx(FilterStreamNumber streamNumber)
@@ -1585,7 +1585,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         public override IBaseObject GetTrafficStreamThroughputStatisticRx(FilterPortNumber portNumber, FilterStreamNumber streamNumber)
         {
             return GetInstanceForDoubleIndex(typeof(ITrafficStreamThroughputStatisticRx), typeof(Ralsanex.Protocol.Stream.Instrument.TrafficStreamThroughputStatisticRx),
-                m_filterer.FilterForTestNumberAndStreamNumber, portNumber, streamNumber) as IBaseObject;
+                m_filterer.FilterForPortNumberAndStreamNumber, portNumber, streamNumber) as IBaseObject;
         }
 
         public override IBaseObject GetStreamThresholdStatistic(FilterTestNumber testNumber, FilterStreamNumber streamNumber)
