@@ -179,7 +179,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         {
             foreach (InstrumentInterface instrumentInterface in m_hsRegisterNotifyObject.Values)
             {
-                Trace.Assert(true, "[" + GetType().Name + "] " +  instrumentInterface.Path + " was not disposed by its owner.");
+                Trace.Assert(false, "[" + GetType().Name + "] " +  instrumentInterface.Path + " was not disposed by its owner.");
                 instrumentInterface.Dispose();
             }
             m_hsRegisterNotifyObject.Clear();
