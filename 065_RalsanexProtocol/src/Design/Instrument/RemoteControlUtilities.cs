@@ -40,6 +40,8 @@ namespace Ralsanex.Protocol.Design.Instrument
 
 		private static string remoteCatalogAddress = @"gtcp://{0}:{1}/Catalog.rem";
 
+		private static readonly object channelLock = new object();
+
 		#endregion
 
 		#region Public static methods
@@ -78,9 +80,11 @@ namespace Ralsanex.Protocol.Design.Instrument
 		{
 			System.Version ver = null;
 			string catalogAddr = string.Format(remoteCatalogAddress, serverAddress, port);
-			string channelName = string.Format(@"Ralsanex.Kernos.Platform.Detection_Process{0}_AppDomain{1}_Thread{2}_URL{3}", Process.GetCurrentProcess().Id.ToString(), AppDomain.CurrentDomain.Id.ToString(), System.Threading.Thread.CurrentThread.ManagedThreadId.ToString(), catalogAddr);
+			string channelName = string.Format(@"Ralsanex.Kernos.Platform.Detection_Process{0}_AppDomain{1}", Process.GetCurrentProcess().Id.ToString(), AppDomain.CurrentDomain.Id.ToString());
             try
             {
+                lock (channelLock)
+                {
                 GenuineTcpChannel channel = System.Runtime.Remoting.Channels.ChannelServices.GetChannel(channelName) as GenuineTcpChannel;
                 if (channel == null)
                 {
@@ -88,6 +92,7 @@ namespace Ralsanex.Protocol.Design.Instrument
                     clientProperties[@"name"] = channelName;
                     channel = new GenuineTcpChannel(clientProperties, new BinaryClientFormatterSinkProvider(), GenuineUtility.GetDefaultServerSinkChain());
                     ChannelServices.RegisterChannel(channel, false);
+                }
                 }
 
                 Ralsanex.Kernos.Platform.Detection.Detection detection = (Ralsanex.Kernos.Platform.Detection.Detection)Activator.GetObject(typeof(Ralsanex.Kernos.Platform.Detection.Detection), catalogAddr);
@@ -264,7 +269,9 @@ namespace Ralsanex.Protocol.Design.Instrument
 		private static Ralsanex.Kernos.Platform.Detection.Detection GetRemoteDetection(string serverAddress, int port)
 		{
 			string catalogAddr = string.Format(remoteCatalogAddress, serverAddress, port);
-			string channelName = string.Format(@"Ralsanex.Kernos.Platform.Detection_Process{0}_AppDomain{1}_Thread{2}_URL{3}", Process.GetCurrentProcess().Id.ToString(), AppDomain.CurrentDomain.Id.ToString(), System.Threading.Thread.CurrentThread.ManagedThreadId.ToString(), catalogAddr);
+			string channelName = string.Format(@"Ralsanex.Kernos.Platform.Detection_Process{0}_AppDomain{1}", Process.GetCurrentProcess().Id.ToString(), AppDomain.CurrentDomain.Id.ToString());
+			lock (channelLock)
+			{
 			GenuineTcpChannel channel = System.Runtime.Remoting.Channels.ChannelServices.GetChannel(channelName) as GenuineTcpChannel;
 			if (channel == null)
 			{
@@ -272,6 +279,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 				clientProperties[@"name"] = channelName;
 				channel = new GenuineTcpChannel(clientProperties, new BinaryClientFormatterSinkProvider(), GenuineUtility.GetDefaultServerSinkChain());
 				ChannelServices.RegisterChannel(channel, false);
+			}
 			}
 
 			Ralsanex.Kernos.Platform.Detection.Detection detection = (Ralsanex.Kernos.Platform.Detection.Detection)Activator.GetObject(typeof(Ralsanex.Kernos.Platform.Detection.Detection), catalogAddr);
