@@ -70,7 +70,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return m_portNumber.GetHashCode();
         }
 
 
