@@ -161,7 +161,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
         object ISoftwarePackageList.this[int index]
         {
-            get { return data[index]; }
+            get { return data[index - 1]; }
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.ModuleInventory.Instrument
 
         public int Count { get { return data.Length; } }
 
-        object ISoftwarePackageList.this[int index] { get { return data[index]; } }
+        object ISoftwarePackageList.this[int index] { get { return data[index - 1]; } }
 
         public SoftwarePackage this[int index] { get { return data[index]; } }
 
