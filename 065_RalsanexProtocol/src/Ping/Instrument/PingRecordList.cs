@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.Ping.Instrument
 
         public int Count { get { return data.Length; } }
 
-        object IPingRecordList.this[int index] { get { return data[index]; } }
+        object IPingRecordList.this[int index] { get { return data[index - 1]; } }
 
         public PingRecord this[int index] { get { return data[index]; } }
 
