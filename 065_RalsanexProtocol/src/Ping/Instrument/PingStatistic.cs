@@ -89,9 +89,10 @@ namespace Ralsanex.Protocol.Ping.Instrument
         /// </summary>
         private void comObjectEvent_PingRecordAdded(Object sender, NotifyObjectChangedEventArgs e)
         {
-            if (this.pingRecordAdded != null)
+            PingRecordEventHandler handler = this.pingRecordAdded;
+            if (handler != null)
             {
-                this.pingRecordAdded.Invoke(this, e);
+                handler.Invoke(this, e);
             }
         }
 
@@ -470,9 +471,10 @@ namespace Ralsanex.Protocol.Ping.Instrument
             /// </summary>
             private void comObject_RecordAdded(string newPingRecord)
             {
-                if (this.pingRecordAdded != null)
+                PingStatistic.PingRecordEventHandler handler = this.pingRecordAdded;
+                if (handler != null)
                 {
-                    this.pingRecordAdded(this, new NotifyObjectChangedEventArgs(newPingRecord));
+                    handler(this, new NotifyObjectChangedEventArgs(newPingRecord));
                 }
             }
 
@@ -506,9 +508,10 @@ namespace Ralsanex.Protocol.Ping.Instrument
 
             private void comObject_Cleared()
             {
-                if (this.listCleared != null)
+                System.EventHandler handler = this.listCleared;
+                if (handler != null)
                 {
-                    this.listCleared(this, System.EventArgs.Empty);
+                    handler(this, System.EventArgs.Empty);
                 }
             }
 
@@ -542,9 +545,10 @@ namespace Ralsanex.Protocol.Ping.Instrument
 
             private void comObject_Created()
             {
-                if (this.listCreated != null)
+                System.EventHandler handler = this.listCreated;
+                if (handler != null)
                 {
-                    this.listCreated(this, System.EventArgs.Empty);
+                    handler(this, System.EventArgs.Empty);
                 }
             }
 
@@ -596,9 +600,10 @@ namespace Ralsanex.Protocol.Ping.Instrument
 
         private void comObjectEvent_ListCleared(object sender, EventArgs e)
         {
-            if (this.listCleared != null)
+            System.EventHandler handler = this.listCleared;
+            if (handler != null)
             {
-                this.listCleared(this, e);
+                handler(this, e);
             }
         }
 
@@ -651,9 +656,10 @@ namespace Ralsanex.Protocol.Ping.Instrument
 
         private void comObjectEvent_ListCreated(object sender, EventArgs e)
         {
-            if (this.listCreated != null)
+            System.EventHandler handler = this.listCreated;
+            if (handler != null)
             {
-                this.listCreated(this, e);
+                handler(this, e);
             }
         }
 
