@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Ping.Instrument
 				if ( this.UseObjectCopy )
 					return m_pingRecordList[Index];
 				else
-					return new QueryPingRecord( InputData, XPath + @"/List" + string.Format(@"/Item[@Index='{0}']", Index + 1));
+					return new QueryPingRecord( InputData, XPath + @"/List" + string.Format(@"/Item[@Index='{0}']", Index + 1) + @"/PingRecord");
 			}
 		}
 
