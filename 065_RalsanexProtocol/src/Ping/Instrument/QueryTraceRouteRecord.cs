@@ -20,8 +20,7 @@ namespace Ralsanex.Protocol.Ping.Instrument
 		}
 
 		/// <summary>
-		/// The snapshot copies only four fields. Ttl and DataByteCount are not copied, so in copy
-		/// mode those two still read the XML.
+		/// The snapshot copies the four fields the live record has; in copy mode no property reads the XML.
 		/// </summary>
 		public QueryTraceRouteRecord(Ralsanex.Protocol.Instrument.Interop.ITraceRouteRecord changedObject) : base(true)
 		{
@@ -54,16 +53,16 @@ namespace Ralsanex.Protocol.Ping.Instrument
 		}
 		
 		/// <summary>
-		/// There is no UseObjectCopy branch, so this always reads the XML even for a copied record.
+		/// The live record has no TTL or data size, so a copied record gives 0; otherwise this reads the XML.
 		/// </summary>
 		public int Ttl
 		{
-			get { return GetSingleXmlIntValue(XPath + "/Ttl"); }
+			get { if (UseObjectCopy) return 0; else return GetSingleXmlIntValue(XPath + "/Ttl"); }
 		}
 		
 		public int DataByteCount
 		{
-			get { return GetSingleXmlIntValue(XPath + "/DataByteCount"); }
+			get { if (UseObjectCopy) return 0; else return GetSingleXmlIntValue(XPath + "/DataByteCount"); }
 		}
 	}
 }
