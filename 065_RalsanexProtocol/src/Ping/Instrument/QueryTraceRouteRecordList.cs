@@ -56,8 +56,8 @@ namespace Ralsanex.Protocol.Ping.Instrument
     }
 
     /// <summary>
-    /// Unlike the interface indexer, the XML path stops at the Item node without the
-    /// TraceRouteRecord step.
+    /// Like the interface indexer, the XML path ends with the TraceRouteRecord step under the
+    /// Item node.
     /// </summary>
     public QueryTraceRouteRecord this[int Index]
     {
@@ -66,7 +66,7 @@ namespace Ralsanex.Protocol.Ping.Instrument
         if (UseObjectCopy)
           return m_traceRouteRecordList[Index];
         else
-          return new QueryTraceRouteRecord(InputData, XPath + "/List" + string.Format("/Item[@Index='{0}']", Index + 1));
+          return new QueryTraceRouteRecord(InputData, XPath + "/List" + string.Format("/Item[@Index='{0}']", Index + 1) + "/TraceRouteRecord");
       }
     }
 
