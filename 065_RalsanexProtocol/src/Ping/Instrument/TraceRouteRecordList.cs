@@ -38,14 +38,13 @@ namespace Ralsanex.Protocol.Ping.Instrument
         }
 
         /// <summary>
-        /// The explicit interface indexer is 0-based over the copied data, not 1-based like the
-        /// source list.
+        /// The explicit interface indexer is 1-based over the copied data, like the source list.
         /// </summary>
         object ITraceRouteRecordList.this[int index]
         {
             get
             {
-                return data[index];
+                return data[index - 1];
             }
         }
 
