@@ -127,9 +127,10 @@ namespace Ralsanex.Protocol.Ping.Instrument
 
         protected virtual void OnTraceRouteRecordAdded(NotifyObjectChangedEventArgs e)
         {
-            if (traceRouteRecordAdded != null)
+            var handler = traceRouteRecordAdded;
+            if (handler != null)
             {
-                traceRouteRecordAdded(this, e);
+                handler(this, e);
             }
         }
 
@@ -183,9 +184,10 @@ namespace Ralsanex.Protocol.Ping.Instrument
 
         protected virtual void OnListCleared(EventArgs e)
         {
-            if (listCleared != null)
+            var handler = listCleared;
+            if (handler != null)
             {
-                listCleared(this, e);
+                handler(this, e);
             }
         }
 
@@ -231,9 +233,10 @@ namespace Ralsanex.Protocol.Ping.Instrument
 
         protected virtual void OnListCreated(EventArgs e)
         {
-            if (listCreated != null)
+            var handler = listCreated;
+            if (handler != null)
             {
-                listCreated(this, e);
+                handler(this, e);
             }
         }
 
