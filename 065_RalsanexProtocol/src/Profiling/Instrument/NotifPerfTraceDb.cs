@@ -173,8 +173,8 @@ namespace Ralsanex.Protocol.Profiling.Instrument
 
             // A delta is only meaningful once a previous counter exists. For example, 3,000,000
             // ticks at 10,000,000 Hz gives 0.3 s. Note that on the very first call the count is 0,
-            // so the delta is measured from m_lastFrameCounter.
-            if (m_numberOfFrames == 1)
+            // so no delta is taken.
+            if (m_numberOfFrames == 0)
             {
 
                 diffTime = 0.0;
