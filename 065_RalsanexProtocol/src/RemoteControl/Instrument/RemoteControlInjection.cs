@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.RemoteControl.Instrument
 		{
 			// The invocation list is copied under the lock, and handlers are invoked outside it. A
 			// slow or blocked client then cannot hold up subscribe or unsubscribe calls.
-			Delegate[] invocationList = null;
+			Delegate[] invocationList = new Delegate[0];
 			lock (syncRoot)
 			{
 				if (remoteControlInjectionUpdated != null)
