@@ -49,9 +49,9 @@ namespace Ralsanex.Protocol.Rsc.Instrument
 
         public static RFC2544DTSConfiguration GetInstance(FilterPortNumber portNumber, IInterfaceFactoryProvider factoryProvider)
         {
-            // Gets the object from GetPcsStatisticRx. If that result is not an
+            // Gets the port's object from GetRFC2544DTSConfiguration. If that result is not an
             // RFC2544DTSConfiguration, the "as" cast yields null.
-            var baseObject = factoryProvider.InterfaceFactory.GetPcsStatisticRx(portNumber) as RFC2544DTSConfiguration;
+            var baseObject = factoryProvider.InterfaceFactory.GetRFC2544DTSConfiguration(portNumber) as RFC2544DTSConfiguration;
 
             return (RFC2544DTSConfiguration)BaseObject.WrapBaseObjectInEventProxy<RFC2544DTSConfiguration>(baseObject, factoryProvider.InterfaceFactory.Instrument);
         }
