@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Rsc.Instrument
 		public static SatDTSConfiguration GetInstance( FilterPortNumber portNumber, IInterfaceFactoryProvider factoryProvider )
 		{
 			// The "as" cast yields null when the returned object is not a SatDTSConfiguration.
-			SatDTSConfiguration returnValue = factoryProvider.InterfaceFactory.GetPcsStatisticRx( portNumber ) as SatDTSConfiguration;
+			SatDTSConfiguration returnValue = factoryProvider.InterfaceFactory.GetSatDTSConfiguration( portNumber ) as SatDTSConfiguration;
 			// The proxy is bound to the instrument that owns this factory, so events come from
 			// that same instrument.
 			return WrapBaseObjectInEventProxy<SatDTSConfiguration>( returnValue, factoryProvider.InterfaceFactory.Instrument );
