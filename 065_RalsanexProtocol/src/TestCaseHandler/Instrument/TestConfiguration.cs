@@ -80,7 +80,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
 		}
 		protected virtual void OnNodeAdded(NodeEventArgs e)
 		{
-			if (nodeAdded != null) { nodeAdded(this, e); }
+			NodeEventHandler handler = nodeAdded;
+			if (handler != null) { handler(this, e); }
 		}
 		/// <summary>
 		/// Calls one subscriber at a time, so a failing subscriber can be reported to
