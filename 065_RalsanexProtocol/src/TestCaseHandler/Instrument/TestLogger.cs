@@ -256,9 +256,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
 				lock (syncRoot)
 				{
 					logRecordAdded -= value;
-					// The sink is released only when LogCreated has no handlers, whichever event
+					// The sink is released only when no event has any handlers left, whichever event
 					// is being unsubscribed here.
-					if (logCreated == null && comObjectEvent != null)
+					if (logRecordAdded == null && logRecordUpdated == null && logCleared == null && logCreated == null && logRecordDiscarded == null && comObjectEvent != null)
 					{
 						comObjectEvent.Dispose();
 						comObjectEvent = null;
@@ -316,7 +316,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
 				lock (syncRoot)
 				{
 					logRecordUpdated -= value;
-					if (logCreated == null && comObjectEvent != null)
+					if (logRecordAdded == null && logRecordUpdated == null && logCleared == null && logCreated == null && logRecordDiscarded == null && comObjectEvent != null)
 					{
 						comObjectEvent.Dispose();
 						comObjectEvent = null;
@@ -362,7 +362,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
 				lock (syncRoot)
 				{
 					logCleared -= value;
-					if (logCreated == null && comObjectEvent != null)
+					if (logRecordAdded == null && logRecordUpdated == null && logCleared == null && logCreated == null && logRecordDiscarded == null && comObjectEvent != null)
 					{
 						comObjectEvent.Dispose();
 						comObjectEvent = null;
@@ -408,7 +408,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
 				lock (syncRoot)
 				{
 					logCreated -= value;
-					if (logCreated == null && comObjectEvent != null)
+					if (logRecordAdded == null && logRecordUpdated == null && logCleared == null && logCreated == null && logRecordDiscarded == null && comObjectEvent != null)
 					{
 						comObjectEvent.Dispose();
 						comObjectEvent = null;
@@ -454,7 +454,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
 				lock (syncRoot)
 				{
 					logRecordDiscarded -= value;
-					if (logCreated == null && comObjectEvent != null)
+					if (logRecordAdded == null && logRecordUpdated == null && logCleared == null && logCreated == null && logRecordDiscarded == null && comObjectEvent != null)
 					{
 						comObjectEvent.Dispose();
 						comObjectEvent = null;
