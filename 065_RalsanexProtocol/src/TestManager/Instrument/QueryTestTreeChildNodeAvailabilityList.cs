@@ -48,11 +48,11 @@ namespace Ralsanex.Protocol.TestManager.Instrument
 		
 		
 		/// <summary>
-		/// The explicit interface indexer is zero-based, unlike the source COM list.
+		/// The explicit interface indexer is one-based, like the source COM list.
 		/// </summary>
 		object Interop.ITestTreeChildNodeAvailabilityList.this[ int index ]
 		{
-			get { return this.m_data[ index ]; }
+			get { return this.m_data[ index - 1 ]; }
 		}
 
 
