@@ -46,12 +46,12 @@ namespace Ralsanex.Protocol.TestManager.Instrument
         }
 
         /// <summary>
-        /// Both indexers are zero-based and read from the copied array. An index equal to Count
-        /// throws, because the source's 1-based numbering is not kept.
+        /// Both indexers read from the copied array. The interface indexer keeps the source's
+        /// 1-based numbering (1 to Count); the public indexer is zero-based.
         /// </summary>
         object ITestTreeNodeDataPathList.this[int index]
         {
-            get { return this.m_data[index]; }
+            get { return this.m_data[index - 1]; }
         }
 
         public QueryTestTreeNodeDataPath this[int index]
