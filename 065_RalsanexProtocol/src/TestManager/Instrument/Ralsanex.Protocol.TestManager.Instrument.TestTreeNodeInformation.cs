@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
             this.nodeType = objectToCopy.NodeType;
             // Copies the data paths before the source is released, since the list constructor
             // reads from the native object.
-            this.m_dataPathList = new TestTreeNodeDataPathList(objectToCopy.DatapathList);
+            this.m_dataPathList = objectToCopy.DatapathList is TestTreeNodeDataPathList managedList ? new TestTreeNodeDataPathList(managedList) : new TestTreeNodeDataPathList(objectToCopy.DatapathList);
             this.nodePosition.Add(ETestTreeNodeDirection.TestTreeNodeTypeTx, new TestTreeNodePosition(objectToCopy.GetNodePosition(ETestTreeNodeDirection.TestTreeNodeTypeTx)));
             this.nodePosition.Add(ETestTreeNodeDirection.TestTreeNodeTypeRx, new TestTreeNodePosition(objectToCopy.GetNodePosition(ETestTreeNodeDirection.TestTreeNodeTypeRx)));
             // Must run after all reads above, because it releases the source until its count is
