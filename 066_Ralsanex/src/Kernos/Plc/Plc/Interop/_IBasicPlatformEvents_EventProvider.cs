@@ -109,7 +109,7 @@ namespace Ralsanex.Kernos.Plc.Plc.Interop
 				// whose delegate field for this event is null belongs to another event and is
 				// skipped by the check below. If no sink matches, the call returns without
 				// changing anything.
-				int tempCount = m_aEventSinkHelpers.Count;
+				int tempCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for( int tempIndex = 0; tempIndex < tempCount; tempIndex++ )
 				{
 					_IBasicPlatformEvents_SinkHelper tempSinkHelper = (_IBasicPlatformEvents_SinkHelper)m_aEventSinkHelpers[tempIndex];
@@ -192,7 +192,7 @@ namespace Ralsanex.Kernos.Plc.Plc.Interop
 			{
 				// Same steps as remove_OnRunningAppCountChanged. The count includes the sinks of
 				// every event kind.
-				int tempCount = m_aEventSinkHelpers.Count;
+				int tempCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for( int tempIndex = 0; tempIndex < tempCount; tempIndex++ )
 				{
 					_IBasicPlatformEvents_SinkHelper tempSinkHelper = (_IBasicPlatformEvents_SinkHelper)m_aEventSinkHelpers[tempIndex];
@@ -259,7 +259,7 @@ namespace Ralsanex.Kernos.Plc.Plc.Interop
 
 			try
 			{
-				int tempCount = m_aEventSinkHelpers.Count;
+				int tempCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for( int tempIndex = 0; tempIndex < tempCount; tempIndex++ )
 				{
 					_IBasicPlatformEvents_SinkHelper tempSinkHelper = (_IBasicPlatformEvents_SinkHelper)m_aEventSinkHelpers[tempIndex];
@@ -326,7 +326,7 @@ namespace Ralsanex.Kernos.Plc.Plc.Interop
 
 			try
 			{
-				int tempCount = m_aEventSinkHelpers.Count;
+				int tempCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for( int tempIndex = 0; tempIndex < tempCount; tempIndex++ )
 				{
 					_IBasicPlatformEvents_SinkHelper tempSinkHelper = (_IBasicPlatformEvents_SinkHelper)m_aEventSinkHelpers[tempIndex];
@@ -393,7 +393,7 @@ namespace Ralsanex.Kernos.Plc.Plc.Interop
 
 			try
 			{
-				int tempCount = m_aEventSinkHelpers.Count;
+				int tempCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for( int tempIndex = 0; tempIndex < tempCount; tempIndex++ )
 				{
 					_IBasicPlatformEvents_SinkHelper tempSinkHelper = (_IBasicPlatformEvents_SinkHelper)m_aEventSinkHelpers[tempIndex];
@@ -460,7 +460,7 @@ namespace Ralsanex.Kernos.Plc.Plc.Interop
 
 			try
 			{
-				int tempCount = m_aEventSinkHelpers.Count;
+				int tempCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for( int tempIndex = 0; tempIndex < tempCount; tempIndex++ )
 				{
 					_IBasicPlatformEvents_SinkHelper tempSinkHelper = (_IBasicPlatformEvents_SinkHelper)m_aEventSinkHelpers[tempIndex];
@@ -527,7 +527,7 @@ namespace Ralsanex.Kernos.Plc.Plc.Interop
 
 			try
 			{
-				int tempCount = m_aEventSinkHelpers.Count;
+				int tempCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for( int tempIndex = 0; tempIndex < tempCount; tempIndex++ )
 				{
 					_IBasicPlatformEvents_SinkHelper tempSinkHelper = (_IBasicPlatformEvents_SinkHelper)m_aEventSinkHelpers[tempIndex];
@@ -594,7 +594,7 @@ namespace Ralsanex.Kernos.Plc.Plc.Interop
 
 			try
 			{
-				int tempCount = m_aEventSinkHelpers.Count;
+				int tempCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for( int tempIndex = 0; tempIndex < tempCount; tempIndex++ )
 				{
 					_IBasicPlatformEvents_SinkHelper tempSinkHelper = (_IBasicPlatformEvents_SinkHelper)m_aEventSinkHelpers[tempIndex];
@@ -661,7 +661,7 @@ namespace Ralsanex.Kernos.Plc.Plc.Interop
 
 			try
 			{
-				int tempCount = m_aEventSinkHelpers.Count;
+				int tempCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for( int tempIndex = 0; tempIndex < tempCount; tempIndex++ )
 				{
 					_IBasicPlatformEvents_SinkHelper tempSinkHelper = (_IBasicPlatformEvents_SinkHelper)m_aEventSinkHelpers[tempIndex];
@@ -728,7 +728,7 @@ namespace Ralsanex.Kernos.Plc.Plc.Interop
 
 			try
 			{
-				int tempCount = m_aEventSinkHelpers.Count;
+				int tempCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for( int tempIndex = 0; tempIndex < tempCount; tempIndex++ )
 				{
 					_IBasicPlatformEvents_SinkHelper tempSinkHelper = (_IBasicPlatformEvents_SinkHelper)m_aEventSinkHelpers[tempIndex];
@@ -795,7 +795,7 @@ namespace Ralsanex.Kernos.Plc.Plc.Interop
 
 			try
 			{
-				int tempCount = m_aEventSinkHelpers.Count;
+				int tempCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for( int tempIndex = 0; tempIndex < tempCount; tempIndex++ )
 				{
 					_IBasicPlatformEvents_SinkHelper tempSinkHelper = (_IBasicPlatformEvents_SinkHelper)m_aEventSinkHelpers[tempIndex];
