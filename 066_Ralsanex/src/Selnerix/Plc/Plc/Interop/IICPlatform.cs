@@ -8,12 +8,12 @@ namespace Ralsanex.Selnerix.Plc.Plc.Interop
 	using PlcConfiguration.Interop;
 	
 	/// <summary>
-	/// Declared as IUnknown-based although marked dual, so calls go through the vtable in member
+	/// Declared as dual, so calls go through the vtable after the dispatch slots in member
 	/// order; reordering or removing members here shifts every later slot.
 	/// </summary>
 	[Guid("B8651F0D-918F-4832-AB6C-E917350EB7BE")]
 	[TypeLibType(TypeLibTypeFlags.FDual)]
-	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	[ComImport()]
 	public interface IICPlatform
 	{
