@@ -14,8 +14,8 @@ namespace Ralsanex.Otdr.Instrument
 	[Serializable, Guid("EC803242-3256-41C6-8020-C9D09F79D864"), ComVisible(true)]
 	public class Configuration5700 : Configuration
 	{
-		private CDMeasureConfiguration cdMeasure;
-		private PmdMeasureConfiguration pmdMeasure;
+		private CDMeasureConfiguration cdMeasure = new CDMeasureConfiguration();
+		private PmdMeasureConfiguration pmdMeasure = new PmdMeasureConfiguration();
 		private double minimumWavelength;
 		private double maximumWavelength;
 		private bool automaticWavelengthRange;
@@ -44,10 +44,11 @@ namespace Ralsanex.Otdr.Instrument
 		}
 
 		/// <summary>
-		/// All reads share one try block. A SerializationException stops reading at the failing
-		/// key, so earlier fields keep their stored values and later ones keep their field
-		/// initializers. The parameterless constructor does not run here, so cdMeasure and
-		/// pmdMeasure get no default instance.
+		/// cdMeasure and pmdMeasure are each read in their own try block; the other reads share
+		/// one. A SerializationException stops reading at the failing key, so earlier fields keep
+		/// their stored values and later ones keep their field initializers. The parameterless
+		/// constructor does not run here; the field initializers give cdMeasure and pmdMeasure a
+		/// default instance.
 		/// </summary>
 		[CLSCompliant(false)]
 		protected Configuration5700(ISerializationInfo info, StreamingContext context) : base(info, context)
@@ -55,7 +56,15 @@ namespace Ralsanex.Otdr.Instrument
 			try
 			{
 				this.cdMeasure				= (CDMeasureConfiguration)info.GetValue("cdMeasure", typeof(CDMeasureConfiguration));
+			}
+			catch(SerializationException) {}
+			try
+			{
 				this.pmdMeasure				= (PmdMeasureConfiguration)info.GetValue("pmdMeasure", typeof(PmdMeasureConfiguration));
+			}
+			catch(SerializationException) {}
+			try
+			{
 				this.minimumWavelength		= info.GetDouble("minimumWavelength");
 				this.maximumWavelength		= info.GetDouble("maximumWavelength");
 				this.automaticWavelengthRange				= info.GetBoolean("automaticWavelengthRange");
