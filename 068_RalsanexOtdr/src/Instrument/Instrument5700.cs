@@ -298,6 +298,7 @@ namespace Ralsanex.Otdr.Instrument
             cdRxSpecs.Clear();
             pmdRxSpecs.Clear();
             cdFiberEndRxSpecs.Clear();
+            rxSpecsNotValid = false;
 
             IEepromCalibration100 calibration = (IEepromCalibration100)module5700.Calibration;
             Ralsanex.Otdr.Module7000D.Interop.IEepromTxSection eepromTxSection = calibration.TxSection;
@@ -341,8 +342,8 @@ namespace Ralsanex.Otdr.Instrument
                         Marshal.FinalReleaseComObject(pulseCollection);
                     }
                     Marshal.FinalReleaseComObject(laser);
-                    Marshal.FinalReleaseComObject(pulsor);
                 }
+                Marshal.FinalReleaseComObject(pulsor);
             }
 
             // Fiber end specs come from the laser at CDFiberEndWavelength, limited to pulse widths
@@ -370,6 +371,7 @@ namespace Ralsanex.Otdr.Instrument
                         }
                         if (!foundPulse)
                         {
+                            Marshal.FinalReleaseComObject(pulse);
                             continue;
                         }
 
@@ -2202,7 +2204,7 @@ namespace Ralsanex.Otdr.Instrument
                     Ralsanex.Kernos.Diagnostics.Trace.WriteLine("Invalid settings in configuration. Exception:" + ex.ToString());
                 }
             }
-            acquisitionConfig.Time = config.AcquisitionTime.Seconds;
+            acquisitionConfig.Time = (int)config.AcquisitionTime.TotalSeconds;
             acquisitionConfig.NumberOfAverages = config.NumberOfAverages;
             acquisitionConfig.ConnectorLoss = config.FirstConnectorLossTolerance;
             acquisitionConfig.Mode = config.AcquisitionMode;
