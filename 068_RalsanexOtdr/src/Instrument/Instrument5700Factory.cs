@@ -78,10 +78,6 @@ namespace Ralsanex.Otdr.Instrument
 				//Alos reset inner's reference count
 				cRef = Marshal.Release( unkAggregated );
 
-				//In case of a custom object it may be higher than 1 due to some extra AddRef on other embedded objects inside.
-				if ( cRef > 1 )
-					cRef = Marshal.Release( unkAggregated );
-
 				return unkAggregated;
 			}
 			finally
