@@ -129,9 +129,10 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 
       IList<ConnectorType> availableConnectors = new List<ConnectorType>();
       // Index 0 of each row is assumed to be a ConnectorTestCanvasNodeId; a connector appearing in
-      // several rows is added once per row.
+      // several rows is added only once.
       foreach (IList<ITestCanvasNodeId> foundPossibilities in m_possibilityArray)
-        availableConnectors.Add(((ConnectorTestCanvasNodeId)foundPossibilities[0]).Type);
+        if (!availableConnectors.Contains(((ConnectorTestCanvasNodeId)foundPossibilities[0]).Type))
+          availableConnectors.Add(((ConnectorTestCanvasNodeId)foundPossibilities[0]).Type);
         
       m_connectorCtrlDataValidList.AvailableList = availableConnectors;
       // The first possibility row becomes the default connector; an empty possibility array throws
