@@ -54,7 +54,7 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
                         // two digits, so 5 shows as "05".
                         m_fieldValueSpinnerHelper = new FieldValueSpinnerHelper(this.MaskTree, FieldDelimiter,
                             new long[] { 0, 0, 0, 0 },
-                            new long[] { 99, 99, 59, 59 }, FieldFormat);
+                            new long[] { 99, 23, 59, 59 }, FieldFormat);
                         break;
                     case DurationFormatType.DurationHms:
                         m_fieldValueSpinnerHelper = new FieldValueSpinnerHelper(this.MaskTree, FieldDelimiter,
