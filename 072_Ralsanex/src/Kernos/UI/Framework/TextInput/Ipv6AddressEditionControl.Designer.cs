@@ -9,11 +9,11 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
             if (disposing && (components != null))
             {
                 components.Dispose();
-                if (m_buttonSelectionAnimationHelper != null)
-                {
-                    m_buttonSelectionAnimationHelper.Dispose();
-                    m_buttonSelectionAnimationHelper = null;
-                }
+            }
+            if (disposing && (m_buttonSelectionAnimationHelper != null))
+            {
+                m_buttonSelectionAnimationHelper.Dispose();
+                m_buttonSelectionAnimationHelper = null;
             }
             base.Dispose(disposing);
         }
