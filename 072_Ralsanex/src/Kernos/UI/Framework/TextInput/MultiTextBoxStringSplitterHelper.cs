@@ -173,6 +173,7 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
 			}
 
 			// With no box focused, the first box and index 0 are used.
+			index = 0;
 			return m_textBoxControls[0];
 		}
 
