@@ -73,12 +73,12 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
             m_passwordStringTextInputForm = new PasswordStringTextInputForm();
             // With no active form, the form keeps its own StartPosition. Otherwise it is centred
             // horizontally on the active form, with its middle on the upper quarter line. For an
-            // 800x600 active form and a 400x200 dialog, the dialog is placed at (200, 50).
+            // 800x600 active form at (0, 0) and a 400x200 dialog, the dialog is placed at (200, 50).
             if (Form.ActiveForm != null)
             {
                 m_passwordStringTextInputForm.StartPosition = FormStartPosition.Manual;
-                m_passwordStringTextInputForm.Location = new Point((int)(Form.ActiveForm.Width / 2.0 - m_passwordStringTextInputForm.Width / 2.0),
-                                                                   (int)(Form.ActiveForm.Height / 4.0 - m_passwordStringTextInputForm.Height / 2.0));
+                m_passwordStringTextInputForm.Location = new Point(Form.ActiveForm.Left + (int)(Form.ActiveForm.Width / 2.0 - m_passwordStringTextInputForm.Width / 2.0),
+                                                                   Form.ActiveForm.Top + (int)(Form.ActiveForm.Height / 4.0 - m_passwordStringTextInputForm.Height / 2.0));
             }
 
             m_stringEditionControlPresenter = new StringEditionControlPresenter(MaskTree,
