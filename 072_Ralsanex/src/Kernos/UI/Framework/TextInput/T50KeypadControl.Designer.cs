@@ -230,7 +230,7 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
       this.m_btn6.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_NONE;
       this.m_btn6.SendKeyString = "";
       this.m_btn6.Size = new System.Drawing.Size(36, 40);
-      this.m_btn6.TabIndex = 6;
+      this.m_btn6.TabIndex = 5;
       this.m_btn6.Text = "6";
       this.m_btn6.UseVisualStyleBackColor = true;
       // 
@@ -244,7 +244,7 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
       this.m_btn7.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_NONE;
       this.m_btn7.SendKeyString = "";
       this.m_btn7.Size = new System.Drawing.Size(36, 40);
-      this.m_btn7.TabIndex = 7;
+      this.m_btn7.TabIndex = 6;
       this.m_btn7.Text = "7";
       this.m_btn7.UseVisualStyleBackColor = true;
       // 
