@@ -372,13 +372,13 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
         }
 
         /// <summary>
-        /// This overload accepts a keypadMap, but the forwarded call has no keypad map argument.
+        /// This overload accepts a keypadMap and forwards it.
         /// </summary>
         public static IConfigurableTextInputManager<IMaskStringTextInputSettings> CreateStringTextInputManager(int maxChar,
             string textInputValueLabel, TextInputValidationMethod textInputValidationMethod, KeypadMap keypadMap)
         {
             var factory = new VirtualKeyboardFactory();
-            return factory.CreateStringTextInputManager(maxChar, textInputValueLabel, textInputValidationMethod);
+            return factory.CreateStringTextInputManager(maxChar, textInputValueLabel, textInputValidationMethod, keypadMap);
         }
 
         public static IConfigurableTextInputManager<IMaskStringTextInputSettings> CreateStringTextInputManager(int maxChar,
