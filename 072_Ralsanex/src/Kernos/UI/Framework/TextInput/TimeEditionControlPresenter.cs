@@ -125,7 +125,7 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
         {
             string value = string.Empty; //holder for converted string results
 
-            switch (keyChar)
+            switch (m_timeFormatType == TimeFormatType.US ? keyChar : '\0')
             {
                 case 'a':
                     // The suffix text is swapped before the mask is swapped. This keeps the
