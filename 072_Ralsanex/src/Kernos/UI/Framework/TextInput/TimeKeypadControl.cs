@@ -155,7 +155,7 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
             m_btn6.SendKeyCode = VK.VK_6;
             m_btn6.SendKeyString = "";
             m_btn6.Size = new Size(40, 40);
-            m_btn6.TabIndex = 6;
+            m_btn6.TabIndex = 5;
             m_btn6.Text = "6";
             m_btn6.UseVisualStyleBackColor = true;
             // 
@@ -171,7 +171,7 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
             m_btn7.SendKeyCode = VK.VK_7;
             m_btn7.SendKeyString = "";
             m_btn7.Size = new Size(40, 40);
-            m_btn7.TabIndex = 7;
+            m_btn7.TabIndex = 6;
             m_btn7.Text = "7";
             m_btn7.UseVisualStyleBackColor = true;
             // 

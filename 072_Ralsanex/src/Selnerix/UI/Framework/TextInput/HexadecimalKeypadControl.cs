@@ -205,7 +205,7 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
             this.m_btn6.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_6;
             this.m_btn6.SendKeyString = "";
             this.m_btn6.Size = new System.Drawing.Size(40, 40);
-            this.m_btn6.TabIndex = 6;
+            this.m_btn6.TabIndex = 5;
             this.m_btn6.Text = "6";
             this.m_btn6.UseVisualStyleBackColor = true;
             //
@@ -221,7 +221,7 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
             this.m_btn7.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_7;
             this.m_btn7.SendKeyString = "";
             this.m_btn7.Size = new System.Drawing.Size(40, 40);
-            this.m_btn7.TabIndex = 7;
+            this.m_btn7.TabIndex = 6;
             this.m_btn7.Text = "7";
             this.m_btn7.UseVisualStyleBackColor = true;
             //
