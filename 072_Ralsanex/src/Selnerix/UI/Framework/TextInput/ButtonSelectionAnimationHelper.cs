@@ -109,6 +109,8 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
             // Note: we may be disposed more than once (from parent containers and from ourselves)
             if (m_selectionAnimation != null)
             {
+                m_button.LostFocus -= new EventHandler(m_button_LostFocus);
+                m_button.GotFocus -= new EventHandler(m_button_GotFocus);
                 m_selectionAnimation.Dispose();
                 m_selectionAnimation = null;
             }
