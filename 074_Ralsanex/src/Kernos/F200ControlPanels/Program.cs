@@ -124,7 +124,7 @@ namespace Ralsanex.Kernos.F200ControlPanels
             {
                 case "1":
                     Application.Run(new Backlight());
-                    ReleaseMutex(mutexBacklight);
+                    ReleaseMutex(mutexStartup);
                     break;
                 case "2":
                     Application.Run(new Startup());
@@ -132,11 +132,11 @@ namespace Ralsanex.Kernos.F200ControlPanels
                     break;
                 case "3":
                     Application.Run(new AutomaticLogon());
-                    ReleaseMutex(mutexAutomaticLogin);
+                    ReleaseMutex(mutexStartup);
                     break;
                 case "4":
                     Application.Run(new RemoteSession());
-                    ReleaseMutex(mutexRemoteSession);
+                    ReleaseMutex(mutexStartup);
                     break;
                 default:
                     break;
