@@ -61,7 +61,10 @@ namespace Ralsanex.Kernos.F200ControlPanels
                 {
                     lock (m_sync)
                     {
-                        m_registryInfo = new RegistryInfo();
+                        if (m_registryInfo == null)
+                        {
+                            m_registryInfo = new RegistryInfo();
+                        }
                     }
                 }
 
@@ -81,6 +84,7 @@ namespace Ralsanex.Kernos.F200ControlPanels
 
             try
             {
+                Dispose();
                 m_regKeyAppRoot = Registry.LocalMachine.OpenSubKey(keyName, false);
 
                 if (m_regKeyAppRoot != null)
@@ -99,6 +103,7 @@ namespace Ralsanex.Kernos.F200ControlPanels
         {
             try
             {
+                Dispose();
                 m_regKeyAppRoot = Registry.LocalMachine.CreateSubKey(keyName);
 
                 if (m_regKeyAppRoot != null)
@@ -123,6 +128,7 @@ namespace Ralsanex.Kernos.F200ControlPanels
 
             try
             {
+                Dispose();
                 m_regKeyAppRoot = Registry.LocalMachine.OpenSubKey(RegistryKeyName, false);
 
                 if (m_regKeyAppRoot != null)
@@ -169,6 +175,7 @@ namespace Ralsanex.Kernos.F200ControlPanels
             {
                 // All three values are written as strings. This matches how AutoAdminLogon is read
                 // back through ToString and int.TryParse.
+                Dispose();
                 m_regKeyAppRoot = Registry.LocalMachine.CreateSubKey(RegistryKeyName);
 
                 if (m_regKeyAppRoot != null)
@@ -178,7 +185,7 @@ namespace Ralsanex.Kernos.F200ControlPanels
                     m_regKeyAppRoot.SetValue(AutoAdminLogon, strAutoAdminLogon);
                 }
             }
-            catch { }
+            catch { throw; }
         }
 
         /// <summary>
@@ -192,6 +199,7 @@ namespace Ralsanex.Kernos.F200ControlPanels
 
             try
             {
+                Dispose();
                 m_regKeyAppRoot = Registry.LocalMachine.CreateSubKey(RegistryKeyName);                
             }
             catch 
