@@ -227,18 +227,19 @@ namespace Ralsanex.Kernos.F200ControlPanels
 
 		/// <summary>
 		/// If any lookup throws, loading stops at that point. Rows not yet added stay missing, and
-		/// the designer default (Allow) stays selected.
+		/// the stored fDenyTSConnections value still selects Allow or Do not allow.
 		/// </summary>
 		private void RemoteDesktop_Load(object sender, EventArgs e)
 		{
 			DirectoryEntry directoryEntry = null;
 			DirectoryEntry directoryEntry1 = null;
+			DirectoryEntry directoryEntry2 = null;
 			try
 			{
 				directoryEntry = new DirectoryEntry(WIN_NT + Environment.MachineName);
 				directoryEntry1 = directoryEntry.Children.Find(ADMINISTRATORS, GROUP);
 				object members = directoryEntry1.Invoke(MEMBERS, null);
-				DirectoryEntry directoryEntry2 = directoryEntry.Children.Find(REMOTE_DESKTOP_USERS, GROUP);
+				directoryEntry2 = directoryEntry.Children.Find(REMOTE_DESKTOP_USERS, GROUP);
 				object remoteDesktopMembers = directoryEntry2.Invoke(MEMBERS, null);
 				VerifyCurrentUserAdministrator(members);
 
@@ -270,7 +271,7 @@ namespace Ralsanex.Kernos.F200ControlPanels
 
 				UpdatefDenyTSConnectionsStatus();
 			}
-			catch { }
+			catch { UpdatefDenyTSConnectionsStatus(); }
 			finally
 			{
 				if (directoryEntry != null)
@@ -278,6 +279,9 @@ namespace Ralsanex.Kernos.F200ControlPanels
 
 				if (directoryEntry1 != null)
 					directoryEntry1.Dispose();
+
+				if (directoryEntry2 != null)
+					directoryEntry2.Dispose();
 			}
 		}
 
@@ -291,7 +295,7 @@ namespace Ralsanex.Kernos.F200ControlPanels
 
 				foreach (object O in (System.Collections.IEnumerable)members)
 				{
-					DirectoryEntry dirEntry = new DirectoryEntry(O);
+					using (DirectoryEntry dirEntry = new DirectoryEntry(O))
 					if (dirEntry.Name == userName)
 					{
 						flag = false;
@@ -320,7 +324,7 @@ namespace Ralsanex.Kernos.F200ControlPanels
 			bool isUserRemoteDesktop = false;
 			foreach (Object remObject in (System.Collections.IEnumerable)remoteDesktopMembers)
 			{
-				DirectoryEntry remChild = new DirectoryEntry(remObject);
+				using (DirectoryEntry remChild = new DirectoryEntry(remObject))
 
 				if (child.Name == remChild.Name)
 				{
@@ -368,6 +372,7 @@ namespace Ralsanex.Kernos.F200ControlPanels
 					dataGridView1.Rows[iRowNumber].Cells[0].Style.SelectionBackColor = Color.White;
 					dataGridView1.Rows[iRowNumber].Cells[0].Style.SelectionForeColor = Color.DarkGray;
 					isUserAdministrator = true;
+					memChild.Dispose();
 					break;
 				}
 				memChild.Dispose();
@@ -422,7 +427,7 @@ namespace Ralsanex.Kernos.F200ControlPanels
 		}
 		private void rdoDonotAllow_KeyDown(object sender, KeyEventArgs e)
 		{
-			dataGridView1.ReadOnly = true;
+			dataGridView1.ReadOnly = rdoDonotAllow.Checked;
 		}
 		/// <summary>
 		/// The grid is greyed out while Do not allow is checked. Unchecking it happens whenever
@@ -442,6 +447,7 @@ namespace Ralsanex.Kernos.F200ControlPanels
 			else
 			{
 				this.dataGridView1.Enabled = true;
+				this.dataGridView1.ReadOnly = false;
 				this.dataGridView1.BackColor = Color.White;
 				this.dataGridView1.ForeColor = Color.Black;
 				this.label2.Enabled = true;
