@@ -170,6 +170,9 @@ namespace Ralsanex.Otdr.Seda
                 }
             }
 
+            if (rootKey != null)
+                rootKey.Close ();
+
             // fill complementary information
             manifest.Name = "SEDA";
             // Set in every case so the product keeps its link to the module it was identified
