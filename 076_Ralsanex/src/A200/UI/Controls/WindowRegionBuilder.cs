@@ -38,9 +38,9 @@ namespace Ralsanex.A200.UI.Controls
 
         public static void CreateRegion(Form form, List<Rectangle> regionList)
         {
-            // The result starts as the whole window rectangle; the second copy is kept only to be
-            // XORed back in at the end.
-            IntPtr finalregionHandle = CreateRectangleRegion(0, 0, form.Width, form.Height);
+            // The result starts as an empty region; the whole window rectangle is kept only to be
+            // XORed in at the end.
+            IntPtr finalregionHandle = CreateRectangleRegion(0, 0, 0, 0);
             IntPtr rectRegionHandle = CreateRectangleRegion(0, 0, form.Width, form.Height);
 
             foreach(Rectangle region in regionList)
@@ -53,7 +53,7 @@ namespace Ralsanex.A200.UI.Controls
             }
 
             // XOR with the full window inverts the toggled area, leaving the region covering only
-            // what the loop toggled off. Example: window 240x320 with one rectangle (0,0,20,20)
+            // what the loop did not toggle on. Example: window 240x320 with one rectangle (0,0,20,20)
             // ends as the full window minus that corner.
             CombineRegion(finalregionHandle, finalregionHandle, rectRegionHandle, CombineRegionOptions.RGN_XOR);
             DeleteObject(rectRegionHandle);
