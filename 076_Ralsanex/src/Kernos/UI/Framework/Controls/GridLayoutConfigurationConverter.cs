@@ -56,9 +56,9 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
                 throw new ArgumentException();
             }
 
-            // The parsed values are passed in text order, columns then rows, to the two-int
-            // constructor.
-            return new GridLayoutConfiguration(nums[0], nums[1]);
+            // The parsed values are passed to the two-int constructor rows first, then columns,
+            // the reverse of the text order.
+            return new GridLayoutConfiguration(nums[1], nums[0]);
         }
         #endregion
         
@@ -97,8 +97,8 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
                     ConstructorInfo info = typeof(GridLayoutConfiguration).GetConstructor(new Type[] { typeof(int), typeof(int) });
                     if (info != null)
                     {
-                        // The generated constructor call passes rows first, then columns, an order
-                        // opposite to the one ConvertFrom passes to the same constructor.
+                        // The generated constructor call passes rows first, then columns, the same
+                        // order ConvertFrom passes to the same constructor.
                         return new InstanceDescriptor(info, new object[] { config.NumberOfRows, config.NumberOfColumns });
                     }
                 }
@@ -145,7 +145,7 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         {
             // Sort puts the listed names first, in the order given. A name not found among the
             // properties keeps no forced position.
-            return TypeDescriptor.GetProperties(typeof(GridLayoutConfiguration), attributes).Sort(new string[] { "NunberOfColumns", "NumberOfRows" });
+            return TypeDescriptor.GetProperties(typeof(GridLayoutConfiguration), attributes).Sort(new string[] { "NumberOfColumns", "NumberOfRows" });
         }
         #endregion 
  
