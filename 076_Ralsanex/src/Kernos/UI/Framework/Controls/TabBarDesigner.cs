@@ -67,7 +67,7 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
 
 		#region Basic Operations
 		/// <summary>
-		/// The flag makes OnAdd raise ComponentChanging but skip ComponentChanged. Changed is
+		/// The flag makes OnAdd skip both ComponentChanging and ComponentChanged. Both are
 		/// raised once below, after the first button exists, and selection is then forced to index
 		/// 0.
 		/// </summary>
@@ -198,9 +198,9 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
 
 					TabButton component				= (TabButton)dh.CreateComponent(typeof(TabButton));
 
-					// During initialization the changing notification is raised here, and the
-					// matching changed notification is left to InitializeNewComponent.
-					if (m_addingOnInitialize==true)
+					// During initialization both the changing and the changed notifications are
+					// left to InitializeNewComponent.
+					if (m_addingOnInitialize==false)
 					{
 						RaiseComponentChanging (itemsMember);
 					}

@@ -18,8 +18,8 @@ namespace Ralsanex.Selnerix.UI.Framework.Controls {
 		// variables
 		private int m_persistedSelectedIndex = -1;
 		/// <summary>
-		/// True only while InitializeNewComponent runs OnAdd; it flips which of the changing and
-		/// changed notifications OnAdd raises itself.
+		/// True only while InitializeNewComponent runs OnAdd; OnAdd then leaves both the changing
+		/// and changed notifications to InitializeNewComponent.
 		/// </summary>
 		private bool m_addingOnInitialize = false;
 		/// <summary>
@@ -86,7 +86,7 @@ namespace Ralsanex.Selnerix.UI.Framework.Controls {
 					// create the new object
 					PageFolderItem item = (PageFolderItem)host.CreateComponent(typeof(PageFolderItem));
 					// check
-					if (m_addingOnInitialize) {
+					if (!m_addingOnInitialize) {
 						// raise changing
 						RaiseComponentChanging(member);
 					}
