@@ -34,7 +34,7 @@ namespace Ralsanex.Kernos.UI.Framework.Controls {
 					aa[cc.Count] = new BrowsableAttribute(false);
 					// The rebuilt descriptor keeps every original attribute and adds
 					// Browsable(false), so Location is hidden from the property grid.
-					x = TypeDescriptor.CreateProperty(GetType(), p, x.PropertyType, aa);
+					x = TypeDescriptor.CreateProperty(x.ComponentType, x, aa);
 					properties[p] = x;
 				}
 			}
