@@ -67,9 +67,9 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         {
             if (object.ReferenceEquals(e.Component, this.Control))
             {
-                // e.Member is read without a null check, so this assumes every ComponentChanged
-                // event raised here names a member.
-                if (e.Member.Name == "GridLayoutConfiguration" ||
+                // An event that names no member may have changed any of them.
+                if (e.Member == null ||
+                    e.Member.Name == "GridLayoutConfiguration" ||
                     e.Member.Name == "Margins" ||
                     e.Member.Name == "GridCellSize" ||
                     e.Member.Name == "ButtonMargins")
@@ -232,7 +232,9 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
                     // configureToolBarItemLayout also skips the item by reference, so it never
                     // counts as occupying a cell.
                     configureToolBarItemLayout(panel, item);
+                    RaiseComponentChanging(collectionProperty);
                     coll.Add(item);
+                    RaiseComponentChanged(collectionProperty, null, null);
                 }
                 finally
                 {
