@@ -39,7 +39,7 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         {
             if (object.ReferenceEquals(e.Component, m_relatedControl))
             {
-                if (e.Member.Name == "Margins")
+                if (e.Member == null || e.Member.Name == "Margins")
                 {
                     m_marginsAdorner.Invalidate();
                 }
@@ -85,9 +85,8 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
 
         #region MarginsBounds
         /// <summary>
-        /// Grows the control rectangle outward by the margins. The width adds Right twice and the
-        /// height adds Bottom twice rather than Left+Right and Top+Bottom, so the rectangle is
-        /// symmetric only when opposite margins are equal. For example, bounds (10,10,100,50) with
+        /// Grows the control rectangle outward by the margins. The width adds Left+Right and the
+        /// height adds Top+Bottom, so each side grows by its own margin. For example, bounds (10,10,100,50) with
         /// all margins 5 give (5,5,110,60).
         /// </summary>
         public Rectangle MarginsBounds
@@ -98,8 +97,8 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
                 Rectangle bounds = m_behaviorService.ControlRectInAdornerWindow(m_relatedControl);
                 Rectangle marginsBounds = new Rectangle(bounds.Left - dataBar.Margins.Left,
                                                         bounds.Top - dataBar.Margins.Top,
-                                                        bounds.Width + dataBar.Margins.Right * 2,
-                                                        bounds.Height + dataBar.Margins.Bottom * 2);
+                                                        bounds.Width + dataBar.Margins.Left + dataBar.Margins.Right,
+                                                        bounds.Height + dataBar.Margins.Top + dataBar.Margins.Bottom);
                 return marginsBounds;
             }
         }
