@@ -174,6 +174,7 @@ namespace Ralsanex.Protocol.Application.UI
 						g.FillPath(labelBrush, roundedRectangle);
 						// The border is stroked last so the fills do not cover half of its width.
 						g.DrawPath(labelBorderPen, roundedRectangle);
+						roundedRectangle.Dispose();
 					}
 				}
 			}

@@ -389,6 +389,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 								e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 								e.Graphics.FillPath(bg , path);
 								e.Graphics.DrawPath(fo, path) ;
+								path.Dispose();
 							}
 						}
 					}
@@ -447,6 +448,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 						g.FillPath(color, path);
 						g.FillPath(button, path);
 						g.DrawPath(border, path) ;
+						path.Dispose();
 					}
 				}
 			}

@@ -69,6 +69,7 @@ public class ExpandCollapseToolbarButton : XButton, ISelectionPainter
 				graphicsObject.SmoothingMode = SmoothingMode.AntiAlias;
 				graphicsObject.FillPath(brush, path);
 				graphicsObject.DrawPath(pen, path);
+				path.Dispose();
 			}
 		}
 
@@ -134,6 +135,7 @@ public class ExpandCollapseToolbarButton : XButton, ISelectionPainter
 				pen2 = new Pen(Color.FromArgb(150, borderColor.R, borderColor.G, borderColor.B));
 			}
 			g.DrawPath(pen2, path);
+			path.Dispose();
 			pen2.Dispose();
 			if (paintKeypadEnabledBorder == true && Enabled)
 			{
@@ -144,6 +146,7 @@ public class ExpandCollapseToolbarButton : XButton, ISelectionPainter
 					// The dotted border is inset by 2 pixels inside the face.
 					GraphicsPath kepdapBorderPath = GraphicsHelper2D.GetRoundRectangle(new Rectangle(2,2,paintableRectangle.Width-4,paintableRectangle.Height-4), 12, m_roundedCorners);
 					g.DrawPath(keypadBorderPen, kepdapBorderPath);
+					kepdapBorderPath.Dispose();
 					g.SmoothingMode = SmoothingMode.AntiAlias;
 				}
 			}
