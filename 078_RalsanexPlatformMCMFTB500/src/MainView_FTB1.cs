@@ -148,8 +148,9 @@ namespace Ralsanex.Platform.MCM.FTB500
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             finally
             {
