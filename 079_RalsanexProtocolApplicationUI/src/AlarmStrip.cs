@@ -247,8 +247,10 @@ namespace Ralsanex.Protocol.Application.UI
             Region r = new Region(new Rectangle(0, 0, Width, Height));
             // Cutting columns 8 and 9 out of the window region leaves a visible gap between the
             // 9-pixel history marker and the rest of the strip.
-            Region exclude = new Region(new Rectangle(8, 0, 2, Height));
-            r.Exclude(exclude);
+            using (Region exclude = new Region(new Rectangle(8, 0, 2, Height)))
+            {
+                r.Exclude(exclude);
+            }
             // Region is reassigned on every paint, so each paint builds a new region object.
             Region = r;
 
