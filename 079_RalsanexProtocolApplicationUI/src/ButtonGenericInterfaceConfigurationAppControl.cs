@@ -137,6 +137,8 @@ namespace Ralsanex.Protocol.Application.UI
 
             this.ResumeLayout(false);
 
+            this.ResumeLayout(false);
+
         }
         #endregion
     }
