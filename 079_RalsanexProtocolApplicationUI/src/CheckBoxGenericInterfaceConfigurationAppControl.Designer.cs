@@ -46,6 +46,7 @@ namespace Ralsanex.Protocol.Application.UI
             this.Height = 22;
             this.Padding = new global::System.Windows.Forms.Padding(0,1,0,2);
             this.ResumeLayout(false);
+            this.ResumeLayout(false);
 
         }
         #endregion
