@@ -30,8 +30,9 @@ namespace Ralsanex.Protocol.Application.UI
         public void SetControls(List<ICheckableControl> controls)
         {
             // Previous controls are unsubscribed first, so a control passed again is not wired
-            // twice. The current selection is not reset, though.
+            // twice. The current selection is reset as well.
             ClearControls();
+            m_currentlySelectedControl = null;
             foreach (ICheckableControl control in controls)
             {
                 m_controls.Add(control);
@@ -73,7 +74,7 @@ namespace Ralsanex.Protocol.Application.UI
             ICheckableControl sentControl = sender as ICheckableControl;
             if (sentControl != null && sentControl.Checked)
             {
-                if (m_currentlySelectedControl != null)
+                if (m_currentlySelectedControl != null && m_currentlySelectedControl != sentControl)
                 {
                     // The handler is detached while the previous control is unchecked. Otherwise
                     // setting Checked to false would re-enter this handler and raise the group
