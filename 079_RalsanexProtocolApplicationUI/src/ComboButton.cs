@@ -150,14 +150,14 @@ namespace Ralsanex.Protocol.Application.UI
 		{
 			if (Visible && Enabled && e.Button == MouseButtons.Left)
 			{
-				// These two checks run one after the other, so a press that is already active is
-				// cleared and then set again, and each move repaints.
-				if (m_isMouseDown && m_isPressed)
+				// The press is cleared when the pointer leaves the control and restored when it
+				// returns, repainting only when the state changes.
+				if (m_isMouseDown && m_isPressed && !ClientRectangle.Contains(e.X, e.Y))
 				{
 					m_isPressed = false;
 					Invalidate();
 				}
-				if (m_isMouseDown && !m_isPressed)
+				else if (m_isMouseDown && !m_isPressed && ClientRectangle.Contains(e.X, e.Y))
 				{
 					m_isPressed = true;
 					Invalidate();
