@@ -44,13 +44,13 @@ namespace Ralsanex.Protocol.Application.UI
         }
 
         /// <summary>
-        /// Hash codes stay reference-based while Equals is text-based, so equal items can hash
-        /// differently in dictionaries or hash sets.
+        /// Hash codes are text-based to match Equals, so equal items hash alike in dictionaries
+        /// or hash sets.
         /// </summary>
         [CoverageExcludeAttribute]
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return m_text == null ? 0 : m_text.GetHashCode();
         }
     }
 }
