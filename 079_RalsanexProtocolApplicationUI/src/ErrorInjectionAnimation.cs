@@ -55,6 +55,11 @@ namespace Ralsanex.Protocol.Application.UI
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                m_animationTimer.Dispose();
+                m_continuousAnimationTimer.Dispose();
+            }
             base.Dispose(disposing);
         }
         #endregion
