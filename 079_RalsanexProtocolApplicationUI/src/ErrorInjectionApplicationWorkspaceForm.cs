@@ -12,6 +12,7 @@ namespace Ralsanex.Protocol.Application.UI
     {
         private Size m_workspaceViewSize;
         private bool m_loaded;
+        private bool m_showingRaisedOnLoad;
         #region Construction and Initialisation
         /// <summary>
         /// Use this constructor if
@@ -82,6 +83,7 @@ namespace Ralsanex.Protocol.Application.UI
             // so the first display raises showing once here and not again from OnVisibleChanged.
             OnAppFormLoad(e);
             FireAppFormShowingEvent();
+            m_showingRaisedOnLoad = true;
             m_loaded = true;
             base.OnLoad(e);
         }
@@ -143,13 +145,17 @@ namespace Ralsanex.Protocol.Application.UI
                 // Visibility is changed and we are still loaded.
                 if (Visible == true)
                 {
-                    FireAppFormShowingEvent();
+                    if (m_showingRaisedOnLoad == false)
+                    {
+                        FireAppFormShowingEvent();
+                    }
                 }
                 else
                 {
                     FireAppFormHidingEvent();
                 }
             }
+            m_showingRaisedOnLoad = false;
         }
         #endregion
         #region Dispose
