@@ -109,6 +109,7 @@ namespace Ralsanex.Protocol.Application.UI
         /// <param name="e">An <see cref="T:System.EventArgs"/> that contains the event data.</param>
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             SetFormRegion();
         }
 
@@ -118,6 +119,7 @@ namespace Ralsanex.Protocol.Application.UI
         /// <param name="e">An <see cref="T:System.EventArgs"/> that contains the event data.</param>
         protected override void OnShown(EventArgs e)
         {
+            base.OnShown(e);
             SetFormRegion();
         }
 
@@ -174,7 +176,6 @@ namespace Ralsanex.Protocol.Application.UI
             base.OnPaint(e);
 
             // Perform custom draw
-            this.GetFormPath();
             using (Pen p = new Pen(RalsanexColors.WorkspaceBorderColor))
             {
                 Rectangle rect = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
@@ -193,7 +194,10 @@ namespace Ralsanex.Protocol.Application.UI
         {
             if (this.Width != this.m_parentErrorInjectionStripControlSize.Width)
             {
-                this.Region = new Region(this.GetFormPath());
+                using (GraphicsPath path = this.GetFormPath())
+                {
+                    this.Region = new Region(path);
+                }
             }
         }
 
@@ -306,6 +310,7 @@ namespace Ralsanex.Protocol.Application.UI
         {
             if (disposing)
             {
+                this.MainForm = null;
                 if (components != null)
                 {
                     components.Dispose();
