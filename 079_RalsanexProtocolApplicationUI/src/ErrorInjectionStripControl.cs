@@ -23,6 +23,7 @@ namespace Ralsanex.Protocol.Application.UI
         public ErrorInjectionStripControl()
         {
             InitializeComponent();
+            ContinuousInjectionMode = false;
 
             // UserPaint with AllPaintingInWmPaint and OptimizedDoubleBuffer keeps the gradient
             // background and the child controls from flickering on resize and repaint.
@@ -173,6 +174,7 @@ namespace Ralsanex.Protocol.Application.UI
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            DrawBorder(e.Graphics);
         }
 
         /// <summary>
