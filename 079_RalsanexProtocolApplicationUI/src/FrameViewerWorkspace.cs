@@ -149,6 +149,8 @@ namespace Ralsanex.Protocol.Application.UI
                 Close(views[i]);
             }
 
+            this.DestroyVisualLayout();
+
             base.DestroyView();
         }
 
@@ -255,6 +257,11 @@ namespace Ralsanex.Protocol.Application.UI
             IViewInformable controller = Builder.Controller as IViewInformable;
             if (controller != null)
             {
+                if (m_currentlySelectedFrameSectionDescriptor != null)
+                {
+                    UpdateViewsAndButtonsBounds();
+                }
+
                 FrameViewerWorkspaceBuilder frameTabWorkspaceBuilder = (FrameViewerWorkspaceBuilder)Builder;
                 IList<ViewID> registeredViews = frameTabWorkspaceBuilder.Controller.GetRegisteredViews();
                 for (int i = 0; i < registeredViews.Count; i++)
@@ -339,6 +346,7 @@ namespace Ralsanex.Protocol.Application.UI
                 button.Click -= new EventHandler(ftdButton_Click);
 
                 this.Controls.Remove(button);
+                button.Dispose();
             }
 
             m_frameTabDescriptorToButtonMap.Clear();
