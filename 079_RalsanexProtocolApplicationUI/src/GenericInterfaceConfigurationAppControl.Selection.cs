@@ -105,6 +105,7 @@ namespace Ralsanex.Protocol.Application.UI
             // 
             this.Controls.Add(this.m_cb);
             this.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
 
     }
