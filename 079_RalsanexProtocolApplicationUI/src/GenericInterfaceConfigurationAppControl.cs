@@ -55,6 +55,7 @@ namespace Ralsanex.Protocol.Application.UI
             this.Size = new System.Drawing.Size(240, 24);
             this.Font = new System.Drawing.Font("Tahoma", 9F);
             this.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
 
         protected XLabel Label
