@@ -357,6 +357,7 @@ namespace Ralsanex.Protocol.Application.UI
             // Inner highlight inset one pixel, matching the raised button.
             Rectangle modiRect = new Rectangle(r.X + 1, r.Y + 1, r.Width - 3, r.Height);
             g.DrawRectangle(p, modiRect);
+            p.Dispose();
 
             // this outlines the widget and gives the custom high emboss impression
             p = new Pen(SystemColors.ControlDarkDark, 1);
