@@ -273,14 +273,14 @@ namespace Ralsanex.Protocol.Application.UI
             // make sure we create a properly sized bounds for the text, doing so will allow for DT_NOCLIP style
             // drawing.
             Rectangle rect = ClientRectangle;
-            // Left and Top shift the origin, while Right and Bottom only shrink the size. For a
-            // client width of 100 with Left 5 and Right 5, x is 5 and width is 95, so the area
-            // reaches x = 100.
+            // Left and Top shift the origin, and all four margins shrink the size. For a
+            // client width of 100 with Left 5 and Right 5, x is 5 and width is 90, so the area
+            // reaches x = 95.
             textBounds = new RectangleF(
                 rect.X + TextMargins.Left,
                 ClientRectangle.Y + TextMargins.Top, 
-                ClientRectangle.Width - TextMargins.Right, 
-                ClientRectangle.Height - TextMargins.Bottom);
+                ClientRectangle.Width - TextMargins.Left - TextMargins.Right, 
+                ClientRectangle.Height - TextMargins.Top - TextMargins.Bottom);
             
             if (this.Enabled)
             {                
@@ -374,15 +374,16 @@ namespace Ralsanex.Protocol.Application.UI
                 g.DrawRectangle(p, modiRect);
 
                 // this outlines the widget and gives the custom high emboss impression
+                p.Dispose ();
                 p = new Pen(SystemColors.ControlDarkDark, 1);
 
                 lgb.Dispose ();
             }
             else
             {
-                // In the disabled state this refills with BackColor, which is m_backColor, and
-                // covers the grey fill drawn above.
-                b = new SolidBrush(BackColor);
+                // In the disabled state this refills with the grey base colour chosen above.
+                b.Dispose ();
+                b = new SolidBrush(c);
 
                 g.FillRectangle(b, r);
 
@@ -456,6 +457,7 @@ namespace Ralsanex.Protocol.Application.UI
             g.DrawRectangle(p, modiRect);
 
             // this outlines the widget and gives the custom high emboss impression
+            p.Dispose ();
             p = new Pen(SystemColors.ControlDarkDark, 1);
             r.Height -= 1;
             r.Width -= 1;
@@ -941,6 +943,11 @@ namespace Ralsanex.Protocol.Application.UI
                 this.DrawUpButton ( e.Graphics );
             }
             
+            if ( this.Image != null )
+            {
+                this.DrawImage ( e.Graphics );
+            }
+
             this.DrawText ( e.Graphics );
         }
 

@@ -226,6 +226,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // inside the dark outer border drawn next.
             Rectangle borderRectangle = new Rectangle(r.X + 1, r.Y + 1, r.Width - 3, r.Height);
             g.DrawRectangle(p, borderRectangle);
+            p.Dispose();
 
             p = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDarkDark, 1.0f);
             brush.Dispose();
@@ -283,6 +284,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             Rectangle borderRectangle = new Rectangle(r.X + 1, r.Y + 1, r.Width - 3, r.Height);
             g.DrawRectangle(p, borderRectangle);
+            p.Dispose();
 
             p = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDarkDark, 1.0f);
             r.Height -= 1;
@@ -333,6 +335,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             Pen p = new Pen(SystemColors.ControlDark, 1.0f);
             Rectangle borderRectangle = new Rectangle(r.X + 1, r.Y + 1, r.Width - 3, r.Height);
             g.DrawRectangle(p, borderRectangle);
+            p.Dispose();
 
             p = new Pen(RalsanexColors.DarkSelectedBackColor, 1.0f);
             r.Height -= 1;
