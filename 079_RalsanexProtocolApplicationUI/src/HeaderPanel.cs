@@ -111,6 +111,10 @@ namespace Ralsanex.Protocol.Application.UI
         [CoverageExcludeAttribute]
         private void DrawBox(PaintEventArgs e)
         {
+            if (ClientRectangle.Width <= 0 || ClientRectangle.Height <= 0)
+            {
+                return;
+            }
             Point ptUpperLeft  = new Point(0, 0);
             Point ptLowerRight = new Point(Width - 1, Height - 1);
 
