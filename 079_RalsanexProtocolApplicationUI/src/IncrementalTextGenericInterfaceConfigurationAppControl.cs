@@ -81,6 +81,7 @@ namespace Ralsanex.Protocol.Application.UI
             this.Height = 22;
             this.Padding = new Padding(0, 1, 0, 2);
             this.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
     }
 }
