@@ -621,9 +621,9 @@ namespace Ralsanex.Protocol.Application.UI
                 MaximumValue = MinimumValue + 1;
 
             // The Threshold should fall between the Minimum and Maximum.
-            if (ThresholdValue < MinimumValue)
+            if (m_threshold < MinimumValue)
                 ThresholdValue = MinimumValue;
-            else if (ThresholdValue > MaximumValue)
+            else if (m_threshold > MaximumValue)
                 ThresholdValue = MaximumValue;
 
             // The Current Value should fall between the Minimum and Maximum.
@@ -970,9 +970,9 @@ namespace Ralsanex.Protocol.Application.UI
                 g.SmoothingMode = SmoothingMode.HighQuality; // Here we use anti-aliasing for the borders.
                 g.FillPolygon(borderBrush, arrowBorderPoints); // draw the border
                 if (bCurrentWithThreshold) // if CurrentValue is currently over the threshold
-                    g.FillPolygon(new SolidBrush(GetLightOverThresholdColor()), arrowCorePoints); // draw the central polygon
+                    using (Brush arrowBrush = new SolidBrush(GetLightOverThresholdColor())) g.FillPolygon(arrowBrush, arrowCorePoints); // draw the central polygon
                 else // if it is under
-                    g.FillPolygon(new SolidBrush(GetLightUnderThresholdColor()), arrowCorePoints); // draw the central polygon
+                    using (Brush arrowBrush = new SolidBrush(GetLightUnderThresholdColor())) g.FillPolygon(arrowBrush, arrowCorePoints); // draw the central polygon
                 g.SmoothingMode = SmoothingMode.None;
             }
 
@@ -982,6 +982,14 @@ namespace Ralsanex.Protocol.Application.UI
             g.FillRectangle(dark2LightUpBrush, meter.X + 1, meter.Y + 1, meter.Width - 1, iArrowLevel - meter.Y);
             if (iArrowLevel < meter.Y + meter.Height - StepSeparatorSize)
                 g.FillRectangle(light2DarkUpBrush, meter.X + 1, iArrowLevel, meter.Width - 1, meter.Y + meter.Height - iArrowLevel - StepSeparatorSize - 1);
+
+            borderBrush.Dispose();
+            backgroundUnderThreshold.Dispose();
+            backgroundOverThreshold.Dispose();
+            dark2LightUpBrush.Dispose();
+            light2DarkUpBrush.Dispose();
+            horizontalOverGradient.Dispose();
+            horizontalUnderGradient.Dispose();
         }
 
         /// <summary>
@@ -1204,9 +1212,9 @@ namespace Ralsanex.Protocol.Application.UI
                 // Unlike the vertical meter, the arrow colour comes from comparing the arrow's
                 // column with the threshold column.
                 if (iCurrentStep < iArrowLevel) // if CurrentValue is currently under the threshold
-                    g.FillPolygon(new SolidBrush(GetLightUnderThresholdColor()), arrowCorePoints); // draw the central polygon
+                    using (Brush arrowBrush = new SolidBrush(GetLightUnderThresholdColor())) g.FillPolygon(arrowBrush, arrowCorePoints); // draw the central polygon
                 else // if it is over
-                    g.FillPolygon(new SolidBrush(GetLightOverThresholdColor()), arrowCorePoints); // draw the central polygon
+                    using (Brush arrowBrush = new SolidBrush(GetLightOverThresholdColor())) g.FillPolygon(arrowBrush, arrowCorePoints); // draw the central polygon
                 g.SmoothingMode = SmoothingMode.None;
             }
 
@@ -1214,6 +1222,14 @@ namespace Ralsanex.Protocol.Application.UI
             meter.Y = meter.Y + originalHeight - SideMeterSize - 2;
             g.FillRectangle(dark2LightHoriBrush, meter.X + 1, meter.Y + 1, iArrowLevel - meter.X - 1, meter.Height - 1);
             g.FillRectangle(light2DarkHoriBrush, iArrowLevel, meter.Y + 1, meter.X + meter.Width - iArrowLevel - 3 - StepSeparatorSize, meter.Height - 1);
+
+            borderBrush.Dispose();
+            backgroundUnderThreshold.Dispose();
+            backgroundOverThreshold.Dispose();
+            light2DarkHoriBrush.Dispose();
+            dark2LightHoriBrush.Dispose();
+            verticalOverGradient.Dispose();
+            verticalUnderGradient.Dispose();
         }
 
         #endregion
