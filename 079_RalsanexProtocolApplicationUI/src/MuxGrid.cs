@@ -77,9 +77,9 @@ namespace Ralsanex.Protocol.Application.UI
             this.m_nodeRelationMap.Clear();
             // Any controls still in the collection after the node controls were removed are
             // disposed.
-            foreach (Control control in Controls)
+            for (int i = Controls.Count - 1; i >= 0; i--)
             {
-                control.Dispose();
+                Controls[i].Dispose();
             }
             this.Invalidate();
         }
@@ -96,6 +96,7 @@ namespace Ralsanex.Protocol.Application.UI
             {
                 // Every node's relation list is rebuilt from scratch because one new path can give
                 // many downstream nodes new upstream sources.
+                this.m_nodeRelationMap[node].Clear();
                 addNodeRelations(node, this.m_nodeRelationMap[node]);
             }
         }
@@ -443,6 +444,8 @@ namespace Ralsanex.Protocol.Application.UI
                     "Cannot remove a node from the graph which has associated paths", "node"));
             }
 
+            node.SelectionChangedCommited -= new EventHandler(this.node_SelectionChanged);
+            this.m_selectedPath.Remove(node);
             node.ParentMuxGrid = null;
             this.m_nodeRelationMap.Remove(node);
             this.Controls.Remove(node.Control);
@@ -515,10 +518,11 @@ namespace Ralsanex.Protocol.Application.UI
                 Guard.Throw(new ArgumentException("Source & Destination cannot be same.", "source"));
             }
 
-            // The relation map is not rebuilt here, so nodes that were reachable through this path
-            // stay listed as upstream sources.
+            // The relation map is rebuilt, so nodes that were reachable only through this path
+            // are no longer listed as upstream sources.
             source.DestinationNodeList.Remove(destination);
             destination.SourceNodeList.Remove(source);
+            this.updateNodeRelationMap();
         }
         #endregion
 
