@@ -141,9 +141,9 @@ namespace Ralsanex.Protocol.Application.UI
                 {
                     return m_dsnPdhSetupPathToIndexMap[muxGridPath];
                 }
-                // A path with no known index reads as 0, the same as the first entry, so "no
-                // match" and "first entry" cannot be told apart.
-                return 0;
+                // A path with no known index reads as -1, the same value the setter treats as
+                // "no selection".
+                return -1;
             }
             set
             {
