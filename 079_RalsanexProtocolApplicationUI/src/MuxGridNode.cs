@@ -108,7 +108,7 @@ namespace Ralsanex.Protocol.Application.UI
 				m_isPressed = false;
 				Selected = !Selected;
 				// SelectionChangedCommited is raised only for a user click. Setting Selected from
-				// code raises no event.
+				// code raises only SelectionChanged.
 				OnSelectionChangedCommited(EventArgs.Empty);
 			}
 			Invalidate();
@@ -332,6 +332,7 @@ namespace Ralsanex.Protocol.Application.UI
                 {
                     m_selected = value;
                     Invalidate();
+                    OnSelectionChanged(EventArgs.Empty);
                 }
             }
         }
