@@ -184,11 +184,9 @@ namespace Ralsanex.Protocol.Application.UI
         {
             set
             {
-                // This writes HoverBackColor2, not a selected color, as both the message and the
-                // assignment show.
-                Guard.ThrowIfFalse(m_pageFolderItemService.Contains(m_pageFolderItemID), new ApplicationException("PageFolder should be created before setting the HoverBackColor2"));
+                Guard.ThrowIfFalse(m_pageFolderItemService.Contains(m_pageFolderItemID), new ApplicationException("PageFolder should be created before setting the SelectedBackColor2"));
                 IActionExecutingPageFolderItem pageFolderItem = m_pageFolderItemService.GetPageFolderItem(m_pageFolderItemID);
-                pageFolderItem.HoverBackColor2 = value;
+                pageFolderItem.SelectedBackColor2 = value;
             }
         }
 

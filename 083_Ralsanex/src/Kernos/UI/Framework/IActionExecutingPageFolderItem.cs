@@ -16,6 +16,7 @@ namespace Ralsanex.Kernos.UI.Framework
         Color HoverBackColor1 { get; set; }
         Color HoverBackColor2 { get; set; }
         Color SelectedBackColor { get; set; }
+        Color SelectedBackColor2 { get; set; }
         Image Image { get; set; }
         ContentAlignment ImageAlign { get; set; }
         ContentAlignment TextAlign { get; set; }

@@ -952,6 +952,8 @@ namespace Ralsanex.Kernos.UI.Framework
                 set { m_selectedBackColor = value; UpdateBackColor(); }
             }
 
+            public Color SelectedBackColor2 { get; set; }
+
             private void UpdateBackColor()
             {
                 if (m_backColor.IsEmpty && m_hoverBackColor1.IsEmpty && m_selectedBackColor.IsEmpty)
