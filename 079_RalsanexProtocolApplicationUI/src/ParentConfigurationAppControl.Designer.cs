@@ -84,6 +84,7 @@ namespace Ralsanex.Protocol.Application.UI
             this.Size = new global::System.Drawing.Size(255, 110);
             this.m_gb.ResumeLayout(false);
             this.ResumeLayout(false);
+            this.ResumeLayout(false);
             this.Margin = new global::System.Windows.Forms.Padding(1);
 
         }
