@@ -400,6 +400,7 @@ namespace Ralsanex.Protocol.Application.UI
                                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
                                 e.Graphics.FillPath(selectionBrush, scrollBarBorderPath);
                                 e.Graphics.DrawPath(selectionRectPen, scrollBarBorderPath);
+                                scrollBarBorderPath.Dispose();
                             }
                         }
                     }
@@ -461,6 +462,7 @@ namespace Ralsanex.Protocol.Application.UI
                         g.FillPath(mainBrush2, roundRectPath);
                         g.FillPath(mainBrush, roundRectPath);
                         g.DrawPath(borderPen, roundRectPath);
+                        roundRectPath.Dispose();
                     }
                 }
             }
@@ -491,6 +493,7 @@ namespace Ralsanex.Protocol.Application.UI
                         g.FillPath(mainBrush2, roundRectPath);
                         g.FillPath(mainBrush, roundRectPath);
                         g.DrawPath(borderPen, roundRectPath);
+                        roundRectPath.Dispose();
                     }
                 }
             }

@@ -113,10 +113,12 @@ using (Brush brush = new SolidBrush(RalsanexColors.FocusBackColor))
 using (Pen pen = new Pen(RalsanexColors.FocusBackColor))
 {
 Rectangle rect = new Rectangle((this.ClientRectangle.X + 0), this.ClientRectangle.Y, (this.ClientRectangle.Width + 0), (this.ClientRectangle.Height + 0));
-GraphicsPath roundRectangle = GraphicsHelper2D.GetRoundRectangle(rect, 12, Corners.All);
+using (GraphicsPath roundRectangle = GraphicsHelper2D.GetRoundRectangle(rect, 12, Corners.All))
+{
 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 e.Graphics.FillPath(brush, roundRectangle);
 e.Graphics.DrawPath(pen, roundRectangle);
+}
 }
 }
 }
@@ -287,13 +289,15 @@ using (Pen pen = this.GetButtonBorderPen())
 // The face is inset 2 px on every side, so the wider border pens and the selection background can
 // show around it.
 Rectangle rect = new Rectangle(2, 2, (this.ClientRectangle.Width - 4), (this.ClientRectangle.Height - 4));
-GraphicsPath roundRectangle = GraphicsHelper2D.GetRoundRectangle(rect, 12, Corners.All);
+using (GraphicsPath roundRectangle = GraphicsHelper2D.GetRoundRectangle(rect, 12, Corners.All))
+{
 g.SmoothingMode = SmoothingMode.AntiAlias;
 // The opaque base colour must be filled first, because the gradient brush drawn next is partly
 // transparent.
 g.FillPath(mainBrush, roundRectangle);
 g.FillPath(brush, roundRectangle);
 g.DrawPath(pen, roundRectangle);
+}
 }
 }
 }
