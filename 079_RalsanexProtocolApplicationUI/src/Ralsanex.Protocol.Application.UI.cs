@@ -775,9 +775,9 @@ namespace Ralsanex.Protocol.Application.UI
             Guard.ThrowIfParamNull(datePickerControl, "datePickerControl");
             this.m_datePickerControl = datePickerControl;
             this.m_datePickerControl.ValueChanged += new EventHandler(this.m_datePickerControl_ValueChanged);
-            // Lowers the picker's limit so older dates can be shown; DateTimePicker itself still
-            // has its own lowest supported date.
-            this.m_datePickerControl.MinDate = DateTime.MinValue;
+            // Lowers the picker's limit to the lowest date DateTimePicker supports so older dates
+            // can be shown.
+            this.m_datePickerControl.MinDate = DateTimePicker.MinimumDateTime;
         }
 
         public bool Enabled
@@ -1079,8 +1079,8 @@ namespace Ralsanex.Protocol.Application.UI
                     if (this.m_titleAlignment != value)
                     {
                         this.m_titleAlignment = value;
-                        // Alignment reaches the builder only once it exists; OnInitialize does not
-                        // push it, so a value set before then stays only in the field.
+                        // Alignment reaches the builder only once it exists; a value set before
+                        // then is pushed by OnInitialize.
                         if (this.m_pageFolderBuilderService != null)
                         {
                             this.m_pageFolderBuilderService.TextAlign = this.TitleAlignment;
@@ -1104,6 +1104,7 @@ namespace Ralsanex.Protocol.Application.UI
                 this.m_pageFolderBuilderService = this.m_servicesProvider.PageFolderBuilderService;
                 this.m_pageFolderItemService = this.m_servicesProvider.PageFolderItemService;
                 this.m_pageFolderBuilderService.Text = this.m_pageFolderTitle;
+                this.m_pageFolderBuilderService.TextAlign = this.m_titleAlignment;
             }
 
             [SuppressMessage("Microsoft.Contracts", "Ensures-1-37-0-28827-d8b44a4b")]
