@@ -218,7 +218,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.SwServices.Trace
         {
             // A rooted path, so it resolves to the root of the current drive; each dump overwrites
             // the previous file.
-            string entries = GetLogEntries(traceEntries.Count, "\r\n");
+            string entries = traceEntries.Count > 0 ? GetLogEntries(traceEntries.Count, "\r\n") : string.Empty;
             using (System.IO.StreamWriter sw = new System.IO.StreamWriter(@"/QUICK_PERF_TRACE_RESULTS.log", false))
             {
                 sw.Write(entries);
@@ -228,8 +228,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.SwServices.Trace
 
         public string GetLogEntries(int numberOfItems, string newLineCharSequence)
         {
-            // Zero or more than the stored count throws, so an empty log cannot be dumped,
-            // including through DumpToFile.
+            // Zero or more than the stored count throws; DumpToFile skips this call for an empty log.
             if (numberOfItems == 0 || numberOfItems > traceEntries.Count)
             {
                 throw new ArgumentOutOfRangeException("numberOfItems");

@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Profiling.Instrument
         {
             // A leading "/" resolves to the root of the current drive. The file is overwritten
             // each time.
-            string entries = this.GetLogEntries(traceEntries.Count, "\r\n");
+            string entries = traceEntries.Count > 0 ? this.GetLogEntries(traceEntries.Count, "\r\n") : string.Empty;
             using (StreamWriter sw = new StreamWriter("/QUICK_PERF_TRACE_RESULTS.log", false))
             {
                 sw.Write(entries);
@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.Profiling.Instrument
 
         public string GetLogEntries(int numberOfItems, string newLineCharSequence)
         {
-            // Passing 0 throws, so an empty log cannot be dumped. A negative count gets past this
+            // Passing 0 throws, so DumpToFile skips this call for an empty log. A negative count gets past this
             // check and produces empty output.
             if ((numberOfItems == 0) || (numberOfItems > traceEntries.Count))
             {
