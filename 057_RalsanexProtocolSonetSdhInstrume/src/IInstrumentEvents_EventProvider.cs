@@ -134,12 +134,26 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
 
         #region IDisposable memebers
         /// <summary>
-        /// Calls Finalize directly, then SuppressFinalize so the runtime does not run the finalizer
-        /// again.
+        /// Unadvises every sink and releases the connection point, then calls SuppressFinalize.
         /// </summary>
         public void Dispose() {
-            Finalize();
+            Cleanup();
             GC.SuppressFinalize(this);
+        }
+
+        private void Cleanup() {
+            lock (this) {
+                if (null == m_ConnectionPoint)
+                    return;
+                int cnt = m_aEventSinkHelpers.Count;
+                for (int i=0; i<cnt; ++i) {
+                    IInstrumentEvents_SinkHelper l_SinkHelper = (IInstrumentEvents_SinkHelper)m_aEventSinkHelpers[i];
+                    m_ConnectionPoint.Unadvise(l_SinkHelper.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
         }
         #endregion
 
