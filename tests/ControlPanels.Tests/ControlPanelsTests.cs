@@ -219,7 +219,7 @@ namespace ControlPanels.Tests
         }
 
         /// <summary>
-        /// The panel as its command starts it: Main releases a mutex handle it never set (null) once the window
+        /// The panel as its command starts it: Main releases the mutex it created but does not own once the window
         /// closes, which must fail, not end the process, so that Mono's registry is saved at exit.
         /// </summary>
         [Fact]
@@ -280,6 +280,36 @@ namespace ControlPanels.Tests
                     Assert.Equal(true, grid.Rows[1].Cells[0].EditedFormattedValue);
                     Button ok = (Button)Field(panel, "btnOk");
                     click(ok, ok.ClientRectangle);
+                }
+                Assert.Contains("group|Remote Desktop Users|bob", File.ReadAllLines(accounts));
+            }
+            finally
+            {
+                File.Delete(accounts);
+            }
+        }
+
+        /// <summary>
+        /// Remote session: a key pressed on Do not allow, then Allow chosen: a click on a user's name still ticks them,
+        /// and OK saves the user in the group.
+        /// </summary>
+        [Fact]
+        public void RemoteSessionKeyOnDoNotAllowThenAllowLeavesUsersSelectable()
+        {
+            string accounts = Environment.GetEnvironmentVariable("WINNT_ACCOUNTS_FILE");
+            File.WriteAllLines(accounts, new[] { "user|" + Environment.UserName + "|", "user|bob|", "group|Administrators|" + Environment.UserName, "group|Remote Desktop Users|" });
+            try
+            {
+                using (RemoteSession panel = new RemoteSession())
+                {
+                    panel.Show();
+                    Control doNotAllow = (Control)Field(panel, "rdoDonotAllow");
+                    ((Ralsanex.Selnerix.Windows.Forms.RadioButton)doNotAllow).Checked = true;
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(doNotAllow, new object[] { new KeyEventArgs(Keys.Space) });
+                    ((Ralsanex.Selnerix.Windows.Forms.RadioButton)Field(panel, "rdoAllow")).Checked = true;
+                    panel.GetType().GetMethod("dataGridView1_CellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { panel,
+                        new DataGridViewCellMouseEventArgs(1, 1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                    ((Button)Field(panel, "btnOk")).PerformClick();
                 }
                 Assert.Contains("group|Remote Desktop Users|bob", File.ReadAllLines(accounts));
             }

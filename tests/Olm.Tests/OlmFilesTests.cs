@@ -198,6 +198,21 @@ namespace Olm.Tests
             Assert.Equal(Ralsanex.Kernos.MeasureState.WellPerformed, new ThresholdsValidator(saved.Thresholds, double.NaN, saved).Validate(saved));
         }
 
+        /// <summary>
+        /// A key pressed on the link page before any measurement has been shown on it (no link view made yet) is no error.
+        /// </summary>
+        [Fact]
+        public void AKeyOnTheLinkPageBeforeAnyLinkIsShownIsNoError()
+        {
+            using (LinkViewPage page = new LinkViewPage())
+            {
+                typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(page, new object[] { new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Right) });
+
+                Assert.Null(page.linkView);
+            }
+        }
+
         [Fact]
         public void ReportPacksTheFieldsTheLinkViewAndTheOtdrGraph()
         {

@@ -435,5 +435,39 @@ namespace Olm.Tests
             Assert.Equal(7, setup.Length);
             Assert.Equal(setup, splitters());
         }
+
+        /// <summary>
+        /// A test configuration whose stored OLT identifier counts from 20000 (above 9999) is read with the default
+        /// setup's start for that level, not the stored one.
+        /// </summary>
+        [Fact]
+        public void AStoredIdentifierStartOutOfRangeIsReadAsTheDefaultStart()
+        {
+            IWorkContext workContext = Context();
+            Ralsanex.Kernos.Optical.CustomIDConfigurationCollection stored = new Ralsanex.Kernos.Optical.CustomIDConfigurationCollection();
+            stored.Add(new Ralsanex.Kernos.Optical.CustomIDConfiguration { Name = "OLT", Level = 0, AutoIncrement = true, IncrementStart = 20000, IncrementStop = 10, IncrementStep = 1 });
+
+            List<Ralsanex.Olm.Cuif.Windows.Controls.CustomIdentifier> identifiers = new TestConfigValidations(workContext).SetCustomIdentifiers(stored);
+
+            Assert.Equal("OLT", identifiers[0].IdentifierName);
+            Assert.Equal(workContext.Services.GetService<IAppModel>().DefaultCustomIdentfiers[0].Start, identifiers[0].Start);
+        }
+
+        /// <summary>
+        /// Preferences > Identification, a numeric identifier counting from 5 to 5: 5 is accepted; a number too long for
+        /// the counter is refused with the range message.
+        /// </summary>
+        [Fact]
+        public void ANumericIdentifierOfOneValueAcceptsItAndRefusesTooLongNumbers()
+        {
+            PreferenceIdentificationMvpPresenter presenter = new PreferenceIdentificationMvpPresenter();
+            PreferenceIdentifiers identifier = new PreferenceIdentifiers { IdentifierName = "OLT", AutoIncrement = true, Start = 5, Stop = 5, Step = 1 };
+            string message;
+            int validValue;
+
+            Assert.True(presenter.ValidateIdentifier("5", identifier, "NUMERICS", out message, out validValue));
+            Assert.False(presenter.ValidateIdentifier("99999999999", identifier, "NUMERICS", out message, out validValue));
+            Assert.Equal(5, validValue);
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Ralsanex.Kernos.UI.VirtualKeyboard;
+using Ralsanex.Selnerix.UI.VirtualKeyboard;
 using Xunit;
 
 namespace OtdrF200.Tests
@@ -43,6 +44,38 @@ namespace OtdrF200.Tests
                 Assert.Equal(IntPtr.Zero, keyboard.Handle);
                 Assert.False(keyboard.Cancelled);
                 Assert.Equal(42L, keyboard.EnteredValue);
+            }
+        }
+
+        [Fact]
+        public void ExponentialKeypadTypesANegativeExponentAndRefusesOneBeyondTheDoubleRange()
+        {
+            VirtualKbdSettings settings = new VirtualKbdSettings();
+            settings.KeyboardType = KeyboardType.ExponentialValue;
+            settings.MinValue = 0;
+            settings.MaxValue = 1000;
+            VirtualKeyboard keyboard = new VirtualKeyboard();
+            keyboard.KeyboardSettings = settings;
+            keyboard.DisplayKeyboard = true;
+            using (Form owner = new Form())
+            {
+                owner.Show();
+                keyboard.ShowKeyboard(owner);
+                Form dialog = (Form)Control.FromHandle(keyboard.Handle);
+                Control text = dialog.Controls.Find("txtField", true)[0];
+                Button ok = (Button)dialog.Controls.Find("btnOK", true)[0];
+                NumericKeyboard pad = (NumericKeyboard)dialog.Controls.Find("kbdPad", true)[0];
+                string sent = null;
+                pad.KeyPressed += (sender, e) => sent = e.KeyPressed;
+
+                // 1E999 overflowed the parse in the text handler.
+                text.Text = "1E999";
+                Assert.False(ok.Enabled);
+
+                // The pad shows E- alone; it sent only E, so 1.5E-3 became 1.5E3.
+                ((Button)dialog.Controls.Find("btnKey33", true)[0]).PerformClick();
+                Assert.Equal("E-", sent);
+                keyboard.CloseDialog();
             }
         }
     }

@@ -250,6 +250,25 @@ namespace Protocol.Tests
             }
         }
 
+        [Fact]
+        public void TheDecoupledSonetDsnPagesKeepThePatternUnderTheFramingAsItGrows()
+        {
+            // The pattern followed the framing beside it: a taller framing moved the pattern to its right, off the page.
+            var tx = new Ralsanex.Protocol.Client.Telecom.TxDsnRxSonetDsnDecoupledScenarioParameterSettingsPage();
+            var txSonet = new Ralsanex.Protocol.Client.Telecom.TxSonetDsnRxSonetDsnDecoupledScenarioParameterSettingsPage();
+            foreach (var page in new[] { new { Page = (System.Windows.Forms.Control)tx, Framing = (System.Windows.Forms.Control)tx.FramingControlView, Pattern = (System.Windows.Forms.Control)tx.PatternControlView },
+                                         new { Page = (System.Windows.Forms.Control)txSonet, Framing = (System.Windows.Forms.Control)txSonet.FramingControlView, Pattern = (System.Windows.Forms.Control)txSonet.PatternControlView } })
+            using (var form = new System.Windows.Forms.Form { ClientSize = new System.Drawing.Size(800, 600) })
+            {
+                form.Controls.Add(page.Page);
+                form.Show();
+                page.Framing.Height += 20;
+
+                Assert.Equal(page.Framing.Left, page.Pattern.Left);
+                Assert.Equal(page.Framing.Bottom, page.Pattern.Top);
+            }
+        }
+
         static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control control)
         {
             foreach (System.Windows.Forms.Control child in control.Controls)

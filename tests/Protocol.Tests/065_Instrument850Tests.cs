@@ -212,5 +212,29 @@ namespace Protocol.Tests
                 Assert.NotNull(Ralsanex.Protocol.Stream.Instrument.TrafficStreamMacStatisticTx.GetInstance(FilterPortNumber.PortNumber2, service, instrument));
             }
         }
+
+        /// <summary>
+        /// Equal filter values (a port number, an error-performance standard) find each other as keys of a set.
+        /// </summary>
+        [Fact]
+        public void FilterValues_FindAnEqualValueAsAKey()
+        {
+            Assert.True(new System.Collections.Generic.HashSet<FilterPortNumber> { FilterPortNumber.PortNumber2 }.Contains(new FilterPortNumber(2)));
+            Assert.True(new System.Collections.Generic.HashSet<FilterEpmsStandard> { FilterEpmsStandard.EpmsStandardG821 }.Contains(FilterEpmsStandard.EpmsStandardG821));
+        }
+
+        /// <summary>
+        /// The datapath list copies all its keys into a larger array from the index given, as a collection does.
+        /// </summary>
+        [Fact]
+        public void DatapathKeyList_CopiesAllItsKeysFromTheIndexGiven()
+        {
+            var keys = new DatapathKeyList(new[] { "a", "b", "c" });
+            var array = new string[4];
+
+            ((System.Collections.Generic.ICollection<string>)keys).CopyTo(array, 1);
+
+            Assert.Equal(new[] { null, "a", "b", "c" }, array);
+        }
     }
 }

@@ -127,6 +127,30 @@ namespace Protocol.Tests
             }
         }
 
+        [Fact]
+        public void DurationHoursWrapAfterTwentyThreeAndIsoTimeIgnoresAmPmKeys()
+        {
+            // The EtherSAM test duration (days:hours:minutes:seconds): Up on 23 hours gives 00 hours.
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var assembly = typeof(VirtualKeyboardFactory).Assembly;
+            var duration = new MaskTree { MaskString = MaskStrings.TimeDayHourMinutesSecondsMaskNoD };
+            duration.SetString("01:23:00:00");
+            var durationControl = Activator.CreateInstance(assembly.GetType("Ralsanex.Kernos.UI.Framework.TextInput.DurationEditionControl"), true);
+            Activator.CreateInstance(assembly.GetType("Ralsanex.Kernos.UI.Framework.TextInput.DurationEditionControlPresenter"), duration, DurationFormatType.DurationDhms, durationControl,
+                new MaskRangeTextInputSettings("", "00d:00:00:05", "30d:00:00:00", null, "Duration"), Ralsanex.Kernos.Windows.Controls.KeypadMap.Time);
+            typeof(EditionControl).GetMethod("OnEditionControlSpecialKeyPress", flags).Invoke(durationControl, new object[] { System.Windows.Forms.Keys.Up, 3, 2 });
+            Assert.Equal("01:00:00:00", duration.GetString());
+
+            // An ISO time keeps its 24-hour value when 'a' or 'p' is typed.
+            var time = new MaskTree { MaskString = MaskStrings.TimeHourMinutesSecondsMaskISO };
+            time.SetString("13:45:00");
+            var timeControl = new EditionControl();
+            Activator.CreateInstance(assembly.GetType("Ralsanex.Kernos.UI.Framework.TextInput.TimeEditionControlPresenter"), time, TimeFormatType.Iso, timeControl,
+                new MaskRangeTextInputSettings("", "00:00:00", "23:59:59", null, "Time"), Ralsanex.Kernos.Windows.Controls.KeypadMap.Time);
+            typeof(EditionControl).GetMethod("OnEditionControlNormalKeyPress", flags).Invoke(timeControl, new object[] { 'p', 0, 0 });
+            Assert.Equal("13:45:00", time.GetString());
+        }
+
         private sealed class IpKeys : IpAddressEditionControl
         {
             public int Start, Length;

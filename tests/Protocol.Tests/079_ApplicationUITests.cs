@@ -200,6 +200,39 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void ARadioGroupKeepsTheButtonCheckedAgainAndTheCheckedButtonOfANewList()
+        {
+            CheckableRadioGroup group = new CheckableRadioGroup();
+            using (PushdownButton a = new PushdownButton(), b = new PushdownButton(), c = new PushdownButton(), d = new PushdownButton())
+            {
+                a.Checked = true;
+                group.SetControls(new List<ICheckableControl> { a, b });
+                a.Checked = false;
+                a.Checked = true;
+                Assert.True(a.Checked);
+                Assert.Same(a, group.SelectedItem());
+
+                d.Checked = true;
+                group.SetControls(new List<ICheckableControl> { c, d });
+                Assert.True(d.Checked);
+                Assert.Same(d, group.SelectedItem());
+            }
+        }
+
+        [Fact]
+        public void AMeterBarWithoutThresholdTakesARangeAboveOrBelowZero()
+        {
+            using (MeterBar meter = new MeterBar { ThresholdEnabled = false })
+            {
+                meter.MinimumValue = 10;
+                Assert.Equal(10, meter.MinimumValue);
+                meter.MinimumValue = -20;
+                meter.MaximumValue = -10;
+                Assert.Equal(-10, meter.MaximumValue);
+            }
+        }
+
+        [Fact]
         public void AReadOnlyTouchComboShowsTheEntrySelectedInCode()
         {
             // As a single-entry list (the SONET/SDH-DSn Modify structure form's DSn mapping) is made read-only, then filled and selected.

@@ -29,6 +29,32 @@ namespace Seda.Tests
             Environment.SetEnvironmentVariable("MODULE5700_FIBER", "30000,0.5");
         }
 
+        /// <summary>
+        /// Settings stored without the CD and PMD measure keys, as an earlier version kept them: the wavelength range
+        /// is still read, and the configuration clones with default measure settings.
+        /// </summary>
+        [Fact]
+        public void ConfigurationStoredWithoutMeasureSettingsLoadsAndClones()
+        {
+            Configuration5700 stored = new Configuration5700();
+            stored.SetWavelengthRange(1.5e-6, 1.6e-6);
+            var full = new System.Runtime.Serialization.SerializationInfo(typeof(Configuration5700), new System.Runtime.Serialization.FormatterConverter());
+            stored.GetObjectData(full, new System.Runtime.Serialization.StreamingContext());
+            var older = new System.Runtime.Serialization.SerializationInfo(typeof(Configuration5700), new System.Runtime.Serialization.FormatterConverter());
+            foreach (System.Runtime.Serialization.SerializationEntry entry in full)
+                if (entry.Name != "cdMeasure" && entry.Name != "pmdMeasure")
+                    older.AddValue(entry.Name, entry.Value, entry.ObjectType);
+
+            Configuration5700 loaded = (Configuration5700)Activator.CreateInstance(typeof(Configuration5700),
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null,
+                new object[] { older, new System.Runtime.Serialization.StreamingContext() }, null);
+            Configuration5700 clone = (Configuration5700)loaded.Clone();
+
+            Assert.Equal(1.6e-6, loaded.MaximumWavelength);
+            Assert.NotNull(clone.CDMeasure);
+            Assert.NotNull(clone.PmdMeasure);
+        }
+
         [Fact]
         public void CDMeasureFindsTheFiberEndThenItsDispersion()
         {
