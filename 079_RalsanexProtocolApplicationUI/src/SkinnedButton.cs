@@ -133,6 +133,7 @@ namespace Ralsanex.Protocol.Application.UI
                        Height,
                        GraphicsUnit.Pixel,
                        imgAttributes);        
+                    imgAttributes.Dispose();
                 }
 
                 switch (DrawBorder)
