@@ -129,6 +129,7 @@ namespace Ralsanex.Protocol.Application.UI
                     // SelectionChanged.
                     m_buttons[i].MouseUp -= TestDirectorSelector_MouseUp;
                     m_buttons[i].Parent = null;
+                    m_buttons[i].Dispose();
                     m_buttons[i] = null;
                 }
                 m_buttons = null;
