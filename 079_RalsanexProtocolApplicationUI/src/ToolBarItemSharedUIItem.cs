@@ -69,8 +69,8 @@ namespace Ralsanex.Protocol.Application.UI
 		#region Overrides of SharedUIItem
 
 		/// <summary>
-		/// The button is created only once. A second initialize reuses the ID it already holds, so
-		/// Add is never called twice for the same item.
+		/// The button is created only when no ID is held. OnUnInitialize clears the ID, so a later
+		/// initialize adds the button again.
 		/// </summary>
 		protected override void OnInitialize()
 		{
@@ -98,6 +98,7 @@ namespace Ralsanex.Protocol.Application.UI
 		{
 			if (m_toolBarItemService.Contains(m_toolBarItemID))
 				m_toolBarBuilderService.Remove(m_toolBarItemID);
+			m_toolBarItemID = null;
 			m_toolBarItemService = null;
 			m_toolBarBuilderService = null;
 		}
