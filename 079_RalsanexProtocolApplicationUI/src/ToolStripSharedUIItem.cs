@@ -154,7 +154,7 @@ namespace Ralsanex.Protocol.Application.UI
                     springItem.Index = int.MaxValue;
                     springItem.Alignment = ToolStripItemAlignment.Left;
                     m_toolStrip.Items.Add(springItem);
-                    indexToStartAdding = m_toolStrip.Items.Count - 1;
+                    indexToStartAdding = m_toolStrip.Items.Count;
                 }
             }
             else
