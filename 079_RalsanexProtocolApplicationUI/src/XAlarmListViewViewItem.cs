@@ -57,9 +57,8 @@ namespace Ralsanex.Protocol.Application.UI
 
         public int RowsCount
         {
-            // Counts live items, which can exceed the wrapped rows, so the indexer can then go out
-            // of range.
-            get { return AlarmListView.Items.Count; }
+            // Counts the wrapped rows, so the indexer stays in range.
+            get { return Rows.Count; }
         }
 
         public IAlarmErrorAppendageViewItem this[int index]
