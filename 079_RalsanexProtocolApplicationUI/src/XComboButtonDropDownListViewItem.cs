@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.Application.UI
         #region IListViewItem Members
 
         /// <summary>
-        /// The old selection index is not reset when the list is replaced.
+        /// The old selection index is kept when the list is replaced, unless it lies past the new list.
         /// </summary>
         public void SetEntryList(IList<string> entryList)
         {
@@ -58,6 +58,8 @@ namespace Ralsanex.Protocol.Application.UI
             {
                 m_comboButton.DropDownElements.Add(new XComboButtonDropDownElement(entry));
             }
+
+            if (m_selectedIndex >= entryList.Count) m_selectedIndex = -1;
 
             // With exactly one entry the button is forced back to enabled.
             if ((m_comboButton) != null && (entryList.Count == 1)) m_comboButton.Enabled = true;
