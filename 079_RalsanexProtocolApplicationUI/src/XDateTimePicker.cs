@@ -63,6 +63,7 @@ namespace Ralsanex.Protocol.Application.UI
             // Typing and spinning reach this path, and repeated text changes for the same value
             // raise no second commit.
             SetSelectedDateTimeAndNotifyCommit(e);
+            base.OnTextChanged(e);
         }
 
         ///<summary>
