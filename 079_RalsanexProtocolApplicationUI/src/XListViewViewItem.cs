@@ -73,15 +73,21 @@ namespace Ralsanex.Protocol.Application.UI
         {
             add
             {
+                bool wasEmpty = m_rowClick == null;
                 m_rowClick += value;
-                // The inner handler is attached once for each subscriber, so with two subscribers
-                // each RowClick fires m_rowClick twice.
-                m_listView.RowClick += m_listView_RowClick;
+                // The inner handler is attached once, when the first subscriber arrives.
+                if (wasEmpty && m_rowClick != null)
+                {
+                    m_listView.RowClick += m_listView_RowClick;
+                }
             }
             remove
             {
                 m_rowClick -= value;
-                m_listView.RowClick -= m_listView_RowClick;
+                if (m_rowClick == null)
+                {
+                    m_listView.RowClick -= m_listView_RowClick;
+                }
             }
         }
 
