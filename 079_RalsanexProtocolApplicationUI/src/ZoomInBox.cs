@@ -278,8 +278,9 @@ namespace Ralsanex.Protocol.Application.UI
 
         #region IMessageFilter Members
         /// <summary>
-        /// Reacts only while the cursor is inside this control and its form holds focus. It always
-        /// returns false, so every message still reaches its target control.
+        /// Reacts only while this control is enabled and visible, the cursor is inside it and its
+        /// form holds focus. It always returns false, so every message still reaches its target
+        /// control.
         /// </summary>
         public bool PreFilterMessage(ref Message m)
         {
@@ -294,7 +295,7 @@ namespace Ralsanex.Protocol.Application.UI
                 Rectangle clientRectangle = ClientRectangle;
                 // The hit test uses the current cursor position, not the coordinates carried by
                 // the message.
-                if (clientRectangle.Contains(PointToClient(Control.MousePosition)) && ParentForm != null && ParentForm.ContainsFocus)
+                if (Enabled && Visible && clientRectangle.Contains(PointToClient(Control.MousePosition)) && ParentForm != null && ParentForm.ContainsFocus)
                 {
                     switch (m.Msg)
                     {
