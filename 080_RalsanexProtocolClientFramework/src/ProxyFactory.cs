@@ -76,10 +76,19 @@ namespace Ralsanex.Protocol.Client.Framework
                     // Delete older assemblies
                     string[] olderAssemblies = Array.FindAll<string>(generatedAssemblyFilePaths, filePath => !filePath.Equals(mostRecentlyGeneratedAssemblyPath));
                     // Deleting the older files keeps the folder down to a single cached proxy
-                    // assembly between runs.
+                    // assembly between runs; a file still locked by another process is kept.
                     foreach (string filePath in olderAssemblies)
                     {
-                        File.Delete(filePath);
+                        try
+                        {
+                            File.Delete(filePath);
+                        }
+                        catch (IOException)
+                        {
+                        }
+                        catch (UnauthorizedAccessException)
+                        {
+                        }
                     }
 
                     // Load only if its version is correct
