@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.Client.Framework
         {
             // The hash check is only a fast reject; a matching hash still falls through to the
             // reference and field comparisons below.
-            if (obj.GetHashCode() != GetHashCode())
+            if (obj == null || obj.GetHashCode() != GetHashCode())
             {
                 return false;
             }
