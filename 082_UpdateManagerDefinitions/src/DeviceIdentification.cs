@@ -30,7 +30,7 @@ namespace UpdateManager.Definitions
                 // must be deployed together.
                 startInfo.FileName = fileInfo.DirectoryName + "\\" + UpdateManagerConstants.PlateformDetectionApp;
 
-                Process plateFormIdentification = Process.Start(startInfo);
+                using (Process plateFormIdentification = Process.Start(startInfo))
                 if (plateFormIdentification != null)
                 {
                     // Blocks without a timeout until the helper exits.
