@@ -34,7 +34,7 @@ namespace UpdateManager.Definitions
                     //lock aggregation to wait all other threads
                     lock (sync)
                     {
-                        { m_logInstance = new LogEntry(); }
+                        if (m_logInstance == null) { m_logInstance = new LogEntry(); }
                     }// end lock
 
                 }
