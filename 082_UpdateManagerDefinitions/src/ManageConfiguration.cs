@@ -119,11 +119,11 @@ namespace UpdateManager.Definitions
             }
             catch (Exception)
             {
-                return;
+                throw;
             }
 
             // Delete the old config
-            if (File.Exists(origPath))
+            if (File.Exists(origPath) && !origPath.Equals(newPath))
             {
                 File.Delete(origPath);
             }
@@ -165,12 +165,12 @@ namespace UpdateManager.Definitions
                 repeatedInstance = false;
                 for (int i = 0; i < (baseLine.Count); i++)
                 {
-                    if(baseLine[i]==bssbsBaseLinit)
+                    if(baseLine[i].BaseLineVersion==bssbsBaseLinit.BaseLineVersion)
                     {
                         repeatedInstance = true;
                     }
                 }
-                if (repeatedInstance == true)
+                if (repeatedInstance == false)
                 {
                     baseLine.Add(bssbsBaseLinit);
                 }
@@ -420,7 +420,8 @@ namespace UpdateManager.Definitions
                 exportProduct.AddToArchive(fileName, tempConfigFileName);
                 if (File.Exists(tempConfigFileName))
                     File.Delete(tempConfigFileName);
-                result = true;
+                if (includePackages == false)
+                    result = true;
             }
             else
             {
@@ -438,7 +439,8 @@ namespace UpdateManager.Definitions
                 exportProduct.AddToArchive(fileName, tempConfigFileName);
                 if (File.Exists(tempConfigFileName))
                     File.Delete(tempConfigFileName);
-                result = true;
+                if (includePackages == false)
+                    result = true;
             }
             return result;
         }
