@@ -209,7 +209,7 @@ namespace UpdateManager.Definitions
                             }
                             else if (ProductVersion1.NS != null && ProductInfo[j].isNsIndexPresent == true)
                             {
-                                for (int NsCnt = 0; NsCnt < filterList.Count; NsCnt++)
+                                for (int NsCnt = filterList.Count - 1; NsCnt >= 0; NsCnt--)
                                 {
                                     if (filterList[NsCnt].NSIdentificationNumber != null && ProductInfo[j].NSIdentificationNumber.Contains(filterList[NsCnt].NSIdentificationNumber))
                                     {
@@ -225,7 +225,8 @@ namespace UpdateManager.Definitions
                                 && ProductVersion1.ServicePackVersion > ProductVersion2.ServicePackVersion))
                             {
                                 IProductInformation tempbaseProduct = ProductInfo[j];
-                                ProductInfo.RemoveAt(i);
+                                ProductInfo[i] = tempbaseProduct;
+                                ProductInfo.RemoveAt(j);
                                 baseProduct = tempbaseProduct;
                             }
                             else
