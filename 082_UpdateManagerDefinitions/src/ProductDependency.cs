@@ -16,6 +16,7 @@ namespace UpdateManager.Definitions
         private List<IProductSetupAction> m_productRemoveSetupList;
         private List<IProductSetupAction> m_removeProductsList; 
         private List<IProductSetupAction> dependencyList;
+        private List<string> m_configChain;
         private IProductInformation parentProductInfo; 
         #endregion
         #region Static
@@ -308,7 +309,7 @@ namespace UpdateManager.Definitions
                             GetRemoveDependency(productFromRegistry);
                             m_removeProductsList.Add(new ProductSetupAction(productFromRegistry, ProductActionStatus.Uninstall));
                         }
-                        else if (productInfo.ProductVersion.MajorVersion == productFromRegistry.ProductVersion.MajorVersion && productInfo.ProductVersion.MinorVersion == productFromRegistry.ProductVersion.MinorVersion && productInfo.ProductVersion.ServicePackVersion > productFromRegistry.ProductVersion.ServicePackVersion && productFromRegistry.NSIdentificationNumber != null && !productInfo.NSIdentificationNumber.Contains(productFromRegistry.NSIdentificationNumber))
+                        else if (productInfo.ProductVersion.MajorVersion == productFromRegistry.ProductVersion.MajorVersion && productInfo.ProductVersion.MinorVersion == productFromRegistry.ProductVersion.MinorVersion && productInfo.ProductVersion.ServicePackVersion > productFromRegistry.ProductVersion.ServicePackVersion && productFromRegistry.NSIdentificationNumber != null && (productInfo.NSIdentificationNumber == null || !productInfo.NSIdentificationNumber.Contains(productFromRegistry.NSIdentificationNumber)))
                         {
                             GetRemoveDependency(productFromRegistry);
                              m_removeProductsList.Add(new ProductSetupAction(productFromRegistry, ProductActionStatus.Uninstall));
@@ -451,10 +452,9 @@ namespace UpdateManager.Definitions
             {
                 if (productInfo1.ProductInformation.ProductVersion.MajorVersion == productInfo2.ProductInformation.ProductVersion.MajorVersion && productInfo1.ProductInformation.ProductVersion.MinorVersion == productInfo2.ProductInformation.ProductVersion.MinorVersion && productInfo1.ProductInformation.ProductVersion.ServicePackVersion >= productInfo2.ProductInformation.ProductVersion.ServicePackVersion && productInfo1.ProductInformation.ProductVersion.ServicePackVersion > 0 && productInfo2.ProductInformation.ProductVersion.ServicePackVersion > 0 && productInfo1.ProductInformation.NSIdentificationNumber == productInfo2.ProductInformation.NSIdentificationNumber && productInfo1.ProductInformation.HFIdentificationNumber == productInfo2.ProductInformation.HFIdentificationNumber)
                 {
-                    // The `!= Uninstall || != UnInstallDependency` part is always true, so this
-                    // accepts any base action except PackageFilesMissing, or ConflictingDependency
-                    // / InstallDependency.
-                    if (productInfo1.ProductAction != ProductActionStatus.PackageFilesMissing && (productInfo1.ProductAction != ProductActionStatus.Uninstall || productInfo1.ProductAction != ProductActionStatus.UnInstallDependency) || productInfo1.ProductAction == ProductActionStatus.ConflictingDependency || productInfo1.ProductAction == ProductActionStatus.InstallDependency)
+                    // This accepts a base action other than PackageFilesMissing, Uninstall and
+                    // UnInstallDependency, or a ConflictingDependency / InstallDependency base.
+                    if (productInfo1.ProductAction != ProductActionStatus.PackageFilesMissing && (productInfo1.ProductAction != ProductActionStatus.Uninstall && productInfo1.ProductAction != ProductActionStatus.UnInstallDependency) || productInfo1.ProductAction == ProductActionStatus.ConflictingDependency || productInfo1.ProductAction == ProductActionStatus.InstallDependency)
                     {
                         return true;
                      
@@ -490,10 +490,10 @@ namespace UpdateManager.Definitions
             {
                 if (productInfo1.ProductInformation.ProductVersion.MajorVersion ==producuInfo2.ProductInformation.ProductVersion.MajorVersion && productInfo1.ProductInformation.ProductVersion.MinorVersion > producuInfo2.ProductInformation.ProductVersion.MinorVersion && productInfo1.ProductInformation.ProductVersion.ServicePackVersion ==producuInfo2.ProductInformation.ProductVersion.ServicePackVersion && productInfo1.ProductInformation.NSIdentificationNumber == producuInfo2.ProductInformation.NSIdentificationNumber && productInfo1.ProductInformation.HFIdentificationNumber == producuInfo2.ProductInformation.HFIdentificationNumber)                  
                 {                   
-                    // The result is true unless the base is PackageFilesMissing or the other entry
-                    // is Install. The Uninstall pair inside is always true.
+                    // The result is true when the other entry is not Install and the base is
+                    // not PackageFilesMissing, Uninstall or UnInstallDependency.
                     if (productInfo1.ProductAction != ProductActionStatus.PackageFilesMissing && producuInfo2.ProductAction != ProductActionStatus.Install &&
-                                                                                           (productInfo1.ProductAction != ProductActionStatus.Uninstall || productInfo1.ProductAction != ProductActionStatus.UnInstallDependency) ||
+                                                                                           (productInfo1.ProductAction != ProductActionStatus.Uninstall && productInfo1.ProductAction != ProductActionStatus.UnInstallDependency) ||
                                                                                             (productInfo1.ProductAction == ProductActionStatus.ConflictingDependency || productInfo1.ProductAction == ProductActionStatus.InstallDependency) && producuInfo2.ProductAction != ProductActionStatus.Install )
                     {
                         return true;
@@ -1265,9 +1265,9 @@ namespace UpdateManager.Definitions
         /// <returns></returns>
         private bool DoesListContainsForRemove(IProductInformation ownproduct)
         { 
-            if(m_productRemoveSetupList!=null)
+            if(m_removeProductsList!=null)
             {
-                foreach (IProductSetupAction productinfo in m_productRemoveSetupList)
+                foreach (IProductSetupAction productinfo in m_removeProductsList)
                 {                  
                    if (productinfo.ProductInformation.Equals(ownproduct))                   
                        return true;                    
@@ -1399,7 +1399,7 @@ namespace UpdateManager.Definitions
                                 m_removeProductsList.Add(new ProductSetupAction(productFromRegistry, ProductActionStatus.Uninstall));
                                 return false;
                             }
-                            else if (pInfo.ProductVersion.MajorVersion == productFromRegistry.ProductVersion.MajorVersion && pInfo.ProductVersion.MinorVersion < productFromRegistry.ProductVersion.MinorVersion && pInfo.ProductDependencyType == DependencyType.Soft && pInfo.SPBaselineInfo.BaseLineSPON == currentBaseInfo.BaseLineSPON && pInfo.SPBaselineInfo.BaseLineVersion == currentBaseInfo.BaseLineVersion)
+                            else if (pInfo.ProductVersion.MajorVersion == productFromRegistry.ProductVersion.MajorVersion && pInfo.ProductVersion.MinorVersion < productFromRegistry.ProductVersion.MinorVersion && pInfo.ProductDependencyType == DependencyType.Soft && (currentBaseInfo == null || (pInfo.SPBaselineInfo.BaseLineSPON == currentBaseInfo.BaseLineSPON && pInfo.SPBaselineInfo.BaseLineVersion == currentBaseInfo.BaseLineVersion)))
                             {
                                 dependencyList.Add(new ProductSetupAction(pInfo, ProductActionStatus.AlreadyInstalled));
                                 return true;
@@ -1474,6 +1474,7 @@ namespace UpdateManager.Definitions
         public IDependendProductinformation[] GetDependencyForCreateConfiguration(IProductInformation product)
         {
             m_dependendProductinformations=new List<IDependendProductinformation>();
+            m_configChain = new List<string>();
             try
             {
                 getDependencyForCreateConfig(product);
@@ -1515,7 +1516,11 @@ namespace UpdateManager.Definitions
                     if (m_dependendProductinformations.Contains(dependendProductinformation))
                         m_dependendProductinformations.Remove(dependendProductinformation);
                     m_dependendProductinformations.Add(dependendProductinformation);
+                    if (m_configChain.Contains(fileName))
+                        throw new StackOverflowException();
+                    m_configChain.Add(fileName);
                     getDependencyForCreateConfig(dependentPackage);
+                    m_configChain.Remove(fileName);
                 }
             }           
         }
