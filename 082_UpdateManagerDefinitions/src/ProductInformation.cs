@@ -559,7 +559,7 @@ namespace UpdateManager.Definitions
 
             // Equality uses SPSN and the full four-part version string only; the baseline, package
             // type and hotfix ids are ignored.
-            if (SPSN.Equals(item.SPSN) &&
+            if (String.Equals(SPSN, item.SPSN) &&
                 ProductVersion.GetProductVersion().Equals(item.ProductVersion.GetProductVersion()))
             {
                 return true;
@@ -569,9 +569,10 @@ namespace UpdateManager.Definitions
 
         public override int GetHashCode()
         {
-            // The hash is by reference while Equals compares values, so equal items can land in
-            // different hash buckets.
-            return base.GetHashCode();
+            // The hash uses the same SPSN and version string as Equals, so equal items share a
+            // hash code.
+            int hash = SPSN == null ? 0 : SPSN.GetHashCode();
+            return hash ^ ProductVersion.GetProductVersion().GetHashCode();
         }
         #endregion
 
