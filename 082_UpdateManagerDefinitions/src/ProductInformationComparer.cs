@@ -21,22 +21,22 @@ namespace UpdateManager.Definitions
 
             if (x.SPSN.ToLower() == y.SPSN.ToLower())
             {
-                // Same major, minor and service pack: x is placed after y when x carries an NS or
-                // HF number, else before. Neither argument order is checked against y, so
-                // Compare(x, y) and Compare(y, x) can both return 1.
+                // Same major, minor and service pack: x is placed after y when only x carries an NS
+                // or HF number, before y when only y does, and both count as equal otherwise.
                 if(x.ProductVersion.MajorVersion == y.ProductVersion.MajorVersion && 
                    x.ProductVersion.MinorVersion == y.ProductVersion.MinorVersion &&
                    x.ProductVersion.ServicePackVersion == y.ProductVersion.ServicePackVersion)
                 {
+                    bool yMarked = !string.IsNullOrEmpty(y.NSIdentificationNumber) || !string.IsNullOrEmpty(y.HFIdentificationNumber);
                     if(!string.IsNullOrEmpty(x.NSIdentificationNumber))
                     {
-                        return 1;
+                        return yMarked ? 0 : 1;
                     }
                     if(!string.IsNullOrEmpty(x.HFIdentificationNumber))
                     {
-                        return 1;
+                        return yMarked ? 0 : 1;
                     }
-                    return -1;
+                    return yMarked ? -1 : 0;
                 }
 
                 if(x.ProductVersion.MajorVersion == y.ProductVersion.MajorVersion
