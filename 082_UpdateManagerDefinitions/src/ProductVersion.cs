@@ -37,13 +37,13 @@ namespace UpdateManager.Definitions
                 try
                 {
                     MajorVersion = Convert.ToInt32(productVersion.Substring(0, productVersion.IndexOf(".")));
-                    productVersion = productVersion.Substring(MajorVersion.ToString().Length + 1);
+                    productVersion = productVersion.Substring(productVersion.IndexOf(".") + 1);
 
                     MinorVersion = Convert.ToInt32(productVersion.Substring(0, productVersion.IndexOf(".")));
-                    productVersion = productVersion.Substring(MinorVersion.ToString().Length + 1);
+                    productVersion = productVersion.Substring(productVersion.IndexOf(".") + 1);
 
                     ServicePackVersion = Convert.ToInt32(productVersion.Substring(0, productVersion.IndexOf(".")));
-                    BuildVersion = Convert.ToInt32(productVersion.Substring(ServicePackVersion.ToString().Length + 1));
+                    BuildVersion = Convert.ToInt32(productVersion.Substring(productVersion.IndexOf(".") + 1));
                 }
                 catch (FormatException)
                 {
@@ -96,13 +96,13 @@ namespace UpdateManager.Definitions
                 // Unlike the constructor, nothing is caught here, so malformed input throws and
                 // can leave the earlier parts already changed.
                 MajorVersion = Convert.ToInt32(productVersion.Substring(0, productVersion.IndexOf(".")));
-                productVersion = productVersion.Substring(MajorVersion.ToString().Length + 1);
+                productVersion = productVersion.Substring(productVersion.IndexOf(".") + 1);
 
                 MinorVersion = Convert.ToInt32(productVersion.Substring(0, productVersion.IndexOf(".")));
-                productVersion = productVersion.Substring(MinorVersion.ToString().Length + 1);
+                productVersion = productVersion.Substring(productVersion.IndexOf(".") + 1);
 
                 ServicePackVersion = Convert.ToInt32(productVersion.Substring(0, productVersion.IndexOf(".")));
-                BuildVersion = Convert.ToInt32(productVersion.Substring(ServicePackVersion.ToString().Length + 1));
+                BuildVersion = Convert.ToInt32(productVersion.Substring(productVersion.IndexOf(".") + 1));
             }
             else
             {
