@@ -191,20 +191,24 @@ namespace UpdateManager.Definitions
 
         private static ICurrentProducts m_currentProducts;
 
+        private static readonly object m_currentProductsLock = new object();
+
         /// <summary>
         /// Gets the only existing object of the class ProdcutsInstalled.
         /// </summary>
         /// <returns></returns>
         public static ICurrentProducts GetObject()
         {
-            // This lazy creation has no lock, so two threads calling it at once can each build an
-            // instance.
-            if (m_currentProducts == null)
+            // This lazy creation is locked, so threads calling it at once share one instance.
+            lock (m_currentProductsLock)
             {
-                m_currentProducts = new ProductsInstalled();
-                
+                if (m_currentProducts == null)
+                {
+                    m_currentProducts = new ProductsInstalled();
+                    
+                }
+                return m_currentProducts;
             }
-            return m_currentProducts;
         }
     }
 }
