@@ -20,21 +20,17 @@ namespace UpdateManager.Definitions
 
             if (x.ProductInformation.SPSN.ToLower() == y.ProductInformation.SPSN.ToLower())
             {
-                // Same version number: an NS or HF entry in x goes after y, otherwise x goes
-                // first, whichever order the arguments come in.
+                // Same version number: an entry with an NS or HF number goes after one without,
+                // and two entries alike in that respect compare as equal.
                 if(x.ProductInformation.ProductVersion.MajorVersion == y.ProductInformation.ProductVersion.MajorVersion && 
                    x.ProductInformation.ProductVersion.MinorVersion == y.ProductInformation.ProductVersion.MinorVersion &&
                    x.ProductInformation.ProductVersion.ServicePackVersion == y.ProductInformation.ProductVersion.ServicePackVersion)
                 {
-                    if(!string.IsNullOrEmpty(x.ProductInformation.NSIdentificationNumber))
-                    {
-                        return 1;
-                    }
-                    if(!string.IsNullOrEmpty(x.ProductInformation.HFIdentificationNumber))
-                    {
-                        return 1;
-                    }
-                    return -1;
+                    bool xHasEntry = !string.IsNullOrEmpty(x.ProductInformation.NSIdentificationNumber)
+                        || !string.IsNullOrEmpty(x.ProductInformation.HFIdentificationNumber);
+                    bool yHasEntry = !string.IsNullOrEmpty(y.ProductInformation.NSIdentificationNumber)
+                        || !string.IsNullOrEmpty(y.ProductInformation.HFIdentificationNumber);
+                    return xHasEntry.CompareTo(yHasEntry);
                 }
 
               
@@ -53,9 +49,9 @@ namespace UpdateManager.Definitions
                 }        
             
             
-             // Products with different names compare as equal, so their relative order after
-             // sorting is not fixed.
-             return 0;         
+             // Products with different names are ordered by name, so each product's
+             // versions stay together.
+             return string.Compare(x.ProductInformation.SPSN.ToLower(), y.ProductInformation.SPSN.ToLower(), StringComparison.Ordinal);
         
         }
     }
