@@ -15,7 +15,14 @@ namespace UpdateManager.Definitions
     /// <summary>
     /// 
     /// </summary>
-    private RegistryKey m_regKeyAppRoot;
+    [ThreadStatic]
+    private static RegistryKey m_regKeyAppRoot;
+
+    /// <summary>
+    /// Path of the key held in m_regKeyAppRoot, read when it was opened.
+    /// </summary>
+    [ThreadStatic]
+    private static string m_regKeyAppRootName;
 
     #endregion Private Fields
 
@@ -56,7 +63,7 @@ namespace UpdateManager.Definitions
     /// </summary>
     public void Dispose()
     {
-      // Closes the key left open by the last registry call; every method reuses this one field, so
+      // Closes the key left open by the last registry call on the calling thread; every method reuses this one field, so
       // only the most recent key is held here.
       if (m_regKeyAppRoot != null)
       {
@@ -75,7 +82,18 @@ namespace UpdateManager.Definitions
     private RegistryKey DorlerexRegistryKey
     { 
       get { return m_regKeyAppRoot; }
-      set { m_regKeyAppRoot = value; }
+      set
+      {
+        // The key held so far is released before another one takes its place. A key of the same
+        // path stays open: Mono's registry closes every open key of one path together.
+        string name = value == null ? null : value.Name;
+        if (m_regKeyAppRoot != null && !string.Equals(m_regKeyAppRootName, name, StringComparison.OrdinalIgnoreCase))
+        {
+          m_regKeyAppRoot.Close();
+        }
+        m_regKeyAppRoot = value;
+        m_regKeyAppRootName = name;
+      }
     }
     #endregion Private Properties
 
@@ -462,6 +480,7 @@ namespace UpdateManager.Definitions
                                                  @"\" + GetAvailableToolBoxFromRegisty().BaseLineSPON +
                                                  @"\" + ProductName + @"\" + Version.MajorVersion + "." +
                                                  Version.MinorVersion, true);
+            using (subKey)
             if (subKey != null)
             {
               string productVersion = (string)subKey.GetValue("GUID");
@@ -517,7 +536,7 @@ namespace UpdateManager.Definitions
       subKey1 = Registry.LocalMachine.OpenSubKey(@"Software\Ralsanex\Installed Products\" + xmlProductReader.ManufacturerName() + @"\" +
                                                       SpBaseLineName, true);
 
-      RegistryKey subKey;
+      RegistryKey subKey = null;
       try
       {
         if (DorlerexRegistryKey != null)
@@ -537,6 +556,11 @@ namespace UpdateManager.Definitions
       catch (Exception)
       {
         return false;
+      }
+      finally
+      {
+        if (subKey != null) subKey.Close();
+        if (subKey1 != null) subKey1.Close();
       }
     }
 
@@ -643,7 +667,7 @@ namespace UpdateManager.Definitions
     {
       IProductVersion productVersion1 = new ProductVersion("0.0.0.0");
       string amVersion;
-      using (DorlerexRegistryKey = Registry.LocalMachine.OpenSubKey(@"Software\\Dorlerex\\UpdateManager", true))
+      using (DorlerexRegistryKey = Registry.LocalMachine.OpenSubKey(@"Software\\Dorlerex\\UpdateManager", false))
       {
         if (DorlerexRegistryKey != null)
         {
@@ -667,7 +691,7 @@ namespace UpdateManager.Definitions
     {
       IProductVersion productVersion1 = new ProductVersion("0.0.0.0");
       string systemImageVersion;
-      using (DorlerexRegistryKey = Registry.LocalMachine.OpenSubKey(@"Software\\Ralsanex", true))
+      using (DorlerexRegistryKey = Registry.LocalMachine.OpenSubKey(@"Software\\Ralsanex", false))
       {
         if (DorlerexRegistryKey != null)
         {
@@ -691,7 +715,7 @@ namespace UpdateManager.Definitions
     {
       IProductVersion productVersion1 = new ProductVersion("0.0.0.0");
       string systemUpgradeVersion;
-      using (DorlerexRegistryKey = Registry.LocalMachine.OpenSubKey(@"Software\\Ralsanex\\SystemUpgrade", true))
+      using (DorlerexRegistryKey = Registry.LocalMachine.OpenSubKey(@"Software\\Ralsanex\\SystemUpgrade", false))
       {
         if (DorlerexRegistryKey != null)
         {
@@ -712,7 +736,7 @@ namespace UpdateManager.Definitions
     /// <returns></returns>
     public string GetMDIName()
     {
-      using (DorlerexRegistryKey = Registry.LocalMachine.OpenSubKey(@"Software\\Ralsanex", true))
+      using (DorlerexRegistryKey = Registry.LocalMachine.OpenSubKey(@"Software\\Ralsanex", false))
       {
         if (DorlerexRegistryKey != null)
         {
@@ -756,7 +780,7 @@ namespace UpdateManager.Definitions
     /// <returns></returns>
     public bool UpdateAboutWindow(out string CopyRightsFrom, out string CopyRightsTo, out string ProductName, out string Version)
     {
-      using (DorlerexRegistryKey = Registry.LocalMachine.OpenSubKey(@"Software\\Dorlerex\\UpdateManager", true))
+      using (DorlerexRegistryKey = Registry.LocalMachine.OpenSubKey(@"Software\\Dorlerex\\UpdateManager", false))
       {
         if (DorlerexRegistryKey != null)
         {
