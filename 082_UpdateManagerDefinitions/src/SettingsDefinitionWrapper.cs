@@ -68,9 +68,9 @@ namespace UpdateManager.Definitions
             {
                 HandleRemotingException(ex);
             }
-            // On failure a default-constructed result is returned instead of null, so callers can
-            // read it without a null check.
-            return new ServiceExecutionResult();
+            // On failure a result that reports the failure is returned instead of null, so callers
+            // can read it without a null check.
+            return new ServiceExecutionResult { IsOperationFailed = true };
         }
 
         public ServiceExecutionResult StartDorlerexServices()
@@ -83,7 +83,7 @@ namespace UpdateManager.Definitions
             {
                 HandleRemotingException(ex);
             }
-            return new ServiceExecutionResult();
+            return new ServiceExecutionResult { IsOperationFailed = true };
         }
 
         public bool HideEulaWindow

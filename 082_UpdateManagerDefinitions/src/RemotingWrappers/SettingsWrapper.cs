@@ -101,9 +101,8 @@ namespace UpdateManager.Definitions.RemotingWrappers
       {
         HandleRemotingException("StopDorlerexServices", rme);
       }
-      // Returns a default result, which reports no failure even though the call did not reach the
-      // service.
-      return new ServiceExecutionResult();
+      // Reached only when the call did not reach the service, so the result reports a failure.
+      return new ServiceExecutionResult { IsOperationFailed = true };
     }
 
     /// <summary>
@@ -120,7 +119,7 @@ namespace UpdateManager.Definitions.RemotingWrappers
       {
         HandleRemotingException("StartDorlerexServices", rme);
       }
-      return new ServiceExecutionResult();
+      return new ServiceExecutionResult { IsOperationFailed = true };
     }
 
     /// <summary>

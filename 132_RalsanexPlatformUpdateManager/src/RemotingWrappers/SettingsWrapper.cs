@@ -67,8 +67,8 @@ namespace Ralsanex.Platform.UpdateManager.RemotingWrappers
         }
 
         /// <summary>
-        /// On failure the caller gets a new ServiceExecutionResult holding its default field
-        /// values, not null.
+        /// On failure the caller gets a new ServiceExecutionResult that reports a failure, not
+        /// null.
         /// </summary>
         public ServiceExecutionResult StopDorlerexServices()
         {
@@ -80,9 +80,7 @@ namespace Ralsanex.Platform.UpdateManager.RemotingWrappers
             {
                 HandleRemotingException(remEx);
             }
-            // A default result built here is indistinguishable from a real one unless the caller
-            // checks its fields.
-            return new ServiceExecutionResult();
+            return new ServiceExecutionResult { IsOperationFailed = true };
 
         }
 
@@ -96,7 +94,7 @@ namespace Ralsanex.Platform.UpdateManager.RemotingWrappers
             {
                 HandleRemotingException(remEx);
             }
-            return new ServiceExecutionResult();
+            return new ServiceExecutionResult { IsOperationFailed = true };
         }
 
         public void RefreshPackageLocation(bool checkCompliance)
