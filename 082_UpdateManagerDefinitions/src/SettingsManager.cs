@@ -111,14 +111,15 @@ namespace UpdateManager.Definitions
                 {
                     if (!string.IsNullOrEmpty(servicename))
                     {
-                        var currentService = new ServiceController();
+                        using (var currentService = new ServiceController())
+                        {
                         ServiceControllerStatus serviceStatus;
                         try
                         {
                             currentService.ServiceName = servicename;
                             serviceStatus = currentService.Status;
                         }
-                        catch (InvalidOperationException)
+                        catch (Exception)
                         {
                             continue;
                         }
@@ -161,16 +162,20 @@ namespace UpdateManager.Definitions
                                 currentService.WaitForStatus(ServiceControllerStatus.Stopped, UpdateManagerConstants.ServiceTimeoutSpan);
                                 break;
                         }
+                        }
                     }
                 }
                 catch (System.ServiceProcess.TimeoutException e)
                 {
                     retval.IsOperationFailed = true;
+                    retval.FailedServiceName = servicename;
                     LogEntry.LogInstance.WriteLogEntry(retval.FailedServiceName + " " + e.Message);
                     break;
                 }
                 catch (Exception e)
                 {
+                    retval.IsOperationFailed = true;
+                    retval.FailedServiceName = servicename;
                     EventLogger.Error(e, "StopDorlerexServices");
                 }
             }
@@ -192,7 +197,8 @@ namespace UpdateManager.Definitions
                 {
                     if (!string.IsNullOrEmpty(servicename))
                     {
-                        var selectedService = new ServiceController();
+                        using (var selectedService = new ServiceController())
+                        {
                         selectedService.ServiceName = servicename;
                         ServiceControllerStatus serviceStatus;
                         try
@@ -208,7 +214,6 @@ namespace UpdateManager.Definitions
                         {
                             case ServiceControllerStatus.ContinuePending:
                                 {
-                                    selectedService.Start();
                                     selectedService.WaitForStatus(ServiceControllerStatus.Running, UpdateManagerConstants.ServiceTimeoutSpan);
                                 }
                                 break;
@@ -221,7 +226,7 @@ namespace UpdateManager.Definitions
                             case ServiceControllerStatus.PausePending:
                                 {
                                     selectedService.WaitForStatus(ServiceControllerStatus.Paused, UpdateManagerConstants.ServiceTimeoutSpan);
-                                    selectedService.Start();
+                                    selectedService.Continue();
                                     selectedService.WaitForStatus(ServiceControllerStatus.Running, UpdateManagerConstants.ServiceTimeoutSpan);
                                 }
                                 break;
@@ -244,11 +249,13 @@ namespace UpdateManager.Definitions
                                 }
                                 break;
                         }
+                        }
                     }
                 }
                 catch (System.ServiceProcess.TimeoutException e)
                 {
                     retval.IsOperationFailed = true;
+                    retval.FailedServiceName = servicename;
                     LogEntry.LogInstance.WriteLogEntry(retval.FailedServiceName + " " + e.Message);
                     break;
                 }
