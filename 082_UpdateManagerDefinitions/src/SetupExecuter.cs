@@ -152,7 +152,7 @@ namespace UpdateManager.Definitions
                 }
 
                 // execute the process
-                Process exefile = Process.Start(startInfo);
+                using (Process exefile = Process.Start(startInfo))
                 
                 if (exefile != null)
                 {
@@ -210,6 +210,18 @@ namespace UpdateManager.Definitions
                 }
             }
             return setupExecutionResult;
+        }
+
+        /// <summary>
+        /// Builds the SPSN text with the HF or NS suffix used in the installed file names.
+        /// </summary>
+        private static string GetDisplaySPSN(IProductInformation prodInfo)
+        {
+            if (prodInfo.SPPackageType == PackageType.HotFix)
+                return prodInfo.SPSN + " (HF-" + prodInfo.HFIdentificationNumber + ")";
+            if (!string.IsNullOrEmpty(prodInfo.NSIdentificationNumber))
+                return prodInfo.SPSN + " (NS-" + prodInfo.NSIdentificationNumber + ")";
+            return prodInfo.SPSN;
         }
 
         /// <summary>
@@ -288,7 +300,7 @@ namespace UpdateManager.Definitions
                 if (executingProduct.ExeFilePresent)
                 {
                     string exeName = InstallationDirectory + "\\" + executingProduct.SPBaselineInfo.BaseLineSPON + " " +
-                                        executingProduct.SPSN + " " + executingProduct.ProductVersion.GetProductVersion() + ".exe";
+                                        GetDisplaySPSN(executingProduct) + " " + executingProduct.ProductVersion.GetProductVersion() + ".exe";
                     startInfo.FileName = exeName;
                     startInfo.Arguments = UpdateManagerConstants.RemoveOptionEXE;
                     startInfo.FileName = exeName;
@@ -300,6 +312,11 @@ namespace UpdateManager.Definitions
                     string msiFileToUninstall;
                     if (!string.IsNullOrEmpty(executingProduct.MsiFilenameRequired))
                         msiFileToUninstall = executingProduct.MsiFilenameRequired;
+                    else
+                    if (executingProduct.SPPackageType == PackageType.HotFix)
+                        msiFileToUninstall = executingProduct.SPBaselineInfo.BaseLineSPON + " " +
+                                                  GetDisplaySPSN(executingProduct) + " " +
+                                                  executingProduct.ProductVersion.GetProductVersion() + ".msi";
                     else
                     if (
                         (prodInfo.NSIdentificationNumber != null) && 
@@ -313,7 +330,7 @@ namespace UpdateManager.Definitions
 
                     startInfo.Arguments = "/x \"" + InstallationDirectory + "\\" + msiFileToUninstall + "\" /qn";
                 }
-                var oExefile = Process.Start(startInfo);
+                using (var oExefile = Process.Start(startInfo))
             
                 if (oExefile != null)
                 {
