@@ -242,9 +242,6 @@ namespace UpdateManager.Definitions
         {
             try
             {
-                // Handlers are removed while this event is handled, so the file being read does
-                // not start nested events of its own.
-                this.UnRegisterForFileEvents();
                 int count = 0;
                 // A deleted file cannot be opened, so the wait for a readable file is skipped and
                 // the event is passed on at once.
@@ -281,19 +278,17 @@ namespace UpdateManager.Definitions
                     }
                 }
 
-                if (this.FileChanged != null)
+                FileSystemEventHandler handler = this.FileChanged;
+                if (handler != null)
                 {
                     // This extra half-second pause runs on the watcher's thread before subscribers
                     // are told, so events that arrive during it queue up behind it.
                     Thread.Sleep(500);
-                    this.FileChanged(sender, e);
+                    handler(sender, e);
                 }
             }
             finally
             {
-                // Runs even after an early return, so a dropped event never leaves the handlers
-                // removed.
-                this.RegisterForFileEvents();
             }
         }
     }
