@@ -69,7 +69,10 @@ namespace UpdateManager.Definitions
                     // The lock serialises construction.
                     lock (syncObject)
                     {
-                        instance = new XMLProductInformation();
+                        if (instance == null)
+                        {
+                            instance = new XMLProductInformation();
+                        }
                     }
                 }
                 return instance;
@@ -387,13 +390,12 @@ namespace UpdateManager.Definitions
                                     {
                                         if (availableProduct.ProductVersion.NS != null)
                                         {
-                                            // The first clause accepts any equal major version, so
-                                            // in practice this branch is entered whenever the
-                                            // installed major version is equal to or above the
-                                            // available one. Minor and service pack numbers only
-                                            // matter through the later clauses when the major is
-                                            // higher.
-                                            if ((installProduct.ProductVersion.MajorVersion == availableProduct.ProductVersion.MajorVersion
+                                            // This branch is entered when the installed version is
+                                            // equal to or newer than the available one, comparing
+                                            // major, minor and service pack numbers.
+                                            if ((installProduct.ProductVersion.MajorVersion == availableProduct.ProductVersion.MajorVersion &&
+                                                installProduct.ProductVersion.MinorVersion == availableProduct.ProductVersion.MinorVersion &&
+                                                installProduct.ProductVersion.ServicePackVersion == availableProduct.ProductVersion.ServicePackVersion
                                                 ) 
                                                 ||
                                                 (installProduct.ProductVersion.MajorVersion > availableProduct.ProductVersion.MajorVersion
