@@ -67,7 +67,7 @@ namespace UpdateManager.Definitions
                 }
                 // Each entry holds the local time as text and the operation; readLogXML finds both
                 // by tag name and parses the time back with Convert.ToDateTime.
-                XmlElement newOperation = xmlDoc.CreateElement("LogEntry");
+                XmlElement newOperation = rootNode;
 
                 XmlElement newDateTimeOperation = xmlDoc.CreateElement("DateTime");
                 newDateTimeOperation.InnerText = System.DateTime.Now.ToString();
@@ -194,6 +194,7 @@ namespace UpdateManager.Definitions
             }
             catch
             {
+                try { settingsStream.Close(); } catch { }
                 return false;
             }
         }
@@ -216,7 +217,7 @@ namespace UpdateManager.Definitions
             catch (Exception ex)
             {
                 //if path of the file is not exist.
-                if (!Directory.Exists(xmlPath))
+                if (!File.Exists(xmlPath))
                 {
                     // The defaults written here match the ones ReadSetingsHelper writes, so a
                     // later read sees the same settings.
@@ -234,7 +235,7 @@ namespace UpdateManager.Definitions
                 }
 
                 settingInfo.LocationType = SettingType.SoftwareUpdate;
-                settingInfo.SoftwarePackagePath = xmlPath;
+                settingInfo.SoftwarePackagePath = UpdateManagerConstants.SettingsPath;
                 settingInfo.ShowRecentProducts = true;
                 return settingInfo;
 
@@ -357,6 +358,7 @@ namespace UpdateManager.Definitions
                 }
                 catch (Exception ex)
                 {
+                    System.Windows.Forms.MessageBox.Show(ex.Message);
                 }
             }
 
@@ -567,10 +569,9 @@ namespace UpdateManager.Definitions
                         
                         if(restartRequired && !String.IsNullOrEmpty(serviceName)) 
                         {
-                            // A duplicate index is moved up by one only once. For example, three
-                            // services at 20 become 20, 21, and then a third at 21 collides; Add
-                            // throws, the exception is swallowed, and that service is left out.
-                            if (orderedList.ContainsKey(startIndex))
+                            // A duplicate index is moved up by one until it is free. For example,
+                            // three services at 20 become 20, 21 and 22.
+                            while (orderedList.ContainsKey(startIndex))
                                 startIndex = startIndex + 1;
                             try {
                                 orderedList.Add(startIndex, serviceName);
@@ -647,11 +648,11 @@ namespace UpdateManager.Definitions
                             }
                         }
 
-                        // Components without a name are dropped; as above, a second collision
-                        // after the +1 bump drops the service.
+                        // Components without a name are dropped; as above, a duplicate index is
+                        // moved up by one until it is free.
                         if (!String.IsNullOrEmpty(serviceName))
                         {
-                            if (orderedList.ContainsKey(stopIndex))
+                            while (orderedList.ContainsKey(stopIndex))
                                 stopIndex = stopIndex + 1;
                             try
                             {
@@ -690,8 +691,14 @@ namespace UpdateManager.Definitions
                 string strReadingXMLPath = filePath;
                 XmlTextReader xmlReader = new XmlTextReader(strReadingXMLPath);
                 XmlDocument moldifiedXMLFile = new XmlDocument();
-                moldifiedXMLFile.Load(xmlReader);
-                xmlReader.Close();
+                try
+                {
+                    moldifiedXMLFile.Load(xmlReader);
+                }
+                finally
+                {
+                    xmlReader.Close();
+                }
 
                 // The lookup compares the WindowsServiceName child text exactly, so the same name
                 // in different case counts as a new service.
