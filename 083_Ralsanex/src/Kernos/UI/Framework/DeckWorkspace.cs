@@ -52,8 +52,8 @@ namespace Ralsanex.Kernos.UI.Framework
 				}
 			}
 			// When no view is active, or it is neither a NavigableZone nor a Control, the client
-			// rectangle is returned without conversion to screen coordinates.
-			return ClientRectangle;
+			// rectangle is returned after conversion to screen coordinates.
+			return RectangleToScreen(ClientRectangle);
 		}
 	}
 }
