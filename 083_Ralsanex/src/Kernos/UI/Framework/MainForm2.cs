@@ -306,7 +306,7 @@ namespace Ralsanex.Kernos.UI.Framework
                 // Releas all our reference to stuff.
                 if (m_primaryApplicationView != null)
                 {
-                    Controls.Remove(m_primaryApplicationView.GetControl());
+                    m_applicationWorkspaceAreaPanel.Controls.Remove(m_primaryApplicationView.GetControl());
                     m_primaryApplicationView.DestroyView();
                     m_primaryApplicationView = null;
                 }
@@ -338,7 +338,6 @@ namespace Ralsanex.Kernos.UI.Framework
                 }
             }
             // Unregister our global services..
-            m_workContext.Services.UnregisterService(ApplicationServices.TitleBarService);
             m_workContext.Services.UnregisterService(ApplicationServices.MainFormHookService);
             base.Dispose(disposing);
         }
