@@ -66,9 +66,11 @@ namespace Ralsanex.Kernos.UI.Framework
         /// <param name="autoSelectTabOnKeypadNavigation">True to automatically select a tab that has gained the zone input focus on keypad navigation</param>
         public NavigableTabWorkspaceBuilder(ViewID ID, IZoneActivationManager zoneActivationManager, int tabBarZonePriority, int pageZonePriority, bool keepAlive, bool rememberSelectedView, TabBarPosition barPosition, TabBarStyle tabStyle, object viewTag, BorderStyle borderStyle, bool autoSelectTabOnKeypadNavigation) : base(ID, keepAlive, rememberSelectedView, barPosition, tabStyle, viewTag, borderStyle, zoneActivationManager, tabBarZonePriority)
         {
-            // Only the page zone priority is stored here. The ID, the tab options, the zone
-            // activation manager and the tab bar zone priority are all handed to the base builder.
+            // The page zone priority is stored here and the keypad auto-select flag set on the base
+            // builder. The ID, the tab options, the zone activation manager and the tab bar zone
+            // priority are handed to the base builder.
             m_pageZonePriority = pageZonePriority;
+            AutoSelectTabOnKeypadNavigation = autoSelectTabOnKeypadNavigation;
         }
 
         /// <summary>
