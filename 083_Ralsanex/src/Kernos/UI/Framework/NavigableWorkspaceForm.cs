@@ -231,16 +231,18 @@ namespace Ralsanex.Kernos.UI.Framework
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (this.components != null))
+            if (disposing)
             {
-                this.components.Dispose();
+                if (this.components != null)
+                    this.components.Dispose();
 
                 // Close runs the OnClosed teardown of the view before the root is disposed.
                 if (this.m_isWorkspaceViewCreated == true)
                     base.Close();
 
-                // The root is disposed only when components is not null.
-                this.m_workspaceRoot.Dispose();
+                // The root is disposed only when one was created.
+                if (this.m_workspaceRoot != null)
+                    this.m_workspaceRoot.Dispose();
             }
 
             base.Dispose(disposing);
