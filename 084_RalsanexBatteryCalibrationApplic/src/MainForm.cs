@@ -875,6 +875,7 @@ namespace Ralsanex.BatteryCalibration.Application
           this.InterruptCalibration();
           // Reset panel and leds
           this.ResetCalibrationSteps();
+          this.SetBacklightLevel(backlightLevel);
           this.Close();
         }
       }
@@ -1062,9 +1063,8 @@ namespace Ralsanex.BatteryCalibration.Application
             this.btnStopCalibration.Enabled = false;
             this.WriteReport();
           }
-          // This check is outside the platform conditions, so the result box shows on every tick
-          // spent in this step, not only once.
-          if (!done)
+          // The result box shows only once, on the tick where the step has advanced to Standby.
+          if (testStep == CalibrationStep.Standby && !done)
           {
             MessageBox.Show(
               Properties.Resources.ErrorDidNotWork,
@@ -1073,7 +1073,7 @@ namespace Ralsanex.BatteryCalibration.Application
               MessageBoxIcon.Hand,
               MessageBoxDefaultButton.Button1);
           }
-          else
+          else if (testStep == CalibrationStep.Standby)
           {
             MessageBox.Show(
               Properties.Resources.CalibrationSuccessful,
