@@ -63,7 +63,7 @@ namespace Ralsanex.Kernos.Plc.PlcBattery.Interop
             {
                 // The count is taken before any removal, so a value of 1 means the matching helper
                 // was the only one left.
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
                 for (int index = 0; index < count; index++)
                 {
@@ -120,7 +120,7 @@ namespace Ralsanex.Kernos.Plc.PlcBattery.Interop
         {
             lock (this)
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
                 for (int index = 0; index < count; index++)
                 {
@@ -167,7 +167,7 @@ namespace Ralsanex.Kernos.Plc.PlcBattery.Interop
         {
             lock (this)
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
                 for (int index = 0; index < count; index++)
                 {
@@ -214,7 +214,7 @@ namespace Ralsanex.Kernos.Plc.PlcBattery.Interop
         {
             lock (this)
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 
                 for (int index = 0; index < count; index++)
                 {
@@ -249,6 +249,17 @@ namespace Ralsanex.Kernos.Plc.PlcBattery.Interop
 
         public void Dispose()
         {
+            lock (this)
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    foreach (_IBatteryEvents_SinkHelper helper in m_aEventSinkHelpers)
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             GC.SuppressFinalize(this);
         }
     }
