@@ -609,7 +609,7 @@ namespace Ralsanex.Otdr.MiniSeda
                             result = false;
                         }
                         CharValidation(txt);
-                        if (userValueMax < userValueMin)
+                        if (result && userValueMax < userValueMin)
                         {
                             errorList.Add(Properties.Resources.ErrorMinimumValue);
                             result = false;
@@ -1496,7 +1496,8 @@ namespace Ralsanex.Otdr.MiniSeda
                 }
                 else
                 {
-                    this.UpdateFiber();
+                    if (!e.Cancel)
+                        this.UpdateFiber();
                 }
                 // The collected errors are shown whether or not the close was cancelled.
                 MessageForms.ShowErrors((string)Tag, errorList);
