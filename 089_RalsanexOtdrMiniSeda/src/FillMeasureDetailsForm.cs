@@ -248,11 +248,12 @@ namespace Ralsanex.Otdr.MiniSeda
                 switch (rgdDatas[i].State)
                 {
                     case RgdState.OutOfWavelength :
+                        item.ImageIndex = 0;
                         break;
                     case RgdState.OutOfThreshold :
+                        item.ImageIndex = 0;
                         break;
                     default :
-                        item.ImageIndex = 0;
                         break;
                 }
                 validity = ComputeThreshold.ValidSpecificMaxDispersion(measure, rgdDatas[i].Dispersion);
