@@ -233,8 +233,9 @@ namespace Ralsanex.Otdr.MiniSeda
                 mainFormFiberTest.UpdateCurrentThreshold(AppModel.AppModel.Setup.SetupThresholds.SetupListOfThresholds[AppModel.AppModel.Setup.SetupThresholds.SelectedIndex]);
                 this.Invalidate();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Program.ShowException(this, ex);
             }
         }
 
