@@ -331,7 +331,7 @@ namespace Ralsanex.Otdr.MiniSeda
                         }
                         // Hyphens replace colons in the time because Windows does not allow colons
                         // in file names.
-                        fileName += string.Format(" {0:yyyy-MM-dd HH-mm-ss}", DateTime.Now);
+                        fileName += string.Format("{0:yyyy-MM-dd HH-mm-ss}", DateTime.Now);
                     }
 
                     saveDialog.FileName = fileName;
@@ -358,6 +358,8 @@ namespace Ralsanex.Otdr.MiniSeda
                                 AppModel.CurrentFiber.AcquisitionPmd.FiberInformation.Id = AppModel.FiberNameManager.FiberName; //Fiber name
                                 AppModel.CurrentFiber.AcquisitionPmd.State = ComputeThreshold.ValidGlobalPmd(AppModel.CurrentFiber.AcquisitionPmd);
                             }
+                            string savedPath = null;
+                            bool existed = false;
                             try
                             {
                                 if (AppModel.Setup.SetupApplication.AutomaticAcquisition)
@@ -375,11 +377,15 @@ namespace Ralsanex.Otdr.MiniSeda
                                     // No dialog was shown here, so the full path is built from the
                                     // initial directory, the proposed name, the stamp and the
                                     // acquisition extension.
-                                    AppModel.SaveAs(AppModel.CurrentFiber, saveDialog.InitialDirectory + "\\" + saveDialog.FileName + sTimeStamp + Properties.Resources.AcquisitionExtension);
+                                    savedPath = saveDialog.InitialDirectory + "\\" + saveDialog.FileName + sTimeStamp + Properties.Resources.AcquisitionExtension;
+                                    existed = File.Exists(savedPath);
+                                    AppModel.SaveAs(AppModel.CurrentFiber, savedPath);
                                 }
                                 else
                                 {
-                                    AppModel.SaveAs(AppModel.CurrentFiber, saveDialog.FileName);
+                                    savedPath = saveDialog.FileName;
+                                    existed = File.Exists(savedPath);
+                                    AppModel.SaveAs(AppModel.CurrentFiber, savedPath);
                                 }
 
                                 // The fiber name advances only after a successful save. On a save
@@ -392,7 +398,10 @@ namespace Ralsanex.Otdr.MiniSeda
                             {
                                 MessageForms.ShowError(Parent.Text, Properties.Resources.SavingError);
                                 AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStopNotSaved;
-                                File.Delete(saveDialog.FileName);
+                                if (savedPath != null && !existed)
+                                {
+                                    File.Delete(savedPath);
+                                }
                                 added = false;
                             }
                             catch (UnauthorizedAccessException ex)
@@ -414,6 +423,7 @@ namespace Ralsanex.Otdr.MiniSeda
                     catch (Exception ex)
                     {
                         Program.ShowException(ex);
+                        added = false;
                     }
                 }
                 // The text boxes are reloaded from preferences and the name manager, so the suffix
@@ -542,7 +552,10 @@ namespace Ralsanex.Otdr.MiniSeda
 
                 if (!AppModel.Instrument.HasPmd)
                 {
-                    ShowMeasureObjects(false);
+                    if (AppModel.Instrument.HasCD)
+                    {
+                        ShowMeasureObjects(false);
+                    }
                     // As for CD, the call forces ApplicationState.Pmd off even if the box was
                     // already unchecked.
                     checkBoxMeasurementPmd.Checked = false;
@@ -693,6 +706,7 @@ namespace Ralsanex.Otdr.MiniSeda
                     AppModel.CurrentFiber.AcquisitionPmd.State = ComputeThreshold.ValidGlobalPmd(AppModel.CurrentFiber.AcquisitionPmd);
                 }
                 AppModel.CurrentFiber.FileName = AppModel.RedoFiber.FileName;
+                bool existed = File.Exists(AppModel.CurrentFiber.FileName);
                 try
                 {
                     AppModel.SaveAs(AppModel.CurrentFiber, AppModel.CurrentFiber.FileName);
@@ -703,7 +717,10 @@ namespace Ralsanex.Otdr.MiniSeda
                 {
                     MessageForms.ShowError(Parent.Parent.Parent.Text, ex.Message);
                     AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStopNotSaved;
-                    File.Delete(AppModel.CurrentFiber.FileName);
+                    if (!existed)
+                    {
+                        File.Delete(AppModel.CurrentFiber.FileName);
+                    }
                     added = false;
                 }
                 catch (UnauthorizedAccessException Ex)
@@ -1188,8 +1205,10 @@ namespace Ralsanex.Otdr.MiniSeda
         {
             using (SolidBrush drawBrush = new SolidBrush(Color.Black))
             {
-                StringFormat strFormat = new StringFormat();
-                graphics.DrawString(result, resultFont, drawBrush, location.X, location.Y, strFormat);
+                using (StringFormat strFormat = new StringFormat())
+                {
+                    graphics.DrawString(result, resultFont, drawBrush, location.X, location.Y, strFormat);
+                }
             }
         }
 
@@ -1200,9 +1219,11 @@ namespace Ralsanex.Otdr.MiniSeda
                 // Values are drawn in a box of ResultValuesLayout size starting at the location,
                 // with the given horizontal alignment.
                 RectangleF rectResult = new RectangleF(location.X, location.Y, resultsInfo.ResultValuesLayout.Width, resultsInfo.ResultValuesLayout.Height);
-                StringFormat strFormat = new StringFormat();
-                strFormat.Alignment = alignment;
-                graphics.DrawString(result, resultFont, drawBrush, rectResult, strFormat);
+                using (StringFormat strFormat = new StringFormat())
+                {
+                    strFormat.Alignment = alignment;
+                    graphics.DrawString(result, resultFont, drawBrush, rectResult, strFormat);
+                }
             }
         }
 
