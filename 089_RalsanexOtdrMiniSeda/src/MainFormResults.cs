@@ -453,7 +453,7 @@ namespace Ralsanex.Otdr.MiniSeda
 
     /// <summary>
     /// CD data takes precedence over PMD for threshold name, fiber type and length. When Thresholds
-    /// is null, panelThreshold and panelFiberType keep the text of the previously shown fiber.
+    /// is null, panelThreshold and panelFiberType are cleared.
     /// Length is 0 when neither acquisition exists.
     /// </summary>
     private void ShowCommonValue(ListViewItemFiber item)
@@ -469,6 +469,11 @@ namespace Ralsanex.Otdr.MiniSeda
             panelThreshold.Text = item.fiber.AcquisitionCd.Thresholds.Name;
             panelFiberType.Text = ((Measure)item.fiber.AcquisitionCd).FiberInformation.Type;
           }
+          else
+          {
+            panelThreshold.Text = string.Empty;
+            panelFiberType.Text = string.Empty;
+          }
           length = item.fiber.AcquisitionCd.FiberLength.Value;
         }
         else if(item.fiber.AcquisitionPmd != null)
@@ -477,6 +482,11 @@ namespace Ralsanex.Otdr.MiniSeda
           {
             panelThreshold.Text = item.fiber.AcquisitionPmd.Thresholds.Name;
             panelFiberType.Text = ((Measure)item.fiber.AcquisitionPmd).FiberInformation.Type;
+          }
+          else
+          {
+            panelThreshold.Text = string.Empty;
+            panelFiberType.Text = string.Empty;
           }
           length = item.fiber.AcquisitionPmd.FiberLength.Value;
         }
