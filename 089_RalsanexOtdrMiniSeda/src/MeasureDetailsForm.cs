@@ -302,6 +302,8 @@ namespace Ralsanex.Otdr.MiniSeda
         void FillGraph()
         {
 			this.fastLineCD.Clear();
+            if (fiber.AcquisitionCd == null)
+                return;
 
             RgdDataCollection rgdDatas;
 
