@@ -431,7 +431,7 @@ namespace Ralsanex.Otdr.MiniSeda
 
         public Point PmdZoneLocation
         {
-            get{return pmdLocation;}
+            get{return pmdZoneLocation;}
         }
 
         public Size PmdZoneSize
