@@ -83,16 +83,17 @@ namespace Ralsanex.Otdr.MiniSeda
         #region EventHandlers
         private void btnSetDataPath_Click(object sender, EventArgs e)
         {
-            // Empty text is ignored. A failure in SetDataPath is caught here and not reported,
-            // unlike the browse path.
+            // Empty text is ignored. A failure in SetDataPath is caught here and shown to the
+            // user.
             if (txtDataPath.Text != string.Empty)
             {
                 try
                 {
                     AppModel.SetDataPath(txtDataPath.Text);
                 }
-                catch (Exception )
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
