@@ -133,10 +133,17 @@ namespace Ralsanex.Otdr.MiniSeda
                         catch (IOException)
                         {
                             // Error captions use the grandparent's Text, so the control must be
-                            // hosted two containers deep. An IOException removes the partly
+                            // hosted two containers deep. An IOException tries to remove the partly
                             // written file.
                             MessageForms.ShowError(this.Parent.Parent.Text, Ralsanex.Otdr.MiniSeda.Properties.Resources.SavingError);
-                            File.Delete(dlg.FileName);
+                            try
+                            {
+                                File.Delete(dlg.FileName);
+                            }
+                            catch (IOException)
+                            {
+                                // The file is still in use and is left in place.
+                            }
                         }
                         catch (UnauthorizedAccessException exx)
                         {
