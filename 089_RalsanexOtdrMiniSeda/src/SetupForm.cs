@@ -487,7 +487,8 @@ namespace Ralsanex.Otdr.MiniSeda
 			}
 			else
 			{
-				this.lbxMenu.SelectedIndex=1;
+				this.lbxMenu.SelectedIndex=3;
+				return false;
 			}
 			return true;
 		}
