@@ -773,9 +773,9 @@ namespace Ralsanex.Otdr.MiniSeda
 
                 if (val < min || val > max)
                 {
-                    // The limits are printed with no decimals, so a limit of 0.25 appears as 0 in
-                    // the message.
-                    errorList.Add(string.Format(Properties.Resources.SetupAcquistionCtrlErrorRagneValue, label, min.ToString("0"), max.ToString("0")));
+                    // The limits are printed with their decimals, so a limit of 0.25 appears as
+                    // 0.25 in the message.
+                    errorList.Add(string.Format(Properties.Resources.SetupAcquistionCtrlErrorRagneValue, label, min.ToString(), max.ToString()));
                     result = false;
                 }
             }

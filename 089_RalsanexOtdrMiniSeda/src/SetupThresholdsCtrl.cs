@@ -690,9 +690,16 @@ namespace Ralsanex.Otdr.MiniSeda
             }
             else
             {
-                Ralsanex.Otdr.Seda.AppModel.MessageForms.ShowErrors(this.Parent.Text, errorList);
-                
-                comboBoxThresholds.SelectedIndex = 2;
+                int previousIndex = (lastSelectedThreshold != null) ? comboBoxThresholds.Items.IndexOf(lastSelectedThreshold) : -1;
+                if (previousIndex != comboBoxThresholds.SelectedIndex)
+                {
+                    Ralsanex.Otdr.Seda.AppModel.MessageForms.ShowErrors(this.Parent.Text, errorList);
+                    
+                    if (previousIndex >= 0)
+                    {
+                        comboBoxThresholds.SelectedIndex = previousIndex;
+                    }
+                }
             }
         }
 
@@ -840,6 +847,8 @@ namespace Ralsanex.Otdr.MiniSeda
                     checkBoxDispersionMax.Text,
                     Ralsanex.Otdr.Seda.AppModel.AppModel.SetupInfo.DispersionMaxMin, 
                     Ralsanex.Otdr.Seda.AppModel.AppModel.SetupInfo.DispersionMaxMax);
+                TextBoxValidation(errorList, txtLimitMin, lblLimitMin.Text, double.MinValue, double.MaxValue);
+                TextBoxValidation(errorList, txtLimitMax, lblLimitMax.Text, double.MinValue, double.MaxValue);
             }
             if (checkBoxDispersion1550.Enabled && checkBoxPmd.CheckState == CheckState.Checked)
             {
@@ -881,13 +890,13 @@ namespace Ralsanex.Otdr.MiniSeda
             {
                 if (double.Parse(txt.Text) < lowRange)
                 {
-                    // Bounds are printed with no decimals, so a limit of 0.2 reads as 0 in the
+                    // Bounds are printed with their decimals, so a limit of 0.2 reads as 0.2 in the
                     // message.
-                    errorList.Add(string.Format(Ralsanex.Otdr.MiniSeda.Properties.Resources.SetupAcquistionCtrlErrorRagneValue, label, lowRange.ToString("0"), highRange.ToString("0")));
+                    errorList.Add(string.Format(Ralsanex.Otdr.MiniSeda.Properties.Resources.SetupAcquistionCtrlErrorRagneValue, label, lowRange.ToString(), highRange.ToString()));
                 }
                 if (double.Parse(txt.Text) > highRange)
                 {
-                    errorList.Add(string.Format(Ralsanex.Otdr.MiniSeda.Properties.Resources.SetupAcquistionCtrlErrorRagneValue, label, lowRange.ToString("0"), highRange.ToString("0")));
+                    errorList.Add(string.Format(Ralsanex.Otdr.MiniSeda.Properties.Resources.SetupAcquistionCtrlErrorRagneValue, label, lowRange.ToString(), highRange.ToString()));
                 }
             }
         }

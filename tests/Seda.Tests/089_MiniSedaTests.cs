@@ -561,7 +561,7 @@ namespace Seda.Tests
             {
                 try
                 {
-                    // The custom profile is the last (EditFiberForm) and the third (a refused value selects index 2).
+                    // The custom profile is the last (EditFiberForm) and the third.
                     SetupThresholdsCtrl page = Field<SetupThresholdsCtrl>(form, "setupThresholds");
                     ComboBox profiles = Field<ComboBox>(page, "comboBoxThresholds");
                     Assert.Equal(3, profiles.Items.Count);
