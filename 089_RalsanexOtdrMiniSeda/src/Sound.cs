@@ -33,6 +33,7 @@ namespace Ralsanex.Otdr.MiniSeda
         #region Variables
 
         private byte[] m_soundBytes;
+        private GCHandle m_soundHandle;
 
         #endregion
 
@@ -44,8 +45,16 @@ namespace Ralsanex.Otdr.MiniSeda
         /// </summary>
         public Sound(byte[] soundBytes)
         {
-            // The array is stored as given, not copied.
+            // The array is stored as given, not copied, and kept pinned
+            // so asynchronous playback can read it after Play returns.
             m_soundBytes = soundBytes;
+            m_soundHandle = GCHandle.Alloc(soundBytes, GCHandleType.Pinned);
+        }
+
+        ~Sound()
+        {
+            if (m_soundHandle.IsAllocated)
+                m_soundHandle.Free();
         }
 
         #endregion
