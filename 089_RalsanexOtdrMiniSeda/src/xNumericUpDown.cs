@@ -68,7 +68,7 @@ namespace Ralsanex.Otdr.MiniSeda
   		  // controlValue. Convert.ToInt32 throws if that text is not a number.
   		  if(Convert.ToInt32(panelDisplay.Text) < Maximum)
         	{
-				Value = Value + Increment;
+				Value = Math.Min(Value + Increment, Maximum);
 				panelDisplay.Text = Value.ToString();
             }
 
@@ -87,7 +87,7 @@ namespace Ralsanex.Otdr.MiniSeda
         {
   			if (Convert.ToInt32(panelDisplay.Text) > Minimum)
 			{
-				Value = Value - Increment;
+				Value = Math.Max(Value - Increment, Minimum);
 				panelDisplay.Text = Value.ToString();
 			}
 
