@@ -214,10 +214,26 @@ namespace Ralsanex.Kernos.Framework.Core
             List<ApplicationExtensionID> sortedExtensions = new List<ApplicationExtensionID>();
             Stack<ApplicationExtensionID> extensionStack = new Stack<ApplicationExtensionID>();
 
-            foreach (IApplicationExtension applicationExtension in m_loadedAppExtensions.Values)
+            Dictionary<ApplicationExtensionID, IApplicationExtension> loadedExtensions;
+            lock (m_syncRoot)
             {
-                AddExtensionToList(applicationExtension, sortedExtensions, m_loadedAppExtensions,
-                                   extensionStack, false);
+                loadedExtensions = new Dictionary<ApplicationExtensionID, IApplicationExtension>(m_loadedAppExtensions);
+            }
+
+            // Extensions whose dependencies are not loaded cannot be placed; they are unloaded
+            // first, since no placed extension depends on them, latest loaded first.
+            List<ApplicationExtensionID> unplacedExtensions = new List<ApplicationExtensionID>();
+            foreach (IApplicationExtension applicationExtension in loadedExtensions.Values)
+            {
+                if (!AddExtensionToList(applicationExtension, sortedExtensions, loadedExtensions,
+                                        extensionStack, false))
+                {
+                    unplacedExtensions.Add(applicationExtension.ID);
+                }
+            }
+            for (int i = unplacedExtensions.Count - 1; i >= 0; i--)
+            {
+                loadedExtensions[unplacedExtensions[i]].BeginUnload(WorkContext);
             }
 
             // Walk the sorted list backwards so a dependent unloads before its dependencies, e.g.
@@ -227,18 +243,21 @@ namespace Ralsanex.Kernos.Framework.Core
                 // Synchronous extensions remove themselves from m_loadedAppExtensions during this
                 // call; the IDs were captured first, so the loop does not enumerate the changing
                 // map.
-                m_loadedAppExtensions[sortedExtensions[i]].BeginUnload(WorkContext);
+                loadedExtensions[sortedExtensions[i]].BeginUnload(WorkContext);
             }
 
             int numberOfLoadedExtensions;
             lock (m_syncRoot)
             {
                 numberOfLoadedExtensions = m_loadedAppExtensions.Count;
+                if (numberOfLoadedExtensions > 0)
+                {
+                    m_autoUnloadAsync = true;
+                }
             }
             if (numberOfLoadedExtensions > 0)
             {
                 // Some extensions did not unload synchronously
-                m_autoUnloadAsync = true;
                 m_allUnloadingComplete.WaitOne();
             }
         }
