@@ -52,7 +52,8 @@ namespace Ralsanex.Kernos.Framework.Core
                 assemblyName.CultureInfo =
                     new System.Globalization.CultureInfo(culture.ToLower() == NeutralCultureString ? string.Empty : culture);
                 // Set the PublicKeyToken
-                assemblyName.SetPublicKeyToken(HexStringToByteArray(tokens[3].Split(new char[] { '=' })[1]));
+                string publicKeyToken = tokens[3].Split(new char[] { '=' })[1];
+                assemblyName.SetPublicKeyToken(publicKeyToken.ToLower() == "null" ? new byte[0] : HexStringToByteArray(publicKeyToken));
             }
             catch (Exception exception)
             {
