@@ -28,13 +28,17 @@ namespace Ralsanex.Kernos.Framework.Core
 
             public int Lock()
             {
-                int lockCount = Interlocked.Increment(ref m_count);
-                // Only the move from zero to one closes the gate. A Lock and an Unlock racing on
-                // other threads can still reset and set the event out of order.
-                if (lockCount == 1)
+                int lockCount;
+                lock (m_event)
                 {
-                    // reset the event to 'lock'
-                    m_event.Reset();
+                    lockCount = Interlocked.Increment(ref m_count);
+                    // Only the move from zero to one closes the gate. The count change and the
+                    // event update are made together under the same lock as Unlock.
+                    if (lockCount == 1)
+                    {
+                        // reset the event to 'lock'
+                        m_event.Reset();
+                    }
                 }
 
                 return lockCount;
@@ -42,17 +46,21 @@ namespace Ralsanex.Kernos.Framework.Core
 
             public int Unlock()
             {
-                int lockCount = Interlocked.Decrement(ref m_count);
-                // The count is already negative when this throws and is not restored.
-                if (lockCount < 0)
+                int lockCount;
+                lock (m_event)
                 {
-                    Guard.Throw(new ApplicationException("Too many Unlock() !!!"));
-                }
+                    lockCount = Interlocked.Decrement(ref m_count);
+                    // The count is already negative when this throws and is not restored.
+                    if (lockCount < 0)
+                    {
+                        Guard.Throw(new ApplicationException("Too many Unlock() !!!"));
+                    }
 
-                if (lockCount == 0)
-                {
-                    // signal the event as 'unlocked'
-                    m_event.Set();
+                    if (lockCount == 0)
+                    {
+                        // signal the event as 'unlocked'
+                        m_event.Set();
+                    }
                 }
 
                 return lockCount;
@@ -61,11 +69,15 @@ namespace Ralsanex.Kernos.Framework.Core
             public int UnlockAll()
             {
                 // Returns how many locks were released, so 0 means the gate was already open.
-                int lockCount = Interlocked.Exchange(ref m_count, 0);
-                if (lockCount > 0)
+                int lockCount;
+                lock (m_event)
                 {
-                    // unlock the event
-                    m_event.Set();
+                    lockCount = Interlocked.Exchange(ref m_count, 0);
+                    if (lockCount > 0)
+                    {
+                        // unlock the event
+                        m_event.Set();
+                    }
                 }
 
                 return lockCount;
