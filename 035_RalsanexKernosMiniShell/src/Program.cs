@@ -222,6 +222,7 @@ namespace Ralsanex.Kernos.MiniShell {
             SafeNativeMethods.LookupPrivilegeValue(null, SafeNativeMethods.SE_SHUTDOWN_NAME, ref tp.Luid);
             SafeNativeMethods.AdjustTokenPrivileges(htok, false, ref tp, 0, IntPtr.Zero, IntPtr.Zero);
             SafeNativeMethods.ExitWindowsEx(flg, 0);
+            SafeNativeMethods.CloseHandle(htok);
         }
 
         static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)

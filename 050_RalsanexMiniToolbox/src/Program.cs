@@ -374,6 +374,7 @@ namespace Ralsanex.MiniToolbox
             bret = SafeNativeMethods.AdjustTokenPrivileges(processToken, false, ref TokenPriv, 0, IntPtr.Zero, IntPtr.Zero);
 
             bret = SafeNativeMethods.ExitWindowsEx(flg, 0);
+            SafeNativeMethods.CloseHandle(processToken);
         }
 
         /// <summary>

@@ -1,9 +1,12 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace Ralsanex.Protocol.Design.UI
 {
     public class PlatfromOperations
     {
+        [DllImport("kernel32.dll", SetLastError = true)]
+        private static extern bool CloseHandle(IntPtr hObject);
         /// <summary>
         /// Enables the shutdown privilege on the process token, then calls ExitWindowsEx with flg
         /// passed through unchanged. Return values are ignored, so a failed token or privilege call
@@ -21,6 +24,7 @@ namespace Ralsanex.Protocol.Design.UI
             SafeNativeMethods.LookupPrivilegeValue(null, SafeNativeMethods.SE_SHUTDOWN_NAME, ref tokPriv1Luid.Luid);
             SafeNativeMethods.AdjustTokenPrivileges(htok, false, ref tokPriv1Luid, 0, IntPtr.Zero, IntPtr.Zero);
             SafeNativeMethods.ExitWindowsEx(flg, 0);
+            if (htok != IntPtr.Zero) CloseHandle(htok);
         }
     }
 }
