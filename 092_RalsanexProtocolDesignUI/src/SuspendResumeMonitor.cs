@@ -44,6 +44,7 @@ namespace Ralsanex.Protocol.Design.UI
         private PowerBroadcastStatus m_lastPowerBroadcastStatus;
         private WaitProgressMessageBoxForm m_startResumeWaitMessage;
         private HiddenSuspendResumeListnerWindow m_suspendResumeListner = null;
+        private readonly ManualResetEvent m_listnerShown = new ManualResetEvent(false);
         #endregion
 
         #region Constructor
@@ -69,10 +70,9 @@ namespace Ralsanex.Protocol.Design.UI
                 case PowerBroadcastStatus.Suspend:
                     SuspendOperation(status);
                     break;
-                // The critical operation opened here keeps the system awake while the resume
-                // thread runs. ProtocolInstrumentResume closes it in its finally block.
+                // ProtocolInstrumentResume opens a critical operation on the resume thread to keep
+                // the system awake while it runs, and closes it in its finally block.
                 case PowerBroadcastStatus.ResumeAutomatic:
-                    ((ICriticalOperationManager)this).StartCriticalOperation();
                     ResumeOperation(status);
                     break;
                 default:
@@ -108,7 +108,7 @@ namespace Ralsanex.Protocol.Design.UI
                 // stopped and suspended. After that, a faulted suspend shows as
                 // m_lastInstrumentState == Error and the action below reports it.
                 ProtocolInstrumentSuspend();
-                PerformActionOnSuspendResumeOperation(m_lastInstrumentState, powerStatus);
+                GetMainForm().Invoke(new MethodInvoker(delegate { PerformActionOnSuspendResumeOperation(m_lastInstrumentState, powerStatus); }));
             }
             finally
             {
@@ -122,8 +122,8 @@ namespace Ralsanex.Protocol.Design.UI
         }
 
         /// <summary>
-        /// Ignores a resume that had no matching accepted suspend. The critical operation taken by
-        /// the caller is still released by ProtocolInstrumentResume, but only when m_instrument is
+        /// Ignores a resume that had no matching accepted suspend. ProtocolInstrumentResume takes
+        /// and releases the critical operation on its own thread, but only when m_instrument is
         /// set.
         /// </summary>
         private void ResumeOperation(PowerBroadcastStatus powerStatus)
@@ -185,6 +185,7 @@ namespace Ralsanex.Protocol.Design.UI
         {
             if (m_instrument != null)
             {
+                ((ICriticalOperationManager)this).StartCriticalOperation();
                 try
                 {
                     m_instrument.Resume();
@@ -357,7 +358,9 @@ namespace Ralsanex.Protocol.Design.UI
         {
             Trace.WriteLine("Starting SuspendResumeMonitor Message Pump");
             m_suspendResumeListner = new HiddenSuspendResumeListnerWindow(this);
+            m_suspendResumeListner.Shown += delegate { m_listnerShown.Set(); };
             m_suspendResumeListner.ShowDialog();
+            m_suspendResumeListner.Dispose();
             m_suspendResumeListner = null;
             Trace.WriteLine("SuspendResumeMonitor Message Pump Stopped");
         }
@@ -452,7 +455,7 @@ namespace Ralsanex.Protocol.Design.UI
 
         #region Disposable and Helpers
         /// <summary>
-        /// Only drops references. It does not stop the message pump or unsubscribe from the
+        /// Releases the power notification and drops references. It does not stop the message pump or unsubscribe from the
         /// instrument, and it leaves the suspend events attached.
         /// </summary>
         public void Dispose()
@@ -460,6 +463,10 @@ namespace Ralsanex.Protocol.Design.UI
             m_resumeOperationCompleted = null;
             m_resumeOperationStarted = null;
             m_suspendResumeListner = null;
+            if (m_powerNotification != null)
+            {
+                m_powerNotification.Dispose();
+            }
             m_powerNotification = null;
             m_instrument = null;
         }
@@ -670,6 +677,7 @@ namespace Ralsanex.Protocol.Design.UI
 
             // A foreground thread hosts the listener window. It keeps running until Deactivate
             // closes the window.
+            m_listnerShown.Reset();
             Thread messagePumpThread = new Thread(RunMessagePump);
             messagePumpThread.Name = "SuspendResumeMonitor MessagePump Thread";
             messagePumpThread.Start();
@@ -680,8 +688,9 @@ namespace Ralsanex.Protocol.Design.UI
         {
             Guard.ThrowIfFalse(IsActivated, new Exception("SuspendResumeMonitor should be already activated!"));
 
-            // If the window has not been created yet, or the call is already on its thread,
-            // nothing is closed and the pump keeps running.
+            // Waits until the window has been shown, so its message loop runs and takes the close.
+            // If the call is already on its thread, nothing is closed and the pump keeps running.
+            m_listnerShown.WaitOne();
             if (m_suspendResumeListner != null && m_suspendResumeListner.InvokeRequired)
             {
                 m_suspendResumeListner.Invoke(new MethodInvoker(delegate
