@@ -60,10 +60,9 @@ namespace Ralsanex.Protocol.Detection
                         {
                             status = statusInt == 1;
                             string optionID = readValues[2];
-                            // A line with exactly three fields throws here, and the catch then
-                            // abandons the rest of the file, although states from earlier lines
-                            // stay applied.
-                            string optionName = readValues[3];
+                            // A line with exactly three fields has no name field; it is read as
+                            // empty.
+                            string optionName = readValues.Length > 3 ? readValues[3] : string.Empty;
                             foreach (IProtocolOptionConfiguration opt in optionCollection)
                             {
                                 // Options are matched by OptionIndex; the ID and name fields are
