@@ -59,9 +59,9 @@ namespace Ralsanex.Protocol.Detection
                     inputFileStream = new FileStream(m_pathFileName, FileMode.Open);
                     streamReader = new StreamReader(inputFileStream);
 
-                    // FromTypes gives a serializer for the runtime type, so a subclass round-trips
+                    // The serializer is built for the runtime type, so a subclass round-trips
                     // with its own members.
-                    XmlSerializer serializer = XmlSerializer.FromTypes(new Type[] { GetType() })[0];
+                    XmlSerializer serializer = new XmlSerializer(GetType());
                     // DTDs are ignored and no resolver is set, so external entities are not
                     // fetched while reading.
                     XmlReaderSettings readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
@@ -156,7 +156,7 @@ namespace Ralsanex.Protocol.Detection
                     });
                 }
                 {
-                    XmlSerializer serializer = XmlSerializer.FromTypes(new Type[] { GetType() })[0];
+                    XmlSerializer serializer = new XmlSerializer(GetType());
                     serializer.Serialize(streamWriter, this);
 
                     streamWriter.Close();
