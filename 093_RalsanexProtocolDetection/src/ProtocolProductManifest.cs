@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Detection
             get
             {
                 return BaselinePackageVersion != null
-                           ? (BaselinePackageVersion.Build != 0
+                           ? (BaselinePackageVersion.Build > 0
                                   ? string.Format("{0}.{1} SP{2}",
                                                   BaselinePackageVersion.Major, BaselinePackageVersion.Minor,
                                                   BaselinePackageVersion.Build)

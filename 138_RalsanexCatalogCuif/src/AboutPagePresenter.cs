@@ -72,9 +72,9 @@ namespace Ralsanex.Catalog.Cuif
             if (product != null)
             {
                 DisplayLogo();
-                // A non-zero build number is shown as a service pack suffix, e.g. build 3 gives
-                // "SP3". With build 0 the existing VersionExtension is left untouched.
-                if (product.Version.Build != 0)
+                // A positive build number is shown as a service pack suffix, e.g. build 3 gives
+                // "SP3". With build 0 or none the existing VersionExtension is left untouched.
+                if (product.Version.Build > 0)
                     product.VersionExtension = $"SP{product.Version.Build.ToString()}";
                 control.LabelAppName.Text = product.ApplicationName;
                 // Must run after DisplayLogo, because the position depends on the logo's resized
