@@ -134,6 +134,8 @@ namespace Ralsanex.Protocol.Detection
             var baseKey = Registry.LocalMachine.OpenSubKey(ProductRegistryPath, false);
             if (baseKey != null)
             {
+                try
+                {
                 SoftwareProductOfficialName = (string)baseKey.GetValue(SponRegValueName, string.Empty);
                 SoftwareProductShortName = (string)baseKey.GetValue(SpsnRegValueName, string.Empty);
                 PackageVersion = (string)baseKey.GetValue(PackageVersionRegValueName, string.Empty);
@@ -211,7 +213,11 @@ namespace Ralsanex.Protocol.Detection
 
                 //Let derived classes do their own initialization
                 OnInitialize(baseKey);
-                baseKey.Close();
+                }
+                finally
+                {
+                    baseKey.Close();
+                }
             }
             else
             {
