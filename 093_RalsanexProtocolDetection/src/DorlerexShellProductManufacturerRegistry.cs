@@ -48,6 +48,8 @@ namespace Ralsanex.Protocol.Detection
 
       if (registryKey != null)
       {
+        try
+        {
         // A missing value yields the empty-string default, so these properties are never null when
         // the key exists. A value stored with a non-string kind would make the cast throw.
         CompanyName = (string)registryKey.GetValue(CompanyNameRegValueName, string.Empty); ;
@@ -74,10 +76,11 @@ namespace Ralsanex.Protocol.Detection
         LogoFilename = string.Empty;
 
         OemId = -1;
-
-        // The key is closed only on this path; an exception thrown by a cast above would skip the
-        // close.
-        registryKey.Close();
+        }
+        finally
+        {
+          registryKey.Close();
+        }
       }
       else
       {

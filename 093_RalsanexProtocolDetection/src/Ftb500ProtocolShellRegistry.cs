@@ -41,13 +41,19 @@ namespace Ralsanex.Protocol.Detection
                         RegistryKey baseKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\DORLEREX\Shell\1.0", false);
                         if (baseKey != null)
                         {
+                            try
+                            {
                             // These reads have no default, so a missing value yields null rather
                             // than an empty string.
                             DataPath = (string)baseKey.GetValue("DataPath");
                             ConfigPath = (string)baseKey.GetValue("ConfigPath");
                             HelpPath = (string)baseKey.GetValue("HelpPath");
                             CommonFilesPath = (string)baseKey.GetValue("CommonFilesPath");
-                            baseKey.Close();
+                            }
+                            finally
+                            {
+                                baseKey.Close();
+                            }
                         }
                     }
                     break;

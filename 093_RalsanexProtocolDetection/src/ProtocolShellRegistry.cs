@@ -44,6 +44,8 @@ namespace Ralsanex.Protocol.Detection
             // set the shell registry values to nothing! (If we can't get them then they will be nothing!)
             InstallPath1 = string.Empty;
 
+            try
+            {
             if (baseKey != null && baseKey.SubKeyCount > 0)
             {
                 // Only the first subkey in enumeration order is read; any further subkeys are
@@ -55,8 +57,14 @@ namespace Ralsanex.Protocol.Detection
                     InstallPath1 = (string)applicationSubKey.GetValue(INSTALL_PATH_VALUE, string.Empty);
                     applicationSubKey.Close();
                 }
-
-                baseKey.Close();
+            }
+            }
+            finally
+            {
+                if (baseKey != null)
+                {
+                    baseKey.Close();
+                }
             }
         }
 
