@@ -209,8 +209,7 @@ namespace Ralsanex.Protocol.Application.Framework
 
         }
         /// <summary>
-        /// SelectionUnitInfoProviderOperation is not cleared here, and the report controllers are
-        /// nulled before or after their DisconnectModels calls.
+        /// The report controllers are nulled before or after their DisconnectModels calls.
         /// </summary>
         protected sealed override void OnBaseAppDeactivateForProcessors()
         {
@@ -219,6 +218,7 @@ namespace Ralsanex.Protocol.Application.Framework
             SaveAndLoadOperation = null;
             DbShellInitializationSettingsOperation = null;
             TestOperation = null;
+            SelectionUnitInfoProviderOperation = null;
             RestoreDefaultOperation = null;
             TestPortalSetupOperation = null;
             TestActivation = null;
