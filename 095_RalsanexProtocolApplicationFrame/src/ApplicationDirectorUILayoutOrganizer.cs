@@ -206,6 +206,8 @@ namespace Ralsanex.Protocol.Application.Framework
             IHelpPage reportOpenHelpPage = HelpPageFactory.CreateHelpPage(ReportOpenHelpID);
             GenerateReportForm.WorkspaceRoot.HelpRegistration.Register(m_reportOpenPageBuilder.ViewID,
                                                                        reportOpenHelpPage);
+
+            OnAppActivate();
         }
 
         /// <summary>
