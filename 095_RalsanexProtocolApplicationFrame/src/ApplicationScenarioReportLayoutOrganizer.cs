@@ -152,6 +152,7 @@ namespace Ralsanex.Protocol.Application.Framework
 				if (!value && m_alarmsSectionEnabled)
 					{
 					WorkspaceRegistration.Remove(AlarmsWorkspaceID);
+					m_alarmsSectionEnabled = false;
 					}
 				}
 			}
@@ -190,6 +191,7 @@ namespace Ralsanex.Protocol.Application.Framework
 				if (!value && m_errorsSectionEnabled)
 					{
 					WorkspaceRegistration.Remove(ErrorsWorkspaceID);
+					m_errorsSectionEnabled = false;
 					}
 				}
 			}
@@ -228,6 +230,7 @@ namespace Ralsanex.Protocol.Application.Framework
 				if (!value && m_statisticsSectionEnabled)
 					{
 					WorkspaceRegistration.Remove(StatisticsWorkspaceID);
+					m_statisticsSectionEnabled = false;
 					}
 				}
 			}
@@ -266,6 +269,7 @@ namespace Ralsanex.Protocol.Application.Framework
 				if (!value && m_scenarioSpecificSectionEnabled)
 					{
 					WorkspaceRegistration.Remove(ScenarioSpecificWorkspaceID);
+					m_scenarioSpecificSectionEnabled = false;
 					}
 				}
 			}
@@ -469,7 +473,7 @@ namespace Ralsanex.Protocol.Application.Framework
 			m_systemInfoSectionID = null;
 			m_testSetupWorkspaceBuilder = null;
 			m_testResultsWorkspaceBuilder = null;
-			m_testSetupWorkspaceBuilder = null;
+			m_systemInformationWorkspaceBuilder = null;
 
 			// The optional-section IDs are created across pre-initialization and initialization,
 			// but all of them are released here.
