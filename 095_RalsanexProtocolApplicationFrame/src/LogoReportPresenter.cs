@@ -58,7 +58,7 @@ namespace Ralsanex.Protocol.Application.Framework
           {
             using(System.Drawing.Image image = System.Drawing.Image.FromFile(model.ReportLogoPath.Value))
             {
-              View.Logo = image;
+              View.Logo = new System.Drawing.Bitmap(image);
             }
             View.ShowLogo(true);
           }

@@ -22,7 +22,7 @@ namespace DevExpress.XtraReports.UI
     {
         private Image m_image;
 
-        /// <summary>A copy of the image set, which its caller may dispose once set (095's LogoReportPresenter).</summary>
+        /// <summary>A copy of the image set, which its caller may dispose once set.</summary>
         public Image Image
         {
             get { return m_image; }

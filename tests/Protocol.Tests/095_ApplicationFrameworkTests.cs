@@ -120,8 +120,8 @@ namespace Protocol.Tests
         [Fact]
         public void TheReportsPdfShowsItsLogo()
         {
-            // The PDF held text and lines alone: the same report was as long with its logo as without. The logo of a
-            // file is disposed once set, as the presenter sets it.
+            // The PDF held text and lines alone: the same report was as long with its logo as without. The logo set is
+            // disposed at once: the picture box keeps a copy.
             using (LogoReportSection section = new LogoReportSection())
             using (var stream = new System.IO.MemoryStream())
             {
