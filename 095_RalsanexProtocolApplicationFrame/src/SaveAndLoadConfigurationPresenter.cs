@@ -221,33 +221,38 @@ namespace Ralsanex.Protocol.Application.Framework
             progress.Style = ProgressBarStyle.Marquee;
             progress.Show();
 
-            string filePath = GetCurrentFilePath();
-            // Nothing is refreshed when the save reports failure; the progress box is still closed
-            // below.
-            if (ModelProvider.SaveAndLoadOperation.Save(filePath) == true)
+            try
             {
-                var fileName = Path.GetFileName(filePath);
-
-                // The list is only rebuilt when the file is new; overwriting an existing file
-                // keeps the list and selection as they are.
-                if (!FileListViewItemPresenter.ContainsRow(fileName))
+                string filePath = GetCurrentFilePath();
+                // Nothing is refreshed when the save reports failure; the progress box is still closed
+                // below.
+                if (ModelProvider.SaveAndLoadOperation.Save(filePath) == true)
                 {
-                    UpdateFilesView();
-                    FileListViewItemPresenter.SelectRow(fileName);
-                    UpdateLoadButtonStates(true);
-                }
+                    var fileName = Path.GetFileName(filePath);
 
-                // Only a save under the exact proposed name advances the counter, so the next
-                // proposal does not collide with it. The text field keeps the old name until a new
-                // default is built.
-                if (fileName == m_defaultFileName)
-                {
-                    DefaultFileSuffix++;
+                    // The list is only rebuilt when the file is new; overwriting an existing file
+                    // keeps the list and selection as they are.
+                    if (!FileListViewItemPresenter.ContainsRow(fileName))
+                    {
+                        UpdateFilesView();
+                        FileListViewItemPresenter.SelectRow(fileName);
+                        UpdateLoadButtonStates(true);
+                    }
+
+                    // Only a save under the exact proposed name advances the counter, so the next
+                    // proposal does not collide with it. The text field keeps the old name until a new
+                    // default is built.
+                    if (fileName == m_defaultFileName)
+                    {
+                        DefaultFileSuffix++;
+                    }
                 }
             }
-
-            progress.Close();
-            progress.Dispose();
+            finally
+            {
+                progress.Close();
+                progress.Dispose();
+            }
         }
 
         private void OnLoadButtonPressed()
@@ -256,18 +261,21 @@ namespace Ralsanex.Protocol.Application.Framework
             progress.Style = ProgressBarStyle.Marquee;
             progress.Show();
 
-            if (ModelProvider.SaveAndLoadOperation.Load(GetCurrentFilePath()) == true)
+            try
             {
-                // The layout is reset to its default view only after a successful load.
-                LayoutParam.LoadDefaultView();
-                // The progress box is closed before the success message, so the two dialogs never
-                // overlap.
-                progress.Close();
-                progress.Dispose();
+                if (ModelProvider.SaveAndLoadOperation.Load(GetCurrentFilePath()) == true)
+                {
+                    // The layout is reset to its default view only after a successful load.
+                    LayoutParam.LoadDefaultView();
+                    // The progress box is closed before the success message, so the two dialogs never
+                    // overlap.
+                    progress.Close();
+                    progress.Dispose();
 
-                MessageBox.ShowWithKeypadNavigation(LanguageResources.LoadSuccessful, LanguageResources.LoadSuccessfulTitle, LanguageResources.SaveAndLoad, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.ShowWithKeypadNavigation(LanguageResources.LoadSuccessful, LanguageResources.LoadSuccessfulTitle, LanguageResources.SaveAndLoad, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
             }
-            else
+            finally
             {
                 progress.Close();
                 progress.Dispose();
