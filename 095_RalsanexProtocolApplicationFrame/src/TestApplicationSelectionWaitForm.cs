@@ -226,12 +226,16 @@ namespace Ralsanex.Protocol.Application.Framework
 
 
 		/// <summary>
-		/// Unlike BeginInvoke, this synchronous Invoke runs on this form's own thread, not the
-		/// parent's.
+		/// Like BeginInvoke, this synchronous Invoke runs on the parent form's UI thread.
 		/// </summary>
 		object IInvokable.Invoke(Delegate b)
 		{
-			return Invoke(b);
+			return m_parentForm.Invoke(b);
+		}
+
+		object IInvokable.Invoke(Delegate method, params object[] args)
+		{
+			return m_parentForm.Invoke(method, args);
 		}
 
 		#endregion
