@@ -91,6 +91,10 @@ namespace Ralsanex.Otdr.Seda.AppModel
 
                 if (n != 0)
                     return n;
+                n = cableInformation.company.CompareTo(company);
+
+                if (n != 0)
+                    return n;
                 n = cableInformation.customer.CompareTo(customer);
 
                 if (n != 0)
