@@ -220,7 +220,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
             }
             else if (a == MeasureState.PassLowerThresh || b == MeasureState.PassLowerThresh)
             {
-                return MeasureState.Fail;
+                return MeasureState.PassLowerThresh;
             }
             else if (a == MeasureState.Pass || b == MeasureState.Pass)
             {
