@@ -58,6 +58,9 @@ namespace Ralsanex.Otdr.Seda.AppModel
                 // A non-null user entry is copied into prefix or suffix on every read. It
                 // overrides Prefix, Suffix, Next and UpdateWithFiberName until cleared. A suffix
                 // text that is not an integer makes Convert.ToInt32 throw here.
+                string previousPrefix = this.prefix;
+                long previousSuffix = this.suffix;
+
                 if (null != this.userInterfacePrefix)
                 {
                     this.prefix = this.userInterfacePrefix;
@@ -68,8 +71,11 @@ namespace Ralsanex.Otdr.Seda.AppModel
                     this.suffix = Convert.ToInt32(this.userInterfaceSuffix);
                 }
 
-                // Every read raises FiberNameChanged.
-                this.OnFiberNameChanged(System.EventArgs.Empty);
+                // A read raises FiberNameChanged only when a user entry changed the prefix or suffix.
+                if (previousPrefix != this.prefix || previousSuffix != this.suffix)
+                {
+                    this.OnFiberNameChanged(System.EventArgs.Empty);
+                }
                     // The suffix is padded to at least three digits. Prefix "F" with suffix 7
                     // gives "F007"; with suffix 1234 it gives "F1234".
                     return this.Prefix + this.Suffix.ToString("000");
@@ -101,7 +107,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
         private void AddIfNumber(string fiberName, int index, List<char> number)
         {
             // index counts from the end of the name, so 0 is the last character.
-            if (index < fiberName.Length && Char.IsDigit(fiberName[fiberName.Length - index - 1]))
+            if (index == number.Count && index < fiberName.Length && Char.IsDigit(fiberName[fiberName.Length - index - 1]))
             {
                 number.Add(fiberName[fiberName.Length - index - 1]);
             }
