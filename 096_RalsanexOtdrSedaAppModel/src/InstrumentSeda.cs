@@ -62,6 +62,15 @@ namespace Ralsanex.Otdr.Seda.AppModel
         /// <param name="instrumentFactoryUrl">Instrument factory url.</param>
         public override void StartInstrument(string address, bool noHosted, string instrumentFactoryUrl)
         {
+            if (this.instrumentEventHandlerRemover != null)
+            {
+                this.instrumentEventHandlerRemover.Dispose();
+                this.instrumentSponsor.Unregister(this.instrumentEventHandlerRemover);
+                this.instrumentSponsor.Unregister(this.instrument5700);
+                this.instrument5700 = null;
+                this.instrumentEventHandlerRemover = null;
+            }
+
             // A factory from an earlier start is disposed and its lease released before a new one
             // is made.
             if (this.instrumentFactory != null)
