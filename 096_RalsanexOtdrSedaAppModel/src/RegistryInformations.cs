@@ -115,9 +115,9 @@ namespace Ralsanex.Otdr.Seda.AppModel
                 m_bOem = false;
                 if (rk != null )
                 {
-                    // If the Info key exists without OemId, m_szOem becomes empty, which differs
-                    // from "0" and so sets m_bOem true.
-                    m_szOem = rk.GetValue("OemId", string.Empty).ToString();
+                    // If the Info key exists without OemId, m_szOem stays "0", so m_bOem stays
+                    // false.
+                    m_szOem = rk.GetValue("OemId", "0").ToString();
                 }
             }
 
