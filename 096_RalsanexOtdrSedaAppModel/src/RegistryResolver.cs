@@ -27,7 +27,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
             regKey = defaultValue;
             // GetCallingAssembly gives the assembly of the code that called this constructor, so
             // the folder matched is that caller's.
-            string curAppPath = Assembly.GetCallingAssembly().GetName().CodeBase;
+            string curAppPath = new System.Uri(Assembly.GetCallingAssembly().GetName().CodeBase).LocalPath;
             appPath = Path.GetDirectoryName(curAppPath);
             ResolveAppKey(baseKey);
         }
