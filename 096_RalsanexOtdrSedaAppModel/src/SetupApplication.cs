@@ -114,7 +114,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
 
             // Matching ignores case, so "Meter" and "METER" both load, and any other text selects
             // meter. A missing LengthUnit element throws NullReferenceException.
-            switch (appNode["LengthUnit"].InnerText.ToUpper())
+            switch (appNode["LengthUnit"].InnerText.ToUpperInvariant())
             {
                 case "FEET":
                     LengthUnit = LengthUnits.feet;
