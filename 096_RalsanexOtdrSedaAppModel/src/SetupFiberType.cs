@@ -55,7 +55,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
         {
             SetupFiberType cloneObject = (SetupFiberType) this.MemberwiseClone();
             // Gives the clone its own SetupFibers copy instead of sharing the original's.
-            cloneObject.setupFibers = (SetupFibers)this.setupFibers.Clone();
+            cloneObject.setupFibers = (SetupFibers)this.SetupFibers.Clone();
 
             return cloneObject;
         }
