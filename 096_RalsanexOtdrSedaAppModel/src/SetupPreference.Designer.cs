@@ -166,43 +166,43 @@ namespace Ralsanex.Otdr.Seda.AppModel
         public void SaveXml(XmlDocument doc, XmlNode node)
         {
             XmlElement newElement = doc.CreateElement("Prefix");
-            newElement.InnerText = Prefix.ToString(CultureInfo.InvariantCulture);
+            newElement.InnerText = Prefix ?? string.Empty;
             node.AppendChild(newElement);
 
             newElement = doc.CreateElement("Company");
-            newElement.InnerText = Company.ToString(CultureInfo.InvariantCulture);
+            newElement.InnerText = Company ?? string.Empty;
             node.AppendChild(newElement);
 
             newElement = doc.CreateElement("Customer");
-            newElement.InnerText = Customer.ToString(CultureInfo.InvariantCulture);
+            newElement.InnerText = Customer ?? string.Empty;
             node.AppendChild(newElement);
 
             newElement = doc.CreateElement("Operator");
-            newElement.InnerText = OperatorA.ToString(CultureInfo.InvariantCulture);
+            newElement.InnerText = OperatorA ?? string.Empty;
             node.AppendChild(newElement);
 
             newElement = doc.CreateElement("FiberName");
-            newElement.InnerText = FiberName.ToString(CultureInfo.InvariantCulture);
+            newElement.InnerText = FiberName ?? string.Empty;
             node.AppendChild(newElement);
 
             newElement = doc.CreateElement("CableId");
-            newElement.InnerText = CableId.ToString(CultureInfo.InvariantCulture);
+            newElement.InnerText = CableId ?? string.Empty;
             node.AppendChild(newElement);
 
             newElement = doc.CreateElement("JobId");
-            newElement.InnerText = JobId.ToString(CultureInfo.InvariantCulture);
+            newElement.InnerText = JobId ?? string.Empty;
             node.AppendChild(newElement);
 
             newElement = doc.CreateElement("LocationA");
-            newElement.InnerText = LocationA.ToString(CultureInfo.InvariantCulture);
+            newElement.InnerText = LocationA ?? string.Empty;
             node.AppendChild(newElement);
 
             newElement = doc.CreateElement("LocationB");
-            newElement.InnerText = LocationB.ToString(CultureInfo.InvariantCulture);
+            newElement.InnerText = LocationB ?? string.Empty;
             node.AppendChild(newElement);
 
             newElement = doc.CreateElement("Number");
-            newElement.InnerText = Number.ToString(CultureInfo.InvariantCulture);
+            newElement.InnerText = Number ?? string.Empty;
             node.AppendChild(newElement);
 
             newElement = doc.CreateElement("AppendDateAndTime");
