@@ -49,7 +49,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
 			// MemberwiseClone copied the list reference, so the copy gets its own list from
 			// SetupListOfThresholds.Clone instead of sharing it. This reads the field, not the
 			// property, so the lazy creation does not run here.
-			setupThresholdsCopy.setupListOfThresholds = (SetupListOfThresholds)setupListOfThresholds.Clone();
+			setupThresholdsCopy.setupListOfThresholds = setupListOfThresholds == null ? null : (SetupListOfThresholds)setupListOfThresholds.Clone();
 			return setupThresholdsCopy;
 		}
     }
