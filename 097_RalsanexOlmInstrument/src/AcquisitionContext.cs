@@ -577,11 +577,14 @@ namespace Ralsanex.Olm.Instrument
                         }
                     }
                     Single[] newSamples = trimmedSplitData.SummedSamples;
-                    // oldSamples is indexed from 0 for each new sample, so the existing trace must
-                    // hold at least as many samples as the trimmed new data.
+                    // oldSamples is indexed from the sample at the trimmed data's start time, so
+                    // each new sample is added to the old sample at the same trace time.
+                    int sampleOffset = (int)Math.Round(
+                        (trimmedSplitData.ConvertSampleIndexToTraceTime(0) - oldAcqData.ConvertSampleIndexToTraceTime(0))
+                        / (oldAcqData.ConvertSampleIndexToTraceTime(1) - oldAcqData.ConvertSampleIndexToTraceTime(0)));
                     for (int i = 0; i < newSamples.Length; ++i)
                     {
-                        oldSamples[i] = oldSamples[i] + newSamples[i];
+                        oldSamples[sampleOffset + i] = oldSamples[sampleOffset + i] + newSamples[i];
                     }
                     // (  sum (a-b)^2 )
                     // (____________ )^1/2
