@@ -385,12 +385,13 @@ namespace Ralsanex.Olm.Instrument
 			WavelengthSelectionCollection retVal = new WavelengthSelectionCollection();
 			foreach(WavelengthSelection wl in this.Items)
 				{
-				// WavelengthSelection itself does not declare ICloneable, so an item is only
-				// deep-copied when its runtime type implements it. Otherwise both collections
-				// share the same instance.
+				// WavelengthSelection itself does not declare ICloneable, so an item whose runtime
+				// type implements it is copied through it, and any other item through its own Clone.
 				System.ICloneable cloneable = wl as System.ICloneable;
 				if(cloneable != null)
 					retVal.Add((WavelengthSelection)cloneable.Clone());
+				else if(wl != null)
+					retVal.Add((WavelengthSelection)wl.Clone());
 				else
 					retVal.Add(wl);
 				}
