@@ -193,7 +193,7 @@ namespace Ralsanex.Olm.Instrument
 
         // If there are more than 3 wavelengths, add a 4-way combination
         if (darkPortMultiSelectCandidates.Count > 3)
-          darkPortWavelengthsSelections.Add(new WavelengthSelection((double[])darkPortWavelengths.Clone()));
+          darkPortWavelengthsSelections.Add(new WavelengthSelection(darkPortMultiSelectCandidates.GetRange(0, 4).ToArray()));
       }
 
       for (int i = 0; i < livePortWavelengths.Length; i++)
@@ -222,7 +222,7 @@ namespace Ralsanex.Olm.Instrument
 
         // If there are more than 3 wavelengths, add a 4-way combination
         if (livePortWavelengths.Length > 3)
-          livePortWavelengthsSelections.Add(new WavelengthSelection((double[])livePortWavelengths.Clone()));
+          livePortWavelengthsSelections.Add(new WavelengthSelection(new double[] { livePortWavelengths[0], livePortWavelengths[1], livePortWavelengths[2], livePortWavelengths[3] }));
       }
 
     }
