@@ -77,13 +77,13 @@ namespace Ralsanex.Olm.Instrument.Step
 
 					FillLinkElements(maxIndexWave, 0);
 
-					// Without a stored result for this wavelength, the first stored result is used
-					// (the object itself is relabelled), or a fixed 33/55 result is made.
+					// Without a stored result for this wavelength, a copy of the first stored result is
+					// used, or a fixed 33/55 result is made.
 					LinkResult linkResultsSimul = simulMeasure.LinkResults.FindByWavelength(wavelengthsToAcquire[maxIndexWave]);
 					if (linkResultsSimul == null)
 					{
 						if (simulMeasure.LinkResults.Count > 0)
-							linkResultsSimul = (LinkResult) simulMeasure.LinkResults[0];
+							linkResultsSimul = (LinkResult) simulMeasure.LinkResults[0].Clone();
 						else
 						{
 							linkResultsSimul = new LinkResult();
