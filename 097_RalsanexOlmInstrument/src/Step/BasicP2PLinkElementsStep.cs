@@ -159,9 +159,12 @@ namespace Ralsanex.Olm.Instrument.Step
             AcquisitionData ad_inj = measureAcqData;
 
             // injacqdata stays null when no connection-validation trace matched the pulse, gain
-            // and wavelength, so this line needs that earlier trace to exist.
-            ad_inj.PulseSamplingDelay = injacqdata.PulseSamplingDelay;
-            ad_inj.RangeStart = injacqdata.RangeStart;
+            // and wavelength, so these values are copied only when that earlier trace exists.
+            if (injacqdata != null)
+            {
+                ad_inj.PulseSamplingDelay = injacqdata.PulseSamplingDelay;
+                ad_inj.RangeStart = injacqdata.RangeStart;
+            }
 
             currentTraceAttributes = new string[] { OlmMeasurement.TraceConnectionValidationAttribute, OlmMeasurement.TraceEarlyAnalysisAttribute, OlmMeasurement.TraceFinalAnalysisAttribute, "Goal=\"InjectionAndInternalFiber\"" };
             analyseAndUpdateUI = true;
@@ -170,7 +173,7 @@ namespace Ralsanex.Olm.Instrument.Step
                 // Adds back the SNR of the earlier averages; e.g. 3 times as many previous
                 // averages as new ones gives 5*log10(sqrt(4)) ≈ 1.5 dB. The division is integer if
                 // both counts are integers.
-                double injdr = ad_inj.RmsNoiseLinkLoss + 5 * Math.Log10(Math.Sqrt(1 + injacqdata.NumberOfAverages / ad_inj.NumberOfAverages));
+                double injdr = ad_inj.RmsNoiseLinkLoss + 5 * Math.Log10(Math.Sqrt(1 + (injacqdata != null ? injacqdata.NumberOfAverages : 0) / ad_inj.NumberOfAverages));
                 // The high-SNR injection target sits 5 dB above the measured injection range but
                 // never above the overall drTarget.
                 hiSnrInjDrTarget = Math.Min(injdr + 5, drTarget);
@@ -248,15 +251,15 @@ namespace Ralsanex.Olm.Instrument.Step
                     // step.
                     if (prec == null)
                     {
-                        prec = FindAcqSpecResolutionPriorityWithRmsNoise(acqSpecs, higherAttAcq, TimeSpan.FromSeconds(sliceAcqTime), requiredLow, 1.01, requiredSaturation, rms);
+                        prec = FindAcqSpecResolutionPriorityWithRmsNoise(acqSpecs, higherAttAcq, TimeSpan.FromSeconds(sliceAcqTime), 1.01, requiredLow, requiredSaturation, rms);
                     }
                     if (prec == null)
                     {
-                        prec = FindAcqSpecResolutionPriorityWithRmsNoise(acqSpecs, higherAttAcq, TimeSpan.FromSeconds(2*sliceAcqTime), requiredLow, 0.7, requiredSaturation, rms);
+                        prec = FindAcqSpecResolutionPriorityWithRmsNoise(acqSpecs, higherAttAcq, TimeSpan.FromSeconds(2*sliceAcqTime), 0.7, requiredLow, requiredSaturation, rms);
                     }
                     if (prec == null)
                     {
-                        prec = FindAcqSpecResolutionPriorityWithRmsNoise(acqSpecs, higherAttAcq, TimeSpan.FromSeconds(2*sliceAcqTime), requiredLow, 1.01, requiredSaturation, rms);
+                        prec = FindAcqSpecResolutionPriorityWithRmsNoise(acqSpecs, higherAttAcq, TimeSpan.FromSeconds(2*sliceAcqTime), 1.01, requiredLow, requiredSaturation, rms);
                     }
 
                     if (prec == null)
@@ -337,9 +340,9 @@ namespace Ralsanex.Olm.Instrument.Step
                 if (filteredSpecs.Count == 0)
                 {
                     drTarget = Math.Min(drTarget, estimatedLinkLoss + noiseMarginRmsSat);
-                    // This refilters the set that just came back empty, so it stays empty. The
+                    // This refilters the deadzone-filtered specs against the lowered target. The
                     // next check then falls back to all acqSpecs.
-                    filteredSpecs = filteredSpecs.FilterAcqSpecLinkLoss(100d, drTarget);
+                    filteredSpecs = acqSpecs.FilterByDeadzone(17.0d, TDR).FilterAcqSpecLinkLoss(100d, drTarget);
                 }
                 if (filteredSpecs.Count == 0)
                 {
@@ -359,6 +362,7 @@ namespace Ralsanex.Olm.Instrument.Step
                     {
                         double diffd = query.AcquisitionTime.TotalSeconds - highTime.TotalSeconds;
                         highTime = query.AcquisitionTime;
+                        fixedTime = highTime.TotalSeconds;
                         allowedAcqTime = TimeSpan.FromSeconds(allowedAcqTime.TotalSeconds + diffd);
                         remainingAcqTime = TimeSpan.FromSeconds(remainingAcqTime.TotalSeconds + diffd);
                     }
