@@ -52,8 +52,7 @@ namespace Ralsanex.Olm.Instrument.Step
                 .ConvertDistanceToTimeOfFlight(acquisitionContext.Measure.LinkLength
                 + acquisitionContext.Measure.LaunchFiberLength +acquisitionContext.Measure.ReceiveFiberLength);
             
-            // Each matching trace updates the running maximum and then multiplies it by 0.99. So
-            // with several traces, the earlier ones are shrunk more than once. If no trace
+            // Each matching trace's range end, scaled by 0.99, updates the running maximum. If no trace
             // matches, the result stays -∞, and endOfTrace then excludes every trace.
             double maxRangePreviousTrace = double.NegativeInfinity;
             foreach (SinglePulseTrace spt in acquisitionContext.SinglePulseTraces)
@@ -62,7 +61,7 @@ namespace Ralsanex.Olm.Instrument.Step
                     continue;
                 else
                     maxRangePreviousTrace = Math.Max(maxRangePreviousTrace, 
-                        spt.AcquisitionDatas[0].RangeEnd) * 0.99;
+                        spt.AcquisitionDatas[0].RangeEnd * 0.99);
             }
             endOfTrace = Math.Min(endOfTrace, maxRangePreviousTrace);
             // The required noise floor sits 8 above the spread of event levels. For example,
@@ -224,6 +223,11 @@ namespace Ralsanex.Olm.Instrument.Step
                     double specNoiseLimit = Math.Min(Math.Max(0, acqData.SaturationLinkLoss) + specLowText, specsSubset.MaxRmsNoiseLinkLoss) - 0.01;
                     specsSubset = specsSubset.FilterAcqSpecLinkLoss(100, specNoiseLimit);
                     spec = specsSubset.FindQuickestAcqSpec(100, specNoiseLimit);
+                }
+
+                if (spec == null)
+                {
+                    return null;
                 }
 
                 // Acquisitions are never shorter than 200 ms.
