@@ -274,7 +274,7 @@ namespace Ralsanex.Platform.GPS.Service
                 int index = data.IndexOf('*');
 
                 // There should be some data in between
-                if (index > 0)
+                if (index > 1)
                 {
                     // Advance by one from the beginning because only the data
                     // that comes after 
@@ -441,7 +441,7 @@ namespace Ralsanex.Platform.GPS.Service
                     // Altitude must be specified in meters(fields[10] == 'M'), we aren't going
                     // to convert units for them
                     if (fields[10].ToUpper() == "M")
-                        double.TryParse(fields[9], out altitude);
+                        double.TryParse(fields[9], NumberStyles.Float, CultureInfo.InvariantCulture, out altitude);
                 }
             }
 
@@ -539,7 +539,7 @@ namespace Ralsanex.Platform.GPS.Service
                 latitude = DecodeNMEACoordinate(fields[3], fields[4]) as Latitude;
                 longitude = DecodeNMEACoordinate(fields[5], fields[6]) as Longitude;
                 double knots = 0;
-                double.TryParse(fields[7], out knots);
+                double.TryParse(fields[7], NumberStyles.Float, CultureInfo.InvariantCulture, out knots);
                 // Speed arrives in knots and is stored in km/h, with 1 knot = 1.852 km/h, so
                 // '10.0' gives 18.52. A failed parse gives 0.
                 speed = knots * 1.852;
@@ -547,7 +547,7 @@ namespace Ralsanex.Platform.GPS.Service
                 if (speed != 0 && fields[8].Length > 0)
                 {
                     double temp;
-                    if (double.TryParse(fields[8], out temp))
+                    if (double.TryParse(fields[8], NumberStyles.Float, CultureInfo.InvariantCulture, out temp))
                         trackAngle = temp;
                 }
 
@@ -707,7 +707,7 @@ namespace Ralsanex.Platform.GPS.Service
                 ushort.TryParse(coordinate.Substring(0, (2 + indicator.Value)), out degrees);
 
                 // Parse out the minutes that follow the degrees
-                double.TryParse(coordinate.Substring((2 + indicator.Value)), out minutes);
+                double.TryParse(coordinate.Substring((2 + indicator.Value)), NumberStyles.Float, CultureInfo.InvariantCulture, out minutes);
 
                 // Check to be sure the minutes are within range.
                 // Latitude can have only up to 90 degrees
@@ -715,6 +715,8 @@ namespace Ralsanex.Platform.GPS.Service
                 if (minutes < 0.0 || minutes >= 60.0 || degrees > (90 * indicator + 90))
                     return null;
             }
+            else
+                return null;
 
             // '4312.9279' with 'N' gives Latitude(43, 12.9279). '07651.5883' with 'W' gives
             // Longitude(-76, -51.5883); the sign is applied to both degrees and minutes. The
