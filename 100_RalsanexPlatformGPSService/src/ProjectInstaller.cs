@@ -116,14 +116,16 @@ namespace Ralsanex.Platform.GPS.Service
         {
             // The service was registered in the SCM, so it should be able
             // to be started immediately.
-            ServiceController sc = new ServiceController(GpsServiceInstaller.ServiceName);
-            // The SCM entry exists by now. If the service is not Running within StartStopTimeout
-            // seconds (10), WaitForStatus throws a TimeoutException out of this method, and the
-            // log entry below is not written.
-            sc.Start();
+            using (ServiceController sc = new ServiceController(GpsServiceInstaller.ServiceName))
+            {
+                // The SCM entry exists by now. If the service is not Running within StartStopTimeout
+                // seconds (10), WaitForStatus throws a TimeoutException out of this method, and the
+                // log entry below is not written.
+                sc.Start();
 
-            // Wait for service to start
-            sc.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 0, StartStopTimeout));
+                // Wait for service to start
+                sc.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 0, StartStopTimeout));
+            }
 
             EventLog.WriteEntry(ServiceName, "Service was installed successully.",
                 EventLogEntryType.Information);
@@ -140,14 +142,19 @@ namespace Ralsanex.Platform.GPS.Service
         protected override void OnBeforeUninstall(IDictionary savedState)
         {
             // Service must be stopped first...
-            ServiceController sc = new ServiceController(GpsServiceInstaller.ServiceName);
-            // The service must be stopped before its SCM entry is removed. Stop throws
-            // InvalidOperationException when the service cannot be stopped, which ends the
-            // uninstall here.
-            sc.Stop();
+            using (ServiceController sc = new ServiceController(GpsServiceInstaller.ServiceName))
+            {
+                // The service must be stopped before its SCM entry is removed. Stop throws
+                // InvalidOperationException when the service cannot be stopped, which ends the
+                // uninstall here.
+                if (sc.Status != ServiceControllerStatus.Stopped)
+                {
+                    sc.Stop();
 
-            // Wait for service to stop
-            sc.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, StartStopTimeout));
+                    // Wait for service to stop
+                    sc.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, StartStopTimeout));
+                }
+            }
 
             // Removal starts only after the service has stopped or the 10-second wait has thrown.
             base.OnBeforeUninstall(savedState);
