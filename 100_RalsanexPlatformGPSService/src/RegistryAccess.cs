@@ -17,13 +17,19 @@ namespace Ralsanex.Platform.GPS.Service
                 "SOFTWARE",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
 
+            RegistryKey parent = regkey;
             regkey = regkey.CreateSubKey(
                 "Ralsanex",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
+            parent = regkey;
             regkey = regkey.CreateSubKey(
                 "GPS",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
+
+            regkey.Close();
         }
 
         /// <summary>
@@ -44,13 +50,17 @@ namespace Ralsanex.Platform.GPS.Service
                     "SOFTWARE",
                     RegistryKeyPermissionCheck.ReadWriteSubTree);
 
+                RegistryKey parent = regkey;
                 regkey = regkey.CreateSubKey(
                     "Ralsanex",
                     RegistryKeyPermissionCheck.ReadWriteSubTree);
+                parent.Close();
 
+                parent = regkey;
                 regkey = regkey.CreateSubKey(
                     "GPS",
                     RegistryKeyPermissionCheck.ReadWriteSubTree);
+                parent.Close();
 
                 regkey.SetValue("SavedGeocoordinate", data, RegistryValueKind.Binary);
                 regkey.Flush();
@@ -66,17 +76,22 @@ namespace Ralsanex.Platform.GPS.Service
                     "SOFTWARE",
                     RegistryKeyPermissionCheck.ReadWriteSubTree);
 
+            RegistryKey parent = regkey;
             regkey = regkey.CreateSubKey(
                 "Ralsanex",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
+            parent = regkey;
             regkey = regkey.CreateSubKey(
                 "GPS",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
             // A missing value reads as an empty array. Any exception while rebuilding the position
             // yields null rather than failing the caller.
             byte[] data = (byte[])regkey.GetValue("SavedGeocoordinate", new byte[0]);
+            regkey.Close();
             Geocoordinate lastPosition = null;
             try
             {
@@ -115,18 +130,24 @@ namespace Ralsanex.Platform.GPS.Service
                 "SOFTWARE",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
 
+            RegistryKey parent = regkey;
             regkey = regkey.CreateSubKey(
                 "Ralsanex",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
+            parent = regkey;
             regkey = regkey.CreateSubKey(
                 "GPS",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
             for (int i = 0; i < baudList.Count; i++)
             {
                 regkey.SetValue(string.Format("BaudRate{0}", i.ToString()), baudList[i], RegistryValueKind.DWord);
             }
+            // Ends the list at the new count, since GetBaudList stops at the first missing entry.
+            regkey.DeleteValue(string.Format("BaudRate{0}", baudList.Count.ToString()), false);
 
             regkey.Flush();
             regkey.Close();
@@ -140,13 +161,17 @@ namespace Ralsanex.Platform.GPS.Service
                 "SOFTWARE",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
 
+            RegistryKey parent = regkey;
             regkey = regkey.CreateSubKey(
                 "Ralsanex",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
+            parent = regkey;
             regkey = regkey.CreateSubKey(
                 "GPS",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
             int index = 0;
             while (true)
@@ -178,13 +203,17 @@ namespace Ralsanex.Platform.GPS.Service
                 "SOFTWARE",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
 
+            RegistryKey parent = regkey;
             regkey = regkey.CreateSubKey(
                 "Ralsanex",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
+            parent = regkey;
             regkey = regkey.CreateSubKey(
                 "GPS",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
             // ExcludedUarts must be a multi-string value. Any other type makes the cast give null
             // and the result an empty list.
@@ -208,13 +237,17 @@ namespace Ralsanex.Platform.GPS.Service
                 "SOFTWARE",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
 
+            RegistryKey parent = regkey;
             regkey = regkey.CreateSubKey(
                 "Ralsanex",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
+            parent = regkey;
             regkey = regkey.CreateSubKey(
                 "GPS",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
             // Manual mode is on only for DWORD 1 or string "1". A missing value or anything else
             // means automatic detection.
@@ -241,13 +274,17 @@ namespace Ralsanex.Platform.GPS.Service
                 "SOFTWARE",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
 
+            RegistryKey parent = regkey;
             regkey = regkey.CreateSubKey(
                 "Ralsanex",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
+            parent = regkey;
             regkey = regkey.CreateSubKey(
                 "GPS",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
             // Accepts a DWORD port number from 1 to 255, e.g. 3 gives "COM3". It also accepts a
             // string such as "com3:", which gives "COM3". Anything else, including the empty
@@ -255,6 +292,7 @@ namespace Ralsanex.Platform.GPS.Service
             object com = regkey.GetValue(
                 "tty",
                 string.Empty);
+            regkey.Close();
 
             if (com is Int32)
             {
@@ -308,13 +346,17 @@ namespace Ralsanex.Platform.GPS.Service
                 "SOFTWARE",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
 
+            RegistryKey parent = regkey;
             regkey = regkey.CreateSubKey(
                 "Ralsanex",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
+            parent = regkey;
             regkey = regkey.CreateSubKey(
                 "GPS",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
+            parent.Close();
 
             regkey.SetValue("tty", comNumber, RegistryValueKind.DWord);
 
