@@ -24,7 +24,7 @@ namespace Ralsanex.Platform.GPS.Service
         /// Zero means no detection is in progress; DetectGPS raises it to the port count and each
         /// thread decrements it on exit.
         /// </summary>
-        private static int scanPortThreadExited;
+        private static int scanPortThreadExited = 0;
         private List<int> baudRateToTest;
         private ManualResetEvent scanPortThreadSignal;
         private ManualResetEvent scanPortThreadCompletedSignal;
@@ -35,7 +35,6 @@ namespace Ralsanex.Platform.GPS.Service
 
         public SerialDetection()
         {
-            scanPortThreadExited = 0;
             this.scanPortThreadCompletedSignal = null;
             this.serialPortLock = new object();
             // The order saved in the registry is used when present. Otherwise the built-in order
@@ -144,11 +143,13 @@ namespace Ralsanex.Platform.GPS.Service
                     this.scanPortThreadSignal = new ManualResetEvent(false);
                     ScanPortThreadTemp.Start();
                     this.scanPortThreadSignal.WaitOne();
+                    this.scanPortThreadSignal.Close();
                 }
 
                 // Set by whichever thread brings the counter to zero, so this returns only after
                 // every scan thread has exited.
                 this.scanPortThreadCompletedSignal.WaitOne();
+                this.scanPortThreadCompletedSignal.Close();
                 this.scanPortThreadCompletedSignal = null;
             }
 
