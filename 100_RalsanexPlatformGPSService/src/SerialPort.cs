@@ -246,7 +246,7 @@ namespace Ralsanex.Platform.GPS.Service
             }
             set
             {
-                if (timeout <= 0)
+                if (value <= 0)
                 {
                     throw new ArgumentOutOfRangeException("Timeout must greater than 0");
                 }
@@ -324,7 +324,7 @@ namespace Ralsanex.Platform.GPS.Service
             }
         }
 
-        public int BufferSize { get; set; }
+        public int BufferSize { get { return bufferSize; } set { bufferSize = value; } }
 
         public int MaxLineLength { get; set; }
 
@@ -360,6 +360,7 @@ namespace Ralsanex.Platform.GPS.Service
                 try
                 {
                     //Open Serial Port and init the communication
+                    Close();
                     this.comPortHandle = CreateFile(@"\\.\COM" + portNumber.ToString(),
                         GENERIC_READ | GENERIC_WRITE,
                         0,                    //  must be opened with exclusive-access
@@ -388,6 +389,12 @@ namespace Ralsanex.Platform.GPS.Service
                         string initString = string.Format("baud={0} parity={1} data={2} stop={3}", BaudRate, PARITY, DataBit, StopBit);
 
                         success = BuildCommDCB(initString, ref dcb);
+
+                        if (success == 0)
+                        {
+                            string errorMessage = new Win32Exception().Message;
+                            throw new IOException("Unable to build COM state " + errorMessage);
+                        }
 
                         //Set the parity value
                         dcb.Parity = Convert.ToByte(Parity);
@@ -435,6 +442,7 @@ namespace Ralsanex.Platform.GPS.Service
                 {
                     // Rewraps every failure, including the IOExceptions above, so callers only
                     // need to catch IOException. The original exception is kept as the inner one.
+                    Close();
                     throw new IOException(ex.Message, ex);
                 }
                 // Reached only on success; any text left from an earlier session is dropped.
