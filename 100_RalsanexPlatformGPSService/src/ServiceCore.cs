@@ -111,8 +111,8 @@ namespace Ralsanex.Platform.GPS.Service
         /// <returns></returns>
         protected override bool OnPowerEvent(PowerBroadcastStatus powerStatus)
         {
-            // Called only because CanHandlePowerEvent is true. Only the suspend query and the
-            // resume after a suspend reach ServiceLogic; all other statuses are ignored.
+            // Called only because CanHandlePowerEvent is true. Only the suspend query, its cancel and
+            // the resume after a suspend reach ServiceLogic; all other statuses are ignored.
             switch (powerStatus)
             {
                 // Enter Suspend
@@ -122,8 +122,9 @@ namespace Ralsanex.Platform.GPS.Service
                     serviceLogic.PrepareForSuspend();
                     break;
 
-                // Resume from Suspend (Success)
+                // Resume from Suspend (Success), or a suspend that was queried and then canceled
                 case PowerBroadcastStatus.ResumeSuspend:
+                case PowerBroadcastStatus.QuerySuspendFailed:
                     serviceLogic.PrepareforResume();
                     break;
 
@@ -133,7 +134,6 @@ namespace Ralsanex.Platform.GPS.Service
                 case PowerBroadcastStatus.PowerStatusChange:            // Power status has changed.
                 case PowerBroadcastStatus.OemEvent:                     // OEM-defined event occurred.
                 case PowerBroadcastStatus.ResumeAutomatic:              // Resumption from suspension is automatic.
-                case PowerBroadcastStatus.QuerySuspendFailed:           // Request to suspend was canceled.
                 case PowerBroadcastStatus.ResumeCritical:               // Resumption after critical suspension.
                 default:
                     break;

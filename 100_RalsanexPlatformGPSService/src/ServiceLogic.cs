@@ -192,6 +192,7 @@ namespace Ralsanex.Platform.GPS.Service
             //Initialize the IPC channel
             IDictionary props = new Hashtable();
             props["portName"] = IpcChannelName;
+            props["name"] = IpcChannelName;
             props["exclusiveAddressUse"] = false;
             SecurityIdentifier sid = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
             NTAccount account = sid.Translate(typeof(NTAccount)) as NTAccount;
@@ -410,6 +411,20 @@ namespace Ralsanex.Platform.GPS.Service
 
             while (!killSignal)
             {
+                /*
+                 * On suspend or on a new detection request, release the current port so that it is detected again
+                 */
+                if ((gpsPort != null) && (suspendState || Interlocked.CompareExchange(ref mustDetect, 0, 0) != 0))
+                {
+                    if (gpsPort.IsOpen)
+                        gpsPort.Close();
+                    gpsPort.Dispose();
+                    gpsPort = null;
+                    NMEA.Reset();
+                    threadWaitMs = 100;
+                    lock (gpsStatusLock)
+                        gpsStatus = GpsState.GpsNotDetected;
+                }
 
                 /*
                  * If the port is not detected yet or must be re-detected we start again the detection
@@ -550,6 +565,14 @@ namespace Ralsanex.Platform.GPS.Service
                 }
 
                 Thread.Sleep(threadWaitMs);
+            }
+
+            if (gpsPort != null)
+            {
+                if (gpsPort.IsOpen)
+                    gpsPort.Close();
+                gpsPort.Dispose();
+                gpsPort = null;
             }
 
             this.gpsMonitoringExited.Set();
