@@ -33,6 +33,11 @@ namespace Ralsanex.ElvoNix.Pca.Interface {
             finally {
                 // free any resources created by this method
                 // destroy the unmanaged application icon created above
+                foreach (IntPtr hIco in hInstance) {
+                    if (hIco != IntPtr.Zero) {
+                        NativeMethods.DestroyIcon(hIco);
+                    }
+                }
                 foreach (IntPtr hIco in hIcon) {
                     if (hIco != IntPtr.Zero) {
                         NativeMethods.DestroyIcon(hIco);
