@@ -32,7 +32,7 @@ namespace Ralsanex.ElvoNix.Pca.Interface {
             }
             set {
                 int index = searchOperator(key);
-                if (index == -1) {
+                if (index < 0) {
                     Add(value);
                     return;
                 }
