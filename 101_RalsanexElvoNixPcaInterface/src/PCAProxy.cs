@@ -19,12 +19,14 @@ namespace Ralsanex.ElvoNix.Pca.Interface {
         /// <param name="url">The URL.</param>
         public PCAProxy(Type type, string url)
             : base(type) {
+            m_url = url;
+            string objectUri;
 
             /// Finds a channel to the URL.
             foreach (IChannel chan in ChannelServices.RegisteredChannels) {
                 IChannelSender sender = chan as IChannelSender;
                 if (sender != null) {
-                    m_sink = sender.CreateMessageSink(url, null, out url);
+                    m_sink = sender.CreateMessageSink(url, null, out objectUri);
                     if (m_sink != null) {
                         break;
                     }
