@@ -70,10 +70,11 @@ namespace Ralsanex.ElvoNix.Pca.Interface {
                 m_event.Reset();
 
                 // check if the process is opened
-                m_processFound = IsProcessOpen(m_processName1, m_processName2);
+                int found = IsProcessOpen(name1, name2);
+                m_processFound = found;
 
                 // return true if the process was found
-                return m_processFound != 0;
+                return found != 0;
             }
             catch {
                 return false;
