@@ -168,9 +168,10 @@ namespace Ralsanex.ElvoNix.Pca.Interface {
         public static bool GetIsRegistered() {
             try {
                 /// Try opening the key in read access, which if is non-null it means that is installed.
-                RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Dorlerex\ECC");
-                if (key != null && key.GetValue("Environment") != null) {
-                    return true;
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Dorlerex\ECC")) {
+                    if (key != null && key.GetValue("Environment") != null) {
+                        return true;
+                    }
                 }
             }
             catch {
