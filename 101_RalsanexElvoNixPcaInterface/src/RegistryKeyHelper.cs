@@ -78,11 +78,16 @@ namespace Ralsanex.ElvoNix.Pca.Interface
                         {
                             m_doc.Load(FileName);
                         }
-                        catch
+                        catch (XmlException)
                         {
-                            // A malformed or unreadable file is replaced by the default document,
+                            // A malformed file is replaced by the default document,
                             // so its old contents are lost on the next save.
                             load = false;
+                        }
+                        catch
+                        {
+                            m_doc = null;
+                            throw;
                         }
                     }
 
@@ -112,6 +117,13 @@ namespace Ralsanex.ElvoNix.Pca.Interface
             }
             catch
             {
+            }
+            finally
+            {
+                if (platformKeyboard != null)
+                {
+                    platformKeyboard.Close();
+                }
             }
             return String.Empty;
         }
