@@ -34,13 +34,13 @@ namespace Ralsanex.Protocol.Instrument.TFConnectorDatacom
 
             // Dictionary.Add throws ArgumentException on a duplicate key, so each interface type
             // may appear only once per table.
-            m_ethernetSpeedList.Add(InterfaceType.ElectricalRj45100, ESpeed.ESpeed_10M);
+            m_ethernetSpeedList.Add(InterfaceType.ElectricalRj45100, ESpeed.ESpeed_100M);
             m_ethernetSpeedList.Add(InterfaceType.ElectricalRj45100ForOpticalTest, ESpeed.ESpeed_100M);
             m_ethernetSpeedList.Add(InterfaceType.ElectricalRj451000ForOpticalTest, ESpeed.ESpeed_1G);
 
             m_ethernetSpeedList.Add(InterfaceType.Optical100ForMeasuringElectrical, ESpeed.ESpeed_100M);
             m_ethernetSpeedList.Add(InterfaceType.Optical1000ForMeasuringElectrical, ESpeed.ESpeed_1G);
-            m_ethernetSpeedList.Add(InterfaceType.OpticalForwarding100FD, ESpeed.ESpeed_2_5G);
+            m_ethernetSpeedList.Add(InterfaceType.OpticalForwarding100FD, ESpeed.ESpeed_100M);
             m_ethernetSpeedList.Add(InterfaceType.OpticalOnWan, ESpeed.ESpeed_10G);
 
             m_fcSpeedList = new Dictionary<InterfaceType, EFcSpeed>();
