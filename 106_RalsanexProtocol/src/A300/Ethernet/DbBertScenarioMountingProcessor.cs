@@ -145,9 +145,6 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 if (msgBoxResult == DialogResult.Yes)
                 {
                     ModelProvider.EthernetPortConfigurationModel.FlowControl = EFlowControl.FlowControlNone;
-                    // Accepting the flow control change sets the flag back to true, so a refusal
-                    // of the duplex prompt is overridden if this prompt is accepted.
-                    applicationNeeAutoSwitch = true;
                 }
                 else
                 {

@@ -193,8 +193,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 }
                 else
                 {
-                    // Declining keeps half duplex and blocks activation, though the flow-control
-                    // check below can set it back to true.
+                    // Declining keeps half duplex and blocks activation.
                     canActivateAppScenario = false;
                 }
             }
@@ -209,9 +208,6 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 if (res == System.Windows.Forms.DialogResult.Yes)
                 {
                     ModelProvider.EthernetPortConfigurationModel.FlowControl = Protocol.Instrument.Interop.EFlowControl.FlowControlNone;
-                    // This overwrites a false left by a declined half-duplex prompt, so accepting
-                    // this prompt allows activation even with half duplex still set.
-                    canActivateAppScenario = true;
                 }
                 else
                 {
