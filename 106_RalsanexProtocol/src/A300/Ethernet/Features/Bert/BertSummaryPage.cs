@@ -120,6 +120,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
                 m_scenarioUIElementsProvider.SpeedElementChanged += m_scenarioUIElementsProvider_SpeedElementChanged;
             }
             m_sdtConfigurationPageModel.ModelChanged += m_sdtConfigurationPageModel_ModelChanged;
+            m_testStatisticsPageModel.ModelChanged += m_testStatisticsPageModel_ModelChanged;
             m_sdtStatisticsPageModel.ModelChanged += m_sdtStatisticsPageModel_ModelChanged;
             m_patternPageModel.ModelChanged += m_patternPageModel_ModelChanged;
             m_expertModeBertPageModel.ModelChanged += m_expertModeBertPageModel_ModelChanged;
@@ -154,6 +155,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             m_expertModeBertPageModel.ModelChanged -= m_expertModeBertPageModel_ModelChanged;
             m_expertModePageModel.ModelChanged -= m_expertModePageModel_ModelChanged;
             m_sdtConfigurationPageModel.ModelChanged -= m_sdtConfigurationPageModel_ModelChanged;
+            m_testStatisticsPageModel.ModelChanged -= m_testStatisticsPageModel_ModelChanged;
             m_sdtStatisticsPageModel.ModelChanged -= m_sdtStatisticsPageModel_ModelChanged;
 
             m_patternPageModel.Release();
@@ -183,6 +185,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
         private void m_sdtConfigurationPageModel_ModelChanged(object sender, EventArgs e)
         {
             UpdateSdtConfigurationControls();
+        }
+
+        private void m_testStatisticsPageModel_ModelChanged(object sender, EventArgs e)
+        {
+            UpdateTestControls();
         }
 
         /// <summary>
