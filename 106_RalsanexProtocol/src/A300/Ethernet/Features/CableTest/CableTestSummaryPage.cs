@@ -513,7 +513,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
                 else
                 {
                     m_txtWireMapResult.Text = m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(m_cableTestPageModel.WireMapTyped.Value).Value)
-                        + SPACE + m_cableTestPageModel.StringLoader.At + SPACE + getDistanceToFault(unit) + m_cableTestPageModel.StringLoader.GetStringMeter();
+                        + SPACE + m_cableTestPageModel.StringLoader.At + SPACE + getDistanceToFault(unit) + SPACE + m_cableTestPageModel.StringLoader.GetStringMeter();
                 }
             }
             else
