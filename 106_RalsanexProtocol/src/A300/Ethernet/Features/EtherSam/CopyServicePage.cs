@@ -114,8 +114,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // ends, including when an exception is caught.
             using (var act = DefaultUIActivityIndicator.ScopeIndication(WorkContext.Services.GetService<IGlobalizationServices>().GetString(LanguageDesign.ID, "Design.Common.Message.PleaseWait"), FindForm()))
             {
-                // Any exception from collecting targets or copying ends here without a message,
-                // and the page stays as it was.
+                // Any exception from collecting targets or copying goes to the client exception handler,
+                // which shows its text, and the page stays as it was.
                 try
                 {
                     // When no rows are ticked, the copy is still requested, with an empty target
@@ -130,8 +130,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     }
                     CopyStream((FilterStreamNumber)m_cbCopyService.SelectedItem, targetStreamIndexes);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ClientExceptionHandler.Handle(ex);
                 }
             }
         }
