@@ -578,7 +578,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_txtMaxLatency.AvsRegistrationName = null;
             this.m_txtMaxLatency.BackColor = System.Drawing.SystemColors.Window;
-            this.m_txtMaxLatency.ControlIDString = "m_txtframeLosslr";
+            this.m_txtMaxLatency.ControlIDString = "m_txtMaxLatency";
             this.m_txtMaxLatency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtMaxLatency.Label = this.m_lblMaxLatency;
             this.m_txtMaxLatency.Location = new System.Drawing.Point(480, 144);
