@@ -201,6 +201,14 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         /// </summary>
         protected override void UnregisterForEvents()
         {
+            foreach (Control autoClearPPLOSControl in m_streamSelector.StreamPanel.Controls)
+            {
+                if (autoClearPPLOSControl is Ralsanex.Protocol.Services.UI.Controls.PushDownButton)
+                {
+                    ((Ralsanex.Protocol.Services.UI.Controls.PushDownButton)autoClearPPLOSControl).CheckedChangeCommitted -= new EventHandler(m_streamButtons_CheckedChangeCommitted);
+                }
+            }
+
             if (m_scenarioUIElementsProvider != null)
             {
                 m_scenarioUIElementsProvider.SpeedElementChanged -= m_scenarioUIElementsProvider_SpeedElementChanged;
@@ -279,7 +287,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
              // The first button's text is a localized label, not a number, so it keeps the default
              // ID of 1. The other buttons carry their number as text. A parse failure leaves 0,
              // which becomes -1 after the decrement.
-             if (strID != globalizationManager.GetString(LanguageStream.ID, "Stream.TrafficStreams.TrafficStreamIdentifier1"))
+             if (strID != globalizationManager.GetString(LanguageEtherSam.ID, "Stream.TrafficStreams.TrafficStreamIdentifier1"))
              {
                  int.TryParse(((PushDownButton)sender).Text, out  nButtonID);
              }
@@ -296,8 +304,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                  {
                      m_profilePageModelRL.Stream.SelectedIndex = nButtonID;
                  }
+                 setSelectedStream((Ralsanex.Protocol.Instrument.Interop.ETrafficStreamIdentifier)nButtonID);
              }
-             setSelectedStream((Ralsanex.Protocol.Instrument.Interop.ETrafficStreamIdentifier)nButtonID);
          }
 
         
@@ -1149,7 +1157,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
          /// <summary>
          /// Button 1 uses the EtherSam string table and buttons 2 to 10 use the Stream table. The
-         /// stream button handler compares the first button's text with the Stream table string.
+         /// stream button handler compares the first button's text with the EtherSam table string.
          /// </summary>
          protected override void LoadStrings()
          {

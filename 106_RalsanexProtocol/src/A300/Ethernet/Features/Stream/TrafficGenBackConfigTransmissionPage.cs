@@ -103,8 +103,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             if (m_isBackgroundStreamSupported)
             {
                 // Only the PushDownButton children of the stream panel are subscribed, because
-                // other controls in the panel do not select streams. The buttons are not
-                // unsubscribed in UnregisterForEvents.
+                // other controls in the panel do not select streams. UnregisterForEvents
+                // unsubscribes them.
                 foreach (Control uiControl in m_streamSelector.StreamPanel.Controls)
                 {
                     if (uiControl is PushDownButton)
@@ -132,6 +132,15 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
         protected override void UnregisterForEvents()
         {
+            foreach (Control uiControl in m_streamSelector.StreamPanel.Controls)
+            {
+                if (uiControl is PushDownButton)
+                {
+                    (uiControl as PushDownButton).CheckedChangeCommitted -=
+                        new EventHandler(m_streamButtons_CheckedChangeCommitted);
+                }
+            }
+
             if (m_scenarioUIElementsProvider != null)
             {
                 m_scenarioUIElementsProvider.SpeedElementChanged -= new EventHandler(m_scenarioUIElementsProvider_SpeedElementChanged);

@@ -92,7 +92,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
     protected override void UnregisterForEvents()
     {
-      // Only the model subscription is removed here.
+      foreach (Control ctrl in m_streamSelector.StreamPanel.Controls)
+      {
+        if (ctrl is PushDownButton)
+        {
+          ((PushDownButton)ctrl).CheckedChangeCommitted -= m_streamButtons_CheckedChangeCommitted;
+        }
+      }
       m_multiStreamConfigPageModel.ModelChanged -= m_trafficGenBackgroundConfigPageModel_ModelChanged;
     }
     #endregion

@@ -122,6 +122,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
         /// </summary>
         protected override void UnregisterForEvents()
         {
+            foreach (var control in m_graphSelector.Controls)
+            {
+                if (control is PushDownButton)
+                    ((PushDownButton)control).CheckedChangeCommitted -=
+                        m_pbtnTestGraph_CheckedChangeCommitted;
+            }
+
             m_rfc2544OverviewPageModel.ModelChanged -= m_rfc2544OverviewPageModel_ModelChanged;
             m_rfc2544OverviewPageModel.Release();
         }
