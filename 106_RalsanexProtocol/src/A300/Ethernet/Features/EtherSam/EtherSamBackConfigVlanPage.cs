@@ -127,6 +127,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         /// </summary>
         protected override void UnregisterForEvents()
         {
+            foreach (Control control in this.m_streamSelector.StreamPanel.Controls)
+            {
+                if (control is PushDownButton)
+                    ((PushDownButton)control).CheckedChangeCommitted -= new EventHandler(m_streamButtons_CheckedChangeCommitted);
+            }
+
             if (m_etherSamVLanPageModelLR != null)
             {
                 // Removing a newly created delegate works because delegate equality compares the
@@ -383,7 +389,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
           
             IGlobalizationServices globalizationServices = WorkContext.Services.GetService<IGlobalizationServices>();
             int streamRawIndex = 1;
-            if (buttonInfo != globalizationServices.GetString(LanguageStream.ID, "Stream.TrafficStreams.TrafficStreamIdentifier1"))
+            if (buttonInfo != globalizationServices.GetString(LanguageEtherSam.ID, "Stream.TrafficStreams.TrafficStreamIdentifier1"))
                 Int32.TryParse(((PushDownButton)sender).Text, out streamRawIndex);
             // Captions are 1-based and model indexes are 0-based. For example, caption "7" becomes
             // index 6.
@@ -1639,7 +1645,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // m_cbVlan2PriorityRtoL
             // 
             this.m_cbVlan2PriorityRtoL.AvsRegistrationName = null;
-            this.m_cbVlan2PriorityRtoL.ControlIDString = "m_cbVlan2Priority";
+            this.m_cbVlan2PriorityRtoL.ControlIDString = "m_cbVlan2PriorityRtoL";
             this.m_cbVlan2PriorityRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan2PriorityRtoL.DropDownHeight = 243;
             this.m_cbVlan2PriorityRtoL.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
