@@ -159,6 +159,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // set when this runs.
             m_etherSamRamConfigPageModel.ModelChanged -= new EventHandler(m_etherSamRamConfigPageModel_ModelChanged);
             m_etherSamRamConfigPageModel.Release();
+            m_dataGridResult.RowClick -= new Ralsanex.Kernos.Windows.Controls.ListViewItemClickDelegate(m_dataGridResult_RowClick);
         }
 
         protected override void OnInitializeView()
