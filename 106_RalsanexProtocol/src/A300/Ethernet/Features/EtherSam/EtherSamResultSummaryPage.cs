@@ -245,10 +245,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     this.m_txtServices.DisplayState = DisplayState.Editable;
                     this.m_txtNetworkConfig.DisplayState = DisplayState.Editable;
                     this.m_subTestSelector.Visible = true;
-                    this.m_servicesTestdataGridResult.Visible = true;
-                    this.m_servicesTestdataGridScroller.Visible = true;
-                    this.m_NetworkConfigTestDataGridResult.Visible = true;
-                    this.m_networkConfigTestdataGridScroller.Visible = true;
+                    this.m_servicesTestdataGridResult.Visible = m_selectedSummaryTable.Value;
+                    this.m_servicesTestdataGridScroller.Visible = m_selectedSummaryTable.Value && m_IsDualTestSetup;
+                    this.m_NetworkConfigTestDataGridResult.Visible = !m_selectedSummaryTable.Value;
+                    this.m_networkConfigTestdataGridScroller.Visible = !m_selectedSummaryTable.Value && m_IsDualTestSetup;
 
                     this.m_lblServiceName.Visible = true;
                     this.m_lblDirection.Visible = true;
