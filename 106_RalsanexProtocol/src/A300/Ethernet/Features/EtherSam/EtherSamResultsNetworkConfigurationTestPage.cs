@@ -1917,7 +1917,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                             if (rows.Count > 0)
                             {
                                 // Any exception thrown while applying rows ends this update
-                                // silently. Rows already written keep their new values.
+                                // and is traced. Rows already written keep their new values.
                                 try
                                 {
                                     foreach (NetworkConfigurationResultTableElement row in rows)
@@ -1939,8 +1939,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                                         }
                                     }
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
+                                    System.Diagnostics.Trace.TraceError(ex.ToString());
                                 }
                             }
                         }
@@ -2001,8 +2002,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                                     }
                                 }
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
+                                System.Diagnostics.Trace.TraceError(ex.ToString());
                             }
                         }
                         break;
