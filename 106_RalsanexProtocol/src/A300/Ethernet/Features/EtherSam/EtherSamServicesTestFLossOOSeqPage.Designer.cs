@@ -537,7 +537,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // m_tbCIRRtoL
             // 
             this.m_tbCIRRtoL.AvsRegistrationName = null;
-            this.m_tbCIRRtoL.ControlIDString = "m_tbCIRLtoR";
+            this.m_tbCIRRtoL.ControlIDString = "m_tbCIRRtoL";
             this.m_tbCIRRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_tbCIRRtoL.Label = null;
             this.m_tbCIRRtoL.Location = new System.Drawing.Point(400, 15);
@@ -693,7 +693,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // m_tbRxFrameCountRtoL
             // 
             this.m_tbRxFrameCountRtoL.AvsRegistrationName = null;
-            this.m_tbRxFrameCountRtoL.ControlIDString = "m_tbRxFrameCountLtoR";
+            this.m_tbRxFrameCountRtoL.ControlIDString = "m_tbRxFrameCountRtoL";
             this.m_tbRxFrameCountRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_tbRxFrameCountRtoL.Label = null;
             this.m_tbRxFrameCountRtoL.Location = new System.Drawing.Point(113, 15);
