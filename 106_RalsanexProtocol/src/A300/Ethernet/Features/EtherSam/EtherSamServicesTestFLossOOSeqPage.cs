@@ -715,6 +715,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         private void UpdateDependentControls()
         {
             setTransmitRateUnitLabel();
+            setConfiguredValuesLR((ETrafficStreamIdentifier)m_streamNumber);
+            if (m_IsDualTestSetup)
+            {
+                setConfiguredValuesRL((ETrafficStreamIdentifier)m_streamNumber);
+            }
         }
 
      
