@@ -298,11 +298,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                 {
                     if (m_etherSamServicesTestFLossOOSeqPageModelLR[m_streamNumber] != null)
                     {
+                        m_etherSamServicesTestFLossOOSeqPageModelLR[m_streamNumber].ModelChanged -= m_etherSamServicesTestFLossOOSeqPageModelLR_ModelChanged;
                         m_etherSamServicesTestFLossOOSeqPageModelLR[m_streamNumber].ModelChanged += m_etherSamServicesTestFLossOOSeqPageModelLR_ModelChanged;
                     }
 
                     if (m_IsDualTestSetup && m_etherSamServicesTestFLossOOSeqPageModelRL[m_streamNumber] != null)
                     {
+                        m_etherSamServicesTestFLossOOSeqPageModelRL[m_streamNumber].ModelChanged -= m_etherSamServicesTestFLossOOSeqPageModelRL_ModelChanged;
                         m_etherSamServicesTestFLossOOSeqPageModelRL[m_streamNumber].ModelChanged += m_etherSamServicesTestFLossOOSeqPageModelRL_ModelChanged;
 
                     }

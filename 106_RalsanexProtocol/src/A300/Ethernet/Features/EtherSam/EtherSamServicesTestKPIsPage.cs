@@ -276,10 +276,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     ///Registering for remaining set of module model events (stream KPIs)
                     if (m_etherSamKpisPageModelLR[m_streamNumber] != null)
                     {
+                        m_etherSamKpisPageModelLR[m_streamNumber].ModelChanged -= new EventHandler(m_etherSamKpisPageModelLR_ModelChanged);
                         m_etherSamKpisPageModelLR[m_streamNumber].ModelChanged += new EventHandler(m_etherSamKpisPageModelLR_ModelChanged);
                     }
                     if (m_IsDualTestSetup && m_etherSamKpisPageModelRL[m_streamNumber] != null)
                     {
+                        m_etherSamKpisPageModelRL[m_streamNumber].ModelChanged -= new EventHandler(m_etherSamKpisPageModelRL_ModelChanged);
                         m_etherSamKpisPageModelRL[m_streamNumber].ModelChanged += new EventHandler(m_etherSamKpisPageModelRL_ModelChanged);
                     }
                 }
