@@ -104,7 +104,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         {
             m_profilePageModel.Release();
             m_etherSamMacIpUdpPageModelLR.ModelChanged -= m_etherSamMacIpUdpPageModelLR_ModelChanged;
-            m_etherSamMacIpUdpPageModelLR.Release();
         }
 
         private void m_etherSamMacIpUdpPageModelLR_ModelChanged(object sender, EventArgs e)
@@ -508,7 +507,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         protected override void OnInitializeView()
         {
             var pageModelId = new PageModelID(typeof(EtherSamMacIpUdpPageModel), 1);
-            // This page model is requested here and released in UnregisterForEvents.
+            // This page model is requested here and released in Dispose.
             m_etherSamMacIpUdpPageModelLR = (EtherSamMacIpUdpPageModel)PageModelProvider.GetPageModel(pageModelId);
             m_etherSamMacIpUdpPageModelLR.Request();
 
@@ -545,6 +544,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && m_etherSamMacIpUdpPageModelLR != null)
+            {
+                m_etherSamMacIpUdpPageModelLR.Release();
+                m_etherSamMacIpUdpPageModelLR = null;
             }
             base.Dispose(disposing);
         }

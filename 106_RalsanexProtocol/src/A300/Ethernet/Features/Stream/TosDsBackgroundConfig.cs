@@ -50,9 +50,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
         protected override void UnregisterForEvents()
         {
             m_multiStreamConfigPageModel.ModelChanged -= m_trafficGenBackgroundConfigPageModel_ModelChanged;
-            // Balances the Request in OnInitializeView, and it must follow the event
-            // unsubscription.
-            m_multiStreamConfigPageModel.Release(); 
         }
 
         private void m_trafficGenBackgroundConfigPageModel_ModelChanged(object sender, EventArgs e)
@@ -432,7 +429,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
         protected override void OnInitializeView()
         {
-            // Request here is paired with Release in UnregisterForEvents.
+            // Request here is paired with Release in Dispose.
             m_multiStreamConfigPageModel = (TrafficGenMultiStreamConfigPageModel)PageModelProvider.GetPageModel(
                 new PageModelID(typeof(TrafficGenMultiStreamConfigPageModel), 1));
 
@@ -502,6 +499,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && m_multiStreamConfigPageModel != null)
+            {
+                m_multiStreamConfigPageModel.Release();
+                m_multiStreamConfigPageModel = null;
             }
             base.Dispose(disposing);
         }

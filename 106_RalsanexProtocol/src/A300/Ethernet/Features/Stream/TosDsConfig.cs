@@ -72,7 +72,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // The handler is detached before the model is released, so a late ModelChanged cannot
             // update this page.
             this.m_trafficStreamPageModel.ModelChanged -= new EventHandler(this.m_trafficStreamPageModel_ModelChanged);
-            this.m_trafficStreamPageModel.Release();
         }
         private void m_trafficStreamPageModel_ModelChanged(object sender, EventArgs e)
         {
@@ -482,7 +481,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
         protected override void OnInitializeView()
         {
-            // The model is requested here and released in UnregisterForEvents, so each Request is
+            // The model is requested here and released in Dispose, so each Request is
             // paired with exactly one Release.
             m_trafficStreamPageModel = (TrafficStreamPageModel)base.PageModelProvider.GetPageModel(new PageModelID(typeof(TrafficStreamPageModel), 1));
             m_trafficStreamPageModel.Request();
@@ -511,6 +510,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && m_trafficStreamPageModel != null)
+            {
+                m_trafficStreamPageModel.Release();
+                m_trafficStreamPageModel = null;
             }
             base.Dispose(disposing);
         }
