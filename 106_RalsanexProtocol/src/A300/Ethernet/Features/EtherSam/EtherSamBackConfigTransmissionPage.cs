@@ -157,7 +157,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // service name.
             loadEtherSamProfileConfigControls();
 
-            loadFrameSizeConfigPageControls();
+            updateFrameSizeConfigPageControls();
 
 
             setVirtualKeyboardOfAllFields();

@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // handler is attached only after that first fill; UnregisterForEvents releases it
             // again.
             m_profilePageModel.Request();
-            loadFrameSizeConfigPageControls();
+            updateFrameSizeConfigPageControls();
             SetVirtualKeyboard();
             m_profilePageModel.ModelChanged += new System.EventHandler(m_profilePageModel_ModelChanged);
         }
