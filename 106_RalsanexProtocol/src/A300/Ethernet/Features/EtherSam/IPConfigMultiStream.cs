@@ -635,7 +635,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 			// and a matching validator, based on it.
 			if (m_ipVersion == EIpVersion.IpVersionV6)
 			{
-				m_editDefaultGatwayAddress.TextInputManager = keyboardFactory.CreateIpv6AddressTextInputManager(m_etherSamMacIpUdpPageModelLR.GatewayAddress.GetMin(SelectedStream), m_etherSamMacIpUdpPageModelLR.GatewayAddress.GetMax(SelectedStream),
+				m_editDefaultGatwayAddress.TextInputManager = keyboardFactory.CreateIpv6AddressTextInputManager(m_etherSamMacIpUdpPageModelLR.DefaultGatewayAddress.GetMin(SelectedStream), m_etherSamMacIpUdpPageModelLR.DefaultGatewayAddress.GetMax(SelectedStream),
 								m_etherSamMacIpUdpPageModelLR.StringLoader.Address, m_presetSettings.DefaultGatewayAddressPresets, ValidateDefaultGatewayAddressV6);
 			}
 			else

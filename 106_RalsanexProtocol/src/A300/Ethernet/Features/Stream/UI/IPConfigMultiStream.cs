@@ -639,8 +639,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			if (m_ipVersion == EIpVersion.IpVersionV6)
 			{
 				m_editDefaultGatwayAddress.TextInputManager = tiff.CreateIpv6AddressTextInputManager(
-					m_multiStreamPageModel.GatewayAddress.GetMin( SelectedStream ),
-					m_multiStreamPageModel.GatewayAddress.GetMax( SelectedStream ),
+					m_multiStreamPageModel.DefaultGatewayAddress.GetMin( SelectedStream ),
+					m_multiStreamPageModel.DefaultGatewayAddress.GetMax( SelectedStream ),
 					m_multiStreamPageModel.StringLoader.Address,
 					m_presetSettings.DefaultGatewayAddressPresets,
 					ValidateDefaultGatewayAddressV6 );
