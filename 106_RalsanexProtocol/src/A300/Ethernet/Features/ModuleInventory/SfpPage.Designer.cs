@@ -471,7 +471,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             // m_lblPort
             // 
             this.m_lblPort.AvsRegistrationName = null;
-            this.m_lblPort.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
+            this.m_lblPort.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             this.m_lblPort.ControlIDString = "m_lblPort";
             this.m_lblPort.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPort.Font = new System.Drawing.Font("Tahoma", 9.25F);
