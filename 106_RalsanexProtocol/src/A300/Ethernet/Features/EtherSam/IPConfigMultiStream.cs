@@ -330,10 +330,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 				string ipv6AddressFirstHalf = "";
 				string ipv6AddressSecondHalf = "";
 
-				// Assumes the stored address has at least eight colon-separated groups; with
-				// fewer, the index in the loops below throws. For example, "2001:db8:0:0:1:2:3:4"
-				// gives "2001:db8:0:0" as the first half and "1:2:3:4" as the second.
-				string[] ipv6AddressParts = ipv6Address.Split(':');
+				// The stored address is split into eight colon-separated groups, a compressed form
+				// expanded first. For example, "2001:db8:0:0:1:2:3:4" gives "2001:db8:0:0" as the
+				// first half and "1:2:3:4" as the second.
+				string[] ipv6AddressParts = Ping.IPConfig.SplitIpv6Groups(ipv6Address);
 				// Groups 0 to 3 become the editable first half. A ':' is added after each group
 				// and the last one is trimmed off below.
 				for (int i = 0; i < 4; i++)

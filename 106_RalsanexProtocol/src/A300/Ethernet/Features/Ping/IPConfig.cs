@@ -366,10 +366,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
                 string ipAddress = m_portPageModel.IPv6GlobalAddress.Value;
                 string fh = "";
                 string sh = "";
-                // This assumes the global address has at least eight colon-separated groups. For
-                // "2001:db8:0:0:1:2:3:4" the first half becomes "2001:db8:0:0" and the second half
-                // "1:2:3:4". With fewer groups, indexing ipTokens throws.
-                string[] ipTokens = ipAddress.Split(':');
+                // The global address is split into eight colon-separated groups, expanding a
+                // compressed form first. For "2001:db8:0:0:1:2:3:4" the first half becomes
+                // "2001:db8:0:0" and the second half "1:2:3:4".
+                string[] ipTokens = SplitIpv6Groups(ipAddress);
                 for (int i = 0; i <4; i++)
                 {
                     // Each group gets a trailing colon, and TrimEnd removes the last one. For
@@ -386,6 +386,26 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // This must run last, because it overrides the display states set above for the global
             // address fields.
             SetInterfaceIdValue();
+        }
+
+        /// <summary>
+        /// Splits an IPv6 address into its groups, expanding a compressed address to eight groups.
+        /// </summary>
+        internal static string[] SplitIpv6Groups(string ipAddress)
+        {
+            string[] ipTokens = ipAddress.Split(':');
+            System.Net.IPAddress parsed;
+            if (ipTokens.Length < 8 && System.Net.IPAddress.TryParse(ipAddress, out parsed)
+                && parsed.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6)
+            {
+                byte[] bytes = parsed.GetAddressBytes();
+                ipTokens = new string[8];
+                for (int i = 0; i < 8; i++)
+                {
+                    ipTokens[i] = ((bytes[2 * i] << 8) | bytes[2 * i + 1]).ToString("x");
+                }
+            }
+            return ipTokens;
         }
 
         /// <summary>
@@ -690,8 +710,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             if (m_ipVersion == EIpVersion.IpVersionV6)
             {
                 m_editDefaultGatwayAddress.TextInputManager =
-                    virtualKeyboardFactory.CreateIpv6AddressTextInputManager(m_portPageModel.GatewayAddress.Min,
-                                                                             m_portPageModel.GatewayAddress.Max,
+                    virtualKeyboardFactory.CreateIpv6AddressTextInputManager(m_portPageModel.DefaultGatewayAddress.Min,
+                                                                             m_portPageModel.DefaultGatewayAddress.Max,
                                                                              m_portPageModel.StringLoader.Address,
                                                                              m_presetSettings.DefaultGatewayAddressPresets,
                                                                              ValidateDefaultGatewayAddressV6);

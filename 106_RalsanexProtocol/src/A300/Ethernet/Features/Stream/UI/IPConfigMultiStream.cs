@@ -329,15 +329,15 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_editDefaultGatwayStatus.Text = m_multiStreamPageModel.StringLoader.GetDefaultGatewayStatusItem(m_multiStreamPageModel.IPv6DefaultGatewayStatus.GetValue(SelectedStream).ToString());
 
             // When the interface ID is typed, the global address is shown as two halves: the first
-            // four colon-separated groups and the last four. The split must give at least eight
-            // groups, or the index reads throw. For example, "2001:db8:0:0:1:2:3:4" shows as
-            // "2001:db8:0:0" and "1:2:3:4".
+            // four colon-separated groups and the last four, a compressed form expanded to eight
+            // groups first. For example, "2001:db8:0:0:1:2:3:4" shows as "2001:db8:0:0" and
+            // "1:2:3:4".
             if (m_multiStreamPageModel.InterfaceIdStatusTyped.GetValue(SelectedStream))
             {
                 string ipv6globaladdress = m_multiStreamPageModel.IpV6GlobalAddress.GetValue(SelectedStream);
                 string ipv6globaladdressfvalue = "";
                 string ipv6globaladdresssvalue = "";
-                string[] ipv6globaladdressflag = ipv6globaladdress.Split(new char[] { ':' });
+                string[] ipv6globaladdressflag = Ping.IPConfig.SplitIpv6Groups(ipv6globaladdress);
                 for (int i = 0; i < 4; i++)
                 {
                     ipv6globaladdressfvalue = ipv6globaladdressfvalue + ipv6globaladdressflag[i] + ":";
