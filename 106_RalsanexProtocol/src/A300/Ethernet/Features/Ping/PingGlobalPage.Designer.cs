@@ -153,9 +153,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
                     m_gbIP.Controls.Add(m_editFlowLabel);
                     m_gbIP.Controls.Add(m_editIpv6Address);
                     m_editIPAddress.Visible = false;
+                    m_editIpv6Address.Visible = true;
                     m_txtSourceIpAddress.Visible = false;
                     m_editSourceLinkLocalIpv6Address.Visible = true;
                     m_editSourceGlobalIpv6Address.Visible = true;
+                    m_lblSourceGlobalIpv6Address.Visible = true;
                     m_gbIP.Size = new System.Drawing.Size(604, 221);
                     m_gbProcedure.Location = new System.Drawing.Point(5, 226);
                     m_gbProcedure.Size = new System.Drawing.Size(604, 106);
