@@ -81,6 +81,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             if (e.NewState == PageModelState.Ready)
             {
                 m_pingPageModel.Request();
+                m_pingPageModel.ModelChanged -= m_pingPageModel_ModelChanged;
                 m_pingPageModel.ModelChanged += m_pingPageModel_ModelChanged;
             }
             else if (e.NewState == PageModelState.Disconnecting)

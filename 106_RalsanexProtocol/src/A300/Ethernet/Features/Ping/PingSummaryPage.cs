@@ -89,9 +89,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			{
 				case PageModelState.Ready:
 					m_pingPageModel.Request();
-					// ModelChanged is also subscribed in RegisterForEvents. If both paths run, the
-					// handler is attached twice and each model change refreshes the controls
-					// twice.
+					// ModelChanged is also subscribed in RegisterForEvents. Any existing subscription
+					// is removed first, so the handler is attached only once.
+					m_pingPageModel.ModelChanged -= m_pingPageModel_ModelChanged;
 					m_pingPageModel.ModelChanged += m_pingPageModel_ModelChanged;
 					break;
 				case PageModelState.Disconnecting:
