@@ -266,7 +266,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
                 m_editIpv6Address.Visible = true;
                 m_editIpv6Address.Size = new Size(275, 22);
                 m_btnIPConfig.DisplayState = m_traceRoutePageModel.DestinationIpV6Address.DisplayState;
-                m_editIPAddress.DisplayState = m_traceRoutePageModel.DestinationIpV6Address.DisplayState;
+                m_editIpv6Address.DisplayState = m_traceRoutePageModel.DestinationIpV6Address.DisplayState;
                 m_txtSourceIPAddress.DisplayState = m_portPageModel.IPv6LinkLocalAddress.DisplayState;
                 m_txtSourceIPAddress.Text = m_portPageModel.IPv6LinkLocalAddress.Value;
                 m_editSourceGlobalIPv6Address.DisplayState = m_portPageModel.IPv6GlobalAddress.DisplayState;
