@@ -85,6 +85,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             // Models are requested before any of their values are read below.
             m_rscPageModel.Request();
             m_portPageModel.Request();
+            m_ipVersion = (EIpVersion) (m_portPageModel.IPVersion.SelectedIndex);
            
             SetVirtualKeyboard();
           
@@ -899,6 +900,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && m_connectionAttemptTimer != null)
+            {
+                m_connectionAttemptTimer.Dispose();
             }
             base.Dispose(disposing);
         }
