@@ -180,7 +180,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                     // Example: a maximum of 250000 divides all values by 1000, so 250000 is drawn
                     // as 250 and "1K " is inserted after the first '(' of the header. A maximum of
-                    // exactly 1000000 matches neither branch and is drawn unscaled.
+                    // exactly 1000000 takes the 1M branch and is drawn as 1.
                     if (maxYValue > 1000 && maxYValue < 1000000) // is it more 1K tremblent/seconds
                     {
                         // The hidden marker -1 is kept unscaled, so the check below still
@@ -196,7 +196,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                         }
 
                     }
-                    else if (maxYValue > 1000000) // is it more 1M tremblent/seconds
+                    else if (maxYValue >= 1000000) // is it more 1M tremblent/seconds
                     {
                         currentValue = (maxcurrentValue == -1) ? -1 : Convert.ToDouble(currentYAxisSeries[j]) / 1000000;
 
