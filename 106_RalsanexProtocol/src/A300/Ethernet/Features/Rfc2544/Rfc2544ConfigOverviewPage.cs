@@ -571,16 +571,16 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
         }
 
         /// <summary>
-        /// Distribution index 0 shows boxes 0 through m_noOfFrames inclusive. For example, a value
-        /// of 3 shows four boxes at y = 80, 110, 140 and 170. Every other distribution lays out all
-        /// seven boxes. Each box's text and display state come from the model's frame size at the
+        /// Distributions other than index 0 show boxes 0 through m_noOfFrames inclusive and remove
+        /// the rest. For example, a value of 3 shows four boxes at y = 80, 110, 140 and 170.
+        /// Distribution index 0 lays out all seven boxes. Each box's text and display state come from the model's frame size at the
         /// same index.
         /// </summary>
         private void GetFrameSize()
         {
             int iFrameTxtYLocation = 80;
 
-            if (m_rfc2544OverviewPageModel.FrameSizeDistribution.SelectedIndex == 0)
+            if (m_rfc2544OverviewPageModel.FrameSizeDistribution.SelectedIndex != 0)
             {              
                 for (int i = 0; i <= m_noOfFrames.Value; i++)
                 {
@@ -590,6 +590,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                     iFrameTxtYLocation = iFrameTxtYLocation + 30;
                     m_txtFrame[i].DisplayState = m_rfc2544OverviewPageModel.GetUserFrameSize((Rfc2544FrameSize)i).DisplayState;
                     m_txtFrame[i].Text = m_rfc2544OverviewPageModel.GetUserFrameSize((Rfc2544FrameSize)i).Value;
+                }
+                for (int i = m_noOfFrames.Value + 1; i < 7; i++)
+                {
+                    this.m_gbFrameDistribution.Controls.Remove(m_txtFrame[i]);
                 }
             }
             else
