@@ -613,7 +613,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfrcLatencyFrameSize[index].Location = new Point(0x22f, num2);
                 m_rfrcLatencyFrameSize[index].Name = "m_rfrcLatencyFrameSize" + (index + 1);
                 m_rfrcLatencyFrameSize[index].ReadOnly = true;
-                m_rfrcLatencyFrameSize[index].Size = new Size(90, 0x15);
+                m_rfrcLatencyFrameSize[index].Size = new Size(70, 0x15);
                 m_rfrcLatencyFrameSize[index].TextAlign = HorizontalAlignment.Center;
                 m_rfrcLatencyFrameSize[index].TextInputManager = null;
                 m_rfrcLatencyFrameSize[index].BackColor = ((index % 2) != 0) ? m_LightColor : m_DarkColor;
@@ -1016,7 +1016,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                                 }
                                 else if (mLayerSelectedindex == 1)
                                 {
-                                    SetDisplayState(m_rfcRemoteThrouFrameSize, rfcModelElementAverage.DisplayState, index);
+                                    SetDisplayState(m_rfcRemoteThrouFrameSize, remoteRfcModelElementAverage.DisplayState, index);
                                     m_rfcRemoteThrouFrameSize[index].Text = remoteRfcModelElementAverage.GetValue(speed, units, SuiConversionEthernet.Rfc2544Layer.Rfc2544Layer2);
                                     SetDisplayState(m_rfrcThrouFrameSize, rfcModelElementAverage.DisplayState, index);
                                     m_rfrcThrouFrameSize[index].Text = rfcModelElementAverage.GetValue(speed, units, SuiConversionEthernet.Rfc2544Layer.Rfc2544Layer2);
@@ -1029,7 +1029,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                         // the remote box from that old status.
                         if (remoteThreShold != null || localThreshold != null)
                         {
-                            m_rfcThrouResult[index].ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(localThreshold.GetValueType("Average"));
+                            if (localThreshold != null)
+                            {
+                                m_rfcThrouResult[index].ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(localThreshold.GetValueType("Average"));
+                            }
                             this.SetResultStatus(m_rfrcThrouFrameSize, m_rfcThrouResult, index, m_isStatusMsg);
                             if (remoteThreShold != null)
                             {
@@ -1158,14 +1161,20 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                             }
                         }
 
-                        // Unlike the throughput and frame-loss methods, this branch reads both
-                        // thresholds without a separate null check for each one.
+                        // As in the throughput and frame-loss methods, each threshold is read
+                        // only when it exists.
                         if (remoteThreShold != null || localThreshold != null )
                         {
-                            m_rfcBacktoBackResult[index].ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(localThreshold.GetValueType("Average"));
+                            if (localThreshold != null)
+                            {
+                                m_rfcBacktoBackResult[index].ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(localThreshold.GetValueType("Average"));
+                            }
                             this.SetResultStatus(m_rfrcBackToBackFrameSize, m_rfcBacktoBackResult, index, m_isStatusMsg);
 
-                            m_rfcRemoteBacktoBackResult[index].ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(remoteThreShold.GetValueType("Average"));
+                            if (remoteThreShold != null)
+                            {
+                                m_rfcRemoteBacktoBackResult[index].ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(remoteThreShold.GetValueType("Average"));
+                            }
                             this.SetResultStatus(m_rfcRemoteBackToBackFrameSize, m_rfcRemoteBacktoBackResult, index, m_isStatusMsg);
 
                         }
@@ -1267,7 +1276,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                         if (remoteThreShold != null || localThreshold != null)
                         {
-                            m_rfcFrameLossResult[index].ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(localThreshold.GetValueType("Average"));
+                            if (localThreshold != null)
+                            {
+                                m_rfcFrameLossResult[index].ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(localThreshold.GetValueType("Average"));
+                            }
                             this.SetResultStatus(m_rfrcFrameLossFrameSize, m_rfcFrameLossResult, index, m_isStatusMsg);
                             if(remoteThreShold != null)
                             {
