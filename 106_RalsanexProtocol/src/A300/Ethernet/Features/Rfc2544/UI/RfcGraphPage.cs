@@ -177,6 +177,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 
             var senderCast = (PushDownButton)sender;
             var senderText = senderCast.Text;
+            ShowOrHideLegends(m_eFlowdirection == Rfc2544GraphBuilder.EFlowDirection.All);
 
             // The four-graph view is shown by moving the panel into place and the single large
             // graph out to (953, 152), not by changing visibility. The legend labels shrink to fit
