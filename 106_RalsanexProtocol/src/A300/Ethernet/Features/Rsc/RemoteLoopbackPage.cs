@@ -176,6 +176,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       }
       catch (Exception ex)
       {
+        this.ClientExceptionHandler.Handle(ex);
       }
     }
 
@@ -523,6 +524,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
 
     private void ShowIPAddressControl(bool ipv4Selected)
     {
+      this.m_pnlIPV6.Visible = !ipv4Selected;
       if (ipv4Selected)
         return;
       // The IPv6 panel is designed at (748, 139), outside the visible group. Moving it to (135,
@@ -534,7 +536,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
     {
       VirtualKeyboardFactory keyboardFactory = new VirtualKeyboardFactory();
       this.m_editIPAddress.TextInputManager = (ITextInputManager) keyboardFactory.CreateIpAddressTextInputManager(this.m_rscPageModel.UnicastDestination.Min, this.m_rscPageModel.UnicastDestination.Max, this.m_rscPageModel.UnicastDestination.Label, this.m_presetSettings.Ipv4AddressPresets, new TextInputValidationMethod(this.ValidateIpAddress));
-      this.m_editIpv6Address.TextInputManager = (ITextInputManager) keyboardFactory.CreateIpv6AddressTextInputManager(this.m_rscPageModel.UnicastDestinationIPV6.Min, this.m_rscPageModel.UnicastDestinationIPV6.Max, this.m_rscPageModel.UnicastDestination.Label, this.m_presetSettings.Ipv6AddressPresets, new TextInputValidationMethod(this.ValidateIpv6Address));
+      this.m_editIpv6Address.TextInputManager = (ITextInputManager) keyboardFactory.CreateIpv6AddressTextInputManager(this.m_rscPageModel.UnicastDestinationIPV6.Min, this.m_rscPageModel.UnicastDestinationIPV6.Max, this.m_rscPageModel.UnicastDestinationIPV6.Label, this.m_presetSettings.Ipv6AddressPresets, new TextInputValidationMethod(this.ValidateIpv6Address));
       // The module ID is limited to 16 characters.
       this.m_txtModuleIdentificationNumber.TextInputManager = (ITextInputManager) keyboardFactory.CreateStringTextInputManager((ushort) 16, this.m_rscPageModel.StringLoader.ModuleId, new TextInputValidationMethod(this.ValidateModuleID));
     }
@@ -701,6 +703,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
     {
       if (disposing && this.components != null)
         this.components.Dispose();
+      if (disposing && this.m_connectionAttemptTimer != null)
+        this.m_connectionAttemptTimer.Dispose();
       base.Dispose(disposing);
     }
 
@@ -948,8 +952,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_gbRemoteModuleSelection.PerformLayout();
       this.m_pnlIPV4.ResumeLayout(false);
       this.m_pnlIPV6.ResumeLayout(false);
-      this.m_txtModuleIdentificationNumber.ResumeLayout(false);
-      this.m_txtModuleIdentificationNumber.PerformLayout();
+      this.m_gbLocalModuleIdentification.ResumeLayout(false);
+      this.m_gbLocalModuleIdentification.PerformLayout();
       this.ResumeLayout(false);
     }
 
