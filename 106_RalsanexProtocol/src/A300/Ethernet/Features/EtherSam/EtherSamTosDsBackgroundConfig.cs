@@ -210,6 +210,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // only choose an item that exists in the new list.
             LoadTrafficStreamControls();
             SetTrafficStreamControls();
+            setTosDsControl();
+            SetText();
 
             ResumeLayout();
         }

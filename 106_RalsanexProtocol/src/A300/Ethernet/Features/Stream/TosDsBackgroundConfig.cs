@@ -147,6 +147,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             SuspendLayout();
             LoadTrafficStreamControls();
             SetTrafficStreamControls();
+            setTosDsControl();
+            SetText();
             ResumeLayout();
         }
 
