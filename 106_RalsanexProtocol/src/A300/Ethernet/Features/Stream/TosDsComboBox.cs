@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             }
             set
             {
-                // Only the stored selection changes here; SelectedIndex is not touched. A value
+                // The stored selection and SelectedIndex change together. A value
                 // with no matching entry is ignored.
                 int index = -1;
                 bool found = false;
@@ -113,7 +113,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
                 }
 
                 if (found)
+                {
                     m_currentSelection = index;
+                    SelectedIndex = index;
+                }
             }
         }
 
