@@ -1001,9 +1001,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
         {
             if (m_isBackgroundStreamSupported)
             {
-                // Each stream button is run through the selection logic in panel order, so the
-                // model's stream selection ends up on whichever numbered button is handled last.
-                // The call after the loop then restores the model's stored stream.
+                // Each stream button is run through the selection logic in panel order, which
+                // writes each button's index into the model's stream selection. The stored index
+                // is saved first and put back after the loop, then the stored stream is selected.
+                int storedStreamIndex = m_multiStreamPageModel.Stream.SelectedIndex;
                 foreach (Control uiControl in m_streamSelector.StreamPanel.Controls)
                 {
                     if (uiControl is PushDownButton)
@@ -1012,6 +1013,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
                     }
                 }
 
+                m_multiStreamPageModel.Stream.SelectedIndex = storedStreamIndex;
                 setSelectedStream(m_multiStreamPageModel.
                     Stream.SelectedValue);
             }
