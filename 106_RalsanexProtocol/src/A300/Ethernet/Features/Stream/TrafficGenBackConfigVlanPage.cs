@@ -478,10 +478,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
       {
         foreach (Control ctrl in m_streamSelector.StreamPanel.Controls)
         {
-          if (ctrl is PushDownButton)
+          if (ctrl is PushDownButton && ctrl.Text == m_globalization.GetString(LanguageStream.ID, "Stream.TrafficStreams.TrafficStreamIdentifier" + ((int)SelectedStream + 1)))
           {
-            // Each button is passed through the same handler used for clicks, which writes the
-            // stream parsed from that button's text into the model's selection.
+            // Only the button for the model's current stream is passed through the same handler
+            // used for clicks, which writes that stream back into the model's selection.
             this.UpdateStreamControls(ctrl);
           }
         }
