@@ -867,7 +867,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_txtP2ToP1Minimum.AvsRegistrationName = null;
             this.m_txtP2ToP1Minimum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_txtP2ToP1Minimum.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.m_txtP2ToP1Minimum.ControlIDString = "P2ToP1Maximum";
+            this.m_txtP2ToP1Minimum.ControlIDString = "P2ToP1Minimum";
             this.m_txtP2ToP1Minimum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtP2ToP1Minimum.Label = this.m_lblMinimum;
             this.m_txtP2ToP1Minimum.Location = new System.Drawing.Point(377, 137);
