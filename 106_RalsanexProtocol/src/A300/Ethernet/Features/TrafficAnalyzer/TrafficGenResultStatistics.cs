@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             Invalidate();
             Update();
             // Each model has its own handler. A traffic-model change refreshes the frame-type
-            // rows, and a MAC-model change refreshes the totals and frame-size rows.
+            // rows, and a MAC-model change refreshes the totals, frame-size and frame-type rows.
             this.m_trafficFrameCountPageModel.ModelChanged += new EventHandler(m_trafficGenResultPageModel_ModelChanged);
             m_macPageModel.ModelChanged += new EventHandler(m_macPageModel_ModelChanged);
         }
@@ -141,6 +141,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
         private void m_macPageModel_ModelChanged(object sender, EventArgs e)
         {
             UpdateMacControls();
+            UpdateTrafficGenControls();
         }
 
         /// <summary>
@@ -170,7 +171,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
         {
             // Every value shown here comes from the MAC page model, although this runs from the
             // traffic frame-count model's change event. The MAC model's own change event refreshes
-            // only the totals and the frame-size rows.
+            // the totals, the frame-size rows and these rows.
             m_tbBroadcastRXCount.DisplayState = m_macPageModel.BroadcastRxCount.DisplayState;
             m_tbBroadcastRXCount.Text = m_macPageModel.BroadcastRxCount.Value;
 
@@ -221,8 +222,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbLT64Count.DisplayState = m_macPageModel.MacCounterFramesLess64Octets.DisplayState;
             m_tbLT64Count.Text = LT64Count;
             m_tbLT64Perc.DisplayState = m_macPageModel.MacCounterFramesLess64Octets.DisplayState;
-            // The percentage label takes the same DisplayState as its count, and its text is set
-            // only when setFrameSize finds a positive total.
+            // The percentage label takes the same DisplayState as its count, and its text is
+            // cleared when setFrameSize finds no positive total.
             setFrameSize(Convert.ToDouble(LT64Count), TotalCount, m_tbLT64Perc);
             
             m_tbEquals64Count.DisplayState = m_macPageModel.MacCounterFrames64Octets.DisplayState;
@@ -296,7 +297,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
 
         /// <summary>
         /// Writes a percentage only when totalCount is positive. With a zero or negative total the
-        /// label keeps whatever text it had, so no division by zero is attempted. Example:
+        /// label is cleared, so no division by zero is attempted. Example:
         /// currentCount 250 and totalCount 1000 give 25 before formatting with two as the
         /// DoubleFormatter argument.
         /// </summary>
@@ -307,6 +308,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
                 DoubleFormatter formatter = new DoubleFormatter(2);
                 tbFramePerc.Text = formatter.GetString((currentCount / totalCount) * 100);
                 formatter = null;
+            }
+            else
+            {
+                tbFramePerc.Text = string.Empty;
             }
         }
 
