@@ -155,7 +155,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Wis
 
         private void m_wisPageModel_ModelChanged(object sender, EventArgs e)
         {
-            UpdateWisControls();
+            UpdateTextControls();
         }
 
         #endregion
