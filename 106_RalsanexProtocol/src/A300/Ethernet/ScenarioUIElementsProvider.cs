@@ -111,7 +111,10 @@ namespace Ralsanex.Protocol.A300.Ethernet
         /// </summary>
         public ReadOnlyCollection<string> GetAvailableRateUnit()
         {
-            return new ReadOnlyCollection<string>(m_rateUnitList); 
+            lock (m_lock)
+            {
+                return new ReadOnlyCollection<string>(new List<string>(m_rateUnitList));
+            }
         }
 
         /// <summary>
