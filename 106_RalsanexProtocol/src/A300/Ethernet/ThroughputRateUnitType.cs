@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         BaseRateUnits,
         [String(@"StringThroughputBaseRateUnitPlusframeps")]
         BaseRateUnitsPlusframeps,
-        [String(@"FrameLossRatioEtherCATDeviceRatio")]
+        [String(@"StringThroughputBaseRateUnitPlusGbps")]
         BaseRateUnitPlusGbps,
         /// <summary>
         /// Offers every unit, as in ThroughputAllRateUnit.
