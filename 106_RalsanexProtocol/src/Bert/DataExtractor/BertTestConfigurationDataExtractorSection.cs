@@ -188,11 +188,9 @@ namespace Ralsanex.Protocol.Bert.DataExtractor
                 }
                 else
                 {
-                    // In IPv6 mode with the address unavailable, the destination IP node is still
-                    // written, using the localized UDP port label as its value, and only the UDP
-                    // port node is removed.
-                    string nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("streamDestIPAddress", GetString(LanguageStream.ID, "Stream.UdpPort"));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestIPAddress", nodeValue, true);                    
+                    // In IPv6 mode with the address unavailable, both destination nodes are
+                    // removed.
+                    TestSummaryHelper.GetInstance().RemoveNode("streamDestIPAddress");
                     TestSummaryHelper.GetInstance().RemoveNode("streamDestUDPPort");
                 }                
             }
