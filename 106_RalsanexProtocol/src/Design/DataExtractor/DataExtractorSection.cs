@@ -78,9 +78,9 @@ namespace Ralsanex.Protocol.Design.DataExtractor
                 return paramValue;
             }
 
-            // Parsing and formatting use the current culture. Text that is not a number throws
+            // Parsing uses the current culture; formatting uses the invariant culture. Text that is not a number throws
             // FormatException. Example: "1.50E+1" becomes "15.0".
-            return decimal.Parse(paramValue, NumberStyles.Float).ToString();
+            return decimal.Parse(paramValue, NumberStyles.Float).ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
