@@ -41,6 +41,8 @@ namespace Ralsanex.Kernos.Windows.Controls
 
         bool m_bDroppedDown;
         XTouchComboBoxDropDown m_dropDown;
+        // The last closed popup: disposed at the next show or with this control, once its own messages are handled.
+        XTouchComboBoxDropDown m_closedDropDown;
         IEditionObserver m_editionObserver;
         bool m_editing;
         NavigableControl m_navigableControl;
@@ -133,6 +135,8 @@ namespace Ralsanex.Kernos.Windows.Controls
                     m_editionObserver.NotifyEnterEditMode(this);
                 }
 
+                if (m_closedDropDown != null)
+                    m_closedDropDown.Dispose();
                 m_dropDown = new XTouchComboBoxDropDown();
                 XSortableDetailedListView listBox = m_dropDown.ListBox;
                 m_dropDown.Closing += new ToolStripDropDownClosingEventHandler(m_dropDown_Closing);
@@ -269,14 +273,10 @@ namespace Ralsanex.Kernos.Windows.Controls
                 m_dropDown.ListBox.Cancel -= new EventHandler(listBox_Cancel);
                 m_dropDown.ListBox.Accept -= new EventHandler(listBox_Accept);
                 m_dropDown.LostFocus -= new EventHandler(m_dropDown_LostFocus);
-                XTouchComboBoxDropDown dropDown = m_dropDown;
+                m_closedDropDown = m_dropDown;
                 m_dropDown.Close();
                 m_bDroppedDown = false;
                 m_dropDown = null;
-                if (dropDown.IsHandleCreated)
-                    dropDown.BeginInvoke(new MethodInvoker(dropDown.Dispose));
-                else
-                    dropDown.Dispose();
                 OnEndEditMode();
             }
         }
@@ -287,6 +287,8 @@ namespace Ralsanex.Kernos.Windows.Controls
             // Runs after base disposal, so a popup that is still open gets closed and its handlers
             // are released.
             HideDropDown();
+            if (disposing && m_closedDropDown != null)
+                m_closedDropDown.Dispose();
         }
 
         protected override void OnVisibleChanged(EventArgs e)
