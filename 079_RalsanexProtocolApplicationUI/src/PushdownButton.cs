@@ -441,9 +441,9 @@ switch (textAlign)
         format.LineAlignment = StringAlignment.Near;
         break;
 }
-// The width and height are reduced by only the Right and Bottom margins; the Left and Top margins
-// shift the origin but are not subtracted from the size.
-RectangleF displayArea = new RectangleF((this.ClientRectangle.X + this.m_textMargins.Left), (this.ClientRectangle.Y + this.m_textMargins.Top), (this.ClientRectangle.Width - this.m_textMargins.Right), (this.ClientRectangle.Height - this.m_textMargins.Bottom));
+// The width and height are reduced by both margins of their axis; the Left and Top margins also
+// shift the origin.
+RectangleF displayArea = new RectangleF((this.ClientRectangle.X + this.m_textMargins.Left), (this.ClientRectangle.Y + this.m_textMargins.Top), (this.ClientRectangle.Width - this.m_textMargins.Left - this.m_textMargins.Right), (this.ClientRectangle.Height - this.m_textMargins.Top - this.m_textMargins.Bottom));
 if (base.Enabled)
 {
 Brush foreground = new SolidBrush(this.ForeColor);

@@ -268,12 +268,12 @@ namespace Ralsanex.Protocol.Application.UI
 					sFormat.LineAlignment = StringAlignment.Near;
 					break;
 			}
-			// Width and height subtract only the right and bottom margins, not left plus right, so
-			// with Left 10 and Right 5 on a 100-wide label the text box runs from 10 to 105.
+			// Width and height subtract both margins on their axis, so with Left 10 and Right 5
+			// on a 100-wide label the text box runs from 10 to 95.
 			RectangleF drawArea = new RectangleF(ClientRectangle.X + m_textMargins.Left, 
                 ClientRectangle.Y + m_textMargins.Top, 
-                ClientRectangle.Width - m_textMargins.Right, 
-                ClientRectangle.Height - m_textMargins.Bottom);
+                ClientRectangle.Width - m_textMargins.Left - m_textMargins.Right, 
+                ClientRectangle.Height - m_textMargins.Top - m_textMargins.Bottom);
 
 			if (Enabled)
 			{

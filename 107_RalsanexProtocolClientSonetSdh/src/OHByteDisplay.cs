@@ -362,12 +362,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             oGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
 
             System.Drawing.StringFormat oStringFormat = new System.Drawing.StringFormat();
-            // Width and height subtract only the right and bottom margins; the left and top
-            // margins shift the box without shrinking it.
+            // Width and height subtract both margins on their axis; the left and top margins
+            // also shift the box.
             System.Drawing.RectangleF oTextBounds = new RectangleF(ClientRectangle.X + TextMargins.Left,
                                                                     ClientRectangle.Y + TextMargins.Top,
-                                                                    ClientRectangle.Width - TextMargins.Right,
-                                                                    ClientRectangle.Height - TextMargins.Bottom
+                                                                    ClientRectangle.Width - TextMargins.Left - TextMargins.Right,
+                                                                    ClientRectangle.Height - TextMargins.Top - TextMargins.Bottom
                                                                    );
 
             // Created on every paint from the current Font, so a Font change takes effect at the

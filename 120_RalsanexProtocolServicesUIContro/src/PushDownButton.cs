@@ -607,12 +607,12 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 					break;
 			}
 			
-			// Width and height subtract only the right and bottom margins; left and top only shift
-			// the origin.
+			// Width and height subtract both margins on their axis; left and top also shift the
+			// origin.
 			RectangleF r = new RectangleF(ClientRectangle.X + m_textMargins.Left ,
 				ClientRectangle.Y + m_textMargins.Top ,
-				ClientRectangle.Width - m_textMargins.Right ,
-				ClientRectangle.Height - m_textMargins.Bottom ) ;
+				ClientRectangle.Width - m_textMargins.Left - m_textMargins.Right ,
+				ClientRectangle.Height - m_textMargins.Top - m_textMargins.Bottom ) ;
 
 			if( Enabled )
 			{

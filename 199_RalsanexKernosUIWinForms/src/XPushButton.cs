@@ -614,13 +614,12 @@ namespace Ralsanex.Kernos.UI.WinForms
                         break;
                 }
 
-                // Left and Top move the origin. Right and Bottom only shorten the width and
-                // height.
+                // Left and Top move the origin; both margins of an axis shorten its size.
                 var textRect = new RectangleF(
                     ClientRectangle.X + _textMargins.Left,
                     ClientRectangle.Y + _textMargins.Top,
-                    ClientRectangle.Width - _textMargins.Right,
-                    ClientRectangle.Height - _textMargins.Bottom);
+                    ClientRectangle.Width - _textMargins.Left - _textMargins.Right,
+                    ClientRectangle.Height - _textMargins.Top - _textMargins.Bottom);
 
                 if (Enabled)
                 {

@@ -943,10 +943,9 @@ namespace Ralsanex.Kernos.Windows.Controls
 					stringFormat.LineAlignment = StringAlignment.Near;
 					break;
 			}
-			// The left and top margins move the origin, while the right and bottom margins shrink
-			// the size. With a 100-wide client and left=5, right=3, the rectangle is x=5, width
-			// 97, so the left margin also shifts the right edge.
-			RectangleF textRect = new RectangleF( ClientRectangle.X + m_textMargins.Left, ClientRectangle.Y + m_textMargins.Top, ClientRectangle.Width - m_textMargins.Right, ClientRectangle.Height - m_textMargins.Bottom );
+			// The left and top margins move the origin, and both margins of an axis shrink the
+			// size. With a 100-wide client and left=5, right=3, the rectangle is x=5, width 92.
+			RectangleF textRect = new RectangleF( ClientRectangle.X + m_textMargins.Left, ClientRectangle.Y + m_textMargins.Top, ClientRectangle.Width - m_textMargins.Left - m_textMargins.Right, ClientRectangle.Height - m_textMargins.Top - m_textMargins.Bottom );
 			if ( Enabled ) 
 			{
 				Brush textBrush = new SolidBrush( ForeColor );

@@ -521,13 +521,13 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			RectangleF oRect;
 			if (m_bPushedDown == true)
 			{
-				// Width and height are reduced only by the right and bottom margins, so the left
-				// and top margins move the box without shrinking it.
-				oRect = new RectangleF(base.ClientRectangle.X + m_TextMargins.Left, base.ClientRectangle.Y + m_TextMargins.Top + 1, base.ClientRectangle.Width - m_TextMargins.Right, base.ClientRectangle.Height - m_TextMargins.Bottom);
+				// Width and height are reduced by both margins of their axis; the left and top
+				// margins also move the box.
+				oRect = new RectangleF(base.ClientRectangle.X + m_TextMargins.Left, base.ClientRectangle.Y + m_TextMargins.Top + 1, base.ClientRectangle.Width - m_TextMargins.Left - m_TextMargins.Right, base.ClientRectangle.Height - m_TextMargins.Top - m_TextMargins.Bottom);
 			}
 			else
 			{
-				oRect = new RectangleF(base.ClientRectangle.X + m_TextMargins.Left, base.ClientRectangle.Y + m_TextMargins.Top, base.ClientRectangle.Width - m_TextMargins.Right, base.ClientRectangle.Height - m_TextMargins.Bottom);
+				oRect = new RectangleF(base.ClientRectangle.X + m_TextMargins.Left, base.ClientRectangle.Y + m_TextMargins.Top, base.ClientRectangle.Width - m_TextMargins.Left - m_TextMargins.Right, base.ClientRectangle.Height - m_TextMargins.Top - m_TextMargins.Bottom);
 			}
 
 			if (this.Enabled == true)
