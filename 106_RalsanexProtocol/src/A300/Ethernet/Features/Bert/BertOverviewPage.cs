@@ -131,16 +131,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             m_expertModePageModel.ModelChanged -= m_expertModePageModel_ModelChanged;
             m_sdtConfigurationPageModel.ModelChanged -= m_sdtConfigurationPageModel_ModelChanged;
             m_trafficStreamPageModel.ModelChanged -= m_trafficStreamPageModel_ModelChanged;
-
-            // Each Release pairs with a Request in RequestPageModels, including the port model,
-            // which has no ModelChanged subscription here.
-            m_patternPageModel.Release();
-            m_testConfigurationPageModel.Release();
-            m_expertModeBertPageModel.Release();
-            m_expertModePageModel.Release();
-            m_portPageModel.Release();
-            m_sdtConfigurationPageModel.Release();
-            m_trafficStreamPageModel.Release();
         }
 
         #endregion
@@ -944,6 +934,19 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // Each Release pairs with a Request in RequestPageModels, including the port model,
+            // which has no ModelChanged subscription.
+            if (disposing && m_portPageModel != null)
+            {
+                m_patternPageModel.Release();
+                m_testConfigurationPageModel.Release();
+                m_expertModeBertPageModel.Release();
+                m_expertModePageModel.Release();
+                m_portPageModel.Release();
+                m_sdtConfigurationPageModel.Release();
+                m_trafficStreamPageModel.Release();
+                m_portPageModel = null;
             }
             base.Dispose(disposing);
         }

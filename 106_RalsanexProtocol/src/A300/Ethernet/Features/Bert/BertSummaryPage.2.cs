@@ -13,11 +13,20 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            // Only the designer container is disposed here; the page models are released in
-            // UnregisterForEvents instead.
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // The page models requested once in OnInitializeView are released here.
+            if (disposing && m_patternPageModel != null)
+            {
+                m_patternPageModel.Release();
+                m_testStatisticsPageModel.Release();
+                m_expertModeBertPageModel.Release();
+                m_expertModePageModel.Release();
+                m_sdtConfigurationPageModel.Release();
+                m_sdtStatisticsPageModel.Release();
+                m_patternPageModel = null;
             }
             base.Dispose(disposing);
         }

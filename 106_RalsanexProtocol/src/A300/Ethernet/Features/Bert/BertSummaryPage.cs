@@ -142,8 +142,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
         }
 
         /// <summary>
-        /// Handlers are detached before Release so no ModelChanged callback reaches a page model
-        /// that has already been released.
+        /// Only the handlers are detached here; the page models are released in Dispose.
         /// </summary>
         protected override void UnregisterForEvents()
         {
@@ -157,13 +156,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             m_sdtConfigurationPageModel.ModelChanged -= m_sdtConfigurationPageModel_ModelChanged;
             m_testStatisticsPageModel.ModelChanged -= m_testStatisticsPageModel_ModelChanged;
             m_sdtStatisticsPageModel.ModelChanged -= m_sdtStatisticsPageModel_ModelChanged;
-
-            m_patternPageModel.Release();
-            m_testStatisticsPageModel.Release();
-            m_expertModeBertPageModel.Release();
-            m_expertModePageModel.Release();
-            m_sdtConfigurationPageModel.Release();
-            m_sdtStatisticsPageModel.Release();
         }
 
         /// <summary>

@@ -37,6 +37,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             {
                 components.Dispose();
             }
+            if (disposing && m_cableTestPageModel != null)
+            {
+                m_cableTestPageModel.Release();
+                m_expertModePageModel.Release();
+                m_cableTestPageModel = null;
+            }
             base.Dispose(disposing);
         }
 

@@ -70,12 +70,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
 
         protected override void UnregisterForEvents()
         {
-            // Handlers are removed before the models are released, so no ModelChanged event
-            // reaches the page while it is going away.
+            // The models requested in OnInitializeView are released in Dispose.
             m_cableTestPageModel.ModelChanged -= m_cableTestPageModel_ModelChanged;
             m_expertModePageModel.ModelChanged -= m_expertModePageModel_ModelChanged;
-            m_cableTestPageModel.Release();
-            m_expertModePageModel.Release();
         }
 
         public void GetExpertModePageModelFilteredObjectList<IBaseObject>(

@@ -158,11 +158,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             m_cableTestPageModel.ModelChanged -= new EventHandler(m_cableTestPageModel_ModelChanged);
             m_testStatisticsPageModel.ModelChanged -= new EventHandler(m_testStatisticsPageModel_ModelChanged);
             m_expertModePageModel.ModelChanged -= new EventHandler(m_expertModePageModel_ModelChanged);
-            // Release runs only after the handlers are detached, so no event reaches the page
-            // while its models are being let go.
-            m_cableTestPageModel.Release();
-            m_testStatisticsPageModel.Release();
-            m_expertModePageModel.Release();
         }
 
         /// <summary>
@@ -739,14 +734,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
         protected override void OnInitializeView()
         {
             // All three page models are fetched with instance id 1. They must match the models
-            // that UnregisterForEvents releases.
+            // that Dispose releases.
             m_cableTestPageModel = (CableTestPageModel)PageModelProvider.GetPageModel(new PageModelID(typeof(CableTestPageModel), 1));
             m_testStatisticsPageModel = (TestStatisticsPageModel)PageModelProvider.GetPageModel(new PageModelID(typeof(TestStatisticsPageModel), 1));
             m_expertModePageModel = (ExpertModePageModel)PageModelProvider.GetPageModel(new PageModelID(typeof(ExpertModePageModel), 1));
 
             // Each Request passes the filter method that lists the interop objects the model
-            // should supply. These Request calls pair with the Release calls in
-            // UnregisterForEvents.
+            // should supply. These Request calls pair with the Release calls in Dispose.
             m_cableTestPageModel.Request(GetCableTestPageModelFilteredObjectList<Ralsanex.Protocol.Instrument.Interop.IBaseObject>);
             m_testStatisticsPageModel.Request(GetTestStatisticsPageModelFilteredObjectList<Ralsanex.Protocol.Instrument.Interop.IBaseObject>);
             m_expertModePageModel.Request(GetExpertModePageModelFilteredObjectList<Ralsanex.Protocol.Instrument.Interop.IBaseObject>);
@@ -775,11 +769,16 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            // Only the designer container is disposed here. Page models are released in
-            // UnregisterForEvents.
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && m_cableTestPageModel != null)
+            {
+                m_cableTestPageModel.Release();
+                m_testStatisticsPageModel.Release();
+                m_expertModePageModel.Release();
+                m_cableTestPageModel = null;
             }
             base.Dispose(disposing);
         }

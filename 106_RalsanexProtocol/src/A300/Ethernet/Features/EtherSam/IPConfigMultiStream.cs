@@ -94,10 +94,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // Removing a newly created delegate works because delegates compare equal when they
             // have the same target and method.
             m_etherSamMacIpUdpPageModelLR.ModelChanged -= new EventHandler(m_multiStreamPageModel_ModelChanged);
-            // Releases the page models obtained in GetPageModels. After this, neither field should
-            // be used.
-            m_etherSamMacIpUdpPageModelLR.Release();
-			m_portPageModel.Release(); 
 		}
 
         /// <summary>
@@ -661,7 +657,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 		{
 			m_portPageModel.Request();
 			m_etherSamMacIpUdpPageModelLR.Request();
-			m_etherSamMacIpUdpPageModelLR.Request();
 		}
 
         /// <summary>
@@ -712,6 +707,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 				{
 					components.Dispose();
 				}
+			}
+			// Releases the page models requested in RequestPageModels.
+			if (disposing && m_portPageModel != null)
+			{
+				m_etherSamMacIpUdpPageModelLR.Release();
+				m_portPageModel.Release();
+				m_portPageModel = null;
 			}
 			base.Dispose(disposing);
 		}

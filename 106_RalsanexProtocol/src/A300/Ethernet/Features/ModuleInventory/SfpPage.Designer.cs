@@ -19,6 +19,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             {
                 components.Dispose();
             }
+            if(disposing && (m_moduleInventoryPageModel != null))
+            {
+                m_moduleInventoryPageModel.Release();
+                m_portPageModel.Release();
+                m_moduleInventoryPageModel = null;
+            }
 
             base.Dispose(disposing);
         }

@@ -69,14 +69,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
         }
 
         /// <summary>
-        /// Unsubscribes before releasing, so no ModelChanged can arrive for a model this page has
-        /// already released. The releases pair with the Request calls in OnInitializeView.
+        /// Only unsubscribes; the models requested in OnInitializeView are released in Dispose.
         /// </summary>
         protected override void UnregisterForEvents()
         {
             m_moduleInventoryPageModel.ModelChanged -= m_moduleInventoryPageModel_ModelChanged;
-            m_moduleInventoryPageModel.Release();
-            m_portPageModel.Release();
         }
 
         private void m_moduleInventoryPageModel_ModelChanged(object sender, EventArgs e)
@@ -302,7 +299,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
         }
         protected override void OnInitializeView()
         {
-            // Both page models are requested here and released in UnregisterForEvents, so each
+            // Both page models are requested here and released in Dispose, so each
             // Request has one matching Release.
             m_moduleInventoryPageModel = (ModuleInventoryPageModel)PageModelProvider.GetPageModel(new PageModelID(typeof(ModuleInventoryPageModel), 1));
             m_moduleInventoryPageModel.Request();

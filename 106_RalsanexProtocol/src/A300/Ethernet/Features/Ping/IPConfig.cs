@@ -141,9 +141,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
         {
             //Unregistering for EthernetPortPageModel information events
             m_portPageModel.ModelChanged -= m_portPageModel_ModelChanged;
-            // The model is released as part of unregistering events, balancing the Request made in
-            // OnInitializeView.
-            m_portPageModel.Release();
         }
         /// <summary>
         /// ITF Called when the ethernet port page model changes
@@ -736,7 +733,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
         {
             m_portPageModel = (EthernetPortPageModel)PageModelProvider.GetPageModel(new PageModelID(typeof(EthernetPortPageModel), 1));
             
-             // Request is paired with Release in UnregisterForEvents. The model's values are read
+             // Request is paired with Release in Dispose. The model's values are read
              // only after this call.
              m_portPageModel.Request();
              m_virtualKbValidator = new VirtualKBValidator(ClientExceptionHandler);
@@ -766,6 +763,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
                 if (components != null)
                 {
                     components.Dispose();
+                }
+                if (m_portPageModel != null)
+                {
+                    m_portPageModel.Release();
+                    m_portPageModel = null;
                 }
             }
             base.Dispose( disposing );

@@ -61,8 +61,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             m_pingPageModel.StateChanged -= m_pingPageModel_StateChanged;
             m_pingPageModel.ModelChanged -= m_pingPageModel_ModelChanged;
             m_portPageModel.ModelChanged -= m_portPageModel_ModelChanged;
-            m_portPageModel.Release();
-            m_pingPageModel.Release();
         }
         private void m_portPageModel_ModelChanged(object sender, EventArgs e)
         {               
@@ -446,6 +444,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
                         && (components != null))
             {
                 components.Dispose();
+            }
+            if ((disposing)
+                        && (m_portPageModel != null))
+            {
+                m_portPageModel.Release();
+                m_pingPageModel.Release();
+                m_portPageModel = null;
             }
             base.Dispose(disposing);
         }

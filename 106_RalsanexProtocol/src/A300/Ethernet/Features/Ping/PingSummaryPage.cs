@@ -73,9 +73,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			m_pingPageModel.StateChanged -= m_pingPageModel_StateChanged;
 			m_pingPageModel.ModelChanged -= m_pingPageModel_ModelChanged;
 			m_pingPageModel.PingRecordListCleared -= ClearPingResultTable;
-			// Both models are released here because they were requested in OnInitializeView.
-			m_pingPageModel.Release();
-			m_portPageModel.Release();
 		}
 
 		private void m_pingPageModel_ModelChanged(object sender, EventArgs e)
@@ -246,6 +243,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 				if (components != null)
 				{
 					components.Dispose();
+				}
+				// Both models are released here because they were requested in OnInitializeView.
+				if (m_pingPageModel != null)
+				{
+					m_pingPageModel.Release();
+					m_portPageModel.Release();
+					m_pingPageModel = null;
 				}
 			}
 			base.Dispose( disposing );

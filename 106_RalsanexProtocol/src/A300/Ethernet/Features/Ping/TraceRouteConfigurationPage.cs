@@ -98,9 +98,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
         protected override void UnregisterForEvents()
         {
             m_traceRoutePageModel.ModelChanged -= m_traceRoutePageModel_ModelChanged;
-            m_traceRoutePageModel.Release();
             m_quickPing.QuickPingStateChanged -= m_quickPing_QuickPingStateChanged;
-            m_portPageModel.Release();
             m_portPageModel.ModelChanged -= m_portPageModel_ModelChanged;
         }
 
@@ -425,12 +423,19 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
         #region Dispose Method
 
         /// <summary>
-        /// The designer container is disposed only when called from Dispose, not from a finalizer.
+        /// The designer container is disposed, and the models requested in OnInitializeView are
+        /// released, only when called from Dispose, not from a finalizer.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
                 components.Dispose();
+            if (disposing && (m_traceRoutePageModel != null))
+            {
+                m_traceRoutePageModel.Release();
+                m_portPageModel.Release();
+                m_traceRoutePageModel = null;
+            }
             base.Dispose(disposing);
         }
 

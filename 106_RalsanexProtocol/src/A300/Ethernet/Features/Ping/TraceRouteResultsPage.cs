@@ -58,10 +58,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 				new EventHandler(m_traceRoutePageModel_ModelChanged);
 			m_traceRoutePageModel.TraceRouteRecordListCleared -=
 				new System.Windows.Forms.MethodInvoker(ClearTraceRouteResultTable);
-
-			// Releases the request taken in OnInitializeView; each Request must be matched by one
-			// Release.
-			m_traceRoutePageModel.Release();
 		}
 		#endregion
 
@@ -193,6 +189,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			if( disposing && components != null )
 			{
 				components.Dispose();
+			}
+			// Releases the request taken in OnInitializeView; each Request must be matched by one
+			// Release.
+			if( disposing && m_traceRoutePageModel != null )
+			{
+				m_traceRoutePageModel.Release();
+				m_traceRoutePageModel = null;
 			}
 			base.Dispose( disposing );
 		}

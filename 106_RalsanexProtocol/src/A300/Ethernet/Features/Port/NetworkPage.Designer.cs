@@ -17,6 +17,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			{
 				components.Dispose();
 			}
+			if (disposing && (m_portPageModel != null))
+			{
+				m_portPageModel.Release();
+				m_rscPageModel.Release();
+				m_portPageModel = null;
+			}
 			base.Dispose(disposing);
 		}
 

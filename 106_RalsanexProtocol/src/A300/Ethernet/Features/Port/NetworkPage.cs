@@ -115,11 +115,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 		protected override void UnregisterForEvents()
 		{
 			// Removing a fresh delegate works because delegates to the same method on the same
-			// instance compare equal. Both page models are then released, balancing the Request
-			// calls made in OnInitializeView.
+			// instance compare equal. Both page models are released in Dispose, balancing the
+			// Request calls made in OnInitializeView.
 			m_portPageModel.ModelChanged -= new EventHandler(m_portPageModel_ModelChanged); 
-			m_portPageModel.Release();
-			m_rscPageModel.Release();
 		}
 
 		#endregion //Protocol Framework Overrides

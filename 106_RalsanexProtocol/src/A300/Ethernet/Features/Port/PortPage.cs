@@ -204,12 +204,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             {
                 m_wisPageModel.ModelChanged -= m_wisPageModel_ModelChanged;
             }
-
-            // Releases the models requested in RequestPageModels. The WIS model is never requested
-            // there, so it is not released here.
-            m_portPageModel.Release();
-            m_electricalPageModel.Release();
-            m_opticalPageModel.Release();
         }
 
         private void m_cbPathSignalLabel_SelectionChangeCommitted(object sender, EventArgs e)
@@ -1008,6 +1002,15 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // Releases the models requested in RequestPageModels. The WIS model is never requested
+            // there, so it is not released here.
+            if (disposing && (m_portPageModel != null))
+            {
+                m_portPageModel.Release();
+                m_electricalPageModel.Release();
+                m_opticalPageModel.Release();
+                m_portPageModel = null;
             }
             base.Dispose(disposing);
         }

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
     /// Configuration overview page for the RFC 2544 test. It keeps the frame-size, subtest,
     /// verdict, rate-unit and dual-test-set controls in step with several page models and with
     /// persisted settings. The page models are obtained in OnInitializeView and released in
-    /// UnregisterForEvents.
+    /// Dispose.
     /// </summary>
     [ToolboxItem(false)]
     public class Rfc2544ConfigOverviewPage : ProtocolPage
@@ -117,9 +117,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
         }
 
         /// <summary>
-        /// Detaches every handler that RegisterForEvents and UpdateTextControls attached, then
-        /// releases all five page models requested in RequestPageModels. The handlers must be
-        /// removed before Release so that no change notification reaches a released model.
+        /// Detaches every handler that RegisterForEvents and UpdateTextControls attached. The five
+        /// page models requested in RequestPageModels are released in Dispose.
         /// </summary>
         protected override void UnregisterForEvents()
         {
@@ -132,12 +131,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_rfc2544OverviewPageModel.ModelChanged -= new System.EventHandler(m_rfc2544OverviewPageModel_ModelChanged);
             this.m_expertModePageModel.ModelChanged -= new System.EventHandler(m_expertModePageModel_ModelChanged);
             this.m_rscPageModel.ModelChanged -= new System.EventHandler(m_rscPageModel_ModelChanged);
-
-            this.m_rscPageModel.Release();
-            this.m_rfc2544OverviewPageModel.Release();
-            this.m_expertModePageModel.Release();
-            this.m_expertModeRfc2544PageModel.Release();
-            this.m_expertModeRfc2544ThroughputPageModel.Release();
 
         }
 
@@ -870,6 +863,15 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (this.m_rscPageModel != null))
+            {
+                this.m_rscPageModel.Release();
+                this.m_rfc2544OverviewPageModel.Release();
+                this.m_expertModePageModel.Release();
+                this.m_expertModeRfc2544PageModel.Release();
+                this.m_expertModeRfc2544ThroughputPageModel.Release();
+                this.m_rscPageModel = null;
             }
             base.Dispose(disposing);
         }

@@ -92,6 +92,34 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             {
                 components.Dispose();
             }
+            // The models are released under the same selection flags that guarded their Request in
+            // RequestPageModels; the port and overview models always.
+            if (disposing && m_portPageModel != null)
+            {
+                if (m_rfc2544OverviewPageModel.ThroughputStatusTyped.Value)
+                {
+                    m_rfc2544ThroughputPageModel.Release();
+                    m_expertModeRfc2544ThroughputPageModel.Release();
+                }
+                m_portPageModel.Release();
+                m_rfc2544OverviewPageModel.Release();
+                if (m_rfc2544OverviewPageModel.BackToBackStatusTyped.Value)
+                {
+                    m_rfc2544BackToBackPageModel.Release();
+                    m_expertModeRfc2544BackToBackPageModel.Release();
+                }
+                if (m_rfc2544OverviewPageModel.FrameLossStatusTyped.Value)
+                {
+                    m_rfc2544FrameLossPageModel.Release();
+                    m_expertModeRfc2544FrameLossPageModel.Release();
+                }
+                if (m_rfc2544OverviewPageModel.LatencyStatusTyped.Value)
+                {
+                    m_rfc2544LatencyPageModel.Release();
+                    m_expertModeRfc2544LatencyPageModel.Release();
+                }
+                m_portPageModel = null;
+            }
             base.Dispose(disposing);
         }
 

@@ -314,51 +314,35 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544 {
         /// Unregister for events.
         /// </summary>
         protected override void UnregisterForEvents() {
-            // Unregister the model changed event and release the model.
+            // Unregister the model changed events; the models are released in Dispose.
             if (m_scenarioUIElementsProvider != null) {
                 m_scenarioUIElementsProvider.SpeedElementChanged -= this.m_scenarioUIElementsProvider_SpeedElementChanged;
             }
-            // The release of each subtest model is guarded by the same selection flag that guarded
-            // its subscription. A model that was never subscribed is therefore never released
-            // here.
+            // Each subtest model is unsubscribed under the same selection flag that guarded its
+            // subscription.
             if (m_rfc2544OverviewPageModel.ThroughputStatusTyped.Value) {
                 m_rfc2544ThroughputPageModel.ModelChanged -= new System.EventHandler(this.m_rfc2544ThroughputPageModel_ModelChanged);
                 m_expertModeRfc2544ThroughputPageModel.ModelChanged -= new System.EventHandler(this.m_expertModeRfc2544ThroughputPageModel_ModelChanged);
-
-                m_rfc2544ThroughputPageModel.Release();
-                m_expertModeRfc2544ThroughputPageModel.Release();
             }
 
-            // The port and overview models are unsubscribed and released unconditionally, matching
-            // their unconditional subscription.
+            // The port and overview models are unsubscribed unconditionally, matching their
+            // unconditional subscription.
             m_portPageModel.ModelChanged -= new System.EventHandler(this.m_portPageModel_ModelChanged);
             m_rfc2544OverviewPageModel.ModelChanged -= new System.EventHandler(this.m_rfc2544OverviewPageModel_ModelChanged);
-
-            m_portPageModel.Release();
-            m_rfc2544OverviewPageModel.Release();
 
             // The remaining selection checks read status values from the overview model.
             if (m_rfc2544OverviewPageModel.BackToBackStatusTyped.Value) {
                 m_rfc2544BackToBackPageModel.ModelChanged -= new System.EventHandler(this.m_rfc2544BackToBackPageModel_ModelChanged);
                 m_expertModeRfc2544BackToBackPageModel.ModelChanged -= new System.EventHandler(this.m_expertModeRfc2544BackToBackPageModel_ModelChanged);
-
-                m_rfc2544BackToBackPageModel.Release();
-                m_expertModeRfc2544BackToBackPageModel.Release();
             }
 
             if (m_rfc2544OverviewPageModel.FrameLossStatusTyped.Value) {
                 m_rfc2544FrameLossPageModel.ModelChanged -= new System.EventHandler(this.m_rfc2544FrameLossPageModel_ModelChanged);
                 m_expertModeRfc2544FrameLossPageModel.ModelChanged -= new System.EventHandler(this.m_expertModeRfc2544FrameLossPageModel_ModelChanged);
-
-                m_rfc2544FrameLossPageModel.Release();
-                m_expertModeRfc2544FrameLossPageModel.Release();
             }
             if (m_rfc2544OverviewPageModel.LatencyStatusTyped.Value) {
                 m_rfc2544LatencyPageModel.ModelChanged -= new System.EventHandler(this.m_rfc2544LatencyPageModel_ModelChanged);
                 m_expertModeRfc2544LatencyPageModel.ModelChanged -= new System.EventHandler(this.m_expertModeRfc2544LatencyPageModel_ModelChanged);
-
-                m_rfc2544LatencyPageModel.Release();
-                m_expertModeRfc2544LatencyPageModel.Release();
             }
         }
 

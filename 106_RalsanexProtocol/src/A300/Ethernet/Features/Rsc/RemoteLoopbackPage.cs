@@ -114,8 +114,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
 
     protected override void UnregisterForEvents()
     {
-      // The wait indicator is closed before the models are released, so it does not outlive the
-      // page's subscriptions.
+      // The wait indicator is closed first, so it does not outlive the page's subscriptions.
       this.CloseWaitMessageBox();
       this.m_portPageModel.ModelChanged -= new EventHandler(this.PortPageModelChanged);
       this.m_rscPageModel.ModelChanged -= new EventHandler(this.RscPageModelChanged);
@@ -126,8 +125,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
         // page is unregistered.
         this.m_quickPing = (IQuickPingService) null;
       }
-      this.m_portPageModel.Release();
-      this.m_rscPageModel.Release();
       if (this.m_testInjection != null)
         ((BaseObject) this.m_testInjection).BaseObjectChanged -= new NotifyObjectChangedEventHandler(this.TestInjectionBaseObjectChanged);
       if (this.m_connectionAttemptTimer == null)
@@ -705,6 +702,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
         this.components.Dispose();
       if (disposing && this.m_connectionAttemptTimer != null)
         this.m_connectionAttemptTimer.Dispose();
+      if (disposing && this.m_portPageModel != null)
+      {
+        this.m_portPageModel.Release();
+        this.m_rscPageModel.Release();
+        this.m_portPageModel = null;
+      }
       base.Dispose(disposing);
     }
 

@@ -17,6 +17,16 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             {
                 components.Dispose();
             }
+            // Each Release pairs with a Request in RequestPageModels, so both lists must change
+            // together.
+            if (disposing && (m_portPageModel != null))
+            {
+                m_testConfigurationPageModel.Release();
+                m_macPageModel.Release();
+                m_testStatisticsPageModel.Release();
+                m_portPageModel.Release();
+                m_portPageModel = null;
+            }
             base.Dispose(disposing);
         }
 

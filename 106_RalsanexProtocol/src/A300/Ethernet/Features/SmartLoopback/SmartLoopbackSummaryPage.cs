@@ -82,12 +82,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             m_macPageModel.ModelChanged                                         -= new EventHandler(m_macPageModel_ModelChanged);
             m_testStatisticsPageModel.ModelChanged                              -= new EventHandler(m_testStatisticsPageModel_ModelChanged);
             m_testConfigurationPageModel.ModelChanged                           -= new EventHandler(m_testPageModel_ModelChanged);
-            // Each Release pairs with a Request in RequestPageModels, so both lists must change
-            // together.
-            m_testConfigurationPageModel.Release();
-            m_macPageModel.Release();
-            m_testStatisticsPageModel.Release();
-            m_portPageModel.Release();
         }
         #endregion
 

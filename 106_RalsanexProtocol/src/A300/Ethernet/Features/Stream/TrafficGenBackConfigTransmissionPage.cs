@@ -150,10 +150,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
             m_multiStreamPageModel.ModelChanged -= new EventHandler(m_trafficGenMultiStreamConfigPageModel_ModelChanged);
             m_testStatisticsPageModel.ModelChanged -= new EventHandler(m_testStatisticsPageModel_ModelChanged);
-
-            // Release
-            m_portPageModel.Release();
-            m_testStatisticsPageModel.Release();
         }
 
         //Get filtered Object list for m_multiStreamPageModel.
@@ -1486,6 +1482,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            // Release
+            if (disposing && m_portPageModel != null)
+            {
+                m_portPageModel.Release();
+                m_testStatisticsPageModel.Release();
+                m_portPageModel = null;
             }
             base.Dispose(disposing);
         }

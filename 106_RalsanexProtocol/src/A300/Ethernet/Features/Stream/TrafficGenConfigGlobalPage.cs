@@ -76,11 +76,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_testConfigurationPageModel.ModelChanged -= m_testConfigurationPageModel_ModelChanged;
 
             m_testStatisticsPageModel.ModelChanged -= m_testStatisticsPageModel_ModelChanged;
-            // Page models are released here, after their handlers are removed, so no further
-            // ModelChanged events reach this page.
-            m_testConfigurationPageModel.Release();
-            m_multiStreamPageModel.Release();
-            m_testStatisticsPageModel.Release();
             ((IBaseObjectNotification)m_testInjection).BaseObjectChanged -= TrafficGenConfigGlobalPage_BaseNotifyUpdate;
         }
         #endregion
@@ -376,6 +371,14 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // The page models requested in OnInitializeView are released here.
+            if (disposing && (m_testConfigurationPageModel != null))
+            {
+                m_testConfigurationPageModel.Release();
+                m_multiStreamPageModel.Release();
+                m_testStatisticsPageModel.Release();
+                m_testConfigurationPageModel = null;
             }
             base.Dispose(disposing);
         }

@@ -109,7 +109,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
         /// </summary>
         private void RequestPageModels()
         {
-            // Each Request here is paired with a Release in UnregisterForEvents, so the three
+            // Each Request here is paired with a Release in Dispose, so the three
             // lists must stay in step.
             m_trafficStreamPageModel.Request();
             m_portPageModel.Request();
@@ -163,10 +163,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_txtDestTosDsHexaValue.Enter -= new EventHandler(m_txtDestTosDsHexaValue_Click);
             m_trafficStreamPageModel.ModelChanged -= new EventHandler(m_trafficStreamPageModel_ModelChanged);
             m_portPageModel.ModelChanged -= new EventHandler(m_portPageModel_ModelChanged);
-            // This releases the page models requested in RequestPageModels.
-            m_trafficStreamPageModel.Release();
-            m_portPageModel.Release();
-            m_rscPageModel.Release();
             m_quickPing.QuickPingStateChanged -= new EventHandler(m_quickPing_QuickPingStateChanged);
             m_trafficStreamPageModel.TosDsFormatChange -= new TrafficStreamPageModel.delTosDs(m_trafficStreamPageModel_TosDsFormatChange);
         }
@@ -1021,9 +1017,15 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
         {
             if (disposing && components != null)
             {
-                // Only designer components are disposed here, and page model release happens in
-                // UnregisterForEvents.
                 components.Dispose();
+            }
+            // This releases the page models requested in RequestPageModels.
+            if (disposing && m_trafficStreamPageModel != null)
+            {
+                m_trafficStreamPageModel.Release();
+                m_portPageModel.Release();
+                m_rscPageModel.Release();
+                m_trafficStreamPageModel = null;
             }
 
             base.Dispose(disposing);

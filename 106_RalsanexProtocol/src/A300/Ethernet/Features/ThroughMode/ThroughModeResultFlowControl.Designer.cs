@@ -18,6 +18,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}
+			if (disposing && (m_macPort1PageModel != null)) {
+				m_macPort1PageModel.Release();
+				m_macPort2PageModel.Release();
+				m_macPort1PageModel = null;
+			}
 
 			base.Dispose(disposing);
 		}

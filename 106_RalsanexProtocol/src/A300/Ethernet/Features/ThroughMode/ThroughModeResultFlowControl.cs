@@ -63,11 +63,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 
 		protected override void UnregisterForEvents()
 		{
-			// Release and unsubscription come as pairs per port, matching the Request calls in
-			// OnInitializeView.
-			m_macPort1PageModel.Release();
 			this.m_macPort1PageModel.ModelChanged -= new EventHandler(m_macPort1PageModel_ModelChanged);
-			m_macPort2PageModel.Release();
 			this.m_macPort2PageModel.ModelChanged -= new EventHandler(m_macPort2PageModel_ModelChanged);
 		}
 		#endregion
@@ -237,7 +233,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			m_macPort1PageModel = (MacPort1PageModel)PageModelProvider.GetPageModel(new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(MacPort1PageModel), 1));
 			m_macPort2PageModel = (MacPort2PageModel)PageModelProvider.GetPageModel(new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(MacPort2PageModel), 1));
 
-			// Every Request here is paired with a Release in UnregisterForEvents.
+			// Every Request here is paired with a Release in Dispose.
 			m_macPort1PageModel.Request();
 			m_macPort2PageModel.Request();
 

@@ -103,12 +103,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 
       protected override void UnregisterForEvents()
       {
-         // Releases each model and then detaches its handler, the mirror of Request and the
-         // subscription. Unsubscribing a handler that was never attached is harmless in C#, so
-         // this is safe even if RegisterForEvents did not run.
-         this.m_macPort1PageModel.Release();
+         // Detaches each handler, the mirror of the subscription. Unsubscribing a handler that was
+         // never attached is harmless in C#, so this is safe even if RegisterForEvents did not run.
          this.m_macPort1PageModel.ModelChanged -= this.m_macPort1PageModel_ModelChanged;
-         this.m_macPort2PageModel.Release();
          this.m_macPort2PageModel.ModelChanged -= this.m_macPort2PageModel_ModelChanged;
       }
 
@@ -332,7 +329,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_macPort1PageModel = (MacPort1PageModel)this.PageModelProvider.GetPageModel(new PageModelID(typeof(MacPort1PageModel), 1));
          this.m_macPort2PageModel = (MacPort2PageModel)this.PageModelProvider.GetPageModel(new PageModelID(typeof(MacPort2PageModel), 1));
 
-         // Each Request here is paired with a Release in UnregisterForEvents. Keep the two calls
+         // Each Request here is paired with a Release in Dispose. Keep the two calls
          // balanced if either side changes.
          this.m_macPort1PageModel.Request();
          this.m_macPort2PageModel.Request();
@@ -360,6 +357,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          // exists. In this class it is never assigned beyond its null initialiser.
          if (disposing && (this.components != null))
             this.components.Dispose();
+         if (disposing && (this.m_macPort1PageModel != null))
+         {
+            this.m_macPort1PageModel.Release();
+            this.m_macPort2PageModel.Release();
+            this.m_macPort1PageModel = null;
+         }
 
          base.Dispose(disposing);
       }

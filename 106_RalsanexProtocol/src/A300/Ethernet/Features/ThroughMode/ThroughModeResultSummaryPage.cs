@@ -157,15 +157,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_throughModeOpticalPageModel.ModelChanged -= new EventHandler(this.m_throughModeOpticalPageModel_ModelChanged);
             this.m_macPort1PageModel.ModelChanged -= new EventHandler(this.m_macPort1PageModel_ModelChanged);
             this.m_macPort2PageModel.ModelChanged -= new EventHandler(this.m_macPort2PageModel_ModelChanged);
-
-            // Each model requested in RequestPageModels is released here, once per request; events
-            // are detached first so no handler runs on a released model.
-            m_portPageModel.Release();
-            m_testStatisticsPageModel.Release();
-            m_throughModeElectricalPageModel.Release();
-            m_throughModeOpticalPageModel.Release();
-            m_macPort1PageModel.Release();
-            m_macPort2PageModel.Release();
         }
 
         #endregion Protected Methods
@@ -625,11 +616,22 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            // Only managed designer components are disposed here, and only when called from
-            // Dispose rather than a finaliser.
+            // Designer components are disposed and models released only when called from Dispose
+            // rather than a finaliser.
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            // Each model requested in RequestPageModels is released here, once per request.
+            if (disposing && m_portPageModel != null)
+            {
+                m_portPageModel.Release();
+                m_testStatisticsPageModel.Release();
+                m_throughModeElectricalPageModel.Release();
+                m_throughModeOpticalPageModel.Release();
+                m_macPort1PageModel.Release();
+                m_macPort2PageModel.Release();
+                m_portPageModel = null;
             }
             base.Dispose(disposing);
         }

@@ -58,9 +58,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
 
         protected override void UnregisterForEvents()
         {
-            // Unsubscribes before Release so no refresh runs against a released model.
             m_macPageModel.ModelChanged -= new EventHandler(m_macPageModel_ModelChanged);
-            m_macPageModel.Release();
         }
         #endregion
 
@@ -247,6 +245,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (m_macPageModel != null))
+            {
+                m_macPageModel.Release();
+                m_macPageModel = null;
             }
             base.Dispose(disposing);
         }

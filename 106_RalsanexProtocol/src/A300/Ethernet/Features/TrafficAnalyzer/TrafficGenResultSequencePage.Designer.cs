@@ -91,9 +91,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
         protected override void UnregisterForEvents()
         {
             this.m_trafficGenSequencePageModel.ModelChanged -= m_trafficGenSequencePageModel_ModelChanged;
-            this.m_trafficGenSequencePageModel.Release();
             this.m_trafficGenJitterLatencyPageModel.ModelChanged -= m_trafficGenJitterLatencyPageModel_ModelChanged;
-            this.m_trafficGenJitterLatencyPageModel.Release();
         }
 
         /// <summary>
@@ -518,6 +516,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && m_trafficGenSequencePageModel != null)
+            {
+                this.m_trafficGenSequencePageModel.Release();
+                this.m_trafficGenJitterLatencyPageModel.Release();
+                m_trafficGenSequencePageModel = null;
             }
             base.Dispose(disposing);
         }

@@ -124,11 +124,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
 
         protected override void UnregisterForEvents()
         {
-            // The models are released first and the handlers are detached afterwards. Each removal
-            // builds a new delegate to the same method, which matches the handler added in
-            // RegisterForEvents.
-            m_trafficFrameCountPageModel.Release();
-            m_macPageModel.Release();
+            // Each removal builds a new delegate to the same method, which matches the handler
+            // added in RegisterForEvents.
             this.m_trafficFrameCountPageModel.ModelChanged -= new EventHandler(m_trafficGenResultPageModel_ModelChanged);
             m_macPageModel.ModelChanged -= new EventHandler(m_macPageModel_ModelChanged);
         }
@@ -362,11 +359,15 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
         /// </param>
         protected override void Dispose(bool disposing)
         {
-            // Only the designer container is disposed here. The page models are released in
-            // UnregisterForEvents instead.
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (m_macPageModel != null))
+            {
+                m_trafficFrameCountPageModel.Release();
+                m_macPageModel.Release();
+                m_macPageModel = null;
             }
 
             base.Dispose(disposing);

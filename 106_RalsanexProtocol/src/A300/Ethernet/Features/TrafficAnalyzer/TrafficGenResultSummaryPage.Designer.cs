@@ -97,16 +97,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             m_testConfigurationPageModel.ModelChanged -= m_testConfigurationPageModel_ModelChanged;
             m_portPageModel.ModelChanged -= m_portPageModel_ModelChanged;
             m_expertModePageModel.ModelChanged -= m_expertModePageModel_ModelChanged;
-
-            m_trafficGenResultSummaryPageModel.Release();
-            m_trafficGenConfigPageModel.Release();
-            m_trafficGenSequencePageModel.Release();
-            m_trafficGenJitterLatencyPageModel.Release();
-            m_testConfigurationPageModel.Release();
-            m_portPageModel.Release();
-            m_trafficStreamPageModel.Release();
-            m_expertModePageModel.Release();
-            m_trafficGenConfigPageModel.Release();
         }
 
         void m_trafficGenResultSummaryPageModel_ModelChanged(object sender, global::System.EventArgs e)
@@ -793,6 +783,19 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (m_portPageModel != null))
+            {
+                m_trafficGenResultSummaryPageModel.Release();
+                m_trafficGenConfigPageModel.Release();
+                m_trafficGenSequencePageModel.Release();
+                m_trafficGenJitterLatencyPageModel.Release();
+                m_testConfigurationPageModel.Release();
+                m_portPageModel.Release();
+                m_trafficStreamPageModel.Release();
+                m_expertModePageModel.Release();
+                m_trafficGenConfigPageModel.Release();
+                m_portPageModel = null;
             }
             base.Dispose(disposing);
         }

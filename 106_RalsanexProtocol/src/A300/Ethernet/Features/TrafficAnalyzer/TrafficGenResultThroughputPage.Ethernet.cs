@@ -71,10 +71,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
 
         protected override void UnregisterForEvents()
         {
-            // Release is called after unsubscribing, so no handler can still run against a
-            // released model.
             m_trafficGenThroughputPageModel.ModelChanged -= new System.EventHandler(m_trafficGenThroughputPageModel_ModelChanged);
-            m_trafficGenThroughputPageModel.Release();
         }
 
         /// <summary>
@@ -578,6 +575,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (m_trafficGenThroughputPageModel != null))
+            {
+                m_trafficGenThroughputPageModel.Release();
+                m_trafficGenThroughputPageModel = null;
             }
             base.Dispose(disposing);
         }

@@ -86,15 +86,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
         /// </summary>
         protected override void UnregisterForEvents()
         {
-            // Releasing after unsubscribing means no model change can reach this page once the
-            // model is freed. The model is requested again in OnInitializeView, so each Request
-            // has its matching Release here.
+            // The model requested once in OnInitializeView is released in Dispose.
             this.m_portPageModel.ModelChanged -= m_portPageModel_ModelChanged;
-
-            // This page model gets registered when the navigation panel is 
-            // realized, so call release here to make sure it gets freed from
-            // the dependency injection container.
-            this.m_portPageModel.Release();
         }
 
         /// <summary>
@@ -394,6 +387,14 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+            // This page model gets registered when the navigation panel is 
+            // realized, so call release here to make sure it gets freed from
+            // the dependency injection container.
+            if (disposing && (this.m_portPageModel != null))
+            {
+                this.m_portPageModel.Release();
+                this.m_portPageModel = null;
             }
             base.Dispose(disposing);
         }

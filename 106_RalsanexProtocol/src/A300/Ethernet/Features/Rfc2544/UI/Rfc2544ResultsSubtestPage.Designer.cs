@@ -17,6 +17,35 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			{
 				components.Dispose();
 			}
+			// Each sub-test's models are released only when its flag is set, matching the Request
+			// calls in RequestPageModels.
+			if (disposing && (m_rfc2544OverviewPageModel != null))
+			{
+				if (m_isThroughputAvailable)
+				{
+					m_rfc2544ThroughputPageModel.Release();
+					m_expertModeRfc2544ThroughputPageModel.Release();
+				}
+				if (m_isFrameLossAvailable)
+				{
+					m_rfc2544FrameLossPageModel.Release();
+					m_expertModeRfc2544FrameLossPageModel.Release();
+				}
+				if (m_isLatencyAvailable)
+				{
+					m_rfc2544LatencyPageModel.Release();
+					m_expertModeRfc2544LatencyPageModel.Release();
+				}
+				if (m_isBackToBackAvailable)
+				{
+					m_rfc2544BackToBackPageModel.Release();
+					m_expertModeRfc2544BackToBackPageModel.Release();
+				}
+				m_expertModeRfc2544PageModel.Release();
+				m_testStatisticsPageModel.Release();
+				m_rfc2544OverviewPageModel.Release();
+				m_rfc2544OverviewPageModel = null;
+			}
 			base.Dispose(disposing);
 		}
 

@@ -136,42 +136,27 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 				m_rfc2544ScenarioUIElementsProvider.BacktoBackRateUnitElementCollectionChanged -= new EventHandler(m_rfc2544ScenarioUIElementsProvider_BacktoBackRateUnitElementCollectionChanged);
 				m_rfc2544ScenarioUIElementsProvider.SpeedElementChanged -= new EventHandler(m_rfc2544ScenarioUIElementsProvider_SpeedElementChanged);
 			}
-			// Each sub-test's models are released only when its flag is set, matching the Request
-			// calls in RequestPageModels.
 			if (m_isThroughputAvailable)
 			{
 				m_rfc2544ThroughputPageModel.ModelChanged -= new EventHandler(m_rfc2544ThroughputPageModel_ModelChanged);
 				m_expertModeRfc2544ThroughputPageModel.ModelChanged -= new EventHandler(m_expertModeRfc2544ThroughputPageModel_ModelChanged);
-				m_rfc2544ThroughputPageModel.Release();
-				m_expertModeRfc2544ThroughputPageModel.Release();
 			}
 			m_expertModeRfc2544PageModel.ModelChanged -= new EventHandler(m_expertModeRfc2544PageModel_ModelChanged);
 			if (m_isFrameLossAvailable)
 			{
 				m_rfc2544FrameLossPageModel.ModelChanged -= new EventHandler(m_rfc2544FrameLossPageModel_ModelChanged);
-				m_rfc2544FrameLossPageModel.Release();
-				m_expertModeRfc2544FrameLossPageModel.Release();
 			}
 			if (m_isLatencyAvailable)
 			{
 				m_rfc2544LatencyPageModel.ModelChanged -= new EventHandler(m_rfc2544LatencyPageModel_ModelChanged);
-				m_rfc2544LatencyPageModel.Release();
-				m_expertModeRfc2544LatencyPageModel.Release();
 			}
 			if (m_isBackToBackAvailable)
 			{
 				m_rfc2544BackToBackPageModel.ModelChanged -= new EventHandler(m_rfc2544BackToBackPageModel_ModelChanged);
 				m_expertModeRfc2544BackToBackPageModel.ModelChanged -= new EventHandler(m_expertModeRfc2544BackToBackPageModel_ModelChanged);
-				m_rfc2544BackToBackPageModel.Release();
-				m_expertModeRfc2544BackToBackPageModel.Release();
 			}
 			m_rfc2544OverviewPageModel.ModelChanged -= new EventHandler(m_rfc2544OverviewPageModel_ModelChanged);
 			m_testStatisticsPageModel.ModelChanged -= new EventHandler(m_testStatisticsPageModel_ModelChanged);
-			// The shared models are released last, after every handler that reads them has been
-			// detached.
-			m_expertModeRfc2544PageModel.Release();
-			m_testStatisticsPageModel.Release();
-			m_rfc2544OverviewPageModel.Release();
 		}
 
 		private void m_rfc2544ScenarioUIElementsProvider_ThroughputRateUnitElementCollectionChanged(object sender, EventArgs e)
@@ -1234,8 +1219,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			m_isBackToBackAvailable = m_rfc2544OverviewPageModel.BackToBackStatusTyped.Value;
 			m_isFrameLossAvailable = m_rfc2544OverviewPageModel.FrameLossStatusTyped.Value;
 			m_isLatencyAvailable = m_rfc2544OverviewPageModel.LatencyStatusTyped.Value;
-			// Only the models of available sub-tests are requested. UnregisterForEvents releases
-			// exactly the same set, so both methods must test the same flags.
+			// Only the models of available sub-tests are requested. Dispose releases exactly the
+			// same set, so both methods must test the same flags.
 			RequestPageModels();
 			// The latency units are listed in combo-box order. A combo index is turned into a unit
 			// by indexing this array, so the array order and the item order must stay the same.

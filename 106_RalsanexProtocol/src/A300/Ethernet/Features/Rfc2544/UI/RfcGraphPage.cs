@@ -117,9 +117,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
             m_rfc2544OverviewPageModel.ModelChanged += m_rfc2544OverviewPageModel_ModelChanged;
         }
 
-        /// <summary>
-        /// Releases the overview model that RequestPageModels asked for in OnInitializeView.
-        /// </summary>
         protected override void UnregisterForEvents()
         {
             foreach (var control in m_graphSelector.Controls)
@@ -130,7 +127,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
             }
 
             m_rfc2544OverviewPageModel.ModelChanged -= m_rfc2544OverviewPageModel_ModelChanged;
-            m_rfc2544OverviewPageModel.Release();
         }
 
         private void m_rfc2544OverviewPageModel_ModelChanged(object sender, EventArgs e)
@@ -695,6 +691,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            // Releases the overview model that RequestPageModels asked for in OnInitializeView.
+            if (disposing && m_rfc2544OverviewPageModel != null)
+            {
+                m_rfc2544OverviewPageModel.Release();
+                m_rfc2544OverviewPageModel = null;
             }
             base.Dispose(disposing);
         }

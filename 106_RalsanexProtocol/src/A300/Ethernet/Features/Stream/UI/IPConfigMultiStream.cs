@@ -140,13 +140,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 		/// </summary>
 		protected override void UnregisterForEvents()
 		{
-			// Unsubscribe before releasing the models so that no ModelChanged event reaches the
-			// page after its models are released.
+			// The models are released in Dispose.
 			m_multiStreamPageModel.ModelChanged -= m_multiStreamPageModel_ModelChanged;
-
-			//release models
-			m_multiStreamPageModel.Release();
-			m_portPageModel.Release();
 		}
 
 		#endregion
@@ -668,7 +663,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 		}
 
 		/// <summary>
-		/// Each Request here is paired with a Release in UnregisterForEvents.
+		/// Each Request here is paired with a Release in Dispose.
 		/// </summary>
 		private void RequestPageModels()
 		{
@@ -708,11 +703,16 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 
 		protected override void Dispose(bool disposing)
 		{
-			// Only the designer components container is disposed here. The models are released in
-			// UnregisterForEvents.
 			if (disposing && components != null)
 			{
 				components.Dispose();
+			}
+			//release models
+			if (disposing && m_portPageModel != null)
+			{
+				m_multiStreamPageModel.Release();
+				m_portPageModel.Release();
+				m_portPageModel = null;
 			}
 			base.Dispose(disposing);
 		}
