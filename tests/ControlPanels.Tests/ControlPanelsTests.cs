@@ -375,5 +375,40 @@ namespace ControlPanels.Tests
                 File.Delete(report);
             }
         }
+
+        /// <summary>
+        /// Exit, answered Yes, while a calibration runs gives back the backlight level the form found at its start.
+        /// </summary>
+        [Fact]
+        public void ExitDuringACalibrationRestoresTheBacklight()
+        {
+            Ftb200EC.Instance.SetBacklightLevel(40);
+            using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 })
+            using (CalibrationForm form = new CalibrationForm())
+            {
+                answer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open.Modal)
+                        {
+                            open.DialogResult = DialogResult.Yes;
+                            return;
+                        }
+                    }
+                };
+                answer.Start();
+                form.Show();
+                // No battery is given here: the form's battery ticks are left out.
+                ((System.Windows.Forms.Timer)Field(form, "timer1")).Stop();
+                Call(form, "btnCalibrate_Click");
+                Call(form, "btnExit_Click");
+
+                uint level = 0;
+                Ftb200EC.Instance.GetBacklightLevel(ref level);
+                Ftb200EC.Instance.Dispose();
+                Assert.Equal(40u, level);
+            }
+        }
     }
 }

@@ -103,5 +103,15 @@ namespace Gps.Tests
             client.ForceGpsDetection();
             Assert.True(WaitForStatus(GpsState.ReceicingCoordinates, 60));
         }
+
+        [Fact]
+        public void AForcedDetectionWhileReceivingDropsThePortAndFindsTheReceiverAgain()
+        {
+            Assert.True(WaitForStatus(GpsState.ReceicingCoordinates, 60));
+
+            client.ForceGpsDetection();
+            Assert.True(WaitForStatus(GpsState.GpsNotDetected, 10));
+            Assert.True(WaitForStatus(GpsState.ReceicingCoordinates, 60));
+        }
     }
 }

@@ -204,6 +204,31 @@ namespace Olm.Tests
         }
 
         /// <summary>
+        /// Replay of a stored measurement on the simulator (OperatorB "AcquisitionSimulatorStep") at 1310 and 1550 nm whose
+        /// only stored result is at 1625 nm: each wavelength gets a result of its own with the stored loss, and the stored
+        /// result keeps its wavelength (the stored object was relabelled and added once a wavelength).
+        /// </summary>
+        [Fact]
+        public void AReplayWithoutStoredResultsAtItsWavelengthsGivesEachItsOwnResult()
+        {
+            OlmMeasurement measurement = OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "simulated-link.iolm")).OlmMeasures[0];
+            measurement.WavelengthsUsed = new[] { 1310e-9, 1550e-9 };
+            measurement.OperatorB = "AcquisitionSimulatorStep";
+            measurement.LinkResults.Clear();
+            measurement.LinkResults.Add(new LinkResult { Wavelength = 1625e-9, Loss = 2.5, Orl = 40 });
+            using (OlmInstrument instrument = new OlmInstrument("simulator:FTB-730", null, null))
+            {
+                ManualResetEvent done = new ManualResetEvent(false);
+                instrument.AcquisitionCompleted += (sender, e) => done.Set();
+                instrument.StartAcquisition(measurement);
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(120)));
+                Assert.Equal(2.5, instrument.Measurement.LinkResults.FindByWavelength(1310e-9).Loss);
+                Assert.Equal(2.5, instrument.Measurement.LinkResults.FindByWavelength(1550e-9).Loss);
+                Assert.Equal(1625e-9, measurement.LinkResults[0].Wavelength);
+            }
+        }
+
+        /// <summary>
         /// Stop during a measurement (the window's Stop button): the sequence ends at its next step and reports the
         /// measurement as aborted.
         /// </summary>

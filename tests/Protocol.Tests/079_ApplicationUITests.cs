@@ -305,5 +305,77 @@ namespace Protocol.Tests
                 Assert.False(button.IsHandleCreated);
             }
         }
+
+        [Fact]
+        public void AToolBarItemInitializedAgainGetsItsButtonBack()
+        {
+            WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();
+            ZoneWorkspaceBuilder primary = new ZoneWorkspaceBuilder(new ViewID(typeof(ZoneWorkspace), 1), false, new FixedSizeFreeFormZoneLayout());
+            using (MainForm form = new MainForm(workContext, primary))
+            {
+                // As a director switch destroys and creates the shared items again.
+                ToolBarItemSharedUIItem item = new ToolBarItemSharedUIItem(new SharedUILayoutServicesProvider(workContext, form, null));
+                ((ISharedUIItem<ToolBarItemSharedUIItemConfiguration>)item).ApplyConfiguration(new ToolBarItemSharedUIItemConfiguration
+                {
+                    InternalName = "Inject", Position = new GridPosition(1, 2)
+                });
+                ((ISharedUIItem)item).Initialize();
+                ((ISharedUIItem)item).UnInitialize();
+                ((ISharedUIItem)item).Initialize();
+                item.Enabled = false;
+            }
+        }
+
+        [Fact]
+        public void ARightAlignedStatusItemStandsRightOfTheSpring()
+        {
+            WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();
+            ZoneWorkspaceBuilder primary = new ZoneWorkspaceBuilder(new ViewID(typeof(ZoneWorkspace), 1), false, new FixedSizeFreeFormZoneLayout());
+            using (MainForm form = new MainForm(workContext, primary))
+            {
+                TestApplicationIndicatorSharedUIItem item = new TestApplicationIndicatorSharedUIItem(new SharedUILayoutServicesProvider(workContext, form, null));
+                ((ISharedUIItem<ToolStripSharedUIItemConfiguration>)item).ApplyConfiguration(new ToolStripSharedUIItemConfiguration
+                {
+                    Alignment = ToolStripItemAlignment.Right, Index = 1
+                });
+                ((ISharedUIItem)item).Initialize();
+
+                ToolStripItemCollection items = form.MainFormStatusStrip.Items;
+                ToolStripStatusLabel spring = items[items.Count - 2] as ToolStripStatusLabel;
+                Assert.True(spring != null && spring.Spring);
+            }
+        }
+
+        [Fact]
+        public void AComboButtonListKeepsNoSelectionPastItsNewEntries()
+        {
+            using (var combo = new Ralsanex.Selnerix.Windows.Controls.XComboButton())
+            {
+                Ralsanex.Protocol.Application.FrameworkTypes.IListViewItem item = new ApplicationUIFactory().CreateXComboButtonDropDownListViewItem(combo);
+                item.SetEntryList(new List<string> { "SONET", "SDH", "DSn" });
+                item.SelectedEntryIndex = 2;
+                item.SetEntryList(new List<string> { "SONET" });
+                Assert.Equal(string.Empty, item.SelectedEntryText);
+            }
+        }
+
+        private sealed class ClickableListView : Ralsanex.Kernos.Windows.Controls.XSortableDetailedListView
+        {
+            public void ClickRow() { OnRowClick(0, null); }
+        }
+
+        [Fact]
+        public void ATableRaisesOneRowClickAClickForEachHandler()
+        {
+            using (ClickableListView list = new ClickableListView())
+            {
+                Ralsanex.Protocol.Application.FrameworkTypes.ITableViewItem table = new ApplicationUIFactory().CreateTableViewItem(list);
+                int first = 0, second = 0;
+                table.RowClick += delegate { first++; };
+                table.RowClick += delegate { second++; };
+                list.ClickRow();
+                Assert.Equal(new[] { 1, 1 }, new[] { first, second });
+            }
+        }
     }
 }

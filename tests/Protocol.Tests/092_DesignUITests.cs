@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Ralsanex.NetBlazer8xx.Datacom;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.ModuleDetection81x880;
@@ -37,6 +39,25 @@ namespace Protocol.Tests
 
             Assert.Equal(new List<InstrumentState> { InstrumentState.Initializing, InstrumentState.Ready, InstrumentState.Disconnecting }, states);
             Assert.Null(manager.GetInstrument());
+        }
+
+        private sealed class NoMainForm : Ralsanex.Kernos.UI.Framework.IMainFormService
+        {
+            public Form GetMainForm() { return null; }
+        }
+
+        [Fact]
+        public void SuspendResumeMonitor_DeactivatedRightAfterActivate_ClosesItsListenerWindow()
+        {
+            var monitor = (Ralsanex.Protocol.Client.Framework.Types.IActivable)new SuspendResumeMonitor(new NoMainForm());
+            monitor.Activate();
+            monitor.Deactivate();
+
+            // The listener window runs on a foreground thread of its own: left open, it keeps the process alive.
+            System.Threading.Thread.Sleep(2000);
+            List<Form> listeners = Application.OpenForms.Cast<Form>().Where(f => f.Name == "HiddenSuspendResumeListnerWindow").ToList();
+            listeners.ForEach(f => f.Invoke((MethodInvoker)f.Close));
+            Assert.Empty(listeners);
         }
     }
 }

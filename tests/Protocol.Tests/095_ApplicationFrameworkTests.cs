@@ -331,5 +331,30 @@ namespace Protocol.Tests
                 Assert.False(forced);
             }
         }
+
+        [Fact]
+        public void TheWaitFormsInvokeFromAWorkerRunsOnItsParentsThreadBeforeItIsShown()
+        {
+            using (var parent = new System.Windows.Forms.Form())
+            {
+                parent.Show();
+                var waitForm = (IInvokable)Activator.CreateInstance(
+                    typeof(ApplicationShellInstaller).Assembly.GetType("Ralsanex.Protocol.Application.Framework.TestApplicationSelectionWaitForm"),
+                    new object[] { parent });
+                object ranOn = null;
+                Exception error = null;
+                var worker = new System.Threading.Thread(() =>
+                {
+                    try { ranOn = waitForm.Invoke((Func<int>)(() => System.Threading.Thread.CurrentThread.ManagedThreadId)); }
+                    catch (Exception e) { error = e; }
+                });
+                worker.Start();
+                while (!worker.Join(10))
+                    System.Windows.Forms.Application.DoEvents();
+
+                Assert.Null(error);
+                Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, ranOn);
+            }
+        }
     }
 }

@@ -60,6 +60,38 @@ namespace Protocol.Tests
             }
         }
 
+        /// <summary>The data extractor sections' base, whose reading of a number each section writes with.</summary>
+        private sealed class Section : Ralsanex.Protocol.Design.DataExtractor.DataExtractorSection
+        {
+            private Section() : base(null, null)
+            {
+            }
+
+            internal static string Numeric(string value)
+            {
+                return GetValidNumericValue(value);
+            }
+        }
+
+        /// <summary>
+        /// The test summary's numbers are written in the invariant form its XML parser reads, also on a machine whose culture
+        /// writes a decimal comma: a value shown there as "1,5" is written "1.5".
+        /// </summary>
+        [Fact]
+        public void DataExtractor_WritesNumbersInTheInvariantForm_OnADecimalCommaCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("1.5", Section.Numeric("1,5"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         /// <summary>The services a report component asks for: each text a text, each service a part of its own.</summary>
         private sealed class Services : IInterceptor
         {

@@ -509,6 +509,25 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// RFC 2544's graph draws a series in the unit of its largest value: one whose largest value is exactly a million is
+        /// drawn in millions, its header marked "1M", as a larger one is.
+        /// </summary>
+        [Fact]
+        public void Rfc2544Graph_DrawsASeriesOfExactlyAMillionInMillions()
+        {
+            using (var graph = new Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.Graph())
+            {
+                graph.Header.Text = "Throughput (frame/s)";
+                graph.UpdateFromCreatingThread(new System.Collections.Hashtable { { 0, new System.Collections.ArrayList { "64", "128" } } },
+                    new System.Collections.Hashtable { { 0, new System.Collections.ArrayList { 500000.0, 1000000.0 } } },
+                    new System.Collections.Hashtable { { 0, new Ralsanex.Protocol.Services.UI.SeriesAttributes("Flow 1", System.Drawing.Color.Blue) } }, null);
+
+                Assert.Equal(new[] { 0.5, 1.0 }, Enumerable.Range(0, graph.Series[0].Count).Select(point => graph.Series[0].YValues[point]));
+                Assert.Equal("Throughput (1M frame/s)", graph.Header.Text);
+            }
+        }
+
+        /// <summary>
         /// RFC 2544's verdict thresholds with the expert mode on: each, set on Subtests for every flow and frame size, reads
         /// back; once the test has run at a maximum rate of 30 %, the throughput criterion (threshold 40 %) fails and the
         /// back-to-back one (the line rate against 50 %) passes, and so the test.
@@ -1286,6 +1305,71 @@ namespace Protocol.Tests
                 Assert.Equal(new[] { "127.0.0.1", "127.0.0.1" }, ping.ResultsTable.Rows.Select(record => record.ReplierIp));
                 // A documentation address (TEST-NET-3) that no host of a test machine holds.
                 Assert.Equal(new[] { "2", "0", "100" }, run("203.0.113.5"));
+            }
+        }
+
+        /// <summary>
+        /// Ping's IPv6 configuration page with the interface ID on: the port's global address, typed in its compressed
+        /// form, shows its first four groups and its last four in the two halves.
+        /// </summary>
+        [Fact]
+        public void PingIpConfig_ShowsACompressedGlobalIpv6AddressInItsTwoHalves()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var port = new Ralsanex.Protocol.Port.Presentation.EthernetPortPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Port.Presentation.EthernetPortPageModel), 1),
+                    new Ralsanex.Protocol.Port.Presentation.EthernetPortStringLoader(Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null)),
+                    null, new Ralsanex.Protocol.Port.Presentation.EthernetPortInterfaceLoader());
+                port.Invokable = Part.Of<IInvokable>();
+                port.Initialize();
+                port.Connect(instrument);
+                port.Request();
+                port.IPv6GlobalAddress.Value = "2001:db8::1";
+                port.InterfaceIDStatusTyped.Value = true;
+                using (var page = new Ralsanex.Protocol.A300.Ethernet.Features.Ping.IPConfig())
+                {
+                    var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    typeof(Ralsanex.Protocol.A300.Ethernet.Features.Ping.IPConfig).GetField("m_portPageModel", flags).SetValue(page, port);
+
+                    typeof(Ralsanex.Protocol.A300.Ethernet.Features.Ping.IPConfig).GetMethod("SetIPV6Controls", flags).Invoke(page, null);
+
+                    Func<string, string> text = name => ((System.Windows.Forms.Control)typeof(Ralsanex.Protocol.A300.Ethernet.Features.Ping.IPConfig).GetField(name, flags).GetValue(page)).Text;
+                    Assert.Equal(new[] { "2001:db8:0:0", "0:0:0:1" }, new[] { text("m_editIpv6GlobalAddressFirstHalf"), text("m_editIpv6GlobalAddressSecondHalf") });
+                }
+            }
+        }
+
+        /// <summary>
+        /// Ping's IP configuration page holds the port model it requested when created until it is destroyed: hidden
+        /// and then closed, it releases its request once, and the port model stays in use for the other page that
+        /// requested it.
+        /// </summary>
+        [Fact]
+        public void PingIpConfig_HiddenThenClosed_LeavesThePortModelInUseForAnotherPage()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var port = new Ralsanex.Protocol.Port.Presentation.EthernetPortPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Port.Presentation.EthernetPortPageModel), 1),
+                    new Ralsanex.Protocol.Port.Presentation.EthernetPortStringLoader(Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null)),
+                    null, new Ralsanex.Protocol.Port.Presentation.EthernetPortInterfaceLoader());
+                port.Invokable = Part.Of<IInvokable>();
+                port.Initialize();
+                port.Connect(instrument);
+                port.Request();
+                port.Request();
+                var page = new Ralsanex.Protocol.A300.Ethernet.Features.Ping.IPConfig();
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                typeof(Ralsanex.Protocol.A300.Ethernet.Features.Ping.IPConfig).GetField("m_portPageModel", flags).SetValue(page, port);
+                typeof(Ralsanex.Protocol.Design.UI.ProtocolPage).GetField("m_controlRegistration", flags).SetValue(page, Part.Of<Ralsanex.Kernos.UI.Automation.IAvsControlRegistration>());
+
+                page.HideView();
+                page.DestroyView();
+
+                Assert.Equal(Ralsanex.Protocol.Design.Presentation.PageModelState.InUse, port.State);
             }
         }
 

@@ -89,5 +89,24 @@ namespace Protocol.Tests
                 File.Delete(store);
             }
         }
+
+        [Fact]
+        public void DemoTextStoreAppliesALineWithoutADescription()
+        {
+            string store = Path.Combine(ModuleDetection81x880Tests.DetectionDirectory, "TestProductDemoOptions.txt");
+            File.WriteAllText(store, "0 0 OPT-A\n1 0 OPT-B Report-B\n");
+            try
+            {
+                var options = new ProductOptions();
+                options.Initialize(new ProtocolOptionsInformationStorage(store), (object)null);
+
+                Assert.False(options.GetOption<OptReportA>().Status);
+                Assert.False(options.GetOption<OptReportB>().Status);
+            }
+            finally
+            {
+                File.Delete(store);
+            }
+        }
     }
 }

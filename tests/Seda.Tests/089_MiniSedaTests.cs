@@ -582,6 +582,34 @@ namespace Seda.Tests
                 }
             }
         }
+
+        [Fact]
+        public void AnEmptyDispersionLimitIsRefusedOnTheThresholdsPage()
+        {
+            Setup setup = new Setup();
+            setup.Default();
+            AppModel.StartInstrument(string.Empty);
+            AppModel.CreateDone();
+            using (SetupForm form = new SetupForm(setup))
+            {
+                try
+                {
+                    SetupThresholdsCtrl page = Field<SetupThresholdsCtrl>(form, "setupThresholds");
+                    Field<ComboBox>(page, "comboBoxThresholds").SelectedIndex = 2;
+                    Field<Ralsanex.Kernos.Windows.Forms.CheckBox>(page, "checkBoxDispersionMax").Checked = true;
+                    Field<TextBox>(page, "txtLimitMin").Text = string.Empty;
+
+                    // What OK and a change of profile check before the boxes are converted into the profile.
+                    ErrorList errors = new ErrorList();
+                    page.SetupThresholdsValidation(errors);
+                    Assert.True(errors.HasError);
+                }
+                finally
+                {
+                    AppModel.DisposeInstrument();
+                }
+            }
+        }
     }
 
     /// <summary>

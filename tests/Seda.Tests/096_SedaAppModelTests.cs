@@ -162,5 +162,28 @@ namespace Seda.Tests
                 Assert.Equal(saved.Fit, read.Fit);
             }
         }
+
+        /// <summary>
+        /// A length unit saved in kilometers reads back as kilometers under a culture whose upper case of i is not I.
+        /// </summary>
+        [Fact]
+        public void ApplicationSetupReadsItsLengthUnitBackUnderTurkishCulture()
+        {
+            var doc = new XmlDocument();
+            XmlNode node = doc.CreateElement("Application");
+            new SetupApplication { LengthUnit = SetupApplication.LengthUnits.kilometer }.SaveXml(doc, node);
+            var read = new SetupApplication();
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("tr-TR");
+            try
+            {
+                read.LoadXml(node);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(SetupApplication.LengthUnits.kilometer, read.LengthUnit);
+        }
     }
 }

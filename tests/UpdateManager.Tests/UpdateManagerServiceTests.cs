@@ -3,6 +3,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
+using System.Xml;
 using Microsoft.Win32;
 using UpdateManager.Definitions;
 using UpdateManager.Services;
@@ -154,6 +155,69 @@ namespace UpdateManager.Tests
                 Environment.SetEnvironmentVariable("DETECTPLATFORM_FILE", null);
                 File.Delete(file);
             }
+        }
+    }
+
+    /// <summary>
+    /// The rules under the jobs: version text, the order of packages, the log and the list of services restarted.
+    /// </summary>
+    public class DefinitionRuleTests
+    {
+        [Fact]
+        public void AVersionWithAZeroPaddedPartIsReadPartByPart()
+        {
+            Assert.Equal("1.2.3.4", new ProductVersion("1.02.03.4").GetProductVersion());
+        }
+
+        [Fact]
+        public void TwoBuildsOfOneServicePackCompareOppositeWaysRound()
+        {
+            BaseLineInformation baseline = new BaseLineInformation(1, "FTB-200v2");
+            IProductInformation first = new ProductInformation("Platform Core", "CORE", new ProductVersion("1.0.0.1"), baseline, null);
+            IProductInformation second = new ProductInformation("Platform Core", "CORE", new ProductVersion("1.0.0.2"), baseline, null);
+            ProductInformationComparer comparer = new ProductInformationComparer();
+
+            Assert.Equal(-comparer.Compare(first, second), comparer.Compare(second, first));
+        }
+
+        [Fact]
+        public void EachLogEntryIsOneNodeOfTheLog()
+        {
+            XmlManager manager = new XmlManager();
+            Assert.True(manager.writeLogEntry("first"));
+            Assert.True(manager.writeLogEntry("second"));
+
+            XmlDocument log = new XmlDocument();
+            log.Load(Path.Combine(UpdateManagerConstants.IsolatedUMPath, UpdateManagerConstants.XmlLogFile));
+            XmlNode last = log.DocumentElement.LastChild;
+            Assert.Equal("second", last["Operation"].InnerText);
+            Assert.Equal("first", last.PreviousSibling["Operation"].InnerText);
+        }
+
+        [Fact]
+        public void ServicesOfOneStartIndexAreAllRestarted()
+        {
+            string list = Path.Combine(UpdateManagerConstants.IsolatedUMPath, "GSLSettings.xml");
+            string saved = File.Exists(list) ? File.ReadAllText(list) : null;
+            Directory.CreateDirectory(UpdateManagerConstants.IsolatedUMPath);
+            File.WriteAllText(list, "<GSFInformation><WindowsServiceComponents>" + Service("A") + Service("B") + Service("C") + "</WindowsServiceComponents></GSFInformation>");
+            try
+            {
+                Assert.Equal(new[] { "A", "B", "C" }, new XmlManager().GetServicesToStart());
+            }
+            finally
+            {
+                if (saved == null)
+                    File.Delete(list);
+                else
+                    File.WriteAllText(list, saved);
+            }
+        }
+
+        static string Service(string name)
+        {
+            return "<WindowsServiceComponent><WindowsServiceName>" + name + "</WindowsServiceName><WindowsServiceStartIndex>20</WindowsServiceStartIndex>" +
+                   "<WindowsServiceRestartRequired>yes</WindowsServiceRestartRequired></WindowsServiceComponent>";
         }
     }
 }
