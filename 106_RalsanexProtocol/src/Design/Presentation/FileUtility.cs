@@ -109,7 +109,7 @@ namespace Ralsanex.Protocol.Design.Presentation
         public string[] ReturnDriveList()
         {
             string driveList = "";
-            for (int i = 0; i < m_driveInformation.Length; i++)
+            for (int i = 0; m_driveInformation != null && i < m_driveInformation.Length; i++)
             {
                 if (m_driveInformation[i].DriveType == DriveType.Removable)
                 {
@@ -320,7 +320,8 @@ namespace Ralsanex.Protocol.Design.Presentation
             catch (Exception exception)
             {
                 // Any failure inside the load operation surfaces to callers only as
-                // SaveAndLoadException, with the original as inner exception.
+                // SaveAndLoadException, with the original as inner exception. The load operation
+                // stays open so the caller's rollback runs inside it and then stops it.
                 throw new SaveAndLoadException("Save and Load operation failed", exception);
             }
         }
@@ -414,7 +415,15 @@ namespace Ralsanex.Protocol.Design.Presentation
                 // A file on the USB key is parsed from a local temp copy, so the key's file is
                 // open only for the copy itself.
                 tempPath = Path.GetTempFileName();
-                File.Copy(filePath, tempPath, true);
+                try
+                {
+                    File.Copy(filePath, tempPath, true);
+                }
+                catch
+                {
+                    File.Delete(tempPath);
+                    throw;
+                }
                 filePath = tempPath;
             }
 
@@ -422,7 +431,7 @@ namespace Ralsanex.Protocol.Design.Presentation
 
             try
             {
-                stream = new FileStream(filePath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+                stream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 XmlDocument document = new XmlDocument();
                 document.Load(XmlReader.Create(stream, new XmlReaderSettings()));
                 return document;
@@ -432,12 +441,12 @@ namespace Ralsanex.Protocol.Design.Presentation
                 if (stream != null)
                 {
                     stream.Dispose();
-                    // The temp copy is deleted only when the stream was opened. Flash files are
-                    // never deleted here.
-                    if (isRemovableCopy)
-                    {
-                        File.Delete(filePath);
-                    }
+                }
+                // The temp copy is deleted whether or not the stream was opened. Flash files are
+                // never deleted here.
+                if (isRemovableCopy)
+                {
+                    File.Delete(filePath);
                 }
             }
         }
@@ -485,38 +494,44 @@ namespace Ralsanex.Protocol.Design.Presentation
                 return;
             }
 
-            // The children of DOCUMENT are written in this order: Software_Options,
-            // Module_Information, Application, Instruments. LoadXml finds each one by XPath, so
-            // reading does not rely on this order.
-            writer.WriteStartElement("DOCUMENT");
-            writer.WriteStartElement("Software_Options");
-            int i;
-            for (i = 0; i < moduleManifest.OptionsInformation.Options.Count; i++)
+            try
             {
-                if (moduleManifest.OptionsInformation.Options[i].Status)
+                // The children of DOCUMENT are written in this order: Software_Options,
+                // Module_Information, Application, Instruments. LoadXml finds each one by XPath, so
+                // reading does not rely on this order.
+                writer.WriteStartElement("DOCUMENT");
+                writer.WriteStartElement("Software_Options");
+                int i;
+                for (i = 0; i < moduleManifest.OptionsInformation.Options.Count; i++)
                 {
-                    // Insert "SK_" before Software Option
-                    writer.WriteElementString(string.Format("SK_{0}",moduleManifest.OptionsInformation.Options[i].Name),
-                        moduleManifest.OptionsInformation.Options[i].Description);
+                    if (moduleManifest.OptionsInformation.Options[i].Status)
+                    {
+                        // Insert "SK_" before Software Option
+                        writer.WriteElementString(string.Format("SK_{0}",moduleManifest.OptionsInformation.Options[i].Name),
+                            moduleManifest.OptionsInformation.Options[i].Description);
+                    }
                 }
+                writer.WriteEndElement();
+
+                writer.WriteStartElement("Module_Information");
+                string strIdentifier = string.Format("{0}", moduleManifest.ModelName);
+                writer.WriteElementString("Model_Name", strIdentifier);
+                writer.WriteEndElement();
+
+                writer.WriteStartElement("Application");
+                Services.SettingManager.SaveSetting(writer);
+                writer.WriteEndElement();
+
+                // WriteRaw inserts the Instruments element and its content unchanged as the last child
+                // of DOCUMENT.
+                writer.WriteRaw(dataModelElement.OuterXml);
+                writer.WriteEndElement();
+                writer.Flush();
             }
-            writer.WriteEndElement();
-
-            writer.WriteStartElement("Module_Information");
-            string strIdentifier = string.Format("{0}", moduleManifest.ModelName);
-            writer.WriteElementString("Model_Name", strIdentifier);
-            writer.WriteEndElement();
-
-            writer.WriteStartElement("Application");
-            Services.SettingManager.SaveSetting(writer);
-            writer.WriteEndElement();
-
-            // WriteRaw inserts the Instruments element and its content unchanged as the last child
-            // of DOCUMENT.
-            writer.WriteRaw(dataModelElement.OuterXml);
-            writer.WriteEndElement();
-            writer.Flush();
-            writer.Close();
+            finally
+            {
+                writer.Close();
+            }
 
             // Media 0 saves to the flash configuration folder. Any other value saves to the USB
             // root.
@@ -524,7 +539,14 @@ namespace Ralsanex.Protocol.Design.Presentation
                                                 : DirectoryPathUsb + fileName + DEFAULT_FILENAME_EXTENSION;
 
             string sourceFile = tempFileName;
-            File.Copy(sourceFile, saveStore, true);
+            try
+            {
+                File.Copy(sourceFile, saveStore, true);
+            }
+            finally
+            {
+                File.Delete(sourceFile);
+            }
 
             IsSuccess = true;
         }
@@ -682,7 +704,7 @@ namespace Ralsanex.Protocol.Design.Presentation
                     {
                         // Unexpected errors stop the indicator and are rethrown as
                         // NullReferenceException, carrying the original message.
-                        IsSuccess = true;
+                        IsSuccess = false;
                         progressActivity.StopActivityIndicator();
                         throw new NullReferenceException(ex.Message);
                     }
@@ -745,7 +767,7 @@ namespace Ralsanex.Protocol.Design.Presentation
                     }
                     catch (Exception ex)
                     {
-                        IsSuccess = true;
+                        IsSuccess = false;
                         progressActivity.StopActivityIndicator();
                         throw new NullReferenceException(ex.Message);
                     }
