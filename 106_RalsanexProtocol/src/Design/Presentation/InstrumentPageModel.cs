@@ -293,11 +293,15 @@ namespace Ralsanex.Protocol.Design.Presentation
         /// </summary>
         private void OnNotifyObjectChangedHandler(object sender, NotifyObjectChangedEventArgs e)
         {
-            if ( !m_connected )
+            WrapperData wrappedInstance;
+            lock ( m_wrapperInstances )
             {
-                return;
+                if ( !m_connected )
+                {
+                    return;
+                }
+                wrappedInstance = GetWrapperData(sender);
             }
-            WrapperData wrappedInstance = GetWrapperData(sender);
             BaseObject wrapper = e.BaseObject as BaseObject;
             Debug.Assert(wrapper != null);
             // Keeps the incoming clone alive before it replaces the old one; UpdateCurrentClone
