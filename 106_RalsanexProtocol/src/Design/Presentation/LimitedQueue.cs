@@ -132,7 +132,7 @@ namespace Ralsanex.Protocol.Design.Presentation
         /// </summary>
         protected virtual void CheckLimit()
         {
-            while (m_queue.Count >= Capacity)
+            while (m_queue.Count > 0 && m_queue.Count >= Capacity)
             {
                 m_queue.Dequeue();
             }
