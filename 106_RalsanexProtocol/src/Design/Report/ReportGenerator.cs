@@ -182,10 +182,11 @@ namespace Ralsanex.Protocol.Design.Report
             var pcaLanguageChange = Services.Globalization as ITranslatorManager;
 			if (pcaLanguageChange != null)
 			{
+                var previousCulture = pcaLanguageChange.CurrentCultureInfo;
                 try
                 {
                     // The summary is always exported in English, and the finally block restores
-                    // CurrentUICulture even when extraction throws.
+                    // the previous culture even when extraction throws.
                     pcaLanguageChange.CurrentCultureInfo = CultureInfo.GetCultureInfo("en-US");
                     if(FileType == EReportFileType.TXT)
                     {
@@ -197,7 +198,7 @@ namespace Ralsanex.Protocol.Design.Report
                 }
                 finally
                 {
-                    pcaLanguageChange.CurrentCultureInfo = CultureInfo.CurrentUICulture;
+                    pcaLanguageChange.CurrentCultureInfo = previousCulture;
                 }
 			}
 		}
@@ -266,7 +267,7 @@ namespace Ralsanex.Protocol.Design.Report
 
 
         /// <summary>
-        /// Resets the flags and creates a fresh document per run; the event keeps any earlier
+        /// Resets the flags and creates a fresh document per run; the event is cleared of any earlier
         /// signal, and the thread is not a background thread, so it keeps the process alive until
         /// it ends.
         /// </summary>
@@ -274,6 +275,7 @@ namespace Ralsanex.Protocol.Design.Report
         {
             IsGenerate = false;
             m_isSaveToFileDone = false;
+            m_reportSaveTofileDone.Reset();
 			ReportDocument = new CompactReportDocument(Services);
             Thread info = new Thread(Generate_Async);
             info.Start();
