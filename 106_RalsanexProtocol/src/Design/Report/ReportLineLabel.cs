@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Design.Report
         }
 
         public ReportLineLabel(string text, bool showColon)
-            : base("LABEL", text)
+            : base("LABEL", text, showColon)
         {
             
         }
