@@ -49,19 +49,27 @@ namespace Ralsanex.Protocol.Design.Report
 
 		#region Virtual methods
 		/// <summary>
-		/// The title is added on every call, so generating twice adds it twice. It lands after the
+		/// The title is added on the first call only, so generating twice does not add it twice. It lands after the
 		/// sections already added, so with ignoreFirstItem it is not the first item.
 		/// </summary>
 		public override void GenerateOutputNode(XmlDocument inputData, XmlDocument outputDocument)
 		{
-			AddComponent(m_title);
+			if (!m_titleAdded)
+			{
+				AddComponent(m_title);
+				m_titleAdded = true;
+			}
 
 			base.GenerateOutputNode(inputData, outputDocument);
 		}
 
         public override void GenerateOutputNode(XmlDocument outputDocument)
         {
-            AddComponent(m_title);
+            if (!m_titleAdded)
+            {
+                AddComponent(m_title);
+                m_titleAdded = true;
+            }
 
             base.GenerateOutputNode(outputDocument);
         }        
@@ -71,6 +79,7 @@ namespace Ralsanex.Protocol.Design.Report
         private readonly IPageModelProvider m_provider;
 		private readonly ReportTitle m_title;
 		private bool m_getAvailableFreeSpace;
+		private bool m_titleAdded;
         #endregion
 	}
 }
