@@ -23,6 +23,8 @@ namespace Ralsanex.Protocol.Design.Report
 
         readonly int m_numberOfColumns;
 
+        private bool m_settingsComponentsAdded;
+
         #region construction
         /// <summary>
         /// The defaults are no header column, a header row, and column 1 as the label column.
@@ -146,9 +148,8 @@ namespace Ralsanex.Protocol.Design.Report
 
         public int NumberOfRows
         {
-            // This counts every component, so it includes the header and label components once
-            // generation has added them.
-            get { return m_componentList.Count; }
+            // The header and label components added at generation are not counted as rows.
+            get { return m_settingsComponentsAdded ? m_componentList.Count - 3 : m_componentList.Count; }
         }
         #region public methods
         /// <summary>
@@ -178,9 +179,7 @@ namespace Ralsanex.Protocol.Design.Report
         {
             // The settings components are added at generation time, after the rows, so they are
             // written as table children without taking row indices.
-            AddComponent(m_headerColumn);
-            AddComponent(m_headerRow);
-            AddComponent(m_columnLabel);
+            AddSettingsComponents();
             // With either document null, nothing is generated, and m_xmlNode keeps its previous
             // value.
             if (inputData != null && outputDocument != null)
@@ -247,9 +246,7 @@ namespace Ralsanex.Protocol.Design.Report
         /// </summary>
         public override void GenerateOutputNode(XmlDocument outputDocument)
         {
-            AddComponent(m_headerColumn);
-            AddComponent(m_headerRow);
-            AddComponent(m_columnLabel);
+            AddSettingsComponents();
             if (outputDocument != null)
             {
                 for (int count = 0; count < m_numberOfComponentsAdded; count++)
@@ -299,5 +296,17 @@ namespace Ralsanex.Protocol.Design.Report
             }
         }
         #endregion
+
+        private void AddSettingsComponents()
+        {
+            if (m_settingsComponentsAdded)
+            {
+                return;
+            }
+            AddComponent(m_headerColumn);
+            AddComponent(m_headerRow);
+            AddComponent(m_columnLabel);
+            m_settingsComponentsAdded = true;
+        }
     }
 }
