@@ -341,9 +341,9 @@ namespace Ralsanex.Protocol.Design.Report
 				// appended to that node, not to a new one.
 				m_xmlNode.Attributes.Append(itemColumnNo);
 
-                // An empty-string width writes no WIDTH attribute, while any other width is
+                // A null or empty width writes no WIDTH attribute, while any other width is
                 // written verbatim.
-                if (m_width != String.Empty)
+                if (!String.IsNullOrEmpty(m_width))
                 {
                     XmlAttribute itemWidth = outputDocument.CreateAttribute("WIDTH");
                     itemWidth.Value = m_width;
@@ -378,8 +378,8 @@ namespace Ralsanex.Protocol.Design.Report
                 // Relies on m_xmlNode having been prepared by the base call just above.
                 m_xmlNode.Attributes.Append(itemColumnNo);
 
-                // As in the other overload, only an empty-string width suppresses the attribute.
-                if (m_width != String.Empty)
+                // As in the other overload, only a null or empty width suppresses the attribute.
+                if (!String.IsNullOrEmpty(m_width))
                 {
                     XmlAttribute itemWidth = outputDocument.CreateAttribute("WIDTH");
                     itemWidth.Value = m_width;
