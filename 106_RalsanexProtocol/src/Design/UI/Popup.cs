@@ -236,7 +236,7 @@ namespace Ralsanex.Protocol.Design.UI
         private void CloseMe()
         {
             // check if it is already closed.
-            if ( Handle != IntPtr.Zero )
+            if ( IsHandleCreated && !IsDisposed )
             {
                 // Set before closing so OnAppFormClosing sees it when the Closing event runs as a
                 // result of the next lines.
@@ -265,7 +265,7 @@ namespace Ralsanex.Protocol.Design.UI
             try
             {
                 Kernos.UI.Framework.Controls.MessageBox.CloseAll();
-                foreach (Form openForm in System.Windows.Forms.Application.OpenForms)
+                foreach (Form openForm in new System.Collections.ArrayList(System.Windows.Forms.Application.OpenForms))
                 {
                     if (!(openForm is Kernos.UI.Framework.MainForm))
                     {
@@ -286,7 +286,7 @@ namespace Ralsanex.Protocol.Design.UI
                                 {
                                     // A form whose handle is already gone is treated as closed and
                                     // is skipped.
-                                    if (appForm.Handle == IntPtr.Zero)
+                                    if (!appForm.IsHandleCreated || appForm.IsDisposed)
                                         return;
 
                                     if (appForm.Modal)
