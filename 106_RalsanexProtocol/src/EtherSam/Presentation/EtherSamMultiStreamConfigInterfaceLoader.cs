@@ -149,6 +149,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         {
             ProtocolInstrument protocolInstrument = Instrument;
             m_streamControllerStatisticTxInstance = StreamControllerStatisticTx.GetInstance(m_testNumber, protocolInstrument);
+            // Acquired once per load for this port and released with the other statistics.
+            m_satBandwidthsStatisticInstance = SatBandwidthsStatistic.GetInstance(m_portNumber, protocolInstrument);
 
             // Each pass builds the filters for stream i again; the index cast to
             // ETrafficStreamIdentifier assumes the first ten enum values are zero through nine.
@@ -169,9 +171,6 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
                 {
                     m_trafficStreamInjectionStreamList[i] = TrafficStreamInjection.GetInstance(m_portNumber, FilterServiceNumber.FromStreamNumber(FilterStreamNumber.CreateFilterStreamNumberInstance((ETrafficStreamIdentifier)i)), protocolInstrument);
                 }
-                // Overwritten on every pass with an instance for the same port; only the one from
-                // the last pass is kept and later released.
-                m_satBandwidthsStatisticInstance = SatBandwidthsStatistic.GetInstance(m_portNumber, protocolInstrument);
 
                 // The all-ports configuration carries no port filter, so loaders for both ports
                 // request the same service objects.
@@ -195,6 +194,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // overload, which wraps them in a one-element array.
             ReleaseInterfaceInstance((IBaseObject)m_streamControllerStatisticTxInstance);
             ReleaseInterfaceInstance((IBaseObject)m_satBandwidthsStatisticInstance);
+            m_streamControllerStatisticTxInstance = null;
+            m_satBandwidthsStatisticInstance = null;
 
             ReleaseInterfaceInstance(m_satPerServiceAllPortsConfigurationList);
             ReleaseInterfaceInstance(m_satPerServicePerPortConfigurationList);
