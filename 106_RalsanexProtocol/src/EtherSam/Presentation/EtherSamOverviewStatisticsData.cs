@@ -83,13 +83,14 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             {
                 return false;
             }
-            // m_dts is not compared, so a snapshot differing only in that flag counts as equal and
-            // ShowRemoteVerdict can lag until another field changes.
+            // m_dts is compared, so a snapshot differing only in that flag counts as different and
+            // ShowRemoteVerdict follows it.
             bool returnValue = ((compare.m_state == m_state) &&
                 (compare.m_subtest == m_subtest) &&
                 (compare.m_subTest1Enable == m_subTest1Enable) &&
                 (compare.m_subTest2Enable == m_subTest2Enable) &&
                 (compare.m_globalStatus == m_globalStatus) &&
+                (compare.m_dts == m_dts) &&
                 (compare.m_singleServiceTestCompletionStatus == m_singleServiceTestCompletionStatus) &&
                 (compare.m_multiServiceTestCompletionStatus == m_multiServiceTestCompletionStatus)
                 );
