@@ -92,7 +92,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
             try
             {
                 var etherSamVisibilityProvider = m_callBack.Invoke();
-                var viewLoggerInReportOption = (SuiSetting<bool>)Services.SettingManager.GetSuiSetting("TrafficGen_ViewLoggerInReport");
+                var viewLoggerInReportOption = (SuiSetting<bool>)Services.SettingManager.GetSuiSetting("EtherSam_ViewLoggerInReport");
                 // The extractor must exist before the shared summary helper is pointed at its
                 // document and lookup collection, because every section constructed below writes
                 // through that helper.
