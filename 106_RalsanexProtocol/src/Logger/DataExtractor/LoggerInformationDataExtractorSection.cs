@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.Logger.DataExtractor
             this.m_loggerPageModel = (LoggerPageModel) this.PageModelProvider.GetPageModel(loggerModelId);
             // A specific culture such as "en-GB" is reduced to its parent "en"; a neutral culture
             // has the invariant culture as parent, whose name is empty.
-            var culture = Thread.CurrentThread.CurrentUICulture.Parent == null ? Thread.CurrentThread.CurrentUICulture.Name.ToLower() : Thread.CurrentThread.CurrentUICulture.Parent.Name.ToLower();
+            var culture = string.IsNullOrEmpty(Thread.CurrentThread.CurrentUICulture.Parent.Name) ? Thread.CurrentThread.CurrentUICulture.Name.ToLower() : Thread.CurrentThread.CurrentUICulture.Parent.Name.ToLower();
             // The summary section is filled only for English interface cultures; for other
             // languages nothing is added.
             if (culture.StartsWith("en"))
