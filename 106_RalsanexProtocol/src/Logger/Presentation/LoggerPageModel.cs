@@ -394,6 +394,7 @@ namespace Ralsanex.Protocol.Logger.Presentation
         private void ClearLog()
         {
             this.m_rows.Clear();
+            this.m_rowCount = 0;
 
             if (this.m_thresholdCross != null)
             {
@@ -708,7 +709,7 @@ namespace Ralsanex.Protocol.Logger.Presentation
                     // seconds, e.g. 90062 seconds gives "1d 01:01".
                     if (timetotal.TotalMinutes <= 24 * 60)
                     {
-                        return string.Format("{0:00}:{1:00}:{2:00}", timetotal.Hours, timetotal.Minutes, timetotal.Seconds);
+                        return string.Format("{0:00}:{1:00}:{2:00}", (int)timetotal.TotalHours, timetotal.Minutes, timetotal.Seconds);
                     }
                     else
                     {
