@@ -392,7 +392,7 @@ namespace Ralsanex.Protocol.Logger.UI
                 if (row["Event"] == WorkContext.Services.GetService<IGlobalizationServices>().GetString(LanguageAlarmsAndErrors_Ethernet.ID, "AlarmsAndErrors.Ethernet.StopEvent") || 
                     row["Event"] == WorkContext.Services.GetService<IGlobalizationServices>().GetString(LanguageAlarmsAndErrors_Ethernet.ID, "AlarmsAndErrors.Ethernet.Subtest2StopEvent"))
                 {
-                    Pass_Fail(row["Details"]);   
+                    Pass_Fail(row["Details"], i);   
                 }
 
             }
@@ -402,25 +402,25 @@ namespace Ralsanex.Protocol.Logger.UI
         }
 
         /// <summary>
-        /// Styles the details cell (SubItems[3]) of the last item in the list. It sets a green pass
+        /// Styles the details cell (SubItems[3]) of the item at the given index. It sets a green pass
         /// icon or a red fail icon. Any other result only gets centered text.
         /// </summary>
-        private void Pass_Fail(string result)
+        private void Pass_Fail(string result, int index)
         {
             if (result == PASS)
             {
-                m_dataGridLoggerResult.Items[m_dataGridLoggerResult.Items.Count - 1].SubItems[3].ForeColor = Color.Green;
-                m_dataGridLoggerResult.Items[m_dataGridLoggerResult.Items.Count - 1].SubItems[3].Icon = Resources.Pass;
-                m_dataGridLoggerResult.Items[m_dataGridLoggerResult.Items.Count - 1].SubItems[3].IconHorizontalAlignment = HorizontalAlignment.Left;
+                m_dataGridLoggerResult.Items[index].SubItems[3].ForeColor = Color.Green;
+                m_dataGridLoggerResult.Items[index].SubItems[3].Icon = Resources.Pass;
+                m_dataGridLoggerResult.Items[index].SubItems[3].IconHorizontalAlignment = HorizontalAlignment.Left;
             }
             else if (result == FAIL)
             {
-                m_dataGridLoggerResult.Items[m_dataGridLoggerResult.Items.Count - 1].SubItems[3].ForeColor = Color.Red;
-                m_dataGridLoggerResult.Items[m_dataGridLoggerResult.Items.Count - 1].SubItems[3].Icon = Resources.Fail;
-                m_dataGridLoggerResult.Items[m_dataGridLoggerResult.Items.Count - 1].SubItems[3].IconHorizontalAlignment = HorizontalAlignment.Left;
+                m_dataGridLoggerResult.Items[index].SubItems[3].ForeColor = Color.Red;
+                m_dataGridLoggerResult.Items[index].SubItems[3].Icon = Resources.Fail;
+                m_dataGridLoggerResult.Items[index].SubItems[3].IconHorizontalAlignment = HorizontalAlignment.Left;
             }
 
-            m_dataGridLoggerResult.Items[m_dataGridLoggerResult.Items.Count - 1].SubItems[3].StringAlignment = StringAlignment.Center;
+            m_dataGridLoggerResult.Items[index].SubItems[3].StringAlignment = StringAlignment.Center;
         }
         
         /// <summary>
