@@ -206,9 +206,9 @@ namespace Ralsanex.Protocol.ModuleInventory.Presentation
 						m_sfpDevice1 = (ISfpDevice)hardwareOption.DeviceList[0];
 						m_sfpDevice2 = (ISfpDevice)hardwareOption.DeviceList[1];
 					}
-					else
+					else if (hardwareOption.DeviceList.Count > 0)
 					{
-						// This reads index 0 even when DeviceList is empty.
+						// An empty DeviceList leaves both ports null.
 						m_sfpDevice1 = (ISfpDevice)hardwareOption.DeviceList[0];
 					}
 				}
