@@ -369,7 +369,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             {
                 if (m_cbLogoSelector.Items.Count > 0)
                 {
-                    m_logoType.Value = filesList[0];
+                    m_logoType.Value = m_cbLogoSelector.Items[0].ToString();
                 }
                
             }
