@@ -93,14 +93,18 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             }
             catch (System.IO.IOException exp)
             {
-                // Only the IO path closes the writer; the other catch blocks leave it to be
-                // finalized.
+                // The IO path closes the writer here; the finally block closes it on the other
+                // paths.
                 if (writer != null) { try { writer.Close(); } catch { } }
                 throw new ReportFormatsException("ReportFormat", exp.Message, exp);
             }
             catch (System.SystemException exp)
             {
                 throw new ReportFormatsException("ReportFormat", "Either the output filepath specified is directory or you don't have the right permissions.", exp);
+            }
+            finally
+            {
+                if (writer != null) { try { writer.Close(); } catch { } }
             }
         }
 
