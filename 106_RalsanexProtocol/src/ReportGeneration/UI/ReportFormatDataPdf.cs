@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
 			m_productManifest = productManifest;
 			// Uses the neutral parent culture name, e.g. "fr-CA" becomes "fr", so it matches the
 			// per-language tags of the font map.
-			m_usersCurrentCulture = System.Threading.Thread.CurrentThread.CurrentUICulture.Parent == null ?
+			m_usersCurrentCulture = System.Threading.Thread.CurrentThread.CurrentUICulture.Parent == null || System.Threading.Thread.CurrentThread.CurrentUICulture.Parent.Name.Length == 0 ?
 										System.Threading.Thread.CurrentThread.CurrentUICulture.Name.ToLower() :
 										System.Threading.Thread.CurrentThread.CurrentUICulture.Parent.Name.ToLower();
 		}
@@ -125,8 +125,8 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
 				            result = method(checkDeviceTitle, checkDeviceMsg);
 				        }
 				
-				        // On "No", reportDirectoryPath stays empty and the file name is later
-				        // combined with an empty directory.
+				        // On "No", reportDirectoryPath stays empty, so TransformAndSave writes
+				        // nothing and returns false.
 				        if (result == DialogResult.Yes)
 				        {
 				            reportDirectoryPath = internalDirectoryPath;
@@ -205,6 +205,10 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
 		    string internalDirectoryPath = String.Empty;
             long driveAvailableSpace = 0;
             string reportDirectoryPath = this.getReportDirectoryPath(ref internalDirectoryPath, ref driveAvailableSpace, usbPath);
+            if (string.IsNullOrEmpty(reportDirectoryPath))
+            {
+                return false;
+            }
             m_outputFilename = System.IO.Path.Combine(reportDirectoryPath, name);
             
             // An existing file needs the user's consent before it is replaced; "No" ends with
@@ -340,7 +344,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
                     table.Add("SECTION_TITLE_FONT_TYPE", secTitleFontFamily);
                     table.Add("SECTION_TITLE_FONT_SIZE", secTitleFontSize);
 
-                    string usualFontFamily = System.Convert.ToString(document.SelectSingleNode("CULTURE/" + userCurrentCulture + "/REPORT_TITLE/FAMILY").InnerXml);
+                    string usualFontFamily = System.Convert.ToString(document.SelectSingleNode("CULTURE/" + userCurrentCulture + "/USUAL/FAMILY").InnerXml);
                     string usualFontSize = System.Convert.ToString(document.SelectSingleNode("CULTURE/" + userCurrentCulture + "/USUAL/SIZE").InnerXml);
                     table.Add("USUAL_FONT_TYPE", usualFontFamily);
                     table.Add("USUAL_FONT_SIZE", usualFontSize);
@@ -399,10 +403,12 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             catch (PathTooLongException exp)
 			{
 				 MessageBox.Show(exp.Message);
+				 throw new ReportFormatsException("ReportFormatPdf", exp.Message, exp);
             }
             catch (DirectoryNotFoundException exp)
             {
                 MessageBox.Show(exp.Message);
+                throw new ReportFormatsException("ReportFormatPdf", exp.Message, exp);
             }
 			catch (IOException exp)
 			{				
@@ -419,11 +425,20 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             catch (System.Xml.XmlException exp)
             {
                 MessageBox.Show(exp.Message);
+                throw new ReportFormatsException("ReportFormatPdf", exp.Message, exp);
             }
 			catch (SystemException exp)
 			{
 				throw new ReportFormatsException("ReportFormatPdf", "Either the output file path specified is directory or you don't have the right permissions.", exp);
-			}			
+			}
+            finally
+            {
+                if (pdfDocStream != null)
+                {
+                    try { pdfDocStream.Close(); }
+                    catch { }
+                }
+            }			
 		}
 
         public bool CheckAvailableSpace(string fileName)
