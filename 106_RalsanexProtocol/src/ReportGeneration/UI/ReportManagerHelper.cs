@@ -189,6 +189,10 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             CallShowMethod callShowDelegate = new CallShowMethod(ShowMessgeBox);
             Form mainForm = Services.MainFormService.GetMainForm();
 
+            // if storage device not available then return..
+            if (!m_getReportDirPathResult)
+                return;
+
             // The wait must finish before m_reportData is read, because the handler fills it on
             // the generator's side.
             WaitForReportCreation();
@@ -382,12 +386,14 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             {
                 // FileMode.Create truncates an existing file, so the Seek to End below positions
                 // at 0 and the write replaces the old content.
-                FileStream fs = new FileStream(m_reportFileName, FileMode.Create, FileAccess.Write);
-                StreamWriter sw = new StreamWriter(fs);
-                sw.BaseStream.Seek(0, SeekOrigin.End);
-                sw.Write(report);
-                sw.Flush();
-                sw.Close();
+                using (FileStream fs = new FileStream(m_reportFileName, FileMode.Create, FileAccess.Write))
+                using (StreamWriter sw = new StreamWriter(fs))
+                {
+                    sw.BaseStream.Seek(0, SeekOrigin.End);
+                    sw.Write(report);
+                    sw.Flush();
+                    sw.Close();
+                }
             }
 
             string title = globalization.GetString(LanguageDesign.ID, 
