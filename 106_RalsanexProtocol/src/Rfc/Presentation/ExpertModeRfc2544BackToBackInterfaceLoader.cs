@@ -137,11 +137,10 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
             if (m_rfc2544BackToBackThresholdInjectionList != null)
             {
-                // Each row is dereferenced without a null check, which relies on OnGetInterfaces
-                // having filled every row whenever the outer array exists.
+                // A row may be missing when OnGetInterfaces stopped early, so such rows are skipped.
                 for (int j = 0; j < m_numberOfFlowDirection; ++j)
                 {
-                    for (int i = 0; i < m_numberOfFrames; ++i)
+                    for (int i = 0; m_rfc2544BackToBackThresholdInjectionList[j] != null && i < m_numberOfFrames; ++i)
                     {
                         if (m_rfc2544BackToBackThresholdInjectionList[j][i] != null)
                         {
@@ -158,7 +157,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             {
                 for (int j = 0; j < m_numberOfFlowDirection; ++j)
                 {
-                    for (int i = 0; i < m_numberOfFrames; ++i)
+                    for (int i = 0; m_rfc2544BackToBackThresholdStatisticList[j] != null && i < m_numberOfFrames; ++i)
                     {
                         if (m_rfc2544BackToBackThresholdStatisticList[j][i] != null)
                         {

@@ -150,7 +150,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             {
                 for (int indexDirection = 0; indexDirection < NumberOfFlowDirection; ++indexDirection)
                 {
-                    for (int indexFrame = 0; indexFrame < m_numberOfFrames; ++indexFrame)
+                    for (int indexFrame = 0; m_rfc2544FrameLossThresholdInjectionList[indexDirection] != null && indexFrame < m_numberOfFrames; ++indexFrame)
                     {
                         if (m_rfc2544FrameLossThresholdInjectionList[indexDirection][indexFrame] != null)
                         {
@@ -165,7 +165,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             {
                 for (int indexDirection = 0; indexDirection < NumberOfFlowDirection; ++indexDirection)
                 {
-                    for (int indexFrame = 0; indexFrame < m_numberOfFrames; ++indexFrame)
+                    for (int indexFrame = 0; m_rfc2544FrameLossThresholdStatisticList[indexDirection] != null && indexFrame < m_numberOfFrames; ++indexFrame)
                     {
                         if (m_rfc2544FrameLossThresholdStatisticList[indexDirection][indexFrame] != null)
                         {

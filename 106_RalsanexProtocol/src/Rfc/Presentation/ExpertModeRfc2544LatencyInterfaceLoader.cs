@@ -171,10 +171,13 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             }
             if (m_rfc2544LatencyThresholdInjectionList != null)
             {
-                // The loops assume every inner array exists; this holds because OnGetInterfaces
-                // allocates all of them before it fills any slot.
+                // An inner array may be missing when a load stopped early, so such flows are skipped.
                 for (int fNumber = 0; fNumber < m_numberOfFlowDirection; fNumber++)
                 {
+                    if (m_rfc2544LatencyThresholdInjectionList[fNumber] == null)
+                    {
+                        continue;
+                    }
                     for (int fSize = 0; fSize < m_numberOfFrames; fSize++)
                     {
                         if (m_rfc2544LatencyThresholdInjectionList[fNumber][fSize] != null)
@@ -191,6 +194,10 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             {
                 for (int fNumber = 0; fNumber < m_numberOfFlowDirection; fNumber++)
                 {
+                    if (m_rfc2544LatencyThresholdStatisticList[fNumber] == null)
+                    {
+                        continue;
+                    }
                     for (int fSize = 0; fSize < m_numberOfFrames; fSize++)
                     {
                         if (m_rfc2544LatencyThresholdStatisticList[fNumber][fSize] != null)

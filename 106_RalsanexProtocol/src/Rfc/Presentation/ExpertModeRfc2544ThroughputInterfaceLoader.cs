@@ -129,7 +129,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             {
                 for (Int32 flowDirectionCount = 0; flowDirectionCount < m_numberOfFlowDirection; ++flowDirectionCount)
                 {
-                    for (Int32 frameCount = 0; frameCount < m_numberOfFrames; ++frameCount)
+                    for (Int32 frameCount = 0; m_rfc2544ThroughputThresholdInjectionList[flowDirectionCount] != null && frameCount < m_numberOfFrames; ++frameCount)
                     {
                         // The null check skips slots never filled or already released, which makes
                         // a second release harmless.
@@ -146,7 +146,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             {
                 for (Int32 flowDirectionCount = 0; flowDirectionCount < m_numberOfFlowDirection; ++flowDirectionCount)
                 {
-                    for (Int32 frameCount = 0; frameCount < m_numberOfFrames; ++frameCount)
+                    for (Int32 frameCount = 0; m_rfc2544ThroughputThresholdStatisticList[flowDirectionCount] != null && frameCount < m_numberOfFrames; ++frameCount)
                     {
                         if (m_rfc2544ThroughputThresholdStatisticList[flowDirectionCount][frameCount] != null)
                         {
