@@ -119,7 +119,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             if (m_rfc2544BackToBackStatisticList != null)
             {
                 for (int i = 0; i < m_numberOfFlowDirection; i++)
-                    for (int j = 0; j < m_numberOfFrames; j++)
+                    for (int j = 0; m_rfc2544BackToBackStatisticList[i] != null && j < m_numberOfFrames; j++)
                         if (m_rfc2544BackToBackStatisticList[i][j] != null)
                         {
                             BaseObject.ReleaseInstance(m_rfc2544BackToBackStatisticList[i][j]);

@@ -177,7 +177,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                  // Entries already null are skipped, so a partly filled array can be released.
                  for ( int i = 0; i < m_numberOfFlowDirection; i++ )
                  {
-                    for ( int j = 0; j < m_numberOfFrames; j++ )
+                    for ( int j = 0; m_rfc2544FrameLossStatisticList[ i ] != null && j < m_numberOfFrames; j++ )
                     {
                         if ( m_rfc2544FrameLossStatisticList[ i ][ j ] != null )
                         {

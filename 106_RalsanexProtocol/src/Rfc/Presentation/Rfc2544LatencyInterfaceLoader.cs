@@ -158,7 +158,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             {
                 for (int flow = 0; flow < m_numberOfFlowDirection; flow++)
                 {
-                    for (int frame = 0; frame < m_numberOfFrames; frame++)
+                    for (int frame = 0; m_rfc2544LatencyConfigurationList[flow] != null && frame < m_numberOfFrames; frame++)
                     {
                         if (m_rfc2544LatencyConfigurationList[flow][frame] != null)
                         {
@@ -174,7 +174,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             {
                 for (int flow = 0; flow < m_numberOfFlowDirection; flow++)
                 {
-                    for (int frame = 0; frame < m_numberOfFrames; frame++)
+                    for (int frame = 0; m_rfc2544LatencyStatisticList[flow] != null && frame < m_numberOfFrames; frame++)
                     {
                         if (m_rfc2544LatencyStatisticList[flow][frame] != null)
                         {
