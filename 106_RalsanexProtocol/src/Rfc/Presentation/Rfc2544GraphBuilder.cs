@@ -208,9 +208,11 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             for (int i = 0; i < numFrames; i++)
             {
                 // The m_noFrame blank label marks the first slot with no frame size. The loop
-                // stops there, but the full lists are still stored below.
+                // stops there, and both lists are cut at that slot before being stored below.
                 if (currentFrameSizes[i].ToString().Equals(m_noFrame))
                 {
+                    currentFrameSizes.RemoveRange(i, currentFrameSizes.Count - i);
+                    frameValues.RemoveRange(i, frameValues.Count - i);
                     break;
                 }
             }
