@@ -18,7 +18,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// <summary>
         /// Holds the last threshold set, in seconds, so a repeated set can skip validation.
         /// </summary>
-        private double m_resultValue;
+        private double m_resultValue = double.NaN;
         protected ValidationMethodCallback m_validationMethod;
         private readonly int NumberOfUnit = System.Enum.GetValues(typeof(RfcLatencyResultsUnits)).Length;
 

@@ -18,7 +18,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         private DoubleFormatter[] m_lstFormatter;
         private GetThresholdValueCallback<double> m_getThresholdMinValueCallback;
         private GetThresholdValueCallback<double> m_getThresholdMaxValueCallback;
-        private double m_resultValue;
+        private double m_resultValue = double.NaN;
         protected ValidationMethodCallback m_validationMethod;
         /// <summary>
         /// The formatter array is sized from the enum's member count, so each unit's integer value
@@ -109,7 +109,12 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             // Reads the value through the conversion first, because that step can change the
             // formatter's decimal count for Gbps and Mbps. The string is then formatted with that
             // updated setting.
-            return m_lstFormatter[(int)unit].GetString(GetValueTyped(portSpeed,unit),ConversionType.None);
+            using (new LockingMechanism(this))
+            {
+                return m_lstFormatter[(int)unit].GetString(
+                    ConvertThresholValueFormInstrumentToSui(portSpeed, unit, m_getThresholdValueCallback()),
+                    ConversionType.None);
+            }
         }
 
         /// <summary>
@@ -225,7 +230,12 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             // Formatted the same way as GetValue, so the min and max bounds show the same decimals
             // as the current value in that unit.
-            return m_lstFormatter[(int)unit].GetString(GetValueMinTyped(portSpeed, unit), ConversionType.None);
+            using (new LockingMechanism(this))
+            {
+                return m_lstFormatter[(int)unit].GetString(
+                    ConvertThresholValueFormInstrumentToSui(portSpeed, unit, m_getThresholdMinValueCallback()),
+                    ConversionType.None);
+            }
         }
 
         public double GetValueMinTyped(SuiConversionEthernet.PortSpeed portSpeed, SuiConversion.BandwidthRateUnit unit)
@@ -243,7 +253,12 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         public string GetValueMax(SuiConversionEthernet.PortSpeed portSpeed, SuiConversion.BandwidthRateUnit unit)
         {
-            return m_lstFormatter[(int)unit].GetString(GetValueMaxTyped(portSpeed, unit), ConversionType.None);
+            using (new LockingMechanism(this))
+            {
+                return m_lstFormatter[(int)unit].GetString(
+                    ConvertThresholValueFormInstrumentToSui(portSpeed, unit, m_getThresholdMaxValueCallback()),
+                    ConversionType.None);
+            }
         }
 
         public double GetValueMaxTyped(SuiConversionEthernet.PortSpeed portSpeed, SuiConversion.BandwidthRateUnit unit)
