@@ -165,6 +165,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         // null if OnGetInterfaces failed before reaching it.
         for (int flowIndex = 0; flowIndex < m_numberOfFlowDirection; flowIndex++)
         {
+          if (m_Rfc2544ThroughputStatisticList[flowIndex] == null) continue;
           for (int frameIndex = 0; frameIndex < m_numberOfFrames; frameIndex++)
           {
             if (m_Rfc2544ThroughputStatisticList[flowIndex][frameIndex] != null)
