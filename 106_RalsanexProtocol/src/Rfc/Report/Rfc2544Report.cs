@@ -97,9 +97,7 @@ namespace Ralsanex.Protocol.Rfc.Report
                 
                 ReportDocument.AddReportSection(new Rfc2544LatencyReportSection(PageModelProvider, Services));
                 
-                // This latency graph section is added before its free-space flag is checked; the
-                // second instance below is only checked and never added.
-                ReportDocument.AddReportSection(new RfcLatencyGraphReportSection(PageModelProvider, Services, ReportImagePath, USBDrive));
+                // The latency graph section is added only after its free-space flag is checked.
 
                 var rfcLatencyGraphReportSection = new RfcLatencyGraphReportSection(PageModelProvider, Services, ReportImagePath, USBDrive);
                 if (rfcLatencyGraphReportSection.GetAvailableUSBFreeSpace)
@@ -107,6 +105,7 @@ namespace Ralsanex.Protocol.Rfc.Report
                     ReportDirectoryAvailableFreeSpace = true;
                     return;
                 }
+                ReportDocument.AddReportSection(rfcLatencyGraphReportSection);
             }
 
             // Add alarms.
