@@ -386,9 +386,9 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
                         // The full file name is rebuilt from the name column, a dot and the first
                         // sub-item text. This reverses the split made in FillFileNameListControl.
                         selectedFileNames.Add(this.m_dgvFileList.Items[i].Text + "." + this.m_dgvFileList.Items[i].SubItems[0].Text);
-                        // Sizes are looked up under the utility's USB directory, always with a
-                        // ".cfg" extension, whatever the selected media or file type.
-                        fileSize = fileSize + Ralsanex.Protocol.Design.Presentation.FileUtility.GetFileSize(this.m_fileUtility.DirectoryPathUsb + this.m_dgvFileList.Items[i].Text + ".cfg");
+                        // Sizes are looked up in the selected source folder, using each file's
+                        // own extension.
+                        fileSize = fileSize + Ralsanex.Protocol.Design.Presentation.FileUtility.GetFileSize(this.m_directoryPath + @"\" + this.m_dgvFileList.Items[i].Text + "." + this.m_dgvFileList.Items[i].SubItems[0].Text);
                     }
                 }
 
