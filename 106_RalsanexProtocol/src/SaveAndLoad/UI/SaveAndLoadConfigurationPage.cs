@@ -63,6 +63,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
         private Ralsanex.Protocol.Instrument.Interop.IRscThirdPartyStatistic m_rscThirdPartyStatistic;
         private bool m_rscConnectionStatus;
         private bool m_rscThirdPartyConnectionStatus;
+        private string m_loadFileName;
         private System.ComponentModel.IContainer components;
         private Ralsanex.Protocol.Services.UI.Controls.A200CompUIGroupBox m_gbFactoryDefault;
         private Ralsanex.Protocol.Services.UI.Controls.A200CompUIButton m_btnRestoreDefaultConfiguration;
@@ -423,7 +424,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
                 // 209 characters.
                 this.m_txtSave.MaxLength = 253 - (m_fileUtility.DirectoryPathFlash.Length + ".cfg".Length);
                 m_fileUtility.SeletedMedia = 0;
-                ((Ralsanex.Protocol.Design.Presentation.CF.SuiSetting<int>)WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("ReportGenerator_ReportSaveMedia")).Value = m_cbMediaSelector.SelectedIndex;
+                m_saveMedia.Value = m_cbMediaSelector.SelectedIndex;
             }
             else
             {
@@ -438,7 +439,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
                     this.m_txtSave.MaxLength = 253 - (m_fileUtility.DirectoryPathUsb.Length + ".cfg".Length);
                     // Every USB entry maps to media 1, whichever index it has in the combo.
                     m_fileUtility.SeletedMedia = 1;
-                    ((Ralsanex.Protocol.Design.Presentation.CF.SuiSetting<int>)WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("ReportGenerator_ReportSaveMedia")).Value = m_cbMediaSelector.SelectedIndex;
+                    m_saveMedia.Value = m_cbMediaSelector.SelectedIndex;
                 }
             }
             FillFileNameListControl(m_directoryPath);
@@ -586,6 +587,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
 
                 bool exceptionThrown = false;
                 bool rollBackRequired = false;
+                m_loadFileName = m_txtSave.Text;
 
                 Action loadAction = () =>
                 {
@@ -673,8 +675,9 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
         }
 
         /// <summary>
-        /// Runs on the worker thread started by m_btnLoad_Click. The file name is read from
-        /// m_txtSave, which selectFromFileList fills from the chosen list row.
+        /// Runs on the worker thread started by m_btnLoad_Click. The file name is taken from
+        /// m_loadFileName, which m_btnLoad_Click copies on the UI thread from m_txtSave, which
+        /// selectFromFileList fills from the chosen list row.
         /// SetRscViewConfigParameters is passed in as a callback for LoadXml.
         /// </summary>
         private void PerformLoadOperation()
@@ -683,7 +686,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             // The load path always comes from DirectoryPathUsb, whichever medium is selected.
             // SelectedDeviceType is what separates flash from USB.
             m_fileUtility.FileLoadPath = m_fileUtility.DirectoryPathUsb;
-            m_fileUtility.LoadXml(m_txtSave.Text, m_protocolInstrumentServices, m_scenarioPresentationMp.ModuleManifest, new Action(SetRscViewConfigParameters));
+            m_fileUtility.LoadXml(m_loadFileName, m_protocolInstrumentServices, m_scenarioPresentationMp.ModuleManifest, new Action(SetRscViewConfigParameters));
         }
 
         /// <summary>
