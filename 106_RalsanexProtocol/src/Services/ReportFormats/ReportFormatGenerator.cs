@@ -69,8 +69,10 @@ namespace Ralsanex.Protocol.Services.ReportFormats
 			{
 				return;
 			}
-			StreamReader xslStreamReader = new System.IO.StreamReader(xslStream);
-			m_xslFileString = xslStreamReader.ReadToEnd();
+			using (StreamReader xslStreamReader = new System.IO.StreamReader(xslStream))
+			{
+				m_xslFileString = xslStreamReader.ReadToEnd();
+			}
 		}
 
 		/*// <summary>
