@@ -144,9 +144,8 @@ namespace Ralsanex.Protocol.Services.UI
             }
             catch (System.Exception e)
             {
-                // The reported minimum is taken in Percent while the maximum uses the selected
-                // unit, so the two bounds shown can be in different units.
-                m_clientExceptionHandler.Handle(e, modelElement.GetMin(portSpeed, BandwidthRateUnit.Percent), modelElement.GetMax(portSpeed, rateUnit));
+                // Both reported bounds are taken in the selected unit.
+                m_clientExceptionHandler.Handle(e, modelElement.GetMin(portSpeed, rateUnit), modelElement.GetMax(portSpeed, rateUnit));
             }
         }
 
@@ -159,7 +158,7 @@ namespace Ralsanex.Protocol.Services.UI
             }
             catch (System.Exception e)
             {
-                // Unlike the IBandwidthModelElement overload, both bounds here are taken in the
+                // As in the IBandwidthModelElement overload, both bounds here are taken in the
                 // selected unit.
                 m_clientExceptionHandler.Handle(e, ((IBandwidthModelElement)modelElement).GetMin(portSpeed, rateUnit), ((IBandwidthModelElement)modelElement).GetMax(portSpeed, rateUnit));
             }
@@ -325,9 +324,9 @@ namespace Ralsanex.Protocol.Services.UI
             }
             catch (System.Exception e)
             {
-                // As in the single-stream bandwidth overload, the minimum is reported in Percent
-                // and the maximum in the selected unit.
-                m_clientExceptionHandler.Handle(e, modelElement.GetMin(streamIdentifier, portSpeed, BandwidthRateUnit.Percent), modelElement.GetMax(streamIdentifier, portSpeed, rateUnit));
+                // As in the single-stream bandwidth overload, both bounds are reported in the
+                // selected unit.
+                m_clientExceptionHandler.Handle(e, modelElement.GetMin(streamIdentifier, portSpeed, rateUnit), modelElement.GetMax(streamIdentifier, portSpeed, rateUnit));
             }
         }
         #endregion
