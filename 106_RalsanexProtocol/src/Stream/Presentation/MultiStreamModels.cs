@@ -407,7 +407,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
             switch (bandwidthRateUnit)
             {
                 case BandwidthRateUnit.Percent: return PercentFormatter.GetString(containerRate.Percent);
-                case BandwidthRateUnit.fps: return PercentFormatter.GetString(containerRate.Fps);
+                case BandwidthRateUnit.fps: return FpsFormatter.GetString(containerRate.Fps);
                 case BandwidthRateUnit.Mbps:
                     switch (speed)
                     {
@@ -460,7 +460,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
             switch (bandwidthRateUnit)
             {
                 case BandwidthRateUnit.Percent: return PercentFormatter.GetString(containerRate.Percent);
-                case BandwidthRateUnit.fps: return PercentFormatter.GetString(containerRate.Fps);
+                case BandwidthRateUnit.fps: return FpsFormatter.GetString(containerRate.Fps);
                 case BandwidthRateUnit.Mbps:
                     switch (speed)
                     {
