@@ -217,6 +217,41 @@ namespace Ralsanex.Protocol.Stream.UI
                     BaseObject.ReleaseInstance(rscViewStatisticInstance);
                 }
 
+                if (sourceTrafficStreamMacInjectionInstance != null)
+                {
+                    BaseObject.ReleaseInstance(sourceTrafficStreamMacInjectionInstance);
+                }
+
+                if (sourceTrafficStreamIpv4InjectionInstance != null)
+                {
+                    BaseObject.ReleaseInstance(sourceTrafficStreamIpv4InjectionInstance);
+                }
+
+                if (sourceTrafficStreamUdpInjectionInstance != null)
+                {
+                    BaseObject.ReleaseInstance(sourceTrafficStreamUdpInjectionInstance);
+                }
+
+                if (sourceTrafficStreamIpv6InjectionInstance != null)
+                {
+                    BaseObject.ReleaseInstance(sourceTrafficStreamIpv6InjectionInstance);
+                }
+
+                if (sourceTrafficStreamProfileControllerInjectionInstance != null)
+                {
+                    BaseObject.ReleaseInstance(sourceTrafficStreamProfileControllerInjectionInstance);
+                }
+
+                if (sourceTrafficStreamVideoProfileInjectionInstance != null)
+                {
+                    BaseObject.ReleaseInstance(sourceTrafficStreamVideoProfileInjectionInstance);
+                }
+
+                if (sourceTrafficStreamVoiceProfileInjectionInstance != null)
+                {
+                    BaseObject.ReleaseInstance(sourceTrafficStreamVoiceProfileInjectionInstance);
+                }
+
                 if (sourceNetworkInjectionInstance != null)
                 {
                     BaseObject.ReleaseInstance(sourceNetworkInjectionInstance);
