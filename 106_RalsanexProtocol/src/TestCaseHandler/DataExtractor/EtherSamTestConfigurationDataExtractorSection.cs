@@ -67,6 +67,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 			// The dual test state is read before any profile model is fetched, because it decides
 			// how many profile models exist. It also decides whether a remote-to-local block is
 			// written for each service.
+			m_etherSamOverviewPageModel.Update();
 			m_IsDualTestSetup = m_etherSamOverviewPageModel.DualTestStatusTyped.Value;
 			
 
@@ -405,8 +406,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceMaxJitterMs", strData, true, true, (EObjectState)(m_profilePageModelLR.MaxJitter.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
                 //Max Jitter Status
-                strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<bool>(
-                            "serviceMaxJitterStatus", m_profilePageModelLR.MaxJitterEnable.GetValue((ETrafficStreamIdentifier)servicesIndex));                 
+                strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
+                            "serviceMaxJitterStatus", GetEnableDisableString(m_profilePageModelLR.MaxJitterEnable.GetValue((ETrafficStreamIdentifier)servicesIndex)));
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceMaxJitterStatus", strData, true, true, (EObjectState)(m_profilePageModelLR.MaxJitterEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
                 
                 //Max Frame Loss Percentage
