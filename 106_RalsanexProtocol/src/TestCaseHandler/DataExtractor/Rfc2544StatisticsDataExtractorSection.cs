@@ -531,7 +531,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
         /// </summary>
         private string GetLatencyMode(string abbreviatedLatencyMode)
         {
-            File.AppendAllText(@"c:\Param.txt", string.Format(@"{0}- LatencyMode:{1}{2}",DateTime.Now, abbreviatedLatencyMode, Environment.NewLine));
+            System.Diagnostics.Debug.WriteLine(string.Format(@"{0}- LatencyMode:{1}", DateTime.Now, abbreviatedLatencyMode));
             switch (abbreviatedLatencyMode)
             { 
                 case "Cut Thru":
