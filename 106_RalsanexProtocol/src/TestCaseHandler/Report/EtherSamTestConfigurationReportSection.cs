@@ -632,7 +632,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             }
             // Rows left over after the listed steps are marked not applicable, so unused slots of
             // the fixed 14-row table are treated as absent.
-            for (int k1 = j + 1; k1 < reportTable.NumberOfRows; k1++)
+            for (int k1 = j; k1 < reportTable.NumberOfRows; k1++)
             {
                 reportTable[k1].State = EObjectState.ObjectStateUnapplicable;
             }
