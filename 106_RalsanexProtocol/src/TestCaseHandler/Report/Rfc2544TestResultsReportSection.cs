@@ -224,7 +224,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             {
                 // The header is created as row 0. Rows added later follow it, so the header always
                 // stays on top.
-                verdictTable = new ReportTable(Services, 1, 7, false, false); // Create table with one header row
+                verdictTable = new ReportTable(Services, 1, 3, false, false); // Create table with one header row
                 // The first header cell is left blank so the direction labels sit above the
                 // verdict columns, not above the test names.
                 verdictTable[0][0] = new ReportTableRowItem(""); // Fill in headers
