@@ -163,7 +163,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
            tmpFormat.GrayScale = false;
            tmpFormat.Height = 312;
            tmpFormat.Width = 660;
-           tmpFormat.Quality = 600;
+           tmpFormat.Quality = 100;
            tmpFormat.Save(imageFilePath); // store .jpeg file in USB
 
             // The report component refers to the saved file by path, so the file must stay in
