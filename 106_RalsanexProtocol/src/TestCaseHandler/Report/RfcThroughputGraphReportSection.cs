@@ -242,7 +242,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 // AddReportGraph.
                 format.Height = 312;
                 format.Width = 660;
-                format.Quality = 600;
+                format.Quality = 100;
                 // Uses a fixed file name, so each report overwrites the image from the previous
                 // one in the same directory.
                 format.Save(reportImageFilename);
