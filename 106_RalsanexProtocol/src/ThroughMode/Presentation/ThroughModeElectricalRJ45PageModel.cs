@@ -92,10 +92,11 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 		protected override void LoadStrings()
 		{
 			base.LoadStrings();
-			// Only the Port1 elements get a label here; the Port2 frequency and alarm keep
-			// whatever label they had.
+			// The Port1 and Port2 frequency and alarm elements all get a label here.
 			m_port1Frequency.SetLabel(StringLoader.Frequency);
 			m_port1AlarmFrequency.SetLabel(StringLoader.Frequency);
+			m_port2Frequency.SetLabel(StringLoader.Frequency);
+			m_port2AlarmFrequency.SetLabel(StringLoader.Frequency);
 		}
 
 		/// <summary>
