@@ -63,7 +63,7 @@ namespace Ralsanex.Protocol.ThroughMode.Report
             m_pcsPort1PageModel.Update();
             m_pcsPort2PageModel.Update();
             m_throughModeElectricalRJ45PageMode.Update();
-            m_throughModeElectricalRJ45PageMode.Update();
+            m_throughModeOpticalPageModel.Update();
 
             ReportSection section = new ReportSection(Services);
             // 4 rows by 3 columns. Row 0 is the header. Rows 1 to 3 are loss of signal, link-down
