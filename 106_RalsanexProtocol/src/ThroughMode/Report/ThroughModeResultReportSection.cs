@@ -52,11 +52,12 @@ namespace Ralsanex.Protocol.ThroughMode.Report
 
             m_portPageModel = (EthernetPortPageModel)PageModelProvider.GetPageModel(portPageModelId);
 
-            // The MAC port 2 model is not refreshed here, yet its utilization values are read in
+            // The MAC port 2 model is refreshed here too, as its utilization values are read in
             // the throughput table.
             m_portPageModel.Update();
             m_testStatisticsPageModel.Update();
             m_macPort1PageModel.Update();
+            m_macPort2PageModel.Update();
 
             AddReportSectionTime();
             AddReportSectionTestStatus();
