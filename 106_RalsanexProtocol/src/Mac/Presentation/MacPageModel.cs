@@ -843,7 +843,7 @@ namespace Ralsanex.Protocol.Mac.Presentation
         /// </summary>
         private DisplayState GetFrameCountRxDisplayState()
         {
-            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("FramesTotal"));
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("FramesTotal"));
         }
 
         private long GetFrameCountRxRate()

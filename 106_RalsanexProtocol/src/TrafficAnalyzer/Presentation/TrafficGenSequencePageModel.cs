@@ -284,7 +284,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation {
 		}
 
 		private DisplayState GetFrameCountRxDisplayState() {
-			IMacStatisticTx interfaceClone = GetMacStatisticTxClone();
+			IMacStatisticRx interfaceClone = GetMacStatisticRxClone();
 			return (DisplayState)(interfaceClone.GetMemberState("FramesTotal"));
 		}
 		private long GetFrameCountRx() {
