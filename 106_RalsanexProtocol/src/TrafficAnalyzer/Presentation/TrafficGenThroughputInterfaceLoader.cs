@@ -84,9 +84,8 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
                 m_streamThresholdStatistic = null;
             }
 
-            // Assumes OnGetInterfaces created the array; called before it, indexing the null array
-            // throws.
-            for (int i = 0; i < NumberOfStream; i++)
+            // The loop is skipped when OnGetInterfaces has not yet created the array.
+            for (int i = 0; m_trafficStreamStatisticTxList != null && i < NumberOfStream; i++)
             {
                 if (m_trafficStreamStatisticTxList[i] != null)
                 {
