@@ -21,6 +21,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             
         private readonly System.Collections.Generic.List<Control> m_fields;
 
+        private readonly System.Collections.Generic.Dictionary<Control, System.Drawing.Size> m_originalOffsets;
+
         public AuNumberEditionControl()
         {
             this.InitializeComponent();
@@ -30,6 +32,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_controlToFieldIndex = new System.Collections.Generic.Dictionary<Control, int>();
 
             m_fields = new System.Collections.Generic.List<Control>();
+
+            m_originalOffsets = new System.Collections.Generic.Dictionary<Control, System.Drawing.Size>();
             
             this.SetStrings();
 
@@ -188,6 +192,15 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_multiTextBoxStringSplitterHelper.NormalKeyPress  -= this.MultiTextBoxStringSplitterHelperNormalKeyPress;
             }
 
+            // The places are taken before the first layout that moves a box, after any scaling of
+            // the designer places; EDCBA moves none.
+            if (m_originalOffsets.Count == 0 && this.AuNamingToUse != AuNaming.EDCBA)
+            {
+                this.StoreOriginalOffsets();
+            }
+
+            this.RestoreOriginalLocations();
+
             switch (this.AuNamingToUse)
             {
                 case AuNaming.EDCBA:
@@ -230,6 +243,27 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 m_multiTextBoxStringSplitterHelper.SpecialKeyPress += this.MultiTextBoxStringSplitterHelperSpecialKeyPress;
                 m_multiTextBoxStringSplitterHelper.NormalKeyPress  += this.MultiTextBoxStringSplitterHelperNormalKeyPress;
+            }
+        }
+
+        private void StoreOriginalOffsets()
+        {
+            foreach (Control label in new Control[] { m_lblAug16, m_lblAug4, m_lblAug1, m_lblAu3 })
+            {
+                m_originalOffsets[label] = new System.Drawing.Size(label.Left - m_lblAug64.Left, label.Top - m_lblAug64.Top);
+            }
+
+            foreach (Control textBox in new Control[] { m_tbAug16, m_tbAug4, m_tbAug1, m_tbAu3 })
+            {
+                m_originalOffsets[textBox] = new System.Drawing.Size(textBox.Left - m_tbAug64.Left, textBox.Top - m_tbAug64.Top);
+            }
+        }
+
+        private void RestoreOriginalLocations()
+        {
+            foreach (System.Collections.Generic.KeyValuePair<Control, System.Drawing.Size> pair in m_originalOffsets)
+            {
+                pair.Key.Location = (pair.Key is XLabel ? m_lblAug64.Location : m_tbAug64.Location) + pair.Value;
             }
         }
 
