@@ -225,6 +225,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             m_fieldEditionHelper.AddNormalCharacter(character, ref selectionStart, ref selectionLenght);
             UpdateHoPositionUtilUsingMaskTree(GetCurrentFieldIndex(selectionStart));
+            m_fieldValueSelectionHelper.TextValue = MaskTree.GetString();
             m_editionControl.Text = MaskTree.GetString();
             m_editionControl.SetSelectionState(selectionStart, selectionLenght);
         }
