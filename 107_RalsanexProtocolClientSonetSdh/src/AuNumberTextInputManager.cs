@@ -138,7 +138,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             }
 
             // Removes the dot appended after the last part.
-            str = str.Remove(str.Length - 1);
+            if (str.Length > 0)
+                str = str.Remove(str.Length - 1);
 
             return str;
         }
