@@ -113,10 +113,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_byteVTZ6.ByteName = LanguageResources.Z6;
             this.m_byteVTZ7.ByteName = LanguageResources.Z7;
 
-            // Both A1 and A2 tiles are given the A1 resource name, while the view item built from
-            // m_byteSection2_1 is exposed as RsA2.
+            // The A1 tile is given the A1 resource name and the A2 tile, whose view item built from
+            // m_byteSection2_1 is exposed as RsA2, is named A2.
             this.m_byteSection1_1.ByteName = LanguageResources.A1;
-            this.m_byteSection2_1.ByteName = LanguageResources.A1;
+            this.m_byteSection2_1.ByteName = LanguageResources.A2;
 
             // Only these section, line and path tiles get a ByteName here. Every other tile keeps
             // the null ByteName set in InitializeComponent.
