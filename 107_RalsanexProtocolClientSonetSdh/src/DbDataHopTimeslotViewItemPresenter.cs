@@ -213,9 +213,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private void SetSonetHoPositionText(IDbData<ITFSonetSdhHoPositionContainer> dataHoPositionContainer)
         {            
             // The SONET format puts the sequential position first and the hierarchical one in
-            // brackets, e.g. "3:[1,1,3]".
-            string text = m_sonetSdhHoPositionUtil.SequentialPrintablePosition + ":" +
-                "[" + m_sonetSdhHoPositionUtil.HierarchicalPrintablePosition + "]";
+            // brackets, e.g. "3:[1,1,3]", read from the container just received.
+            ITFSonetSdhHoPositionUtil util = new TFSonetSdhHoPositionUtil(dataHoPositionContainer.Value as TFSonetSdhHoPositionContainer);
+            string text = util.SequentialPrintablePosition + ":" +
+                "[" + util.HierarchicalPrintablePosition + "]";
 
             ViewItem.Text = text.Trim();
         }

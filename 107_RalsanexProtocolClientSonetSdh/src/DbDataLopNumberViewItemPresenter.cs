@@ -45,13 +45,13 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		
 		protected override void SetupText(IDbData<ITFSonetSdhLoPositionContainer> dbData)
 		{
-			// The util is built once here, but every SetupInputManager call replaces it, so the
-			// text then comes from the most recent container.
+			// The util is built once here and replaced by every SetupInputManager call; the
+			// text always comes from the current container.
 			if (m_sonetSdhLoPositionUtil == null)
 			{
 				m_sonetSdhLoPositionUtil = new TFSonetSdhLoPositionUtil(dbData.Value as TFSonetSdhLoPositionContainer);
 			}
-			ViewItem.Text = m_sonetSdhLoPositionUtil.PrintablePosition;
+			ViewItem.Text = ((ITFSonetSdhLoPositionUtil)new TFSonetSdhLoPositionUtil(dbData.Value as TFSonetSdhLoPositionContainer)).PrintablePosition;
 		}
 
 		protected override void SetupInputManager(IDbData<ITFSonetSdhLoPositionContainer> dbData)
