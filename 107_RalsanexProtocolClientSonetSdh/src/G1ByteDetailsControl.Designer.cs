@@ -265,7 +265,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         public void SetByteName(string byteName)
         {
-            m_gbG1Name.Name = byteName;
+            m_gbG1Name.Text = byteName;
         }
 
         public void SetByteLayer(OhByteLayer layer)
