@@ -95,6 +95,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             { m_navigableZone.OverrideNavigationOperation += new NavigationOperationEventHandler(m_navigableZone_OverrideNavigationOperation); }
         }
 
+        private void UnregisterFromNavigationOverrideEvents()
+        {
+            if (m_navigableZone != null)
+            { m_navigableZone.OverrideNavigationOperation -= new NavigationOperationEventHandler(m_navigableZone_OverrideNavigationOperation); }
+        }
+
         /// <summary>
         /// Walks up from Parent and returns the closest NavigableZone ancestor, or null if the
         /// chain ends without one.
@@ -120,6 +126,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         protected override void OnParentChanged(EventArgs e)
         {
+            UnregisterFromNavigationOverrideEvents();
             m_navigableZone = FindNavigableZone();
             RegisterToNavigationOverrideEvents();
 
@@ -128,6 +135,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         protected override void OnHandleCreated(EventArgs e)
         {
+            UnregisterFromNavigationOverrideEvents();
             m_navigableZone = FindNavigableZone();
             RegisterToNavigationOverrideEvents();
             
@@ -244,6 +252,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                UnregisterFromNavigationOverrideEvents();
+                m_navigableZone = null;
+            }
             if ( disposing && (components != null) )
             {
                 components.Dispose();
