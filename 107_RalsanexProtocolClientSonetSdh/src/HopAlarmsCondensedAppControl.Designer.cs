@@ -54,7 +54,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             if (m_sonetSdhMode == SonetSdhMode.Sonet)
             {
                 if (!m_lstAlarmHo.Items.Contains(m_hoPdiAlarmItem))
-                    m_lstAlarmHo.Items.Add(m_hoPdiAlarmItem);
+                    m_lstAlarmHo.Items.Insert(6, m_hoPdiAlarmItem);
                 m_hoAisAlarmItem.Text = Protocol.Client.SonetSdh.Properties.LanguageResources.SonetHopAlarmAis;
                 m_hoLopAlarmItem.Text = Protocol.Client.SonetSdh.Properties.LanguageResources.SonetHopAlarmLop;
                 m_hoH4LomAlarmItem.Text = Protocol.Client.SonetSdh.Properties.LanguageResources.SonetHopAlarmLom;
