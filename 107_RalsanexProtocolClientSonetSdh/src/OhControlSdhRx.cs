@@ -2011,7 +2011,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // m_byteRs7_1
             // 
             this.m_byteRs7_1.BackColor = System.Drawing.Color.LightSteelBlue;
-            this.m_byteRs7_1.ByteName = "Z0";
+            this.m_byteRs7_1.ByteName = "J0";
             this.m_byteRs7_1.ByteValue = "--";
             this.m_byteRs7_1.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_byteRs7_1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
