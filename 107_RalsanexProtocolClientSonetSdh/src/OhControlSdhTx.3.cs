@@ -654,7 +654,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_byteMs1_2.TabIndex = 749;
             this.m_byteMs1_2.Text = "--";
             this.m_byteMs1_2.TextInputManager = null;
-            this.m_byteMs1_2.TopText = "B1";
+            this.m_byteMs1_2.TopText = "B2";
             this.m_byteMs1_2.TopTextFont = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.m_byteMs1_2.UseVisualStyleBackColor = false;
             // 
@@ -691,7 +691,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_byteMs2_2.TabIndex = 750;
             this.m_byteMs2_2.Text = "--";
             this.m_byteMs2_2.TextInputManager = null;
-            this.m_byteMs2_2.TopText = "B1";
+            this.m_byteMs2_2.TopText = "B2";
             this.m_byteMs2_2.TopTextFont = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.m_byteMs2_2.UseVisualStyleBackColor = false;
             // 
@@ -728,7 +728,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_byteMs3_2.TabIndex = 751;
             this.m_byteMs3_2.Text = "--";
             this.m_byteMs3_2.TextInputManager = null;
-            this.m_byteMs3_2.TopText = "B1";
+            this.m_byteMs3_2.TopText = "B2";
             this.m_byteMs3_2.TopTextFont = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.m_byteMs3_2.UseVisualStyleBackColor = false;
             // 
