@@ -85,7 +85,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_byteVTZ6.TopText = LanguageResources.Z6;
             m_byteVTZ7.TopText = LanguageResources.Z7;
             m_byteSection1_1.TopText = LanguageResources.A1;
-            m_byteSection2_1.TopText = LanguageResources.A1;
+            m_byteSection2_1.TopText = LanguageResources.A2;
             m_byteLine1_1.TopText = LanguageResources.H1;
             m_byteLine2_1.TopText = LanguageResources.H2;
             m_byteLine3_1.TopText = LanguageResources.H3; 
