@@ -235,14 +235,16 @@ internal sealed class OhSdhPagePresenter : DbModelApplicationViewPresenter {
                 }
             }
 
-            // An STM-0e side has no channel to pick, so the selector is hidden. The hidden
-            // selector is never shown again within this presenter.
+            // An STM-0e side has no channel to pick, so the selector is hidden. It is shown again
+            // when a standard side is shown.
             if (CurrentlyShownDirection == Direction.Tx && LayoutParam.RateTypeTx == RateType.Stm0e
             || CurrentlyShownDirection == Direction.Rx && LayoutParam.RateTypeRx == RateType.Stm0e) {
                 View.TimeslotSelectorText.Visible = false;
                 View.TimeslotSelectorLabel.Visible = false;
             }
             else {
+                View.TimeslotSelectorText.Visible = true;
+                View.TimeslotSelectorLabel.Visible = true;
                 // Feeds the timeslot of the side now shown, so the range and value follow a
                 // direction switch.
                 m_timeslotPresenter.SetDbData(CurrentlyShownDirection == Direction.Tx ? settings.TxTimeslot : settings.RxTimeslot);
