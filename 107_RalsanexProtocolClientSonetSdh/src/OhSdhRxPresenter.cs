@@ -202,60 +202,60 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 new OhByteDetailViewerManager(View.MsE2[2], OhByteLayer.Ms, ShowGenericOhByteDetail)
             });
 
-            // Every section byte is built with ShowH1OhByteDetail as its viewer.
+            // Every section byte is built with ShowGenericOhByteDetail as its viewer.
             m_sectionRsByteDetails.Add(RsOverheadByteId.A1, new OhByteDetailViewerManager[] 
             { 
-                new OhByteDetailViewerManager(View.RsA1[0], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsA1[1], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsA1[2], OhByteLayer.Rs, ShowH1OhByteDetail)
+                new OhByteDetailViewerManager(View.RsA1[0], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsA1[1], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsA1[2], OhByteLayer.Rs, ShowGenericOhByteDetail)
             });
             m_sectionRsByteDetails.Add(RsOverheadByteId.A2, new OhByteDetailViewerManager[] 
             { 
-                new OhByteDetailViewerManager(View.RsA2[0], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsA2[1], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsA2[2], OhByteLayer.Rs, ShowH1OhByteDetail)
+                new OhByteDetailViewerManager(View.RsA2[0], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsA2[1], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsA2[2], OhByteLayer.Rs, ShowGenericOhByteDetail)
             });
             m_sectionRsByteDetails.Add(RsOverheadByteId.J0Z0, new OhByteDetailViewerManager[] 
             { 
-                new OhByteDetailViewerManager(View.RsJ0Z0[0], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsJ0Z0[1], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsJ0Z0[2], OhByteLayer.Rs, ShowH1OhByteDetail)
+                new OhByteDetailViewerManager(View.RsJ0Z0[0], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsJ0Z0[1], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsJ0Z0[2], OhByteLayer.Rs, ShowGenericOhByteDetail)
             });
             m_sectionRsByteDetails.Add(RsOverheadByteId.B1, new OhByteDetailViewerManager[] 
             { 
-                new OhByteDetailViewerManager(View.RsB1[0], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsB1[1], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsB1[2], OhByteLayer.Rs, ShowH1OhByteDetail)
+                new OhByteDetailViewerManager(View.RsB1[0], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsB1[1], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsB1[2], OhByteLayer.Rs, ShowGenericOhByteDetail)
             });
             m_sectionRsByteDetails.Add(RsOverheadByteId.E1, new OhByteDetailViewerManager[] 
             { 
-                new OhByteDetailViewerManager(View.RsE1[0], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsE1[1], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsE1[2], OhByteLayer.Rs, ShowH1OhByteDetail)
+                new OhByteDetailViewerManager(View.RsE1[0], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsE1[1], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsE1[2], OhByteLayer.Rs, ShowGenericOhByteDetail)
             });
             m_sectionRsByteDetails.Add(RsOverheadByteId.F1, new OhByteDetailViewerManager[] 
             { 
-                new OhByteDetailViewerManager(View.RsF1[0], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsF1[1], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsF1[2], OhByteLayer.Rs, ShowH1OhByteDetail)
+                new OhByteDetailViewerManager(View.RsF1[0], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsF1[1], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsF1[2], OhByteLayer.Rs, ShowGenericOhByteDetail)
             });
             m_sectionRsByteDetails.Add(RsOverheadByteId.D1, new OhByteDetailViewerManager[] 
             { 
-                new OhByteDetailViewerManager(View.RsD1[0], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsD1[1], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsD1[2], OhByteLayer.Rs, ShowH1OhByteDetail)
+                new OhByteDetailViewerManager(View.RsD1[0], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsD1[1], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsD1[2], OhByteLayer.Rs, ShowGenericOhByteDetail)
             });
             m_sectionRsByteDetails.Add(RsOverheadByteId.D2, new OhByteDetailViewerManager[] 
             { 
-                new OhByteDetailViewerManager(View.RsD2[0], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsD2[1], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsD2[2], OhByteLayer.Rs, ShowH1OhByteDetail)
+                new OhByteDetailViewerManager(View.RsD2[0], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsD2[1], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsD2[2], OhByteLayer.Rs, ShowGenericOhByteDetail)
             });
             m_sectionRsByteDetails.Add(RsOverheadByteId.D3, new OhByteDetailViewerManager[] 
             { 
-                new OhByteDetailViewerManager(View.RsD3[0], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsD3[1], OhByteLayer.Rs, ShowH1OhByteDetail),
-                new OhByteDetailViewerManager(View.RsD3[2], OhByteLayer.Rs, ShowH1OhByteDetail)
+                new OhByteDetailViewerManager(View.RsD3[0], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsD3[1], OhByteLayer.Rs, ShowGenericOhByteDetail),
+                new OhByteDetailViewerManager(View.RsD3[2], OhByteLayer.Rs, ShowGenericOhByteDetail)
             });
 
             // configure focus manager
