@@ -296,7 +296,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void OnExecuteS1Operation(MsOverheadByteId id, string value)
         {
-            var validStatusMessages = new ValidListReferenceSyncStatusMessage(SonetSdhMode.Sonet);
+            var validStatusMessages = new ValidListReferenceSyncStatusMessage(SonetSdhMode.Sdh);
             // This writes to list entry 0 only, matching the condition under which the S1 editor
             // is installed.
             MsOhInjectionOperation[0].S1Bits = Convert.ToByte(value.Substring(0, 1), 16);

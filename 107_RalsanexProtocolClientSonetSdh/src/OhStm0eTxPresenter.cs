@@ -265,13 +265,13 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
 		/// <summary>
 		/// Splits the edit into two hex digits. The first digit becomes S1Bits, and the second is
-		/// an index into the SONET sync-status message list. For example, "2F" sets S1Bits to 0x2
+		/// an index into the SDH sync-status message list. For example, "2F" sets S1Bits to 0x2
 		/// and looks up index 15. The text must be at least two characters long, or Substring
 		/// throws.
 		/// </summary>
 		private void OnExecuteS1Operation(MsOverheadByteId id, string value)
 		{
-			var syncStMsg = new ValidListReferenceSyncStatusMessage(SonetSdhMode.Sonet);
+			var syncStMsg = new ValidListReferenceSyncStatusMessage(SonetSdhMode.Sdh);
 
 			MsLineOhInjectionCtrl[0].S1Bits = Convert.ToByte(value.Substring(0, 1), 16);
 			MsLineOhInjectionCtrl[0].SyncStatusMessage = syncStMsg.GetEnumFromIndex(Convert.ToByte(value.Substring(1, 1), 16));
