@@ -183,7 +183,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 return;
             }
 
-            if (SequenceUsesInitCool)
+            if (SequenceIsPeriodic && SequenceUsesInitCool)
             {
                 ApplyICSRibbonLabels(e.Graphics);
             }
@@ -227,6 +227,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                m_stringFormatCentered.Dispose();
             }
             base.Dispose(disposing);
         }
