@@ -99,11 +99,13 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 					ITFSonetSdhHoPositionContainer itfHoPositionContainer = sonetSdhSetup.HoPosition.Value;
 
 					// The first clause catches a position appearing when the content has none. The
-					// field by field check after it needs both containers non-null, so a change of
-					// type alone still reads them.
+					// field by field check after it runs only when both containers are non-null; a
+					// position removed from the content also counts as a change.
 					if ((itfHoPositionContainer != null && sonetAC.HoPosition == null) ||
+						(itfHoPositionContainer == null && sonetAC.HoPosition != null) ||
 						(tmpHoType != sonetAC.HoType ||
-						 itfHoPositionContainer.AValue.Value != sonetAC.HoPosition.AValue.Value ||
+						 (itfHoPositionContainer != null && sonetAC.HoPosition != null &&
+						 (itfHoPositionContainer.AValue.Value != sonetAC.HoPosition.AValue.Value ||
 						 itfHoPositionContainer.BValue.Value != sonetAC.HoPosition.BValue.Value ||
 						 itfHoPositionContainer.BValueStep.Value != sonetAC.HoPosition.BValueStep.Value ||
 						 itfHoPositionContainer.CValue.Value != sonetAC.HoPosition.CValue.Value ||
@@ -112,7 +114,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 						 itfHoPositionContainer.Ho.Value != sonetAC.HoPosition.Ho.Value ||
 						 itfHoPositionContainer.Rate.Value != sonetAC.HoPosition.Rate.Value ||
 						 itfHoPositionContainer.SequentialValue.Value != sonetAC.HoPosition.SequentialValue.Value ||
-						 itfHoPositionContainer.SequentialValueStep.Value != sonetAC.HoPosition.SequentialValueStep.Value))
+						 itfHoPositionContainer.SequentialValueStep.Value != sonetAC.HoPosition.SequentialValueStep.Value))))
 					{
 						sonetAC.HoType = hotype.Value;
 						sonetAC.HoPosition = sonetSdhSetup.HoPosition.Value;
