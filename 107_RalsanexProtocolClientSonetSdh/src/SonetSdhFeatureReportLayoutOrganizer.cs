@@ -416,7 +416,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             else
             {
 
-               // LoTypeRx is left unchanged in this branch; only the Rx mode is reset.
+               // Both the Rx low-order type and the Rx mode are reset in this branch.
+               LoTypeRx = LoType.None;
                SonetSdhModeRx = SonetSdhMode.Other;
             }
 
