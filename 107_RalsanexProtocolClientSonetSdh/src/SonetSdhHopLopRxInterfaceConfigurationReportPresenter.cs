@@ -124,7 +124,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         /// <summary>
         /// Dropping the item presenters makes the null checks in OnEndShipmentDelivery skip further
-        /// updates; the TCM handlers have no such check.
+        /// updates; the TCM handlers check the same way.
         /// </summary>
         protected sealed override void OnApplicationDisconnectModels()
         {
@@ -183,28 +183,40 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             IDbTcmConfigurationRx tcmHoStatus = dataModel as IDbTcmConfigurationRx;
             // A model of the wrong type is an error rather than silently ignored.
             Guard.ThrowIfTrue(null == tcmHoStatus, new ApplicationException("dataModel must be of type IDbTcmConfigurationRx"));
-            m_tcmHopStatusPresenter.SetDbData(tcmHoStatus.TcmEnable);
+            if (null != m_tcmHopStatusPresenter)
+            {
+                m_tcmHopStatusPresenter.SetDbData(tcmHoStatus.TcmEnable);
+            }
         }
         
         private void OnTcmLopStatusReceivedHandler(IModelID modelID, IDbObject dataModel)
         {
             IDbTcmConfigurationRx tcmLoStatus = dataModel as IDbTcmConfigurationRx;
             Guard.ThrowIfTrue(null == tcmLoStatus, new ApplicationException("dataModel must be of type IDbTcmConfigurationRx"));
-            m_tcmLopStatusPresenter.SetDbData(tcmLoStatus.TcmEnable);
+            if (null != m_tcmLopStatusPresenter)
+            {
+                m_tcmLopStatusPresenter.SetDbData(tcmLoStatus.TcmEnable);
+            }
         }
 
         private void OnTcmHopUneqStatusReceivedHandler(IModelID modelID, IDbObject dataModel)
         {
             IDbTcmInjectionRx hoUneqStatus = dataModel as IDbTcmInjectionRx;
             Guard.ThrowIfTrue(null == hoUneqStatus, new ApplicationException("dataModel must be of type IDbTcmInjectionRx"));
-            m_uneqHopStatusPresenter.SetDbData(hoUneqStatus.MonitoringAlarmUneq);
+            if (null != m_uneqHopStatusPresenter)
+            {
+                m_uneqHopStatusPresenter.SetDbData(hoUneqStatus.MonitoringAlarmUneq);
+            }
         }
 
         private void OnTcmLopUneqStatusReceivedHandler(IModelID modelID, IDbObject dataModel)
         {
             IDbTcmInjectionRx loUneqStatus = dataModel as IDbTcmInjectionRx;
             Guard.ThrowIfTrue(null == loUneqStatus, new ApplicationException("dataModel must be of type IDbTcmInjectionRx"));
-            m_uneqLopStatusPresenter.SetDbData(loUneqStatus.MonitoringAlarmUneq);
+            if (null != m_uneqLopStatusPresenter)
+            {
+                m_uneqLopStatusPresenter.SetDbData(loUneqStatus.MonitoringAlarmUneq);
+            }
         }
 
         private void OnSonetSdhLopSetupChanged(IModelID modelID, IDbObject dataModel)
