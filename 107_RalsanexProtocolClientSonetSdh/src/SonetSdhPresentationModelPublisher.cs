@@ -306,7 +306,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             HopTcmConfigurationTxOperation = null;
             SonetSdhSetupRxCtrl = null;
             HopTcmConfigurationRxOperation = null;
-            SonetSdhSetupRxCtrl = null;
+            SonetSdhSetupTxCtrl = null;
             TcmConfigurationTxCtrl = null;
             HopTcmConfigurationTxCtrl = null;
 
