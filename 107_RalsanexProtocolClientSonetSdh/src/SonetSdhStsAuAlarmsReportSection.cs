@@ -248,7 +248,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh {
                 // Place the TCM table 10 units below the alarm table, overriding the designer
                 // position of 270. For example, Y 10 plus height 252 plus 10 gives 272. It uses
                 // the integer Location and Height, so the float layout values are truncated.
-                m_tcmAlarms.Location = new System.Drawing.Point(0, m_stsAuAlarms.Location.Y + m_stsAuAlarms.Height + 10);
+                m_tcmAlarms.Location = new System.Drawing.Point(m_stsAuAlarms.Location.X, m_stsAuAlarms.Location.Y + m_stsAuAlarms.Height + 10);
             } else {
                 // Only visibility changes when disabled. Position and styling stay as last set.
                 m_tcmAlarms.Visible = false;

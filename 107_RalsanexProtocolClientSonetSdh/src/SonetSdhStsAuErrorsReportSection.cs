@@ -257,7 +257,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 // The table is placed 10 below the bottom of the main table. With the designer
                 // values, Y 10 plus height 63 gives Y 83. Changing the main table's rows or height
                 // moves this table with it.
-                m_TcmErrors.Location = new System.Drawing.Point(0, m_stsAuErrors.Location.Y + m_stsAuErrors.Height + 10);
+                m_TcmErrors.Location = new System.Drawing.Point(m_stsAuErrors.Location.X, m_stsAuErrors.Location.Y + m_stsAuErrors.Height + 10);
             }
             else
             {
