@@ -249,11 +249,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_tcmAlarmsTitle.TextAlignment = m_xrlblSectionTitle.TextAlignment;
 
                 m_TcmAlarms.Visible = true;
-                // Places the TCM table 10 units below the bottom of the main table, at X 0. With
+                // Places the TCM table 10 units below the bottom of the main table, at its X. With
                 // the designer sizes (main table at Y 10, height 231) this gives Y = 10 + 231 + 10
                 // = 251. Recomputed on every enable, so it follows any change to the main table's
                 // height made before that point.
-                m_TcmAlarms.Location = new Point(0, m_vtTuAlarms.Location.Y + m_vtTuAlarms.Height + 10);
+                m_TcmAlarms.Location = new Point(m_vtTuAlarms.Location.X, m_vtTuAlarms.Location.Y + m_vtTuAlarms.Height + 10);
 
             }
             else

@@ -83,7 +83,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 {
                     m_tcmErrorsTitle.Font = m_xrlblSectionTitle.Font;
                     m_tcmErrorsTitle.ForeColor = m_xrlblSectionTitle.ForeColor;
-                    m_tcmErrors.Location = new System.Drawing.Point(0, m_vtTuErrors.Location.Y + m_vtTuErrors.Height + 10);
+                    m_tcmErrors.Location = new System.Drawing.Point(m_vtTuErrors.Location.X, m_vtTuErrors.Location.Y + m_vtTuErrors.Height + 10);
                 }
             }
         }
