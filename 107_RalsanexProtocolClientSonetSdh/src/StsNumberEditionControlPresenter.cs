@@ -183,9 +183,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             m_fieldEditionHelper.AddNormalCharacter(character, ref selectionStart, ref selectionLenght);
 
-            UpdateHoPositionUtilUsingMaskTree(GetCurrentFieldIndex(selectionStart));
-
             int newFieldIndex = GetCurrentFieldIndex(selectionStart);
+
+            UpdateHoPositionUtilUsingMaskTree(newFieldIndex);
             SetCursorAtEndOfField(newFieldIndex, out selectionStart);
             SetRangeInputInformation(GetCurrentFieldIndex(selectionStart));
 
