@@ -94,8 +94,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // Splitting on the bracket punctuation turns "3:[2,1]" into "3","2","1", which becomes
             // "3.2.1".
             string[] numbers = value.Split(new char[] { ':', ',', '[', ']', ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
-            // A value with only two numbers gives an empty mask string rather than a partial one.
-            if (numbers.Length == 2)
+            // A value with fewer than three numbers gives an empty mask string rather than a partial one.
+            if (numbers.Length < 3)
             {
                 return string.Empty;
             }
