@@ -407,10 +407,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_btnRxTcmHop.Visible = hopTcmEnable;
 
                 height = m_popupReceivedTcmHop.Location.Y + Y_DELTA;
-                if (lopVisible) height = m_popupReceivedTcmLop.Location.Y + Y_DELTA;
+                if (lopTcmEnable) height = m_popupReceivedTcmLop.Location.Y + Y_DELTA;
                 m_gbTCMAccessPointIdentifier.Height = height;
 
-                location = m_gbLabels.Location.Y + height;
+                location = m_gbLabels.Location.Y + m_gbLabels.Height + Y_DELTA_BETWEEN_GROUP_BOX;
 
                 m_gbTCMAccessPointIdentifier.Location = new Point(m_gbTraces.Location.X, location);
             }
