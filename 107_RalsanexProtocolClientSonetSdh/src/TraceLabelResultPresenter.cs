@@ -842,8 +842,16 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
 		private void OnRxLopCopyRxApplied()
 		{
-			IDbLpInjectionRxCtrl lopInjectionCtrl = m_resultModelProvider.LopInjectionRxOperation;
-			lopInjectionCtrl.CopyTraceFromReceived();
+			if (m_traceLabelLayoutParam.LoTypeRx != LoType.Tu3)
+			{
+				IDbLpInjectionRxCtrl lopInjectionCtrl = m_resultModelProvider.LopInjectionRxOperation;
+				lopInjectionCtrl.CopyTraceFromReceived();
+			}
+			else
+			{
+				IDbBasePathInjectionRxCtrl tu3LopInjectionCtrl = m_resultModelProvider.Tu3LopInjectionRxOperation;
+				tu3LopInjectionCtrl.CopyTraceFromReceived();
+			}
 		}
 
 		private void LopTraceLabelPaddingSettingsRxReceivedHandler(IModelID modelID, IDbObject dataModel)
@@ -991,7 +999,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
 			m_lopTcmReceivedPresenter.SetDbData(lopTcmStatistic.ReceivedApid);
 			CompareReveivedToExpected(lopTcmStatistic.ReceivedApid.Value, m_rxTcmLopCurrentApid, m_rxTcmLopCurrentEnableTim, 
-				m_resultView.SetForeColorHopTcmTraceReceived);
+				m_resultView.SetForeColorLopTcmTraceReceived);
 		}
 
 
@@ -1446,7 +1454,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			stringView = m_resultView.RxTcmHopStringLabel;
 			stringView.Text = LanguageResources.SonetRxTcmHop;
 			stringView = m_resultView.RxTcmLopStringLabel;
-			stringView.Text = LanguageResources.SdhRxTcmLop;
+			stringView.Text = LanguageResources.SonetRxTcmLop;
 		}
 	}
 	#endregion Internal Types
