@@ -271,7 +271,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             m_gbTraces.Height = GroupTraceHeight;
             m_gbLabels.Height = GroupLabelHeight;
-            m_gbLabels.Location = new System.Drawing.Point(m_gbTraces.Location.X, GroupTraceHeight + Y_DELTA_BETWEEN_GROUP_BOX);
+            m_gbLabels.Location = new System.Drawing.Point(m_gbTraces.Location.X, m_gbTraces.Location.Y + GroupTraceHeight + Y_DELTA_BETWEEN_GROUP_BOX);
 
             m_gbTCMAccessPointIdentifier.SuspendLayout();
             if (hopTcmEnable || lopTcmEnable)
@@ -285,7 +285,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_cbRxTcmHopPadding.Visible = hopTcmEnable;
 
                 int GroupTCMHeight;
-                if (lopVisible)
+                if (lopTcmEnable)
                 {
                     GroupTCMHeight = m_popupRxTcmLop.Location.Y + Y_DELTA;
                 }
@@ -295,7 +295,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 }
 
                 m_gbTCMAccessPointIdentifier.Height = GroupTCMHeight;
-                m_gbTCMAccessPointIdentifier.Location = new System.Drawing.Point(m_gbTraces.Location.X, m_gbLabels.Location.Y + GroupTCMHeight);
+                m_gbTCMAccessPointIdentifier.Location = new System.Drawing.Point(m_gbTraces.Location.X, m_gbLabels.Location.Y + GroupLabelHeight + Y_DELTA_BETWEEN_GROUP_BOX);
             }
 
             m_gbTraces.ResumeLayout(false);
