@@ -255,7 +255,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
 
                 // The VT and STS TCM rows are shown independently of each other. They are also
-                // independent of lopVisible, which only affects the box height below.
+                // independent of lopVisible.
                 m_lblTxTcmLop.Visible = lopTcmEnable;
                 m_popupTxTcmLop.Visible = lopTcmEnable;
                 m_cbTxTcmLopPadding.Visible = lopTcmEnable;
@@ -271,21 +271,21 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_cbRxTcmHopPadding.Visible = hopTcmEnable;
                 
                 // The height is measured from the transmit TCM rows, which share their Y with the
-                // receive rows. The STS-only case gives 36 + 31 = 67. When lopVisible is true, the
+                // receive rows. The STS-only case gives 36 + 31 = 67. When lopTcmEnable is true, the
                 // height is instead 65 + 31 - 5 = 91.
                 int heightGbTCMAccessPointIdentifier = m_popupTxTcmHop.Location.Y + Y_DELTA;
 
-                if (lopVisible)
+                if (lopTcmEnable)
                 {
                     heightGbTCMAccessPointIdentifier = m_popupTxTcmLop.Location.Y + Y_DELTA - 5;
                 }
 
                 m_gbTCMAccessPointIdentifier.Height = heightGbTCMAccessPointIdentifier;
-                // The Y offset is the Labels location plus the TCM box height, so this step
-                // depends on the Labels location set above. Example: 232 + 91 places the box at
-                // 323.
+                // The TCM box sits under the bottom edge of Labels with the same gap, so this step
+                // depends on the Labels location set above. Example: 232 + 89 + 3 places the box
+                // at 324.
                 m_gbTCMAccessPointIdentifier.Location = new Point(m_gbTraces.Location.X,
-                                                    m_gbLabels.Location.Y + heightGbTCMAccessPointIdentifier);
+                                                    m_gbLabels.Location.Y + heightGbLabels + Y_DELTA_BETWEEN_GROUP_BOX);
                      
             }
 
