@@ -311,9 +311,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			m_gbTraces.Height = tracesHeight;
 			m_gbLabels.Height = labelsHeight;
 
-			// Labels is moved to sit under Traces with a 6 pixel gap, at Y 103 or 133, so it
+			// Labels is moved to sit under Traces with a 6 pixel gap, at Y 108 or 138, so it
 			// follows the height just set. Traces itself is never moved.
-			m_gbLabels.Location = new System.Drawing.Point(m_gbTraces.Location.X, (tracesHeight + Y_DELTA_BETWEEN_GROUP_BOX));
+			m_gbLabels.Location = new System.Drawing.Point(m_gbTraces.Location.X, (m_gbTraces.Location.Y + tracesHeight + Y_DELTA_BETWEEN_GROUP_BOX));
 
         	// This is suspended even when TCM is disabled, because the resume below runs
         	// unconditionally and must stay paired with it.
@@ -335,15 +335,13 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 				// the lower-order row counts.
 				int tcmHeight = m_popupTxTcmHop.Location.Y + Y_DELTA;
 
-				// This branch keys on lopVisible, not lopTcmEnable, so the TCM box height follows
-				// the trace and label layout.
-				if (lopVisible)
+				if (lopTcmEnable)
 					tcmHeight = m_popupTxTcmLop.Location.Y + Y_DELTA;
 
 				m_gbTCMAccessPointIdentifier.Height = tcmHeight;
-				// The TCM box Y is taken from the Labels box Y plus the TCM height. It is not
-				// taken from the bottom edge of Labels.
-				m_gbTCMAccessPointIdentifier.Location = new System.Drawing.Point(m_gbTraces.Location.X, (m_gbLabels.Location.Y + tcmHeight));
+				// The TCM box Y is taken from the bottom edge of Labels plus the same gap used
+				// between the other group boxes.
+				m_gbTCMAccessPointIdentifier.Location = new System.Drawing.Point(m_gbTraces.Location.X, (m_gbLabels.Location.Y + labelsHeight + Y_DELTA_BETWEEN_GROUP_BOX));
 			}
 
 			// Layout resumes with false and is then run explicitly, so each box lays out once with
