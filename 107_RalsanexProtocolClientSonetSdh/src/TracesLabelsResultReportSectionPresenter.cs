@@ -19,8 +19,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
     internal sealed class TracesLabelsResultReportSectionPresenter : DbModelApplicationViewPresenter
     {
         /// <summary>
-        /// The number of calls EvaluateModelConnections must count before it updates the view. It
-        /// matches the two handlers that call it: setup and TCM configuration.
+        /// The number of handlers that call EvaluateModelConnections: setup and TCM configuration.
         /// </summary>
         private const int EVALUATEMODELCONNECTIONS_IS_CALLED = 2;
 
@@ -54,9 +53,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         bool m_tcmEnable;
         bool m_lopPresent;
+        bool m_setupReceived;
+        bool m_tcmReceived;
         /// <summary>
-        /// Counts EvaluateModelConnections calls since the last view update, from 0 up to
-        /// EVALUATEMODELCONNECTIONS_IS_CALLED.
+        /// Counts EvaluateModelConnections calls since the last view update.
         /// </summary>
         int m_callSetupLopControls;
 
@@ -207,6 +207,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // Only LoType.None counts as having no low-order path. The view is told of this only
             // through EvaluateModelConnections.
             m_lopPresent = LopPresent(setup.Lo);
+            m_setupReceived = true;
 
             EvaluateModelConnections();
         }
@@ -266,6 +267,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // Stored rather than applied here. The view shows TCM rows only once
             // EvaluateModelConnections fires.
             m_tcmEnable = tcm.TcmEnable.Value;
+            m_tcmReceived = true;
             EvaluateModelConnections();
         }
 
@@ -360,15 +362,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private void EvaluateModelConnections()
         {
             m_callSetupLopControls++;
-            // The counter goes up on every call and is not tied to a caller, so the view is
-            // updated on every second call, whichever handlers made them. With only the setup and
-            // TCM configuration handlers calling here, the first layout waits until both have
-            // delivered once.
-            if (m_callSetupLopControls == EVALUATEMODELCONNECTIONS_IS_CALLED)
+            // The first layout waits until both the setup and TCM configuration handlers have
+            // delivered once. After that, every call updates the view.
+            if (m_setupReceived && m_tcmReceived)
             {
                 View.UpdateView(m_lopPresent, m_tcmEnable, m_layoutParam.SonetSdhModeRx);
-                // Resetting to zero means the next update again needs two further calls. Without
-                // it, the counter would pass 2 and the view would never be updated again.
                 m_callSetupLopControls = 0;
             }
         }
