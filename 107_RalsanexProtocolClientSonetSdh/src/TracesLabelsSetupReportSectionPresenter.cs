@@ -44,8 +44,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private bool m_lopPresent;
 
         /// <summary>
-        /// This counts EvaluateModelConnections calls since the last view update. It is always
-        /// reset to zero once it reaches EVALUATEMODELCONNECTIONS_IS_CALLED.
+        /// This counts EvaluateModelConnections calls since the last view update. Once it reaches
+        /// EVALUATEMODELCONNECTIONS_IS_CALLED it is held one below that value, so each later call updates the view.
         /// </summary>
         private int m_callSetupLopControls;
 
@@ -391,8 +391,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             m_callSetupLopControls++;
 
-            // UpdateView runs only on every second call, once the counter reaches
-            // EVALUATEMODELCONNECTIONS_IS_CALLED. It is meant to wait until both the TCM
+            // UpdateView first runs on the second call, once the counter reaches
+            // EVALUATEMODELCONNECTIONS_IS_CALLED, and then on every later call. It is meant to wait until both the TCM
             // configuration and the SONET/SDH setup have arrived, but the counter does not check
             // which handler called it. Two deliveries of the same model would also trigger the
             // update.
@@ -400,9 +400,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 View.UpdateView(m_lopPresent, m_tcmEnable, m_layoutParam.SonetSdhModeTx);
 
-                // Resetting to zero starts a new pair of calls. The next UpdateView then waits for
-                // two more calls to EvaluateModelConnections.
-                m_callSetupLopControls = 0;
+                // Holding the counter one below the threshold means that the next call to
+                // EvaluateModelConnections updates the view again.
+                m_callSetupLopControls = EVALUATEMODELCONNECTIONS_IS_CALLED - 1;
             }
         }
     }
