@@ -14,6 +14,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private TuNaming m_tuNaming;
         private readonly List<Control> m_fields;
         private MultiTextBoxStringSplitterHelper m_multiTextBoxStringSplitterHelper;
+        private bool m_isShiftedForLm;
 
         public TuNumberEditionControl()
         {
@@ -97,13 +98,16 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_tbTu.Visible = true;
 
             // Shifting left by one field width closes the gap left by the hidden TUG-3 column. The
-            // shift is relative, so each switch to LM moves these controls again and nothing moves
-            // them back.
-            m_lblTu.Left -= m_tbTug3.Width;
-            m_lblTug2.Left -= m_tbTug3.Width;
+            // shift is applied only once and is undone when the naming returns to KLM.
+            if(!m_isShiftedForLm)
+            {
+                m_lblTu.Left -= m_tbTug3.Width;
+                m_lblTug2.Left -= m_tbTug3.Width;
 
-            m_tbTu.Left -= m_tbTug3.Width;
-            m_tbTug2.Left -= m_tbTug3.Width;
+                m_tbTu.Left -= m_tbTug3.Width;
+                m_tbTug2.Left -= m_tbTug3.Width;
+                m_isShiftedForLm = true;
+            }
 
             // The dictionary and the list are rebuilt together so that a field index means the
             // same text box in both, and matches the order given to the splitter helper.
@@ -127,6 +131,16 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_tbTug3.Visible = true;
             m_tbTug2.Visible = true;
             m_tbTu.Visible = true;
+
+            if(m_isShiftedForLm)
+            {
+                m_lblTu.Left += m_tbTug3.Width;
+                m_lblTug2.Left += m_tbTug3.Width;
+
+                m_tbTu.Left += m_tbTug3.Width;
+                m_tbTug2.Left += m_tbTug3.Width;
+                m_isShiftedForLm = false;
+            }
 
             m_controlToFieldIndex.Clear();
             m_controlToFieldIndex.Add(m_tbTug3, 0);
