@@ -179,6 +179,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 m_editionControl.SetFieldValidState(currentFieldIndex, false);
             }
+            catch (FormatException)
+            {
+                m_editionControl.SetFieldValidState(currentFieldIndex, false);
+            }
             catch (NonFatalInvalidOperationException exception)
             {
                 m_editionControl.SetFieldValidState(currentFieldIndex, true);
@@ -429,6 +433,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         void m_editionControl_FieldFocusChanged(int fieldIndex)
         {
             int selectionStart, selectionLenght;
+            m_fieldValueSelectionHelper.TextValue = MaskTree.GetString();
             m_fieldValueSelectionHelper.SelectField(fieldIndex, out selectionStart, out selectionLenght);
             m_editionControl.SetSelectionState(selectionStart, selectionLenght);
             SetRangeInputInformation(fieldIndex);

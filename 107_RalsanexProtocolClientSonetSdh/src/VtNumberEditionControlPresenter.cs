@@ -502,6 +502,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             
             // A touch selects the whole field and updates the range hint, but does not rebuild the
             // mask or change the position utility.
+            m_fieldValueSelectionHelper.TextValue = MaskTree.GetString();
             m_fieldValueSelectionHelper.SelectField(fieldIndex, out selectionStart, out selectionLength);
 
             m_editionControl.SetSelectionState(selectionStart, selectionLength);
