@@ -106,6 +106,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 convertedValue += number + ".";
             }
+            if (convertedValue.Length == 0)
+            {
+                return string.Empty;
+            }
             // Strips the trailing dot added by the loop.
             convertedValue = convertedValue.Remove(convertedValue.Length - 1);
             return convertedValue;

@@ -116,7 +116,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             var newValues = value.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
             // Only the first two parts are kept; any further parts are discarded, and input with
-            // fewer than two parts throws here.
+            // fewer than two parts leaves the mask blank.
+            if (newValues.Length < 2) return string.Empty;
             return string.Format("{0}.{1}", newValues[0], newValues[1]);
         }
 
