@@ -99,6 +99,14 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             }
         }
 
+        private void UnregisterFromNavigationOverrideEvents()
+        {
+            if (m_navigableZone != null)
+            {
+                m_navigableZone.OverrideNavigationOperation -= m_navigableZone_OverrideNavigationOperation;
+            }
+        }
+
         /// <summary>
         /// Walks up the parent chain and returns the nearest NavigableZone ancestor. Returns null
         /// when the control is not hosted in one, and then no navigation override is registered.
@@ -123,6 +131,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         protected override void OnParentChanged(EventArgs e)
         {
+            UnregisterFromNavigationOverrideEvents();
             m_navigableZone = FindNavigableZone();
             RegisterToNavigationOverrideEvents();
             base.OnParentChanged(e);
@@ -134,6 +143,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         protected override void OnHandleCreated(EventArgs e)
         {
+            UnregisterFromNavigationOverrideEvents();
             m_navigableZone = FindNavigableZone();
             RegisterToNavigationOverrideEvents();
             base.OnHandleCreated(e);
@@ -317,6 +327,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // Only the designer container is disposed here. Child controls are disposed by the
             // base class through the Controls collection.
+            if (disposing)
+            {
+                UnregisterFromNavigationOverrideEvents();
+                m_navigableZone = null;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
