@@ -144,13 +144,16 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // Get current values
             ITFSonetSdhLoPositionUtil loPositionUtil = m_vtNumberTextInputSettings.SonetSdhLoPositionUtil;
             // Field 0 is parsed as L and field 1 as M. A string without a '.' yields a single
-            // part, so indexing part 1 throws outside the caught exception types.
+            // part, and M is then left as it is.
             string[] vtNumberParts = MaskTree.GetString().Split(new char[] { '.' });
 
             try
             {
                 loPositionUtil.LValue = UInt32.Parse(vtNumberParts[0]);
-                loPositionUtil.MValue = UInt32.Parse(vtNumberParts[1]);
+                if (vtNumberParts.Length > 1)
+                {
+                    loPositionUtil.MValue = UInt32.Parse(vtNumberParts[1]);
+                }
 
                 // After both values are accepted, every field is marked valid again so an earlier
                 // invalid mark is cleared.
@@ -168,6 +171,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_editionControl.SetFieldValidState(currentFieldIndex, false);
             }
             catch (NonFatalArgumentException)
+            {
+                m_editionControl.SetFieldValidState(currentFieldIndex, false);
+            }
+            catch (FormatException)
             {
                 m_editionControl.SetFieldValidState(currentFieldIndex, false);
             }
