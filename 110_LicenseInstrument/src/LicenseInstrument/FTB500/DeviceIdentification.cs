@@ -68,6 +68,7 @@ namespace LicenseInstrument.FTB500
                             DeviceType = MaintenanceContractManagerConstants.DeviceUndefined;
                             break;
                     }
+                    PlatformDetection.Dispose();
                 }
             }
             catch (Win32Exception)

@@ -64,14 +64,14 @@ namespace LicenseInstrument.FTB500
         {
             get
             {
-                // The null check happens outside the lock and is not repeated inside it, so two
-                // threads can both create an instance.
+                // The null check happens outside the lock and is repeated inside it, so only one
+                // thread creates an instance.
                 if (instance == null)
                 { 
                     lock (syncObject)
                     {
-
-                        instance = new MaintenanceContractManagerConstants();
+                        if (instance == null)
+                            instance = new MaintenanceContractManagerConstants();
                     }
                 }
                 return instance;
@@ -178,6 +178,7 @@ namespace LicenseInstrument.FTB500
                             DeviceType = m_deviceUndefined;
                             break;
                     }
+                    PlatformDetection.Dispose();
                 }
             }
             catch (Exception)
