@@ -149,9 +149,10 @@ namespace Ralsanex.Protocol.Ethernet.Framework
                 var shouldInvokeListener = false;
 
                 var connectionStatus = rscViewStatistic.ConnectionStatus;
-                // Exclusivity is evaluated on every update, before the change check. The
-                // IsDirectorExclusive flag prevents a repeated Set or Remove.
-                EvaluateExclusiveDirector(connectionStatus);
+                // Exclusivity is evaluated on every update, before the change check, and is kept
+                // while the third-party connection is still up. The IsDirectorExclusive flag
+                // prevents a repeated Set or Remove.
+                EvaluateExclusiveDirector(connectionStatus || ThirdPartyConnectionStatus);
 
                 if (ConnectionStatus != connectionStatus)
                 {
@@ -185,8 +186,8 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 
                 var thirdPartyConnectionStatus = rscViewStatistic.ThirdPartyConnectionStatus;
                 // Shares the IsDirectorExclusive flag with the view statistic handler, so
-                // whichever connection changes last decides whether exclusivity is set or removed.
-                EvaluateExclusiveDirector(thirdPartyConnectionStatus);
+                // exclusivity is kept while the remote view connection is still up.
+                EvaluateExclusiveDirector(thirdPartyConnectionStatus || ConnectionStatus);
 
                 if (ThirdPartyConnectionStatus != thirdPartyConnectionStatus)
                 {
@@ -222,7 +223,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
                     return;
                 }
 
-                foreach (var listener in m_listeners)
+                foreach (var listener in new List<IScenarioManagerAvailibilityCriteriaChangeListener>(m_listeners))
                 {
                     listener.OnAvailibilityCriteriaChange(this);
                 }
