@@ -56,7 +56,11 @@ namespace Ralsanex.Cfw
 		///Clones this object
 		///</summary>
 		public virtual object Clone()
-		{ return this.MemberwiseClone(); }
+		{
+			BaseConfig clone = (BaseConfig)this.MemberwiseClone();
+			clone.properties = null;
+			return clone;
+		}
 		
 		#endregion
 		
