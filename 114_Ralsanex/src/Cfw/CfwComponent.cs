@@ -48,7 +48,7 @@ namespace Ralsanex.Cfw
 
       CfwComponent component2 = Get(component);
 
-      return component2.Id.Equals(componentId);
+      return component2 != null && component2.Id.Equals(componentId);
     }
 
     public static CfwComponent Get(IComponent component)
