@@ -61,7 +61,7 @@ namespace Ralsanex.Cfw
             Predicate<IComponent> isMatch =
                 delegate(IComponent comp)
                 {
-                    return CfwRunnableComponent.Get(comp).Id == id;
+                    return CfwRunnableComponent.Get(comp) != null && CfwRunnableComponent.Get(comp).Id == id;
                 };
 
             return CfwRunnableComponent.Get(composite, isMatch);
@@ -79,7 +79,7 @@ namespace Ralsanex.Cfw
             Predicate<ComponentType> isMatch =
                 delegate(ComponentType comp)
                 {
-                    return CfwRunnableComponent.Get(comp).Id == id;
+                    return CfwRunnableComponent.Get(comp) != null && CfwRunnableComponent.Get(comp).Id == id;
                 };
 
             return CfwRunnableComponent.Get<ComponentType>(composite, isMatch);
