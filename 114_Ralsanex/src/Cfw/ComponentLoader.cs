@@ -35,9 +35,12 @@ namespace Ralsanex.Cfw
 		{
 			string assemblyName = args.Name;
 			WeakReference<Assembly> weakRef;
-			if (dynamicAssemblies.TryGetValue(assemblyName, out weakRef))
+			lock (dynamicAssemblies)
 			{
-				return weakRef.Target;
+				if (dynamicAssemblies.TryGetValue(assemblyName, out weakRef))
+				{
+					return weakRef.Target;
+				}
 			}
 			return null;
 		}
@@ -51,12 +54,15 @@ namespace Ralsanex.Cfw
 		public void RegisterAssembly(Assembly pAssembly)
 		{
 			// A second registration under the same full name is ignored, and the first one stays.
-			if (dynamicAssemblies.ContainsKey(pAssembly.FullName))
+			lock (dynamicAssemblies)
 			{
-				//skip - already registered
-				return;
+				if (dynamicAssemblies.ContainsKey(pAssembly.FullName))
+				{
+					//skip - already registered
+					return;
+				}
+				dynamicAssemblies.Add(pAssembly.FullName, WeakReference<Assembly>.Create(pAssembly));
 			}
-			dynamicAssemblies.Add(pAssembly.FullName, WeakReference<Assembly>.Create(pAssembly));
 		}
 		
 		///<summary>
@@ -167,9 +173,12 @@ namespace Ralsanex.Cfw
 		private Guid AddAssembly(Assembly ass, IContext context, params ComponentRegistration[] registrations)
 		{
 			//add to dictionary
-			if (!dynamicAssemblies.ContainsKey(ass.FullName))
+			lock (dynamicAssemblies)
 			{
-				dynamicAssemblies.Add(ass.FullName, WeakReference<Assembly>.Create(ass));
+				if (!dynamicAssemblies.ContainsKey(ass.FullName))
+				{
+					dynamicAssemblies.Add(ass.FullName, WeakReference<Assembly>.Create(ass));
+				}
 			}
 			
 			Guid componentId = Guid.Empty;
