@@ -16,6 +16,7 @@ namespace Ralsanex.Cfw {
     /// Set after every change so a waiter wakes on any update. An AutoResetEvent releases one
     /// waiter per Set.
     /// </summary>
+    [NonSerialized]
     protected AutoResetEvent waitHandle = new AutoResetEvent(false);
     private IConfig config;
     protected Exception error;
@@ -63,7 +64,10 @@ namespace Ralsanex.Cfw {
       if (context == null) {
         throw new ArgumentNullException("context");
       }
-      return InnerGet(component, context);
+      ComponentStatus status = InnerGet(component, context);
+      lock (status) {
+        return status.Clone() as ComponentStatus;
+      }
     }
 
     public static ComponentStatus SetError(IComponent component,
@@ -184,7 +188,8 @@ namespace Ralsanex.Cfw {
 
   /// <summary>
   /// Run state. After any setter, at most one of stillRunning, completed and interrupted is true.
-  /// runningLock is taken by SetRunning and released by SetCompleted or StopForError.
+  /// runningLock is taken by SetRunning and released by SetCompleted or StopForError, or replaced
+  /// by SetInterrupted.
   /// </summary>
   [Serializable]
   public class RunnableComponentStatus : ComponentStatus {
@@ -304,6 +309,8 @@ namespace Ralsanex.Cfw {
           Thread t = status.thread;
           status.thread = null;
           status.error = null;
+          // The aborted thread still owns the old run lock, so a new one is used for later runs.
+          status.runningLock = new object();
           try {
             if (t != null) {
               // When t is the calling thread, Abort raises ThreadAbortException right here. The
