@@ -95,15 +95,18 @@ namespace Ralsanex.Cfw
         throw new ArgumentException("context is invalid");
       }
 
-      if (foundContext.LocalContext.ContainsKey(pKey))
+      lock (foundContext)
       {
-        throw new ArgumentException("Context element key already installed");
+        if (foundContext.LocalContext.ContainsKey(pKey))
+        {
+          throw new ArgumentException("Context element key already installed");
+        }
+
+        ContextElementType element = (ContextElementType)createDelegate();
+
+        foundContext.LocalContext.Add(pKey, element);
+        return element;
       }
-
-      ContextElementType element = (ContextElementType)createDelegate();
-
-      foundContext.LocalContext.Add(pKey, element);
-      return element;
     }
 
     public IDictionary<String, Object> Items
