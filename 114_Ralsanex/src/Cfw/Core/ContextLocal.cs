@@ -15,18 +15,17 @@ namespace Ralsanex.Cfw.Core
 
 		public void Set(String key, object value)
 		{
-			// Overwrites an existing key, otherwise adds it. Only the add is done under the lock.
-			if (this.local.ContainsKey(key))
+			// Overwrites an existing key, otherwise adds it. Both are done under the lock.
+			lock (SynchRoot)
 			{
-				this.local[key] = value;
-			}
-			else
-			{
-				lock (SynchRoot)
+				if (this.local.ContainsKey(key))
+				{
+					this.local[key] = value;
+				}
+				else
 				{
 					this.local.Add(key, value);
 				}
-
 			}
 		}
 
@@ -40,7 +39,10 @@ namespace Ralsanex.Cfw.Core
 
 		public bool ContainsKey(String key)
 		{
-			return this.local.ContainsKey(key);
+			lock (SynchRoot)
+			{
+				return this.local.ContainsKey(key);
+			}
 		}
 
 		public bool Remove(String key)
@@ -59,7 +61,11 @@ namespace Ralsanex.Cfw.Core
 		/// </summary>
 		public object Get(String key)
 		{
-			local.TryGetValue(key, out object value);
+			object value;
+			lock (SynchRoot)
+			{
+				local.TryGetValue(key, out value);
+			}
 
 			return value;
 		}
