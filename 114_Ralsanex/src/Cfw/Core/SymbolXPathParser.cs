@@ -71,8 +71,8 @@ namespace Ralsanex.Cfw.Core
         private const string ValuePattern =
             @"(?'" + ValueId + @"'" +
             StringPattern + "|[+-]?" +
-            IntegerPattern + "|[+-]?" +
-            FloatPattern + ")";
+            FloatPattern + "|[+-]?" +
+            IntegerPattern + ")";
 
         private const string SymbolValuePattern =
             @"(?'" + SymbolValueId + @"'(" + SymbolPattern + ")" +
@@ -250,9 +250,9 @@ namespace Ralsanex.Cfw.Core
                     matcher.Append(DescendantPattern);
                 }
                 matcher.Append(OpenNC);
-                // The symbol is inserted raw, so "*" becomes a regex quantifier rather than a
-                // wildcard.
-                matcher.Append(s.Symbol);
+                // The symbol is inserted raw, except "*", which is replaced by a pattern matching
+                // any symbol name.
+                matcher.Append(s.Symbol == "*" ? SymbolPatternNC : s.Symbol);
                 matcher.Append(GeneralPredicatePatternNC);
                 matcher.Append(Close);
             }
