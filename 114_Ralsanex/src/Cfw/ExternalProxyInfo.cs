@@ -81,13 +81,16 @@ namespace Ralsanex.Cfw
 			Proxies proxies = null;
 			// A cached null value means the runnable was already checked and has no proxy. This is
 			// different from not being cached at all.
-			if (this.proxies.TryGetValue(context, out proxies)
-				&& proxies.Runnables.TryGetValue(runnable, out proxyRunnable))
+			lock (this.syncRoot)
 			{
-				if (proxyRunnable == null)
-					return runnable;
-					
-				return proxyRunnable;
+				if (this.proxies.TryGetValue(context, out proxies)
+					&& proxies.Runnables.TryGetValue(runnable, out proxyRunnable))
+				{
+					if (proxyRunnable == null)
+						return runnable;
+						
+					return proxyRunnable;
+				}
 			}
 
 			CfwRunnableComponent cfwRunnable = CfwRunnableComponent.Get(runnable);
@@ -97,10 +100,15 @@ namespace Ralsanex.Cfw
 			lock (this.syncRoot)
 			{
 				// The per-context entry may already exist when only this runnable is new to it.
-				if (proxies == null)
+				if (!this.proxies.TryGetValue(context, out proxies))
 				{
 					proxies = new Proxies();
 					this.proxies.Add(context, proxies);
+				}
+				else if (proxies.Runnables.TryGetValue(runnable, out proxyRunnable))
+				{
+					// Another thread cached this runnable since the first look-up.
+					return proxyRunnable ?? runnable;
 				}
 
 				proxyRunnable = runnable;
