@@ -43,7 +43,8 @@ namespace Ralsanex.Cfw
         /// </returns>
         public ComponentType GetComponent<ComponentType>(Guid pComponentId) where ComponentType : IComponent
         {
-            IComponent checkType = info.ComponentsById[pComponentId];
+            IComponent checkType;
+            info.ComponentsById.TryGetValue(pComponentId, out checkType);
 
             if (checkType == null)
                 throw new ArgumentException("The component id doesn't refer to a registred component");
@@ -185,7 +186,8 @@ namespace Ralsanex.Cfw
         /// </returns>
         public ContextType GetContext<ContextType>(Guid pContextId) where ContextType : IContext
         {
-            IContext checkType = info.ContextsById[pContextId];
+            IContext checkType;
+            info.ContextsById.TryGetValue(pContextId, out checkType);
 
             if (checkType == null)
                 throw new ArgumentException("The context id doesn't refer to a registred context");
