@@ -65,10 +65,13 @@ namespace Ralsanex.Cfw
             if (monitors == null)
                 return;
 
-            // Enumerates without locking the dictionary, so it can race with RegisterObject adding
+            // Enumerates under the dictionary lock, so it cannot race with RegisterObject adding
             // a new type.
-            foreach (TypeMonitor t in monitors.Values)
-                t.Refresh();
+            lock (monitors)
+            {
+                foreach (TypeMonitor t in monitors.Values)
+                    t.Refresh();
+            }
         }
 
         /// <summary>
@@ -80,7 +83,10 @@ namespace Ralsanex.Cfw
             if (monitors == null)
                 return;
 
-            types.AddRange(monitors.Keys);
+            lock (monitors)
+            {
+                types.AddRange(monitors.Keys);
+            }
         }
 
 
@@ -94,7 +100,12 @@ namespace Ralsanex.Cfw
                 return;
 
             TypeMonitor tm;
-            if (monitors.TryGetValue(type, out tm))
+            bool found;
+            lock (monitors)
+            {
+                found = monitors.TryGetValue(type, out tm);
+            }
+            if (found)
             {
                 info.AppendLine("Alive: " + tm.AliveCount);
                 info.AppendLine("Garbaged: " + tm.Garbaged);
