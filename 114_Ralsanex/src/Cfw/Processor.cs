@@ -114,9 +114,9 @@ namespace Ralsanex.Cfw
             }
 
             SymbolManager symbolManager = SymbolManager.Get(context);
-            // This processor is passed as owner and held weakly, so notifications stop once the
-            // processor is collected.
-            symbolManager.RegisterSymbolConsumer(provider, symbolConsumerDelegate, this, 
+            // The given owner is passed and held weakly, so notifications stop once the
+            // owner is collected.
+            symbolManager.RegisterSymbolConsumer(provider, symbolConsumerDelegate, consumerOwner, 
                 runMethod, trigger);
         }
 
