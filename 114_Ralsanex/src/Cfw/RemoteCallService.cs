@@ -26,7 +26,7 @@ namespace Ralsanex.Cfw {
       RemoteCallDelegate callDelegate;
       // The action in the call data selects the delegate. A config that is not RemoteCallData, or
       // an action with no delegate, raises RemoteCallServiceException.
-      if (rcsd.ActionDelegates.TryGetValue(rawCallData.Action, out callDelegate)) {
+      if (rawCallData.Action != null && rcsd.ActionDelegates.TryGetValue(rawCallData.Action, out callDelegate)) {
         callDelegate(context, rawCallData);
       } else {
         throw new RemoteCallServiceException(Properties.Resources.RemoteCallNotReady);
