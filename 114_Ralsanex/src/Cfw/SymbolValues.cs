@@ -71,7 +71,7 @@ namespace Ralsanex.Cfw
         {
           foreach (object v in tmpValues)
           {
-            if ((v == null) || (v.GetType() == valueType))
+            if ((v == null) || valueType.IsAssignableFrom(v.GetType()))
             {
               SymbolValueType value = (SymbolValueType)v;
               results.Add(value);
