@@ -23,6 +23,7 @@ namespace Ralsanex.Cfw.UI
 		private bool enabled = true;
 		private string showCheatListCheat;
 		private UIView uiView;
+		private bool attached;
 
 		public bool Enabled
 		{
@@ -30,6 +31,8 @@ namespace Ralsanex.Cfw.UI
 			set 
 			{
 				enabled = value;
+				if (this.uiView == null)
+					return;
 				if (enabled)
 					this.Activate();
 				else
@@ -94,6 +97,7 @@ namespace Ralsanex.Cfw.UI
 			if (!info.Registered)
 			{
 				info.Registered = true;
+				this.attached = true;
 				Control viewControl = this.uiView.Window.GetControl();
 				viewControl.KeyUp += this.OnKeyPress;
 				
@@ -118,9 +122,10 @@ namespace Ralsanex.Cfw.UI
 		private void Deactivate()
 		{
 			CheatManagerInfo info = CheatManagerInfo.Get(this.Context);
-			if (info.Registered)
+			if (info.Registered && this.attached)
 			{
 				info.Registered = false;
+				this.attached = false;
 				Control viewControl = this.uiView.Window.GetControl();
 				viewControl.KeyUp -= this.OnKeyPress;
 
