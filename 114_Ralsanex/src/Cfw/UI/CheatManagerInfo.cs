@@ -34,7 +34,7 @@ namespace Ralsanex.Cfw.UI
 		public bool Registered
 		{
 			get { return registered; }
-			set { registered = true; }
+			set { registered = value; }
 		}
 
 		public Dictionary<string, Cheat> RegisteredCheats
