@@ -46,6 +46,8 @@ namespace Ralsanex.Compression.LzmaCore
 		{
 			if (lastInSize > 0) cumulInSize += lastInSize;
 			if (lastOutSize > 0) cumulOutSize += lastOutSize;
+			lastInSize = 0;
+			lastOutSize = 0;
 		}
 
 	}
