@@ -329,7 +329,9 @@ namespace Ralsanex.Kernos{
 
             lock (this) {
                 if (pOffsets.Count > 1) {
+                    HugeStore tmpStore = this.store;
                     this.store = pStore;
+                    if (tmpStore != null && tmpStore != pStore) tmpStore.Dispose();
                     for (int i = 0; i < pOffsets.Count - 1; i++) {
                         HugeElement<T> huge = new HugeElement<T>(true, pOffsets[i], pOffsets[i + 1]);
                         this.hugeElements.Add(huge);
@@ -415,10 +417,10 @@ namespace Ralsanex.Kernos{
                         this.activity.Remove(huge.Node);
                         this.activity.AddFirst(huge.Node);
                     }
+                    tmpT = huge.GetElement(this.store);
+                    this.updateRemainingCount++;
+                    if (this.updateRemainingCount > 2 * this.maxElementsInMemory) this.DoUpdateStore(false, null);
                 }
-                tmpT = huge.GetElement(this.store);
-                this.updateRemainingCount++;
-                if (this.updateRemainingCount > 2 * this.maxElementsInMemory) this.DoUpdateStore(false, null);
                 return tmpT;
             }
             set{
@@ -428,10 +430,10 @@ namespace Ralsanex.Kernos{
                         this.activity.Remove(huge.Node);
                         this.activity.AddFirst(huge.Node);
                     }
+                    huge.SetElement(value);
+                    this.updateRemainingCount++;
+                    if (this.updateRemainingCount > 2 * this.maxElementsInMemory) this.DoUpdateStore(false, null);
                 }
-                huge.SetElement(value);
-                this.updateRemainingCount++;
-                if (this.updateRemainingCount > 2 * this.maxElementsInMemory) this.DoUpdateStore(false, null);
             }
         }
 
@@ -627,7 +629,7 @@ namespace Ralsanex.Kernos{
         /// <returns>a list of elements whitch can be casted into ElementType</returns>
         public IList<ElementType> GetCovarList<ElementType>() where ElementType : class {
             return new CovarianceList<ElementType>(this.hugeElements, delegate(object pObj) {
-                return (ElementType)pObj;
+                return (ElementType)(object)((HugeElement<T>)pObj).GetElement(this.store);
             });
         }
         #endregion
