@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using Ralsanex.Cfw.Optical;
@@ -175,6 +176,7 @@ namespace Ralsanex.Kernos
                 FileStream stream = GetFileStream(filePath);
 
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new HugeListIndexBinder();
                 BinaryReader reader = new BinaryReader(stream);
 
                 long indexOffset = reader.ReadInt64();
@@ -274,8 +276,8 @@ namespace Ralsanex.Kernos
                         lists = new List<WeakReference<IHugeList>>();
                         hugeListCacheByFilePath.Add(filePath, lists);
                     }
+                    lists.Add(WeakReference<IHugeList>.Create(pList));
                 }
-                lists.Add(WeakReference<IHugeList>.Create(pList));
             }
         }
 
@@ -360,6 +362,18 @@ namespace Ralsanex.Kernos
             }
         }
         #endregion
+
+        private sealed class HugeListIndexBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(string.Format("{0}, {1}", typeName, assemblyName), false);
+                if (type == typeof(HugeListIndex) || type == typeof(List<List<long>>) || type == typeof(List<long>)
+                    || type == typeof(List<long>[]) || type == typeof(long[]) || type == typeof(long))
+                    return type;
+                throw new SerializationException(typeName);
+            }
+        }
 
         [Serializable]
         internal class HugeListIndex
