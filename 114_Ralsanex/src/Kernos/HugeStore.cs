@@ -71,6 +71,7 @@ namespace Ralsanex.Kernos {
         internal void Init() {
             if (this.outFile != null) throw new HugeListException(Ralsanex.Cfw.Properties.Resources.HugeListStoreAlreadyInit);
             string tmpFile = Path.GetTempFileName();
+            if (File.Exists(tmpFile)) File.Delete(tmpFile);
             tmpFile = tmpFile.Replace(".tmp", ".hlpf.tmp");
             if (File.Exists(tmpFile)) File.Delete(tmpFile);
             this.outFileName = tmpFile;
@@ -183,7 +184,7 @@ namespace Ralsanex.Kernos {
         }
 
         internal Object Read(bool pSourceFile, long pBegin, long pEnd) {
-            if (this.outFile == null) throw new HugeListException(Ralsanex.Cfw.Properties.Resources.HugeListStoreEmpty);
+            if (!pSourceFile && this.outFile == null) throw new HugeListException(Ralsanex.Cfw.Properties.Resources.HugeListStoreEmpty);
             BinaryFormatter formater = new BinaryFormatter();
             lock (this) {
                 if (pSourceFile) {
