@@ -439,6 +439,10 @@ namespace Ralsanex.Kernos
                 // if we are on a Text chunck
                 if (pXmlReader.NodeType == XmlNodeType.Text && pXmlReader.HasValue)
                 {
+                    // remove elements that are closed at this depth
+                    while (elementStack.Peek().Level >= pXmlReader.Depth)
+                        elementStack.Pop();
+
                     // set the value for the element on top of the stack
                     elementStack.Peek().value = pXmlReader.Value;
                 }
@@ -522,14 +526,14 @@ namespace Ralsanex.Kernos
         private static void RecursiveWrite(XmlWriter xmlWriter, XmlElem xmlElem)
         {
             xmlWriter.WriteStartElement(xmlElem.Name);
+            // write attributes
+            foreach (string key in xmlElem.Attributes.Keys)
+                xmlWriter.WriteAttributeString(key, xmlElem.Attributes[key]);
+
             if (xmlElem.childs.Count == 0)
                 xmlWriter.WriteValue(xmlElem.Value);
             else
             {
-                // write attributes
-                foreach (string key in xmlElem.Attributes.Keys)
-                    xmlWriter.WriteAttributeString(key, xmlElem.Attributes[key]);
-
                 foreach (XmlElem child in xmlElem.childs)
                     RecursiveWrite(xmlWriter, child);
             }
