@@ -47,7 +47,7 @@ namespace Ralsanex.Kernos
 		///<summary>A delegate inside methods can be connected to</summary>
 		protected delegate void VisitElem(XmlElem pElem);
 		
-		private readonly Dictionary<string, VisitElem> visitMethods = new Dictionary<string, VisitElem>();
+		private readonly Dictionary<string, VisitElem> visitMethods = new Dictionary<string, VisitElem>(StringComparer.OrdinalIgnoreCase);
 		
 		///<summary>Returns a dictionary of all methods associated to a visit</summary>
 		protected Dictionary<string, VisitElem> VisitMethods { get { return visitMethods; } }
@@ -102,7 +102,7 @@ namespace Ralsanex.Kernos
 		private void CallVisit(XmlElem pElem)
 		{
 			string name = pElem.Name;
-			// Lookup is an exact, case-sensitive match on the element name; elements with no
+			// Lookup is a case-insensitive match on the element name; elements with no
 			// handler are skipped.
 			if (visitMethods.ContainsKey(name))
 				visitMethods[name](pElem);
