@@ -76,7 +76,11 @@ namespace Ralsanex.Umm {
       // Factories are tried in registration order, and the first non-null file wins. A delegate
       // returning null, or a factory creating null, passes the name to the next delegate. The
       // result is null when none succeed.
-      foreach (OpticalFileFactoryDelegate ofsf in this.opticalFileFactories) {
+      List<OpticalFileFactoryDelegate> factories;
+      lock (this.syncRoot) {
+        factories = new List<OpticalFileFactoryDelegate>(this.opticalFileFactories);
+      }
+      foreach (OpticalFileFactoryDelegate ofsf in factories) {
         IOpticalFileFactory ofd = ofsf.Invoke(pFileName);
         if (ofd != null) {
           IOpticalFile result = ofd.CreateOpticalFile();
