@@ -182,9 +182,8 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		{
 			switch(version)
 			{
-				// Version 1 requests fall through to the version 2 writer. The stored data
-				// therefore carries the status byte and not the two version 1 fields.
-				case 0x01:
+				// Each version is written in its own layout, so it reads back with the matching reader.
+				case 0x01: WriteVersion1(writer); break;
 				case 0x02: WriteVersion2(writer); break;
 				default: throw new UnknownEepromVersionException(true, GetType().FullName, version);
 			}
@@ -222,6 +221,18 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 			// CalibrationStatus.
 			this.timeToOutputConnectorCalibrationStatus = (CalibrationStatus)reader.ReadByte();
 			timeToOutputConnector = reader.ReadSingle(PulseEpsilon);
+		}
+
+		private void WriteVersion1(EepromBinaryWriter writer)
+		{
+			writer.Write(position);
+			writer.Write((float)resistorValue);
+			writer.Write(laser != null);
+			if(laser != null) ((IEepromBinarySave)laser).Write(writer);
+			// Placeholders for the two fields that the version 1 reader discards.
+			writer.Write((byte)0);
+			writer.Write((float)0);
+			writer.Write((float)timeToOutputConnector);
 		}
 
 		private void WriteVersion2(EepromBinaryWriter writer)
