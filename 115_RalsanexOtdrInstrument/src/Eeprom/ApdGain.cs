@@ -64,8 +64,9 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
 		}
 		protected override void CloneReferenceMembers() {
 			base.CloneReferenceMembers();
-			// Only the PON list is cloned here. The temperature calibration list is not handled at
-			// this level.
+			// The temperature calibration list and the PON list are cloned here.
+			ICloneable cloneable_temp7 = temperatureCalibrationList;
+			if (cloneable_temp7 != null) temperatureCalibrationList = (TemperatureCalibrationCollection)cloneable_temp7.Clone();
 			ICloneable cloneable_temp8 = ponTailingCorrectionList;
 			if (cloneable_temp8 != null) ponTailingCorrectionList = (PonTailingCorrectionCollection)cloneable_temp8.Clone();
 		}
