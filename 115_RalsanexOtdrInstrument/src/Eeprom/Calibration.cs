@@ -884,7 +884,8 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
                         {
                             compatiblePulsor = pulsor;
                         }
-                        else if (bestCompatiblePulsor == null)
+
+                        if (bestCompatiblePulsor == null)
                         {
                             // Group membership is tested on the requested code first and then on
                             // the laser's code. A laser in another group leaves
@@ -917,9 +918,9 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
                                     }
                                     break;
                             }
-                            // This break leaves the foreach, so the search ends at the second
-                            // mismatched candidate whether or not it was in the same group.
-                            break;
+                            // This moves on to the next laser, so a later exact match is still
+                            // found.
+                            continue;
                         }
                     }
                 }
