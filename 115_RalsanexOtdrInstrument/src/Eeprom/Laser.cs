@@ -1175,6 +1175,8 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 			}
 			else
 			{
+				if (lowerPulse == null)
+					throw new System.InvalidOperationException("The laser has no calibrated pulses.");
 				matchingPulse = (Pulse) lowerPulse.Clone();
 			}
 
