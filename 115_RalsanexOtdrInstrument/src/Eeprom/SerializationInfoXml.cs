@@ -156,7 +156,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 
             if (type.Equals(typeof(Version)))
             {
-                AddVersionValue(ConvertFieldName(name), (Version)value);
+                AddVersionValue(name, (Version)value);
                 return;
             }
 
@@ -690,7 +690,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
                 }
             }
 
-            SerializationInfoXml xmlInfo = new SerializationInfoXml(newElement);
+            SerializationInfoXml xmlInfo = new SerializationInfoXml(newElement, context);
             xmlInfo.SetType(type);
             // The value must implement ISerializableInfo or this cast throws InvalidCastException.
             ISerializableInfo sObject = (ISerializableInfo)value;
