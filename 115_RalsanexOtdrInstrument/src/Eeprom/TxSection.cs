@@ -386,10 +386,15 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		{
 			switch (version)
 			{
-				// Versions 1 and 2 are written in the version 3 layout. The bytes produced are
-				// then read back correctly only as version 3, not by the version 1 or 2 reader.
+				// Each version is written in the layout that its reader expects.
 				case VERSION_1:
+					WriteVersion1(writer);
+					break;
+
 				case VERSION_2:
+					WriteVersion2(writer);
+					break;
+
 				case VERSION_3:
 					WriteVersion3(writer);
 					break;
@@ -450,6 +455,35 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 			pulsorList = new PulsorCollection(reader);
 			vlasSupplyCurrent = new SupplyCurrent(reader);
 			tecSupplyCurrent = new SupplyCurrent(reader);
+		}
+
+		private void WriteVersion1(EepromBinaryWriter writer)
+		{
+			writer.Write(vlasDacResolution);
+			writer.Write((float) vlasDacC0);
+			writer.Write((float) vlasDacC1);
+			writer.Write((float) vlasDacDelay);
+			writer.Write(vfl != null);
+			if (vfl != null)
+				((IEepromBinarySave) vfl).Write(writer);
+			((IEepromBinarySave) pulsorList).Write(writer);
+			((IEepromBinarySave) vlasSupplyCurrent).Write(writer);
+			((IEepromBinarySave) tecSupplyCurrent).Write(writer);
+		}
+
+		private void WriteVersion2(EepromBinaryWriter writer)
+		{
+			writer.Write(vlasDacResolution);
+			writer.Write((float) vlasDacC0);
+			writer.Write((float) vlasDacC1);
+			writer.Write((float) vlasDacDelay);
+			writer.Write((float) vlasDacDelayPeriod);
+			writer.Write(vfl != null);
+			if (vfl != null)
+				((IEepromBinarySave) vfl).Write(writer);
+			((IEepromBinarySave) pulsorList).Write(writer);
+			((IEepromBinarySave) vlasSupplyCurrent).Write(writer);
+			((IEepromBinarySave) tecSupplyCurrent).Write(writer);
 		}
 
 		private void ReadVersion3(EepromBinaryReader reader)
