@@ -25,8 +25,8 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
 				throw new System.ArgumentNullException("info");
 			}
 
-			// A missing key ends the reads; supplyCurrent may then stay null, because this path
-			// never assigns a default.
+			// A missing key ends the reads; supplyCurrent then keeps the default assigned here.
+			supplyCurrent = new SupplyCurrent();
 			try {
 				supplyCurrent = (SupplyCurrent)info.GetValue("supplyCurrent", typeof(SupplyCurrent));
 				calibrationStatus = (CalibrationStatus)info.GetInt32("calibrationStatus");
