@@ -234,12 +234,18 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
             // Call the parent.
             base.CloneReferenceMembers();
 
-            // The thermistor and the PON correction list are replaced by clones, so the clone does
-            // not share them with this instance. A null thermistor is left null.
+            // The thermistor, the gain list and the PON correction list are replaced by clones, so
+            // the clone does not share them with this instance. A null thermistor is left null.
             ICloneable cloner = thermistor;
             if (cloner != null)
             {
                 thermistor = (Thermistor)cloner.Clone();
+            }
+
+            cloner = apdGainList;
+            if (cloner != null)
+            {
+                apdGainList = (ApdGainCollection)cloner.Clone();
             }
 
             cloner = ponTailingCorrectionList;
