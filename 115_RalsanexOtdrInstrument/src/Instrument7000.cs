@@ -796,7 +796,7 @@ namespace Ralsanex.Otdr.Instrument {
                         Type eepromCalibrationType =
                             Type.GetTypeFromCLSID(new Guid("902E2E6F-E92E-479B-AD71-17B06FC4C9AD"));
                         var moduleInformation = (IEepromCalibration7)Activator.CreateInstance(eepromCalibrationType);
-                        moduleInformation.ReadCalibration(serializedData.GetBuffer());
+                        moduleInformation.ReadCalibration(serializedData.ToArray());
                         eeprom.Calibration = moduleInformation;
                         serializedData.Position = 0;
                         eepromCalibration = (Eeprom.Calibration)formatter.Deserialize(serializedData);
@@ -2930,9 +2930,9 @@ namespace Ralsanex.Otdr.Instrument {
             // a 1 ms period with 4× interpolation gives 20 ms.
             var minAcqTime = multiplier * acqSpec.PipelineSettings.RepetitionPeriod * intDecimationCount;
             if (minAcqTime > acqSpec.PipelineSettings.AcquisitionTime.TotalSeconds) {
-                acqSpec =
+                acqSpec.PipelineSettings =
                     acqSpec.AdjustedTimeSpec(
-                        TimeSpan.FromSeconds(minAcqTime * 1.00001)); //Adjustment is done per .Net tick
+                        TimeSpan.FromSeconds(minAcqTime * 1.00001)).PipelineSettings; //Adjustment is done per .Net tick
             }
         }
 
@@ -2958,9 +2958,9 @@ namespace Ralsanex.Otdr.Instrument {
             out int epp, out int totalSamples) {
 
             double samplingRate = eepromCalibration.RxSection.HsAdcSamplingRate;
-            // Divides a time by a rate, not by a period. The result is a ceiling, so any non-zero
+            // Multiplies a time by the sampling rate. The result is a ceiling, so any non-zero
             // delay adds at least one sample.
-            int tzOutputToLaserFiber = (int)Math.Ceiling(pulsor.TimeToOutputConnector / samplingRate);
+            int tzOutputToLaserFiber = (int)Math.Ceiling(pulsor.TimeToOutputConnector * samplingRate);
 
             epp = eepromCalibration.RxSection.MinimumEPP;
             // The 10× rule applies only to pulses longer than 1.5 µs. Shorter pulses rely on the
