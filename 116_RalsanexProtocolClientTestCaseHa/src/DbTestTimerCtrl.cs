@@ -142,9 +142,8 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 			Model.TimerState.State = activation.TimerState.State;
 			Model.TimerState.Value = activation.TimerState.Value;
 
-			// The available presets are filled in only while the preset is still its default
-			// value.
-			if (Model.DurationPreset.Value == default(TestTimerDurationPreset))
+			// The available presets are filled in only while the available list is still empty.
+			if (Model.DurationPreset.AvailableList.Count == 0)
 			{
 				if (m_includeDisabledInDurationPresets)
 				{
