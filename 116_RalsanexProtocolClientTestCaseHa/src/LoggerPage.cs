@@ -79,7 +79,10 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             this.LogFullAlarmViewItem = null;
             // TableRowViewItems is only created in OnViewShowing; if the view was never shown
             // before unwrapping, this list is still null.
-            this.TableRowViewItems.Clear();
+            if (this.TableRowViewItems != null)
+            {
+                this.TableRowViewItems.Clear();
+            }
             this.TableRowViewItems = null;
             m_lstLogger.Items.Clear();
         }

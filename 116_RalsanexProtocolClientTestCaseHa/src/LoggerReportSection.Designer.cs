@@ -45,7 +45,10 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
         protected override void OnUnwrapControlsFromViewItems()
         {
-            TableRowViewItems.Clear();
+            if (TableRowViewItems != null)
+            {
+                TableRowViewItems.Clear();
+            }
             TableRowViewItems = null;
 
             m_table.Rows.Clear();
