@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
         public ITableRowViewItem GetTableRowViewItem(int index)
         {
-            Guard.ThrowIfTrue(index >= m_table.Rows.Count, new IndexOutOfRangeException("Index is out of range: " + index + " . There's only " + m_table.Rows.Count + " rows."));
+            Guard.ThrowIfTrue(index >= TableRowViewItems.Count, new IndexOutOfRangeException("Index is out of range: " + index + " . There's only " + TableRowViewItems.Count + " rows."));
 
             return TableRowViewItems[index];
         }
