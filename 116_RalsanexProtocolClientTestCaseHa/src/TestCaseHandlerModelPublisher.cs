@@ -110,6 +110,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             TestCaseHandlerExpertModeStatisticID = InstrumentModelPublicationFactory.CreateModelID(TestCaseHandler.ExpertModeStatisticID);
             TestCaseHandlerPowerUpAndRestoreStatisticsID = InstrumentModelPublicationFactory.CreateModelID(TestCaseHandler.PowerUpAndRestoreStatisticsID);
             TestActivationID = InstrumentModelPublicationFactory.CreateModelID(TestCaseHandler.TestActivationID);
+            TestCaseHandlerTestActivationID = InstrumentModelPublicationFactory.CreateModelID(TestCaseHandler.TestActivationID);
             // Database-side IDs come from the model browsers through the client factory, not from
             // TestCaseHandler. The browsers have no guard, so an unset browser fails here with a
             // NullReferenceException.
@@ -174,6 +175,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             TestCaseHandlerTestLoggerDeltaID = null;
             TestCaseHandlerExpertModeInjectionID = null;
             TestCaseHandlerExpertModeStatisticID = null;
+            TestCaseHandlerPowerUpAndRestoreStatisticsID = null;
             TestTimerCtrlModelID = null;
             TestActivationID = null;
 
