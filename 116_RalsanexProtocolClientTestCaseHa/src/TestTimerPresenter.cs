@@ -226,8 +226,8 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
     }
 
     /// <summary>
-    /// The arm value written is the negation of the value passed in, so the control receives the
-    /// opposite of the flag the presenter supplies.
+    /// The arm value written is the value passed in, so the control receives the flag the
+    /// presenter supplies.
     /// </summary>
     private void OnTimerStatusChanged(bool args)
     {
@@ -235,7 +235,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
       // below, each shown as a validation message instead of propagating to the UI.
       try
       {
-        m_testTimerModelProvider.TestTimerCtrl.DelayedStartTimeArmEnable = !args;
+        m_testTimerModelProvider.TestTimerCtrl.DelayedStartTimeArmEnable = args;
       }
       catch (TestTimerStartTimeExpiredException)
       {
