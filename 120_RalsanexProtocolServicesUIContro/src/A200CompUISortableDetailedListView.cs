@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 				// need at least NumberOfBorders entries.
 				for( int i = 0; i < m_numberOfBorders; i++ )
 				{
-					Pen myPen = new Pen( BorderColor[ i ], 2.0f ) ;
+					using( Pen myPen = new Pen( BorderColor[ i ], 2.0f ) )
 
 					// Frames are drawn only when the list has columns; with no columns nothing is
 					// framed.
