@@ -69,12 +69,25 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 				if (value == null)
 					return;
 
-				// Ensure this form is visible.
-				if (m_waitForFormCreation != null)
-					m_waitForFormCreation.WaitOne();
-
 				m_message = value.Replace("&&", "&");
-				m_waitMsgBoxDlg.Text = m_message;
+
+				WaitMessageBoxForm dlg = m_waitMsgBoxDlg;
+				if (dlg == null)
+					return;
+
+				try
+				{
+					// Ensure this form is visible.
+					ManualResetEvent waitForFormCreation = m_waitForFormCreation;
+					if (waitForFormCreation != null)
+						waitForFormCreation.WaitOne();
+
+					dlg.Invoke(new MethodInvoker(delegate() { dlg.Text = m_message; }));
+				}
+				catch (System.Exception)
+				{
+					// This is expected if the dialog was closed in the meantime
+				}
 			}
 		}
 
@@ -118,6 +131,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 			// May rewrap m_message in place, so the text shown afterwards can differ from the text
 			// passed in.
 			SizeF sizeFRequired = GraphicHelper.MeasureAndFormatString(gDrawingSurface, ref m_message, m_waitMsgBoxDlg.Font, MaxMessageWidth, possibleLineCount);
+			gDrawingSurface.Dispose();
 
 			// Grows the client area only when the measured text exceeds it, adding a 30-pixel
 			// margin. It never shrinks below the form's default size.
@@ -147,6 +161,8 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 
 		private static bool s_mWaitMessageOpen = false;
 
+		private bool m_isScoped;
+
 		public static WaitMessageBox ScopeWait(string message)
 		{
 			return ScopeWait(message, null);
@@ -163,6 +179,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 			s_mWaitMessageOpen = true;
 
 			WaitMessageBox waitMessageBox = new WaitMessageBox(message);
+			waitMessageBox.m_isScoped = true;
 			waitMessageBox.StartWait(ownerForm);
 			return waitMessageBox;
 		}
@@ -175,6 +192,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 			s_mWaitMessageOpen = true;
 
 			WaitMessageBox waitMessageBox = new WaitMessageBox(message, performAsycOperation);
+			waitMessageBox.m_isScoped = true;
 			waitMessageBox.StartWait(ownerForm);
 			return waitMessageBox;
 		}
@@ -187,14 +205,14 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 			// First disable the owner form
 			DisableOwnerForm();
 
+			if (m_waitForFormCreation == null)
+				m_waitForFormCreation = new ManualResetEvent(false);
+
 			// Create the dialog
 			Thread thread = new Thread(new ThreadStart(CreateForm));
 			// The dialog runs its own message loop on a separate thread, so the caller's thread
 			// stays free to do the work.
 			thread.Start();
-
-			if (m_waitForFormCreation == null)
-				m_waitForFormCreation = new ManualResetEvent(false);
 
 			// Returns only after the dialog has loaded. This lets Text and StopWait rely on
 			// m_waitMsgBoxDlg being set.
@@ -220,7 +238,11 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 			{
 				// Runs even if closing throws, so the static flag and the owner window are never
 				// left locked.
-				s_mWaitMessageOpen = false;
+				if (m_isScoped)
+				{
+					s_mWaitMessageOpen = false;
+					m_isScoped = false;
+				}
 				EnableOwnerForm();
 			}
 		}
@@ -282,7 +304,9 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 				// StopWait does not wait on it again.
 				m_waitForFormCreation.WaitOne();
 				m_waitForFormCreation.Reset();
+				ManualResetEvent waitForFormCreation = m_waitForFormCreation;
 				m_waitForFormCreation = null;
+				waitForFormCreation.Close();
 			}
 
 			try
