@@ -137,7 +137,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             {
                 m_interfaceAlarmsSectionID = ReportBuildingServices.CreateViewID(typeof(InterfaceDualRxAlarmsReportSection), new ViewContext(OrganizationID));
                 m_interfaceAlarmsSectionBuilder = ReportBuilderFactory.CreateApplicationReportSectionBuilder<InterfaceDualRxAlarmsReportSection, InterfaceDualRxAlarmsReportPresenter, IInterfaceDualRxAlarmsReportModelProvider, IInterfaceDualRxAlarmsReportView>(m_interfaceAlarmsSectionID);
-                m_interfaceErrorsSectionID = ReportBuildingServices.CreateViewID(typeof(InterfaceErrorsReportSection), new ViewContext(OrganizationID));
+                m_interfaceErrorsSectionID = ReportBuildingServices.CreateViewID(typeof(InterfaceDualRxErrorsReportSection), new ViewContext(OrganizationID));
                 m_interfaceErrorsSectionBuilder = ReportBuilderFactory.CreateApplicationReportSectionBuilder<InterfaceDualRxErrorsReportSection, InterfaceDualRxErrorsReportPresenter, IInterfaceDualRxErrorsReportModelProvider, IInterfaceDualRxErrorsReportView>(m_interfaceErrorsSectionID);
                 m_powerLevelElectricalSectionID = ReportBuildingServices.CreateViewID(typeof(SignalStatisticsElectricalDualPortReportSection), new ViewContext(OrganizationID));
                 m_powerLevelElectricalSectionBuilder = ReportBuilderFactory.CreateApplicationReportSectionBuilder<SignalStatisticsElectricalDualPortReportSection, SignalStatisticsElectricalDualPortReportPresenter, ISignalStatisticsElectricalDualPortReportModelProvider, ISignalStatisticsElectricalDualPortReportView>(m_powerLevelElectricalSectionID);
