@@ -281,10 +281,9 @@ namespace Ralsanex.Protocol.Client.Connectors
                 PublishOpticalConnectorModelIDs(transmissionDirection);
                 UnpublishElectricalConnectorModelIDs(transmissionDirection);
             }
-            else if (connectorType == ConnectorType.None)
+            else
             {
-                // Only None is rejected. A type that is neither electrical nor optical passes
-                // silently and leaves the previously published IDs as they were.
+                // Any type that is neither electrical nor optical, None included, is rejected.
                 Guard.Throw(new ApplicationException(string.Format("{0} is not supported as ConnectorType", connectorType)));
             }
         }
@@ -305,7 +304,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 PublishOpticalConnectorProcessors(transmissionDirection);
                 UnpublishElectricalConnectorProcessors(transmissionDirection);
             }
-            else if (connectorType == ConnectorType.None)
+            else
             {
                 Guard.Throw(new ApplicationException(string.Format("{0} is not supported as ConnectorType", connectorType)));
             }
