@@ -88,8 +88,8 @@ namespace Ralsanex.Protocol.Client.Connectors
         }
 
         /// <summary>
-        /// Electrical and optical keys share one text; ElectricalLoc and OpticalLoc map to the
-        /// transmit LOS text, while GlobalAlarmType.Loc maps to the LOC text.
+        /// Electrical and optical keys share one text; ElectricalLoc, OpticalLoc and
+        /// GlobalAlarmType.Loc map to the transmit LOC text.
         /// </summary>
         public string Translate(TranslationInformation translationInformation)
         {
@@ -103,7 +103,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                     return Properties.LanguageResources.ConnectorRxAlarrmLos;
                 case ElectricalLoc:
                 case OpticalLoc:
-                    return Properties.LanguageResources.ConnectorTxAlarmLos;
+                    return Properties.LanguageResources.ConnectorTxAlarmLoc;
                 case GlobalAlarmTypeLoc:
                     return Properties.LanguageResources.ConnectorTxAlarmLoc;
                 default:
