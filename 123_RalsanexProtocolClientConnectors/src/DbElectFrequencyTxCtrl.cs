@@ -66,7 +66,7 @@ namespace Ralsanex.Protocol.Client.Connectors {
         }
 
         /// <summary>
-        /// After this the setters throw if the value differs from the model.
+        /// After this the setters skip the call to the injection controller.
         /// </summary>
         protected override void OnApplicationDisconnectModels() {
 
@@ -128,7 +128,7 @@ namespace Ralsanex.Protocol.Client.Connectors {
             set {
 
                 // Exact double comparison; a value differing in the last bit is still sent.
-                if ( Model.FrequencyOffsetTx.Value != value ) {
+                if ( Model.FrequencyOffsetTx.Value != value && m_electricalConnectorInjectionProcessor != null ) {
 
                     m_electricalConnectorInjectionProcessor.SetFrequencyOffset (FrequencyOffsetUnit.Bps, value);
                 }
@@ -145,7 +145,7 @@ namespace Ralsanex.Protocol.Client.Connectors {
 
             set {
 
-                if ( Model.FrequencyOffsetStatus.Value != value ) {
+                if ( Model.FrequencyOffsetStatus.Value != value && m_electricalConnectorInjectionProcessor != null ) {
 
                     m_electricalConnectorInjectionProcessor.FrequencyOffsetStatus = value;
                 }

@@ -21,8 +21,8 @@ namespace Ralsanex.Protocol.Client.Connectors
 
         protected override void OnApplicationConnectModels(IDbOptFrequencyTxModelDependenciesProvider modelDependenciesProvider)
         {
-            // Kept for the setters below; it is cleared on disconnect, so setting a property while
-            // disconnected reaches a null reference.
+            // Kept for the setters below; it is cleared on disconnect, and the setters skip the call
+            // while it is null.
             m_opticalConnectorInjectionProcessor = modelDependenciesProvider.OpticalConnectorInjectionTxCtrl;
 
             ModelDistributionOrder.Add(Distribution.Of(modelDependenciesProvider.OpticalConnectorStatisticTxID).To(OnFrequencyTxReceivedHandler).At(DeliveryRate.Instant));
@@ -83,7 +83,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 // Skips the call when the value equals the last reported one, avoiding a redundant
                 // instrument command. The model itself is not changed here; it updates only when
                 // the injection object comes back.
-                if (Model.FrequencyOffsetTx.Value != value)
+                if (Model.FrequencyOffsetTx.Value != value && m_opticalConnectorInjectionProcessor != null)
                 {
                     m_opticalConnectorInjectionProcessor.SetFrequencyOffset(FrequencyOffsetUnit.MHz, value);
                 }
@@ -94,7 +94,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         {
             set
             {
-                if (Model.FrequencyOffsetStatus.Value != value)
+                if (Model.FrequencyOffsetStatus.Value != value && m_opticalConnectorInjectionProcessor != null)
                 {
                     m_opticalConnectorInjectionProcessor.FrequencyOffsetStatus = value;
                 }
