@@ -56,6 +56,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 }
                 m_bpvErrorItem.Text = Properties.LanguageResources.ConnectorTxErrorCv;
                 m_pnlErrorDsn.Visible = true;
+                Visible = true;
             }
             else if(m_currentTestMode == InterfaceAlarmsErrorsCurrentTestMode.Dsn)
             {
@@ -66,6 +67,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 m_bpvErrorItem.Text = Properties.LanguageResources.Bpv;
                 m_exzErrorItem.Text = Properties.LanguageResources.Exz;
                 m_pnlErrorDsn.Visible = true;
+                Visible = true;
             }
             else if(m_currentTestMode == InterfaceAlarmsErrorsCurrentTestMode.Sonet)
             {
@@ -78,6 +80,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 // resources read that way.
                 m_bpvErrorItem.Text = string.Format("{0}/{1}", Properties.LanguageResources.Bpv, Properties.LanguageResources.ConnectorTxErrorCv);
                 m_pnlErrorDsn.Visible = true;
+                Visible = true;
             }
             else if(m_currentTestMode == InterfaceAlarmsErrorsCurrentTestMode.Sdh)
             {
@@ -87,11 +90,12 @@ namespace Ralsanex.Protocol.Client.Connectors
                 }
                 m_bpvErrorItem.Text = Properties.LanguageResources.ConnectorTxErrorCv;
                 m_pnlErrorDsn.Visible = true;
+                Visible = true;
             }
             else
             {
-                // Hides the whole control, not just the panel, and no branch above sets Visible
-                // back to true, so once hidden it stays hidden even after a later electrical mode.
+                // Hides the whole control, not just the panel; each branch above sets Visible
+                // back to true, so a later electrical mode shows it again.
                 Visible = false;
             }
         }
