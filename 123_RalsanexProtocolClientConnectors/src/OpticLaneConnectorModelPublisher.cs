@@ -180,7 +180,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             {
                 LinkStatusStatisticID = InstrumentModelPublicationFactory.CreateModelID(EthernetInterfaceBrowser.PcsLaneControllerRx.LinkStatusStatisticID);
             }
-            // Not reset in deactivation, so it keeps its last value.
+            // Reset in model ID deactivation.
             AuiLaneControllerFrequencyStatisticRxID = InstrumentModelPublicationFactory.CreateModelID(RxOpticLaneConnectorBrowser.AuiLaneController.FrequencyStatisticID);
 
             // Activate Rx Optic Lane clients
@@ -258,6 +258,8 @@ namespace Ralsanex.Protocol.Client.Connectors
             // Only some IDs are cleared here; the step-size settings ID is cleared in processor
             // deactivation.
             TxOpticalAllLaneLaserInjectionID = null;
+            AuiLaneControllerFrequencyInjectionTxID = null;
+            AuiLaneControllerFrequencyStatisticRxID = null;
             LinkStatusStatisticID = null;
             ModuleInventoryID = null;
             OpticLaneControllerLaserStatisticRXID = null;
