@@ -42,9 +42,9 @@ namespace Ralsanex.Protocol.Client.Connectors
 
 		protected sealed override void OnSignalStatisticsDisconnectView()
 		{
-			// Only the port-2 level is cleared here. The base clears the port-1 level, and neither
-			// clears the amplitude cells.
+			// Only port 2 is cleared here. The base clears port 1.
 			m_transportElectricalPerPortStatusView.VoltageLevel2Text = string.Empty;
+			m_transportElectricalPerPortStatusView.AmplitudeLevel2Text = string.Empty;
 		}
 
 		#region Private Methods

@@ -65,6 +65,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 		protected sealed override void OnApplicationDisconnectView()
 		{
 			m_transportElectricalPerPortStatusView.VoltageLevelText = string.Empty;
+			m_transportElectricalPerPortStatusView.AmplitudeLevelText = string.Empty;
 
 			OnSignalStatisticsDisconnectView();
 		}
