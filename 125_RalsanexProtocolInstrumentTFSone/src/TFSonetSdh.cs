@@ -472,12 +472,14 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             IAlarmErrorEnumTranslationService alarmErrorTranslations = WorkContext.Services.GetService<IAlarmErrorEnumTranslationService>();
 
             alarmErrorTranslations.UnRegisterAlarm<SdhPathAlarmType>();
+            alarmErrorTranslations.UnRegisterAlarm<Tu3AlarmType>();
             alarmErrorTranslations.UnRegisterAlarm<SdhLowPathAlarmType>();
             alarmErrorTranslations.UnRegisterAlarm<SdhRsLayerAlarmType>();
             alarmErrorTranslations.UnRegisterAlarm<SdhMsLayerAlarmType>();
             alarmErrorTranslations.UnRegisterAlarm<TcmAlarmType>();
 
             alarmErrorTranslations.UnRegisterError<SdhPathErrorType>();
+            alarmErrorTranslations.UnRegisterError<Tu3ErrorType>();
             alarmErrorTranslations.UnRegisterError<SdhLowPathErrorType>();
             alarmErrorTranslations.UnRegisterError<SdhRsLayerErrorType>();
             alarmErrorTranslations.UnRegisterError<SdhMsLayerErrorType>();
