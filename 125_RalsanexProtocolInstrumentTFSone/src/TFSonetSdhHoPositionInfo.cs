@@ -36,12 +36,12 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
         }
 
         /// <summary>
-        /// The hash uses the container's own GetHashCode, not the sequential value, so two
-        /// positions this comparer calls equal may hash differently in hashed collections.
+        /// The hash uses the sequential value, so two positions this comparer calls equal hash
+        /// the same in hashed collections.
         /// </summary>
         public int GetHashCode(TFSonetSdhHoPositionContainer obj)
         {
-            return obj.GetHashCode();
+            return obj.SequentialValue.Value.GetHashCode();
         }
 
         #endregion

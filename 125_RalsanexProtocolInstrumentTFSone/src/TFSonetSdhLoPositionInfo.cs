@@ -38,12 +38,11 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
         }
 
         /// <summary>
-        /// The hash uses the container's own GetHashCode, not K, L and M, so positions equal under
-        /// this comparer may hash differently.
+        /// The hash uses K, L and M, so positions equal under this comparer hash the same.
         /// </summary>
         public int GetHashCode(TFSonetSdhLoPositionContainer obj)
         {
-            return obj.GetHashCode();
+            return unchecked((int)((obj.KValue.Value * 31 + obj.LValue.Value) * 31 + obj.MValue.Value));
         }
 
         #endregion
