@@ -8,10 +8,10 @@ namespace System.Collections.Generic
 	{
 		public static Boolean TryGetKeys<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TValue value, out TKey[] keys)
 		{
-			// pair.Value.Equals throws when a stored value is null.
+			// object.Equals also handles a stored value that is null.
 			IEnumerable<TKey> keysEnumerable =
 				from pair in dictionary
-				where pair.Value.Equals(value)
+				where object.Equals(pair.Value, value)
 				select pair.Key;
 			keys = keysEnumerable.ToArray();
 			// Count() enumerates the query a second time; it is true only when at least one pair's
