@@ -55,6 +55,13 @@ namespace USBDataMover.About
             Close();
         }
 
+        // detach from the shared service once the form is closed
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            m_applicationService.AboutClose -= new EventHandler(m_applicationService_AboutClose);
+            base.OnFormClosed(e);
+        }
+
         // processing after form loaded..
         protected override void OnLoad(EventArgs e)
         {
