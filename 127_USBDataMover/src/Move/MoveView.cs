@@ -53,7 +53,7 @@ namespace USBDataMover.Move
         /// </summary>
         private List<string> m_copiedFiles = new List<string>();
         /// <summary>
-        /// The last file handed to the copy step, quoted in the error messages. It stays null until
+        /// The last file handed to the copy or delete step, quoted in the error messages. It stays null until
         /// the first copy, so the messages may start with an empty name.
         /// </summary>
         private FileInfo currentFileCopied;
@@ -269,7 +269,7 @@ namespace USBDataMover.Move
             }
             catch (UnauthorizedAccessException)
             {
-                // Access denied while copying. The message names the file that was being copied.
+                // Access denied while copying or deleting. The message names the file that was being processed.
                 this.Invoke(new ShowMessageBoxDelagate(this.ShowMessageBox), currentFileCopied + "\n" + Properties.Resources.Message_CopyAccessDenid);
             }
             catch (IOException ioEx)
@@ -297,6 +297,11 @@ namespace USBDataMover.Move
             {
                 // Any other failure is treated as low space if the target has less free space than
                 // the current file. Otherwise it is reported as access denied.
+                if (this.IsDisposed || !this.IsHandleCreated)
+                {
+                    return;
+                }
+
                 long fromDirFreeBytes;
                 long lpTotalNumberOfBytes;
                 long lpTotalNumberOfFreeBytes;
@@ -659,6 +664,7 @@ namespace USBDataMover.Move
             }
             else
             {
+                currentFileCopied = fi;
                 fi.Delete();
             }
         }
