@@ -18,7 +18,7 @@ namespace USBDataMover
         }
 
         // data mover constants
-        private const int CSIDL_COMMON_DESKTOPDIRECTORY = 0X35;
+        private const int CSIDL_COMMON_DESKTOPDIRECTORY = 0X19;
 
         /// <summary>
         /// This is the classic Windows path limit of 260 characters.

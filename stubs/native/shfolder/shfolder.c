@@ -5,7 +5,7 @@
 #include <stdlib.h>
 #include <string.h>
 
-#define CSIDL_COMMON_DESKTOPDIRECTORY 0x35
+#define CSIDL_COMMON_DESKTOPDIRECTORY 0x19
 #define MAX_PATH 260
 #define S_OK 0
 #define E_INVALIDARG ((int)0x80070057)
