@@ -36,6 +36,11 @@ namespace USBDataMover.UserPreference
                 components.Dispose();
             }
 
+            if (disposing && m_userPreferencesService != null)
+            {
+                m_userPreferencesService.RefreshUserPreferenceView -= new EventHandler(UserPreferences_RefreshUserPreferenceView);
+            }
+
             base.Dispose(disposing);
         }
 
@@ -157,8 +162,8 @@ namespace USBDataMover.UserPreference
 
             m_userPreferencesService = WorkContext.Services.GetService<IApplicationService>(USBDataMoverConstants.ServiceNames.ApplicationServiceName);
 
-            // This handler is added on each call to OnCreateView and is never removed in this
-            // view.
+            // This handler is attached once per view and is removed when the view is disposed.
+            m_userPreferencesService.RefreshUserPreferenceView -= new EventHandler(UserPreferences_RefreshUserPreferenceView);
             m_userPreferencesService.RefreshUserPreferenceView += new EventHandler(UserPreferences_RefreshUserPreferenceView);
 
             // clear the data grid view
