@@ -115,7 +115,7 @@ namespace USBDataMover.UserPreference
 
         private void UserPreferencesWorkSpace_FormClosed(object sender, FormClosedEventArgs e)
         {
-
+            m_userPreferencesService.UserPreferenceClose -= new EventHandler(m_userPreferencesService_UserPreferenceClose);
         }
 
    
