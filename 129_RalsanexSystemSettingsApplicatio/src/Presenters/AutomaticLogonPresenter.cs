@@ -62,9 +62,16 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
 
             this.updateControls();
 
-            object members = PrivateQueryLocalActiveDirectory();
+            try
+            {
+                object members = PrivateQueryLocalActiveDirectory();
 
-            VerifyCurrentUserAdministrator(members);
+                VerifyCurrentUserAdministrator(members);
+            }
+            catch
+            {
+
+            }
 
         }
 
@@ -78,12 +85,26 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
             DirectoryEntry localMachine = null;
             DirectoryEntry localAdmins = null;
 
-            localMachine = new DirectoryEntry(WIN_NT + System.Environment.MachineName);
-            localAdmins = localMachine.Children.Find(ADMINISTRATORS, GROUP);
+            try
+            {
+                localMachine = new DirectoryEntry(WIN_NT + System.Environment.MachineName);
+                localAdmins = localMachine.Children.Find(ADMINISTRATORS, GROUP);
 
-            object members = localAdmins.Invoke(MEMBERS, null);
+                object members = localAdmins.Invoke(MEMBERS, null);
 
-            return members;
+                return members;
+            }
+            finally
+            {
+                if (localAdmins != null)
+                {
+                    localAdmins.Dispose();
+                }
+                if (localMachine != null)
+                {
+                    localMachine.Dispose();
+                }
+            }
         }
 
         private void VerifyCurrentUserAdministrator(object members)
@@ -95,12 +116,13 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
 
                 foreach (object groupMember in (IEnumerable)members)
                 {
-                    DirectoryEntry groupMemberEntry = new DirectoryEntry(groupMember);
-
-                    if (groupMemberEntry.Name == currentUser)
+                    using (DirectoryEntry groupMemberEntry = new DirectoryEntry(groupMember))
                     {
-                        blnAdmin = false;
-                        break;
+                        if (groupMemberEntry.Name == currentUser)
+                        {
+                            blnAdmin = false;
+                            break;
+                        }
                     }
                 }
 
@@ -155,6 +177,7 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
             startProgram.StartInfo.CreateNoWindow = true;
             startProgram.StartInfo.UseShellExecute = false;
             startProgram.StartInfo.Arguments = "/GLOBALPOWERFLAG {0} /OPTION RESUMEPASSWORD";
+            ApplicationState previousState = m_applicationState;
             switch (m_applicationState)
             {
                 case ApplicationState.EnableState:
@@ -170,7 +193,11 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
                     break;
 
             }
-            startProgram.Start();
+            if (m_applicationState != previousState)
+            {
+                startProgram.Start();
+            }
+            startProgram.Dispose();
             this.updateControls();
             
         }
