@@ -400,6 +400,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 ControlPaint.DrawStringDisabled(oGraphics, ByteValue, Font, System.Drawing.SystemColors.ControlLightLight, oTextBounds, oStringFormat);
             }
             oStringFormat.Dispose();
+            boldFont.Dispose();
         }
         #endregion
 
