@@ -418,6 +418,19 @@ namespace Otdr.Tests
         }
 
         [Fact]
+        public void ALaserIsFoundForAnotherFiberCodeOfItsGroup()
+        {
+            Calibration calibration;
+            using (Stream resource = typeof(Instrument7000).Assembly.GetManifestResourceStream(
+                "Ralsanex.Otdr.Instrument.SimulatorConfigs.FTB-730-023B-04B-OPM2-EA-VFL.bin"))
+                calibration = (Calibration)new EepromBinaryFormatter().Deserialize(resource);
+            Pulsor pulsor = calibration.TxSection.PulsorList[0];
+            pulsor.Laser.FiberCode = Ralsanex.Kernos.Optical.FiberCode.SingleModeConventional;
+
+            Assert.Same(pulsor, calibration.FindPulsor(pulsor.Laser.NominalWavelength, Ralsanex.Kernos.Optical.FiberCode.SingleModeNonzeroDispersionShifted, true));
+        }
+
+        [Fact]
         public void ACalibrationOfAnUnknownVersionIsRefused()
         {
             Assert.Throws<UnknownEepromVersionException>(

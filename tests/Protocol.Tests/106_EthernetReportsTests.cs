@@ -125,5 +125,28 @@ namespace Protocol.Tests
 
             Assert.Equal("Max Jitter 0.067", string.Join(" ", section.Node.SelectNodes("TABLE/ROW/ITEM[text()]").Cast<XmlNode>().Select(item => item.InnerText)));
         }
+
+        /// <summary>
+        /// The compact report is built anew on each call: a section with its table, built a second time, is written as the
+        /// first time, its title and the table's header flags once.
+        /// </summary>
+        [Fact]
+        public void ReportSection_BuiltAgain_IsWrittenAsTheFirstTime()
+        {
+            var services = (Ralsanex.Protocol.Design.Presentation.ICommonServicesProvider)new ProxyGenerator()
+                .CreateInterfaceProxyWithoutTarget(typeof(Ralsanex.Protocol.Design.Presentation.ICommonServicesProvider), new Services());
+            var section = new ReportSection(services) { Title = "Service 1" };
+            var table = new ReportTable(services, 1, 2);
+            table[0][0] = new ReportTableRowItem("Max Jitter") { State = EObjectState.ObjectStateEditable };
+            table[0][1] = new ReportTableRowItem("0.067") { State = EObjectState.ObjectStateReadOnly };
+            table[0].State = EObjectState.ObjectStateEditable;
+            section.AddComponent(table);
+            section.GenerateOutputNode(new XmlDocument());
+            string first = section.Node.OuterXml;
+
+            section.GenerateOutputNode(new XmlDocument());
+
+            Assert.Equal(first, section.Node.OuterXml);
+        }
     }
 }

@@ -1386,5 +1386,32 @@ namespace Protocol.Tests
             ((Ralsanex.Protocol.Stream.Presentation.IMultiStreamListValueModelElement)framing).SetSelectedIndex(default(ETrafficStreamIdentifier), 1);
             Assert.Equal(ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4, Assert.Single(set));
         }
+
+        /// <summary>A window that closes when the popups are closed.</summary>
+        private sealed class Window : System.Windows.Forms.Form, Ralsanex.Protocol.Design.UI.ICloseableWindow
+        {
+            public void CloseWindow()
+            {
+                Close();
+            }
+        }
+
+        /// <summary>
+        /// The remote end of a dual test (RFC 2544's results, Smart Loopback's summary) closes the open popups: every one
+        /// closes, also when closing one takes it out of the list of open forms.
+        /// </summary>
+        [Fact]
+        public void ClosingThePopups_ClosesEveryOpenWindow()
+        {
+            var first = new Window();
+            var second = new Window();
+            first.Show();
+            second.Show();
+
+            Ralsanex.Protocol.Design.UI.Popup.TryToClosePopups();
+
+            Assert.True(first.IsDisposed);
+            Assert.True(second.IsDisposed);
+        }
     }
 }

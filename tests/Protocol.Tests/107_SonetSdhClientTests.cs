@@ -39,6 +39,18 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void TheStm0eOverheadPagesNameTheirA2Byte()
+        {
+            // The second framing byte of an STM-0e reads A2 on the receive and transmit pages, not A1 a second time.
+            using (var rx = new OhControlStm0eRx())
+            using (var tx = new OhControlStm0eTx())
+            {
+                Assert.Equal(LanguageResources.A2, ((OHByteDisplay)rx.Controls.Find("m_byteSection2_1", true)[0]).ByteName);
+                Assert.Equal(LanguageResources.A2, ((Ralsanex.Protocol.Application.UI.GridValueButton)tx.Controls.Find("m_byteSection2_1", true)[0]).TopText);
+            }
+        }
+
+        [Fact]
         public void SignalLabelListsSendTheCodeTheirTextNames()
         {
             // Each C2 (HOP) and V5 (LOP) choice is sent as the label value; its text is the resource of that
@@ -96,6 +108,54 @@ namespace Protocol.Tests
                 ((IDbDataHopTimeslotViewItemPresenter)presenter).SetDbData(position);
 
                 Assert.Equal("1,0", box.Text);
+            }
+        }
+
+        [Fact]
+        public void TheVtNumberShowsEachPositionItIsGiven()
+        {
+            // A read-only VT Number (a receive side coupled to its transmit side) follows the position it is given.
+            System.Reflection.Assembly core = typeof(Ralsanex.Protocol.Application.Core.MainUIThreadInvoker).Assembly;
+            var helper = (IViewItemPresenterDataStateManagementHelper)System.Activator.CreateInstance(
+                core.GetType("Ralsanex.Protocol.Application.Core.ViewItemPresenterUIDataStateManagementHelper"), true);
+            var blocker = (Ralsanex.Protocol.Application.FrameworkTypes.IUserInputBlocker)System.Activator.CreateInstance(
+                core.GetType("Ralsanex.Protocol.Application.Core.UserInputBlocker"), new object[] { null });
+            using (var box = new System.Windows.Forms.TextBox())
+            {
+                IViewItemPresenter presenter = new DbDataLopNumberViewItemPresenter(new Ralsanex.Protocol.Application.UI.ApplicationUIFactory().CreateTextViewItem(box),
+                    helper, blocker, SonetSdhMode.Sonet);
+                presenter.ConnectView();
+                var position = new DbData<ITFSonetSdhLoPositionContainer> { State = DataState.Readonly };
+                position.Value = ((ITFSonetSdhLoPositionUtil)new TFSonetSdhLoPositionUtil(HoType.Sts1, LoType.Vt15)).PositionContainer;
+                ((IDbDataLopNumberViewItemPresenter)presenter).SetDbData(position);
+
+                ITFSonetSdhLoPositionUtil vt15 = new TFSonetSdhLoPositionUtil(HoType.Sts1, LoType.Vt15);
+                vt15.LValue = 3;
+                vt15.MValue = 2;
+                position.Value = vt15.PositionContainer;
+                ((IDbDataLopNumberViewItemPresenter)presenter).SetDbData(position);
+
+                Assert.Equal("3, 2", box.Text);
+            }
+        }
+
+        [Fact]
+        public void TheStsNumberKeypadKeepsTheFieldWhoseTypedValueItShortens()
+        {
+            // "05" typed in the sequential field of an OC-12 STS-1 reads back "5.2.2": the range shown stays the
+            // sequential one (1 to 12), not the STS-3 one of the next field (1 to 4).
+            var settings = new StsNumberTextInputSettings { SonetSdhHoPositionUtil = new TFSonetSdhHoPositionUtil(RateType.Oc12, HoType.Sts1) };
+            var maskTree = new Ralsanex.Selnerix.Windows.Controls.MaskTree { MaskString = settings.MaskString };
+            using (var form = new StsNumberTextInputForm())
+            {
+                new StsNumberEditionControlPresenter(maskTree, form.StsNumberEditionControl, form.RangeInputInformationControl, settings);
+                var press = typeof(Ralsanex.Kernos.UI.Framework.TextInput.EditionControl).GetMethod("OnEditionControlNormalKeyPress",
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                press.Invoke(form.StsNumberEditionControl, new object[] { '0', 0, 1 });
+                press.Invoke(form.StsNumberEditionControl, new object[] { '5', 1, 0 });
+
+                Assert.Equal("5.2.2", maskTree.GetString());
+                Assert.Equal("12", form.RangeInputInformationControl.Controls.Find("m_lblMaximumValue", true)[0].Text);
             }
         }
 
@@ -204,6 +264,52 @@ namespace Protocol.Tests
             Assert.True(synchronized);
         }
     
+
+        [Fact]
+        public void TheTracesAndLabelsReportSectionsFollowATcmChangeAfterTheirFirstLayout()
+        {
+            // TCM turned on after a section was first laid out shows its TCM rows in the report.
+            var models = new ConnectorsTests.Recorder();
+            foreach (string id in new[] { "TcmConfigurationTxID", "SonetSdhSetupTxID", "RsInjectionTxID", "HopInjectionTxID", "HopOhInjectionTxID",
+                                          "LopInjectionTxID", "LopOhInjectionTxID" })
+                models.Answers["get_" + id] = ConnectorsTests.Id(id);
+            var items = new ConnectorsTests.Recorder();
+            items.Answers["CreateDbDataT50ValueTextViewItemPresenter"] = ConnectorsTests.Recorder.For<IDbDataT50ValueTextViewItemPresenter>(new ConnectorsTests.Recorder());
+            items.Answers["CreateDbDataValueTextViewItemPresenter"] = ConnectorsTests.Recorder.For<IDbDataValueTextViewItemPresenter>(new ConnectorsTests.Recorder());
+            var view = new ConnectorsTests.Recorder();
+            var distribution = new ConnectorsTests.Distribution();
+            Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new TracesLabelsSetupReportSectionPresenter(
+                ConnectorsTests.Recorder.For<ITracesLabelsSetupReportSectionView>(view), ConnectorsTests.Recorder.For<ITracesLabelsSetupReportSectionModelProvider>(models),
+                distribution, ConnectorsTests.Recorder.For<IViewItemPresenterFactory>(items), new TxLayout());
+            presenter.ConnectView();
+            presenter.ConnectModels();
+
+            distribution.Deliver(ConnectorsTests.Id("SonetSdhSetupTxID"), new DbSonetSdhSetup());
+            var tcm = new DbTcmConfigurationCoupled();
+            distribution.Deliver(ConnectorsTests.Id("TcmConfigurationTxID"), tcm);
+            tcm.TcmEnable.Value = true;
+            distribution.Deliver(ConnectorsTests.Id("TcmConfigurationTxID"), tcm);
+
+            Assert.Equal(new object[] { false, true }, view.Calls.Where(c => c.Method.Name == "UpdateView").Select(c => c.Arguments[1]));
+
+            foreach (string id in new[] { "SonetSdhSetupRxID", "RsStatisticRxID", "HopStatisticRxID", "HopTcmConfigurationRxID", "RsInjectionRxID", "HopInjectionRxID" })
+                models.Answers["get_" + id] = ConnectorsTests.Id(id);
+            var resultView = new ConnectorsTests.Recorder();
+            distribution = new ConnectorsTests.Distribution();
+            presenter = new TracesLabelsResultReportSectionPresenter(ConnectorsTests.Recorder.For<ITracesLabelsResultReportSectionView>(resultView),
+                ConnectorsTests.Recorder.For<ITracesLabelsResultReportSectionModelProvider>(models), distribution, ConnectorsTests.Recorder.For<IViewItemPresenterFactory>(items),
+                ConnectorsTests.Recorder.For<ITraceLabelTxRxLayoutParam>(new ConnectorsTests.Recorder()));
+            presenter.ConnectView();
+            presenter.ConnectModels();
+
+            distribution.Deliver(ConnectorsTests.Id("SonetSdhSetupRxID"), new DbSonetSdhSetup());
+            tcm.TcmEnable.Value = false;
+            distribution.Deliver(ConnectorsTests.Id("HopTcmConfigurationRxID"), tcm);
+            tcm.TcmEnable.Value = true;
+            distribution.Deliver(ConnectorsTests.Id("HopTcmConfigurationRxID"), tcm);
+
+            Assert.Equal(new object[] { false, true }, resultView.Calls.Where(c => c.Method.Name == "UpdateView").Select(c => c.Arguments[1]));
+        }
 
         private sealed class RsInjectionProvider : IDbGlobalRsInjectionDependenciesModelProvider
         {
@@ -360,6 +466,19 @@ namespace Protocol.Tests
                 var items = list.Items.Cast<Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem>().ToList();
                 Assert.Equal(11, items.Count);
                 Assert.All(items, item => Assert.True(graphics.MeasureString(item.Text, list.Font).Width <= list.Columns[0].Width, item.Text));
+            }
+        }
+
+        [Fact]
+        public void ThePathDefectRowTakesItsPlaceAgainWhenTheBoxReturnsToSonet()
+        {
+            // SDH has no PDI-P row; back in SONET it sits seventh again, between PLM and RDI, not last.
+            using (var control = new HopAlarmsCondensedAppControl { SonetSdhMode = SonetSdhMode.Sdh })
+            {
+                control.SonetSdhMode = SonetSdhMode.Sonet;
+
+                var list = control.Controls.OfType<Ralsanex.Kernos.Windows.Controls.XAlarmListView>().Single();
+                Assert.Equal(LanguageResources.SonetHopAlarmPdi, list.Items.Cast<Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem>().ElementAt(6).Text);
             }
         }
 

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.Remoting.Lifetime;
 using System.Windows.Forms;
+using Castle.DynamicProxy;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Application.FrameworkTypes;
@@ -333,6 +334,43 @@ namespace Protocol.Tests
             distribution.Deliver(providers.TestActivationID, activationWithDuration(5400));
             Assert.Equal(TestTimerDurationPreset.UserDefined, model.DurationPreset.Value);
             Assert.Equal(5400u, model.UserDefinedDelayedStopDurationInSeconds.Value);
+        }
+
+        [Fact]
+        public void TestTimer_OffersEachPresetOnce_HoweverOftenTheInstrumentReports()
+        {
+            var providers = new Providers();
+            var distribution = new Distribution();
+            var clientDb = new ClientDb();
+            TestTimer(providers, distribution, clientDb);
+            var model = (IDbTestTimer)clientDb.Models.Values.Single();
+
+            // The instrument reports no usable stop duration, so the preset stays unset.
+            distribution.Deliver(providers.TestActivationID, Activation(false));
+            distribution.Deliver(providers.TestActivationID, Activation(false));
+            Assert.Equal(10, model.DurationPreset.AvailableList.Count);
+            Assert.Equal(10, model.DurationPreset.AvailableList.Distinct().Count());
+        }
+
+        [Fact]
+        public void TestTimerArmSwitch_ArmsTheTimerWhenTicked()
+        {
+            var view = new ConnectorsTests.Recorder();
+            var arm = new ConnectorsTests.Recorder();
+            foreach (var item in typeof(ITestTimerView).GetProperties())
+                view.Answers["get_" + item.Name] = new ProxyGenerator().CreateInterfaceProxyWithoutTarget(item.PropertyType, item.Name == "ArmEnabled" ? arm : new ConnectorsTests.Recorder());
+            var timer = new ConnectorsTests.Recorder();
+            var provider = new ConnectorsTests.Recorder();
+            provider.Answers["get_TestTimerCtrl"] = ConnectorsTests.Recorder.For<IDbTestTimerCtrl>(timer);
+            IApplicationViewPresenter presenter = new TestTimerPresenter(ConnectorsTests.Recorder.For<ITestTimerView>(view),
+                ConnectorsTests.Recorder.For<ITestTimerModelProvider>(provider), new Distribution(),
+                new ViewItemPresenterFactory(ConnectorsTests.Recorder.For<IUserInputBlocker>(new ConnectorsTests.Recorder()),
+                    ConnectorsTests.Recorder.For<IViewItemPresenterDataStateManagementHelper>(new ConnectorsTests.Recorder())));
+            presenter.ConnectView();
+
+            arm.Answers["get_Status"] = true;
+            ((EventHandler)arm.Calls.Last(c => c.Method.Name == "add_StatusChanged").Arguments[0])(null, EventArgs.Empty);
+            Assert.Equal(new object[] { true }, timer.ValuesSet("DelayedStartTimeArmEnable"));
         }
 
         /// <summary>The event logger's controllers as its feature installs them, connected to the distribution.</summary>

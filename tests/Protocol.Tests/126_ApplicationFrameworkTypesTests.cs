@@ -43,5 +43,15 @@ namespace Protocol.Tests
             Assert.True(presets.TryGetFirstKey(86400L, out key));
             Assert.Equal("1 day", key);
         }
+
+        [Fact]
+        public void TryGetKeysFindsEveryKeyOfAValue_AlsoBesideAKeyWithoutValue()
+        {
+            IDictionary<string, string> names = new Dictionary<string, string> { { "P1", null }, { "P2", "LOS" }, { "P3", "LOS" } };
+            string[] keys;
+            Assert.True(names.TryGetKeys("LOS", out keys));
+            Assert.Equal(new[] { "P2", "P3" }, keys);
+            Assert.False(names.TryGetKeys("AIS", out keys));
+        }
     }
 }
