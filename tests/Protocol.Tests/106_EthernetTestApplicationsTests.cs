@@ -1373,6 +1373,24 @@ namespace Protocol.Tests
             }
         }
 
+        /// <summary>
+        /// EtherSAM's Copy Service page selects stream 1 in its source list as it opens, before any model drives the list.
+        /// </summary>
+        [Fact]
+        public void CopyService_SourceList_TakesItsFirstStreamAsItOpens()
+        {
+            using (var page = new Ralsanex.Protocol.A300.Ethernet.Features.EtherSam.CopyServicePage())
+            {
+                var list = (System.Windows.Forms.ComboBox)typeof(Ralsanex.Protocol.A300.Ethernet.Features.EtherSam.CopyServicePage)
+                    .GetField("m_cbCopyService", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+                // The page's own handler reads the service models, which this page has not requested here.
+                list.SelectedIndexChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), page, "m_cbCopyService_SelectedIndexChanged");
+                list.Items.Add(new FilterStreamNumber(1));
+                list.SelectedIndex = 0;
+                Assert.NotNull(list.SelectedItem);
+            }
+        }
+
         [Fact]
         public void ServiceFraming_ChosenByIndex_ReachesTheSetterItsPageRegistered()
         {

@@ -201,7 +201,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_gpCopyServices.Controls.Add(this.m_lblCopyFrmService);
             this.m_gpCopyServices.Controls.Add(this.m_cbCopyService);
             this.m_gpCopyServices.Controls.Add(this.m_btnCopy);
-            this.m_gpCopyServices.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Pending;
+            this.m_gpCopyServices.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unprocessed;
             this.m_gpCopyServices.Location = new System.Drawing.Point(8, 8);
             this.m_gpCopyServices.Name = "m_gpCopyServices";
             this.m_gpCopyServices.Size = new System.Drawing.Size(654, 270);
@@ -218,7 +218,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_gptoServices.Controls.Add(this.m_lblServiceName);
             this.m_gptoServices.Controls.Add(this.m_lblNo);
             this.m_gptoServices.Controls.Add(this.m_lblCopyToService);
-            this.m_gptoServices.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Pending;
+            this.m_gptoServices.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unprocessed;
             this.m_gptoServices.Location = new System.Drawing.Point(120, 18);
             this.m_gptoServices.Margin = new System.Windows.Forms.Padding(4);
             this.m_gptoServices.Name = "m_gptoServices";
@@ -231,7 +231,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblServiceNm.AvsRegistrationName = null;
             this.m_lblServiceNm.BackColor = System.Drawing.Color.Transparent;
             this.m_lblServiceNm.ControlIDString = "m_lblServiceNm";
-            this.m_lblServiceNm.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Pending;
+            this.m_lblServiceNm.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unprocessed;
             this.m_lblServiceNm.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblServiceNm.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblServiceNm.Location = new System.Drawing.Point(393, 22);
@@ -245,7 +245,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblNumber.AvsRegistrationName = null;
             this.m_lblNumber.BackColor = System.Drawing.Color.Transparent;
             this.m_lblNumber.ControlIDString = "m_lblNumber";
-            this.m_lblNumber.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Pending;
+            this.m_lblNumber.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unprocessed;
             this.m_lblNumber.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblNumber.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblNumber.Location = new System.Drawing.Point(353, 22);
@@ -259,7 +259,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblCopyto.AvsRegistrationName = null;
             this.m_lblCopyto.BackColor = System.Drawing.Color.Transparent;
             this.m_lblCopyto.ControlIDString = "m_lblCopyto";
-            this.m_lblCopyto.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Pending;
+            this.m_lblCopyto.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unprocessed;
             this.m_lblCopyto.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblCopyto.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblCopyto.Location = new System.Drawing.Point(290, 22);
@@ -273,7 +273,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblServiceName.AvsRegistrationName = null;
             this.m_lblServiceName.BackColor = System.Drawing.Color.Transparent;
             this.m_lblServiceName.ControlIDString = "m_lblServiceName";
-            this.m_lblServiceName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Pending;
+            this.m_lblServiceName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unprocessed;
             this.m_lblServiceName.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblServiceName.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblServiceName.Location = new System.Drawing.Point(103, 24);
@@ -287,7 +287,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblNo.AvsRegistrationName = null;
             this.m_lblNo.BackColor = System.Drawing.Color.Transparent;
             this.m_lblNo.ControlIDString = "m_lblNo";
-            this.m_lblNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Pending;
+            this.m_lblNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unprocessed;
             this.m_lblNo.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblNo.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblNo.Location = new System.Drawing.Point(64, 24);
@@ -301,7 +301,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblCopyToService.AvsRegistrationName = null;
             this.m_lblCopyToService.BackColor = System.Drawing.Color.Transparent;
             this.m_lblCopyToService.ControlIDString = "m_lblCopyToService";
-            this.m_lblCopyToService.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Pending;
+            this.m_lblCopyToService.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unprocessed;
             this.m_lblCopyToService.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblCopyToService.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblCopyToService.Location = new System.Drawing.Point(7, 24);
@@ -315,7 +315,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblCopyFrmService.AvsRegistrationName = null;
             this.m_lblCopyFrmService.BackColor = System.Drawing.Color.Transparent;
             this.m_lblCopyFrmService.ControlIDString = "m_lblCopyFrmService";
-            this.m_lblCopyFrmService.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Pending;
+            this.m_lblCopyFrmService.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unprocessed;
             this.m_lblCopyFrmService.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblCopyFrmService.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblCopyFrmService.Location = new System.Drawing.Point(4, 18);
@@ -328,7 +328,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbCopyService.AvsRegistrationName = null;
             this.m_cbCopyService.ControlIDString = "m_cbCopyService";
-            this.m_cbCopyService.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Pending;
+            this.m_cbCopyService.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unprocessed;
             this.m_cbCopyService.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbCopyService.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbCopyService.FormattingEnabled = true;
@@ -344,7 +344,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_btnCopy.AvsRegistrationName = null;
             this.m_btnCopy.ControlIDString = "m_btnCopy";
-            this.m_btnCopy.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Pending;
+            this.m_btnCopy.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unprocessed;
             this.m_btnCopy.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnCopy.Label = null;
             this.m_btnCopy.Location = new System.Drawing.Point(635, 230);

@@ -1,7 +1,7 @@
 namespace Ralsanex.Protocol.Services.UI.Controls
 {
     /// <summary>
-    /// How a bound control should present a model element, from unsupported through pending.
+    /// How a bound control should present a model element, from unsupported through pending; Unprocessed, a control no model element drives yet.
     /// </summary>
     public enum DisplayState
     {
@@ -9,6 +9,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
         Unapplicable,
         ReadOnly,
         Editable,
-        Pending
+        Pending,
+        Unprocessed
     }
 }
