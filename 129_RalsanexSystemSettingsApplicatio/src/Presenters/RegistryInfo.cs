@@ -4,8 +4,9 @@ using Microsoft.Win32;
 namespace Ralsanex.SystemSettingsApplication.Presenters
 {
     /// <summary>
-    /// Each method opens a key into the one shared field, replacing whatever key it held; Dispose
-    /// closes whichever key the field holds at that moment.
+    /// Each method closes the key the one shared field holds before it opens another into it, since
+    /// Mono shares one handler among the open keys of a path; Dispose closes whichever key the field
+    /// holds at that moment.
     /// </summary>
     public sealed class RegistryInfo
     {
@@ -55,7 +56,10 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
                 {
                     lock (m_sync)
                     {
-                        m_registryInfo = new RegistryInfo();
+                        if (m_registryInfo == null)
+                        {
+                            m_registryInfo = new RegistryInfo();
+                        }
                     }
                 }
                 return m_registryInfo;
@@ -78,6 +82,7 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
             strDefaultPassword = string.Empty;
             try
             {
+                Dispose();
                 // Opened read-only, so reading needs no write access to the machine hive.
                 DorlerexRegistryKey = Registry.LocalMachine.OpenSubKey(AutoLogonConstants.RegistryKeyName, false);
                 if (DorlerexRegistryKey != null)
@@ -126,6 +131,7 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
         {
             try
             {
+                Dispose();
                 // CreateSubKey opens the key writable and creates it if absent.
                 DorlerexRegistryKey = Registry.LocalMachine.CreateSubKey(AutoLogonConstants.RegistryKeyName);
                 if (DorlerexRegistryKey != null)
@@ -137,7 +143,7 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
                     DorlerexRegistryKey.SetValue(AutoLogonConstants.AutoAdminLogon, strAutoAdminLogon);
                 }
             }
-            catch { }
+            catch { throw; }
         }
         /// <summary>
         /// Get VK_Setup Path
@@ -149,6 +155,7 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
             strVKSetupAppPath = string.Empty;
             try
             {
+                Dispose();
                 DorlerexRegistryKey = Registry.LocalMachine.OpenSubKey(DisplayAndSoundConstants.RegistryKeyName, false);
                 if (DorlerexRegistryKey != null)
                 {
@@ -172,6 +179,7 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
             intfDenyTSConnections = 0;
             try
             {
+                Dispose();
                 DorlerexRegistryKey = Registry.LocalMachine.OpenSubKey(keyName, false);
                 if (DorlerexRegistryKey != null)
                 {
@@ -190,6 +198,7 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
 
             try
             {
+                Dispose();
                 DorlerexRegistryKey = Registry.LocalMachine.CreateSubKey(keyName);
                 if (DorlerexRegistryKey != null)
                 {
@@ -198,7 +207,7 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
                     DorlerexRegistryKey.SetValue(name, intfDenyTSConnections);
                 }
             }
-            catch { }
+            catch { throw; }
         }
     }
 }
