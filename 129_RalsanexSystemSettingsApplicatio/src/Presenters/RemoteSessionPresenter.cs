@@ -134,9 +134,9 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
         {
             DirectoryEntry ad = null;
             DirectoryEntry groupEntry = null;
+            DirectoryEntry remoteGroupEntry = null;
             try
             {
-
                 // Create reference to local machine
                 ad = new DirectoryEntry(WIN_NT + Environment.MachineName);
 
@@ -147,7 +147,7 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
                 object administratorMembers = groupEntry.Invoke(MEMBERS, null);
 
                 // Get the remote desktop users group.
-                DirectoryEntry remoteGroupEntry = ad.Children.Find(REMOTE_DESKTOP_USERS, GROUP);
+                remoteGroupEntry = ad.Children.Find(REMOTE_DESKTOP_USERS, GROUP);
 
                 // Retrieve the members from the remote users group
                 object remoteDesktopMembers = remoteGroupEntry.Invoke(MEMBERS, null);
@@ -186,12 +186,10 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
 
                     }
                 }
-
-                // Set fDenyTSConnections
-                UpdatefDenyTSConnectionsStatus();
             }
-            catch
+            catch (Exception oErr)
             {
+                System.Windows.Forms.MessageBox.Show(oErr.Message);
             }
             finally
             {
@@ -203,9 +201,15 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
                 {
                     groupEntry.Dispose();
                 }
+                if (remoteGroupEntry != null)
+                {
+                    remoteGroupEntry.Dispose();
+                }
             }
 
-            // Runs whether or not loading succeeded.
+            // Both run whether or not loading succeeded. The radios are set after the rows, since
+            // a change of radio reloads the list.
+            UpdatefDenyTSConnectionsStatus();
             updateControls();
         }
 
@@ -549,7 +553,7 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
 							case ServiceControllerStatus.PausePending:
 								// Waits until service is pending a pause.
 								service.WaitForStatus(ServiceControllerStatus.Paused, m_timeout);
-								service.Start();
+								service.Continue();
 								service.WaitForStatus(ServiceControllerStatus.Running, m_timeout);
 								break;
 
@@ -644,7 +648,9 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
 				foreach (object groupMember in (System.Collections.IEnumerable)members)
 				{
 					DirectoryEntry member = new DirectoryEntry(groupMember);
-					if (member.Name == userLogIn)
+					string memberName = member.Name;
+					member.Dispose();
+					if (memberName == userLogIn)
 					{
 						administrator = false;
 						break;
@@ -669,7 +675,9 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
             foreach (object remoteDesktopMember in (System.Collections.IEnumerable)remoteDesktopMembers)
             {
                 DirectoryEntry remoteDesktopUser = new DirectoryEntry(remoteDesktopMember);
-                if (child.Name == remoteDesktopUser.Name)
+                string remoteDesktopUserName = remoteDesktopUser.Name;
+                remoteDesktopUser.Dispose();
+                if (child.Name == remoteDesktopUserName)
                 {
                     m_view.SetCellValueListViewUsers(iRowNumber, true);
                     result = true;
@@ -717,6 +725,7 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
                     m_view.SetReadOnlyListViewUsers(iRowNumber, true);
                     m_view.DisableAdministrators(iRowNumber);
                     result = true;
+                    member.Dispose();
                     break;
                 }
                 member.Dispose();
