@@ -398,8 +398,8 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
             foreach (string path in itemlist)
             {
                 FileInfo fi = new FileInfo(path);
-                // Hidden files are skipped. Reading Attributes throws if the path does not exist.
-                if ((fi.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
+                // Missing files and hidden files are skipped. Reading Attributes throws if the path does not exist.
+                if (fi.Exists && (fi.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
                 {
                     // Only application shortcuts, or the file named JPERF.LNK compared without
                     // regard to case, are listed.
@@ -421,29 +421,28 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
                             SafeNativeMethods.WIN32_FIND_DATAW data = new SafeNativeMethods.WIN32_FIND_DATAW();
                             StringBuilder pszFile = new StringBuilder(1026);
                             SafeNativeMethods.IShellLinkW lnk = new SafeNativeMethods.ShellLink() as SafeNativeMethods.IShellLinkW;
-
-                            if (File.Exists(path))
-                            {
-                                SafeNativeMethods.IPersistFile persistFile = (SafeNativeMethods.IPersistFile)lnk;
-                                // Open links with read access only
-                                persistFile.Load(path, 0);
-                            }
-                            lnk.GetPath(pszFile, pszFile.Capacity, out data, SafeNativeMethods.SLGP_FLAGS.SLGP_UNCPRIORITY);
-                            string sTarget = pszFile.ToString();
-                            // A quoted target has its first and last characters removed. For
-                            // example, "C:\a.exe" with the quotes becomes C:\a.exe.
-                            if (sTarget.StartsWith("\""))
-                                sTarget = sTarget.Substring(1, sTarget.Length - 2);
-                            if (File.Exists(sTarget))
-                            {
-                                sIconPath = sTarget;
-                                // For this batch target the icon is taken from the .ico file of
-                                // the same name beside it.
-                                if (sIconPath.ToLower().Contains("jperf.bat"))
-                                    sIconPath = Regex.Replace(sIconPath, @"jperf.bat", "jperf.ico", RegexOptions.IgnoreCase);
-                            }
                             try
                             {
+                                if (File.Exists(path))
+                                {
+                                    SafeNativeMethods.IPersistFile persistFile = (SafeNativeMethods.IPersistFile)lnk;
+                                    // Open links with read access only
+                                    persistFile.Load(path, 0);
+                                }
+                                lnk.GetPath(pszFile, pszFile.Capacity, out data, SafeNativeMethods.SLGP_FLAGS.SLGP_UNCPRIORITY);
+                                string sTarget = pszFile.ToString();
+                                // A quoted target has its first and last characters removed. For
+                                // example, "C:\a.exe" with the quotes becomes C:\a.exe.
+                                if (sTarget.StartsWith("\""))
+                                    sTarget = sTarget.Substring(1, sTarget.Length - 2);
+                                if (File.Exists(sTarget))
+                                {
+                                    sIconPath = sTarget;
+                                    // For this batch target the icon is taken from the .ico file of
+                                    // the same name beside it.
+                                    if (sIconPath.ToLower().Contains("jperf.bat"))
+                                        sIconPath = Regex.Replace(sIconPath, @"jperf.bat", "jperf.ico", RegexOptions.IgnoreCase);
+                                }
                                 // The handle is cloned into a managed icon before DestroyIcon
                                 // runs, because the icon is used after the native handle is freed.
                                 SafeNativeMethods.SHGetFileInfo(sIconPath, 0, out shfi, SafeNativeMethods.SHFILEINFO.Size, SafeNativeMethods.SHGFI.ICON);
