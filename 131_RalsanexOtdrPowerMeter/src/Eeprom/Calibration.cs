@@ -34,8 +34,8 @@ namespace Ralsanex.Otdr.PowerMeter.Eeprom
 		{
 			if(info == null) throw new ArgumentNullException("info");
 			// Entries are read in order, and the first missing one leaves it and every later field
-			// null, including channels and ponCollection, which the setters never allow to be
-			// null.
+			// unread; channels and ponCollection, which the setters never allow to be null, then
+			// start empty as in the public constructor.
 			try
 			{
 				configuration = (CalibrationConfiguration)info.GetValue("configuration", typeof(CalibrationConfiguration));
@@ -46,6 +46,8 @@ namespace Ralsanex.Otdr.PowerMeter.Eeprom
 			}
 			catch(System.Runtime.Serialization.SerializationException)
 			{}
+			if(channels == null) channels = new ChannelCollection();
+			if(ponCollection == null) ponCollection = new PonCollection();
 		}
 
 		/// <summary>
