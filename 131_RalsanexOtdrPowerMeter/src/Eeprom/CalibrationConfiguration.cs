@@ -34,9 +34,11 @@ namespace Ralsanex.Otdr.PowerMeter.Eeprom
 		protected CalibrationConfiguration(ISerializationInfo info, StreamingContext context)
 		{
 			if(info == null) throw new ArgumentNullException("info");
-			// A missing entry leaves that field and the later ones unread; serialnumber then stays
-			// null rather than empty, because the field initializers in the public constructor do
-			// not run here.
+			// A missing entry leaves that field and the later ones unread; they then keep the same
+			// defaults as the public constructor sets, which are assigned here first.
+			serialnumber = string.Empty;
+			lastCalibrationDate = DateTime.Now;
+			manufacturingDate = DateTime.Now;
 			try
 			{
 				serialnumber = info.GetString("serialnumber");
