@@ -212,8 +212,17 @@ namespace Ralsanex.Otdr.PowerMeter
             this.controllerAddress = addressString;
             
             controller = new Controller(this.controllerAddress);
-            eepromCalibration = controller.LoadCalibration();
-            UpdateFromEeprom();
+            try
+            {
+                eepromCalibration = controller.LoadCalibration();
+                UpdateFromEeprom();
+            }
+            catch
+            {
+                controller.Dispose();
+                controller = null;
+                throw;
+            }
 
             // clear scale bits by performing a read power
             if (eepromCalibration != null)
@@ -1902,7 +1911,8 @@ namespace Ralsanex.Otdr.PowerMeter
                                 if (index == 0)
                                 {
                                     CalculateSpanOpticalConstant(constants[index], constants[index + 1],
-                                        broadband.WavelengthSpanStart, constants[index + 1].Wavelength,
+                                        broadband.WavelengthSpanStart,
+                                        calibrationCount == 1 ? broadband.WavelengthSpanEnd + 0.000000001 : constants[index + 1].Wavelength,
                                         broadbandOpticalConstants);
                                 }
                                 else if(index == calibrationCount - 1)
