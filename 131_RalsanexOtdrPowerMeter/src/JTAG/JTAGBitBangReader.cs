@@ -49,8 +49,8 @@ namespace Ralsanex.Otdr.PowerMeter.JTAG
             this.stream.Flush();
             byte ret = 0;
             byte[] buf = new byte[8];
-            // The return count is not checked, so a short read leaves zeros in the trailing bits.
-            this.stream.Read(buf, 0, buf.Length);
+            // Reads until every sample has arrived; a stream that ends first throws.
+            this.ReadFully(buf);
             // Example: samples 1,0,0,0,0,0,0,1 give 0x81.
             for (int i = 0; i < buf.Length; ++i)
             {
@@ -66,7 +66,7 @@ namespace Ralsanex.Otdr.PowerMeter.JTAG
             this.stream.Flush();
             ushort ret = 0;
             byte[] buf = new byte[16];
-            this.stream.Read(buf, 0, buf.Length);
+            this.ReadFully(buf);
             // Sixteen samples, one per bit, MSB first; only bit 0 of each sample counts.
             for (int i = 0; i < buf.Length; ++i)
             {
@@ -83,13 +83,28 @@ namespace Ralsanex.Otdr.PowerMeter.JTAG
             uint ret = 0;
             // Twenty samples give a 20-bit value, so the result is always below 0x100000.
             byte[] buf = new byte[20];
-            this.stream.Read(buf, 0, buf.Length);
+            this.ReadFully(buf);
             for (int i = 0; i < buf.Length; ++i)
             {
                 ret <<= 1;
                 ret |= (uint)(buf[i] & 0x01);
             }
             return ret;
+        }
+
+        private void ReadFully(byte[] buf)
+        {
+            // JtagStream reads only at offset 0, so the rest of a short read goes through a
+            // second buffer.
+            int offset = 0;
+            while (offset < buf.Length)
+            {
+                byte[] part = new byte[buf.Length - offset];
+                int n = this.stream.Read(part, 0, part.Length);
+                if (n <= 0) throw new EndOfStreamException();
+                Array.Copy(part, 0, buf, offset, n);
+                offset += n;
+            }
         }
 
         #endregion // Methods
