@@ -48,7 +48,7 @@ namespace Ralsanex.Otdr.PowerMeter.JTAG
 
         protected void Dispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && !this.disposed)
             {
                 this.Flush();
 
