@@ -90,6 +90,7 @@ namespace Ralsanex.Otdr.PowerMeter.JTAG
             // Reading always starts from the beginning, so the stream must be seekable and
             // repeated calls give the same result.
             this.reader.BaseStream.Position = 0;
+            this.reader.DiscardBufferedData();
 
             string oneLine;
             while( (oneLine = this.reader.ReadLine()) != null )
