@@ -31,7 +31,7 @@ namespace Ralsanex.Otdr.PowerMeter
             get
             {
                 if (this.handle == IntPtr.Zero) throw new ObjectDisposedException(this.GetType().FullName);
-                return this.buffer.Length;
+                return this.buffer == null ? 0 : this.buffer.Length;
             }
         }
         
