@@ -68,6 +68,10 @@ namespace Ralsanex.Otdr.PowerMeter
       if (info == null)
         throw new ArgumentNullException("info");
 
+      PMManifest defaults = new PMManifest();
+      broadbandWavelengths = defaults.broadbandWavelengths;
+      ponWavelengths = defaults.ponWavelengths;
+
       // Keys missing from the data leave the constructor defaults; if the second read fails, the
       // first value is already set.
       try
@@ -90,11 +94,15 @@ namespace Ralsanex.Otdr.PowerMeter
     }
 
     /// <summary>
-    /// Adds no copying of its own; the two wavelength arrays are not cloned here.
+    /// Copies the two wavelength arrays so the clone does not share them.
     /// </summary>
     protected override void CloneReferenceMembers()
     {
       base.CloneReferenceMembers();
+      if (broadbandWavelengths != null)
+        broadbandWavelengths = (double[])broadbandWavelengths.Clone();
+      if (ponWavelengths != null)
+        ponWavelengths = (double[])ponWavelengths.Clone();
     }
 
     public virtual double[] BroadbandWavelengths
