@@ -690,10 +690,10 @@ namespace Ralsanex.Otdr.PowerMeter
 		internal static void WaitForSingleObjectException(IntPtr handle, int timeout)
 		{
 			int retVal = WaitForSingleObject(handle, timeout);
-			// Any result other than WAIT_OBJECT_0 (0) throws, including a timeout and an abandoned
-			// mutex. On a timeout no Win32 error is set, so the HRESULT may not describe the real
-			// cause.
-			if (retVal != 0)
+			// WAIT_OBJECT_0 (0) and WAIT_ABANDONED (0x80) both give ownership; any other result
+			// throws, including a timeout. On a timeout no Win32 error is set, so the HRESULT may
+			// not describe the real cause.
+			if (retVal != 0 && retVal != 0x80)
 			{
 				int hr = Marshal.GetHRForLastWin32Error();
 				Marshal.ThrowExceptionForHR(hr);
