@@ -290,7 +290,7 @@ namespace Ralsanex.Otdr.PowerMeter
                     if (numberOfScriptExecution != 0)
                     {
                         ++numberOfExecutionRemaining;
-                        stopScript = (numberOfExecutionRemaining == numberOfScriptExecution);
+                        stopScript = stopScript || (numberOfExecutionRemaining == numberOfScriptExecution);
                     }
 				}while (!stopScript);
 			}
