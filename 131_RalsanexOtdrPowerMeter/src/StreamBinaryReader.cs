@@ -10,8 +10,8 @@ namespace Ralsanex.Otdr.PowerMeter
 		{}
 
 		/// <summary>
-		/// Reads bytes up to a NUL terminator and drops it. The buffer is fixed at 64, so a string
-		/// of 64 or more characters without an earlier NUL overflows it and throws.
+		/// Reads bytes up to a NUL terminator and drops it. The buffer starts at 64 and grows
+		/// as needed for longer strings.
 		/// </summary>
 		public override String ReadString()
 		{
@@ -19,6 +19,8 @@ namespace Ralsanex.Otdr.PowerMeter
 			int index = 0;
 			do
 			{
+				if (index == data.Length)
+					Array.Resize(ref data, data.Length * 2);
 				data[index] = base.ReadByte();
 				index++;
 			}
