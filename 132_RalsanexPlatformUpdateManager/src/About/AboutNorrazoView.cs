@@ -81,6 +81,7 @@ namespace Ralsanex.Platform.UpdateManager.About
             // new form and builder.
             m_EULAForm.ShowDialog();
             m_EULAForm.Close();
+            m_EULAForm.Dispose();
             m_EULAForm = null;
             m_builder = null;
         }
