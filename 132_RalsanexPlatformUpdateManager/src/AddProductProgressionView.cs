@@ -158,9 +158,9 @@ namespace Ralsanex.Platform.UpdateManager
     /// </summary>
     private void FillTheGrid()
     {
-      // newProductList is never cleared, so loading the page again adds SelectedProductList to the
-      // earlier entries, while the grid is rebuilt from scratch.
+      // newProductList and the grid are both rebuilt from scratch each time the page is loaded.
       this.m_dataGridAddProgression.Rows.Clear();
+      this.newProductList.Clear();
       this.newProductList.AddRange(this.productWizardService.SelectedProductList);
 
       foreach (IProductSetupAction singleProduct in this.newProductList)
@@ -584,13 +584,14 @@ namespace Ralsanex.Platform.UpdateManager
     private void m_timer_Tick(object sender, EventArgs e)
     {
       this.m_timer.Enabled = false;
+      this.serviceStartResult = null;
       
       // ProductActions returns early on failure or on a confirmed cancel, so the service-start and
       // licence steps below still run after an aborted or failed run.
       this.ProductActions();
 
-      // The constructor assigns serviceStartResult, and DorlerexServiceStart replaces it with the
-      // service's return value, so the else branch runs only if that call returned null.
+      // serviceStartResult is cleared before the run and set only by DorlerexServiceStart, so the
+      // else branch runs when the services were not started during the run.
       if (this.serviceStartResult != null)
       {
         if (this.serviceStartResult.IsOperationFailed == true)
