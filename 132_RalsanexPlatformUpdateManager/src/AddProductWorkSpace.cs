@@ -278,9 +278,10 @@ namespace Ralsanex.Platform.UpdateManager
                 {
                     // Here there are several baselines, or one that does not match the current
                     // version. Count how many of them actually offer products. If at most one
-                    // does, the first baseline is chosen and selection is skipped. Note that this
-                    // picks ibaseLines[0], not necessarily the one that has products.
+                    // does, the baseline that offers products (or the first baseline when none
+                    // does) is chosen and selection is skipped.
                     int count = 0;
+                    IBaseLineInformation productBaseLine = ibaseLines[0];
 
                     // verify whether there is a single (or) two Base Line or More
                     foreach (IBaseLineInformation iBaseLine in ibaseLines)
@@ -294,14 +295,15 @@ namespace Ralsanex.Platform.UpdateManager
                         if (ProductInfo.Length > 0)
                         {
                             count++;
+                            productBaseLine = iBaseLine;
                         }
                     }
 
                     // single Baseline is frequestly used 
                     if (count <= 1)
                     {
-                        productWizardService.SelectedBaseLineInfo.BaseLineVersion = ibaseLines[0].BaseLineVersion;
-                        productWizardService.SelectedBaseLineInfo.BaseLineSPON = ibaseLines[0].BaseLineSPON;
+                        productWizardService.SelectedBaseLineInfo.BaseLineVersion = productBaseLine.BaseLineVersion;
+                        productWizardService.SelectedBaseLineInfo.BaseLineSPON = productBaseLine.BaseLineSPON;
                         m_btnNext_Click(this, EventArgs.Empty);
                         return 1;
                     }
