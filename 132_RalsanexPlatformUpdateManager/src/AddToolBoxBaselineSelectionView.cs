@@ -153,6 +153,9 @@ namespace Ralsanex.Platform.UpdateManager {
             else {
                 // If this text matches no item, SelectedItem leaves the selection unchanged.
                 m_cbToolboxBaselineVersion.SelectedItem = globalSettingService.CurrentBaseLine.BaseLineSPON + @" " + globalSettingService.CurrentBaseLine.BaseLineVersion;
+                if (m_cbToolboxBaselineVersion.SelectedIndex < 0 && m_cbToolboxBaselineVersion.Items.Count > 0) {
+                    m_cbToolboxBaselineVersion.SelectedIndex = 0;
+                }
             }
         }
         #endregion
@@ -164,8 +167,7 @@ namespace Ralsanex.Platform.UpdateManager {
         /// </summary>
         private void m_cbToolboxBaselineVersion_SelectedIndexChanged(object sender, EventArgs e) {
             productWizardService.BaselineName = m_cbToolboxBaselineVersion.Text;
-            if (m_cbToolboxBaselineVersion.Text != null) {
-                // Text is never null for a ComboBox, so this runs even at SelectedIndex -1.
+            if (m_cbToolboxBaselineVersion.SelectedIndex >= 0) {
                 productWizardService.SelectedBaseLineInfo.BaseLineVersion = m_lstCombo[m_cbToolboxBaselineVersion.SelectedIndex];
                 productWizardService.SelectedBaseLineInfo.BaseLineSPON = m_lstComboBaseLine[m_cbToolboxBaselineVersion.SelectedIndex];
             }
@@ -224,10 +226,8 @@ namespace Ralsanex.Platform.UpdateManager {
             m_builder = null;
 
             IntializeBaselineSelectionView();
-            INewProducts newProducts = NewProductsWrapper.GetInstance();
-            IBaseLineInformation[] baseLineInformation = newProducts.GetBaseLinesNewProducts();
-            // Next stays enabled only while at least one baseline with new products is reported.
-            if (baseLineInformation.Length < 1 || baseLineInformation == null) {
+            // Next stays enabled only while at least one baseline with new products is listed.
+            if (m_cbToolboxBaselineVersion.Items.Count < 1) {
                 productWizardService.UpdateNextButton(false);
             }
             else {

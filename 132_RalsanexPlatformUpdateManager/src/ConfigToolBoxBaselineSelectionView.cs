@@ -102,8 +102,12 @@ namespace Ralsanex.Platform.UpdateManager
             else
             {
                 // Restores the earlier choice by matching the stored display text against the
-                // items. If no item equals it, nothing is selected.
+                // items. If no item equals it, the first entry is selected.
                 this.m_cbToolboxBaselineVersion.SelectedItem = this.productWizardService.BaselineName;
+                if (this.m_cbToolboxBaselineVersion.SelectedIndex < 0 && this.m_cbToolboxBaselineVersion.Items.Count > 0)
+                {
+                    this.m_cbToolboxBaselineVersion.SelectedIndex = 0;
+                }
             }
 
         }
@@ -114,7 +118,7 @@ namespace Ralsanex.Platform.UpdateManager
             // Writes the display text as BaselineName first, then the matching version from the
             // parallel list.
             this.productWizardService.BaselineName = this.m_cbToolboxBaselineVersion.Text;
-            if (this.m_cbToolboxBaselineVersion.Text != null)
+            if (this.m_cbToolboxBaselineVersion.SelectedIndex >= 0)
             {
                 this.productWizardService.SelectedBaseLineInfo.BaseLineVersion = this.m_lstCombo[this.m_cbToolboxBaselineVersion.SelectedIndex];
             }
