@@ -114,6 +114,9 @@ namespace Ralsanex.Platform.UpdateManager
                     if (!LoggeduinUser)
                     {
                         Marshal.GetLastWin32Error();
+                        MessageBox.Show(Resources.Message_TestConnectionFail, Resources.Message_AuthenticationMessageHeader,
+                            MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        return;
                     }
                     else
                     {
@@ -143,7 +146,7 @@ namespace Ralsanex.Platform.UpdateManager
                         settingsMgr.Domain = globalSettingService.DomainName;
                         // Close does not leave this handler. Execution goes on to the settings
                         // writes below, so the entered credentials are stored on every path that
-                        // gets past the blank check, whether or not logon succeeded.
+                        // gets past the blank check, except a rejected logon, which returns early.
                         Close();
                     }
                 }
