@@ -65,7 +65,7 @@ namespace Ralsanex.Platform.UpdateManager
 
                         listOfProducts = ManageConfigurationDataModel.ProductInformationList.ToArray();
                         // ToArray never returns null, so only the length check matters. With an
-                        // empty selection no text is set and the box keeps its previous content.
+                        // empty selection the not-selected message is shown and Next is disabled.
                         if (listOfProducts != null && listOfProducts.Length > 0)
                         {
                             // The installed product set is fetched from a remoting object over
@@ -163,6 +163,20 @@ namespace Ralsanex.Platform.UpdateManager
                             else
                             {
                                 m_tbAction.Text = Properties.Resources.ConfirmationView_Product_NotSelected;
+                            }
+                        }
+                        else
+                        {
+                            m_tbAction.Text = Properties.Resources.ConfirmationView_Product_NotSelected;
+                            if (Parent != null)
+                            {
+                                foreach (Control cntrl in Parent.Parent.Controls)
+                                {
+                                    if (cntrl.Name == "m_btnNext")
+                                    {
+                                        cntrl.Enabled = false;
+                                    }
+                                }
                             }
                         }
                     }
