@@ -197,27 +197,31 @@ namespace Ralsanex.Platform.UpdateManager
                             return;
                         }
                     }
-                        var save = new SaveFileDialog { AddExtension = true, Filter = UpdateManagerConstants.CompressFileFilter };
-                    DialogResult result = save.ShowDialog();
-                    if (result != DialogResult.OK)
+                    using (var save = new SaveFileDialog { AddExtension = true, Filter = UpdateManagerConstants.CompressFileFilter })
                     {
-                        return;
-                    }
-                    // The dialog is shown again until the file name contains ".umc". Only Cancel
-                    // ends the loop, and any other non-OK result reopens the dialog.
-                    while (true)
-                    {
-                        if (save.FileName.Contains(".umc"))
-                            break;
-                        result = save.ShowDialog();
-                        if (result == DialogResult.Cancel)
+                        DialogResult result = save.ShowDialog();
+                        if (result != DialogResult.OK)
                         {
                             return;
                         }
-                    }
+                        // The dialog is shown again until the file name contains ".umc". Only Cancel
+                        // ends the loop, and any other non-OK result reopens the dialog.
+                        while (true)
+                        {
+                            if (save.FileName.Contains(".umc"))
+                                break;
+                            result = save.ShowDialog();
+                            if (result == DialogResult.Cancel)
+                            {
+                                return;
+                            }
+                        }
 
-                    var exportConfig = new ManageConfiguration();
-                    bool bexport = exportConfig.ExportConfiguration(save.FileName, ManageConfigurationDataModel.ConfigurationSelected, ManageConfigurationDataModel.IsIncludePackageSelected);
+                        var exportConfig = new ManageConfiguration();
+                        bool bexport = exportConfig.ExportConfiguration(save.FileName, ManageConfigurationDataModel.ConfigurationSelected, ManageConfigurationDataModel.IsIncludePackageSelected);
+                        m_tbFinishStatus.Text = ManageConfigurationDataModel.ConfigurationSelected + " " +
+                                                (bexport ? "exported to " + save.FileName : "export failed");
+                    }
 
                     break;
             }
