@@ -359,6 +359,8 @@ namespace Ralsanex.Platform.UpdateManager
                     // are left as they are.
                     if (Arr.Length > 0)
                     {
+                        ManageConfigurationDataModel.ProductInformationList.Clear();
+                        ManageConfigurationDataModel.ProductInformationList.AddRange(Arr);
                         m_dataGridProductSelection.Rows.Clear();
                         foreach (IProductInformation p in Arr)
                         {
@@ -385,6 +387,7 @@ namespace Ralsanex.Platform.UpdateManager
                     }
                 }
             }
+            this.m_popupImportConfigurationForm.Dispose();
             this.m_popupImportConfigurationForm = null;
             this.m_builder = null;
         }
