@@ -642,7 +642,7 @@ namespace Ralsanex.Platform.UpdateManager
             // serviceResult comes from the last StartDorlerexService call, whether that was the
             // normal restart or the one in AbortInstallation. A failed restart is reported on top
             // of the product outcome.
-            if (this.serviceResult.IsOperationFailed)
+            if (this.serviceResult != null && this.serviceResult.IsOperationFailed)
             {
                 this.productWizardService.StartDorlerexServices.ServiceResultFail = true;
                 this.productWizardService.StartDorlerexServices.OperationMessage = this.serviceResult.FailedServiceName;
