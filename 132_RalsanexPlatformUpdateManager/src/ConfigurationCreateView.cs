@@ -106,10 +106,11 @@ namespace Ralsanex.Platform.UpdateManager
         {
             m_txtEditConfiguration.Text = m_txtEditConfiguration.Text.Trim();
 
-            // An empty name clears the stored selection but leaves the Next button as it was.
+            // An empty name clears the stored selection and disables the Next button.
             if (m_txtEditConfiguration.Text == string.Empty)
             {
                 ManageConfigurationDataModel.ConfigurationSelected = null;
+                productWizardService.UpdateNextButton(false);
                 return;
             }
 
