@@ -231,13 +231,13 @@ namespace Ralsanex.Platform.UpdateManager
                 return;
             }
 
-            // Names are compared case-insensitively against every row. With a single row, no
-            // duplicate check is done.
+            // Names are compared case-insensitively against every row except the one being
+            // renamed. With a single row, no duplicate check is done.
             if (m_lstConfigurationName.Items.Count > 1)
             {
                 foreach (string listitem in m_lstConfigurationName.Items)
                 {
-                    if (string.Compare(listitem, m_txtEditConfiguration.Text, true) == 0)
+                    if (listitem != m_OriginalName && string.Compare(listitem, m_txtEditConfiguration.Text, true) == 0)
                     {
                         MessageBox.Show("Please Select a Unique Name for New Configuration"
                             , "New Configuration", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -288,6 +288,7 @@ namespace Ralsanex.Platform.UpdateManager
             m_txtEditConfiguration.Visible = false;
             productWizardService.UpdateNextButton(true);
             m_btnDelete.Enabled = true;
+            m_txtEditConfiguration.Leave += new System.EventHandler(this.m_txtNewConfiguration_Leave);
         }
 
         private void m_txtNewConfiguration_KeyPress(object sender, KeyPressEventArgs e)
@@ -414,8 +415,8 @@ namespace Ralsanex.Platform.UpdateManager
 
         private void m_lstConfigurationName_MouseClick(object sender, MouseEventArgs e)
         {
-            // A click on the row that is already selected keeps the previous edit position.
-            if (m_lstConfigurationName.SelectedItem == null || m_lstConfigurationName.SelectedItem.ToString() == ManageConfigurationDataModel.ConfigurationSelected)
+            // A click with no row selected keeps the previous edit position.
+            if (m_lstConfigurationName.SelectedItem == null)
             {
                 return;
             }
