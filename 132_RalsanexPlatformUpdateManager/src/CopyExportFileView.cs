@@ -96,7 +96,7 @@ namespace Ralsanex.Platform.UpdateManager
 			// This array keeps the length and positions of the full product list, and unmarked
 			// products leave null slots. With three products and only the second marked, it holds
 			// null, p, null.
-			ProductInformation[] marketProductList = new ProductInformation[productList.Length];
+			ProductInformation[] marketProductList = new ProductInformation[productList != null ? productList.Length : 0];
 			if (productList != null)
 			{
 				long index = 0;
