@@ -47,6 +47,7 @@ namespace Ralsanex.Platform.UpdateManager {
             printDialog.Document = m_printDocument;
             System.Windows.Forms.DialogResult result = printDialog.ShowDialog();
             if (result == System.Windows.Forms.DialogResult.OK) {
+                checkPrint = 0;
                 m_printDocument.Print();
             }
         }
@@ -65,9 +66,11 @@ namespace Ralsanex.Platform.UpdateManager {
             // another page is needed.
             if (checkPrint < rtbControl.TextLength) {
                 e.HasMorePages = true;
+                rtbControl.Dispose();
                 return;
             }
             e.HasMorePages = false;
+            rtbControl.Dispose();
         }
         #endregion
         

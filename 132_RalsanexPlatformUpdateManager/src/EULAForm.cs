@@ -106,6 +106,7 @@ namespace Ralsanex.Platform.UpdateManager
 			PrintDialog1.Document = m_printDocument;
 			if (PrintDialog1.ShowDialog() == DialogResult.OK)
 			{
+			  checkPrint = 0;
 			  m_printDocument.Print();
 			}
 		}
@@ -145,6 +146,7 @@ namespace Ralsanex.Platform.UpdateManager
             {
                 e.HasMorePages = false;
             }
+            rtbPrint.Dispose();
         }
 		#region Clean-up
 
@@ -227,7 +229,7 @@ namespace Ralsanex.Platform.UpdateManager
             this.m_btnPrint.ControlID = null;
             this.m_btnPrint.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnPrint.ImageMargins = new System.Drawing.Printing.Margins(0, 0, 0, 0);
-            if (XMLProductInformation.DeviceType == UpdateManagerConstants.DeviceFTB200v2)
+            if (XMLProductInformation.DeviceType == UpdateManagerConstants.DeviceFTB200v2 || XMLProductInformation.DeviceType == UpdateManagerConstants.DeviceFTB1)
             {
                 this.m_btnPrint.Location = new System.Drawing.Point(300, 360);
             }

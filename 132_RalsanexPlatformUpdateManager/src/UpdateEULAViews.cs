@@ -81,10 +81,12 @@ namespace Ralsanex.Platform.UpdateManager
             if (checkPrint < m_richTxtBox.TextLength)
             {
                 e.HasMorePages = true;
+                m_richTxtBox.Dispose();
                 return;
             }
             else
                 e.HasMorePages = false;
+            m_richTxtBox.Dispose();
         }
         #endregion m_printDocument_PrintPage
 

@@ -73,6 +73,7 @@ namespace Ralsanex.Platform.UpdateManager.License
             {
                 e.HasMorePages = false;
             }
+            richTextBoxPrintCtrl.Dispose();
         }
 
         /// <summary>
