@@ -61,7 +61,9 @@ namespace Ralsanex.Platform.UpdateManager
                     // file.
                     processStartInfo.FileName = executableFileInfo.DirectoryName + "\\FTB-Care.exe";
 
-                    Process.Start(processStartInfo);
+                    using (Process.Start(processStartInfo))
+                    {
+                    }
                 }
                 catch (Exception)
                 {
