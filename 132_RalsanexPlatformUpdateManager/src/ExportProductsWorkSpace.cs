@@ -275,8 +275,14 @@ namespace Ralsanex.Platform.UpdateManager
 						// loads, because loading that page runs the export.
 						m_lblWizardStep.Text = Properties.Resources.ProgressionView_OperationCompleted;
 						WorkContext.Services.GetService<IMainFormService>(ApplicationServices.MainFormService).GetMainForm().Cursor = Cursors.WaitCursor;
-						m_workspaceBuilder.Controller.LoadView(m_listViewID[CopyExportFileView]);
-						WorkContext.Services.GetService<IMainFormService>(ApplicationServices.MainFormService).GetMainForm().Cursor = Cursors.Default;
+						try
+						{
+							m_workspaceBuilder.Controller.LoadView(m_listViewID[CopyExportFileView]);
+						}
+						finally
+						{
+							WorkContext.Services.GetService<IMainFormService>(ApplicationServices.MainFormService).GetMainForm().Cursor = Cursors.Default;
+						}
 					}
 					else
 					{
