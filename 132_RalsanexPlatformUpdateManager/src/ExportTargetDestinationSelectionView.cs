@@ -72,33 +72,35 @@ namespace Ralsanex.Platform.UpdateManager
 		/// <param name="e">This is the event arguments class</param>
 		private void m_btnBrowse_Click(object sender, EventArgs e)
 		{
-			SaveFileDialog fileSaveDialog = new SaveFileDialog();
-			fileSaveDialog.Filter = UpdateManagerConstants.CompressFileFilter;
-			fileSaveDialog.AddExtension = true;
-			DialogResult res = fileSaveDialog.ShowDialog();
-			if (res == DialogResult.OK)
+			using (SaveFileDialog fileSaveDialog = new SaveFileDialog())
 			{
-				// The dialog reopens until the chosen name contains ".umc". Cancel on a repeated
-				// dialog returns and leaves the model and the text box as they were.
-				while (true)
+				fileSaveDialog.Filter = UpdateManagerConstants.CompressFileFilter;
+				fileSaveDialog.AddExtension = true;
+				DialogResult res = fileSaveDialog.ShowDialog();
+				if (res == DialogResult.OK)
 				{
-					if (fileSaveDialog.FileName.Contains(".umc"))
+					// The dialog reopens until the chosen name contains ".umc". Cancel on a repeated
+					// dialog returns and leaves the model and the text box as they were.
+					while (true)
 					{
-						break;
+						if (fileSaveDialog.FileName.Contains(".umc"))
+						{
+							break;
+						}
+						res = fileSaveDialog.ShowDialog();
+						if (res == DialogResult.Cancel)
+						{
+							return;
+						}
 					}
-					res = fileSaveDialog.ShowDialog();
-					if (res == DialogResult.Cancel)
-					{
-						return;
-					}
+					string filename = fileSaveDialog.FileName;
+					string fullFileName = ExtractFileName(filename);
+					// The data model gets the name derived from the baseline, while the text box shows
+					// the full path the user picked.
+					ManageConfigurationDataModel.ExportFileName = fullFileName;
+					// Setting the text raises TextChanged, which turns on the Next button.
+					m_tbFileName.Text = fileSaveDialog.FileName;
 				}
-				string filename = fileSaveDialog.FileName;
-				string fullFileName = ExtractFileName(filename);
-				// The data model gets the name derived from the baseline, while the text box shows
-				// the full path the user picked.
-				ManageConfigurationDataModel.ExportFileName = fullFileName;
-				// Setting the text raises TextChanged, which turns on the Next button.
-				m_tbFileName.Text = fileSaveDialog.FileName;
 			}
 		}
 
