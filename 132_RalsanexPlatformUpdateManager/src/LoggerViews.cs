@@ -35,7 +35,7 @@ namespace Ralsanex.Platform.UpdateManager
         protected override void OnLoad(EventArgs e)
         {
             globalSettingService = this.WorkContext.Services.GetService<IAppGlobalSettingService>(UpdateManagerUIConstants.ServiceNames.AppGlobalSettingService);
-            // The handler is added on each load and is never removed in the code shown.
+            // The handler is added on each load and is removed in Dispose.
             globalSettingService.RefreshLoggerView += new EventHandler(globalSettingService_RefreshLoggerView);
             this.RefreshDataGridLogger();
             base.OnLoad(e);
@@ -84,6 +84,10 @@ namespace Ralsanex.Platform.UpdateManager
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (globalSettingService != null))
+            {
+                globalSettingService.RefreshLoggerView -= new EventHandler(globalSettingService_RefreshLoggerView);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
