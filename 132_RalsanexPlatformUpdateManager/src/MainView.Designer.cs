@@ -137,7 +137,7 @@ namespace Ralsanex.Platform.UpdateManager
             this.m_lblCurrentToolbox.Name = "m_lblCurrentToolbox";
             this.m_lblCurrentToolbox.Visible = true;
             this.m_lblCurrentToolbox.Size = new System.Drawing.Size(133, 20);
-            this.m_lblCurrentBaseline.TextAlign = System.Drawing.ContentAlignment.BottomRight;
+            this.m_lblCurrentToolbox.TextAlign = System.Drawing.ContentAlignment.BottomRight;
             // 
             // m_productName
             // 
