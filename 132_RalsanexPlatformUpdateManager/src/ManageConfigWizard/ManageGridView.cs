@@ -123,9 +123,9 @@ namespace Ralsanex.Platform.UpdateManager.ManageConfigWizard
                         {
                             pro.IsProductSelectedForManageConfig = true;
                             currentProduct.isProductMarked = true;
-                            // Only a parent with children needs its group reset. A top parent row
-                            // with NoOfChilds 0 already stands alone.
-                            if ((pro.NodeType == ManageProductInformationNodeType.ParentType) && (pro.NoOfChilds > 0))
+                            // A child row, or a parent with children, needs its group reset. A top
+                            // parent row with NoOfChilds 0 already stands alone.
+                            if ((pro.NodeType == ManageProductInformationNodeType.ChildType) || ((pro.NodeType == ManageProductInformationNodeType.ParentType) && (pro.NoOfChilds > 0)))
                             {
                                 int parID = pro.ParentID;
                                 int startpoint = pro.ParentID;
