@@ -50,16 +50,25 @@ namespace Ralsanex.Platform.UpdateManager
             if (arguments != null)
             {
                 // The first argument must exist and be non-null. Its text becomes the selected
-                // configuration once the dialog has returned.
+                // configuration, and the wizard is moved on to it before the dialog is shown, as
+                // the workspace does for an import.
                 string exportFileName = arguments[0].ToString();
-                //Execute
-                Execute();
+                if (m_builder == null)
+                {
+                    m_builder = new DeckWorkspaceBuilder(new ViewID(typeof(DeckWorkspace), new ViewContext("Popup")), false, false);
+                }
+                if (m_manageconfig == null)
+                {
+                    m_manageconfig = new ManageConfigWorkSpace(WorkContext, m_builder);
+                }
                 //set path to import from
                 ManageConfigurationDataModel.ConfigurationType = ManageConfigurationType.LoadConfiguration;
                 ManageConfigurationDataModel.ConfigurationSelected = exportFileName;
 
                 m_manageconfig.m_btnNext_Click(this, EventArgs.Empty);
                 m_manageconfig.m_btnNext_Click(this, EventArgs.Empty);
+                //Execute
+                Execute();
             }
         }
 
