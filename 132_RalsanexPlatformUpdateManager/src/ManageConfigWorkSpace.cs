@@ -234,6 +234,8 @@ namespace Ralsanex.Platform.UpdateManager
 				// added, so this removes the earlier subscription.
 				productWizardService.ClickNext -= new EventHandler(ManageConfigurationDataModel_ClickNext);
 				productWizardService.UpdateCompletion -= new EventHandler<UpdateCompletionStatuseventArg>(ManageConfigurationDataModel_UpdateCompletion);
+				productWizardService.NextButtonStatus -= new EnableButtonDelegate(productWizardService_NextButtonStatus);
+				productWizardService.BackButtonStatus -= new EnableButtonDelegate(productWizardService_BackButtonStatus);
 				// Released as the constructor registered it, so that the next run can register its own.
 				this.WorkContext.Services.UnregisterService(UpdateManagerUIConstants.ServiceNames.ManageConfigurationService);
 
@@ -283,6 +285,7 @@ namespace Ralsanex.Platform.UpdateManager
 							m_btnCancel.Text = Resources.Button_Cancel;
 							// The view reports through NextButtonStatus when Next may be enabled.
 							// Next stays disabled until then.
+							productWizardService.NextButtonStatus -= new EnableButtonDelegate(productWizardService_NextButtonStatus);
 							productWizardService.NextButtonStatus += new EnableButtonDelegate(productWizardService_NextButtonStatus);
 							m_btnBack.Enabled = true;
 							m_currentWizardView = m_currentWizardView + 1;
@@ -293,6 +296,7 @@ namespace Ralsanex.Platform.UpdateManager
 						{
 							m_btnNext.Enabled = false;
 							m_btnCancel.Text = Resources.FinishView_Finish;
+							productWizardService.NextButtonStatus -= new EnableButtonDelegate(productWizardService_NextButtonStatus);
 							productWizardService.NextButtonStatus += new EnableButtonDelegate(productWizardService_NextButtonStatus);
 							m_btnBack.Enabled = true;
 							m_currentWizardView = m_currentWizardView + 1;
@@ -393,7 +397,9 @@ namespace Ralsanex.Platform.UpdateManager
 								m_workspaceBuilder.Controller.LoadView(m_listViewID[ConfigConfirmation]);
 								m_currentWizardView = ConfigConfirmation;
 								m_lblWizardStep.Text = Resources.General_Summary;
+								productWizardService.NextButtonStatus -= new EnableButtonDelegate(productWizardService_NextButtonStatus);
 								productWizardService.NextButtonStatus += new EnableButtonDelegate(productWizardService_NextButtonStatus);
+								productWizardService.BackButtonStatus -= new EnableButtonDelegate(productWizardService_BackButtonStatus);
 								productWizardService.BackButtonStatus += new EnableButtonDelegate(productWizardService_BackButtonStatus);
 								break;
 							case ManageConfigurationType.EditConfiguration:
@@ -445,6 +451,7 @@ namespace Ralsanex.Platform.UpdateManager
 					}
 					else
 					{
+                        productWizardService.NextButtonStatus -= new EnableButtonDelegate(productWizardService_NextButtonStatus);
                         productWizardService.NextButtonStatus += new EnableButtonDelegate(productWizardService_NextButtonStatus);
                         m_workspaceBuilder.Controller.LoadView(m_listViewID[ConfigurationCreate]);
                         m_currentWizardView = ConfigurationCreate;
@@ -583,6 +590,7 @@ namespace Ralsanex.Platform.UpdateManager
 						m_btnNext.Text = Resources.Button_Next;
 						m_btnNext.Enabled = false;
 						m_currentWizardView = ConfigurationSelection;
+						productWizardService.NextButtonStatus -= new EnableButtonDelegate(productWizardService_NextButtonStatus);
 						productWizardService.NextButtonStatus += new EnableButtonDelegate(productWizardService_NextButtonStatus);
 						m_workspaceBuilder.Controller.LoadView(m_listViewID[ConfigurationSelection]);
 					}
