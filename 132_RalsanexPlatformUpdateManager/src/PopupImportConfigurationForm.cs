@@ -41,6 +41,7 @@ namespace Ralsanex.Platform.UpdateManager
             // Lets the form see F1 even when a control inside the workspace has focus.
             this.KeyPreview = true;
             KeyUp += new KeyEventHandler(PopupImportConfigurationForm_KeyUp);
+            FormClosed += new FormClosedEventHandler(PopupImportConfigurationForm_FormClosed);
         }
 
         IAppGlobalSettingService globalSettingService;
@@ -53,6 +54,11 @@ namespace Ralsanex.Platform.UpdateManager
             m_btnOk.Enabled = true;
         }
         
+
+        private void PopupImportConfigurationForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            globalSettingService.ImportConfigurationEnableOK -= new EventHandler(globalSettingService_ImportConfigurationEnableOK);
+        }
 
         void PopupImportConfigurationForm_KeyUp(object sender, KeyEventArgs e)
         {
