@@ -21,6 +21,11 @@ namespace Ralsanex.Platform.UpdateManager
         /// it by row index, so it must stay the same length as the grid.
         /// </summary>
         List<Boolean> parrentCol;
+        /// <summary>
+        /// One entry per grid row, in row order, holding the index of that row's product in the
+        /// product list.
+        /// </summary>
+        List<int> rowProductIndex;
         private IProductWizardService productWizardService;
         
         public ProductRemovalSelectionView()
@@ -58,6 +63,7 @@ namespace Ralsanex.Platform.UpdateManager
             IProductInformation productInfo = null;
              IProductInformation parrentProduct = null;
              parrentCol = new List<Boolean>();
+             rowProductIndex = new List<int>();
             if (productList != null && productList.Length > 0)
             {
                 for (int index = 0; index < productList.Length; index++)
@@ -103,8 +109,7 @@ namespace Ralsanex.Platform.UpdateManager
                         }
                     }
                     // When a pack lookup returns null no row is added and no flag is recorded, so
-                    // from that point row indexes no longer match the product list indexes given
-                    // to SetProductSelection.
+                    // each row records the product list index that is given to SetProductSelection.
                     if (productInfo!=null)
                     {
                         if (productList[index].isProductMarked)
@@ -120,18 +125,20 @@ namespace Ralsanex.Platform.UpdateManager
                                 m_dataGridRemoveSelection.Rows.Add(new Object[] { Resources.CheckboxSelected, productInfo.DisplaySPON(), productInfo.ProductVersion.GetMajorMinorVersion() });
                             }
                            
+                            rowProductIndex.Add(index);
                             parrentCol.Add(true);
                         }
                         else
                         {
                             if (productInfo.SPPackageType == PackageType.ProductPack && productInfo.NSIdentificationNumber == null)
                             {
-                                m_dataGridRemoveSelection.Rows.Add(new Object[] { Resources.CheckboxNot_Selected, productList[index].SPON,productInfo.ProductVersion.GetMajorMinorVersion()});
+                                m_dataGridRemoveSelection.Rows.Add(new Object[] { Resources.CheckboxNot_Selected, productInfo.SPON,productInfo.ProductVersion.GetMajorMinorVersion()});
                             }
                             else
                             {
                                 m_dataGridRemoveSelection.Rows.Add(new Object[] { Resources.CheckboxNot_Selected, productInfo.DisplaySPON(), productInfo.ProductVersion.GetMajorMinorVersion() });
                             }
+                            rowProductIndex.Add(index);
                             parrentCol.Add(false);
                         }
                     }
@@ -172,7 +179,7 @@ namespace Ralsanex.Platform.UpdateManager
                 {
                     productWizardService.AllProductsSelected = true;
                     m_dataGridRemoveSelection.Rows[i].Cells[0].Value = Resources.CheckboxSelected;
-                    productWizardService.SetProductSelection(i, true);
+                    productWizardService.SetProductSelection(rowProductIndex[i], true);
                     parrentCol.Add(true);
 
                 }
@@ -184,7 +191,7 @@ namespace Ralsanex.Platform.UpdateManager
                     productWizardService.AllProductsSelected = false;
                     
                     m_dataGridRemoveSelection.Rows[i].Cells[0].Value = Resources.CheckboxNot_Selected;
-                    productWizardService.SetProductSelection(i, false);
+                    productWizardService.SetProductSelection(rowProductIndex[i], false);
                     parrentCol.Add(false);
 
 
@@ -208,7 +215,7 @@ namespace Ralsanex.Platform.UpdateManager
                 }
                 parrentCol[e.RowIndex] = !parrentCol[e.RowIndex];
 
-                productWizardService.SetProductSelection(e.RowIndex, parrentCol[e.RowIndex]);
+                productWizardService.SetProductSelection(rowProductIndex[e.RowIndex], parrentCol[e.RowIndex]);
                 // Unticking a row clears select-all; the handler is detached first so that
                 // clearing the box does not also untick every other row.
                 if (!parrentCol[e.RowIndex])
