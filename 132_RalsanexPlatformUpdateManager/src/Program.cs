@@ -102,11 +102,15 @@ namespace Ralsanex.Platform.UpdateManager {
                 //If there is nhot possible to star the service, log the error and show the messahe.
                 Ralsanex.Kernos.UI.Framework.Controls.MessageBox.Show(Resources.ServiceMessage + "\r\n" + Resources.ServiceMessage1, Resources.Application_Error, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Error);
                 // Creating an event source needs administrator rights. This runs before the role
-                // check, so for a non-administrator the logging itself can throw out of Main.
-                if (!EventLog.SourceExists(UpdateManagerUIConstants.DORLEREXUpdateManager)) {
-                    EventLog.CreateEventSource(UpdateManagerUIConstants.DORLEREXUpdateManager, Resources.Application);
+                // check, so for a non-administrator the logging is skipped when it fails.
+                try {
+                    if (!EventLog.SourceExists(UpdateManagerUIConstants.DORLEREXUpdateManager)) {
+                        EventLog.CreateEventSource(UpdateManagerUIConstants.DORLEREXUpdateManager, Resources.Application);
+                    }
+                    EventLog.WriteEntry(UpdateManagerUIConstants.DORLEREXUpdateManager, ex.Message, EventLogEntryType.Error);
                 }
-                EventLog.WriteEntry(UpdateManagerUIConstants.DORLEREXUpdateManager, ex.Message, EventLogEntryType.Error);
+                catch (Exception) {
+                }
                 // A service failure ends startup before the window is built.
                 return;
             }
@@ -219,15 +223,16 @@ namespace Ralsanex.Platform.UpdateManager {
         public static void AvsMain(IWorkContext workContext, string args) {
 
 
-            ServiceController myServiceController = new ServiceController();
-            // This entry point uses a literal service name and does not read
-            // UpdateManagerUIConstants. A start failure here is not caught and goes to the caller.
-            myServiceController.ServiceName = "UpdateManagerService";
-            ServiceControllerStatus myStatus = myServiceController.Status;
+            using (ServiceController myServiceController = new ServiceController()) {
+                // This entry point uses a literal service name and does not read
+                // UpdateManagerUIConstants. A start failure here is not caught and goes to the caller.
+                myServiceController.ServiceName = "UpdateManagerService";
+                ServiceControllerStatus myStatus = myServiceController.Status;
 
-            //See if can launch the service
-            if (myStatus != ServiceControllerStatus.Running) {
-                myServiceController.Start();
+                //See if can launch the service
+                if (myStatus != ServiceControllerStatus.Running) {
+                    myServiceController.Start();
+                }
             }
 
             // The caller's work context is reused here. There is no administrator check, no
