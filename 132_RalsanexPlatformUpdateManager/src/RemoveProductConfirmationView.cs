@@ -85,7 +85,7 @@ namespace Ralsanex.Platform.UpdateManager
 		                        dependedProducts.Append(Resources.RemoveWizard_RemoveConfirmationMessage3 + Environment.NewLine);
 		                        markedForRemoveFlag = false;
 		                    }
-		                                         dependedProducts.Append("- " + UpdateManagerUIConstants.GetFormattedProductNameForRemove(action.ProductInformation.SPON, action.ProductInformation.ProductVersion));
+		                                         dependedProducts.Append("- " + UpdateManagerUIConstants.GetFormattedProductNameForRemove((action.ProductInformation.NSIdentificationNumber != null) ? action.ProductInformation.DisplaySPON() : action.ProductInformation.SPON, action.ProductInformation.ProductVersion));
 		                }
                 else if (action.ProductAction == ProductActionStatus.Uninstall)
                 {
