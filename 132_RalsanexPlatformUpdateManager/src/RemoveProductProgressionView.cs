@@ -306,9 +306,12 @@ namespace Ralsanex.Platform.UpdateManager
                         ApplicationServices.MainFormService).GetMainForm().Cursor =
                                                             Cursors.Default;
 
-                // Services are restarted after the last product's removal, before its result is
-                // judged. A failure or cancel in an earlier product does not pass through here.
-                if (i == removeProductList.Count - 1)
+                // Services are restarted after the last product's removal, or after a failed or
+                // timed-out removal, before its result is judged. A cancel in an earlier product
+                // does not pass through here.
+                if (i == removeProductList.Count - 1 ||
+                    installResult.Result == SetupResult.Failed ||
+                    installResult.Result == SetupResult.TimeOut)
                 {
                     StartDorlerexService();
                 }
