@@ -31,12 +31,16 @@ namespace Ralsanex.Platform.UpdateManager.Services
         private bool cancelRequested = false;
 
         /// <summary>
-        /// Throws if availableProducts is null, as it is after ResetProductSelection or after
-        /// AvailableProductList is set to null. Unlike SetProductSelection and IsProductSelected,
-        /// it does not check for that.
+        /// Does nothing if availableProducts is null, as it is after ResetProductSelection or after
+        /// AvailableProductList is set to null. Like SetProductSelection and IsProductSelected,
+        /// it checks for that.
         /// </summary>
         public void ResetProductSelectStatus()
         {
+            if (availableProducts == null)
+            {
+                return;
+            }
             foreach (IProductInformation product in availableProducts)
             {
                 product.isProductMarked = false;
@@ -173,8 +177,8 @@ namespace Ralsanex.Platform.UpdateManager.Services
             {
                 return (this.availableProducts != null) ? this.availableProducts.ToArray() : null;
             }
-            // A null value leaves availableProducts null rather than empty. That makes
-            // ResetProductSelectStatus throw until a non-null list is assigned again.
+            // A null value leaves availableProducts null rather than empty. ResetProductSelectStatus
+            // then does nothing until a non-null list is assigned again.
             set
             {
                 this.availableProducts = new List<IProductInformation>();
