@@ -223,7 +223,7 @@ namespace Ralsanex.Platform.UpdateManager.UI.Controls
 		{
 			if ( registration == null )
 			{
-				throw new ArgumentNullException("Instance of IAvsControlRegistration cnannot be null.");
+				throw new ArgumentNullException("registration", "Instance of IAvsControlRegistration cannot be null.");
 			}
 
 			// A repeated Register is a no-op, so the control is registered once until Unregister.
