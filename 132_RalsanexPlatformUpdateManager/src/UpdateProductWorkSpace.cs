@@ -371,8 +371,8 @@ namespace Ralsanex.Platform.UpdateManager
                 m_btnNext.Enabled = false;
             }
 
-            // The Install caption is overwritten further down, because the product-pack check
-            // always resets Next's text unless the step is the EULA step with a product pack.
+            // The product-pack check further down resets Next's text on every step except the
+            // confirmation step, so the Install caption set here is kept.
             if (m_currentWizardView == 2)
                 m_btnNext.Text = Properties.Resources.Button_Install;
             else
@@ -394,7 +394,7 @@ namespace Ralsanex.Platform.UpdateManager
             }
             if (isProductPackPresent && m_currentWizardView == 3)
                 m_btnNext.Text = Properties.Resources.Eula_btnContinue;
-            else
+            else if (m_currentWizardView != 2)
                 m_btnNext.Text = Properties.Resources.Button_Next;
             if (m_currentWizardView == 5)
                 m_btnNext.Enabled = false;
