@@ -336,9 +336,9 @@ public partial class UpdateProgressionView : Page
                 }
                 WorkContext.Services.GetService<IMainFormService>(ApplicationServices.MainFormService).GetMainForm().Cursor = Cursors.Default;
 
-                // After the last package is installed, services are restarted before its result is
-                // checked, so they come back even if that install failed.
-                if (i == newProductList.Count - 1)
+                // After the last package, or after any failed install, services are restarted before
+                // the result is checked, so they come back even if that install failed.
+                if (i == newProductList.Count - 1 || installResult!.Result == SetupResult.Failed)
                 {
                     StartDorlerexService();
                 }
@@ -415,12 +415,12 @@ public partial class UpdateProgressionView : Page
                 m_dataGridUpdateProgression.Refresh();
                 WorkContext.Services.GetService<IMainFormService>(ApplicationServices.MainFormService).GetMainForm().Cursor = Cursors.Default;               
 
-                // Removal failures leave services stopped, because no restart is made on these
-                // paths.
+                // Removal failures restart the stopped services before ending the run.
                 if (installResult!.Result == SetupResult.Failed)
                 {
                     m_dataGridUpdateProgression.Rows[index].Cells[2].Value = Properties.Resources.ProgressionView_UninstallationFailMessage;
                     productWizardService!.SetProductFinishStatus(Properties.Resources.ProgressionView_RemoveFailMessage+" "+Properties.Resources.ProgressionView_UnknownError);
+                    StartDorlerexService();
                     AbortInstallation(index);                    
                     productWizardService.InstallationStatus = ActionStatus.OperationFailed;
                     productWizardService.FireUpdateCompletion(Properties.Resources.ManageConfig_InstallationFailedText, Properties.Resources.FinishView_Finish);
@@ -436,6 +436,7 @@ public partial class UpdateProgressionView : Page
                 else if (installResult.Result == SetupResult.RestartRequired)
                 {   
                 productWizardService!.SetProductFinishStatus(installResult.StatusMessage);
+                    StartDorlerexService();
                     m_dataGridUpdateProgression.Rows[index].Cells[2].Value = Properties.Resources.ProgressionView_UninstallationFailMessage;
                     m_dataGridUpdateProgression.Rows[index].Cells[3].Value = Properties.Resources.Failed;            
                     m_dataGridUpdateProgression.Refresh();
@@ -486,6 +487,10 @@ public partial class UpdateProgressionView : Page
         
         // Reached only when no failure or abort returned early. The success header is shown only
         // if the last processed action succeeded.
+        if (newProductList.Count == 0 || (newProductList[newProductList.Count - 1].ProductAction != ProductActionStatus.Install && newProductList[newProductList.Count - 1].ProductAction != ProductActionStatus.Reinstall))
+        {
+            StartDorlerexService();
+        }
         productWizardService!.CancelConfirmed = true;
         productWizardService.UpdateBackButton(false);
         if (productWizardService.InstallationStatus == ActionStatus.OperationSuccessfull)
