@@ -334,7 +334,7 @@ namespace Ralsanex.Platform.UpdateManager
             // last such baseline in the returned order.
             foreach (IBaseLineInformation infor in baseLineInfo)
             {
-                IProductInformation[] avilProductsList = updateProduct.GetAllSoftwareProductUpdates(globalSettingService.IsSettingsChanged, infor.BaseLineVersion, true);
+                IProductInformation[] avilProductsList = updateProduct.GetAllSoftwareProductUpdates(globalSettingService.ShowRecentProducts, infor.BaseLineVersion, true);
                 if (avilProductsList.Length > 0)
                 {
                     counter++;
