@@ -122,6 +122,10 @@ namespace Ralsanex.Platform.UpdateManager
                     else
                     {
                         m_cbToolboxBaselineVersion.SelectedItem = productWizardService.BaselineName;
+                        if (m_cbToolboxBaselineVersion.SelectedIndex < 0 && m_cbToolboxBaselineVersion.Items.Count > 0)
+                        {
+                            m_cbToolboxBaselineVersion.SelectedIndex = 0;
+                        }
                     }
                 }
             }
@@ -158,7 +162,7 @@ namespace Ralsanex.Platform.UpdateManager
         private void m_cbToolboxBaselineVersion_SelectedIndexChanged(object sender, EventArgs e)
         {
             productWizardService.BaselineName = m_cbToolboxBaselineVersion.Text;
-            if (m_cbToolboxBaselineVersion.Text != null)
+            if (m_cbToolboxBaselineVersion.SelectedIndex >= 0)
             {
                 productWizardService.SelectedBaseLineInfo.BaseLineSPON = m_lstComboBaseLine[m_cbToolboxBaselineVersion.SelectedIndex];
                 productWizardService.SelectedBaseLineInfo.BaseLineVersion = m_lstCombo[m_cbToolboxBaselineVersion.SelectedIndex];
@@ -192,11 +196,9 @@ namespace Ralsanex.Platform.UpdateManager
             m_builder = null;
             BaselineSelectionView();
             {
-                var service = UpdateProductsWrapper.GetInstance();
-                var baselines = service.GetBaseLinesForUpdates();
-                // Next depends on the full baseline list from the service, not on how many entries
-                // passed the update filter in FillToolBoxVersion.
-                if (baselines == null || baselines.Length < 1)
+                // Next stays enabled only while at least one baseline with product updates is
+                // listed.
+                if (m_cbToolboxBaselineVersion.Items.Count < 1)
                 {
                     productWizardService.UpdateNextButton(false);
                 }
