@@ -71,6 +71,11 @@ namespace Ralsanex.Kernos.ControlPanels.OptionsActivation
             // probed. The tabs and OK stay disabled until DetectionDone re-enables them on the UI
             // thread.
             detectThread = new Thread(new ThreadStart(ThreadDetection));
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
             detectThread.Start();
         }
 
@@ -80,13 +85,23 @@ namespace Ralsanex.Kernos.ControlPanels.OptionsActivation
             // optionsInformation is assigned on the worker thread but read only from DetectionDone
             // and later handlers. Invoke marshals to the UI thread, so those reads see the
             // finished object.
-            this.Invoke(new EventHandler(DetectionDone));
+            try
+            {
+                this.Invoke(new EventHandler(DetectionDone));
+            }
+            catch (InvalidOperationException)
+            {
+                if (!this.IsDisposed && this.IsHandleCreated)
+                {
+                    throw;
+                }
+            }
         }
 
         protected override void OnClosing(CancelEventArgs e)
         {
-            // Closing waits until the detection thread leaves the Running state, so DetectionDone
-            // cannot Invoke into a form that is being torn down.
+            // Closing waits until the detection thread leaves the Running state. An Invoke that
+            // reaches a form already torn down is ignored in ThreadDetection.
             while (detectThread.ThreadState == System.Threading.ThreadState.Running)
             {
                 Thread.Sleep(50);
@@ -425,6 +440,7 @@ namespace Ralsanex.Kernos.ControlPanels.OptionsActivation
             System.Drawing.Imaging.ImageAttributes imageAttribs =
                 new System.Drawing.Imaging.ImageAttributes();
             imageAttribs.SetColorKey(Color.Magenta, Color.Magenta);
+            imageAttribs.Dispose();
 
             if (moduleInformation == null)
             {
@@ -432,7 +448,7 @@ namespace Ralsanex.Kernos.ControlPanels.OptionsActivation
                 e.Graphics.DrawString(
                     mod.ToString(),
                     this.Font,
-                    new SolidBrush(Color.Black),
+                    Brushes.Black,
                     e.Bounds.X + 1,
                     e.Bounds.Height / 4 + e.Bounds.Y - 3);
             }
@@ -461,7 +477,7 @@ namespace Ralsanex.Kernos.ControlPanels.OptionsActivation
                 e.Graphics.DrawString(
                     moduleNameString,
                     this.Font,
-                    new SolidBrush(Color.Black),
+                    Brushes.Black,
                     e.Bounds.X + 1,
                     e.Bounds.Height / 4 + e.Bounds.Y - 3);
             }
@@ -504,6 +520,7 @@ namespace Ralsanex.Kernos.ControlPanels.OptionsActivation
             System.Drawing.Imaging.ImageAttributes imageAttribs =
                 new System.Drawing.Imaging.ImageAttributes();
             imageAttribs.SetColorKey(Color.Magenta, Color.Magenta);
+            imageAttribs.Dispose();
 
             // Status true draws the Installed icon and false draws NotInstalled. The text starts
             // at X+18, just right of the 16-pixel icon at X+2.
@@ -523,7 +540,7 @@ namespace Ralsanex.Kernos.ControlPanels.OptionsActivation
             e.Graphics.DrawString(
                 option.Name,
                 this.Font,
-                new SolidBrush(Color.Black),
+                Brushes.Black,
                 e.Bounds.X + 18,
                 e.Bounds.Height / 4 + e.Bounds.Y - 3);
 
@@ -565,6 +582,7 @@ namespace Ralsanex.Kernos.ControlPanels.OptionsActivation
             System.Drawing.Imaging.ImageAttributes imageAttribs =
                 new System.Drawing.Imaging.ImageAttributes();
             imageAttribs.SetColorKey(Color.Magenta, Color.Magenta);
+            imageAttribs.Dispose();
 
             if (option.Status)
             {
@@ -582,7 +600,7 @@ namespace Ralsanex.Kernos.ControlPanels.OptionsActivation
             e.Graphics.DrawString(
                 option.Name,
                 this.Font,
-                new SolidBrush(Color.Black),
+                Brushes.Black,
                 e.Bounds.X + 18,
                 e.Bounds.Height / 4 + e.Bounds.Y - 3);
 
