@@ -508,18 +508,21 @@ namespace Ralsanex.Catalog
                 {
                     // Waits about 500 ms, in 50 steps of 10 ms, for another thread to end its
                     // update. Throws if that thread still holds it.
-                    if (updatingThread != null)
+                    for (int i = 0; ; i++)
                     {
-                        int i;
+                        lock (syncRoot)
+                        {
+                            if (updatingThread == null)
+                            {
+                                updatingThread = Thread.CurrentThread;
+                                break;
+                            }
+                        }
 
-                        for (i = 0; (i < 50) && (updatingThread != null); i++)
-                            waitHandle.WaitOne(10, false);
-
-                        if (updatingThread != null)
+                        if (i >= 50)
                             throw new InvalidOperationException();
+                        waitHandle.WaitOne(10, false);
                     }
-                    lock (syncRoot)
-                        updatingThread = Thread.CurrentThread;
                 }
                 else
                 {
