@@ -65,8 +65,8 @@ namespace Ralsanex.Catalog
         /// <returns></returns>
         public static string GetDirectory(this Assembly assembly)
         {
-            string assemblyPath = assembly.GetName().CodeBase.ToLower();
-            if (assemblyPath.StartsWith("file:"))
+            string assemblyPath = assembly.GetName().CodeBase;
+            if (assemblyPath.StartsWith("file:", StringComparison.OrdinalIgnoreCase))
             {
                 assemblyPath = new Uri(assemblyPath).LocalPath;
             }
@@ -80,7 +80,7 @@ namespace Ralsanex.Catalog
         /// <returns></returns>
         public static string GetFileName(this Assembly assembly)
         {
-            // Uses the same lower-cased local path as GetFilePath.
+            // Uses the same local path as GetFilePath.
             return Path.GetFileName(assembly.GetFilePath());
         }
 
@@ -91,9 +91,9 @@ namespace Ralsanex.Catalog
         /// <returns></returns>
         public static string GetFilePath(this Assembly assembly)
         {
-            // A code base that does not start with "file:" is returned as it is, only lower-cased.
-            string assemblyPath = assembly.GetName().CodeBase.ToLower();
-            if (assemblyPath.StartsWith("file:"))
+            // A code base that does not start with "file:" is returned as it is.
+            string assemblyPath = assembly.GetName().CodeBase;
+            if (assemblyPath.StartsWith("file:", StringComparison.OrdinalIgnoreCase))
             {
                 assemblyPath = new Uri(assemblyPath).LocalPath;
             }
