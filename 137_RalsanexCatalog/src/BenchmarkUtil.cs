@@ -20,9 +20,14 @@ namespace Ralsanex.Catalog
         private static readonly Dictionary<string, List<KeyValuePair<double, string[]>>> Log = new Dictionary<string, List<KeyValuePair<double, string[]>>>();
 
         /// <summary>
-        /// Once a test has more than this many runs, further Start and Stop calls are ignored.
+        /// Once a test has this many runs, further Start calls are ignored.
         /// </summary>
         private const int TEST_LIMIT = 100000;
+
+        /// <summary>
+        /// Names of tests whose latest run has been started but not yet stopped.
+        /// </summary>
+        private static readonly HashSet<string> OpenTests = new HashSet<string>();
 
         private static bool enabled;
         /// <summary>
@@ -50,6 +55,7 @@ namespace Ralsanex.Catalog
                     {
                         // Disabling discards all unwritten results.
                         Log.Clear();
+                        OpenTests.Clear();
                     }
                 }
             }
@@ -124,8 +130,8 @@ namespace Ralsanex.Catalog
                     Log[testName] = testList;
                 }
 
-                // The check is Count > limit, so one extra entry is allowed past the limit.
-                if (testList.Count > TEST_LIMIT)
+                // The check is Count >= limit, so no entry is added past the limit.
+                if (testList.Count >= TEST_LIMIT)
                 {
                     return;
                 }
@@ -136,6 +142,7 @@ namespace Ralsanex.Catalog
 
                 KeyValuePair<double, string[]> benchmark = new KeyValuePair<double, string[]>(Environment.TickCount, benchmarkData.ToArray());
                 testList.Add(benchmark);
+                OpenTests.Add(testName);
             }
         }
 
@@ -172,7 +179,9 @@ namespace Ralsanex.Catalog
                     return;
                 }
 
-                if (Log[testName].Count > TEST_LIMIT)
+                // Only a run that Start opened is closed, so a Start ignored at the limit leaves
+                // the last closed run as it is.
+                if (!OpenTests.Contains(testName))
                 {
                     return;
                 }
@@ -183,7 +192,7 @@ namespace Ralsanex.Catalog
                 }
 
                 // Stop closes only the latest run, so nested or overlapping runs of one test name
-                // are not paired. Calling Stop twice subtracts a duration from TickCount again.
+                // are not paired.
                 KeyValuePair<double, string[]> benchmark = Log[testName][Log[testName].Count - 1];
                 string[] benchmarkData = new string[benchmark.Value.Length + identifiers.Length];
                 Array.Copy(benchmark.Value, benchmarkData, benchmark.Value.Length);
@@ -192,6 +201,7 @@ namespace Ralsanex.Catalog
                 // a span across the wrap comes out negative. Example: start 1000, stop 1250 gives
                 // 250.
                 Log[testName][Log[testName].Count - 1] = new KeyValuePair<double, string[]>(Environment.TickCount - benchmark.Key, benchmarkData);
+                OpenTests.Remove(testName);
             }
         }
 
@@ -251,7 +261,7 @@ namespace Ralsanex.Catalog
                     {
                         int testNumber = 1;
 
-                        foreach (var benchmark in testPair.Value)
+                        foreach (var benchmark in testPair.Value.Take(testPair.Value.Count - (OpenTests.Contains(testPair.Key) ? 1 : 0)))
                         {
                             streamWriter.Write(testNumber + "\t" + benchmark.Value[0] + "\t" + benchmark.Key);
                             for (int count = 1; count < benchmark.Value.Length; count++)
@@ -265,8 +275,14 @@ namespace Ralsanex.Catalog
                     }
                 }
 
-                // The log is cleared after writing, so each run is written at most once.
+                // Written runs are cleared, so each run is written at most once; a run still open
+                // is kept for its Stop.
+                Dictionary<string, KeyValuePair<double, string[]>> openRuns = Log.Where(p => OpenTests.Contains(p.Key) && p.Value.Count > 0).ToDictionary(p => p.Key, p => p.Value[p.Value.Count - 1]);
                 Log.Clear();
+                foreach (var openRun in openRuns)
+                {
+                    Log[openRun.Key] = new List<KeyValuePair<double, string[]>> { openRun.Value };
+                }
             }
         }
     }
