@@ -80,7 +80,7 @@ namespace CodeBetter.Json
         {
             using (JsonReader jsonReader = new JsonReader(input))
             {
-                return JsonDeserializer.Deserialize<T>(jsonReader);
+                return JsonDeserializer.Deserialize<T>(jsonReader, fieldPrefix);
             }
         }
 
@@ -97,7 +97,7 @@ namespace CodeBetter.Json
             // access leaves the file unchanged.
             using (JsonReader jsonReader = new JsonReader(new FileStream(file, FileMode.Open, FileAccess.Read)))
             {
-                return JsonDeserializer.Deserialize<T>(jsonReader);
+                return JsonDeserializer.Deserialize<T>(jsonReader, fieldPrefix);
             }
         }
 
@@ -115,7 +115,7 @@ namespace CodeBetter.Json
             {
                 using (JsonReader jsonReader = new JsonReader(stringReader))
                 {
-                    // Only this overload passes fieldPrefix through to the deserializer.
+                    // fieldPrefix is passed through to the deserializer.
                     return JsonDeserializer.Deserialize<T>(jsonReader, fieldPrefix);
                 }
             }
