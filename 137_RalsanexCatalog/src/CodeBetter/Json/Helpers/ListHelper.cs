@@ -70,7 +70,7 @@ namespace CodeBetter.Json.Helpers
 
             // third, check for readonly collections
             // (not enough to support all cases, but okay for general use)
-            if (_IReadonlyGenericType.IsAssignableFrom(listType.GetGenericTypeDefinition()))
+            if (listType.IsGenericType && _IReadonlyGenericType.IsAssignableFrom(listType.GetGenericTypeDefinition()))
             {
                 // A read-only collection cannot be filled in place, so a typed List<> is returned
                 // and isReadOnly reports this.
