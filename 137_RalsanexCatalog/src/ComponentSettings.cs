@@ -199,12 +199,12 @@ namespace Ralsanex.Catalog
                 var typeName = typeof (T).ToString();
                 foreach (var pair in this.data)
                 {
-                    // Names and values are written without XML escaping, so a value containing "<"
-                    // or "&" produces a file that fails to load.
-                    sb.AppendFormat("<Setting Name=\"{0}\" Type=\"{1}\" Scope=\"User\">\n", pair.Key, typeName);
+                    // Names and values are XML escaped, so a value containing "<" or "&" still
+                    // produces a file that loads.
+                    sb.AppendFormat("<Setting Name=\"{0}\" Type=\"{1}\" Scope=\"User\">\n", System.Security.SecurityElement.Escape(pair.Key), typeName);
                     // A bool is written as "True" or "False", which Boolean.Parse accepts on
                     // reload.
-                    sb.AppendFormat("<Value Profile=\"(Default)\">{0}</Value>\n", pair.Value);
+                    sb.AppendFormat("<Value Profile=\"(Default)\">{0}</Value>\n", System.Security.SecurityElement.Escape(Convert.ToString(pair.Value)));
                     sb.Append("</Setting>\n");
                 }
 
