@@ -143,9 +143,8 @@ namespace Ralsanex.Catalog
             if (ContextDataSource.TypesByName.TryGetValue(name, out Type[] classTypes))
             {
                 var svcType = typeof(T);
-                // The service must have been registered under this name and still be the instance
-                // mapped to the type.
-                if (Array.IndexOf(classTypes, svcType) >= 0 && ContextDataSource.ServicesByType.TryGetValue(svcType, out object obj))
+                // The service must have been registered under this name as providing the type.
+                if (Array.IndexOf(classTypes, svcType) >= 0 && ContextDataSource.ServicesByName.TryGetValue(name, out var obj))
                 {
                     return (T)obj;
                 }
@@ -172,8 +171,8 @@ namespace Ralsanex.Catalog
         /// <returns><c>true</c> if the service is registered under this name. <c>false</c> otherwise.</returns>
         public static bool IsRegistered<T>(string name)
         {
-            // The type parameter is not checked; only the name is.
-            return ContextDataSource.ServicesByName.ContainsKey(name);
+            // Both the name and the type parameter are checked.
+            return ContextDataSource.TypesByName.TryGetValue(name, out Type[] classTypes) && Array.IndexOf(classTypes, typeof(T)) >= 0;
         }
 
         /// <summary>
@@ -235,14 +234,18 @@ namespace Ralsanex.Catalog
                 {
                     // The instance is captured before removal so it can still be disposed
                     // afterwards.
+                    ContextDataSource.ServicesByName.TryGetValue(name, out var named);
                     object svc = dispose ? ContextDataSource.ServicesByName[name] : null;
                     ContextDataSource.ServicesByName.Remove(name);
                     ContextDataSource.TypesByName.Remove(name);
                     foreach (var svcType in serviceTypes)
                     {
-                        // Type entries are removed even if another name re-registered the same
-                        // type later.
-                        ContextDataSource.ServicesByType.Remove(svcType);
+                        // Type entries are removed only while they still map to this name's
+                        // service.
+                        if (ContextDataSource.ServicesByType.TryGetValue(svcType, out object mapped) && ReferenceEquals(mapped, named))
+                        {
+                            ContextDataSource.ServicesByType.Remove(svcType);
+                        }
                     }
 
                     if (svc != null)
