@@ -7,6 +7,8 @@ namespace Ralsanex.Catalog
     /// </summary>
     public abstract class ContextData
     {
+        private static readonly object InstallLock = new object();
+
         /// <summary>
         /// Creates context data delegate.
         /// </summary>
@@ -52,16 +54,19 @@ namespace Ralsanex.Catalog
         /// <returns>the matching context data.</returns>
         protected static TData GetOrInstall<TData>(string key, CreateNewDelegate createDelegate) where TData : ContextData
         {
-            var data = Get<TData>(key, false);
-            if (data == null)
+            lock (InstallLock)
             {
-                // The check and the add are not atomic; a concurrent install of the same key makes
-                // Add throw.
-                data = (TData)createDelegate();
-                Context.DataContainer.Add(key, data);
-            }
+                var data = Get<TData>(key, false);
+                if (data == null)
+                {
+                    // The check and the add run under a lock, so concurrent calls for the same key
+                    // share one instance.
+                    data = (TData)createDelegate();
+                    Context.DataContainer.Add(key, data);
+                }
 
-            return data;
+                return data;
+            }
         }
 
         /// <summary>
