@@ -57,9 +57,12 @@ namespace Ralsanex.Catalog
         /// <returns>the context data.</returns>
         public object Get(string key)
         {
-            // A missing key gives null without throwing; reads take no lock.
-            container.TryGetValue(key, out object value);
-            return value;
+            // A missing key gives null without throwing.
+            lock (syncRoot)
+            {
+                container.TryGetValue(key, out object value);
+                return value;
+            }
         }
 
         /// <summary>
@@ -70,7 +73,10 @@ namespace Ralsanex.Catalog
         public TObject[] GetAll<TObject>() where TObject : class
         {
             // Values of derived types match too, and the order follows the dictionary.
-            return container.Values.Where(o => o is TObject).Cast<TObject>().ToArray();
+            lock (syncRoot)
+            {
+                return container.Values.Where(o => o is TObject).Cast<TObject>().ToArray();
+            }
         }
 
         /// <summary>
@@ -93,7 +99,10 @@ namespace Ralsanex.Catalog
         /// <returns><c>true</c> if contained, otherwise <c>false</c>.</returns>
         public bool ContainsKey(string key)
         {
-            return container.ContainsKey(key);
+            lock (syncRoot)
+            {
+                return container.ContainsKey(key);
+            }
         }
 
         /// <summary>
