@@ -19,6 +19,7 @@ namespace Ralsanex.Catalog
 
         private string workspace = DEFAULT_WORKSPACE;
         private object _lock = new object();
+        private object _providerLock = new object();
 
         public JobService()
         {
@@ -62,8 +63,11 @@ namespace Ralsanex.Catalog
             // rebuilt with it.
             set
             {
-                ResetProvider();
-                profile = value;                
+                lock (_providerLock)
+                {
+                    ResetProvider();
+                    profile = value;
+                }
             }
         }
         
@@ -88,6 +92,7 @@ namespace Ralsanex.Catalog
                     {
                         if (!alive)
                         {
+                            alive = true;
                             Thread thread = new Thread(new ThreadStart(MonitorJob));
                             thread.Start();
                         }
@@ -113,15 +118,18 @@ namespace Ralsanex.Catalog
                 // around.
                 if ((Environment.TickCount - lastTick) > MONITORING_DELAY)
                 {
-                    try
+                    lock (_providerLock)
                     {
-                        if ((Profile != null) && Job.NewAvailable())
-                            Job.Load();
-                    }
-                    catch
-                    {
-                        // if an error happened we don't connected to the server anymore
-                        Profile = null;
+                        try
+                        {
+                            if ((Profile != null) && Job.NewAvailable())
+                                Job.Load();
+                        }
+                        catch
+                        {
+                            // if an error happened we don't connected to the server anymore
+                            Profile = null;
+                        }
                     }
 
                     lastTick = Environment.TickCount;
