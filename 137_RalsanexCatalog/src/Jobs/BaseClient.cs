@@ -56,6 +56,7 @@ namespace Ralsanex.Catalog.Jobs
 					}
 				}
 			}
+			response.Close();
 			return null;
 		}
 
@@ -101,6 +102,7 @@ namespace Ralsanex.Catalog.Jobs
 					return buffer;
 				}
 			}
+			response.Close();
 			return null;
 		}
 
@@ -125,6 +127,7 @@ namespace Ralsanex.Catalog.Jobs
 				}
 			}
 			// Non-OK responses yield default(T), which is null for reference types.
+			response.Close();
 			return default(T);
 		}
 
@@ -145,6 +148,7 @@ namespace Ralsanex.Catalog.Jobs
 					return val;
 				}
 			}
+			response.Close();
 			return default(T);
 		}
 
