@@ -117,7 +117,7 @@ namespace Ralsanex.Catalog.Jobs {
             if (Directory.Exists(path)){
                 XmlSerializer serializer = new XmlSerializer(typeof(Job));
                 // Fails with an exception if the folder exists but job.xml does not.
-                using (FileStream stream = new FileStream(path + JOB_NAME, FileMode.Open)) {
+                using (FileStream stream = new FileStream(path + JOB_NAME, FileMode.Open, FileAccess.Read)) {
                     Job job = (Job)serializer.Deserialize(stream);
                     // Elements are reloaded from their own files, as Save leaves them out of
                     // job.xml.
