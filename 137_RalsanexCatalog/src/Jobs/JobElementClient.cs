@@ -22,9 +22,9 @@ namespace Ralsanex.Catalog.Jobs
                 return null;
             }
 
-            // Parameters are appended without URL encoding, so a value containing '&' or '='
-            // changes the query. Returns null when there is no profile, and no request is sent.
-            string uri = PROTOCOL + server + CREATE_API + "?jobid=" + jobId + "&name=" + name + "&user=" + user + "&identicationScheme=" + identicationScheme +"&xml=true";
+            // The name and user are URL encoded; the other parameters are appended as given.
+            // Returns null when there is no profile, and no request is sent.
+            string uri = PROTOCOL + server + CREATE_API + "?jobid=" + jobId + "&name=" + System.Uri.EscapeDataString(name) + "&user=" + System.Uri.EscapeDataString(user) + "&identicationScheme=" + identicationScheme +"&xml=true";
 
             return GetXml<JobElement>(uri);
         }    
