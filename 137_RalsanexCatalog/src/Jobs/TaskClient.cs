@@ -37,14 +37,14 @@ namespace Ralsanex.Catalog.Jobs
 
         public byte[] GetResult(string id, string name)
         {
-            string uri = PROTOCOL + server + GETRESULT_API + "?id=" + id + "&name=" + name;
+            string uri = PROTOCOL + server + GETRESULT_API + "?id=" + id + "&name=" + Uri.EscapeDataString(name);
 
             return GetBytes(uri);
         }
 
         public byte[] GetInput(string id, string name)
         {
-            string uri = PROTOCOL + server + GETINPUT_API + "?id=" + id + "&name=" + name;
+            string uri = PROTOCOL + server + GETINPUT_API + "?id=" + id + "&name=" + Uri.EscapeDataString(name);
 
             return GetBytes(uri);
         }
@@ -99,7 +99,7 @@ namespace Ralsanex.Catalog.Jobs
                     byte[] formitembytes = System.Text.Encoding.UTF8.GetBytes(formitem);
                     stream.Write(formitembytes, 0, formitembytes.Length);
 
-                    using (Stream inputstream = File.Open(file, FileMode.Open))
+                    using (Stream inputstream = File.Open(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         byte[] buffer = new byte[4096];
                         int bytesRead = 0;
@@ -137,7 +137,7 @@ namespace Ralsanex.Catalog.Jobs
                         byte[] formitembytes = System.Text.Encoding.UTF8.GetBytes(formitem);
                         stream.Write(formitembytes, 0, formitembytes.Length);
 
-                        using (Stream inputstream = File.Open(path, FileMode.Open))
+                        using (Stream inputstream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                         {
 
                             byte[] buffer = new byte[4096];
