@@ -42,7 +42,7 @@ namespace Ralsanex.Catalog
                     MemoryUtil.SendMessage(p.MainWindowHandle, WM_HIBERNATE, 0, 0);
 
                     // Wake the main window back up.
-                    MemoryUtil.SendMessage(p.MainWindowHandle, WM_ACTIVATE, 0, 0);
+                    MemoryUtil.SendMessage(p.MainWindowHandle, WM_ACTIVATE, 1, 0);
                 }
             }
             catch { }

@@ -688,7 +688,7 @@ namespace Ralsanex.Report.Module.Oltsx
                     if (handle != System.IntPtr.Zero)
                     {
                         SendMessage(handle, WM_HIBERNATE, 0, 0);
-                        SendMessage(handle, WM_ACTIVATE, 0, 0);
+                        SendMessage(handle, WM_ACTIVATE, 1, 0);
                     }
                 }
                 catch { }
