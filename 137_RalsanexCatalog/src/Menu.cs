@@ -18,9 +18,8 @@ namespace Ralsanex.Catalog
         public event EventHandler<MenuChangedEventArgs> ItemStateChanged;
 
         /// <summary>
-        /// Set whenever the item list changes; GetItems then renumbers the Index of the items it
-        /// returns and clears the flag, so only the first level queried after a change is
-        /// renumbered.
+        /// Set whenever the item list changes; the next GetItems call then renumbers the Index of
+        /// the items of every level and clears the flag.
         /// </summary>
         private bool refreshIndexes;
 
@@ -252,9 +251,42 @@ namespace Ralsanex.Catalog
                 {
                     menuItems[count].Index = count;
                 }
+                RenumberAllLevels();
                 refreshIndexes = false;
             }
             return menuItems.ToArray();
+        }
+
+        /// <summary>
+        /// Renumbers the Index of the items of every level 0..n-1 in their sorted order.
+        /// </summary>
+        private void RenumberAllLevels()
+        {
+            List<MenuItem> levels = new List<MenuItem>();
+            levels.Add(null);
+            foreach (MenuItem menuItem in AllItems)
+            {
+                if ((menuItem.Parent != null) && !levels.Contains(menuItem.Parent))
+                {
+                    levels.Add(menuItem.Parent);
+                }
+            }
+            foreach (MenuItem level in levels)
+            {
+                List<MenuItem> levelItems = new List<MenuItem>();
+                foreach (MenuItem menuItem in AllItems)
+                {
+                    if (menuItem.Parent == level)
+                    {
+                        levelItems.Add(menuItem);
+                    }
+                }
+                levelItems.StableSort();
+                for (int count = 0; count < levelItems.Count; count++)
+                {
+                    levelItems[count].Index = count;
+                }
+            }
         }
 
         /// <summary>
