@@ -366,7 +366,7 @@ namespace Ralsanex.Catalog
                     // a group.
                     bool oldVisible = Visible;
                     state.Visible = value;
-                    if ((oldVisible != value) && (VisibleChanged != null))
+                    if ((oldVisible != Visible) && (VisibleChanged != null))
                     {
                         VisibleChanged(this, EventArgs.Empty);
                     }
@@ -411,7 +411,7 @@ namespace Ralsanex.Catalog
                 {
                     bool oldEnabled = Enabled;
                     state.Enabled = value;
-                    if ((oldEnabled != value) && (EnabledChanged != null))
+                    if ((oldEnabled != Enabled) && (EnabledChanged != null))
                     {
                         EnabledChanged(this, EventArgs.Empty);
                     }
