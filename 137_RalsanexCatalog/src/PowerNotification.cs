@@ -232,66 +232,75 @@ namespace Ralsanex.Catalog
             switch (status)
             {
                 case Kernos.PowerBroadcastStatus.BatteryLow:
-                    if (this.batteryLow != null)
+                    EventHandler batteryLowHandler = this.batteryLow;
+                    if (batteryLowHandler != null)
                     {
                         // Handlers run on whichever thread delivers the notification.
-                        this.batteryLow(this, EventArgs.Empty);
+                        batteryLowHandler(this, EventArgs.Empty);
                     }
 
                     break;
                 case Kernos.PowerBroadcastStatus.OemEvent:
-                    if (this.oemEvent != null)
+                    EventHandler oemEventHandler = this.oemEvent;
+                    if (oemEventHandler != null)
                     {
-                        this.oemEvent(this, EventArgs.Empty);
+                        oemEventHandler(this, EventArgs.Empty);
                     }
 
                     break;
                 case Kernos.PowerBroadcastStatus.PowerStatusChange:
-                    if (this.powerStatusChange != null)
+                    EventHandler powerStatusChangeHandler = this.powerStatusChange;
+                    if (powerStatusChangeHandler != null)
                     {
-                        this.powerStatusChange(this, EventArgs.Empty);
+                        powerStatusChangeHandler(this, EventArgs.Empty);
                     }
 
                     break;
                 case Kernos.PowerBroadcastStatus.QuerySuspend:
-                    if (this.querySuspend != null)
+                    EventHandler querySuspendHandler = this.querySuspend;
+                    if (querySuspendHandler != null)
                     {
-                        this.querySuspend(this, EventArgs.Empty);
+                        querySuspendHandler(this, EventArgs.Empty);
                     }
 
                     break;
                 case Kernos.PowerBroadcastStatus.QuerySuspendFailed:
-                    if (this.querySuspendFailed != null)
+                    EventHandler querySuspendFailedHandler = this.querySuspendFailed;
+                    if (querySuspendFailedHandler != null)
                     {
-                        this.querySuspendFailed(this, EventArgs.Empty);
+                        querySuspendFailedHandler(this, EventArgs.Empty);
                     }
 
                     break;
                 case Kernos.PowerBroadcastStatus.ResumeAutomatic:
-                    if (this.resumeAutomatic != null)
+                    EventHandler resumeAutomaticHandler = this.resumeAutomatic;
+                    if (resumeAutomaticHandler != null)
                     {
-                        this.resumeAutomatic(this, EventArgs.Empty);
+                        resumeAutomaticHandler(this, EventArgs.Empty);
                     }
 
                     break;
                 case Kernos.PowerBroadcastStatus.ResumeCritical:
-                    if (this.resumeCriticial != null)
+                    EventHandler resumeCriticialHandler = this.resumeCriticial;
+                    if (resumeCriticialHandler != null)
                     {
-                        this.resumeCriticial(this, EventArgs.Empty);
+                        resumeCriticialHandler(this, EventArgs.Empty);
                     }
 
                     break;
                 case Kernos.PowerBroadcastStatus.ResumeSuspend:
-                    if (this.resumeSuspend != null)
+                    EventHandler resumeSuspendHandler = this.resumeSuspend;
+                    if (resumeSuspendHandler != null)
                     {
-                        this.resumeSuspend(this, EventArgs.Empty);
+                        resumeSuspendHandler(this, EventArgs.Empty);
                     }
 
                     break;
                 case Kernos.PowerBroadcastStatus.Suspend:
-                    if (this.suspend != null)
+                    EventHandler suspendHandler = this.suspend;
+                    if (suspendHandler != null)
                     {
-                        this.suspend(this, EventArgs.Empty);
+                        suspendHandler(this, EventArgs.Empty);
                     }
 
                     break;
