@@ -24,7 +24,7 @@ namespace Ralsanex.Catalog
 
             // The platform service is only registered as the LED service when the hardware reports
             // LEDs. It must be registered first so that Context.Get can find it.
-            if (Context.Get<IPlatformService>().Platform.HasLeds)
+            if (Context.Get<IPlatformService>().Platform != null && Context.Get<IPlatformService>().Platform.HasLeds)
                 Context.Register(ps, typeof(ILedService), "LedSvc");
             
             // A single product service instance answers both the product and activation
@@ -47,7 +47,11 @@ namespace Ralsanex.Catalog
             {
                 //Can be null  in simulator
                 if (ps.Platform != null)
+                {
                     ps.Platform.RegisterAccelerators(false);  //Unregister the platform accelerators
+                    if (ps.Platform.HasLeds)
+                        Context.Unregister("LedSvc");
+                }
                 
                 Context.Unregister("PlatformSvc", true);
             }
