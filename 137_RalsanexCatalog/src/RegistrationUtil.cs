@@ -261,7 +261,7 @@ namespace Ralsanex.Catalog
         }
 
         /// <summary>
-        /// Create a <see cref="MenuItem"/> for a toolbar with a command type
+        /// Create a <see cref="MenuItem"/> for a toolbar with a toggle type
         /// </summary>
         /// <param name="id">Id of the <see cref="MenuItem"/></param>
         /// <param name="image">The image to display in the <see cref="MenuItem"/> when toggled off</param>
@@ -270,9 +270,8 @@ namespace Ralsanex.Catalog
         /// <returns>The <see cref="MenuItem"/> that was created and registered</returns>
         public static MenuItem CreateToggleToolbarMenuItem(object id, object image, object imageToggled, EventHandler clickHandler)
         {
-            // The type here is Command, not Toggle, so the toggled image is set on an item that is
-            // created as a command.
-            MenuItem mi = CreateMenuItem("MnuTbar", id, null, MenuItemType.Command, null, image, clickHandler);
+            // The item is created as a toggle, so the toggled image is shown when it is toggled on.
+            MenuItem mi = CreateMenuItem("MnuTbar", id, null, MenuItemType.Toggle, null, image, clickHandler);
             mi.ImageToggled = imageToggled;
 
             return mi;
