@@ -43,8 +43,8 @@ namespace Ralsanex.Catalog
                 List<StatusItem> statusItems = new List<StatusItem>();
                 foreach (StatusItem statusItem in MainApplication.Instance.StatusItems)
                 {
-                    // This throws if any status item has a null pane id, as a detached item does.
-                    if (statusItem.StatusPaneId.Equals(paneId))
+                    // A status item with a null pane id, as a detached item has, is skipped.
+                    if (Equals(statusItem.StatusPaneId, paneId))
                     {
                         statusItems.Add(statusItem);
                     }
@@ -82,6 +82,12 @@ namespace Ralsanex.Catalog
 
         private void OnItemStateChanged(object sender, EventArgs e)
         {
+            StatusItem changedItem = sender as StatusItem;
+            if (changedItem != null && !Equals(changedItem.StatusPaneId, paneId))
+            {
+                changedItem.VisibleChanged -= OnItemStateChanged;
+                return;
+            }
             if (StatusItemStateChanged != null)
             {
                 StatusItemStateChanged(this, new StatusItemChangedEventArgs(this, sender as StatusItem));
