@@ -9,8 +9,8 @@ namespace Ralsanex.Catalog
 {
 	/// <summary>
 	/// Runs its tasks in order on one BackgroundWorker and reports weighted progress; each Run call
-	/// adds the DoWork and completion handlers again, so a reused runner runs and notifies once per
-	/// earlier Run.
+	/// attaches the DoWork and completion handlers once, so a reused runner runs and notifies once
+	/// per Run.
 	/// </summary>
 	public class WorkerTaskRunner
 	{
@@ -110,6 +110,8 @@ namespace Ralsanex.Catalog
 			// begins is still recorded.
 			this.State = WorkerTaskRunnerState.Pooled;
 			this.runnerCompletedDelegate = runnerCompletedDelegate;
+			this.backgroundWorker.DoWork -= OnDoWork;
+			this.backgroundWorker.RunWorkerCompleted -= OnRunWorkerCompleted;
 			this.backgroundWorker.DoWork += OnDoWork;
 			this.backgroundWorker.RunWorkerCompleted += OnRunWorkerCompleted;
 			// The caller's UI synchronization context is passed as the argument so task code on
@@ -155,7 +157,7 @@ namespace Ralsanex.Catalog
 				int cumulativeWeight = 0;
 				foreach(var task in tasks)
 				{
-					cumulativeCompletionPercent += task.Percent;
+					cumulativeCompletionPercent += task.Percent * task.Weight;
 					cumulativeWeight += task.Weight;
 				}
 				// Percent sums are scaled against total weight; with two tasks of weight 1 at 100
