@@ -221,7 +221,7 @@ namespace Ralsanex.Catalog.Cuif
 
             // Only non-modifier keys pressed with at least one modifier take part in sequences.
             if (keyEventArgs.KeyCode != Keys.ControlKey &&
-                keyEventArgs.KeyCode != Keys.Alt &&
+                keyEventArgs.KeyCode != Keys.Menu &&
                 keyEventArgs.KeyCode != Keys.ShiftKey &&
                 (keyEventArgs.Alt || keyEventArgs.Control || keyEventArgs.Shift))
             {
