@@ -78,11 +78,12 @@ namespace Ralsanex.Catalog.Cuif
 				try
 				{
 					// This blocks until the main form closes. Any exception from the form is
-					// swallowed so that Cleanup is still reached.
+					// logged and then swallowed so that Cleanup is still reached.
 					cuifApplication.MainForm.ShowDialog();
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					Log.Error(ex);
 				}
 			}
 
