@@ -160,7 +160,7 @@ namespace Ralsanex.Catalog.Cuif
 						{
 							result = WindowResult.OK;
 						}
-						else if ((buttons != WindowButtons.YesNo) && (buttonIndex == 1))
+						else if (buttonIndex == 1)
 						{
 							result = WindowResult.No;
 						}
