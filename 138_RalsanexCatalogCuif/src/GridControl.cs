@@ -79,6 +79,10 @@ namespace Ralsanex.Catalog.Cuif
 						{
 							throw;
 						}
+						if (id == string.Empty)
+						{
+							id = cell.ID.ToString();
+						}
 						index++;
 					}
 				}
