@@ -43,6 +43,22 @@ namespace Ralsanex.Catalog.Cuif
 			var proxySvc = (ProxyAppButtonsService)Context.Get<IApplicationButtonsService>();
 			Context.Unregister(KUF.ApplicationServices.ApplicationButtonsService);
 			Context.Register(proxySvc.cuifAppButtonsSvc, typeof(KUF.IApplicationButtonsService), KUF.ApplicationServices.ApplicationButtonsService);
+
+			Context.ApplicationService.ApplicationStarted -= proxySvc.OnApplicationStarted;
+			var app = MainApplication.Instance;
+			if (app != null)
+			{
+				app.LayerModified -= proxySvc.OnLayerModified;
+			}
+
+			foreach (var wellKnownMenuitem in proxySvc.wellKnownMenuItems)
+			{
+				wellKnownMenuitem.EnabledChanged -= proxySvc.OnMenuItemEnabledChanged;
+				wellKnownMenuitem.VisibleChanged -= proxySvc.OnMenuItemVisibleChanged;
+			}
+
+			proxySvc.wellKnownMenuItems.Clear();
+			((Control)proxySvc.appButtonsDict["MnuItmHelp"]).EnabledChanged -= proxySvc.OnHelpAppButtonEnabledChanged;
 		}
 
 		#region Explicit implementation of IApplicationButtonsService
@@ -219,7 +235,10 @@ namespace Ralsanex.Catalog.Cuif
 			if ((menuItem != null) && this.appButtonsDict.TryGetValue(menuItem.MenuItemId, out button))
 			{
 				var cnt = (Control)button;
-				cnt.Enabled = menuItem.Enabled;
+				if (menuItem.MenuItemId.ToString() != "MnuItmHelp")
+				{
+					cnt.Enabled = menuItem.Enabled;
+				}
 				cnt.Visible = menuItem.Visible;
 			}
 		}
