@@ -223,9 +223,10 @@ namespace Ralsanex.Catalog.Cuif
           row = pos.Row;
           column = pos.Column;
           // The first item (in dictionary order) to claim a cell keeps it. The losers and unplaced
-          // items fall through to auto-placement. A suggestion outside the grid throws
-          // IndexOutOfRangeException.
-          if (finalPositions[row, column] == null)
+          // items fall through to auto-placement. A suggestion outside the grid also falls
+          // through to auto-placement.
+          if (row >= 0 && row < rows && column >= 0 && column < cols &&
+              finalPositions[row, column] == null)
           {
             finalPositions[row, column] = item;
             recursing.Remove(item);
