@@ -113,6 +113,12 @@ namespace Ralsanex.Catalog.Cuif
         {
             ProxyAppButtonsService.Detach();
 
+            IApplicationService applicationService = Context.ApplicationService;
+            applicationService.ApplicationStarting -= OnApplicationStarting;
+            applicationService.AboutRequested -= OnAboutRequested;
+            applicationService.VirtualKeyboardRequested -= OnVirtualKeyboardRequested;
+            applicationService.HelpRequested -= OnHelpRequested;
+
             // Unregister ClientWindowService
             Context.Unregister("CliWndSvc");
 
