@@ -154,9 +154,18 @@ namespace Ralsanex.Catalog.Cuif
 					if (lastWriteTimeUtc > lastTimeUpdated)
 					{
 						string content;
-						using (StreamReader sr = File.OpenText(filePath))
+						try
 						{
-							content = sr.ReadToEnd();
+							using (StreamReader sr = File.OpenText(filePath))
+							{
+								content = sr.ReadToEnd();
+							}
+						}
+						catch (IOException)
+						{
+							// The file may still be held by the writing instance; it is read again on the next pass.
+							Thread.Sleep(750);
+							continue;
 						}
 
 						// Ignore files not meant for us!
