@@ -106,7 +106,7 @@ namespace Ralsanex.Catalog.Cuif
 				foreach (string candidatePath in
 					ViewIDByTopicElementPath.Keys)
 				{
-					if (candidatePath.Contains(path))
+					if ((candidatePath + ">").Contains(path + ">"))
 					{
 						pathsToRemove.Add(candidatePath);
 					}
