@@ -161,11 +161,11 @@ namespace Ralsanex.Catalog.Cuif
 			{
 				vid += "." + workspaceId.ToString();
 			}
-			if (group != null && !vid.Contains(group.Id.ToString()))
+			if (group != null && !vid.Split('.').Contains(group.Id.ToString()))
 			{
 				vid += "." + group.Id.ToString();
 			}
-			if (topic != null && !vid.Contains(topic.Id.ToString()))
+			if (topic != null && !vid.Split('.').Contains(topic.Id.ToString()))
 			{
 				vid += "." + topic.Id.ToString();
 			}
