@@ -124,6 +124,10 @@ namespace Ralsanex.Catalog.Cuif
             progressWindow.Close(e.Cancelled);
             progressWindow.Dispose();
             progressWindow = null;
+            // The run is over: a later run of the same runner gets an observer of its own.
+            WorkerTaskRunner runner = (WorkerTaskRunner)sender;
+            runner.Progressed -= OnRunnerProgressed;
+            runner.BeforeCompleted -= OnRunnerBeforeCompleted;
         }
 
         private void SetProgress(int percent, bool indeterminate)
