@@ -97,6 +97,7 @@ namespace Ralsanex.Catalog.Olm
     {
       // This subscription lasts for one run. OnCompleted removes it. Removal works with a new
       // delegate because delegates compare equal by target and method.
+      this.olmInstrumentService.ModuleDisconnected -= new System.EventHandler(olmInstrumentService_ModuleDisconnected);
       this.olmInstrumentService.ModuleDisconnected += new System.EventHandler(olmInstrumentService_ModuleDisconnected);
       this.Stopped = false;
 
@@ -132,6 +133,7 @@ namespace Ralsanex.Catalog.Olm
     {
       this.Stopped = true;
       this.Paused = false;
+      this.oneAcquisitionCompletedWhilePaused = false;
       this.NextStep();
     }
 
