@@ -347,9 +347,12 @@ namespace Ralsanex.Catalog.Olm
                     // The pair is always passed in step order: if the run began at step 2, the
                     // second stored entry is step 1. Example: initialStepNumber 2 gives indexes
                     // (1, 0), otherwise (0, 1).
-                    olmMeasurementService.SetMeasurement(OlmMeasurementTests[initialStepNumber == 2 ? 1 : 0] as OlmLoopbackMeasurementTest,
-                                                         OlmMeasurementTests[initialStepNumber == 2 ? 0 : 1] as OlmLoopbackMeasurementTest,
-                                                         true);
+                    if (olmMeasurementTests.Count == 2)
+                    {
+                        olmMeasurementService.SetMeasurement(OlmMeasurementTests[initialStepNumber == 2 ? 1 : 0] as OlmLoopbackMeasurementTest,
+                                                             OlmMeasurementTests[initialStepNumber == 2 ? 0 : 1] as OlmLoopbackMeasurementTest,
+                                                             true);
+                    }
 
                     OnCompleted(new AcqCompletedEventArgs(discardMeasures));
                     return false;
