@@ -275,12 +275,12 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
             ElementNode foundNode = null;
 
             // Recursion ends only when Next returns null, which the circular next links do not
-            // give by themselves. It throws on an empty list.
-            if (Comparer.Equals(node.Value, value))
+            // give by themselves. An empty list gives null.
+            if (node != null && Comparer.Equals(node.Value, value))
             {
                 foundNode = node;
             }
-            else if (node.Next != null)
+            else if (node != null && node.Next != null)
             {
                 foundNode = this.Find(value, node.Next);
             }
