@@ -86,6 +86,9 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
                     IElement element = ElementsLinkedList[i].Value[j];
 
                     currentElement = findFibersectionElement(element, ElementsLinkedList[i].Value);
+
+                    if (currentElement != null)
+                        return;
                     
                     //If this is the last element in this list of elements and we havent found the previous fibersection yet...
                     if (currentElement == null && j == ElementsLinkedList[i].Value.Count-1)
