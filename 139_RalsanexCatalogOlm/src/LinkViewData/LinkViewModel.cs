@@ -167,13 +167,15 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
             if (!olmData.HasBidirResult)
                 return;
 
-            // Unlike the OLM path, Result1 is read without a length check, so an empty result set
-            // throws here.
+            // As on the OLM path, Result1 is filled only when at least one result exists.
             var bidirectionalResults = olmData.OlmBidirectionalMeasures[0].BidirectionalResults.OrderBy(linkResult => linkResult.Wavelength).ToArray();
           
-            Wavelength.Result1 = CreateLinkWavelengthResult(bidirectionalResults[0]);
-            LinkLoss.Result1 = CreateLinkLossResult(bidirectionalResults[0]);
-            LinkOrl.Result1 = CreateLinkOrlResult(bidirectionalResults[0]);
+            if (bidirectionalResults.Length > 0)
+            {
+                Wavelength.Result1 = CreateLinkWavelengthResult(bidirectionalResults[0]);
+                LinkLoss.Result1 = CreateLinkLossResult(bidirectionalResults[0]);
+                LinkOrl.Result1 = CreateLinkOrlResult(bidirectionalResults[0]);
+            }
 
             if (bidirectionalResults.Length > 1)
             {
