@@ -413,7 +413,7 @@ namespace Ralsanex.Catalog.Olm.Models.CalibrationSequences
                     // Retrieve the test fiber used in the measurement that this calibration step just completed.
                     //
                     Ralsanex.Otdr.TestFiber testFiber = null;
-                    if (calibrationStep.TestFiberType.HasValue)
+                    if (calibrationStep.TestFiberType.HasValue && calibrationStep.OlmMeasurement != null)
                     {
                         // Only Launch and Receive map to a named fiber. Any other type leaves
                         // testFiber null, and the stored fiber is unchanged.
@@ -449,7 +449,8 @@ namespace Ralsanex.Catalog.Olm.Models.CalibrationSequences
                 }
 
                 // Store the optical switch data of the calibration step against the calibration.
-                this.OlmCalibration.OpticalSwitches = calibrationStep.OlmMeasurement.OpticalSwitches;
+                if (calibrationStep.OlmMeasurement != null)
+                    this.OlmCalibration.OpticalSwitches = calibrationStep.OlmMeasurement.OpticalSwitches;
 
                 //
                 // CALIBRATION TIP:
