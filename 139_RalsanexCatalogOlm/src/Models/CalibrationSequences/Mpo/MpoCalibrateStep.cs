@@ -46,11 +46,13 @@ namespace Ralsanex.Catalog.Olm.Models.CalibrationSequences.Mpo
 
         public override void Execute()
         {
+            bool connected = false;
             try
             {
                 this.opticalSwitchInstrumentService.IncompatibleSwitch += this.OpticalSwitchInstrumentService_IncompatibleSwitch;
                 this.opticalSwitchInstrumentService.SwitchNotDetected += this.OpticalSwitchInstrumentService_SwitchNotDetected;
                 this.opticalSwitchInstrumentService.Connect();
+                connected = true;
 
                 // The switch event handlers set Aborted during Connect, so this is how a detection
                 // failure is seen here; the step then completes without calibrating, though
@@ -74,15 +76,18 @@ namespace Ralsanex.Catalog.Olm.Models.CalibrationSequences.Mpo
 
                 base.Execute();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any exception, including from the base calibration start, is reported as switch
-                // not detected; OnCompleted is not raised on this path.
+                // A failure before the switch is connected is reported as switch not detected;
+                // later failures report their own message. The step is then aborted and completed,
+                // which also disconnects the switch.
                 this.OnMessage(new OlmMessageEventArgs(new OlmMessage(
-                    Resources.MSG_MULTIFIBER_SWITCH_NOT_DETECTED_CALIBRATION,
-                    Resources.MSG_MULTIFIBER_SWITCH_NOT_DETECTED_SUBTITLE,
+                    connected ? ex.Message : Resources.MSG_MULTIFIBER_SWITCH_NOT_DETECTED_CALIBRATION,
+                    connected ? string.Empty : Resources.MSG_MULTIFIBER_SWITCH_NOT_DETECTED_SUBTITLE,
                     Resources.INVARIANT_IOLM,
                     OlmMessage.MessageType.Error)));
+                this.Status = CalibrationSequenceStep.StepStatus.Aborted;
+                this.OnCompleted();
             }
             finally
             {
