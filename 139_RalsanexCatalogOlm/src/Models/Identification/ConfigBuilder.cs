@@ -62,7 +62,7 @@ namespace Ralsanex.Catalog.Olm.Models.Identification
             // the same instances as that dictionary.
             ApplyDictionary(nextConfigList.AutoNamingCustomIDConfigurations, GetNextDictionary(loopback, bidir, isMpo));
             SetDefaultConfiguration(nextConfigList, false, loopback, bidir, isMpo, copyDirection, false);
-            return nextConfigList;
+            return nextConfigList.Clone() as AutoNamingCustomIDConfigurationList;
         }
 
         /// <summary>
