@@ -202,12 +202,12 @@ namespace Ralsanex.Catalog.Olm.Models.Identification
         /// </summary>
         public void Save(AutoNamingCustomIDConfigurationList configList, IIdentificationFacade[] identifiableObjects, bool isSaved)
         {
-            for(int i = 0; i < configList.AutoNamingCustomIDConfigurationsLists.Count; i++)
+            for(int i = 0; i < configList.AutoNamingCustomIDConfigurationsLists.Count && i < identifiableObjects.Length; i++)
             {
                 List<AutoNamingCustomIDConfiguration> itemConfigList = configList.AutoNamingCustomIDConfigurationsLists[i];
                 IIdentificationFacade identifiableObject = null;
-                // When there are more field lists than records, identifiableObject stays null for
-                // the extra lists.
+                // When there are more field lists than records, the extra lists are left
+                // untouched.
                 if(i < identifiableObjects.Length)
                 {
                     identifiableObject = identifiableObjects[i];
