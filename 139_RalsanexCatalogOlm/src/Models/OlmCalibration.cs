@@ -18,7 +18,7 @@ namespace Ralsanex.Catalog.Olm.Models
 	{
 		public static EventHandler ErrorOnLoadCalibration;
 
-		private readonly Dictionary<CalibrationType, OlmTestFiberCalibration> olmTestFiberCalibrationDictionary;
+		private Dictionary<CalibrationType, OlmTestFiberCalibration> olmTestFiberCalibrationDictionary;
 		private OpticalSwitchCollection opticalSwitches = new OpticalSwitchCollection();
 		private OlmTestFiberCalibration launchFiberCalibration;
 		private OlmTestFiberCalibration loopFiberCalibration;
@@ -57,6 +57,8 @@ namespace Ralsanex.Catalog.Olm.Models
 			{
 				throw new ArgumentNullException("info");
 			}
+
+			olmTestFiberCalibrationDictionary = new Dictionary<CalibrationType, OlmTestFiberCalibration>();
 
 			// A SerializationException keeps whatever values were read before it; the rest stay at
 			// defaults and are filled in by OnDeserialized.
@@ -139,14 +141,24 @@ namespace Ralsanex.Catalog.Olm.Models
 		}
 
 		/// <summary>
-		/// Runs on the copy, so "this" here is the clone. Every member must be non-null;
-		/// OnDeserialized guarantees that after deserialization.
+		/// Runs on the copy, so "this" here is the clone. Missing test-fibre calibrations are
+		/// skipped; the switches must be non-null, which OnDeserialized guarantees after deserialization.
 		/// </summary>
 		protected virtual void CloneReferenceMembers()
 		{
-			LaunchFiberCalibration = (OlmTestFiberCalibration)this.LaunchFiberCalibration.Clone();
-			LoopFiberCalibration = (OlmTestFiberCalibration)this.LoopFiberCalibration.Clone();
-			ReceiveFiberCalibration = (OlmTestFiberCalibration)this.ReceiveFiberCalibration.Clone();
+			olmTestFiberCalibrationDictionary = new Dictionary<CalibrationType, OlmTestFiberCalibration>(olmTestFiberCalibrationDictionary);
+			if (this.LaunchFiberCalibration != null)
+			{
+				LaunchFiberCalibration = (OlmTestFiberCalibration)this.LaunchFiberCalibration.Clone();
+			}
+			if (this.LoopFiberCalibration != null)
+			{
+				LoopFiberCalibration = (OlmTestFiberCalibration)this.LoopFiberCalibration.Clone();
+			}
+			if (this.ReceiveFiberCalibration != null)
+			{
+				ReceiveFiberCalibration = (OlmTestFiberCalibration)this.ReceiveFiberCalibration.Clone();
+			}
 			OpticalSwitches = (OpticalSwitchCollection) this.OpticalSwitches.Clone();
 		}
 
