@@ -69,7 +69,7 @@ namespace Ralsanex.Catalog.Olm.Models
 
             try
             {
-                if (!Directory.Exists(path))
+                if (!String.IsNullOrEmpty(path) && !Directory.Exists(path))
                     Directory.CreateDirectory(path);
 
                 var s = GetXmlSerializer();
