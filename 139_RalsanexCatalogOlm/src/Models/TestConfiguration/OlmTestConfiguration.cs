@@ -123,7 +123,7 @@ namespace Ralsanex.Catalog.Olm.Models.TestConfiguration
 				}
 				return new BasicThresholdCollection();
 			}
-			// A bidirectional setup stores the collection at the top level and as the OTDR
+			// A bidirectional setup stores the collection at the top level and as the bidir
 			// thresholds of both directions, so all three refer to one instance.
 			set
 			{
@@ -134,8 +134,8 @@ namespace Ralsanex.Catalog.Olm.Models.TestConfiguration
 				else if (OlmData.FirstMeasure is OlmBidirectionalMeasurement)
 				{
 					((OlmBidirectionalMeasurement)OlmData.FirstMeasure).Thresholds.Bidir = value;
-					((OlmBidirectionalMeasurement)OlmData.FirstMeasure).MeasurementAB.Thresholds.Otdr = value;
-					((OlmBidirectionalMeasurement)OlmData.FirstMeasure).MeasurementBA.Thresholds.Otdr = value;
+					((OlmBidirectionalMeasurement)OlmData.FirstMeasure).MeasurementAB.Thresholds.Bidir = value;
+					((OlmBidirectionalMeasurement)OlmData.FirstMeasure).MeasurementBA.Thresholds.Bidir = value;
 				}
 			}
 		}
@@ -1180,7 +1180,7 @@ namespace Ralsanex.Catalog.Olm.Models.TestConfiguration
 					Available = false;
 					AddIncompatibleLoadMessage(string.Format(Resources.MSG_LOAD_TEST_CONFIGURATION_OPTIMODE_NOT_COMPATIBLE, MetaData.MetadataMeasurementType));
 					AddIncompatibleImportMessage(string.Format(Resources.MSG_IMPORT_OPTIMODE_TEST_CONFIG_NOT_COMPATIBLE, MetaData.MetadataMeasurementType));
-					AddIncompatibleStartMessage(string.Format(Resources.MSG_IMPORT_OPTIMODE_TEST_CONFIG_NOT_COMPATIBLE, MetaData.MetadataMeasurementType));
+					AddIncompatibleStartMessage(string.Format(Resources.MSG_START_OPTIMODE_TEST_CONFIG_NOT_COMPATIBLE, MetaData.MetadataMeasurementType));
 				}
 				else if (olmTestParametersService.CurrentWavelengthSelection != null)
 				{
@@ -1218,7 +1218,7 @@ namespace Ralsanex.Catalog.Olm.Models.TestConfiguration
 						moduleManifest = olmTestInstrument.OlmInstrument.Instrument7000.ModuleManifest as ModuleManifest;
 					}
 
-					if (moduleManifest.IsCwdm || moduleManifest.IsDwdm)
+					if (moduleManifest != null && (moduleManifest.IsCwdm || moduleManifest.IsDwdm))
 					{
 						Available = false;
 						AddIncompatibleStartMessage(string.Format(Resources.MSG_START_SOR_CUSTOM_PULSE_WAVELENGTH_NOT_COMPATIBLE));
@@ -2146,7 +2146,11 @@ namespace Ralsanex.Catalog.Olm.Models.TestConfiguration
 
 		public static void ProvideDefaultIcons(byte[] buffer, string name)
 		{
-			ProvideDefaultIcons(new Bitmap(new MemoryStream(buffer)), name);
+			using (var stream = new MemoryStream(buffer))
+			using (var icon = new Bitmap(stream))
+			{
+				ProvideDefaultIcons(icon, name);
+			}
 		}
 
 		public static void ProvideDefaultIcons(Bitmap icon, string name)
