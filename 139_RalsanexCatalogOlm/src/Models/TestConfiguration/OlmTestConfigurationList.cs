@@ -173,7 +173,7 @@ namespace Ralsanex.Catalog.Olm.Models.TestConfiguration
                 // Resetting the attributes clears read-only so the delete can go through.
                 file.Attributes = FileAttributes.Archive;
             }
-            catch (UnauthorizedAccessException)
+            catch (Exception)
             {
             }
 
