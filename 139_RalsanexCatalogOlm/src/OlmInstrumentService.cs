@@ -2158,6 +2158,7 @@ namespace Ralsanex.Catalog.Olm
                 disposed = true;
                 if (instrument != null)
                 {
+                    UnregisterEvents();
                     instrument.Dispose();
                 }
 
