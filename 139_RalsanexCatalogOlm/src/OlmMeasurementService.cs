@@ -497,6 +497,7 @@ namespace Ralsanex.Catalog.Olm
 
                 olmMeasurementTest = olmMeasurementTestFactory.Create(olmMeasurement, completed);
                 olmMeasurementTests[index] = olmMeasurementTest;
+                UnSubscribeToOlmMeasurementTestEvents(currentOlmMeasurementTest);
                 currentOlmMeasurementTest = olmMeasurementTest;
             }
 
@@ -525,17 +526,18 @@ namespace Ralsanex.Catalog.Olm
         private void PostSetMeasurement(bool completed)
         {
             SubscribeToOlmMeasurementTestEvents(CurrentOlmMeasurementTest);
+            var snapshotAdded = false;
             foreach (var olmDataMeasurement in CurrentOlmMeasurementTest.OlmDataMeasurementList)
             {
                 if(completed) {
                     olmDataMeasurement.SetProductVersion();
                 }
 
-                if(pmMeasuresSnapshot != null) {
+                if(pmMeasuresSnapshot != null && !snapshotAdded) {
+                    snapshotAdded = true;
                     foreach(var pmMeasure in pmMeasuresSnapshot) {
-                        // Snapshot entries go into the current data measurement, once for every
-                        // data measurement in the list, so with N data measurements each entry is
-                        // added N times.
+                        // Snapshot entries go into the current data measurement once, during the
+                        // first pass of the loop.
                         CurrentOlmMeasurementTest.CurrentOlmDataMeasurement.OlmData.PMMeasures.Add(pmMeasure);
                     }
                 }
