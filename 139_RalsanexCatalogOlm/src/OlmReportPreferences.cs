@@ -57,30 +57,30 @@ namespace Ralsanex.Catalog.Olm
                 throw new ArgumentNullException("info");
             }
             
-            // One try block: the first missing key stops the loading of every key after it.
+            // Each key is read on its own, so a missing key keeps its default value.
             try
             {
                 // The stored reportFileType is never read, so loaded preferences always use PDF.
                 ReportFileType = DEFAULT_REPORT_FILE_TYPE;
 
-                GlobalPassFail = info.GetBoolean("globalPassFail");
-                GeneralInformation = info.GetBoolean("generalInformation");
-                Locations = info.GetBoolean("locations");
-                Identifiers = info.GetBoolean("identifiers");
-                LinkView = info.GetBoolean("linkView");
-                OtdrGraph = info.GetBoolean("otdrGraph");
-                Results = info.GetBoolean("results");
+                GlobalPassFail = GetBooleanOrDefault(info, "globalPassFail", GlobalPassFail);
+                GeneralInformation = GetBooleanOrDefault(info, "generalInformation", GeneralInformation);
+                Locations = GetBooleanOrDefault(info, "locations", Locations);
+                Identifiers = GetBooleanOrDefault(info, "identifiers", Identifiers);
+                LinkView = GetBooleanOrDefault(info, "linkView", LinkView);
+                OtdrGraph = GetBooleanOrDefault(info, "otdrGraph", OtdrGraph);
+                Results = GetBooleanOrDefault(info, "results", Results);
 
-                ElementTable = info.GetBoolean("elementTable");
-                FiberSection = info.GetBoolean("fiberSection");
-                Diagnostics = info.GetBoolean("diagnostics");
-                PassFailThresholds = info.GetBoolean("passFailThresholds");
-                TestParameters = info.GetBoolean("testParameters");
-                OpmResults = info.GetBoolean("opmResults");
+                ElementTable = GetBooleanOrDefault(info, "elementTable", ElementTable);
+                FiberSection = GetBooleanOrDefault(info, "fiberSection", FiberSection);
+                Diagnostics = GetBooleanOrDefault(info, "diagnostics", Diagnostics);
+                PassFailThresholds = GetBooleanOrDefault(info, "passFailThresholds", PassFailThresholds);
+                TestParameters = GetBooleanOrDefault(info, "testParameters", TestParameters);
+                OpmResults = GetBooleanOrDefault(info, "opmResults", OpmResults);
 
-                LoopbackReportAllLinks = info.GetBoolean("loopbackReportAllLinks");
+                LoopbackReportAllLinks = GetBooleanOrDefault(info, "loopbackReportAllLinks", LoopbackReportAllLinks);
 
-                CumulativeLoss = info.GetBoolean("cumulativeLoss");
+                CumulativeLoss = GetBooleanOrDefault(info, "cumulativeLoss", CumulativeLoss);
             }
             catch (SerializationException)
             {
@@ -177,6 +177,18 @@ namespace Ralsanex.Catalog.Olm
             PassFailThresholds = DEFAULT_THRESHOLDS;
             TestParameters = DEFAULT_PARAMETERS;
             OpmResults = DEFAULT_OPM_RESULTS;
+        }
+
+        private static bool GetBooleanOrDefault(ISerializationInfo info, string name, bool defaultValue)
+        {
+            try
+            {
+                return info.GetBoolean(name);
+            }
+            catch (SerializationException)
+            {
+                return defaultValue;
+            }
         }
     }
 }
