@@ -249,7 +249,7 @@ namespace Ralsanex.Catalog.Olm
 
         private void SaveBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            ResultLoadTestFlow result = e.Result as ResultLoadTestFlow;
+            ResultLoadTestFlow result = e.Error == null ? e.Result as ResultLoadTestFlow : null;
             // Unrecoverable failure is the default when the work produced no result, for example
             // when LoadTask threw; LastResultLoadedStatus is then left as it was.
             ResultLoadedEventArgs resultLoadedEventArgs = new ResultLoadedEventArgs(ResultLoadedStatus.FailedUnrecoverable);
@@ -268,9 +268,9 @@ namespace Ralsanex.Catalog.Olm
             // only managed case for OlmResultLoad Service
             ResultLoadedStatus taskResultLoadedStatus = ResultLoadedStatus.Failed;
 
-            // The status is checked on the optical client's current result, not on the task passed
-            // in, although the file loaded is taken from the task's result.
-            var result = this.opticalClientService.GetCurrentResult();
+            // The status is checked on the result of the task passed in, from which the file is
+            // also loaded.
+            var result = task.Result;
 
             // A result that is not done keeps the Failed status, which is kept apart from
             // FailedUnrecoverable used when a done result has no file.
