@@ -375,11 +375,10 @@ namespace Ralsanex.Catalog.Olm
             if (configurationDeleted && olmTestConfigurationList != null && !string.IsNullOrEmpty(configId))
             {
                 // If the deleted setup was selected, the selection moves to the first entry in the
-                // index. That entry is taken before the removal, so it can be the deleted setup
-                // itself.
+                // index other than the deleted setup.
                 if (string.Compare(olmPreferencesService.Preferences.SelectedFile, configId) == 0)
                 {
-                    olmPreferencesService.Preferences.SelectedFile = olmTestConfigurationList.OlmTestConfigurations.First().Value.MetaData.MetadataID;
+                    olmPreferencesService.Preferences.SelectedFile = olmTestConfigurationList.OlmTestConfigurations.Values.Select(c => c.MetaData.MetadataID).FirstOrDefault(id => string.Compare(id, configId, true) != 0);
                 }
                 olmTestConfigurationList.OlmTestConfigurations.Remove(configId);
 
@@ -683,6 +682,7 @@ namespace Ralsanex.Catalog.Olm
             }
             catch (FileNotFoundException fe)
             {
+                succesful = false;
                 if (fe.Message == "Win32Exception")
                 {
                     message = Resources.MSG_NETWORK_LOCATION_NOT_REACHED;
@@ -758,23 +758,27 @@ namespace Ralsanex.Catalog.Olm
                 // The header is written by a writer that overwrites the file. Each row is then
                 // appended by reopening the file, so a failure partway through leaves a file
                 // holding the header and the rows written so far.
-                StreamWriter sw = new StreamWriter(targetFilePath, false);
-                sw.WriteLine(string.Format("{0},{1},{2},{3},{4},{5},{6}",
-                    Resources.EDITED_UNBALANCED_SPLITTERS_CSV_HEADER_NB_TAP_PORTS,
-                    Resources.EDITED_UNBALANCED_SPLITTERS_CSV_HEADER_UNBALANCED_SPLITTER_NAME,
-                    Resources.EDITED_UNBALANCED_SPLITTERS_CSV_HEADER_MAXIMUM_REFLECTANCE,
-                    Resources.EDITED_UNBALANCED_SPLITTERS_CSV_HEADER_TAP_TYPICAL_LOSS,
-                    Resources.EDITED_UNBALANCED_SPLITTERS_CSV_HEADER_TAP_MAXIMUM_LOSS,
-                    Resources.EDITED_UNBALANCED_SPLITTERS_CSV_HEADER_THRU_TYPICAL_LOSS,
-                    Resources.EDITED_UNBALANCED_SPLITTERS_CSV_HEADER_THRU_MAXIMUM_LOSS));
-                sw.Close();
+                using (StreamWriter sw = new StreamWriter(targetFilePath, false))
+                {
+                    sw.WriteLine(string.Format("{0},{1},{2},{3},{4},{5},{6}",
+                        Resources.EDITED_UNBALANCED_SPLITTERS_CSV_HEADER_NB_TAP_PORTS,
+                        Resources.EDITED_UNBALANCED_SPLITTERS_CSV_HEADER_UNBALANCED_SPLITTER_NAME,
+                        Resources.EDITED_UNBALANCED_SPLITTERS_CSV_HEADER_MAXIMUM_REFLECTANCE,
+                        Resources.EDITED_UNBALANCED_SPLITTERS_CSV_HEADER_TAP_TYPICAL_LOSS,
+                        Resources.EDITED_UNBALANCED_SPLITTERS_CSV_HEADER_TAP_MAXIMUM_LOSS,
+                        Resources.EDITED_UNBALANCED_SPLITTERS_CSV_HEADER_THRU_TYPICAL_LOSS,
+                        Resources.EDITED_UNBALANCED_SPLITTERS_CSV_HEADER_THRU_MAXIMUM_LOSS));
+                    sw.Close();
+                }
 
                 // for each entry of the editedUnbalancedSplitterConfiguration, write a CSV entry
                 foreach (EditedUnbalancedSplitter editedUnbalancedSplitter in editedUnbalancedSplitterConfiguration)
                 {
-                    StreamWriter sFile = new StreamWriter(targetFilePath, true);
-                    sFile.WriteLine(FormatEditedUnbalancedSplitter(editedUnbalancedSplitter));
-                    sFile.Close();
+                    using (StreamWriter sFile = new StreamWriter(targetFilePath, true))
+                    {
+                        sFile.WriteLine(FormatEditedUnbalancedSplitter(editedUnbalancedSplitter));
+                        sFile.Close();
+                    }
                 }
             }
             catch (FileNotFoundException fe)
@@ -856,27 +860,29 @@ namespace Ralsanex.Catalog.Olm
 
             try
             {
-                StreamReader sr = new StreamReader(targetFilePath);
-                // The first line is always discarded as the header, whatever it contains. A file
-                // with no header loses its first splitter row.
-                sr.ReadLine(); // skip first line (it's the header)
-                // Reading stops at the first row that fails to parse. The message from that row is
-                // kept, and no collection-level validation is run.
-                while (!sr.EndOfStream && succesful)
+                using (StreamReader sr = new StreamReader(targetFilePath))
                 {
-                    string entry = sr.ReadLine();
+                    // The first line is always discarded as the header, whatever it contains. A file
+                    // with no header loses its first splitter row.
+                    sr.ReadLine(); // skip first line (it's the header)
+                    // Reading stops at the first row that fails to parse. The message from that row is
+                    // kept, and no collection-level validation is run.
+                    while (!sr.EndOfStream && succesful)
+                    {
+                        string entry = sr.ReadLine();
 
-                    EditedUnbalancedSplitter parsedEntry = ParseEditedUnbalancedSplitter(entry, out message);
-                    if (parsedEntry != null)
-                    {
-                        editedUnbalancedSplitterCollection.Add(parsedEntry);
+                        EditedUnbalancedSplitter parsedEntry = ParseEditedUnbalancedSplitter(entry, out message);
+                        if (parsedEntry != null)
+                        {
+                            editedUnbalancedSplitterCollection.Add(parsedEntry);
+                        }
+                        else
+                        {
+                            succesful = false;
+                        }
                     }
-                    else
-                    {
-                        succesful = false;
-                    }
+                    sr.Close();
                 }
-                sr.Close();
             }
             catch (Exception ex)
             {
