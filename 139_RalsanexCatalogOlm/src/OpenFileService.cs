@@ -122,6 +122,38 @@ namespace Ralsanex.Catalog.Olm
                 }
             }
 
+            if (olmData.HasBidirResult)
+            {
+                foreach (OlmBidirectionalMeasurement bidirMeasurement in olmData.OlmBidirectionalMeasures)
+                {
+                    if (!StandardsExist(bidirMeasurement.Thresholds)
+                        || (bidirMeasurement.MeasurementAB != null && !StandardsExist(bidirMeasurement.MeasurementAB.Thresholds))
+                        || (bidirMeasurement.MeasurementBA != null && !StandardsExist(bidirMeasurement.MeasurementBA.Thresholds)))
+                    {
+                        message = String.Format(Ralsanex.Otdr.Globalization.Properties.Resources.MSG_MEASUREMENT_CANNOT_LOAD_BAD_STANDARDS, Path.GetFileName(fileName));
+                        return false;
+                    }
+                }
+            }
+
+            return true;
+        }
+
+        private static bool StandardsExist(Thresholds thresholds)
+        {
+            if (thresholds == null || thresholds.Names == null)
+            {
+                return true;
+            }
+
+            foreach (string stdKey in thresholds.Names)
+            {
+                if (!StandardsRepository.Instance.StandardKeyExists(stdKey))
+                {
+                    return false;
+                }
+            }
+
             return true;
         }
 
