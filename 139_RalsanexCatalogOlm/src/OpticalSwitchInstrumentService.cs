@@ -250,6 +250,7 @@ namespace Ralsanex.Catalog.Olm
             // calls never leave an earlier handle open.
             Disconnect();
 
+            bool compatibleOpenFailed = false;
             if (Simulated)
             {
                 // The simulator is built with one input and 12 outputs, the same output count
@@ -285,7 +286,7 @@ namespace Ralsanex.Catalog.Olm
                     if (switchModuleManifest.NumberOfOutputPositions == 12)
                     {
                         // The first 12-position module that opens is used; a module that fails to
-                        // open is skipped silently and the next one is tried.
+                        // open is skipped and the next one is tried.
                         try
                         {
                             instrument = new InstrumentSwitch(switchModuleManifest.Address, null);
@@ -293,16 +294,24 @@ namespace Ralsanex.Catalog.Olm
                         }
                         catch
                         {
+                            compatibleOpenFailed = true;
                         }
                     }
                 }
             }
             // Reached only when switches were found but none had 12 outputs or none of those could
-            // be opened; a failed or empty search has already raised SwitchNotDetected and
-            // returned.
+            // be opened; the first case is reported as incompatible, the second as not detected. A
+            // failed or empty search has already raised SwitchNotDetected and returned.
             if (instrument == null)
             {
-                OnIncompatibleSwitch();
+                if (compatibleOpenFailed)
+                {
+                    OnSwitchNotDetected();
+                }
+                else
+                {
+                    OnIncompatibleSwitch();
+                }
             }
         }
 
