@@ -204,6 +204,7 @@ namespace Ralsanex.Catalog.Olm
         private string GetFilenameWithReportFileType()
         {
             string filename = Path.GetTempFileName();
+            File.Delete(filename);
 
             switch (reportfileType)
             {
