@@ -76,7 +76,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
       }
 
       // A missing field stops the read and leaves the fields after it at their defaults.
-      // Wavelengths can then be null.
+      // Wavelengths is then set to an empty collection below.
       try
       {
         this.number = info.GetInt32("number");
@@ -88,6 +88,11 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
       catch (System.Runtime.Serialization.SerializationException)
       {
         // On ne peut pas balancer d'autres exceptions!
+      }
+
+      if (this.wavelengths == null)
+      {
+        this.wavelengths = new WavelengthCollection();
       }
     }
 
@@ -197,9 +202,9 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
 
     public void EnsureThatTheSelectedWavelengthIsActivated()
     {
-      // Throws if the selected wavelength is not in the collection, because SelectedWavelengthInfo
-      // is then null.
-      if (!SelectedWavelengthInfo.IsActivated)
+      // When the selected wavelength is not in the collection, SelectedWavelengthInfo is null and
+      // an activated entry is searched for if the collection is not empty.
+      if (SelectedWavelengthInfo == null ? this.wavelengths.Count > 0 : !SelectedWavelengthInfo.IsActivated)
       {
         int startingIndex = SelectedWavelengthIndex;
         int count = 0;
@@ -246,7 +251,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
       {
         WavelengthInfo fiber = SelectedWavelengthInfo;
         // A chosen channel takes priority over the port's own wavelength.
-        if (fiber.SelectedChannel == null)
+        if (fiber == null || fiber.SelectedChannel == null)
         {
           return selectedWavelength;
         }
@@ -361,10 +366,12 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
 
     protected virtual void CloneReferenceMembers()
     {
+      // The clone starts with no event subscribers.
+      SelectedWavelengthChanged = null;
       var w = wavelengths as ICloneable;
       if (w != null)
       {
-        // Only the collection is copied. Event subscribers carry over from the shallow copy.
+        // Only the collection is copied.
         wavelengths = (WavelengthCollection)w.Clone();
       }
     }
