@@ -60,12 +60,12 @@ namespace Ralsanex.Catalog.Otdr
         }
 
         /// <summary>
-        /// Returns the reference hash, so equal instances can hash differently; hash-based lookups
-        /// will not match them.
+        /// The hash code is based on the flags only, because the values are compared with a
+        /// tolerance and cannot be hashed consistently with Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (SourceModulation ? 1 : 0) | (SourceBlinkModulation ? 2 : 0);
         }
         #endregion Properties
     }

@@ -58,11 +58,11 @@ namespace Ralsanex.Catalog.Otdr {
         }
 
         /// <summary>
-        /// The hash code is based on object identity, so two containers that compare equal can
-        /// still have different hash codes in hash-based collections.
+        /// The hash code is based on the flags only, because the values are compared with a
+        /// tolerance and cannot be hashed consistently with Equals.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return (this.SourceModulation ? 1 : 0) | (this.SourceBlinkModulation ? 2 : 0);
         }
     }
 }
