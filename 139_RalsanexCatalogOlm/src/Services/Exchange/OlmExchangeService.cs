@@ -108,7 +108,8 @@ namespace Ralsanex.Catalog.Olm.Services.Exchange
                 // covers every task only when all saves succeed.
                 while (taskCounter <= numberTasks)
                 {
-                    BidirJobResult bidirJobResult = this.GetBidirJobTestPoint(currentTask.Identification.TestName, bidirJobModel).Result;
+                    BidirJobTestPoint bidirJobTestPoint = this.GetBidirJobTestPoint(currentTask.Identification.TestName, bidirJobModel);
+                    BidirJobResult bidirJobResult = bidirJobTestPoint != null ? bidirJobTestPoint.Result : null;
 
                     if (bidirJobResult != null)
                     {
@@ -145,10 +146,11 @@ namespace Ralsanex.Catalog.Olm.Services.Exchange
             }
             catch (Exception ex)
             {
-                // After an exception Completed is not raised, and the outcome is left in
-                // saveResult only.
+                // After an exception Completed is raised as well, and the outcome is left in
+                // saveResult.
                 this.saveResult.IsSuccess = false;
                 this.saveResult.ErrorMessage = this.saveExceptionMessageConverter.ConvertExceptionToMessage(ex, string.Empty);
+                this.OnSaveToExchangeCompleted();
             }
         }
 
