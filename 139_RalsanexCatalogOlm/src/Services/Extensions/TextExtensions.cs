@@ -33,11 +33,13 @@ namespace Ralsanex.Catalog.Olm.Services.Extensions
                 // chars, offset 2, middle cut: index 4, so chars 4 and 5 become "...".
                 var index = insertAtStart ? 0 : (trimFromMiddle) ? remainingChars / 2 : remainingChars;
 
-                // Trimming after removal can shorten the string, so index may then lie past its
-                // end.
+                // Trimming after removal can shorten the string, so index is kept within its
+                // length.
                 newString = text.Remove(index, offset).Trim();
-                newString = newString.Insert(index, "...");
+                newString = newString.Insert(System.Math.Min(index, newString.Length), "...");
             }
+
+            pixelsFont.Dispose();
 
             return newString;
         }
