@@ -44,12 +44,15 @@ namespace Ralsanex.Catalog.Olm.Services
                 isSimulated = value;
                 if (isSimulated)
                 {
+                    ReleaseNotifier(this.fswNotifier);
                     CreateSimulator();
                     return;
                 }
 
+                var simulatorNotifier = this.fswNotifier;
                 CreateReal();
                 DeleteSimulator();
+                ReleaseNotifier(simulatorNotifier);
             }
         }
         public void AddFiberSwitchInformation(FiberSwitchInformation fiberSwitchInformation)
@@ -130,6 +133,17 @@ namespace Ralsanex.Catalog.Olm.Services
         {
             fswDetectorImplementation.RemoveAll();
             fswNotifierImplementation.FireNotification();
+        }
+
+        private void ReleaseNotifier(FswNotifier notifier)
+        {
+            if (notifier == null)
+            {
+                return;
+            }
+
+            notifier.DeviceNotification -= FswNotifier_DeviceNotification;
+            notifier.CloseDeviceNotification();
         }
 
         private void FswNotifier_DeviceNotification(object sender, EventArgs e)
