@@ -158,7 +158,7 @@ namespace Ralsanex.Catalog.Olm.Services
             PassFailStatus linkStatus = olmDataMeasurement.GlobalStatus;
             // For an MPO sequence the overall status of the measurement service replaces the
             // status of the first measurement.
-            if (instrumentService.AcquisitionSequence is MpoAcquisitionSequence)
+            if (instrumentService != null && instrumentService.AcquisitionSequence is MpoAcquisitionSequence)
             {
                 linkStatus = measurementService.GlobalStatus;
             }
@@ -189,7 +189,7 @@ namespace Ralsanex.Catalog.Olm.Services
         /// </summary>
         private bool IsDirectionInverted()
         {
-            var acqSeq = instrumentService.AcquisitionSequence;
+            var acqSeq = instrumentService != null ? instrumentService.AcquisitionSequence : null;
             var bidirAcqSeq = acqSeq as IBidirLoopbackAcquisitionSequence;
             if (bidirAcqSeq == null)
             {
@@ -401,7 +401,7 @@ namespace Ralsanex.Catalog.Olm.Services
         /// </summary>
         private bool ContainAtleastOneMeasurement()
         {
-            var measurementTest = this.measurementService.CurrentOlmMeasurementTest;
+            var measurementTest = this.measurementService != null ? this.measurementService.CurrentOlmMeasurementTest : null;
 
             // Every list and the current measurement must exist before any index is read elsewhere
             // in this class.
