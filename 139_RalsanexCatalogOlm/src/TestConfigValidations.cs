@@ -282,7 +282,7 @@ namespace Ralsanex.Catalog.Olm
                 {
                     // For example, a last level of 2 gives 2 fillers, at levels 3 and 4, starting
                     // from prevLevel.
-                    levels = 4 - lastLevel;
+                    levels = 5 - prevLevel;
                 }
 
                 // Fill the remaining levels with NONE
