@@ -311,7 +311,7 @@ namespace Ralsanex.Catalog.Olm.Tests
                     // MSG_CALIBRATION_IN_PROGRESS
                     temp.Add("MSG_CALIBRATION_IN_PROGRESS", new OlmMessage(Resources.MSG_CALIBRATION_IN_PROGRESS, Resources.MSG_CALIBRATION_NOT_COMPLETED_SUBTITLE, Resources.INVARIANT_IOLM, OlmMessage.MessageType.Error));
                     // MSG_CALIBRATION_NOT_COMPLETED
-                    temp.Add("MSG_CALIBRATION_NOT_COMPLETED", new OlmMessage(Resources.MSG_CALIBRATION_NOT_COMPLETED, Resources.MSG_CALIBRATION_NOT_COMPLETED, Resources.INVARIANT_IOLM, OlmMessage.MessageType.Error));
+                    temp.Add("MSG_CALIBRATION_NOT_COMPLETED", new OlmMessage(Resources.MSG_CALIBRATION_NOT_COMPLETED, Resources.MSG_CALIBRATION_NOT_COMPLETED_SUBTITLE, Resources.INVARIANT_IOLM, OlmMessage.MessageType.Error));
 
                     // MSG_CONFIGURATION_COMPATIBILITY_CHANGED
                     temp.Add("MSG_CONFIGURATION_COMPATIBILITY_CHANGED", new OlmMessage(Resources.MSG_CONFIGURATION_COMPATIBILITY_CHANGED, Resources.INVARIANT_IOLM, OlmMessage.MessageType.Error));
