@@ -288,10 +288,11 @@ namespace Ralsanex.Catalog.Olm.Utilities
 
 			int width = baseImage.Width;
 			int height = baseImage.Height;
-			// This font is not disposed here.
+			// This font is disposed once the labels are drawn.
 			var textFont = new Font("Tahoma", 8, FontStyle.Regular);
 
 			var image = new Bitmap(width, height);
+			using (textFont)
 			using (Graphics graphics = Graphics.FromImage(image))
 			{
 				try
