@@ -194,6 +194,7 @@ namespace Ralsanex.Catalog.Optical.Model.AutoNaming
         {
             var clone = (AutoNamingCustomIDConfigurationList) MemberwiseClone();
             clone.CloneReferenceMembers();
+            clone.IndependantValueFields = new List<int>(this.IndependantValueFields);
             return clone;
         }
 
