@@ -99,7 +99,7 @@ namespace Ralsanex.Catalog.Optical.Model.AutoNaming
 		{
 			AutoNamingCustomIDConfiguration appliedLocatonAConfig =
 				AutoNamingCustomIDConfiguration.CreateWithDefaultIncrement(
-				Resources.AutoNamingLocationA,
+				fieldName,
 				29, false);
 			AddConfig(AutoNamingFields.LocationA, appliedLocatonAConfig);
 		}
@@ -108,7 +108,7 @@ namespace Ralsanex.Catalog.Optical.Model.AutoNaming
 		{
 			AutoNamingCustomIDConfiguration appliedLocatonBConfig =
 				AutoNamingCustomIDConfiguration.CreateWithDefaultIncrement(
-				Resources.AutoNamingLocationB,
+				fieldName,
 				29, false);
 			AddConfig(AutoNamingFields.LocationB, appliedLocatonBConfig);
 		}
