@@ -12,7 +12,7 @@ namespace Ralsanex.Catalog.Optical.Model.Elements
         public bool IsExpandable { get; protected set; }
         public bool IsDuplicable { get; protected set; }
         public bool IsDeletable { get; protected set; }
-		public bool IsExportable { get; private set; }
+		public bool IsExportable { get; protected set; }
 
         #endregion Properties
 
