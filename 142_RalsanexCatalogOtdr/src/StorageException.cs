@@ -104,6 +104,8 @@ namespace Ralsanex.Catalog.Otdr
             {
                 throw new ArgumentNullException("info");
             }
+
+            filename = info.GetString("filename");
         }
 
         /// <summary>
@@ -122,8 +124,8 @@ namespace Ralsanex.Catalog.Otdr
                 throw new ArgumentNullException("info");
             }
 
-            // Only the base data is written, so the file name is not serialized.
             base.GetObjectData(info, context);
+            info.AddValue("filename", filename);
         }
 
         #endregion ISerializableInfo Members

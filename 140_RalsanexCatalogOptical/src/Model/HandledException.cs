@@ -119,6 +119,8 @@ namespace Ralsanex.Catalog.Optical.Model
 			{
 				throw new ArgumentNullException("info");
 			}
+			
+			filename = info.GetString("filename");
 		}
 
 		public override void GetObjectData (ISerializationInfo info, StreamingContext context)
@@ -129,6 +131,7 @@ namespace Ralsanex.Catalog.Optical.Model
 			}
 				
 			base.GetObjectData (info, context);
+			info.AddValue("filename", filename);
 		}
 		
         public string Filename
