@@ -211,9 +211,9 @@ namespace Ralsanex.Catalog.Optical.Presenters.AutoNaming
         return;
 
       string newValue = e.Value != null ? e.Value.Trim() : string.Empty;
-      // cfgs is indexed by ValueIndex before the bounds check below, so ValueIndex must be less
-      // than the number of matches.
-      AutoNamingService.ValidationState state = _autoNamingService.ValidateValue(cfgs[e.ValueIndex], newValue);
+      // The match at ValueIndex is validated when it exists, otherwise the first match is
+      // validated.
+      AutoNamingService.ValidationState state = _autoNamingService.ValidateValue(cfgs.Count > e.ValueIndex ? cfgs[e.ValueIndex] : cfgs[0], newValue);
       if (state.Valid)
       {
         // Independent fields only update the entry at ValueIndex. Other fields copy the value to
