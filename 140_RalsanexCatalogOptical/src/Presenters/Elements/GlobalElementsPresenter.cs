@@ -69,10 +69,18 @@ namespace Ralsanex.Catalog.Optical.Presenters.Elements
         void OnModeChanged(object sender, EventArgs eventArgs)
         {
             // A mode change starts a new path from that mode's root.
+            List<IElement> previousBreadCrumb = new List<IElement>(_elementsBreadCrumb);
             _elementsBreadCrumb.Clear();
-            ElementsViewsRepository.LastSelectedMode = _view.SelectedMode;
             IElement rootElement = ElementsViewsRepository.GetModeRootElement(_view.SelectedMode);
             ChangeElementPresenter(rootElement);
+            if (_elementsBreadCrumb.Count == 0)
+            {
+                // Navigation was blocked: the old element, its path and its mode stay.
+                _elementsBreadCrumb.AddRange(previousBreadCrumb);
+                _view.SelectedMode = ElementsViewsRepository.LastSelectedMode;
+                return;
+            }
+            ElementsViewsRepository.LastSelectedMode = _view.SelectedMode;
         }
 
         public virtual void Detach()
