@@ -108,6 +108,13 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
                 if (value != this.readOnly)
                 {
                     this.readOnly = value;
+                    foreach (CellInfo cellInfo in this.valueCellInfosByKey.Values)
+                    {
+                        cellInfo.TextBox.ReadOnly = value;
+                        cellInfo.TextBox.Enabled = !value;
+                        cellInfo.TextBox.BackColor = value ? EditGrid.readOnlyCellBackColor : EditGrid.editCellBackColor;
+                        cellInfo.TextBox.ForeColor = value ? EditGrid.readOnlyCellForeColor : EditGrid.editCellForeColor;
+                    }
                     this.QueryRefresh();
                 }
             }
@@ -122,6 +129,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
                 if (value != this.columnHeaderHeight)
                 {
                     this.columnHeaderHeight = value;
+                    this.UpdateVisibleCellsBounds();
                     this.QueryRefresh();
                 }
             }
@@ -248,7 +256,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
                 }
 
                 this.valueCellInfosByKey.Remove(key);
-                rowInfo.CellInfos.Remove(colIndex);
+                this.valueRowInfos[currentCellInfo.RowIndex].CellInfos.Remove(currentCellInfo.ColumnIndex);
             }
 
             XNumericTextBox textBox = new XNumericTextBox();
@@ -325,6 +333,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
                     this.valueRowInfos[info.RowIndex].CellInfos.Add(info.ColumnIndex, info);
                 }
 
+                this.UpdateVisibleCellsBounds();
                 this.QueryRefresh();
             }
         }
@@ -426,7 +435,10 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
                                                 //  attribute
                                                 for (int n = i; n != i + this.valueColumnInfos[i].SpanHeader.ColumnSpan; n++)
                                                 {
-                                                    spanWidth += this.valueColumnInfos[n].Width;
+                                                    if (this.valueColumnInfos[n].Visible)
+                                                    {
+                                                        spanWidth += this.valueColumnInfos[n].Width;
+                                                    }
                                                 }
 
                                                 gx.DrawLine(gridPen, X, columnValueHdrSpanHeight, X + spanWidth - this.horizontalLineThickness, columnValueHdrSpanHeight);
