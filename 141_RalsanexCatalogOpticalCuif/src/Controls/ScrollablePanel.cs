@@ -173,7 +173,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
             if(_controls == null || _controls.Count == 0)
                 return;
 
-            for(var i = _startIndex; i <= _endIndex; i++) 
+            for(var i = _startIndex; i <= _endIndex && i < _lines.Count; i++) 
                 if(_lines[i] != null)
                     _lines[i].Width = Width;
 
@@ -238,21 +238,20 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 
         private void RelocateControls(int startIndex, int endIndex)
         {
-            // Controls below the removed row are packed into consecutive slots starting at
-            // startIndex.
+            // Controls below the removed row move up by one row.
             var ctrls = GetControls(startIndex);
             for(var i=0; i < ctrls.Length; i++)
             {
-                ctrls[i].Location = GetElementLocation(startIndex+i);
+                ctrls[i].Location = GetElementLocation(ctrls[i].Location.Y / ElementHeight - 1);
                 ctrls[i].Width = Width;
             }
 
             for (var i = startIndex; i <= endIndex; i++)
             {
-                // Stops at the first row with no line yet. A line made later takes its location
+                // Skips rows with no line yet. A line made later takes its location
                 // from its index in CreateLine.
                 if (_lines[i] == null)
-                    return;
+                    continue;
 
                 _lines[i].Location = GetLineLocation(i);
                 _lines[i].Width = Width;
