@@ -165,10 +165,11 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls.SelectionBar
                                 if( !item.IsVisible || !ReferenceEquals(item, selectedItem))
                                     continue;
 
+                                var slot = Items.Take(index2).Count(a => a.IsVisible);
                                 var remainderOffsetValue = 0;
                                 // Widens the fill by one pixel when the selected slot is the last
                                 // one and the width does not divide evenly.
-                                if( visibleItems == index2 + 1 && Width % NumberOfVisibleItems() != 0 )
+                                if( visibleItems == slot + 1 && Width % NumberOfVisibleItems() != 0 )
                                     remainderOffsetValue = 1;
 
                                 // Special handling for the first and last of the selected items
@@ -182,7 +183,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls.SelectionBar
                                     graphics.FillRectangle(
                                         brush,
                                         new Rectangle(
-                                            (int)Math.Ceiling((float)(BorderThickness / 2d)) + itemWidth * index2,
+                                            (int)Math.Ceiling((float)(BorderThickness / 2d)) + itemWidth * slot,
                                             (int)Math.Ceiling((float)(BorderThickness / 2d)),
                                             itemWidth + remainderOffsetValue - 3,
                                             Height - BorderThickness)
@@ -227,7 +228,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls.SelectionBar
                                     graphics.FillRectangle(
                                         brush,
                                         new Rectangle(
-                                            (int)Math.Ceiling((float)(BorderThickness / 2d)) + itemWidth * index2,
+                                            (int)Math.Ceiling((float)(BorderThickness / 2d)) + itemWidth * slot,
                                             (int)Math.Ceiling((float)(BorderThickness / 2d)),
                                             itemWidth + remainderOffsetValue,
                                             Height - BorderThickness)
@@ -248,9 +249,10 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls.SelectionBar
 
                         var bitmapWidth = item.CurrentBitmap.Width;
                         var bitmapHeight = item.CurrentBitmap.Height;
-                        // Example: itemWidth 40 and a 16-pixel bitmap give x = 12 + 40 * index. A
-                        // bitmap wider than the slot spills into its neighbours.
-                        var centeredX = itemWidth/2 - bitmapWidth/2 + itemWidth*index;
+                        // Example: itemWidth 40 and a 16-pixel bitmap give x = 12 + 40 * slot, the
+                        // slot counting visible items only. A bitmap wider than the slot spills
+                        // into its neighbours.
+                        var centeredX = itemWidth/2 - bitmapWidth/2 + itemWidth*Items.Take(index).Count(a => a.IsVisible);
                         var centeredY = Height/2 - bitmapHeight/2;
 
                         graphics.DrawImage(item.CurrentBitmap, centeredX, centeredY, bitmapWidth, bitmapHeight);
@@ -283,7 +285,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls.SelectionBar
             if(selectedIndex < 0 || selectedIndex >= Items.Count())
                 return;
 
-            if(selectedItem != null && ReferenceEquals(Items[selectedIndex], selectedItem))
+            if(selectedItem != null && ReferenceEquals(Items.Where(a => a.IsVisible).ElementAtOrDefault(selectedIndex), selectedItem))
                 return;
 
             var count = 0;
@@ -300,7 +302,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls.SelectionBar
                     continue;
 
                 // Once this skips, no later iteration can match, so the click is ignored.
-                if (!Items[selectedIndex].Enable) 
+                if (!Items[index].Enable) 
                     continue;
                 
                 selectedItem = Items[index];
