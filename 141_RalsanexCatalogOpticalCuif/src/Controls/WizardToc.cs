@@ -46,6 +46,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 			{
 				// Replacing the list always resets the current step to the first item, or to -1
 				// when the new list is null or empty.
+				if (value != null) { value = new System.Collections.Generic.List<string>(value); }
 				items.Clear();
 				if (value != null && value.Count > 0)
 				{
