@@ -144,7 +144,7 @@ namespace Ralsanex.Kernos.UI.WinForms
             if (Enabled)
             {
                 // Change appearance and raise event if key was up.
-                if (mouseDown)
+                if (mouseDown && e.KeyCode == Keys.Space)
                 {
                     // Any state other than Checked, including Indeterminate, becomes Checked.
                     // Indeterminate can therefore only be reached through the CheckState setter.
@@ -152,7 +152,8 @@ namespace Ralsanex.Kernos.UI.WinForms
                     OnCheckStateChanged(EventArgs.Empty);
                     Invalidate();
                 }
-                mouseDown = false;
+                if (e.KeyCode == Keys.Space)
+                    mouseDown = false;
                 base.OnKeyUp(e);
             }
         }

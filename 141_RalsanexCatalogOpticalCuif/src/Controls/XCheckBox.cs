@@ -204,14 +204,15 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
                 // Space sets mouseDown in OnKeyDown, so a key release toggles only when the space
                 // press came to this control. Pressing any other key first cancels the pending
                 // toggle.
-                if (mouseDown)
+                if (mouseDown && e.KeyCode == Keys.Space)
                 {
                     this.checkState = checkState == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked;
                     this.OnCheckStateChanged(EventArgs.Empty);
                     this.Invalidate();
                 }
 
-                this.mouseDown = false;
+                if (e.KeyCode == Keys.Space)
+                    this.mouseDown = false;
 
                 base.OnKeyUp(e);
             }
