@@ -65,7 +65,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls {
                 // Setup the XCheckBox color, and check state depending on how we want
                 // it to render.
                 if (DataGridView.SelectedCells.Contains(
-                    DataGridView[ColumnIndex, RowIndex])) {
+                    DataGridView[ColumnIndex, rowIndex])) {
 
                     xcb.BackColor = cellStyle.SelectionBackColor;
                 }
