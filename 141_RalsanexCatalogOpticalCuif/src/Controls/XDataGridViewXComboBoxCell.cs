@@ -25,8 +25,8 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls {
 
             if (ctl != null) {
                 ctl.DropDownHeight = 400;
-                // Value.ToString() throws when the cell value is null.
-                ctl.Text = Value.ToString();
+                // A null value, as on the new row, shows as empty text.
+                ctl.Text = Value == null ? string.Empty : Value.ToString();
 
                 // Size the editing control to approximately the height
                 // of the row, minus a little for borders.
