@@ -29,8 +29,11 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls {
             object sender, DrawItemEventArgs e) {
 
             e.DrawBackground();
+            // e.Index is -1 when there is no item to draw; only the background is drawn then.
+            if (e.Index < 0) {
+                return;
+            }
 
-            // e.Index is -1 when there is no item to draw, and indexing Items with it throws.
             string theText = this.Items[e.Index].ToString();
 
             // Vertically center item text
@@ -113,8 +116,8 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls {
             this.ForeColor = dataGridViewCellStyle.ForeColor;
         }
         public virtual bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey) {
-            // Input keys are left entirely to the grid's decision.
-            return dataGridViewWantsInputKey;
+            // The control takes only the input keys the grid does not want.
+            return !dataGridViewWantsInputKey;
         }
         public virtual object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context) {
             return EditingControlFormattedValue;
