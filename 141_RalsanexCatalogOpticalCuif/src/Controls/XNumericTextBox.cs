@@ -143,11 +143,11 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
                 if (isNegativeAllowed)
                 {
                     // Handle the '-' and '+' characters (only one is allowed).
-                    if (Text.IndexOf(numberFormat.NegativeSign) != -1)
+                    if (Text.IndexOf(numberFormat.NegativeSign) == -1)
                         return;
 
-                    // Only reached when the text has no negative sign, so i is always -1 here and
-                    // this check never rejects the key.
+                    // Only reached when the text already has a negative sign, which is rejected
+                    // unless the existing one is inside the current selection.
                     var i = Text.IndexOf(numberFormat.NegativeSign);
                     if (i != -1
                         && (SelectionLength == 0
