@@ -7,7 +7,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Extensions
 	{
 		/// <summary>
 		/// Gives column 0 all the width the other columns leave free, so the grid fills its visible
-		/// width. Hidden columns still count here.
+		/// width. Hidden columns are skipped.
 		/// </summary>
 		public static void FitFirstColumnWidth(this DataGridView dataGridView)
 		{
@@ -21,7 +21,10 @@ namespace Ralsanex.Catalog.Optical.Cuif.Extensions
 			// Stops before index 0, because column 0 is the one being sized.
 			for (int i = columnCount; i > 0; i--)
 			{
-				totalColumnsWidth += dataGridView.Columns[i].Width;
+				if (dataGridView.Columns[i].Visible)
+				{
+					totalColumnsWidth += dataGridView.Columns[i].Width;
+				}
 			}
 
 			int scrollBarWidth = 0;

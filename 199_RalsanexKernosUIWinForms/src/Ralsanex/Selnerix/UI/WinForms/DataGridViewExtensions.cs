@@ -11,10 +11,11 @@ namespace Ralsanex.Selnerix.UI.WinForms
         return;
 
       int otherColWidths = 0;
-      // Sums every column except index 0; invisible columns are counted as well.
+      // Sums every visible column except index 0.
       for (int i = dgv.Columns.Count - 1; i > 0; i--)
       {
-        otherColWidths += dgv.Columns[i].Width;
+        if (dgv.Columns[i].Visible)
+          otherColWidths += dgv.Columns[i].Width;
       }
 
       // There seems to be a boarder that doesn't get accounted for afaik
@@ -33,7 +34,8 @@ namespace Ralsanex.Selnerix.UI.WinForms
       int lastIndex = dgv.Columns.Count - 1;
       for (int i = 0; i < lastIndex; i++)
       {
-        otherColWidths += dgv.Columns[i].Width;
+        if (dgv.Columns[i].Visible)
+          otherColWidths += dgv.Columns[i].Width;
       }
 
       // There seems to be a boarder that doesn't get accounted for afaik
