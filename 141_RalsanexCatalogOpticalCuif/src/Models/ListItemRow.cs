@@ -14,17 +14,20 @@ namespace Ralsanex.Catalog.Optical.Cuif.Models
 		/// </summary>
 		protected internal ListItemRow(DataRowBuilder builder) : base(builder)
 		{
-			Key = string.Empty;
-			Title = string.Empty;
-			Summary = string.Empty;
-			ExpandCount = 0;
-			Checked = false;
-			ReadOnly = false;
+			// A row built with no record yet (copy, import, merge) gets its values from the table
+			// right after; only a row with a record can be read or filled here.
+			if (!HasVersion(DataRowVersion.Default)) return;
+			if (IsNull(ListItemTable.ColumnKey)) Key = string.Empty;
+			if (IsNull(ListItemTable.ColumnTitle)) Title = string.Empty;
+			if (IsNull(ListItemTable.ColumnSummary)) Summary = string.Empty;
+			if (IsNull(ListItemTable.ColumnExpandCount)) ExpandCount = 0;
+			if (IsNull(ListItemTable.ColumnChecked)) Checked = false;
+			if (IsNull(ListItemTable.ColumnReadOnly)) ReadOnly = false;
 			// Negative one is the start value for all three image indexes.
-			ItemImageIndex = -1;
-			Status1ImageIndex = -1;
-			Status2ImageIndex = -1;
-			DateAndTime = string.Empty;
+			if (IsNull(ListItemTable.ColumnItemImageIndex)) ItemImageIndex = -1;
+			if (IsNull(ListItemTable.ColumnStatus1ImageIndex)) Status1ImageIndex = -1;
+			if (IsNull(ListItemTable.ColumnStatus2ImageIndex)) Status2ImageIndex = -1;
+			if (IsNull(ListItemTable.ColumnDateAndTime)) DateAndTime = string.Empty;
 		}
 
 		public string Key
