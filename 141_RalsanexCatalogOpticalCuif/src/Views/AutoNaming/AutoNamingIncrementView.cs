@@ -166,6 +166,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Views.AutoNaming
       {
          dataGridViewCustomIds.CurrentCellDirtyStateChanged -= CurrentCellDirtyStateChanged;
          dataGridViewCustomIds.BindingContextChanged -= OnBindingContextChanged;
+         dataGridViewCustomIds.CellStateChanged -= OnCellStateChanged;
          dataGridViewCustomIds.CellEnter -= dataGridViewCustomIds_CellEnter;
          dataGridViewCustomIds.CellLeave -= dataGridViewCustomIds_CellLeave;
          dataGridViewCustomIds.CellValueChanged -= CellValueChanged;
