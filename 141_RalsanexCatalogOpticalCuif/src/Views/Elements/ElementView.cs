@@ -480,6 +480,11 @@ namespace Ralsanex.Catalog.Optical.Cuif.Views.Elements {
             this.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "ElementView";
             this.Size = new System.Drawing.Size(522, 173);
+            ((System.ComponentModel.ISupportInitialize)(this.btnRevert)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnExport)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnImport)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnDuplicate)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnDelete)).EndInit();
             this.ResumeLayout(false);
 
         }
