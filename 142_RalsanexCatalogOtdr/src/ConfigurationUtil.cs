@@ -174,7 +174,7 @@ namespace Ralsanex.Catalog.Otdr
             string newFile = Path.Combine(directory, Guid.NewGuid().ToString());
             try
             {
-                if (!Directory.Exists(directory))
+                if (!String.IsNullOrEmpty(directory) && !Directory.Exists(directory))
                 {
                     Directory.CreateDirectory(directory);
                 }
