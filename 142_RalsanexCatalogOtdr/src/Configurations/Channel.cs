@@ -58,6 +58,13 @@ namespace Ralsanex.Catalog.Otdr.Configurations
 				// The key "channelName2" must match the one GetObjectData writes, or the name will
 				// not round-trip.
 				this.channelName = info.GetString("channelName2");
+			}
+			catch (SerializationException)
+			{
+			}
+
+			try
+			{
 				this.frequency = info.GetDouble("frequency");
 				// Favorite state is restored directly into the field, so IsFavoriteChanged is not
 				// raised during deserialization.
@@ -201,9 +208,9 @@ namespace Ralsanex.Catalog.Otdr.Configurations
 
 		public override int GetHashCode()
 		{
-			// The hash is reference-based while Equals is value-based, so equal channels can hash
-			// differently in dictionaries.
-			return base.GetHashCode();
+			// The hash uses the name only, which Equals also compares, so equal channels hash
+			// alike in dictionaries.
+			return this.channelName == null ? 0 : this.channelName.GetHashCode();
 		}
 
 		public override bool Equals(object obj)
