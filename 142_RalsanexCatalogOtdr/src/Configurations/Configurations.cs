@@ -863,6 +863,7 @@ namespace Ralsanex.Catalog.Otdr.Configurations
             // Default tab when nothing was saved; the serialization constructor sets the same
             // value first.
             this.DefaultTabID = 2;
+            this.traceColors = DefaultValues.TraceColors.Clone() as TraceColorCollection;
         }
 
         /// <summary>
