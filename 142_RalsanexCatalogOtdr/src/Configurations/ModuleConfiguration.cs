@@ -41,8 +41,13 @@ namespace Ralsanex.Catalog.Otdr.Configurations
             if (info == null)
                 throw new ArgumentNullException("info");
 
-           // A missing key ends the read silently; as this constructor has no defaults, every
-           // later reference field stays null and the filter type keeps All.
+           // A missing key ends the read silently; every later reference field keeps the default
+           // set here and the filter type keeps All.
+           sourceModeParameters = new SourceModeParameters();
+           customRangesCollection = new CustomRangesCollection();
+           extendedAcquisitionParameters = new ExtendedAcquisitionParameters();
+           customDurations = new CustomDurations();
+           ports = new PortCollection();
            try
             {
                 serialNumber = info.GetString("serialNumber");
@@ -195,10 +200,22 @@ namespace Ralsanex.Catalog.Otdr.Configurations
         /// <returns>The result of the cloning is a deep copy of this object.</returns>
         public virtual object Clone()
         {
-            // selectedPort and the event subscribers are copied by reference, so the clone's
-            // SelectedPort is not an item of its cloned ports.
+            // The clone starts without event subscribers, and its SelectedPort is the item at the
+            // same position in its cloned ports.
             ModuleConfiguration clone = (ModuleConfiguration)MemberwiseClone();
+            clone.SelectedPortChanged = null;
             clone.CloneReferenceMembers();
+            if (ports != null && clone.ports != null)
+            {
+                for (int i = 0; i < ports.Count && i < clone.ports.Count; i++)
+                {
+                    if (object.ReferenceEquals(ports[i], selectedPort))
+                    {
+                        clone.selectedPort = clone.ports[i];
+                        break;
+                    }
+                }
+            }
             return clone;
         }
         /// <summary>Clones all reference members of this object when the MemberwiseClone method is invoked to construct a clone of the object.</summary>
