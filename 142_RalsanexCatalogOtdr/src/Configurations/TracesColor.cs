@@ -63,9 +63,9 @@ namespace Ralsanex.Catalog.Otdr.Configurations
 
         public override int GetHashCode()
         {
- 	        // Uses the reference hash, which is not tied to the wavelength equality above; equal
- 	        // items can hash differently in hashed collections.
- 	        return base.GetHashCode();
+ 	        // Equality compares wavelengths through Mathematics.DoubleCompare, so every item
+ 	        // shares one hash value and equal items always hash alike.
+ 	        return 0;
         }
 
         public object Clone()
