@@ -53,12 +53,18 @@ namespace Ralsanex.Catalog.Otdr.DiagnosisStorage
 
             XmlSerializer serializer = new XmlSerializer(typeof(ConnectorCheckerReport));
 
-            // The stream is not closed if Deserialize throws.
+            // The stream is closed even if Deserialize throws.
             FileStream fileStream = new FileStream(lastResultFile, FileMode.Open);
 
-            ConnectorCheckerReport report = (ConnectorCheckerReport)serializer.Deserialize(fileStream);
-
-            fileStream.Close();
+            ConnectorCheckerReport report;
+            try
+            {
+                report = (ConnectorCheckerReport)serializer.Deserialize(fileStream);
+            }
+            finally
+            {
+                fileStream.Close();
+            }
 
             return report;
         }

@@ -50,10 +50,12 @@ namespace Ralsanex.Catalog.Otdr.DiagnosisStorage
         return null;
 
       var reader = new XmlSerializer(typeof(ConnectorCheckerReport));
-      // The stream is closed only when deserialization succeeds.
-      var file = new FileStream(lastResultFileName, FileMode.Open);
-      var loaded = (ConnectorCheckerReport)reader.Deserialize(file);
-      file.Close();
+      // The stream is closed even if deserialization throws.
+      ConnectorCheckerReport loaded;
+      using (var file = new FileStream(lastResultFileName, FileMode.Open))
+      {
+        loaded = (ConnectorCheckerReport)reader.Deserialize(file);
+      }
 
       return loaded;
     }
