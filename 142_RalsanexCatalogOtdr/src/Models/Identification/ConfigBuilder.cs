@@ -44,9 +44,9 @@ namespace Ralsanex.Catalog.Otdr.Models.Identification
 
 			IdentifyAsNextConfig(nextConfig);
 
-			// The shared dictionary entries are added as they are, so every next config built here
-			// holds the same field objects.
-			ApplyDictionary(nextConfig.AutoNamingCustomIDConfigurations, NextDictionary);
+			// A fresh dictionary is built, so every next config built here holds its own field
+			// objects and the shared template stays untouched.
+			ApplyDictionary(nextConfig.AutoNamingCustomIDConfigurations, CreateDictionary(null));
 
 			SetDefaultConfiguration(nextConfig, false, isDorlerex, copyDirection, false);
 
