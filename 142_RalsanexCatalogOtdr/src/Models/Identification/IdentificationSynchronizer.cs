@@ -124,27 +124,27 @@ namespace Ralsanex.Catalog.Otdr.Models.Identification
 					AutoNamingCustomIDConfiguration config = null;
 
 					config = configs.FirstOrDefault(c => c.CustomIDConfiguration.Name == Properties.Resources.INVARIANT_CABLE_ID);
-					if (config != null)
+					if (config != null && trace.CableInformation != null)
 					{
-						// Here CableInformation and FiberInformation are read without a null
-						// check, unlike JobInformation above.
+						// Here CableInformation and FiberInformation are read only when present,
+						// like JobInformation above.
 						config.CustomIDConfiguration.Value = trace.CableInformation.Id;
 					}
 
 					config = configs.FirstOrDefault(c => c.CustomIDConfiguration.Name == Properties.Resources.INVARIANT_FIBER_ID);
-					if (config != null)
+					if (config != null && trace.FiberInformation != null)
 					{
 						config.CustomIDConfiguration.Value = trace.FiberInformation.Id;
 					}
 
 					config = configs.FirstOrDefault(c => c.CustomIDConfiguration.Name == Properties.Resources.INVARIANT_LOCATION_A);
-					if (config != null)
+					if (config != null && trace.FiberInformation != null)
 					{
 						config.CustomIDConfiguration.Value = trace.FiberInformation.LocationA;
 					}
 
 					config = configs.FirstOrDefault(c => c.CustomIDConfiguration.Name == Properties.Resources.INVARIANT_LOCATION_B);
-					if (config != null)
+					if (config != null && trace.FiberInformation != null)
 					{
 						config.CustomIDConfiguration.Value = trace.FiberInformation.LocationB;
 					}
@@ -231,7 +231,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Identification
 
 		public static void Save(AutoNamingCustomIDConfigurationList configList, SinglePulseTrace[] singlePulseTraces, bool isSaved)
 		{
-			for (int traceIndex = 0; traceIndex < configList.AutoNamingCustomIDConfigurationsLists.Count; traceIndex++)
+			for (int traceIndex = 0; traceIndex < configList.AutoNamingCustomIDConfigurationsLists.Count && traceIndex < singlePulseTraces.Length; traceIndex++)
 			{
 				List<AutoNamingCustomIDConfiguration> configs = configList.AutoNamingCustomIDConfigurationsLists[traceIndex];
 				SinglePulseTrace trace = null;
@@ -240,8 +240,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Identification
 					trace = singlePulseTraces[traceIndex];
 				}
 
-				// When traceIndex is at or beyond singlePulseTraces.Length, trace stays null here,
-				// so the list count must not exceed the trace count.
+				// Lists beyond the trace count are left untouched.
 				if (trace.JobInformation == null)
 				{
 					trace.JobInformation = new JobInformation();
