@@ -137,9 +137,9 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
 
         public override int  GetHashCode()
         {
- 	        // Equals compares values, but the hash is per instance, so equal lasers can hash
- 	        // differently and should not be used as dictionary or hash-set keys.
- 	        return base.GetHashCode();
+ 	        // Equals compares the wavelength with a tolerance, so only the port mode is hashed
+ 	        // and equal lasers always share the same hash code.
+ 	        return this.portMode.GetHashCode();
         }
 
         public override bool Equals(object obj)
