@@ -188,9 +188,9 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
         /// </summary>
         public void EnsureThatTheSelectedWavelengthIsActivated()
         {
-            // Throws when the selected wavelength is not in the collection, because
-            // SelectedWavelengthInfo then returns null.
-            if (SelectedWavelengthInfo.IsActivated == false)
+            // When the selected wavelength is not in the collection, SelectedWavelengthInfo is
+            // null and an activated wavelength is searched for if the collection is not empty.
+            if (SelectedWavelengthInfo == null ? this.Wavelengths.Count > 0 : SelectedWavelengthInfo.IsActivated == false)
             {
                 int id = this.SelectedWavelengthIndex;
                 int OnceTurnDone = 0;
@@ -234,8 +234,8 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
             get
             {
                 WavelengthInfo selectedWavelengthInfo = this.SelectedWavelengthInfo;
-                // Throws when no WavelengthInfo matches the selected wavelength.
-                if (selectedWavelengthInfo.SelectedChannel == null)
+                // Returns the selected wavelength when no WavelengthInfo matches it.
+                if (selectedWavelengthInfo == null || selectedWavelengthInfo.SelectedChannel == null)
                 {
                     return this.selectedWavelength;
                 }
@@ -344,8 +344,9 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
         #region Implementation of ICloneable
         protected virtual void CloneReferenceMembers()
         {
-            // The event handler list is still shared with the original after MemberwiseClone, so
-            // clone subscribers are also notified through the original's delegate.
+            // The event handler list copied by MemberwiseClone is cleared, so the clone starts
+            // with no subscribers.
+            this.SelectedWavelengthChanged = null;
             ICloneable tempWavelengths = this.wavelengths;
             if (tempWavelengths != null)
             {
