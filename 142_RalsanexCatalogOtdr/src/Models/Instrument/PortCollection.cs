@@ -196,9 +196,8 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
         {
             foreach (Port port in Items)
             {
-                // The check runs over every port, so a port that does not hold waveInfo but has no
-                // activated wavelength also makes this return false.
-                if (port.IsItPossibleToUnActivatedThisWavelength(waveInfo) == false) return false;
+                // Only the ports that hold waveInfo are checked.
+                if (port.Wavelengths.Cast<WavelengthInfo>().Contains(waveInfo) && port.IsItPossibleToUnActivatedThisWavelength(waveInfo) == false) return false;
             }
             return true;
         }
