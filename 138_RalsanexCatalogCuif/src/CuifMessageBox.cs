@@ -45,7 +45,7 @@ namespace Ralsanex.Catalog.Cuif
                 DpiScaling.DownscaleY(Screen.PrimaryScreen.Bounds.Height - SystemInformation.CaptionHeight - 32 - BUTTON_OFFSET - MESSAGE_BUTTON_OFFSET - 
                 ICON_MESSAGE_OFFSET);	
 		    // GetImage switches on m_iconType, so it must run after m_iconType has been assigned.
-		    m_iconImage = GetImage(DpiScaling.ScaleFactor);
+		    m_iconImage = GetImage(new SizeF(1f, 1f));
 			m_message = message;
 			m_caption = caption;
 			m_messageTitle = title; // used to display title in addition to box title
@@ -888,6 +888,8 @@ namespace Ralsanex.Catalog.Cuif
             }
 
             InitializeButtons();
+            // Applies the caller's button texts so that AdjustButtonSize measures them.
+            ArrangeButtons();
             AdjustButtonSize();
 
             FormBorderStyle = FormBorderStyle.None;
