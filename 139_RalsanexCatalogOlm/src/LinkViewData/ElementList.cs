@@ -170,6 +170,7 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
             {
                 UpdateElementType(element);
                 elements.Insert(zOrder, element);
+                element.Order.Z = zOrder;
                 element.Order.Y = index;
             }
         }
@@ -200,11 +201,11 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
 
         private void UpdateElementType(IElement element)
         {
-            // Compares only with the previously added element, and a later matching pair sets the
-            // flag back to true, so types A, B, B end with true.
+            // Compares only with the previously added element; once a mismatch clears the flag it
+            // stays false, so types A, B, B end with false.
             if (Count > 0)
             {
-                isElementsSameType = (previousElementType == element.Type);
+                isElementsSameType = isElementsSameType && (previousElementType == element.Type);
                 previousElementType = element.Type;
             }
             else

@@ -65,6 +65,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             {
                 UpdateElementType(element);
                 elements.Insert(zOrder, element);
+                element.Order.Z = zOrder;
                 element.Order.Y = index;
             }
         }
@@ -183,14 +184,14 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
         }
 
         /// <summary>
-        /// Only compares with the previous element, so the flag shows whether the latest two match,
-        /// not the whole list.
+        /// Only compares with the previous element; once a mismatch clears the flag it stays false
+        /// until Clear.
         /// </summary>
         private void UpdateElementType(IElement element)
         {
             if (Count > 0)
             {
-                isElementsSameType = (previousElementType == element.Type);
+                isElementsSameType = isElementsSameType && (previousElementType == element.Type);
                 previousElementType = element.Type;
             }
             else

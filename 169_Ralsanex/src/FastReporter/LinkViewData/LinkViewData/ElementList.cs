@@ -302,6 +302,7 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
             {
                 UpdateElementSpan(element as IElement);
                 this.elements.Insert(zOrder, element);
+                element.Order.Z = zOrder;
                 element.Order.Y = this.index;
                 UpdateElementsType();
                 UpdateElementsStatus();
