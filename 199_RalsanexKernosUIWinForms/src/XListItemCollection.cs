@@ -86,10 +86,16 @@ namespace Ralsanex.Kernos.UI.WinForms
 
 	private void DataSource_RowDeleting(object sender, ListItemRowEventArgs e)
 	{
-	    // When no item has that key the lookup gives null and the row is ignored.
+	    // When no item has that key the item at the row's table position is removed.
 	    XListItem bound = this[e.Row.Key];
 	    if (bound != null)
 		Remove(bound);
+	    else
+	    {
+		int index = dataSource.Rows.IndexOf(e.Row);
+		if (index >= 0 && index < Count)
+		    RemoveAt(index);
+	    }
 	}
 	
 	#endregion // Bound DataSource Support

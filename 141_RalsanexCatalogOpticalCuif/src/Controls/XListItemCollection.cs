@@ -143,11 +143,19 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 
         private void DataSource_RowDeleting(object sender, ListItemRowEventArgs e)
         {
-            // If no item has the key, nothing is removed.
+            // If no item has the key, the item at the row's own position in the table is removed.
             XListItem item = this[e.Row.Key];
             if (item != null)
             {
                 Remove(item);
+            }
+            else
+            {
+                int index = dataSource.Rows.IndexOf(e.Row);
+                if (index >= 0 && index < Count)
+                {
+                    RemoveAt(index);
+                }
             }
         }
 
