@@ -140,6 +140,7 @@ namespace Ralsanex.Kernos.UI.WinForms
                 m_isMouseDown = true;
                 m_isPressed = true;
                 Focus();
+                Invalidate();
             }
         }
 
@@ -181,6 +182,7 @@ namespace Ralsanex.Kernos.UI.WinForms
 
             m_isPressed = false;
             m_isMouseDown = false;
+            Invalidate();
         }
 
         protected sealed override void ScaleControl(SizeF factor, BoundsSpecified specified)

@@ -221,6 +221,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
                 m_isMouseDown = true;
                 m_isPressed = true;
                 Focus();
+                Invalidate();
             }
         }
 
@@ -273,6 +274,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 
             m_isPressed = false;
             m_isMouseDown = false;
+            Invalidate();
         }
 
         protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
