@@ -24,18 +24,35 @@ namespace CalvaVelPhone
 
         public bool IsCurrent => Thread.CurrentThread == _thread;
 
+        // The phone's main thread outlives a session: work that reaches an ended session (the rest of a load still
+        // running when a test ended) runs in the session running now, or else at the start of the next one.
+        private static readonly object Lock = new();
+        private static readonly Queue<(SendOrPostCallback, object)> Waiting = new();
+
         public override void Post(SendOrPostCallback d, object state)
         {
-            if (!_queue.IsAddingCompleted)
-                _queue.Add((d, state));
+            lock (Lock)
+            {
+                var session = _queue.IsAddingCompleted ? Current : this;
+                if (session._queue.IsAddingCompleted)
+                    Waiting.Enqueue((d, state));
+                else
+                    session._queue.Add((d, state));
+            }
         }
 
         public static T Run<T>(Func<Task<T>> body)
         {
-            var mainThread = Current = new MainThread();
+            MainThread mainThread;
+            lock (Lock)
+            {
+                mainThread = Current = new MainThread();
+                while (Waiting.Count > 0)
+                    mainThread._queue.Add(Waiting.Dequeue());
+            }
             SetSynchronizationContext(mainThread);
             var task = body();
-            task.ContinueWith(_ => mainThread._queue.CompleteAdding(), TaskScheduler.Default);
+            task.ContinueWith(_ => { lock (Lock) mainThread._queue.CompleteAdding(); }, TaskScheduler.Default);
             foreach (var (callback, state) in mainThread._queue.GetConsumingEnumerable())
             {
                 // What the app leaves unhandled on its main thread is printed; the phone keeps running.
