@@ -388,6 +388,70 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// Preferences saved by a version whose report had no OPM results section (its key is missing from the file):
+        /// the report sections read after it keep their saved values, the missing one takes its default.
+        /// </summary>
+        [Fact]
+        public void PreferencesWithoutOneReportSectionKeepTheSectionsReadAfterIt()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "CatalogOlmTests-" + Guid.NewGuid().ToString("N") + ".cfgiolm");
+            ComponentLoader loader = RegisterOlmServices();
+            try
+            {
+                var preferences = new OlmPreferences();
+                preferences.Report.OpmResults = false;
+                preferences.Report.CumulativeLoss = false;
+                ConfigurationUtil.Save(file, preferences);
+                // The older file: the section's key renamed in place to one that no version reads.
+                byte[] bytes = File.ReadAllBytes(file);
+                byte[] key = System.Text.Encoding.UTF8.GetBytes("opmResults");
+                int at = Enumerable.Range(0, bytes.Length - key.Length).Single(i => bytes.Skip(i).Take(key.Length).SequenceEqual(key));
+                System.Text.Encoding.UTF8.GetBytes("oldResults").CopyTo(bytes, at);
+                File.WriteAllBytes(file, bytes);
+
+                OlmReportPreferences report = ((OlmPreferences)ConfigurationUtil.Load(file)).Report;
+                Assert.True(report.OpmResults);
+                Assert.False(report.CumulativeLoss);
+            }
+            finally
+            {
+                UnregisterOlmServices(loader);
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// Two setups listed from an empty setup folder: deleting the selected one, the first listed, selects the other.
+        /// </summary>
+        [Fact]
+        public void DeletingTheSelectedFirstSetupSelectsTheNext()
+        {
+            string setups = Ralsanex.Catalog.Olm.Models.TestConfiguration.OlmTestConfiguration.SetupPath.Value;
+            string folder = Path.Combine(Path.GetTempPath(), "CatalogOlmTests-" + Guid.NewGuid().ToString("N"));
+            ComponentLoader loader = RegisterOlmServices();
+            try
+            {
+                Ralsanex.Catalog.Olm.Models.TestConfiguration.OlmTestConfiguration.SetupPath.ByPassDefault(folder);
+                var configurations = (OlmTestConfigurationService)Context.Get<IOlmTestConfigurationService>();
+                configurations.LoadConfigurationMetaData();
+                SelectSimulatedLinkConfiguration();
+                string first = configurations.CurrentConfiguration.MetaData.MetadataID;
+                var next = (Ralsanex.Catalog.Olm.Models.TestConfiguration.OlmTestConfiguration)configurations.CurrentConfiguration.Clone();
+                next.MetaData.MetadataID = "Next";
+                Assert.True(configurations.AddConfiguration(next, null));
+                string message;
+                Assert.True(configurations.DeleteConfiguration(first, out message));
+                Assert.Equal("Next", configurations.CurrentConfiguration.MetaData.MetadataID);
+            }
+            finally
+            {
+                Ralsanex.Catalog.Olm.Models.TestConfiguration.OlmTestConfiguration.SetupPath.ByPassDefault(setups);
+                UnregisterOlmServices(loader);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
         /// The iOLM instrument service started on the 7000 simulator, and the test configuration of the simulated link
         /// added (saved to its file when asked) and selected.
         /// </summary>

@@ -172,6 +172,44 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// The identification of a loaded trace that carries no cable or fiber information (and no custom identifiers)
+        /// is built with the fiber identifier's default value.
+        /// </summary>
+        [Fact]
+        public void TheIdentificationOfATraceWithoutCableInformationIsBuilt()
+        {
+            ComponentLoader loader = RegisterOtdrServices();
+            try
+            {
+                SinglePulseTrace trace = new OtdrServices.TraceManagerService().LoadTracesFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "a2b.sor")).OtdrData.SinglePulseTraces.Single();
+                trace.CableInformation = null;
+                trace.FiberInformation = null;
+
+                var current = Otdr.Models.Identification.IdentificationSynchronizer.GetCurrent(new[] { trace }, true, true);
+
+                Assert.Equal("Fiber", current.AutoNamingCustomIDConfigurations.Single(c => c.CustomIDConfiguration.Name == "Fiber ID").CustomIDConfiguration.Value);
+            }
+            finally
+            {
+                UnregisterOtdrServices(loader);
+            }
+        }
+
+        /// <summary>
+        /// A value edited in one next-acquisition identification is not found in the next one built.
+        /// </summary>
+        [Fact]
+        public void AnEditedNextIdentificationLeavesTheNextOneBuilt()
+        {
+            var first = Otdr.Models.Identification.ConfigBuilder.CreateNextConfig(true, false);
+            first.AutoNamingCustomIDConfigurations.Single(c => c.CustomIDConfiguration.Name == "Cable ID").CustomIDConfiguration.Value = "C7";
+
+            var second = Otdr.Models.Identification.ConfigBuilder.CreateNextConfig(true, false);
+
+            Assert.NotEqual("C7", second.AutoNamingCustomIDConfigurations.Single(c => c.CustomIDConfiguration.Name == "Cable ID").CustomIDConfiguration.Value);
+        }
+
+        /// <summary>
         /// The core services (137) and the OTDR component (142) registered by their registrations, as the program's start
         /// registers them (outside TestFlow mode), the program's product added in between.
         /// </summary>

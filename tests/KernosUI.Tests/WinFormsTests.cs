@@ -90,5 +90,28 @@ namespace KernosUI.Tests
             view.ViewLoaded += (sender, e) => view.HideView();
             Assert.True(System.Threading.Tasks.Task.Run(() => view.ShowView(null, true)).Wait(5000));
         }
+
+        private class PressedCheckBox : XCheckBox
+        {
+            public void PressMouse() { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0)); }
+            public void PressKey(Keys key) { OnKeyDown(new KeyEventArgs(key)); }
+            public void ReleaseKey(Keys key) { OnKeyUp(new KeyEventArgs(key)); }
+        }
+
+        [Fact]
+        public void OnlyTheSpaceKeyReleaseTogglesACheckBox()
+        {
+            using (var box = new PressedCheckBox())
+            {
+                // A modifier let go while the mouse button is still down.
+                box.PressMouse();
+                box.ReleaseKey(Keys.ShiftKey);
+                Assert.False(box.Checked);
+
+                box.PressKey(Keys.Space);
+                box.ReleaseKey(Keys.Space);
+                Assert.True(box.Checked);
+            }
+        }
     }
 }

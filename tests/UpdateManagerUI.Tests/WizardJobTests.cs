@@ -163,6 +163,44 @@ namespace UpdateManagerUI.Tests
             }
         }
 
+        /// <summary>
+        /// A service pack product whose pack folder is missing gets no row; the row after it still marks its own product.
+        /// </summary>
+        [Fact]
+        public void RemoveProductMarksTheClickedRowsProductAfterAProductWithNoRow()
+        {
+            string products = @"Software\Ralsanex\Installed Products\Dorlerex\";
+            string[] seeds = { "CORE", "0.9.0.0", "ABC", "0.9.1.0" };
+            for (int i = 0; i < seeds.Length; i += 2)
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(products + seeds[i] + @"\0.9"))
+                {
+                    key.SetValue("Version", seeds[i + 1]);
+                    key.SetValue("SPON", "Platform " + seeds[i]);
+                    key.SetValue("GUID", "{6C1F5E0A-2B7D-4C1A-9E43-0F5B2D7A1C0" + i + "}");
+                }
+            try
+            {
+                m_app.WorkContext.Services.RegisterService(m_wizard, typeof(IProductWizardService), UpdateManagerUIConstants.ServiceNames.RemoveProductService);
+                ProductRemovalSelectionView page = new ProductRemovalSelectionView();
+                ((IPage)page).SetWorkContext(m_app.WorkContext);
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(page);
+                    form.Show();
+                    Application.DoEvents();
+                    DataGridView grid = page.Controls.OfType<DataGridView>().Single();
+                    Assert.Equal("Platform CORE", Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells[1].Value);
+                    typeof(ProductRemovalSelectionView).GetMethod("m_dataGridRemoveSelection_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { grid, new DataGridViewCellEventArgs(0, 0) });
+                }
+                Assert.Equal(new[] { "Platform CORE" }, m_wizard.AvailableProductList.Where(p => p.isProductMarked).Select(p => p.SPON).ToArray());
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(products + "CORE");
+                Registry.LocalMachine.DeleteSubKeyTree(products + "ABC");
+            }
+        }
+
         private static void Next(Form wizard)
         {
             wizard.GetType().GetMethod("m_btnNext_Click", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, new object[] { null, EventArgs.Empty });
@@ -295,8 +333,28 @@ namespace UpdateManagerUI.Tests
         }
 
         /// <summary>
-        /// Settings, a network package folder: Test connection with all three credential fields filled. This machine is
-        /// in no Windows domain, so the logon is refused and the form says that the test failed.
+        /// Load configuration, a configuration that leaves nothing to install or remove: the progression page's run
+        /// ends without touching the services, and the page neither throws nor reports a failed restart.
+        /// </summary>
+        [Fact]
+        public void ConfigurationProgressionWithNothingMarkedEndsQuietly()
+        {
+            ManageConfigurationDataModel.Reset();
+            m_app.WorkContext.Services.RegisterService(m_wizard, typeof(IProductWizardService), UpdateManagerUIConstants.ServiceNames.ManageConfigurationService);
+            ConfigProgressionView page = new ConfigProgressionView();
+            ((IPage)page).SetWorkContext(m_app.WorkContext);
+            using (Form form = new Form())
+            {
+                form.Controls.Add(page);
+                form.Show();
+                typeof(ConfigProgressionView).GetMethod("m_timer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { page, EventArgs.Empty });
+            }
+            Assert.False(m_wizard.StartDorlerexServices.ServiceResultFail);
+        }
+
+        /// <summary>
+        /// Settings, a network package folder: Test connection, then OK, with all three credential fields filled. This
+        /// machine is in no Windows domain, so the logon is refused and each time the form says that the test failed.
         /// </summary>
         [Fact]
         public void TestConnectionOfANetworkFoldersCredentialsReportsTheRefusedLogon()
@@ -317,12 +375,19 @@ namespace UpdateManagerUI.Tests
                 }
             };
             user.Start();
-            using (AuthenticationForm form = new AuthenticationForm(m_app.WorkContext, new DeckWorkspaceBuilder(new ViewID(typeof(DeckWorkspace), new ViewContext("Popup")), false, false)))
+            string[] buttons = { "m_btnTestConnection_Click", "m_btnOk_Click" };
+            string[] messages = new string[buttons.Length];
+            for (int i = 0; i < buttons.Length; i++)
             {
-                typeof(AuthenticationForm).GetMethod("m_btnTestConnection_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                shown = null;
+                using (AuthenticationForm form = new AuthenticationForm(m_app.WorkContext, new DeckWorkspaceBuilder(new ViewID(typeof(DeckWorkspace), new ViewContext("Popup")), false, false)))
+                {
+                    typeof(AuthenticationForm).GetMethod(buttons[i], BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                }
+                messages[i] = shown;
             }
             user.Dispose();
-            Assert.Equal(Ralsanex.Platform.UpdateManager.Properties.Resources.Message_TestConnectionFail, shown);
+            Assert.All(messages, message => Assert.Equal(Ralsanex.Platform.UpdateManager.Properties.Resources.Message_TestConnectionFail, message));
         }
     }
 }
