@@ -13,6 +13,8 @@ namespace Ralsanex.Catalog.Otdr
     /// </summary>
     public class Registration : IComponentRegistration
     {
+        private bool registeredInTestFlowMode;
+
         #region IComponentRegistration Members
 
         [System.CLSCompliant(false)]
@@ -38,6 +40,7 @@ namespace Ralsanex.Catalog.Otdr
 
             // Register direction service.
             Context.Register(new TraceDirectionModeService(), typeof(TraceDirectionModeService), "TraceDirectionModeService");
+            registeredInTestFlowMode = IsTestFlowMode(settings);
 
             // The test-flow storage service is registered under the base type, so lookups by
             // ConfigurationStorageService find whichever variant was chosen.
@@ -103,12 +106,21 @@ namespace Ralsanex.Catalog.Otdr
 
         public void Unregister()
         {
-            // Only some of the registered names are removed here. The others stay in the context
-            // after unregistering.
+            // Every registered name is removed here, including those only registered in test flow.
             Context.Unregister("TraceDirectionModeService");
             Context.Unregister("ConfigurationStorageService");
+            Context.Unregister("ConfigurationCommonService");
+            Context.Unregister("ChannelManagerService");
             Context.Unregister("PermissionService");
             Context.Unregister("InstrumentService");
+            Context.Unregister("IInstrumentService");
+            Context.Unregister("IInstrumentSourceService");
+            if (registeredInTestFlowMode)
+            {
+                Context.Unregister("OpticalClientService");
+                Context.Unregister("AcquisitionTestFlowService");
+            }
+            Context.Unregister("OtdrTestConfigurationService");
             Context.Unregister("TraceManagerService");
             Context.Unregister("TraceListenerService");
             Context.Unregister("LedService");
