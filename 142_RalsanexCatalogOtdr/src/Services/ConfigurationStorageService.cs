@@ -163,9 +163,10 @@ namespace Ralsanex.Catalog.Otdr.Services
                 {
                     if (thresholdConfig.BasicThresholds.FindByWavelength(wavelength) == null)
                     {
-                        // Here the Wavelength of the template is set, not its NominalWavelength.
-                        // The clone therefore keeps whatever nominal value the template last had.
+                        // The template's nominal wavelength is cleared, so the clone is a set of
+                        // this exact wavelength, not of the last nominal one.
                         threshold.Wavelength = wavelength;
+                        threshold.NominalWavelength = 0;
                         thresholdConfig.BasicThresholds.Add(threshold.Clone() as BasicThreshold);
                     }
                 }
