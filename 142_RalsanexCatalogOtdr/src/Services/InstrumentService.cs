@@ -1709,6 +1709,7 @@ namespace Ralsanex.Catalog.Otdr.Services
             if (StopAcquisitionRequested)
             {
                 Stop();
+                return;
             }
 
             Configuration7000 conf = OtdrCurrentConfiguration;
@@ -1860,9 +1861,12 @@ namespace Ralsanex.Catalog.Otdr.Services
             conf.Frequency = currentWavelength.Frequency;
             conf.Range = currentWavelength.Range;
             conf.Pulse = currentWavelength.Pulse;
-            // Unlike the connector check and auto-settings, this passes the catalog fiber code
-            // without the multimode translation.
-            conf.FiberCode = currentWavelength.FiberCode;
+            // As for the connector check and auto-settings, the catalog multimode codes are
+            // translated to the module's real multimode code.
+            conf.FiberCode = currentWavelength.FiberCode == FiberCode.Multimode50Micron ||
+                             currentWavelength.FiberCode == FiberCode.MultimodeGradeIndex
+                                 ? internModuleMultimodeFiberCode
+                                 : currentWavelength.FiberCode;
             conf.EndOfFiberDefinition =
                 IsChannelUsed ? configurationService.MainConfiguration.LinkDefinition.EventDetectionThresholds.EndOfFiberWDM : configurationService.MainConfiguration.LinkDefinition.EventDetectionThresholds.EndOfFiber;
             conf.AcquisitionTime = new TimeSpan(0, 0, currentWavelength.Time);
@@ -3458,6 +3462,14 @@ namespace Ralsanex.Catalog.Otdr.Services
 
         private void OtdrAcquisitionCompleted()
         {
+            // The once-per-second elapsed/remaining timer exists only for Time mode. It is
+            // disposed here, before the check below, so ticks do not continue after the
+            // acquisition has ended, even when the completion itself is ignored.
+            if (timer != null)
+            {
+                timer.Dispose();
+            }
+
             // A completion that arrives after a stop, an error or a live-fiber detection has
             // already cleared instrumentAcqInUse is ignored. Without this check a trace could be
             // reported twice or a second run could start.
@@ -3467,13 +3479,6 @@ namespace Ralsanex.Catalog.Otdr.Services
                     return;
 
                 instrumentAcqInUse = false;
-            }
-
-            // The once-per-second elapsed/remaining timer exists only for Time mode. It is
-            // disposed here so ticks do not continue after the acquisition has ended.
-            if (timer != null)
-            {
-                timer.Dispose();
             }
 
             if (linkOlm == null && instrument7000 == null)
