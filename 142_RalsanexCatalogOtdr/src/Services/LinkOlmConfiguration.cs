@@ -108,7 +108,11 @@ namespace Ralsanex.Catalog.Otdr.Services
 		public double PhysicalFiberCharacteristicsWavelength
 		{
 			get { return physicalFiberCharacteristicsWavelength; }
-			set { physicalFiberCharacteristicsWavelength = value; }
+			set
+			{
+				physicalFiberCharacteristicsWavelength = value;
+				lastPhysicalFiberCharacteristicsCollection = null;
+			}
 		}
 
 		/// <summary>
@@ -122,6 +126,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 				if (value == null)
 					throw new ArgumentNullException("value");
 				physicalFiberCharacteristics = value;
+				lastPhysicalFiberCharacteristicsCollection = null;
 			}
 		}
 
