@@ -197,6 +197,7 @@ namespace Ralsanex.Catalog.Otdr.Services
             configurationStorageService = mainContext.Services.GetService<ConfigurationStorageService>("ConfigurationStorageService");
             permissionService = mainContext.Services.GetService<PermissionService>("PermissionService");
             instrumentService = mainContext.Services.GetService<InstrumentService>("InstrumentService");
+            channelsManagerService = mainContext.Services.GetService<ChannelsManagerService>("ChannelManagerService");
             identificationService = mainContext.Services.GetService<IdentificationService>("IdentificationService");
 
             instrumentService.BeforeAcquisitionStarted += instrumentService_BeforeAcquisitionStarted;
@@ -917,7 +918,8 @@ namespace Ralsanex.Catalog.Otdr.Services
             TracesFileBidirectional tracesFileBidirectional = ActiveTracesFile as TracesFileBidirectional;
             EventCollection eventCollection = ActiveEventTableAccordinglyDirectionMode;
 
-            if (tracesFileBidirectional != null && traceDirectionModeService.TraceDirectionMode == TraceDirectionMode.UnidirectionalB)
+            if (tracesFileBidirectional != null && traceDirectionModeService.TraceDirectionMode == TraceDirectionMode.UnidirectionalB
+                && eventCollection != null && eventCollection.SpanEndEvent != null)
             {
                 distance = eventCollection.SpanEndEvent.Position - distance;
             }
@@ -3330,8 +3332,8 @@ namespace Ralsanex.Catalog.Otdr.Services
         }
 
         /// <summary>
-        /// Changes the main file. The new file is reported twice (before and after), the old one is
-        /// not reported, and the global context takes the new file's context.
+        /// Changes the main file. Both the old and new file are reported, and the global context
+        /// takes the new file's context.
         /// </summary>
         private void SetActiveMainTracesFile(ref TraceAndTraceInfoEventArgs traceAndTraceInfoEventArgs, TracesFile tracesFile)
         {
@@ -3347,7 +3349,7 @@ namespace Ralsanex.Catalog.Otdr.Services
                         throw new ArgumentNullException("ActiveMainTracesFile doesn't exist");
                     }
 
-                    GetLaunchTraceEvent(ref traceAndTraceInfoEventArgs, tracesFileToSet,
+                    GetLaunchTraceEvent(ref traceAndTraceInfoEventArgs, activeMainTracesFile,
                                         TraceAndTraceInfoArgs.LaunchEventActionEnum.ChangedButTheTraceIsTheSame);
 
                     activeMainTracesFile = tracesFileToSet;
