@@ -168,9 +168,10 @@ namespace Ralsanex.Catalog.Otdr
                             // Non-active traces keep their own selected event table row and take
                             // the rest of the new context. Only the active trace takes the
                             // incoming selection.
-                            int selIndex = bidirectionalTrace.TraceAB.SoftwareContext.EventTableSelectedItemIndex;
+                            SoftwareContext oldContext = bidirectionalTrace.TraceAB.SoftwareContext;
                             bidirectionalTrace.TraceAB.SoftwareContext = (SoftwareContext)value.Clone();
-                            bidirectionalTrace.TraceAB.SoftwareContext.EventTableSelectedItemIndex = selIndex;
+                            if (oldContext != null)
+                                bidirectionalTrace.TraceAB.SoftwareContext.EventTableSelectedItemIndex = oldContext.EventTableSelectedItemIndex;
                         }
 
                         if (bidirectionalTrace.TraceBA == this.ActiveTraceBA)
@@ -179,9 +180,10 @@ namespace Ralsanex.Catalog.Otdr
                         }
                         else
                         {
-                            int selIndex = bidirectionalTrace.TraceBA.SoftwareContext.EventTableSelectedItemIndex;
+                            SoftwareContext oldContext = bidirectionalTrace.TraceBA.SoftwareContext;
                             bidirectionalTrace.TraceBA.SoftwareContext = (SoftwareContext)value.Clone();
-                            bidirectionalTrace.TraceBA.SoftwareContext.EventTableSelectedItemIndex = selIndex;
+                            if (oldContext != null)
+                                bidirectionalTrace.TraceBA.SoftwareContext.EventTableSelectedItemIndex = oldContext.EventTableSelectedItemIndex;
                         }
                     }
                 }
@@ -306,7 +308,7 @@ namespace Ralsanex.Catalog.Otdr
                         // The wavelength is stored in metres. For example, 1.55e-6 becomes 1550,
                         // so "trace.sor" turns into "trace_1550.sor" when the symbol is an
                         // underscore.
-                        int wavenanoLength = (int)((bidirTrace.Wavelength) * 1e9);
+                        int wavenanoLength = (int)Math.Round((bidirTrace.Wavelength) * 1e9);
                         // Expects the name to contain a dot. LastIndexOf returns -1 without one,
                         // and Insert then throws.
                         result.Add(filename.Insert(filename.LastIndexOf('.'), Ralsanex.Otdr.Globalization.Properties.Resources.INVARIANT_SYMBOL_UNDERSCORE + wavenanoLength));
@@ -459,7 +461,10 @@ namespace Ralsanex.Catalog.Otdr
             newTracesFileBidirectional.TraceInfosBA = new TraceInfoCollection(this.TraceInfosBA);
             // The active members are all dereferenced, so cloning needs an active wavelength to
             // have been set first.
-            newTracesFileBidirectional.activeTrace = this.ActiveTrace.Clone() as Measure;
+            BidirectionalTrace clonedActive = (BidirectionalTrace)newTracesFileBidirectional.OtdrData.BidirectionalTraces.FindByWavelength(((BidirectionalTrace)this.ActiveTrace).Wavelength);
+            newTracesFileBidirectional.activeTrace = clonedActive;
+            newTracesFileBidirectional.activeTraceAB = clonedActive != null ? clonedActive.TraceAB : null;
+            newTracesFileBidirectional.activeTraceBA = clonedActive != null ? clonedActive.TraceBA : null;
             newTracesFileBidirectional.activeTraceInfo = this.ActiveTraceInfo.Clone() as TraceInfo;
             newTracesFileBidirectional.ActiveTraceInfoAB = this.ActiveTraceInfoAB.Clone() as TraceInfo;
             newTracesFileBidirectional.ActiveTraceInfoBA = this.ActiveTraceInfoBA.Clone() as TraceInfo;
