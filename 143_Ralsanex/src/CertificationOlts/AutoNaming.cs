@@ -64,6 +64,7 @@ namespace Ralsanex.CertificationOlts
             catch (SerializationException)
             {
                 // if a serialization error occurrs don't preserve the value.
+                this.offset = CalculateOffset(this.increment);
             }
         }
 
@@ -136,25 +137,26 @@ namespace Ralsanex.CertificationOlts
         /// </summary>
         public string NextName()
         {
+            int next;
             if ((this.index + this.increment) <= MaxIndex)
             {
-                this.index += this.increment;
+                next = this.index + this.increment;
             }
             else
             {
-                this.index -= this.offset;
+                next = this.index - this.offset;
                 // If the wrap leaves the index at zero or below, it restarts at the increment
                 // value; with increment 1 and index 999, 999 - 999 = 0, so the index becomes 1.
-                if (this.index <= 0)
+                if (next <= 0)
                 {
-                    this.index = this.increment;
+                    next = this.increment;
                 }
             }
 
             // SetIndex throws when the result is outside 1 to 999, which can happen with an
             // increment of zero or a negative or large increment, since nothing limits the value
             // the Increment setter accepts.
-            this.SetIndex(this.index);
+            this.SetIndex(next);
 
             return this.Name;
         }
@@ -165,22 +167,23 @@ namespace Ralsanex.CertificationOlts
         /// </summary>
         public string PreviousName()
         {
+            int previous;
             if ((this.index - this.increment) >= MinIndex)
             {
-                this.index -= this.increment;
+                previous = this.index - this.increment;
             }
             else
             {
-                this.index += this.offset;
-                if (this.index > MaxIndex)
+                previous = this.index + this.offset;
+                if (previous > MaxIndex)
                 {
                     // If the wrap passes 999, the index is set to 1000 minus the increment; with
                     // increment 1 this gives 999.
-                    this.index = (MaxIndex + MinIndex) - this.increment;
+                    previous = (MaxIndex + MinIndex) - this.increment;
                 }
             }
 
-            this.SetIndex(this.index);
+            this.SetIndex(previous);
 
             return this.Name;
         }
