@@ -399,6 +399,9 @@ namespace Ralsanex.CertificationOlts
 					this.pmManifest = new PMManifest();
 					switch ( detectorTypeByte )
 					{
+						case 1:
+							this.pmManifest.DetectorType = DetectorType.PM2;
+							break;
 						case 2:
 							this.pmManifest.DetectorType = DetectorType.PM3;
 							break;
@@ -544,6 +547,9 @@ namespace Ralsanex.CertificationOlts
 					this.pmManifest = new PMManifest();
 					switch ( detectorTypeByte )
 					{
+						case 1:
+							this.pmManifest.DetectorType = DetectorType.PM2;
+							break;
 						case 2:
 							this.pmManifest.DetectorType = DetectorType.PM3;
 							break;
