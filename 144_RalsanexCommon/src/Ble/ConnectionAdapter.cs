@@ -61,15 +61,15 @@ namespace Ralsanex.Common.Ble
             }
             catch (Exception exception)
             {
-                // A base Exception is rethrown; any derived type is treated as the device being
-                // gone.
+                // Only a connection exception is treated as the device being gone; anything else
+                // is rethrown.
                 if (!IsDeviceConnectionException(exception)) throw;
                 // Subscribers still hear of the disconnect even when the adapter threw.
                 _messageHub.Publish(new BleDeviceDisconnected { Device = device });
             }
         }
 
-        private bool IsDeviceConnectionException(Exception exception) => exception.GetType() != typeof(Exception);
+        private bool IsDeviceConnectionException(Exception exception) => exception is DeviceConnectionException;
 
         public void Dispose()
         {
