@@ -40,7 +40,7 @@ namespace Ralsanex.Common.Conversion
         /// Values beyond ±327.67 overflow Int16 and throw; rounding turns 12.345 into 1234 or 1235
         /// depending on the double.
         /// </summary>
-        public static short DoubleToShort(double value) => double.IsNaN(value) ? ShortNaN : Convert.ToInt16(Math.Round(value * 100));
+        public static short DoubleToShort(double value) => double.IsNaN(value) ? ShortNaN : Math.Round(value * 100) == ShortNaN ? throw new OverflowException() : Convert.ToInt16(Math.Round(value * 100));
 
         public static double? ShortToNullableDouble(short value) => value == ShortNaN ? (double?)null : value / 100d;
 
