@@ -26,6 +26,13 @@ namespace Ralsanex.Common.Persistence.SQLite
         {
             try
             {
+                // The pooled connection is closed too: a new one for the same path would
+                // otherwise reuse it and keep reading and writing the deleted file.
+                if (_connections.TryGetValue(dbName, out var connection))
+                {
+                    connection.CloseAsync().Wait();
+                    _connections.Remove(dbName);
+                }
                 File.Delete(GetLocalDatabasePath(dbName));
                 return true;
             }
