@@ -107,7 +107,7 @@ namespace Ralsanex.Common.Mobile.Collections
 
         private void InternalRemoveRange(IEnumerable<TItem> items)
         {
-            foreach (var item in items)
+            foreach (var item in items.ToList())
             {
                 Items.Remove(item);
             }
