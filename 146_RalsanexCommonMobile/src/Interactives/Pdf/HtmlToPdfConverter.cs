@@ -34,9 +34,15 @@ namespace Ralsanex.Common.Mobile.Interactives.Pdf
             var pdfFilePath = _fileManager.CreateTemporaryFile($"{pdfFileName}.pdf");
             _currentKeptAliveTasks.TryAdd(task, false);
             // The returned path is the one the task yields, not pdfFilePath itself.
-            var filePath = await task.Run(html, pdfFilePath);
-            _currentKeptAliveTasks.TryRemove(task, out _);
-            return filePath;
+            try
+            {
+                var filePath = await task.Run(html, pdfFilePath);
+                return filePath;
+            }
+            finally
+            {
+                _currentKeptAliveTasks.TryRemove(task, out _);
+            }
         }
     }
 }
