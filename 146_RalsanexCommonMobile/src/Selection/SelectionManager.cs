@@ -20,9 +20,9 @@ namespace Ralsanex.Common.Mobile.Selection
         public SelectionManager(IEnumerable<T> selectableItems)
         {
             _selectableItems = selectableItems;
-            // Starts false whatever the items' current state; it is recomputed only after an item
+            // Computed from the items' current state, then recomputed after any item
             // or collection change.
-            HasItemSelected = false;
+            UpdateHasItemSelected();
 
             if (_selectableItems is INotifyCollectionChanged observableCollection)
                 observableCollection.CollectionChanged += SelectebleItemsOnCollectionChanged;
@@ -101,6 +101,9 @@ namespace Ralsanex.Common.Mobile.Selection
 
         public void Dispose()
         {
+            if (_selectableItems is INotifyCollectionChanged observableCollection)
+                observableCollection.CollectionChanged -= SelectebleItemsOnCollectionChanged;
+
             _selectableItems.ForEach(item =>
                 item.PropertyChanged -= ItemOnPropertyChanged);
         }
