@@ -92,7 +92,7 @@ namespace Ralsanex.Compliance.Common
                     {
                         returnString = ErrorSameStartStop;
                     }
-                    else if (step == 0)
+                    else if (step <= 0)
                     {
                         returnString = ErrorStepZero;
                     }
@@ -316,7 +316,6 @@ namespace Ralsanex.Compliance.Common
                 }
                 else
                 {
-                    // A negative step makes i grow forever while it stays at or above stop.
                     for (int i = start; i >= stop; i = i - step)
                     {
                         string num = i.ToString();
@@ -605,8 +604,7 @@ namespace Ralsanex.Compliance.Common
             {
                 if (start < stop)
                 {
-                    // Step 0 is already excluded by the check above; a negative step would loop
-                    // forever here.
+                    // GetSequence lets only a positive step through, so the loop reaches stop.
                     for (int i = start; i <= stop; i = i + step)
                     {
                         if (string.IsNullOrEmpty(sequence))

@@ -46,7 +46,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomAutoDocIdentifierGrid
 					// same here.
 					sequence = errorSameStartStop;
 				}
-				else if (stepInt == 0)
+				else if (stepInt <= 0)
 				{
 					sequence = errorStepZero;
 				}
