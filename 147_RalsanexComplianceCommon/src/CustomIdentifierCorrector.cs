@@ -107,9 +107,6 @@ namespace Ralsanex.Compliance.Common
             // Now that we have the correct data in the measure, we can
             // write all the custom Identifiers to the template.
             AutoCorrectIdentifierValue(measure, result, result.ExpectedValue, identifierValue);
-            // Overwrites the status set by AutoCorrectIdentifierValue, so a name fix always
-            // reports as fixed.
-            result.AutoCorrectStatus = Common.Properties.Resources.Correctable + " - " + Common.Properties.Resources.Fixed;
         }
 
         /// <summary>
