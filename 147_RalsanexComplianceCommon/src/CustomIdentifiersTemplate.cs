@@ -64,6 +64,7 @@ namespace Ralsanex.Compliance.Common
 
         private CustomIdentifiersComplianceInfo UpdateIdentifierValues(XmlNode node)
         {
+            string stepValue = XmlOperations.GetValueFromNode(node, @"IncrementStep");
             return new CustomIdentifiersComplianceInfo()
             {
                 IdentifierName = XmlOperations.GetValueFromNode(node, @"Name"),
@@ -71,7 +72,7 @@ namespace Ralsanex.Compliance.Common
                 AutoIncrement = Convert.ToBoolean(XmlOperations.GetValueFromNode(node, @"AutoIncrement")),
                 Start = XmlOperations.GetValueFromNode(node, @"IncrementStart"),
                 Stop = XmlOperations.GetValueFromNode(node, @"IncrementStop"),
-                Step = int.Parse(XmlOperations.GetValueFromNode(node, @"IncrementStep")),
+                Step = string.IsNullOrEmpty(stepValue) ? default(int) : int.Parse(stepValue),
                 ToValidate = Convert.ToBoolean(XmlOperations.GetValueFromNode(node, @"Validate"))
             };
         }
