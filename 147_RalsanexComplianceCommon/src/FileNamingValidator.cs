@@ -96,14 +96,12 @@ namespace Ralsanex.Compliance.Common
           }
         }
 
-        if(separator != string.Empty)
+        if(!string.IsNullOrEmpty(separator))
         {
-          // Convert.ToChar throws unless the separator is exactly one character, so
-          // multi-character separators fail here.
-          char[] delimiter = new char[] { Convert.ToChar(separator) };
-          if(!string.IsNullOrEmpty(expectedValue))
+          // Trailing separators are removed whole, so multi-character separators work too.
+          while(!string.IsNullOrEmpty(expectedValue) && expectedValue.EndsWith(separator, StringComparison.Ordinal))
           {
-            expectedValue = expectedValue.TrimEnd(delimiter);
+            expectedValue = expectedValue.Substring(0, expectedValue.Length - separator.Length);
           }
         }
 
