@@ -42,8 +42,8 @@ namespace Ralsanex.Compliance.OLM
 
             foreach (LinkElement linkElement in linkElements)
             {
-                // Reset per top-level element; when several sub-elements are macrobends, only the
-                // last position survives, so each top-level element yields at most one result.
+                // Reset per top-level element; when several sub-elements are macrobends, earlier
+                // positions are reported as they are replaced and the last one is reported below.
                 string macroMarkerPosition = string.Empty;
 
                 if (linkElement.SubLinkElements == null || linkElement.SubLinkElements.Count == 0)
@@ -92,6 +92,19 @@ namespace Ralsanex.Compliance.OLM
                             markerNumber++;
                             if (subLinkElement.Type == LinkElementType.Macrobend)
                             {
+                                if (macrobendTemplate.ToValidate && !string.IsNullOrEmpty(macroMarkerPosition))
+                                {
+                                    result.Add(new ValidatorResults
+                                    {
+                                        Problem = Path.GetFileName(fileName),
+                                        Type = Properties.Resources.OLM,
+                                        FailedTopic = Properties.Resources.Elements,
+                                        Parameter = Properties.Resources.Macrobend,
+                                        ExpectedValue = OlmConstants.THREEDASH,
+                                        ActualValue = macroMarkerPosition,
+                                    });
+                                }
+
                                 macroMarkerPosition = string.Format(Properties.Resources.Element_Position, markerNumber);
                             }
                         }
