@@ -132,7 +132,7 @@ namespace Ralsanex.Compliance.OLM
             // definition, thresholds, elements and macrobends are all skipped. Identification,
             // equipment, file naming and pass/fail verdicts still run.
             var isWavelengthEqual = wavelengthPresentInTemplate.Split(';')
-                .Intersect(wavelengthPresentInFile.Split(';')).Any();
+                .Intersect(wavelengthPresentInFile.Split(';')).Any(w => !string.IsNullOrEmpty(w));
 
             if (olmComplianceTemplate.TestParametersTemplate.ToValidate)
             {
@@ -675,12 +675,12 @@ namespace Ralsanex.Compliance.OLM
                     (measurement as OlmBidirectionalMeasurement)?.MeasurementBA.UnitA as UnitInformation;
                 var equipmentInformationD =
                     (measurementToCompare as OlmBidirectionalMeasurement)?.MeasurementBA.UnitA as UnitInformation;
-                // Only the first measurement's A-to-B unit is null-checked. The B-to-A unit of the
-                // first measurement must also be non-null, or Equals throws.
+                // Only the first measurement's A-to-B unit is null-checked. The B-to-A units are
+                // compared with a null-tolerant equality.
                 if (equipmentInformationA != null)
                 {
                     return measurement.DateTime.Equals(measurementToCompare.DateTime) &&
-                           equipmentInformationA.Equals(equipmentInformationB) && equipmentInformationC.Equals(equipmentInformationD);
+                           equipmentInformationA.Equals(equipmentInformationB) && object.Equals(equipmentInformationC, equipmentInformationD);
                 }
 
                 return false;
