@@ -194,13 +194,15 @@ namespace Ralsanex.Compliance.OLM
                         // sides are assumed to have at least one entry holding image bytes, and
                         // decoding throws if they do not.
                         using (MemoryStream memoryStreamActualValue = new MemoryStream(measuremnetCustomElement.Datas[0].Data))
+                        using (System.Drawing.Image decodedActualImage = System.Drawing.Image.FromStream(memoryStreamActualValue))
                         {
-                            actualImage = System.Drawing.Image.FromStream(memoryStreamActualValue);
+                            actualImage = new System.Drawing.Bitmap(decodedActualImage);
                         }
 
                         using (MemoryStream memoryStreamExpectedValue = new MemoryStream(validatorCustomElement.Datas[0].Data))
+                        using (System.Drawing.Image decodedExpectedImage = System.Drawing.Image.FromStream(memoryStreamExpectedValue))
                         {
-                            expectedImage = System.Drawing.Image.FromStream(memoryStreamExpectedValue);
+                            expectedImage = new System.Drawing.Bitmap(decodedExpectedImage);
                         }
 
                         ImageValidatorResults validatorResult = new ImageValidatorResults()
