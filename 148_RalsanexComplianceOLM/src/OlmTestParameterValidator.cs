@@ -131,7 +131,9 @@ namespace Ralsanex.Compliance.OLM
                             // Both values are localized only on mismatch. The raw "Yes"/"No"
                             // strings double as resource keys.
                             actualValue = resourceManager.GetString(actualValue);
-                            expectedValue = resourceManager.GetString(expectedValue);
+                            string expectedKey = expectedValue.Trim().ToLower() == "yes" ? "Yes" :
+                                expectedValue.Trim().ToLower() == "no" ? "No" : expectedValue;
+                            expectedValue = resourceManager.GetString(expectedKey);
                         }
                         break;
 
