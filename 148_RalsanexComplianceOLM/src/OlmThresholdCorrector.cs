@@ -511,12 +511,14 @@ namespace Ralsanex.Compliance.OLM
                             {
                                 var templateThresholdsForSplitter = templateThreshold2.SplitterThreshold.TwoByNSplitterTypes.FirstOrDefault(
                                     st => st.Ratio == splitterRatio);
+                                threshold.TwoByNSplitterTypes ??= new SplitterThresholdCollection();
                                 AutoCorrectSplitterThreshold(threshold.TwoByNSplitterTypes, splitterRatio, templateThresholdsForSplitter);
                             }
                             else
                             {
                                 var templateThresholdsForSplitter = templateThreshold2.SplitterThreshold.SplitterTypes.FirstOrDefault(
                                     st => st.Ratio == splitterRatio);
+                                threshold.SplitterTypes ??= new SplitterThresholdCollection();
                                 AutoCorrectSplitterThreshold(threshold.SplitterTypes, splitterRatio, templateThresholdsForSplitter);
                             }
                             //end CPIDIOLM-1134
@@ -527,24 +529,31 @@ namespace Ralsanex.Compliance.OLM
                             threshold.SplitterReflectance, templateThreshold2.SplitterReflectance);
                         break;
                     case WavelengthDependentThresholds.MaximumCustomSpliceLoss:
+                        threshold.NamedSpliceLoss ??= new NamedThresholdCollection();
                         AutoCorrectNamedThreshold(threshold.NamedSpliceLoss, templateThreshold2.NamedSpliceLoss, customElementName);
                         break;
                     case WavelengthDependentThresholds.MaximumCustomConnectorLoss:
+                        threshold.NamedConnectorLoss ??= new NamedThresholdCollection();
                         AutoCorrectNamedThreshold(threshold.NamedConnectorLoss, templateThreshold2.NamedConnectorLoss, customElementName);
                         break;
                     case WavelengthDependentThresholds.MaximumCustomConnectorReflectance:
+                        threshold.NamedReflectance ??= new NamedThresholdCollection();
                         AutoCorrectNamedThreshold(threshold.NamedReflectance, templateThreshold2.NamedConnectorReflectance, customElementName);
                         break;
                     case WavelengthDependentThresholds.MaximumCustomCouplerLoss:
+                        threshold.NamedCouplerLoss ??= new NamedThresholdCollection();
                         AutoCorrectNamedThreshold(threshold.NamedCouplerLoss, templateThreshold2.NamedCouplerLoss, customElementName);
                         break;
                     case WavelengthDependentThresholds.MaximumCustomCouplerReflectance:
+                        threshold.NamedCouplerReflectance ??= new NamedThresholdCollection();
                         AutoCorrectNamedThreshold(threshold.NamedCouplerReflectance, templateThreshold2.NamedCouplerReflectance, customElementName);
                         break;
                     case WavelengthDependentThresholds.MaximumCustomUnbalancedSplitterLoss:
+                        threshold.NamedUnbalancedSplitterLoss ??= new NamedThresholdCollection();
                         AutoCorrectNamedThreshold(threshold.NamedUnbalancedSplitterLoss, templateThreshold2.NamedUnbalancedSplitterLoss, customElementName);
                         break;
                     case WavelengthDependentThresholds.MaximumCustomUnbalancedSplitterReflectance:
+                        threshold.NamedUnbalancedSplitterReflectance ??= new NamedThresholdCollection();
                         AutoCorrectNamedThreshold(threshold.NamedUnbalancedSplitterReflectance, templateThreshold2.NamedUnbalancedSplitterReflectance, customElementName);
                         break;
                     case WavelengthDependentThresholds.MaximumUnbalancedSplitterLoss:
@@ -552,11 +561,12 @@ namespace Ralsanex.Compliance.OLM
                         // splitter loss.
                         if (!bidirMeasure && measurement.IsMonoMode)
                         {
+                            threshold.UnbalancedSplitterTypes ??= new UnbalancedSplitterThresholdCollection();
                             AutoCorrectUnbalancedThresholdLoss(threshold.UnbalancedSplitterTypes, templateThreshold2.UnbalancedSplitterThreshold, result);
                         }
                         break;
                     case WavelengthDependentThresholds.MaximumUnbalancedSplitterReflectance:
-                        AutoCorrectThresholdValue(threshold.UnbalancedSplitterReflectance, templateThreshold2.UnbalancedSplitterReflectance);
+                        threshold.UnbalancedSplitterReflectance = AutoCorrectThresholdValue(threshold.UnbalancedSplitterReflectance, templateThreshold2.UnbalancedSplitterReflectance);
                         break;
                 }
             }
@@ -709,7 +719,9 @@ namespace Ralsanex.Compliance.OLM
                 }
 
                 // Parsing failures leave the splitter ratio at 0.
-                int.TryParse(patternMatch2.Value.Split(':')[1], out var splitterRatio);
+                var splitterRatio = 0;
+                if (patternMatch2.Success)
+                    int.TryParse(patternMatch2.Value.Split(':')[1], out splitterRatio);
                 return splitterRatio;
             }
 
@@ -874,7 +886,7 @@ namespace Ralsanex.Compliance.OLM
         {
             FiberTypes fiberType = FiberTypes.Unknown;
             if (measurement.OtdrParameters is not null && measurement.OtdrParameters.Count > 0)
-                fiberType = measurement.OtdrParameters[0].FirstPhysicalFiberCharacteristics.FiberTypes;
+                fiberType = measurement.OtdrParameters[0].FirstPhysicalFiberCharacteristics?.FiberTypes ?? FiberTypes.Unknown;
             if (fiberType == FiberTypes.Unknown || fiberType == FiberTypes.None)
             {
                 if (measurement.IsMonoMode)
