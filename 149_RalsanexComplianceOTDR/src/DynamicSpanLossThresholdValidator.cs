@@ -41,9 +41,9 @@ namespace Ralsanex.Compliance.OTDR
             // reported numbers agree with the verdict.
             actualValue = System.Math.Round(actualValue, 3);
 
-            // A failure is reported only when the measured loss is below the computed threshold;
+            // A failure is reported only when the measured loss exceeds the computed threshold;
             // equal values pass. Null means no failure.
-            if (templateValue > actualValue)
+            if (actualValue > templateValue)
             {
                 result = new ValidatorResults
                 {
