@@ -57,7 +57,7 @@ namespace Ralsanex.Compliance.OTDR
             int evtNumber = 0;
             int numberOfModifiedEvent = 0;
 
-            int noOfDifferentEventsFromReference = eventTemplate.NoOfDifferentEventsFromReference.ExpectedValue;
+            int noOfDifferentEventsFromReference = eventTemplate.NoOfDifferentEventsFromReference?.ExpectedValue ?? 0;
 
             if (physicalEvents != null)
             {
@@ -123,7 +123,7 @@ namespace Ralsanex.Compliance.OTDR
             // e.g. 1.55e-6 becomes 1550.
             double wavelength = Math.Round((trace.Wavelength * Math.Pow(10, 9)), 0);
 
-            if (eventTemplate.NoOfDifferentEventsFromReference.ToValidate &&
+            if (eventTemplate.NoOfDifferentEventsFromReference?.ToValidate == true &&
                 evtNumber != noOfDifferentEventsFromReference)
             {
                 ValidatorResults validatorResults = new ValidatorResults
@@ -167,7 +167,7 @@ namespace Ralsanex.Compliance.OTDR
             Dictionary<SplitterDetectionThreshold, List<string>> undetectedSplittersCompliant = new Dictionary<SplitterDetectionThreshold, List<string>>();
             Dictionary<SplitterDetectionThreshold, List<string>> undetectedSplittersNonCompliant = new Dictionary<SplitterDetectionThreshold, List<string>>();
             List<double> positionAlreadyChecked = new List<double>();
-            foreach (var splitterDetectionThreshold in splitterDetectionFromTemplate)
+            foreach (var splitterDetectionThreshold in splitterDetectionFromTemplate ?? Enumerable.Empty<SplitterDetectionThreshold>())
             {
                 foreach (PhysicalEvent physicalEvent in trace.PhysicalEvents)
                 {
