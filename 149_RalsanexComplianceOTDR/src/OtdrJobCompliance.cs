@@ -420,9 +420,9 @@ namespace Ralsanex.Compliance.OTDR
                 var secondBaSerialNumber = (secondBa != null && secondBa.UnitA != null)? secondBa.UnitA.SerialNumber: string.Empty;
                 
                 // Traces match only when the pair's own timestamp and both direction timestamps
-                // agree. firstAb and firstBa are dereferenced here before the null checks on the
-                // next statement are reached.
+                // agree. A missing direction trace on either side makes the pair unequal.
                 var result = traces.DateTime.Equals(tracesToCompare.DateTime) 
+                             && firstAb != null && secondAb != null && firstBa != null && secondBa != null
                              && firstAb.DateTime.Equals(secondAb.DateTime)
                              && firstBa.DateTime.Equals(secondBa.DateTime);
 
