@@ -508,8 +508,8 @@ namespace Ralsanex.Compliance.OTDR
 					threshold.Applicable = combineThresholdApplicable;
 					verdict = GetVerdict(mergedEvent.Loss, threshold, ThresholdComparator.GreaterThen, 3);
 					// Any non-pass loss result becomes Unknown unless the splice threshold exists
-					// and is applicable. This applies even to connector-only merges.
-					if (verdict != Verdict.Pass && (thresholds.SpliceLoss == null || !thresholds.SpliceLoss.Applicable))
+					// and is applicable. This applies only to merges that contain a splice.
+					if (verdict != Verdict.Pass && hasSplice && (thresholds.SpliceLoss == null || !thresholds.SpliceLoss.Applicable))
 					{
 						verdict = Verdict.Unknown;
 					}
