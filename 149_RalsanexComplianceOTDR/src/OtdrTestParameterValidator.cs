@@ -224,17 +224,17 @@ namespace Ralsanex.Compliance.OTDR
                                 double receiveFiberPosition = Double.NaN;
                                 double receiveFiberSpan = Double.NaN;
 
-                                // Unlike the launch case, EventTable is not checked for null here.
-                                if (trace.EventTable.FiberEndEvent != null)
+                                // As in the launch case, EventTable is checked for null here.
+                                if (trace.EventTable != null && trace.EventTable.FiberEndEvent != null)
                                 {
                                     receiveFiberPosition = trace.EventTable.FiberEndEvent.Position;
                                 }
-                                else if (trace.EventTable.SpanEndEvent != null)
+                                else if (trace.EventTable != null && trace.EventTable.SpanEndEvent != null)
                                 {
                                     receiveFiberPosition = trace.EventTable.SpanEndEvent.Position;
                                 }
 
-                                if (trace.EventTable.SpanEndEvent != null)
+                                if (trace.EventTable != null && trace.EventTable.SpanEndEvent != null)
                                 {
                                     receiveFiberSpan = trace.EventTable.SpanEndEvent.Position;
                                 }
@@ -308,7 +308,7 @@ namespace Ralsanex.Compliance.OTDR
         {
             if (!string.IsNullOrEmpty(s1) && s1.Contains(".")) // Only applies if s1 contains "."
             {
-                string currentUseroSystemDecimalString = System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
+                string currentUseroSystemDecimalString = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                 s1 = s1.Replace(".", currentUseroSystemDecimalString);
             }
             return s1;
