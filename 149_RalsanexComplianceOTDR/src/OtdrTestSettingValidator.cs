@@ -99,7 +99,7 @@ namespace Ralsanex.Compliance.OTDR
                 // Splitter detection is checked only when the trace has splitter detection enabled
                 // and its first fiber characteristics are mono-mode. Otherwise no splitter row is
                 // reported at all.
-                if (trace != null && trace.EventDetectionThresholds.SplitterDetection && trace.FirstPhysicalFiberCharacteristics.IsMonoMode)
+                if (trace != null && trace.EventDetectionThresholds != null && trace.EventDetectionThresholds.SplitterDetection && trace.FirstPhysicalFiberCharacteristics != null && trace.FirstPhysicalFiberCharacteristics.IsMonoMode)
                 {
                     ValidatorResults splitterDetectionValidationResult = ValidateInformation(OtdrTestSettingParam.SplitterDetectionThreshold, wavelengthList[0], testSettings.SplitterDetectionThresholdValidate, trace, fileName, fileType, resourcManager);
 
