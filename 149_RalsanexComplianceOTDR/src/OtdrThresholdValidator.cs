@@ -103,7 +103,8 @@ namespace Ralsanex.Compliance.OTDR
                             ValidatorResults uppwr_spliceloss = ValidateInformation(OtdrThresholdParam.SpliceLoss, wavelength, wavelength.SpliceLoss.Apply, tt, fileName, fileType, distanceUnit);
 
                             // When the applied state differs, the Fail and Warning variables are
-                            // not recomputed for this wavelength and keep whatever they last held.
+                            // cleared and not recomputed for this wavelength.
+                            result_spliceloss = result_spliceloss_warning = null;
                             if (uppwr_spliceloss == null)
                             {
                                 result_spliceloss = ValidateInformation(OtdrThresholdParam.SpliceLossFail, wavelength, wavelength.SpliceLoss.Apply, tt, fileName, fileType, distanceUnit);
@@ -126,6 +127,7 @@ namespace Ralsanex.Compliance.OTDR
                         if (wavelength.ConnectorLoss != null)
                         {
                             ValidatorResults uppwr_connectorloss = ValidateInformation(OtdrThresholdParam.ConnectorLoss, wavelength, wavelength.ConnectorLoss.Apply, tt, fileName, fileType, distanceUnit);
+                            result_connectorloss = result_connectorloss_warning = null;
                             if (uppwr_connectorloss == null)
                             {
                                 result_connectorloss = ValidateInformation(OtdrThresholdParam.ConnectorLossFail, wavelength, wavelength.ConnectorLoss.Apply, tt, fileName, fileType, distanceUnit);
@@ -148,6 +150,7 @@ namespace Ralsanex.Compliance.OTDR
                         if (wavelength.SplitterLoss != null && primaryTest)
                         {
                             ValidatorResults uppwr_splitterloss = ValidateInformation(OtdrThresholdParam.SplitterLoss, wavelength, wavelength.SplitterLoss.Apply, tt, fileName, fileType, distanceUnit);
+                            result_splitterloss = result_splitterloss_warning = null;
                             if (uppwr_splitterloss == null)
                             {
                                 result_splitterloss = ValidateInformation(OtdrThresholdParam.SplitterLossFail, wavelength, wavelength.SplitterLoss.Apply, tt, fileName, fileType, distanceUnit);
@@ -169,6 +172,7 @@ namespace Ralsanex.Compliance.OTDR
                         if (wavelength.Reflectance != null)
                         {
                             ValidatorResults uppwr_reflectance = ValidateInformation(OtdrThresholdParam.Reflectance, wavelength, wavelength.Reflectance.Apply, tt, fileName, fileType, distanceUnit);
+                            result_reflectance = result_reflectance_warning = null;
                             if (uppwr_reflectance == null)
                             {
                                 result_reflectance = ValidateInformation(OtdrThresholdParam.ReflectanceFail, wavelength, wavelength.Reflectance.Apply, tt, fileName, fileType, distanceUnit);
@@ -190,6 +194,7 @@ namespace Ralsanex.Compliance.OTDR
                         if (wavelength.FiberSectionAttenuation != null)
                         {
                             ValidatorResults uppwr_fibersection = ValidateInformation(OtdrThresholdParam.FiberSection, wavelength, wavelength.FiberSectionAttenuation.Apply, tt, fileName, fileType, distanceUnit);
+                            result_fibersection = result_fibersection_warning = null;
                             if (uppwr_fibersection == null)
                             {
                                 result_fibersection = ValidateInformation(OtdrThresholdParam.FiberSectionFail, wavelength, wavelength.FiberSectionAttenuation.Apply, tt, fileName, fileType, distanceUnit);
@@ -211,6 +216,7 @@ namespace Ralsanex.Compliance.OTDR
                         if (wavelength.SpanLoss != null)
                         {
                             ValidatorResults uppwr_spanloss = ValidateInformation(OtdrThresholdParam.SpanLoss, wavelength, wavelength.SpanLoss.Apply, tt, fileName, fileType, distanceUnit);
+                            result_spanloss = result_spanloss_warning = null;
                             if (uppwr_spanloss == null)
                             {
                                 result_spanloss = ValidateInformation(OtdrThresholdParam.SpanLossFail, wavelength, wavelength.SpanLoss.Apply, tt, fileName, fileType, distanceUnit);
@@ -232,6 +238,7 @@ namespace Ralsanex.Compliance.OTDR
                         if (wavelength.SpanLength != null)
                         {
                             ValidatorResults uppwr_spanlength = ValidateInformation(OtdrThresholdParam.SpanLength, wavelength, wavelength.SpanLength.Apply, tt, fileName, fileType, distanceUnit);
+                            result_spanlength = result_spanlength_warning = null;
                             if (uppwr_spanlength == null)
                             {
                                 result_spanlength = ValidateInformation(OtdrThresholdParam.SpanLengthFail, wavelength, wavelength.SpanLength.Apply, tt, fileName, fileType, distanceUnit);
@@ -253,6 +260,7 @@ namespace Ralsanex.Compliance.OTDR
                         if (wavelength.SpanOrl != null)
                         {
                             ValidatorResults uppwr_spanorl = ValidateInformation(OtdrThresholdParam.SpanOrl, wavelength, wavelength.SpanOrl.Apply, tt, fileName, fileType, distanceUnit);
+                            result_spanorl = result_spanorl_warning = null;
                             if (uppwr_spanorl == null)
                             {
                                 result_spanorl = ValidateInformation(OtdrThresholdParam.SpanOrlFail, wavelength, wavelength.SpanOrl.Apply, tt, fileName, fileType, distanceUnit);
