@@ -148,12 +148,11 @@ namespace Ralsanex.Compliance.OTDR
         }
 
         /// <summary>
-        /// SpecifyKind's result is discarded, so the round trip acts on the original kind of the
-        /// value.
+        /// The value is marked as UTC, so the round trip keeps its date and time of day.
         /// </summary>
         private static DateTime GetFormattedDateTime(DateTime dateTime)
         {
-            DateTime.SpecifyKind(dateTime, DateTimeKind.Utc);
+            dateTime = DateTime.SpecifyKind(dateTime, DateTimeKind.Utc);
             dateTime = dateTime.ToLocalTime();
             return dateTime.ToUniversalTime();
         }
