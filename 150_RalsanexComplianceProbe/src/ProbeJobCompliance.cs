@@ -236,16 +236,16 @@ namespace Ralsanex.Compliance.Probe
                         {
                             OpticalData currentData = probeDataDictionary[key];
                             OpticalData dataToCompare = probeDataDictionary[key2];
-                            // Both files must have at least one measure, since Measures[0] is read
-                            // without a count check.
-                            if (currentData.Measures[0] is CmaxV2MultiMeasures3Images && dataToCompare.Measures[0] is CmaxV2MultiMeasures3Images)
+                            // Measures[0] is read only when both files have at least one measure.
+                            if (currentData.Measures.Count > 0 && dataToCompare.Measures.Count > 0
+                                && currentData.Measures[0] is CmaxV2MultiMeasures3Images && dataToCompare.Measures[0] is CmaxV2MultiMeasures3Images)
                             {
                                 int minimumCount = Math.Min((currentData.Measures[0] as CmaxV2MultiMeasures3Images).FiberResults.Count, (dataToCompare.Measures[0] as CmaxV2MultiMeasures3Images).FiberResults.Count);
                                 for (int i = 0; i < minimumCount; i++)
                                 {
                                     // The loop body does not use i and compares the same two
-                                    // measures each pass, so a match adds the same measure
-                                    // minimumCount times.
+                                    // measures each pass; the break stops after the first match,
+                                    // so the measure is added once per compared file.
                                     if (Equals(currentData.Measures[0], dataToCompare.Measures[0]))
                                     {
                                         if (duplicateMeasurementData.ContainsKey(key))
@@ -256,6 +256,7 @@ namespace Ralsanex.Compliance.Probe
                                         {
                                             duplicateMeasurementData.Add(key, new List<Measure>() { currentData.Measures[0] });
                                         }
+                                        break;
                                     }
                                 }
                             }
