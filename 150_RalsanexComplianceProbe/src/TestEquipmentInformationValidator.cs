@@ -41,10 +41,15 @@ namespace Ralsanex.Compliance.Probe
         /// <param name="validatorResults">Collection that will be updated in case of validation failure</param>
         private static void ValidateMeasurementDirection(MeasurementDirection expectedValue, OpticalData opticalData, string fileName, string fileType, ResourceManager resourceManager, List<ValidatorResults> validatorResults)
         {
+            // Only the first measure's direction is read; a file without measures has none to
+            // check, and missing FiberInformation counts as A -> B.
+            if (opticalData.Measures.Count == 0)
+            {
+                return;
+            }
+
             MeasurementDirection actualValue;
-            // Only the first measure's direction is read; an empty Measures list or missing
-            // FiberInformation throws here.
-            switch (opticalData.Measures[0].FiberInformation.LocationsDirection)
+            switch (opticalData.Measures[0].FiberInformation?.LocationsDirection)
             {
                 case LocationsDirection.AToB:
                     actualValue = MeasurementDirection.AB;
