@@ -144,9 +144,22 @@ namespace Ralsanex.EepromSections
         /// </returns>
         public override int GetHashCode()
         {
-            // Equals is overridden, but the hash stays reference-based, so two equal sections can
-            // have different hash codes.
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                foreach (byte value in this.AdditionalCoreSectionData)
+                {
+                    hash = (hash * 31) + value;
+                }
+                if (this.supportedVersions != null)
+                {
+                    foreach (Version version in this.supportedVersions)
+                    {
+                        hash = (hash * 31) + (version == null ? 0 : version.GetHashCode());
+                    }
+                }
+                return hash;
+            }
         }
 
         /// <summary>
