@@ -203,9 +203,8 @@ namespace Ralsanex.EepromSections
         /// <returns>The hash code.</returns>
         public override int GetHashCode()
         {
-            // This uses reference identity while Equals compares by value, so equal headers can
-            // have different hash codes and should not be used as hash keys.
-            return base.GetHashCode();
+            // Built only from fields that Equals compares, so equal headers have equal hash codes.
+            return ((this.sectionId << 16) | this.coreSectionSize) ^ (this.version << 8);
         }
 
         /// <summary>
@@ -223,7 +222,7 @@ namespace Ralsanex.EepromSections
             // The version may equal the current version; only downgrades are refused.
             if (newVersion < this.CurrentVersion)
             {
-                throw new ArgumentException("newVersion", "New Version must be higher then the current version.");
+                throw new ArgumentException("New Version must be higher then the current version.", "newVersion");
             }
 
             this.upgradeVersion = (ushort)((((ushort)newVersion.Major) << 8) | ((ushort)newVersion.Minor));

@@ -100,9 +100,8 @@ namespace Ralsanex.EepromSections
 
         public override int GetHashCode()
         {
-            // Uses reference identity while Equals compares field values, so equal headers can
-            // have different hash codes.
-            return base.GetHashCode();
+            // Built only from fields that Equals compares, so equal headers have equal hash codes.
+            return ((this.sectionId << 16) | this.coreSectionSize) ^ (this.version << 8);
         }
 
         public void SetUpgradeVersion(Version newVersion)
