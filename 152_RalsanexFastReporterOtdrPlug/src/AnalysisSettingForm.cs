@@ -210,8 +210,9 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         }
                     }
 
-                    // A failed trace is skipped without advancing count, so the progress bar and
-                    // percentage stay behind for the rest of the run.
+                    // A failed trace still advances count, so the progress bar and percentage
+                    // keep pace with the processed traces.
+                    count++;
                     continue;
                 }
                 catch (Exception ex) {
@@ -226,6 +227,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         }
                     }
 
+                    count++;
                     continue;
                 }
                 // Bidirectional results are judged by the A-to-B event table; with neither trace
@@ -254,21 +256,35 @@ namespace Ralsanex.FastReporter.OtdrPlug
             activityBar.Update();
             activityBar?.Close();
             ServiceRepository.HaViewControllerService.MainForm.Invalidate();
+            string rebuildError = null;
             try
             {
                 // Every measurement in the list is rebuilt and marked modified, including ones
                 // skipped by errors or a cancel.
                 foreach (var fileMeasurement in otdrTraceListActual)
                 {
-                    fileMeasurement.BuildMeasurementData();
+                    try
+                    {
+                        fileMeasurement.BuildMeasurementData();
+                    }
+                    catch (Exception ex)
+                    {
+                        rebuildError = rebuildError ?? ex.Message;
+                    }
                     fileMeasurement.TestFile.IsModified = true;
                 }
 
                 ServiceRepository.HaViewControllerService.Refresh(ServiceRepository.MeasurementWindowServices.SelectedMeasurements);
             }
-            catch
+            catch (Exception ex)
             {
+                rebuildError = rebuildError ?? ex.Message;
+            }
 
+            if (rebuildError != null)
+            {
+                MessageBox.Show(rebuildError, Application.ProductName, MessageBoxButtons.OK,
+                    MessageBoxIcon.Asterisk);
             }
         }
 
