@@ -55,10 +55,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
 			if (matchedFilePair.Count > 0)
 			{
-				BiDirectionalFileCreatorForm formObject = new BiDirectionalFileCreatorForm(matchedFilePair);
-				if (formObject.ShowDialog(ServiceRepository.HaViewControllerService.MainForm) == DialogResult.OK)
+				using (BiDirectionalFileCreatorForm formObject = new BiDirectionalFileCreatorForm(matchedFilePair))
 				{
-					formObject.DoBidirectionalCreation();
+					if (formObject.ShowDialog(ServiceRepository.HaViewControllerService.MainForm) == DialogResult.OK)
+					{
+						formObject.DoBidirectionalCreation();
+					}
 				}
 			}
 		}
@@ -74,8 +76,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
 			foreach (MatchedFilePair matchedFile in matchedFileList)
 			{
-				// This flag is overwritten for every pair, so the messages below use the value
-				// from the last pair checked, not each pair's own value.
+				// This flag is overwritten for every pair; the messages below set it again for
+				// each rejected pair's own file.
 				isCouponCheck = OtdrFileProcessing.IsiOlmGeneratedSorFile(matchedFile.OtdrDataAbFile[0]);
 				// The cast assumes the reader object is a SinglePulseTrace; any other type throws
 				// here.
@@ -91,6 +93,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
 			foreach (KeyValuePair<MatchedFilePair, List<IMeasurement>> matchedFile in matchedFileInfo)
 			{
+				isCouponCheck = OtdrFileProcessing.IsiOlmGeneratedSorFile(matchedFile.Value[0]);
 				string fileName = Path.GetFileName(matchedFile.Value[0].TestFile.FileName);
 				string message = string.Format(isCouponCheck ? Resource.Message_iOLMSorOperationError : Resource.Message_OperationNotSupport, fileName);
 
