@@ -258,7 +258,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     // The loop runs on the UI thread. DoEvents lets the activity bar repaint and
                     // receive the Cancel click.
                     System.Windows.Forms.Application.DoEvents();
-                    this.activityBar.Value = ++progressValue;
+                    this.activityBar.Value = progressValue;
                     this.activityBar.Update();
                     System.Windows.Forms.Application.DoEvents();
                 }
@@ -420,6 +420,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 txtPrefix.Text = BiDirectionalFileCreatorObject.AutoNamePrefix;
                 txtSuffix.Text = BiDirectionalFileCreatorObject.AutoNameSuffix;
+                Int32.TryParse(BiDirectionalFileCreatorObject.AutoNameSuffix, out suffixCount);
                 txtPrefix.Enabled = true;
                 txtSuffix.Enabled = true;
                 // The handler is detached while Auto naming is restored, because it would clear
@@ -759,8 +760,9 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     // The name is recorded only after the save returns without an exception.
                     biDirectionalFileNameList.Add(fileOut);
                 }
-                catch (COMException)
+                catch (COMException ex)
                 {
+                    MessageBox.Show(ServiceRepository.HaViewControllerService.MainForm, ex.Message, Application.ProductName, MessageBoxButtons.OK);
                 }
                 catch (Exception ex)
                 {
