@@ -796,6 +796,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Asterisk);
 
+                    this.eventManagement.ReferenceMeasurementChanged += new System.EventHandler(this.eventManagement_ReferenceMeasurementChanged);
+                    ServiceRepository.HaViewControllerService.ReferenceFileChanged += this.EventGrid_ReferenceFileChanged;
                     return;
                 }
 
@@ -1875,8 +1877,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             {
                 string columnCaption = this.Cols[this.Col].Name + "Event_Object";
                 IMeasurement measurementObject = null;
-                // Row 5 itself falls through to the header branch below.
-                if (this.Row > 5)
+                // Rows 0 to 4 fall through to the header branch below.
+                if (this.Row >= 5)
                 {
                     DataRow selectedDataRow = ((DataRowView)this.Rows[this.Row].DataSource).Row;
                     if (this.Col >= FIXED_COLS)
