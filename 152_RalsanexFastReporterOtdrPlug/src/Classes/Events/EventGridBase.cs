@@ -506,9 +506,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     }
                 }
 
-                // The values of the first data row (grid row 5) are the reference for relative
-                // display.
-                string[] refCols = ((DataRowView)Rows[5].DataSource).Row[e.Col].ToString().Split("|".ToCharArray());
+                // The values of the reference row (grid row 5, or BDR_FIXED_ROWS for a BDR
+                // reference) are the reference for relative display.
+                string[] refCols = ((DataRowView)Rows[refBdr ? BDR_FIXED_ROWS : FIXED_ROWS].DataSource).Row[e.Col].ToString().Split("|".ToCharArray());
                 string tempStr = string.Empty;
 
                 if (subCols.Length > 3)
@@ -1373,7 +1373,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             // black otherwise.
             if (isStatisticRow)
             {
-                e.Graphics.DrawString(tempStr, Font, isSelected ? new SolidBrush(Color.White) : new SolidBrush(Color.Black), point);
+                e.Graphics.DrawString(tempStr, Font, isSelected ? Brushes.White : Brushes.Black, point);
                 return;
             }
             Color color = Color.Black;
@@ -1395,13 +1395,19 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                         {
                             // A selected row uses a lighter fill with a smaller height so that the
                             // selection colour still shows around it.
-                            e.Graphics.FillRectangle(new SolidBrush(ControlPaint.LightLight(Color.Yellow)), point.X, point.Y + 0.1F, subWidth + 0, Rows[e.Row].Height - 3);
-                            e.Graphics.DrawString(tempStr, Font, new SolidBrush(Color.Black), point);
+                            using (SolidBrush fillBrush = new SolidBrush(ControlPaint.LightLight(Color.Yellow)))
+                            {
+                                e.Graphics.FillRectangle(fillBrush, point.X, point.Y + 0.1F, subWidth + 0, Rows[e.Row].Height - 3);
+                            }
+                            e.Graphics.DrawString(tempStr, Font, Brushes.Black, point);
                         }
                         else
                         {
                             e.Graphics.FillRectangle(Brushes.Yellow, point.X, point.Y, subWidth + 0, rect.Height);
-                            e.Graphics.DrawString(tempStr, Font, new SolidBrush(color), point);
+                            using (SolidBrush textBrush = new SolidBrush(color))
+                            {
+                                e.Graphics.DrawString(tempStr, Font, textBrush, point);
+                            }
                         }
                     }
                 }
@@ -1411,13 +1417,16 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     {
                         if (isSelected)
                         {
-                            e.Graphics.FillRectangle(new SolidBrush(ControlPaint.LightLight(Color.Red)), point.X, point.Y + 0.1F, subWidth + 0, Rows[e.Row].Height - 3);
-                            e.Graphics.DrawString(tempStr, Font, new SolidBrush(Color.White), point);
+                            using (SolidBrush fillBrush = new SolidBrush(ControlPaint.LightLight(Color.Red)))
+                            {
+                                e.Graphics.FillRectangle(fillBrush, point.X, point.Y + 0.1F, subWidth + 0, Rows[e.Row].Height - 3);
+                            }
+                            e.Graphics.DrawString(tempStr, Font, Brushes.White, point);
                         }
                         else
                         {
                             e.Graphics.FillRectangle(Brushes.Red, point.X, point.Y, subWidth + 0, rect.Height);
-                            e.Graphics.DrawString(tempStr, Font, new SolidBrush(Color.White), point);
+                            e.Graphics.DrawString(tempStr, Font, Brushes.White, point);
                         }
                     }
                 }
@@ -1427,28 +1436,37 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     {
                         if (status == Verdict.Fail && !string.IsNullOrEmpty(tempStr))
                         {
-                            e.Graphics.FillRectangle(new SolidBrush(ControlPaint.LightLight(Color.Red)), point.X, point.Y + 0.5F, subWidth + 0, Rows[e.Row].Height - 3);
-                            e.Graphics.DrawString(tempStr, Font, new SolidBrush(Color.White), point);
+                            using (SolidBrush fillBrush = new SolidBrush(ControlPaint.LightLight(Color.Red)))
+                            {
+                                e.Graphics.FillRectangle(fillBrush, point.X, point.Y + 0.5F, subWidth + 0, Rows[e.Row].Height - 3);
+                            }
+                            e.Graphics.DrawString(tempStr, Font, Brushes.White, point);
                         }
                         else if (status == Verdict.Warning && !string.IsNullOrEmpty(tempStr))
                         {
-                            e.Graphics.FillRectangle(new SolidBrush(ControlPaint.LightLight(Color.Yellow)), point.X, point.Y + 0.5F, subWidth + 0, Rows[e.Row].Height - 3);
-                            e.Graphics.DrawString(tempStr, Font, new SolidBrush(Color.Black), point);
+                            using (SolidBrush fillBrush = new SolidBrush(ControlPaint.LightLight(Color.Yellow)))
+                            {
+                                e.Graphics.FillRectangle(fillBrush, point.X, point.Y + 0.5F, subWidth + 0, Rows[e.Row].Height - 3);
+                            }
+                            e.Graphics.DrawString(tempStr, Font, Brushes.Black, point);
                         }
                         else
                         {
-                            e.Graphics.DrawString(tempStr, Font, new SolidBrush(Color.White), point);
+                            e.Graphics.DrawString(tempStr, Font, Brushes.White, point);
                         }
                     }
                     else
                     {
-                        e.Graphics.DrawString(tempStr, Font, new SolidBrush(color), point);
+                        using (SolidBrush textBrush = new SolidBrush(color))
+                        {
+                            e.Graphics.DrawString(tempStr, Font, textBrush, point);
+                        }
                     }
                 }
             }
             else
             {
-                e.Graphics.DrawString(tempStr, Font, new SolidBrush(Color.Black), point);
+                e.Graphics.DrawString(tempStr, Font, Brushes.Black, point);
             }
         }
 
@@ -1906,9 +1924,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 int defaultEventWidth;
                 if (!isNoType)
                 {
-                    Graphics mesureGraphics = CreateGraphics();
-                    Font Font = this.Font;
-                    defaultEventWidth = (int)mesureGraphics.MeasureString(headers[1], Font).Width + 20;
+                    using (Graphics mesureGraphics = CreateGraphics())
+                    {
+                        Font Font = this.Font;
+                        defaultEventWidth = (int)mesureGraphics.MeasureString(headers[1], Font).Width + 20;
+                    }
                 }
                 else
                 {
