@@ -53,6 +53,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             Controls.Clear();
             // Detaches the data source from the grid without disposing the grid.
             this.eventGrid.DataSource = null;
+            eventGrid.BeforeMouseDown -= EventGrid_BeforeMouseDown;
+            eventGrid.BeforeScroll -= HideEventTypeSelector;
+            eventGrid.Leave -= EventGrid_Leave;
+            eventGrid.Validating -= EventGrid_Validating;
+            if (eventGrid.ShowEventTypeSelector != null && eventGrid.ShowEventTypeSelector.Target == this)
+                eventGrid.ShowEventTypeSelector = null;
         }
 
         private void InitTabPage(System.Collections.Generic.List<Ralsanex.FastReporter.ContractLayer.IMeasurement> measurements)
@@ -73,13 +79,17 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
             // Any mouse press, scroll, focus loss or validation hides the selector, so it never
             // stays over a cell that has moved.
+            eventGrid.BeforeMouseDown -= EventGrid_BeforeMouseDown;
             eventGrid.BeforeMouseDown += EventGrid_BeforeMouseDown;
             eventGrid.ShowEventTypeSelector = ShowEventTypeSelector;
-            // These handlers are added again on each InitTabPage call, and UpdateTabPage calls it
-            // again, so the subscriptions pile up.
+            // These handlers are removed before being added, so repeated InitTabPage calls from
+            // UpdateTabPage keep a single subscription each.
+            eventGrid.BeforeScroll -= HideEventTypeSelector;
             eventGrid.BeforeScroll += HideEventTypeSelector;
 
+            eventGrid.Leave -= EventGrid_Leave;
             eventGrid.Leave += EventGrid_Leave;
+            eventGrid.Validating -= EventGrid_Validating;
             eventGrid.Validating += EventGrid_Validating;
 
             Controls.Add(eventTypeSelector);
