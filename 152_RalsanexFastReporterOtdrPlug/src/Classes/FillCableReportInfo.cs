@@ -305,8 +305,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             }
 
             // This selects by IndexID, while the average, max and occurrence rows select by
-            // CableReportEventNumber, so the min section value can come from a different set of
-            // rows.
+            // CableReportEventNumber; section rows hold the same event position in both.
             dAdditionalDataRowsEventSection = dataSet.Tables["OtdrSingleTraceSectionEvent"].Select("IndexID= '" + i.ToString() + "'");
             if (dAdditionalDataRowsEventSection.Length != 0)
             {
@@ -324,13 +323,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
                 if (measurement.TestFile.FileType == "OTDR" || (measurement.TestFile.FileType == "BDR" && CheckIfVirtualListContainsMeasurement(measurement)))
                 {
-                    // These columns are written only if the first matched row had a value. If that
-                    // row was empty but a later one was not, the computed minimum is dropped.
-                    if (!dAdditionalDataRowsEventSection[0]["Loss"].ToString().Equals(String.Empty))
+                    // These columns are written only if some matched row had a value.
+                    if (!double.IsNaN(dMinSectionLoss))
                     {
                         dataRow["SummarySectionLoss"] = dMinSectionLoss;
                     }
-                    if (!dAdditionalDataRowsEventSection[0]["Attenuation"].ToString().Equals(String.Empty))
+                    if (!double.IsNaN(dMinSectionAttenuation))
                     {
                         dataRow["SummarySectionAttenuation"] = dMinSectionAttenuation;
                     }
