@@ -738,7 +738,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                     using (Image chartImage = otdrGraph.GetChartImage())
                     {
                         chartImage.Save(imageStream, System.Drawing.Imaging.ImageFormat.Png);
-                        grabImage = chartImage;
+                        grabImage = new Bitmap(chartImage);
                     }
                 }
                 otdrGraph = null;
