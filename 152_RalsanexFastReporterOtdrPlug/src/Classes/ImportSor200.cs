@@ -51,6 +51,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             // ShowDialog blocks; the whole import runs from the Shown handler, and the code below
             // runs after that handler closes the dialog.
             activityBar.ShowDialog((IWin32Window)ServiceRepository.HaViewControllerService.MainForm);
+            activityBar.Dispose();
 
             //if atleast one new file is imported then raise the event
             if (fileToOpen.Count > 0)
@@ -264,6 +265,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                     messageDialog.Owner = ServiceRepository.MainFormService;
                     messageDialog.ShowDialog();
                     messageOkToAll = messageDialog.SelectedButtonText;
+                    messageDialog.Dispose();
                 }
             }
             return messageOkToAll;
