@@ -343,8 +343,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                     if (node.Name == "Wavelength")
                     {
                         double value;
-                        double.TryParse(node.InnerText.Trim(), out value);
-                        if(value != double.NaN) wavelengthsList.Add(new Wavelength(value.ToString(CultureInfo.CurrentCulture)));
+                        if(double.TryParse(node.InnerText.Trim(), out value)) wavelengthsList.Add(new Wavelength(value.ToString(CultureInfo.CurrentCulture)));
                     }
                 }
             }
@@ -404,7 +403,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
 
         private string GetSelectedWavelengthInEnglish(string selectedWavelenght)
         {
-            if (selectedWavelenght.Equals(Resource.All))
+            if (selectedWavelenght == Resource.All)
             {
                 return "All";
             }
