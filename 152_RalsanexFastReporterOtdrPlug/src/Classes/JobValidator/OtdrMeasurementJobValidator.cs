@@ -154,6 +154,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
 
             if (fileDialog.ShowDialog() != DialogResult.OK)
             {
+                fileDialog.Dispose();
                 return testFile;
             }
 
@@ -201,6 +202,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                 OtdrProperties.CreateInstance().UseCalculationThresholdsFromFile = calc;
                 OtdrProperties.CreateInstance().IncludeSpanStartValues = start;
                 OtdrProperties.CreateInstance().IncludeSpanEndValues = end;
+                fileDialog.Dispose();
             }
 
             return testFile;
