@@ -190,10 +190,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
             {
                 XmlNode wvLenNode = null;
                 
-                // The result is true even when no Wavelength node matches, because FirstOrDefault
-                // then gives null; UpdateTestSettingWavelength(XmlNode) ignores that null. The
-                // defaults branch runs only when the XPath lookup throws, for example on a
-                // Wavelength element without WavelengthValue.
+                // The result is false when no Wavelength node matches, or when the XPath lookup
+                // throws, for example on a Wavelength element without WavelengthValue; the
+                // defaults branch then runs.
                 if (WavelengthNodePresentInXml(WavelengthValue, testSettingNode, out wvLenNode))
                 {
                     UpdateTestSettingWavelength(wvLenNode);
@@ -254,7 +253,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
             {
                 wvLenNode = parentNode.SelectNodes("Wavelength").Cast<XmlNode>().FirstOrDefault(x => x.SelectSingleNode("WavelengthValue").InnerText == wavelengthValue);
                 
-                result = true;
+                result = wvLenNode != null;
             }
             catch
             {
