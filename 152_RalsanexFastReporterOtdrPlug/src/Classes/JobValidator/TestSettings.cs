@@ -75,9 +75,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                         {
                             newTestSettingWaveLength = new TestSettingWavelength(waveLengthNode);
                         }
-                        // Every branch here continues, so a wavelength found in the template is
-                        // never added to the result list, even when its node is found.
-                        continue;
+                        // A wavelength whose node is not found is skipped; a found one is added
+                        // to the result list below.
+                        else
+                        {
+                            continue;
+                        }
                     }
                     catch
                     {
@@ -411,9 +414,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                     {
                         IMeasurement measure = testFile.Measurements.FirstOrDefault(a => a.Direction == MeasurementDirection.AB);
                         // A BDR file with no A-to-B measurement gives a null measure, and
-                        // GetSettingGroup then throws.
+                        // then no wavelength is added.
                         wavelength = ((OtdrMeasurement)measure)?.MeasurementWavelength.ToString();
-                        testSettingsGroup = GetSettingGroup(measure);
+                        testSettingsGroup = measure != null ? GetSettingGroup(measure) : null;
                         if (!string.IsNullOrEmpty(wavelength) && testSettingsGroup != null)
                         {
                             testSettingWavelength = new TestSettingWavelength(testSettingsGroup, wavelength);
