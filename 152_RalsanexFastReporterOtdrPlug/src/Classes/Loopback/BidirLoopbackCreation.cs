@@ -102,6 +102,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
                 var data = (OtdrData)file.DataReaderObject;
                 string saveErrMessage;
                 string filePath = file.FileName;
+                showMessageBox = !(messageBoxInput.Contains(Resource.NoToAll) && File.Exists(filePath));
 
                 // The overwrite prompt is skipped once "Yes to all" or "No to all" was chosen.
                 if ((File.Exists(filePath)) && !(messageBoxInput.Contains(Resource.YesToAll)) && !(messageBoxInput.Contains(Resource.NoToAll)))
@@ -109,9 +110,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
                     MessageDialog msgBox = new MessageDialog(SystemIcons.Question, Resource.ConfirmFileReplacement,string.Format(Resource.Message_SaveAsFileExist, filePath), Resource.Cancel, new string[] { Resource.Yes, Resource.YesToAll, Resource.No, Resource.NoToAll, Resource.Cancel });
                     msgBox.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
                     messageBoxInput = msgBox.SelectedButtonText;
-                    // The text check uses Contains, so "No to all" also matches "No". Once
-                    // cleared, showMessageBox never turns back on for later files, so those are
-                    // skipped as well.
+                    // The text check uses Contains, so "No to all" also matches "No". The flag is
+                    // set again for each file, so only this file is skipped; Cancel stops saving.
+                    if (messageBoxInput.Contains(Resource.Cancel))
+                        break;
                     if (messageBoxInput.Contains(Resource.No) || (messageBoxInput.Contains(Resource.NoToAll)))
                         showMessageBox = false; //setting for canceling from file overwrite scenario
                 }
@@ -172,6 +174,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             msgBox.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
             if (msgBox.SelectedButtonText == Resource.OkToAll)
                 result = true;
+            msgBox.Dispose();
             return result;
         }
     }

@@ -150,8 +150,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             var filesCreationFtdIolmError = false;
             var fileCreationError = false;
             var confirmOverwriteResponse = string.Empty;
-            // Never reset inside the loop: after a No, later files are skipped too, even those not
-            // already on disk.
+            // Set again for each file, so a No skips only that file.
             var doSaveFile = true;
 
             foreach (var currentOlmFile in filesToCreate)
@@ -159,6 +158,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                 var olmData = (OlmData)currentOlmFile.DataReaderObject;
                 string fileCreationMessage;
                 string fileName = currentOlmFile.FileName;
+                doSaveFile = !(confirmOverwriteResponse.Contains(Resources.NoToAll) && File.Exists(fileName));
 
                 // After Yes to All or No to All the dialog is not shown again for the rest of the
                 // batch.
@@ -186,7 +186,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                     confirmOverwriteMessageDialog.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
 
                     confirmOverwriteResponse = confirmOverwriteMessageDialog.SelectedButtonText;
-                    // Contains is used, so "No to All" also matches the "No" test.
+                    // Cancel stops saving. Contains is used, so "No to All" also matches the "No"
+                    // test.
+                    if (confirmOverwriteResponse.Contains(Resources.Cancel))
+                        break;
                     if (confirmOverwriteResponse.Contains(Resources.No) ||
                         confirmOverwriteResponse.Contains(Resources.NoToAll))
                         doSaveFile = false;
