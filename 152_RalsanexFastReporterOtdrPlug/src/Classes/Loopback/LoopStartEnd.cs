@@ -258,6 +258,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			if (loopBackGraph != null)
 			{
 				loopBackGraph.Clear();
+				loopBackGraph.Dispose();
 			}
 			loopBackGraph = new LoopBackGraph
 			{
@@ -1112,6 +1113,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 					this.btnSetLoopStart.Enabled = this.btnSetLoopEnd.Enabled = this.btnSetLoopSection.Enabled = false;
 				}
 				//Display errors for the failed control.
+				foreach (Control oldGrid in pnlError.Controls.Cast<Control>().ToList())
+				{
+					oldGrid.Dispose();
+				}
 				pnlError.Controls.Clear();
 				FillErrorTable(noEventFoundSelectedPairs, waveLengthMismatch, notPossiblePairs);
 
@@ -1329,10 +1334,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			pnlError.Controls.Add(loopbackGrid);
 
 			//If there are no rows ,do not display error panel or its button
-			if (table.Rows.Count == 0)
-			{
-				btnToggleErrorDetails.Visible = false;
-			}
+			btnToggleErrorDetails.Visible = table.Rows.Count != 0;
 		}
 
 		/// <summary>
@@ -1700,26 +1702,24 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 		/// </summary>
 		private void SetRectanges()
 		{
-			Brush lineBrush = new SolidBrush(Color.Black);
-			Pen gray = new Pen(lineBrush);
-			Graphics formGraphics = grpBoxLoopbackSettings.CreateGraphics();
+			using (Brush lineBrush = new SolidBrush(Color.Black))
+			using (Pen gray = new Pen(lineBrush))
+			using (Graphics formGraphics = grpBoxLoopbackSettings.CreateGraphics())
+			{
+				const int yPos = 15;
+				int xpos = rbAutomatic.Location.X - 5;
+				int xpos1 = rbManual.Location.X - 5;
+				int width = lblDistanceUnit.Right + 4;
+				int pnlManualWidth = (btnSetLoopSection.Location.X + btnSetLoopSection.Width) - (xpos1) + 5;
+				// The height of both rectangles is the group box height less 25, so a 100 pixel box
+				// gives 75 pixel rectangles. They are drawn again on every paint.
+				var adjustHeight = grpBoxLoopbackSettings.Height - HIDE_THEN_HEIGHT_FTB;
 
-			const int yPos = 15;
-			int xpos = rbAutomatic.Location.X - 5;
-			int xpos1 = rbManual.Location.X - 5;
-			int width = lblDistanceUnit.Right + 4;
-			int pnlManualWidth = (btnSetLoopSection.Location.X + btnSetLoopSection.Width) - (xpos1) + 5;
-			// The height of both rectangles is the group box height less 25, so a 100 pixel box
-			// gives 75 pixel rectangles. They are drawn again on every paint.
-			var adjustHeight = grpBoxLoopbackSettings.Height - HIDE_THEN_HEIGHT_FTB;
 
+				formGraphics.DrawRectangle(gray, new Rectangle(new Point(xpos, yPos), new Size(width, adjustHeight)));
 
-			formGraphics.DrawRectangle(gray, new Rectangle(new Point(xpos, yPos), new Size(width, adjustHeight)));
-
-			formGraphics.DrawRectangle(gray, new Rectangle(new Point(xpos1, yPos), new Size(pnlManualWidth, adjustHeight)));
-
-			lineBrush.Dispose();
-			formGraphics.Dispose();
+				formGraphics.DrawRectangle(gray, new Rectangle(new Point(xpos1, yPos), new Size(pnlManualWidth, adjustHeight)));
+			}
 		}
 		/// <summary>
 		/// This method draws the rectangle border whenever controls visisble
