@@ -331,8 +331,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 
         private void dialog_ToleranceModified(object sender, EventArgs e)
         {
-            // Redraws only when something is displayed and the model marks tolerances as modified.
-            // The count check keeps the graph from being touched when none was created.
+            // The dialog reports a change, so the model marks tolerances as modified at once and
+            // the graph is redrawn while the dialog is open. The count check keeps the graph from
+            // being touched when none was created.
+            dataModel.IsToleranceModified = true;
             if (displaySummaryMeasurements != null && displaySummaryMeasurements.Count > 0 &&
                 dataModel.IsToleranceModified)
             {
