@@ -220,15 +220,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
         /// <summary>
         /// Markers appear only when the user selected the markers section and the first
-        /// single-pulse trace carries a software context. The first trace is read without a null or
-        /// count check, so otdrData must be non-null and hold at least one single-pulse trace when
-        /// the section is selected.
+        /// single-pulse trace carries a software context. When otdrData is missing or holds no
+        /// single-pulse trace, markers are left out.
         /// </summary>
         private static bool IncludeMarkers(OtdrData otdrData)
         {
             bool includeMarkers = SessionSettings.StandardReportSetting.ReportSections[Otdr.Properties.Resource.MarkersTabText];
             if (SessionSettings.StandardReportSetting.ReportSections[Otdr.Properties.Resource.MarkersTabText] &&
-                otdrData.SinglePulseTraces[0].SoftwareContext == null)
+                (!(otdrData?.SinglePulseTraces?.Count > 0) || otdrData.SinglePulseTraces[0].SoftwareContext == null))
                 includeMarkers = false;
             return includeMarkers;
         }
