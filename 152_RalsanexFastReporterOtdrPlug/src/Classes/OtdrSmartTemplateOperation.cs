@@ -176,7 +176,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                     eventGrid.GetEventListForSmartTemplate(i, ref selectedTraces, ref selectedEvents, ref listEvents);
 
                     // Find that the event is Span End and is same as global Span End
-                    if ((int.Parse(eventTable.Columns[i].ColumnName.Remove(0, 5)) == eventTable.MinSpanEnd) && eventTable.MinSpanStart == eventTable.MinSpanEnd)
+                    if ((int.Parse(eventTable.Columns[i].ColumnName.Remove(0, 5)) == eventTable.MinSpanEnd) && eventTable.MaxSpanEnd == eventTable.MinSpanEnd)
                     {
                         // SetSpanEnd returns true even when it fails. Once it is called, every
                         // later column is skipped, so span end alignment is attempted at most once
