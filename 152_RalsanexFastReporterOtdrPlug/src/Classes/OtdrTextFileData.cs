@@ -263,7 +263,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 // The summary runs last and reads the same wavelength groups.
                 this.FillSummary(summaryNodes, wavelengths, wavelengthMeasurementsList);
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
         }
 
         #endregion
@@ -344,7 +344,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 if (tagAttributeText == OtdrTextFileData.RBS)
                 {
                     // The group index 2 and the field name must match the summary layout of the
-                    // measurement. A different layout throws, and the exception is swallowed by
+                    // measurement. A different layout throws, and the exception is passed on to
                     // the caller.
                     string value = measurements1310[0].MeasurementData[Ralsanex.FastReporter.Otdr.Properties.Resource.Summary].GroupsList[2].Fields["Backscatter"].DisplayValue;
                     mergedValue = mergedValue + value + OtdrTextFileData.DELIMITTER;
@@ -877,7 +877,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             }
 
             // Max throws on an empty sequence, so at least one selected measurement is required.
-            // That exception is swallowed by the catch in UpdateXmlDocument.
+            // That exception is passed on by the catch in UpdateXmlDocument.
             maxNumberOfEvents = eventsCountList.Max();
             maxNumberOfEventsBetweenSpanStartAndSpanEnd = eventsCountBetweenSpanStartAndSpanEndEventsList.Max();
             // IndexOf returns the first measurement that has the largest in-span count. Its index
