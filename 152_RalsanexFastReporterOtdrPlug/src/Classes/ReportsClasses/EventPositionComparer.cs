@@ -16,11 +16,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
         /// <returns>returns 1 if x event position greater than y event position, -1 if x is smaller than y else 0</returns>
         public int Compare(DataRow x, DataRow y)
         {
-            // A null EventPosition in x sorts first, even when y is also null, so two null rows
-            // compare as -1 rather than 0.
+            // A null EventPosition in x sorts first; two null rows compare as 0.
             int ret = -1;
             if (x["EventPosition"] == System.DBNull.Value)
-                ret = -1;
+                ret = y["EventPosition"] == System.DBNull.Value ? 0 : -1;
             else if (y["EventPosition"] == System.DBNull.Value)
                 ret = 1;
             else
