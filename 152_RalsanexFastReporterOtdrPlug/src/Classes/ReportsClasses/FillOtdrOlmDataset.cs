@@ -53,10 +53,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                     // Quotes in the file name are escaped before being placed in the filter
                     // expression; only the first matched row's MatchID is used.
                     DataRow[] matchedRows = matchedMeasurements.Select("FullFileName='" + Utilities.ReplaceEscapeChars(measurement.TestFile.FileName) + "'");
-                    if (matchedRows.Length > 0)
+                    if (matchedRows.Length > 0 && olmMatchWavelength != null)
                     {
                         // olmMatchWavelength stays null when the dataset lacks
-                        // OTDRIOLMMatchWavelength, and this call then throws.
+                        // OTDRIOLMMatchWavelength, and the lookup is then skipped.
                         DataRow[] matchedWavelengths = olmMatchWavelength.Select("MatchID='" + matchedRows[0]["MatchID"] + "'");
                         if (matchedWavelengths.Length > 0)
                         {
