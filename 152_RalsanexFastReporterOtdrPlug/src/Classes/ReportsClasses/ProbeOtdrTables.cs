@@ -414,65 +414,65 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                 newRow[OtdrThresholdTable.WaveLength.ToString()] = wavelengthValue;
                 if ((bool)thresholdList[Resource.UniDirSpliceLoss].IsApply.Value)
                 {
-                    Double.TryParse(thresholdList[Resource.UniDirSpliceLoss].FailValue.DisplayValue, out temp);
+                    if (!Double.TryParse(thresholdList[Resource.UniDirSpliceLoss].FailValue.DisplayValue, out temp)) temp = Double.NaN;
                     // NaN and infinite values are never written, so those cells stay empty.
                     if (!Double.IsNaN(temp) && !Double.IsInfinity(temp))
                         newRow[OtdrThresholdTable.SpliceLossF.ToString()] = temp;
-                    Double.TryParse(thresholdList[Resource.UniDirSpliceLoss].WarningValue.DisplayValue, out temp);
+                    if (!Double.TryParse(thresholdList[Resource.UniDirSpliceLoss].WarningValue.DisplayValue, out temp)) temp = Double.NaN;
                     if (!Double.IsNaN(temp) && !Double.IsInfinity(temp))
                         newRow[OtdrThresholdTable.SpliceLossW.ToString()] = temp;
                 }
                 if ((bool)thresholdList[Resource.UniDirConnectorLoss].IsApply.Value)
                 {
-                    Double.TryParse(thresholdList[Resource.UniDirConnectorLoss].FailValue.DisplayValue, out temp);
+                    if (!Double.TryParse(thresholdList[Resource.UniDirConnectorLoss].FailValue.DisplayValue, out temp)) temp = Double.NaN;
                     if (!Double.IsNaN(temp) && !Double.IsInfinity(temp))
                         newRow[OtdrThresholdTable.ConnectorLossF.ToString()] = temp;
-                    Double.TryParse(thresholdList[Resource.UniDirConnectorLoss].WarningValue.DisplayValue, out temp);
+                    if (!Double.TryParse(thresholdList[Resource.UniDirConnectorLoss].WarningValue.DisplayValue, out temp)) temp = Double.NaN;
                     if (!Double.IsNaN(temp) && !Double.IsInfinity(temp))
                         newRow[OtdrThresholdTable.ConnectorLossW.ToString()] = temp;
                 }
                 if ((bool)thresholdList[Resource.ReflectanceThreshold].IsApply.Value)
                 {
-                    Double.TryParse(thresholdList[Resource.ReflectanceThreshold].FailValue.DisplayValue, out temp);
+                    if (!Double.TryParse(thresholdList[Resource.ReflectanceThreshold].FailValue.DisplayValue, out temp)) temp = Double.NaN;
                     if (!Double.IsNaN(temp) && !Double.IsInfinity(temp))
                         newRow[OtdrThresholdTable.ReflectanceF.ToString()] = temp;
-                    Double.TryParse(thresholdList[Resource.ReflectanceThreshold].WarningValue.DisplayValue, out temp);
+                    if (!Double.TryParse(thresholdList[Resource.ReflectanceThreshold].WarningValue.DisplayValue, out temp)) temp = Double.NaN;
                     if (!Double.IsNaN(temp) && !Double.IsInfinity(temp))
                         newRow[OtdrThresholdTable.ReflectanceW.ToString()] = temp;
                 }
                 if ((bool)thresholdList[Resource.FiberSectionAttenuation].IsApply.Value)
                 {
-                    Double.TryParse(thresholdList[Resource.FiberSectionAttenuation].FailValue.DisplayValue, out temp);
+                    if (!Double.TryParse(thresholdList[Resource.FiberSectionAttenuation].FailValue.DisplayValue, out temp)) temp = Double.NaN;
                     if (!Double.IsNaN(temp) && !Double.IsInfinity(temp))
                         newRow[OtdrThresholdTable.FiberSectionAttenuationF.ToString()] = temp;
-                    Double.TryParse(thresholdList[Resource.FiberSectionAttenuation].WarningValue.DisplayValue, out temp);
+                    if (!Double.TryParse(thresholdList[Resource.FiberSectionAttenuation].WarningValue.DisplayValue, out temp)) temp = Double.NaN;
                     if (!Double.IsNaN(temp) && !Double.IsInfinity(temp))
                         newRow[OtdrThresholdTable.FiberSectionAttenuationW.ToString()] = temp;
                 }
                 if ((bool)thresholdList[Resource.SpanLoss].IsApply.Value)
                 {
-                    Double.TryParse(thresholdList[Resource.SpanLoss].FailValue.DisplayValue, out temp);
+                    if (!Double.TryParse(thresholdList[Resource.SpanLoss].FailValue.DisplayValue, out temp)) temp = Double.NaN;
                     if (!Double.IsNaN(temp) && !Double.IsInfinity(temp))
                         newRow[OtdrThresholdTable.SpanLossF.ToString()] = temp;
-                    Double.TryParse(thresholdList[Resource.SpanLoss].WarningValue.DisplayValue, out temp);
+                    if (!Double.TryParse(thresholdList[Resource.SpanLoss].WarningValue.DisplayValue, out temp)) temp = Double.NaN;
                     if (!Double.IsNaN(temp) && !Double.IsInfinity(temp))
                         newRow[OtdrThresholdTable.SpanLossW.ToString()] = temp;
                 }
                 if ((bool)thresholdList[Resource.SpanLength].IsApply.Value)
                 {
-                    Double.TryParse(thresholdList[Resource.SpanLength].FailValue.DisplayValue, out temp);
+                    if (!Double.TryParse(thresholdList[Resource.SpanLength].FailValue.DisplayValue, out temp)) temp = Double.NaN;
                     if (!Double.IsNaN(temp) && !Double.IsInfinity(temp))
                         newRow[OtdrThresholdTable.SpanLengthF.ToString()] = temp;
-                    Double.TryParse(thresholdList[Resource.SpanLength].WarningValue.DisplayValue, out temp);
+                    if (!Double.TryParse(thresholdList[Resource.SpanLength].WarningValue.DisplayValue, out temp)) temp = Double.NaN;
                     if (!Double.IsNaN(temp) && !Double.IsInfinity(temp))
                         newRow[OtdrThresholdTable.SpanLengthW.ToString()] = temp;
                 }
                 if ((bool)thresholdList[Resource.SpanORL].IsApply.Value)
                 {
-                    Double.TryParse(thresholdList[Resource.SpanORL].FailValue.DisplayValue, out temp);
+                    if (!Double.TryParse(thresholdList[Resource.SpanORL].FailValue.DisplayValue, out temp)) temp = Double.NaN;
                     if (!Double.IsNaN(temp) && !Double.IsInfinity(temp))
                         newRow[OtdrThresholdTable.SpanOrlf.ToString()] = temp;
-                    Double.TryParse(thresholdList[Resource.SpanORL].WarningValue.DisplayValue, out temp);
+                    if (!Double.TryParse(thresholdList[Resource.SpanORL].WarningValue.DisplayValue, out temp)) temp = Double.NaN;
                     if (!Double.IsNaN(temp) && !Double.IsInfinity(temp))
                         newRow[OtdrThresholdTable.SpanOrlw.ToString()] = temp;
                 }
