@@ -202,6 +202,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             {
                 if (measurements.Any(measurement => measurement is AxsMeasurement))
                 {
+                    CloseActivityBar(objActivityBar);
                     return pages;
                 }
             }
@@ -284,6 +285,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
                 // AXS selections return early, before the OTDR event, analyze and marker menus are
                 // added.
+                CloseActivityBar(objActivityBar);
                 return pages;
             }
             var thresholdTabPage = (OtdrThresholdTabPage)resultwindow.GetTabPage("Otdr ThresholdTabPage");
@@ -494,7 +496,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 exception.ShowMessage();
                 return;
             }
-            var form = new SetSpansByDistanceForm(ServiceRepository.MeasurementWindowServices.SelectedMeasurements);
+            using var form = new SetSpansByDistanceForm(ServiceRepository.MeasurementWindowServices.SelectedMeasurements);
             if (!form.IsDisposed) form.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
         }
 
@@ -627,8 +629,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 return toolStripMenuItems;
             }
 
-            // A handler is attached on every call. The handler sets the same states each time, so
-            // running it more than once gives the same result.
+            // The handler is detached before it is attached, so only one stays subscribed across
+            // calls.
+            ServiceRepository.FilesWindowServices.DockWindowContextMenu.Opening -= DockWindowContextMenu_Opening;
             ServiceRepository.FilesWindowServices.DockWindowContextMenu.Opening += DockWindowContextMenu_Opening;
 
             toolStripMenuItems.Add(GetApplyReferenceAsTemplateMenuItem() as ToolStripMenuItem);
@@ -1714,10 +1717,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                         {
                             comboBoxItem.Items.Clear();
                         }
-                        // The first combo box found on a non-OTDR/BDR selection is disabled and
-                        // cleared, and the loop stops there. Later combo boxes are left as they
-                        // are.
-                        break;
+                        // Every combo box found on a non-OTDR/BDR selection is disabled and
+                        // cleared.
+                        continue;
                     }
                     else
                     {
@@ -2230,7 +2232,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             // The internal structure dialog is not shown when any AXS measurement is selected.
             if (isWAxsMeasurementSelected == true)
                 return;
-            var form = new UI.InternalStructure();
+            using var form = new UI.InternalStructure();
             form.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
         }
         #endregion
