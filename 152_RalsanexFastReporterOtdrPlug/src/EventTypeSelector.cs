@@ -209,10 +209,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 else
                     containsEchoOrPossibleEchoForAll = false;
 
-                // Stop early once the common type is Unknown, changes are blocked, and both echo
-                // and bidirectional events have been seen. Within the loop these four values are
-                // only ever set one way.
-                if (eventTypeHasMultipleDifferences && !isEventTypeChangeAllowed && containsAnyEchoOrPossibleEcho && containsBidirEvent)
+                // Stop early once the common type is Unknown, changes are blocked, and echo,
+                // non-echo and bidirectional events have been seen. Within the loop these five
+                // values are only ever set one way.
+                if (eventTypeHasMultipleDifferences && !isEventTypeChangeAllowed && containsAnyEchoOrPossibleEcho && containsBidirEvent && !containsEchoOrPossibleEchoForAll)
                 {
                     break;
                 }
