@@ -1060,6 +1060,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 {
                     dlg.StartAnalysing();
                 }
+                dlg.Dispose();
             }
         }
 
@@ -1085,6 +1086,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // ShowDialog blocks. All the analysis runs in the Shown handler, inside this modal
             // loop.
             perform.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
+            perform.Dispose();
         }
 
         private static void activityBar_Shown(object sender, EventArgs e)
@@ -1156,7 +1158,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 {
                     isiOlmSorInOTDrjob = true;
                 }
-                allowAnalysis = ValidateFileType(otdrData) || isiOlmSorInOTDrjob && !BaseLoopbackUtility.IsLoopBackGeneratedMeasurement(measurement);
+                allowAnalysis = (ValidateFileType(otdrData) || isiOlmSorInOTDrjob) && !BaseLoopbackUtility.IsLoopBackGeneratedMeasurement(measurement);
             }
             else if (testFile is AxsTestFile)
             {
@@ -2274,7 +2276,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     return;
                 }
                 if (OtdrPlugSettings.GraphView)
-                    ((OtdrSingleDirectionGraph)OtdrGraphFactory.GetInstance().GetGraph(false)).ApplyZoom();
+                    (OtdrGraphFactory.GetInstance().GetGraph(false) as OtdrSingleDirectionGraph)?.ApplyZoom();
             }
         }
 
