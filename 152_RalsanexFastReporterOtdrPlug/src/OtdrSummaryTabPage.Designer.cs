@@ -465,6 +465,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
             if (tagDetails.SplitterValue == textBox.Text) return;
 
+            if (string.IsNullOrEmpty(textBox.Text) && tagDetails.SplitterValue.Contains(";"))
+            {
+                textBox.Text = tagDetails.SplitterValue;
+                return;
+            }
+
             double newSplitterThresholdValue;
             string message;
             if (double.TryParse(textBox.Text, out newSplitterThresholdValue))
