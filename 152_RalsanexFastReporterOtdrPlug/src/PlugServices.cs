@@ -304,7 +304,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 // IndexOf returns the first matching position, so the same file listed twice gets
                 // the first index.
                 int fileIndex = testFiles.IndexOf(testFile);
-                if (testFile.FileType == "OTDR" || testFile.FileType == "BDR")
+                if ((testFile.FileType == "OTDR" && (!(testFile is AxsTestFile))) || testFile.FileType == "BDR")
                 {
 
                     OtdrData otdrData = testFile.DataReaderObject as OtdrData;
