@@ -149,9 +149,9 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     ribBtnOTDRGraphicView.Checked = true;
                     ribBtnOTDRSectionLength.Enabled = false;
                     ribBtnOTDRDisplayCableView.Enabled = false;
-                    // Unlike the Graphic View branch, this enables invert-axis even when an AXS
+                    // As in the Graphic View branch, invert-axis stays disabled when an AXS
                     // measurement is selected.
-                    ribBtnOTDRInvertBAAxis.Enabled = true;
+                    ribBtnOTDRInvertBAAxis.Enabled = !isAxsMeasurementSelected;
                     if (OtdrBaseFileProcessing.SelectedMeasurements != null && OtdrBaseFileProcessing.SelectedMeasurements.Any())
                     {
                         ribBtnOTDRInvertBAAxis_Click(null, null);
