@@ -40,14 +40,14 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 ServiceRepository.MeasurementWindowServices?.SelectedMeasurements[0].CustomProperties.TryGet("IsMultiWavelength", out isMultiWavelengthAxs);
             }
 
+            // Captured before the reset, because the reset disables the zoom bar and that change is
+            // pushed to every zoom item by RibbonBar_EnabledChanged, undo zoom included.
+            var undoZoomEnabled = ribBtnOTDRZoomUndoZoom.Enabled;
+
             // Everything is reset to a disabled baseline first, so the view-specific steps below
             // only ever switch items on; calling them in another order would let stale enabled
             // states survive.
             SetRibbonButtonDefaultState(isAxsMeasurement);
-
-            // Captured after the reset, because the reset disables the zoom bar and that change is
-            // pushed to every zoom item by RibbonBar_EnabledChanged, undo zoom included.
-            var undoZoomEnabled = ribBtnOTDRZoomUndoZoom.Enabled;
 
             if (ribBtnOTDRGraphicView.Checked)
             {
@@ -688,7 +688,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             if (OtdrFileProcessing.OtdrPlugSettings.GraphView == true)
             {
                 OtdrSingleDirectionGraph graphPanel = OtdrGraphFactory.GetInstance().GetGraph(false) as OtdrSingleDirectionGraph;
-                graphPanel.GetMarkersFromFile();
+                graphPanel?.GetMarkersFromFile();
             }
         }
     }
