@@ -237,6 +237,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 			ServiceRepository.HaViewControllerService.RetainActiveTab = true;
 			OtdrProjectProperties otdrProjectProperties = new OtdrProjectProperties();
 			otdrProjectProperties.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
+			otdrProjectProperties.Dispose();
 			ServiceRepository.HaViewControllerService.RetainActiveTab = false;
 		}
 
