@@ -801,7 +801,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             this.ribBtnRemoveSpacing.Name = "ribBtnRemoveSpacing";
             this.ribBtnRemoveSpacing.CanCustomize = true;
             this.ribBtnRemoveSpacing.Category = resources.GetString("Category_OTDRTab");
-            this.ribBtnRemoveSpacing.Text = resources.GetString("ribBtnActivateYSpacing.Text");
+            this.ribBtnRemoveSpacing.Text = resources.GetString("ribBtnRemoveSpacing.Text");
             this.ribBtnRemoveSpacing.Enabled = false;
             this.superTooltip1.SetSuperTooltip(this.ribBtnRemoveSpacing, new DevComponents.DotNetBar.SuperTooltipInfo(resources.GetString("ribBtnRemoveSpacing.SuperTooltip"), resources.GetString("ribBtnRemoveSpacing.SuperTooltip1"), resources.GetString("ribBtnRemoveSpacing.SuperTooltip2"), ((System.Drawing.Image)(resources.GetObject("ribBtnRemoveSpacing.SuperTooltip3"))), ((System.Drawing.Image)(resources.GetObject("ribBtnRemoveSpacing.SuperTooltip4"))), ((DevComponents.DotNetBar.eTooltipColor)(resources.GetObject("ribBtnRemoveSpacing.SuperTooltip5")))));
             this.ribBtnRemoveSpacing.Click += new System.EventHandler(this.ribBtnRemoveSpacing_Click);
