@@ -468,8 +468,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Supporting_Classes
                     if (abTrace != null)
                     {
                         // The wavelength is rounded to whole nanometres and used as the
-                        // failedPairs key. For example, 1.5503e-6 m gives "1550". Dictionary.Add
-                        // throws if two failures share the same key.
+                        // failedPairs key. For example, 1.5503e-6 m gives "1550". A later failure
+                        // with the same key replaces the earlier one.
                         var wavelength = Math.Round(abTrace.Wavelength * Math.Pow(10, 9), 0, MidpointRounding.AwayFromZero).ToString(CultureInfo.CurrentCulture);
                         // Wavelengths are compared by the measurements' MeasurementWavelength
                         // values, not by the rounded string. The cast assumes every BA entry is an
@@ -507,7 +507,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Supporting_Classes
                                 {
                                     // A failure is recorded and the loop goes on, so one bad
                                     // wavelength does not stop the others.
-                                    failedPairs.Add(wavelength, ex.Message);
+                                    failedPairs[wavelength] = ex.Message;
                                 }
                             }
                         }
