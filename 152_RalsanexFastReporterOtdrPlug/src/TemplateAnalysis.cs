@@ -81,9 +81,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                 // With no wavelengths gathered, the dialog is never shown.
                 if (listItem.Count > 0) {
-                    var referenceTemplate = new OtdrReferenceTemplate(listItem, selectedFiles, referenceFile);
-                    if (referenceTemplate.ShowDialog(ServiceRepository.HaViewControllerService.MainForm) == DialogResult.OK) {
-                        referenceTemplate.StartApplyAsRefTemplate();
+                    using (var referenceTemplate = new OtdrReferenceTemplate(listItem, selectedFiles, referenceFile)) {
+                        if (referenceTemplate.ShowDialog(ServiceRepository.HaViewControllerService.MainForm) == DialogResult.OK) {
+                            referenceTemplate.StartApplyAsRefTemplate();
+                        }
                     }
                 }
             }
