@@ -76,9 +76,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         txtPosition.Text = formattedPosition;
                         this.DialogResult = DialogResult.OK;
 
-                        // This stays NaN when the measure has no FiberInformation, and NaN is then
-                        // what reaches AddEvent or AddEventWithOneMarker.
-                        double relativePosition = double.NaN;
+                        // When the measure has no FiberInformation, the typed value converted to
+                        // meters is what reaches AddEvent or AddEventWithOneMarker.
+                        double relativePosition = OtdrBaseFileProcessing.TransformValueToMeters(Convert.ToDouble(this.txtPosition.Text), ServiceRepository.ApplicationSetting.DistanceUnit);
                         double userProvidedPosition = Convert.ToDouble(this.txtPosition.Text);
 
                         EventTable eventTable = EventGrid.CreateInstance().DataSource as EventTable;
@@ -249,7 +249,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         /// <param name="e">Arguments of the event being raised.</param>        
         private void txtPosition_DoubleClick(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(this.txtPosition.Text))
+            if (!string.IsNullOrEmpty(this.txtPosition.Text))
             {
                 this.txtPosition.Text = string.Empty;
             }
@@ -324,7 +324,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 // In B-to-A direction the section runs between the two events' positions.
                 // Otherwise it runs from the previous event's CursorB to the selected event's
                 // CursorA.
-                if (!eventTable.IsOnlyBaTraceSelected && measure.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.BToA)
+                if (!eventTable.IsOnlyBaTraceSelected && measure.TestMetadata.FiberInformation != null && measure.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.BToA)
                 {
                     previousmarkerBPosition = OtdrBaseFileProcessing.TransformValueByMeters(previousEvent.Position, ServiceRepository.ApplicationSetting.DistanceUnit);
                     previousmarkerBPositionstring = previousmarkerBPosition.ToString("F" + signiFicantDigit);
