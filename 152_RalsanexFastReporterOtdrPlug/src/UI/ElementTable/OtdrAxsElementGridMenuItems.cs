@@ -116,7 +116,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI.ElementTable
             bool hasSectionSelected = elementSectionManagementModel.SelectionDetails.SelectedSectionList != null && elementSectionManagementModel.SelectionDetails.SelectedSectionList.Count > 0;
             PlugServices.OtdrRibbon.ribBtnOTDRProperties.Enabled = haselementSelected || hasSectionSelected;
             PlugServices.OtdrRibbon.ribBtnOTDRChangeEventType.Enabled = haselementSelected;
-            // When no element list exists, the span buttons keep their previous Enabled state.
+            // When no element list exists, the span buttons are disabled.
             if (elementSectionManagementModel.SelectionDetails.SelectedElementList != null)
             {
                 SetSpanStartEndInformation.CanSetSpanStartEnd(elementSectionManagementModel.SelectionDetails.SelectedElementList, out bool canSetSpanStart, out bool canSetSpanEnd);
@@ -124,6 +124,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI.ElementTable
                 // needed to keep the buttons off when nothing is selected.
                 PlugServices.OtdrRibbon.ribBtnOTDRSetSpanStart.Enabled = haselementSelected && canSetSpanStart;
                 PlugServices.OtdrRibbon.ribBtnOTDRSetSpanEnd.Enabled = haselementSelected && canSetSpanEnd;
+            }
+            else
+            {
+                PlugServices.OtdrRibbon.ribBtnOTDRSetSpanStart.Enabled = false;
+                PlugServices.OtdrRibbon.ribBtnOTDRSetSpanEnd.Enabled = false;
             }
         }
     }
