@@ -71,6 +71,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI.ElementTable
             }
             catch (Exception)
             {
+                this.IsUpdateRequired = true;
+                return;
             }
 
             if (this.elementSectionManagementModel.SelectionDetails.SelectedElementList != null && this.elementSectionManagementModel.SelectionDetails.SelectedElementList.Count > 0)
@@ -78,7 +80,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI.ElementTable
                 this.elementAndSectionGrid.SelectElementCellInGrid(this.elementSectionManagementModel.SelectionDetails.SelectedElementList[0], OLMPlug.Enums.SelectionType.Element);
             }
 
-            // The flag is cleared even when setting the data source failed.
+            // The flag is cleared only when setting the data source succeeded.
             this.IsUpdateRequired = false;
         }
 
