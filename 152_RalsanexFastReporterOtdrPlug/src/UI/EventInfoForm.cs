@@ -999,10 +999,15 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             if (name == "Type")
             {
-                // An empty Type value rebuilds the groups from the local events; those builders
-                // add to the same collection and flags, which are not reset first.
+                // An empty Type value rebuilds the groups from the local events; the collection
+                // and flags are reset first.
                 if (value == string.Empty)
                 {
+                    eventInfoGroupCollection.Clear();
+                    isMergedEvent = false;
+                    isSpanTypeSame = true;
+                    spanTypeToChk = string.Empty;
+                    eventTypeNameToChk = string.Empty;
                     FillEventInfoGroupCollection(listOfLocalEvents);
                     grdEventProperties.SetColumnWidth(0, (grdEventProperties.Width / 2));
                 }
