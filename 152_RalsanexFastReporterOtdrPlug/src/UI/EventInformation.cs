@@ -51,7 +51,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     // before can count as inside the span.
                     double spanEndPosition = 0.0d;
                     if (eventTable.SpanStartEvent != null) spanStartPosition = eventTable.SpanStartEvent.Position;
-                    if (trace.EventTable.SpanEndEvent != null) spanEndPosition = eventTable.SpanEndEvent.Position;
+                    if (eventTable.SpanEndEvent != null) spanEndPosition = eventTable.SpanEndEvent.Position;
 
                     foreach (var evt in eventTable)
                     {
