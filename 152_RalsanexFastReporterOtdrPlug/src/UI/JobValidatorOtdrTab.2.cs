@@ -423,10 +423,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
                 foreach (var wavelength in this.OtdrJobValidator.TestSettings.Wavelengths)
                 {
-                    // In "All" mode, the core is looked up in the selected wavelength's list and
-                    // applied to every wavelength by size text. A wavelength with no matching core
-                    // gets null and adds no values.
-                    wavelength.SelectedFiberCore = this.OtdrJobValidator.TestSettings.SelectedTestSettingWavelength.FiberCores.FirstOrDefault(x => x.FiberCoreSizeValue == this.testSettngFiberCore.ComboBoxJobSelectedItem.ToString());
+                    // In "All" mode, each wavelength looks up the core in its own list by size
+                    // text. A wavelength with no matching core gets null and adds no values.
+                    wavelength.SelectedFiberCore = wavelength.FiberCores.FirstOrDefault(x => x.FiberCoreSizeValue == this.testSettngFiberCore.ComboBoxJobSelectedItem.ToString());
 
                     if (wavelength.SelectedFiberCore != null)
                     {
