@@ -325,7 +325,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
         private void chkVerdict_Click(object sender, EventArgs e)
         {
-            bool enable = !this.chkVerdict.Checked;
+            bool enable = this.chkVerdict.Checked;
             // The comparison must come before the assignment, so a modification is reported only
             // when the stored flag actually changes.
             if (OtdrJobValidator.PassFailVerdict.Validate != enable)
