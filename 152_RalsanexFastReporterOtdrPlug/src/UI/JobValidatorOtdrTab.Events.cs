@@ -37,14 +37,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // Empty text is left empty, so clearing the field never gets a unit added.
             if (!string.IsNullOrEmpty(TestParamPulse.ComboBoxText))
             {
-                var culture = System.Globalization.CultureInfo.CurrentUICulture;
+                var culture = System.Globalization.CultureInfo.CurrentCulture;
                 // The "us"/"µs" test runs before the "ns" test, and a value holding both markers
                 // is treated as microseconds.
                 if (TestParamPulse.ComboBoxText.Contains("us") || TestParamPulse.ComboBoxText.Contains("µs"))
                 {
                     double pulse;
                     // Strips the last two characters as the unit ("us" or "µs") and parses the
-                    // rest in the current UI culture, e.g. "10us" becomes "10.0 µs". The unit is
+                    // rest in the current culture, e.g. "10us" becomes "10.0 µs". The unit is
                     // assumed to be at the end; if it sits elsewhere the parse fails and the else
                     // branch runs.
                     if (double.TryParse(TestParamPulse.ComboBoxText.Substring(0, TestParamPulse.ComboBoxText.Length - 2), System.Globalization.NumberStyles.Number, culture, out pulse))
