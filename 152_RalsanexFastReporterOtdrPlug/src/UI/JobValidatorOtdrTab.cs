@@ -284,6 +284,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // carries over to the fields of its section. WinForms raises EnabledChanged only when
             // the value actually changes, so if a checkbox is already in the requested state, its
             // child fields are not touched by this call.
+            chbTestParameter.EnabledChanged -= chbTestParameter_EnabledChanged;
+            chbTestSettings.EnabledChanged -= chbTestSettings_EnabledChanged;
+            chkThresholds.EnabledChanged -= chkThresholds_EnabledChanged;
+            chkEvent.EnabledChanged -= chkEvent_EnabledChanged;
             chbTestParameter.EnabledChanged += chbTestParameter_EnabledChanged;
             chbTestSettings.EnabledChanged += chbTestSettings_EnabledChanged;
             chkThresholds.EnabledChanged += chkThresholds_EnabledChanged;
