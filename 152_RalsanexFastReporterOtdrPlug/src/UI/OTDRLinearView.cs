@@ -590,11 +590,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         ElementNode nodePrev = e.PreviousEvents[0].CableElementDetails.Node;
 
                         // Each measurement is compared with the first. A measurement is rejected
-                        // only when both its end node and its start node differ from the first
-                        // one's, so sharing one end node is enough to pass.
+                        // when either its end node or its start node differs from the first
+                        // one's.
                         for (int i = 1; i < e.CurrentEvents.Count; i++)
                         {
-                            if (e.CurrentEvents[i].CableElementDetails.Node != nodeCurr && e.PreviousEvents[i].CableElementDetails.Node != nodePrev)
+                            if (e.CurrentEvents[i].CableElementDetails.Node != nodeCurr || e.PreviousEvents[i].CableElementDetails.Node != nodePrev)
                             {
                                 isValidSection = false;
                                 break;
@@ -1752,7 +1752,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                     {
                                         ElementNode prevNode = elementListNode.Previous;
                                         ElementNode curNode = elementListNode;
-                                        if ((prevNode.Value.Count == curNode.Value.Count) && (curNode.Value.Count == this.targetMeasurements.MeasurementPairs.Count))
+                                        if ((prevNode != null) && (prevNode.Value.Count == curNode.Value.Count) && (curNode.Value.Count == this.targetMeasurements.MeasurementPairs.Count))
                                         {
                                             LinkFiberView.SelectSection(curLinkElements);
                                         }
