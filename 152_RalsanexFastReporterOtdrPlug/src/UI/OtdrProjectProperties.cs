@@ -117,17 +117,27 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 EnableDisableUseApplicationThresholds(false);
             }
 
-            // The subscriptions are added each time the dialog is built, on the instance returned
-            // by OtdrProperties.CreateInstance.
+            // Each time the dialog is built, the subscriptions on the instance returned by
+            // OtdrProperties.CreateInstance are removed and added again, so each handler runs once.
+            otdrProperties.PulseLineModified -= OtdrFileProcessing.OTDRProperties_pulseLineModified;
             otdrProperties.PulseLineModified += OtdrFileProcessing.OTDRProperties_pulseLineModified;
+            otdrProperties.EventMatchingMethodModified -= OtdrFileProcessing.OTDRProperties_EventMatchingMethodModified;
             otdrProperties.EventMatchingMethodModified += OtdrFileProcessing.OTDRProperties_EventMatchingMethodModified;
+            otdrProperties.EventCalculationAndThresholdsModified -= OtdrFileProcessing.OTDRProperties_EventCalculationAndThresholdsModified;
             otdrProperties.EventCalculationAndThresholdsModified += OtdrFileProcessing.OTDRProperties_EventCalculationAndThresholdsModified;
+            otdrProperties.NumericValuesPrecisionModified -= OtdrFileProcessing.OTDRProperties_NumericValuesPrecisionModified;
             otdrProperties.NumericValuesPrecisionModified += OtdrFileProcessing.OTDRProperties_NumericValuesPrecisionModified;
+            otdrProperties.ThresholdsModified -= OtdrFileProcessing.OTDRProperties_ThresholdsModified;
             otdrProperties.ThresholdsModified += OtdrFileProcessing.OTDRProperties_ThresholdsModified;
+            otdrProperties.ThresholdsDeleted -= OtdrFileProcessing.OTDRProperties_ThresholdsDeleted;
             otdrProperties.ThresholdsDeleted += OtdrFileProcessing.OTDRProperties_ThresholdsDeleted;
+            otdrProperties.AutoFileMatchingRuleModified -= OtdrFileProcessing.OTDRProperties_AutoFileMatchingRuleModified;
             otdrProperties.AutoFileMatchingRuleModified += OtdrFileProcessing.OTDRProperties_AutoFileMatchingRuleModified;
+            otdrProperties.EventToleranceModified -= OtdrFileProcessing.OTDRProperties_EventToleranceModified;
             otdrProperties.EventToleranceModified += OtdrFileProcessing.OTDRProperties_EventToleranceModified;
+            otdrProperties.MacrobendToleranceModified -= OtdrFileProcessing.OTDRProperties_MacrobendToleranceModified;
             otdrProperties.MacrobendToleranceModified += OtdrFileProcessing.OTDRProperties_MacrobendToleranceModified;
+            otdrProperties.SaveThresholdsInFileModified -= OtdrFileProcessing.OTDRProperties_OnSaveThresholdsInFileModified;
             otdrProperties.SaveThresholdsInFileModified += OtdrFileProcessing.OTDRProperties_OnSaveThresholdsInFileModified;
         }
 
@@ -592,9 +602,15 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             CheckThresholdItems(e);
 
-            // Replaces, rather than adds to, the tracked collection with the items of this change
-            // only.
-            modifiedThresholdsCollection = e.ThresholdItems;
+            // Adds the items of this change to the tracked collection, skipping ones already
+            // tracked.
+            foreach (ThresholdItem thresholdItem in e.ThresholdItems)
+            {
+                if (!this.modifiedThresholdsCollection.Contains(thresholdItem))
+                {
+                    this.modifiedThresholdsCollection.Add(thresholdItem);
+                }
+            }
             // Avoid the refresh when the change concerns the minimum fiber section length.
             if (e.ThresholdItems[0].Name != Resource.MinimumFiberSectionLength)
             {
