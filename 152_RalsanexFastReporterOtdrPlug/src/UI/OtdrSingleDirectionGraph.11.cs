@@ -71,10 +71,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             SoftwareContext softcont = otdrMeasurement.SoftContFromFile;
                             if (softcont == null)
                             {
-                                // A measurement without a saved software context stops the whole
-                                // load. Later measurements are skipped, and the locks stay cleared
-                                // because the restore below is never reached.
-                                return;
+                                // A measurement without a saved software context is skipped, and
+                                // the load goes on with the later measurements.
+                                continue;
                             }
                             MarkerPositions positions = new MarkerPositions(softcont.SubCursorA
                             , softcont.CursorA, softcont.CursorB, softcont.SubCursorB);
@@ -148,7 +147,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 {
                     // The AXS branch advances measurementCount by its own count of pulse traces,
                     // not the one used by this loop.
-                    DrawOtdrGraphForAxs(measurements, zoomOption, eventTable, out displayMarkersForReport, showConsolidatedGraph, measurement, measurementCount, trcxYSpacing);
+                    DrawOtdrGraphForAxs(measurements, zoomOption, eventTable, out _, showConsolidatedGraph, measurement, measurementCount, trcxYSpacing);
                 }
                 else if (measurement.MeasurementType == "OTDR")
                 {
@@ -546,7 +545,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 else
                 {
                     startUpstreamPoint = startXPosition + (traceLength - OtdrGraphUtilities.GetLastPoint(singlePulseTrace, sampleCount) * (resolution / distanceUnit));
-                    startDownstreamPoint = (startXPosition + OtdrGraphUtilities.GetFirstPoint(singlePulseTrace) * (resolution / distanceUnit) + marginX);
+                    startDownstreamPoint = (startXPosition + OtdrGraphUtilities.GetLastPoint(singlePulseTrace, sampleCount) * (resolution / distanceUnit) + marginX);
                 }
             }
             var requiredMinimum = GetMin(tempSamples);
