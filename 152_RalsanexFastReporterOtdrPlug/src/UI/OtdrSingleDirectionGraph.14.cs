@@ -162,7 +162,6 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     eventName = OtdrBaseFileProcessing.GetEventNameString(eventTypeName);
 
                     isReflective = OtdrBaseFileProcessing.IsReflectiveEvent(eventTypeName);
-                    if (isReflective)
                     {
                         // Which directional measurement supplies reflectance and loss depends on
                         // the main measurement's trace direction. AB uses EventAB; any other
@@ -170,13 +169,15 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         if (MeasurementManagementModel.CreateInstance().MainMeasurement.TraceDirection == MeasurementDirection.AB)
                         {
                             PhysicalEvent physicalEvent = biSevent.EventAB as PhysicalEvent;
-                            eventReflectance = Utilities.FormatNumber((physicalEvent.Reflectance), otdrProperties.ReflectancePrecisionValue);
+                            if (isReflective)
+                                eventReflectance = Utilities.FormatNumber((physicalEvent.Reflectance), otdrProperties.ReflectancePrecisionValue);
                             eventLoss = Utilities.FormatNumber((physicalEvent.Loss), otdrProperties.LossPrecisionValue);
                         }
                         else
                         {
                             PhysicalEvent physicalEvent = biSevent.EventBA as PhysicalEvent;
-                            eventReflectance = Utilities.FormatNumber((physicalEvent.Reflectance), otdrProperties.ReflectancePrecisionValue);
+                            if (isReflective)
+                                eventReflectance = Utilities.FormatNumber((physicalEvent.Reflectance), otdrProperties.ReflectancePrecisionValue);
                             eventLoss = Utilities.FormatNumber((physicalEvent.Loss), otdrProperties.LossPrecisionValue);
                         }
                     }
