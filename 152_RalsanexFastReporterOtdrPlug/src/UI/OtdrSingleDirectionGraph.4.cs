@@ -505,7 +505,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                 fastLineForTrace.Add(this.SeriesCollection[this.SeriesCollection.Count - 1]);
                                 CreateGraphForSingleDirection(bidirectionalTrace.TraceBA, sampleForBA, Color.Silver, MeasurementDirection.BA, draw);
                                 fastLineForTrace.Add(this.SeriesCollection[this.SeriesCollection.Count - 1]);
-                                measurementsWithLine.AddFastLine(measurementsWithBidirectionalConversion[i], mainMeasurementWavelength, fastLineForTrace);
+                                measurementsWithLine.AddFastLine(measurementsWithBidirectionalConversion[i], OtdrFileProcessing.GetWavelengthForMeasurement(measurement), fastLineForTrace);
                             }
                         }
 
