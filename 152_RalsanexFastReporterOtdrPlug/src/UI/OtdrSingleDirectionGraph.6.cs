@@ -654,7 +654,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             var returnResult = new ushort[(samples.Length + range - 1) / range];
 
-            ushort sum;
+            long sum;
             ushort val;
 
             for (ushort h = 0; h < returnResult.Length; h++)
@@ -672,7 +672,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         }
                         else
                         {
-                            sum = (ushort)(sum / h2 * range);
+                            sum = sum / h2 * range;
                         }
 
                         break;
