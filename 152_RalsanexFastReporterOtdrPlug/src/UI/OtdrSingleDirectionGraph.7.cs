@@ -241,6 +241,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     if (!isMapFound)
                     {
                         measurementGraph = null;
+                        measureBlackHand = null;
+                        wavelengthBlackHand = string.Empty;
                     }
                 }
                 else if (ls.Count > 1)
@@ -266,12 +268,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     if (!isMapFound)
                     {
                         measurementGraph = null;
+                        measureBlackHand = null;
+                        wavelengthBlackHand = string.Empty;
                     }
                 }
 
-                // measureBlackHand can still hold the measurement from an earlier call when the
-                // current hit had no mapping. In that case the tooltip below still shows, but null
-                // is returned.
+                // measureBlackHand is cleared when the current hit had no mapping, so no tooltip
+                // is shown and null is returned.
                 if (measureBlackHand == null)
                 {
                     return measurementGraph;
@@ -850,8 +853,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         public void Copy()
         {
             Bitmap bmp = graph.Bitmap;
-            Graphics g = Graphics.FromImage(bmp);
-            graph.Markers.Draw(g);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                graph.Markers.Draw(g);
+            }
+            // The bitmap is left to the clipboard, which reads it again when it is pasted.
             Clipboard.SetImage(bmp);
         }
 
