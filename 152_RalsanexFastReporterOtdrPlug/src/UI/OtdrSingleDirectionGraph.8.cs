@@ -562,7 +562,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         {
                             series.YOffset = yoff + total;
                         }
-                        total = total + ySpacingStep;
+                        total = total - ySpacingStep;
                     }
                 }
             }
@@ -633,8 +633,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // Markers are painted onto the captured bitmap so that they appear in the exported
             // image.
             Bitmap bitMap = graph.Bitmap;
-            Graphics g = Graphics.FromImage(bitMap);
-            graph.Markers.Draw(g);
+            using (Graphics g = Graphics.FromImage(bitMap))
+            {
+                graph.Markers.Draw(g);
+            }
             return bitMap;
         }
 
