@@ -80,7 +80,6 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                         var forwardEvent = eventFromTable[0] as PhysicalEvent;
                                         var singlePulseTrace = ((BidirectionalTrace)((BidirectionalMeasurement)this.measurementManagement.MainMeasurement.TraceMeasurement).MeasurementReaderObject).TraceBA as SinglePulseTrace;
                                         physicalEvent = EventAnalysis.ReverseEvent(forwardEvent, singlePulseTrace);
-                                        physicalEvent = eventFromTable[0] as PhysicalEvent;  
                                     }
                                     else
                                     {
