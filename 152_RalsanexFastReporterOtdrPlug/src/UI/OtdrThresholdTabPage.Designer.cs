@@ -54,6 +54,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         /// <param name="disposing">determines resource needs to dispose</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         /// <summary>
