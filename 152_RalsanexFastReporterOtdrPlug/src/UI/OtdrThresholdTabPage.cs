@@ -521,8 +521,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             bool isIncludeSpanEndDifferent = false;
 
             // Unlike BuildEventCalculationData, this method leaves the CheckedChanged handlers
-            // attached, so each checkbox change made here runs the span handlers and writes the
-            // initial values into the measurements.
+            // attached, so each checkbox change made here, but the indeterminate state, runs the
+            // span handlers and writes the initial values into the measurements.
             this.chkIncludeSpanStartVal.CheckState = CheckState.Unchecked;
             this.chkIncludeSpanEndVal.CheckState = CheckState.Unchecked;
 
@@ -588,7 +588,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             if (isIncludeSpanStartDifferent)
             {
+                this.chkIncludeSpanStartVal.CheckedChanged -= this.chkIncludeSpanStartVal_CheckedChanged;
                 this.chkIncludeSpanStartVal.CheckState = CheckState.Indeterminate;
+                this.chkIncludeSpanStartVal.CheckedChanged += this.chkIncludeSpanStartVal_CheckedChanged;
             }
             else
             {
@@ -597,13 +599,35 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             if (isIncludeSpanEndDifferent)
             {
+                this.chkIncludeSpanEndVal.CheckedChanged -= this.chkIncludeSpanEndVal_CheckedChanged;
                 this.chkIncludeSpanEndVal.CheckState = CheckState.Indeterminate;
+                this.chkIncludeSpanEndVal.CheckedChanged += this.chkIncludeSpanEndVal_CheckedChanged;
             }
             else
             {
                 this.chkIncludeSpanEndVal.Checked = isIncludeSpanEnd;
             }
-            
+
+            // Where the initial values differ, the box set without its handler writes nothing: each
+            // measurement takes back its own, and the pages are refreshed from them.
+            if (isIncludeSpanStartDifferent || isIncludeSpanEndDifferent)
+            {
+                foreach (IMeasurement measurement in measurements)
+                {
+                    if (measurement is OtdrMeasurement otdrMeasurement)
+                    {
+                        otdrMeasurement.UpdateMeasurements(new Field("MesSpan", "SpanStart", otdrMeasurement.InitialIncludeSpanStart));
+                        otdrMeasurement.UpdateMeasurements(new Field("MesSpan", "SpanEnd", otdrMeasurement.InitialIncludeSpanEnd));
+                    }
+                    else if (measurement is BidirectionalMeasurement bidirectionalMeasurement)
+                    {
+                        bidirectionalMeasurement.UpdateMeasurements(new Field("MesSpan", "SpanStart", bidirectionalMeasurement.InitialIncludeSpanStart));
+                        bidirectionalMeasurement.UpdateMeasurements(new Field("MesSpan", "SpanEnd", bidirectionalMeasurement.InitialIncludeSpanEnd));
+                    }
+                }
+
+                OtdrFileProcessing.RefreshOtdrPages(measurements, true, true, false);
+            }
         }
         #endregion
     }
