@@ -154,7 +154,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     SetLinkStartEndForElement(element, isSpanStart);
                 }
             }
-            else if ((elementSectionManagementModel.SelectionDetails.SelectedElementList[0] != null))
+            else if ((elementSectionManagementModel.SelectionDetails.SelectedElementList?[0] != null))
             {
                 SetLinkStartEndForElement(elementSectionManagementModel.SelectionDetails.SelectedElementList[0], isSpanStart);
             }
