@@ -1146,7 +1146,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
                 var table = measurement.MeasurementResultData["OltsSingdiTablePage"];
                 if (table == null)
                 {
-                    return;
+                    continue;
                 }
 
                 foreach (DataRow resultRow in table.Rows)
