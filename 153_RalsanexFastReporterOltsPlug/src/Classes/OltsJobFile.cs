@@ -156,7 +156,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
         /// <param name="field">business model field</param>
         private void UpdateOpticalData(Field field)
         {
-            // Operator and Identifiers cases do nothing here; those refreshes run only through
+            // Operator and Identifiers cases only refresh their displays through
             // MeasurementsToRefresh.
             switch (field.Name)
             {
@@ -184,12 +184,14 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                 case "Operator A":
                 case "Operator B":
+                    this.MeasurementsToRefresh(field);
                     break;
                 case "Identifiers0":
                 case "Identifiers1":
                 case "Identifiers2":
                 case "Identifiers3":
                 case "Identifiers4":
+                    this.MeasurementsToRefresh(field);
                     break;
 
                 case "Job ID":
@@ -345,8 +347,8 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             // stay false and edits are allowed.
             bool isLocation = false;
             bool isLocationA = false;
-            // Measurements[0] must exist; an empty list throws here.
-            if (this.Measurements[0].MeasurementData != null && this.Measurements[0].MeasurementData.Count > 0)
+            // An empty measurement list leaves both flags false.
+            if (this.Measurements.Count > 0 && this.Measurements[0].MeasurementData != null && this.Measurements[0].MeasurementData.Count > 0)
             {
                 foreach (var item in this.Measurements[0].MeasurementData[ServiceRepository.FastReporterHaService.GetService<System.Resources.ResourceManager>().GetString("Identification")].GroupsList[ServiceRepository.FastReporterHaService.GetService<System.Resources.ResourceManager>().GetString("Identifiers")].Fields)
                 {

@@ -373,9 +373,9 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes
             bool hasLocation = false;
             bool hasLocationA = false;
 
-            // A first measurement with no data leaves both flags false, so Location and Location A
-            // edits go through UpdateOpticalData unchanged.
-            if (Measurements[0].MeasurementData != null && Measurements[0].MeasurementData.Count > 0)
+            // An empty measurement list, or a first measurement with no data, leaves both flags
+            // false, so Location and Location A edits go through UpdateOpticalData unchanged.
+            if (Measurements.Count > 0 && Measurements[0].MeasurementData != null && Measurements[0].MeasurementData.Count > 0)
             {
                 foreach (Field field in Measurements[0].MeasurementData[ServiceRepository.FastReporterHaService.GetService<System.Resources.ResourceManager>().GetString("Identification")]
                          .GroupsList[ServiceRepository.FastReporterHaService.GetService<System.Resources.ResourceManager>().GetString("Identifiers")].Fields)
