@@ -744,10 +744,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             // removed and every open measurement's certification information is refreshed.
             if (this.certificationFilterString.Count > CERTIFICATION_DEFAULT_COLUMNS_COUNT)
             {
-                if (!isCertfInfoPresent)
-                {
-                    this.FilterInfo.Add(Resources.Certification, this.certificationFilterString);
-                }
+                this.FilterInfo[Resources.Certification] = this.certificationFilterString;
             }
             else
             {
@@ -1151,7 +1148,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 var oltsMeasurement = this.MeasurementReaderObject as Ralsanex.Oltsx.OltsMeasurement;
                 ValueFormula selectedItems = OltsxMeasurement.GetWorstOrAverageFromResource(field.Value.ToString());
                 // The file is marked modified only when the formula actually changes.
-                this.TestFile.IsModified = !selectedItems.Equals(this.TestConfiguration.BidirLossFormula);
+                this.TestFile.IsModified = this.TestFile.IsModified || !selectedItems.Equals(this.TestConfiguration.BidirLossFormula);
                 this.TestConfiguration.BidirLossFormula = selectedItems;
                 // Choosing Worst forces unidirectional pass/fail on. Choosing Average leaves the
                 // current setting as it is.
@@ -1175,7 +1172,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 // Pass/fail is on only when the text equals the localized Yes; any other text
                 // turns it off.
                 bool enableUniPassFail = field.Value.ToString().Equals(Resource.Yes);
-                this.TestFile.IsModified = !(enableUniPassFail == this.TestConfiguration.UnidirectionalPassFail);
+                this.TestFile.IsModified = this.TestFile.IsModified || !(enableUniPassFail == this.TestConfiguration.UnidirectionalPassFail);
                 this.TestConfiguration.UnidirectionalPassFail = enableUniPassFail;
                 oltsMeasurement.ApplyTestConfiguration(this.TestConfiguration);
                 this.GetStatus();
