@@ -48,7 +48,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                                                     Resource.Loss_PowerUnit),
                                                 typeof(string),
                                                 2,
-                                                "dBm",
+                                                "dB",
                                                 null),
                                             new ResultDataColumn(
                                                 string.Format(
@@ -58,7 +58,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                                                     Resource.Loss_PowerUnit),
                                                 typeof(string),
                                                 2,
-                                                "dBm",
+                                                "dB",
                                                 null),
                                             new ResultDataColumn(Resource.Modulation, typeof(string), 0),
                                             new ResultDataColumn(
