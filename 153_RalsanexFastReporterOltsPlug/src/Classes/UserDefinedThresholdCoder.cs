@@ -482,6 +482,7 @@
           types = 0;
 
           HashSet<Oltsx.Wavelength> wavelengths = new HashSet<Oltsx.Wavelength>();
+          bool isSeeded = false;
 
           foreach (IMeasurement measurement in measurements)
           {
@@ -499,11 +500,11 @@
                   }
 
                   Oltsx.Wavelength[] measWavelengths = ((Oltsx.OltsMeasurement)measurement.MeasurementReaderObject).GetWavelengthsUsed();
-                  // An empty set is treated as "not seeded yet." So if an earlier intersection
-                  // became empty, the next measurement's wavelengths seed the set again instead of
-                  // keeping it empty.
-                  if (wavelengths.Count == 0)
+                  // The first measurement seeds the set; later ones intersect with it, so an
+                  // intersection that became empty stays empty.
+                  if (!isSeeded)
                   {
+                      isSeeded = true;
                       foreach (Oltsx.Wavelength item in measWavelengths)
                       {
                           wavelengths.Add(item);
