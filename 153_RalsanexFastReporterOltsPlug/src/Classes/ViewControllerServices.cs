@@ -296,9 +296,9 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
         {
             var menuItems = new List<ToolStripMenuItem>();
 
-            // This subscribes on every call, so each call adds another handler to Opening and the
-            // handlers run once per subscription. The handlers only set state, so repeats give the
-            // same result but cost more work.
+            // The handler is detached before it is attached again, so it stays attached once no
+            // matter how often this is called.
+            ServiceRepository.FilesWindowServices.DockWindowContextMenu.Opening -= DockWindowContextMenu_Opening;
             ServiceRepository.FilesWindowServices.DockWindowContextMenu.Opening += DockWindowContextMenu_Opening;
 
             if (!ServiceRepository.FilesWindowServices.DockWindowContextMenu.Items.ContainsKey("SeperatorGlobalPassFailStatus"))
