@@ -164,11 +164,13 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
 					else
 					{
 						waveLengthStatistics.OrlB = aOrlMeasureData.Orl.CorrectedValue;
+						waveLengthStatistics.OrlBPrefix = string.Empty;
 					}
 				}
 				else if ( !double.IsNaN(aOrlMeasureData.Orl.CorrectedValue) )
 				{
 					waveLengthStatistics.OrlB = aOrlMeasureData.Orl.CorrectedValue;
+					waveLengthStatistics.OrlBPrefix = string.Empty;
 				}
 			}
 		}
@@ -212,11 +214,13 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
 					else
 					{
 						waveLengthStatistics.OrlA = aOrlMeasureData.Orl.CorrectedValue;
+						waveLengthStatistics.OrlAPrefix = string.Empty;
 					}
 				}
 				else if ( !double.IsNaN(aOrlMeasureData.Orl.CorrectedValue) )
 				{
 					waveLengthStatistics.OrlA = aOrlMeasureData.Orl.CorrectedValue;
+					waveLengthStatistics.OrlAPrefix = string.Empty;
 				}
 			}
 		}

@@ -158,11 +158,13 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
                 else
                 {
                     waveLengthStatistics.OrlB = aOrlMeasureData.Orl.CorrectedValue;
+                    waveLengthStatistics.OrlBPrefix = string.Empty;
                 }
             }
             else
             {
                 waveLengthStatistics.OrlB = aOrlMeasureData.Orl.CorrectedValue;
+                waveLengthStatistics.OrlBPrefix = string.Empty;
             }
         }
 
@@ -190,11 +192,13 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
                 else
                 {
                     waveLengthStatistics.OrlA = aOrlMeasureData.Orl.CorrectedValue;
+                    waveLengthStatistics.OrlAPrefix = string.Empty;
                 }
             }
             else
             {
                 waveLengthStatistics.OrlA = aOrlMeasureData.Orl.CorrectedValue;
+                waveLengthStatistics.OrlAPrefix = string.Empty;
             }
         }
         #endregion
