@@ -204,7 +204,8 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
                 waveLengthStatistics.RefABDisplayValue = PMFormatter.CurrentFormatter.FormatPower(aPmMeasureData.ReferencePower, pmMeasure.Detector, false);
                 waveLengthStatistics.LossABDisplayValue = PMFormatter.CurrentFormatter.FormatLoss(aPmMeasureData.Power, aPmMeasureData.ReferencePower, pmMeasure.Detector, false);
             }
-            waveLengthStatistics.LossAB = Convert.ToDouble(waveLengthStatistics.LossABDisplayValue);
+            double lossValue;
+            waveLengthStatistics.LossAB = double.TryParse(waveLengthStatistics.LossABDisplayValue, out lossValue) ? lossValue : double.NaN;
             double refValue;
             // Text such as "---" that does not parse gives NaN.
             waveLengthStatistics.RefAB = double.TryParse(waveLengthStatistics.RefABDisplayValue, out refValue) ? refValue : double.NaN;
