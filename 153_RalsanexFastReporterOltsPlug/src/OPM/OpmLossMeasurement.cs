@@ -152,22 +152,21 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
             {
                 var result = ((OpmResult)opticalMeasurement.Measurement);
                 string fiberName = field.Value.ToString();
-                // With no actual connectors, the whole Connectors object is replaced, which drops
-                // the expected connectors, polarity and row layouts it held. This branch parses
+                // With no actual connectors, only the actual connectors are set, so the expected
+                // connectors, polarity and row layouts are kept. This branch parses
                 // the name with Enum.Parse, which throws when the text is not a FiberType member
                 // name. The other branch uses GetFiberTypeAsEnum instead.
-                if (result.OpmResultData.Connectors.ActualConnectors == null)
+                if (result.OpmResultData.Connectors?.ActualConnectors == null)
                 {
-                    result.OpmResultData.Connectors = new Connectors()
+                    if (result.OpmResultData.Connectors == null)
+                        result.OpmResultData.Connectors = new Connectors();
+                    result.OpmResultData.Connectors.ActualConnectors = new CableAssembly()
                     {
-                        ActualConnectors = new CableAssembly()
+                        Connectors = new Connector[]
                         {
-                            Connectors = new Connector[]
+                            new Connector()
                             {
-                                new Connector()
-                                {
-                                    FiberType = (FiberType)Enum.Parse(typeof(FiberType), fiberName)
-                                }
+                                FiberType = (FiberType)Enum.Parse(typeof(FiberType), fiberName)
                             }
                         }
                     };
