@@ -270,7 +270,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
             foreach (var dynamicLinkThreshold in dynamicLinkThresholds)
             {
                 dynamicLinkThreshold.Attenuation = BuildMaximumAttenuation(lossThresholdItemCollection, dynamicLinkThreshold.Attenuation, identifier, dynamicLinkThreshold.Wavelength.Formatted.Length);
-                dynamicLinkThreshold.SpliceLoss = BuildSpliceLoss(lossThresholdItemCollection, dynamicLinkThresholds[0].SpliceLoss, identifier);
+                dynamicLinkThreshold.SpliceLoss = BuildSpliceLoss(lossThresholdItemCollection, dynamicLinkThreshold.SpliceLoss, identifier);
                 dynamicLinkThreshold.ConnectorLoss = BuildConnectorLoss(Properties.Resource.ConnectorLoss, lossThresholdItemCollection, dynamicLinkThreshold.ConnectorLoss, identifier);
                 dynamicLinkThreshold.FirstConnectorLoss = BuildConnectorLoss(Properties.Resource.Connector_First, lossThresholdItemCollection, dynamicLinkThreshold.FirstConnectorLoss, identifier);
                 dynamicLinkThreshold.LastConnectorLoss = BuildConnectorLoss(Properties.Resource.Connector_Last, lossThresholdItemCollection, dynamicLinkThreshold.LastConnectorLoss, identifier);
@@ -286,16 +286,15 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
             var index = 0;
             var wavelength = string.Empty;
             var wavelengthCount = NoOfWavelength(opticalMeasurementData, wavelength);
+            var seenWavelengths = new HashSet<string>();
 
             // The array is replaced rather than merged, so any limits the user set before the
             // radio button change are discarded in favour of the defaults below.
             opticalMeasurementData.OpmResultData.ThresholdSet.DynamicLinkThresholds = new DynamicLinkThreshold[wavelengthCount];
 
-            // The Where filter reads the captured wavelength lazily, and the loop updates it
-            // before the next item is tested, so only a run of consecutive measurements at the
-            // same wavelength is collapsed into one entry. Measurements are expected to be grouped
-            // by wavelength. Each kept wavelength gets one slot, filled in measurement order.
-            foreach (var data in opticalMeasurementData.OpmResultData.Measurements.Where(data => !wavelength.Equals(data.Wavelength.Formatted.Length)))
+            // The Where filter keeps only the first measurement at each wavelength, wherever it
+            // occurs. Each kept wavelength gets one slot, filled in measurement order.
+            foreach (var data in opticalMeasurementData.OpmResultData.Measurements.Where(data => seenWavelengths.Add(data.Wavelength.Formatted.Length)))
             {
                 wavelength = data.Wavelength.Formatted.Length;
 
@@ -1102,10 +1101,10 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
             }
 
             opmResultData.OpmResultData.ThresholdSet.OpmThresholds = CreateThresholdSet(opticalMeasurement).OpmThresholds;
-            // The captured wavelength is updated inside the loop, so a run of measurements at the
-            // same wavelength produces only one OpmThresholds entry. The array was sized from the
-            // distinct wavelength count.
-            foreach (var data in opmResultData.OpmResultData.Measurements.Where(data => !wavelength.Equals(data.Wavelength.Formatted.Length)))
+            var seenWavelengths = new HashSet<string>();
+            // Only the first measurement at each wavelength produces an OpmThresholds entry. The
+            // array was sized from the distinct wavelength count.
+            foreach (var data in opmResultData.OpmResultData.Measurements.Where(data => seenWavelengths.Add(data.Wavelength.Formatted.Length)))
             {
                 wavelength = data.Wavelength.Formatted.Length;
                 opmResultData.OpmResultData.ThresholdSet.OpmThresholds[index++] = GetThresholdValuesForOpm(data, isDefaultMaxApply);
