@@ -361,10 +361,9 @@ namespace Ralsanex.FastReporter.OltsPlug
                 }
             }
 
-            // The per-km check runs only when the length is finite and the item has a parseable
-            // limit. A zero length gives an infinite or NaN ratio, which then goes to GetVerdict
-            // as is.
-            if (!double.IsNaN(fiberLength) && !double.IsInfinity(fiberLength) && (lossKmThresholditem != null) && IsValidThresholdValue(lossKmThresholditem))
+            // The per-km check runs only when the length is finite and nonzero after rounding,
+            // and the item has a parseable limit.
+            if (!double.IsNaN(fiberLength) && !double.IsInfinity(fiberLength) && (Math.Round(fiberLength, 3) != 0) && (lossKmThresholditem != null) && IsValidThresholdValue(lossKmThresholditem))
             {
                 fiberLength = Math.Round(fiberLength, 3);
                 // Loss is rounded before dividing, and the ratio is rounded again. Example: 3.456
@@ -406,7 +405,10 @@ namespace Ralsanex.FastReporter.OltsPlug
             bool isValid = true;
 
             double threshold = double.NaN;
-            double.TryParse(thresholditem.FailValue.Value.ToString(), out threshold);
+            if (!double.TryParse(thresholditem.FailValue.Value.ToString(), out threshold))
+            {
+                threshold = double.NaN;
+            }
             if (double.IsNaN(threshold) || double.IsInfinity(threshold))
             {
                 isValid = false;
