@@ -432,9 +432,9 @@ namespace Ralsanex.FastReporter.OltsPlug
 
             bool fiberLengthStatus;
 
-            // Unlike FillOltsDirectionalResultTable, this reads the AB row layout with no null
-            // check on ExpectedConnectors.
-            List<int> fibersSkipList = OpmFileProcessing.FibersToSkip(((OpmResult)opticalMeasurementAB.Measurement).OpmResultData.Connectors.ExpectedConnectors.Connectors[0].RowLayouts[0]);
+            // This reads the AB row layout, using an empty layout when there are no
+            // ExpectedConnectors, as FillOltsDirectionalResultTable does.
+            List<int> fibersSkipList = OpmFileProcessing.FibersToSkip(((OpmResult)opticalMeasurementAB.Measurement).OpmResultData.Connectors.ExpectedConnectors?.Connectors[0].RowLayouts[0] ?? string.Empty);
 
             // Same 1 to 12 position counter as in FillOltsDirectionalResultTable. It advances for
             // every entry, including those of other wavelengths, so positions stay aligned with
