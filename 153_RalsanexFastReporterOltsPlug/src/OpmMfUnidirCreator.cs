@@ -41,7 +41,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             // the stored settings unchanged.
             ReadBidirCreationSettings(biDirectionalFormCreator);
 
-            var newForm = new BidirectionalForm(biDirectionalFormCreator);
+            using var newForm = new BidirectionalForm(biDirectionalFormCreator);
 
             var listMatchedFilePairs = OpmMfUniDirUtilities.FiberMeasurement(ServiceRepository.FastReporterHaService.GetService<IMatchedWindow>().MatchedMeasurements,
                                                                              ServiceRepository.MeasurementWindowService.SelectedMeasurements, true);
