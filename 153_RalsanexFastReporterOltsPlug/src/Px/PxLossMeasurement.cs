@@ -418,10 +418,9 @@ namespace Ralsanex.FastReporter.OltsPlug.Px
                 // and result rebuilds that follow read the reading statuses it produces.
                 PxFileProcessing.ApplyThresholds(this.MeasurementReaderObject as OpmData);
                 this.MeasurementWindowInfo.Status.Value = this.BuildMeasurementWindowStatus().Value;
-                PxLossThresholdInformation.BuildThresholdInformation(this);
-                // The rebuilt table is not stored in MeasurementResultData here, unlike in
-                // BuildResultInformation.
-                PxLossResultInformation.FillOltsDirectionalResultTable(OpmBaseLossResultTable.BuildResultDataTable(this), this);
+                this.MeasurementThresholds = PxLossThresholdInformation.BuildThresholdInformation(this);
+                // The rebuilt table is stored in MeasurementResultData by BuildResultInformation.
+                this.BuildResultInformation();
             }
         }
 
