@@ -34,9 +34,9 @@ namespace Ralsanex.FastReporter.OltsPlug.Px
                 string wavelength = OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(measurements?.Wavelength?.Formatted?.Length).Replace("nm", string.Empty).Trim();
                 if (string.IsNullOrEmpty(wavelength))
                 {
-                    // Building stops at the first measurement without a wavelength, so later
-                    // measurements get no rows even if they have wavelengths.
-                    return oltsDirectionalResultTable;
+                    // A measurement without a wavelength is skipped, so later
+                    // measurements with wavelengths still get rows.
+                    continue;
                 }
 
                 DataRow row = oltsDirectionalResultTable.NewRow();

@@ -23,10 +23,10 @@ namespace Ralsanex.FastReporter.OltsPlug.Px1
 
             foreach (OpmMeasurement opmMeasurement in opmData.Measurements)
             {
-                // The first measurement with no wavelength ends the scan, so later measurements
-                // get no thresholds.
+                // A measurement with no wavelength is skipped, so later measurements still get
+                // thresholds.
                 if (opmMeasurement?.Wavelength.Value == null)
-                    return thresholdItems;
+                    continue;
                 double minimumValue = 0;
                 // Parses the formatted length, for example "1310 nm" gives 1310, using the
                 // invariant culture so a decimal point parses the same in every locale.
