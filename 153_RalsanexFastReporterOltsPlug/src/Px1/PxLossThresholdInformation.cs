@@ -113,8 +113,9 @@ namespace Ralsanex.FastReporter.OltsPlug.Px1
                         switch (e.FieldChanged)
                         {
                             case ThresholdItemFieldChanged.FailOrFailMin:
-                                // Requires Min to exist; a fail-value edit is expected only after
-                                // the limit has been switched on.
+                                // A switched-off minimum has no stored threshold, so the edit
+                                // changes nothing.
+                                if (opmMeasurement.Thresholds.Min is null) break;
                                 UpdatePx1Threshold(opmMeasurement.Thresholds.Min, failValue);
                                 if (opmMeasurement.Thresholds.Max is not null)
                                 {
@@ -159,6 +160,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Px1
                         switch (e.FieldChanged)
                         {
                             case ThresholdItemFieldChanged.FailOrFailMin:
+                                if (opmMeasurement.Thresholds.Max is null) break;
                                 UpdatePx1Threshold(opmMeasurement.Thresholds.Max, failValue);
                                 if (opmMeasurement.Thresholds.Min is not null)
                                 {
@@ -189,10 +191,11 @@ namespace Ralsanex.FastReporter.OltsPlug.Px1
                                 break;
                             case ThresholdItemFieldChanged.All:
                                 // Rebuilds the maximum from the IsApply flag and then writes the
-                                // edited fail value into it; this needs isApplyCheck to be true,
-                                // since a null Max cannot be updated.
+                                // edited fail value into it when isApplyCheck is true; otherwise
+                                // the maximum is left removed.
                                 opmMeasurement.Thresholds.Max = isApplyCheck ? CreateNewThreshold(2) : null;
-                                UpdatePx1Threshold(opmMeasurement.Thresholds.Max, failValue);
+                                if (opmMeasurement.Thresholds.Max is not null)
+                                    UpdatePx1Threshold(opmMeasurement.Thresholds.Max, failValue);
                                 measurement.TestFile.IsModified = returnResult = true;
                                 break;
                         }
