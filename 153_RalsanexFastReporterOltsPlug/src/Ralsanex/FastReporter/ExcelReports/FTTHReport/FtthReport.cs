@@ -245,7 +245,7 @@ namespace Ralsanex.FastReporter.ExcelReports.FTTHReport
                     ftthRow[FTTHTable_EastColumns.OLTSEastLossBA_Wavelength.ToString() + count.ToString()] = GetLossBAValue(measurementRow);
                     ftthRow[FTTHTable_EastColumns.OLTSEastORLAB_Wavelength.ToString() + count.ToString()] = GetOrlABValue(measurementRow);
                     ftthRow[FTTHTable_EastColumns.OLTSEastORLBA_Wavelength.ToString() + count.ToString()] = GetOrlBAValue(measurementRow);
-                    ftthRow[FTTHTable_EastColumns.OLTSEastWavelength.ToString() + count.ToString()] = waveLengthList[count - 1];
+                    ftthRow[FTTHTable_EastColumns.OLTSEastWavelength.ToString() + count.ToString()] = wavelength;
                     ftthRow[FTTHTable_EastColumns.OLTSEastLossThreshold_Wavelength.ToString() + count.ToString()] = GetLossThresholdValueForSpecificWavelength(oltsMeasurement, wavelength);
                     ftthRow[FTTHTable_EastColumns.OLTSEastORLThreshold_Wavelength.ToString() + count.ToString()] = GetOrlThresholdValueForSpecificWavelength(oltsMeasurement, wavelength);
                     count++;
@@ -307,7 +307,7 @@ namespace Ralsanex.FastReporter.ExcelReports.FTTHReport
                     ftthRow[FTTHTable_WestColumns.OLTSWestLossBA_Wavelength.ToString() + count.ToString()] = GetLossBAValue(measurementRow);
                     ftthRow[FTTHTable_WestColumns.OLTSWestORLAB_Wavelength.ToString() + count.ToString()] = GetOrlABValue(measurementRow);
                     ftthRow[FTTHTable_WestColumns.OLTSWestORLBA_Wavelength.ToString() + count.ToString()] = GetOrlBAValue(measurementRow);
-                    ftthRow[FTTHTable_WestColumns.OLTSWestWavelength.ToString() + count.ToString()] = waveLengthList[count - 1];
+                    ftthRow[FTTHTable_WestColumns.OLTSWestWavelength.ToString() + count.ToString()] = wavelength;
                     ftthRow[FTTHTable_WestColumns.OLTSWestLossThreshold_Wavelength.ToString() + count.ToString()] = GetLossThresholdValueForSpecificWavelength(oltsMeasurement, wavelength);
                     ftthRow[FTTHTable_WestColumns.OLTSWestORLThreshold_Wavelength.ToString() + count.ToString()] = GetOrlThresholdValueForSpecificWavelength(oltsMeasurement, wavelength);
                     count++;
@@ -351,6 +351,10 @@ namespace Ralsanex.FastReporter.ExcelReports.FTTHReport
             List<int> wavelengthlist = new List<int>();
             foreach (IMeasurement oltsMeasurement in oltsMeasurements)
             {
+                if (oltsMeasurement.MeasurementResultData.Count == 0)
+                {
+                    oltsMeasurement.BuildMeasurementData();
+                }
                 foreach (DataRow oltsMeasurementRow in oltsMeasurement.MeasurementResultData[0].Rows)
                 {
                     // The empty-string test is there because a blank cell cannot be converted to
