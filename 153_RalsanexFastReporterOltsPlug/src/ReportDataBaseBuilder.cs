@@ -1231,7 +1231,8 @@ namespace Ralsanex.FastReporter.OltsPlug
         /// <param name="wavelengthList"></param>
         private static void AddRowInWavelengthListTable(DataSet ds, string matchId, List<string> wavelengthList)
         {
-            wavelengthList.Sort();
+            wavelengthList.Sort((a, b) => double.TryParse(a, out double x) && double.TryParse(b, out double y)
+                ? x.CompareTo(y) : string.Compare(a, b, StringComparison.Ordinal));
             if (wavelengthList != null)
             {
                 for (int i = 0; i < wavelengthList.Count; i++)

@@ -42,9 +42,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
             if (wavelengthList != null)
             {
-                // Sorting is ordinal string order, not numeric, and it reorders the shared list
-                // held in the hashtable.
-                wavelengthList.Sort();
+                // Wavelengths are sorted by their numeric value, so 850 comes before 1300; the
+                // shared list held in the hashtable is reordered.
+                wavelengthList.Sort((a, b) => double.TryParse(a, out double x) && double.TryParse(b, out double y)
+                    ? x.CompareTo(y) : string.Compare(a, b, StringComparison.Ordinal));
                 for (int i = 0; i < wavelengthList.Count; i++)
                 {
 
