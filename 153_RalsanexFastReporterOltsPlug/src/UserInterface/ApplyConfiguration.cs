@@ -124,9 +124,9 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface
                                 showOnce = false;
                             }
 
-                            // Deletes using filePath, which is built from the dialog's
+                            // Deletes using finalPath, which is built from the stored
                             // configuration folder and the file name.
-                            DeleteCorruptedFile(filePath);
+                            DeleteCorruptedFile(finalPath);
                         }
                     }
                 }
@@ -352,6 +352,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface
                                                               Resource.OK, Resource.OKtoAll);
                                         notapplyDialog.ShowDialog(this);
                                         userResponse = notapplyDialog.SelectedButtonText;
+                                        notapplyDialog.Dispose();
                                     }
                                 }
 
@@ -364,6 +365,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface
                                                                                          .Message_ConfigNotapplied, Resource.OK,
                                                                                      Resource.OK);
                                     notapplyDialog.ShowDialog(this);
+                                    notapplyDialog.Dispose();
                                 }
                             }
                         }
@@ -391,6 +393,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface
                                                                  Resource.OK,
                                                                  Resource.OK);
                 notapplyDialog.ShowDialog(this);
+                notapplyDialog.Dispose();
             }
 
             // Certification information is recomputed for all opened measurements even when the
@@ -470,6 +473,8 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface
                 OLTSPlugSettings.Default.ApplyConfigurationImportPath =
                     Path.GetDirectoryName(userSelectionDialog.FileName);
             }
+
+            userSelectionDialog.Dispose();
         }
 
         /// <summary>
