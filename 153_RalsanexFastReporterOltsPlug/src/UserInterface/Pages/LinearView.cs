@@ -232,14 +232,18 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 
         internal static Image DisplayLink(IMeasurement measurement)
         {
-            LinkViewer lv = new LinkViewer();
-            return DrawLinkView(measurement, lv);
+            using (LinkViewer lv = new LinkViewer())
+            {
+                return DrawLinkView(measurement, lv);
+            }
         }
 
         internal static Image DisplayDuplexLink(IMeasurement measurement)
         {
-            LinkViewer lv = new LinkViewer();
-            return DrawDuplexLinkView(measurement, lv);
+            using (LinkViewer lv = new LinkViewer())
+            {
+                return DrawDuplexLinkView(measurement, lv);
+            }
 
         }
 
@@ -474,14 +478,20 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
         }
 
         /// <summary>
-        /// The table is cleared first so repeated updates do not stack views. Clear removes the old
-        /// views without disposing them.
+        /// The table is cleared first so repeated updates do not stack views. The old views are
+        /// disposed after they are removed.
         /// </summary>
         private void CreateLinkView(List<IMeasurement> measurements, FiberLinkView lv)
         {
             if (tableLayoutPanel1.Controls.Count > 0)
             {
+                var oldControls = new Control[tableLayoutPanel1.Controls.Count];
+                tableLayoutPanel1.Controls.CopyTo(oldControls, 0);
                 tableLayoutPanel1.Controls.Clear();
+                foreach (var oldControl in oldControls)
+                {
+                    oldControl.Dispose();
+                }
             }
 
             lv.UnitRole = UnitRole.Main;
