@@ -238,6 +238,11 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
         {
             // The previous CertificationStandard control is removed before a new one is added.
             // Only the new instance's handler then calls SetGridVisibility.
+            foreach (Control control in groupBoxMpoStandard.Controls.Cast<Control>().ToList())
+            {
+                control.Dispose();
+            }
+
             groupBoxMpoStandard.Controls.Clear();
 
             Dictionary<string, string> standardsDictionaryForMpoThresholds =
@@ -497,7 +502,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
         private int GetThresholdsItemsWidthForWavelengthDependent()
         {
             string stringVal;
-            Graphics graph = thresholdGridWavelengthDependent.CreateGraphics();
+            using Graphics graph = thresholdGridWavelengthDependent.CreateGraphics();
             int stringlength = 0;
             if (thresholdGridWavelengthDependent.ThresholdItems == null)
             {
@@ -676,7 +681,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
         private int GetThresholdsItemsWidthForWavelengthIndependent()
         {
             string stringVal;
-            Graphics graph = thresholdGridWavelengthIndependent.CreateGraphics();
+            using Graphics graph = thresholdGridWavelengthIndependent.CreateGraphics();
 
             int stringlength = 0;
             if (thresholdGridWavelengthIndependent.ThresholdItems == null)
@@ -895,7 +900,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 
         private void PredefinedThresholdsDialog_ShowThresholdsDetailsDialog(StandardInfo info)
         {
-            ThresholdsDetailsDialog thresholdsDetailsDialog = new ThresholdsDetailsDialog(info, measurements);
+            using ThresholdsDetailsDialog thresholdsDetailsDialog = new ThresholdsDetailsDialog(info, measurements);
             thresholdsDetailsDialog.ShowDialog(this);
         }
 
