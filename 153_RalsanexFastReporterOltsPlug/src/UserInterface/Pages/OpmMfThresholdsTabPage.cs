@@ -493,9 +493,9 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                 }
             }
 
-            // The cast to int happens before the multiplication, so a DPI factor of 1.5 is treated
-            // as 1. For example, 120 px becomes 120 + 30 = 150.
-            maxstringLength = (maxstringLength * (int)DpiSetter.DpiFactor) + 30;
+            // The widest label is scaled by the DPI factor, plus 30 pixels of padding. For example,
+            // 120 px at a factor of 1.5 becomes 180 + 30 = 210.
+            maxstringLength = (int)(maxstringLength * DpiSetter.DpiFactor) + 30;
             grid.SetColumnWidth(0, maxstringLength);
         }
 
@@ -515,10 +515,10 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                 if (thresholdGridWavelengthDependent != null)
                 {
                     int extraColumnWidth = Convert.ToInt32(Resource.ExtraColumnWidth);
-                    // Only the last item's width is kept, not the largest. Width times the
-                    // whole-number DPI factor plus the resource padding.
-                    stringlength = (int)graph.MeasureString(stringVal, Font).Width *
-                                   (int)DpiSetter.DpiFactor + extraColumnWidth;
+                    // The largest item's width is kept. Width times the DPI factor plus the
+                    // resource padding.
+                    stringlength = Math.Max(stringlength, (int)(graph.MeasureString(stringVal, Font).Width *
+                                   DpiSetter.DpiFactor) + extraColumnWidth);
                 }
             }
 
@@ -694,9 +694,9 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                 stringVal = item.Name;
                 if (thresholdGridWavelengthIndependent != null)
                 {
-                    // Same calculation as the dependent grid: the last item's width, with a fixed
-                    // padding of 45.
-                    stringlength = (int)graph.MeasureString(stringVal, Font).Width * (int)DpiSetter.DpiFactor + 45;
+                    // Same calculation as the dependent grid: the largest item's width, with a
+                    // fixed padding of 45.
+                    stringlength = Math.Max(stringlength, (int)(graph.MeasureString(stringVal, Font).Width * DpiSetter.DpiFactor) + 45);
                 }
             }
 

@@ -592,8 +592,8 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
         }
 
         /// <summary>
-        /// Gives the column width as the measured label width scaled by the DPI factor, plus 40 px
-        /// of padding. The width is measured from the label of the last recognised item.
+        /// Gives the column width as the widest measured label scaled by the DPI factor, plus 40 px
+        /// of padding.
         /// </summary>
         private int GetThresholdsItemsWidthForWavelengthDependent()
         {
@@ -618,15 +618,16 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                     }
                     if (thresholdGridWavelengthDependent != null)
                     {
-                        width = (int)graphics.MeasureString(maximumString, this.Font).Width * (int)DpiSetter.DpiFactor + (2 * 20);
+                        width = Math.Max(width, (int)(graphics.MeasureString(maximumString, this.Font).Width * DpiSetter.DpiFactor) + (2 * 20));
                     }
                 }
             }
+            graphics.Dispose();
             return width;
         }
 
         /// <summary>
-        /// Same measuring rule as the dependent grid, over the independent row labels.
+        /// Same scaling as the dependent grid, over the independent row labels, keeping the widest.
         /// </summary>
         private int GetThresholdsItemsWidthForWavelengthIndependent()
         {
@@ -668,10 +669,11 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 
                     if (thresholdGridWavelengthIndependent != null)
                     {
-                        width = (int)graphics.MeasureString(maximumString, this.Font).Width * (int)DpiSetter.DpiFactor + (2 * 20);
+                        width = Math.Max(width, (int)(graphics.MeasureString(maximumString, this.Font).Width * DpiSetter.DpiFactor) + (2 * 20));
                     }
                 }
             }
+            graphics.Dispose();
             return width;
         }
 

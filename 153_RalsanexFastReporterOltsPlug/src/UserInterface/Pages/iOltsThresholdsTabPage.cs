@@ -211,15 +211,15 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 					if (tempWidth > width)
 						width = tempWidth;
 				}
-			// The column is as wide as the widest row name, scaled by the integer DPI factor, plus
-			// 30 pixels of padding.
-			width = width * (int)DpiSetter.DpiFactor + 30;
+			// The column is as wide as the widest row name, scaled by the DPI factor, plus 30
+			// pixels of padding.
+			width = (int)(width * DpiSetter.DpiFactor) + 30;
 			grid.SetColumnWidth(0, width);
 		}
 
 		private int GetThresholdsItemsWidthForWavelengthDependent()
 		{
-			Graphics graphics = thresholdGridWavelengthDependent.CreateGraphics();
+			using Graphics graphics = thresholdGridWavelengthDependent.CreateGraphics();
 			int width = 0;
 			string grdItemName = string.Empty;
 			if (thresholdGridWavelengthDependent.ThresholdItems == null) return width;
@@ -253,7 +253,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 				if (thresholdGridWavelengthDependent != null)
 				{
 					int extraWidth = Convert.ToInt32(Resource.ExtraColumnWidth);
-					width = (int)graphics.MeasureString(grdItemName, Font).Width * (int)DpiSetter.DpiFactor + extraWidth;
+					width = Math.Max(width, (int)(graphics.MeasureString(grdItemName, Font).Width * DpiSetter.DpiFactor) + extraWidth);
 				}
 			}
 
@@ -430,7 +430,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 
 		private int GetThresholdsItemsWidthForWavelengthIndependent()
 		{
-			Graphics graphics = thresholdGridWavelengthIndependent.CreateGraphics();
+			using Graphics graphics = thresholdGridWavelengthIndependent.CreateGraphics();
 			int width = 0;
 			string grdItemName = string.Empty;
 			if (thresholdGridWavelengthIndependent.ThresholdItems == null) return width;
@@ -467,7 +467,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 
 				if (thresholdGridWavelengthIndependent != null)
 				{
-					width = (int)graphics.MeasureString(grdItemName, Font).Width * (int)DpiSetter.DpiFactor + 45;
+					width = Math.Max(width, (int)(graphics.MeasureString(grdItemName, Font).Width * DpiSetter.DpiFactor) + 45);
 				}
 			}
 
