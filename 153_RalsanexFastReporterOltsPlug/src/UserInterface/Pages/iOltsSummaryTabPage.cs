@@ -288,8 +288,9 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                 this.grdTestSettings.SetData(testSettingsGroups, 6, makeReadOnlyIfLiteReporter(), false);
                 this.grdLinkDefinition.SetData(linkDefinitionGroups, 3, makeReadOnlyIfLiteReporter(), false);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Trace.TraceError(ex.ToString());
             }
         }
 
@@ -341,6 +342,11 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
             GroupCollection resultColl = new GroupCollection();
             GroupCollection testSettingColl = new GroupCollection();
           
+            if (e.Fields[0].DisplayValue == string.Empty)
+            {
+                return;
+            }
+
             if (e.Fields[0].DisplayValue != string.Empty)
             {
                 foreach (IMeasurement measurement in selectedMeasurements)
@@ -394,6 +400,11 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
         {
             List<IMeasurement> selectedMeasurements = ((IMeasurementSelectionService)ServiceRepository.MeasurementWindowService).SelectedMeasurements;
             GroupCollection resultColl = new GroupCollection();
+            if (e.Fields[0].DisplayValue == string.Empty)
+            {
+                return;
+            }
+
             foreach (IMeasurement measurement in selectedMeasurements)
             {
                 if (e.Fields[0].DisplayValue != string.Empty)
