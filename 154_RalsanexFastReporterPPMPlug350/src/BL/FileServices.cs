@@ -757,7 +757,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
 
         private bool SaveSingleOlmFileAs(List<ITestFile> testFiles)
         {
-            var olmSaveAsFileDialog = new SaveFileDialog();
+            using var olmSaveAsFileDialog = new SaveFileDialog();
             SetOlmFileSaveAsDialogSettings(olmSaveAsFileDialog, testFiles);
             olmSaveAsFileDialog.FileOk += this.SaveAsFileDialog_FileOk;
             // The Tag carries the extension that the FileOk handler appends before it checks
@@ -885,9 +885,9 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
         private static void SetOlmFileSaveAsDialogSettings(SaveFileDialog saveAsFileDialog, List<ITestFile> testFiles)
         {            
             saveAsFileDialog.RestoreDirectory = true;
-            // CheckFileExists makes the dialog accept only names that already exist, which affects
-            // the new-file branch of the FileOk handler.
-            saveAsFileDialog.CheckFileExists = true;
+            // CheckFileExists is off so the dialog also accepts names that do not exist yet, which
+            // the new-file branch of the FileOk handler relies on.
+            saveAsFileDialog.CheckFileExists = false;
             saveAsFileDialog.CheckPathExists = true;
             saveAsFileDialog.AddExtension = true;
             saveAsFileDialog.Filter = testFiles[0].FileType switch {

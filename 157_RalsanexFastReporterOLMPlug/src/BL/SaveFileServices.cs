@@ -115,7 +115,7 @@ namespace Ralsanex.FastReporter.OLMPlug.BL
 
         private bool SaveSingleOlmFileAs(List<ITestFile> testFiles)
         {
-            SaveFileDialog saveAsFileDialog = new();
+            using SaveFileDialog saveAsFileDialog = new();
             SetOlmFileSaveAsDialogSettings(saveAsFileDialog, testFiles);
             saveAsFileDialog.FileOk += SaveAsFileDialog_FileOk;
             // The Tag carries the extension that the FileOk handler appends before checking for an
@@ -210,7 +210,7 @@ namespace Ralsanex.FastReporter.OLMPlug.BL
         private static void SetOlmFileSaveAsDialogSettings(SaveFileDialog saveAsFileDialog, List<ITestFile> testFiles)
         {
             saveAsFileDialog.RestoreDirectory = true;
-            saveAsFileDialog.CheckFileExists = true;
+            saveAsFileDialog.CheckFileExists = false;
             saveAsFileDialog.CheckPathExists = true;
             saveAsFileDialog.AddExtension = true;
             // Any other file type keeps the dialog's existing filter.
