@@ -344,6 +344,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes
                         LinkedMeasurements.Add(cnt, new List<IMeasurement> { pmOlts });
                     }
 
+                    cnt++;
                     status = pmOlts.Status;
                 }
             }
