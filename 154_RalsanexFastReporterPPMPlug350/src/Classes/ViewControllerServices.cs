@@ -667,16 +667,16 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes
                 // The matched bidirectional result is discarded. The call is kept only for
                 // whatever it does to the selection state.
                 OpmPpmFileProcessing.GetSelectedMeasurementsForOpmPowerMf(((IMeasurementSelectionService)ServiceRepository.MeasurementWindowService).SelectedMeasurements, out Dictionary<MeasurementInfo, List<MeasurementInfo>> matchedBidirectionalMeasurements);
-                // The OPM result page is added twice, once here and once after it is updated, so
-                // the returned list contains it two times. The PPM branch below does the same.
-                this.pages.Add(this.opmResultTabPage = (OpmResultTabPageAll)GetTabPage<OpmResultTabPageAll>(measurements, null, this.opmResultTabPage));
+                // The OPM result page is added once, after it is updated. The PPM branch below does
+                // the same.
+                this.opmResultTabPage = (OpmResultTabPageAll)GetTabPage<OpmResultTabPageAll>(measurements, null, this.opmResultTabPage);
                 this.opmResultTabPage.UpdateTabPage(measurements);
                 this.opmResultTabPage.IsUpdateRequired = true;
                 this.pages.Add(this.opmResultTabPage);
             }
             else if (selectedType == "PPM")
             {
-                this.pages.Add(this.ppmResultTabPage = (PpmResultTabPageAll)GetTabPage<PpmResultTabPageAll>(measurements, null, this.ppmResultTabPage));               
+                this.ppmResultTabPage = (PpmResultTabPageAll)GetTabPage<PpmResultTabPageAll>(measurements, null, this.ppmResultTabPage);
                 this.ppmResultTabPage.UpdateTabPage(measurements);
                 this.ppmResultTabPage.IsUpdateRequired = true;
                 this.pages.Add(this.ppmResultTabPage);
