@@ -534,7 +534,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                 // Analysis runs only when reference and current fibre modes agree;
                                 // otherwise a mode warning is shown. Documentation and markers
                                 // below are still applied either way.
-                                if (CheckSingleAndMultiModeOperation(currentTrace) == true)
+                                if (CheckSingleAndMultiModeOperation(currentTrace, singlePulse) == true)
                                     StartTemplateAnalysis(template, referenceIdentifier, currentTrace.FiberInformation.Id, currentWavelength, referenceWavelength);
                                 else
                                     ShowErrorMessageForSingleMultiFibers(referenceIdentifier, referenceWavelength, currentTrace.FiberInformation.Id, currentWavelength);
@@ -602,8 +602,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             string referenceIdentifier = GetIdentifier(referenceOtdrData);
                             // Each direction keeps its own saved job information so that both can
                             // be restored separately.
-                            tempCurrentJobInformation = currentTrace.TraceAB.JobInformation.Clone() as JobInformation;
-                            JobInformation tempCurrentJobInformationBA = currentTrace.TraceBA.JobInformation.Clone() as JobInformation;
+                            tempCurrentJobInformation = currentTrace.TraceAB.JobInformation != null ? currentTrace.TraceAB.JobInformation.Clone() as JobInformation : new JobInformation();
+                            JobInformation tempCurrentJobInformationBA = currentTrace.TraceBA.JobInformation != null ? currentTrace.TraceBA.JobInformation.Clone() as JobInformation : new JobInformation();
                             tempCurrentComment = MeasurementIdentificationInformation.GetComment(currentTrace.TraceAB);
                             if (singlePulse != null)
                             {
@@ -616,7 +616,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                 {
                                     currentId = currentTrace.TraceAB.FiberInformation.Id;
                                 }
-                                if (CheckSingleAndMultiModeOperation(currentTrace.TraceAB) == true)
+                                if (CheckSingleAndMultiModeOperation(currentTrace.TraceAB, singlePulse) == true)
                                     StartTemplateAnalysis(template, referenceIdentifier, currentId, currentWavelength, referenceWavelength);
                                 else
                                     ShowErrorMessageForSingleMultiFibers(referenceIdentifier, referenceWavelength, currentId, currentWavelength);
@@ -629,9 +629,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                     currentTrace.TraceAB.CableInformation.Id = singlePulse.CableInformation.Id;
                                     currentTrace.TraceAB.FiberInformation.LocationA = singlePulse.FiberInformation.LocationA;
                                     currentTrace.TraceAB.FiberInformation.LocationB = singlePulse.FiberInformation.LocationB;
-                                    currentTrace.TraceAB.JobInformation.Id = singlePulse.JobInformation.Id;
-                                    currentTrace.TraceAB.JobInformation.CustomerName = singlePulse.JobInformation.CustomerName;
-                                    currentTrace.TraceAB.JobInformation.CompanyName = singlePulse.JobInformation.CompanyName;
+                                    if (singlePulse.JobInformation != null && currentTrace.TraceAB.JobInformation != null)
+                                    {
+                                        currentTrace.TraceAB.JobInformation.Id = singlePulse.JobInformation.Id;
+                                        currentTrace.TraceAB.JobInformation.CustomerName = singlePulse.JobInformation.CustomerName;
+                                        currentTrace.TraceAB.JobInformation.CompanyName = singlePulse.JobInformation.CompanyName;
+                                    }
                                     currentTrace.TraceAB.OperatorA = singlePulse.OperatorA;
                                     currentTrace.TraceAB.OperatorB = singlePulse.OperatorB;
                                     currentTrace.TraceAB.Comment = singlePulse.Comment;
@@ -639,9 +642,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                     currentTrace.TraceBA.CableInformation.Id = singlePulse.CableInformation.Id;
                                     currentTrace.TraceBA.FiberInformation.LocationA = singlePulse.FiberInformation.LocationA;
                                     currentTrace.TraceBA.FiberInformation.LocationB = singlePulse.FiberInformation.LocationB;
-                                    currentTrace.TraceBA.JobInformation.Id = singlePulse.JobInformation.Id;
-                                    currentTrace.TraceBA.JobInformation.CustomerName = singlePulse.JobInformation.CustomerName;
-                                    currentTrace.TraceBA.JobInformation.CompanyName = singlePulse.JobInformation.CompanyName;
+                                    if (singlePulse.JobInformation != null && currentTrace.TraceBA.JobInformation != null)
+                                    {
+                                        currentTrace.TraceBA.JobInformation.Id = singlePulse.JobInformation.Id;
+                                        currentTrace.TraceBA.JobInformation.CustomerName = singlePulse.JobInformation.CustomerName;
+                                        currentTrace.TraceBA.JobInformation.CompanyName = singlePulse.JobInformation.CompanyName;
+                                    }
                                     currentTrace.TraceBA.OperatorA = singlePulse.OperatorA;
                                     currentTrace.TraceBA.OperatorB = singlePulse.OperatorB;
                                     currentTrace.TraceBA.Comment = singlePulse.Comment;
@@ -1170,7 +1176,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
         #region Check SingleMode and MultiMode
 
-        private bool CheckSingleAndMultiModeOperation(Trace currentTrace)
+        private bool CheckSingleAndMultiModeOperation(Trace currentTrace, SinglePulseTrace referenceTrace)
         {
             bool isSingleAndMultiModeOperation = false;
             SinglePulseTrace singlePulseTrace = null;
@@ -1195,7 +1201,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     case FiberCode.G657:
                         break;
                 }
-                switch (((Ralsanex.Otdr.ModuleInformation)singlePulseTrace.UnitA).FiberCode)
+                switch (((Ralsanex.Otdr.ModuleInformation)referenceTrace.UnitA).FiberCode)
                 {
                     case FiberCode.MultiMode50:
                     case FiberCode.MultiMode62_5:
