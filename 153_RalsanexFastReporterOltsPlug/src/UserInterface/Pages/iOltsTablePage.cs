@@ -26,6 +26,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
         private ResultDataTable resultOltsDataTable;
 
         private System.Drawing.Image diagnosedImage;
+        private System.Drawing.Font headerFont;
         private const int IMAGE_WIDTH = 16;
         private const int IMAGE_HEIGHT = 16;
 
@@ -128,7 +129,10 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                 // Width is measured on the caption text before the first '(' in the bold header
                 // font, so the unit part never widens the column. The measured height is not used
                 // for sizing.
-                szl = TextRenderer.MeasureText(arrCaption[0], new Font(grdOltsResultTable.Font, FontStyle.Bold));
+                using (Font boldFont = new Font(grdOltsResultTable.Font, FontStyle.Bold))
+                {
+                    szl = TextRenderer.MeasureText(arrCaption[0], boldFont);
+                }
 
                 //Bug 25389: calculate the width for multiple dpi settings//
                 if (grdColumn.Caption.Equals(OltsResultsColumnsName.Identifiers))
@@ -163,7 +167,13 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                 int szlhight = szl.Height;
             }
             this.grdOltsResultTable.Rows[0].TextAlign = TextAlignEnum.CenterCenter;
-            this.grdOltsResultTable.Rows[0].StyleDisplay.Font = new Font(grdOltsResultTable.Font, FontStyle.Bold);
+            Font oldHeaderFont = this.headerFont;
+            this.headerFont = new Font(grdOltsResultTable.Font, FontStyle.Bold);
+            this.grdOltsResultTable.Rows[0].StyleDisplay.Font = this.headerFont;
+            if (oldHeaderFont != null)
+            {
+                oldHeaderFont.Dispose();
+            }
             this.grdOltsResultTable.Styles[C1.Win.C1FlexGrid.CellStyleEnum.SelectedRowHeader].BackColor = System.Drawing.Color.Blue;
         }
 
@@ -201,7 +211,10 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
         /// <returns>void</returns>		
         private void InitOltsResultTable(List<IMeasurement> oltsMeasurements)
         {
-            diagnosedImage = Resource.Diagnosed;
+            if (diagnosedImage == null)
+            {
+                diagnosedImage = Resource.Diagnosed;
+            }
             // The default id applies to unidirectional measurements and to an empty list; it
             // changes only when the first measurement is bidirectional.
             string strPageId = "iOltsUnidirTablePage";
@@ -607,10 +620,14 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                         //Bug Report TA-2901: keep the pass and fail colors after a selection has been done.
                         if (verdict == Verdict.Pass)
                         {
-                            // These two brushes are created without a using block, unlike the
-                            // others.
-                            e.Graphics.FillRectangle(new SolidBrush(Color.RoyalBlue), p.X, yLocation, r.Width - 1, r.Height - 1);
-                            this.DrawString(e, ref r, e.Text, ref yLocation, new SolidBrush(ControlPaint.LightLight(Color.ForestGreen)));
+                            using (Brush blueBrush = new SolidBrush(Color.RoyalBlue))
+                            {
+                                e.Graphics.FillRectangle(blueBrush, p.X, yLocation, r.Width - 1, r.Height - 1);
+                            }
+                            using (Brush lightGreenBrush = new SolidBrush(ControlPaint.LightLight(Color.ForestGreen)))
+                            {
+                                this.DrawString(e, ref r, e.Text, ref yLocation, lightGreenBrush);
+                            }
                         }
                         else
                         {
@@ -1102,6 +1119,14 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+            if (disposing && this.diagnosedImage != null)
+            {
+                this.diagnosedImage.Dispose();
+            }
+            if (disposing && this.headerFont != null)
+            {
+                this.headerFont.Dispose();
             }
             // The grid belongs to the page's Controls collection and is disposed along with the
             // page by the base class.
