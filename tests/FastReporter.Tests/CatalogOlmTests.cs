@@ -506,9 +506,6 @@ namespace FastReporter.Tests
         private static void UnregisterOlmServices(ComponentLoader loader)
         {
             loader.UnregisterComponents();
-            // The names the OTDR component's unregistration leaves.
-            foreach (string name in new[] { "ConfigurationCommonService", "ChannelManagerService", "IInstrumentService", "IInstrumentSourceService", "OtdrTestConfigurationService" })
-                Context.Unregister(name);
         }
 
         private static ConnectorLossSelfTestResults RunConnectorCheck(Instrument7000 otdr, ConnectorType connectorType)

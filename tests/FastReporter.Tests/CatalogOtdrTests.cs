@@ -134,6 +134,34 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// A copy of the active bidirectional file works on its own traces: its active A-to-B and B-to-A traces are those
+        /// of its own data at the active wavelength, not the original's.
+        /// </summary>
+        [Fact]
+        public void ACopyOfABidirectionalFileWorksOnItsOwnTraces()
+        {
+            ComponentLoader loader = RegisterOtdrServices();
+            try
+            {
+                var traceManager = new OtdrServices.TraceManagerService();
+                Otdr.TracesFileBidirectional file = traceManager.LoadTracesFileBidirectional(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.mbd"));
+                traceManager.AddTracesFile(file, true, true, false);
+
+                var copy = (Otdr.TracesFileBidirectional)traceManager.GetCloneActiveTracesFile();
+
+                BidirectionalTrace active = copy.OtdrData.BidirectionalTraces.FindByWavelength(((BidirectionalTrace)file.ActiveTrace).Wavelength);
+                Assert.Same(active, copy.ActiveTrace);
+                Assert.Same(active.TraceAB, copy.ActiveTraceAB);
+                Assert.Same(active.TraceBA, copy.ActiveTraceBA);
+                Assert.NotSame(file.ActiveTraceAB, copy.ActiveTraceAB);
+            }
+            finally
+            {
+                UnregisterOtdrServices(loader);
+            }
+        }
+
+        /// <summary>
         /// The configuration is saved to the user's application data (its link definition with its event detection
         /// thresholds and their macrobend thresholds) and a new storage service loads it back from there.
         /// </summary>
@@ -229,9 +257,6 @@ namespace FastReporter.Tests
         private static void UnregisterOtdrServices(ComponentLoader loader)
         {
             loader.UnregisterComponents();
-            // The names the OTDR component's unregistration leaves.
-            foreach (string name in new[] { "ConfigurationCommonService", "ChannelManagerService", "IInstrumentService", "IInstrumentSourceService", "OtdrTestConfigurationService" })
-                Context.Unregister(name);
         }
     }
 }

@@ -190,6 +190,30 @@ namespace FastReporter.Tests
             }
         }
 
+        /// <summary>A negative step typed for the auto-incremented Fiber ID is a step error: the sequence is not counted
+        /// away from its stop without end.</summary>
+        [Fact]
+        public void JobValidatorIdentifierGridTakesANegativeStepAsAStepError()
+        {
+            var fields = new FieldCollection();
+            fields.Add(new CustomIdentifierField("Identifiers0", "Fiber ID", "Fiber", true, "1", "99", -1, true, true, true) { MaximumSupportedCharacters = 40 });
+            var groups = new GroupCollection();
+            groups.Add(new Group("Identifiers", fields));
+            bool valid = true;
+            var task = new System.Threading.Thread(() =>
+            {
+                using (var grid = new CustomAutoIdentifierGrid())
+                {
+                    grid.SetData(new Groups("Identifiers", groups), true, true);
+                    valid = grid.ValidateForErrors();
+                }
+            }) { IsBackground = true };
+            task.Start();
+
+            Assert.True(task.Join(20000), "The sequence ends");
+            Assert.False(valid);
+        }
+
         /// <summary>The change-element form's Type field (176's ChangeElementBase, an OptionField in a BaseGrid) edits with the list of its types.</summary>
         [Fact]
         public void AnOptionFieldIsEditedWithTheListOfItsOptions()

@@ -70,5 +70,29 @@ namespace FastReporter.Tests
             Assert.Contains(Resources.MaximumLinkORL + " (1550 nm)", listed);
             Assert.Contains(listed, parameter => parameter.EndsWith(Resources.FiberSectionAttenuation + " (1550 nm)"));
         }
+
+        /// <summary>
+        /// Two macrobends found inside one element of the link, between its start and end markers, are both listed.
+        /// </summary>
+        [Fact]
+        public void EveryMacrobendInsideOneElementIsListed()
+        {
+            var template = new XmlDocument();
+            template.LoadXml("<JobCompliance><iOLM><WavelengthsList><Validate>False</Validate><Wavelength>1550</Wavelength></WavelengthsList>" +
+                             "<Macrobend><Validate>True</Validate></Macrobend></iOLM></JobCompliance>");
+            var measurement = new OlmMeasurement { WavelengthsUsed = new[] { 1550e-9 } };
+            var bends = new LinkElement();
+            bends.SubLinkElements.Add(new SubLinkElement { Type = LinkElementType.Macrobend });
+            bends.SubLinkElements.Add(new SubLinkElement { Type = LinkElementType.Macrobend });
+            measurement.LinkElements.Add(new LinkElement { Status = LinkElementStatus.LinkStart });
+            measurement.LinkElements.Add(bends);
+            measurement.LinkElements.Add(new LinkElement { Status = LinkElementStatus.LinkEnd });
+            var data = new OlmData();
+            data.Measures.Add(measurement);
+
+            var results = new OlmJobCompliance(template).Validate(data, "a.iolm", "iOLM", Unit.m, false, new List<ImageValidatorResults>(), "iOLM");
+
+            Assert.Equal(2, results.Count(result => result.Parameter == Resources.Macrobend));
+        }
     }
 }

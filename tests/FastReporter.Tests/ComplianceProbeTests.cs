@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Xml;
@@ -5,6 +7,7 @@ using Ralsanex.Compliance.Probe;
 using Ralsanex.Fip.Extensions;
 using Ralsanex.Fip.Models;
 using Ralsanex.Kernos;
+using Ralsanex.Kernos.Optical;
 using Xunit;
 using CommonResources = Ralsanex.Compliance.Common.Properties.Resources;
 
@@ -38,6 +41,34 @@ namespace FastReporter.Tests
             compliance.AutoCorrect(results, data, 0);
 
             Assert.Equal("JOB-1", measure.JobInformation.Id);
+        }
+
+        /// <summary>
+        /// The duplicate check of the job: one MPO inspection (a measure of twelve fibers) found in two files is listed
+        /// once for each file, not once per fiber.
+        /// </summary>
+        [Fact]
+        public void AnMpoInspectionFoundInTwoFilesIsListedOncePerFile()
+        {
+            var template = new XmlDocument();
+            template.LoadXml("<JobCompliance><General><DuplicateMeasurement>True</DuplicateMeasurement></General><FIP /></JobCompliance>");
+            Func<OpticalData> inspection = () =>
+            {
+                var measure = new CmaxV2MultiMeasures3Images
+                {
+                    DateTime = new DateTime(2024, 5, 6, 7, 8, 9),
+                    UnitInformationProbe = new UnitInformationProbe { SerialNumber = "P-1" }
+                };
+                for (int fiber = 0; fiber < 12; fiber++)
+                    measure.FiberResults.Add(new FiberResult());
+                return measure.AsOpticalData();
+            };
+            var files = new Dictionary<string, OpticalData> { { "a.cmax2", inspection() }, { "b.cmax2", inspection() } };
+
+            var results = new ProbeJobCompliance(template).ValidateDuplicateMeasurement(files, new Dictionary<Guid, string>());
+
+            Assert.Equal(new[] { "a.cmax2", "b.cmax2" }, results.Select(r => r.Problem).OrderBy(name => name));
+            Assert.All(results, r => Assert.Equal(CommonResources.DuplicateMeasurement, r.FailedTopic));
         }
     }
 }

@@ -163,6 +163,37 @@ namespace FastReporter.Tests
             Assert.Contains("    1.199    ", report);
         }
 
+        /// <summary>The trace image that an OTDR report's trace row carries is one a report engine can draw.</summary>
+        [Fact]
+        public void AnOtdrReportsTraceImageCanBeDrawn()
+        {
+            var traces = global::FastReporter.BL.ReportingService.ReportDataSet.Instance.CurrentDataSet.Tables["OtdrSingleTrace"];
+            var drawn = new List<long>();
+            System.Data.DataRowChangeEventHandler draw = (sender, e) =>
+            {
+                if (e.Action == System.Data.DataRowAction.Add && e.Row["OtdrGraph"] is System.Drawing.Image image)
+                {
+                    using (var png = new MemoryStream())
+                    {
+                        image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                        drawn.Add(png.Length);
+                    }
+                }
+            };
+            traces.RowChanged += draw;
+            try
+            {
+                Report(OtdrPlug(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "a2b.sor"), Path.Combine("OTDR", "OTDR.rpt"));
+            }
+            finally
+            {
+                traces.RowChanged -= draw;
+            }
+
+            Assert.NotEmpty(drawn);
+            Assert.DoesNotContain(0L, drawn);
+        }
+
         /// <summary>
         /// A bidirectional file (link.mbd, two BDR measurements): 174 gives a BDR measurement's span ORL as text ("NaN",
         /// two-way traces having none), which 152's BDR rows read as the one-way rows do; its average events (174's
@@ -177,6 +208,33 @@ namespace FastReporter.Tests
             var rows = report.Split('\n').Where(line => line.StartsWith("BDR") && line.Contains("Non-Reflective"));
             Assert.Contains(rows, line => line.Contains("Non-Reflective    2    2    2    2    0.2989        1.199    "));
             Assert.Contains(rows, line => line.Contains("        1    2    "));
+        }
+
+        /// <summary>
+        /// A template of the OTDR and fiber inspection report, on a trace whose file holds fail limits and no warning
+        /// limits (as the instrument saves them): the thresholds table gives each fail limit and leaves each warning empty.
+        /// </summary>
+        [Fact]
+        public void AnOtdrAndInspectionReportLeavesTheWarningLimitsTheFileLacksEmpty()
+        {
+            string template = Path.Combine(folder, "otdr-fip.rpt");
+            File.WriteAllText(template, "table OtdrThreshold\ntable ProbeGeneralInformationTable\n");
+            var data = new Ralsanex.Otdr.FileConverter().Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "a2b.sor"), out _);
+            Ralsanex.Kernos.Threshold.ThresholdValue Fail(double limit) => new Ralsanex.Kernos.Threshold.ThresholdValue { Applicable = true, Fail = limit };
+            data.SinglePulseTraces[0].Thresholds = new Ralsanex.Otdr.Threshold.BasicThreshold
+            {
+                Wavelength = 1550e-9, SpliceLoss = Fail(0.5), ConnectorLoss = Fail(0.75), Reflectance = Fail(-40),
+                FiberSectionAttenuation = Fail(0.5e-3), SpanLength = Fail(0), SpanLoss = Fail(45), SpanOrl = Fail(15)
+            };
+            string path = Path.Combine(folder, "limits.sor");
+            new Ralsanex.Otdr.FileConverter().Save(data, path, Ralsanex.Otdr.FileFormat.DorlerexBellcore200, true);
+
+            string report = Report(OtdrPlug(), path, template);
+
+            var lines = report.Split(new[] { "[OtdrThreshold]\n" }, StringSplitOptions.None)[1].Split('\n').TakeWhile(line => line.Length > 0).Select(line => line.Split(new[] { "    " }, StringSplitOptions.None)).ToArray();
+            var row = Assert.Single(lines.Skip(1));
+            Assert.Equal("45", row[Array.IndexOf(lines[0], "SpanLossF")]);
+            Assert.All(lines[0].Where(column => column.EndsWith("W") || column == "SpanOrlw"), column => Assert.Equal(string.Empty, row[Array.IndexOf(lines[0], column)]));
         }
 
         /// <summary>A template naming the bidirectional tables gets the cumulative losses of their events and sections.</summary>

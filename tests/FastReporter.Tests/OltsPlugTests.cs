@@ -657,5 +657,38 @@ namespace FastReporter.Tests
                 System.IO.File.Delete(path);
             }
         }
+
+        [Fact]
+        public void TheOpmAndDynamicLimitsOfAMultiFiberMeasurementWhoseWavelengthsAlternateGetOneEntryPerWavelength()
+        {
+            // Two fibers, each measured at 1310 and 1550 nm, as a multi-fiber OPM file lists them.
+            var measurement = Result(Fiber("1310 nm", 0.4), Fiber("1550 nm", 0.5), Fiber("1310 nm", 0.6), Fiber("1550 nm", 0.7));
+            var data = ((OpmResult)measurement.Measurement).OpmResultData;
+
+            Ralsanex.FastReporter.OltsPlug.OPM.OpmLossThresholdInformation.SetThresholdValueForOpmOnRadioButtonChange(measurement);
+            Ralsanex.FastReporter.OltsPlug.OPM.OpmLossThresholdInformation.SetThresholdValueForDynamicThresholdsOnRadioButtonChange((OpmResult)measurement.Measurement);
+
+            Assert.Equal(new[] { "1310 nm", "1550 nm" }, data.ThresholdSet.OpmThresholds.Select(t => t.Wavelength.Formatted.Length));
+            Assert.Equal(new[] { "1310 nm", "1550 nm" }, data.ThresholdSet.DynamicLinkThresholds.Select(t => t.Wavelength.Formatted.Length));
+        }
+
+        [Fact]
+        public void ALossUnderItsLimitPassesOnAFiberOfZeroLengthAndALimitLeftEmptyGradesNothing()
+        {
+            // The plug-in joined to the host's services, as the host starts it.
+            var host = new CdPmdTests.Host();
+            host.AddService(new Ralsanex.FastReporter.ProductManagement.FeatureController());
+            host.AddService(Ralsanex.FastReporter.Common.Properties.Resources.ResourceManager);
+            new Ralsanex.FastReporter.OltsPlug.PlugServices { FastReporterHaServiceProvider = host }.InitPlug();
+            var applied = new Ralsanex.FastReporter.ContractLayer.Field("IsApply", true, false);
+            var maxLoss = new Ralsanex.FastReporter.ContractLayer.ThresholdItem("Max loss", string.Empty, applied, new Ralsanex.FastReporter.ContractLayer.RangeField("Fail", 3.0, "dB", 2, 0, 60, 3.0));
+            var perKm = new Ralsanex.FastReporter.ContractLayer.ThresholdItem("Max loss/km", string.Empty, applied, new Ralsanex.FastReporter.ContractLayer.RangeField("Fail", 1.0, "dB/km", 2, 0, 60, 1.0));
+
+            // 1 dB under a 3 dB limit, on a fiber whose length reads 0 km.
+            Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Pass, Ralsanex.FastReporter.OltsPlug.OltsProjectPropertiesSetting.CalculateLossVerdict(1.0, 0, maxLoss, perKm));
+            // A dB limit left empty is no limit: the loss is not graded by it.
+            var empty = new Ralsanex.FastReporter.ContractLayer.ThresholdItem("Max loss", string.Empty, applied, new Ralsanex.FastReporter.ContractLayer.RangeField("Fail", string.Empty, "dB", 2, 0, 60, 3.0));
+            Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Unknown, Ralsanex.FastReporter.OltsPlug.OltsProjectPropertiesSetting.CalculateLossVerdict(1.0, double.NaN, empty, null));
+        }
     }
 }

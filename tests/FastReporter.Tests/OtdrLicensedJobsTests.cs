@@ -221,6 +221,56 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// Compliance > Define, OTDR tab of a loaded template (1310 nm and 1550 nm): 1550 nm unticked and ticked again
+        /// takes back the template's test settings; 850 nm, which the template lacks, takes its 50 µm core again on
+        /// Default values after 62.5 µm was picked.
+        /// </summary>
+        [Fact]
+        public void ATemplatesWavelengthsKeepTheirTestSettingsAndDefaultsComeBackForTheOthers()
+        {
+            var type = Plug.GetType("Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator.OtdrJobValidator");
+            object Get(object owner, string name) => owner.GetType().GetProperty(name, Members).GetValue(owner);
+            void Tick(object validator, params string[] wavelengths)
+            {
+                type.GetProperty("WavelengthsList", Members).SetValue(validator, wavelengths.Select(w => new Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator.Wavelength(w)).ToList());
+                type.GetMethod("SetDefaultTestSetting", Members).Invoke(validator, new object[] { false, true });
+            }
+            System.Collections.IList Settings(object validator) => (System.Collections.IList)Get(Get(validator, "TestSettings"), "Wavelengths");
+
+            // The job sets the decimal separator of the culture while it reads thresholds: the runner's invariant culture
+            // is read-only, a user's is not.
+            var culture = Application.CurrentCulture;
+            Application.CurrentCulture = (System.Globalization.CultureInfo)culture.Clone();
+            try
+            {
+                var saved = Create(type.FullName);
+                type.GetMethod("UpdateToDefaultValues", Members).Invoke(saved, null);
+                Tick(saved, "1310", "1550");
+                var template = (System.Xml.XmlDocument)type.GetMethod("SaveXml", Members).Invoke(saved, null);
+                var loaded = Create(type.FullName);
+                type.GetMethod("LoadFromXml", Members).Invoke(loaded, new object[] { template.DocumentElement });
+
+                Tick(loaded, "1310");
+                Tick(loaded, "1310", "1550");
+                Assert.Equal(new[] { "1310", "1550" }, Settings(loaded).Cast<object>().Select(w => (string)Get(w, "WavelengthValue")));
+
+                Tick(loaded, "1310", "850");
+                var settings = Get(loaded, "TestSettings");
+                var multimode = Settings(loaded).Cast<object>().Single(w => (string)Get(w, "WavelengthValue") == "850");
+                var cores = (System.Collections.IList)Get(multimode, "FiberCores");
+                type.GetProperty("SelectedWavelength", Members).SetValue(loaded, "850");
+                settings.GetType().GetProperty("SelectedTestSettingWavelength", Members).SetValue(settings, multimode);
+                multimode.GetType().GetProperty("SelectedFiberCore", Members).SetValue(multimode, cores[1]);
+                settings.GetType().GetMethod("UpdateToDefaultSettingValues", Members).Invoke(settings, new[] { Get(loaded, "WavelengthsList"), "850" });
+                Assert.Same(cores[0], Get(multimode, "SelectedFiberCore"));
+            }
+            finally
+            {
+                Application.CurrentCulture = culture;
+            }
+        }
+
+        /// <summary>
         /// OTDR > Loopback, Loop Localization step: a unidirectional pair (a2b paired with itself, its wavelengths on
         /// Measurement1 only) takes the branch of one measurement, and a bidirectional pair (a2b, b2a) the branch of a
         /// pair of two measurements, which queues the files of the bidirectional run.

@@ -51,6 +51,69 @@ namespace FastReporter.Tests
             }
         }
 
+        /// <summary>
+        /// Compliance > Define, OTDR tab: a click on Verdict stores the box's new state as the template's verdict
+        /// validation, ticked on and off again.
+        /// </summary>
+        [Fact]
+        public void TheOtdrTabsVerdictBoxSetsTheTemplatesVerdictValidation()
+        {
+            // The plug-in's repository holds the host's services as the host's start and InitPlug leave them (the common
+            // resources, the event columns); those this test adds, and the report graph and graph service the repository
+            // registers, leave with it.
+            var services = HostServices.Create();
+            var restore = new List<System.Action>();
+            void Use<T>(T service)
+            {
+                if (services.GetService<T>() == null)
+                {
+                    services.AddService(service);
+                    restore.Add(() => services.RemoveService<T>());
+                }
+            }
+            Use(new System.Resources.ResourceManager("Ralsanex.FastReporter.Common.Properties.Resources", typeof(Ralsanex.FastReporter.Common.Properties.Resources).Assembly));
+            Use(new Ralsanex.FastReporter.OtdrPlug.Classes.Events.ColumnsVisible());
+            bool graphs = services.GetService<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IOtdrReportGraph>() != null;
+            bool graphService = services.GetService<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IGraphService>() != null;
+            typeof(Ralsanex.FastReporter.OtdrPlug.PlugServices).Assembly.GetType("Ralsanex.FastReporter.OtdrPlug.ServiceRepository").GetProperty("FastReporterHaService").SetValue(null, services);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            var tabType = typeof(Ralsanex.FastReporter.OtdrPlug.PlugServices).Assembly.GetType("Ralsanex.FastReporter.OtdrPlug.UI.JobValidatorOtdrTab");
+            // The tab reads its thresholds under the user's culture that the start gives (Mono's Application.CurrentCulture
+            // is the UI culture; the runner's invariant one is read-only).
+            var culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                using (var tab = (UserControl)System.Activator.CreateInstance(tabType, true))
+                {
+                    var verdict = (CheckBox)tabType.GetField("chkVerdict", flags).GetValue(tab);
+                    var validator = tabType.GetField("OtdrJobValidator", flags).GetValue(tab);
+                    var passFail = (Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator.PassFailVerdict)validator.GetType().GetProperty("PassFailVerdict", flags).GetValue(validator);
+                    var click = typeof(CheckBox).GetMethod("OnClick", flags);
+                    foreach (bool ticked in new[] { !verdict.Checked, verdict.Checked })
+                    {
+                        click.Invoke(verdict, new object[] { System.EventArgs.Empty });
+                        Assert.Equal(ticked, verdict.Checked);
+                        Assert.Equal(ticked, passFail.Validate);
+                    }
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+                restore.ForEach(undo => undo());
+                if (!graphs)
+                {
+                    services.RemoveService<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IOtdrReportGraph>();
+                }
+
+                if (!graphService)
+                {
+                    services.RemoveService<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IGraphService>();
+                }
+            }
+        }
+
         /// <summary>The host's "create unidirectional files" hands the selected files to the plug-in's export (152's one-way file dialog), not to its save as.</summary>
         [Fact]
         public void OneWayFilesAreMadeByThePlugInsExport()

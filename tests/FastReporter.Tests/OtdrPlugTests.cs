@@ -541,6 +541,35 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// OTDR > Loopback's bidirectional run (LoopStartEnd) of a pair whose traces were taken with different pulses: no
+        /// file is made and the failure is kept under its wavelength, also when the Link 2 view runs the pair again into
+        /// the same list.
+        /// </summary>
+        [Fact]
+        public void ABidirectionalRunOfTracesOfDifferentPulsesKeepsItsFailure()
+        {
+            var ab = Open(Acquire("L_AB.trc", FileFormat.Dorlerex), MeasurementDirection.AB);
+            var trace = Simulate();
+            trace.Pulse *= 2;
+            var data = new OtdrData();
+            data.Measures.Add(trace);
+            string path = Path.Combine(folder, "L_BA.trc");
+            new FileConverter().Save(data, path, FileFormat.Dorlerex, true);
+            var ba = Open(path, MeasurementDirection.BA);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic;
+            var pair = Activator.CreateInstance(typeof(PlugServices).Assembly.GetType("Ralsanex.FastReporter.OtdrPlug.MatchedFilePair"), true);
+            pair.GetType().GetProperty("OtdrDataAbFile", flags).SetValue(pair, ab.Measurements);
+            pair.GetType().GetProperty("OtdrDataBaFile", flags).SetValue(pair, ba.Measurements);
+            var run = typeof(PlugServices).Assembly.GetType("Ralsanex.FastReporter.OtdrPlug.Supporting_Classes.CreateBidirectionalMeasurements").GetMethod("StartBiDirectionalAnalysis", flags);
+            var failures = new System.Collections.Generic.Dictionary<string, string>();
+
+            Assert.Empty((System.Collections.ICollection)run.Invoke(null, new[] { pair, failures }));
+            Assert.Empty((System.Collections.ICollection)run.Invoke(null, new[] { pair, failures }));
+
+            Assert.Equal("1550", Assert.Single(failures).Key);
+        }
+
+        /// <summary>
         /// The event table of an opened trace keeps the span type as the status' flag names (152 parses it back and looks
         /// for "SpanStart" / "SpanEnd"), and names a plain non-reflective loss as a non-reflective fault, not a coupler.
         /// </summary>
