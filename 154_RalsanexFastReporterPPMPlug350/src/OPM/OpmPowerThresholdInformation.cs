@@ -108,14 +108,16 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
         }
 
         /// <summary>
-        /// Returns a new array of measurementsCount entries: existing thresholds first, in their
-        /// order, then one default entry per measured wavelength that has none.
+        /// Returns a new array sized to hold existing thresholds first, in their order, then one
+        /// default entry per measured wavelength that has none.
         /// </summary>
         private static OpmThresholds[] AddThresholdsInThresholdSet(int measurementsCount,
             OpmMeasurement[] measurementsWavelength, ThresholdSet thresholdSet, OpmResult opticalMeasurementData,
             Unit unit)
         {
-            var opmThreshold = new OpmThresholds[measurementsCount];
+            var opmThreshold = new OpmThresholds[thresholdSet.OpmThresholds.Length +
+                measurementsWavelength.Count(m => !thresholdSet.OpmThresholds.Any(a =>
+                    a.Wavelength.Value.Equals(m.Wavelength.Value)))];
             var arrayIncrement = 0;
             foreach (var thresholdValue in thresholdSet.OpmThresholds)
             {
@@ -134,7 +136,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
                     var minValue = 0.0;
                     var maxValue = 0.0;
                     GetMinMaxAsPerNetworkStandardsNetworkStandard(opticalMeasurementData,
-                        opmMeasurement.Wavelength.Formatted.Length, out minValue, out maxValue);
+                        opmMeasurement.Wavelength.Formatted.Length.Replace("nm", string.Empty).Trim(), out minValue, out maxValue);
                     thresholdData.Max = GetDefaultThresholdValues(maxValue);
                     thresholdData.Min = GetDefaultThresholdValues(minValue);
                     // Only the minimum limit of an added threshold starts out applied; the maximum
@@ -230,7 +232,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
         private static Unit GetUnit(OpticalMeasurement opticalMeasurement)
         {
             return OpmPpmFileProcessing.GetAppropriateUnitForFormatter(
-                (opticalMeasurement?.Measurement as OpmResult)?.OpmResultData.Measurements?.FirstOrDefault()?.Readings
+                (opticalMeasurement?.Measurement as OpmResult)?.OpmResultData?.Measurements?.FirstOrDefault()?.Readings
                     ?.FirstOrDefault()?.Unit == ReadingUnit.W
                     ? Unit.W
                     : Unit.dBm);
@@ -261,7 +263,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
                 var defaultValueMin = 0.0;
                 var defaultValueMax = 0.0;
                 GetMinMaxAsPerNetworkStandardsNetworkStandard(opticalMeasurementData,
-                    keyValue.Key, out defaultValueMin,
+                    keyValue.Key.Replace("nm", string.Empty).Trim(), out defaultValueMin,
                     out defaultValueMax);
                 CreateMinMaxPowerThreshold(powerThresholdItemCollection, null,
                     System.Convert.ToDouble(keyValue.Key.Replace("nm", string.Empty).Trim()),
