@@ -61,7 +61,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
         private void InitMeasurements(OpticalMeasurement opticalMeasurement)
         {
             var fiberCounter = 1;
-            if (opticalMeasurement.Measurement.Type.Equals("OPM")
+            if (opticalMeasurement.Measurement != null && opticalMeasurement.Measurement.Type.Equals("OPM")
                 && OpmFileProcessing.GetSupType(opticalMeasurement).Equals("Power"))
             {
                 var opmPowerMeasurement = new OpmPowerMeasurement(this);
