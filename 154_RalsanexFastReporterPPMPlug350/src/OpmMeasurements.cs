@@ -223,6 +223,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
         /// </summary>
         private void BuildMeasurementWindowInfo(Measurement measurement)
         {
+            PlugRelatedCollection.Clear();
+            MeasurementIdRelatedCollection.Clear();
             opmFttxFilterList = new List<string>(new[] { Common.Properties.Resources.Status, Common.Properties.Resources.Identifiers, Common.Properties.Resources.Type, Common.Properties.Resources.Direction });
             AddFileNameFieldToMeasurementWindowList(out _);
             AddStatusFieldToMeasurementWindowList(out Field status);
@@ -713,7 +715,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     ((PpmDataFile)opmMeasurement.TestFile.DataReaderObject).UpdateMeasureWithNewCF(measure, correctionFactor, measurement.Unit.Model, measure.Wavelength);
                     // The reference field is refreshed only when the window holds a field matching
                     // this name.
-                    if (opmMeasurement.MeasurementWindowInfo.PlugSpecificFields.Indexof("opm reference field") != -1)
+                    if (opmMeasurement.MeasurementWindowInfo.PlugSpecificFields.Indexof(referencePowerField) != -1)
                     {
                         opmMeasurement.MeasurementWindowInfo.PlugSpecificFields[referencePowerField].Value = measure.Reference.ToString("F1");
                     }
@@ -735,6 +737,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     SetMeasureStatus(measure);
                     Status = GetMeasureStatus(measure);
                 }
+                Status = GetMeasurementStatus(measurement);
             }
             UpdateMeasurementAfterCorrectionFactorChange(measurement);
         }
@@ -794,6 +797,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     SetMeasureStatus(measure);
                     Status = GetMeasureStatus(measure);
                 }
+                Status = GetMeasurementStatus(measurement);
             }
             BuildResultTable(measurement);
             MeasurementResultData = MeasurementResultData;
@@ -873,6 +877,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             ThresholdItem customThreshold = null;
             ThresholdItem opmFtthxPredefinedThreshold = null;
             ThresholdItem opmFtthxCustomThreshold = null;
+            bool fillCustomThresholds = CustomThresholds != null && CustomThresholds.Count == 0;
             foreach (Measure measure in measurement.MeasureList)
             {
                 double wavelength = OpmPpmFileProcessing.WavelengthToNanoMeters(measure.WavelengthDouble);
@@ -947,10 +952,10 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     }
                     else
                     {
-                        // Custom thresholds are filled only while empty, so existing user values
-                        // survive rebuilds. Items are cloned so the custom set never shares
-                        // objects with MeasurementThresholds.
-                        if (CustomThresholds.Count == 0)
+                        // Custom thresholds are filled only when empty before this rebuild, so
+                        // existing user values survive rebuilds. Items are cloned so the custom
+                        // set never shares objects with MeasurementThresholds.
+                        if (fillCustomThresholds)
                         {
                             if (customThreshold != null)
                             {
@@ -1038,9 +1043,9 @@ namespace Ralsanex.FastReporter.PPMPlug350
         /// </summary>
         private void UpdateMeasurementAfterTimeFormatOrShowTimeDifferenceChange()
         {
+            UpdateMeasurementWindowTestDateTime((Measurement)MeasurementReaderObject);
             BuildIdentificationInformation((Measurement)MeasurementReaderObject, Common.Utilities.GetMeasurementIdByFileName(TestFile?.FileName, MeasurementWindowInfo?.MeasurementId?.Value));
             BuildSummaryInformation((Measurement)MeasurementReaderObject);
-            UpdateMeasurementWindowTestDateTime((Measurement)MeasurementReaderObject);
             UpdateFileWindowTestDateTime();
 
             FillMeasurementData();
@@ -1123,8 +1128,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
         private static void UpdateOperator(IMeasurement measurement, Field field)
         {
-            measurement.MeasurementData[Common.Properties.Resources.Identification].GroupsList[Common.Properties.Resources.LocationA].Fields["Operator A"].Value = field.Value;
-            measurement.MeasurementWindowInfo.PlugSpecificFields["Operator A"].Value = field.Value;
+            measurement.MeasurementData[Common.Properties.Resources.Identification].GroupsList[Common.Properties.Resources.GeneralIdentification].Fields["Operator A"].Value = field.Value;
+            measurement.MeasurementWindowInfo.PlugSpecificFields["Operators"].Value = field.Value;
             ((Measurement)measurement.MeasurementReaderObject).Information.Operator = field.Value.ToString();
         }
 
@@ -1203,6 +1208,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     }
                     measure.Threshold.Name = PpmThresholdTabPage.LastPreDefinedThreshold;
                 }
+                Status = GetMeasurementStatus(measurement);
             }
             // Thresholds are rebuilt after the verdicts so that they reflect the new threshold
             // name.

@@ -416,8 +416,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
         private static void UpdateOperator(IMeasurement measurement, Field field)
         {
-            measurement.MeasurementData[Resources.Identification].GroupsList[Resources.LocationA].Fields["Operator A"].Value = field.Value;
-            measurement.MeasurementWindowInfo.PlugSpecificFields["Operator A"].Value = field.Value;
+            measurement.MeasurementData[Resources.Identification].GroupsList[Resources.GeneralIdentification].Fields["Operator A"].Value = field.Value;
+            measurement.MeasurementWindowInfo.PlugSpecificFields["Operators"].Value = field.Value;
             ((Measurement)measurement.MeasurementReaderObject).Information.Operator = ((object)field.Value).ToString();
         }
 
