@@ -798,8 +798,10 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 {
                     convertedPower = 0;
                 }
-
-                convertedPower = Ralsanex.Kernos.Convert.ToUnit(unitIndBm, Unit.dBm, unit);
+                else
+                {
+                    convertedPower = Ralsanex.Kernos.Convert.ToUnit(unitIndBm, Unit.dBm, unit);
+                }
             }
             else
             {
