@@ -642,7 +642,10 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     // Width and height are shrunk by one pixel so the fill stays inside the cell
                     // border.
                     e.Graphics.FillRectangle(backBrush, point.X, point.Y, rect.Width - 1, rect.Height - 1);
-                    e.Graphics.DrawString(e.Text, font, new SolidBrush(foreColor), new Point(point.X + (xMin / 2), point.Y + 1));
+                    using (var foreBrush = new SolidBrush(foreColor))
+                    {
+                        e.Graphics.DrawString(e.Text, font, foreBrush, new Point(point.X + (xMin / 2), point.Y + 1));
+                    }
                 }
             }
         }
@@ -658,7 +661,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
         {
             // A selected column gets lightened colours so the selection stays visible. Fail text
             // stays white in both states. Undetermined text turns black on the lighter grey.
-            var sb = new SolidBrush(Color.Empty);
+            SolidBrush sb = null;
             if (isSelected)
             {
                 switch (sType)
@@ -704,7 +707,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 }
             }
 
-            return sb;
+            return sb ?? new SolidBrush(Color.Empty);
         }
 
         /// <summary>
