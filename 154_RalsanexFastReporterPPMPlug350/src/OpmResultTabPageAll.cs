@@ -158,26 +158,26 @@ namespace Ralsanex.FastReporter.PPMPlug350
       if (list.Count <= 0)
         return;
       list.Sort();
-      // SortOrder is a string column, so the indices are stored as text. Sorting the view on it
-      // orders them as text, so "10" sorts before "2".
+      // SortOrder is a string column, so the indices are stored as text. They are zero-padded to a
+      // common width so that sorting the view on them as text keeps numeric order.
+      string sortFormat = "D" + list.Count.ToString().Length;
       foreach (DataRow dataRow in (InternalDataCollectionBase)this.resultDataTable.Rows)
       {
         if (!string.IsNullOrEmpty(Convert.ToString(dataRow[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.IDENTIFIERS])))
-          dataRow["SortOrder"] = (object)list.IndexOf(dataRow[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.IDENTIFIERS].ToString());
+          dataRow["SortOrder"] = (object)list.IndexOf(dataRow[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.IDENTIFIERS].ToString()).ToString(sortFormat);
         else if (!string.IsNullOrEmpty(((IEnumerable)this.resultDataTable.Rows).Cast<DataRow>().Where<DataRow>((Func<DataRow, bool>)(dr =>
         {
-          // The == here compares object references, not values. It is true only when both cells
-          // hold the same boxed instance.
-          if (dr["MeasurementID"] == dataRow["MeasurementID"])
+          // The MeasurementID cells are compared by value.
+          if (object.Equals(dr["MeasurementID"], dataRow["MeasurementID"]))
             return dr[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.IDENTIFIERS] != DBNull.Value;
           return false;
         })).Select<DataRow, string>((Func<DataRow, string>)(dr => dr[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.IDENTIFIERS].ToString())).FirstOrDefault<string>()))
           dataRow["SortOrder"] = (object)list.IndexOf(((IEnumerable)this.resultDataTable.Rows).Cast<DataRow>().Where<DataRow>((Func<DataRow, bool>)(dr =>
           {
-            if (dr["MeasurementID"] == dataRow["MeasurementID"])
+            if (object.Equals(dr["MeasurementID"], dataRow["MeasurementID"]))
               return dr[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.IDENTIFIERS] != DBNull.Value;
             return false;
-          })).Select<DataRow, string>((Func<DataRow, string>)(dr => dr[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.IDENTIFIERS].ToString())).FirstOrDefault<string>());
+          })).Select<DataRow, string>((Func<DataRow, string>)(dr => dr[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.IDENTIFIERS].ToString())).FirstOrDefault<string>()).ToString(sortFormat);
       }
     }
 
