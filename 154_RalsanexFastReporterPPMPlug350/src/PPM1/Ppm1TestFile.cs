@@ -1,6 +1,7 @@
 namespace Ralsanex.FastReporter.PPMPlug350.PPM1
 {
     using System.Collections.Generic;
+    using System.Linq;
     using Com.Dorlerex.Models.Core;
     using Com.Dorlerex.Models.Opm;
     using Ralsanex.FastReporter.Common;
@@ -23,10 +24,10 @@ namespace Ralsanex.FastReporter.PPMPlug350.PPM1
             FileName = fileName;
             DataReaderObject = opticalMeasurement;
             IsReadOnly = Utilities.IsReadOnlyFile(FileName);
-            // Direction comes from the first measurement only; an empty measurement array would
-            // throw here.
+            // Direction comes from the first measurement only; it is null when there is no
+            // measurement.
             Direction = OpmFileProcessing.GetDirectionMeasurementDirection(((OpmResult) opticalMeasurement
-                .Measurement)?.OpmResultData.Measurements[0].Direction);
+                .Measurement)?.OpmResultData?.Measurements?.FirstOrDefault()?.Direction);
             // PX1 sub-types and files whose sub-type reads "Power" are shown as OPM files; all
             // others as PPM.
             FileType =
@@ -52,7 +53,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.PPM1
 
             // Only the first measurement's type decides whether the file gets a measurement; other
             // types leave the file with no measurements and no fibre count.
-            if (opmResult.OpmResultData?.Measurements != null && opmResult.OpmResultData.Measurements[0].Type.ToString().Equals("Power"))
+            if (opmResult.OpmResultData?.Measurements != null && opmResult.OpmResultData.Measurements.Any() && opmResult.OpmResultData.Measurements[0].Type.ToString().Equals("Power"))
             {
                 Ppm1Measurement measurement = new Ppm1Measurement(this);
                 Measurements.Add(measurement);
