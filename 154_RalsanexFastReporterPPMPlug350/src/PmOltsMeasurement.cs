@@ -528,8 +528,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
             }
 
             // DataColumnCollection.Add throws on a duplicate name. An extra wavelength that
-            // appears in more than one measure would add the same column twice.
-            foreach (string wavelength in this.GetAdditionalWavelengths())
+            // appears in more than one measure is therefore added only once.
+            foreach (string wavelength in this.GetAdditionalWavelengths().Distinct())
             {
                 ppmResultTable.Columns.Add(BuildPmTableColumn(wavelength + " nm", typeof(string), 2, "dBm", null));
                 ppmResultTable.Columns.Add(BuildPmTableColumn(wavelength + " nm_Verdict", typeof(string), 0, null, null));
@@ -1476,7 +1476,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
             // TestDateTime is appended to the OPM filter after its power columns, so it sorts last
             // in that list.
-            if (!this.opmOltsFilterString.Contains("TestDateTime"))
+            if (!this.opmOltsFilterString.Contains(Common.TestDateTime))
             {
                 this.opmOltsFilterString.Add(Common.TestDateTime);
             }
@@ -1645,8 +1645,11 @@ namespace Ralsanex.FastReporter.PPMPlug350
                         }
 
                         measurementWinOltsFields.Add(opmDataField);
-                        // Unlike the OPM path, this adds without checking for an existing entry.
-                        this.ppmOltsFilterString.Add(powerAtWavelengthDisplayName);
+                        // As in the OPM path, an existing entry is not added again.
+                        if (!this.ppmOltsFilterString.Contains(powerAtWavelengthDisplayName))
+                        {
+                            this.ppmOltsFilterString.Add(powerAtWavelengthDisplayName);
+                        }
                     }
                 }
             }
