@@ -150,12 +150,6 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 }
                 else
                 {
-                    if (isUW)
-                    {
-                        // Scaled by 1000 before conversion while still tagged Microwatt; e.g. a
-                        // display of 5 becomes 5000 before it goes to dBm.
-                        lValue *= 1000;
-                    }
                     // Rounded to 2 decimals but formatted with 3, so the last digit is always 0,
                     // e.g. -3.456 gives "-3.460".
                     double dps = Math.Round(Convert.ToUnit(lValue, fromUnit, Unit.dBm), 2, MidpointRounding.AwayFromZero);
