@@ -1054,7 +1054,7 @@ using Ralsanex.PPM350C.DataStorageReader;
                     // the same target twice with different values.
                     if (containLocation && containLocationA)
                     {
-                        if (field.Name != "Location")
+                        if (!string.Equals(field.Name, "location", StringComparison.OrdinalIgnoreCase))
                         {
                             break;
                         }
