@@ -502,6 +502,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 Resources.Direction
             };
             ppmFttxFilterList = (list.ToList());
+            PlugRelatedCollection.Clear();
+            MeasurementIdRelatedCollection.Clear();
             AddStatusFieldToMeasurementWindowList(out Field status);
 
             AddIdentifiersToMeasurementWindowList();
@@ -1057,9 +1059,9 @@ namespace Ralsanex.FastReporter.PPMPlug350
         {
             var measurement = (Measurement)MeasurementReaderObject;
             var measurementId = Utilities.GetMeasurementIdByFileName(TestFile?.FileName, MeasurementWindowInfo?.MeasurementId?.Value);
+            UpdateMeasurementWindowTestDateTime(measurement);
             BuildIdentificationInformation(measurement, measurementId);
             BuildSummaryInformation(measurement);
-            UpdateMeasurementWindowTestDateTime(measurement);
             UpdateFileWindowTestDateTime();
             FillMeasurementData();
         }
