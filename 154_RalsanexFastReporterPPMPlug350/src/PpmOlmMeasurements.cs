@@ -1261,7 +1261,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             var ppOlmFields = BuildMeasurementWinPpmOlmField(pmMeasureCollection);
             MeasurementWindowInfo = new MeasurementWindowInfo(status, type, direction,
                 fileName, ppOlmFields, measurementId, testDateTime, msrIdFields);
-            if (!ppmOlmFilterString.Contains("TestDateTime"))
+            if (!ppmOlmFilterString.Contains(Common.Properties.Resources.TestDateTime))
             {
                 ppmOlmFilterString.Add(Common.Properties.Resources.TestDateTime);
             }
