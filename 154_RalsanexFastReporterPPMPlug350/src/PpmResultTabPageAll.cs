@@ -97,8 +97,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     {
                         // Columns are added the first time any measurement brings them, and their
                         // digits, unit and thresholds are kept. A column that is not a
-                        // ResultDataColumn is skipped. Copying a row from it would then fail,
-                        // because the target table has no such column.
+                        // ResultDataColumn is added as a plain column with its name and type.
                         if (!resultDataTable.Columns.Contains(column.ColumnName))
                         {
                             ResultDataColumn resDataColumn = column as ResultDataColumn;
@@ -108,6 +107,10 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                     resDataColumn.Unit, resDataColumn.ThresholdItems);
 
                                 resultDataTable.Columns.Add(newColumn);
+                            }
+                            else
+                            {
+                                resultDataTable.Columns.Add(column.ColumnName, column.DataType);
                             }
                         }
                     }
