@@ -21,13 +21,13 @@ namespace Ralsanex.FastReporter.PPMPlug350
     {
         #region private Member
 
-        private static BaseGrid           grdResults;
-        private static BaseGrid           grdTestParameter;
-        private static ExtendedBaseGrid   grdTestSettings;
+        private BaseGrid           grdResults;
+        private BaseGrid           grdTestParameter;
+        private ExtendedBaseGrid   grdTestSettings;
         private Label                     lblPPM;
-        private static TableLayoutPanel   tabLayoutPanel;
+        private TableLayoutPanel   tabLayoutPanel;
         private IContainer                components = null;
-        private static IFastReporterServicesProvider fastReporterHaServices;
+        private IFastReporterServicesProvider fastReporterHaServices;
         /// <summary>
         /// This starts as true so the page is built the first time it is shown.
         /// </summary>
@@ -55,8 +55,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
         public PpmSummaryTabPage()
         {
             InitializeComponent();
-            // The services provider is held in a static field, so it is shared by every instance
-            // of this page.
+            // The services provider is held in an instance field of this page.
             fastReporterHaServices = ServiceRepository.FastReporterHaService;
             CreateTestResultsList();
             CreateTestParametersList();
@@ -337,6 +336,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 // name from different measurements are not merged.
                 CreateNewTestSettingsList(m);
             }
+
+            CheckCorrectionfactorIsEditableForOpmMeasurements(measurements);
 
             testSettingsGroup = new Group(Resource.TestSettings, testSettingsList);
 
