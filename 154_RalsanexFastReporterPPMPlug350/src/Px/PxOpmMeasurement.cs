@@ -206,7 +206,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
                 case "Identification":
                     if (MeasurementData.Count == 0)
                     {
-                        pxIdentificationInformation.GetPxIdentificationGroupInformation(measurementData, TestFile.FileName, applicationSetting, MeasurementWindowInfo.MeasurementId.Value);
+                        MeasurementData.Add(new Groups(Resource.Identification, pxIdentificationInformation.GetPxIdentificationGroupInformation(measurementData, TestFile.FileName, applicationSetting, MeasurementWindowInfo.MeasurementId.Value)));
                     }
                     break;
                 case "SHOWTIMEDIFFERENCE":
