@@ -49,7 +49,7 @@ namespace Ralsanex.FastReporter.PPMPlug
 
          foreach (Measure m in dataReaderObject.Measures)
          {
-            if (m is Ralsanex.Kernos.Optical.PMMeasure)
+            if (m is Ralsanex.Kernos.Optical.PMMeasure && (m as PMMeasure).Measures.Count > 0)
             {
                // Only the first reading's unit decides loss or power meter for the whole measure.
                if ((int)((m as PMMeasure).Measures)[0].MeasurementUnit == SpectralLossUnit)
