@@ -247,7 +247,9 @@ namespace Ralsanex.FastReporter.PPMPlug350.UI.PPMConfigurationControl
             this.userDefineUpstreamPowerThreshold.SetData(layer.UpstreamPowerThresholds, (this.radUserDefined.Checked && this.IsUpStremPowerThreshold), this.defaultStandardName, userDefinedChecked);
             if (this.SelectedStandard.Equals(LayerStandard.Custom))
             {
+                this.cmbWavelegth.SelectedIndexChanged -= this.cmbWavelegth_SelectedIndexChanged;
                 this.cmbWavelegth.DataSource = null;
+                this.cmbWavelegth.SelectedIndexChanged += this.cmbWavelegth_SelectedIndexChanged;
             }
             else
             {
@@ -381,7 +383,9 @@ namespace Ralsanex.FastReporter.PPMPlug350.UI.PPMConfigurationControl
 
             if (this.SelectedStandard.Equals(LayerStandard.Custom))
             {
+                this.cmbWavelegth.SelectedIndexChanged -= this.cmbWavelegth_SelectedIndexChanged;
                 this.cmbWavelegth.DataSource = null;
+                this.cmbWavelegth.SelectedIndexChanged += this.cmbWavelegth_SelectedIndexChanged;
             }
             else
             {
