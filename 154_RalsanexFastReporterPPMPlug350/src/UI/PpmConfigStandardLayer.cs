@@ -286,7 +286,10 @@ namespace Ralsanex.FastReporter.PPMPlug350.UI
             // Index 0 needs at least one item. The overloads taking layers always seed None, so
             // those lists are never empty. Setting the index here raises SelectedIndexChanged when
             // the index actually moves.
-            this.cmbStandard.SelectedIndex = 0;
+            if (this.cmbStandard.Items.Count > 0)
+            {
+                this.cmbStandard.SelectedIndex = 0;
+            }
         }
 
         /// <summary>
