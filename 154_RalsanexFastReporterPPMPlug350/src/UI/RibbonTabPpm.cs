@@ -65,6 +65,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.UI
 
             var ppmProjectProperties = new OpmPpmProjectProperties();
             ppmProjectProperties.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
+            ppmProjectProperties.Dispose();
         }
         
         private void ribbonButtonItemOPMMergeMeasurements_Click(object sender, EventArgs e)
@@ -197,6 +198,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.UI
 
                 var ppmConfiguration = new PpmConfiguration();
                 ppmConfiguration.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
+                ppmConfiguration.Dispose();
 
                 // Settings are saved however the configuration dialog was closed.
                 Properties.Settings.Default.Save();
@@ -237,17 +239,19 @@ namespace Ralsanex.FastReporter.PPMPlug350.UI
                     // Only .ppmc files are opened; any other name gets an error message naming the
                     // file.
                     if (!string.IsNullOrEmpty(openFileDialog.FileName) && 
-                        (System.IO.Path.GetExtension(openFileDialog.FileName).Equals(".ppmc")))
+                        (System.IO.Path.GetExtension(openFileDialog.FileName).Equals(".ppmc", StringComparison.OrdinalIgnoreCase)))
                     {
                         var viewConfig = new PpmConfiguration(openFileDialog.FileName);
                         // An invalid file returns without showing the dialog and without
                         // remembering its folder.
                         if (!viewConfig.IsValidFile)
                         {
+                            viewConfig.Dispose();
                             return;
                         }
 
                         viewConfig.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
+                        viewConfig.Dispose();
 
                         // The folder is remembered only after a valid file has been viewed.
                         Properties.Settings.Default.PPM350DConfigDefaultPathOpen =
