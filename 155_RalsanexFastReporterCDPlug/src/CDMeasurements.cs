@@ -825,9 +825,8 @@ namespace Ralsanex.FastReporter.CDPlug
         private static void BuildAverageTime(CDMeasure measure, FieldCollection testParametersList)
         {
             ICDAveragingTime cdAveragingTime = (ICDAveragingTime)measure;
-            // Only the Seconds component of the TimeSpan is used. Example: 1 minute 30 seconds
-            // shows as 30 s.
-            Field averageField = new Field("Averaging time", Properties.Resource.AveragingTime, (double)cdAveragingTime.AveragingTime.Seconds, "s", 1)
+            // The whole TimeSpan is shown in seconds. Example: 1 minute 30 seconds shows as 90 s.
+            Field averageField = new Field("Averaging time", Properties.Resource.AveragingTime, (double)cdAveragingTime.AveragingTime.TotalSeconds, "s", 1)
             {
                 IsReadOnly = true
             };
@@ -2456,6 +2455,7 @@ namespace Ralsanex.FastReporter.CDPlug
         private CDMeasure UpdateSummaryFields(Field field, CDMeasure cdMeasure)
         {
             bool updateGraph = false;
+            isLessRgdData = false;
             switch (field.Name)
             {
                 case "Results from":
