@@ -296,9 +296,6 @@ namespace Ralsanex.FastReporter.CDPlug
                     return;
                 }
 
-                // Read Thresholds from the project file
-                AssignCdThresholds(ParseCDNode(cdNode));
-
                 //UserApplication Threshold
                 XmlNode userAppThresholdNode = cdNode.SelectSingleNode("ApplicationThreshold");
 
@@ -333,6 +330,9 @@ namespace Ralsanex.FastReporter.CDPlug
                     IsApplicationThresholdApplied = false;
                     ThresholdIdentifier = Ralsanex.FastReporter.CdPmd.Properties.Resources.Custom;
                 }
+
+                // Read Thresholds from the project file
+                AssignCdThresholds(ParseCDNode(cdNode));
             }
             catch
             {
@@ -440,9 +440,9 @@ namespace Ralsanex.FastReporter.CDPlug
             // IsApplyMin.Value must be non-null; every limit property must be assigned before
             // saving.
             thresholdDispersion.SetAttribute("ApplyMin", thresholdItemMinMax.IsApplyMin.Value.ToString());
-            thresholdDispersion.SetAttribute("FailMin", thresholdItemMinMax.FailValueMin.Value?.ToString());
+            thresholdDispersion.SetAttribute("FailMin", Convert.ToString(thresholdItemMinMax.FailValueMin.Value, System.Globalization.CultureInfo.InvariantCulture));
             thresholdDispersion.SetAttribute("ApplyMax", thresholdItemMinMax.IsApplyMax.Value.ToString());
-            thresholdDispersion.SetAttribute("FailMax", thresholdItemMinMax.FailValueMax.Value?.ToString());
+            thresholdDispersion.SetAttribute("FailMax", Convert.ToString(thresholdItemMinMax.FailValueMax.Value, System.Globalization.CultureInfo.InvariantCulture));
             cdElement.AppendChild(thresholdDispersion);
         }
 
