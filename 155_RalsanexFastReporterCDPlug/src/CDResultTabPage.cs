@@ -145,22 +145,24 @@ namespace Ralsanex.FastReporter.CDPlug
       // The fill is 18 pixels taller than the row, so it also covers the area below the cell; the
       // width stops one pixel short of the column width so the grid line between columns stays
       // visible.
-      e.Graphics.FillRectangle((Brush) new SolidBrush(ControlPaint.LightLight(Color.Green)), point.X, point.Y, CDResultTabPage.grdCDResultData.Cols[e.Col].Width - 1, CDResultTabPage.grdCDResultData.Rows[e.Row].Height + 18);
+      using (SolidBrush fillBrush = new SolidBrush(ControlPaint.LightLight(Color.Green)))
+        e.Graphics.FillRectangle((Brush) fillBrush, point.X, point.Y, CDResultTabPage.grdCDResultData.Cols[e.Col].Width - 1, CDResultTabPage.grdCDResultData.Rows[e.Row].Height + 18);
       // Centres the text horizontally: with a 100 px cell and 40 px of text, the offset is 50 - 20
       // = 30, and the text is drawn at 28 px after the 2 px nudge left.
       int num = rectangle.Width / 2;
       num -= (int) e.Graphics.MeasureString(e.Text, CDResultTabPage.grdCDResultData.Font).Width / 2;
-      e.Graphics.DrawString(e.Text, this.Font, (Brush) new SolidBrush(Color.Black), (PointF) new Point(point.X + num - 2, point.Y));
+      e.Graphics.DrawString(e.Text, this.Font, Brushes.Black, (PointF) new Point(point.X + num - 2, point.Y));
     }
 
     private void SetFailCellStyle(OwnerDrawCellEventArgs e, Point point, Rectangle rectangle)
     {
       if (!CDResultTabPage.grdCDResultData.Rows[e.Row][Resource.CDResultDataColumnIsUsedName].ToString().Equals(Resource.Yes))
         return;
-      e.Graphics.FillRectangle((Brush) new SolidBrush(Color.Red), point.X, point.Y, CDResultTabPage.grdCDResultData.Cols[e.Col].Width - 1, CDResultTabPage.grdCDResultData.Rows[e.Row].Height + 18);
+      using (SolidBrush fillBrush = new SolidBrush(Color.Red))
+        e.Graphics.FillRectangle((Brush) fillBrush, point.X, point.Y, CDResultTabPage.grdCDResultData.Cols[e.Col].Width - 1, CDResultTabPage.grdCDResultData.Rows[e.Row].Height + 18);
       int num = rectangle.Width / 2;
       num -= (int) e.Graphics.MeasureString(e.Text, CDResultTabPage.grdCDResultData.Font).Width / 2;
-      e.Graphics.DrawString(e.Text, this.Font, (Brush) new SolidBrush(Color.White), (PointF) new Point(point.X + num - 2, point.Y));
+      e.Graphics.DrawString(e.Text, this.Font, Brushes.White, (PointF) new Point(point.X + num - 2, point.Y));
     }
 
     private void SetCellSelectedPassCellStyle(
@@ -172,10 +174,11 @@ namespace Ralsanex.FastReporter.CDPlug
       // Resource.Yes.
       if (!CDResultTabPage.grdCDResultData.Rows[e.Row][Resource.CDResultDataColumnIsUsedName].ToString().Equals("Yes"))
         return;
-      e.Graphics.FillRectangle((Brush) new SolidBrush(ControlPaint.LightLight(Color.ForestGreen)), point.X, point.Y, CDResultTabPage.grdCDResultData.Cols[e.Col].Width - 1, CDResultTabPage.grdCDResultData.Rows[e.Row].Height + 18);
+      using (SolidBrush fillBrush = new SolidBrush(ControlPaint.LightLight(Color.ForestGreen)))
+        e.Graphics.FillRectangle((Brush) fillBrush, point.X, point.Y, CDResultTabPage.grdCDResultData.Cols[e.Col].Width - 1, CDResultTabPage.grdCDResultData.Rows[e.Row].Height + 18);
       int num = rectangle.Width / 2;
       num -= (int) e.Graphics.MeasureString(e.Text, CDResultTabPage.grdCDResultData.Font).Width / 2;
-      e.Graphics.DrawString(e.Text, this.Font, (Brush) new SolidBrush(Color.Black), (PointF) new Point(point.X + num - 2, point.Y));
+      e.Graphics.DrawString(e.Text, this.Font, Brushes.Black, (PointF) new Point(point.X + num - 2, point.Y));
     }
 
     private void SetCellSelectedFailCellStyle(
@@ -185,10 +188,11 @@ namespace Ralsanex.FastReporter.CDPlug
     {
       if (!CDResultTabPage.grdCDResultData.Rows[e.Row][Resource.CDResultDataColumnIsUsedName].ToString().Equals("Yes"))
         return;
-      e.Graphics.FillRectangle((Brush) new SolidBrush(ControlPaint.LightLight(Color.Red)), point.X, point.Y, CDResultTabPage.grdCDResultData.Cols[e.Col].Width - 1, CDResultTabPage.grdCDResultData.Rows[e.Row].Height + 18);
+      using (SolidBrush fillBrush = new SolidBrush(ControlPaint.LightLight(Color.Red)))
+        e.Graphics.FillRectangle((Brush) fillBrush, point.X, point.Y, CDResultTabPage.grdCDResultData.Cols[e.Col].Width - 1, CDResultTabPage.grdCDResultData.Rows[e.Row].Height + 18);
       int num = rectangle.Width / 2;
       num -= (int) e.Graphics.MeasureString(e.Text, CDResultTabPage.grdCDResultData.Font).Width / 2;
-      e.Graphics.DrawString(e.Text, this.Font, (Brush) new SolidBrush(Color.White), (PointF) new Point(point.X + num - 2, point.Y));
+      e.Graphics.DrawString(e.Text, this.Font, Brushes.White, (PointF) new Point(point.X + num - 2, point.Y));
     }
 
     public void UpdateTabPage(ResultDataTableCollection measurementResultData)
@@ -312,7 +316,9 @@ namespace Ralsanex.FastReporter.CDPlug
         contextMenuStrip.Items.Add(((ToolStripMenuItem) cdTableWavelengthToolStripItem).DropDownItems[index]);
         cdTableWavelengthToolStripItem = CdPmdFileProcessing.GetCDTableWavelengthToolStripItem();
       }
+      ContextMenuStrip previousContextMenuStrip = CDResultTabPage.grdCDResultData.ContextMenuStrip;
       CDResultTabPage.grdCDResultData.ContextMenuStrip = contextMenuStrip;
+      previousContextMenuStrip?.Dispose();
     }
 
     public static void SetProcessedDataSource(ResultDataTableCollection resultDataSet)
