@@ -328,8 +328,12 @@ namespace Ralsanex.FastReporter.CDPlug
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                CloseActivityBar(activityBar);
+                activityBar = null;
+                MessageBox.Show(fastReporterHaServices.GetService<IHaViewControllerServices>().MainForm, ex.Message,
+                    Application.ProductName);
             }
             finally
             {
@@ -390,6 +394,10 @@ namespace Ralsanex.FastReporter.CDPlug
                 if (e.Fields[0].Name == "RGD data fit" && rgdCount < 3 && showNotSupportedMessagebox)
                 {
                     message = Properties.Resource.Message_RGDCountNotLessThanThree;
+                }
+                else if (e.Fields[0].Name == "RGD data fit" && rgdCount < 3)
+                {
+                    RevertRgdDataFit(e.Fields[0].Name, measurement);
                 }
                 else if (measurement.TestFile.FileType == "CDPMD" && showNotSupportedMessagebox && (e.Fields[0].DisplayValue == Properties.Resource.dfLambdaLog || e.Fields[0].DisplayValue == Properties.Resource.Linear))
                 {
