@@ -302,10 +302,11 @@ namespace Ralsanex.FastReporter.CDPlug
         foreach (var newThreshold in e.ThresholdItems)
         {
           var newCdThreshold = newThreshold as ThresholdItemMinMax;
-          // This relies on each edited item being a min/max item that also exists on every
-          // selected measurement under the same name. If either is missing, the cast result is
-          // null and the member access throws.
+          // Each edited item is expected to be a min/max item. A measurement without an item of
+          // that name, such as a plain CD measurement for a CD-X-only row, is skipped.
           var oldCdThreshold = measurement.MeasurementThresholds[newThreshold.Name] as ThresholdItemMinMax;
+          if (oldCdThreshold == null)
+            continue;
 
           switch (e.FieldChanged)
           {
@@ -365,7 +366,8 @@ namespace Ralsanex.FastReporter.CDPlug
 
       // The combo text is recorded in two fields. lastPredefinedThreshold later gets "*" on edit,
       // while lastSelectedItem keeps the item exactly as listed.
-      lastPredefinedThreshold = cboPredefinedThresholds.SelectedItem.ToString();
+      lastPredefinedThreshold = cboPredefinedThresholds.SelectedItem.ToString() == Resources.Custom ? "Custom" :
+        cboPredefinedThresholds.SelectedItem.ToString() == Resources.None ? "None" : cboPredefinedThresholds.SelectedItem.ToString();
       lastSelectedItem = cboPredefinedThresholds.SelectedItem.ToString();
 
       ProcessSelectedThresholdItem();
@@ -742,9 +744,8 @@ namespace Ralsanex.FastReporter.CDPlug
 
     private void ReadCdProjectSettings(string thresholdFileName)
     {
-      // The collection read from settings is cloned once so the shared copy is never changed. The
-      // secondary, lambda-zero and slope items are assigned without a per-measurement clone, so
-      // measurements share those instances.
+      // The collection read from settings is cloned once so the shared copy is never changed. Each
+      // item is cloned again per measurement, so measurements never share instances.
       var cdProjectSettings = (ThresholdItemCollection)CDProjectSettings.ReadThresholdData(thresholdFileName).Clone();
 
       var selectedMeasurements = ServiceRepository.FastReporterHaService
@@ -764,13 +765,13 @@ namespace Ralsanex.FastReporter.CDPlug
           measurement.MeasurementThresholds[Resource.DispersionCoeffatSecondaryWavelengthName]
             = cdProjectSettings[Resource.DispersionCoeffatSecondaryWavelengthName].Clone();
           measurement.MeasurementThresholds[Resource.LambdaZero]
-            = cdProjectSettings[Resource.LambdaZero];
+            = cdProjectSettings[Resource.LambdaZero].Clone();
         }
         measurement.MeasurementThresholds[Resource.SlopeAtLambdaZero]
-          = cdProjectSettings[Resource.SlopeAtLambdaZero];
+          = cdProjectSettings[Resource.SlopeAtLambdaZero].Clone();
         
         measurement.MeasurementThresholds[Resource.SlopeCoefficientAtLambdaZero]
-          = cdProjectSettings[Resource.SlopeCoefficientAtLambdaZero];
+          = cdProjectSettings[Resource.SlopeCoefficientAtLambdaZero].Clone();
 
         UpdateMeasureThresholdData(measurement);
       }

@@ -203,7 +203,7 @@ namespace Ralsanex.FastReporter.CdPlug.Classes
             // None blanks the existing limits but keeps their wavelength entries. When no
             // thresholds exist yet, None does not return here and goes on to the normal path
             // below.
-            if (predefinedThresholdName == CdPmd.Properties.Resources.None && singleEndedCD.Thresholds != null)
+            if ((predefinedThresholdName == "None" || predefinedThresholdName == CdPmd.Properties.Resources.None) && singleEndedCD.Thresholds != null)
             {
                 SetNoneThresholds(singleEndedCD.Thresholds);
                 return;
