@@ -175,7 +175,7 @@ namespace Ralsanex.FastReporter.CdPlug.Classes
                                                                                                                                   ((SingleEndedCD)
                                                                                                                                    MeasurementReaderObject)
                                                                                                                                   .CDResults
-                                                                                                                                  .FirstOrDefault(res => res.Wavelength * 1.0e9 == 1550.0)));
+                                                                                                                                  .FirstOrDefault(res => res.Wavelength != null && Math.Round(res.Wavelength.Value * 1.0e9) == 1550.0)));
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace Ralsanex.FastReporter.CdPlug.Classes
             return CdMeasurementWindowInformation.ConvertSummaryFieldToMeasurementWindowField(CdXSummaryInformation.BuildCoefficientAt15550(
                                                                                                      ((SingleEndedCD)MeasurementReaderObject)
                                                                                                      .CDResults
-                                                                                                     .FirstOrDefault(res => res.Wavelength * 1.0e9 == 1550.0)));
+                                                                                                     .FirstOrDefault(res => res.Wavelength != null && Math.Round(res.Wavelength.Value * 1.0e9) == 1550.0)));
         }
 
         /// <summary>
