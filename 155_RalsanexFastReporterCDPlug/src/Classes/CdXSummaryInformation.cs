@@ -218,7 +218,7 @@ namespace Ralsanex.FastReporter.CdPlug.Classes
         private static double GetSecondaryWavelength(SingleEndedCD singleEndedCD)
         {
             var first = singleEndedCD.CDResults
-                .Where(result => (result.Wavelength * 1E+09) != 1550)
+                .Where(result => result.Wavelength != null && Math.Round(result.Wavelength.Value * 1E+09) != 1550)
                     .Select(s => s).FirstOrDefault();
 
             // This is NaN when every result is at 1550 nm or there are no results, and the
