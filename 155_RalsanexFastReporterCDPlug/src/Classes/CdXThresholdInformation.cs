@@ -36,7 +36,7 @@ namespace Ralsanex.FastReporter.CdPlug.Classes
 
             // The project's default threshold data and the resolved preset name go in alongside
             // the values read from the file.
-            var cdThresholds = CdThresholdsInformation.BuildCdThresholds(CreateThresholdsData(cd.Thresholds),
+            var cdThresholds = CdThresholdsInformation.BuildCdThresholds(CreateThresholdsData(cd.Thresholds ?? new CDThresholds()),
                 CDPlug.CDProjectSettings.GetDefaultThresholdData(), presetName);
 
             // Items are appended rather than replaced, so calling this twice on one measurement
