@@ -305,10 +305,9 @@ namespace Ralsanex.FastReporter.CDPlug.Classes.ExcelExport
                 columnMap.Add("Wavelength", summary + "." + lambda0 + ".Lambda Zero");
             if (table.Columns.Contains("Slope"))
                 columnMap.Add("Slope", summary + "." + lambda0 + ".Slope");
-            // The status column for the slope maps to "Lambda Zero", not to the slope path above
-            // it.
+            // The status column for the slope maps to the same slope path as the value above it.
             if (table.Columns.Contains("SlopePassFailStatus"))
-                columnMap.Add("SlopePassFailStatus", summary + "." + lambda0 + ".Lambda Zero");
+                columnMap.Add("SlopePassFailStatus", summary + "." + lambda0 + ".Slope");
 
 
             if (table.Columns.Contains("CDWavelength"))
