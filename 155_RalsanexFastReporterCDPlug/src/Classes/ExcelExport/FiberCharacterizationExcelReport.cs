@@ -230,15 +230,15 @@ namespace Ralsanex.FastReporter.CDPlug.Classes.ExcelExport
         /// <summary>
         /// Both the value and the threshold are rounded to the same number of digits, with
         /// midpoints rounded away from zero, before they are compared. For example, with 3 digits,
-        /// 0.0865 becomes 0.087. A value strictly greater than the threshold gives WithinLimits.
-        /// Equal or smaller gives ExceedsLimit. The HasFailed start value is always replaced.
+        /// 0.0865 becomes 0.087. A value equal to or smaller than the threshold gives WithinLimits.
+        /// Strictly greater gives ExceedsLimit. The HasFailed start value is always replaced.
         /// </summary>
         private int GetVerdict(double lambda0Slope, double thresholdValue, short significantDigit)
         {
             Verdict verdict = Verdict.Fail;
             lambda0Slope = System.Math.Round(lambda0Slope, significantDigit, System.MidpointRounding.AwayFromZero);
             thresholdValue = System.Math.Round(thresholdValue, significantDigit, System.MidpointRounding.AwayFromZero);
-            if (lambda0Slope > thresholdValue)
+            if (lambda0Slope <= thresholdValue)
             {
                 verdict = Verdict.Pass;
             }
