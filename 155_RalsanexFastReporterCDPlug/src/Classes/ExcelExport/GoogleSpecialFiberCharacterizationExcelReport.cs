@@ -121,9 +121,12 @@ namespace Ralsanex.FastReporter.CDPlug.Classes.ExcelExport
                         {
                             fiberID = "No Identifier CD" + emptyFiberCount.ToString();
                         }
-                        // When existing rows were reused, only the last of them gets the
-                        // identifier.
+                        // Every row for this match id, new or reused, gets the identifier.
                         reportRow[GoogleSpecialFiberCharacterizationReport.Identifier.ToString()] = fiberID;
+                        foreach (DataRow existingRow in rowList)
+                        {
+                            existingRow[GoogleSpecialFiberCharacterizationReport.Identifier.ToString()] = fiberID;
+                        }
                     }
                 }
             }

@@ -90,7 +90,7 @@ namespace Ralsanex.FastReporter.PMDPlug.Classes.ExcelExport
                         if (rows.Count > 0)
                         {
                             // All existing rows for the match are refreshed from the same
-                            // measurement, but only the last one receives the Identifier below.
+                            // measurement, and each receives the Identifier below.
                             for (int work = 0; work < rows.Count; work++)
                             {
                                 row1 = rows[work];
@@ -116,6 +116,10 @@ namespace Ralsanex.FastReporter.PMDPlug.Classes.ExcelExport
                             fiberID = "No Identifier PMD" + emptyFiberCount;
                         }
                         row1[GoogleSpecialFiberCharacterizationReport.Identifier.ToString()] = fiberID;
+                        foreach (DataRow row in rows)
+                        {
+                            row[GoogleSpecialFiberCharacterizationReport.Identifier.ToString()] = fiberID;
+                        }
                     }
                 }
             }
