@@ -52,9 +52,12 @@ namespace Ralsanex.FastReporter.CDPlug
                 return pages;
             }
 
-            // Only "CD" builds pages; a "PMD" first measurement yields an empty list. Indexing [0]
-            // here throws when the list is empty, because the count check above does not return
-            // early.
+            // Only "CD" builds pages; a "PMD" first measurement or an empty list yields an empty list.
+            if (measurements.Count == 0)
+            {
+                return pages;
+            }
+
             switch (measurements[0].MeasurementType)
             {
                 case "CD":
