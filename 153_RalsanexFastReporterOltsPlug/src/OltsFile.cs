@@ -1025,14 +1025,12 @@ namespace Ralsanex.FastReporter.OltsPlug
 					{
 						isNoToAllMessage = true;
 						isFileSave = true;
-						// Replace changes every occurrence of the extension text in the path, not
-						// only the final one.
-						fileName = strNewFilePath.Replace(Path.GetExtension(strNewFilePath), ".oltsx");
+						fileName = Path.ChangeExtension(strNewFilePath, ".oltsx");
 					}
 					else if (msg.SelectedButtonText == Resource.No)
 					{
 						isFileSave = true;
-						fileName = strNewFilePath.Replace(Path.GetExtension(strNewFilePath), ".oltsx");
+						fileName = Path.ChangeExtension(strNewFilePath, ".oltsx");
 					}
 				}
 				else if (isOkToAllMessage)
@@ -1042,7 +1040,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 				else if (isNoToAllMessage)
 				{
 					isFileSave = true;
-					fileName = strNewFilePath.Replace(Path.GetExtension(strNewFilePath), ".oltsx");
+					fileName = Path.ChangeExtension(strNewFilePath, ".oltsx");
 				}
 			}
 			else

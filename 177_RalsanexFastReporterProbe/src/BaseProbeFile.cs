@@ -602,7 +602,7 @@ namespace Ralsanex.FastReporter.Probe
         {
             var opticalMeasurement = (DataReaderObject as OpticalData).ToV2DataContractMeasurement(true, false);
             var serverScreenshotBytes = (DataReaderObject as OpticalData).GetTarGzImagesBytes();
-            var filename = Path.GetFileName(FileName).Replace(Path.GetExtension(FileName), ".tar.gz");
+            var filename = Path.ChangeExtension(Path.GetFileName(FileName), ".tar.gz");
             return new Dictionary<string, List<DorlerexExchangeComplementsInfo>>
             {
                 {

@@ -781,12 +781,9 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                                             OltsPlug.Properties.Resource.Cancel)
                                         {
                                             string fullOltsFile;
-                                            // The extension is replaced with a plain string
-                                            // Replace, so an identical substring earlier in the
-                                            // name is changed too. For example, "a.csv.csv"
-                                            // becomes "a.oltsx.oltsx".
-                                            string oltsFileName = Path.GetFileName(testFile.FileName)
-                                                ?.Replace(Path.GetExtension(testFile.FileName), oltsSaveFileType);
+                                            // Only the final extension is replaced: "a.csv.csv"
+                                            // becomes "a.csv.oltsx".
+                                            string oltsFileName = Path.ChangeExtension(Path.GetFileName(testFile.FileName), oltsSaveFileType);
                                             // A root folder such as "C:\" already ends with a
                                             // separator, so no second one is added.
                                             if (Path.GetDirectoryName(testFile.FileName).EndsWith("\\",
@@ -871,7 +868,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                                     if (ServiceRepository.FileServicesExtended.SaveFileInSameFormatMessage == OltsPlug.Properties.Resource.NoToAll)
                                     {
                                         string fullOltsFile;
-                                        string oltsFileName = Path.GetFileName(testFile.FileName)?.Replace(Path.GetExtension(testFile.FileName), oltsSaveFileType);
+                                        string oltsFileName = Path.ChangeExtension(Path.GetFileName(testFile.FileName), oltsSaveFileType);
                                         if (Path.GetDirectoryName(testFile.FileName).EndsWith("\\", StringComparison.Ordinal))
                                         {
                                             fullOltsFile = Path.GetDirectoryName(testFile.FileName) + oltsFileName;

@@ -278,10 +278,9 @@ namespace Ralsanex.FastReporter.PMDPlug.BL
             if (testFile.FileType != "PMD")
                 return CdPmdFileOperations.SaveFile(testFile);
 
-            // Swaps the extension for ".pmdb", e.g. "run.pmd" becomes "run.pmdb". Replace changes
-            // every match, so an extension text that also appears earlier in the path changes
-            // there too.
-            string newFileName = testFile.FileName.Replace(Path.GetExtension(testFile.FileName), ".pmdb");
+            // Swaps the extension for ".pmdb", e.g. "run.pmd" becomes "run.pmdb". Only the final
+            // extension changes; the rest of the path is kept as it is.
+            string newFileName = Path.ChangeExtension(testFile.FileName, ".pmdb");
 
             if (!ShouldReplaceExistingFile(newFileName))
                 return false;

@@ -413,12 +413,10 @@ namespace Ralsanex.FastReporter.Probe.FIP500
         /// <returns></returns>
         private static string ChangeExtension(string fileName)
         {
-            // "x.json.gz" becomes "x.tar.gz" and "x.json" becomes "x.tar.gz". Replace acts on
-            // every occurrence, so a folder name containing the same extension text would also
-            // change.
+            // "x.json.gz" becomes "x.tar.gz" and "x.json" becomes "x.tar.gz".
             return Path.GetExtension(fileName).Equals(".gz") ?
                 fileName.Replace(".json.gz", ".tar.gz") :
-                fileName.Replace(Path.GetExtension(fileName), ".tar.gz");
+                Path.ChangeExtension(fileName, ".tar.gz");
         }
 
         /// <summary>
