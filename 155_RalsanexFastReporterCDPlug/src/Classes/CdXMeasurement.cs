@@ -569,6 +569,8 @@ namespace Ralsanex.FastReporter.CdPlug.Classes
         /// <returns>Comparison result.</returns>
         public bool Equals(IMeasurement measurementToCompare)
         {
+            if (!(measurementToCompare is CdXMeasurement))
+                return false;
             if (measurementToCompare.MeasurementData == null || measurementToCompare.MeasurementData.Count == 0)
             {
                 measurementToCompare.BuildMeasurementData();
@@ -581,8 +583,7 @@ namespace Ralsanex.FastReporter.CdPlug.Classes
                    measurementToCompare.MeasurementData[Resources.Identification]
                                        .GroupsList[Resources.LocationA]
                                        .Fields["Unit Serial Number"].Value
-                                       .ToString() &&
-                   measurementToCompare is CdXMeasurement;
+                                       .ToString();
         }
         #endregion
 

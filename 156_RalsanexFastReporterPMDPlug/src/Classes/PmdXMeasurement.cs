@@ -462,7 +462,9 @@ namespace Ralsanex.FastReporter.PMDPlug.Classes
         public bool Equals(IMeasurement measurementToCompare)
         {
             // The other measurement is built on demand so its Identification group can be read;
-            // the type check comes last, so both must expose the same group and field names.
+            // the type check comes first, so only PMDx measurements are built and indexed.
+            if (!(measurementToCompare is PmdXMeasurement))
+                return false;
             if (measurementToCompare.MeasurementData == null || measurementToCompare.MeasurementData.Count == 0)
                 measurementToCompare.BuildMeasurementData();
             return AcquisitionDateTime == measurementToCompare.AcquisitionDateTime && MeasurementData[Resources.Identification].GroupsList[Resources.LocationA].Fields["Unit Serial Number"].Value.ToString() == 
