@@ -32,8 +32,7 @@ namespace Ralsanex.FastReporter.PMDPlug.Classes
     {
         /// <summary>
         /// This list is shared by BuildPages and UpdateResultData and returned to the caller
-        /// directly. Only BuildPages and BuildPmdPages clear it; UpdateResultData adds to whatever
-        /// it already holds.
+        /// directly. BuildPages, BuildPmdPages and UpdateResultData each clear it before filling it.
         /// </summary>
         private readonly List<TabPage> pages = new List<TabPage>();
         private readonly RibbonTabPmd pmdRibbonTab = new RibbonTabPmd();
@@ -61,7 +60,7 @@ namespace Ralsanex.FastReporter.PMDPlug.Classes
 
             // The first measurement decides the page set for the whole list. CD gets no pages here
             // and any other type also gets none.
-            string type= measurements[0].MeasurementType;
+            string type= measurements.Count > 0 ? measurements[0].MeasurementType : null;
             switch (type)
             {
                 case "CD":
@@ -217,7 +216,7 @@ namespace Ralsanex.FastReporter.PMDPlug.Classes
         {
             IMeasurementWindowServices measurementWindow=ServiceRepository.FastReporterHaService.GetService<IMeasurementWindowServices>();
             IResultWindowServices services = ServiceRepository.FastReporterHaService.GetService<IResultWindowServices>();
-           
+            pages.Clear();
             
             if (measurementWindow.SelectedMeasurements.Count > 0)
             {
