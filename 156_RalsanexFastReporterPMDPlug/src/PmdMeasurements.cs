@@ -594,8 +594,7 @@ namespace Ralsanex.FastReporter.PMDPlug
         {
             var additionalInformationCollection = new FieldCollection();
             string comment = string.Empty;
-            // The check is on measure.Comment, but the value shown is the job comment, which may
-            // be null even when the check passes.
+            // The value shown is the job comment, the same one that UpdateComments writes.
             if (measure != null && measure.Comment != null)
             {
                 comment = measure.JobInformation?.Comment;
@@ -1322,7 +1321,8 @@ namespace Ralsanex.FastReporter.PMDPlug
             measurement.MeasurementData[CommonResources.Identification].GroupsList[CommonResources.AdditionalInformation]
                 .Fields["Comments"].Value = field.Value;
 
-            ((Measure) measurement.MeasurementReaderObject).Comment = (string) field.Value;
+            var measure = (Measure) measurement.MeasurementReaderObject;
+            (measure.JobInformation ?? (measure.JobInformation = new JobInformation())).Comment = (string) field.Value;
         }
 
         private static void UpdateOperatorB(IMeasurement measurement, Field field)
