@@ -110,11 +110,13 @@ namespace Ralsanex.FastReporter.PMDPlug
             // is with the literal "No", not with Resource.No.
             if (grdPmdStatistics.Rows[e.Row][7].ToString().Equals("No") && !grdPmdStatistics.IsCellSelected(e.Row, e.Col))
             {
-                Brush lightBack = new SolidBrush(ControlPaint.LightLight(Color.White));
-                e.Graphics.FillRectangle(lightBack, p.X, p.Y, rect.Width - 1, rect.Height - 1);
+                using (Brush lightBack = new SolidBrush(ControlPaint.LightLight(Color.White)))
+                {
+                    e.Graphics.FillRectangle(lightBack, p.X, p.Y, rect.Width - 1, rect.Height - 1);
+                }
                 int width = rect.Width / 2;
                 width -= (int)e.Graphics.MeasureString(e.Text, grdPmdStatistics.Font).Width / 2;
-                e.Graphics.DrawString(e.Text, this.Font, new SolidBrush(Color.Gray),(e.Col> 1) ? new Point(p.X + width - 1, p.Y) : new Point(p.X , p.Y));
+                e.Graphics.DrawString(e.Text, this.Font, Brushes.Gray,(e.Col> 1) ? new Point(p.X + width - 1, p.Y) : new Point(p.X , p.Y));
             }
             // The colour is applied only when the column name and the index 2 both match and the
             // hidden verdict cell holds an integer. Statistics and separator rows leave that cell
@@ -438,11 +440,11 @@ point.Y));
             var dict = new Dictionary<string, List<IMeasurement>>(); //Filter the Measurement with the file name and FiberID
             foreach (var measurement in measurements)
             {
-                // The key is the file name plus the fibre id of measurements[0], so in effect
-                // measurements are grouped by file name alone. Each group keeps the order of its
+                // The key is the file name plus the measurement's own fibre id, so measurements
+                // are grouped by file and fibre. Each group keeps the order of its
                 // first appearance, and the order inside a group is kept too, so SelectMany below
                 // yields each file's measurements next to each other.
-                var filterKey = measurement.TestFile.FileName + measurements[0].MeasurementData[identification].GroupsList[fiberIdStr].Fields["Identifiers1"].DisplayValue;
+                var filterKey = measurement.TestFile.FileName + measurement.MeasurementData[identification].GroupsList[fiberIdStr].Fields["Identifiers1"].DisplayValue;
                 if (!dict.ContainsKey(filterKey))
                 {
                     var lstOfMeasurement = new List<IMeasurement>() { measurement };
@@ -458,11 +460,10 @@ point.Y));
                 foreach (var measurement in dict.SelectMany(keyValue => keyValue.Value))
                 {
       
-                    // A new group starts only when the file name changes. The fibre id on the
-                    // right always reads measurements[0], so it never differs from the stored
-                    // value. The row added below is an empty separator placed before the next
+                    // A new group starts when the file name or the fibre id changes.
+                    // The row added below is an empty separator placed before the next
                     // group's rows.
-                    if (!filename.Equals(measurement.TestFile.FileName) || !fiberId.Equals(measurements[0].MeasurementData[identification].GroupsList[fiberIdStr].Fields["Identifiers1"].DisplayValue))//The filename and FiberId changed so we detected a new measure
+                    if (!filename.Equals(measurement.TestFile.FileName) || !fiberId.Equals(measurement.MeasurementData[identification].GroupsList[fiberIdStr].Fields["Identifiers1"].DisplayValue))//The filename and FiberId changed so we detected a new measure
                     {
                         filename = measurement.TestFile.FileName;
                         // Statistics rows are written only when at least two measurements of the
@@ -473,7 +474,7 @@ point.Y));
                             AddStatData(pmdMeasureCollection, tempPmdStatisticsTbl, fiberId);
                         }
                         pmdMeasureCollection.Clear();
-                        fiberId = measurements[0].MeasurementData[identification].GroupsList[fiberIdStr].Fields["Identifiers1"].DisplayValue;
+                        fiberId = measurement.MeasurementData[identification].GroupsList[fiberIdStr].Fields["Identifiers1"].DisplayValue;
                         tempPmdStatisticsTbl.Rows.Add(tempPmdStatisticsTbl.NewRow());
                     }
 
@@ -776,7 +777,7 @@ point.Y));
             // GetColumnFormat and the drawing code depend on: 2 is delay, 3 is coefficient, 7 is
             // used-for-statistics, and 8 and 9 are the verdicts. The names must match the table's
             // columns for data binding.
-            string[] strColumns = { CdPmdFileProcessing.ResourceManager.GetString("FiberID"), Ralsanex.FastReporter.Common.Properties.Resources.FiberId, Resource.pmdDelayColumn, Resource.pmdCoefficientColumn, Resource.pmdDelay2ndOrderColumn, Resource.pmdCoefficient2ndOrderColumn, Resource.GaussianComplianceColumn, Resource.UsedForStatColumn, "VerdictPMDDelayFail", "VerdictPMDCoeffFail" };
+            string[] strColumns = { Ralsanex.FastReporter.Common.Properties.Resources.FiberId, CdPmdFileProcessing.ResourceManager.GetString("TestDateTime"), Resource.pmdDelayColumn, Resource.pmdCoefficientColumn, Resource.pmdDelay2ndOrderColumn, Resource.pmdCoefficient2ndOrderColumn, Resource.GaussianComplianceColumn, Resource.UsedForStatColumn, "VerdictPMDDelayFail", "VerdictPMDCoeffFail" };
             for (int i = 0; i < strColumns.Length; i++)
             {
                 C1.Win.C1FlexGrid.Column column = grdPmdStatistics.Cols.Add();
