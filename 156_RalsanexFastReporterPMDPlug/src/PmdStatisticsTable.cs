@@ -4,6 +4,7 @@ using Ralsanex.Kernos.Optical;
 using Ralsanex.Kernos.Optical.GenericSignalProcessing;
 using System;
 using System.Data;
+using System.Globalization;
 
 namespace Ralsanex.FastReporter.PMDPlug
     {
@@ -175,23 +176,23 @@ namespace Ralsanex.FastReporter.PMDPlug
                 var resultsGroup = pmdMeasurements.MeasurementData[ Properties.Resource.Summary ].GroupsList[ Properties.Resource.Results ];
 
                 double pmdValue;
-                // TryParse leaves the value at 0 when the display text is not a number, so the
-                // verdict is then computed against 0.
-                Double.TryParse(resultsGroup.Fields["PMD value"].DisplayValue, out pmdValue);
+                // When the display text is not a number, the verdict is reported as not
+                // available.
+                bool pmdParsed = Double.TryParse(resultsGroup.Fields["PMD value"].DisplayValue, out pmdValue);
 
                 double coeffValue;
-                Double.TryParse(resultsGroup.Fields["PMD coefficient"].DisplayValue, out coeffValue);
+                bool coeffParsed = Double.TryParse(resultsGroup.Fields["PMD coefficient"].DisplayValue, out coeffValue);
 
                 // With no matching threshold item the verdict falls back to NotAvailable through
                 // CheckThreshold.
-                pmdStatisticsDataRow["VerdictPMDDelayFail"] = this.CheckThreshold(pmdDelayColumn.ThresholdItems[Properties.Resource.pmd] , pmdValue);
+                pmdStatisticsDataRow["VerdictPMDDelayFail"] = pmdParsed ? this.CheckThreshold(pmdDelayColumn.ThresholdItems[Properties.Resource.pmd] , pmdValue) : Verdict.Unknown;
 
                 FillPmdStatisticsPmdCoefficientColumn( pmdMeasurements, pmdStatisticsDataRow );
 
                 var pmdCoefficientColumn = (ResultDataColumn)pmdStatisticsData.Columns[ Properties.Resource.pmdCoefficientColumn ];
                 // The coefficient verdict uses the display-text value parsed above, not the raw
                 // field value.
-                pmdStatisticsDataRow["VerdictPMDCoeffFail"] = this.CheckThreshold(pmdCoefficientColumn.ThresholdItems[Properties.Resource.pmdCoefficient], coeffValue);
+                pmdStatisticsDataRow["VerdictPMDCoeffFail"] = coeffParsed ? this.CheckThreshold(pmdCoefficientColumn.ThresholdItems[Properties.Resource.pmdCoefficient], coeffValue) : Verdict.Unknown;
 
                 FillPmdStatisticsPmdDelay2NdOrderColumn( pmdMeasurements, pmdStatisticsDataRow );
 
@@ -224,7 +225,7 @@ namespace Ralsanex.FastReporter.PMDPlug
                 {
                 // The factor is recomputed for each check; NaN and the -999.999 marker are both
                 // treated as no result.
-                if ( !Double.IsNaN( this.CalculatePmdGaussianCompliance( this.pmdMeasure ) ) && ( this.CalculatePmdGaussianCompliance( this.pmdMeasure ).ToString() != "-999.999" ) )
+                if ( !Double.IsNaN( this.CalculatePmdGaussianCompliance( this.pmdMeasure ) ) && ( this.CalculatePmdGaussianCompliance( this.pmdMeasure ).ToString( CultureInfo.InvariantCulture ) != "-999.999" ) )
                     {
                     // Formatted to the configured digits, e.g. 0.98765 with 3 digits becomes
                     // "0.988".
