@@ -298,11 +298,11 @@ namespace Ralsanex.FastReporter.PMDPlug
             else
                 unitToCoefficientDiffValue = CoefficientValue.DisplayValue + ";";
             // Entries are built in measurement order, and an identical "value unit;" text is added
-            // only once. Because the test is Contains, an entry that is a substring of one already
-            // present is also dropped.
+            // only once. The test matches from the start of an entry, so an entry that is only a
+            // tail of one already present is still added.
             if (finalString == string.Empty)
                 finalString = unitToCoefficientDiffValue;
-            else if (!finalString.Contains(unitToCoefficientDiffValue))
+            else if (!(" " + finalString).Contains(" " + unitToCoefficientDiffValue))
                 finalString = finalString + " " + unitToCoefficientDiffValue;
             return finalString;
         }
