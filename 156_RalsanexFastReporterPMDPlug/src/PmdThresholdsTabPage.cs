@@ -314,14 +314,14 @@ namespace Ralsanex.FastReporter.PMDPlug
                 return;
             }
 
-            // SelectedItem is read before the -1 check below, so an empty selection would throw
-            // here.
-            lastPredefinedThreshold = cboPredefinedThresholds.SelectedItem.ToString();
-            lastSelectedItem = cboPredefinedThresholds.SelectedItem.ToString();
+            // An empty selection has no SelectedItem, so it returns before SelectedItem is read.
             if (cboPredefinedThresholds.SelectedIndex == -1)
             {
                 return;
             }
+            lastPredefinedThreshold = cboPredefinedThresholds.SelectedItem.ToString() == Resources.Custom ? "Custom" :
+                cboPredefinedThresholds.SelectedItem.ToString() == Resources.None ? "None" : cboPredefinedThresholds.SelectedItem.ToString();
+            lastSelectedItem = cboPredefinedThresholds.SelectedItem.ToString();
             ProcessSelectedThresholdItem();
         }
 
@@ -542,9 +542,9 @@ namespace Ralsanex.FastReporter.PMDPlug
             foreach (var measurement in ServiceRepository.FastReporterHaService.GetService<IMeasurementWindowServices>().SelectedMeasurements)
             {
                 measurement.MeasurementThresholds[Resource.pmd] = selectedThresholdItems[Resource.pmd].Clone();
-                // Unlike pmd, the coefficient item is not cloned, so every selected measurement
-                // shares the one instance held in selectedThresholdItems.
-                measurement.MeasurementThresholds[Resource.pmdCoefficient] = selectedThresholdItems[Resource.pmdCoefficient];
+                // Like pmd, the coefficient item is cloned, so each selected measurement has its
+                // own instance.
+                measurement.MeasurementThresholds[Resource.pmdCoefficient] = selectedThresholdItems[Resource.pmdCoefficient].Clone();
                 UpdateMeasureThresholdData(measurement);
             }
         }

@@ -42,7 +42,7 @@ namespace Ralsanex.FastReporter.PMDPlug.Classes
         {
             /* Note:  singleEndedPmd will apply all requried data for export */
 
-            if (predefinedThresholdName == Resources.None && singleEndedPmd.Thresholds != null)
+            if ((predefinedThresholdName == "None" || predefinedThresholdName == Resources.None) && singleEndedPmd.Thresholds != null)
             {
                 singleEndedPmd.Thresholds.Name = ThresholdFiberType.None;
                 singleEndedPmd.Thresholds.PmdCoefficientMax = singleEndedPmd.Thresholds.PmdMax = null;
