@@ -75,6 +75,7 @@ namespace Ralsanex.FastReporter.PMDPlug.UI
             // Shown modally with the main form as owner, so the ribbon waits until the dialog
             // closes.
             pmdPropFrm.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
+            pmdPropFrm.Dispose();
         }
 
         internal void ShowHideOptions()
