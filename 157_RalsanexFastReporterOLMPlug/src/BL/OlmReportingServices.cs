@@ -24,10 +24,12 @@ namespace Ralsanex.FastReporter.OlmPlug.BL
     internal class OlmReportingServices : IReportingServices
     {
         /// <summary>
-        /// Created on first use and then reused, so it stays bound to the first DataSet passed in,
-        /// even when a later call passes a different one.
+        /// Created on first use and reused while the same DataSet is passed in; a different
+        /// DataSet gets a new instance.
         /// </summary>
         private OlmFipTables olmFipTables;
+
+        private DataSet olmFipTablesDataSet;
 
         public DataTable[] BuildReportDataBase(List<IMeasurement> measurements)
         {
@@ -50,9 +52,10 @@ namespace Ralsanex.FastReporter.OlmPlug.BL
             // general database builder is skipped.
             if (OlmFileProcessing.IsHasTables(tableList, typeof(FipTables)))
             {
-                if (olmFipTables == null)
+                if (olmFipTables == null || !ReferenceEquals(olmFipTablesDataSet, ds))
                 {
                     olmFipTables = new OlmFipTables(ds);
+                    olmFipTablesDataSet = ds;
                 }
                 olmFipTables.FillTables(tableList, selectedOlmMeasurements);
                 return;
