@@ -912,6 +912,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 OlmBidirectionalMeasurement olmBdrGenericMeasurement = element.MeasurementPair.PrimaryMeasurement as OlmBidirectionalMeasurement;
                 bdrLinkAnalysis = new BidirectionalLinkAnalysis(olmBdrGenericMeasurement);
+                linkAnalysis = null;
                 allowedChanges = bdrLinkAnalysis.GetAllowedLinkElementChanges(changeElement);
             }
 
@@ -1126,7 +1127,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             string formatterValue = string.Empty;
             if (this.elementSectionManagementModel.ElementPair.CurrentElements != null)
             {
-                formatterValue = OtdrFormatter.CurrentFormatter.FormatDistance(AddElementDecider.GetElementPositionToAdd(prevElement.MeasurementPair.PrimaryMeasurement, currentElement.OriginalLinkElement, TargetMeasurementUtility.TargetMeasurements), false);
+                formatterValue = OtdrFormatter.CurrentFormatter.FormatDistance(AddElementDecider.GetElementPositionToAdd(currentElement.MeasurementPair.PrimaryMeasurement, currentElement.OriginalLinkElement, TargetMeasurementUtility.TargetMeasurements), false);
             }
             else
             {
@@ -1602,13 +1603,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 IElement Element = null;
 
                 // The reverted cases check the past-end restriction on the before side rather than
-                // the after side. No reversal at all falls to the else branch. That else-if reads
-                // TargetMeasurements without the null check made just above it.
+                // the after side. No reversal at all falls to the else branch. That else-if also
+                // checks TargetMeasurements for null.
                 if (TargetMeasurementUtility.TargetMeasurements != null && TargetMeasurementUtility.TargetMeasurements.AllLinkElementReverted)
                 {
                     Element = this.elementSectionManagementModel.SelectionDetails.SelectedElementList[0];
                 }
-                else if (TargetMeasurementUtility.TargetMeasurements.BALinkElementReverted)
+                else if (TargetMeasurementUtility.TargetMeasurements != null && TargetMeasurementUtility.TargetMeasurements.BALinkElementReverted)
                 {
                     Element = this.elementSectionManagementModel.SelectionDetails.SelectedElementList.Find(m => m.MeasurementPair.PrimaryMeasureDetails.Direction == LinkViewData.LinkViewData.MeasureDirection.AB);
                 }
@@ -1659,13 +1660,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
                 if (!((linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink
                     || linkElement.Type == LinkElementType.OutOfRange)
-                    && allowedElementTypeAfterCollection.Count > 0)
+                    && allowedElementTypeAfterCollection.Count > 0 && allowAddElementAfter)
                 {
                     eventAddOptions.Add(Ralsanex.FastReporter.iOLM.Properties.Resources.AfterSelectedElement);
                 }
 
                 if (linkElement.Type != LinkElementType.OutOfRange
-                    && allowedElementTypeBeforeCollection.Count > 0)
+                    && allowedElementTypeBeforeCollection.Count > 0 && allowAddElementBefore)
                 {
                     eventAddOptions.Add(Ralsanex.FastReporter.iOLM.Properties.Resources.BeforeSelectedElement);
                 }
@@ -1673,9 +1674,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
             string[] eventAddOptionsValue = eventAddOptions.ToArray();
 
-            // No side is allowed, so the user is told and the form closes before any field is
-            // built.
-            if (eventAddOptionsValue.Length == 0)
+            // No side or no type is allowed, so the user is told and the form closes before any
+            // field is built.
+            if (eventAddOptionsValue.Length == 0 || comboListElements.Count == 0)
             {
                 MessageBox.Show(ServiceRepository.HaViewControllerService.MainForm,
                     Ralsanex.FastReporter.iOLM.Properties.Resources.Message_AdditionNotAllowed,
@@ -1707,7 +1708,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
              * Element type drop down list options will be of the specified type and its two by n slitter
              */
             OptionField changesField = new OptionField(comboListElements, "Type", Ralsanex.FastReporter.iOLM.Properties.Resources.Type);
-            // Indexing [0] throws when no type survives the filtering.
+            // At least one type survives here, as an empty list closes the form above.
             changesField.Value = comboListElements[0];
             subElementType = comboListElements[0];
             changesDetails.Add(changesField);
