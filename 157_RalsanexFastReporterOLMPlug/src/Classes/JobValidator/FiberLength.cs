@@ -42,7 +42,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
             base.Values.Add(base.DisplayValue);
 
             // A fibre length node without a "Tolerance" child throws here.
-            Tolerance = Kernos.Convert.ToUnit(Convert.ToDouble(node.SelectSingleNode("Tolerance").InnerText),
+            Tolerance = Kernos.Convert.ToUnit(Convert.ToDouble(node.SelectSingleNode("Tolerance").InnerText.UpdateToLocalize()),
                 Kernos.Unit.m, ServiceRepository.GetService<IApplicationSetting>().DistanceUnit).ToString(format);
         }
 
