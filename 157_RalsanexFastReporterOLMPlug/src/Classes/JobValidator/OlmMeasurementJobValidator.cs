@@ -169,7 +169,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
     /// <returns>Test file.</returns>
     public ITestFile SetReference()
     {
-      OpenFileDialog ofd = new OpenFileDialog();
+      using (OpenFileDialog ofd = new OpenFileDialog())
+      {
       ofd.Filter = Resources.OLMValidatorFileFilter;
 
       // With no remembered folder, the dialog starts in the iOLM subfolder of the user file path
@@ -227,6 +228,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
         {
           OlmProperties.CreateInstance().UseThresholdsFromFile = isUseThreshold;
         }
+      }
+
       }
 
       // Returns the current reference: the new file, the previous one if the load failed or the
