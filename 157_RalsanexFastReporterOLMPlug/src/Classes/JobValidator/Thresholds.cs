@@ -1553,10 +1553,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
                                         }
                                         else
                                         {
-                                            // The first entry stores the local list itself under
-                                            // the wavelength. Later entries for that wavelength
+                                            // The first entry stores a new list under the
+                                            // wavelength. Later entries for that wavelength
                                             // are appended to it.
-                                            this.CustomElementThresholdInfo.Add(wavelength, customElementThresholdInfoList);
+                                            this.CustomElementThresholdInfo.Add(wavelength, new List<CustomElementThresholdInfo> { customElementThresholdInformation });
                                         }
                                     }
                                 }
@@ -1578,22 +1578,22 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
             if (type == LinkElementType.Connector)
             {
                 var eltType = isConnectorLoss ? "NamedConnectorLoss" : "NamedReflectance";
-                modifiedThreshold = this.CustomElementThresholds.FirstOrDefault(x => x.Key.ToString() == this.SelectedFiberType).Value.FirstOrDefault(y => y.Key == thresholdItem.WaveLength.Value).Value.FirstOrDefault(a => a.Name == name && a.Type == type && a.ThresholdType == eltType);
+                modifiedThreshold = this.CustomElementThresholds.FirstOrDefault(x => x.Key.ToString() == this.SelectedFiberType).Value?.FirstOrDefault(y => y.Key == thresholdItem.WaveLength.Value).Value?.FirstOrDefault(a => a.Name == name && a.Type == type && a.ThresholdType == eltType);
             }
             else if (type == LinkElementType.Splice)
             {
                 // Splices have a loss entry only, so isConnectorLoss is not used here.
-                modifiedThreshold = this.CustomElementThresholds.FirstOrDefault(x => x.Key.ToString() == this.SelectedFiberType).Value.FirstOrDefault(y => y.Key == thresholdItem.WaveLength.Value).Value.FirstOrDefault(a => a.Name == name && a.Type == type);
+                modifiedThreshold = this.CustomElementThresholds.FirstOrDefault(x => x.Key.ToString() == this.SelectedFiberType).Value?.FirstOrDefault(y => y.Key == thresholdItem.WaveLength.Value).Value?.FirstOrDefault(a => a.Name == name && a.Type == type);
             }
             else if (type == LinkElementType.Coupler)
             {
                 var eltType = isConnectorLoss ? "NamedCouplerLoss" : "NamedCouplerReflectance";
-                modifiedThreshold = this.CustomElementThresholds.FirstOrDefault(x => x.Key.ToString() == this.SelectedFiberType).Value.FirstOrDefault(y => y.Key == thresholdItem.WaveLength.Value).Value.FirstOrDefault(a => a.Name == name && a.Type == type && a.ThresholdType == eltType);
+                modifiedThreshold = this.CustomElementThresholds.FirstOrDefault(x => x.Key.ToString() == this.SelectedFiberType).Value?.FirstOrDefault(y => y.Key == thresholdItem.WaveLength.Value).Value?.FirstOrDefault(a => a.Name == name && a.Type == type && a.ThresholdType == eltType);
             }
             else if (type == LinkElementType.Splitter)
             {
                 var eltType = isConnectorLoss ? "NamedSplitterLoss" : "NamedSplitterReflectance";
-                modifiedThreshold = this.CustomElementThresholds.FirstOrDefault(x => x.Key.ToString() == this.SelectedFiberType).Value.FirstOrDefault(y => y.Key == thresholdItem.WaveLength.Value).Value.FirstOrDefault(a => a.Name == name && a.Type == type && a.ThresholdType == eltType);
+                modifiedThreshold = this.CustomElementThresholds.FirstOrDefault(x => x.Key.ToString() == this.SelectedFiberType).Value?.FirstOrDefault(y => y.Key == thresholdItem.WaveLength.Value).Value?.FirstOrDefault(a => a.Name == name && a.Type == type && a.ThresholdType == eltType);
             }
 
             // When nothing matches, thresholdItem is left unchanged.
