@@ -375,10 +375,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
 
                     // The toggle button is shown only when there is at least one failed pair to
                     // list.
-                    if (errorTable.Rows.Count == 0)
-                    {
-                        btnToggleErrorDetails.Visible = false;
-                    }
+                    btnToggleErrorDetails.Visible = errorTable.Rows.Count > 0;
                 }
 
                 if (!isFtb)
@@ -543,11 +540,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
         /// </summary>
         private void InitLinkView()
         {
-            // Any earlier graph is cleared before it is replaced. Handlers are attached only to
-            // the new graph.
+            // Any earlier graph is cleared, detached and disposed before it is replaced. Handlers
+            // are attached only to the new graph.
             if (loopBackGraph != null)
             {
                 loopBackGraph.Clear();
+                loopBackGraph.LinkElementSelected -= this.LinkElementSelected;
+                loopBackGraph.FiberSectionSelected -= this.FiberSectionSelected;
+                loopBackGraph.Dispose();
             }
 
             loopBackGraph = new LoopBackGraph
