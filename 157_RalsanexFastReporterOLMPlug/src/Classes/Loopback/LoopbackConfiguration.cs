@@ -29,16 +29,19 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             objApplyConfig = new ApplyConfiguration();
             dataModel = plugDataModel;
             InitializeComponent();
+            // The grid is filled from SessionSettings, so a file chosen earlier in the session
+            // shows again when the panel is rebuilt.
+            InitConfigurationDialog();
             // When the stored value is true, this assignment raises CheckedChanged, so
-            // chkAppyConfig_CheckedChanged runs before InitConfigurationDialog builds the table.
+            // chkAppyConfig_CheckedChanged runs after InitConfigurationDialog builds the table.
             chkAppyConfig.Checked = plugDataModel.CommonData.AutoDocumentationData.ApplyThresholdsFromConfig;
             if (chkAppyConfig.Checked)
                 btnSelectAndApplyConfig.Enabled = true;
             else
+            {
                 btnSelectAndApplyConfig.Enabled = false;
-            // The grid is filled from SessionSettings, so a file chosen earlier in the session
-            // shows again when the panel is rebuilt.
-            InitConfigurationDialog();
+                EnableNextButton = true;
+            }
             configurationFilesGrid.OwnerDrawCell += configurationFilesGrid_OwnerDrawCell;
         }
 
@@ -216,7 +219,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                 // 16-pixel-wide image, x = 10 + 30 - 8 = 32.
                 e.Graphics.DrawImage(visualClueForTia, new Point(
                     e.Bounds.Left + e.Bounds.Width / 2 - visualClueForTia.Width/2, 
-                    e.Bounds.Top + e.Bounds.Height / 2 - visualClueForTia.Width/2));
+                    e.Bounds.Top + e.Bounds.Height / 2 - visualClueForTia.Height/2));
 
                 e.DrawCell(C1.Win.C1FlexGrid.DrawCellFlags.Border);
             }
