@@ -148,7 +148,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
 
             this.btnExport.Text = ServiceRepository.ResourceManager.GetString("Report");
 
-            ToolTip toolTip1 = new ToolTip();
+            if (this.components == null)
+            {
+                this.components = new Container();
+            }
+
+            ToolTip toolTip1 = new ToolTip(this.components);
             toolTip1.SetToolTip(this.btnSetTolerance, ServiceRepository.ResourceManager.GetString("SetTolerance"));
         }
 
@@ -229,7 +234,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
 
             summaryGrid.SetDataSource(this.plugDataModel.SummaryTable);
 
-            this.pnlSummary.Controls.Clear();
+            DisposeChildControls(this.pnlSummary);
             this.pnlSummary.Controls.Add(summaryGrid);
             summaryGrid.CreateStatusDataMap("Status");
         }
@@ -241,6 +246,16 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                 this.MinimumSize = new Size(500, 350);
                 this.Size = new Size(500, 350);
                 this.grbLoopfileCreationSummary.Location = new Point(5, 210);
+            }
+        }
+
+        private static void DisposeChildControls(Control panel)
+        {
+            Control[] children = panel.Controls.Cast<Control>().ToArray();
+            panel.Controls.Clear();
+            foreach (Control child in children)
+            {
+                child.Dispose();
             }
         }
         /// <summary>
@@ -332,15 +347,17 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                     }
                 }
 
-                // displaySummaryMeasurements is never cleared here, so entering the step again
-                // appends the same measurements twice unless Clear has run.
+                // displaySummaryMeasurements is emptied first, so entering the step again does
+                // not append the same measurements twice.
+                this.displaySummaryMeasurements.Clear();
                 measurementFiles.ForEach(file =>
                 {
                     this.displaySummaryMeasurements.AddRange(file.Measurements);
                 });
 
-                this.pnlFibers.Controls.Clear();
-                this.pnlSummary.Controls.Clear();
+                DisposeChildControls(this.pnlFibers);
+                this.loopBackGraph = null;
+                DisposeChildControls(this.pnlSummary);
 
                 // Without any summary measurements no graph is created and loopBackGraph stays
                 // null; the tolerance handler relies on the display list being empty in that case.
@@ -450,16 +467,22 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
 
 
         /// <summary>
-        /// The virtual-files flag is set only for this export and reset after it. If ExportReport
-        /// throws, the flag stays true.
+        /// The virtual-files flag is set only for this export and reset after it, even if
+        /// ExportReport throws.
         /// </summary>
         private void btnExport_Click(object sender, EventArgs e)
         {
             // Exports every summary measurement, including the files left out of the link view by
             // the limit.
             ServiceRepository.HaViewControllerService.IsVirtualFilesReport = true;
-            ServiceRepository.HaViewControllerService.ExportReport(summaryMeasurements);
-            ServiceRepository.HaViewControllerService.IsVirtualFilesReport = false;
+            try
+            {
+                ServiceRepository.HaViewControllerService.ExportReport(summaryMeasurements);
+            }
+            finally
+            {
+                ServiceRepository.HaViewControllerService.IsVirtualFilesReport = false;
+            }
         }
 
         private void btnSetTolerance_Click(object sender, EventArgs e)
