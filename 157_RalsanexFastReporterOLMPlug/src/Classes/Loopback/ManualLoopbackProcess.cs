@@ -116,6 +116,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                     ServiceRepository.HaViewControllerService.UpdateGraph(true);
                 }
 
+                loopbackForm.Dispose();
+
                 if (loopbackCreationSuccessful)
                 {
                     if (this.PlugSpecificData.SummaryFiles.Count > 0)
@@ -133,6 +135,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                         this.activityBar.IsCancelSupported = false;
                         this.activityBar.TopMost = false;
                         this.activityBar.ShowDialog(FastReporter.OLMPlug.ServiceRepository.HaViewControllerService.MainForm);
+                        this.activityBar.Shown -= this.activityBar_Shown;
+                        this.activityBar.Dispose();
                     }
                     else
                     {
