@@ -89,7 +89,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
       // The default is 5 metres and is converted to the display unit below. Apply is enabled
       // because the text changed but nothing has been saved yet.
       double defaultValue = 5;
+      object previousTag = this.txtTolerance.Tag;
       GetToleranceValue(defaultValue);
+      this.txtTolerance.Tag = previousTag;
       btnApply.Enabled = true;
     }
 
@@ -251,7 +253,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
       // The typed value is in the user's unit, but the project property is stored in metres, so it
       // is converted back before comparing or saving.
       transformedValue = Ralsanex.Kernos.Convert.ToUnit(newtolerance, userSelectedUnit, Unit.m);
-      int sigdigit = OlmFileProcessing.GetSigificantDigitForLinkLength(transformedValue);
+      int sigdigit = OlmFileProcessing.GetSigificantDigitForLinkLength(newtolerance);
       // An unchanged number is only reformatted. Nothing is saved and no listener is notified.
       if (newtolerance != prevtolerance)
       {
