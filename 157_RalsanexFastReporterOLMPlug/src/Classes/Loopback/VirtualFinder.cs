@@ -82,20 +82,21 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
       abMeasureTestFile.LoadRawData(true);
 
       IPartialLoad baMeasureTestFile = baIMeasure.TestFile as OlmFile;
-      baMeasureTestFile.LoadRawData(true);
 
       ITestFile bdrTestFile = null;
 
-      // Clones are taken so UndoLoopback changes only these copies and leaves the measurements
-      // held by the source files as they were.
-      OlmMeasurement abMeasurement = ((OlmMeasurement)abIMeasure.MeasurementReaderObject).Clone() as OlmMeasurement;
-      OlmMeasurement baMeasurement = ((OlmMeasurement)baIMeasure.MeasurementReaderObject).Clone() as OlmMeasurement;
-      LoopbackUtilities.UndoLoopback(abMeasurement);
-      LoopbackUtilities.UndoLoopback(baMeasurement);
-
-      BidirectionalAnalysis bdrAnalysis = new BidirectionalAnalysis();
       try
       {
+        baMeasureTestFile.LoadRawData(true);
+
+        // Clones are taken so UndoLoopback changes only these copies and leaves the measurements
+        // held by the source files as they were.
+        OlmMeasurement abMeasurement = ((OlmMeasurement)abIMeasure.MeasurementReaderObject).Clone() as OlmMeasurement;
+        OlmMeasurement baMeasurement = ((OlmMeasurement)baIMeasure.MeasurementReaderObject).Clone() as OlmMeasurement;
+        LoopbackUtilities.UndoLoopback(abMeasurement);
+        LoopbackUtilities.UndoLoopback(baMeasurement);
+
+        BidirectionalAnalysis bdrAnalysis = new BidirectionalAnalysis();
         bdrAnalysis.BuildBidirectionalMeasurement(abMeasurement, baMeasurement);
         if (bdrAnalysis.OlmBidirMeasurement != null)
         {
@@ -129,7 +130,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
         // The finally block always releases the raw data loaded above, whether or not the build
         // succeeded.
         abMeasureTestFile.RemoveRawData();
-        baMeasureTestFile.RemoveRawData();
+        baMeasureTestFile?.RemoveRawData();
         if (bdrTestFile is IPartialLoad testFile)
         {
           testFile.RemoveBdrData(false);
