@@ -123,7 +123,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 Ralsanex.Kernos.Optical.LocationsDirection originalDirection;
                 bool isDirectionChanged;
                 // This may force the direction to BToA while the analysis runs. The saved
-                // direction is put back only after the finally block, so the two steps must stay
+                // direction is put back in the finally block, so the two steps must stay
                 // paired.
                 VerifyDirectionForRevertedMeasurements(element, out originalDirection, out isDirectionChanged);
                 Element_And_Section_Table.ElementSectionManagementModel elementSectionManagementModel = Element_And_Section_Table.ElementSectionManagementModel.CreateInstance();
@@ -190,7 +190,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                 // skipped silently.
                                 if (elementSectionManagementModel.SelectionDetails.SelectedElementList.Count > 1)
                                 {
-                                    string fileName = string.Format(iOLM.Properties.Resources.Message_RawDataNotPresent_FileName, System.IO.Path.GetFileName(olmTestFile.FileName));
+                                    string fileName = olmTestFile != null ? string.Format(iOLM.Properties.Resources.Message_RawDataNotPresent_FileName, System.IO.Path.GetFileName(olmTestFile.FileName)) : iOLM.Properties.Resources.Message_RawDataNotPresent;
                                     Common.UI.Controls.MessageDialog messageDialog = new Common.UI.Controls.MessageDialog(System.Drawing.SystemIcons.Information, Application.ProductName, fileName, iOLM.Properties.Resources.Ok, new String[] { iOLM.Properties.Resources.Ok, iOLM.Properties.Resources.OkToAll });
                                     messageDialog.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
                                     if (messageDialog.SelectedButtonText.Equals(iOLM.Properties.Resources.OkToAll))
@@ -214,11 +214,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         {
                             PartialLoad.RemoveRawData(partialMeasurement);
                         }
-                    }
 
-                    if (isDirectionChanged)
-                    {
-                        originalMeasurement.TestMetadata.FiberInformation.LocationsDirection = originalDirection;
+                        if (isDirectionChanged)
+                        {
+                            originalMeasurement.TestMetadata.FiberInformation.LocationsDirection = originalDirection;
+                        }
                     }
                 }
             }
@@ -381,7 +381,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     {
                         if (elementSectionManagementModel.SelectionDetails.SelectedElementList.Count > 1)
                         {
-                            string fileName = string.Format(iOLM.Properties.Resources.Message_RawDataNotPresent_FileName, System.IO.Path.GetFileName(olmTestFile.FileName));
+                            string fileName = olmTestFile != null ? string.Format(iOLM.Properties.Resources.Message_RawDataNotPresent_FileName, System.IO.Path.GetFileName(olmTestFile.FileName)) : iOLM.Properties.Resources.Message_RawDataNotPresent;
                             Common.UI.Controls.MessageDialog messageDialog = new Common.UI.Controls.MessageDialog(System.Drawing.SystemIcons.Information, Application.ProductName, fileName, iOLM.Properties.Resources.Ok, new String[] { iOLM.Properties.Resources.Ok, iOLM.Properties.Resources.OkToAll });
                             messageDialog.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
                             if (messageDialog.SelectedButtonText.Equals(iOLM.Properties.Resources.OkToAll))
@@ -401,11 +401,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     {
                         PartialLoad.RemoveRawData(partialMeasurement);
                     }
-                }
 
-                if (isDirectionChanged)
-                {
-                    originalMeasurement.TestMetadata.FiberInformation.LocationsDirection = originalDirection;
+                    if (isDirectionChanged)
+                    {
+                        originalMeasurement.TestMetadata.FiberInformation.LocationsDirection = originalDirection;
+                    }
                 }
             }
         }
