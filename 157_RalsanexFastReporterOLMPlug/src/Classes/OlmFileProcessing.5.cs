@@ -498,6 +498,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         }
                     }
                 }
+                if (selectedElement == null)
+                    return;
                 TestLink.ElementList testlink = selectedElement.CableElementDetails.Node.Value;
 
                 foreach (IMeasurement measurement in ((IMeasurementSelectionService)ServiceRepository.MeasurementWindowServices).SelectedMeasurements)
