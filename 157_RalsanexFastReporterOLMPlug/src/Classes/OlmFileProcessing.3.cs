@@ -420,10 +420,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 foreach (var element in elementSectionManagementModel.SelectionDetails.SelectedElementList)
                 {
-                    // The previous status is passed back in on each call. The loop stops at the
-                    // first element that cannot be deleted, and in that case nothing in the
-                    // selection is deleted.
-                    deletionStatus = UI.OlmCommonViewContextMenu.GetOlmGraphInstance().DeleteMenuItemStatus(deletionStatus, element);
+                    // Each element is checked on its own. The loop stops at the first element that
+                    // cannot be deleted, and in that case nothing in the selection is deleted.
+                    deletionStatus = UI.OlmCommonViewContextMenu.GetOlmGraphInstance().DeleteMenuItemStatus(false, element);
                     if (!deletionStatus)
                         break;
                 }

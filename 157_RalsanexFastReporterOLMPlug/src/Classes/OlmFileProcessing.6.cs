@@ -305,7 +305,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // Stops at the first element that can be neither deleted nor hidden, so
                     // canDelete is true only when every selected element qualifies. An empty or
                     // null selection leaves it false.
-                    canDelete = DeleteMenuItemStatus(canDelete, element);
+                    canDelete = DeleteMenuItemStatus(false, element);
                     if (!canDelete)
                         break;
                 }
@@ -430,7 +430,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             }
             else
             {
-                do
+                while (elementNode != null)
                 {
                     index++;
                     if (elementNode.Value.Index == elementIndexToBeSelected)
@@ -439,7 +439,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         return elementList;
                     }
                     elementNode = elementNode.Next;
-                } while (elementNode != null);
+                }
             }
 
             // When no node matches the index, fall back to the head of a non-empty list. An empty
@@ -506,7 +506,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 // graph, target measurements and BALinkElementReverted.
                 if (olmGraph != null && TargetMeasurementUtility.TargetMeasurements != null && ((element.MeasurementPair.PrimaryMeasureDetails.Direction == LinkViewData.LinkViewData.MeasureDirection.BA)
                         && TargetMeasurementUtility.TargetMeasurements.BALinkElementReverted)
-                        || TargetMeasurementUtility.TargetMeasurements.AllLinkElementReverted
+                        || TargetMeasurementUtility.TargetMeasurements?.AllLinkElementReverted == true
                     )
                 {
                     // Mirrors the position among the visible sub-elements only. With 5 visible
@@ -668,10 +668,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // from call to call.
             if (result != Resources.OkToAll)
             {
-                MessageDialog dlgMessage = new MessageDialog(SystemIcons.Error, Application.ProductName, strErrorMessage,
-                                                             Resources.Ok, new string[] { Resources.Ok, Resources.OkToAll });
-                dlgMessage.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
-                result = dlgMessage.SelectedButtonText;
+                using (MessageDialog dlgMessage = new MessageDialog(SystemIcons.Error, Application.ProductName, strErrorMessage,
+                                                             Resources.Ok, new string[] { Resources.Ok, Resources.OkToAll }))
+                {
+                    dlgMessage.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
+                    result = dlgMessage.SelectedButtonText;
+                }
             }
             return result;
         }
