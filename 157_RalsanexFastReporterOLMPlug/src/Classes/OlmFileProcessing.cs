@@ -316,7 +316,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             double num1 = value; double num2 = num1;
             string str = num2.ToString();
-            int length = str.IndexOf('.');
+            int length = str.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator, StringComparison.Ordinal);
             if (length < 0)
             {
                 if (str.Length >= displayLength)
@@ -610,6 +610,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 SetFocusToGraph();
             }
+            frmChangeElement.Dispose();
         }
 
         private static void SetFocusToGraph()
