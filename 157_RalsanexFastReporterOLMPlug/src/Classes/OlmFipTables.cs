@@ -396,9 +396,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 else
                 {
                     newrow["Ior1550"]
-                        = OtdrFormatter.CurrentFormatter.FormatIor(otdrParameter.PhysicalFiberCharacteristics[0].Ior);
+                        = OtdrFormatter.CurrentFormatter.FormatIor(Double.NaN);
                     newrow["Backscatter1550"]
-                        = OtdrFormatter.CurrentFormatter.FormatRbs(otdrParameter.PhysicalFiberCharacteristics[0].Rbs, true);
+                        = OtdrFormatter.CurrentFormatter.FormatRbs(Double.NaN, true);
                 }
             }
             catch (Exception)
@@ -602,7 +602,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 }
                 else
                 {
-                    CustomPictureBox cpb = new CustomPictureBox(Resource.Pass_Glossy_32);
+                    CustomPictureBox cpb = new CustomPictureBox(Resources.Fail_Glossy_32);
                     failIcon = cpb.GetImage();
                     imagePassFail = failIcon;
                     cpb.Dispose();
