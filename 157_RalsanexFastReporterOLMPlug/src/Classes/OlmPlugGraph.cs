@@ -155,6 +155,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // null list does not stop the drawing.
                     if (olmMeasurementTraces != null && olmMeasurementTraces.Count == 0)
                     {
+                        if (measurement.TestFile is IPartialLoad loadedTestFile)
+                        {
+                            loadedTestFile.RemoveRawData();
+                        }
                         return null;
                     }
                 }
@@ -176,7 +180,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // collection below, since no raw data was loaded in that case.
             if (singlePulseTrace != null)
             {
-                return otdrGraphControl.GetChartImage();
+                Image singlePulseImage = otdrGraphControl.GetChartImage();
+                otdrGraphControl.Dispose();
+                return singlePulseImage;
             }
 
             // Raw data is dropped once the trace is drawn and before the image is taken.
@@ -190,7 +196,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             System.Runtime.GCSettings.LargeObjectHeapCompactionMode =
                     System.Runtime.GCLargeObjectHeapCompactionMode.CompactOnce;
             System.GC.Collect();
-            return otdrGraphControl.GetChartImage();
+            Image chartImage = otdrGraphControl.GetChartImage();
+            otdrGraphControl.Dispose();
+            return chartImage;
         }
     }
 }
