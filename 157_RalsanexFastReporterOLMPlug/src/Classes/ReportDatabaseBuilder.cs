@@ -1419,10 +1419,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         }
                         wavelengths += wavelength;
                     }
-                    // Trailing separators are trimmed after each parameter set. Results repeat per
-                    // set, so two sets with two results list four entries.
-                    wavelengths = wavelengths.TrimEnd(new char[] { ' ', ';' });
                 }
+                // Trailing separators are trimmed once after all parameter sets. Results repeat per
+                // set, so two sets with two results list four entries.
+                wavelengths = wavelengths.TrimEnd(new char[] { ' ', ';' });
             }
             else
             {
@@ -1849,6 +1849,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 }
                 imageBytes = stream.ToArray();
             }
+            reportImage.Dispose();
             return imageBytes;
         }
 
