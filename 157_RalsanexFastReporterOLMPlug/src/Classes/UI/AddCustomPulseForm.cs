@@ -124,7 +124,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
     {
       // An Auto first pulse disables and clears the extra traces, because only a fixed pulse can
       // have follow-up traces.
-      if (cmbPulseList.SelectedItem.ToString() == Resources.Auto)
+      if (cmbPulseList.SelectedItem?.ToString() == Resources.Auto)
       {
         chkBoxSecondTrace.Enabled = false;
         secondTracePulseList.Enabled = false;
@@ -260,8 +260,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
     string GeneratePulseData(double pulseValue, bool isTrue)
     {
       if (isTrue)
-        return BuildPulseDataForDisplay((pulseValue * Math.Pow(10, 9)).ToString(CultureInfo.CurrentCulture), " ", "ns");
-      return BuildPulseDataForDisplay((pulseValue * Math.Pow(10, 6)).ToString(CultureInfo.CurrentCulture), " ", "µs");
+        return BuildPulseDataForDisplay((pulseValue * Math.Pow(10, 9)).ToString(CultureInfo.InvariantCulture), " ", "ns");
+      return BuildPulseDataForDisplay((pulseValue * Math.Pow(10, 6)).ToString(CultureInfo.InvariantCulture), " ", "µs");
     }
     string BuildPulseDataForDisplay(params string[] args)
     {
@@ -394,7 +394,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
       var count = 0.0;
       // Only the number before the first space is parsed. If parsing fails, count is left at 0 by
       // TryParse.
-      if (double.TryParse(pulse.Split(" ".ToCharArray()[0]).ToArray()[0], out count))
+      if (double.TryParse(pulse.Split(" ".ToCharArray()[0]).ToArray()[0], NumberStyles.Float, CultureInfo.InvariantCulture, out count))
       {
         count = count / unit;
       }
