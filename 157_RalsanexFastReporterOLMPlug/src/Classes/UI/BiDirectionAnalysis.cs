@@ -113,18 +113,19 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 
             if (matchedFilePathList.Count > 0)
             {
-                var olmBidirectionalForm = new OlmBidirectionalCreationForm(matchedFilePathList);
-
-                // When the confirmation dialog is turned off in settings, creation runs
-                // immediately; otherwise it runs only on OK.
-                if (!Settings.Default.DisplayCreateBidirDialog)
+                using (var olmBidirectionalForm = new OlmBidirectionalCreationForm(matchedFilePathList))
                 {
-                    olmBidirectionalForm.DoBidirectionalCreation();
-                }
-                else
-                {
-                    if (olmBidirectionalForm.ShowDialog(ServiceRepository.HaViewControllerService.MainForm) == DialogResult.OK)
+                    // When the confirmation dialog is turned off in settings, creation runs
+                    // immediately; otherwise it runs only on OK.
+                    if (!Settings.Default.DisplayCreateBidirDialog)
+                    {
                         olmBidirectionalForm.DoBidirectionalCreation();
+                    }
+                    else
+                    {
+                        if (olmBidirectionalForm.ShowDialog(ServiceRepository.HaViewControllerService.MainForm) == DialogResult.OK)
+                            olmBidirectionalForm.DoBidirectionalCreation();
+                    }
                 }
             }
         }
