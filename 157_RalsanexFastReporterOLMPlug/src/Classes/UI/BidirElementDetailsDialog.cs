@@ -284,7 +284,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         private static DataRow AddRow(DataTable dt, Dictionary<string, string> reflectanceData, Dictionary<string, string> lossData, Dictionary<string, LinkViewData.Status> reflectanceDataStatus, Dictionary<string, LinkViewData.Status> lossDataStatus, string direction)
         {
             DataRow row = dt.NewRow();
-            row["Direction"] = direction;
+            row[Common.Properties.Resources.Direction] = direction;
             // Each helper fills only columns that exist, so wavelengths without a column are
             // skipped.
             row = AddDataRow(reflectanceData, dt, Resources.Reflectance, AddDataRow(lossData, dt, Common.Properties.Resources.Loss, row));
@@ -402,7 +402,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
             SizeF size = e.Graphics.MeasureString(e.Text, grdBidirElementDetails.Font);
             // Text is centered horizontally from its measured width and placed one pixel below the
             // top.
-            e.Graphics.DrawString(e.Text, Font, foreColor, new Point(position.X + (bounds.Width - (int)size.Width) / 2, position.Y + 1));
+            e.Graphics.DrawString(e.Text, grdBidirElementDetails.Font, foreColor, new Point(position.X + (bounds.Width - (int)size.Width) / 2, position.Y + 1));
             backColor.Dispose();
             foreColor.Dispose();
         }
