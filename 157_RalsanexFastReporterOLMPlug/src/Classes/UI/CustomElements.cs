@@ -389,8 +389,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 if (element.CustomElementDataCollection.Count == 0)
                 {
                     string path = CustomElementDataUtility.GetElementIcon(element.Type.ToString());
-                    CustomElementDataCollection data = CustomElementDataUtility.CustomElementsDataFromImage(Image.FromFile(path));
-                    element.CustomElementDataCollection = data;
+                    using (Image defaultIcon = Image.FromFile(path))
+                    {
+                        CustomElementDataCollection data = CustomElementDataUtility.CustomElementsDataFromImage(defaultIcon);
+                        element.CustomElementDataCollection = data;
+                    }
                 }
 
                 row[ICON_DATA] = element.CustomElementDataCollection;
@@ -1089,10 +1092,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                     }
                     else
                     {
-                        Image icon = Image.FromFile(path);
-                        CustomElementDataCollection data = CustomElementDataUtility.CustomElementsDataFromImage(icon);
+                        Image icon;
+                        CustomElementDataCollection data;
+                        using (Image original = Image.FromFile(path))
+                        {
+                            data = CustomElementDataUtility.CustomElementsDataFromImage(original);
+                            icon = CustomElementDataUtility.ResizeImage(original, 16, 16);
+                        }
                         c1FlexGrid1.SetData(e.Row, ICON_DATA, data);
-                        icon = CustomElementDataUtility.ResizeImage(icon, 16, 16);
                         c1FlexGrid1.SetCellImage(e.Row, e.Col, icon);
                         // An element still marked Added stays Added, so OK inserts it rather than
                         // searching the files for its old name.
@@ -1106,7 +1113,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 else
                 {
                     // New Mode
-                    if (jobValidatorCustomElement.Type != GetLinkElementType(c1FlexGrid1.Editor.Text))
+                    if (jobValidatorCustomElement != null && c1FlexGrid1.Editor != null && jobValidatorCustomElement.Type != GetLinkElementType(c1FlexGrid1.Editor.Text))
                     {
                         jobValidatorCustomElement.OldType = jobValidatorCustomElement.Type;
                         jobValidatorCustomElement.Type = GetLinkElementType(c1FlexGrid1.Editor.Text);
