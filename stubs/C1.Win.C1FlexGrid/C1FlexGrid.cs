@@ -1020,6 +1020,7 @@ namespace C1.Win.C1FlexGrid
 
         /// <summary>Raises BeforeDragColumn (the stand-in's columns are not dragged by the mouse).</summary>
         protected virtual void OnBeforeDragColumn(DragRowColEventArgs e) => BeforeDragColumn?.Invoke(this, e);
+        protected virtual void OnAfterDragColumn(DragRowColEventArgs e) => AfterDragColumn?.Invoke(this, e);
 
         /// <summary>Raises OwnerDrawCell; a derived grid may draw here instead.</summary>
         protected virtual void OnOwnerDrawCell(OwnerDrawCellEventArgs e) => OwnerDrawCell?.Invoke(this, e);

@@ -52,6 +52,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
         /// </summary>
         public EditableFeatureType EditableType { get; private set; } = EditableFeatureType.None;
 
+        private readonly Font referenceRowFont = new Font("TAHOMA", 8.25f, FontStyle.Regular);
+
         /// <summary>
         /// Private because the only instance is the static Grid field created at type load. Every
         /// base service is resolved from the service repositories at that moment.
@@ -399,7 +401,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
             }
 
             base.OnBeforeDragColumn(e);
-            // Saved after the base handler so the stored order reflects the drag.
+        }
+
+        protected override void OnAfterDragColumn(DragRowColEventArgs e)
+        {
+            base.OnAfterDragColumn(e);
+            // Saved after the drag completes so the stored order reflects the drag.
             SaveColumnOrder();
         }
 
@@ -774,8 +781,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
                 brush = SelectedCellDefaultBrush;
                 if (HasReferenceMeasurement && rowNumber == GrdFixedRow)
                 {
-                    // A new Font is created on every call for the reference row.
-                    font = new Font("TAHOMA", 8.25f, FontStyle.Regular); //FontFamily = Tahoma, FontSize = 8.25, FontStyle = Regular
+                    // One shared Font is used for the reference row.
+                    font = referenceRowFont; //FontFamily = Tahoma, FontSize = 8.25, FontStyle = Regular
                 }
             }
             else
@@ -783,7 +790,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
                 if (HasReferenceMeasurement && rowNumber == GrdFixedRow)
                 {
                     brush = FailBackgroundBrush;
-                    font = new Font("TAHOMA", 8.25f, FontStyle.Regular);
+                    font = referenceRowFont;
                 }
                 else
                 {
