@@ -82,6 +82,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
             this.GroupColumnMenuItem.Text = Resources.GroupDetails_MenuItem;
             this.GroupColumnMenuItem.Checked = Settings.Default.DisplayGroup;
             this.GroupColumnMenuItem.CheckOnClick = true;
+            this.GroupColumnMenuItem.Click += this.grid.ContextMenuItem_Click;
             this.PositionColumnMenuItem.Text = Resources.Position_MenuItem;
             this.PositionColumnMenuItem.Checked = Settings.Default.DisplayPosition;
             this.PositionColumnMenuItem.CheckOnClick = true;
