@@ -308,10 +308,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
         public override void UpdateTabPage(List<IMeasurement> measurements)
         {
             this.Update();
+            // Cleared before the rebuild so a failure in it leaves the tab flagged for another update.
+            this.IsUpdateRequired = false;
             this.InitTabPage();
             this.elementAndSectionGrid.DrawMode = DrawModeEnum.OwnerDraw;
-            // Cleared last so a failure earlier leaves the tab flagged for another update.
-            this.IsUpdateRequired = false;
         }
 
         private void InitTabPage()
@@ -327,6 +327,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
             catch (Exception ex)
             {
                 Debug.WriteLine("Error occured in InitTabPage" + ex);
+                this.IsUpdateRequired = true;
             }
 
             this.Refresh();
