@@ -67,6 +67,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 
         public bool ExportMultipleOlmFile(List<ITestFile> testFiles)
         {
+            filesToOpenForExport.Clear();
             MultiFileSaveAsDialog multiSaveAsDialog = new MultiFileSaveAsDialog(testFiles, true);
             if (multiSaveAsDialog.ShowDialog(OLMPlug.ServiceRepository.HaViewControllerService.MainForm) == DialogResult.OK)
             {
@@ -83,10 +84,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                     filesToOpenForExport.Clear();
                     isFailedExportOkToAll = false;
                     // The "OK to all" choice on a failed export is only offered when more than one
-                    // file is exported; a single file leaves the flag as it was.
+                    // file is exported; a single file clears the flag.
                     if (testFiles.Count > 1)
                     {
                         toShowFailedExportOkToAll = true;
+                    }
+                    else
+                    {
+                        toShowFailedExportOkToAll = false;
                     }
 
                     string dialogResult = string.Empty;
@@ -162,8 +167,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 }
             }
 
-            // This runs even when the dialog was cancelled or the folder check failed, so it
-            // depends on the list still holding entries from an earlier call.
+            // The list is emptied at the start of each call, so it only holds entries from
+            // this export.
             if (filesToOpenForExport.Count > 0)
             {
                 ExportTelemetryOperation(testFiles);
