@@ -297,9 +297,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 				}
 				catch (System.ComponentModel.Win32Exception)
 				{
+					throw;
 				}
 				catch (Exception)
 				{
+					throw;
 				}
 			}
 		}

@@ -233,8 +233,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         {
             if (tm != null)
             {
-                // Any failure while filling the view is swallowed. The view then stays as Clear
-                // left it, and the caller goes on to read MainElement anyway.
+                // Any failure while filling the view is passed on to the caller, which then does
+                // not go on to read MainElement.
                 try
                 {
                     LinkFiberView.Clear();
@@ -242,9 +242,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 }
                 catch (Win32Exception)
                 {
+                    throw;
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
 
             }
