@@ -76,6 +76,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         public OlmBidirectionalCreationForm()
         {
             InitializeComponent();
+            matchedFiles = new List<MatchedFilePair>();
             SetDefaultText();
             if (rdb_Identifier.Checked)
             {
@@ -914,6 +915,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         /// </summary>
         private void txtSuffix_Enter(object sender, EventArgs e)
         {
+            int.TryParse(this.txtSuffix.Text, out suffixCount);
             this.txtSuffix.Text = suffixCount.ToString();
         }
         /// <summary>
