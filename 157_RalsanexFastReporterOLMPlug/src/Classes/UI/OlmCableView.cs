@@ -862,6 +862,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         {
             if (disposing)
             {
+                UnregisterEvents();
                 if (components != null)
                 {
                     components.Dispose();
