@@ -469,8 +469,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 						MessageBoxButtons.OK, MessageBoxIcon.Information);
 					}
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					MessageBox.Show(ex.Message, Application.ProductName,
+					MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 		}
@@ -554,6 +556,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 							if (!currentElement.MeasurementPair.PrimaryMeasureDetails.Virtual)
 							{
 								AddElementStatus(currentElement, previousElement);
+								if (!AddElementMenuItem.Enabled)
+								{
+									return;
+								}
 							}
 							else
 							{
@@ -990,10 +996,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 							}
 						}
 
-						// Only the first element is checked for being virtual, but that check runs
-						// on every pass. Cable ends and link ends block both change type and
-						// properties.
-						if (elementSectionManagementModel.SelectionDetails.SelectedElementList[0].MeasurementPair.PrimaryMeasureDetails.Virtual || element.Type == LinkViewData.LinkViewData.ElementType.CableEnd || element.Type == LinkViewData.LinkViewData.ElementType.LinkEnd)
+						// Each element is checked for being virtual. Cable ends and link ends block
+						// both change type and properties.
+						if (element.MeasurementPair.PrimaryMeasureDetails.Virtual || element.Type == LinkViewData.LinkViewData.ElementType.CableEnd || element.Type == LinkViewData.LinkViewData.ElementType.LinkEnd)
 						{
 							change = false;
 							elementPropertyStatus = false;
@@ -1070,10 +1075,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 			{
 				foreach (var element in elementSectionManagementModel.SelectionDetails.SelectedElementList)
 				{
-					// canDelete is passed back in, so one deletable element never re-enables it
-					// after a failure. The loop stops at the first element that cannot be deleted
-					// or hidden.
-					canDelete = DeleteMenuItemStatus(canDelete, element);
+					// Each element is checked on its own. The loop stops at the first element that
+					// cannot be deleted or hidden.
+					canDelete = DeleteMenuItemStatus(false, element);
 					if (!canDelete)
 					{
 						break;
@@ -1374,16 +1378,16 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 
 				}
 			}
-			// Unlike SetLinkStartEndEnabled, this runs even with no selection. The ?. makes a null
-			// list compare unequal, but the check still reads element 0.
-			if (SetElementsAsBMenuItem.Enabled)
+			// Unlike SetLinkStartEndEnabled, this runs even with no selection. The range check
+			// runs only when the list holds at least one element.
+			if (SetElementsAsBMenuItem.Enabled && this.elementSectionManagementModel.SelectionDetails.SelectedElementList?.Count > 0)
 			{
 				if (this.elementSectionManagementModel.SelectionDetails.SelectedElementList?.Count != ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count)
 				{
 					this.GetLinkStartLinkEndCableViewOptionStatus();
 				}
 			}
-			if (SetElementsAsAMenuItem.Enabled)
+			if (SetElementsAsAMenuItem.Enabled && this.elementSectionManagementModel.SelectionDetails.SelectedElementList?.Count > 0)
 			{
 				if (this.elementSectionManagementModel.SelectionDetails.SelectedElementList?.Count != ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count)
 				{
@@ -1784,7 +1788,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 				}
 				ServiceRepository.HaViewControllerService.GraphContextMenu.Items.Add(ShowElementsBeforeAMenuItem);
 				ServiceRepository.HaViewControllerService.GraphContextMenu.Items.Add(ShowElementsAfterBMenuItem);
-				ServiceRepository.HaViewControllerService.GraphContextMenu.Items.Add(toolStripSeparator);
+				ServiceRepository.HaViewControllerService.GraphContextMenu.Items.Add(new ToolStripSeparator());
 				ServiceRepository.HaViewControllerService.GraphContextMenu.Items.Add(globalPassFail);
 			
 				this.DeleteMenuEnabled();
@@ -1867,7 +1871,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 				ShowElementsAfterBMenuItem.Checked = Settings.Default.ShowElementsAfterB;
 				ShowElementsAfterBMenuItem.CheckedChanged += new EventHandler(ShowElementsAfterBMenuItem_CheckedChanged);
 
-				ServiceRepository.HaViewControllerService.GraphContextMenu.Items.Add(toolStripSeparator);
+				ServiceRepository.HaViewControllerService.GraphContextMenu.Items.Add(new ToolStripSeparator());
 				ServiceRepository.HaViewControllerService.GraphContextMenu.Items.Add(globalPassFail);
 				this.ChangeTypeMenuEnabled();
 				OlmFileProcessing.DisableMenuItemsForVirtualBidir();
@@ -1890,8 +1894,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 					graph.UpdateLinkView(OlmBaseFileProcessing.SelectedOlmMeasurements);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, Application.ProductName,
+				MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -1912,8 +1918,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 					graph.UpdateLinkView(OlmBaseFileProcessing.SelectedOlmMeasurements);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, Application.ProductName,
+				MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 

@@ -521,9 +521,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
         }
 
         /// <summary>
-        /// The running result is passed into DeleteMenuItemStatus for each element, starting from
-        /// false. The loop stops at the first element that gives false. A null or empty selection
-        /// returns false.
+        /// Each element is checked on its own by DeleteMenuItemStatus, starting from false. The
+        /// loop stops at the first element that gives false. A null or empty selection returns
+        /// false.
         /// </summary>
         private static bool CanDeleteElement(ElementSectionManagementModel elementSectionManagementModel)
         {
@@ -534,7 +534,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             {
                 foreach (var element in elementSectionManagementModel.SelectionDetails.SelectedElementList)
                 {
-                    allowDeleted = OlmCommonViewContextMenu.GetOlmGraphInstance().DeleteMenuItemStatus(allowDeleted, element);
+                    allowDeleted = OlmCommonViewContextMenu.GetOlmGraphInstance().DeleteMenuItemStatus(false, element);
                     if (!allowDeleted)
                     {
                         break;
