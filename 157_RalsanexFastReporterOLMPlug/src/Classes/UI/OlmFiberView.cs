@@ -88,10 +88,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 
             Name = "OLMGraphCableFiberView";
 
-            // The context menu handlers are attached only by the first instance that is built.
+            // The context menu handlers are attached only when no live instance exists.
             // Later instances share the same global menu, so subscribing again would make each
             // open or close run more than once.
-            if (olmGraphObj == null && ServiceRepository.HaViewControllerService != null)
+            if ((olmGraphObj == null || olmGraphObj.IsDisposed) && ServiceRepository.HaViewControllerService != null)
             {
                 ServiceRepository.HaViewControllerService.GraphContextMenu.Opened += GraphContextMenu_Opened;
                 ServiceRepository.HaViewControllerService.GraphContextMenu.Closed += GraphContextMenu_Closed;
@@ -429,6 +429,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 while (elementNode != null);
 
                 // If no node matches, elementNode is null at this point.
+                if (elementNode == null)
+                {
+                    return;
+                }
                 LinkFiberView.SelectElementList(elementNode.Value);
                 var e = elementNode.Value[0] as IElement;
                 UpdateSelectedElementDetails(e);
@@ -503,6 +507,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && ServiceRepository.HaViewControllerService != null)
+            {
+                ServiceRepository.HaViewControllerService.GraphContextMenu.Opened -= GraphContextMenu_Opened;
+                ServiceRepository.HaViewControllerService.GraphContextMenu.Closed -= GraphContextMenu_Closed;
             }
             base.Dispose(disposing);
         }
