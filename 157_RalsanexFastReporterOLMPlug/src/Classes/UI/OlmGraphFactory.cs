@@ -16,6 +16,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
     {
         private static readonly OlmGraphFactory Factory = new OlmGraphFactory();
 
+        private IGraph currentGraph;
+
         private OlmGraphFactory()
         {
         }
@@ -31,7 +33,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         /// </summary>
         internal void ClearGraph()
         {
-            IGraph graph = GetGraph();
+            IGraph graph = currentGraph;
+            currentGraph = null;
 
             if (graph is OlmFiberView view)
             {
@@ -67,6 +70,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 case 1:
                     graph = OlmCableView.GetOlmGraphInstance();
                     break;
+            }
+
+            if (graph != null)
+            {
+                currentGraph = graph;
             }
 
             return graph;
