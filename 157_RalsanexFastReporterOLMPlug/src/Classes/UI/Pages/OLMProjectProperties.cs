@@ -384,9 +384,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
                     var wavelength = (double)e.ThresholdItemsCollection[0].WaveLength;
                     if (!currentThreshold.WavelengthDependentThresholds.ContainsKey(wavelength))
                     {
-                        // The same collection instance is stored for both OS1 and OS2, so an edit
-                        // made through one key shows under the other.
-                        currentThreshold.WavelengthDependentThresholds.Add(wavelength, e.ThresholdItemsCollection);
+                        // Each fiber type gets its own clones, so an edit made through one key
+                        // does not show under the other.
+                        var items = new ThresholdItemCollection();
+                        foreach (var item in e.ThresholdItemsCollection)
+                        {
+                            items.Add(item.Clone());
+                        }
+                        currentThreshold.WavelengthDependentThresholds.Add(wavelength, items);
                     }
                 }
             }
@@ -853,6 +858,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
 
             // Kept in meters, the unit ElementTolerance is compared in.
             originalToleranceValue = OlmProperties.CreateInstance().ElementTolerance;
+            originalEventMatchingMethodValue = iOlmProperties.ElementMatchingMethod;
+            originalEnableFtTxModeValue = iOlmProperties.EnableFtTxMode;
             txtTolerance.Tag = txtTolerance.Text = tolerance.ToString("F" + significantDigit);
         }
 
@@ -1199,8 +1206,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
         private void partialLoadFileActivationCount_TextChanged(object sender, EventArgs e)
         {
             // Enabled only for a non-empty count that differs from the current one; a number too
-            // large for an int makes ToInt32 throw.
-            btnApplyPartialLoad.Enabled = !(String.IsNullOrEmpty(partialLoadFileActivationCount.Text) || (System.Convert.ToInt32(partialLoadFileActivationCount.Text) == OlmPartialLoadSetting.PartialLoadActivationCount));
+            // large for an int keeps it disabled.
+            int count;
+            btnApplyPartialLoad.Enabled = int.TryParse(partialLoadFileActivationCount.Text, out count) && count != OlmPartialLoadSetting.PartialLoadActivationCount;
         }
 
         private void SetSmartTemplateSettings()
