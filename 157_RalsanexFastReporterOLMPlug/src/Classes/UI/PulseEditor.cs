@@ -179,9 +179,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 bool addRow = true;
                 for (int i = 1; i < this.c1FlexGrid1.Rows.Count; i++)
                 {
-                    // The match is on text: the stored cell, parsed and turned back into a string,
-                    // is compared with the newly formatted length.
-                    if (Convert.ToDouble(this.c1FlexGrid1[i, this.c1FlexGrid1.Cols[0].Name]).ToString() == this.GetMaxLength(customSorPulse.MaxLength))
+                    // The match is on text: the stored cell text is compared with the newly
+                    // formatted length.
+                    if (Convert.ToString(this.c1FlexGrid1[i, this.c1FlexGrid1.Cols[0].Name]) == this.GetMaxLength(customSorPulse.MaxLength))
                     {
                         this.c1FlexGrid1[i, 0] = this.GetMaxLength(customSorPulse.MaxLength);
                         string newPulseValue = this.GetPulseValue(customSorPulse.Pulse);
