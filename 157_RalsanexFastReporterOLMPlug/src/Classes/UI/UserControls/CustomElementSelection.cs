@@ -240,7 +240,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
                 int number;
                 // Any other text must be a plain number. Pasted text that does not parse is
                 // cleared here, so the empty-value message in AfterEdit handles it.
-                if (!int.TryParse(editor, out number))
+                if (editor != Resources.Any && !int.TryParse(editor, out number))
                 {
                     this.extendedGrid1.Editor.Text = string.Empty;
                 }
