@@ -68,7 +68,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
                     // the name is trimmed before matching against the custom elements. First/last
                     // connector entries and unbalanced loss entries can also carry that indent, so
                     // IsNotDefaultCustomThreshold keeps them out of the purge.
-                    if (!IsNotDefaultCustomThreshold(thrItem) && thrItem.DisplayName.StartsWith("   ", StringComparison.Ordinal) && OlmJobValidator.CustomElementCollection.All(w => w.Name != thrItem.DisplayName.Trim()))
+                    if (!IsNotDefaultCustomThreshold(thrItem) && thrItem.DisplayName.StartsWith("   ", StringComparison.Ordinal) && OlmJobValidator.CustomElementCollection?.All(w => w.Name != thrItem.DisplayName.Trim()) == true)
                     {
                         _ = thresholds.ElementThresholds.Remove(thrItem);
                         // Step back so the removal does not skip the next row.
@@ -83,7 +83,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
                         var thrItem = thresholds.CurrentOlmThresholds[key].ElementsThresholds[l];
                         // Same purge as above, applied to the stored thresholds of every fiber
                         // type so no fiber type keeps rows for deleted custom elements.
-                        if (!IsNotDefaultCustomThreshold(thrItem) && thrItem.DisplayName.StartsWith("   ", StringComparison.Ordinal) && OlmJobValidator.CustomElementCollection.All(w => w.Name != thrItem.DisplayName.Trim()))
+                        if (!IsNotDefaultCustomThreshold(thrItem) && thrItem.DisplayName.StartsWith("   ", StringComparison.Ordinal) && OlmJobValidator.CustomElementCollection?.All(w => w.Name != thrItem.DisplayName.Trim()) == true)
                         {
                             _ = thresholds.CurrentOlmThresholds[key].ElementsThresholds.Remove(thrItem);
                             // Step back so the removal does not skip the next row.
