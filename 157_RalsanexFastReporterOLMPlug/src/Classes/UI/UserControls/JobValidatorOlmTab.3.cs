@@ -555,10 +555,6 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
         {
             // Only a focused checkbox counts as a user edit, so changes made in code while loading
             // do not mark the job as modified.
-            if (chkThresholds.Focused)
-            {
-                OnFieldModified(new EventArgs());
-            }
             this.grdThreshold.EnableDisableControls(chkThresholds.Checked && chkThresholds.Enabled, !chkThresholds.Enabled);
             this.OlmJobValidator.Thresholds.ValidateThresholds = chkThresholds.Checked;
 
