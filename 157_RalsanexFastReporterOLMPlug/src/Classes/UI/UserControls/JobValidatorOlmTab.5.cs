@@ -139,7 +139,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             }
 
             // if there is no custom element the ComboBoxJobSelectedItem can be null.
-            if (string.IsNullOrEmpty(this.LinkDefinitionCustomElementField.ComboBoxJobSelectedItem.ToString()) || this.LinkDefinitionCustomElementField.ComboBoxJobSelectedItem.ToString() == Ralsanex.FastReporter.iOLM.Properties.Resources.NoCustomElement)
+            if (this.LinkDefinitionCustomElementField.ComboBoxJobSelectedItem == null || string.IsNullOrEmpty(this.LinkDefinitionCustomElementField.ComboBoxJobSelectedItem.ToString()) || this.LinkDefinitionCustomElementField.ComboBoxJobSelectedItem.ToString() == Ralsanex.FastReporter.iOLM.Properties.Resources.NoCustomElement)
             {
                 // With no custom element chosen, the value is shown as 0 and locked.
                 this.LinkDefinitionCustomElementValue.ComboBoxText = '0'.ToString();
@@ -544,9 +544,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             if (this.LinkDefinitionSplitterRatio1.Enabled)
             {
                 // Stage 1 set to None closes and clears both later stages, so the job never
-                // validates stage 2 or stage 3 without stage 1. This throws if there is no
-                // selection.
-                if (!this.LinkDefinitionSplitterRatio1.ComboBoxJobSelectedItem.Equals(Ralsanex.FastReporter.iOLM.Properties.Resources.None))
+                // validates stage 2 or stage 3 without stage 1. No selection is treated like
+                // None.
+                if (this.LinkDefinitionSplitterRatio1.ComboBoxJobSelectedItem != null && !this.LinkDefinitionSplitterRatio1.ComboBoxJobSelectedItem.Equals(Ralsanex.FastReporter.iOLM.Properties.Resources.None))
                 {
                     this.LinkDefinitionSplitterRatio2.Enabled = true;
                     this.OlmJobValidator.OlmLinkDefinition.SplitterParameter.SplitterRatioStage2.Validate = true;
