@@ -594,14 +594,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             foreach (var customElement in olmCustomElementList)
             {
                 // With setDefault, every listed element's thresholds are removed whatever its
-                // state. Per-fiber custom element thresholds are pruned by name for every listed
-                // element, deleted or not.
+                // state. Per-fiber custom element thresholds are pruned by name under the same
+                // condition.
                 if (customElement.CustomElementState == CustomElementState.Deleted || setDefault)
                 {
                     RemoveCustomElement(customElement.Name);
                 }
 
-                if (OlmJobValidator.Thresholds?.CustomElementThresholds != null)
+                if ((customElement.CustomElementState == CustomElementState.Deleted || setDefault) && OlmJobValidator.Thresholds?.CustomElementThresholds != null)
                 {
                     foreach (var fiberType in OlmJobValidator.Thresholds.CustomElementThresholds.SelectMany(item => item.Value))
                     {
