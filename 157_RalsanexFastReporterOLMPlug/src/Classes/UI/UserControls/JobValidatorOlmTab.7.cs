@@ -15,17 +15,16 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
 	internal partial class JobValidatorOlmTab : UserControl
 	{
 		/// <summary>
-		/// Strips every threshold whose name contains the element name, then removes half-pairs:
+		/// Strips every threshold whose name ends with ';' and the element name, then removes half-pairs:
 		/// loss and reflectance limits for couplers, splitters and unbalanced splitters survive
-		/// only together, so a lone partner left behind is dropped too. Matching uses Contains, so
-		/// an element whose name is a substring of another element's name also removes that
-		/// element's thresholds.
+		/// only together, so a lone partner left behind is dropped too. Matching uses the ';'
+		/// separated element-name suffix, so only this element's thresholds are removed.
 		/// </summary>
 		private void RemoveThresholdsForRemovedCustomElements(string customElementName, ThresholdItemCollection elementThresholds)
 		{
 			// ToList takes a snapshot so removing from the collection does not disturb the
 			// enumeration.
-			foreach (ThresholdItem thrshold in elementThresholds.ToList().FindAll((ThresholdItem item) => item.Name.Contains(customElementName)))
+			foreach (ThresholdItem thrshold in elementThresholds.ToList().FindAll((ThresholdItem item) => item.Name.EndsWith(";" + customElementName)))
 			{
 				elementThresholds.Remove(thrshold);
 			}
@@ -162,9 +161,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
 								GetCustomElementLossReflectanceGrid(thresholdCollection, thresholdItemRefl, wavelength, Resources.MAXIMUM_COUPLER_REFLECTANCE);
 								break;
 							case LinkElementType.UnbalancedSplitter:
-								// This passes the loss item, not thresholdItemRefl, unlike the
-								// coupler case above.
-								GetCustomElementLossReflectanceGrid(thresholdCollection, thresholdItem, wavelength, Resources.UnbalancedThresholdReflectance);
+								// This passes thresholdItemRefl, like the coupler case above.
+								GetCustomElementLossReflectanceGrid(thresholdCollection, thresholdItemRefl, wavelength, Resources.UnbalancedThresholdReflectance);
 								break;
 						}
 
