@@ -163,7 +163,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
                 // No reflectance row exists, so a default one is built with a NaN value and
                 // appended at the end of the collection.
                 ThresholdItem maximumSplitterReflectance = AppThresholdHelperClass.CreateInstance().GetMaxSplitterReflectance(thresholdItem.WaveLength.Value, double.NaN, false);
-                thresholdItem.ThresholdsTypeLoss = "Splitter Reflectance";
+                maximumSplitterReflectance.ThresholdsTypeLoss = "Splitter Reflectance";
                 thresholdCollection.Add(maximumSplitterReflectance);
             }
             else
