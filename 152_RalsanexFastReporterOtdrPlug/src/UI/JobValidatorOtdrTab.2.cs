@@ -104,6 +104,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     label2.Text = string.Format(Ralsanex.FastReporter.Otdr.Properties.Resource.SelectedWavelength, wavelengthSellected);
                 }
             }
+            wavelengthSelection.Dispose();
 
             // Defaults are reapplied only after a real change. The dependent fields, thresholds
             // and grid are refreshed in this order from the new wavelength list.

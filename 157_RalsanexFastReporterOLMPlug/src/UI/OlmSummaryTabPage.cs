@@ -1380,6 +1380,7 @@ namespace Ralsanex.FastReporter.OLMPlug.UI
         }
           UpdateTabPage(measurements);
       }
+      wavelengthDialog.Dispose();
     }
 
       private void DisplaySorPulseResetMessageOnWavelengthChange()

@@ -243,12 +243,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
 
                 // The dialog allows at most four wavelengths, will not delete every row, and does
                 // not allow removing the single-mode or multimode wavelengths.
-                JobValidatorSortedListDialog jobValidatorSortedListDialog = new JobValidatorSortedListDialog(Common.Properties.Resources.WavelengthSelection, alreadyAssignedWavelengthList, true, wavelengthsList, fixedWavelengths, false)
+                using (JobValidatorSortedListDialog jobValidatorSortedListDialog = new JobValidatorSortedListDialog(Common.Properties.Resources.WavelengthSelection, alreadyAssignedWavelengthList, true, wavelengthsList, fixedWavelengths, false)
                 {
                     MaxAllowedSelection = 4,
                     AllowDeletingAllRows = false,
                     AllowSingleModeMultiModeWavelengthDeletion = false
-                };
+                })
                 if (jobValidatorSortedListDialog.ShowDialog(this) == DialogResult.OK)
                 {
                     // The dialog's full wavelength list replaces the saved default wavelengths, so
@@ -292,10 +292,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
                         OlmJobValidator.SetDefaultTestSetting(false, true);
                         FillTestSettingPanel(OlmJobValidator);
 
-                        // Counts the occurrences of "850" or "1300" in the dialog's source list.
+                        // Counts the occurrences of "850" or "1300" in the selected wavelengths.
                         // Any match turns splitter validation off before the link definition panel
                         // is refilled.
-                        if ("850,1300".Split(',').Sum(item => wavelengthsList.Count(o => o == item)) > 0)
+                        if ("850,1300".Split(',').Sum(item => OlmJobValidator.WavelengthsList.Count(o => o.WavelengthValue == item)) > 0)
                         {
                             OlmJobValidator.OlmLinkDefinition.SplitterParameter.Validate = false;
                         }
