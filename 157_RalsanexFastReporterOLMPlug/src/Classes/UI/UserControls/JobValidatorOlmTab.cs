@@ -143,7 +143,6 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
                 DpiSetter.SetSizeAndLocation(btnWavelengthDefault);
                 DpiSetter.SetSizeAndLocation(tableLayoutPanel9);
                 DpiSetter.SetSizeAndLocation(LinkDefinitionCustomElementValue);
-                DpiSetter.SetSizeAndLocation(LinkDefinitioniCertCheckBox);
 
                 // Other Elements Panel
                 DpiSetter.SetSizeAndLocation(LinkDefinitioniCertCheckBox);
