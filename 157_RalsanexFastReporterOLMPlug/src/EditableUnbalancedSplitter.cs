@@ -88,22 +88,23 @@ namespace Ralsanex.FastReporter.OLMPlug {
 
             OlmTestConfigurationService configurationHelper = new OlmTestConfigurationService();
             try {
-                StreamReader fileReader = new StreamReader(targetFilePath);
-                // The first line is a header and is skipped without being checked.
-                fileReader.ReadLine();
-                // Parsing stops at the first bad line; its parser message is what the user sees.
-                while (!fileReader.EndOfStream & bIsSuccess) {
-                    string dataLine = fileReader.ReadLine();
-                    EditedUnbalancedSplitter editedUnbalancedSplitter = configurationHelper.ParseEditedUnbalancedSplitter(dataLine, out message);
-                    if (editedUnbalancedSplitter != null) {
-                        importedEditedUnbalancedSplitters.Add(editedUnbalancedSplitter);
-                    } else {
-                        // A null result means the line did not parse; the out message from the
-                        // parser already holds the reason.
-                        bIsSuccess = false;
+                using (StreamReader fileReader = new StreamReader(targetFilePath)) {
+                    // The first line is a header and is skipped without being checked.
+                    fileReader.ReadLine();
+                    // Parsing stops at the first bad line; its parser message is what the user sees.
+                    while (!fileReader.EndOfStream & bIsSuccess) {
+                        string dataLine = fileReader.ReadLine();
+                        EditedUnbalancedSplitter editedUnbalancedSplitter = configurationHelper.ParseEditedUnbalancedSplitter(dataLine, out message);
+                        if (editedUnbalancedSplitter != null) {
+                            importedEditedUnbalancedSplitters.Add(editedUnbalancedSplitter);
+                        } else {
+                            // A null result means the line did not parse; the out message from the
+                            // parser already holds the reason.
+                            bIsSuccess = false;
+                        }
                     }
+                    fileReader.Close();
                 }
-                fileReader.Close();
             } catch (Exception ex) {
                 bIsSuccess = false;
                 message = ex.Message;
@@ -149,7 +150,7 @@ namespace Ralsanex.FastReporter.OLMPlug {
         }
 
         internal static void ExportEditableUnbalancedSplitterCsv() {
-            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            using (SaveFileDialog saveFileDialog = new SaveFileDialog()) {
             saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             saveFileDialog.Filter = "CSV (*.csv)|*.csv";
             saveFileDialog.Title = Resources.Title_ExportCsv;
@@ -192,6 +193,7 @@ namespace Ralsanex.FastReporter.OLMPlug {
                                 Application.ProductName,
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);
+            }
             }
         }
     }
