@@ -256,14 +256,19 @@ namespace Ralsanex.FastReporter.OLMPlug
             yAxis.Caption = yAxisCaption;
             yAxis.AutoSize = true;
 
-            // Each call replaces both axis titles and the axis ranges, so after several traces the
-            // last one wins: its range, its captions and its colour on the left title. Earlier
-            // traces that fall outside that range are clipped.
+            // Each call replaces both axis titles and the bottom range, so after several traces the
+            // last one wins: its bottom range, its captions and its colour on the left title. The
+            // left range grows to cover every trace added so far.
             this.chtBase.Axes.Left.Title = yAxis;
             this.chtBase.Axes.Bottom.Title = xAxis;
             // Filled the Line in the chart.
             this.chtBase.Series.Add(measurementLine);
 
+            if (this.chtBase.Series.Count > 1)
+            {
+                yMin = Math.Min(yMin, this.chtBase.Axes.Left.Minimum);
+                yMax = Math.Max(yMax, this.chtBase.Axes.Left.Maximum);
+            }
             this.chtBase.Axes.Left.SetMinMax(yMin, yMax);
             this.chtBase.Axes.Bottom.SetMinMax(xMin, xMax);
             // This always returns true; a bad index throws rather than returning false.
