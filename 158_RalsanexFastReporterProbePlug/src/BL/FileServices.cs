@@ -449,9 +449,9 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
                         OpticalData opticalData = measurement.JobFileDetails.DataReaderObject as OpticalData;
                         if (opticalData != null)
                         {
-                            // Once one save fails, the short-circuit skips saving the remaining
-                            // measurements and the result stays false.
-                            success = success && FileOperations.SaveProbeFile(opticalData, ServiceRepository.FastReporterHaService, measurement.JobFileDetails.FilePath);
+                            // Every measurement is saved; once one save fails the result stays
+                            // false.
+                            success = FileOperations.SaveProbeFile(opticalData, ServiceRepository.FastReporterHaService, measurement.JobFileDetails.FilePath) && success;
                         }
                     }
                 }
@@ -579,16 +579,16 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
                         {
                             try
                             {
-                                FipFileOperations.SaveFip500File(measurement, fileName, true);
+                                // The file is marked unmodified only when the save succeeds.
+                                if (FipFileOperations.SaveFip500File(measurement, fileName, true))
+                                {
+                                    testFile.IsModified = false;
+                                }
                             }
                             catch (Exception ex)
                             {
                                 IoOperations.HandleIoException(ex, fileName, out message);
                             }
-
-                            // The file is marked unmodified even when the save threw, since the
-                            // exception is caught above.
-                            testFile.IsModified = false;
                         }
                         else
                         {
@@ -602,9 +602,11 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
                         // shown again.
                         if (!string.IsNullOrEmpty(message) && saveOptions.ErrorMessageText != Common.Properties.Resources.OkToAll)
                         {
-                            var messageDialog = new MessageDialog(SystemIcons.Warning, Application.ProductName, message, Common.Properties.Resources.Ok, new[] { Common.Properties.Resources.Ok, Common.Properties.Resources.OkToAll });
-                            messageDialog.ShowDialog(ServiceRepository.MainFormService);
-                            saveOptions.ErrorMessageText = messageDialog.SelectedButtonText;
+                            using (var messageDialog = new MessageDialog(SystemIcons.Warning, Application.ProductName, message, Common.Properties.Resources.Ok, new[] { Common.Properties.Resources.Ok, Common.Properties.Resources.OkToAll }))
+                            {
+                                messageDialog.ShowDialog(ServiceRepository.MainFormService);
+                                saveOptions.ErrorMessageText = messageDialog.SelectedButtonText;
+                            }
                         }
                     }
                 }
@@ -651,7 +653,10 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
             {
                 var success = FipFileOperations.SaveFip500File(measurement, fileName, true);
 
-                measurement.TestFile.IsModified = false;
+                if (success)
+                {
+                    measurement.TestFile.IsModified = false;
+                }
 
                 return success;
             }
