@@ -25,6 +25,7 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
     {
         private Classes.ReportClasses.BulidReportData reportData;
         private Classes.Report_Classes.BuildDuplicatedMeasurementReport duplicateMeasurementReport;
+        private DataSet reportDataSet;
 
         private IFastReporterServicesProvider FastReporterHaServiceProvider
         {
@@ -38,18 +39,19 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
 
         public void BuildReportDataBase(List<IMeasurement> list, DataSet ds, List<string> tableList)
         {
-            // The report builders are created once from the first DataSet and reused on later
-            // calls, even if a different DataSet is passed.
-            if (this.reportData == null)
+            // The report builders are created from the passed DataSet and reused on later
+            // calls only while the same DataSet is passed.
+            if (this.reportData == null || this.reportDataSet != ds)
             {
                 this.reportData = new Classes.ReportClasses.BulidReportData(ds);
             }
 
             this.reportData.FillTables(tableList, list);
 
-            if (this.duplicateMeasurementReport == null)
+            if (this.duplicateMeasurementReport == null || this.reportDataSet != ds)
             {
                 this.duplicateMeasurementReport = new BuildDuplicatedMeasurementReport(ds);
+                this.reportDataSet = ds;
             }
 
             this.duplicateMeasurementReport.FillTables(tableList, list);
