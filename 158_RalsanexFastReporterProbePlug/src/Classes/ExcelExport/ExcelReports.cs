@@ -364,11 +364,11 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ExcelExport
         /// <param name="p"></param>
         private void FillThresholdInfo(Dictionary<string, string> dictionary, DataTable dt, bool p)
         {
-            // Any exception stops threshold filling for all remaining measurements, and rows
+            // An exception stops threshold filling for the current measurement only, and rows
             // already added stay in the table. The parameter p is not read.
-            try
+            foreach (IMeasurement measurement in selectedMeasurements)
             {
-                foreach (IMeasurement measurement in selectedMeasurements)
+                try
                 {
                     if (measurement.MeasurementReaderObject is CmaxV2Measure)
                     {
@@ -386,10 +386,10 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ExcelExport
                         FillThresholdInfoForCmaxV2MultiMeasure3(dictionary, dt, measurement);
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine("Problem in threshold filling.  " + ex.Message);
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Problem in threshold filling.  " + ex.Message);
+                }
             }
         }
 
@@ -603,11 +603,11 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ExcelExport
 
         private void FillResultInfo(Dictionary<string, string> fieldMapping, DataTable dt)
         {
-            // Any exception stops result filling for all remaining measurements, and rows already
+            // An exception stops result filling for the current measurement only, and rows already
             // added stay in the table.
-            try
+            foreach (IMeasurement measurement in selectedMeasurements)
             {
-                foreach (IMeasurement measurement in selectedMeasurements)
+                try
                 {
                     if (measurement.MeasurementReaderObject is CmaxV2Measure)
                     {
@@ -622,10 +622,10 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ExcelExport
                         FillresultInfoForCmaxV2MultiMeasure3(fieldMapping, dt, measurement);
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine("Problem in result filling.  " + ex.Message);
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Problem in result filling.  " + ex.Message);
+                }
             }
         }
         /// <summary>
@@ -1346,7 +1346,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ExcelExport
             string captureImageData = fipMeasurement.ResultImage;
             // With exactly one fiber, that fiber's images are used in place of the
             // measurement-level ones.
-            if (fipMeasurement.Fibers.Length == 1)
+            if (fipMeasurement.Fibers?.Length == 1)
             {
                 resultImage = fipMeasurement.Fibers[0]?.CaptureImage;
                 captureImageData = fipMeasurement.Fibers[0]?.ResultImage;
@@ -1356,7 +1356,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ExcelExport
                 captureImage = FipImageManagement.GetImage(resultImage, captureImageData, false, count);
             }
 
-            if (dt.Columns.Contains("GraphOverlayImage"))
+            if (dt.Columns.Contains("GraphOverlayImage") || dt.Columns.Contains("GraphOverlayImageAtoB") || dt.Columns.Contains("GraphOverlayImageBtoA"))
             {
                 ovelayImage = FipImageManagement.GetImage(resultImage, captureImageData, true, count);
             }
@@ -1371,9 +1371,9 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ExcelExport
         /// <param name="dt"></param>
         private void FillSummaryData(Dictionary<string, string> fieldMapping, DataTable dt)
         {
-            try
+            foreach (IMeasurement measurement in selectedMeasurements)
             {
-                foreach (IMeasurement measurement in selectedMeasurements)
+                try
                 {
                     // For non-probe measurements, an empty setup supplies the configuration name.
                     // Fip500 rows take their name from the test configuration instead.
@@ -1392,9 +1392,10 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ExcelExport
                     FillUniqueId(dt, measurement, dr);
                     dt.Rows.Add(dr);
                 }
-            }
-            catch (Exception)
-            {
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Problem in summary filling.  " + ex.Message);
+                }
             }
         }
 
@@ -1608,9 +1609,9 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ExcelExport
                 if (row.Length == 0)
                     continue;
                 DataRow dr = row[0];
-                // An empty configuration name is passed, so a partner's ConfigurationName cell is
-                // overwritten with an empty string.
-                GetSummaryData(fieldMapping, measurement, dr, string.Empty);
+                // The surviving row's configuration name is passed, so its ConfigurationName cell
+                // keeps its value.
+                GetSummaryData(fieldMapping, measurement, dr, dt.Columns.Contains("ConfigurationName") ? Convert.ToString(dr["ConfigurationName"]) : string.Empty);
             }
         }
 
