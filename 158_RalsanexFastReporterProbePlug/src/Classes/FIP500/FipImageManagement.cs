@@ -102,8 +102,10 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.FIP500
         {
             if (Path.GetExtension(capturedImagePath) == ".webp")
             {
-                WebP webPLoader = new WebP();
-                return webPLoader.Load(capturedImagePath);
+                using (WebP webPLoader = new WebP())
+                {
+                    return webPLoader.Load(capturedImagePath);
+                }
             }
 
             return Image.FromFile(capturedImagePath);
@@ -115,9 +117,10 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.FIP500
         /// </summary>
         private static Image AddOverlay(Image capturedImage, string overlayImagePath, bool displayOverlay, bool showCapturedInAbsenceOfOverlay)
         {
+            Bitmap capturedBitmap = null;
             try
             {
-                var capturedBitmap = new Bitmap(capturedImage.Width, capturedImage.Height);
+                capturedBitmap = new Bitmap(capturedImage.Width, capturedImage.Height);
                 using (Graphics graphics = Graphics.FromImage(capturedBitmap))
                 {
                     graphics.DrawImage(capturedImage, 0, 0);
@@ -137,11 +140,18 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.FIP500
                     }
                     else
                     {
+                        graphics.Dispose();
+                        capturedBitmap.Dispose();
                         return null;
                     }
 
                     return capturedBitmap;
                 }
+            }
+            catch
+            {
+                capturedBitmap?.Dispose();
+                throw;
             }
             finally
             {
