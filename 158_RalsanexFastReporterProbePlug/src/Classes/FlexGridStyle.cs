@@ -60,7 +60,7 @@ internal class FlexGridStyle
             grpStyle.Border.Color = DrawingColor.Black;
             grpStyle.TextAlign = TextAlignEnum.CenterCenter;
             grpStyle.Trimming = DrawingStringTrimming.Character;
-            grpStyle.Border.Direction = BorderDirEnum.Vertical;
+            grpStyle.Border.Direction = BorderDirEnum.Both;
         }
         return grpStyle;
     }
