@@ -159,6 +159,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.JobValidator
                     this.viewControllerServices.JobValidatorSuperTab.UpdateTab(true);
                 }
             }
+            fileDialog.Dispose();
             return this.testFile;
         }
 
