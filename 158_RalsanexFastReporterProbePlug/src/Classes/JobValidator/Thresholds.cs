@@ -128,12 +128,12 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.JobValidator
 
                         // Infinity is written as the "∞" sign so the reader can map it back; the
                         // reader checks for exactly this text.
-                        defectMaximumSize.InnerText = double.IsPositiveInfinity(criterion.MaximumSize) ? "∞" : criterion.MaximumSize.ToString();
+                        defectMaximumSize.InnerText = double.IsPositiveInfinity(criterion.MaximumSize) ? "∞" : XmlConvert.ToString(criterion.MaximumSize);
 
                         XmlElement defectMinimumSize = fipDoc.CreateElement("MinimumSize");
                         defect.AppendChild(defectMinimumSize);
 
-                        defectMinimumSize.InnerText = criterion.MinimumSize.ToString();
+                        defectMinimumSize.InnerText = XmlConvert.ToString(criterion.MinimumSize);
 
                         XmlElement defectToleranceCount = fipDoc.CreateElement("ToleranceCount");
                         defect.AppendChild(defectToleranceCount);
@@ -152,12 +152,12 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.JobValidator
                         XmlElement scratchMaximumSize = fipDoc.CreateElement("MaximumSize");
                         scratch.AppendChild(scratchMaximumSize);
 
-                        scratchMaximumSize.InnerText = double.IsPositiveInfinity(criterion.MaximumSize) ? "∞" : criterion.MaximumSize.ToString();
+                        scratchMaximumSize.InnerText = double.IsPositiveInfinity(criterion.MaximumSize) ? "∞" : XmlConvert.ToString(criterion.MaximumSize);
 
                         XmlElement scratchMinimumSize = fipDoc.CreateElement("MinimumSize");
                         scratch.AppendChild(scratchMinimumSize);
 
-                        scratchMinimumSize.InnerText = criterion.MinimumSize.ToString();
+                        scratchMinimumSize.InnerText = XmlConvert.ToString(criterion.MinimumSize);
 
                         XmlElement scratchToleranceCount = fipDoc.CreateElement("ToleranceCount");
                         scratch.AppendChild(scratchToleranceCount);
