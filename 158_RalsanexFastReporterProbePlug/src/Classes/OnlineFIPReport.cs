@@ -185,11 +185,17 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                     // The output path keeps the input file's name inside the target folder.
                     MhtmlReportFactory reportBuilder = new(new Ralsanex.Report.Module.Fip.FipMetadata(GetMxpFipMetadata().AsDictionary()), fipSettings, System.IO.Path.Combine(filePath, System.IO.Path.GetFileName(testFile.FileName)));
 
-                    // SaveFile can change the thread culture; it is put back afterwards, but not
+                    // SaveFile can change the thread culture; it is put back afterwards, even
                     // if SaveFile throws.
                     var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-                    reportBuilder.SaveFile(opticalData);
-                    System.Threading.Thread.CurrentThread.CurrentCulture = culture.Clone() as System.Globalization.CultureInfo;
+                    try
+                    {
+                        reportBuilder.SaveFile(opticalData);
+                    }
+                    finally
+                    {
+                        System.Threading.Thread.CurrentThread.CurrentCulture = culture.Clone() as System.Globalization.CultureInfo;
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -241,6 +247,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                         isMpoFormat = opticalData.Measures[0] is CmaxV2MultiMeasures3Images;
                     }
 
+                    SetConnectorAndTypeInfo(opticalData);
                     fipSettings.MpoReport = isMpoFormat;
                     FipFileBuilder fipFileBuilder = new(opticalData, GetMxpFipMetadata().AsDictionary());
                     ArtifactsProvider artifacts = GetArtifacts(fipFileBuilder);
@@ -294,8 +301,14 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             MhtmlReportFactory reportBuilder = new(new Ralsanex.Report.Module.Fip.FipMetadata(GetMxpFipMetadata().AsDictionary()), fipSettings, filePath);
 
             var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            reportBuilder.SaveFile(opticalData);
-            System.Threading.Thread.CurrentThread.CurrentCulture = culture.Clone() as System.Globalization.CultureInfo;
+            try
+            {
+                reportBuilder.SaveFile(opticalData);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture.Clone() as System.Globalization.CultureInfo;
+            }
         }
     }
 }
