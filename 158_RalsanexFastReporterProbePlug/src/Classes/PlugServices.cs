@@ -157,12 +157,10 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                             // the results and duplicate check are keyed by that name rather than
                             // the job file name.
                             fileName = measurement.JobFileDetails.TestIdentifierName;
-                            // This test reads file.FileType, which is always "JOB" in this branch,
-                            // so only measurements of type "FIP" get through;
-                            // AutoCorrectComplianceErrors tests the measurement type against both
-                            // "FIP" and "MF FIP" instead.
+                            // Only measurements of type "FIP" or "MF FIP" get through, as in
+                            // AutoCorrectComplianceErrors.
                             if (measurement.MeasurementType != "FIP" &&
-                                file.FileType != "MF FIP")
+                                measurement.MeasurementType != "MF FIP")
                                 continue;
                             var opticalData = measurement.JobFileDetails.DataReaderObject as OpticalData;
                             ValidateFile(olmDataList, results, probeCompliance, fileName, opticalData);
@@ -286,6 +284,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
 
         private static void ApplyConfigurationAfterAutoCorrect(OpticalData fileData, string fileName)
         {
+            if (fileData == null) return;
             foreach (var measure in fileData.Measures)
             {
                 // Only CmaxV2 measures with a named analysis setup whose ".cmax2cfg" file exists
