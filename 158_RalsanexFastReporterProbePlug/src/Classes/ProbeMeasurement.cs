@@ -101,6 +101,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             JobFileDetails = jobFileData;
             if (JobFileDetails != null)
             {
+                UpdateJobFileDetailsStatus(Status);
                 JobComments.GetTestFlowCommentFields(JobFileDetails, this);
                 string extensionDescription = String.Format("{0}(*.cmax2)|*.cmax2", Ralsanex.FastReporter.Probe.Properties.Resources.ProbeFiles);
                 JobFileDetails.SaveAsSupportedExtensions.Add(extensionDescription);
