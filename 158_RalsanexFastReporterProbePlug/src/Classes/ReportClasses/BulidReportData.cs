@@ -87,13 +87,15 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ReportClasses
                     FillProbeResult(proberesultTable, meas, fileId, measurementId, matchId);
                 }
 
-                // Exceptions in any step are swallowed, so a failure part way leaves the tables
-                // partly filled and the method still returns true.
+                // An exception in any step ends the fill, so a failure part way leaves the tables
+                // partly filled and the method returns false.
                 FillDummyIDsInOlmTables(tableList, measurementIdList);
 
             }
             catch (System.Exception)
             {
+                ClearResources();
+                return false;
             }
             ClearResources();
             return true;
@@ -428,9 +430,9 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ReportClasses
 
             newRow[ProbeMeasurementTable.FileId.ToString()] = fileId;
             newRow[ProbeMeasurementTable.MeasurementId.ToString()] = measureMentId;
-            newRow[ProbeMeasurementTable.Image.ToString()] = capturedImage;
+            newRow[ProbeMeasurementTable.Image.ToString()] = capturedImage == null ? null : new Bitmap(capturedImage);
             newRow["Direction"] = Ralsanex.FastReporter.Common.Utilities.GetDirectionString(meas.Direction);
-            newRow[ProbeMeasurementTable.Overlay.ToString()] = resultImage;
+            newRow[ProbeMeasurementTable.Overlay.ToString()] = resultImage == null ? null : new Bitmap(resultImage);
             newRow[ProbeMeasurementTable.ShowImage.ToString()] = ProbeFileProcessing.ProbePlugSetting.ShowOverlay;
             newRow[ProbeMeasurementTable.PassFailStatusIcon.ToString()] = GetPassFailStatus(meas);
             newRow[ProbeMeasurementTable.MeasurePassFailStatus.ToString()] = (int)meas.Status;
@@ -475,8 +477,8 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ReportClasses
             newRow[ProbeMeasurementTable.MatchId.ToString()] = matchId;
             probeMeasurementTable.Rows.Add(newRow);
 
-            // The images were already stored in the row above. Disposing them here relies on the
-            // row holding data that no longer needs the image objects.
+            // The row above holds copies of the images, so the original image objects are no
+            // longer needed and are disposed here.
             if (capturedImage != null)
             {
                 capturedImage.Dispose();
@@ -844,9 +846,9 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ReportClasses
                 {
                     if (measurment is ProbeMeasurement)
                     {
-                        if (meas.MeasurementReaderObject is CmaxV2Measure)
+                        if (measurment.MeasurementReaderObject is CmaxV2Measure)
                         {
-                            Ralsanex.Fip.Models.AnalysisSetup analysisSetup = (meas.MeasurementReaderObject as CmaxV2Measure).AnalysisSetup;
+                            Ralsanex.Fip.Models.AnalysisSetup analysisSetup = (measurment.MeasurementReaderObject as CmaxV2Measure).AnalysisSetup;
                             int passValue = -1;
                             // A measurement without an analysis setup counts as not passed.
                             if (analysisSetup == null)
@@ -864,12 +866,12 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ReportClasses
                         }
                         else
                         {
-                            CmaxV2MultiMeasures3Images measObj = meas.MeasurementReaderObject as CmaxV2MultiMeasures3Images;
+                            CmaxV2MultiMeasures3Images measObj = measurment.MeasurementReaderObject as CmaxV2MultiMeasures3Images;
                             if (measObj != null)
                             {
                                 if (measObj.FiberResults != null && measObj.FiberResults.Count > 0)
                                 {
-                                    int mpoIndex = ((ProbeMeasurement)meas).MpoMeasurementIndex;
+                                    int mpoIndex = ((ProbeMeasurement)measurment).MpoMeasurementIndex;
                                     if (measObj.FiberResults[mpoIndex].MFAnalysisResults != null)
                                     {
                                         bool pass = true;
