@@ -112,7 +112,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
 
             // Shown only when at least one file was left out. Cancel is also passed as the default
             // button text.
-            var dialogResult = new MessageDialog(SystemIcons.Question, Application.ProductName, Resources.Fip500InformationMessage,
+            using var dialogResult = new MessageDialog(SystemIcons.Question, Application.ProductName, Resources.Fip500InformationMessage,
                 Resources.Cancel, new[] { Resources.OK, Resources.Cancel });
             dialogResult.ShowDialog(ServiceRepository.GetService<IHaViewControllerServices>().MainForm);
 
