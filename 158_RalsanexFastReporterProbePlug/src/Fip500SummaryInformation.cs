@@ -217,16 +217,16 @@ namespace Ralsanex.FastReporter.ProbePlug
             summaryInfo.Add(GetTestParameterFields("CONFIGURATIONNAME", Resources.ConfigurationName, dutInformation?.TestConfiguration?.TestConfigName));
             // When the configuration is absent or has no connector, the connector, fiber and
             // polishing values are empty strings.
-            summaryInfo.Add(GetTestParameterFields("CONNECTORTYPE", Resources.ConnectorType, dutInformation?.TestConfiguration?.TestSetup.ExpectedConnector.Connectors.Length > 0
+            summaryInfo.Add(GetTestParameterFields("CONNECTORTYPE", Resources.ConnectorType, dutInformation?.TestConfiguration?.TestSetup?.ExpectedConnector?.Connectors?.Length > 0
                         ? GetConnectorTypeForFip500(dutInformation.TestConfiguration.TestSetup.ExpectedConnector.Connectors[0].ConnectorType)
                         : string.Empty));
-            summaryInfo.Add(GetTestParameterFields("FIBERTYPE", Resources.FiberType, dutInformation?.TestConfiguration?.TestSetup.ExpectedConnector.Connectors.Length > 0
+            summaryInfo.Add(GetTestParameterFields("FIBERTYPE", Resources.FiberType, dutInformation?.TestConfiguration?.TestSetup?.ExpectedConnector?.Connectors?.Length > 0
                         ? GetFiberTypeForFip500(dutInformation.TestConfiguration.TestSetup.ExpectedConnector.Connectors[0].FiberType)
                         : string.Empty));
-            summaryInfo.Add(GetTestParameterFields("POLISHINGTYPE", Resources.PolishingType, dutInformation?.TestConfiguration?.TestSetup.ExpectedConnector.Connectors.Length > 0
+            summaryInfo.Add(GetTestParameterFields("POLISHINGTYPE", Resources.PolishingType, dutInformation?.TestConfiguration?.TestSetup?.ExpectedConnector?.Connectors?.Length > 0
                         ? GetPolishingTypeForFip500(dutInformation.TestConfiguration.TestSetup.ExpectedConnector.Connectors[0].Polishing)
                         : string.Empty)); // Polishing Type
-            summaryInfo.Add(GetTestParameterFields("CLADDINGTYPE", Resources.CladdingDiameter, dutInformation?.TestConfiguration?.TestSetup.FormattedCladdingSize)); //CladdingSize
+            summaryInfo.Add(GetTestParameterFields("CLADDINGTYPE", Resources.CladdingDiameter, dutInformation?.TestConfiguration?.TestSetup?.FormattedCladdingSize)); //CladdingSize
             return summaryInfo;
         }
 

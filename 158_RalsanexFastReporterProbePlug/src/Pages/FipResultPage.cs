@@ -129,7 +129,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Pages
             // FipMeasurement, becomes null here and is then dereferenced inside All.
             bool isFerruleActive = measurements.Select(measurement => measurement.MeasurementReaderObject as Com.Dorlerex.Models.Core.OpticalMeasurement).
                 Select(dorlerexOpticalMeasurement => dorlerexOpticalMeasurement?.Measurement as Com.Dorlerex.Models.Fip.FipMeasurement).
-                All(mes => mes.TestConfiguration?.TestSetup.IsFerruleAnalysisActive == true);
+                All(mes => mes.TestConfiguration?.TestSetup?.IsFerruleAnalysisActive == true);
 
             ManageContextMenuAndColumns.IsFerruleActive = isFerruleActive;
 

@@ -31,7 +31,7 @@ namespace Ralsanex.FastReporter.Probe.FIP500.Result
                 noOfZones = fipMeasurement.TestConfiguration.ThresholdSets[0]?.Zones?.Length ?? 0;
             }
             // A missing TestConfiguration is treated as ferrule analysis being inactive.
-            var isFerruleActive = fipMeasurement.TestConfiguration?.TestSetup.IsFerruleAnalysisActive == true;
+            var isFerruleActive = fipMeasurement.TestConfiguration?.TestSetup?.IsFerruleAnalysisActive == true;
             if (fipMeasurement.Fibers.Length > 0)
             {
                 fiberResults.AddRange(fipMeasurement.Fibers.Select(fiber => FillFiberResult(fiber, noOfZones)));

@@ -47,7 +47,7 @@ namespace Ralsanex.FastReporter.Probe.FIP500.Thresholds
 
             // When active, the ferrule zone is always appended after the regular zones. It needs a
             // non-empty FerruleZones array.
-            if (fipMeasurement.TestConfiguration.TestSetup.IsFerruleAnalysisActive)
+            if (fipMeasurement.TestConfiguration.TestSetup?.IsFerruleAnalysisActive == true)
             {
                 var ferruleZoneThreshold = CreateFerruleZoneThreshold(thresholdSet.FerruleZones[0]);
                 thresholds.Add(ferruleZoneThreshold);
