@@ -116,6 +116,8 @@ namespace Ralsanex.FastReporter.ProbePlug.Pages
         public void UpdateTabPage(List<ContractLayer.IMeasurement> measurements)
         {
             FreezePainting = true;
+            try
+            {
             // The diameter lists are reset before the fill, because SetFip500ZoneDiameter only
             // ever adds to them.
             this.InitializeFipZoneDiameter();
@@ -148,7 +150,11 @@ namespace Ralsanex.FastReporter.ProbePlug.Pages
                 this.diagnostic = ProbeFileProcessing.GetDiagnostics(measurements[0]);
             }
 
-            FreezePainting = false;
+            }
+            finally
+            {
+                FreezePainting = false;
+            }
             this.grdProbeResultTable.Focus();
             IsUpdateRequired = false;
             // The selection is applied after painting is unfrozen, so the row chosen in other
@@ -929,11 +935,13 @@ namespace Ralsanex.FastReporter.ProbePlug.Pages
 
             foreach (var zone in ((ProbePlug.Classes.Fip500Measurement)fipMeasure).ZoneThresholds)
             {
-                if (zone.DefectsCriteria.Count > defectsMaxCount || zone.SurfaceDefectsAreaCriterion.Count > defectsMaxCount)
-                    defectsMaxCount = zone.DefectsCriteria.Count != 0 ? zone.DefectsCriteria.Count : zone.SurfaceDefectsAreaCriterion.Count;
+                var defectsCount = zone.DefectsCriteria.Count != 0 ? zone.DefectsCriteria.Count : zone.SurfaceDefectsAreaCriterion.Count;
+                if (defectsCount > defectsMaxCount)
+                    defectsMaxCount = defectsCount;
 
-                if (zone.ScratchesCriteria.Count > scratchesMaxCount || zone.SurfaceScratchesAreaCriterion.Count > scratchesMaxCount)
-                    scratchesMaxCount = zone.ScratchesCriteria.Count != 0 ? zone.ScratchesCriteria.Count : zone.SurfaceScratchesAreaCriterion.Count;
+                var scratchesCount = zone.ScratchesCriteria.Count != 0 ? zone.ScratchesCriteria.Count : zone.SurfaceScratchesAreaCriterion.Count;
+                if (scratchesCount > scratchesMaxCount)
+                    scratchesMaxCount = scratchesCount;
             }
 
             return scratchesMaxCount > defectsMaxCount ? scratchesMaxCount : defectsMaxCount;
@@ -1125,7 +1133,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Pages
             // highlighting is turned off.
             if (e.Row >= 4 && e.Col == COLUMN_FIBER_NUMBER && Convert.ToInt32(this.grdProbeResultTable.Rows[e.Row][e.Col]) == FiberSelectionSynchronizer.Instance.SelectedFiberNumber)
             {  //Highlight cell
-                e.Graphics.FillRectangle(new SolidBrush(Color.LightBlue), e.Bounds);
+                e.Graphics.FillRectangle(Brushes.LightBlue, e.Bounds);
             }
         }
 
@@ -1206,6 +1214,10 @@ namespace Ralsanex.FastReporter.ProbePlug.Pages
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                FiberSelectionSynchronizer.Instance.SelectedFiberNumberChanged -= this.OnSelectedFiberNumberChanged;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
