@@ -54,6 +54,9 @@ namespace Ralsanex.FastReporter.ProbePlug
         {
             container.Add(this);
             InitializeComponent();
+            InitializeContextMenu();
+            FipZoneProcessing.InitializeThresholdGrid(grdProbeThresholdTable, grdFixedRow, Font);
+            Name = "Thresholds";
         }
 
         #endregion
