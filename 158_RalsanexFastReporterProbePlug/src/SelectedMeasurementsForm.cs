@@ -163,6 +163,8 @@ namespace Ralsanex.FastReporter.ProbePlug
 
         private bool TrySetReferenceMeasurement(ITestFile refTestFile)
         {
+            if (index < 0)
+                return false;
             foreach (var measurement in refTestFile.Measurements)
             {
                 if (measurement.TestFile.FileName != Grd_MeasurementsList.Rows[index][1].ToString() ||
