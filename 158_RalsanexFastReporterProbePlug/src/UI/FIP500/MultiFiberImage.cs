@@ -37,6 +37,10 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.FIP500
 			// Redraw stays off while the child images are rebuilt so the panel repaints once.
 			// Every freeze must be matched by the release at the end.
 			FreezePainting = true;
+			foreach (Control control in pnlMain.Controls.Cast<Control>().ToArray())
+			{
+				control.Dispose();
+			}
 			pnlMain.Controls.Clear();
 			int left = 2;
 			int top = 2;
@@ -63,8 +67,11 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.FIP500
 			// actual count, so 2 fibers give width 2w + 8 + 4.
 			int rowCount = (pnlMain.Controls.Count + 4 - 1) / 4;
 			int columnCount = ((rowCount != 1) ? 4 : fibers.Length);
-			pnlMain.Width = pnlMain.Controls[0].Width * columnCount + (columnCount - 1) * 8 + 4;
-			pnlMain.Height = rowCount * (pnlMain.Controls[0].Height + 2) + 2;
+			if (pnlMain.Controls.Count > 0)
+			{
+				pnlMain.Width = pnlMain.Controls[0].Width * columnCount + (columnCount - 1) * 8 + 4;
+				pnlMain.Height = rowCount * (pnlMain.Controls[0].Height + 2) + 2;
+			}
 			// The highlight is set before painting resumes, so it shows in the same repaint.
 			SelectFiber();
 			FreezePainting = false;
@@ -83,6 +90,10 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.FIP500
 				{
 					fip500Image.ClearView();
 				}
+			}
+			foreach (Control control in pnlMain.Controls.Cast<Control>().ToArray())
+			{
+				control.Dispose();
 			}
 			pnlMain.Controls.Clear();
 		}
@@ -255,6 +266,10 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.FIP500
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				FiberSelectionSynchronizer.Instance.SelectedFiberNumberChanged -= SelectedFiberNumberChanged;
+			}
 			if (disposing && components != null)
 			{
 				components.Dispose();
