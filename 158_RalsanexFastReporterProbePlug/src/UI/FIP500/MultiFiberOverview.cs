@@ -78,7 +78,12 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.FIP500
 		public void ClearView()
 		{
 			pbOverviewImage.Image = null;
+			Control[] oldButtons = pnlButtons.Controls.Cast<Control>().ToArray();
 			pnlButtons.Controls.Clear();
+			foreach (Control oldButton in oldButtons)
+			{
+				oldButton.Dispose();
+			}
 			singleFiberImage.ClearView();
 			fibers = null;
 			imagesAvailable = false;
@@ -331,7 +336,10 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.FIP500
 			}
 			// The frame is drawn one pixel outside the button's bounds.
 			Rectangle rectangle = new Rectangle(selectedButton.Bounds.X - 1, selectedButton.Bounds.Y - 1, selectedButton.Bounds.Width + 1, selectedButton.Bounds.Height + 1);
-			pnlButtons.CreateGraphics().DrawRectangle(new Pen(Color.Blue), rectangle);
+			using (Pen pen = new Pen(Color.Blue))
+			{
+				e.Graphics.DrawRectangle(pen, rectangle);
+			}
 		}
 
 		private void GraphContextMenu_Opening(object sender, CancelEventArgs e)
