@@ -56,6 +56,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI
         {
             // Subscribed before Enabled is changed, so the field controls and the defaults button
             // follow the new state in this same call.
+            chkTestParameter.EnabledChanged -= chkTestParameter_EnabledChanged;
             chkTestParameter.EnabledChanged += chkTestParameter_EnabledChanged;
             chkTestParameter.Enabled = !isReadOnly;
             chkThresholds.Enabled = !isReadOnly;
