@@ -129,8 +129,8 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.Pages
             numberOfCheckedColumn += ProbePlugSetting.ShowZoneA ? 1 : 0;
             numberOfCheckedColumn += ProbePlugSetting.ShowZoneB ? 1 : 0;
             numberOfCheckedColumn += ProbePlugSetting.ShowZoneC ? 1 : 0;
-            numberOfCheckedColumn += ProbePlugSetting.ShowZoneD ? 1 : 0;
-            numberOfCheckedColumn += ProbePlugSetting.ShowZoneFerrule ? 1 : 0;
+            numberOfCheckedColumn += (ProbePlugSetting.ShowZoneD && !IsFip500MultiFiber) ? 1 : 0;
+            numberOfCheckedColumn += (ProbePlugSetting.ShowZoneFerrule && IsFerruleActive) ? 1 : 0;
 
             showZoneStatusMenuItem.Checked = ProbePlugSetting.ShowZoneStatus;
             showZoneAMenuItem.Checked = ProbePlugSetting.ShowZoneA;
