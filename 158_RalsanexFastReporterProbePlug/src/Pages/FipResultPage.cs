@@ -218,11 +218,10 @@ namespace Ralsanex.FastReporter.ProbePlug.Pages
                 this.grdProbeResultTable.Focus();
                 grdProbeResultTable.Rows[ht.Row].Selected = true;
                 // Only a window from three rows above to two rows below the click is scanned for
-                // matching fiber numbers. The condition j > GRD_FIXED_ROW leaves out the first
-                // data row.
+                // matching fiber numbers, from the first data row on.
                 for (int j = (ht.Row - 3); j < (ht.Row + 3); j++)
                 {
-                    if (j > GRD_FIXED_ROW && j < this.grdProbeResultTable.Rows.Count)
+                    if (j >= GRD_FIXED_ROW && j < this.grdProbeResultTable.Rows.Count)
                     {
                         var fiber = Convert.ToInt32(grdProbeResultTable.Rows[j][COLUMN_FIBER_NUMBER]);
                         if (FiberNumberSync == fiber)

@@ -161,10 +161,10 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.Pages
 
                         // A measurement spans several rows, so nearby rows with the same hidden id
                         // are selected together. The window reaches three rows above and two rows
-                        // below the click, and rows at or above grdFixedRow are not touched.
+                        // below the click, and rows before grdFixedRow are not touched.
                         for (int i = hti.Row - 3; i < hti.Row + 3; i++)
                         {
-                            if (i > grdFixedRow && i < grdProbeResultTable.Rows.Count)
+                            if (i >= grdFixedRow && i < grdProbeResultTable.Rows.Count)
                             {
                                 string id = grdProbeResultTable.Rows[i][measurementidCols].ToString();
                                 if (measurementId == id)
@@ -275,6 +275,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.Pages
         private void InitializeContextMenu()
         {
             ContextMenuStrip = ManageContextMenuAndColumns.ContextMenu;
+            grdProbeResultTable.MouseEnter -= grdProbeResultTable_MouseEnter;
             grdProbeResultTable.MouseEnter += grdProbeResultTable_MouseEnter;
         }
 
@@ -321,7 +322,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.Pages
 
             // Cell labels are shown only over the identifiers column in data rows, where long ids
             // may be cut off.
-            if (hti.Column == columnIdentifiers && hti.Row > grdFixedRow)
+            if (hti.Column == columnIdentifiers && hti.Row >= grdFixedRow)
             {
                 grdProbeResultTable.ShowCellLabels = true;
             }
@@ -367,6 +368,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.Pages
             ProbeFileProcessing.ProbePlugSetting.ShowZoneStatus = showZoneStatus;
             ProbeFileProcessing.ProbePlugSetting.Save();
 
+            grdProbeResultTable.MouseHoverCell -= grdProbeResultTable_MouseHoverCell;
             grdProbeResultTable.MouseHoverCell += grdProbeResultTable_MouseHoverCell;
             grdProbeResultTable.ShowCellLabels = true;
 
@@ -598,15 +600,15 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.Pages
                             {
                                 foreach (FiberZoneAnalysisResult fiberZoneAnalysisResult in fipMFAResults[mpoMeasurementIndex].MFAnalysisResults.FiberZoneAnalysisResults)
                                 {
-                                    // A null zone result leaves startColumn where it is, so later
-                                    // zones move one block to the left. zoneNumber still advances,
-                                    // so diameters stay keyed to the real zone number.
+                                    // A null zone result leaves its columns empty. startColumn and
+                                    // zoneNumber still advance, so later zones stay under their
+                                    // own headers and diameters stay keyed to the real zone number.
                                     if (fiberZoneAnalysisResult is not null)
                                     {
                                         FillFipZoneData(rowStart, rowEnd, startColumn, fiberZoneAnalysisResult.Scratches, fiberZoneAnalysisResult.Defects, fiberZoneAnalysisResult.AnalysisCompleted, fiberZoneAnalysisResult.Pass, fiberZoneAnalysisResult.IsScratchesAnalysisActive, fiberZoneAnalysisResult.IsDefectsAnalysisActive);
-                                        startColumn += zoneColumnOffSet;
                                         SetFipZoneDiameter(fiberZoneAnalysisResult.InternalDiameter, fiberZoneAnalysisResult.ExternalDiameter, zoneNumber);
                                     }
+                                    startColumn += zoneColumnOffSet;
                                     zoneNumber++;
                                 }
                             }
@@ -616,15 +618,15 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.Pages
                     {
                         foreach (Zone zone in singleMeasureObject.AnalysisSetup.Zones)
                         {
-                            // The same rule applies here: a skipped zone shifts later zones'
-                            // columns but keeps its diameter key. A zone number above 4 has no key
+                            // The same rule applies here: a skipped zone leaves its columns empty
+                            // and keeps its diameter key. A zone number above 4 has no key
                             // in zoneDiameter and throws KeyNotFoundException.
                             if (zone is not null && zone.Result is not null)
                             {
                                 FillFipZoneData(rowStart, rowEnd, startColumn, zone.ScratchesCriteria, zone.DefectsCriteria, zone.Result.AnalysisCompleted, zone.Result.Pass, zone.IsScratchesAnalysisActive, zone.IsDefectsAnalysisActive);
-                                startColumn += zoneColumnOffSet;
                                 SetFipZoneDiameter(zone.InternalDiameter, zone.ExternalDiameter, zoneNumber);
                             }
+                            startColumn += zoneColumnOffSet;
                             zoneNumber++;
                         }
                     }
@@ -1225,7 +1227,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.Pages
                 // Rows whose id does not match, including header rows, are drawn without the fill.
                 if (grdProbeResultTable.Rows[e.Row][measurementidCols].ToString() == selectedMeasurementId)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(Color.LightBlue), e.Bounds);
+                    e.Graphics.FillRectangle(Brushes.LightBlue, e.Bounds);
                 }
             }
 
@@ -1309,6 +1311,16 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.Pages
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                MainMeasurementManagement.GetInstance().MainMeasurementChanged -= ProbeResultPage_MainMeasurementChanged;
+                IApplicationSetting applicationSetting = ServiceRepository.ApplicationSetting;
+                if (applicationSetting != null)
+                {
+                    applicationSetting.TimeFormatChanged -= applicationSetting_TimeFormatChanged;
+                    applicationSetting.ShowTimeDifferenceChanged -= applicationSetting_ShowTimeDifferenceChanged;
+                }
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
