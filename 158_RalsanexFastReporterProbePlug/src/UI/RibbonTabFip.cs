@@ -194,8 +194,10 @@ namespace Ralsanex.FastReporter.ProbePlug.UI
                 MessageBox.Show(Properties.Resources.ApplyConfigMsgForOnlyMPOFiles, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;    
             }
-            ApplyConfiguration ac = new ApplyConfiguration();
-            ac.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
+            using (ApplyConfiguration ac = new ApplyConfiguration())
+            {
+                ac.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
+            }
         }
 
         private void ribbonButtonImageFile_Click(object sender, EventArgs e)
