@@ -205,12 +205,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                     {
                         ITestFile outFile = null;
                         // The saved file is reloaded through each service; the last service's
-                        // result is kept and may be null.
+                        // result is kept, and a null result is not added.
                         foreach (var service in currentOlmFile.Service)
                         {
                             service.FileServices.LoadFile(currentOlmFile.FileName, currentOlmFile.Direction, ref outFile);
                         }
-                        savedFiles.Add(outFile);
+                        if (outFile != null)
+                            savedFiles.Add(outFile);
                     }
                     else
                     //there are writing problems - the file is opened/readonly/exception appeared
