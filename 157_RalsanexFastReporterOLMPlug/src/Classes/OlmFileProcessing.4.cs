@@ -776,20 +776,25 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 if (passFailResult.Count > 0)
                 {
                     // A copy is passed so the builder cannot change the dictionary built here.
+                    Font font = new Font(ServiceRepository.HaViewControllerService.MainForm.Font.FontFamily, 10);
                     Bitmap image = BubbleMarginMeterImageBuilder.CreateImageFromStandardsList(new Dictionary<string, MeasureState>(passFailResult),
                         ServiceRepository.HaViewControllerService.MainForm,
-                        new Font(ServiceRepository.HaViewControllerService.MainForm.Font.FontFamily, 10),
+                        font,
                         Color.White,
                         OlmPlug.Properties.Resource.Pass_16,
                         OlmPlug.Properties.Resource.Fail_16,
                         OlmPlug.Properties.Resource.Unknown_16);
+                    font.Dispose();
 
                     // No bubble is shown when no image is built, or when there are no states at
                     // all.
                     if (image != null)
                     {
-                        var bubbleMarginMeter = new BubbleMarginMeter(ServiceRepository.HaViewControllerService.MainForm, p, image, 0, Color.White);
-                        bubbleMarginMeter.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
+                        using (image)
+                        using (var bubbleMarginMeter = new BubbleMarginMeter(ServiceRepository.HaViewControllerService.MainForm, p, image, 0, Color.White))
+                        {
+                            bubbleMarginMeter.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
+                        }
                     }
                 }
             }
