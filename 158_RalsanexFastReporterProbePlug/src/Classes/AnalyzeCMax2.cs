@@ -56,6 +56,9 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                 measure.CapturedDrawingImage.RestoreWatermarkedImage(measure.WatermarkDrawingImage);
                 measure.ResultImage = null;
 
+                // we analyze
+                Analyze.Execute(ref measure);
+
                 // On a failed analysis the overlay is not drawn, but the finally still restores
                 // sizes.
                 if (measure.AnalysisSetup.Result.AnalysisError != AnalysisError.NoError)
@@ -195,10 +198,12 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             }
             else if (message != Resources.OKtoAll)
             {
-                var messageButtonHandler = new MessageDialog(System.Drawing.SystemIcons.Error, Application.ProductName, errorMessage,
-                    Resources.Cancel, new[] { Resources.OK, Resources.OKtoAll, Resources.Cancel });
-                messageButtonHandler.ShowDialog(ServiceRepository.MainFormService);
-                message = messageButtonHandler.SelectedButtonText;
+                using (var messageButtonHandler = new MessageDialog(System.Drawing.SystemIcons.Error, Application.ProductName, errorMessage,
+                    Resources.Cancel, new[] { Resources.OK, Resources.OKtoAll, Resources.Cancel }))
+                {
+                    messageButtonHandler.ShowDialog(ServiceRepository.MainFormService);
+                    message = messageButtonHandler.SelectedButtonText;
+                }
             }
             return message;
         }
