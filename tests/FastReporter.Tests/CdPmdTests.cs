@@ -296,6 +296,107 @@ namespace FastReporter.Tests
             }
         }
 
+        // The fiber characterization report grades a CD fiber's slope at lambda zero against the project's slope limit:
+        // a slope above the limit exceeds it.
+        [Fact]
+        public void TheFiberCharacterizationReportFailsASlopeAboveTheLimit()
+        {
+            var data = new OpticalData();
+            var measure = new Ralsanex.Otdr.CD.SingleEndedCD { FiberType = FiberType.G652NondispersionShifted, AnalysisRangeFirstWavelength = 1.5e-6, AnalysisRangeLastWavelength = 1.52e-6 };
+            measure.FiberLength.Value = 25000;
+            // Delays of a 25 km fiber with zero dispersion at 1310 nm (a three-term Sellmeier law).
+            double b = 0.092e-12 / 1e-18 * 25 / 8, c = b * Math.Pow(1310e-9, 4);
+            for (int i = 0; i < 5; i++)
+            {
+                var rgd = new RgdData { Wavelength = 1500e-9 + i * 5e-9 };
+                rgd.RelativeGroupDelay.Value = b * rgd.Wavelength * rgd.Wavelength + c / (rgd.Wavelength * rgd.Wavelength);
+                measure.RgdDatas.Add(rgd);
+            }
+            Ralsanex.Kernos.Optical.GenericSignalProcessing.CDSignalProcessing.ChangeCDFitEquation(measure, CDEquationFit.Cubic);
+            data.Measures.Add(measure);
+            Assert.True(CdPmdSaveAsOperations.SaveAsFile(file, out _, data));
+            var plug = new Ralsanex.FastReporter.CDPlug.PlugServices();
+            ClearCdThresholds();
+            IMeasurement measurement;
+            try
+            {
+                measurement = Host.Open(plug, file).Measurements[0];
+            }
+            finally
+            {
+                ClearCdThresholds();
+            }
+            measurement.BuildMeasurementData();
+
+            var report = new System.Data.DataSet();
+            var table = report.Tables.Add("FiberCharacterizationReport");
+            foreach (string column in Enum.GetNames(typeof(Ralsanex.FastReporter.CDPlug.Classes.ExcelExport.FiberCharacterizationReport)))
+                table.Columns.Add(column);
+            report.Tables.Add("MatchIdList").Rows.Add();
+            var matched = report.Tables.Add("MatchedMeasurements");
+            matched.Columns.Add("MeasurementID");
+            matched.Columns.Add("FullFileName");
+            matched.Columns.Add("MatchID");
+            matched.Rows.Add(measurement.MeasurementWindowInfo.MeasurementId.Value, measurement.TestFile.FileName, 0);
+            var settings = plug.GetType().Assembly.GetType("Ralsanex.FastReporter.CDPlug.CDProjectSettings");
+            var slope = (Ralsanex.FastReporter.Contracts.Classes.ThresholdItemMinMax)settings.GetProperty("Slope").GetValue(null);
+            var (apply, limit) = (slope.IsApplyMax.Value, slope.FailValueMax.Value);
+            slope.IsApplyMax.Value = true;
+            slope.FailValueMax.Value = 0.01;
+            try
+            {
+                var excel = plug.GetType().Assembly.GetType("Ralsanex.FastReporter.CDPlug.Classes.ExcelExport.FiberCharacterizationExcelReport");
+                excel.GetMethod("FillReportDataSet").Invoke(Activator.CreateInstance(excel, new List<IMeasurement> { measurement }, report), null);
+            }
+            finally
+            {
+                slope.IsApplyMax.Value = apply;
+                slope.FailValueMax.Value = limit;
+            }
+
+            Assert.True(System.Convert.ToDouble(table.Rows[0]["Lambda0Slope"]) > 0.01);
+            Assert.Equal(((int)Verdict.Fail).ToString(), table.Rows[0]["Lambda0SlopeStatus"]);
+        }
+
+        // A .cdpmdx whose measure holds no thresholds opens, and its 1550 nm result, stored as 1550 * 1e-9 m (a hair
+        // above 1.55e-6 m), is the one the measurement window shows at 1550 nm and not the secondary wavelength.
+        [Fact]
+        public void ACdXFileWithoutThresholdsOpensWithItsResultAt1550Nm()
+        {
+            string sedax = Path.ChangeExtension(file, ".cdpmdx");
+            double nm = 1e-9;
+            var cd = new Ralsanex.Seda.SingleEndedCD
+            {
+                FiberLength = 25000, DispersionSlopeAtLambdaZero = 0.09, AnalysisRangeFirstWavelength = 1.5e-6, AnalysisRangeLastWavelength = 1.6e-6,
+                RgdDatas = new Ralsanex.Seda.RgdDataCollection { new Ralsanex.Seda.RgdData { Wavelength = 1.55e-6 } },
+                Fit = new Ralsanex.Seda.CDFit { Type = Ralsanex.Seda.CDEquationFit.ThreeTermSellmeier, Coefficients = new[] { 0.0, 1.1e12, 1.1e-12 } },
+                CDResults = new Ralsanex.Seda.CDResultCollection { new Ralsanex.Seda.CDResult { Wavelength = 1550 * nm, Dispersion = 0.4 }, new Ralsanex.Seda.CDResult { Wavelength = 1310 * nm, Dispersion = 0.01 } },
+            };
+            new Ralsanex.Seda.SedaStorage().Seda.SaveSedaMeasurement(new Ralsanex.Seda.SedaData { SoftwareVersions = new AssemblyInformationCollection(), SingleEndedCD = cd }, sedax, true);
+            ClearCdThresholds();
+            try
+            {
+                var measurement = Host.Open(new Ralsanex.FastReporter.CDPlug.PlugServices(), sedax).Measurements.Single();
+
+                Assert.Equal(400.0, (double)measurement.MeasurementWindowInfo.PlugSpecificFields["Dispersion @ 1550 nm"].Value, 6);
+                Assert.Equal(1310.0, (double)measurement.MeasurementData["Summary"].GroupsList["Analysis Settings"].Fields["Secondary Wavelength"].Value, 6);
+            }
+            finally
+            {
+                ClearCdThresholds();
+                File.Delete(sedax);
+            }
+        }
+
+        // The CD plug-in reads its predefined thresholds once a process, as it starts: a test that starts one clears them
+        // before (when one has started already) and after.
+        private static void ClearCdThresholds()
+        {
+            var assembly = typeof(Ralsanex.FastReporter.CDPlug.PlugServices).Assembly;
+            if (assembly.GetType("Ralsanex.FastReporter.CDPlug.ServiceRepository").GetProperty("FastReporterHaService").GetValue(null) != null)
+                ((System.Collections.IDictionary)assembly.GetType("Ralsanex.FastReporter.CDPlug.CDProjectSettings").GetProperty("PredefinedThresholdsDictionary").GetValue(null)).Clear();
+        }
+
         /// <summary>
         /// The CD limits of the factory template (Custom's Default) and of the predefined sets the start installs, as
         /// the plug-in reads them: each default limit switched on holds a value that grades (a value past it fails),
@@ -355,6 +456,40 @@ namespace FastReporter.Tests
             }
         }
 
+        // A CD limit that a project saves on a system writing a decimal comma reads back the same when the project opens.
+        [Fact]
+        public void ACdLimitSavedUnderADecimalCommaOpensTheSame()
+        {
+            var settings = typeof(Ralsanex.FastReporter.CDPlug.PlugServices).Assembly.GetType("Ralsanex.FastReporter.CDPlug.CDProjectSettings");
+            var template = new XmlDocument();
+            using (var stream = typeof(Ralsanex.FastReporter.HostApplication.ApplicationSetting).Assembly.GetManifestResourceStream("Ralsanex.FastReporter.HostApplication.FactoryTemplate.FactoryDefault.prjt"))
+                template.Load(stream);
+            var host = new Host();
+            ((Host.Service)RemotingServices.GetRealProxy(host.GetService<IApplicationSetting>())).Results["GetProjectTemplate"] = template;
+            var repository = typeof(Ralsanex.FastReporter.CDPlug.PlugServices).Assembly.GetType("Ralsanex.FastReporter.CDPlug.ServiceRepository").GetProperty("FastReporterHaService");
+            var plugHost = repository.GetValue(null);
+            repository.SetValue(null, host);
+            var save = settings.GetMethod("GetCDProjectProperties");
+            var open = settings.GetMethod("InitCdSettings");
+            var before = (XmlDocument)save.Invoke(null, null);
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                ((Ralsanex.FastReporter.Contracts.Classes.ThresholdItemMinMax)settings.GetProperty("Slope").GetValue(null)).FailValueMax.Value = 0.0875;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                open.Invoke(null, new object[] { save.Invoke(null, null) });
+
+                Assert.Equal(0.0875, System.Convert.ToDouble(((Ralsanex.FastReporter.Contracts.Classes.ThresholdItemMinMax)settings.GetProperty("Slope").GetValue(null)).FailValueMax.Value));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                open.Invoke(null, new object[] { before });
+                if (plugHost != null)
+                    repository.SetValue(null, plugHost);
+            }
+        }
+
         [Fact]
         public void AValueInTheUncertaintyBandFailsAndAWarningStaysAWarning()
         {
@@ -362,6 +497,151 @@ namespace FastReporter.Tests
             Assert.Equal(Verdict.Warning, CdPmdStatusCalculation.GetVerdict(MeasureState.Warning));
             Assert.Equal(Verdict.Fail, CdPmdStatusCalculation.GetVerdict(MeasureState.Uncertain));
             Assert.Equal(Verdict.Unknown, CdPmdStatusCalculation.GetVerdict(null));
+        }
+
+        /// <summary>
+        /// Opens a file through the PMD plug-in, on a host that gives the factory template's PMD limit (0.5 ps) and the
+        /// predefined thresholds the start installs, with nothing shown in the result window yet; its measurements are
+        /// built and selected.
+        /// </summary>
+        private static ITestFile OpenPmd(Ralsanex.FastReporter.PMDPlug.PlugServices plug, string path)
+        {
+            var host = new Host();
+            host.AddService(new Ralsanex.FastReporter.ProductManagement.FeatureController());
+            host.AddService(Ralsanex.FastReporter.Common.Properties.Resources.ResourceManager);
+            host.GetService<IApplicationSetting>().DistanceUnit = Unit.km;
+            var settings = (Host.Service)RemotingServices.GetRealProxy(host.GetService<IApplicationSetting>());
+            var template = new XmlDocument();
+            template.LoadXml("<Project><Pmd><Apply>true</Apply><pmd>0.5</pmd><CoefficientApply>false</CoefficientApply><Warning/><pmdCoefficient>0.1</pmdCoefficient></Pmd></Project>");
+            settings.Results["GetProjectTemplate"] = template;
+            settings.Results["PredefinedThresholdsPath"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Thresholds");
+            ((Host.Service)RemotingServices.GetRealProxy(host.GetService<Ralsanex.FastReporter.ContractLayer.Interfaces.IResultWindowServices>())).Results["GetTabPage"] = null;
+            plug.FastReporterHaServiceProvider = host;
+            // The plug-in reads its predefined sets once a process (on the services it is given): they are read afresh
+            // here, and left unread for the next start.
+            plug.GetType().Assembly.GetType("Ralsanex.FastReporter.PMDPlug.ServiceRepository").GetProperty("FastReporterHaService").SetValue(null, host);
+            var sets = (System.Collections.IDictionary)plug.GetType().Assembly.GetType("Ralsanex.FastReporter.PMDPlug.PmdProjectSettings").GetProperty("PredefinedThresholdsDictionary").GetValue(null);
+            sets.Clear();
+            var culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+            plug.InitPlug();
+            System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+            sets.Clear();
+            foreach (var info in plug.SupportedMeasurementInfo)
+                host.GetService<IApplicationSetting>().SupportedMeasurements[info] = true;
+            ITestFile testFile = null;
+            Assert.Equal(LoadFileResult.LoadedSuccessfully, plug.FileServices.LoadFile(path, MeasurementDirection.AB, ref testFile));
+            testFile.Measurements.ForEach(measurement => measurement.BuildMeasurementData());
+            ((Host.Service)RemotingServices.GetRealProxy(host.GetService<IMeasurementWindowServices>())).Results["SelectedMeasurements"] = testFile.Measurements;
+            return testFile;
+        }
+
+        /// <summary>
+        /// Two fibers measured twice each in one file: the statistics page gives each fiber its own minimum, maximum,
+        /// average and deviation, under its own fiber id, with each value in its named column.
+        /// </summary>
+        [Fact]
+        public void TheStatisticsPageGivesEachFiberOfAFileItsOwnStatistics()
+        {
+            var data = new OpticalData();
+            foreach (var (fiber, value) in new[] { ("F1", 1e-12), ("F1", 2e-12), ("F2", 5e-12), ("F2", 7e-12) })
+            {
+                var pmdB = new Ralsanex.Pmd.PmdB.PmdB { UnitA = new Ralsanex.Pmd.PmdB.UnitInformationPmdB(), Thresholds = new Ralsanex.Pmd.PmdB.PmdBThresholds() };
+                pmdB.Pmd.Value = value;
+                pmdB.FiberLength.Value = 25000;
+                pmdB.FiberInformation.Id = fiber;
+                ((IPmdGraphic)pmdB).Points = new double[3];
+                data.Measures.Add(pmdB);
+            }
+            Ralsanex.Otdr.SedaStorage.Save(data, file, true);
+            var plug = new Ralsanex.FastReporter.PMDPlug.PlugServices();
+            var measurements = OpenPmd(plug, file).Measurements;
+
+            var page = plug.ViewControllerServices.BuildPages(measurements, null).Last();
+            ((Ralsanex.FastReporter.ContractLayer.Interfaces.ITabPage)page).UpdateTabPage(measurements);
+            var grid = (C1.Win.C1FlexGrid.C1FlexGridBase)page.Controls.Find("grdPMDStatistics", true).Single();
+
+            var averages = Enumerable.Range(0, grid.Rows.Count).Where(row => "Average".Equals(grid[row, "Test Date Time"]))
+                .Select(row => grid[row, "Fiber ID"] + " " + double.Parse((string)grid[row, "PMD delay"]));
+            Assert.Equal(new[] { "F1 1.5", "F2 6" }, averages);
+        }
+
+        /// <summary>
+        /// A measure saved without a PMD value is graded neither pass nor fail in its statistics row, under the factory
+        /// limit that grades a 0.2 ps measure a pass.
+        /// </summary>
+        [Fact]
+        public void AMeasureWithoutAPmdValueIsNotGradedAPass()
+        {
+            var data = new OpticalData();
+            foreach (double value in new[] { 0.2e-12, double.NaN })
+            {
+                var pmd = new Ralsanex.Otdr.Pmd.SingleEndedPmd();
+                pmd.FiberLength.Value = 25000;
+                pmd.Pmd.Value = value;
+                data.Measures.Add(pmd);
+            }
+            Ralsanex.Otdr.SedaStorage.Save(data, file, true);
+
+            var verdicts = OpenPmd(new Ralsanex.FastReporter.PMDPlug.PlugServices(), file).Measurements.Select(measurement => measurement.MeasurementResultData[0].Rows[0]["VerdictPMDDelayFail"]);
+            Assert.Equal(new object[] { (int)Verdict.Pass, (int)Verdict.Unknown }, verdicts);
+        }
+
+        /// <summary>
+        /// The PMD plug-in's result pages: an empty selection gets none, and pages built again after an edit are each
+        /// listed once.
+        /// </summary>
+        [Fact]
+        public void AnEmptySelectionGetsNoPmdPagesAndAnEditListsEachPageOnce()
+        {
+            var data = new OpticalData();
+            var pmd = new Ralsanex.Otdr.Pmd.SingleEndedPmd();
+            pmd.FiberLength.Value = 25000;
+            pmd.Pmd.Value = 0.2e-12;
+            data.Measures.Add(pmd);
+            Ralsanex.Otdr.SedaStorage.Save(data, file, true);
+            var plug = new Ralsanex.FastReporter.PMDPlug.PlugServices();
+            OpenPmd(plug, file);
+
+            Assert.Empty(plug.ViewControllerServices.BuildPages(new List<IMeasurement>(), null));
+            plug.ViewControllerServices.UpdateResultData(new Field("Fiber ID", "Fiber ID", "F1"));
+            var pages = plug.ViewControllerServices.UpdateResultData(new Field("Fiber ID", "Fiber ID", "F2"));
+            Assert.Equal(new[] { "Summary", "Thresholds" }, pages.Select(page => page.Text));
+        }
+
+        /// <summary>
+        /// A comment typed into a measurement's Comments field, in a .cdpmd file and in a .pmdb file, is still shown
+        /// once the measurement's data is built again.
+        /// </summary>
+        [Fact]
+        public void AnEditedCommentStaysWhenTheMeasurementIsBuiltAgain()
+        {
+            var pmd = new Ralsanex.Otdr.Pmd.SingleEndedPmd();
+            pmd.FiberLength.Value = 25000;
+            pmd.Pmd.Value = 0.2e-12;
+            Ralsanex.Otdr.SedaStorage.Save(new OpticalData { Measures = { pmd } }, file, true);
+            var pmdB = new Ralsanex.Pmd.PmdB.PmdB { UnitA = new Ralsanex.Pmd.PmdB.UnitInformationPmdB(), Thresholds = new Ralsanex.Pmd.PmdB.PmdBThresholds() };
+            pmdB.Pmd.Value = 0.2e-12;
+            pmdB.FiberLength.Value = 25000;
+            ((IPmdGraphic)pmdB).Points = new double[3];
+            string pmdb = Path.ChangeExtension(file, ".pmdb");
+            CdPmdFileOperations.SaveDorlerexCdPmdbFile(new OpticalData { Measures = { pmdB } }, pmdb, FileType.pmdB);
+            try
+            {
+                foreach (string path in new[] { file, pmdb })
+                {
+                    var testFile = OpenPmd(new Ralsanex.FastReporter.PMDPlug.PlugServices(), path);
+                    testFile.UpdateTestFile(new List<Field> { new Field("Comments", "Comments", "Splice redone") });
+                    var measurement = testFile.Measurements.Single();
+                    measurement.BuildMeasurementData();
+
+                    Assert.Equal("Splice redone", measurement.MeasurementData["Identification"].GroupsList["Additional Information"].Fields["Comments"].Value);
+                }
+            }
+            finally
+            {
+                File.Delete(pmdb);
+            }
         }
     }
 }

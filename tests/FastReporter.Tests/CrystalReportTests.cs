@@ -295,6 +295,37 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// An iOLM report of a multimode link (the trial link on the OTDR module's multimode fiber C, one setting a
+        /// wavelength): its wavelengths list every setting's entries, each apart from the next.
+        /// </summary>
+        [Fact]
+        public void AMultimodeIolmReportListsEachWavelengthApart()
+        {
+            string template = Path.Combine(folder, "iolm-general.rpt");
+            File.WriteAllText(template, "table OLMGeneralInformation\n");
+            var data = Ralsanex.Olm.OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm"));
+            var measure = data.OlmMeasures[0];
+            // One setting a wavelength, as a multimode link is measured.
+            var setting = measure.OtdrParameters[0];
+            measure.OtdrParameters.Clear();
+            foreach (Ralsanex.Olm.LinkResult result in measure.LinkResults)
+            {
+                var parameters = (Ralsanex.Olm.OtdrParameters)setting.Clone();
+                parameters.Wavelength = result.Wavelength;
+                parameters.PhysicalFiberCharacteristics[0].FiberCode = Ralsanex.Kernos.Optical.FiberCode.FiberC;
+                measure.OtdrParameters.Add(parameters);
+            }
+            string path = Path.Combine(folder, "multimode.iolm");
+            Ralsanex.Olm.OlmStorage.Save(data, path);
+
+            string report = Report(new Ralsanex.FastReporter.OLMPlug.Classes.PlugServices(), path, template);
+
+            var lines = report.Split(new[] { "[OLMGeneralInformation]\n" }, StringSplitOptions.None)[1].Split('\n').TakeWhile(line => line.Length > 0).Select(line => line.Split(new[] { "    " }, StringSplitOptions.None)).ToArray();
+            string wavelengths = Assert.Single(lines.Skip(1))[Array.IndexOf(lines[0], "Wavelengths")];
+            Assert.Equal(measure.OtdrParameters.Count * measure.LinkResults.Count, wavelengths.Split(';').Length);
+        }
+
+        /// <summary>
         /// The CD plug-in reads its predefined thresholds once a process, as the program loads it once: the test's
         /// plug-in reads them afresh (once a CD plug-in has been loaded, its settings hold them), and leaves them to be
         /// read again.
@@ -405,6 +436,28 @@ namespace FastReporter.Tests
             // The file, then its inspection with its image.
             Assert.Contains("connector.cmax2", report);
             Assert.Contains("(image)", report);
+        }
+
+        /// <summary>
+        /// A fiber inspection file of two inspections, one passed and one not analysed: the file's row of the report counts
+        /// one success.
+        /// </summary>
+        [Fact]
+        public void AFiberInspectionReportCountsThePassedInspectionsOfTheFile()
+        {
+            string path = Path.Combine(folder, "connectors.cmax2");
+            var data = new Ralsanex.Fip.Models.CmaxV2MultiMeasures();
+            data.AddMeasure(new Ralsanex.Fip.Models.CmaxV2Measure(new System.Drawing.Bitmap(32, 32), false) { AnalysisSetup = new Ralsanex.Fip.Models.AnalysisSetup { Result = new Ralsanex.Fip.Models.AnalysisResult { Pass = true } } }, "1");
+            data.AddMeasure(new Ralsanex.Fip.Models.CmaxV2Measure(new System.Drawing.Bitmap(32, 32), false), "2");
+            Assert.True(Ralsanex.FastReporter.Probe.FileOperations.SaveProbeFile(data, null, path));
+
+            string report = Report(new Ralsanex.FastReporter.ProbePlug.Classes.PlugServices(), path, Path.Combine("FIP", "FIP.rpt"), Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB);
+
+            // The file's row of the general table, its cells under their column names (a tab printed as four spaces).
+            var lines = report.Split('\n').ToList();
+            int table = lines.IndexOf("[ProbeGeneralInformationTable]");
+            int column = lines[table + 1].Split(new[] { "    " }, StringSplitOptions.None).ToList().IndexOf("SucessCount");
+            Assert.Equal("1", lines[table + 2].Split(new[] { "    " }, StringSplitOptions.None)[column]);
         }
 
         // A template gone since it was chosen (moved or deleted) makes no report, and the export is told so.

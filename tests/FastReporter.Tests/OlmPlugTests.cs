@@ -111,6 +111,37 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// iOLM > Create bidirectional files with auto naming, its saved suffix (00012) restored: clicked into for editing,
+        /// the suffix shows its number (12) and, left, the same padded suffix the next file takes.
+        /// </summary>
+        [Fact]
+        public void TheRestoredAutoNamingSuffixIsKeptWhenEdited()
+        {
+            string type = Ralsanex.FastReporter.OLMPlug.Classes.UI.OlmBiDirectionalFileCreatorObject.FileNameType;
+            string suffix = Ralsanex.FastReporter.OLMPlug.Classes.UI.OlmBiDirectionalFileCreatorObject.AutoNameSuffix;
+            Ralsanex.FastReporter.OLMPlug.Classes.UI.OlmBiDirectionalFileCreatorObject.FileNameType = "AutoName";
+            Ralsanex.FastReporter.OLMPlug.Classes.UI.OlmBiDirectionalFileCreatorObject.AutoNameSuffix = "00012";
+            try
+            {
+                using (var form = BidirectionalCreation())
+                {
+                    var box = form.Controls.Find("txtSuffix", true).Single();
+                    void raise(string focusEvent) => typeof(System.Windows.Forms.Control).GetMethod(focusEvent, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { System.EventArgs.Empty });
+
+                    raise("OnEnter");
+                    Assert.Equal("12", box.Text);
+                    raise("OnLeave");
+                    Assert.Equal("00012", box.Text);
+                }
+            }
+            finally
+            {
+                Ralsanex.FastReporter.OLMPlug.Classes.UI.OlmBiDirectionalFileCreatorObject.FileNameType = type;
+                Ralsanex.FastReporter.OLMPlug.Classes.UI.OlmBiDirectionalFileCreatorObject.AutoNameSuffix = suffix;
+            }
+        }
+
+        /// <summary>
         /// A bidirectional file's Summary reads its link length (157.53 m) in the report settings' unit shown beside it (km),
         /// whatever unit the thread's formatter is in (metres, as a new one starts).
         /// </summary>
@@ -316,6 +347,59 @@ namespace FastReporter.Tests
             Assert.DoesNotContain(null, places);
             Assert.Equal(System.Windows.Forms.DockStyle.Fill, resources.GetObject("panel2.Dock"));
             Assert.Equal(System.Windows.Forms.DockStyle.Bottom, resources.GetObject("panel1.Dock"));
+        }
+
+        /// <summary>
+        /// Job validation, iOLM tab, Custom elements confirmed with the coupler C1 deleted and C10 kept: only C1's
+        /// thresholds go, C10 keeps its coupler loss and reflectance limits and its limit per fiber type.
+        /// </summary>
+        [Fact]
+        public void ADeletedCustomElementTakesOnlyItsOwnThresholds()
+        {
+            var tab = JobValidatorTab();
+            var thresholds = tab.OlmJobValidator.Thresholds;
+            var perFiber = new System.Collections.Generic.List<Ralsanex.FastReporter.iOLM.Classes.CustomElementThresholdInfo>();
+            foreach (var name in new[] { "C1", "C10" })
+            {
+                foreach (var limit in new[] { IolmResources.MAXIMUM_COUPLER_LOSS, IolmResources.MAXIMUM_COUPLER_REFLECTANCE })
+                {
+                    thresholds.ElementThresholds.Add(new ThresholdItem(limit + ";" + name, string.Empty, new Field("IsApply", true, true), new RangeField(string.Empty, 0.5, "dB", 3, 0, 5, 0.5), null, 1550));
+                }
+                perFiber.Add(new Ralsanex.FastReporter.iOLM.Classes.CustomElementThresholdInfo { Name = name, Type = LinkElementType.Coupler, FailValue = 0.5 });
+            }
+            typeof(Ralsanex.FastReporter.OLMPlug.Classes.JobValidator.Thresholds).GetProperty("CustomElementThresholds", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(thresholds, new System.Collections.Generic.Dictionary<Ralsanex.Otdr.FiberTypes, System.Collections.Generic.Dictionary<double, System.Collections.Generic.List<Ralsanex.FastReporter.iOLM.Classes.CustomElementThresholdInfo>>>
+                {
+                    { Ralsanex.Otdr.FiberTypes.OS2, new System.Collections.Generic.Dictionary<double, System.Collections.Generic.List<Ralsanex.FastReporter.iOLM.Classes.CustomElementThresholdInfo>> { { 1550, perFiber } } },
+                });
+            var elements = new System.Collections.Generic.List<Ralsanex.FastReporter.OLMPlug.Classes.UI.OlmCustomElement>
+            {
+                new Ralsanex.FastReporter.OLMPlug.Classes.UI.OlmCustomElement("C1", LinkElementType.Coupler, new CustomElementDataCollection(), null) { CustomElementState = Ralsanex.FastReporter.OLMPlug.Classes.UI.CustomElementState.Deleted },
+                new Ralsanex.FastReporter.OLMPlug.Classes.UI.OlmCustomElement("C10", LinkElementType.Coupler, new CustomElementDataCollection(), null),
+            };
+
+            // What Custom elements' OK hands on (UpdateCustomElementField) with the dialog's elements.
+            tab.GetType().GetMethod("UpdateElementThresholdsList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tab, new object[] { elements, false });
+
+            Assert.Equal(new[] { IolmResources.MAXIMUM_COUPLER_LOSS + ";C10", IolmResources.MAXIMUM_COUPLER_REFLECTANCE + ";C10" },
+                thresholds.ElementThresholds.Cast<ThresholdItem>().Select(item => item.Name).Where(name => name.Contains(";C1")));
+            Assert.Equal("C10", Assert.Single(perFiber).Name);
+        }
+
+        /// <summary>
+        /// iOLM Project properties, partial load: a count typed with more digits than an int holds leaves Apply disabled
+        /// (the box takes digits only).
+        /// </summary>
+        [Fact]
+        public void APartialLoadCountTooLargeForANumberLeavesApplyDisabled()
+        {
+            StartPlugWithTemplate();
+            using (var dialog = new Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages.OlmProjectProperties())
+            {
+                dialog.Controls.Find("partialLoadFileActivationCount", true).Single().Text = "99999999999";
+
+                Assert.False(dialog.Controls.Find("btnApplyPartialLoad", true).Single().Enabled);
+            }
         }
 
         [Fact]
@@ -600,6 +684,94 @@ namespace FastReporter.Tests
             }
         }
 
+        /// <summary>
+        /// The loopback wizard's first step with thresholds from a configuration on (as it was last left) while the
+        /// configuration chosen earlier in the session has since been deleted: its panel opens, drops the missing file and
+        /// holds Next until another is chosen.
+        /// </summary>
+        [Fact]
+        public void TheLoopbackConfigurationPanelOpensWhenItsChosenFileIsGone()
+        {
+            var data = Loopback();
+            data.CommonData.AutoDocumentationData.ApplyThresholdsFromConfig = true;
+            SessionSettings.LoopbackConfigInformation = new Ralsanex.FastReporter.iOLM.Winforms.Classes.ConfigFileInfo
+            {
+                FileName = "gone.iolmcfg",
+                FullFileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".iolmcfg"),
+            };
+            try
+            {
+                using (var panel = new Ralsanex.FastReporter.OLMPlug.Classes.Loopback.LoopbackConfiguration(data))
+                {
+                    Assert.Null(SessionSettings.LoopbackConfigInformation);
+                    Assert.False(panel.EnableNextButton);
+                }
+            }
+            finally
+            {
+                SessionSettings.LoopbackConfigInformation = null;
+            }
+        }
+
+        /// <summary>
+        /// Custom pulses, under a culture whose decimal separator is a comma: a first trace of 2.5 µs opens on the list's
+        /// "2.5 µs" entry, and OK keeps it at 2.5 µs.
+        /// </summary>
+        [Fact]
+        public void ACustomPulseOf2Point5MicrosecondsOpensAndIsKeptUnderACommaCulture()
+        {
+            StartPlug();
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            string port = Ralsanex.FastReporter.OlmPlug.Properties.Settings.Default.SORSeletedPort;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var pulses = new Ralsanex.Olm.CustomSorPulseCollection { new Ralsanex.Olm.CustomSorPulse { Wavelength = double.NaN, Pulse = 2.5e-6, AcquisitionTime = System.TimeSpan.FromSeconds(5) } };
+                using (var form = new Ralsanex.FastReporter.OLMPlug.Classes.UI.AddCustomPulseForm(pulses))
+                {
+                    form.Show();
+                    Assert.Equal("2.5 µs", form.Controls.Find("cmbPulseList", true).Single().Text);
+
+                    ((System.Windows.Forms.Button)form.Controls.Find("btnOK", true).Single()).PerformClick();
+
+                    Assert.Equal(2.5e-6, Assert.Single(form.CustomSorPulseCollection).Pulse, 12);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                Ralsanex.FastReporter.OlmPlug.Properties.Settings.Default.SORSeletedPort = port;
+            }
+        }
+
+        /// <summary>
+        /// The element matching tolerance (loopback summary's Set tolerance): Default, then Apply, stores the default 5 m
+        /// in place of the tolerance set before (20 m).
+        /// </summary>
+        [Fact]
+        public void TheDefaultToleranceIsStoredOnApply()
+        {
+            StartPlug();
+            var properties = OlmProperties.CreateInstance();
+            double tolerance = properties.ElementTolerance;
+            properties.ElementTolerance = 20;
+            try
+            {
+                using (var dialog = new Ralsanex.FastReporter.OLMPlug.Classes.Loopback.SetTolerance())
+                {
+                    dialog.Show();
+                    ((System.Windows.Forms.Button)dialog.Controls.Find("btnEventMatchingDefault", true).Single()).PerformClick();
+                    ((System.Windows.Forms.Button)dialog.Controls.Find("btnApply", true).Single()).PerformClick();
+
+                    Assert.Equal(5, properties.ElementTolerance, 6);
+                }
+            }
+            finally
+            {
+                properties.ElementTolerance = tolerance;
+            }
+        }
+
         // The plug-in's dialogs and pages that ReporterDialogLayoutTests opens, each made as its caller makes it once the
         // plug-in has started on the host's services (the common resources, a measurement window with nothing selected).
         private static void StartPlug()
@@ -659,7 +831,15 @@ namespace FastReporter.Tests
 
         // The iOLM tab of the job validation dialog: the host's dialog shows its panel; the factory template gives the
         // plug-in's settings (thresholds per fiber type) as the host's start does.
-        internal static System.Windows.Forms.Control JobValidatorPanel()
+        internal static System.Windows.Forms.Control JobValidatorPanel() => JobValidatorTab().superTabControlPanelOLM;
+
+        private static Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls.JobValidatorOlmTab JobValidatorTab()
+        {
+            StartPlugWithTemplate();
+            return new Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls.JobValidatorOlmTab();
+        }
+
+        private static void StartPlugWithTemplate()
         {
             StartPlug();
             var template = new System.Xml.XmlDocument();
@@ -670,7 +850,6 @@ namespace FastReporter.Tests
             }
 
             OlmProperties.CreateInstance().InitOlmSettings(template, template);
-            return new Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls.JobValidatorOlmTab().superTabControlPanelOLM;
         }
     }
 }

@@ -329,5 +329,71 @@ namespace FastReporter.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// A PPM1 power .json of 173's OpmFileOperations, G-PON readings at 1310 and 1550 nm, with
+        /// <paramref name="thresholds"/> as its threshold set (none when empty), opened through the plug-in.
+        /// </summary>
+        private static IMeasurement OpenGponPower(params OpmThresholds[] thresholds)
+        {
+            OpmMeasurement power(double wavelength) => new OpmMeasurement
+            {
+                Type = OpmMeasurementType.Power,
+                Wavelength = new Wavelength { Value = wavelength, Name = "G-PON", Formatted = new FormattedWavelength { Length = wavelength + " nm" } },
+                Readings = new[] { new Reading { Value = -20, Formatted = new FormattedIntensity { Log = "-20.00 dBm" } } },
+            };
+            var data = new OpmResultData { Measurements = new[] { power(1310), power(1550) } };
+            if (thresholds.Length > 0)
+                data.ThresholdSet = new ThresholdSet { OpmThresholds = thresholds };
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-opm-" + System.Guid.NewGuid().ToString("N") + ".json");
+            MeasurementRegistry.Register(typeof(OpmResult), new RegistryEntry { TypeID = "OPM" });
+            OpmFileOperations.ToJsonFile(new OpticalMeasurement { Measurement = new OpmResult { Type = "OPM", SubType = "Power", OpmResultData = data }, Hardware = new Hardware() }, path);
+            try
+            {
+                return CdPmdTests.Host.Open(new Ralsanex.FastReporter.PPMPlug.PlugServices(), path).Measurements.Single();
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void APpm1PowerFileOfANetworkStandardTakesItsLimits()
+        {
+            // Without a threshold set: G-PON's maximum and minimum, -1 and -28 dBm, per wavelength.
+            var limits = OpenGponPower().MeasurementThresholds;
+            Assert.Equal(new double?[] { 1310, 1310, 1550, 1550 }, limits.Select(t => t.WaveLength));
+            Assert.Equal(new[] { -1.0, -28.0, -1.0, -28.0 }, limits.Select(t => System.Convert.ToDouble(t.FailValue.Value)));
+
+            // A threshold set of an unmeasured wavelength only: it stays, with the fixed limits, and the measured
+            // wavelengths are added after it with G-PON's.
+            limits = OpenGponPower(new OpmThresholds { Type = OpmMeasurementType.Power, Wavelength = new Wavelength { Value = 1490, Formatted = new FormattedWavelength { Length = "1490 nm" } } }).MeasurementThresholds;
+            Assert.Equal(new double?[] { 1490, 1490, 1310, 1310, 1550, 1550 }, limits.Select(t => t.WaveLength));
+            Assert.Equal(new[] { 10.0, -45.0, -1.0, -28.0, -1.0, -28.0 }, limits.Select(t => System.Convert.ToDouble(t.FailValue.Value)));
+        }
+
+        [Fact]
+        public void AnOltsxPowerMeasureWithoutReadingsIsLeftOutAndTheFileOpens()
+        {
+            // A power reading at 1310 nm and a power meter measure that holds no reading, in one .oltsx.
+            var measure = new Ralsanex.Kernos.Optical.PMMeasure { DetectorType = Ralsanex.Kernos.Optical.DetectorType.InGaAs };
+            measure.Measures.Add(new Ralsanex.Kernos.Optical.PMMeasureData { Wavelength = 1310e-9, MeasurementMode = Ralsanex.Kernos.Optical.PMMeasurementMode.ContinuousPower, MeasurementUnit = Ralsanex.Kernos.Unit.dBm, Power = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = 1.9e-6 } });
+            var data = new Ralsanex.Oltsx.OltsData();
+            data.Measures.Add(measure);
+            data.Measures.Add(new Ralsanex.Kernos.Optical.PMMeasure { DetectorType = Ralsanex.Kernos.Optical.DetectorType.InGaAs });
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-opm-" + System.Guid.NewGuid().ToString("N") + ".oltsx");
+            Ralsanex.Oltsx.OltsStorage.Save(data, path);
+            try
+            {
+                var opened = CdPmdTests.Host.Open(new Ralsanex.FastReporter.PPMPlug.PlugServices(), path).Measurements.Single();
+
+                Assert.Equal("1310", opened.MeasurementResultData[0].Rows[0]["Wavelength"]);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
     }
 }

@@ -175,6 +175,45 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// FIP > Results of a probe file whose first zone has no result (158's ProbeResultPage): the next zone's cells stay
+        /// under that zone's header, and the first zone's columns stay empty.
+        /// </summary>
+        [Fact]
+        public void TheResultsPageKeepsEachZoneUnderItsHeaderWhenAnEarlierZoneHasNoResult()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "fr-probe-" + Guid.NewGuid().ToString("N") + ".cmax2");
+            try
+            {
+                Ralsanex.Fip.Models.Zone Zone(string name, ZoneAnalysisResult result)
+                {
+                    var zone = new Ralsanex.Fip.Models.Zone { Name = name, Result = result };
+                    zone.ScratchesCriteria.Add(new Criterion<Scratch> { MinimumSize = 0, MaximumSize = 3, ToleranceCount = 1 });
+                    return zone;
+                }
+                var setup = new AnalysisSetup();
+                setup.Zones.Add(Zone("A: Core", null));
+                setup.Zones.Add(Zone("B: Cladding", new ZoneAnalysisResult()));
+                var measure = new CmaxV2Measure(new Bitmap(32, 32), false) { AnalysisSetup = setup };
+                Assert.True(FileOperations.SaveProbeFile(measure.AsOpticalData(), null, path));
+                var plug = new Ralsanex.FastReporter.ProbePlug.Classes.PlugServices();
+                var testFile = CdPmdTests.Host.Open(plug, path);
+
+                var page = plug.ViewControllerServices.BuildPages(testFile.Measurements.ToList(), null)[1];
+
+                System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control control) => control.Controls.Cast<System.Windows.Forms.Control>().SelectMany(child => All(child).Prepend(child));
+                var grid = All(page).OfType<C1.Win.C1FlexGrid.C1FlexGrid>().Single();
+
+                // The first data row (4): zone 2's scratch criterion (its analysis off, so "---") in zone 2's first column
+                // (9), nothing in zone 1's (4).
+                Assert.Equal(("Zone2", "---", ""), ((string)grid[1, 9], (string)grid[4, 9], Convert.ToString(grid[4, 4])));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
         /// FIP > Results of a FIP-500 file with analysis (158's FipResultPage, its measurement id column hidden by width 0):
         /// the shown grid has each fibre's rows under the header rows and every zone column.
         /// </summary>
@@ -264,6 +303,39 @@ namespace FastReporter.Tests
             finally
             {
                 Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// Job validation (158's job validator): a template whose criterion sizes have decimals, saved where the decimal
+        /// separator is a comma, reads back with its sizes.
+        /// </summary>
+        [Fact]
+        public void AJobTemplateSavedUnderACommaCultureReadsBackItsCriterionSizes()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                var zone = new Ralsanex.Fip.Models.Zone();
+                zone.DefectsCriteria.Add(new Criterion<Defect> { MinimumSize = 1.5, MaximumSize = 2.5, ToleranceCount = 3 });
+                zone.ScratchesCriteria.Add(new Criterion<Scratch> { MinimumSize = 0.5, MaximumSize = double.PositiveInfinity, ToleranceCount = 1 });
+                var setup = new AnalysisSetup();
+                setup.Zones.Add(zone);
+                var validator = new Ralsanex.FastReporter.ProbePlug.Classes.JobValidator.ProbeJobValidator();
+                typeof(Ralsanex.FastReporter.ProbePlug.Classes.JobValidator.Thresholds).GetProperty("AnalysisSetup").SetValue(validator.Thresholds, setup);
+                var xml = (System.Xml.XmlDocument)typeof(Ralsanex.FastReporter.ProbePlug.Classes.JobValidator.ProbeJobValidator)
+                    .GetMethod("SaveXml", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(validator, null);
+
+                var read = new Ralsanex.FastReporter.ProbePlug.Classes.JobValidator.ProbeJobValidator();
+                read.LoadFromXml(xml.DocumentElement);
+
+                var readZone = Assert.Single(read.Thresholds.AnalysisSetup.Zones);
+                Assert.Equal((1.5, 2.5, 0.5, double.PositiveInfinity), (readZone.DefectsCriteria[0].MinimumSize, readZone.DefectsCriteria[0].MaximumSize, readZone.ScratchesCriteria[0].MinimumSize, readZone.ScratchesCriteria[0].MaximumSize));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 
