@@ -16,7 +16,7 @@ using Xunit;
 namespace FastReporter.Tests
 {
     /// <summary>
-    /// Issue 27, iOLM graph images: where no plug-in brings its own report graph, the iOLM core (167) draws the link
+    /// iOLM graph images: where no plug-in brings its own report graph, the iOLM core (167) draws the link
     /// view of an Excel report by driving an installed browser (PuppeteerSharp); with no browser on this machine the
     /// launch fails at once and the image is not made.
     /// </summary>

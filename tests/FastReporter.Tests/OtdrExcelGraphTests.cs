@@ -17,7 +17,7 @@ using Xunit;
 namespace FastReporter.Tests
 {
     /// <summary>
-    /// Issue 27, Excel graphs: the OTDR plug-in's Excel report data (174 ExcelReports, reached through the plug's
+    /// Excel graphs: the OTDR plug-in's Excel report data (174 ExcelReports, reached through the plug's
     /// ExcelReportingServices as the host's report generator calls it) carries the trace chart that ScottPlot draws
     /// on SkiaSharp for a .trc written by 217 from the simulator, and 159's engine places it in the workbook at the
     /// template's image tag.

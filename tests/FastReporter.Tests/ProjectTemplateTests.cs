@@ -16,7 +16,7 @@ using Xunit;
 namespace FastReporter.Tests
 {
     /// <summary>
-    /// Issue 155: what the host's factory project template (010's src/FactoryTemplate/FactoryDefault.prjt) gives the
+    /// What the host's factory project template (010's src/FactoryTemplate/FactoryDefault.prjt) gives the
     /// iOLM plug-in for the project jobs behind the licence gate: its project properties, which every project save
     /// writes, and the iOLM configuration that iOLM > Create config copies into a new .iolmcfg.
     /// </summary>
