@@ -72,7 +72,7 @@ namespace Ralsanex.OtdrDllSim { }
 namespace Ralsanex.OtdrInterface.Ols { }
 namespace Ralsanex.Round { }
 
-// Targets of using aliases in Monitoring/OlmNodeAnalysis.9.cs that no part declares and that the file never uses.
+// Targets of using aliases in Monitoring/OlmNodeAnalysis.RdLossesAndHrdConflicts.cs that no part declares and that the file never uses.
 namespace Ralsanex.Diagnostics { internal class Message { } }
 namespace Ralsanex.Instruments { internal class MultiInstrumentDevice { } }
 namespace Ralsanex.Maths { internal class Point { } internal class Segment { } internal class TransferFunction { } }
