@@ -280,8 +280,8 @@ namespace Ralsanex.Otdr.Simulation
 		}
 		public double GetDistanceResolution(double position)
 		{
-			int num = this.ComputeOversamplingFactor(this.acquisitionData);
-			double timeResolution = TraceGenerator.GetTimeResolution(this.acquisitionData, num);
+			int overSamplingFactor = this.ComputeOversamplingFactor(this.acquisitionData);
+			double timeResolution = TraceGenerator.GetTimeResolution(this.acquisitionData, overSamplingFactor);
 			PhysicalFiberCharacteristics physicalFiberCharacteristics = this.GetPhysicalFiberCharacteristics(position);
 			return physicalFiberCharacteristics.ConvertTimeOfFlightToDistance(timeResolution);
 		}
@@ -299,16 +299,16 @@ namespace Ralsanex.Otdr.Simulation
 			// Rays are recorded only when they return to apdIndex travelling backwards; with no
 			// module reflectances the detector is the first event.
 			this.apdIndex = 0;
-			double num = 0.0;
-			double num2 = PhysicalFiberCharacteristics.InvariantFiber.ConvertTimeOfFlightToDistance(this.acquisitionData.TimeToOutputConnectorOffset);
+			double farthestEventPosition = 0.0;
+			double outputConnectorOffsetDistance = PhysicalFiberCharacteristics.InvariantFiber.ConvertTimeOfFlightToDistance(this.acquisitionData.TimeToOutputConnectorOffset);
 			if (this.moduleInfo != null && this.moduleInfo.InternalReflectances != null && this.moduleInfo.InternalReflectances.Count > 0)
 			{
-				PhysicalEvent item2 = this.eventTable[0];
+				PhysicalEvent launchEvent = this.eventTable[0];
 				// Each internal reflectance is forced to a negative position and inserted in
 				// sorted order, so the table stays ordered by position.
-				foreach (PhysicalEvent current in this.moduleInfo.InternalReflectances)
+				foreach (PhysicalEvent internalReflectance in this.moduleInfo.InternalReflectances)
 				{
-					item = (PhysicalEvent)current.Clone();
+					item = (PhysicalEvent)internalReflectance.Clone();
 					item.Position = -Math.Abs(item.Position);
 					if (double.IsNaN(item.Loss))
 					{
@@ -326,7 +326,7 @@ namespace Ralsanex.Otdr.Simulation
 				}
 				// The launch event may have moved after the inserts, so its index is looked up
 				// again instead of staying 0.
-				this.apdIndex = this.eventTable.IndexOf(item2);
+				this.apdIndex = this.eventTable.IndexOf(launchEvent);
 				// Forward backscatter up to couplerIndex is suppressed in PropagateRay; here that
 				// covers every module event added so far.
 				this.couplerIndex = this.eventTable.Count - 1;
@@ -358,9 +358,9 @@ namespace Ralsanex.Otdr.Simulation
 			}
 			if (this.moduleInfo != null && this.moduleInfo.InternalPhysicalEvents != null)
 			{
-				foreach (PhysicalEvent current2 in this.moduleInfo.InternalPhysicalEvents)
+				foreach (PhysicalEvent internalEvent in this.moduleInfo.InternalPhysicalEvents)
 				{
-					item = (PhysicalEvent)current2.Clone();
+					item = (PhysicalEvent)internalEvent.Clone();
 					item.Position = -Math.Abs(item.Position);
 					if (double.IsNaN(item.Loss))
 					{
@@ -389,20 +389,20 @@ namespace Ralsanex.Otdr.Simulation
 			}
 			else
 			{
-				foreach (PhysicalEvent current3 in this.fiberInfo.PhysicalEvents)
+				foreach (PhysicalEvent fiberEvent in this.fiberInfo.PhysicalEvents)
 				{
 					// NaN loss and reflectance are written back into the caller's events, so the
 					// input objects are changed.
-					num = Math.Max(num, current3.Position);
-					if (double.IsNaN(current3.Loss))
+					farthestEventPosition = Math.Max(farthestEventPosition, fiberEvent.Position);
+					if (double.IsNaN(fiberEvent.Loss))
 					{
-						current3.Loss = 0.0;
+						fiberEvent.Loss = 0.0;
 					}
-					if (double.IsNaN(current3.Reflectance))
+					if (double.IsNaN(fiberEvent.Reflectance))
 					{
-						current3.Reflectance = -150.0;
+						fiberEvent.Reflectance = -150.0;
 					}
-					this.eventTable.Add(current3);
+					this.eventTable.Add(fiberEvent);
 				}
 			}
 			double userAcquisitionStopTime = this.acquisitionData.RangeEnd;
@@ -437,40 +437,40 @@ namespace Ralsanex.Otdr.Simulation
 			// Samples per metre of one-way distance; the halving turns the time of flight into
 			// distance on the round trip. Distances in PropagateRay are round-trip path lengths.
 			this.pointsToDistanceRatio = this.fiberInfo.PhysicalFiberCharacteristics[0].ConvertDistanceToTimeOfFlight(1.0) / 2.0 / this.simulationData.TimeResolution;
-			int num3 = (int)Math.Ceiling(maximumAcquisitionStopTime / this.simulationData.TimeResolution);
-			// With noTraceSimulation, num3 is 0, so ApplyMeasurementRange later yields empty
+			int sampleCount = (int)Math.Ceiling(maximumAcquisitionStopTime / this.simulationData.TimeResolution);
+			// With noTraceSimulation, sampleCount is 0, so ApplyMeasurementRange later yields empty
 			// results and only the reflection list is built.
 			if (this.noTraceSimulation)
 			{
 				this.simulationData.Trace = null;
 				this.simulationData.Rbs = null;
-				num3 = 0;
+				sampleCount = 0;
 			}
 			else
 			{
 				LinkReflectance.allocationStopWatch.Start();
-				this.simulationData.Trace = new double[num3];
-				this.simulationData.Rbs = new double[num3];
+				this.simulationData.Trace = new double[sampleCount];
+				this.simulationData.Rbs = new double[sampleCount];
 				LinkReflectance.allocationStopWatch.Stop();
 			}
 			// Round-trip path length covered by the buffer; rays travelling past it are dropped.
 			this.maxSimulatedDistance = this.fiberInfo.PhysicalFiberCharacteristics[0].ConvertTimeOfFlightToDistance(maximumAcquisitionStopTime) * 2.0;
 			// Ratio of the equivalent pulse width to one sample; NaN means no correction, taken as
 			// 1.
-			double num4 = this.equivalentPulseWidthForRbsCorrection / this.simulationData.TimeResolution;
-			if (double.IsNaN(num4))
+			double pulseWidthRatio = this.equivalentPulseWidthForRbsCorrection / this.simulationData.TimeResolution;
+			if (double.IsNaN(pulseWidthRatio))
 			{
-				num4 = 1.0;
+				pulseWidthRatio = 1.0;
 			}
 			this.simulationData.AppliedRbsPulseWidthEffectCorrection = 1.0;
 			if (this.FastProfileMode)
 			{
-				this.simulationData.AppliedRbsPulseWidthEffectCorrection = num4;
+				this.simulationData.AppliedRbsPulseWidthEffectCorrection = pulseWidthRatio;
 			}
 			// Linear attenuation over the launch section, used to refer the injection level to the
 			// output connector.
-			double num5 = Math.Pow(10.0, this.fiberInfo.PhysicalFiberCharacteristics[0].TypicalFiberAttenuation * this.fiberInfo.PhysicalFiberCharacteristics[0].ConvertTimeOfFlightToDistance(this.acquisitionData.TimeToOutputConnector) / 10.0);
-			this.Reflectance.InjectionLevel = Math.Pow(10.0, this.GetPhysicalFiberCharacteristics(-1.0).Rbs / 10.0) / 1E-09 * this.simulationData.TimeResolution / num5 * this.Reflectance.AppliedRbsPulseWidthEffectCorrection;
+			double launchSectionAttenuation = Math.Pow(10.0, this.fiberInfo.PhysicalFiberCharacteristics[0].TypicalFiberAttenuation * this.fiberInfo.PhysicalFiberCharacteristics[0].ConvertTimeOfFlightToDistance(this.acquisitionData.TimeToOutputConnector) / 10.0);
+			this.Reflectance.InjectionLevel = Math.Pow(10.0, this.GetPhysicalFiberCharacteristics(-1.0).Rbs / 10.0) / 1E-09 * this.simulationData.TimeResolution / launchSectionAttenuation * this.Reflectance.AppliedRbsPulseWidthEffectCorrection;
 			// Without a dynamic limit the threshold stays at its floor of 1e-16, so the recursion
 			// runs until another limit stops it.
 			if (double.IsNaN(this.dynamicLimitdB))
@@ -479,16 +479,16 @@ namespace Ralsanex.Otdr.Simulation
 			}
 			else
 			{
-				double num6 = 10.0;
-				double num7 = 1.5;
+				double dynamicLimitMargindB = 10.0;
+				double dynamicLimitOffsetdB = 1.5;
 				// dB values are divided by 5, as for a one-way level in a 5·log10 trace. Example:
 				// a 30 dB limit gives 10^((30+10+1.5)/5) = 10^8.3.
-				double num8 = Math.Pow(10.0, (this.dynamicLimitdB + num6 + num7) / 5.0);
-				this.reflectanceDetectionThreshold = Math.Max(1E-16, Math.Pow(10.0, this.GetPhysicalFiberCharacteristics(-1.0).Rbs / 10.0) / 1E-09 * this.simulationData.TimeResolution / num8);
+				double dynamicRangeLinear = Math.Pow(10.0, (this.dynamicLimitdB + dynamicLimitMargindB + dynamicLimitOffsetdB) / 5.0);
+				this.reflectanceDetectionThreshold = Math.Max(1E-16, Math.Pow(10.0, this.GetPhysicalFiberCharacteristics(-1.0).Rbs / 10.0) / 1E-09 * this.simulationData.TimeResolution / dynamicRangeLinear);
 			}
 			// The backscatter threshold is scaled by the pulse-width ratio, so weaker backscatter
 			// rays are still followed.
-			this.rbsDetectionThreshold = Math.Max(1E-16, this.reflectanceDetectionThreshold / num4);
+			this.rbsDetectionThreshold = Math.Max(1E-16, this.reflectanceDetectionThreshold / pulseWidthRatio);
 			this.reflectionDepth = 0;
 			this.callsCount = 0;
 			// The first ray starts at event 0 going forward with unit power; every other power is
@@ -504,14 +504,14 @@ namespace Ralsanex.Otdr.Simulation
 			this.AddSpeckleNoise(this.config.RandomGeneratorSeed);
 			LinkReflectance.addSpeckleNoiseStopWatch.Stop();
 			LinkReflectance.postProcessingStopWatch.Start();
-			// Cuts the trace back to num3 samples, dropping any growth PropagateRay made for late
+			// Cuts the trace back to sampleCount samples, dropping any growth PropagateRay made for late
 			// echoes.
-			this.ApplyMeasurementRange(num3);
+			this.ApplyMeasurementRange(sampleCount);
 			LinkReflectance.postProcessingStopWatch.Stop();
 			// moduleInfo is used here without a null check, so BuildIdealLinkDetection needs a
 			// ModuleInfo.
-			int num9 = (int)(this.moduleInfo.OffsetAcquisitionDuration / this.simulationData.TimeResolution + 0.5);
-			this.simulationData.NoiseOffset = new double[num9];
+			int offsetSampleCount = (int)(this.moduleInfo.OffsetAcquisitionDuration / this.simulationData.TimeResolution + 0.5);
+			this.simulationData.NoiseOffset = new double[offsetSampleCount];
 		}
 		/// <summary>
 		/// Gives the time of flight of the farthest point, direct or echo, whose level is still
@@ -519,20 +519,20 @@ namespace Ralsanex.Otdr.Simulation
 		/// </summary>
 		private double ComputeEndOfSignalTime()
 		{
-			double num = 0.05;
+			double noiseRisedB = 0.05;
 			// Level in 5·log10 units at which a signal adds 0.05 dB to the noise.
-			double num2 = 5.0 * Math.Log10(Math.Pow(10.0, num / 5.0) - 1.0);
+			double noiseRiseSignalLevel = 5.0 * Math.Log10(Math.Pow(10.0, noiseRisedB / 5.0) - 1.0);
 			double val = this.moduleInfo.TzInputRmsNoise * Math.Pow(10.0, this.acquisitionData.TypicalAnalogGain / 5.0) * Math.Sqrt((double)this.acquisitionData.NumberOfAverages * (double)this.acquisitionData.NumberOfAddedSamplesDecimation);
-			double num3 = this.acquisitionData.ExpectedInjectionLinear * (double)this.acquisitionData.NumberOfAverages * (double)this.acquisitionData.NumberOfAddedSamplesDecimation;
+			double injectedSignal = this.acquisitionData.ExpectedInjectionLinear * (double)this.acquisitionData.NumberOfAverages * (double)this.acquisitionData.NumberOfAddedSamplesDecimation;
 			// Noise-to-signal level; the sqrt and the linear sum reflect that noise adds as RMS
 			// over averages while signal adds linearly.
-			double num4 = 5.0 * Math.Log10(val / num3) - 1.5;
+			double noiseToSignalLevel = 5.0 * Math.Log10(val / injectedSignal) - 1.5;
 			double typicalFiberAttenuation = this.fiberInfo.PhysicalFiberCharacteristics[0].TypicalFiberAttenuation;
-			double num5 = this.fiberInfo.PhysicalFiberCharacteristics[0].Rbs + 10.0 * Math.Log10(this.acquisitionData.NominalPulseWidth / 1E-09);
+			double rbsLevel = this.fiberInfo.PhysicalFiberCharacteristics[0].Rbs + 10.0 * Math.Log10(this.acquisitionData.NominalPulseWidth / 1E-09);
 			double position = this.fiberInfo.PhysicalFiberCharacteristics[0].ConvertTimeOfFlightToDistance(this.acquisitionData.TimeToOutputConnector);
-			double num6 = 0.0;
-			double num7 = 0.0;
-			double num8 = 0.0;
+			double cumulatedLoss = 0.0;
+			double previousPosition = 0.0;
+			double farthestPosition = 0.0;
 			for (int i = 0; i < this.eventTable.Count; i++)
 			{
 				PhysicalEvent physicalEvent = this.eventTable[i];
@@ -540,55 +540,55 @@ namespace Ralsanex.Otdr.Simulation
 				// skipped.
 				if (!(physicalEvent.Position < 0.0))
 				{
-					num6 += (physicalEvent.Position - num7) * typicalFiberAttenuation;
+					cumulatedLoss += (physicalEvent.Position - previousPosition) * typicalFiberAttenuation;
 					double reflectance = physicalEvent.Reflectance;
 					if (!double.IsNaN(reflectance))
 					{
-						double num9 = -num6 + (reflectance - num5) / 2.0;
-						double num10 = -num6 + num2;
-						num10 = Math.Min(num10, num4);
+						double reflectionLevel = -cumulatedLoss + (reflectance - rbsLevel) / 2.0;
+						double detectionLevel = -cumulatedLoss + noiseRiseSignalLevel;
+						detectionLevel = Math.Min(detectionLevel, noiseToSignalLevel);
 						for (int j = 0; j < i; j++)
 						{
-							PhysicalEvent physicalEvent2 = this.eventTable[j];
-							if (!double.IsNaN(physicalEvent2.Reflectance))
+							PhysicalEvent earlierEvent = this.eventTable[j];
+							if (!double.IsNaN(earlierEvent.Reflectance))
 							{
-								double num11 = num9 + (reflectance + physicalEvent2.Reflectance) / 2.0 - num6;
+								double echoLevel = reflectionLevel + (reflectance + earlierEvent.Reflectance) / 2.0 - cumulatedLoss;
 								// Position at which a double reflection between event j and event
 								// i shows: twice the position of i minus that of j.
-								double num12 = 2.0 * physicalEvent.Position - physicalEvent2.Position;
-								double num13 = -num6 - num11;
-								if (num9 > num10 && physicalEvent.Position > num8)
+								double echoPosition = 2.0 * physicalEvent.Position - earlierEvent.Position;
+								double num13 = -cumulatedLoss - echoLevel;
+								if (reflectionLevel > detectionLevel && physicalEvent.Position > farthestPosition)
 								{
-									num8 = physicalEvent.Position;
+									farthestPosition = physicalEvent.Position;
 								}
-								if (num11 > num10 && num12 > num8)
+								if (echoLevel > detectionLevel && echoPosition > farthestPosition)
 								{
-									num8 = num12;
+									farthestPosition = echoPosition;
 								}
 							}
 						}
 					}
-					num7 = physicalEvent.Position;
+					previousPosition = physicalEvent.Position;
 					if (!double.IsNaN(physicalEvent.Loss))
 					{
-						num6 += physicalEvent.Loss;
+						cumulatedLoss += physicalEvent.Loss;
 					}
 				}
 			}
-			return this.fiberInfo.PhysicalFiberCharacteristics[0].ConvertDistanceToTimeOfFlight(num8);
+			return this.fiberInfo.PhysicalFiberCharacteristics[0].ConvertDistanceToTimeOfFlight(farthestPosition);
 		}
 		protected internal int ComputeOversamplingFactor(AcquisitionData acquisitionData)
 		{
 			// Half the phase step. Example: 8 ns clock, 4 phases gives 1 ns.
-			double num = acquisitionData.BaseClockPeriod / (double)acquisitionData.NumberOfPhases / 2.0;
-			double num2 = num;
-			double num3 = acquisitionData.CalibratedPulseWidth / 100.0;
-			double num4 = Math.Max(num3, num2);
+			double halfPhaseStep = acquisitionData.BaseClockPeriod / (double)acquisitionData.NumberOfPhases / 2.0;
+			double num2 = halfPhaseStep;
+			double hundredthPulseWidth = acquisitionData.CalibratedPulseWidth / 100.0;
+			double samplingStep = Math.Max(hundredthPulseWidth, num2);
 			// Factor is even and at least 1, then capped by maximumOverSamplingRatio (10 unless
 			// set). A pulse shorter than 100 times the half step does not raise it.
-			int num5 = Math.Max(1, 2 * (int)Math.Ceiling(acquisitionData.BaseClockPeriod / (double)acquisitionData.NumberOfPhases / num4));
-			num5 = Math.Min(this.maximumOverSamplingRatio, num5);
-			return num5;
+			int overSamplingFactor = Math.Max(1, 2 * (int)Math.Ceiling(acquisitionData.BaseClockPeriod / (double)acquisitionData.NumberOfPhases / samplingStep));
+			overSamplingFactor = Math.Min(this.maximumOverSamplingRatio, overSamplingFactor);
+			return overSamplingFactor;
 		}
 		protected internal void UpdateReflectionCurveLevel()
 		{
@@ -618,12 +618,12 @@ namespace Ralsanex.Otdr.Simulation
 		/// </summary>
 		protected internal PhysicalFiberCharacteristics GetPhysicalFiberCharacteristics(double position)
 		{
-			int num = this.fiberInfo.PhysicalFiberCharacteristics.Count - 1;
-			while (num > 0 && this.fiberInfo.PhysicalFiberCharacteristics[num].StartPosition >= position)
+			int sectionIndex = this.fiberInfo.PhysicalFiberCharacteristics.Count - 1;
+			while (sectionIndex > 0 && this.fiberInfo.PhysicalFiberCharacteristics[sectionIndex].StartPosition >= position)
 			{
-				num--;
+				sectionIndex--;
 			}
-			return this.fiberInfo.PhysicalFiberCharacteristics[num];
+			return this.fiberInfo.PhysicalFiberCharacteristics[sectionIndex];
 		}
 		private PhysicalFiberCharacteristics GetPhysicalFiberCharacteristics(int eventIndex)
 		{
@@ -633,16 +633,16 @@ namespace Ralsanex.Otdr.Simulation
 		{
 			if (this.simulationData.Trace != null)
 			{
-				double[] array = new double[dataLength];
+				double[] trace = new double[dataLength];
 				// dataLength must not exceed the current array length or Array.Copy throws.
-				Array.Copy(this.simulationData.Trace, array, dataLength);
-				this.simulationData.Trace = array;
+				Array.Copy(this.simulationData.Trace, trace, dataLength);
+				this.simulationData.Trace = trace;
 			}
 			if (this.simulationData.Rbs != null)
 			{
-				double[] array2 = new double[dataLength];
-				Array.Copy(this.simulationData.Rbs, array2, dataLength);
-				this.simulationData.Rbs = array2;
+				double[] rbs = new double[dataLength];
+				Array.Copy(this.simulationData.Rbs, rbs, dataLength);
+				this.simulationData.Rbs = rbs;
 			}
 		}
 		/// <summary>
@@ -652,11 +652,11 @@ namespace Ralsanex.Otdr.Simulation
 		protected internal virtual void PropagateRay(LinkReflectance.Ray ray, int rayDirection, int depth)
 		{
 			OtdrCancellationToken.CancellationToken.ThrowIfCancellationRequested();
-			double num = this.reflectanceDetectionThreshold;
-			// num is computed but not used by the checks below.
+			double detectionThreshold = this.reflectanceDetectionThreshold;
+			// detectionThreshold is computed but not used by the checks below.
 			if (!double.IsNaN(this.equivalentPulseWidthForRbsCorrection) && ray.IsBackscatter)
 			{
-				num /= this.Reflectance.AppliedRbsPulseWidthEffectCorrection;
+				detectionThreshold /= this.Reflectance.AppliedRbsPulseWidthEffectCorrection;
 			}
 			if ((ray.IsBackscatter && ray.Power < this.rbsDetectionThreshold) || (!ray.IsBackscatter && ray.Power < this.reflectanceDetectionThreshold))
 			{
@@ -685,58 +685,58 @@ namespace Ralsanex.Otdr.Simulation
 				PhysicalEvent physicalEvent = this.eventTable[ray.EventIndex];
 				// Segment length, the same in either direction; ray.Distance sums the whole path
 				// travelled.
-				double num2 = Math.Abs(physicalEvent.Position - this.eventTable[ray.EventIndex - rayDirection].Position);
-				ray.Distance += num2;
+				double segmentLength = Math.Abs(physicalEvent.Position - this.eventTable[ray.EventIndex - rayDirection].Position);
+				ray.Distance += segmentLength;
 				ray.Direction = rayDirection;
 				// Only primary rays launch backscatter; backscatter never spawns more backscatter.
 				if (!ray.IsBackscatter && !this.noBackScatteringSimulation)
 				{
 					PhysicalFiberCharacteristics physicalFiberCharacteristics = this.GetPhysicalFiberCharacteristics(physicalEvent.Position);
-					double num3 = physicalFiberCharacteristics.RbsLinear / 1E-09 * this.simulationData.TimeResolution;
-					LinkReflectance.Ray ray2 = (LinkReflectance.Ray)ray.Clone();
+					double backscatterCoefficient = physicalFiberCharacteristics.RbsLinear / 1E-09 * this.simulationData.TimeResolution;
+					LinkReflectance.Ray backscatterRay = (LinkReflectance.Ray)ray.Clone();
 					// Forward backscatter inside the module, before any reflection, is reduced to
 					// 1e-15 so it is kept below the detection threshold.
 					if (ray.EventIndex <= this.couplerIndex && ray.Direction > 0 && ray.ReflectionCount == 0)
 					{
-						num3 = 1E-15;
+						backscatterCoefficient = 1E-15;
 					}
-					ray2.Power = ray.Power * num3;
-					ray2.Reflectance = double.NaN;
+					backscatterRay.Power = ray.Power * backscatterCoefficient;
+					backscatterRay.Reflectance = double.NaN;
 					// The backscatter ray starts from the previous event and covers the segment
 					// just crossed, placed on the round-trip distance scale.
-					ray2.Distance = ray.Distance - num2;
-					ray2.SectionStart = ray.Distance - 2.0 * num2;
-					ray2.SectionEnd = ray.Distance;
-					ray2.IsBackscatter = true;
-					this.PropagateRay(ray2, -ray.Direction, depth + 1);
+					backscatterRay.Distance = ray.Distance - segmentLength;
+					backscatterRay.SectionStart = ray.Distance - 2.0 * segmentLength;
+					backscatterRay.SectionEnd = ray.Distance;
+					backscatterRay.IsBackscatter = true;
+					this.PropagateRay(backscatterRay, -ray.Direction, depth + 1);
 				}
-				double num4 = Math.Pow(10.0, this.GetPhysicalFiberCharacteristics(physicalEvent.Position).TypicalFiberAttenuation * num2 / 10.0);
-				ray.Power /= num4;
-				ray.SectionStart += num2;
-				ray.SectionEnd += num2;
+				double segmentAttenuation = Math.Pow(10.0, this.GetPhysicalFiberCharacteristics(physicalEvent.Position).TypicalFiberAttenuation * segmentLength / 10.0);
+				ray.Power /= segmentAttenuation;
+				ray.SectionStart += segmentLength;
+				ray.SectionEnd += segmentLength;
 				double lossLinear = physicalEvent.LossLinear;
 				// Reflections stop after 2·maximumEchoOrder+1 bounces; Reflective events reflect
 				// only forward-going rays and Transmissive events only backward-going ones.
 				if (ray.ReflectionCount < 2 * this.maximumEchoOrder + 1 && ((ray.Direction <= 0 || physicalEvent.ReflectanceType != ReflectanceType.Reflective) && (ray.Direction >= 0 || physicalEvent.ReflectanceType != ReflectanceType.Transmissive)))
 				{
-					double num5 = physicalEvent.ReflectanceLinear;
-					LinkReflectance.Ray ray3 = (LinkReflectance.Ray)ray.Clone();
+					double reflectionLinear = physicalEvent.ReflectanceLinear;
+					LinkReflectance.Ray reflectedRay = (LinkReflectance.Ray)ray.Clone();
 					// Going backwards, the reflection is scaled by the event loss and capped at
 					// 0.04.
 					if (ray.Direction < 0 && lossLinear > 1.0)
 					{
-						num5 = Math.Min(0.04, num5 * lossLinear);
+						reflectionLinear = Math.Min(0.04, reflectionLinear * lossLinear);
 					}
 					LinkReflectance.Reflection item = default(LinkReflectance.Reflection);
-					item.incidentPower = ray3.Power;
-					item.apparentReflectance = num5;
-					item.eventIndex = ray3.EventIndex;
+					item.incidentPower = reflectedRay.Power;
+					item.apparentReflectance = reflectionLinear;
+					item.eventIndex = reflectedRay.EventIndex;
 					item.position = physicalEvent.Position;
-					ray3.Reflections.Add(item);
-					ray3.ReflectionCount++;
-					ray3.Power *= num5;
-					ray3.Reflectance *= num5;
-					this.PropagateRay(ray3, -ray.Direction, depth + 1);
+					reflectedRay.Reflections.Add(item);
+					reflectedRay.ReflectionCount++;
+					reflectedRay.Power *= reflectionLinear;
+					reflectedRay.Reflectance *= reflectionLinear;
+					this.PropagateRay(reflectedRay, -ray.Direction, depth + 1);
 				}
 				// Event loss is applied after the reflection branch, so the reflected ray does not
 				// carry this event's loss.
@@ -744,65 +744,65 @@ namespace Ralsanex.Otdr.Simulation
 				if (ray.EventIndex == this.apdIndex && ray.Direction < 0)
 				{
 					LinkReflectance.detectionStopWatch.Start();
-					double num6 = Math.Max(ray.Distance, ray.SectionEnd);
-					this.rbsMaxSimulatedDistance = Math.Max(num6, this.rbsMaxSimulatedDistance);
+					double farthestDistance = Math.Max(ray.Distance, ray.SectionEnd);
+					this.rbsMaxSimulatedDistance = Math.Max(farthestDistance, this.rbsMaxSimulatedDistance);
 					// A late echo can fall past the buffer; Trace and Rbs grow together to keep
 					// the same length.
-					int num7 = (int)Math.Ceiling(num6 * this.pointsToDistanceRatio);
-					if (!this.noTraceSimulation && num7 > this.simulationData.Trace.Length - 1)
+					int lastSampleIndex = (int)Math.Ceiling(farthestDistance * this.pointsToDistanceRatio);
+					if (!this.noTraceSimulation && lastSampleIndex > this.simulationData.Trace.Length - 1)
 					{
 						double[] trace = this.simulationData.Trace;
-						this.simulationData.Trace = new double[num7 + 1];
+						this.simulationData.Trace = new double[lastSampleIndex + 1];
 						trace.CopyTo(this.simulationData.Trace, 0);
 						trace = this.simulationData.Rbs;
-						this.simulationData.Rbs = new double[num7 + 1];
+						this.simulationData.Rbs = new double[lastSampleIndex + 1];
 						trace.CopyTo(this.simulationData.Rbs, 0);
 					}
 					if (ray.IsBackscatter)
 					{
-						double num8 = ray.SectionStart * this.pointsToDistanceRatio;
-						double num9 = ray.SectionEnd * this.pointsToDistanceRatio;
+						double sectionStartSample = ray.SectionStart * this.pointsToDistanceRatio;
+						double sectionEndSample = ray.SectionEnd * this.pointsToDistanceRatio;
 						if (!this.noTraceSimulation)
 						{
 							double typicalFiberAttenuation = this.GetPhysicalFiberCharacteristics(physicalEvent.Position).TypicalFiberAttenuation;
-							double num10 = typicalFiberAttenuation / this.pointsToDistanceRatio;
-							double num11 = Math.Pow(10.0, num10 / 10.0);
+							double attenuationPerSample = typicalFiberAttenuation / this.pointsToDistanceRatio;
+							double attenuationPerSampleLinear = Math.Pow(10.0, attenuationPerSample / 10.0);
 							// Starts above the section level at the rounded first sample and drops
 							// one sample's attenuation each step.
-							double num12 = ray.Power * this.simulationData.AppliedRbsPulseWidthEffectCorrection * Math.Pow(10.0, num10 * (num9 - Math.Round(num8)) / 20.0);
-							for (int i = (int)Math.Round(num8); i < (int)Math.Round(num9); i++)
+							double backscatterPower = ray.Power * this.simulationData.AppliedRbsPulseWidthEffectCorrection * Math.Pow(10.0, attenuationPerSample * (sectionEndSample - Math.Round(sectionStartSample)) / 20.0);
+							for (int i = (int)Math.Round(sectionStartSample); i < (int)Math.Round(sectionEndSample); i++)
 							{
-								this.simulationData.Trace[i] += num12;
-								this.simulationData.Rbs[i] += num12;
-								num12 /= num11;
+								this.simulationData.Trace[i] += backscatterPower;
+								this.simulationData.Rbs[i] += backscatterPower;
+								backscatterPower /= attenuationPerSampleLinear;
 							}
 						}
 					}
 					else
 					{
-						int num13 = (int)Math.Round(ray.Distance * this.pointsToDistanceRatio);
+						int sampleIndex = (int)Math.Round(ray.Distance * this.pointsToDistanceRatio);
 						if (!this.noTraceSimulation)
 						{
-							this.simulationData.Trace[num13] += ray.Power;
+							this.simulationData.Trace[sampleIndex] += ray.Power;
 						}
 						// Half the round-trip distance, measured from the output connector.
-						double num14 = ray.Distance / 2.0 - this.fiberInfo.PhysicalFiberCharacteristics[0].ConvertTimeOfFlightToDistance(this.acquisitionData.TimeToOutputConnector);
-						PhysicalEvent physicalEvent2 = new PhysicalEvent();
-						physicalEvent2.Position = num14;
-						physicalEvent2.CursorAIndex = num13;
-						physicalEvent2.CursorBIndex = num13;
-						physicalEvent2.CursorA = num14;
-						physicalEvent2.CursorB = num14;
-						physicalEvent2.Reflectance = ray.Reflectance;
-						physicalEvent2.PeakLevel = ray.Power;
+						double eventPosition = ray.Distance / 2.0 - this.fiberInfo.PhysicalFiberCharacteristics[0].ConvertTimeOfFlightToDistance(this.acquisitionData.TimeToOutputConnector);
+						PhysicalEvent reflectionEvent = new PhysicalEvent();
+						reflectionEvent.Position = eventPosition;
+						reflectionEvent.CursorAIndex = sampleIndex;
+						reflectionEvent.CursorBIndex = sampleIndex;
+						reflectionEvent.CursorA = eventPosition;
+						reflectionEvent.CursorB = eventPosition;
+						reflectionEvent.Reflectance = ray.Reflectance;
+						reflectionEvent.PeakLevel = ray.Power;
 						// More than one bounce means an echo, flagged so GetSortedReflections and
 						// UpdateReflectionCurveLevel treat it apart.
 						if (ray.ReflectionCount > 1)
 						{
-							physicalEvent2.Status |= EventStatus.EchoOfEcho;
+							reflectionEvent.Status |= EventStatus.EchoOfEcho;
 						}
-						physicalEvent2.Tag = ray.Reflections;
-						this.rawReflections.Add(physicalEvent2);
+						reflectionEvent.Tag = ray.Reflections;
+						this.rawReflections.Add(reflectionEvent);
 					}
 					LinkReflectance.detectionStopWatch.Stop();
 				}
@@ -849,29 +849,29 @@ namespace Ralsanex.Otdr.Simulation
 				}
 				if (physicalEvent.SubEvents.Count > 0)
 				{
-					double num = 0.0;
-					double num2 = 0.0;
-					double num3 = 0.0;
+					double reflectanceSum = 0.0;
+					double peakLevelSum = 0.0;
+					double weightedPositionSum = 0.0;
 					using (List<SubEvent>.Enumerator enumerator = physicalEvent.SubEvents.GetEnumerator())
 					{
 						while (enumerator.MoveNext())
 						{
 							SubEvent current = enumerator.Current;
-							num = LinkReflectance.Sum(num, current.Reflectance);
-							num2 = LinkReflectance.Sum(num2, current.PeakLevel);
-							num3 = LinkReflectance.Sum(num3, current.Position * current.Reflectance);
+							reflectanceSum = LinkReflectance.Sum(reflectanceSum, current.Reflectance);
+							peakLevelSum = LinkReflectance.Sum(peakLevelSum, current.PeakLevel);
+							weightedPositionSum = LinkReflectance.Sum(weightedPositionSum, current.Position * current.Reflectance);
 							current.Reflectance = 10.0 * Math.Log10(current.Reflectance);
 						}
 					}
 					// Reflectance-weighted mean position; NaN keeps the original position.
-					double num4 = num3 / num;
-					if (!double.IsNaN(num4))
+					double meanPosition = weightedPositionSum / reflectanceSum;
+					if (!double.IsNaN(meanPosition))
 					{
-						physicalEvent.Position = num4;
+						physicalEvent.Position = meanPosition;
 					}
 					physicalEvent.CursorA = physicalEvent.Position;
-					physicalEvent.PeakLevel = num2;
-					physicalEvent.Reflectance = num;
+					physicalEvent.PeakLevel = peakLevelSum;
+					physicalEvent.Reflectance = reflectanceSum;
 				}
 				physicalEvent.Reflectance = 10.0 * Math.Log10(physicalEvent.Reflectance);
 			}
@@ -901,8 +901,8 @@ namespace Ralsanex.Otdr.Simulation
 		}
 		internal void AddSpeckleNoise(int speckleNoiseSeed)
 		{
-			double num = this.acquisitionData.SpeckleNoiseFor10nsPulse;
-			if (num == 0.0 || this.simulationData.Trace == null)
+			double speckleNoiseLevel = this.acquisitionData.SpeckleNoiseFor10nsPulse;
+			if (speckleNoiseLevel == 0.0 || this.simulationData.Trace == null)
 			{
 				return;
 			}
@@ -915,9 +915,9 @@ namespace Ralsanex.Otdr.Simulation
 				{
 					cancellationToken.ThrowIfCancellationRequested();
 				}
-				double num2 = normalDistributedRandom.NextDouble() * num;
+				double noiseSample = normalDistributedRandom.NextDouble() * speckleNoiseLevel;
 				// Multiplies by 10^(x/5), so the noise is in 5·log10 units.
-				this.simulationData.Trace[i] *= Math.Pow(10.0, num2 / 5.0);
+				this.simulationData.Trace[i] *= Math.Pow(10.0, noiseSample / 5.0);
 			}
 		}
 		public virtual object Clone()
