@@ -54,14 +54,14 @@ namespace Ralsanex.Otdr.Simulation
 		{
 			get
 			{
-				return 1E-16;
+				return minReflectanceDetectionThreshold;
 			}
 		}
 		protected internal double MaximumToleratedPower
 		{
 			get
 			{
-				return 2.5;
+				return maximumToleratedPower;
 			}
 		}
 		protected internal PhysicalEventCollection RawReflections
@@ -265,7 +265,7 @@ namespace Ralsanex.Otdr.Simulation
 		}
 		public LinkReflectance()
 		{
-			this.reflectanceDetectionThreshold = 1E-16;
+			this.reflectanceDetectionThreshold = minReflectanceDetectionThreshold;
 			this.simulationData = new SimulationData();
 			this.rawReflections = this.simulationData.RawReflections;
 			this.equivalentPulseWidthForRbsCorrection = double.NaN;
@@ -475,7 +475,7 @@ namespace Ralsanex.Otdr.Simulation
 			// runs until another limit stops it.
 			if (double.IsNaN(this.dynamicLimitdB))
 			{
-				this.reflectanceDetectionThreshold = 1E-16;
+				this.reflectanceDetectionThreshold = minReflectanceDetectionThreshold;
 			}
 			else
 			{
@@ -484,7 +484,7 @@ namespace Ralsanex.Otdr.Simulation
 				// dB values are divided by 5, as for a one-way level in a 5·log10 trace. Example:
 				// a 30 dB limit gives 10^((30+10+1.5)/5) = 10^8.3.
 				double dynamicRangeLinear = Math.Pow(10.0, (this.dynamicLimitdB + dynamicLimitMargindB + dynamicLimitOffsetdB) / 5.0);
-				this.reflectanceDetectionThreshold = Math.Max(1E-16, Math.Pow(10.0, this.GetPhysicalFiberCharacteristics(-1.0).Rbs / 10.0) / 1E-09 * this.simulationData.TimeResolution / dynamicRangeLinear);
+				this.reflectanceDetectionThreshold = Math.Max(minReflectanceDetectionThreshold, Math.Pow(10.0, this.GetPhysicalFiberCharacteristics(-1.0).Rbs / 10.0) / 1E-09 * this.simulationData.TimeResolution / dynamicRangeLinear);
 			}
 			// The backscatter threshold is scaled by the pulse-width ratio, so weaker backscatter
 			// rays are still followed.
@@ -581,9 +581,8 @@ namespace Ralsanex.Otdr.Simulation
 		{
 			// Half the phase step. Example: 8 ns clock, 4 phases gives 1 ns.
 			double halfPhaseStep = acquisitionData.BaseClockPeriod / (double)acquisitionData.NumberOfPhases / 2.0;
-			double num2 = halfPhaseStep;
 			double hundredthPulseWidth = acquisitionData.CalibratedPulseWidth / 100.0;
-			double samplingStep = Math.Max(hundredthPulseWidth, num2);
+			double samplingStep = Math.Max(hundredthPulseWidth, halfPhaseStep);
 			// Factor is even and at least 1, then capped by maximumOverSamplingRatio (10 unless
 			// set). A pulse shorter than 100 times the half step does not raise it.
 			int overSamplingFactor = Math.Max(1, 2 * (int)Math.Ceiling(acquisitionData.BaseClockPeriod / (double)acquisitionData.NumberOfPhases / samplingStep));
@@ -672,9 +671,9 @@ namespace Ralsanex.Otdr.Simulation
 			}
 			// Caps power at 2.5 so repeated echoes between strong reflectors cannot grow without
 			// bound.
-			if (ray.Power > 2.5)
+			if (ray.Power > maximumToleratedPower)
 			{
-				ray.Power = 2.5;
+				ray.Power = maximumToleratedPower;
 			}
 			this.reflectionDepth = Math.Max(this.reflectionDepth, ray.ReflectionCount);
 			this.recursionDepth = Math.Max(this.recursionDepth, depth);
@@ -911,7 +910,7 @@ namespace Ralsanex.Otdr.Simulation
 			for (int i = 0; i < this.simulationData.Trace.Length; i++)
 			{
 				// Cancellation is checked every 1000 samples to keep the loop cheap.
-				if (i % 1000 == 0)
+				if (i % CheckCancelIterationCount == 0)
 				{
 					cancellationToken.ThrowIfCancellationRequested();
 				}
