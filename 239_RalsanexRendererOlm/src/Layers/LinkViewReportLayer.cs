@@ -247,8 +247,8 @@ namespace Ralsanex.Renderer.Olm.Layers
             layer0.LayoutParameters.Add(new TableLayoutParameters(row + 0, offsetColumn){AdoptCellSize = true});
             Layers.Add(layer0);
 
-            string str1 = Res.POSITION_ABB_5;
-            Layer layer1 = new LabelLayer(OlmRenderer.LabelRenderer){ContentAlignment = align, Text = str1};
+            string positionLabel = Res.POSITION_ABB_5;
+            Layer layer1 = new LabelLayer(OlmRenderer.LabelRenderer){ContentAlignment = align, Text = positionLabel};
             layer1.LayoutParameters.Add(new TableLayoutParameters(row + 1, offsetColumn){AdoptCellSize = true});
             Layers.Add(layer1);
 
@@ -256,8 +256,8 @@ namespace Ralsanex.Renderer.Olm.Layers
 			layer2.LayoutParameters.Add(new TableLayoutParameters(row + 2, offsetColumn){AdoptCellSize = true});
 			Layers.Add(layer2);
 
-            string str4 = Res.LENGTH_ABB_4;
-            Layer layer3 = new LabelLayer(OlmRenderer.LabelRenderer){ContentAlignment = align, Text = str4};
+            string lengthLabel = Res.LENGTH_ABB_4;
+            Layer layer3 = new LabelLayer(OlmRenderer.LabelRenderer){ContentAlignment = align, Text = lengthLabel};
             layer3.LayoutParameters.Add(new TableLayoutParameters(row + 3, offsetColumn){AdoptCellSize = true});
             Layers.Add(layer3);
         }
@@ -274,8 +274,8 @@ namespace Ralsanex.Renderer.Olm.Layers
 
 			// The unit is read from the current formatter each time the layers are rebuilt, so a
 			// unit change only shows after Measurement is assigned again.
-			string str1 = Kernos.Convert.UnitToString((int)Otdr.OtdrFormatter.CurrentFormatter.DistanceUnit);
-			Layer layer1 = new LabelLayer(OlmRenderer.LabelRenderer){ContentAlignment = align, Text = str1};
+			string positionUnit = Kernos.Convert.UnitToString((int)Otdr.OtdrFormatter.CurrentFormatter.DistanceUnit);
+			Layer layer1 = new LabelLayer(OlmRenderer.LabelRenderer){ContentAlignment = align, Text = positionUnit};
             layer1.LayoutParameters.Add(new TableLayoutParameters(row + 1, offsetColumn){AdoptCellSize = true});
             Layers.Add(layer1);
 
@@ -283,8 +283,8 @@ namespace Ralsanex.Renderer.Olm.Layers
 			layer2.LayoutParameters.Add(new TableLayoutParameters(row + 2, offsetColumn){AdoptCellSize = true});
 			Layers.Add(layer2);
 
-            string str3 = Kernos.Convert.UnitToString((int)Otdr.OtdrFormatter.CurrentFormatter.DistanceUnit);
-            Layer layer3 = new LabelLayer(OlmRenderer.LabelRenderer){ContentAlignment = align, Text = str3};
+            string lengthUnit = Kernos.Convert.UnitToString((int)Otdr.OtdrFormatter.CurrentFormatter.DistanceUnit);
+            Layer layer3 = new LabelLayer(OlmRenderer.LabelRenderer){ContentAlignment = align, Text = lengthUnit};
             layer3.LayoutParameters.Add(new TableLayoutParameters(row + 3, offsetColumn){AdoptCellSize = true});
             Layers.Add(layer3);
         }
