@@ -102,11 +102,11 @@ namespace Ralsanex.Seda.SignalProcessing
 
                     for (var iNum = 0; iNum < acquisitions[scan].PmdAcquisitionDatas.Count - 1; iNum++)
                     {
-                        // For each point, look at every later point in the scan; num is how many
+                        // For each point, look at every later point in the scan; laterPointCount is how many
                         // of those remain.
-                        var num = acquisitions[scan].PmdAcquisitionDatas.Count - iNum - 1;
-                        var freqDiff = new double[num];
-                        for (var i = 0; i < num; i++)
+                        var laterPointCount = acquisitions[scan].PmdAcquisitionDatas.Count - iNum - 1;
+                        var freqDiff = new double[laterPointCount];
+                        for (var i = 0; i < laterPointCount; i++)
                         {
                             freqDiff[i] = Math.Abs(acquisitions[scan].PmdAcquisitionDatas[iNum + i + 1].Frequency
                                                    - acquisitions[scan].PmdAcquisitionDatas[iNum].Frequency);

@@ -776,13 +776,13 @@ namespace Ralsanex.Seda.SignalProcessing
                 throw new System.ArgumentNullException("data");
             }
             double sum = 0;
-            double num = 0;
+            double count = 0;
             for (int i = 0; i < data.Length; i++)
             {
                 sum += data[i];
-                num++;
+                count++;
             }
-            return sum / num;
+            return sum / count;
         }
 
         public static float Average(float[] data)
@@ -792,13 +792,13 @@ namespace Ralsanex.Seda.SignalProcessing
                 throw new System.ArgumentNullException("data");
             }
             float sum = 0;
-            float num = 0;
+            float count = 0;
             for (int i = 0; i < data.Length; i++)
             {
                 sum += data[i];
-                num++;
+                count++;
             }
-            return sum / num;
+            return sum / count;
         }
 
         public static double WeightedAverage(double[] data, double[] weigth)
@@ -808,13 +808,13 @@ namespace Ralsanex.Seda.SignalProcessing
                 throw new System.ArgumentNullException();
             }
             double sum = 0;
-            double num = 0;
+            double weightSum = 0;
             for (int i = 0; i < data.Length; i++)
             {
                 sum += data[i] * weigth[i];
-                num += weigth[i];
+                weightSum += weigth[i];
             }
-            return sum / num;
+            return sum / weightSum;
         }
 
         public static double CenterWithSpline(double[] data, double analysisLevelLin, double dataResolution, double splineResolution)
