@@ -90,87 +90,87 @@ namespace Ralsanex.Otdr
             data.SummedAddedEPForRepRateAnalysisSamples = acqData.SummedAdditionalSamples;
             data.TailingCorrection = Convert(acqData.TailingCorrection);
 
-            IAcquisitionData5 data2 = data as IAcquisitionData5;
-            if (data2 != null)
+            IAcquisitionData5 data5 = data as IAcquisitionData5;
+            if (data5 != null)
             {
-                data2.FresnelSaturationLevelLinear = acqData.FresnelSaturationLevelLinear;
+                data5.FresnelSaturationLevelLinear = acqData.FresnelSaturationLevelLinear;
 
                 // The same rule applies here: an empty list is not written, and a null list
                 // throws.
                 if (acqData.PonTailingCorrectionList.Count > 0)
                 {
-                    Type listType2 = Type.GetTypeFromCLSID(new Guid("905F9835-651F-4D74-84B0-0CE3D7BF5755"));
+                    Type ponTailingCorrectionListType = Type.GetTypeFromCLSID(new Guid("905F9835-651F-4D74-84B0-0CE3D7BF5755"));
                     Type correctionType = Type.GetTypeFromCLSID(new Guid("C81C081E-6B36-4638-988B-A76AEF210CCF"));
-                    IPonTailingCorrectionCollection list2 = (IPonTailingCorrectionCollection)Activator.CreateInstance(listType2);
+                    IPonTailingCorrectionCollection ponTailingCorrections = (IPonTailingCorrectionCollection)Activator.CreateInstance(ponTailingCorrectionListType);
 
                     foreach (PonTailingCorrection ptc in acqData.PonTailingCorrectionList)
                     {
                         // A new COM correction object is created for each entry so that the
                         // collection never holds a shared instance.
-                        IPonTailingCorrection data3 = (IPonTailingCorrection)Activator.CreateInstance(correctionType);
-                        data3.Pole = ptc.Pole;
-                        data3.Gain = ptc.Gain;
+                        IPonTailingCorrection ponTailingCorrection = (IPonTailingCorrection)Activator.CreateInstance(correctionType);
+                        ponTailingCorrection.Pole = ptc.Pole;
+                        ponTailingCorrection.Gain = ptc.Gain;
                         // RxStage is written only when the correction class supports the second
                         // interface. Otherwise it is dropped.
-                        IPonTailingCorrection2 data4 = data3 as IPonTailingCorrection2;
-                        if (data4 != null)
+                        IPonTailingCorrection2 ponTailingCorrection2 = ponTailingCorrection as IPonTailingCorrection2;
+                        if (ponTailingCorrection2 != null)
                         {
-                            data4.RxStage = ptc.RxStage;
+                            ponTailingCorrection2.RxStage = ptc.RxStage;
                         }
 
-                        list2.Add(data3);
+                        ponTailingCorrections.Add(ponTailingCorrection);
                     }
-                    data2.PonTailingCorrectionList = list2;
+                    data5.PonTailingCorrectionList = ponTailingCorrections;
                 }
             }
 
             // IAcquisitionData6 through IAcquisitionData11 are each probed independently. A class
             // that supports version 9 but not version 8 would still receive the version 9 fields.
-            IAcquisitionData6 data5 = data as IAcquisitionData6;
-            if (data5 != null)
-            {
-                data5.ApdLinearisationApplied = acqData.ApdLinearisationApplied;
-                data5.LocalErrorType = acqData.LocalErrorType;
-            }
-
-            IAcquisitionData7 data6 = data as IAcquisitionData7;
+            IAcquisitionData6 data6 = data as IAcquisitionData6;
             if (data6 != null)
             {
-                data6.OffsetMean = acqData.OffsetMean;
-                data6.TzCode = acqData.TzCode;
-                data6.VampCode = acqData.VampCode;
-                data6.SummedInternalSamples = acqData.SummedInternalSamples;
-                data6.TimeToOutputConnectorInternalSamples = acqData.TimeToOutputConnectorInternalSamples;
-                data6.SaturationMaskingDuration = acqData.SaturationMaskingDuration;
-                data6.SaturationMaskingRatio = acqData.SaturationMaskingRatio;
+                data6.ApdLinearisationApplied = acqData.ApdLinearisationApplied;
+                data6.LocalErrorType = acqData.LocalErrorType;
             }
 
-            IAcquisitionData8 data7 = data as IAcquisitionData8;
+            IAcquisitionData7 data7 = data as IAcquisitionData7;
             if (data7 != null)
             {
-                data7.ReflectanceOscillationDuration = acqData.ReflectanceOscillationDuration;
-                data7.ReflectanceOscillationRatio = acqData.ReflectanceOscillationRatio;
+                data7.OffsetMean = acqData.OffsetMean;
+                data7.TzCode = acqData.TzCode;
+                data7.VampCode = acqData.VampCode;
+                data7.SummedInternalSamples = acqData.SummedInternalSamples;
+                data7.TimeToOutputConnectorInternalSamples = acqData.TimeToOutputConnectorInternalSamples;
+                data7.SaturationMaskingDuration = acqData.SaturationMaskingDuration;
+                data7.SaturationMaskingRatio = acqData.SaturationMaskingRatio;
             }
 
-            IAcquisitionData9 data8 = data as IAcquisitionData9;
+            IAcquisitionData8 data8 = data as IAcquisitionData8;
             if (data8 != null)
             {
-                data8.ApdVbr = acqData.ApdVbr;
-                data8.ApdGainCurveConstant = acqData.ApdGainCurveConstant;
-                data8.ApdRs = acqData.ApdRs;
-                data8.ApdId = acqData.ApdId;
+                data8.ReflectanceOscillationDuration = acqData.ReflectanceOscillationDuration;
+                data8.ReflectanceOscillationRatio = acqData.ReflectanceOscillationRatio;
             }
 
-            IAcquisitionData10 data9 = data as IAcquisitionData10;
+            IAcquisitionData9 data9 = data as IAcquisitionData9;
             if (data9 != null)
             {
-                data9.AcquisitionFilterType = acqData.AcquisitionFilterType;
+                data9.ApdVbr = acqData.ApdVbr;
+                data9.ApdGainCurveConstant = acqData.ApdGainCurveConstant;
+                data9.ApdRs = acqData.ApdRs;
+                data9.ApdId = acqData.ApdId;
             }
 
-            IAcquisitionData11 data10 = data as IAcquisitionData11;
+            IAcquisitionData10 data10 = data as IAcquisitionData10;
             if (data10 != null)
             {
-                data10.ApdTemperature = acqData.ApdTemperature;
+                data10.AcquisitionFilterType = acqData.AcquisitionFilterType;
+            }
+
+            IAcquisitionData11 data11 = data as IAcquisitionData11;
+            if (data11 != null)
+            {
+                data11.ApdTemperature = acqData.ApdTemperature;
             }
             // The object is returned through the base interface. Callers needing newer fields must
             // cast again.
