@@ -172,7 +172,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
         private bool IsElementToBeSelected(int index)
         {
-            bool flag = false;
+            bool toBeSelected = false;
             if (visibleRange.CurrentlySelectionType == typeof(LinkElementControl))
             {
                 // In acquisition-window mode the selection is resolved, and possibly reset to the
@@ -180,14 +180,14 @@ namespace Ralsanex.Olm.UI.LinkView
                 // only if it was already selected during acquisition.
                 if (linkViewSpecificAdaptee.LinkInformation.TargetMeasurementMode == TargetMode.AcquisitionWindow)
                 {
-                    flag = GetSelectedLinkElement(index);
+                    toBeSelected = GetSelectedLinkElement(index);
                 }
                 else if (IsLinkElementAlreadySelectedDuringAcquisition && lastLinkElementSelected == index)
                 {
-                    flag = true;
+                    toBeSelected = true;
                 }
             }
-            return flag;
+            return toBeSelected;
         }
 
         /// <summary>
@@ -196,22 +196,22 @@ namespace Ralsanex.Olm.UI.LinkView
         /// </summary>
         private bool IsSectionToBeSelected(int index)
         {
-            bool flag = false;
+            bool toBeSelected = false;
             if (visibleRange.CurrentlySelectionType == typeof(LinkElementSection) && RequiredlastLinkElementSelected)
             {
                 if (linkViewSpecificAdaptee.LinkInformation.TargetMeasurementMode == TargetMode.EVENT)
                 {
                     if (IsLinkElementSectionAlreadySelectedDuringAcquisition && lastLinkElementSelected + 1 == index)
                     {
-                        flag = true;
+                        toBeSelected = true;
                     }
                 }
                 else if (lastLinkElementSelected + 1 == index)
                 {
-                    flag = true;
+                    toBeSelected = true;
                 }
             }
-            return flag;
+            return toBeSelected;
         }
 
         private int GetPreviousElementPositionHavingProperValue(ElementNode linkElementNode)
@@ -257,7 +257,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
         private bool GetSelectedLinkElement(int index)
         {
-            bool flag = false;
+            bool selected = false;
             if (RequiredlastLinkElementSelected)
             {
                 // If the remembered selection is beyond the current element count, for example
@@ -267,22 +267,22 @@ namespace Ralsanex.Olm.UI.LinkView
                 {
                     if (index == lastLinkElementSelected)
                     {
-                        flag = true;
+                        selected = true;
                         visibleRange.SelectedIndex = lastLinkElementSelected;
                     }
                 }
                 else if (index == 0)
                 {
-                    flag = true;
+                    selected = true;
                     visibleRange.SelectedIndex = lastLinkElementSelected = 0;
                 }
             }
             else if (index == 0)
             {
-                flag = true;
+                selected = true;
                 visibleRange.SelectedIndex = lastLinkElementSelected = 0;
             }
-            return flag;
+            return selected;
         }
 
         private void DrawLinkElementSections()

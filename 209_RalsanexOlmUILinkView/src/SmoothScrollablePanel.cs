@@ -106,8 +106,8 @@ namespace Ralsanex.Olm.UI.LinkView
                 LinkElementScrollEventArgs eventArgs = new LinkElementScrollEventArgs(e.Delta);
                 // Wheel delta comes in multiples of 120 per notch, so -240 raises the event twice,
                 // each with the full delta of -240; a delta under 120 in size raises nothing.
-                int num = Math.Abs(e.Delta / 120);
-                for (int i = 0; i < num; i++)
+                int notchCount = Math.Abs(e.Delta / 120);
+                for (int i = 0; i < notchCount; i++)
                 {
                     MouseWheelScrolling(this, eventArgs);
                 }
