@@ -1212,12 +1212,12 @@ namespace Ralsanex.Olm.SignalProcessing
                             {
                                 physicalEvent.SubEvents.Add(subEvent);
 
-                                int num = physicalEvent.SubEvents.Count - 1;
-                                if (num > 0)
+                                int lastSubEventIndex = physicalEvent.SubEvents.Count - 1;
+                                if (lastSubEventIndex > 0)
                                 {
                                     // Every sub-event after the first is realigned to the sharpest
                                     // corner before its peak.
-                                    this.CheckSubEventPosition(num, physicalEvent);
+                                    this.CheckSubEventPosition(lastSubEventIndex, physicalEvent);
                                 }
                             }
                         }
