@@ -381,7 +381,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         // pulse is over 300 ns; && binds tighter than ||, so the trace-type test
                         // is grouped first.
                         if (this.trc.Trace.TraceType != OtdrTraceType.DirectReturn && this.trc.Trace.TraceType != OtdrTraceType.PreOtdr || this.trc.Trace.Pulse > 300e-9)
-                            thrSlopeDB /= Math.Sqrt((double)(dataToDetect.NominalPulseWidth / 1e-8));
+                            thrSlopeDB /= Math.Sqrt(dataToDetect.NominalPulseWidth / 1e-8);
 
                         thrSlopeDB += (Math.Pow(10.0, minSpliceMargin / 5.0) - 1.0);
 

@@ -123,7 +123,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 // Gives 80 at -45 dB and loses 20 points for each 9 dB above that, using the worse
                 // of the forward and reverse integrated reflectance. The result is clamped to 1 to
                 // 100. Example: -36 dB rates 60.
-                result.OrlAdvisorRating = Math.Max(1, Math.Min((int)100, (int)Math.Round((double)(80.0 - 20.0 * ((max - nominalOrl) / n)))));
+                result.OrlAdvisorRating = Math.Max(1, Math.Min(100, (int)Math.Round(80.0 - 20.0 * ((max - nominalOrl) / n))));
             }
         }
 

@@ -76,7 +76,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (endTailing > startTailing + 3)
                 {
                     double trueSample = acqData.SummedSamples[startTailing];
-                    double capValue = (double)(acqData.ExpectedInjectionLinear * acqData.NumberOfAverages);
+                    double capValue = acqData.ExpectedInjectionLinear * acqData.NumberOfAverages;
                     double tailingSample = Math.Min(capValue, Math.Max((float)acqData.LowBandwidthFilteredRawDataRmsNoise, acqData.SummedSamples[startTailing]));
                     samples = new float[endTailing - startTailing + 1];
                     for (int i = startTailing; i <= endTailing; i++)
