@@ -3157,7 +3157,7 @@ namespace Ralsanex.Oltsx.Thresholds
 						if (deep)
 						{
 							// Example: value 1.5 and limit 3.0 give 50 percent.
-							result.Percent = (int)((double)(100 * GetMargin(0, value, 2)) / GetMargin(0, positiveFail, 2));
+							result.Percent = (int)(100 * GetMargin(0, value, 2) / GetMargin(0, positiveFail, 2));
 						}
 					}
 				}
@@ -3178,7 +3178,7 @@ namespace Ralsanex.Oltsx.Thresholds
 							if (deep)
 							{
 								// Example: value -0.1 and negative limit -0.3 give -33 percent.
-								result.Percent = (int)((double)(100 * GetMargin(value, 0, 2)) / GetMargin(negativeFail, 0, 2)) *-1;
+								result.Percent = (int)(100 * GetMargin(value, 0, 2) / GetMargin(negativeFail, 0, 2)) *-1;
 							}
 						}
 					}
@@ -3236,7 +3236,7 @@ namespace Ralsanex.Oltsx.Thresholds
 						{
 							// The minimum-only range is scaled against 50 as an upper bound.
 							// Example: minimum 1 and value 2 give 100*-1/-49, which is 2 percent.
-							result.Percent = (int)((double)(100 * GetPowerMargin(minLoss, value, decimalDigits: 2)) / GetPowerMargin(minLoss, 50, decimalDigits: 2));
+							result.Percent = (int)(100 * GetPowerMargin(minLoss, value, decimalDigits: 2) / GetPowerMargin(minLoss, 50, decimalDigits: 2));
 						}
 					}
 					else if(value < minLoss)
@@ -3263,7 +3263,7 @@ namespace Ralsanex.Oltsx.Thresholds
 							result.PassFail = PassFail.Pass;
 							if (deep)
 							{
-								result.Percent = (int)((double)(100 * GetMargin(0, value, decimalDigits: 2)) / GetMargin(0, maxLoss, decimalDigits: 2));
+								result.Percent = (int)(100 * GetMargin(0, value, decimalDigits: 2) / GetMargin(0, maxLoss, decimalDigits: 2));
 							}
 						}
 					}
@@ -3283,7 +3283,7 @@ namespace Ralsanex.Oltsx.Thresholds
 								result.PassFail = PassFail.Pass;
 								if (deep)
 								{
-									result.Percent = (int)((double)(100 * GetMargin(value, 0, decimalDigits: 2)) / GetMargin(negativeFail, 0, decimalDigits: 2)) *-1;
+									result.Percent = (int)(100 * GetMargin(value, 0, decimalDigits: 2) / GetMargin(negativeFail, 0, decimalDigits: 2)) *-1;
 								}
 							}
 						}
@@ -3301,7 +3301,7 @@ namespace Ralsanex.Oltsx.Thresholds
 						result.PassFail = PassFail.Fail;
 						if (deep)
 						{
-							result.Percent = (int)((double)(100 * GetPowerMargin(minLoss, value, decimalDigits: 2)) / GetPowerMargin(minLoss, 50, decimalDigits: 2));
+							result.Percent = (int)(100 * GetPowerMargin(minLoss, value, decimalDigits: 2) / GetPowerMargin(minLoss, 50, decimalDigits: 2));
 						
 							// A failure just below the minimum must not read as 0 percent, so it
 							// shows as -1.
@@ -3321,7 +3321,7 @@ namespace Ralsanex.Oltsx.Thresholds
 						{
 							// Example: minimum 1, maximum 5, value 3 give 100*-2/-4, which is 50
 							// percent.
-							result.Percent = (int)((double)(100 * GetPowerMargin(minLoss, value, decimalDigits: 2)) / GetPowerMargin(minLoss, maxLoss, decimalDigits: 2));
+							result.Percent = (int)(100 * GetPowerMargin(minLoss, value, decimalDigits: 2) / GetPowerMargin(minLoss, maxLoss, decimalDigits: 2));
 						}
 					}
 				}
@@ -3359,7 +3359,7 @@ namespace Ralsanex.Oltsx.Thresholds
 					{
 						// Example: limit 27, ORL 40, sensitivity 60 give 100*-13/-33, which is 39
 						// percent. The result is never below 0.
-						result.Percent = Math.Max(0, (int)((double)(100 * GetMargin(positivePass, orl, decimalDigits: 2)) / GetMargin(positivePass, sensivity, decimalDigits: 2)));
+						result.Percent = Math.Max(0, (int)(100 * GetMargin(positivePass, orl, decimalDigits: 2) / GetMargin(positivePass, sensivity, decimalDigits: 2)));
 					}
 				}
 				else if (orl < positivePass)
@@ -3375,7 +3375,7 @@ namespace Ralsanex.Oltsx.Thresholds
 						result.PassFail = PassFail.Fail;
 						if (deep)
 						{
-							result.Percent = (int)((double)(100 * GetMargin(orl, positivePass, decimalDigits: 2)) / GetMargin(0, positivePass, decimalDigits: 2)) * -1;
+							result.Percent = (int)(100 * GetMargin(orl, positivePass, decimalDigits: 2) / GetMargin(0, positivePass, decimalDigits: 2)) * -1;
 						}
 					}
 				}
@@ -3433,7 +3433,7 @@ namespace Ralsanex.Oltsx.Thresholds
 						{
 							// Example: minimum -30, maximum bound 40, value -20 give 100*-10/-70,
 							// which is 14 percent.
-							result.Percent = (int)((double)(100 * GetPowerMargin(minFail, value, decimalDigits: 2)) / GetPowerMargin(minFail, maxPower, decimalDigits: 2));
+							result.Percent = (int)(100 * GetPowerMargin(minFail, value, decimalDigits: 2) / GetPowerMargin(minFail, maxPower, decimalDigits: 2));
 						}
 					}
 					else if (value < minFail)
@@ -3441,7 +3441,7 @@ namespace Ralsanex.Oltsx.Thresholds
 						result.PassFail = PassFail.Fail;
 						if (deep)
 						{
-							result.Percent = (int)((double)(100 * GetPowerMargin(value, minFail, decimalDigits: 2)) / GetPowerMargin(minPower, minFail, decimalDigits: 2))*-1;
+							result.Percent = (int)(100 * GetPowerMargin(value, minFail, decimalDigits: 2) / GetPowerMargin(minPower, minFail, decimalDigits: 2))*-1;
 						}
 
 					}
@@ -3458,7 +3458,7 @@ namespace Ralsanex.Oltsx.Thresholds
 					}
 					if (deep)
 					{
-						result.Percent = (int)((double)(100 * GetPowerMargin(minPower, value, decimalDigits: 2)) / GetPowerMargin(minPower, maxFail, decimalDigits: 2));
+						result.Percent = (int)(100 * GetPowerMargin(minPower, value, decimalDigits: 2) / GetPowerMargin(minPower, maxFail, decimalDigits: 2));
 					}
 				}
 				else if (minFailIsPresent && maxFailIsPresent)
@@ -3468,7 +3468,7 @@ namespace Ralsanex.Oltsx.Thresholds
 						result.PassFail = PassFail.Fail;
 						if (deep)
 						{
-							result.Percent = (int)((double)(100 * GetPowerMargin(minFail, value, decimalDigits: 2)) / GetPowerMargin(minFail, maxPower, decimalDigits: 2));
+							result.Percent = (int)(100 * GetPowerMargin(minFail, value, decimalDigits: 2) / GetPowerMargin(minFail, maxPower, decimalDigits: 2));
 						}
 					}
 					else if (value > maxFail)
@@ -3481,7 +3481,7 @@ namespace Ralsanex.Oltsx.Thresholds
 						result.PassFail = PassFail.Pass;
 						if (deep)
 						{
-							result.Percent = (int)((double)(100 * GetPowerMargin(minFail, value, decimalDigits: 2)) / GetPowerMargin(minFail, maxFail, decimalDigits: 2));
+							result.Percent = (int)(100 * GetPowerMargin(minFail, value, decimalDigits: 2) / GetPowerMargin(minFail, maxFail, decimalDigits: 2));
 						}
 					}
 				}
@@ -3523,7 +3523,7 @@ namespace Ralsanex.Oltsx.Thresholds
 					if (deep)
 					{
 						// A negative loss is clamped to 0 percent.
-						result.Percent = Math.Max(0, (int)((double)(100 * GetPowerMargin(0, value, decimalDigits: 2)) / GetPowerMargin(0, maxFail, decimalDigits: 2)));
+						result.Percent = Math.Max(0, (int)(100 * GetPowerMargin(0, value, decimalDigits: 2) / GetPowerMargin(0, maxFail, decimalDigits: 2)));
 					}
 				}
 			}
