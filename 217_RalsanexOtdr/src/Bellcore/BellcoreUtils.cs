@@ -356,17 +356,17 @@ namespace Ralsanex.Otdr.Bellcore
 			/// <returns>RMS noise value normalized by the normalization factor</returns>
             public static double OtdrDataGetUnfilteredRmsNoise(double dRmsNoise, double dNormalizationFactor)
             {
-                return (double)(Math.Pow(10, dRmsNoise / 5) / dNormalizationFactor);
+                return Math.Pow(10, dRmsNoise / 5) / dNormalizationFactor;
             }
 
             public static double OtdrDataGetHighBandwidthFilteredRawDataRmsNoise(double dRmsNoise, double dNormalizationFactor)
             {
-                return (double)(Math.Pow(10, dRmsNoise / 5) / dNormalizationFactor);
+                return Math.Pow(10, dRmsNoise / 5) / dNormalizationFactor;
             }
 
             public static double OtdrDataGetLowBandwidthFilteredRawDataRmsNoise(double dRmsNoise, double dNormalizationFactor)
             {
-                return (double)(Math.Pow(10, dRmsNoise / 5) / dNormalizationFactor);
+                return Math.Pow(10, dRmsNoise / 5) / dNormalizationFactor;
             }
 
             public static double OtdrDataGetFresnelCorrection()
@@ -386,7 +386,7 @@ namespace Ralsanex.Otdr.Bellcore
 			/// <returns>Linear saturation level</returns>
             public static double OtdrDataGetSaturationLevelLinear(double dSaturationLevel, double dNormalizationExponent, double dBaseSumBits)
             {
-                return (double)(Math.Pow(10, dSaturationLevel / 5) / Math.Pow(2, (dNormalizationExponent - dBaseSumBits)));
+                return Math.Pow(10, dSaturationLevel / 5) / Math.Pow(2, (dNormalizationExponent - dBaseSumBits));
             }
 
 			/// <summary>
@@ -401,7 +401,7 @@ namespace Ralsanex.Otdr.Bellcore
 			/// <returns>Linear expected injection value</returns>
             public static double OtdrDataGetExpectedInjectionLinear(double dExpectedInjection, double dNormalizationExponent, double dBaseSumBits)
             {
-                return (double)(Math.Pow(10, dExpectedInjection / 5) / Math.Pow(2, (dNormalizationExponent - dBaseSumBits)));
+                return Math.Pow(10, dExpectedInjection / 5) / Math.Pow(2, (dNormalizationExponent - dBaseSumBits));
             }
 
 
