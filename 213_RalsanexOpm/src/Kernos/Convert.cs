@@ -632,12 +632,12 @@ namespace Ralsanex.Opm.Kernos
 
         private static double ConvertMinutesToSeconds(double valueToConvert, int currentExponent, int newExponent)
         {
-            return valueToConvert * 60 / System.Math.Pow(10, newExponent);
+            return valueToConvert * SecondsInMinute / System.Math.Pow(10, newExponent);
         }
 
         private static double ConvertSecondsToMinutes(double valueToConvert, int currentExponent, int newExponent)
         {
-            return valueToConvert * System.Math.Pow(10, currentExponent) / 60;
+            return valueToConvert * System.Math.Pow(10, currentExponent) / SecondsInMinute;
         }
 
         private static double ConvertHoursToSeconds(double valueToConvert, int currentExponent, int newExponent)
