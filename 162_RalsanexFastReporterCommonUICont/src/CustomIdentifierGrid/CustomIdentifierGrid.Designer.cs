@@ -1,7 +1,7 @@
 namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
 {
     /// <summary>
-    /// The designer fields that InitializeComponent (CustomIdentifierGrid.7.cs) fills.
+    /// The designer fields that InitializeComponent (CustomIdentifierGrid.EditUndoAndInitializeComponent.cs) fills.
     /// </summary>
     public partial class CustomIdentifierGrid
     {
