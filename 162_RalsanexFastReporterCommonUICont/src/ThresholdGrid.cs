@@ -1620,7 +1620,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             else
             {
                 // In case of number format symbol is not used. So, data type is String.
-                string value1 = sourceRow[colName].ToString().Trim();
+                string cellText = sourceRow[colName].ToString().Trim();
 
                 //Check for non-culture Unit
                 string containedFieldSuffix;
@@ -1628,22 +1628,22 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                 // The pattern used depends on whether the text contains the invariant decimal
                 // point. What is left after removing the pattern is compared with the cell's unit,
                 // and only on a match is the text rewritten.
-                if (value1.Contains(CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator))
+                if (cellText.Contains(CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator))
                 {
                     //Contains value, checking non-culture Unit specific
-                    containedFieldSuffix = Regex.Replace(value1, CommonConstants.PowerUnitPatternCultureNeutral, "");
+                    containedFieldSuffix = Regex.Replace(cellText, CommonConstants.PowerUnitPatternCultureNeutral, "");
                 }
                 else
                 {
                     //Not containing value, checking culture Unit specific
-                    containedFieldSuffix = Regex.Replace(value1, CommonConstants.PowerUnitPatternCultureSpecific, "");
+                    containedFieldSuffix = Regex.Replace(cellText, CommonConstants.PowerUnitPatternCultureSpecific, "");
                 }
 
                 //Text contains non-culture unit
                 if (containedFieldSuffix.Length != 0 && containedFieldSuffix.Equals(field.Trim()))
                 {
                     //Remove any non-culture specific text
-                    sourceRow[colName] = Regex.Replace(value1, string.Format("[{0}{1}]", containedFieldSuffix.ToLower(), containedFieldSuffix.ToUpper()), string.Empty).Trim();
+                    sourceRow[colName] = Regex.Replace(cellText, string.Format("[{0}{1}]", containedFieldSuffix.ToLower(), containedFieldSuffix.ToUpper()), string.Empty).Trim();
                     // The removal above drops every letter of the unit, in either case, anywhere
                     // in the text. The trimmed number then gets " " plus the unit appended once.
                     sourceRow[colName] = sourceRow[colName].ToString().Trim();
@@ -2650,27 +2650,27 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                                 }
                                 else if (e.Col == 4)
                                 {
-                                    ThresholdItemMinMax item1 = (item as ThresholdItemMinMax);
+                                    ThresholdItemMinMax minMaxItem = (item as ThresholdItemMinMax);
                                     double value;
-                                    if (item1 != null && double.TryParse(cellData, out value))
+                                    if (minMaxItem != null && double.TryParse(cellData, out value))
                                     {
-                                        if (item1.FailValueMax.SignificantDigit.HasValue && !powerUnits.Contains(cellField.Unit))
+                                        if (minMaxItem.FailValueMax.SignificantDigit.HasValue && !powerUnits.Contains(cellField.Unit))
                                         {
-                                            item1.FailValueMax.Value = Math.Round(value,(int)item1.FailValueMax.SignificantDigit.Value,MidpointRounding.AwayFromZero);
+                                            minMaxItem.FailValueMax.Value = Math.Round(value,(int)minMaxItem.FailValueMax.SignificantDigit.Value,MidpointRounding.AwayFromZero);
                                         }
                                         else
                                         {
-                                            item1.FailValueMax.Value = value;
+                                            minMaxItem.FailValueMax.Value = value;
                                         }
                                         // A Maximum below the current Minimum lowers the Minimum
                                         // to match. Minimum 5 and a new Maximum of 3 give Minimum
                                         // 3. Together with the Fail rule above, this keeps minimum
                                         // no greater than maximum.
-                                        if (item1.FailValueMin.Value != null)
+                                        if (minMaxItem.FailValueMin.Value != null)
                                         {
-                                            if (value < (double)item1.FailValueMin.Value)
+                                            if (value < (double)minMaxItem.FailValueMin.Value)
                                             {
-                                                item1.FailValueMin.Value = value;
+                                                minMaxItem.FailValueMin.Value = value;
                                             }
                                         }
                                     }

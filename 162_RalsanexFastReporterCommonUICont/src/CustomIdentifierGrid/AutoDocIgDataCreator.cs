@@ -67,7 +67,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
                 {
                     // The Field cell holds every field merged into this row.
                     List<Field> listField = (dataRow["Field"] as List<Field>);
-                    bool flag = false;
+                    bool hasCaptionedCustomField = false;
                     if (listField != null)
                     {
                         foreach (Field field in listField)
@@ -76,14 +76,14 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
                             // same as in AddNewRow.
                             if ((field as CustomIdentifierField) != null && (!field.Caption.Equals(string.Empty) && !field.Caption.Equals(Resources.None) && !field.Caption.Equals("None")))
                             {
-                                flag = true;
+                                hasCaptionedCustomField = true;
                                 break;
                             }
                         }
                     }
                     // When allowBlankData is false, a row with no captioned custom identifier
                     // keeps Auto Increment unset rather than false.
-                    if (!flag && allowBlankData)
+                    if (!hasCaptionedCustomField && allowBlankData)
                     {
                         dataRow["Auto Increment"] = false;
                     }

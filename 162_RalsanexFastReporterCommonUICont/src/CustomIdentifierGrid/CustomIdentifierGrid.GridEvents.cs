@@ -76,10 +76,10 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
             if (fields != null && (fields.Count == 1) && ((C1.Win.C1FlexGrid.C1FlexGridBase)this.grdCustomId)[e.Row, e.Col] is string)
             {
                 var valueFromgrid = ((C1.Win.C1FlexGrid.C1FlexGridBase)this.grdCustomId)[e.Row, e.Col] as string;
-                double value1;
-                if (fields[0].Value.GetType().IsValueType && Double.TryParse(fields[0].Value.ToString(), out value1))
+                double parsedValue;
+                if (fields[0].Value.GetType().IsValueType && Double.TryParse(fields[0].Value.ToString(), out parsedValue))
                 {
-                    if (double.IsNaN(value1) || double.IsInfinity(value1))
+                    if (double.IsNaN(parsedValue) || double.IsInfinity(parsedValue))
                     {
                         if (valueFromgrid != null && valueFromgrid.Trim() == "---")
                         {
@@ -151,10 +151,10 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
                 if ((fields.Count == 1) && ((C1.Win.C1FlexGrid.C1FlexGridBase)this.grdCustomId)[e.Row, e.Col] is string)
                 {
                     var valueFromgrid = ((C1.Win.C1FlexGrid.C1FlexGridBase)this.grdCustomId)[e.Row, e.Col] as string;
-                    double value2;
-                    if (fields[0].Value.GetType().IsValueType && Double.TryParse(fields[0].Value.ToString(), out value2))
+                    double parsedValue;
+                    if (fields[0].Value.GetType().IsValueType && Double.TryParse(fields[0].Value.ToString(), out parsedValue))
                     {
-                        if (double.IsNaN(value2) || double.IsInfinity(value2))
+                        if (double.IsNaN(parsedValue) || double.IsInfinity(parsedValue))
                         {
                             if (valueFromgrid != null && valueFromgrid.Trim() == "---")
                             {

@@ -37,9 +37,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 			{
 				// Row height scales with DPI: at 144 DPI the factor is 1.5, so an 18 px row
 				// becomes 27 px.
-				double num = (double)(uint)DpiSetter.CurrentDpi / 96.0;
-				double num2 = (double)dgdList.RowTemplate.Height * num;
-				dgdList.RowTemplate.Height = (int)num2;
+				double dpiScale = (double)(uint)DpiSetter.CurrentDpi / 96.0;
+				double scaledHeight = (double)dgdList.RowTemplate.Height * dpiScale;
+				dgdList.RowTemplate.Height = (int)scaledHeight;
 			}
 			AllowDeletingAllRows = true;
 			AllowSingleModeMultiModeSelection = true;
@@ -145,7 +145,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 			set
 			{
 				SetSelectedRows(setRowSelection: false);
-				foreach (var item2 in (IEnumerable<double>)value)
+				foreach (var wavelength in (IEnumerable<double>)value)
 				{
 					foreach (DataGridViewRow item in (IEnumerable)dgdList.Rows)
 					{
@@ -153,7 +153,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 						// Values are matched with exact double equality. Every row's Selected flag
 						// is cleared on each pass, so only the checkbox and SelectedRowIndexes
 						// record a match.
-						if ((double)item.Cells[1].Value != item2)
+						if ((double)item.Cells[1].Value != wavelength)
 						{
 							continue;
 						}
@@ -317,33 +317,33 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 		{
 			var selectedItems = SelectedItems;
 			var list = new List<double>();
-			var empty = string.Empty;
+			var okToAllChoice = string.Empty;
 			if (selectedItems.Count != 0)
 			{
 				selectedItems.Sort();
-				var empty2 = string.Empty;
+				var wavelengthsText = string.Empty;
 				foreach (var item in selectedItems)
 				{
-					empty2 = empty2 + item + " " + ThresholdWaveLengthUnit + ";";
+					wavelengthsText = wavelengthsText + item + " " + ThresholdWaveLengthUnit + ";";
 				}
 				// The message lists the values joined by ';' with the trailing ';' trimmed. For
 				// example, 1310 and 1550 give "1310 <unit>;1550 <unit>".
-				if (MessageBox.Show(string.Format(Resources.OtdrDelWavelength_Message, empty2.TrimEnd(';')), Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
+				if (MessageBox.Show(string.Format(Resources.OtdrDelWavelength_Message, wavelengthsText.TrimEnd(';')), Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
 				{
-					foreach (var item2 in selectedItems)
+					foreach (var wavelength in selectedItems)
 					{
 						// Values in FixedWavelengths are never removed; the user is only told so.
-						if (FixedWavelengths != null && FixedWavelengths.Contains(item2))
+						if (FixedWavelengths != null && FixedWavelengths.Contains(wavelength))
 						{
 							if (selectedItems.Count == 1)
 							{
-								MessageBox.Show(string.Format(Resources.DeleteDefautWavelength_Message, item2 + " " + ThresholdWaveLengthUnit), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+								MessageBox.Show(string.Format(Resources.DeleteDefautWavelength_Message, wavelength + " " + ThresholdWaveLengthUnit), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 							}
-							else if (empty != Resources.OkToAll)
+							else if (okToAllChoice != Resources.OkToAll)
 							{
-								var messageDialog = new MessageDialog(SystemIcons.Error, Application.ProductName, string.Format(Resources.DeleteDefautWavelength_Message, item2 + " " + ThresholdWaveLengthUnit), Resources.OkToAll, new[] { Resources.Ok, Resources.OkToAll });
+								var messageDialog = new MessageDialog(SystemIcons.Error, Application.ProductName, string.Format(Resources.DeleteDefautWavelength_Message, wavelength + " " + ThresholdWaveLengthUnit), Resources.OkToAll, new[] { Resources.Ok, Resources.OkToAll });
 								messageDialog.ShowDialog();
-								empty = messageDialog.SelectedButtonText;
+								okToAllChoice = messageDialog.SelectedButtonText;
 							}
 						}
 						else if (dgdList.RowCount == 1 && !AllowDeletingAllRows)
@@ -352,8 +352,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 						}
 						else
 						{
-							DataSource.RemoveWavelength(item2);
-							list.Add(item2);
+							DataSource.RemoveWavelength(wavelength);
+							list.Add(wavelength);
 						}
 					}
 					if (WavelengthRemoved != null && list.Count > 0)
@@ -463,11 +463,11 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 			if (!CheckSingleModeMultiMode())
 			{
 				SetSelectedRows(setRowSelection: false);
-				foreach (var selectedRowIndex2 in SelectedRowIndexes)
+				foreach (var selectedRowIndex in SelectedRowIndexes)
 				{
-					if (dgdList.RowCount > selectedRowIndex2)
+					if (dgdList.RowCount > selectedRowIndex)
 					{
-						dgdList.Rows[selectedRowIndex2].Cells[columnIndex].Value = true;
+						dgdList.Rows[selectedRowIndex].Cells[columnIndex].Value = true;
 					}
 				}
 			}
@@ -477,9 +477,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 				{
 					SelectedRowIndexes.Add(rowIndex);
 				}
-				foreach (var selectedRowIndex3 in SelectedRowIndexes)
+				foreach (var selectedRowIndex in SelectedRowIndexes)
 				{
-					dgdList.Rows[selectedRowIndex3].Cells[columnIndex].Value = true;
+					dgdList.Rows[selectedRowIndex].Cells[columnIndex].Value = true;
 				}
 				OnSelectionChanged();
 			}
@@ -490,41 +490,41 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 			var result = true;
 			if (!AllowSingleModeMultiModeSelection)
 			{
-				var flag = false;
-				var flag2 = false;
-				var doubleList = new List<double>
+				var hasOtherWavelength = false;
+				var hasMultimodeWavelength = false;
+				var multimodeWavelengths = new List<double>
 				{
 					850.0,
 					1300.0
 				};
-				// Values in this list set flag2 and every other value sets flag. Both the current
+				// Values in this list set hasMultimodeWavelength and every other value sets hasOtherWavelength. Both the current
 				// grid selection and the recorded checked rows are counted.
 				foreach (DataGridViewRow selectedRow in (IEnumerable)dgdList.SelectedRows)
 				{
-					if (doubleList.Contains((double)selectedRow.Cells[1].Value))
+					if (multimodeWavelengths.Contains((double)selectedRow.Cells[1].Value))
 					{
-						flag2 = true;
+						hasMultimodeWavelength = true;
 					}
 					else
 					{
-						flag = true;
+						hasOtherWavelength = true;
 					}
 				}
 				foreach (var selectedRowIndex in SelectedRowIndexes)
 				{
-					if (doubleList.Contains((double)dgdList.Rows[selectedRowIndex].Cells[1].Value))
+					if (multimodeWavelengths.Contains((double)dgdList.Rows[selectedRowIndex].Cells[1].Value))
 					{
-						flag2 = true;
+						hasMultimodeWavelength = true;
 					}
 					else
 					{
-						flag = true;
+						hasOtherWavelength = true;
 					}
 				}
 				// Both flags set means the selection mixes values from the two-entry list with
 				// other values. Neither flag set means nothing is selected or recorded. Either
 				// case fails the check when mixing is not allowed.
-				if ((flag & flag2) || (!flag && !flag2))
+				if ((hasOtherWavelength & hasMultimodeWavelength) || (!hasOtherWavelength && !hasMultimodeWavelength))
 				{
 					result = false;
 				}
@@ -562,9 +562,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 			}
 			else if (e.Control || e.KeyCode == Keys.ControlKey)
 			{
-				foreach (DataGridViewRow item2 in (IEnumerable)dgdList.Rows)
+				foreach (DataGridViewRow row in (IEnumerable)dgdList.Rows)
 				{
-					item2.Selected = false;
+					row.Selected = false;
 				}
 			}
 		}
@@ -607,7 +607,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 			{
 				return;
 			}
-			var num = 0;
+			var rejectReason = 0;
 			if (e.ColumnIndex == 0)
 			{
 				// Going over the limit undoes this click by rebuilding every checkbox from
@@ -629,26 +629,26 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 							item.SetValues(false);
 						}
 					}
-					num = 1;
+					rejectReason = 1;
 				}
 				else if (!CheckSingleModeMultiMode())
 				{
 					selectedWavelength--;
 					SetSelectedRows(setRowSelection: false);
-					foreach (DataGridViewRow item2 in (IEnumerable)dgdList.Rows)
+					foreach (DataGridViewRow row in (IEnumerable)dgdList.Rows)
 					{
-						if (SelectedRowIndexes.Contains(item2.Index))
+						if (SelectedRowIndexes.Contains(row.Index))
 						{
-							item2.Cells[0].Value = true;
-							item2.SetValues(true);
+							row.Cells[0].Value = true;
+							row.SetValues(true);
 						}
 						else
 						{
-							item2.Cells[0].Value = false;
-							item2.SetValues(false);
+							row.Cells[0].Value = false;
+							row.SetValues(false);
 						}
 					}
-					num = 2;
+					rejectReason = 2;
 				}
 				else if ((bool)dgdList[0, e.RowIndex].EditedFormattedValue)
 				{
@@ -666,11 +666,11 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 			dgdList.EndEdit();
 			// The code is 1 for the selection limit and 2 for a mode mix. The message is shown
 			// only after EndEdit, so the grid has already committed the reverted state.
-			if (num == 1)
+			if (rejectReason == 1)
 			{
 				MessageBox.Show(string.Format(Resources.Maximum_Wavelength, MaxAllowedSelection), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
-			else if (num == 2)
+			else if (rejectReason == 2)
 			{
 				MessageBox.Show(string.Format(Resources.Single_Multi_Mode_Both_Selection), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
