@@ -38,8 +38,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 				// Row height scales with DPI: at 144 DPI the factor is 1.5, so an 18 px row
 				// becomes 27 px.
 				double dpiScale = (double)(uint)DpiSetter.CurrentDpi / 96.0;
-				double scaledHeight = (double)dgdList.RowTemplate.Height * dpiScale;
-				dgdList.RowTemplate.Height = (int)scaledHeight;
+				dgdList.RowTemplate.Height = (int)(dgdList.RowTemplate.Height * dpiScale);
 			}
 			AllowDeletingAllRows = true;
 			AllowSingleModeMultiModeSelection = true;
