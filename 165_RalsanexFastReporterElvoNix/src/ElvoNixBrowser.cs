@@ -414,31 +414,31 @@ namespace Ralsanex.FastReporter.ElvoNix
 				// Wavelength, LinkLoss and LinkORL are all joined from this single enumeration, so
 				// the Nth pipe-separated entry of each column refers to the same wavelength. For
 				// example, "1310|1550" pairs with "0.500|0.420".
-				foreach (KeyValuePair<string, Dictionary<string, string>> item2 in dicModuleValues)
+				foreach (KeyValuePair<string, Dictionary<string, string>> wavelengthEntry in dicModuleValues)
 				{
 					if (string.IsNullOrEmpty(strWavelength))
 					{
-						strWavelength = item2.Key;
+						strWavelength = wavelengthEntry.Key;
 					}
 					else
 					{
-						strWavelength = strWavelength + "|" + item2.Key;
+						strWavelength = strWavelength + "|" + wavelengthEntry.Key;
 					}
 					if (string.IsNullOrEmpty(strLinkLoss))
 					{
-						strLinkLoss = item2.Value["LinkLoss"];
+						strLinkLoss = wavelengthEntry.Value["LinkLoss"];
 					}
 					else
 					{
-						strLinkLoss = strLinkLoss + "|" + item2.Value["LinkLoss"];
+						strLinkLoss = strLinkLoss + "|" + wavelengthEntry.Value["LinkLoss"];
 					}
 					if (string.IsNullOrEmpty(strLinkOrl))
 					{
-						strLinkOrl = item2.Value["LinkORL"];
+						strLinkOrl = wavelengthEntry.Value["LinkORL"];
 					}
 					else
 					{
-						strLinkOrl = strLinkOrl + "|" + item2.Value["LinkORL"];
+						strLinkOrl = strLinkOrl + "|" + wavelengthEntry.Value["LinkORL"];
 					}
 				}
 				if (dbECTable.Columns.Contains("Wavelength"))
@@ -470,26 +470,26 @@ namespace Ralsanex.FastReporter.ElvoNix
 			Dictionary<string, List<double>> dicSplitterRefl = new Dictionary<string, List<double>>();
 			if (measureFile.iolm_element_details != null && measureFile.iolm_element_details.Count > 0)
 			{
-				foreach (IolmElementDetail item3 in measureFile.iolm_element_details)
+				foreach (IolmElementDetail element in measureFile.iolm_element_details)
 				{
 					// Elements without a wavelength are left out of all min/max figures.
-					if (!string.IsNullOrEmpty(item3.WAVELENGTH_ELEMENT_EXT))
+					if (!string.IsNullOrEmpty(element.WAVELENGTH_ELEMENT_EXT))
 					{
-						if (item3.TYPE == "Splice")
+						if (element.TYPE == "Splice")
 						{
-							FilliOlmLossRefValues(dicSpliceLoss, item3.WAVELENGTH_ELEMENT_EXT, item3.LOSS);
+							FilliOlmLossRefValues(dicSpliceLoss, element.WAVELENGTH_ELEMENT_EXT, element.LOSS);
 						}
-						if (item3.TYPE == "Connector")
+						if (element.TYPE == "Connector")
 						{
-							FilliOlmLossRefValues(dicConnectorLoss, item3.WAVELENGTH_ELEMENT_EXT, item3.LOSS);
-							FilliOlmLossRefValues(dicConnectorRefl, item3.WAVELENGTH_ELEMENT_EXT, item3.REFLECTANCE);
+							FilliOlmLossRefValues(dicConnectorLoss, element.WAVELENGTH_ELEMENT_EXT, element.LOSS);
+							FilliOlmLossRefValues(dicConnectorRefl, element.WAVELENGTH_ELEMENT_EXT, element.REFLECTANCE);
 						}
 						// Splitter types are matched by substring, so any type whose name contains
 						// "Splitter" counts. Splice and connector types must match exactly.
-						if (item3.TYPE != null && item3.TYPE.Contains("Splitter"))
+						if (element.TYPE != null && element.TYPE.Contains("Splitter"))
 						{
-							FilliOlmLossRefValues(dicSplitterLoss, item3.WAVELENGTH_ELEMENT_EXT, item3.LOSS);
-							FilliOlmLossRefValues(dicSplitterRefl, item3.WAVELENGTH_ELEMENT_EXT, item3.REFLECTANCE);
+							FilliOlmLossRefValues(dicSplitterLoss, element.WAVELENGTH_ELEMENT_EXT, element.LOSS);
+							FilliOlmLossRefValues(dicSplitterRefl, element.WAVELENGTH_ELEMENT_EXT, element.REFLECTANCE);
 						}
 					}
 				}
@@ -599,21 +599,21 @@ namespace Ralsanex.FastReporter.ElvoNix
 					// The clamp to 0 only matters for an empty list. FilliOlmLossRefValues only
 					// creates a key together with its first value, so lists built there always
 					// hold at least one value.
-					int num = item.Value.Count - 1;
-					if (num < 0)
+					int lastIndex = item.Value.Count - 1;
+					if (lastIndex < 0)
 					{
-						num = 0;
+						lastIndex = 0;
 					}
-					strMaxValue = item.Value[num].ToString("F" + significantDigit.ToString());
+					strMaxValue = item.Value[lastIndex].ToString("F" + significantDigit.ToString());
 				}
 				else
 				{
-					int num2 = item.Value.Count - 1;
-					if (num2 < 0)
+					int lastIndex = item.Value.Count - 1;
+					if (lastIndex < 0)
 					{
-						num2 = 0;
+						lastIndex = 0;
 					}
-					strMaxValue = strMaxValue + "|" + item.Value[num2].ToString("F" + significantDigit.ToString());
+					strMaxValue = strMaxValue + "|" + item.Value[lastIndex].ToString("F" + significantDigit.ToString());
 				}
 			}
 		}

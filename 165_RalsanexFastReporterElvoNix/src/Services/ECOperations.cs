@@ -40,7 +40,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
         /// </summary>
         public bool CheckOutFile(string fileName, string filePath, out string errorMessage,string testInstanceId)
         {
-            bool flag = false;
+            bool succeeded = false;
                         
             errorMessage = string.Empty;
 
@@ -107,7 +107,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
                                     try
                                     {
                                         client.DownloadFile(downloadUrl, destFilePath);
-                                        flag = true;
+                                        succeeded = true;
                                     }
                                     catch
                                     {
@@ -140,7 +140,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
             {
                 errorMessage = Resources.PathAccessDenyError_Message;
             }
-            return flag;
+            return succeeded;
         }
 
         /// <summary>
@@ -346,7 +346,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
         /// </summary>
         public bool DiscardCheckOutFile(string fileName, string filePath, out string errorMessage,string testInstanceId)
         {
-            bool flag = false;            
+            bool succeeded = false;            
             
             errorMessage = string.Empty;
 
@@ -391,7 +391,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
                             {
                                 if (discardCheckOutResponse.Status.Code == "0")
                                 {
-                                    flag = true;
+                                    succeeded = true;
                                 }
                                 else
                                 {
@@ -411,7 +411,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
             {
                 errorMessage = Resources.PathAccessDenyError_Message;
             }
-            return flag;
+            return succeeded;
         }
 
         /// <summary>
@@ -420,7 +420,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
         /// </summary>
         public bool UploadFile(string files, string comments, out string errorMessage,string buId)
         {
-            bool flag = false;
+            bool succeeded = false;
             errorMessage = string.Empty;            
             try
             {
@@ -538,14 +538,14 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
 
                                     }while (conversionInfo == null && iterationCount < MAX_ITERATION);
 
-                                    // If no finished entry was found, flag stays false and
+                                    // If no finished entry was found, succeeded stays false and
                                     // errorMessage stays empty. Callers see a failure with no
                                     // text.
                                     if (conversionInfo != null)
                                     {
                                         if (conversionInfo.status.Code == "0")
                                         {
-                                            flag = true;
+                                            succeeded = true;
                                         }
                                         else
                                         {
@@ -570,7 +570,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
             {
                 errorMessage = exception.Message;
             }
-            return flag;
+            return succeeded;
         }
 
         /// <summary>
@@ -580,7 +580,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
         internal bool CheckInFile(string files, string comments, out string errorMessage,string buid)
         {
             errorMessage = string.Empty;
-            bool flag = false;
+            bool succeeded = false;
             
             errorMessage = string.Empty;
             try
@@ -690,7 +690,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
                                     {                                        
                                             if (conversionInfo.status.Code == "0")
                                             {
-                                                flag = true;
+                                                succeeded = true;
                                                 
                                             }
                                             else
@@ -712,7 +712,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
             {
                 errorMessage = exception.Message;
             }
-            return flag;
+            return succeeded;
         }
 
         /// <summary>
@@ -720,7 +720,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
         /// </summary>
         internal bool DownLoadFile(string fileName, string filePath, out string errorMessage, string testInstanceId)
         {
-            bool flag = false;
+            bool succeeded = false;
             
             errorMessage = string.Empty;
 
@@ -770,7 +770,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
                                     try
                                     {
                                         client.DownloadFile(downloadUrl, destFilePath);
-                                        flag = true;
+                                        succeeded = true;
                                     }
                                     catch
                                     {
@@ -801,7 +801,7 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
             {
                 errorMessage = Resources.PathAccessDenyError_Message;
             }
-            return flag;
+            return succeeded;
         }
 
         /// <summary>
