@@ -14,7 +14,7 @@ namespace Ralsanex.CalvaVel.App.Pages;
 
 public partial class CreateOpticalTerminalPage : ContentPage
 {
-    private sealed partial class jp
+    private sealed partial class PortRowTemplate
     {
         internal object LoadDataTemplate()
         {

@@ -27,7 +27,7 @@ public partial class CreateOpticalTerminalPage
         }
     }
 
-    private sealed partial class jp
+    private sealed partial class PortRowTemplate
     {
         /// <summary>The elements above the template, nearest first, whose resources are searched.</summary>
         private object[] parentValues;
