@@ -547,19 +547,19 @@ namespace Ralsanex.FastReporter.AsposeReports
                         var firstElementCellRow = columnDetails[0].RowNumber;
                         var firstElementCellColumn = columnDetails[0].ExcelColumnName;
 
-                        foreach (var dr1 in columnDetails.FindAll(i => i.RowNumber == keyValPair.Key))
+                        foreach (var tagCellDetails in columnDetails.FindAll(i => i.RowNumber == keyValPair.Key))
                         {
-                            Cell cell = selectedSheet!.Cells[dr1.RowNumber, dr1.ColumnNumber];
+                            Cell cell = selectedSheet!.Cells[tagCellDetails.RowNumber, tagCellDetails.ColumnNumber];
 
-                            ColumnDetails? newCd = GetColumnDetails(cell.Value, dr1.RowNumber, cell.Column, startTag, endTag);
+                            ColumnDetails? newCd = GetColumnDetails(cell.Value, tagCellDetails.RowNumber, cell.Column, startTag, endTag);
                             while (newCd != null)
                             {
                                 FillExcelCell(blockTableData, dr, newCd, startTag, endTag);
                                 // Reads the same cell again until GetColumnDetails finds no more
                                 // tags. This relies on FillExcelCell replacing each tag, or the
                                 // loop would not end.
-                                cell = selectedSheet.Cells[dr1.RowNumber, dr1.ColumnNumber];
-                                newCd = GetColumnDetails(cell.Value, dr1.RowNumber, cell.Column, startTag, endTag);
+                                cell = selectedSheet.Cells[tagCellDetails.RowNumber, tagCellDetails.ColumnNumber];
+                                newCd = GetColumnDetails(cell.Value, tagCellDetails.RowNumber, cell.Column, startTag, endTag);
                             }
                         }
                         break;

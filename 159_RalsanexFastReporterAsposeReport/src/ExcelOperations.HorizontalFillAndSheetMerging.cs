@@ -281,14 +281,14 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// Adds a row offset to an A1-style address, keeping the column letters. Example: "B12"
         /// with 3 gives "B15". The part after the letters must be all digits, or Convert throws.
         /// </summary>
-        private static string UpdatedCell(string cell1, int incr)
+        private static string UpdatedCell(string cellName, int incr)
         {
             StringBuilder sb = new StringBuilder();
             int digitIndex = 0;
-            while (digitIndex < cell1.Length && char.IsLetter(cell1[digitIndex]))
+            while (digitIndex < cellName.Length && char.IsLetter(cellName[digitIndex]))
                 digitIndex++;
-            sb.Append(cell1.Substring(0, digitIndex));
-            sb.Append(Convert.ToInt32(cell1.Substring(digitIndex)) + incr);
+            sb.Append(cellName.Substring(0, digitIndex));
+            sb.Append(Convert.ToInt32(cellName.Substring(digitIndex)) + incr);
             return sb.ToString();
         }
 

@@ -586,12 +586,12 @@ namespace Ralsanex.FastReporter.AsposeReports
                             var maxColumn = details.Max(a => a.ColumnNumber);
                             var minColumn = details.Min(a => a.ColumnNumber);
                             var tableRange = selectedSheet.Cells.CreateRange(selectedSheet.Cells[details[0].RowNumber, minColumn].Name, selectedSheet.Cells[details[details.Count - 1].RowNumber, maxColumn].Name);
-                            foreach (FilterDetails details1 in sheetSpecificFilters)
+                            foreach (FilterDetails sheetFilter in sheetSpecificFilters)
                             {
                                 Range filterRange;
-                                if (details1.Cell1 != null && details1.Cell2 != null)
+                                if (sheetFilter.Cell1 != null && sheetFilter.Cell2 != null)
                                 {
-                                    filterRange = selectedSheet.Cells.CreateRange(details1.Cell1, details1.Cell2);
+                                    filterRange = selectedSheet.Cells.CreateRange(sheetFilter.Cell1, sheetFilter.Cell2);
                                     if (dctEventRowAdded.Count > 0)
                                     {
                                         // Blocks filled earlier inserted rows above this one. The
@@ -600,17 +600,17 @@ namespace Ralsanex.FastReporter.AsposeReports
                                         int sumOFRows = dctEventRowAdded.Keys.Where(item => filterRange.FirstRow > item).Sum(item => dctEventRowAdded[item]);
                                         if (sumOFRows > 0)
                                         {
-                                            filterRange = selectedSheet.Cells.CreateRange(UpdatedCell(details1.Cell1, sumOFRows),
-                                                UpdatedCell(details1.Cell2, sumOFRows));
+                                            filterRange = selectedSheet.Cells.CreateRange(UpdatedCell(sheetFilter.Cell1, sumOFRows),
+                                                UpdatedCell(sheetFilter.Cell2, sumOFRows));
                                         }
                                     }
                                     // A filter applies only when its range is the exact area
                                     // spanned by this block's tags.
                                     if (filterRange.RefersTo == tableRange.RefersTo)
                                     {
-                                        filter = details1.Filter;
-                                        sortByColumns = details1.SortByColumns;
-                                        headerRows = details1.HeaderRows;
+                                        filter = sheetFilter.Filter;
+                                        sortByColumns = sheetFilter.SortByColumns;
+                                        headerRows = sheetFilter.HeaderRows;
                                         break;
                                     }
                                 }
