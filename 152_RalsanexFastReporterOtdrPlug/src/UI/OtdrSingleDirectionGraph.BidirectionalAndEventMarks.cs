@@ -42,12 +42,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             bool result = false;
             // The four bounds start as NaN so the first event's window is always taken. Later
-            // events only widen it, so the result is the union of all per-event windows. num/num2
-            // are the distance start and end, num3/num4 the dB minimum and maximum.
-            double num = double.NaN;
-            double num2 = double.NaN;
-            double num3 = double.NaN;
-            double num4 = double.NaN;
+            // events only widen it, so the result is the union of all per-event windows. zoomStart/zoomEnd
+            // are the distance start and end, dbZoomMin/dbZoomMax the dB minimum and maximum.
+            double zoomStart = double.NaN;
+            double zoomEnd = double.NaN;
+            double dbZoomMin = double.NaN;
+            double dbZoomMax = double.NaN;
             SinglePulseTrace singlePulseTrace = null;
             SinglePulseTrace singlePulseTrace2 = null;
             if (graph == null)
@@ -125,24 +125,24 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             EventAnalysis.GetSinglePulseABLevel3Zoom(singlePulseTrace2, item, out ab_zoomStart, out ab_zoomEnd, out ab_DbZoomMin, out ab_DbZoomMax);
                         }
 
-                        if (double.IsNaN(num) || ab_zoomStart < num)
+                        if (double.IsNaN(zoomStart) || ab_zoomStart < zoomStart)
                         {
-                            num = ab_zoomStart;
+                            zoomStart = ab_zoomStart;
                         }
 
-                        if (double.IsNaN(num2) || ab_zoomEnd > num2)
+                        if (double.IsNaN(zoomEnd) || ab_zoomEnd > zoomEnd)
                         {
-                            num2 = ab_zoomEnd;
+                            zoomEnd = ab_zoomEnd;
                         }
 
-                        if (double.IsNaN(num3) || ab_DbZoomMin < num3)
+                        if (double.IsNaN(dbZoomMin) || ab_DbZoomMin < dbZoomMin)
                         {
-                            num3 = ab_DbZoomMin;
+                            dbZoomMin = ab_DbZoomMin;
                         }
 
-                        if (double.IsNaN(num4) || ab_DbZoomMax > num4)
+                        if (double.IsNaN(dbZoomMax) || ab_DbZoomMax > dbZoomMax)
                         {
-                            num4 = ab_DbZoomMax;
+                            dbZoomMax = ab_DbZoomMax;
                         }
                     }
                     catch
@@ -162,48 +162,48 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             {
                 // Mirroring runs when at least one bound is set. The final NaN check still decides
                 // whether the axes change.
-                if (!double.IsNaN(num2) || !double.IsNaN(num) || !double.IsNaN(num4) || !double.IsNaN(num3))
+                if (!double.IsNaN(zoomEnd) || !double.IsNaN(zoomStart) || !double.IsNaN(dbZoomMax) || !double.IsNaN(dbZoomMin))
                 {
                     double traceLength = OtdrGraphUtilities.GetTraceLength(singlePulseTrace2, singlePulseTrace.Samples, applicationUnit);
                     // Distance between two consecutive samples, i.e. the sampling step in meters.
-                    double num5 = singlePulseTrace2.ConvertSampleIndexToPosition(1) - singlePulseTrace2.ConvertSampleIndexToPosition(0);
-                    double num6 = OtdrBaseFileProcessing.TransformValueToMeters(1.0, applicationUnit);
+                    double sampleSpacing = singlePulseTrace2.ConvertSampleIndexToPosition(1) - singlePulseTrace2.ConvertSampleIndexToPosition(0);
+                    double metersPerUnit = OtdrBaseFileProcessing.TransformValueToMeters(1.0, applicationUnit);
                     // Extra length between the last drawn BA point and traceLength, in the
                     // application unit. With last point 1000, step 0.5 m and unit factor 1, the
                     // product is 500. For traceLength 480 this gives 20.
-                    double num7 = (double)OtdrGraphUtilities.GetLastPoint(singlePulseTrace, sampleCount) * num5 / num6 - traceLength;
+                    double extraLength = (double)OtdrGraphUtilities.GetLastPoint(singlePulseTrace, sampleCount) * sampleSpacing / metersPerUnit - traceLength;
                     // The mirrored start is taken from the old end and the mirrored end from the
-                    // old start, so the minimum stays below the maximum. With traceLength + num7 =
+                    // old start, so the minimum stays below the maximum. With traceLength + extraLength =
                     // 100 and a window of 20..30, the new window is 70..80.
-                    double num8 = traceLength + num7 - OtdrBaseFileProcessing.TransformValueByMeters(num2, applicationUnit);
-                    double num9 = traceLength + num7 - OtdrBaseFileProcessing.TransformValueByMeters(num, applicationUnit);
-                    num = num8;
-                    num2 = num9;
+                    double mirroredStart = traceLength + extraLength - OtdrBaseFileProcessing.TransformValueByMeters(zoomEnd, applicationUnit);
+                    double mirroredEnd = traceLength + extraLength - OtdrBaseFileProcessing.TransformValueByMeters(zoomStart, applicationUnit);
+                    zoomStart = mirroredStart;
+                    zoomEnd = mirroredEnd;
                     // When the BA curve is drawn inverted (max - value), the dB window is mirrored
                     // the same way. Min and max are swapped to keep their order. With max 30 and a
                     // window of 5..10, the new window is 20..25.
                     if (OtdrFileProcessing.OtdrPlugSettings.InvertBtoAdBAxis)
                     {
                         double max = OtdrGraphUtilities.GetMax(singlePulseTrace.Samples);
-                        double num10 = max - num4;
-                        double num11 = max - num3;
-                        num3 = num10;
-                        num4 = num11;
+                        double mirroredDbMin = max - dbZoomMax;
+                        double mirroredDbMax = max - dbZoomMin;
+                        dbZoomMin = mirroredDbMin;
+                        dbZoomMax = mirroredDbMax;
                     }
                 }
             }
             else if (direction == MeasurementDirection.AB || (measurementManagement.MainMeasurement.TraceMeasurement.MeasurementType == "OTDR") | forSingleTrace)
             {
-                num = OtdrBaseFileProcessing.TransformValueByMeters(num, applicationUnit);
-                num2 = OtdrBaseFileProcessing.TransformValueByMeters(num2, applicationUnit);
+                zoomStart = OtdrBaseFileProcessing.TransformValueByMeters(zoomStart, applicationUnit);
+                zoomEnd = OtdrBaseFileProcessing.TransformValueByMeters(zoomEnd, applicationUnit);
             }
 
             // The axes change only when all four bounds are known, so a partial result never
             // leaves one axis zoomed and the other not.
-            if (!double.IsNaN(num) && !double.IsNaN(num2) && !double.IsNaN(num3) && !double.IsNaN(num4))
+            if (!double.IsNaN(zoomStart) && !double.IsNaN(zoomEnd) && !double.IsNaN(dbZoomMin) && !double.IsNaN(dbZoomMax))
             {
-                graph.Axes.Bottom.SetMinMax(num, num2);
-                graph.Axes.Left.SetMinMax(num3, num4);
+                graph.Axes.Bottom.SetMinMax(zoomStart, zoomEnd);
+                graph.Axes.Left.SetMinMax(dbZoomMin, dbZoomMax);
                 result = true;
             }
 
@@ -404,7 +404,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             // Element counter. It starts at the link start element and counts every element up to
             // the link end, where it resets to 0. Elements outside a link get an unlabeled tick.
-            int num = 0;
+            int elementNumber = 0;
             foreach (DataColumn column in mergeTable.Columns)
             {
                 if (!column.ColumnName.Contains("Element"))
@@ -419,18 +419,18 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     continue;
                 }
 
-                double num2 = System.Convert.ToDouble(elementDetails.Position);
-                if (num > 0 || elementDetails.IsLinkStartElement)
+                double elementPosition = System.Convert.ToDouble(elementDetails.Position);
+                if (elementNumber > 0 || elementDetails.IsLinkStartElement)
                 {
-                    num++;
+                    elementNumber++;
                     if (elementDetails.IsLinkStartElement)
                     {
-                        spanStart = num2;
+                        spanStart = elementPosition;
                     }
                 }
 
-                string text = ((num > 0) ? num.ToString() : string.Empty);
-                TickMark tickMark = new TickMark(num2, text, fastLine.Chart, fastLine.TickMarks.AssociatedSeries);
+                string text = ((elementNumber > 0) ? elementNumber.ToString() : string.Empty);
+                TickMark tickMark = new TickMark(elementPosition, text, fastLine.Chart, fastLine.TickMarks.AssociatedSeries);
                 fastLine.TickMarks.Add(tickMark);
                 // A TickMark already present as a key is not added again, which avoids the
                 // Dictionary.Add exception on duplicates.
@@ -441,8 +441,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
                 if (elementDetails.IsLinkEndElement)
                 {
-                    num = 0;
-                    spanEnd = num2;
+                    elementNumber = 0;
+                    spanEnd = elementPosition;
                 }
             }
         }
@@ -468,14 +468,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 if (item is PhysicalEvent physicalEvent)
                 {
                     TickMark tickMark;
-                    double num = OtdrBaseFileProcessing.TransformValueByMeters(physicalEvent.Position, applicationUnit);
+                    double tickPosition = OtdrBaseFileProcessing.TransformValueByMeters(physicalEvent.Position, applicationUnit);
                     // A negative MinSpanStart means no span is known, so every tick is left
                     // unlabeled.
                     if (eventTable.MinSpanStart >= 0)
                     {
                         PhysicalEvent physicalEvent2 = OtdrEventMatching.GetPhysicalEvent(trace, physicalEvent, eventTable.IsOnlyBaTraceSelected);
-                        double num2 = OtdrBaseFileProcessing.TransformValueByMeters(physicalEvent2.Position, applicationUnit);
-                        int eventIdByPosition = GetEventIdByPosition(num2, measurementDirection, eventTable.EventsTable, eventTable.HasReference, physicalEvent2);
+                        double matchedEventPosition = OtdrBaseFileProcessing.TransformValueByMeters(physicalEvent2.Position, applicationUnit);
+                        int eventIdByPosition = GetEventIdByPosition(matchedEventPosition, measurementDirection, eventTable.EventsTable, eventTable.HasReference, physicalEvent2);
                         if (!eventTable.HasReference)
                         {
                             // Without a reference, ids are renumbered relative to the span start.
@@ -486,10 +486,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
                         // Ids outside 1..(MaxSpanEnd - MinSpanStart + 1) are outside the span and
                         // get a tick without a number.
-                        tickMark = ((eventIdByPosition <= 0 || eventIdByPosition > eventTable.MaxSpanEnd - eventTable.MinSpanStart + 1) ? new TickMark(num, string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries)
+                        tickMark = ((eventIdByPosition <= 0 || eventIdByPosition > eventTable.MaxSpanEnd - eventTable.MinSpanStart + 1) ? new TickMark(tickPosition, string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries)
                         {
                             TextColor = Color.Black
-                        } : new TickMark(num, eventIdByPosition.ToString(), fastLine.Chart, fastLine.TickMarks.AssociatedSeries)
+                        } : new TickMark(tickPosition, eventIdByPosition.ToString(), fastLine.Chart, fastLine.TickMarks.AssociatedSeries)
                         {
                             TextColor = Color.Black
                         });
@@ -514,8 +514,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
                     foreach (SubEvent subEvent in physicalEvent.SubEvents)
                     {
-                        num = OtdrBaseFileProcessing.TransformValueByMeters(subEvent.Position, applicationUnit);
-                        TickMark tickMark2 = new TickMark(num, string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries);
+                        tickPosition = OtdrBaseFileProcessing.TransformValueByMeters(subEvent.Position, applicationUnit);
+                        TickMark tickMark2 = new TickMark(tickPosition, string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries);
                         fastLine.TickMarks.Add(tickMark2);
                         if (!subEventsDictionary.ContainsKey(tickMark2))
                         {
@@ -550,19 +550,19 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 return;
             }
 
-            double num = double.NaN;
-            // Span bounds in the application unit. With no span start, num stays NaN. With no span
-            // end, num2 stays 0.
-            double num2 = 0.0;
+            double spanStartPosition = double.NaN;
+            // Span bounds in the application unit. With no span start, spanStartPosition stays NaN. With no span
+            // end, spanEndPosition stays 0.
+            double spanEndPosition = 0.0;
             _ = trace.SpansLength;
             if (trace.EventTable.SpanStartEvent != null)
             {
-                num = OtdrBaseFileProcessing.TransformValueByMeters(trace.EventTable.SpanStartEvent.Position, applicationUnit);
+                spanStartPosition = OtdrBaseFileProcessing.TransformValueByMeters(trace.EventTable.SpanStartEvent.Position, applicationUnit);
             }
 
             if (trace.EventTable.SpanEndEvent != null)
             {
-                num2 = OtdrBaseFileProcessing.TransformValueByMeters(trace.EventTable.SpanEndEvent.Position, applicationUnit);
+                spanEndPosition = OtdrBaseFileProcessing.TransformValueByMeters(trace.EventTable.SpanEndEvent.Position, applicationUnit);
             }
 
             foreach (Ralsanex.Otdr.Event item in (System.Collections.ObjectModel.Collection<Ralsanex.Otdr.Event>)eventTable)
@@ -570,21 +570,21 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 if (item is BidirectionalPhysicalEvent)
                 {
                     Ralsanex.Otdr.PhysicalEvent physicalEvent = null;
-                    double num3 = double.NaN;
-                    int num4 = -1;
+                    double tickPosition = double.NaN;
+                    int eventId = -1;
                     if (measurementDirection == MeasurementDirection.BA)
                     {
                         physicalEvent = BidirectionalAnalysis.IsPhysicalEventPresentOnTrace((SinglePulseTrace)trace, ((BidirectionalPhysicalEvent)item).EventBA);
                         if (physicalEvent != null)
                         {
-                            num3 = OtdrBaseFileProcessing.TransformValueByMeters(physicalEvent.Position, applicationUnit);
+                            tickPosition = OtdrBaseFileProcessing.TransformValueByMeters(physicalEvent.Position, applicationUnit);
                             // For BA, the id is looked up by distance from the span end, rounded
                             // to 4 decimals. This matches the AB numbering of the same event. The
                             // tick itself is then placed at the reversed position so it sits on
                             // the reversed curve.
-                            double num5 = Math.Round(num2, 4) - num3;
-                            num4 = GetEventIdByPosition(num5, measurementDirection, eTable.EventsTable, eTable.HasReference, physicalEvent);
-                            num3 = OtdrBaseFileProcessing.TransformValueByMeters(EventAnalysis.ReversePosition(physicalEvent.Position, (SinglePulseTrace)trace), applicationUnit);
+                            double distanceFromSpanEnd = Math.Round(spanEndPosition, 4) - tickPosition;
+                            eventId = GetEventIdByPosition(distanceFromSpanEnd, measurementDirection, eTable.EventsTable, eTable.HasReference, physicalEvent);
+                            tickPosition = OtdrBaseFileProcessing.TransformValueByMeters(EventAnalysis.ReversePosition(physicalEvent.Position, (SinglePulseTrace)trace), applicationUnit);
                         }
                     }
                     else
@@ -592,28 +592,28 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         physicalEvent = BidirectionalAnalysis.IsPhysicalEventPresentOnTrace((SinglePulseTrace)trace, ((BidirectionalPhysicalEvent)item).EventAB);
                         if (physicalEvent != null)
                         {
-                            num3 = OtdrBaseFileProcessing.TransformValueByMeters(physicalEvent.Position, applicationUnit);
+                            tickPosition = OtdrBaseFileProcessing.TransformValueByMeters(physicalEvent.Position, applicationUnit);
                         }
 
                         // For AB, the id lookup runs even when the event is absent from this
                         // trace. In that case it gets a NaN position and a null event.
-                        num4 = GetEventIdByPosition(num3, measurementDirection, eTable.EventsTable, eTable.HasReference, physicalEvent);
+                        eventId = GetEventIdByPosition(tickPosition, measurementDirection, eTable.EventsTable, eTable.HasReference, physicalEvent);
                     }
 
                     if (physicalEvent != null)
                     {
-                        if (num <= physicalEvent.Position && num2 >= num3)
+                        if (spanStartPosition <= physicalEvent.Position && spanEndPosition >= tickPosition)
                         {
                             // Same span-relative renumbering as in the single-trace overload,
                             // applied only when the span does not start at 0.
                             if (!eTable.HasReference && eTable.MinSpanStart > 0)
                             {
-                                num4 = 1 + num4 - eTable.MinSpanStart;
+                                eventId = 1 + eventId - eTable.MinSpanStart;
                             }
 
-                            if (drawEventNumbers && num4 > 0)
+                            if (drawEventNumbers && eventId > 0)
                             {
-                                TickMark tickMark = new TickMark(num3, num4.ToString(), fastLine.Chart, fastLine.TickMarks.AssociatedSeries)
+                                TickMark tickMark = new TickMark(tickPosition, eventId.ToString(), fastLine.Chart, fastLine.TickMarks.AssociatedSeries)
                                 {
                                     TextColor = Color.Black
                                 };
@@ -625,7 +625,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             }
                             else
                             {
-                                TickMark tickMark2 = new TickMark(num3, string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries);
+                                TickMark tickMark2 = new TickMark(tickPosition, string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries);
                                 fastLine.TickMarks.Add(tickMark2);
                                 // Unnumbered ticks are kept for hit testing only in AB view.
                                 if (direction == MeasurementDirection.AB && !outSideSpanEventsDictionary.ContainsKey(tickMark2))
@@ -641,14 +641,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         // ticks, at the position from the bidirectional event.
                         if (measurementDirection == MeasurementDirection.BA && item is BidirectionalPhysicalEvent)
                         {
-                            num3 = OtdrBaseFileProcessing.TransformValueByMeters(EventAnalysis.ReversePosition(((BidirectionalPhysicalEvent)item).EventBA.Position, (SinglePulseTrace)trace), applicationUnit);
+                            tickPosition = OtdrBaseFileProcessing.TransformValueByMeters(EventAnalysis.ReversePosition(((BidirectionalPhysicalEvent)item).EventBA.Position, (SinglePulseTrace)trace), applicationUnit);
                         }
                         else
                         {
-                            num3 = OtdrBaseFileProcessing.TransformValueByMeters(item.Position, applicationUnit);
+                            tickPosition = OtdrBaseFileProcessing.TransformValueByMeters(item.Position, applicationUnit);
                         }
 
-                        TickMark tickMark3 = new TickMark(num3, string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries)
+                        TickMark tickMark3 = new TickMark(tickPosition, string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries)
                         {
                             Color = Color.LightGray
                         };

@@ -55,15 +55,15 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 			}
 			// Half the visible horizontal span, i.e. the width that would remain after one more 2x
 			// zoom step.
-			double num = (this.graph.Axes.Bottom.Maximum - this.graph.Axes.Bottom.Minimum) / 2.0;
-			double num2 = fastLineCustom[1].X - fastLineCustom[0].X;
+			double halfSpan = (this.graph.Axes.Bottom.Maximum - this.graph.Axes.Bottom.Minimum) / 2.0;
+			double sampleSpacing = fastLineCustom[1].X - fastLineCustom[0].X;
 			// 10 km expressed in the application's distance unit, e.g. 10000 when the unit is
 			// metres.
-			double num3 = Ralsanex.Kernos.Convert.ToUnit(10.0, Ralsanex.Kernos.Unit.km, this.applicationUnit);
+			double tenKilometres = Ralsanex.Kernos.Convert.ToUnit(10.0, Ralsanex.Kernos.Unit.km, this.applicationUnit);
 			// Zooming in horizontally is allowed only while the half-span stays above both 10 km
 			// and one sample interval; e.g. a 30 km view with 1 m spacing gives a half-span of 15
 			// km, so zooming is allowed.
-			return num > num3 && num > num2;
+			return halfSpan > tenKilometres && halfSpan > sampleSpacing;
 		}
 		/// <summary>
 		/// Returns false when the current zoom direction has reached its limit: bottom increment at
@@ -77,39 +77,39 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 			{
 				if (this.ZoomType == Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.HorizontalAndVertical)
 				{
-					bool flag = false;
-					bool flag2 = false;
+					bool horizontalLimitReached = false;
+					bool verticalLimitReached = false;
 					// A horizontal limit counts as reached either when the bottom increment is
 					// small enough or when the trace cannot be zoomed horizontally at all.
 					if (this.GraphicCanZoomInHorizontally())
 					{
 						if (this.graph.Axes.Bottom.Increment <= 0.0005)
 						{
-							flag = true;
+							horizontalLimitReached = true;
 						}
 					}
 					else
 					{
-						flag = true;
+						horizontalLimitReached = true;
 					}
 					if (this.graph.Axes.Left.Increment <= 0.02)
 					{
-						flag2 = true;
+						verticalLimitReached = true;
 					}
 					// In combined zoom, if only one axis is at its limit, the mode falls back to
 					// the other single direction so the user can keep zooming on that axis. This
 					// re-enters SetZoomType with the status bar flag set, which changes the status
 					// text and the keyboard flag.
-					if (flag && flag2)
+					if (horizontalLimitReached && verticalLimitReached)
 					{
 						result = false;
 					}
-					else if (!flag && flag2)
+					else if (!horizontalLimitReached && verticalLimitReached)
 					{
 						this.SetZoomType(Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.Horizontal, true);
 						result = true;
 					}
-					else if (flag && !flag2)
+					else if (horizontalLimitReached && !verticalLimitReached)
 					{
 						this.SetZoomType(Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.Vertical, true);
 						result = true;
@@ -318,11 +318,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 			}
 			if (OtdrFileProcessing.AllowAddToOtherMeasurements)
 			{
-				int? num = (this.measurementManagement.SelectedEvents != null) ? new int?(this.measurementManagement.SelectedEvents.Count) : null;
+				int? selectedEventCount = (this.measurementManagement.SelectedEvents != null) ? new int?(this.measurementManagement.SelectedEvents.Count) : null;
 				int num2 = 1;
 				// Add to other measurement is enabled only for exactly one selected physical
 				// event; a null selection list counts as not one.
-				if (((num.GetValueOrDefault() == num2 & num != null) ? 1 : 0) != 0 && this.measurementManagement.SelectedEventType == Ralsanex.FastReporter.OtdrPlug.SelectedEventType.PhysicalEvent)
+				if (((selectedEventCount.GetValueOrDefault() == num2 & selectedEventCount != null) ? 1 : 0) != 0 && this.measurementManagement.SelectedEventType == Ralsanex.FastReporter.OtdrPlug.SelectedEventType.PhysicalEvent)
 				{
 					OtdrGraphicViewContextMenu.GetInstance().MenuAddToOtherMeasurement.Enabled = true;
 				}
@@ -510,12 +510,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 					}
 					else
 					{
-						System.Collections.Generic.List<Ralsanex.Otdr.Event> value2 = new System.Collections.Generic.List<Ralsanex.Otdr.Event>
+						System.Collections.Generic.List<Ralsanex.Otdr.Event> eventList = new System.Collections.Generic.List<Ralsanex.Otdr.Event>
 						{
 							@event
 						};
 						Ralsanex.FastReporter.OtdrPlug.MeasurementTrace key = OtdrSingleDirectionGraph.CreateMainMeasurement();
-						dictionary.Add(key, value2);
+						dictionary.Add(key, eventList);
 					}
 					this.CheckBlankEventIsSelected(tickMark);
 					this.measurementManagement.SelectedEventType = Ralsanex.FastReporter.OtdrPlug.SelectedEventType.PhysicalEvent;
@@ -567,15 +567,15 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 				this.eventsDictionary.TryGetValue(tickMark, out @event);
 				if (@event != null)
 				{
-					Dictionary<Ralsanex.FastReporter.OtdrPlug.MeasurementTrace, System.Collections.Generic.List<Ralsanex.Otdr.Event>> dictionary2 = new Dictionary<Ralsanex.FastReporter.OtdrPlug.MeasurementTrace, System.Collections.Generic.List<Ralsanex.Otdr.Event>>();
-					System.Collections.Generic.List<Ralsanex.Otdr.Event> value3 = new System.Collections.Generic.List<Ralsanex.Otdr.Event>
+					Dictionary<Ralsanex.FastReporter.OtdrPlug.MeasurementTrace, System.Collections.Generic.List<Ralsanex.Otdr.Event>> reselection = new Dictionary<Ralsanex.FastReporter.OtdrPlug.MeasurementTrace, System.Collections.Generic.List<Ralsanex.Otdr.Event>>();
+					System.Collections.Generic.List<Ralsanex.Otdr.Event> reselectedEvents = new System.Collections.Generic.List<Ralsanex.Otdr.Event>
 					{
 						@event
 					};
-					Ralsanex.FastReporter.OtdrPlug.MeasurementTrace key2 = this.measurementManagement.MainMeasurement ?? OtdrSingleDirectionGraph.CreateMainMeasurement();
-					dictionary2.Add(key2, value3);
+					Ralsanex.FastReporter.OtdrPlug.MeasurementTrace reselectedTrace = this.measurementManagement.MainMeasurement ?? OtdrSingleDirectionGraph.CreateMainMeasurement();
+					reselection.Add(reselectedTrace, reselectedEvents);
 					this.measurementManagement.SelectedEventType = Ralsanex.FastReporter.OtdrPlug.SelectedEventType.PhysicalEvent;
-					this.measurementManagement.SetSelectedEvents(dictionary2, Ralsanex.FastReporter.OtdrPlug.EventTableSelectionType.Cell);
+					this.measurementManagement.SetSelectedEvents(reselection, Ralsanex.FastReporter.OtdrPlug.EventTableSelectionType.Cell);
 				}
 				// Only these zoom options zoom to the selected event.
 				if (OtdrFileProcessing.OtdrPlugSettings.ZoomOption == "ButtonA1" || OtdrFileProcessing.OtdrPlugSettings.ZoomOption == "ButtonA2" || OtdrFileProcessing.OtdrPlugSettings.ZoomOption == "Button4Markers")
