@@ -304,14 +304,14 @@ namespace Ralsanex.Compliance.OTDR
         /// Updates the string to localize
         /// Compliance templates comparing values, string with current culture.
         /// </summary>
-        private static string UpdateToLocalize(string s1)
+        private static string UpdateToLocalize(string text)
         {
-            if (!string.IsNullOrEmpty(s1) && s1.Contains(".")) // Only applies if s1 contains "."
+            if (!string.IsNullOrEmpty(text) && text.Contains(".")) // Only applies if text contains "."
             {
                 string currentUseroSystemDecimalString = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                s1 = s1.Replace(".", currentUseroSystemDecimalString);
+                text = text.Replace(".", currentUseroSystemDecimalString);
             }
-            return s1;
+            return text;
         }
 
         /// <summary>
