@@ -64,11 +64,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
         /// </summary>
         public override bool Equals(object obj)
         {
-            GraphCoordinates obj1 = obj as GraphCoordinates;
-            if (obj1 == null)
+            GraphCoordinates other = obj as GraphCoordinates;
+            if (other == null)
                 return false;
 
-            if (this.XMax == obj1.XMax && this.XMin == obj1.XMin && this.YMax == obj1.YMax && this.YMin == obj1.YMin)
+            if (this.XMax == other.XMax && this.XMin == other.XMin && this.YMax == other.YMax && this.YMin == other.YMin)
                 return true;
 
             return false;

@@ -71,11 +71,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
             // then reset to their defaults, so edits to the shared defaults never carry over.
             foreach (var item in (ThresholdItemCollection)otdrProperties.DefaultThresholdCollection.Clone())
             {
-                var item1 = item.Clone();
-                item1.FailValue.Value = item1.FailValue.DefaultValue;
-                item1.IsApply.Value = item1.IsApply.DefaultValue;
-                thresholdCollection.Add(new ThresholdItem(item1.Name, item1.PredefinedThresholdName, item1.IsApply, item1.FailValue,
-                    item1.WarningValue, waveLength, item1.ComparisonOperator, item1.ThresholdType, item1.IsAbsoluteComparision));
+                var itemCopy = item.Clone();
+                itemCopy.FailValue.Value = itemCopy.FailValue.DefaultValue;
+                itemCopy.IsApply.Value = itemCopy.IsApply.DefaultValue;
+                thresholdCollection.Add(new ThresholdItem(itemCopy.Name, itemCopy.PredefinedThresholdName, itemCopy.IsApply, itemCopy.FailValue,
+                    itemCopy.WarningValue, waveLength, itemCopy.ComparisonOperator, itemCopy.ThresholdType, itemCopy.IsAbsoluteComparision));
             }
         }
 

@@ -769,7 +769,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
         {
             string value = string.Empty;
             List<string> result = new List<string>(oldValue.Split(";".ToCharArray()));
-            if (result.Find(value1 => value1.Trim() == newValue) != null || newValue.Equals(string.Empty))
+            if (result.Find(entry => entry.Trim() == newValue) != null || newValue.Equals(string.Empty))
                 value = oldValue;
             else if (oldValue.Equals(string.Empty))
                 value = newValue;
