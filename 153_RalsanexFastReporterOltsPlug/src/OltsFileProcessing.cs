@@ -685,7 +685,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                 {                    
                     // Lines are deduplicated by text as well as by reference, so repeated messages
                     // appear once.
-                    if (objDiagnosticLines.Find(item1 => item1.Text == diagnosticLine.Text) == null && !objDiagnosticLines.Contains(diagnosticLine))
+                    if (objDiagnosticLines.Find(existingLine => existingLine.Text == diagnosticLine.Text) == null && !objDiagnosticLines.Contains(diagnosticLine))
                     {
                         objDiagnosticLines.Add(diagnosticLine);
                     }

@@ -1071,13 +1071,13 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                     break;
                 }
 
-                ToolStripItem item2 = toolStrip.Items["btnRelatedAnalysis"];
-                if (item2 == null)
+                ToolStripItem relatedAnalysisButton = toolStrip.Items["btnRelatedAnalysis"];
+                if (relatedAnalysisButton == null)
                 {
                     break;
                 }
 
-                item2.Enabled = false;
+                relatedAnalysisButton.Enabled = false;
                 break;
             }
         }
