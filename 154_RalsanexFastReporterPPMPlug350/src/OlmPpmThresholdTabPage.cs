@@ -1126,8 +1126,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
       // The linear text for both limits comes from the grid's fail value converted to watts, so
       // both show identical text.
       var thresholdInWatts = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), thresholdUnit, Unit.W);
-      var value1 = powerUnit.FormatThresholdPower(thresholdInWatts, true);
-      updatedValue = value1.ToString(CultureInfo.InvariantCulture);
+      var formattedThreshold = powerUnit.FormatThresholdPower(thresholdInWatts, true);
+      updatedValue = formattedThreshold.ToString(CultureInfo.InvariantCulture);
       var linear = opmMeasurement.Thresholds.Min.Formatted;
       var linearFormatted = opmMeasurement.Thresholds.Max.Formatted;
       linearFormatted.Linear = updatedValue;

@@ -329,7 +329,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
     /// </summary>
     private void ResizeColumns()
     {
-      int num1 = ((IEnumerable)this.grdOpmResultData.Cols).Cast<C1.Win.C1FlexGrid.Column>().Count<C1.Win.C1FlexGrid.Column>((Func<C1.Win.C1FlexGrid.Column, bool>)(c => {
+      int visibleColumnCount = ((IEnumerable)this.grdOpmResultData.Cols).Cast<C1.Win.C1FlexGrid.Column>().Count<C1.Win.C1FlexGrid.Column>((Func<C1.Win.C1FlexGrid.Column, bool>)(c => {
         if (c.Visible)
           return c.Name != "Expand";
         return false;
@@ -337,7 +337,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
       // This reserves 21 pixels when a vertical scrollbar is shown and 4 pixels otherwise, so the
       // columns fit inside the client area.
       int width = this.grdOpmResultData.HasVerticalScrollbar() ? 21 : 4;
-      int num2 = this.grdOpmResultData.Width - width;
+      int spareWidth = this.grdOpmResultData.Width - width;
       foreach (C1.Win.C1FlexGrid.Column column in (IEnumerable)this.grdOpmResultData.Cols)
       {
         if (column.Visible)
@@ -345,46 +345,46 @@ namespace Ralsanex.FastReporter.PPMPlug350
           if (column.Name == "Expand")
           {
             column.Width = 25;
-            num2 -= 25;
+            spareWidth -= 25;
             column.Caption = string.Empty;
           }
           else
           {
             // Each column is as wide as its widest caption or cell text, plus 20 pixels of
             // padding.
-            int num3 = TextRenderer.MeasureText(column.Caption, this.grdOpmResultData.Font).Width + 20;
+            int columnWidth = TextRenderer.MeasureText(column.Caption, this.grdOpmResultData.Font).Width + 20;
             foreach (Row row in (IEnumerable)this.grdOpmResultData.Rows)
             {
               if (row[column.Index] != null && row[column.Index] != DBNull.Value)
               {
-                int num4 = TextRenderer.MeasureText(((object)row[column.Index]).ToString(), this.grdOpmResultData.Font).Width + 20;
-                if (num3 < num4)
-                  num3 = num4;
+                int cellWidth = TextRenderer.MeasureText(((object)row[column.Index]).ToString(), this.grdOpmResultData.Font).Width + 20;
+                if (columnWidth < cellWidth)
+                  columnWidth = cellWidth;
               }
             }
-            column.Width = num3;
-            num2 -= num3;
+            column.Width = columnWidth;
+            spareWidth -= columnWidth;
           }
         }
       }
       // When the columns already fill or overflow the grid, nothing more is added. Checking for
       // zero columns here also prevents division by zero.
-      if (num2 <= 0 || num1 == 0)
+      if (spareWidth <= 0 || visibleColumnCount == 0)
         return;
       // Leftover width is spread evenly over the visible non-Expand columns, and the remainder
       // goes to the first of them. For example, 103 spare pixels over 5 columns gives each column
       // 20 more, and the first column 3 more on top.
-      int num5 = num2 / num1;
-      int num6 = num2 % num1;
+      int extraWidthPerColumn = spareWidth / visibleColumnCount;
+      int remainingWidth = spareWidth % visibleColumnCount;
       foreach (C1.Win.C1FlexGrid.Column column in (IEnumerable)this.grdOpmResultData.Cols)
       {
         if (column.Visible && !(column.Name == "Expand"))
         {
-          column.Width += num5;
-          if (num6 > 0)
+          column.Width += extraWidthPerColumn;
+          if (remainingWidth > 0)
           {
-            column.Width += num6;
-            num6 = 0;
+            column.Width += remainingWidth;
+            remainingWidth = 0;
           }
         }
       }
@@ -405,39 +405,39 @@ namespace Ralsanex.FastReporter.PPMPlug350
         // collapsed per-fiber rows stay hidden.
         if (row.Index != 0 && row.Visible)
         {
-          string s1 = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.ItuChannel] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.ItuChannel].ToString() : "---";
-          string s2 = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.Power] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.Power].ToString() : "---";
-          string s3 = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.RelativePower] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.RelativePower].ToString() : "---";
-          string s4 = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.ReferencePower] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.ReferencePower].ToString() : "---";
-          string s5 = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.MinPowerReading] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.MinPowerReading].ToString() : "---";
-          string s6 = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.MaxPowerReading] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.MaxPowerReading].ToString() : "---";
-          string s7 = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.Modulation] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.Modulation].ToString() : string.Empty;
-          string s8 = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.Tone] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.Tone].ToString() : string.Empty;
-          string str1 = row["Expand"] != null ? row["Expand"].ToString() : string.Empty;
-          string str2 = row[global::Ralsanex.FastReporter.Common.Properties.Resources.Technology] != null ? row[global::Ralsanex.FastReporter.Common.Properties.Resources.Technology].ToString() : string.Empty;
-          string str3 = row[global::Ralsanex.FastReporter.Common.Properties.Resources.Direction] != null ? row[global::Ralsanex.FastReporter.Common.Properties.Resources.Direction].ToString() : string.Empty;
+          string ituChannelText = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.ItuChannel] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.ItuChannel].ToString() : "---";
+          string powerText = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.Power] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.Power].ToString() : "---";
+          string relativePowerText = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.RelativePower] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.RelativePower].ToString() : "---";
+          string referencePowerText = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.ReferencePower] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.ReferencePower].ToString() : "---";
+          string minPowerReadingText = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.MinPowerReading] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.MinPowerReading].ToString() : "---";
+          string maxPowerReadingText = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.MaxPowerReading] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.MaxPowerReading].ToString() : "---";
+          string modulationText = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.Modulation] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.Modulation].ToString() : string.Empty;
+          string toneText = row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.Tone] != null ? row[global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.Tone].ToString() : string.Empty;
+          string expandText = row["Expand"] != null ? row["Expand"].ToString() : string.Empty;
+          string technologyText = row[global::Ralsanex.FastReporter.Common.Properties.Resources.Technology] != null ? row[global::Ralsanex.FastReporter.Common.Properties.Resources.Technology].ToString() : string.Empty;
+          string directionText = row[global::Ralsanex.FastReporter.Common.Properties.Resources.Direction] != null ? row[global::Ralsanex.FastReporter.Common.Properties.Resources.Direction].ToString() : string.Empty;
           // A column is shown as soon as any row holds a value that is neither empty nor "---".
-          if (!visibilityFlags[0] && !string.IsNullOrEmpty(s1) && (s1 != "---"))
+          if (!visibilityFlags[0] && !string.IsNullOrEmpty(ituChannelText) && (ituChannelText != "---"))
             visibilityFlags[0] = true;
-          if (!visibilityFlags[3] && !string.IsNullOrEmpty(s2) && (s2 != "---"))
+          if (!visibilityFlags[3] && !string.IsNullOrEmpty(powerText) && (powerText != "---"))
             visibilityFlags[3] = true;
-          if (!visibilityFlags[4] && !string.IsNullOrEmpty(s3) && (s3 != "---"))
+          if (!visibilityFlags[4] && !string.IsNullOrEmpty(relativePowerText) && (relativePowerText != "---"))
             visibilityFlags[4] = true;
-          if (!visibilityFlags[5] && !string.IsNullOrEmpty(s4) && (s4 != "---"))
+          if (!visibilityFlags[5] && !string.IsNullOrEmpty(referencePowerText) && (referencePowerText != "---"))
             visibilityFlags[5] = true;
-          if (!visibilityFlags[6] && !string.IsNullOrEmpty(s5) && (s5 != "---"))
+          if (!visibilityFlags[6] && !string.IsNullOrEmpty(minPowerReadingText) && (minPowerReadingText != "---"))
             visibilityFlags[6] = true;
-          if (!visibilityFlags[7] && !string.IsNullOrEmpty(s6) && (s6 != "---"))
+          if (!visibilityFlags[7] && !string.IsNullOrEmpty(maxPowerReadingText) && (maxPowerReadingText != "---"))
             visibilityFlags[7] = true;
-          if (!visibilityFlags[8] && !string.IsNullOrEmpty(s7) && (s7 != "---"))
+          if (!visibilityFlags[8] && !string.IsNullOrEmpty(modulationText) && (modulationText != "---"))
             visibilityFlags[8] = true;
-          if (!visibilityFlags[9] && !string.IsNullOrEmpty(s8) && (s8 != "---"))
+          if (!visibilityFlags[9] && !string.IsNullOrEmpty(toneText) && (toneText != "---"))
             visibilityFlags[9] = true;
-          if (!visibilityFlags[1] && !string.IsNullOrEmpty(str1) && (str1 != "---"))
+          if (!visibilityFlags[1] && !string.IsNullOrEmpty(expandText) && (expandText != "---"))
             visibilityFlags[1] = true;
-          if (!visibilityFlags[2] && !string.IsNullOrEmpty(str2) && (str2 != "---"))
+          if (!visibilityFlags[2] && !string.IsNullOrEmpty(technologyText) && (technologyText != "---"))
             visibilityFlags[2] = true;
-          if (!visibilityFlags[10] && !string.IsNullOrEmpty(str3) && (str3 != "---"))
+          if (!visibilityFlags[10] && !string.IsNullOrEmpty(directionText) && (directionText != "---"))
             visibilityFlags[10] = true;
         }
       }
