@@ -275,8 +275,8 @@ namespace Ralsanex.FastReporter.PMDPlug
             }
             ThresholdItem item = BuildEmptyPmdThresholdItem();
             pmdThresholdItems.Add(item);
-            ThresholdItem item1 = BuildEmptyPmdCoefficientThresholdItem();
-            pmdThresholdItems.Add(item1);
+            ThresholdItem coefficientItem = BuildEmptyPmdCoefficientThresholdItem();
+            pmdThresholdItems.Add(coefficientItem);
         }
 
         private static ThresholdItem BuildEmptyPmdCoefficientThresholdItem()
