@@ -240,9 +240,9 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                 // documentation updates.
                 if (item is CustomIdentifierField)
                 {
-                    foreach (var item2 in this.Measurements)
+                    foreach (var measurement in this.Measurements)
                     {
-                        (item2).UpdateMeasurements(item);
+                        (measurement).UpdateMeasurements(item);
                     }
 
                     continue;
