@@ -2134,8 +2134,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // handlers.
             var openMeasurements = MeasurementWindowService.OpenedMeasurements.Where(measurement =>
             {
-                string s = measurement.TestFile.FileType;
-                return s == EnumReportType.OTDR.ToString() || s == EnumReportType.BDR.ToString();
+                string fileType = measurement.TestFile.FileType;
+                return fileType == EnumReportType.OTDR.ToString() || fileType == EnumReportType.BDR.ToString();
             });
             foreach (IMeasurement measurement in openMeasurements)
             {
@@ -2162,8 +2162,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var criteria = new Field("SHOWTIMEDIFFERENCE", "SHOWTIMEDIFFERENCE");
             var openMeasurements = MeasurementWindowService.OpenedMeasurements.Where(measurement =>
             {
-                string s = measurement.TestFile.FileType;
-                return s == EnumReportType.OTDR.ToString() || s == EnumReportType.BDR.ToString();
+                string fileType = measurement.TestFile.FileType;
+                return fileType == EnumReportType.OTDR.ToString() || fileType == EnumReportType.BDR.ToString();
             });
             foreach (IMeasurement measurement in openMeasurements)
             {

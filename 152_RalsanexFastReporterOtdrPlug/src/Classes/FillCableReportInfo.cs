@@ -718,21 +718,21 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             foreach (DataRow dataRow in dataTable.Rows)
             {
                 // To check for parameters
-                bool flag = true;
+                bool allKeysMatch = true;
                 // A row is kept only if every key matches as a string. An empty parameter
                 // dictionary returns all rows.
                 foreach (string key in parameter.Keys)
                 {
                     if (dataRow[key].ToString() == parameter[key].ToString())
                     {
-                        flag = flag && true;
+                        allKeysMatch = allKeysMatch && true;
                     }
                     else
                     {
-                        flag = false;
+                        allKeysMatch = false;
                     }
                 }
-                if (flag)
+                if (allKeysMatch)
                 {
                     dataRows.Add(dataRow);
                 }

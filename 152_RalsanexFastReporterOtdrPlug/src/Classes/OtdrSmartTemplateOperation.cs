@@ -419,8 +419,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             // under it.
             if (OtdrPlugSettings.GraphView)
             {
-                var obj = OtdrGraphFactory.GetInstance().GetGraph(false) as OtdrSingleDirectionGraph;
-                obj?.DeactivateMakerModification();
+                var otdrGraph = OtdrGraphFactory.GetInstance().GetGraph(false) as OtdrSingleDirectionGraph;
+                otdrGraph?.DeactivateMakerModification();
             }
 
             if (MeasurementManagementModel.MainMeasurement.TraceMeasurement != null)

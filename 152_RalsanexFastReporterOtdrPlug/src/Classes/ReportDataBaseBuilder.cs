@@ -1800,17 +1800,17 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
         {
             // Matches by file name only. Any virtual bidirectional measurement from the same file
             // returns true.
-            bool flag = false;
+            bool found = false;
             foreach (IMeasurement i_measurement in VirtualBidirMeasurements)
             {
                 if (i_measurement.TestFile.FileName == measurement.TestFile.FileName)
                 {
-                    flag = true;
+                    found = true;
                     break;
                 }
             }
 
-            return flag;
+            return found;
         }
         #endregion
 

@@ -424,20 +424,20 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 		/// </summary>
 		private static Ralsanex.FastReporter.LinkViewData.Interfaces.IElement ProcessMeasurementRowForElementByIndex(int index, System.Data.DataTable elementTable, System.Data.DataRow row)
 		{
-			int num = 0;
-			foreach (object obj in elementTable.Columns)
+			int elementIndex = 0;
+			foreach (object column in elementTable.Columns)
 			{
-				System.Data.DataColumn dataColumn = (System.Data.DataColumn)obj;
+				System.Data.DataColumn dataColumn = (System.Data.DataColumn)column;
 				if (dataColumn.ColumnName.Contains("Element"))
 				{
 					Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table.ElementDetails elementDetails = row[dataColumn] as Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table.ElementDetails;
 					if (elementDetails != null && !elementDetails.IsGroupElement)
 					{
-						if (num == index)
+						if (elementIndex == index)
 						{
 							return elementDetails.Element;
 						}
-						num++;
+						elementIndex++;
 					}
 				}
 			}

@@ -61,16 +61,16 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
         internal static double TrimValues(string value)
         {
             double v;
-            bool flag = false;
+            bool hadLessThan = false;
             if (value.Contains("<"))
             {
                 // Trim only strips "<" at either end, so a "<" in the middle leaves the text
                 // unparseable and yields 0.
                 value = value.Trim('<');
-                flag = true;
+                hadLessThan = true;
             }
             value = value.Trim('>');
-            if (flag)
+            if (hadLessThan)
                 value = "-" + value;
             // The parse result is ignored, so both unparseable text and a real zero return 0.
             double.TryParse(value, out v);
