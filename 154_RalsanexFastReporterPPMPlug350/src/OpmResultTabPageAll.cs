@@ -655,10 +655,10 @@ namespace Ralsanex.FastReporter.PPMPlug350
     {
       foreach (Row row in this.grdOpmResultData.Rows)
       {
-        string str = Convert.ToString((object)row["MPO_Flag"]);
+        string mpoFlag = Convert.ToString((object)row["MPO_Flag"]);
         // Only parent rows get a toggle symbol: not the header, not rows with an empty flag, and
         // not per-fiber rows flagged "F".
-        if (row.Index != 0 && !string.IsNullOrEmpty(str) && !str.Equals("F"))
+        if (row.Index != 0 && !string.IsNullOrEmpty(mpoFlag) && !mpoFlag.Equals("F"))
         {
           switch (action)
           {
