@@ -149,9 +149,9 @@ namespace Ralsanex.FastReporter.CDPlug
         e.Graphics.FillRectangle((Brush) fillBrush, point.X, point.Y, CDResultTabPage.grdCDResultData.Cols[e.Col].Width - 1, CDResultTabPage.grdCDResultData.Rows[e.Row].Height + 18);
       // Centres the text horizontally: with a 100 px cell and 40 px of text, the offset is 50 - 20
       // = 30, and the text is drawn at 28 px after the 2 px nudge left.
-      int num = rectangle.Width / 2;
-      num -= (int) e.Graphics.MeasureString(e.Text, CDResultTabPage.grdCDResultData.Font).Width / 2;
-      e.Graphics.DrawString(e.Text, this.Font, Brushes.Black, (PointF) new Point(point.X + num - 2, point.Y));
+      int textOffset = rectangle.Width / 2;
+      textOffset -= (int) e.Graphics.MeasureString(e.Text, CDResultTabPage.grdCDResultData.Font).Width / 2;
+      e.Graphics.DrawString(e.Text, this.Font, Brushes.Black, (PointF) new Point(point.X + textOffset - 2, point.Y));
     }
 
     private void SetFailCellStyle(OwnerDrawCellEventArgs e, Point point, Rectangle rectangle)
@@ -160,9 +160,9 @@ namespace Ralsanex.FastReporter.CDPlug
         return;
       using (SolidBrush fillBrush = new SolidBrush(Color.Red))
         e.Graphics.FillRectangle((Brush) fillBrush, point.X, point.Y, CDResultTabPage.grdCDResultData.Cols[e.Col].Width - 1, CDResultTabPage.grdCDResultData.Rows[e.Row].Height + 18);
-      int num = rectangle.Width / 2;
-      num -= (int) e.Graphics.MeasureString(e.Text, CDResultTabPage.grdCDResultData.Font).Width / 2;
-      e.Graphics.DrawString(e.Text, this.Font, Brushes.White, (PointF) new Point(point.X + num - 2, point.Y));
+      int textOffset = rectangle.Width / 2;
+      textOffset -= (int) e.Graphics.MeasureString(e.Text, CDResultTabPage.grdCDResultData.Font).Width / 2;
+      e.Graphics.DrawString(e.Text, this.Font, Brushes.White, (PointF) new Point(point.X + textOffset - 2, point.Y));
     }
 
     private void SetCellSelectedPassCellStyle(
@@ -176,9 +176,9 @@ namespace Ralsanex.FastReporter.CDPlug
         return;
       using (SolidBrush fillBrush = new SolidBrush(ControlPaint.LightLight(Color.ForestGreen)))
         e.Graphics.FillRectangle((Brush) fillBrush, point.X, point.Y, CDResultTabPage.grdCDResultData.Cols[e.Col].Width - 1, CDResultTabPage.grdCDResultData.Rows[e.Row].Height + 18);
-      int num = rectangle.Width / 2;
-      num -= (int) e.Graphics.MeasureString(e.Text, CDResultTabPage.grdCDResultData.Font).Width / 2;
-      e.Graphics.DrawString(e.Text, this.Font, Brushes.Black, (PointF) new Point(point.X + num - 2, point.Y));
+      int textOffset = rectangle.Width / 2;
+      textOffset -= (int) e.Graphics.MeasureString(e.Text, CDResultTabPage.grdCDResultData.Font).Width / 2;
+      e.Graphics.DrawString(e.Text, this.Font, Brushes.Black, (PointF) new Point(point.X + textOffset - 2, point.Y));
     }
 
     private void SetCellSelectedFailCellStyle(
@@ -190,9 +190,9 @@ namespace Ralsanex.FastReporter.CDPlug
         return;
       using (SolidBrush fillBrush = new SolidBrush(ControlPaint.LightLight(Color.Red)))
         e.Graphics.FillRectangle((Brush) fillBrush, point.X, point.Y, CDResultTabPage.grdCDResultData.Cols[e.Col].Width - 1, CDResultTabPage.grdCDResultData.Rows[e.Row].Height + 18);
-      int num = rectangle.Width / 2;
-      num -= (int) e.Graphics.MeasureString(e.Text, CDResultTabPage.grdCDResultData.Font).Width / 2;
-      e.Graphics.DrawString(e.Text, this.Font, Brushes.White, (PointF) new Point(point.X + num - 2, point.Y));
+      int textOffset = rectangle.Width / 2;
+      textOffset -= (int) e.Graphics.MeasureString(e.Text, CDResultTabPage.grdCDResultData.Font).Width / 2;
+      e.Graphics.DrawString(e.Text, this.Font, Brushes.White, (PointF) new Point(point.X + textOffset - 2, point.Y));
     }
 
     public void UpdateTabPage(ResultDataTableCollection measurementResultData)
@@ -260,18 +260,18 @@ namespace Ralsanex.FastReporter.CDPlug
 
     private static string SetColumnHeader(string dataColumnName)
     {
-      string str;
+      string header;
       if (dataColumnName.Equals(Resource.CDResultDataColumnWavelengthName) || dataColumnName.Equals(Resource.CDResultDataColumnLambdaName))
-        str = CDResultTabPage.ColumnHeader(dataColumnName, "nm");
+        header = CDResultTabPage.ColumnHeader(dataColumnName, "nm");
       else if (dataColumnName.Equals(Resource.DispersionName))
-        str = CDResultTabPage.ColumnHeader(dataColumnName, "ps/nm");
+        header = CDResultTabPage.ColumnHeader(dataColumnName, "ps/nm");
       else if (dataColumnName.Equals(Resource.CDResultDataColumnDispersionCoeff) || dataColumnName.Equals(Resource.Coefficient))
-        str = CDResultTabPage.ColumnHeader(dataColumnName, "ps/(nm*km)");
+        header = CDResultTabPage.ColumnHeader(dataColumnName, "ps/(nm*km)");
       else if (dataColumnName.Equals(Resource.CDResultDataColumnGroupDelayName) || dataColumnName.Equals(Resource.CDResultDataColumnFittedName) || dataColumnName.Equals(Resource.CDResultDataColumnDelayName) || dataColumnName.Equals(Resource.CDResultDataColumnDeviationName) || dataColumnName.Equals(Resource.CDResultDataRGDDataColumn))
-        str = CDResultTabPage.ColumnHeader(dataColumnName, "ps");
+        header = CDResultTabPage.ColumnHeader(dataColumnName, "ps");
       else
-        str = dataColumnName;
-      return str;
+        header = dataColumnName;
+      return header;
     }
 
     private static void ApplyStyle()
