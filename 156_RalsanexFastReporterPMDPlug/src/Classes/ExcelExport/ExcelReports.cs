@@ -596,8 +596,8 @@ namespace Ralsanex.FastReporter.PMDPlug.Classes.ExcelExport
             {
                 DataTable dtMatchedMeasurements = reportDataSet.Tables["MatchedFilesDetails"];
                 string fullfileName = string.Format("{0}<{1}>", Utilities.ReplaceEscapeChars(measure.TestFile.FileName), measure.MeasurementWindowInfo.MeasurementId.Value);
-                string s = "UniqueID='" + fullfileName + "'";
-                DataRow[] matchedRows = dtMatchedMeasurements.Select(s);
+                string matchFilter = "UniqueID='" + fullfileName + "'";
+                DataRow[] matchedRows = dtMatchedMeasurements.Select(matchFilter);
                 // When no matched row exists, MatchID stays DBNull.
                 if (matchedRows.Length != 0)
                     dr["MatchID"] = matchedRows[0]["MatchID"];
