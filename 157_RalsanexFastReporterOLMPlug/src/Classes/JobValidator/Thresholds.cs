@@ -306,7 +306,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
 
         internal bool CheckIfFiberTypeUpdateRequired(List<Wavelength> wavelengthsList)
         {
-            bool flag = false;
+            bool updateRequired = false;
             bool isSingleMode = false;
             try
             {
@@ -322,10 +322,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
             // if selected fiber type is not singlemode but wavelength in file selected is singlemode or vice versa
             if ((isSingleMode && this.FiberTypes.Contains(Otdr.FiberTypes.OM1.ToString())) || (!isSingleMode && this.FiberTypes.Contains(Otdr.FiberTypes.OS1.ToString())))
             {
-                flag = true;
+                updateRequired = true;
             }
 
-            return flag;
+            return updateRequired;
         }
 
         private void LoadThresholds(List<Wavelength> wavelengthLst, bool setDefault)
