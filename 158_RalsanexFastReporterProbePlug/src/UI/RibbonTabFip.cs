@@ -342,16 +342,16 @@ namespace Ralsanex.FastReporter.ProbePlug.UI
         {
             // An empty selection yields false. Only file types "FIP" and ".cmax2" keep the flag
             // true, and the first other type ends the loop.
-            bool flag = ServiceRepository.FilesWindowServices.SelectedFiles.Count > 0;
+            bool onlyFipMeasurements = ServiceRepository.FilesWindowServices.SelectedFiles.Count > 0;
             foreach (ITestFile selectedFile in ServiceRepository.FilesWindowServices.SelectedFiles)
             {
                 if (!(selectedFile.FileType == "FIP") && !(selectedFile.FileType == ".cmax2"))
                 {
-                    flag = false;
+                    onlyFipMeasurements = false;
                     break;
                 }
             }
-            return flag;
+            return onlyFipMeasurements;
         }
 
         private void SetEnableDisableSubItems(BaseItem item, bool enabled)
