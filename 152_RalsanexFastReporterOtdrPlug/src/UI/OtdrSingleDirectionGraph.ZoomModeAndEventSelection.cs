@@ -319,10 +319,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 			if (OtdrFileProcessing.AllowAddToOtherMeasurements)
 			{
 				int? selectedEventCount = (this.measurementManagement.SelectedEvents != null) ? new int?(this.measurementManagement.SelectedEvents.Count) : null;
-				int num2 = 1;
 				// Add to other measurement is enabled only for exactly one selected physical
 				// event; a null selection list counts as not one.
-				if (((selectedEventCount.GetValueOrDefault() == num2 & selectedEventCount != null) ? 1 : 0) != 0 && this.measurementManagement.SelectedEventType == Ralsanex.FastReporter.OtdrPlug.SelectedEventType.PhysicalEvent)
+				if (((selectedEventCount.GetValueOrDefault() == 1 & selectedEventCount != null) ? 1 : 0) != 0 && this.measurementManagement.SelectedEventType == Ralsanex.FastReporter.OtdrPlug.SelectedEventType.PhysicalEvent)
 				{
 					OtdrGraphicViewContextMenu.GetInstance().MenuAddToOtherMeasurement.Enabled = true;
 				}
