@@ -263,16 +263,16 @@ namespace Ralsanex.FastReporter.PPMPlug350
       {
         // Only rows flagged "F" are shown or hidden here. Other rows keep their current visibility
         // whatever the action is.
-        if (Convert.ToString((object)row["MPO_Flag"]) == "F")
+        if (Convert.ToString(row["MPO_Flag"]) == "F")
         {
           switch (action)
           {
             case ExpandCollapseAction.Expand:
-              if (((object)row["MeasurementID"]).ToString().Equals(measurementId))
+              if (row["MeasurementID"].ToString().Equals(measurementId))
                 row.Visible = true;
               break;
             case ExpandCollapseAction.Collapse:
-              if (((object)row["MeasurementID"]).ToString().Equals(measurementId))
+              if (row["MeasurementID"].ToString().Equals(measurementId))
                 row.Visible = false;
               break;
             case ExpandCollapseAction.ExpandAll:
@@ -357,7 +357,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             {
               if (row[column.Index] != null && row[column.Index] != DBNull.Value)
               {
-                int cellWidth = TextRenderer.MeasureText(((object)row[column.Index]).ToString(), this.grdOpmResultData.Font).Width + 20;
+                int cellWidth = TextRenderer.MeasureText(row[column.Index].ToString(), this.grdOpmResultData.Font).Width + 20;
                 if (columnWidth < cellWidth)
                   columnWidth = cellWidth;
               }
@@ -632,10 +632,10 @@ namespace Ralsanex.FastReporter.PPMPlug350
     /// <param name="rowIndex">Index of the row.</param>
     private void ExpandCollapseRow(int rowIndex)
     {
-      string measurementId = ((object)this.grdOpmResultData.Rows[rowIndex]["MeasurementID"]).ToString();
+      string measurementId = this.grdOpmResultData.Rows[rowIndex]["MeasurementID"].ToString();
       // Only "+" and "-" toggle a row. Any other value, such as the empty value on per-fiber rows,
       // leaves the row as it is.
-      switch (((object)this.grdOpmResultData.Rows[rowIndex]["Expand"]).ToString())
+      switch (this.grdOpmResultData.Rows[rowIndex]["Expand"].ToString())
       {
         case "+":
           this.ManageRowVisibility(ExpandCollapseAction.Expand, measurementId);
@@ -647,7 +647,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
           break;
       }
       // FiberId is visible only while some row shows "-", meaning it is expanded.
-      this.grdOpmResultData.Cols[global::Ralsanex.FastReporter.Common.Properties.Resources.FiberId].Visible = ((IEnumerable)this.grdOpmResultData.Rows).Cast<Row>().Any<Row>((Func<Row, bool>)(r => ((object)r["Expand"]).ToString().Equals("-")));
+      this.grdOpmResultData.Cols[global::Ralsanex.FastReporter.Common.Properties.Resources.FiberId].Visible = ((IEnumerable)this.grdOpmResultData.Rows).Cast<Row>().Any<Row>((Func<Row, bool>)(r => r["Expand"].ToString().Equals("-")));
       this.ResizeColumns();
     }
 
@@ -655,7 +655,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
     {
       foreach (Row row in this.grdOpmResultData.Rows)
       {
-        string mpoFlag = Convert.ToString((object)row["MPO_Flag"]);
+        string mpoFlag = Convert.ToString(row["MPO_Flag"]);
         // Only parent rows get a toggle symbol: not the header, not rows with an empty flag, and
         // not per-fiber rows flagged "F".
         if (row.Index != 0 && !string.IsNullOrEmpty(mpoFlag) && !mpoFlag.Equals("F"))
