@@ -314,8 +314,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// </summary>
         public static string DigitsLimiter(double value, int displayLength)
         {
-            double num1 = value; double num2 = num1;
-            string str = num2.ToString();
+            string str = value.ToString();
             int length = str.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator, StringComparison.Ordinal);
             if (length < 0)
             {
@@ -340,7 +339,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 int numDigits = displayLength - length;
                 if (numDigits > 0)
                 {
-                    str = num2.ToString("F" + numDigits.ToString());
+                    str = value.ToString("F" + numDigits.ToString());
                 }
             }
             return str;
