@@ -143,17 +143,17 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             this.cumulativeValue = 0;
             var loopCounter = 0;
             var counter = 0;
-            // returnValue is the numeric part of the OTDRID written to each row ("OTDR" or "BDR"
+            // traceId is the numeric part of the OTDRID written to each row ("OTDR" or "BDR"
             // plus this number). It moves up by one each time a full trace has been written.
-            var returnValue = otdrId;
+            var traceId = otdrId;
             int flag = 0;
             var direction = string.Empty;
             var eventCount = 1;
             IsSpanStartEvent = false;
             IsSpanEndEvent = false;
-            // returnValue1 collects the threshold status string for the current trace: one
+            // traceThresholdStatus collects the threshold status string for the current trace: one
             // five-character token per event position, joined by '_'.
-            var returnValue1 = string.Empty;
+            var traceThresholdStatus = string.Empty;
 
             // These static span markers are shared with the status helpers, so they are cleared
             // before any row is read.
@@ -233,14 +233,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
 
                         if (measurement.MeasurementType == "BDR")
                         {
-                            row["OTDRID"] = "BDR" + returnValue;
+                            row["OTDRID"] = "BDR" + traceId;
                         }
                         else if (measurement.MeasurementType == "OTDR")
                         {
-                            row["OTDRID"] = "OTDR" + returnValue;
+                            row["OTDRID"] = "OTDR" + traceId;
                         }
 
-                        row["SortedID"] = returnValue;
+                        row["SortedID"] = traceId;
                         row["EventID"] = dataRow["Event ID"].ToString();
 
                         // A merged event (one with sub-events) takes a combined name; every other
@@ -355,8 +355,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
 
                         // Getting the star for event modification.
                         bool visualClue = ServiceRepository.ApplicationSetting.ShowVisualClue;
-                        string returnValue4 = string.Empty;
-                        var returnValue5 = 0;
+                        string traceEventTableName = string.Empty;
+                        var directionRemainder = 0;
 
                         // 174's event table gives the average rows MeasurementDirection.Bidir, which this class numbers AverageDirection.
                         direction = Equals(dataRow[Resource.EventTable_DirectionColumn], (int)MeasurementDirection.Bidir) ? AverageDirection.ToString() : dataRow[Resource.EventTable_DirectionColumn].ToString();
@@ -368,13 +368,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                             switch (direction)
                             {
                                 case "0":
-                                    returnValue4 = "Trace A To B Measurement Events Table";
+                                    traceEventTableName = "Trace A To B Measurement Events Table";
                                     break;
                                 case "1":
-                                    returnValue4 = "Trace B To A Measurement Events Table";
+                                    traceEventTableName = "Trace B To A Measurement Events Table";
                                     break;
                                 case "2":
-                                    returnValue4 = "Bidirectional Measurement Events Table";
+                                    traceEventTableName = "Bidirectional Measurement Events Table";
                                     break;
                             }
                         }
@@ -416,18 +416,18 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         // methods apply this last.
                         bool isCoupler = row["Type"] != null && row["Type"].ToString() == "Coupler";
 
-                        this.FillEventLossAndLossStatus(measurement, eventTableName, resultDataColumn, direction, dataRow, row, returnValue4, isCoupler);
+                        this.FillEventLossAndLossStatus(measurement, eventTableName, resultDataColumn, direction, dataRow, row, traceEventTableName, isCoupler);
                         // This runs after the loss fill so that the span start/end rule can
                         // override the computed loss status.
                         SetStatusAsPerSpanStartEndSelection(measurement, dataRow, row, "LossStatus", drArray.Length, isCoupler);
 
                         CalculateNonReflectiveEventCount(measurement, direction, dataRow);
-                        CalculateEventCount(measurement, loopCounter, drArray, ref returnValue5);
+                        CalculateEventCount(measurement, loopCounter, drArray, ref directionRemainder);
                         // This sets showStar. BuildThresholdStatus and the reliance status read
                         // showStar later in the same iteration, so this call has to stay before
                         // them.
                         SetEventModificationRelatedFlags(dataRow, row, visualClue, measurement.MeasurementType);
-                        this.FillEventRefletanceAndStatus(measurement, eventTableName, resultDataColumn, counter, dataRow, row, returnValue4, isCoupler);
+                        this.FillEventRefletanceAndStatus(measurement, eventTableName, resultDataColumn, counter, dataRow, row, traceEventTableName, isCoupler);
                         SetStatusAsPerSpanStartEndSelection(measurement, dataRow, row, "ReflStatus", drArray.Length, isCoupler);
 
                         DataRow[] drReliance = null;
@@ -449,24 +449,24 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         // Checking for event number and for threshold status.
                         if (Convert.ToInt32(row["EventNumber"]) != 0 && measurement.MeasurementThresholds != null)
                         {
-                            this.CalculateThresholdStatus(ds, measurement, loopCounter, returnValue, ref returnValue1, drArray, row, ref returnValue5);
+                            this.CalculateThresholdStatus(ds, measurement, loopCounter, traceId, ref traceThresholdStatus, drArray, row, ref directionRemainder);
                         }
                         else
                         {
-                            if (returnValue1 == string.Empty)
+                            if (traceThresholdStatus == string.Empty)
                             {
-                                returnValue1 = this.CalculateEventPositionDifferenceAndThresholdStatus(measurement, loopCounter, ref returnValue1, drArray, row, null);
+                                traceThresholdStatus = this.CalculateEventPositionDifferenceAndThresholdStatus(measurement, loopCounter, ref traceThresholdStatus, drArray, row, null);
                             }
                             else
                             {
                                 // This looks up rows already written for the current trace so the
                                 // gap since the previous written event can be measured.
-                                var drThresholdStatus = ds.Tables["OtdrSingleTraceEvent"].Select("OTDRID='" + measurement.MeasurementType + returnValue + "'");
+                                var drThresholdStatus = ds.Tables["OtdrSingleTraceEvent"].Select("OTDRID='" + measurement.MeasurementType + traceId + "'");
 
                                 if (drThresholdStatus.Length != 0)
                                 {
-                                    returnValue1 = this.CalculateEventPositionDifferenceAndThresholdStatus(measurement, loopCounter, ref returnValue1, drArray, row, drThresholdStatus);
-                                    returnValue1 = BuildThresholdStatus(returnValue1, row);
+                                    traceThresholdStatus = this.CalculateEventPositionDifferenceAndThresholdStatus(measurement, loopCounter, ref traceThresholdStatus, drArray, row, drThresholdStatus);
+                                    traceThresholdStatus = BuildThresholdStatus(traceThresholdStatus, row);
                                 }
                             }
                         }
@@ -508,7 +508,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         }
 
                         loopCounter++;
-                        var returnValue2 = 0;
+                        var eventRemainder = 0;
 
                         // Check for the quotient 0 and remainder. and For the thresholf status for both the TRACE measurement OTDR and BDR
                         if (measurement.Direction == MeasurementDirection.BA ||
@@ -517,14 +517,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                             // When loopCounter reaches a multiple of the row count, a whole trace
                             // has been written. Its status string is then stored on all of its
                             // rows, and the ID moves on.
-                            Math.DivRem(loopCounter, drArray.Length, out returnValue2);
-                            if (returnValue2 == 0)
+                            Math.DivRem(loopCounter, drArray.Length, out eventRemainder);
+                            if (eventRemainder == 0)
                             {
                                 // The threshold status of one trace A to B for the event events table.
-                                FillThresholdStatus(ds, returnValue, returnValue1, "OTDR");
-                                returnValue++;
-                                OtdrIdGlobal = returnValue;
-                                BidirIdGlobal = returnValue;
+                                FillThresholdStatus(ds, traceId, traceThresholdStatus, "OTDR");
+                                traceId++;
+                                OtdrIdGlobal = traceId;
+                                BidirIdGlobal = traceId;
                             }
                         }
                         else if (measurement.Direction == MeasurementDirection.Bidir)
@@ -532,18 +532,18 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                             // Bidirectional arrays hold three equal blocks. Each block ends a
                             // trace ID, and the status string is reset for the next block except
                             // after the last one.
-                            Math.DivRem(loopCounter, drArray.Length / 3, out returnValue2);
-                            if (returnValue2 == 0)
+                            Math.DivRem(loopCounter, drArray.Length / 3, out eventRemainder);
+                            if (eventRemainder == 0)
                             {
                                 // The threshold status of the bidirectional for the event events table.
-                                FillThresholdStatus(ds, returnValue, returnValue1, "BDR");
+                                FillThresholdStatus(ds, traceId, traceThresholdStatus, "BDR");
                                 if (loopCounter != drArray.Length)
                                 {
-                                    returnValue1 = string.Empty;
+                                    traceThresholdStatus = string.Empty;
                                 }
-                                returnValue++;
-                                BidirIdGlobal = returnValue;
-                                OtdrIdGlobal = returnValue;
+                                traceId++;
+                                BidirIdGlobal = traceId;
+                                OtdrIdGlobal = traceId;
                                 // Event numbering starts again from 1 for each direction block.
                                 eventCount = 1;
                             }
@@ -554,16 +554,16 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                 {
                     // With no events the ID still moves on, so the next measurement does not share
                     // this OTDRID.
-                    returnValue++;
+                    traceId++;
                     if (measurement.MeasurementType == "BDR")
                     {
-                        BidirIdGlobal = returnValue;
-                        OtdrIdGlobal = returnValue;
+                        BidirIdGlobal = traceId;
+                        OtdrIdGlobal = traceId;
                     }
                     else if (measurement.MeasurementType == "OTDR")
                     {
-                        BidirIdGlobal = returnValue;
-                        OtdrIdGlobal = returnValue;
+                        BidirIdGlobal = traceId;
+                        OtdrIdGlobal = traceId;
                     }
                 }
 
@@ -598,14 +598,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             counter = 0;
             loopCounter = 0;
             flag = 0;
-            returnValue = otdrId;
-            var returnValue3 = 0;
+            traceId = otdrId;
+            var sectionRemainder = 0;
             int j = 1;
             int k = 0;
             var sectionEventId = 1;
             IsSpanStartEvent = false;
             IsSpanEndEvent = false;
-            returnValue1 = string.Empty;
+            traceThresholdStatus = string.Empty;
 
             // The sum-then-subtract of the selected-measurement count cancels out, so both
             // branches look up measurementId minus the offset.
@@ -671,14 +671,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                 // threshold string can be found and rewritten below.
                                 if (measurement.MeasurementType == "BDR")
                                 {
-                                    row["OTDRID"] = "BDR" + returnValue;
+                                    row["OTDRID"] = "BDR" + traceId;
                                 }
                                 else if (measurement.MeasurementType == "OTDR")
                                 {
-                                    row["OTDRID"] = "OTDR" + returnValue;
+                                    row["OTDRID"] = "OTDR" + traceId;
                                 }
 
-                                row["SortedID"] = returnValue;
+                                row["SortedID"] = traceId;
 
                                 IsSpanStartEvent = this.CheckIfSpanStart(measurement, drT);
 
@@ -767,11 +767,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                     // The section's attenuation status is merged into the event
                                     // status string of the same trace. That merged string is then
                                     // written back to both the event rows and the section rows.
-                                    var drThresholdStatus = ds.Tables["OtdrSingleTraceEvent"].Select("OTDRID='" + measurement.MeasurementType + returnValue + "'");
+                                    var drThresholdStatus = ds.Tables["OtdrSingleTraceEvent"].Select("OTDRID='" + measurement.MeasurementType + traceId + "'");
 
                                     if (drThresholdStatus.Length != 0)
                                     {
-                                        returnValue1 = CalculateSectionThresholdStatus(drThresholdStatus[0]["ThresholdStatus"].ToString(), row, k, measurement);
+                                        traceThresholdStatus = CalculateSectionThresholdStatus(drThresholdStatus[0]["ThresholdStatus"].ToString(), row, k, measurement);
                                     }
 
                                     if (measurement.MeasurementType == "BDR")
@@ -783,10 +783,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                             // = 3, so this is a count modulo 3. It is guarded
                                             // against fewer than 3 rows, which would divide by
                                             // zero.
-                                            Math.DivRem(loopCounter + 1, drArray.Length / (drArray.Length / 3), out returnValue3);
+                                            Math.DivRem(loopCounter + 1, drArray.Length / (drArray.Length / 3), out sectionRemainder);
                                         }
 
-                                        if (returnValue3 == 0)
+                                        if (sectionRemainder == 0)
                                         {
                                             k = 0;
                                         }
@@ -799,15 +799,15 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
 
                                         if ((drArray.Length / 3) != 0)
                                         {
-                                            Math.DivRem(loopCounter + 1, drArray.Length / (drArray.Length / 3), out returnValue3);
+                                            Math.DivRem(loopCounter + 1, drArray.Length / (drArray.Length / 3), out sectionRemainder);
                                         }
 
-                                        this.FillAttenuationThresholdStatus(ds, returnValue, returnValue1, "BDR");
-                                        FillThresholdStatus(ds, returnValue, returnValue1, measurement.MeasurementType);
+                                        this.FillAttenuationThresholdStatus(ds, traceId, traceThresholdStatus, "BDR");
+                                        FillThresholdStatus(ds, traceId, traceThresholdStatus, measurement.MeasurementType);
 
-                                        if (returnValue3 != 0)
+                                        if (sectionRemainder != 0)
                                         {
-                                            returnValue++;
+                                            traceId++;
                                         }
                                         else
                                         {
@@ -815,25 +815,25 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                             // starting otdrId. The bidirectional directions
                                             // therefore keep sharing the same IDs as they are
                                             // walked.
-                                            returnValue = otdrId;
+                                            traceId = otdrId;
                                         }
                                     }
                                     else if (measurement.MeasurementType == "OTDR")
                                     {
                                         ds.Tables["OtdrSingleTraceSectionEvent"].Rows.Add(row);
-                                        this.FillAttenuationThresholdStatus(ds, returnValue, returnValue1, "OTDR");
-                                        FillThresholdStatus(ds, returnValue, returnValue1, measurement.MeasurementType);
+                                        this.FillAttenuationThresholdStatus(ds, traceId, traceThresholdStatus, "OTDR");
+                                        FillThresholdStatus(ds, traceId, traceThresholdStatus, measurement.MeasurementType);
 
                                         // For a single trace the ID moves on only after the last
                                         // section row. Before that it stays at otdrId.
-                                        Math.DivRem(loopCounter + 1, drArray.Length, out returnValue3);
-                                        if (returnValue3 != 0)
+                                        Math.DivRem(loopCounter + 1, drArray.Length, out sectionRemainder);
+                                        if (sectionRemainder != 0)
                                         {
-                                            returnValue = otdrId;
+                                            traceId = otdrId;
                                         }
                                         else
                                         {
-                                            returnValue++;
+                                            traceId++;
                                         }
                                     }
                                 }
@@ -847,10 +847,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                 {
                                     if ((drArray.Length / 3) != 0)
                                     {
-                                        Math.DivRem(loopCounter + 1, drArray.Length / (drArray.Length / 3), out returnValue3);
+                                        Math.DivRem(loopCounter + 1, drArray.Length / (drArray.Length / 3), out sectionRemainder);
                                     }
 
-                                    if (returnValue3 == 0)
+                                    if (sectionRemainder == 0)
                                     {
                                         counter++;
                                     }
@@ -864,10 +864,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         {
                             if ((drArray.Length / 3) != 0)
                             {
-                                Math.DivRem(loopCounter + 1, drArray.Length / (drArray.Length / 3), out returnValue3);
+                                Math.DivRem(loopCounter + 1, drArray.Length / (drArray.Length / 3), out sectionRemainder);
                             }
 
-                            if (returnValue3 == 0)
+                            if (sectionRemainder == 0)
                             {
                                 j = 1;
                             }
@@ -879,8 +879,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         else if (measurement.Direction == MeasurementDirection.BA ||
                                  measurement.Direction == MeasurementDirection.AB)
                         {
-                            Math.DivRem(loopCounter, drArray.Length, out returnValue3);
-                            if (returnValue3 == 0)
+                            Math.DivRem(loopCounter, drArray.Length, out sectionRemainder);
+                            if (sectionRemainder == 0)
                             {
                                 j = 1;
                             }
@@ -945,8 +945,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
         /// <returns>The event threshold status.</returns>
         private string CalculateEventPositionDifferenceAndThresholdStatus(IMeasurement measurement, int loopCounter, ref string thresholdStatus, DataRow[] dr, DataRow row, DataRow[] drThresholdStatus)
         {
-            int returnValue1;
-            var returnValue4 = 0;
+            int remainder;
+            var indexGap = 0;
             var k = 0;
 
             if (measurement.MeasurementType == "OTDR")
@@ -957,39 +957,39 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             {
                 // For bidirectional rows the index is taken within the current direction block, a
                 // third of the array.
-                Math.DivRem(loopCounter, dr.Length / 3, out returnValue1);
-                k = returnValue1;
+                Math.DivRem(loopCounter, dr.Length / 3, out remainder);
+                k = remainder;
             }
 
             if (drThresholdStatus == null)
             {
-                returnValue4 = (int)row["CableReportEventTitleNumber"];
+                indexGap = (int)row["CableReportEventTitleNumber"];
             }
             else
             {
                 // The gap is this row's position minus that of the previous written row. For
                 // example, positions 3 then 6 give a gap of 3, so 2 placeholders are added for
                 // positions 4 and 5.
-                returnValue4 = Convert.ToInt32(row["IndexID"]) - Convert.ToInt32(drThresholdStatus[Convert.ToInt32(k) - 1]["IndexID"]);
+                indexGap = Convert.ToInt32(row["IndexID"]) - Convert.ToInt32(drThresholdStatus[Convert.ToInt32(k) - 1]["IndexID"]);
             }
 
             // At the start of a trace with no string yet, one placeholder is added for each
             // position up to and including this row, because this row adds no token of its own
             // here.
-            if (k == 0 && returnValue4 == 1)
+            if (k == 0 && indexGap == 1)
             {
                 thresholdStatus += "22200" + '_';
             }
             else if (k == 0 && thresholdStatus == "")
             {
-                for (int j = 0; j < returnValue4; j++)
+                for (int j = 0; j < indexGap; j++)
                 {
                     thresholdStatus += "22200" + '_';
                 }
             }
-            else if (returnValue4 > 1)
+            else if (indexGap > 1)
             {
-                for (int j = 0; j < returnValue4 - 1; j++)
+                for (int j = 0; j < indexGap - 1; j++)
                 {
                     thresholdStatus += "22200" + '_';
                 }
@@ -1027,18 +1027,18 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             {
                 // In bidirectional mode, span start is Event ID 1 and span end is the last ID of a
                 // direction block. For example, 30 rows give ID 10.
-                var returnValue = 0;
+                var eventId = 0;
 
                 if (dataRow["Event ID"] != DBNull.Value)
                 {
-                    returnValue = Convert.ToInt32(dataRow["Event ID"]);
+                    eventId = Convert.ToInt32(dataRow["Event ID"]);
                 }
 
-                if (!includeSpanStart && returnValue is 1)
+                if (!includeSpanStart && eventId is 1)
                 {
                     row[statusString] = NotSupportedStatus;
                 }
-                else if (!includeSpanEnd && returnValue == rowCount / 3)
+                else if (!includeSpanEnd && eventId == rowCount / 3)
                 {
                     row[statusString] = NotSupportedStatus;
                 }
@@ -1185,11 +1185,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
         /// <param name="thresholdStatus">The section threshold status.</param>
         /// <param name="dr">The data rows in the EventTable containing EventNumber 1 for TraceAB or BA for Bidirectional.</param>
         /// <param name="row">The event table row for each event returned by dr.</param>
-        /// <param name="returnValue1">The post/previous event.</param>
-        private void CalculateThresholdStatus(DataSet ds, IMeasurement measurement, int loopCounter, int k, ref string thresholdStatus, DataRow[] dr, DataRow row, ref int returnValue1)
+        /// <param name="remainder">The post/previous event.</param>
+        private void CalculateThresholdStatus(DataSet ds, IMeasurement measurement, int loopCounter, int k, ref string thresholdStatus, DataRow[] dr, DataRow row, ref int remainder)
         {
-            var returnValue4 = 0;
-            var returnValue = 0;
+            var indexGap = 0;
+            var eventIndex = 0;
             DataRow[] drThresholdStatus = ds.Tables["OtdrSingleTraceEvent"].Select("OTDRID='" + measurement.MeasurementType + k + "'");
 
             // The first numbered event (EventNumber 1) gets no gap padding in this branch.
@@ -1197,22 +1197,22 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             {
                 if (measurement.MeasurementType == "OTDR")
                 {
-                    returnValue = loopCounter;
+                    eventIndex = loopCounter;
                 }
                 else if (measurement.MeasurementType == "BDR")
                 {
-                    Math.DivRem(loopCounter, dr.Length / 3, out returnValue1);
-                    returnValue = returnValue1;
+                    Math.DivRem(loopCounter, dr.Length / 3, out remainder);
+                    eventIndex = remainder;
                 }
 
-                if (returnValue != 0)
+                if (eventIndex != 0)
                 {
-                    returnValue4 = Convert.ToInt32(row["IndexID"]) - Convert.ToInt32(drThresholdStatus[Convert.ToInt32(returnValue) - 1]["IndexID"]);
-                    if (returnValue4 != 1)
+                    indexGap = Convert.ToInt32(row["IndexID"]) - Convert.ToInt32(drThresholdStatus[Convert.ToInt32(eventIndex) - 1]["IndexID"]);
+                    if (indexGap != 1)
                     {
                         // A gap of d positions adds d - 1 placeholders. For example, positions 2
                         // then 5 add 2 tokens.
-                        for (int j = 1; j < returnValue4; j++)
+                        for (int j = 1; j < indexGap; j++)
                         {
                             thresholdStatus += "22200" + '_';
                         }
@@ -1221,10 +1221,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             }
             else if (drThresholdStatus.Length == 0 && Convert.ToInt32(row["IndexID"]) > 1)
             {
-                returnValue4 = Convert.ToInt32(row["IndexID"]);
-                if (returnValue4 != 1)
+                indexGap = Convert.ToInt32(row["IndexID"]);
+                if (indexGap != 1)
                 {
-                    for (int j = 1; j < returnValue4; j++)
+                    for (int j = 1; j < indexGap; j++)
                     {
                         thresholdStatus += "22200" + '_';
                     }
@@ -1234,20 +1234,20 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             {
                 if (measurement.MeasurementType == "OTDR")
                 {
-                    returnValue = loopCounter;
+                    eventIndex = loopCounter;
                 }
                 else if (measurement.MeasurementType == "BDR")
                 {
-                    Math.DivRem(loopCounter, dr.Length / 3, out returnValue1);
-                    returnValue = returnValue1;
+                    Math.DivRem(loopCounter, dr.Length / 3, out remainder);
+                    eventIndex = remainder;
                 }
 
-                if (returnValue != 0)
+                if (eventIndex != 0)
                 {
-                    returnValue4 = Convert.ToInt32(row["IndexID"]) - Convert.ToInt32(drThresholdStatus[Convert.ToInt32(returnValue) - 1]["IndexID"]);
-                    if (returnValue4 != 1)
+                    indexGap = Convert.ToInt32(row["IndexID"]) - Convert.ToInt32(drThresholdStatus[Convert.ToInt32(eventIndex) - 1]["IndexID"]);
+                    if (indexGap != 1)
                     {
-                        for (int j = 1; j < returnValue4; j++)
+                        for (int j = 1; j < indexGap; j++)
                         {
                             thresholdStatus += "22200" + '_';
                         }
@@ -1351,17 +1351,17 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                     // In bidirectional mode the span is taken as the lowest and highest event
                     // position. Compute returns DBNull when no rows match, and that converts to an
                     // empty string.
-                    var returnValue = EventsTable.Compute("min([EventPosition])", "MeasurementID=" + (otdrId - 1));
-                    if (returnValue.ToString() != string.Empty)
+                    var spanPosition = EventsTable.Compute("min([EventPosition])", "MeasurementID=" + (otdrId - 1));
+                    if (spanPosition.ToString() != string.Empty)
                     {
-                        drOtdrGeneralInfoTable[0]["SpanStartCol"] = Convert.ToInt32(returnValue);
+                        drOtdrGeneralInfoTable[0]["SpanStartCol"] = Convert.ToInt32(spanPosition);
                     }
 
-                    returnValue = EventsTable.Compute("max([EventPosition])", "MeasurementID=" + (otdrId - 1));
+                    spanPosition = EventsTable.Compute("max([EventPosition])", "MeasurementID=" + (otdrId - 1));
 
-                    if (returnValue.ToString() != string.Empty)
+                    if (spanPosition.ToString() != string.Empty)
                     {
-                        drOtdrGeneralInfoTable[0]["SpanEndCol"] = Convert.ToInt32(returnValue);
+                        drOtdrGeneralInfoTable[0]["SpanEndCol"] = Convert.ToInt32(spanPosition);
                     }
                 }
             }
@@ -1548,7 +1548,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
         {
             if (dataRow[Resource.Reflectance] != DBNull.Value)
             {
-                var returnValue1 = Convert.ToDouble(dataRow[Resource.Reflectance]);
+                var reflectance = Convert.ToDouble(dataRow[Resource.Reflectance]);
 
                 if (!(double.IsNaN((double)dataRow[Resource.Reflectance])))
                 {
@@ -1562,12 +1562,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         resultDataColumn = (ResultDataColumn)measurement.MeasurementResultData[traceEventTableName].Columns[Resource.Reflectance];
                     }
 
-                    var returnValue = Math.Round(returnValue1, this.otdrProperties.ReflectancePrecisionValue);
-                    row["Refl"] = returnValue;
+                    var roundedReflectance = Math.Round(reflectance, this.otdrProperties.ReflectancePrecisionValue);
+                    row["Refl"] = roundedReflectance;
                     // Comparing against Math.Round(0, precision) means any value below half a
                     // display step counts as zero. For example, with precision 2, 0.004 rounds to
                     // 0.
-                    if (returnValue == Math.Round(0d, this.otdrProperties.ReflectancePrecisionValue))
+                    if (roundedReflectance == Math.Round(0d, this.otdrProperties.ReflectancePrecisionValue))
                     {
                         if (CalculateEventReflectiveStatus(resultDataColumn, dataRow, row, measurement) != 0)
                         {
@@ -1710,7 +1710,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
         /// OTDR events add one to the shared event count per row. Bidirectional rows add one per
         /// group of three.
         /// </summary>
-        private void CalculateEventCount(IMeasurement measurement, int loopCounter, DataRow[] dr, ref int returnValue1)
+        private void CalculateEventCount(IMeasurement measurement, int loopCounter, DataRow[] dr, ref int remainder)
         {
             // Event number.
             if (measurement.MeasurementType == "OTDR")
@@ -1720,8 +1720,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             else if (measurement.MeasurementType == "BDR")
             {
                 // The divisor is 3 when there are at least 3 rows.
-                Math.DivRem(loopCounter + 1, dr.Length / (dr.Length / 3), out returnValue1);
-                if (returnValue1 == 0)
+                Math.DivRem(loopCounter + 1, dr.Length / (dr.Length / 3), out remainder);
+                if (remainder == 0)
                 {
                     // BUG 265. Need to calculate no. of positive/negative spikes whereas noofevents contains event count also.
                     ReportDataBaseBuilder.NoofEvents++;
@@ -1739,8 +1739,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             {
                 if (Convert.ToInt32(direction) == AverageDirection)
                 {
-                    var returnValue1 = ReportDataBaseBuilder.GetEventNameString((EventTypeName)dataRow["Event Type"]);
-                    if (returnValue1 == "Positive" || returnValue1 == "Non-Reflective")
+                    var eventName = ReportDataBaseBuilder.GetEventNameString((EventTypeName)dataRow["Event Type"]);
+                    if (eventName == "Positive" || eventName == "Non-Reflective")
                     {
                         ReportDataBaseBuilder.NoofNonReflectiveEvents++;
                     }
@@ -1748,8 +1748,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             }
             else if (measurement.MeasurementType == "OTDR")
             {
-                var returnValue1 = ReportDataBaseBuilder.GetEventNameString((EventTypeName)dataRow["Event Type"]);
-                if (returnValue1 == "Positive" || returnValue1 == "Non-Reflective")
+                var eventName = ReportDataBaseBuilder.GetEventNameString((EventTypeName)dataRow["Event Type"]);
+                if (eventName == "Positive" || eventName == "Non-Reflective")
                 {
                     ReportDataBaseBuilder.NoofNonReflectiveEvents++;
                 }
@@ -1764,7 +1764,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
         {
             if (dataRow[Resource.Loss] != null)
             {
-                var returnValue1 = Convert.ToDouble(dataRow[Resource.Loss]);
+                var eventLoss = Convert.ToDouble(dataRow[Resource.Loss]);
 
                 if (!(double.IsNaN((double)dataRow[Resource.Loss])))
                 {
@@ -1787,10 +1787,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         }
                     }
 
-                    var returnValue = Math.Round(returnValue1, this.otdrProperties.LossPrecisionValue);
-                    row["Loss"] = returnValue;
-                    var returnValue2 = 0;
-                    if (returnValue == Math.Round(0d, this.otdrProperties.LossPrecisionValue))
+                    var roundedLoss = Math.Round(eventLoss, this.otdrProperties.LossPrecisionValue);
+                    row["Loss"] = roundedLoss;
+                    var lossStatus = 0;
+                    if (roundedLoss == Math.Round(0d, this.otdrProperties.LossPrecisionValue))
                     {
                         if (CalculateEventLossStatus(resultDataColumn, dataRow, row, measurement) != 0)
                         {
@@ -1799,8 +1799,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                     }
                     else
                     {
-                        returnValue2 = CalculateEventLossStatus(resultDataColumn, dataRow, row, measurement);
-                        row["LossStatus"] = returnValue2;
+                        lossStatus = CalculateEventLossStatus(resultDataColumn, dataRow, row, measurement);
+                        row["LossStatus"] = lossStatus;
                     }
                 }
                 else
@@ -2020,64 +2020,64 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
         private static string CalculateSectionThresholdStatus(string thresholdStatus, DataRow row, int directionInt, IMeasurement measurement)
         {
             int quotient = 0;
-            int returnValue1;
+            int statusToken;
             var split = thresholdStatus.TrimEnd('_').Split('_');
             // Positions beyond the string, missing thresholds, or rows outside the span leave the
             // string unchanged.
             if (split.Length >= Convert.ToInt32(row["IndexID"]) && measurement.MeasurementThresholds != null)
             {
-                returnValue1 = Convert.ToInt32(split[Convert.ToInt32(row["IndexID"]) - 1]);
+                statusToken = Convert.ToInt32(split[Convert.ToInt32(row["IndexID"]) - 1]);
                 if (IsSpanStartEvent && !IsSpanEndEvent)
                 {
-                    int returnValue3;
-                    // DivRem hands back the remainder through out, so returnValue3 = token % 100
+                    int lastTwoDigits;
+                    // DivRem hands back the remainder through out, so lastTwoDigits = token % 100
                     // and quotient = token % 1000.
-                    Math.DivRem(returnValue1, 100, out returnValue3);
-                    Math.DivRem(returnValue1, 1000, out quotient);
+                    Math.DivRem(statusToken, 100, out lastTwoDigits);
+                    Math.DivRem(statusToken, 1000, out quotient);
                     if (quotient > 0)
                     {
                         // For example, token 22210 with AttenuationStatus 0: the remainder by 1000
                         // is 210, so the token becomes 22000, then stays 22000 after 0 * 100, then
                         // gets 10 back to give 22010.
-                        returnValue1 -= quotient;
+                        statusToken -= quotient;
                     }
 
                     if (Convert.ToInt32(row["EventChanged"]) == 1)
                     {
-                        returnValue1 += Convert.ToInt32(row["AttenuationStatus"]) * 100 +
+                        statusToken += Convert.ToInt32(row["AttenuationStatus"]) * 100 +
                                         Convert.ToInt32(row["EventChanged"]);
                     }
                     else
                     {
-                        returnValue1 += Convert.ToInt32(row["AttenuationStatus"]) * 100;
+                        statusToken += Convert.ToInt32(row["AttenuationStatus"]) * 100;
                     }
 
-                    if (returnValue3 > 0)
+                    if (lastTwoDigits > 0)
                     {
-                        returnValue1 += returnValue3;
+                        statusToken += lastTwoDigits;
                     }
 
                     // Tokens lose leading zeros as integers, so they are padded back to five
                     // characters. For example, 2010 becomes "02010".
-                    if (returnValue1.ToString().Length != 5)
+                    if (statusToken.ToString().Length != 5)
                     {
-                        if (returnValue1.ToString().Length == 1)
+                        if (statusToken.ToString().Length == 1)
                         {
                             split[Convert.ToInt32(row["IndexID"]) - 1] = "00000";
                         }
 
-                        if (returnValue1.ToString().Length == 3)
+                        if (statusToken.ToString().Length == 3)
                         {
-                            split[Convert.ToInt32(row["IndexID"]) - 1] = "00" + returnValue1;
+                            split[Convert.ToInt32(row["IndexID"]) - 1] = "00" + statusToken;
                         }
-                        else if (returnValue1.ToString().Length == 4)
+                        else if (statusToken.ToString().Length == 4)
                         {
-                            split[Convert.ToInt32(row["IndexID"]) - 1] = "0" + returnValue1;
+                            split[Convert.ToInt32(row["IndexID"]) - 1] = "0" + statusToken;
                         }
                     }
                     else
                     {
-                        split[Convert.ToInt32(row["IndexID"]) - 1] = returnValue1.ToString();
+                        split[Convert.ToInt32(row["IndexID"]) - 1] = statusToken.ToString();
                     }
 
                     thresholdStatus = string.Empty;
@@ -2149,14 +2149,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
         {
             if (this.showStar == "*")
             {
-                var returnValue4 = (bool)row["EventModified"];
-                if (!returnValue4)
+                var isModifiedOrAdded = (bool)row["EventModified"];
+                if (!isModifiedOrAdded)
                 {
-                    returnValue4 = (bool)row["IsEventAdded"];
+                    isModifiedOrAdded = (bool)row["IsEventAdded"];
                 }
 
                 thresholdStatus += row["LossStatus"] + row["ReflStatus"].ToString() + "2" +
-                                   (Convert.ToInt32(returnValue4) * 10) + '_';
+                                   (Convert.ToInt32(isModifiedOrAdded) * 10) + '_';
             }
             else
             {
@@ -2372,17 +2372,17 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                 var cumulativeCount = 0;
                 foreach (var dataRow in drOtdrSingleTraceEvent)
                 {
-                    double returnValue5 = 0;
-                    double.TryParse(dataRow["Location"].ToString(), out returnValue5);
+                    double eventLocation = 0;
+                    double.TryParse(dataRow["Location"].ToString(), out eventLocation);
 
                     var included = false;
                     // Matching is by location, so a span end at the same place as the span start
                     // uses the span start flag.
-                    if (Math.Round(returnValue5, 4) == Math.Round(spanStartEventLocation, 4))
+                    if (Math.Round(eventLocation, 4) == Math.Round(spanStartEventLocation, 4))
                     {
                         included = includeSpanStart;
                     }
-                    else if (Math.Round(returnValue5, 4) == Math.Round(spanEndEventLocation, 4))
+                    else if (Math.Round(eventLocation, 4) == Math.Round(spanEndEventLocation, 4))
                     {
                         included = includeSpanEnd;
                     }
