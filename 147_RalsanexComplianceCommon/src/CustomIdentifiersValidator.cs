@@ -959,7 +959,7 @@ namespace Ralsanex.Compliance.Common
         private static void ValidateCustomIdentifier(CustomIdentifiersComplianceInfo complianceInfo, Measure measure, int identifierIndex, out string expectedValue, out string actualValue, ref string parameter, Measure measureBa = null)
         {
             actualValue = null;
-            string temp = string.Empty;
+            string abValue = string.Empty;
             if (complianceInfo != null)
             {
                 expectedValue = complianceInfo.IdentifierName == null ? string.Empty : complianceInfo.IdentifierName.Trim();
@@ -979,45 +979,45 @@ namespace Ralsanex.Compliance.Common
             // an empty name.
             if (measure == null || measure.CustomIDList == null || measure.CustomIDList.Count <= identifierIndex)
             {
-                temp = string.Empty;
+                abValue = string.Empty;
             }
             else
             {
-                temp = measure.CustomIDList[identifierIndex].Name;
+                abValue = measure.CustomIDList[identifierIndex].Name;
             }
-            string temp2;
-            string temp3;
+            string baValue;
+            string mergedValue;
             // Both directions are merged with the same rule that GetFileMeasurementList uses. If
             // the two names differ, the merged "a;b" cannot equal the template name, so the
             // mismatch is reported.
             if (measureBa != null && measureBa.CustomIDList != null && measureBa.CustomIDList.Count > identifierIndex)
             {
-                temp2 = measureBa.CustomIDList[identifierIndex].Name;
-                if (temp.Equals(temp2))
+                baValue = measureBa.CustomIDList[identifierIndex].Name;
+                if (abValue.Equals(baValue))
                 {
-                    temp3 = temp;
+                    mergedValue = abValue;
                 }
-                else if (string.IsNullOrEmpty(temp))
+                else if (string.IsNullOrEmpty(abValue))
                 {
-                    temp3 = temp2;
+                    mergedValue = baValue;
                 }
-                else if (string.IsNullOrEmpty(temp2))
+                else if (string.IsNullOrEmpty(baValue))
                 {
-                    temp3 = temp;
+                    mergedValue = abValue;
                 }
                 else
                 {
-                    temp3 = temp + ";" + temp2;
+                    mergedValue = abValue + ";" + baValue;
                 }
             }
             else
             {
-                temp3 = temp;
+                mergedValue = abValue;
             }
 
-            if (!temp3.Trim().Equals(expectedValue))
+            if (!mergedValue.Trim().Equals(expectedValue))
             {
-                actualValue = temp3;
+                actualValue = mergedValue;
             }
             else
             {
@@ -1030,35 +1030,35 @@ namespace Ralsanex.Compliance.Common
                     parameter = expectedValue;
                     if (measure == null || measure.CustomIDList == null || measure.CustomIDList.Count <= identifierIndex)
                     {
-                        temp = string.Empty;
+                        abValue = string.Empty;
                     }
                     else
                     {
-                        temp = measure.CustomIDList[identifierIndex].Value;
+                        abValue = measure.CustomIDList[identifierIndex].Value;
                     }
                     if (measureBa != null && measureBa.CustomIDList != null && measureBa.CustomIDList.Count > identifierIndex)
                     {
-                        temp2 = measureBa.CustomIDList[identifierIndex].Value;
-                        if (temp.Equals(temp2))
+                        baValue = measureBa.CustomIDList[identifierIndex].Value;
+                        if (abValue.Equals(baValue))
                         {
-                            temp3 = temp;
+                            mergedValue = abValue;
                         }
-                        else if (string.IsNullOrEmpty(temp))
+                        else if (string.IsNullOrEmpty(abValue))
                         {
-                            temp3 = temp2;
+                            mergedValue = baValue;
                         }
-                        else if (string.IsNullOrEmpty(temp2))
+                        else if (string.IsNullOrEmpty(baValue))
                         {
-                            temp3 = temp;
+                            mergedValue = abValue;
                         }
                         else
                         {
-                            temp3 = temp + ";" + temp2;
+                            mergedValue = abValue + ";" + baValue;
                         }
                     }
                     else
                     {
-                        temp3 = temp;
+                        mergedValue = abValue;
                     }
                     if (complianceInfo != null)
                     {
@@ -1081,17 +1081,17 @@ namespace Ralsanex.Compliance.Common
                             // entry.
                             var sampleSequences = sampleSequence.Split(';').ToList();
 
-                            if (!sampleSequences.Contains(temp3.Trim()))
+                            if (!sampleSequences.Contains(mergedValue.Trim()))
                             {
-                                actualValue = temp3.Trim();
+                                actualValue = mergedValue.Trim();
                             }
                         }
                         else
                         {
                             expectedValue = complianceInfo.IdentifierValue == null ? string.Empty : complianceInfo.IdentifierValue.Trim();
-                            if (expectedValue != temp3.Trim())
+                            if (expectedValue != mergedValue.Trim())
                             {
-                                actualValue = temp3.Trim();
+                                actualValue = mergedValue.Trim();
                             }
                         }
                     }
@@ -1100,9 +1100,9 @@ namespace Ralsanex.Compliance.Common
                         // Without template info, any non-empty value is a mismatch against an
                         // expected empty value.
                         expectedValue = string.Empty;
-                        if (!string.IsNullOrEmpty(temp3))
+                        if (!string.IsNullOrEmpty(mergedValue))
                         {
-                            actualValue = temp3.Trim();
+                            actualValue = mergedValue.Trim();
                         }
                     }
                 }
@@ -1119,7 +1119,7 @@ namespace Ralsanex.Compliance.Common
         private static void ValidateCableId(CustomIdentifiersComplianceInfo complianceInfo, Measure measure, out string expectedValue, out string actualValue, ref string parameter, Measure measureBa = null)
         {
             actualValue = null;
-            string temp = string.Empty;
+            string abValue = string.Empty;
             if (complianceInfo != null)
             {
                 expectedValue = complianceInfo.IdentifierName == null ? string.Empty : complianceInfo.IdentifierName.Trim();
@@ -1142,32 +1142,32 @@ namespace Ralsanex.Compliance.Common
                 if (!string.IsNullOrEmpty(expectedValue))
                 {
                     parameter = expectedValue;
-                    temp = measure == null || measure.CableInformation == null || string.IsNullOrEmpty(measure.CableInformation.Id) ? string.Empty : measure.CableInformation.Id;
-                    string temp2;
-                    string temp3;
+                    abValue = measure == null || measure.CableInformation == null || string.IsNullOrEmpty(measure.CableInformation.Id) ? string.Empty : measure.CableInformation.Id;
+                    string baValue;
+                    string mergedValue;
                     if (measureBa != null)
                     {
-                        temp2 = measureBa.CableInformation == null || string.IsNullOrEmpty(measureBa.CableInformation.Id) ? string.Empty : measureBa.CableInformation.Id;
-                        if (temp.Equals(temp2))
+                        baValue = measureBa.CableInformation == null || string.IsNullOrEmpty(measureBa.CableInformation.Id) ? string.Empty : measureBa.CableInformation.Id;
+                        if (abValue.Equals(baValue))
                         {
-                            temp3 = temp;
+                            mergedValue = abValue;
                         }
-                        else if (string.IsNullOrEmpty(temp))
+                        else if (string.IsNullOrEmpty(abValue))
                         {
-                            temp3 = temp2;
+                            mergedValue = baValue;
                         }
-                        else if (string.IsNullOrEmpty(temp2))
+                        else if (string.IsNullOrEmpty(baValue))
                         {
-                            temp3 = temp;
+                            mergedValue = abValue;
                         }
                         else
                         {
-                            temp3 = temp + ";" + temp2;
+                            mergedValue = abValue + ";" + baValue;
                         }
                     }
                     else
                     {
-                        temp3 = temp;
+                        mergedValue = abValue;
                     }
                     if (complianceInfo != null)
                     {
@@ -1184,26 +1184,26 @@ namespace Ralsanex.Compliance.Common
                             }
                             var sampleSequences = sampleSequence.Split(';').ToList();
 
-                            if (!sampleSequences.Contains(temp3.Trim()))
+                            if (!sampleSequences.Contains(mergedValue.Trim()))
                             {
-                                actualValue = temp3.Trim();
+                                actualValue = mergedValue.Trim();
                             }
                         }
                         else
                         {
                             expectedValue = complianceInfo.IdentifierValue == null ? string.Empty : complianceInfo.IdentifierValue.Trim();
-                            if (expectedValue != temp3.Trim())
+                            if (expectedValue != mergedValue.Trim())
                             {
-                                actualValue = temp3.Trim();
+                                actualValue = mergedValue.Trim();
                             }
                         }
                     }
                     else
                     {
                         expectedValue = string.Empty;
-                        if (!string.IsNullOrEmpty(temp3))
+                        if (!string.IsNullOrEmpty(mergedValue))
                         {
-                            actualValue = temp3.Trim();
+                            actualValue = mergedValue.Trim();
                         }
                     }
                 }
@@ -1220,7 +1220,7 @@ namespace Ralsanex.Compliance.Common
         private static void ValidateFiberId(CustomIdentifiersComplianceInfo complianceInfo, Measure measure, out string expectedValue, out string actualValue, ref string parameter, Measure measureBa = null)
         {
             actualValue = null;
-            string temp = string.Empty;
+            string abValue = string.Empty;
             if (complianceInfo != null)
             {
                 expectedValue = complianceInfo.IdentifierName == null ? string.Empty : complianceInfo.IdentifierName.Trim();
@@ -1239,32 +1239,32 @@ namespace Ralsanex.Compliance.Common
                 if (!string.IsNullOrEmpty(expectedValue))
                 {
                     parameter = expectedValue;
-                    temp = measure == null || measure.FiberInformation == null || string.IsNullOrEmpty(measure.FiberInformation.Id) ? string.Empty : measure.FiberInformation.Id;
-                    string temp2;
-                    string temp3;
+                    abValue = measure == null || measure.FiberInformation == null || string.IsNullOrEmpty(measure.FiberInformation.Id) ? string.Empty : measure.FiberInformation.Id;
+                    string baValue;
+                    string mergedValue;
                     if (measureBa != null)
                     {
-                        temp2 = measureBa.FiberInformation == null || string.IsNullOrEmpty(measureBa.FiberInformation.Id) ? string.Empty : measureBa.FiberInformation.Id;
-                        if (temp.Equals(temp2))
+                        baValue = measureBa.FiberInformation == null || string.IsNullOrEmpty(measureBa.FiberInformation.Id) ? string.Empty : measureBa.FiberInformation.Id;
+                        if (abValue.Equals(baValue))
                         {
-                            temp3 = temp;
+                            mergedValue = abValue;
                         }
-                        else if (string.IsNullOrEmpty(temp))
+                        else if (string.IsNullOrEmpty(abValue))
                         {
-                            temp3 = temp2;
+                            mergedValue = baValue;
                         }
-                        else if (string.IsNullOrEmpty(temp2))
+                        else if (string.IsNullOrEmpty(baValue))
                         {
-                            temp3 = temp;
+                            mergedValue = abValue;
                         }
                         else
                         {
-                            temp3 = temp + ";" + temp2;
+                            mergedValue = abValue + ";" + baValue;
                         }
                     }
                     else
                     {
-                        temp3 = temp;
+                        mergedValue = abValue;
                     }
 
                     if (complianceInfo != null)
@@ -1282,26 +1282,26 @@ namespace Ralsanex.Compliance.Common
                             }
                             var sampleSequences = sampleSequence.Split(';').ToList();
 
-                            if (!sampleSequences.Contains(temp3.Trim()))
+                            if (!sampleSequences.Contains(mergedValue.Trim()))
                             {
-                                actualValue = temp3.Trim();
+                                actualValue = mergedValue.Trim();
                             }
                         }
                         else
                         {
                             expectedValue = complianceInfo.IdentifierValue == null ? string.Empty : complianceInfo.IdentifierValue.Trim();
-                            if (expectedValue != temp3.Trim())
+                            if (expectedValue != mergedValue.Trim())
                             {
-                                actualValue = temp3.Trim();
+                                actualValue = mergedValue.Trim();
                             }
                         }
                     }
                     else
                     {
                         expectedValue = string.Empty;
-                        if (!string.IsNullOrEmpty(temp3))
+                        if (!string.IsNullOrEmpty(mergedValue))
                         {
-                            actualValue = temp3.Trim();
+                            actualValue = mergedValue.Trim();
                         }
                     }
                 }
@@ -1318,7 +1318,7 @@ namespace Ralsanex.Compliance.Common
         private static void ValidateLocationA(CustomIdentifiersComplianceInfo complianceInfo, Measure measure, out string expectedValue, out string actualValue, ref string parameter, Measure measureBa = null)
         {
             actualValue = null;
-            string temp = string.Empty;
+            string abValue = string.Empty;
             if (complianceInfo != null)
             {
                 expectedValue = complianceInfo.IdentifierName == null ? string.Empty : complianceInfo.IdentifierName.Trim();
@@ -1337,32 +1337,32 @@ namespace Ralsanex.Compliance.Common
                 if (!string.IsNullOrEmpty(expectedValue))
                 {
                     parameter = expectedValue;
-                    temp = measure == null || measure.FiberInformation == null || string.IsNullOrEmpty(measure.FiberInformation.LocationA) ? string.Empty : measure.FiberInformation.LocationA;
-                    string temp2;
-                    string temp3;
+                    abValue = measure == null || measure.FiberInformation == null || string.IsNullOrEmpty(measure.FiberInformation.LocationA) ? string.Empty : measure.FiberInformation.LocationA;
+                    string baValue;
+                    string mergedValue;
                     if (measureBa != null)
                     {
-                        temp2 = measureBa.FiberInformation == null || string.IsNullOrEmpty(measureBa.FiberInformation.LocationA) ? string.Empty : measureBa.FiberInformation.LocationA;
-                        if (temp.Equals(temp2))
+                        baValue = measureBa.FiberInformation == null || string.IsNullOrEmpty(measureBa.FiberInformation.LocationA) ? string.Empty : measureBa.FiberInformation.LocationA;
+                        if (abValue.Equals(baValue))
                         {
-                            temp3 = temp;
+                            mergedValue = abValue;
                         }
-                        else if (string.IsNullOrEmpty(temp))
+                        else if (string.IsNullOrEmpty(abValue))
                         {
-                            temp3 = temp2;
+                            mergedValue = baValue;
                         }
-                        else if (string.IsNullOrEmpty(temp2))
+                        else if (string.IsNullOrEmpty(baValue))
                         {
-                            temp3 = temp;
+                            mergedValue = abValue;
                         }
                         else
                         {
-                            temp3 = temp + ";" + temp2;
+                            mergedValue = abValue + ";" + baValue;
                         }
                     }
                     else
                     {
-                        temp3 = temp;
+                        mergedValue = abValue;
                     }
 
                     if (complianceInfo != null)
@@ -1380,26 +1380,26 @@ namespace Ralsanex.Compliance.Common
                             }
                             var sampleSequences = sampleSequence.Split(';').ToList();
 
-                            if (!sampleSequences.Contains(temp3.Trim()))
+                            if (!sampleSequences.Contains(mergedValue.Trim()))
                             {
-                                actualValue = temp3.Trim();
+                                actualValue = mergedValue.Trim();
                             }
                         }
                         else
                         {
                             expectedValue = complianceInfo.IdentifierValue == null ? string.Empty : complianceInfo.IdentifierValue.Trim();
-                            if (expectedValue != temp3.Trim())
+                            if (expectedValue != mergedValue.Trim())
                             {
-                                actualValue = temp3.Trim();
+                                actualValue = mergedValue.Trim();
                             }
                         }
                     }
                     else
                     {
                         expectedValue = string.Empty;
-                        if (!string.IsNullOrEmpty(temp3))
+                        if (!string.IsNullOrEmpty(mergedValue))
                         {
-                            actualValue = temp3.Trim();
+                            actualValue = mergedValue.Trim();
                         }
                     }
                 }
@@ -1416,7 +1416,7 @@ namespace Ralsanex.Compliance.Common
         private static void ValidateLocationB(CustomIdentifiersComplianceInfo complianceInfo, Measure measure, out string expectedValue, out string actualValue, ref string parameter, Measure measureBa = null)
         {
             actualValue = null;
-            string temp = string.Empty;
+            string abValue = string.Empty;
             if (complianceInfo != null)
             {
                 expectedValue = complianceInfo.IdentifierName == null ? string.Empty : complianceInfo.IdentifierName.Trim();
@@ -1435,32 +1435,32 @@ namespace Ralsanex.Compliance.Common
                 if (!string.IsNullOrEmpty(expectedValue))
                 {
                     parameter = expectedValue;
-                    temp = measure == null || measure.FiberInformation == null || string.IsNullOrEmpty(measure.FiberInformation.LocationB) ? string.Empty : measure.FiberInformation.LocationB;
-                    string temp2;
-                    string temp3;
+                    abValue = measure == null || measure.FiberInformation == null || string.IsNullOrEmpty(measure.FiberInformation.LocationB) ? string.Empty : measure.FiberInformation.LocationB;
+                    string baValue;
+                    string mergedValue;
                     if (measureBa != null)
                     {
-                        temp2 = measureBa.FiberInformation == null || string.IsNullOrEmpty(measureBa.FiberInformation.LocationB) ? string.Empty : measureBa.FiberInformation.LocationB;
-                        if (temp.Equals(temp2))
+                        baValue = measureBa.FiberInformation == null || string.IsNullOrEmpty(measureBa.FiberInformation.LocationB) ? string.Empty : measureBa.FiberInformation.LocationB;
+                        if (abValue.Equals(baValue))
                         {
-                            temp3 = temp;
+                            mergedValue = abValue;
                         }
-                        else if (string.IsNullOrEmpty(temp))
+                        else if (string.IsNullOrEmpty(abValue))
                         {
-                            temp3 = temp2;
+                            mergedValue = baValue;
                         }
-                        else if (string.IsNullOrEmpty(temp2))
+                        else if (string.IsNullOrEmpty(baValue))
                         {
-                            temp3 = temp;
+                            mergedValue = abValue;
                         }
                         else
                         {
-                            temp3 = temp + ";" + temp2;
+                            mergedValue = abValue + ";" + baValue;
                         }
                     }
                     else
                     {
-                        temp3 = temp;
+                        mergedValue = abValue;
                     }
 
                     if (complianceInfo != null)
@@ -1478,26 +1478,26 @@ namespace Ralsanex.Compliance.Common
                             }
                             var sampleSequences = sampleSequence.Split(';').ToList();
 
-                            if (!sampleSequences.Contains(temp3.Trim()))
+                            if (!sampleSequences.Contains(mergedValue.Trim()))
                             {
-                                actualValue = temp3.Trim();
+                                actualValue = mergedValue.Trim();
                             }
                         }
                         else
                         {
                             expectedValue = complianceInfo.IdentifierValue == null ? string.Empty : complianceInfo.IdentifierValue.Trim();
-                            if (expectedValue != temp3.Trim())
+                            if (expectedValue != mergedValue.Trim())
                             {
-                                actualValue = temp3.Trim();
+                                actualValue = mergedValue.Trim();
                             }
                         }
                     }
                     else
                     {
                         expectedValue = string.Empty;
-                        if (!string.IsNullOrEmpty(temp3))
+                        if (!string.IsNullOrEmpty(mergedValue))
                         {
-                            actualValue = temp3.Trim();
+                            actualValue = mergedValue.Trim();
                         }
                     }
                 }
