@@ -243,11 +243,11 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                 threshold = OpmPpm1ThresholdInformation.CreateOpmPpmLossThreshold(thresholdValue, true);
             }
 
-            var field1 = new Field("IsApply", isApply, false);
+            var isApplyField = new Field("IsApply", isApply, false);
             // The range is -5 to 5 dB with two decimals, and the reset value is 0.3 dB.
-            var field2 = BuildRangeFieldForSpliceConnectorLoss(thresholdName, thresholdValue, 0.3);
+            var failRangeField = BuildRangeFieldForSpliceConnectorLoss(thresholdName, thresholdValue, 0.3);
 
-            lossThresholdItemCollection.Add(CreateLengthThresholdItem(thresholdName, identifier, field1, field2));
+            lossThresholdItemCollection.Add(CreateLengthThresholdItem(thresholdName, identifier, isApplyField, failRangeField));
             return threshold;
         }
 
@@ -360,10 +360,10 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                 isApply = false;
             }
 
-            var field1 = new Field("IsApply", isApply, false);
-            var field2 = BuildRangeFieldForSpliceConnectorLoss(thresholdName, thresholdValue, ConnectorLossValue);
+            var isApplyField = new Field("IsApply", isApply, false);
+            var failRangeField = BuildRangeFieldForSpliceConnectorLoss(thresholdName, thresholdValue, ConnectorLossValue);
 
-            lossThresholdItemCollection.Add(CreateLengthThresholdItem(thresholdName, identifier, field1, field2));
+            lossThresholdItemCollection.Add(CreateLengthThresholdItem(thresholdName, identifier, isApplyField, failRangeField));
             return threshold;
         }
 
@@ -392,10 +392,10 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
             {
                 isApply = false;
             }
-            var field1 = new Field("IsApply", isApply, false);
-            var field2 = BuildRangeFieldForSpliceConnectorLoss(Properties.Resource.SpliceLoss, thresholdValue, 0.3);
+            var isApplyField = new Field("IsApply", isApply, false);
+            var failRangeField = BuildRangeFieldForSpliceConnectorLoss(Properties.Resource.SpliceLoss, thresholdValue, 0.3);
 
-            lossThresholdItemCollection.Add(CreateLengthThresholdItem(Properties.Resource.SpliceLoss, identifier, field1, field2));
+            lossThresholdItemCollection.Add(CreateLengthThresholdItem(Properties.Resource.SpliceLoss, identifier, isApplyField, failRangeField));
             return threshold;
         }
 
@@ -428,11 +428,11 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
             }
             // The reset state of attenuation is applied, even though a missing threshold is shown
             // as not applied.
-            var field1 = new Field("IsApply", isApply, true);
+            var isApplyField = new Field("IsApply", isApply, true);
             // The range is 0 to 5 dB/km with two decimals, and the reset value is 1 dB/km.
-            var field2 = new RangeField(Properties.Resource.FiberAttenuation, thresholdValue, "dB/km", 2, 0, MaxAttenuationValue, MaxAttenuation);
+            var failRangeField = new RangeField(Properties.Resource.FiberAttenuation, thresholdValue, "dB/km", 2, 0, MaxAttenuationValue, MaxAttenuation);
 
-            var attenuationThreshold = new ThresholdItem(Properties.Resource.FiberAttenuation, string.Empty, field1, field2, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, false, "nm")
+            var attenuationThreshold = new ThresholdItem(Properties.Resource.FiberAttenuation, string.Empty, isApplyField, failRangeField, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, false, "nm")
             {
                 Identifier = identifier,
             };
@@ -530,9 +530,9 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                     // Stored length limits are in metres. The length range builder converts them
                     // to the user's distance unit for display.
                     var failValueInMeter = lengthThreshold.Max.Length;
-                    var field1 = new Field("IsApply", true, false);
-                    var field2 = BuildRangeBuildForLengthThreshold(Properties.Resource.MaximumLinkLength, DefaultMaximumLinkLength, failValueInMeter);
-                    lossThresholdItemCollection.Add(CreateLengthThresholdItem(Properties.Resource.MaximumLinkLength, identifier, field1, field2));
+                    var isApplyField = new Field("IsApply", true, false);
+                    var failRangeField = BuildRangeBuildForLengthThreshold(Properties.Resource.MaximumLinkLength, DefaultMaximumLinkLength, failValueInMeter);
+                    lossThresholdItemCollection.Add(CreateLengthThresholdItem(Properties.Resource.MaximumLinkLength, identifier, isApplyField, failRangeField));
                 }
                 else
                 {
@@ -544,9 +544,9 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                 if (lengthThreshold.Min != null)
                 {
                     var failValueInMeter = lengthThreshold.Min.Length;
-                    var field1 = new Field("IsApply", true, false);
-                    var field2 = BuildRangeBuildForLengthThreshold(Properties.Resource.MinimumLinkLength, DefaultMinimumLinkLength, failValueInMeter);
-                    lossThresholdItemCollection.Add(CreateLengthThresholdItem(Properties.Resource.MinimumLinkLength, identifier, field1, field2));
+                    var isApplyField = new Field("IsApply", true, false);
+                    var failRangeField = BuildRangeBuildForLengthThreshold(Properties.Resource.MinimumLinkLength, DefaultMinimumLinkLength, failValueInMeter);
+                    lossThresholdItemCollection.Add(CreateLengthThresholdItem(Properties.Resource.MinimumLinkLength, identifier, isApplyField, failRangeField));
                 }
                 else
                 {
@@ -578,9 +578,9 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
         /// <param name="identifier">The identifier.</param>
         private static ThresholdItem CreateDefaultMinimumLengthThreshold(string identifier)
         {
-            var field1 = new Field("IsApply", false, false);
-            var field2 = BuildRangeBuildForLengthThreshold(Properties.Resource.MinimumLinkLength, DefaultMinimumLinkLength, DefaultMinimumLinkLength);
-            return CreateLengthThresholdItem(Properties.Resource.MinimumLinkLength, identifier, field1, field2);
+            var isApplyField = new Field("IsApply", false, false);
+            var failRangeField = BuildRangeBuildForLengthThreshold(Properties.Resource.MinimumLinkLength, DefaultMinimumLinkLength, DefaultMinimumLinkLength);
+            return CreateLengthThresholdItem(Properties.Resource.MinimumLinkLength, identifier, isApplyField, failRangeField);
         }
 
         /// <summary>
@@ -589,9 +589,9 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
         /// <param name="identifier">The identifier.</param>
         private static ThresholdItem CreateDefaultMaximumLengthThreshold(string identifier, bool isNetworkStandard = false)
         {
-            var field1 = new Field("IsApply", isNetworkStandard, false);
-            var field2 = BuildRangeBuildForLengthThreshold(Properties.Resource.MaximumLinkLength, DefaultMaximumLinkLength, DefaultMaximumLinkLength);
-            return CreateLengthThresholdItem(Properties.Resource.MaximumLinkLength, identifier, field1, field2);
+            var isApplyField = new Field("IsApply", isNetworkStandard, false);
+            var failRangeField = BuildRangeBuildForLengthThreshold(Properties.Resource.MaximumLinkLength, DefaultMaximumLinkLength, DefaultMaximumLinkLength);
+            return CreateLengthThresholdItem(Properties.Resource.MaximumLinkLength, identifier, isApplyField, failRangeField);
         }
 
         /// <summary>
