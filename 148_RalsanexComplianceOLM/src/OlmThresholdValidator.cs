@@ -1209,19 +1209,19 @@ namespace Ralsanex.Compliance.OLM
                     if (template.TapLoss != null)
                     {
                         var wavelengthString = wavelength.ToString("F0");
-                        var parameter2 = string.IsNullOrEmpty(splitterThreshold.Tag) ? OlmComplianceResources.MaximumUnbalanced + " " + unbalanceRatioInt + " " + unbalanceRatio + " " + OlmComplianceResources.Tap + "  (" + wavelengthString + " nm)" :
+                        var parameter = string.IsNullOrEmpty(splitterThreshold.Tag) ? OlmComplianceResources.MaximumUnbalanced + " " + unbalanceRatioInt + " " + unbalanceRatio + " " + OlmComplianceResources.Tap + "  (" + wavelengthString + " nm)" :
                                 OlmComplianceResources.MaximumUnbalanced + " " + splitterThreshold.Tag + " " + unbalanceRatio + " " + OlmComplianceResources.Tap + "  (" + wavelengthString + " nm)";
                         var file = splitterThreshold.TapLoss;
-                        ValidateThresholdItem(fileName, Unit.dB, results, true, template.TapLoss, file, failedTopic, parameter2, precisionValue: "F3", significantDigit:3, isCorrectable:isCorrectable);
+                        ValidateThresholdItem(fileName, Unit.dB, results, true, template.TapLoss, file, failedTopic, parameter, precisionValue: "F3", significantDigit:3, isCorrectable:isCorrectable);
 
                     }
                     if (template.ThruLoss != null)
                     {
                         var wavelengthString = wavelength.ToString("F0");
-                        var parameter2 = string.IsNullOrEmpty(splitterThreshold.Tag) ? OlmComplianceResources.MaximumUnbalanced + " " + unbalanceRatioInt + " " + unbalanceRatio + " " + OlmComplianceResources.Thru + "  (" + wavelengthString + " nm)" :
+                        var parameter = string.IsNullOrEmpty(splitterThreshold.Tag) ? OlmComplianceResources.MaximumUnbalanced + " " + unbalanceRatioInt + " " + unbalanceRatio + " " + OlmComplianceResources.Thru + "  (" + wavelengthString + " nm)" :
                             OlmComplianceResources.MaximumUnbalanced + " " + splitterThreshold.Tag + " " + unbalanceRatio + " " + OlmComplianceResources.Thru + "  (" + wavelengthString + " nm)";
                         var file = splitterThreshold.ThruLoss;
-                        ValidateThresholdItem(fileName, Unit.dB, results, true, template.ThruLoss, file, failedTopic, parameter2, precisionValue: "F3", significantDigit: 3, isCorrectable: isCorrectable);
+                        ValidateThresholdItem(fileName, Unit.dB, results, true, template.ThruLoss, file, failedTopic, parameter, precisionValue: "F3", significantDigit: 3, isCorrectable: isCorrectable);
                     }
                 }
             }
@@ -1401,8 +1401,8 @@ namespace Ralsanex.Compliance.OLM
                             continue;
                         var parameter = string.Format(OlmComplianceResources.MaximumLoss, item, wavelengthThreshold.NominalWavelength);
                         var customforWavelengthPresent1 = ValidateCustomLoss(fileName, fileType, customElementResult, item, wavelengthThreshold.NamedUnbalancedSplitterLoss, element.NamedUnbalancedSplitterLoss, parameter);
-                        var parameter2 = string.Format(OlmComplianceResources.MaximumReflectance, item, wavelengthThreshold.NominalWavelength);
-                        var customforWavelengthPresentReflectance1 = ValidateCustomReflectance(fileName, fileType, customElementResult, item, wavelengthThreshold.NamedUnbalancedSplitterReflectance, element.NamedUnbalancedSplitterReflectance, parameter2);
+                        var reflectanceParameter = string.Format(OlmComplianceResources.MaximumReflectance, item, wavelengthThreshold.NominalWavelength);
+                        var customforWavelengthPresentReflectance1 = ValidateCustomReflectance(fileName, fileType, customElementResult, item, wavelengthThreshold.NamedUnbalancedSplitterReflectance, element.NamedUnbalancedSplitterReflectance, reflectanceParameter);
                         if (!customforWavelengthPresent)
                             customforWavelengthPresent = customforWavelengthPresent1;
                         if (!customforWavelengthPresentReflectance)
@@ -1477,8 +1477,8 @@ namespace Ralsanex.Compliance.OLM
                             continue;
                         var parameter = string.Format(OlmComplianceResources.MaximumLoss, item, wavelengthThreshold.NominalWavelength);
                         var customforWavelengthPresent1 = ValidateCustomLoss(fileName, fileType, customElementResul, item, wavelengthThreshold.NamedCouplerLoss, element.NamedCouplerLoss, parameter);
-                        var parameter2 = string.Format(OlmComplianceResources.MaximumReflectance, item, wavelengthThreshold.NominalWavelength);
-                        var customforWavelengthPresentReflectance1 = ValidateCustomReflectance(fileName, fileType, customElementResul, item, wavelengthThreshold.NamedCouplerReflectance, element.NamedCouplerReflectance, parameter2);
+                        var reflectanceParameter = string.Format(OlmComplianceResources.MaximumReflectance, item, wavelengthThreshold.NominalWavelength);
+                        var customforWavelengthPresentReflectance1 = ValidateCustomReflectance(fileName, fileType, customElementResul, item, wavelengthThreshold.NamedCouplerReflectance, element.NamedCouplerReflectance, reflectanceParameter);
                         if (!customforWavelengthPresent)
                             customforWavelengthPresent = customforWavelengthPresent1;
                         if (!customforWavelengthPresentReflectance)
@@ -1520,8 +1520,8 @@ namespace Ralsanex.Compliance.OLM
                             continue;
                         var parameter = string.Format(OlmComplianceResources.MaximumLoss, item, wavelengthThreshold.NominalWavelength);
                         var customforWavelengthPresent1 = ValidateCustomLoss(fileName, fileType, customElementResul, item, wavelengthThreshold.NamedConnectorLoss, element.NamedConnectorLoss, parameter);
-                        var parameter2 = string.Format(OlmComplianceResources.MaximumReflectance, item, wavelengthThreshold.NominalWavelength);
-                        var customforWavelengthPresentReflectance1 = ValidateCustomReflectance(fileName, fileType, customElementResul, item, wavelengthThreshold.NamedReflectance, element.NamedConnectorReflectance, parameter2);
+                        var reflectanceParameter = string.Format(OlmComplianceResources.MaximumReflectance, item, wavelengthThreshold.NominalWavelength);
+                        var customforWavelengthPresentReflectance1 = ValidateCustomReflectance(fileName, fileType, customElementResul, item, wavelengthThreshold.NamedReflectance, element.NamedConnectorReflectance, reflectanceParameter);
                         if (!customforWavelengthPresent)
                             customforWavelengthPresent = customforWavelengthPresent1;
                         if (!customforWavelengthPresentReflectance)
@@ -1585,11 +1585,11 @@ namespace Ralsanex.Compliance.OLM
                         // Each matching set overwrites the flags, so the last matching set decides
                         // whether a threshold was found.
                         customforWavelengthPresent = ValidateCustomLoss(fileName, fileType, customElementResul, item, wavelengthThreshold.NamedSplitterLoss, element.NamedSplitterLoss, parameter);
-                        var parameter2 = string.Format(OlmComplianceResources.MaximumReflectance, item,
+                        var reflectanceParameter = string.Format(OlmComplianceResources.MaximumReflectance, item,
                             wavelengthThreshold.NominalWavelength);
                         customforWavelengthPresentReflectance =
                             ValidateCustomReflectance(fileName, fileType, customElementResul, item, wavelengthThreshold.NamedSplitterReflectance,
-                                element.NamedSplitterReflectance, parameter2);
+                                element.NamedSplitterReflectance, reflectanceParameter);
                     }
                 }
             }
