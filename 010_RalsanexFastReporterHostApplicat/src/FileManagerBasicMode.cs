@@ -54,8 +54,8 @@ namespace Ralsanex.FastReporter.HostApplication
             if (DataPool.OpenedFileList.Count + listOfFiles.Length <= 24)
                 return true;
 
-            var file1 = Resources.BasicModeFileOpening;
-            MessageBox.Show(FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>().MainForm, file1, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            var message = Resources.BasicModeFileOpening;
+            MessageBox.Show(FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>().MainForm, message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             listOfFiles = listOfFiles.Take(24 - DataPool.OpenedFileList.Count).ToArray();
             return listOfFiles.Length != 0;
         }

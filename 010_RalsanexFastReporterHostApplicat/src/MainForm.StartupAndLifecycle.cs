@@ -141,10 +141,10 @@ namespace Ralsanex.FastReporter.HostApplication
             bgWork.WorkerReportsProgress = true;
             bgWork.RunWorkerAsync();
 
-            var statusForm1 = new CustomizationWizardForm();
+            var customizationWizardForm = new CustomizationWizardForm();
             var vFc= FastReporterHaServices.CreateInstance().GetService<FeatureController>();
-            statusForm1.Icon =vFc.ApplicationIcon;
-            statusForm1.ShowDialog();
+            customizationWizardForm.Icon =vFc.ApplicationIcon;
+            customizationWizardForm.ShowDialog();
 
             // When not running on a physical PC, some toolbars are hidden by default
             if (!(PlatformDetectionService.GetInstance()).OnPhysicalPc)
@@ -477,9 +477,9 @@ namespace Ralsanex.FastReporter.HostApplication
             // A sender that already implements IEditFeatures takes priority over the docked-window
             // search.
             IEditFeatures efResult = null;
-            var ef1 = sender as IEditFeatures;
-            if (ef1 != null)
-                efResult = ef1;
+            var senderEditFeatures = sender as IEditFeatures;
+            if (senderEditFeatures != null)
+                efResult = senderEditFeatures;
             else
             {
                 // Returns null when focus is not inside a Bar.
@@ -509,16 +509,16 @@ namespace Ralsanex.FastReporter.HostApplication
                             // GraphForm's edit child; other children are checked directly.
                             if (ctrl.Name == "panelDockContainerMain")
                             {
-                                foreach (Control ctrl2 in panel.Controls)
+                                foreach (Control mainChild in panel.Controls)
                                 {
-                                    var panel1 = ctrl2 as DevComponents.DotNetBar.PanelDockContainer;
-                                    if (panel1 != null && ctrl2.Name == "panelDockContainer1")
+                                    var mainChildPanel = mainChild as DevComponents.DotNetBar.PanelDockContainer;
+                                    if (mainChildPanel != null && mainChild.Name == "panelDockContainer1")
                                     {
-                                        foreach (Control ctrl1 in ctrl2.Controls)
+                                        foreach (Control graphChild in mainChild.Controls)
                                         {
-                                            if (ctrl1 is GraphForm)
+                                            if (graphChild is GraphForm)
                                             {
-                                                foreach (Control c in ctrl1.Controls)
+                                                foreach (Control c in graphChild.Controls)
                                                 {
                                                     var EditFeature = c as IEditFeatures;
                                                     if (EditFeature != null)
@@ -533,10 +533,10 @@ namespace Ralsanex.FastReporter.HostApplication
                                             break;
                                         continue;
                                     }
-                                    var EditFeature1 = ctrl2 as IEditFeatures;
-                                    if (EditFeature1 != null)
+                                    var mainChildEditFeature = mainChild as IEditFeatures;
+                                    if (mainChildEditFeature != null)
                                     {
-                                        efResult = EditFeature1;
+                                        efResult = mainChildEditFeature;
                                         break;
                                     }
                                 }
@@ -579,12 +579,12 @@ namespace Ralsanex.FastReporter.HostApplication
                         }
                         if (ctrl.Name == "panelDockContainerMain")
                         {
-                            foreach (Control ctrl2 in panel.Controls)
+                            foreach (Control mainChild in panel.Controls)
                             {
-                                var panel1 = ctrl2 as DevComponents.DotNetBar.PanelDockContainer;
-                                if (panel1 != null && ctrl2.Name == "panelDockContainer1")
+                                var mainChildPanel = mainChild as DevComponents.DotNetBar.PanelDockContainer;
+                                if (mainChildPanel != null && mainChild.Name == "panelDockContainer1")
                                 {
-                                    foreach (Control c in ctrl2.Controls)
+                                    foreach (Control c in mainChild.Controls)
                                     {
                                         if (c is GraphForm)
                                         {
@@ -599,7 +599,7 @@ namespace Ralsanex.FastReporter.HostApplication
                                         break;
                                     continue;
                                 }
-                                var dockForm = ctrl2 as DockForm;
+                                var dockForm = mainChild as DockForm;
                                 if (dockForm != null)
                                 {
                                     retResult = dockForm;

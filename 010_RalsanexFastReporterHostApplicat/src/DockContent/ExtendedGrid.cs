@@ -463,8 +463,8 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
         {
             int sbWidth = SystemInformation.VerticalScrollBarWidth;
             Rectangle rc = this.Bounds;
-            Rectangle rc2 = this.ClientRectangle;
-            return rc.Width - rc2.Width >= sbWidth;
+            Rectangle clientArea = this.ClientRectangle;
+            return rc.Width - clientArea.Width >= sbWidth;
         }
 
         /// <summary>
@@ -953,22 +953,22 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                             {
                                 if (this.SelectionMode == SelectionModeEnum.ListBox)
                                 {
-                                    foreach (Row row2 in this.Rows)
+                                    foreach (Row gridRow in this.Rows)
                                     {
                                         // Rows styled "PartialSelection" are promoted to full
                                         // selection, so they move with the block.
-                                        if (row2.Style != null && row2.Style.Name == "PartialSelection")
+                                        if (gridRow.Style != null && gridRow.Style.Name == "PartialSelection")
                                         {
-                                            row2.Selected = true;
+                                            gridRow.Selected = true;
                                         }
                                     }
                                     int selectedRowsCount = this.Rows.Selected.Count;
                                     if (selectedRowsCount > 0)
                                     {
                                         selectedRows = new List<Row>();
-                                        foreach (Row row2 in this.Rows.Selected)
+                                        foreach (Row gridRow in this.Rows.Selected)
                                         {
-                                            selectedRows.Add(row2);
+                                            selectedRows.Add(gridRow);
                                         }
 
                                         if (CtrlKeyPressed)
@@ -1023,9 +1023,9 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                                         if (ShiftKeyPressed)
                                         {
                                             selectedRows = new List<Row>();
-                                            foreach (Row row3 in this.Rows.Selected)
+                                            foreach (Row gridRow in this.Rows.Selected)
                                             {
-                                                selectedRows.Add(row3);
+                                                selectedRows.Add(gridRow);
                                             }
                                         }
                                     }
@@ -1045,9 +1045,9 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                         // With no remembered rows, the grid's current selection is captured and no
                         // drag is armed.
                         selectedRows = new List<Row>();
-                        foreach (Row row2 in this.Rows.Selected)
+                        foreach (Row gridRow in this.Rows.Selected)
                         {
-                            selectedRows.Add(row2);
+                            selectedRows.Add(gridRow);
                         }
                         DragRange = GetCellRange(-1, -1);
                     }
@@ -1138,14 +1138,14 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                 this.Select(selectedRowIndexes[0], this.draggingAllowedCellRange.c1, selectedRowIndexes[selectedRowIndexes.Count - 1], this.draggingAllowedCellRange.c2);
             }
 
-            int i1 = 0;
+            int rowOffset = 0;
             // Rows from currentIndex+gap to dragEndIndex receive the snapshot of the rows that
             // originally sat from currentIndex onward.
             for (int index = currentIndex + gap; index <= dragEndIndex; index++)
             {
                 Row row = this.Rows[index];
                 List<object> rowData = null;
-                rowsData.TryGetValue(currentIndex + i1, out rowData);
+                rowsData.TryGetValue(currentIndex + rowOffset, out rowData);
                 foreach (Column col in this.Cols)
                 {
                     if (col.Name != "Order")
@@ -1153,7 +1153,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                         row[col.Index] = rowData[col.Index];
                     }
                 }
-                i1 += 1;
+                rowOffset += 1;
             }
         }
 
@@ -1194,14 +1194,14 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             {
                 this.Select(selectedRowIndexes[0], this.draggingAllowedCellRange.c1, selectedRowIndexes[selectedRowIndexes.Count - 1], this.draggingAllowedCellRange.c2);
             }
-            int i1 = 0;
+            int rowOffset = 0;
             // Walks upward from just above the block. Row currentIndex-gap-k receives the snapshot
             // of row currentIndex-k.
             for (int index = currentIndex - gap; index >= dragStartIndex; index--)
             {
                 Row row = this.Rows[index];
                 List<object> rowData = null;
-                rowsData.TryGetValue(currentIndex - i1, out rowData);
+                rowsData.TryGetValue(currentIndex - rowOffset, out rowData);
                 foreach (Column col in this.Cols)
                 {
                     if (col.Name != "Order")
@@ -1209,7 +1209,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                         row[col.Index] = rowData[col.Index];
                     }
                 }
-                i1 += 1;
+                rowOffset += 1;
             }
         }
 

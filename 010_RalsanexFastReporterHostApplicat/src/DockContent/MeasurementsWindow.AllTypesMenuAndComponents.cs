@@ -50,9 +50,9 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             // A single selected measurement may be deleted only if its file keeps at least one
             // other measurement, so a file is never left empty; e.g. one selected out of a file of
             // 1 is refused, one out of 3 is allowed.
-            bool canDelete1 = SelectedMeasurements.Count > 1 || (SelectedMeasurements.Count == 1 && SelectedMeasurements[0].TestFile.Measurements.Count > 1);
+            bool selectionAllowsDelete = SelectedMeasurements.Count > 1 || (SelectedMeasurements.Count == 1 && SelectedMeasurements[0].TestFile.Measurements.Count > 1);
 
-            if (canDelete == false || canDelete1 == false)
+            if (canDelete == false || selectionAllowsDelete == false)
             {
                 return;
             }

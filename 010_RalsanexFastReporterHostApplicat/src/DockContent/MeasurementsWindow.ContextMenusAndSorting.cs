@@ -40,14 +40,14 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
         /// same full file name and measurement ID. Order matters, and two empty lists give false
         /// because the loop never runs.
         /// </summary>
-        private bool CompareMeasurementList(List<IMeasurement> tempSelectedMeasurements, List<IMeasurement> list1)
+        private bool CompareMeasurementList(List<IMeasurement> tempSelectedMeasurements, List<IMeasurement> currentSelection)
         {
             bool areEqual = false;
-            if (tempSelectedMeasurements.Count == list1.Count)
+            if (tempSelectedMeasurements.Count == currentSelection.Count)
             {
                 for (int i = 0; i < tempSelectedMeasurements.Count; i++)
                 {
-                    if (((DockWindowInfo)(tempSelectedMeasurements[i].MeasurementWindowInfo)).FullFileName == ((DockWindowInfo)(list1[i].MeasurementWindowInfo)).FullFileName && tempSelectedMeasurements[i].MeasurementWindowInfo.MeasurementId == list1[i].MeasurementWindowInfo.MeasurementId)
+                    if (((DockWindowInfo)(tempSelectedMeasurements[i].MeasurementWindowInfo)).FullFileName == ((DockWindowInfo)(currentSelection[i].MeasurementWindowInfo)).FullFileName && tempSelectedMeasurements[i].MeasurementWindowInfo.MeasurementId == currentSelection[i].MeasurementWindowInfo.MeasurementId)
                     {
                         areEqual = true;
                     }

@@ -197,14 +197,14 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                 grdMeasurements.Cols[column].Style.Display = DisplayEnum.ImageOnly;
             }
 
-            ListDictionary dictionary1 = new ListDictionary();
+            ListDictionary fttxImageMap = new ListDictionary();
             // Only true maps to an image, so FTTx cells holding false stay blank.
-            dictionary1.Add(true, Ralsanex.FastReporter.HostApplication.Properties.Resources.Checked);
+            fttxImageMap.Add(true, Ralsanex.FastReporter.HostApplication.Properties.Resources.Checked);
             String ftttxcolumn = "FTTx";
             if (grdMeasurements.Cols.Contains(ftttxcolumn))
             {
                 grdMeasurements.Cols[ftttxcolumn].DataType = typeof(Image);
-                grdMeasurements.Cols[ftttxcolumn].Style.ImageMap = dictionary1;
+                grdMeasurements.Cols[ftttxcolumn].Style.ImageMap = fttxImageMap;
                 grdMeasurements.Cols[ftttxcolumn].Style.Display = DisplayEnum.ImageOnly;
             }
         }
@@ -318,36 +318,36 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                         .GetIdentifiersListMenu(measurements[count]);
                     foreach (string identifierString in IdentifiersList)
                     {
-                        string iden1 = string.Empty;
+                        string identifiersText = string.Empty;
                         // The number of levels in the selected path decides where the Identifiers
                         // text starts. For example, path "A|B" gives 2, and fields [A, B, C, D]
                         // give the text "C; D".
-                        int iden1Count =
+                        int pathLevelCount =
                             identifierString.Split(new[] { "|" }, StringSplitOptions.None).ToList().Count;
                         if (measurements[count].MeasurementType == "FIP")
                         {
-                            for (int i = iden1Count; i < identifierFields.Count; i++)
+                            for (int i = pathLevelCount; i < identifierFields.Count; i++)
                             {
                                 if (!string.IsNullOrEmpty(identifierFields[i].DisplayValue.Trim()))
                                 {
-                                    iden1 = iden1 + identifierFields[i].DisplayValue + "; ";
+                                    identifiersText = identifiersText + identifierFields[i].DisplayValue + "; ";
                                 }
                             }
                         }
                         else
                         {
-                            for (int i = iden1Count; i < identifierFields.Count; i++)
+                            for (int i = pathLevelCount; i < identifierFields.Count; i++)
                             {
                                 if (!string.IsNullOrEmpty(identifierFields[i].DisplayValue.Trim()))
                                 {
-                                    iden1 = iden1 + identifierFields[i].DisplayValue + "; ";
+                                    identifiersText = identifiersText + identifierFields[i].DisplayValue + "; ";
                                 }
                             }
                         }
                         // The trailing "; " is trimmed away. Each identifier string rewrites this
                         // cell, so the value from the last entry in IdentifiersList is the one
                         // kept.
-                        measurementViewDatasource.Rows[measurementsCount]["Identifiers"] = iden1.Trim().Trim(';');
+                        measurementViewDatasource.Rows[measurementsCount]["Identifiers"] = identifiersText.Trim().Trim(';');
                     }
                     measurementsCount++;
                 }
@@ -421,39 +421,39 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                             (identifierList.Count <= allIdentifierFields.Count))
                         {
                             isList1Match = true;
-                            for (int count2 = 0; count2 < identifierList.Count; count2++)
+                            for (int level = 0; level < identifierList.Count; level++)
                             {
-                                string allIdentifierField = allIdentifierFields[count2].Value.ToString();
+                                string allIdentifierField = allIdentifierFields[level].Value.ToString();
                                 // "[ ]" on either side is compared as an empty string, so a
                                 // placeholder level in the path matches an empty field.
-                                if (identifierList[count2].Trim() == @"[ ]")
+                                if (identifierList[level].Trim() == @"[ ]")
                                 {
-                                    identifierList[count2] = string.Empty;
+                                    identifierList[level] = string.Empty;
                                 }
                                 if (allIdentifierField.Trim() == @"[ ]")
                                 {
                                     allIdentifierField = string.Empty;
                                 }
-                                //if allIdentifierField and identifierList[count2] are empty need to compare
+                                //if allIdentifierField and identifierList[level] are empty need to compare
                                 // remaining indentifier list with subsequent identifiefields values
 
                                 if (String.IsNullOrEmpty(allIdentifierField.Trim()))
                                 {
-                                    int count3 = 0;
-                                    // Counts trailing empty fields from the end down to count2 and
+                                    int trailingEmptyCount = 0;
+                                    // Counts trailing empty fields from the end down to level and
                                     // stops at the first non-empty one.
-                                    for (int count4 = allIdentifierFields.Count - 1; count4 >= count2; count4--)
+                                    for (int fieldIndex = allIdentifierFields.Count - 1; fieldIndex >= level; fieldIndex--)
                                     {
                                         if (
                                             !String.IsNullOrEmpty(
-                                                allIdentifierFields[count4].Value.ToString().Trim()))
+                                                allIdentifierFields[fieldIndex].Value.ToString().Trim()))
                                         {
                                             break;
                                         }
-                                        count3++;
+                                        trailingEmptyCount++;
 
                                     }
-                                    if (count3 == (allIdentifierFields.Count - count2))
+                                    if (trailingEmptyCount == (allIdentifierFields.Count - level))
                                     {
                                         isList1Match = false;
                                         break;
@@ -461,7 +461,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                                 }
                                 // Levels are compared by position only. Fields beyond the length
                                 // of the path are ignored, so "A|B" matches fields [A, B, C].
-                                if (identifierList[count2].ToLower().Trim() != allIdentifierField.ToLower().Trim())
+                                if (identifierList[level].ToLower().Trim() != allIdentifierField.ToLower().Trim())
                                 {
                                     isList1Match = false;
                                     break;
@@ -607,25 +607,25 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                 {
                     for (int i = directionPos; i < dateTimePos; i++)
                     {
-                        Double number1;
-                        if (DataPool.ContainNumberInCaption(columnNames[i], out number1))
+                        Double captionNumber;
+                        if (DataPool.ContainNumberInCaption(columnNames[i], out captionNumber))
                         {
                             // Captions that share a number keep the order in which they were met
                             // and are placed together.
-                            if (sortedDistance.ContainsKey(number1))
+                            if (sortedDistance.ContainsKey(captionNumber))
                             {
-                                List<string> columns = sortedDistance[number1];
+                                List<string> columns = sortedDistance[captionNumber];
                                 if (!columns.Contains(columnNames[i]))
                                 {
                                     columns.Add(columnNames[i]);
                                 }
-                                sortedDistance[number1] = columns;
+                                sortedDistance[captionNumber] = columns;
                             }
                             else
                             {
                                 List<string> columns = new List<string>();
                                 columns.Add(columnNames[i]);
-                                sortedDistance.Add(number1, columns);
+                                sortedDistance.Add(captionNumber, columns);
                             }
                         }
                     }

@@ -302,7 +302,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
         }
         private void grdMeasurements_KeyUp(object sender, KeyEventArgs e)
         {
-            bool f1;
+            bool isReturnOrArrowKey;
             switch (e.KeyCode)
             {
                 // Only these keys, PageUp and PageDown, and Shift or Ctrl with Home or End move
@@ -310,10 +310,10 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                 case Keys.Return:
                 case Keys.Up:
                 case Keys.Down:
-                    f1 = true;
+                    isReturnOrArrowKey = true;
                     break;
                 default:
-                    f1 = false;
+                    isReturnOrArrowKey = false;
                     break;
             }
             bool isShiftDown;
@@ -347,7 +347,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             }
             else
                 isNavigateKey = false;
-            if (!f1 && !isShiftDown && !isNavigateKey)
+            if (!isReturnOrArrowKey && !isShiftDown && !isNavigateKey)
                 return;
             fastReporterHaServices.GetService<IHaViewControllerServices>().RetainActiveTab = true;
             MeasurementSelectionChanged(true);

@@ -87,8 +87,8 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices
 				// Each child contributes its label plus a tab, so the line always ends with a tab.
 				foreach (object obj in node.ChildNodes)
 				{
-					XmlNode node2 = (XmlNode)obj;
-					this.AddAttrbiuteData(node2, stringBuilder);
+					XmlNode childNode = (XmlNode)obj;
+					this.AddAttrbiuteData(childNode, stringBuilder);
 					stringBuilder.Append("\t");
 				}
 				return stringBuilder.ToString();
@@ -124,10 +124,10 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices
 					XmlNode xmlNode = (XmlNode)obj;
 					if (xmlNode.NodeType == XmlNodeType.Element)
 					{
-						foreach (object obj2 in xmlNode.ChildNodes)
+						foreach (object child in xmlNode.ChildNodes)
 						{
-							XmlNode xmlNode2 = (XmlNode)obj2;
-							XmlAttributeCollection attributes = xmlNode2.Attributes;
+							XmlNode childNode = (XmlNode)child;
+							XmlAttributeCollection attributes = childNode.Attributes;
 							// An entry counts only when Type is OTDR and TagType is EventTable;
 							// nodes without attributes are skipped.
 							if (attributes != null && (attributes.Count > 0 && attributes[TYPE] != null) && attributes[TYPE].Value == OTDR)
@@ -135,7 +135,7 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices
 								XmlAttribute xmlAttribute = attributes[TAGTYPE];
 								if (xmlAttribute != null && xmlAttribute.Value == EVENTTABLE)
 								{
-									this.eventTableNodes.Add(xmlNode2);
+									this.eventTableNodes.Add(childNode);
 								}
 							}
 						}
@@ -176,18 +176,18 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices
 				if (node.Attributes != null && node.Attributes["Text"] != null)
 				{
 					string value = node.Attributes["Text"].Value;
-					string value2 = string.Empty;
+					string resolvedText = string.Empty;
 					// Every occurrence of the DistanceUnit placeholder is replaced with the name
 					// of the unit set in the application settings.
 					if (value.Contains(DISTANCEUNIT))
 					{
-						value2 = value.Replace(DISTANCEUNIT, FastReporterHaServices.CreateInstance().GetService<ApplicationSetting>().DistanceUnit.ToString());
+						resolvedText = value.Replace(DISTANCEUNIT, FastReporterHaServices.CreateInstance().GetService<ApplicationSetting>().DistanceUnit.ToString());
 					}
 					else
 					{
-						value2 = value;
+						resolvedText = value;
 					}
-					line.Append(value2);
+					line.Append(resolvedText);
 				}
 			}
 

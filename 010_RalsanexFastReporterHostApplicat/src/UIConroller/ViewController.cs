@@ -372,8 +372,8 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
                         {
                             // A single selected file was already checked above, so this branch
                             // always makes the item visible.
-                            bool isCustomProperty1;
-                            if (filesWindow.SelectedFiles[0].CustomProperties.TryGet("IsExportSorAscii", out isCustomProperty1))
+                            bool isSorAsciiExport;
+                            if (filesWindow.SelectedFiles[0].CustomProperties.TryGet("IsExportSorAscii", out isSorAsciiExport))
                                 sorExportMenuItem.Visible = true;
                         }
                     }

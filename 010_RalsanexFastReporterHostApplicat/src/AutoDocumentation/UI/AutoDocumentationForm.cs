@@ -186,15 +186,15 @@ namespace Ralsanex.FastReporter.HostApplication.AutoDocumentation.UI
         /// </summary>
         private bool IsAllIdentifierSelected()
         {
-            bool flag = false;
+            bool anySelected = false;
             List<Field> selectedList = new List<Field>();
             customAutoIdentiferGrid.SelectColumnEdited(selectedList);
             if (selectedList.Count > 0)
             {
-                flag = true;
+                anySelected = true;
             }
 
-            return flag;
+            return anySelected;
         }
 
         /// <summary>

@@ -417,20 +417,20 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
 
             this.uctlSpecializedSelectFile.FileNodeContextMenuStrip = tContextMenuStrip;
 
-            ContextMenuStrip tContextMenuStrip2 = new ContextMenuStrip()
+            ContextMenuStrip folderContextMenuStrip = new ContextMenuStrip()
             {
                 Name = "FolderContextMenuStrip",
             };
 
-            ToolStripMenuItem tMenuItem2 = new ToolStripMenuItem()
+            ToolStripMenuItem importMenuItem = new ToolStripMenuItem()
             {
                 Name = "ImportMenuItem",
                 Text = Properties.Resources.Import + "...",
             };
-            tMenuItem2.Click += this.importFileMenuItem_Click;
-            tContextMenuStrip2.Items.Add(tMenuItem2);
+            importMenuItem.Click += this.importFileMenuItem_Click;
+            folderContextMenuStrip.Items.Add(importMenuItem);
 
-            this.uctlSpecializedSelectFile.FolderNodeContextMenuStrip = tContextMenuStrip2;
+            this.uctlSpecializedSelectFile.FolderNodeContextMenuStrip = folderContextMenuStrip;
         }
 
         private void SetReportSettings()

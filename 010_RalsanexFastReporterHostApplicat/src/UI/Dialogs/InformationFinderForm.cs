@@ -143,8 +143,8 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
 
 		private void CmbBoxFindIn_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			string text = cmbBoxFindIn.SelectedItem.ToString();
-			if (text == Ralsanex.FastReporter.Common.Properties.Resources.GeneralIdentification)
+			string selectedGroup = cmbBoxFindIn.SelectedItem.ToString();
+			if (selectedGroup == Ralsanex.FastReporter.Common.Properties.Resources.GeneralIdentification)
 			{
 				informationFinder.FindInGroup = FindIn.GeneralIdentification;
 			}
@@ -152,12 +152,12 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
 			{
 				// General is handled apart and falls through without a return, whereas every other
 				// branch returns early. The outcome is the same.
-				if (text == Ralsanex.FastReporter.Common.Properties.Resources.Comments)
+				if (selectedGroup == Ralsanex.FastReporter.Common.Properties.Resources.Comments)
 				{
 					informationFinder.FindInGroup = FindIn.Comments;
 					return;
 				}
-				if (text == Ralsanex.FastReporter.Common.Properties.Resources.Identifiers)
+				if (selectedGroup == Ralsanex.FastReporter.Common.Properties.Resources.Identifiers)
 				{
 					// This re-checks text already typed against the new field, because characters
 					// accepted for General or Comments may be rejected for identifier fields.
@@ -165,13 +165,13 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
 					informationFinder.FindInGroup = FindIn.Identifiers;
 					return;
 				}
-				if (text == Ralsanex.FastReporter.Common.Properties.Resources.IdentifiersName)
+				if (selectedGroup == Ralsanex.FastReporter.Common.Properties.Resources.IdentifiersName)
 				{
 					IsValidReplaceWith();
 					informationFinder.FindInGroup = FindIn.IdentifiersName;
 					return;
 				}
-				if (text == Ralsanex.FastReporter.Common.Properties.Resources.IdentifiersValue)
+				if (selectedGroup == Ralsanex.FastReporter.Common.Properties.Resources.IdentifiersValue)
 				{
 					IsValidReplaceWith();
 					informationFinder.FindInGroup = FindIn.IdentifiersValue;
@@ -179,7 +179,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
 				}
 				// FindFileName is never added to the combo box in this form, so this branch runs
 				// only if such an item is supplied some other way.
-				if (text == Ralsanex.FastReporter.Common.Properties.Resources.FindFileName)
+				if (selectedGroup == Ralsanex.FastReporter.Common.Properties.Resources.FindFileName)
 				{
 					IsValidReplaceWith();
 					informationFinder.FindInGroup = FindIn.FileName;
@@ -318,16 +318,16 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
 
 		private bool IsValidReplaceWith()
 		{
-			bool flag = true;
+			bool isValid = true;
 			// The Identifiers label is matched with Contains, so the Identifiers, name and value
 			// entries all get this check, provided their labels contain that text. Backslash,
 			// slash, colon, asterisk, question mark, double quote, angle brackets and pipe are
 			// rejected there.
 			if (cmbBoxFindIn.SelectedItem.ToString().Contains(Ralsanex.FastReporter.Common.Properties.Resources.Identifiers) && Regex.Match(txtBoxReplaceWith.Text, "[\\\\\\/\\:\\*\\?\\" + System.Convert.ToChar(34).ToString() + "\\<\\>\\|]").Success)
 			{
-				flag = false;
+				isValid = false;
 			}
-			if (!flag)
+			if (!isValid)
 			{
 				// The handler is detached while the box is cleared, so the programmatic reset does
 				// not fire TextChanged and validate and warn a second time.

@@ -178,13 +178,13 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
                     // later duplicate sections from being used.
                     if (testSetDetail != null && testSetDetail.Name == platform)
                     {
-                        foreach (XmlNode item2 in testSetDetail.ChildNodes)
+                        foreach (XmlNode versionNode in testSetDetail.ChildNodes)
                         {
-                            if (item2 != null && item2.Name == VERSION)
+                            if (versionNode != null && versionNode.Name == VERSION)
                             {
                                 // Only Version children are read; the first range containing the
                                 // current version is kept, otherwise the last Version child.
-                                notificationDetails = GetNotificationDetails(item2);
+                                notificationDetails = GetNotificationDetails(versionNode);
                                 if (IsCurrentVersionInRange(notificationDetails))
                                 {
                                     break;
@@ -206,14 +206,14 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
             return currentVersion.CompareTo(details.FromVersion) >= 0 && currentVersion.CompareTo(details.ToVersion) <= 0;
         }
 
-        private static NotificationDetails GetNotificationDetails(XmlNode item2)
+        private static NotificationDetails GetNotificationDetails(XmlNode versionNode)
         {
             var notificationDetails = new NotificationDetails();
-            if (item2 != null && item2.Name == VERSION)
+            if (versionNode != null && versionNode.Name == VERSION)
             {
-                if (item2.Attributes != null)
+                if (versionNode.Attributes != null)
                 {
-                    foreach (XmlAttribute attr in item2.Attributes)
+                    foreach (XmlAttribute attr in versionNode.Attributes)
                     {
                         if (attr.Name == FROM)
                         {
@@ -244,7 +244,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
                     }
                 }
 
-                foreach (XmlNode child in item2.ChildNodes)
+                foreach (XmlNode child in versionNode.ChildNodes)
                 {
                     if (child.Name == NOTIFICATION_TEXT)
                     {
