@@ -203,7 +203,6 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
                     if (field is CustomIdentifierField eField)
                     {
                         var controller = FastReporterHaServices.CreateInstance().GetService<JobValidatorForm>();
-                        var eField1 = field as CustomIdentifierField;                       
                         // The length limit depends on the FIP check box of the form instance
                         // returned by the service locator, not on this instance: 30 characters
                         // when FIP is checked, otherwise 40. A 45-character value with FIP checked
@@ -215,7 +214,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
                         // both for the checked flag and for the last constructor argument.
                         customIdentifiers.Add(new CustomIdentifierField(eField.Name, eField.Caption,
                             (field.Value.ToString().Length > maxLength) ? field.Value.ToString().Substring(0, maxLength) : field.Value,
-                            eField1.AutoIncrement, (eField1.Start == 0) ? 1.ToString() : eField1.Start.ToString(), (eField1.Stop == 0) ? 99.ToString() : eField1.Stop.ToString(), (eField1.Step <= 0) ? 1 : eField1.Step, checkStatus, eField1.IsAutoIncrementStartStopStepEditable, checkStatus)
+                            eField.AutoIncrement, (eField.Start == 0) ? 1.ToString() : eField.Start.ToString(), (eField.Stop == 0) ? 99.ToString() : eField.Stop.ToString(), (eField.Step <= 0) ? 1 : eField.Step, checkStatus, eField.IsAutoIncrementStartStopStepEditable, checkStatus)
                         { MaximumSupportedCharacters = maxLength });
                         continue;
                     }
