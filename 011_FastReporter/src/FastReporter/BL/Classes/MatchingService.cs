@@ -18,37 +18,37 @@ namespace FastReporter.BL.Classes
             {
                 if (!field.Caption.ToLower().Equals("None".ToLower()) && !field.Caption.ToLower().Equals(Ralsanex.FastReporter.Common.Properties.Resources.None, StringComparison.OrdinalIgnoreCase))
                 {
-                    MatchingIdentifier identifier2;
+                    MatchingIdentifier matchedIdentifier;
                     // Location A and B match only the built-in identifiers, never custom ones, so
                     // a custom identifier named alike cannot select them.
                     if (field.Caption.Equals("location a", StringComparison.OrdinalIgnoreCase) || field.Caption.Equals(Resources.LocationA, StringComparison.OrdinalIgnoreCase))
                     {
-                        identifier2 = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => (((identifier.Name == "Location-LocationA") && !identifier.IsCustomIdentifier) ? true : false));
+                        matchedIdentifier = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => (((identifier.Name == "Location-LocationA") && !identifier.IsCustomIdentifier) ? true : false));
                     }
                     else if (field.Caption.Equals("location b", StringComparison.OrdinalIgnoreCase) || field.Caption.Equals(Resources.LocationB, StringComparison.OrdinalIgnoreCase))
                     {
-                        identifier2 = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => (((identifier.Name == "Location-LocationB") && !identifier.IsCustomIdentifier) ? true : false));
+                        matchedIdentifier = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => (((identifier.Name == "Location-LocationB") && !identifier.IsCustomIdentifier) ? true : false));
                     }
                     else if (field.Caption.Equals("location", StringComparison.OrdinalIgnoreCase) || field.Caption.Equals(Resources.Location, StringComparison.OrdinalIgnoreCase))
                     {
                         // A plain "Location" field counts if either A or B is selected; A is
                         // preferred, and B is used only when A is missing or unselected.
-                        identifier2 = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => ((identifier.Name == "Location-LocationA") && !identifier.IsCustomIdentifier));
-                        if ((identifier2 == null) || !identifier2.Selected)
+                        matchedIdentifier = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => ((identifier.Name == "Location-LocationA") && !identifier.IsCustomIdentifier));
+                        if ((matchedIdentifier == null) || !matchedIdentifier.Selected)
                         {
-                            MatchingIdentifier identifier3 = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => ((identifier.Name == "Location-LocationB") && !identifier.IsCustomIdentifier));
-                            if ((identifier3 != null) && identifier3.Selected)
-                                identifier2 = identifier3;
+                            MatchingIdentifier locationBIdentifier = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => ((identifier.Name == "Location-LocationB") && !identifier.IsCustomIdentifier));
+                            if ((locationBIdentifier != null) && locationBIdentifier.Selected)
+                                matchedIdentifier = locationBIdentifier;
                         }
                     }
                     else
-                        identifier2 = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => (identifier.Caption.Equals(field.Caption, StringComparison.OrdinalIgnoreCase) ||
+                        matchedIdentifier = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => (identifier.Caption.Equals(field.Caption, StringComparison.OrdinalIgnoreCase) ||
                         identifier.EnglishCaption.Equals(field.Caption, StringComparison.OrdinalIgnoreCase)));
                     // A known but unselected identifier always excludes the field; an unknown one
                     // is kept only when alwaysAddCustomIdentifiers is set.
-                    if (identifier2 != null)
+                    if (matchedIdentifier != null)
                     {
-                        if (identifier2.Selected)
+                        if (matchedIdentifier.Selected)
                         {
                             collection.Add(field);
                         }
