@@ -68,36 +68,28 @@ namespace UpdateManager.Services
             try
             {
                 //Register the Service classes with the remoting service object                
-                Type type1 = typeof (DeviceIdentification);
                 RemotingConfiguration.RegisterWellKnownServiceType(
-                    type1, "DorlerexUpdateManager.DeviceIdentification", WellKnownObjectMode.Singleton);
-                Type type2 = typeof (SettingsManager);
+                    typeof (DeviceIdentification), "DorlerexUpdateManager.DeviceIdentification", WellKnownObjectMode.Singleton);
                 RemotingConfiguration.RegisterWellKnownServiceType(
-                    type2, "DorlerexUpdateManager.SettingsManager", WellKnownObjectMode.Singleton);
+                    typeof (SettingsManager), "DorlerexUpdateManager.SettingsManager", WellKnownObjectMode.Singleton);
 
-                Type type3 = typeof (ProductsInstalled);
                 RemotingConfiguration.RegisterWellKnownServiceType(
-                    type3, "DorlerexUpdateManager.ProductsInstalled", WellKnownObjectMode.Singleton);
+                    typeof (ProductsInstalled), "DorlerexUpdateManager.ProductsInstalled", WellKnownObjectMode.Singleton);
 
-                Type type4 = typeof (UpdateProducts);
                 RemotingConfiguration.RegisterWellKnownServiceType(
-                    type4, "DorlerexUpdateManager.UpdateProducts", WellKnownObjectMode.Singleton);
+                    typeof (UpdateProducts), "DorlerexUpdateManager.UpdateProducts", WellKnownObjectMode.Singleton);
 
-                Type type5 = typeof (NewProducts);
                 RemotingConfiguration.RegisterWellKnownServiceType(
-                    type5, "DorlerexUpdateManager.NewProducts", WellKnownObjectMode.Singleton);
+                    typeof (NewProducts), "DorlerexUpdateManager.NewProducts", WellKnownObjectMode.Singleton);
 
-                Type type6 = typeof (ManageConfiguration);
                 RemotingConfiguration.RegisterWellKnownServiceType(
-                    type6, "DorlerexUpdateManager.ManageConfiguration", WellKnownObjectMode.Singleton);
+                    typeof (ManageConfiguration), "DorlerexUpdateManager.ManageConfiguration", WellKnownObjectMode.Singleton);
 
-                Type type7 = typeof (ExportProduct);
                 RemotingConfiguration.RegisterWellKnownServiceType(
-                    type7, "DorlerexUpdateManager.ExportProduct", WellKnownObjectMode.Singleton);
+                    typeof (ExportProduct), "DorlerexUpdateManager.ExportProduct", WellKnownObjectMode.Singleton);
 
-                Type type8 = typeof (ProductDependency);
                 RemotingConfiguration.RegisterWellKnownServiceType(
-                    type8, "DorlerexUpdateManager.ProductDependency", WellKnownObjectMode.Singleton);
+                    typeof (ProductDependency), "DorlerexUpdateManager.ProductDependency", WellKnownObjectMode.Singleton);
             }
             catch ( SecurityException exc )
             {
