@@ -153,18 +153,18 @@ namespace UpdateManager.Services
             }
             catch ( SecurityException exc )
             {
-                EventLog eventLog1 = new EventLog ( );
+                EventLog eventLog = new EventLog ( );
                 if ( !EventLog.SourceExists ( "Updatemanager Service" ) )
                 {
                     EventLog.CreateEventSource ( "Updatemanager Service", "Application" );
                 }
 
-                eventLog1.Source = "Updatemanager Service";
+                eventLog.Source = "Updatemanager Service";
 
                 // Write an error entry to the event log.    
                 int eventId = 8;
-                eventLog1.WriteEntry ( exc.Message, EventLogEntryType.Error, eventId );
-                eventLog1.Close ( );
+                eventLog.WriteEntry ( exc.Message, EventLogEntryType.Error, eventId );
+                eventLog.Close ( );
             }
             base.OnStart ( args );
         }
