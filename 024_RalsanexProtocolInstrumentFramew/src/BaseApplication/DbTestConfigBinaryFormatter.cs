@@ -77,29 +77,29 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             // Each enum is stored through a byte formatter, so an enum value that does not fit in
             // a byte cannot be written as is.
             IPrimitiveBinaryFormatter<TestClockMode> clockModeFormatter = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<TestClockMode>();
-            IDbBinaryFormatter dbDataFormatter0 = new DbDataValidListBinaryFormatter<TestClockMode>(m_primitiveFormatterFactory, clockModeFormatter);
-            dbDataFormatter0.Deserialize(config.ClockMode, reader, serializationConfiguration, polymorphicFormatter);
+            IDbBinaryFormatter clockModeDataFormatter = new DbDataValidListBinaryFormatter<TestClockMode>(m_primitiveFormatterFactory, clockModeFormatter);
+            clockModeDataFormatter.Deserialize(config.ClockMode, reader, serializationConfiguration, polymorphicFormatter);
 
             IPrimitiveBinaryFormatter<LegacyTopology> topologyFormatter = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<LegacyTopology>();
-            IDbBinaryFormatter dbDataFormatter1 = new DbDataValidListBinaryFormatter<LegacyTopology>(m_primitiveFormatterFactory, topologyFormatter);
-            dbDataFormatter1.Deserialize(config.Topology, reader, serializationConfiguration, polymorphicFormatter);
+            IDbBinaryFormatter topologyDataFormatter = new DbDataValidListBinaryFormatter<LegacyTopology>(m_primitiveFormatterFactory, topologyFormatter);
+            topologyDataFormatter.Deserialize(config.Topology, reader, serializationConfiguration, polymorphicFormatter);
 
             IPrimitiveBinaryFormatter<TestPortSelection> portSelectionFormatter = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<TestPortSelection>();
-            IDbBinaryFormatter dbDataFormatter2 = new DbDataValidListBinaryFormatter<TestPortSelection>(m_primitiveFormatterFactory, portSelectionFormatter);
-            dbDataFormatter2.Deserialize(config.PortSelection, reader, serializationConfiguration, polymorphicFormatter);
+            IDbBinaryFormatter portSelectionDataFormatter = new DbDataValidListBinaryFormatter<TestPortSelection>(m_primitiveFormatterFactory, portSelectionFormatter);
+            portSelectionDataFormatter.Deserialize(config.PortSelection, reader, serializationConfiguration, polymorphicFormatter);
 
             IPrimitiveBinaryFormatter<LegacyTestMode2> testMode2Formatter = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<LegacyTestMode2>();
-            IDbBinaryFormatter dbDataFormatter3 = new DbDataValidListBinaryFormatter<LegacyTestMode2>(m_primitiveFormatterFactory, testMode2Formatter);
-            dbDataFormatter3.Deserialize(config.TestMode2, reader, serializationConfiguration, polymorphicFormatter);
+            IDbBinaryFormatter testMode2DataFormatter = new DbDataValidListBinaryFormatter<LegacyTestMode2>(m_primitiveFormatterFactory, testMode2Formatter);
+            testMode2DataFormatter.Deserialize(config.TestMode2, reader, serializationConfiguration, polymorphicFormatter);
 
             // One bool formatter is shared by the four flags; their order here (coupled, through
             // mode, intrusive, OTN intrusive) is part of the stream layout.
             IPrimitiveBinaryFormatter<bool> booleanFormatter = m_primitiveFormatterFactory.CreateBooleanBinaryFormatter();
-            IDbBinaryFormatter dbDataFormatter4 = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, booleanFormatter);
-            dbDataFormatter4.Deserialize(config.CoupledStatus, reader, serializationConfiguration, polymorphicFormatter);
-            dbDataFormatter4.Deserialize(config.ThroughModeStatus, reader, serializationConfiguration, polymorphicFormatter);
-            dbDataFormatter4.Deserialize(config.IntrusiveThroughModeStatus, reader, serializationConfiguration, polymorphicFormatter);
-            dbDataFormatter4.Deserialize(config.OtnIntrusiveThroughModeStatus, reader, serializationConfiguration, polymorphicFormatter);
+            IDbBinaryFormatter booleanDataFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, booleanFormatter);
+            booleanDataFormatter.Deserialize(config.CoupledStatus, reader, serializationConfiguration, polymorphicFormatter);
+            booleanDataFormatter.Deserialize(config.ThroughModeStatus, reader, serializationConfiguration, polymorphicFormatter);
+            booleanDataFormatter.Deserialize(config.IntrusiveThroughModeStatus, reader, serializationConfiguration, polymorphicFormatter);
+            booleanDataFormatter.Deserialize(config.OtnIntrusiveThroughModeStatus, reader, serializationConfiguration, polymorphicFormatter);
         }
 
         /// <summary>
@@ -118,27 +118,27 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             parentFormatter.Serialize(obj, writer, serializationConfiguration, polymorphicFormatter);
 
             IPrimitiveBinaryFormatter<TestClockMode> clockModeFormatter = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<TestClockMode>();
-            IDbBinaryFormatter dbDataFormatter0 = new DbDataValidListBinaryFormatter<TestClockMode>(m_primitiveFormatterFactory, clockModeFormatter);
-            dbDataFormatter0.Serialize(config.ClockMode, writer, serializationConfiguration, polymorphicFormatter);
+            IDbBinaryFormatter clockModeDataFormatter = new DbDataValidListBinaryFormatter<TestClockMode>(m_primitiveFormatterFactory, clockModeFormatter);
+            clockModeDataFormatter.Serialize(config.ClockMode, writer, serializationConfiguration, polymorphicFormatter);
 
             IPrimitiveBinaryFormatter<LegacyTopology> topologyFormatter = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<LegacyTopology>();
-            IDbBinaryFormatter dbDataFormatter1 = new DbDataValidListBinaryFormatter<LegacyTopology>(m_primitiveFormatterFactory, topologyFormatter);
-            dbDataFormatter1.Serialize(config.Topology, writer, serializationConfiguration, polymorphicFormatter);
+            IDbBinaryFormatter topologyDataFormatter = new DbDataValidListBinaryFormatter<LegacyTopology>(m_primitiveFormatterFactory, topologyFormatter);
+            topologyDataFormatter.Serialize(config.Topology, writer, serializationConfiguration, polymorphicFormatter);
 
             IPrimitiveBinaryFormatter<TestPortSelection> portSelectionFormatter = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<TestPortSelection>();
-            IDbBinaryFormatter dbDataFormatter2 = new DbDataValidListBinaryFormatter<TestPortSelection>(m_primitiveFormatterFactory, portSelectionFormatter);
-            dbDataFormatter2.Serialize(config.PortSelection, writer, serializationConfiguration, polymorphicFormatter);
+            IDbBinaryFormatter portSelectionDataFormatter = new DbDataValidListBinaryFormatter<TestPortSelection>(m_primitiveFormatterFactory, portSelectionFormatter);
+            portSelectionDataFormatter.Serialize(config.PortSelection, writer, serializationConfiguration, polymorphicFormatter);
 
             IPrimitiveBinaryFormatter<LegacyTestMode2> testMode2Formatter = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<LegacyTestMode2>();
-            IDbBinaryFormatter dbDataFormatter3 = new DbDataValidListBinaryFormatter<LegacyTestMode2>(m_primitiveFormatterFactory, testMode2Formatter);
-            dbDataFormatter3.Serialize(config.TestMode2, writer, serializationConfiguration, polymorphicFormatter);
+            IDbBinaryFormatter testMode2DataFormatter = new DbDataValidListBinaryFormatter<LegacyTestMode2>(m_primitiveFormatterFactory, testMode2Formatter);
+            testMode2DataFormatter.Serialize(config.TestMode2, writer, serializationConfiguration, polymorphicFormatter);
 
             IPrimitiveBinaryFormatter<bool> booleanFormatter = m_primitiveFormatterFactory.CreateBooleanBinaryFormatter();
-            IDbBinaryFormatter dbDataFormatter4 = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, booleanFormatter);
-            dbDataFormatter4.Serialize(config.CoupledStatus, writer, serializationConfiguration, polymorphicFormatter);
-            dbDataFormatter4.Serialize(config.ThroughModeStatus, writer, serializationConfiguration, polymorphicFormatter);
-            dbDataFormatter4.Serialize(config.IntrusiveThroughModeStatus, writer, serializationConfiguration, polymorphicFormatter);
-            dbDataFormatter4.Serialize(config.OtnIntrusiveThroughModeStatus, writer, serializationConfiguration, polymorphicFormatter);
+            IDbBinaryFormatter booleanDataFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, booleanFormatter);
+            booleanDataFormatter.Serialize(config.CoupledStatus, writer, serializationConfiguration, polymorphicFormatter);
+            booleanDataFormatter.Serialize(config.ThroughModeStatus, writer, serializationConfiguration, polymorphicFormatter);
+            booleanDataFormatter.Serialize(config.IntrusiveThroughModeStatus, writer, serializationConfiguration, polymorphicFormatter);
+            booleanDataFormatter.Serialize(config.OtnIntrusiveThroughModeStatus, writer, serializationConfiguration, polymorphicFormatter);
         }
         #endregion
 

@@ -67,55 +67,55 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             }
 
             IPrimitiveTextFormatter<TestClockMode> clockModeFormatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<TestClockMode>();
-            IDbTextFormatter dbDataFormatter0 = new DbDataValidListTextFormatter<TestClockMode>(m_primitiveFormatterFactory, clockModeFormatter);
+            IDbTextFormatter clockModeDataFormatter = new DbDataValidListTextFormatter<TestClockMode>(m_primitiveFormatterFactory, clockModeFormatter);
             if (reader.FindSerializer("ClockMode", serializerInfo, out localSerializerInfo))
             {
-                dbDataFormatter0.Deserialize(config.ClockMode, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
+                clockModeDataFormatter.Deserialize(config.ClockMode, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
             }
 
             IPrimitiveTextFormatter<LegacyTopology> topologyFormatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<LegacyTopology>();
-            IDbTextFormatter dbDataFormatter1 = new DbDataValidListTextFormatter<LegacyTopology>(m_primitiveFormatterFactory, topologyFormatter);
+            IDbTextFormatter topologyDataFormatter = new DbDataValidListTextFormatter<LegacyTopology>(m_primitiveFormatterFactory, topologyFormatter);
             if (reader.FindSerializer("Topology", serializerInfo, out localSerializerInfo))
             {
-                dbDataFormatter1.Deserialize(config.Topology, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
+                topologyDataFormatter.Deserialize(config.Topology, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
             }
 
             IPrimitiveTextFormatter<TestPortSelection> portSelectionFormatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<TestPortSelection>();
-            IDbTextFormatter dbDataFormatter2 = new DbDataValidListTextFormatter<TestPortSelection>(m_primitiveFormatterFactory, portSelectionFormatter);
+            IDbTextFormatter portSelectionDataFormatter = new DbDataValidListTextFormatter<TestPortSelection>(m_primitiveFormatterFactory, portSelectionFormatter);
             if (reader.FindSerializer("PortSelection", serializerInfo, out localSerializerInfo))
             {
-                dbDataFormatter2.Deserialize(config.PortSelection, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
+                portSelectionDataFormatter.Deserialize(config.PortSelection, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
             }
 
             IPrimitiveTextFormatter<LegacyTestMode2> testMode2Formatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<LegacyTestMode2>();
-            IDbTextFormatter dbDataFormatter3 = new DbDataValidListTextFormatter<LegacyTestMode2>(m_primitiveFormatterFactory, testMode2Formatter);
+            IDbTextFormatter testMode2DataFormatter = new DbDataValidListTextFormatter<LegacyTestMode2>(m_primitiveFormatterFactory, testMode2Formatter);
             if (reader.FindSerializer("TestMode2", serializerInfo, out localSerializerInfo))
             {
-                dbDataFormatter3.Deserialize(config.TestMode2, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
+                testMode2DataFormatter.Deserialize(config.TestMode2, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
             }
 
             // One bool formatter serves all four flag sections; each flag is matched by its own
             // section name, not by position.
             IPrimitiveTextFormatter<bool> booleanFormatter = m_primitiveFormatterFactory.CreateBooleanTextFormatter();
-            IDbTextFormatter dbDataFormatter4 = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, booleanFormatter);
+            IDbTextFormatter booleanDataFormatter = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, booleanFormatter);
             if (reader.FindSerializer("CoupledStatus", serializerInfo, out localSerializerInfo))
             {
-                dbDataFormatter4.Deserialize(config.CoupledStatus, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
+                booleanDataFormatter.Deserialize(config.CoupledStatus, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
             }
 
             if (reader.FindSerializer("ThroughModeStatus", serializerInfo, out localSerializerInfo))
             {
-                dbDataFormatter4.Deserialize(config.ThroughModeStatus, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
+                booleanDataFormatter.Deserialize(config.ThroughModeStatus, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
             }
 
             if (reader.FindSerializer("IntrusiveThroughModeStatus", serializerInfo, out localSerializerInfo))
             {
-                dbDataFormatter4.Deserialize(config.IntrusiveThroughModeStatus, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
+                booleanDataFormatter.Deserialize(config.IntrusiveThroughModeStatus, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
             }
 
             if (reader.FindSerializer("OtnIntrusiveThroughModeStatus", serializerInfo, out localSerializerInfo))
             {
-                dbDataFormatter4.Deserialize(config.OtnIntrusiveThroughModeStatus, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
+                booleanDataFormatter.Deserialize(config.OtnIntrusiveThroughModeStatus, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter);
             }
         }
 
@@ -140,45 +140,45 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             writer.AddSerializerFooter();
 
             IPrimitiveTextFormatter<TestClockMode> clockModeFormatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<TestClockMode>();
-            IDbTextFormatter dbDataFormatter0 = new DbDataValidListTextFormatter<TestClockMode>(m_primitiveFormatterFactory, clockModeFormatter);
-            writer.AddSerializerHeader("ClockMode", dbDataFormatter0.Version);
-            dbDataFormatter0.Serialize(config.ClockMode, writer, serializationConfiguration, polymorphicFormatter);
+            IDbTextFormatter clockModeDataFormatter = new DbDataValidListTextFormatter<TestClockMode>(m_primitiveFormatterFactory, clockModeFormatter);
+            writer.AddSerializerHeader("ClockMode", clockModeDataFormatter.Version);
+            clockModeDataFormatter.Serialize(config.ClockMode, writer, serializationConfiguration, polymorphicFormatter);
             writer.AddSerializerFooter();
 
             IPrimitiveTextFormatter<LegacyTopology> topologyFormatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<LegacyTopology>();
-            IDbTextFormatter dbDataFormatter1 = new DbDataValidListTextFormatter<LegacyTopology>(m_primitiveFormatterFactory, topologyFormatter);
-            writer.AddSerializerHeader("Topology", dbDataFormatter1.Version);
-            dbDataFormatter1.Serialize(config.Topology, writer, serializationConfiguration, polymorphicFormatter);
+            IDbTextFormatter topologyDataFormatter = new DbDataValidListTextFormatter<LegacyTopology>(m_primitiveFormatterFactory, topologyFormatter);
+            writer.AddSerializerHeader("Topology", topologyDataFormatter.Version);
+            topologyDataFormatter.Serialize(config.Topology, writer, serializationConfiguration, polymorphicFormatter);
             writer.AddSerializerFooter();
 
             IPrimitiveTextFormatter<TestPortSelection> portSelectionFormatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<TestPortSelection>();
-            IDbTextFormatter dbDataFormatter2 = new DbDataValidListTextFormatter<TestPortSelection>(m_primitiveFormatterFactory, portSelectionFormatter);
-            writer.AddSerializerHeader("PortSelection", dbDataFormatter2.Version);
-            dbDataFormatter2.Serialize(config.PortSelection, writer, serializationConfiguration, polymorphicFormatter);
+            IDbTextFormatter portSelectionDataFormatter = new DbDataValidListTextFormatter<TestPortSelection>(m_primitiveFormatterFactory, portSelectionFormatter);
+            writer.AddSerializerHeader("PortSelection", portSelectionDataFormatter.Version);
+            portSelectionDataFormatter.Serialize(config.PortSelection, writer, serializationConfiguration, polymorphicFormatter);
             writer.AddSerializerFooter();
             
             IPrimitiveTextFormatter<LegacyTestMode2> testMode2Formatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<LegacyTestMode2>();
-            IDbTextFormatter dbDataFormatter3 = new DbDataValidListTextFormatter<LegacyTestMode2>(m_primitiveFormatterFactory, testMode2Formatter);
-            writer.AddSerializerHeader("TestMode2", dbDataFormatter3.Version);
-            dbDataFormatter3.Serialize(config.TestMode2, writer, serializationConfiguration, polymorphicFormatter);
+            IDbTextFormatter testMode2DataFormatter = new DbDataValidListTextFormatter<LegacyTestMode2>(m_primitiveFormatterFactory, testMode2Formatter);
+            writer.AddSerializerHeader("TestMode2", testMode2DataFormatter.Version);
+            testMode2DataFormatter.Serialize(config.TestMode2, writer, serializationConfiguration, polymorphicFormatter);
             writer.AddSerializerFooter();
 
             IPrimitiveTextFormatter<bool> booleanFormatter = m_primitiveFormatterFactory.CreateBooleanTextFormatter();
-            IDbTextFormatter dbDataFormatter4 = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, booleanFormatter);
-            writer.AddSerializerHeader("CoupledStatus", dbDataFormatter4.Version);
-            dbDataFormatter4.Serialize(config.CoupledStatus, writer, serializationConfiguration, polymorphicFormatter);
+            IDbTextFormatter booleanDataFormatter = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, booleanFormatter);
+            writer.AddSerializerHeader("CoupledStatus", booleanDataFormatter.Version);
+            booleanDataFormatter.Serialize(config.CoupledStatus, writer, serializationConfiguration, polymorphicFormatter);
             writer.AddSerializerFooter();
 
-            writer.AddSerializerHeader("ThroughModeStatus", dbDataFormatter4.Version);
-            dbDataFormatter4.Serialize(config.ThroughModeStatus, writer, serializationConfiguration, polymorphicFormatter);
+            writer.AddSerializerHeader("ThroughModeStatus", booleanDataFormatter.Version);
+            booleanDataFormatter.Serialize(config.ThroughModeStatus, writer, serializationConfiguration, polymorphicFormatter);
             writer.AddSerializerFooter();
 
-            writer.AddSerializerHeader("IntrusiveThroughModeStatus", dbDataFormatter4.Version);
-            dbDataFormatter4.Serialize(config.IntrusiveThroughModeStatus, writer, serializationConfiguration, polymorphicFormatter);
+            writer.AddSerializerHeader("IntrusiveThroughModeStatus", booleanDataFormatter.Version);
+            booleanDataFormatter.Serialize(config.IntrusiveThroughModeStatus, writer, serializationConfiguration, polymorphicFormatter);
             writer.AddSerializerFooter();
 
-            writer.AddSerializerHeader("OtnIntrusiveThroughModeStatus", dbDataFormatter4.Version);
-            dbDataFormatter4.Serialize(config.OtnIntrusiveThroughModeStatus, writer, serializationConfiguration, polymorphicFormatter);
+            writer.AddSerializerHeader("OtnIntrusiveThroughModeStatus", booleanDataFormatter.Version);
+            booleanDataFormatter.Serialize(config.OtnIntrusiveThroughModeStatus, writer, serializationConfiguration, polymorphicFormatter);
             writer.AddSerializerFooter();
         }
 

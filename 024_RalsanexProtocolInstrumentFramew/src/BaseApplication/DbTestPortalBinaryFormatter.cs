@@ -65,20 +65,20 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 
 			// The base object fields come first in the stream; reading them after the portal
 			// fields would misalign every later value.
-			IDbBinaryFormatter formatter1 = new DbObjectBinaryFormatter(m_primitiveFormatterFactory, m_dbObjectID);
-			formatter1.Deserialize(obj, reader, serializationConfiguration, polymorphicFormatter);
+			IDbBinaryFormatter parentFormatter = new DbObjectBinaryFormatter(m_primitiveFormatterFactory, m_dbObjectID);
+			parentFormatter.Deserialize(obj, reader, serializationConfiguration, polymorphicFormatter);
 
-			IPrimitiveBinaryFormatter<string> formatter2 =  m_primitiveFormatterFactory.CreateStringBinaryFormatter();
-			IDbBinaryFormatter formatter3 = new DbDataBinaryFormatter<string>(m_primitiveFormatterFactory, formatter2);
+			IPrimitiveBinaryFormatter<string> stringFormatter =  m_primitiveFormatterFactory.CreateStringBinaryFormatter();
+			IDbBinaryFormatter templateIdFormatter = new DbDataBinaryFormatter<string>(m_primitiveFormatterFactory, stringFormatter);
 			// The stream has no field names, so this read relies on position alone; inserting or
 			// reordering a field breaks reading data saved earlier.
-			formatter3.Deserialize(dbTestPortal.TestTemplateID, reader, serializationConfiguration, polymorphicFormatter);
+			templateIdFormatter.Deserialize(dbTestPortal.TestTemplateID, reader, serializationConfiguration, polymorphicFormatter);
 
-			IDbBinaryFormatter formatter4 = new OperationStateBinaryFormatter(m_primitiveFormatterFactory);
-			IDbBinaryFormatter formatter5 = new DbDataContainerBinaryFormatter<OperationState>(m_primitiveFormatterFactory, formatter4);
+			IDbBinaryFormatter operationStateFormatter = new OperationStateBinaryFormatter(m_primitiveFormatterFactory);
+			IDbBinaryFormatter resetOperationFormatter = new DbDataContainerBinaryFormatter<OperationState>(m_primitiveFormatterFactory, operationStateFormatter);
 			// Reads into the existing container on the portal rather than replacing it, so the
 			// property must be non-null before deserializing.
-			formatter5.Deserialize(dbTestPortal.ResetCurrentTestTemplateToFactoryDefaultOperation, reader, serializationConfiguration, polymorphicFormatter);
+			resetOperationFormatter.Deserialize(dbTestPortal.ResetCurrentTestTemplateToFactoryDefaultOperation, reader, serializationConfiguration, polymorphicFormatter);
 
 		}
 
@@ -92,16 +92,16 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 
 			// Writes in exactly the order Deserialize reads: base object, template identifier,
 			// reset operation.
-			IDbBinaryFormatter formatter1 = new DbObjectBinaryFormatter(m_primitiveFormatterFactory, m_dbObjectID);
-			formatter1.Serialize(obj, writer, serializationConfiguration, polymorphicFormatter);
+			IDbBinaryFormatter parentFormatter = new DbObjectBinaryFormatter(m_primitiveFormatterFactory, m_dbObjectID);
+			parentFormatter.Serialize(obj, writer, serializationConfiguration, polymorphicFormatter);
 
-			IPrimitiveBinaryFormatter<string> formatter2 =  m_primitiveFormatterFactory.CreateStringBinaryFormatter();
-			IDbBinaryFormatter formatter3 = new DbDataBinaryFormatter<string>(m_primitiveFormatterFactory, formatter2);
-			formatter3.Serialize(dbTestPortal.TestTemplateID, writer, serializationConfiguration, polymorphicFormatter);
+			IPrimitiveBinaryFormatter<string> stringFormatter =  m_primitiveFormatterFactory.CreateStringBinaryFormatter();
+			IDbBinaryFormatter templateIdFormatter = new DbDataBinaryFormatter<string>(m_primitiveFormatterFactory, stringFormatter);
+			templateIdFormatter.Serialize(dbTestPortal.TestTemplateID, writer, serializationConfiguration, polymorphicFormatter);
 
-			IDbBinaryFormatter formatter4 = new OperationStateBinaryFormatter(m_primitiveFormatterFactory);
-			IDbBinaryFormatter formatter5 = new DbDataContainerBinaryFormatter<OperationState>(m_primitiveFormatterFactory, formatter4);
-			formatter5.Serialize(dbTestPortal.ResetCurrentTestTemplateToFactoryDefaultOperation, writer, serializationConfiguration, polymorphicFormatter);
+			IDbBinaryFormatter operationStateFormatter = new OperationStateBinaryFormatter(m_primitiveFormatterFactory);
+			IDbBinaryFormatter resetOperationFormatter = new DbDataContainerBinaryFormatter<OperationState>(m_primitiveFormatterFactory, operationStateFormatter);
+			resetOperationFormatter.Serialize(dbTestPortal.ResetCurrentTestTemplateToFactoryDefaultOperation, writer, serializationConfiguration, polymorphicFormatter);
 
 		}
 

@@ -76,28 +76,28 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 
 			AttributeReader.SerializerInfo innerSerializerInfo;
 
-			IDbTextFormatter formatter1 = new DbObjectTextFormatter(m_primitiveFormatterFactory);
+			IDbTextFormatter parentFormatter = new DbObjectTextFormatter(m_primitiveFormatterFactory);
 			// The section names here must match the header names Serialize writes exactly; a
 			// mismatch silently skips the field instead of failing.
 			if (reader.FindSerializer("Parent", serializerInfo, out innerSerializerInfo))
 			{
-				formatter1.Deserialize(obj, reader, innerSerializerInfo, serializationConfiguration, polymorphicFormatter);
+				parentFormatter.Deserialize(obj, reader, innerSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
 
 
-			IPrimitiveTextFormatter<string> formatter2 =  m_primitiveFormatterFactory.CreateStringTextFormatter();
-			IDbTextFormatter formatter3 = new DbDataTextFormatter<string>(m_primitiveFormatterFactory, formatter2);
+			IPrimitiveTextFormatter<string> stringFormatter =  m_primitiveFormatterFactory.CreateStringTextFormatter();
+			IDbTextFormatter templateIdFormatter = new DbDataTextFormatter<string>(m_primitiveFormatterFactory, stringFormatter);
 			if (reader.FindSerializer("TestTemplateID", serializerInfo, out innerSerializerInfo))
 			{
-				formatter3.Deserialize(dbTestPortal.TestTemplateID, reader, innerSerializerInfo, serializationConfiguration, polymorphicFormatter);
+				templateIdFormatter.Deserialize(dbTestPortal.TestTemplateID, reader, innerSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
 
 
-			IDbTextFormatter formatter4 = new OperationStateTextFormatter(m_primitiveFormatterFactory);
-			IDbTextFormatter formatter5 = new DbDataContainerTextFormatter<OperationState>(m_primitiveFormatterFactory, formatter4);
+			IDbTextFormatter operationStateFormatter = new OperationStateTextFormatter(m_primitiveFormatterFactory);
+			IDbTextFormatter resetOperationFormatter = new DbDataContainerTextFormatter<OperationState>(m_primitiveFormatterFactory, operationStateFormatter);
 			if (reader.FindSerializer("ResetCurrentTestTemplateToFactoryDefaultOperation", serializerInfo, out innerSerializerInfo))
 			{
-				formatter5.Deserialize(dbTestPortal.ResetCurrentTestTemplateToFactoryDefaultOperation, reader, innerSerializerInfo, serializationConfiguration, polymorphicFormatter);
+				resetOperationFormatter.Deserialize(dbTestPortal.ResetCurrentTestTemplateToFactoryDefaultOperation, reader, innerSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
 
 		}
@@ -110,27 +110,27 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 				Guard.Throw(new InvalidCastException(string.Format("Could not cast {0} into DbTestPortal", obj.GetType())));
 			}
 
-			IDbTextFormatter formatter1 = new DbObjectTextFormatter(m_primitiveFormatterFactory);
+			IDbTextFormatter parentFormatter = new DbObjectTextFormatter(m_primitiveFormatterFactory);
 			// Each header records the inner formatter's Version, and every header needs a matching
 			// footer so the reader can find where the section ends.
-			writer.AddSerializerHeader("Parent", formatter1.Version);
-			formatter1.Serialize(obj, writer, serializationConfiguration, polymorphicFormatter);
+			writer.AddSerializerHeader("Parent", parentFormatter.Version);
+			parentFormatter.Serialize(obj, writer, serializationConfiguration, polymorphicFormatter);
 			writer.AddSerializerFooter();
 
 
-			IPrimitiveTextFormatter<string> formatter2 =  m_primitiveFormatterFactory.CreateStringTextFormatter();
-			IDbTextFormatter formatter3 = new DbDataTextFormatter<string>(m_primitiveFormatterFactory, formatter2);
-			writer.AddSerializerHeader("TestTemplateID", formatter3.Version);
-			formatter3.Serialize(dbTestPortal.TestTemplateID, writer, serializationConfiguration, polymorphicFormatter);
+			IPrimitiveTextFormatter<string> stringFormatter =  m_primitiveFormatterFactory.CreateStringTextFormatter();
+			IDbTextFormatter templateIdFormatter = new DbDataTextFormatter<string>(m_primitiveFormatterFactory, stringFormatter);
+			writer.AddSerializerHeader("TestTemplateID", templateIdFormatter.Version);
+			templateIdFormatter.Serialize(dbTestPortal.TestTemplateID, writer, serializationConfiguration, polymorphicFormatter);
 			writer.AddSerializerFooter();
 
 
-			IDbTextFormatter formatter4 = new OperationStateTextFormatter(m_primitiveFormatterFactory);
-			IDbTextFormatter formatter5 = new DbDataContainerTextFormatter<OperationState>(m_primitiveFormatterFactory, formatter4);
+			IDbTextFormatter operationStateFormatter = new OperationStateTextFormatter(m_primitiveFormatterFactory);
+			IDbTextFormatter resetOperationFormatter = new DbDataContainerTextFormatter<OperationState>(m_primitiveFormatterFactory, operationStateFormatter);
 			// The header carries the container formatter's version, not the OperationState
 			// formatter's.
-			writer.AddSerializerHeader("ResetCurrentTestTemplateToFactoryDefaultOperation", formatter5.Version);
-			formatter5.Serialize(dbTestPortal.ResetCurrentTestTemplateToFactoryDefaultOperation, writer, serializationConfiguration, polymorphicFormatter);
+			writer.AddSerializerHeader("ResetCurrentTestTemplateToFactoryDefaultOperation", resetOperationFormatter.Version);
+			resetOperationFormatter.Serialize(dbTestPortal.ResetCurrentTestTemplateToFactoryDefaultOperation, writer, serializationConfiguration, polymorphicFormatter);
 			writer.AddSerializerFooter();
 
 		}
