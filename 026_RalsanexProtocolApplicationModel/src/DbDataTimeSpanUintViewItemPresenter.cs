@@ -40,15 +40,15 @@ namespace Ralsanex.Protocol.Application.ModelServices
 		/// </summary>
 		protected sealed override IDbDataState OnConvertDataType(IDbDataState dbDataState)
 		{
-			var dbDataState2 = dbDataState as DbDataValidRange<uint>;
+			var validRange = dbDataState as DbDataValidRange<uint>;
 			// The casts through object are needed because the compiler cannot convert between
 			// these generic types directly.
 			uint value = ((DbData<uint>)(object)dbDataState).Value;
 
-			uint min = dbDataState2 != null ? dbDataState2.Min : uint.MinValue;
+			uint min = validRange != null ? validRange.Min : uint.MinValue;
 			// long holds any uint value, so the fallback to uint.MaxValue cannot overflow before
 			// ToUInt32 narrows it back.
-			long max = dbDataState2 != null ? dbDataState2.Max : uint.MaxValue;
+			long max = validRange != null ? validRange.Max : uint.MaxValue;
 
 			DbDataValidRange<uint> convertedValue = new DbDataValidRange<uint> { State = dbDataState.State, Value = System.Convert.ToUInt32(value), Min = System.Convert.ToUInt32(min), Max = System.Convert.ToUInt32(max) };
 			return OnConvertDataType(convertedValue);
