@@ -2049,16 +2049,16 @@ namespace Ralsanex.Kernos.MiniShell
           {
             linkPath = file;
             SafeNativeMethods.WIN32_FIND_DATAW findData = new SafeNativeMethods.WIN32_FIND_DATAW();
-            StringBuilder target2 = new StringBuilder(1024 + 2);
+            StringBuilder targetPath = new StringBuilder(1024 + 2);
             SafeNativeMethods.IShellLinkW nativeLink = (SafeNativeMethods.IShellLinkW)new SafeNativeMethods.ShellLink();
             if (File.Exists(file))
             {
               SafeNativeMethods.IPersistFile link = (SafeNativeMethods.IPersistFile)nativeLink;
               link.Load(file, 0);
             }
-            nativeLink.GetPath(target2, target2.Capacity, out findData, SafeNativeMethods.SLGP_FLAGS.SLGP_UNCPRIORITY);
+            nativeLink.GetPath(targetPath, targetPath.Capacity, out findData, SafeNativeMethods.SLGP_FLAGS.SLGP_UNCPRIORITY);
 
-            string appTarget = target2.ToString();
+            string appTarget = targetPath.ToString();
             // GetPath can return the target wrapped in quotes. The first and last characters are
             // dropped; for example, "\"C:\\App\\a.exe\"" becomes "C:\\App\\a.exe".
             if (appTarget.StartsWith(@"""") == true)
@@ -2080,7 +2080,7 @@ namespace Ralsanex.Kernos.MiniShell
               // Icon.FromHandle does not take ownership of the handle. The icon is cloned before
               // DestroyIcon releases the shell-allocated handle, so the image list gets a copy
               // that does not depend on it.
-              Icon ico2 = (Icon)ico.Clone();
+              Icon iconCopy = (Icon)ico.Clone();
               ico.Dispose();
               // A failed DestroyIcon throws into the catch below. The item is then still listed,
               // but with no image index.
@@ -2093,8 +2093,8 @@ namespace Ralsanex.Kernos.MiniShell
               target = new StringBuilder(1024 + 2);
               nativeLink.GetArguments(target, target.Capacity);
 
-              imageListPrograms.Images.Add(ico2);
-              ico2.Dispose();
+              imageListPrograms.Images.Add(iconCopy);
+              iconCopy.Dispose();
               item.Tag = fileInfo;
               // The image was just appended, so its index is Count - 1. This stays correct only
               // while every image add is paired with exactly one item.

@@ -70,9 +70,9 @@ namespace Ralsanex.Kernos.MiniShell
       }            
 
       Bitmap bmp = new Bitmap(rect.Width, rect.Height);
-      Graphics graph2 = Graphics.FromImage(bmp);
+      Graphics bitmapGraphics = Graphics.FromImage(bmp);
 
-      graph2.SmoothingMode = SmoothingMode.AntiAlias;
+      bitmapGraphics.SmoothingMode = SmoothingMode.AntiAlias;
 
       GraphicsPath gp = new GraphicsPath();
       gp.AddLine(0, rect.Height - 1, 0, 5 + cropShadow);
@@ -85,9 +85,9 @@ namespace Ralsanex.Kernos.MiniShell
 
       Region region = new Region(gp);
 
-      graph2.Clip = region;
+      bitmapGraphics.Clip = region;
       Brush b = new SolidBrush(TabColor);
-      graph2.FillRectangle(b, new Rectangle(0, 0, rect.Width, rect.Height));
+      bitmapGraphics.FillRectangle(b, new Rectangle(0, 0, rect.Width, rect.Height));
 
       if (this.Enabled)
       {
@@ -95,33 +95,33 @@ namespace Ralsanex.Kernos.MiniShell
         // up to alpha 180 at the bottom edge.
         b.Dispose();
         b = new LinearGradientBrush(new Rectangle(0, 0, rect.Width, 11), Color.FromArgb(255, SystemColors.ControlLightLight), Color.FromArgb(0, SystemColors.ControlLightLight), 90);
-        graph2.FillRectangle(b, new Rectangle(0, 1, rect.Width, 10));
+        bitmapGraphics.FillRectangle(b, new Rectangle(0, 1, rect.Width, 10));
 
         b.Dispose();
         b = new LinearGradientBrush(new Rectangle(0, 9, rect.Width, rect.Height - 9), Color.FromArgb(0, SystemColors.ControlLightLight), Color.FromArgb(180, SystemColors.ControlLightLight), 90);
-        graph2.FillRectangle(b, new Rectangle(0, 10, rect.Width, rect.Height - 10));
+        bitmapGraphics.FillRectangle(b, new Rectangle(0, 10, rect.Width, rect.Height - 10));
       }
 
       // Resets the clip so the outline strokes on the rounded edge are not cut off by the fill
       // region.
-      graph2.ResetClip();
+      bitmapGraphics.ResetClip();
 
       Pen p = new Pen(SystemBrushes.Control, 1);
       // Paints the bottom edge in the page colour so the selected tab merges with its page;
       // unselected tabs get a dark line over it below.
-      graph2.DrawLine(p, 0, rect.Height - 1, rect.Width - 1, rect.Height - 1);
+      bitmapGraphics.DrawLine(p, 0, rect.Height - 1, rect.Width - 1, rect.Height - 1);
 
       p.Dispose();
       p = new Pen(SystemBrushes.ControlDarkDark, 1);
-      graph2.DrawLine(p, new Point(0, rect.Height - 1), new Point(0, 5 + cropShadow));
-      graph2.DrawArc(p, new Rectangle(0, (int)cropShadow, 10, 10), 180, 90);
-      graph2.DrawLine(p, 5, (int)cropShadow, rect.Width - 6 - cropShadow, (int)cropShadow);
-      graph2.DrawArc(p, new Rectangle(rect.Width - 11 - cropShadow, (int)cropShadow, 10, 10), 270, 90);
-      graph2.DrawLine(p, rect.Width - 1 - cropShadow, 5 + cropShadow, rect.Width - 1 - cropShadow, rect.Height - 1);
+      bitmapGraphics.DrawLine(p, new Point(0, rect.Height - 1), new Point(0, 5 + cropShadow));
+      bitmapGraphics.DrawArc(p, new Rectangle(0, (int)cropShadow, 10, 10), 180, 90);
+      bitmapGraphics.DrawLine(p, 5, (int)cropShadow, rect.Width - 6 - cropShadow, (int)cropShadow);
+      bitmapGraphics.DrawArc(p, new Rectangle(rect.Width - 11 - cropShadow, (int)cropShadow, 10, 10), 270, 90);
+      bitmapGraphics.DrawLine(p, rect.Width - 1 - cropShadow, 5 + cropShadow, rect.Width - 1 - cropShadow, rect.Height - 1);
 
       if (!Selected)
       {
-        graph2.DrawLine(p, 0, rect.Height - 1, rect.Width - 1, rect.Height - 1);
+        bitmapGraphics.DrawLine(p, 0, rect.Height - 1, rect.Width - 1, rect.Height - 1);
       }
 
       // Bottom tabs are flipped vertically before the text is drawn, so the shape points down
@@ -155,11 +155,11 @@ namespace Ralsanex.Kernos.MiniShell
           // Shifts the text area right by the icon width so the centred text does not cover the
           // icon drawn at x = 5.
           dest = new RectangleF(rect.X + this.ImageList.Images[imgIndex].Width, rect.Y + cropShadow, rect.Width - cropShadow - this.ImageList.Images[imgIndex].Width, rect.Height - cropShadow);
-          graph2.DrawImageUnscaled(this.ImageList.Images[imgIndex], 5, ((rect.Height - cropShadow) / 2) - (this.ImageList.Images[imgIndex].Height / 2) + cropShadow);
+          bitmapGraphics.DrawImageUnscaled(this.ImageList.Images[imgIndex], 5, ((rect.Height - cropShadow) / 2) - (this.ImageList.Images[imgIndex].Height / 2) + cropShadow);
         }
       }
 
-      graph2.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
+      bitmapGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
       b.Dispose();
 
       if (this.Enabled)
@@ -170,7 +170,7 @@ namespace Ralsanex.Kernos.MiniShell
       {
         b = new SolidBrush(SystemColors.ControlDark);
       }
-      graph2.DrawString(oTab.Text, oTab.Font, b, dest, sf);
+      bitmapGraphics.DrawString(oTab.Text, oTab.Font, b, dest, sf);
 
       // Left and right tabs rotate after the text is drawn, so their text runs along the tab.
       switch (this.Alignment)
@@ -198,7 +198,7 @@ namespace Ralsanex.Kernos.MiniShell
 
       b.Dispose();
       sf.Dispose();
-      graph2.Dispose();
+      bitmapGraphics.Dispose();
       p.Dispose();
       bmp.Dispose();
       region.Dispose();
