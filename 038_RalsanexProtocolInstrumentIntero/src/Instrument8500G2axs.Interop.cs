@@ -53,8 +53,8 @@ internal sealed partial class ISdtConfigurationRxEvents_EventProvider : ISdtConf
     /// InvalidCastException if that object does not implement IConnectionPointContainer. No
     /// connection point is looked up at this point; that waits for Init.
     /// </summary>
-    public ISdtConfigurationRxEvents_EventProvider(object A_1) {
-        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+    public ISdtConfigurationRxEvents_EventProvider(object container) {
+        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
     }
     public void Dispose() {
         // Dispose calls Finalize and then suppresses the real finalizer, so the same teardown
@@ -86,8 +86,8 @@ internal sealed partial class IStreamControllerThresholdInjectionEvents_EventPro
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
     private System.Collections.ArrayList m_aEventSinkHelpers;
-    public IStreamControllerThresholdInjectionEvents_EventProvider(object A_1) {
-        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+    public IStreamControllerThresholdInjectionEvents_EventProvider(object container) {
+        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
     }
     public void Dispose() {
         Finalize();
@@ -116,8 +116,8 @@ internal sealed partial class IPcsInjectionEvents_EventProvider : IPcsInjectionE
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
     private System.Collections.ArrayList m_aEventSinkHelpers;
-    public IPcsInjectionEvents_EventProvider(object A_1) {
-        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+    public IPcsInjectionEvents_EventProvider(object container) {
+        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
     }
     public void Dispose() {
         Finalize();
@@ -146,8 +146,8 @@ internal sealed partial class IRFC2544TestStatisticEvents_EventProvider : IRFC25
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
     private System.Collections.ArrayList m_aEventSinkHelpers;
-    public IRFC2544TestStatisticEvents_EventProvider(object A_1) {
-        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+    public IRFC2544TestStatisticEvents_EventProvider(object container) {
+        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
     }
     public void Dispose() {
         Finalize();
@@ -176,8 +176,8 @@ internal sealed partial class IRFC2544FrameLossThresholdInjectionEvents_EventPro
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
     private System.Collections.ArrayList m_aEventSinkHelpers;
-    public IRFC2544FrameLossThresholdInjectionEvents_EventProvider(object A_1) {
-        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+    public IRFC2544FrameLossThresholdInjectionEvents_EventProvider(object container) {
+        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
     }
     public void Dispose() {
         Finalize();
@@ -206,8 +206,8 @@ internal sealed partial class ISdtThresholdInjectionRxEvents_EventProvider : ISd
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
     private System.Collections.ArrayList m_aEventSinkHelpers;
-    public ISdtThresholdInjectionRxEvents_EventProvider(object A_1) {
-        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+    public ISdtThresholdInjectionRxEvents_EventProvider(object container) {
+        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
     }
     public void Dispose() {
         Finalize();
@@ -236,8 +236,8 @@ internal sealed partial class ISatGlobalStatisticTxEvents_EventProvider : ISatGl
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
     private System.Collections.ArrayList m_aEventSinkHelpers;
-    public ISatGlobalStatisticTxEvents_EventProvider(object A_1) {
-        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+    public ISatGlobalStatisticTxEvents_EventProvider(object container) {
+        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
     }
     public void Dispose() {
         Finalize();
@@ -266,8 +266,8 @@ internal sealed partial class ITrafficStreamInjectionEvents_EventProvider : ITra
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
     private System.Collections.ArrayList m_aEventSinkHelpers;
-    public ITrafficStreamInjectionEvents_EventProvider(object A_1) {
-        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+    public ITrafficStreamInjectionEvents_EventProvider(object container) {
+        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
     }
     public void Dispose() {
         Finalize();
@@ -296,8 +296,8 @@ internal sealed partial class ISoftwareOptionStatisticEvents_EventProvider : ISo
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
     private System.Collections.ArrayList m_aEventSinkHelpers;
-    public ISoftwareOptionStatisticEvents_EventProvider(object A_1) {
-        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+    public ISoftwareOptionStatisticEvents_EventProvider(object container) {
+        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
     }
     public void Dispose() {
         Finalize();
@@ -326,8 +326,8 @@ internal sealed partial class IStreamControllerInjectionEvents_EventProvider : I
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
     private System.Collections.ArrayList m_aEventSinkHelpers;
-    public IStreamControllerInjectionEvents_EventProvider(object A_1) {
-        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+    public IStreamControllerInjectionEvents_EventProvider(object container) {
+        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
     }
     public void Dispose() {
         Finalize();
@@ -356,8 +356,8 @@ internal sealed partial class IRFC2544FlowStatisticEvents_EventProvider : IRFC25
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
     private System.Collections.ArrayList m_aEventSinkHelpers;
-    public IRFC2544FlowStatisticEvents_EventProvider(object A_1) {
-        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+    public IRFC2544FlowStatisticEvents_EventProvider(object container) {
+        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
     }
     public void Dispose() {
         Finalize();
@@ -386,8 +386,8 @@ internal sealed partial class IRFC2544FrameLossStatisticListEvents_EventProvider
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
     private System.Collections.ArrayList m_aEventSinkHelpers;
-    public IRFC2544FrameLossStatisticListEvents_EventProvider(object A_1) {
-        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+    public IRFC2544FrameLossStatisticListEvents_EventProvider(object container) {
+        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
     }
     public void Dispose() {
         Finalize();
@@ -416,8 +416,8 @@ internal sealed partial class IEthernetPortStatisticEvents_EventProvider : IEthe
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
     private System.Collections.ArrayList m_aEventSinkHelpers;
-    public IEthernetPortStatisticEvents_EventProvider(object A_1) {
-        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+    public IEthernetPortStatisticEvents_EventProvider(object container) {
+        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
     }
     public void Dispose() {
         Finalize();
@@ -440,8 +440,8 @@ internal sealed partial class IRFC2544BackToBackTestConfigurationEvents_EventPro
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
     private System.Collections.ArrayList m_aEventSinkHelpers;
-    public IRFC2544BackToBackTestConfigurationEvents_EventProvider(object A_1) {
-        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) A_1;
+    public IRFC2544BackToBackTestConfigurationEvents_EventProvider(object container) {
+        m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
     }
     public void Dispose() {
         Finalize();

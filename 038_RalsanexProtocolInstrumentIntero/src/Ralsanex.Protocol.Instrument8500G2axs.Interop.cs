@@ -34,10 +34,10 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     /// m_ConnectionPoint always comes with a non-null list.
     /// </summary>
     private void Init() {
-      System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+      System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
       // The 16 bytes are read in the layout expected by the Guid(byte[]) constructor, not in the
       // order of the usual string form. Reordering them names a different interface.
-      System.Guid tmp0 = new System.Guid(new byte[] {
+      System.Guid eventsInterfaceId = new System.Guid(new byte[] {
                 221, 
                 93, 
                 1, 
@@ -56,8 +56,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 102});
       // The ComTypes signature returns void, so a failure HRESULT, such as a container without
       // this interface, surfaces as an exception. m_ConnectionPoint then stays null.
-      this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out tmp);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+      this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -91,8 +91,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
     private void Init() {
-      System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-      System.Guid tmp0 = new System.Guid(new byte[] {
+      System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+      System.Guid eventsInterfaceId = new System.Guid(new byte[] {
                 80, 
                 158, 
                 12, 
@@ -109,8 +109,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 231, 
                 203, 
                 248});
-      this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out tmp);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+      this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -130,8 +130,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
     private void Init() {
-      System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-      System.Guid tmp0 = new System.Guid(new byte[] {
+      System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+      System.Guid eventsInterfaceId = new System.Guid(new byte[] {
                 227, 
                 163, 
                 235, 
@@ -148,8 +148,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 8, 
                 52, 
                 30});
-      this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out tmp);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+      this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -179,8 +179,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
     private void Init() {
-      System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-      System.Guid tmp0 = new System.Guid(new byte[] {
+      System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+      System.Guid eventsInterfaceId = new System.Guid(new byte[] {
                 147, 
                 247, 
                 88, 
@@ -197,8 +197,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 134, 
                 247, 
                 11});
-      this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out tmp);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+      this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -228,8 +228,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
     private void Init() {
-      System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-      System.Guid tmp0 = new System.Guid(new byte[] {
+      System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+      System.Guid eventsInterfaceId = new System.Guid(new byte[] {
                 64, 
                 50, 
                 233, 
@@ -246,8 +246,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 54, 
                 132, 
                 54});
-      this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out tmp);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+      this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -277,8 +277,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
     private void Init() {
-      System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-      System.Guid tmp0 = new System.Guid(new byte[] {
+      System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+      System.Guid eventsInterfaceId = new System.Guid(new byte[] {
                 57, 
                 237, 
                 117, 
@@ -295,8 +295,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 201, 
                 251, 
                 213});
-      this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out tmp);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+      this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -326,8 +326,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
     private void Init() {
-      System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-      System.Guid tmp0 = new System.Guid(new byte[] {
+      System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+      System.Guid eventsInterfaceId = new System.Guid(new byte[] {
                 20, 
                 152, 
                 207, 
@@ -344,8 +344,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 59, 
                 4, 
                 166});
-      this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out tmp);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+      this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -439,8 +439,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
     private void Init() {
-      System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-      System.Guid tmp0 = new System.Guid(new byte[] {
+      System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+      System.Guid eventsInterfaceId = new System.Guid(new byte[] {
                 79, 
                 176, 
                 14, 
@@ -457,8 +457,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 242, 
                 76, 
                 104});
-      this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out tmp);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+      this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -475,16 +475,16 @@ namespace Ralsanex.Protocol.Instrument.Interop {
           if ((this.m_ConnectionPoint == null)) {
             this.Init();
           }
-          ITestLoggerEvents_SinkHelper tmp = new ITestLoggerEvents_SinkHelper();
-          int tmp0 = 0;
+          ITestLoggerEvents_SinkHelper sinkHelper = new ITestLoggerEvents_SinkHelper();
+          int cookie = 0;
           // Advise runs before the delegate is stored. A notification arriving in between reaches
           // a helper whose delegate is still null and is dropped. If Advise throws, the helper is
           // never added to the list.
-          this.m_ConnectionPoint.Advise(tmp, out tmp0);
+          this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
           // The cookie is kept on the helper because Unadvise needs exactly this value.
-          tmp.m_dwCookie = tmp0;
-          tmp.m_LogRecordAddedDelegate = value;
-          m_aEventSinkHelpers.Add(tmp);
+          sinkHelper.m_dwCookie = cookie;
+          sinkHelper.m_LogRecordAddedDelegate = value;
+          m_aEventSinkHelpers.Add(sinkHelper);
         } finally {
           System.Threading.Monitor.Exit(this);
         }
@@ -501,16 +501,16 @@ namespace Ralsanex.Protocol.Instrument.Interop {
             int iIndex = 0;
             if ((iIndex < iCount)) {
               do {
-                ITestLoggerEvents_SinkHelper tmp = ((ITestLoggerEvents_SinkHelper)(m_aEventSinkHelpers[iIndex]));
+                ITestLoggerEvents_SinkHelper sinkHelper = ((ITestLoggerEvents_SinkHelper)(m_aEventSinkHelpers[iIndex]));
                 // Delegate equality compares target and method. A new delegate for the same
                 // instance method therefore matches, and only the first matching helper is
                 // removed.
-                if (((null != tmp.m_LogRecordAddedDelegate) 
-                            && tmp.m_LogRecordAddedDelegate.Equals(value))) {
+                if (((null != sinkHelper.m_LogRecordAddedDelegate) 
+                            && sinkHelper.m_LogRecordAddedDelegate.Equals(value))) {
                   m_aEventSinkHelpers.RemoveAt(iIndex);
                   // The helper is taken off the list before Unadvise. If Unadvise throws, the list
                   // no longer tracks that cookie.
-                  this.m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                  this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                   // The comparison uses iCount from before the removal, so 1 means the list is now
                   // empty. For example, if three helpers are present, removing one leaves two and
                   // the connection point is kept.
@@ -549,12 +549,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
           if ((this.m_ConnectionPoint == null)) {
             this.Init();
           }
-          ITestLoggerEvents_SinkHelper tmp = new ITestLoggerEvents_SinkHelper();
-          int tmp0 = 0;
-          this.m_ConnectionPoint.Advise(tmp, out tmp0);
-          tmp.m_dwCookie = tmp0;
-          tmp.m_LogRecordUpdatedDelegate = value;
-          m_aEventSinkHelpers.Add(tmp);
+          ITestLoggerEvents_SinkHelper sinkHelper = new ITestLoggerEvents_SinkHelper();
+          int cookie = 0;
+          this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+          sinkHelper.m_dwCookie = cookie;
+          sinkHelper.m_LogRecordUpdatedDelegate = value;
+          m_aEventSinkHelpers.Add(sinkHelper);
         } finally {
           System.Threading.Monitor.Exit(this);
         }
@@ -567,11 +567,11 @@ namespace Ralsanex.Protocol.Instrument.Interop {
             int iIndex = 0;
             if ((iIndex < iCount)) {
               do {
-                ITestLoggerEvents_SinkHelper tmp = ((ITestLoggerEvents_SinkHelper)(m_aEventSinkHelpers[iIndex]));
-                if (((null != tmp.m_LogRecordUpdatedDelegate) 
-                            && tmp.m_LogRecordUpdatedDelegate.Equals(value))) {
+                ITestLoggerEvents_SinkHelper sinkHelper = ((ITestLoggerEvents_SinkHelper)(m_aEventSinkHelpers[iIndex]));
+                if (((null != sinkHelper.m_LogRecordUpdatedDelegate) 
+                            && sinkHelper.m_LogRecordUpdatedDelegate.Equals(value))) {
                   m_aEventSinkHelpers.RemoveAt(iIndex);
-                  this.m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                  this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                   if ((iCount <= 1)) {
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                     this.m_ConnectionPoint = null;
@@ -601,12 +601,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
           if ((this.m_ConnectionPoint == null)) {
             this.Init();
           }
-          ITestLoggerEvents_SinkHelper tmp = new ITestLoggerEvents_SinkHelper();
-          int tmp0 = 0;
-          this.m_ConnectionPoint.Advise(tmp, out tmp0);
-          tmp.m_dwCookie = tmp0;
-          tmp.m_LogClearedDelegate = value;
-          m_aEventSinkHelpers.Add(tmp);
+          ITestLoggerEvents_SinkHelper sinkHelper = new ITestLoggerEvents_SinkHelper();
+          int cookie = 0;
+          this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+          sinkHelper.m_dwCookie = cookie;
+          sinkHelper.m_LogClearedDelegate = value;
+          m_aEventSinkHelpers.Add(sinkHelper);
         } finally {
           System.Threading.Monitor.Exit(this);
         }
@@ -619,11 +619,11 @@ namespace Ralsanex.Protocol.Instrument.Interop {
             int iIndex = 0;
             if ((iIndex < iCount)) {
               do {
-                ITestLoggerEvents_SinkHelper tmp = ((ITestLoggerEvents_SinkHelper)(m_aEventSinkHelpers[iIndex]));
-                if (((null != tmp.m_LogClearedDelegate) 
-                            && tmp.m_LogClearedDelegate.Equals(value))) {
+                ITestLoggerEvents_SinkHelper sinkHelper = ((ITestLoggerEvents_SinkHelper)(m_aEventSinkHelpers[iIndex]));
+                if (((null != sinkHelper.m_LogClearedDelegate) 
+                            && sinkHelper.m_LogClearedDelegate.Equals(value))) {
                   m_aEventSinkHelpers.RemoveAt(iIndex);
-                  this.m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                  this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                   if ((iCount <= 1)) {
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                     this.m_ConnectionPoint = null;
@@ -653,12 +653,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
           if ((this.m_ConnectionPoint == null)) {
             this.Init();
           }
-          ITestLoggerEvents_SinkHelper tmp = new ITestLoggerEvents_SinkHelper();
-          int tmp0 = 0;
-          this.m_ConnectionPoint.Advise(tmp, out tmp0);
-          tmp.m_dwCookie = tmp0;
-          tmp.m_LogCreatedDelegate = value;
-          m_aEventSinkHelpers.Add(tmp);
+          ITestLoggerEvents_SinkHelper sinkHelper = new ITestLoggerEvents_SinkHelper();
+          int cookie = 0;
+          this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+          sinkHelper.m_dwCookie = cookie;
+          sinkHelper.m_LogCreatedDelegate = value;
+          m_aEventSinkHelpers.Add(sinkHelper);
         } finally {
           System.Threading.Monitor.Exit(this);
         }
@@ -671,11 +671,11 @@ namespace Ralsanex.Protocol.Instrument.Interop {
             int iIndex = 0;
             if ((iIndex < iCount)) {
               do {
-                ITestLoggerEvents_SinkHelper tmp = ((ITestLoggerEvents_SinkHelper)(m_aEventSinkHelpers[iIndex]));
-                if (((null != tmp.m_LogCreatedDelegate) 
-                            && tmp.m_LogCreatedDelegate.Equals(value))) {
+                ITestLoggerEvents_SinkHelper sinkHelper = ((ITestLoggerEvents_SinkHelper)(m_aEventSinkHelpers[iIndex]));
+                if (((null != sinkHelper.m_LogCreatedDelegate) 
+                            && sinkHelper.m_LogCreatedDelegate.Equals(value))) {
                   m_aEventSinkHelpers.RemoveAt(iIndex);
-                  this.m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                  this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                   if ((iCount <= 1)) {
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                     this.m_ConnectionPoint = null;
@@ -705,12 +705,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
           if ((this.m_ConnectionPoint == null)) {
             this.Init();
           }
-          ITestLoggerEvents_SinkHelper tmp = new ITestLoggerEvents_SinkHelper();
-          int tmp0 = 0;
-          this.m_ConnectionPoint.Advise(tmp, out tmp0);
-          tmp.m_dwCookie = tmp0;
-          tmp.m_LogRecordDiscardedDelegate = value;
-          m_aEventSinkHelpers.Add(tmp);
+          ITestLoggerEvents_SinkHelper sinkHelper = new ITestLoggerEvents_SinkHelper();
+          int cookie = 0;
+          this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+          sinkHelper.m_dwCookie = cookie;
+          sinkHelper.m_LogRecordDiscardedDelegate = value;
+          m_aEventSinkHelpers.Add(sinkHelper);
         } finally {
           System.Threading.Monitor.Exit(this);
         }
@@ -723,11 +723,11 @@ namespace Ralsanex.Protocol.Instrument.Interop {
             int iIndex = 0;
             if ((iIndex < iCount)) {
               do {
-                ITestLoggerEvents_SinkHelper tmp = ((ITestLoggerEvents_SinkHelper)(m_aEventSinkHelpers[iIndex]));
-                if (((null != tmp.m_LogRecordDiscardedDelegate) 
-                            && tmp.m_LogRecordDiscardedDelegate.Equals(value))) {
+                ITestLoggerEvents_SinkHelper sinkHelper = ((ITestLoggerEvents_SinkHelper)(m_aEventSinkHelpers[iIndex]));
+                if (((null != sinkHelper.m_LogRecordDiscardedDelegate) 
+                            && sinkHelper.m_LogRecordDiscardedDelegate.Equals(value))) {
                   m_aEventSinkHelpers.RemoveAt(iIndex);
-                  this.m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                  this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                   if ((iCount <= 1)) {
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                     this.m_ConnectionPoint = null;
@@ -776,8 +776,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
     private void Init() {
-      System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-      System.Guid tmp0 = new System.Guid(new byte[] {
+      System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+      System.Guid eventsInterfaceId = new System.Guid(new byte[] {
                 130, 
                 3, 
                 46, 
@@ -794,8 +794,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 233, 
                 184, 
                 239});
-      this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out tmp);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+      this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -825,8 +825,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
     private void Init() {
-      System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-      System.Guid tmp0 = new System.Guid(new byte[] {
+      System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+      System.Guid eventsInterfaceId = new System.Guid(new byte[] {
                 193, 
                 247, 
                 112, 
@@ -843,8 +843,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 137, 
                 129, 
                 30});
-      this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out tmp);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+      this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
