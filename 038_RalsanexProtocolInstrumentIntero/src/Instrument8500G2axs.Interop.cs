@@ -33,7 +33,7 @@ internal sealed partial class ISdtConfigurationRxEvents_EventProvider : ISdtConf
         // does not source that interface, the COM call fails with CONNECT_E_NOCONNECTION, and the
         // runtime surfaces that as an exception, so Init does not complete.
         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-        m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+        m_ConnectionPoint = connectionPoint;
         // Each subscribed sink helper is kept in this list so it can be found again for unadvise.
         // The list is created only here, so it stays null until Init runs.
         m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -80,7 +80,7 @@ internal sealed partial class IStreamControllerThresholdInjectionEvents_EventPro
             158, 97, 124, 223, 109, 29
         });
         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-        m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
@@ -110,7 +110,7 @@ internal sealed partial class IPcsInjectionEvents_EventProvider : IPcsInjectionE
             162, 251, 235, 84, 172, 78
         });
         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-        m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
@@ -140,7 +140,7 @@ internal sealed partial class IRFC2544TestStatisticEvents_EventProvider : IRFC25
             143, 184, 241, 255, 8, 237
         });
         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-        m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
@@ -170,7 +170,7 @@ internal sealed partial class IRFC2544FrameLossThresholdInjectionEvents_EventPro
             134, 174, 87, 211, 121, 147
         });
         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-        m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
@@ -200,7 +200,7 @@ internal sealed partial class ISdtThresholdInjectionRxEvents_EventProvider : ISd
             0, 72, 176, 177, 144, 53
         });
         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-        m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
@@ -230,7 +230,7 @@ internal sealed partial class ISatGlobalStatisticTxEvents_EventProvider : ISatGl
             15, 181, 40, 244, 201, 222
         });
         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-        m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
@@ -260,7 +260,7 @@ internal sealed partial class ITrafficStreamInjectionEvents_EventProvider : ITra
             169, 156, 22, 246, 21, 18
         });
         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-        m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
@@ -290,7 +290,7 @@ internal sealed partial class ISoftwareOptionStatisticEvents_EventProvider : ISo
             54, 164, 235, 189, 210, 129
         });
         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-        m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
@@ -320,7 +320,7 @@ internal sealed partial class IStreamControllerInjectionEvents_EventProvider : I
             140, 189, 90, 40, 215, 75
         });
         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-        m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
@@ -350,7 +350,7 @@ internal sealed partial class IRFC2544FlowStatisticEvents_EventProvider : IRFC25
             190, 1, 34, 18, 67, 118
         });
         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-        m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
@@ -380,7 +380,7 @@ internal sealed partial class IRFC2544FrameLossStatisticListEvents_EventProvider
             196, 213, 112, 229, 91, 183
         });
         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-        m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
@@ -410,7 +410,7 @@ internal sealed partial class IEthernetPortStatisticEvents_EventProvider : IEthe
             51, 253, 142, 218, 125, 234
         });
         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-        m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
@@ -434,7 +434,7 @@ internal sealed partial class IRFC2544BackToBackTestConfigurationEvents_EventPro
             241, 19, 28, 221, 86, 3
         });
         m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-        m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;

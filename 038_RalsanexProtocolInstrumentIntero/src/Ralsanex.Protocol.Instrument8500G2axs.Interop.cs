@@ -57,7 +57,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
       // The ComTypes signature returns void, so a failure HRESULT, such as a container without
       // this interface, surfaces as an exception. m_ConnectionPoint then stays null.
       this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
+      this.m_ConnectionPoint = connectionPoint;
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 203, 
                 248});
       this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
+      this.m_ConnectionPoint = connectionPoint;
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -149,7 +149,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 52, 
                 30});
       this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
+      this.m_ConnectionPoint = connectionPoint;
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -198,7 +198,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 247, 
                 11});
       this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
+      this.m_ConnectionPoint = connectionPoint;
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -247,7 +247,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 132, 
                 54});
       this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
+      this.m_ConnectionPoint = connectionPoint;
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -296,7 +296,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 251, 
                 213});
       this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
+      this.m_ConnectionPoint = connectionPoint;
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -345,7 +345,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 4, 
                 166});
       this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
+      this.m_ConnectionPoint = connectionPoint;
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -458,7 +458,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 76, 
                 104});
       this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
+      this.m_ConnectionPoint = connectionPoint;
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -795,7 +795,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 184, 
                 239});
       this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
+      this.m_ConnectionPoint = connectionPoint;
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -844,7 +844,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
                 129, 
                 30});
       this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
+      this.m_ConnectionPoint = connectionPoint;
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
