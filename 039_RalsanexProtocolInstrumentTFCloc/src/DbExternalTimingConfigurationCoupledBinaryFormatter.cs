@@ -64,30 +64,30 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync
 				Guard.Throw(new InvalidCastException(string.Format("Could not cast {0} into DbExternalTimingConfigurationCoupled", obj.GetType())));
 			}
 
-			IDbBinaryFormatter formatter0;
+			IDbBinaryFormatter parentFormatter;
 			{
-				formatter0 = new DbObjectBinaryFormatter(m_primitiveFormatterFactory, m_dbObjectID);
+				parentFormatter = new DbObjectBinaryFormatter(m_primitiveFormatterFactory, m_dbObjectID);
    
 				// The base fields must come off the stream before the three settings, matching the
 				// write order.
-				formatter0.Deserialize(obj, reader, serializationConfiguration, polymorphicFormatter);
+				parentFormatter.Deserialize(obj, reader, serializationConfiguration, polymorphicFormatter);
 			}
 
 			// Each setting is a valid-list of an enum encoded as one byte, so an enum value above
 			// 255 cannot round-trip.
-			IPrimitiveBinaryFormatter<ClockFraming> primitive0 = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<ClockFraming>();
-			IDbBinaryFormatter formatter1 = new DbDataValidListBinaryFormatter<ClockFraming>(m_primitiveFormatterFactory, primitive0);
+			IPrimitiveBinaryFormatter<ClockFraming> framingPrimitive = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<ClockFraming>();
+			IDbBinaryFormatter framingFormatter = new DbDataValidListBinaryFormatter<ClockFraming>(m_primitiveFormatterFactory, framingPrimitive);
 			// Fills the existing Framing list in place rather than replacing it, so the object
 			// must already hold a non-null list.
-			formatter1.Deserialize(_obj.Framing, reader, serializationConfiguration, polymorphicFormatter);
+			framingFormatter.Deserialize(_obj.Framing, reader, serializationConfiguration, polymorphicFormatter);
 
-			IPrimitiveBinaryFormatter<ClockLineCoding> primitive1 = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<ClockLineCoding>();
-			IDbBinaryFormatter formatter2 = new DbDataValidListBinaryFormatter<ClockLineCoding>(m_primitiveFormatterFactory, primitive1);
-			formatter2.Deserialize(_obj.LineCoding, reader, serializationConfiguration, polymorphicFormatter);
+			IPrimitiveBinaryFormatter<ClockLineCoding> lineCodingPrimitive = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<ClockLineCoding>();
+			IDbBinaryFormatter lineCodingFormatter = new DbDataValidListBinaryFormatter<ClockLineCoding>(m_primitiveFormatterFactory, lineCodingPrimitive);
+			lineCodingFormatter.Deserialize(_obj.LineCoding, reader, serializationConfiguration, polymorphicFormatter);
 
-			IPrimitiveBinaryFormatter<ClockInterfaceType> primitive2 = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<ClockInterfaceType>();
-			IDbBinaryFormatter formatter3 = new DbDataValidListBinaryFormatter<ClockInterfaceType>(m_primitiveFormatterFactory, primitive2);
-			formatter3.Deserialize(_obj.InterfaceType, reader, serializationConfiguration, polymorphicFormatter);
+			IPrimitiveBinaryFormatter<ClockInterfaceType> interfaceTypePrimitive = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<ClockInterfaceType>();
+			IDbBinaryFormatter interfaceTypeFormatter = new DbDataValidListBinaryFormatter<ClockInterfaceType>(m_primitiveFormatterFactory, interfaceTypePrimitive);
+			interfaceTypeFormatter.Deserialize(_obj.InterfaceType, reader, serializationConfiguration, polymorphicFormatter);
 		}
 		/// <summary>
 		/// Writes base fields, then framing, line coding and interface type; this order is the wire
@@ -106,24 +106,24 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync
 				Guard.Throw(new InvalidCastException(string.Format("Could not cast {0} into DbExternalTimingConfigurationCoupled", obj.GetType())));
 			}
 
-			IDbBinaryFormatter formatter0;
+			IDbBinaryFormatter parentFormatter;
 			{
-				formatter0 = new DbObjectBinaryFormatter(m_primitiveFormatterFactory, m_dbObjectID);
+				parentFormatter = new DbObjectBinaryFormatter(m_primitiveFormatterFactory, m_dbObjectID);
 
-				formatter0.Serialize(obj, writer, serializationConfiguration, polymorphicFormatter);
+				parentFormatter.Serialize(obj, writer, serializationConfiguration, polymorphicFormatter);
 			}
 
-			IPrimitiveBinaryFormatter<ClockFraming> primitive0 = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<ClockFraming>();
-			IDbBinaryFormatter formatter1 = new DbDataValidListBinaryFormatter<ClockFraming>(m_primitiveFormatterFactory, primitive0);
-			formatter1.Serialize(_obj.Framing, writer, serializationConfiguration, polymorphicFormatter);
+			IPrimitiveBinaryFormatter<ClockFraming> framingPrimitive = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<ClockFraming>();
+			IDbBinaryFormatter framingFormatter = new DbDataValidListBinaryFormatter<ClockFraming>(m_primitiveFormatterFactory, framingPrimitive);
+			framingFormatter.Serialize(_obj.Framing, writer, serializationConfiguration, polymorphicFormatter);
 
-			IPrimitiveBinaryFormatter<ClockLineCoding> primitive1 = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<ClockLineCoding>();
-			IDbBinaryFormatter formatter2 = new DbDataValidListBinaryFormatter<ClockLineCoding>(m_primitiveFormatterFactory, primitive1);
-			formatter2.Serialize(_obj.LineCoding, writer, serializationConfiguration, polymorphicFormatter);
+			IPrimitiveBinaryFormatter<ClockLineCoding> lineCodingPrimitive = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<ClockLineCoding>();
+			IDbBinaryFormatter lineCodingFormatter = new DbDataValidListBinaryFormatter<ClockLineCoding>(m_primitiveFormatterFactory, lineCodingPrimitive);
+			lineCodingFormatter.Serialize(_obj.LineCoding, writer, serializationConfiguration, polymorphicFormatter);
 
-			IPrimitiveBinaryFormatter<ClockInterfaceType> primitive2 = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<ClockInterfaceType>();
-			IDbBinaryFormatter formatter3 = new DbDataValidListBinaryFormatter<ClockInterfaceType>(m_primitiveFormatterFactory, primitive2);
-			formatter3.Serialize(_obj.InterfaceType, writer, serializationConfiguration, polymorphicFormatter);
+			IPrimitiveBinaryFormatter<ClockInterfaceType> interfaceTypePrimitive = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<ClockInterfaceType>();
+			IDbBinaryFormatter interfaceTypeFormatter = new DbDataValidListBinaryFormatter<ClockInterfaceType>(m_primitiveFormatterFactory, interfaceTypePrimitive);
+			interfaceTypeFormatter.Serialize(_obj.InterfaceType, writer, serializationConfiguration, polymorphicFormatter);
 		}
 		#endregion
 

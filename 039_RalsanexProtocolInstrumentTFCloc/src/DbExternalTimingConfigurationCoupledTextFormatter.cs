@@ -56,39 +56,39 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync
 				Guard.Throw(new InvalidCastException(string.Format("Could not cast {0} into DbExternalTimingConfigurationCoupled", obj.GetType())));
 			}
 
-			IDbTextFormatter formatter0;
+			IDbTextFormatter parentFormatter;
 			{
-				formatter0 = new DbObjectTextFormatter(m_primitiveFormatterFactory);
+				parentFormatter = new DbObjectTextFormatter(m_primitiveFormatterFactory);
     
 				// The base object fields are stored under the "Parent" section written by
 				// Serialize.
 				if (reader.FindSerializer("Parent", serializerInfo, out subSerializerInfo)) 
 				{
-					formatter0.Deserialize(obj, reader, subSerializerInfo, serializationConfiguration, polymorphicFormatter);
+					parentFormatter.Deserialize(obj, reader, subSerializerInfo, serializationConfiguration, polymorphicFormatter);
 				}
 			}
 
-			IPrimitiveTextFormatter<ClockFraming> primitive0 = m_primitiveFormatterFactory.CreateEnumTextFormatter<ClockFraming>();
-			IDbTextFormatter formatter1 = new DbDataValidListTextFormatter<ClockFraming>(m_primitiveFormatterFactory, primitive0);
+			IPrimitiveTextFormatter<ClockFraming> framingPrimitive = m_primitiveFormatterFactory.CreateEnumTextFormatter<ClockFraming>();
+			IDbTextFormatter framingFormatter = new DbDataValidListTextFormatter<ClockFraming>(m_primitiveFormatterFactory, framingPrimitive);
 			// Section names must match the header names used in Serialize exactly, or the setting
 			// is silently skipped on load.
 			if (reader.FindSerializer("Framing", serializerInfo, out subSerializerInfo)) 
 			{
-				formatter1.Deserialize(_obj.Framing, reader, subSerializerInfo, serializationConfiguration, polymorphicFormatter);
+				framingFormatter.Deserialize(_obj.Framing, reader, subSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
 
-			IPrimitiveTextFormatter<ClockLineCoding> primitive1 = m_primitiveFormatterFactory.CreateEnumTextFormatter<ClockLineCoding>();
-			IDbTextFormatter formatter2 = new DbDataValidListTextFormatter<ClockLineCoding>(m_primitiveFormatterFactory, primitive1);
+			IPrimitiveTextFormatter<ClockLineCoding> lineCodingPrimitive = m_primitiveFormatterFactory.CreateEnumTextFormatter<ClockLineCoding>();
+			IDbTextFormatter lineCodingFormatter = new DbDataValidListTextFormatter<ClockLineCoding>(m_primitiveFormatterFactory, lineCodingPrimitive);
 			if (reader.FindSerializer("LineCoding", serializerInfo, out subSerializerInfo)) 
 			{
-				formatter2.Deserialize(_obj.LineCoding, reader, subSerializerInfo, serializationConfiguration, polymorphicFormatter);
+				lineCodingFormatter.Deserialize(_obj.LineCoding, reader, subSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
 
-			IPrimitiveTextFormatter<ClockInterfaceType> primitive2 = m_primitiveFormatterFactory.CreateEnumTextFormatter<ClockInterfaceType>();
-			IDbTextFormatter formatter3 = new DbDataValidListTextFormatter<ClockInterfaceType>(m_primitiveFormatterFactory, primitive2);
+			IPrimitiveTextFormatter<ClockInterfaceType> interfaceTypePrimitive = m_primitiveFormatterFactory.CreateEnumTextFormatter<ClockInterfaceType>();
+			IDbTextFormatter interfaceTypeFormatter = new DbDataValidListTextFormatter<ClockInterfaceType>(m_primitiveFormatterFactory, interfaceTypePrimitive);
 			if (reader.FindSerializer("InterfaceType", serializerInfo, out subSerializerInfo)) 
 			{
-				formatter3.Deserialize(_obj.InterfaceType, reader, subSerializerInfo, serializationConfiguration, polymorphicFormatter);
+				interfaceTypeFormatter.Deserialize(_obj.InterfaceType, reader, subSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
 		}
 		/// <summary>
@@ -108,32 +108,32 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync
 				Guard.Throw(new InvalidCastException(string.Format("Could not cast {0} into DbExternalTimingConfigurationCoupled", obj.GetType())));
 			}
 
-			IDbTextFormatter formatter0;
+			IDbTextFormatter parentFormatter;
 			{
-				formatter0 = new DbObjectTextFormatter(m_primitiveFormatterFactory);
+				parentFormatter = new DbObjectTextFormatter(m_primitiveFormatterFactory);
     
 				// The "Parent" name is what Deserialize searches for to restore the base fields.
-				writer.AddSerializerHeader("Parent", formatter0.Version);
-				formatter0.Serialize(obj, writer, serializationConfiguration, polymorphicFormatter);
+				writer.AddSerializerHeader("Parent", parentFormatter.Version);
+				parentFormatter.Serialize(obj, writer, serializationConfiguration, polymorphicFormatter);
 				writer.AddSerializerFooter();
 			}
 
-			IPrimitiveTextFormatter<ClockFraming> primitive0 = m_primitiveFormatterFactory.CreateEnumTextFormatter<ClockFraming>();
-			IDbTextFormatter formatter1 = new DbDataValidListTextFormatter<ClockFraming>(m_primitiveFormatterFactory, primitive0);
-			writer.AddSerializerHeader("Framing", formatter1.Version);
-			formatter1.Serialize(_obj.Framing, writer, serializationConfiguration, polymorphicFormatter);
+			IPrimitiveTextFormatter<ClockFraming> framingPrimitive = m_primitiveFormatterFactory.CreateEnumTextFormatter<ClockFraming>();
+			IDbTextFormatter framingFormatter = new DbDataValidListTextFormatter<ClockFraming>(m_primitiveFormatterFactory, framingPrimitive);
+			writer.AddSerializerHeader("Framing", framingFormatter.Version);
+			framingFormatter.Serialize(_obj.Framing, writer, serializationConfiguration, polymorphicFormatter);
 			writer.AddSerializerFooter();
 
-			IPrimitiveTextFormatter<ClockLineCoding> primitive1 = m_primitiveFormatterFactory.CreateEnumTextFormatter<ClockLineCoding>();
-			IDbTextFormatter formatter2 = new DbDataValidListTextFormatter<ClockLineCoding>(m_primitiveFormatterFactory, primitive1);
-			writer.AddSerializerHeader("LineCoding", formatter2.Version);
-			formatter2.Serialize(_obj.LineCoding, writer, serializationConfiguration, polymorphicFormatter);
+			IPrimitiveTextFormatter<ClockLineCoding> lineCodingPrimitive = m_primitiveFormatterFactory.CreateEnumTextFormatter<ClockLineCoding>();
+			IDbTextFormatter lineCodingFormatter = new DbDataValidListTextFormatter<ClockLineCoding>(m_primitiveFormatterFactory, lineCodingPrimitive);
+			writer.AddSerializerHeader("LineCoding", lineCodingFormatter.Version);
+			lineCodingFormatter.Serialize(_obj.LineCoding, writer, serializationConfiguration, polymorphicFormatter);
 			writer.AddSerializerFooter();
 
-			IPrimitiveTextFormatter<ClockInterfaceType> primitive2 = m_primitiveFormatterFactory.CreateEnumTextFormatter<ClockInterfaceType>();
-			IDbTextFormatter formatter3 = new DbDataValidListTextFormatter<ClockInterfaceType>(m_primitiveFormatterFactory, primitive2);
-			writer.AddSerializerHeader("InterfaceType", formatter3.Version);
-			formatter3.Serialize(_obj.InterfaceType, writer, serializationConfiguration, polymorphicFormatter);
+			IPrimitiveTextFormatter<ClockInterfaceType> interfaceTypePrimitive = m_primitiveFormatterFactory.CreateEnumTextFormatter<ClockInterfaceType>();
+			IDbTextFormatter interfaceTypeFormatter = new DbDataValidListTextFormatter<ClockInterfaceType>(m_primitiveFormatterFactory, interfaceTypePrimitive);
+			writer.AddSerializerHeader("InterfaceType", interfaceTypeFormatter.Version);
+			interfaceTypeFormatter.Serialize(_obj.InterfaceType, writer, serializationConfiguration, polymorphicFormatter);
 			writer.AddSerializerFooter();
 		}
 		/// <summary>
