@@ -930,9 +930,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         }
         else
         {
-          DbDataState data2 = new DbDataState();
-          data2.State = DataState.Unavailable;
-          m_syncRxTxe0Timeslot.SetDbData(data2);
+          DbDataState unavailableState = new DbDataState();
+          unavailableState.State = DataState.Unavailable;
+          m_syncRxTxe0Timeslot.SetDbData(unavailableState);
         }
 
         // The idle code is cached because the binary/hex choice may arrive later in

@@ -232,9 +232,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
           // This is built separately from the receive handler's table and has the same rule: every
           // channel content must be a key in it, or the lookup throws.
           Dictionary<E0Content, String> contentTypes = new Dictionary<E0Content, String>();
-          var referenceList2 = new ValidListReferenceE0Content();
-          var referenceEntries2 = referenceList2.ReferenceList;
-          foreach (var entry in referenceEntries2)
+          var contentReferenceList = new ValidListReferenceE0Content();
+          var contentReferenceEntries = contentReferenceList.ReferenceList;
+          foreach (var entry in contentReferenceEntries)
           {
             contentTypes.Add(entry.Key, entry.Value);
           }
