@@ -112,41 +112,41 @@ namespace Ralsanex.Otdr.F200.UI
             this.columnWidth.Clear();
             foreach (List<ToolTipItem> valueList in this.displayTexts)
             {
-                int num = 0;
+                int cellIndex = 0;
                 foreach (ToolTipItem item in valueList)
                 {
-                    if (this.columnWidth.Count <= num)
+                    if (this.columnWidth.Count <= cellIndex)
                     {
                         this.columnWidth.Add(0);
                     }
-                    num++;
+                    cellIndex++;
                 }
             }
 
             this.lineHeight = 0;
             for (int i = 0; i < this.displayTexts.Count; i++)
             {
-                List<ToolTipItem> valueList2 = this.displayTexts[i];
+                List<ToolTipItem> rowItems = this.displayTexts[i];
                 float sumLength = 0;
                 int index = 0;
-                foreach (ToolTipItem item2 in valueList2)
+                foreach (ToolTipItem cell in rowItems)
                 {
                     // Empty cells keep a size of (0,0) and do not widen a column.
-                    if (!string.IsNullOrEmpty(item2.Text))
+                    if (!string.IsNullOrEmpty(cell.Text))
                     {
-                        item2.Size = e.Graphics.MeasureString(item2.Text, this.font);
-                        sumLength += item2.Size.Width;
-                        if (item2.Size.Height > lineHeight)
+                        cell.Size = e.Graphics.MeasureString(cell.Text, this.font);
+                        sumLength += cell.Size.Width;
+                        if (cell.Size.Height > lineHeight)
                         {
-                            lineHeight = item2.Size.Height;
+                            lineHeight = cell.Size.Height;
                         }
                         // The first cell of the first row is a title. It is left out of the column
                         // widths and only widens the whole form further down.
                         if (i != 0 || index != 0)
                         {
-                            if (item2.Size.Width > this.columnWidth[index])
+                            if (cell.Size.Width > this.columnWidth[index])
                             {
-                                this.columnWidth[index] = item2.Size.Width;
+                                this.columnWidth[index] = cell.Size.Width;
                                 // Every column except the last gets 10 px of padding. Later cells
                                 // are compared against the padded width, so a cell must be wider
                                 // than width+10 to widen its column again.

@@ -63,14 +63,14 @@ namespace Ralsanex.Otdr.F200.UI
             ViewID generalSetupID = new ViewID(typeof(GeneralSetupPage), new ViewContext("generalSetupViewId"));
             ViewID eventSetupID = new ViewID(typeof(EventSetupPage), new ViewContext("eventSetupViewId"));
             ViewID thresholdsID = new ViewID(typeof(ThresholdSetupPage), new ViewContext("thresholdSetupViewId"));
-            DialogPageBuilder<GeneralSetupPage> viewBuilderR1 = new DialogPageBuilder<GeneralSetupPage>(WorkContext, generalSetupID, WorkspaceRoot.ZoneActivationManager, ColorRole.SecondaryForm, this);
-            DialogPageBuilder<EventSetupPage> viewBuilderR2 = new DialogPageBuilder<EventSetupPage>(WorkContext, eventSetupID, WorkspaceRoot.ZoneActivationManager, ColorRole.SecondaryForm, this);
-            DialogPageBuilder<ThresholdSetupPage> viewBuilderR3 = new DialogPageBuilder<ThresholdSetupPage>(WorkContext, thresholdsID, WorkspaceRoot.ZoneActivationManager, ColorRole.SecondaryForm, this);
+            DialogPageBuilder<GeneralSetupPage> generalPageBuilder = new DialogPageBuilder<GeneralSetupPage>(WorkContext, generalSetupID, WorkspaceRoot.ZoneActivationManager, ColorRole.SecondaryForm, this);
+            DialogPageBuilder<EventSetupPage> eventPageBuilder = new DialogPageBuilder<EventSetupPage>(WorkContext, eventSetupID, WorkspaceRoot.ZoneActivationManager, ColorRole.SecondaryForm, this);
+            DialogPageBuilder<ThresholdSetupPage> thresholdPageBuilder = new DialogPageBuilder<ThresholdSetupPage>(WorkContext, thresholdsID, WorkspaceRoot.ZoneActivationManager, ColorRole.SecondaryForm, this);
 
             // The last argument orders the tabs as general, event, threshold.
-            WorkspaceRoot.ViewRegistration.Add(viewBuilderR1, new TabViewInfo(Properties.Resources.TabGeneral, string.Empty, true, 1));
-            WorkspaceRoot.ViewRegistration.Add(viewBuilderR2, new TabViewInfo(Properties.Resources.TabEvent, string.Empty, true, 2));
-            WorkspaceRoot.ViewRegistration.Add(viewBuilderR3, new TabViewInfo(Properties.Resources.TabThreshold, string.Empty, true, 3));
+            WorkspaceRoot.ViewRegistration.Add(generalPageBuilder, new TabViewInfo(Properties.Resources.TabGeneral, string.Empty, true, 1));
+            WorkspaceRoot.ViewRegistration.Add(eventPageBuilder, new TabViewInfo(Properties.Resources.TabEvent, string.Empty, true, 2));
+            WorkspaceRoot.ViewRegistration.Add(thresholdPageBuilder, new TabViewInfo(Properties.Resources.TabThreshold, string.Empty, true, 3));
         }
 
         private void InitializeComponent()

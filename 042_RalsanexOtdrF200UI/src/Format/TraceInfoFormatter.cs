@@ -157,26 +157,26 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 // For a bidirectional trace, the pulse cell shows both directions, separated by ";
                 // ", only when their formatted texts differ. Both direction traces must be
                 // single-pulse traces.
-                string pulse1;
-                string pulse2;
+                string pulseAB;
+                string pulseBA;
 
                 if (generalConfiguration.PulseWidth == PulseWidth.Distance)
                 {
-                    pulse1 = OtdrFormatter.FormatPulseWidth(biTraceAB.PulseWitdh, includeUnit);
-                    pulse2 = OtdrFormatter.FormatPulseWidth(biTraceBA.PulseWitdh, includeUnit);
+                    pulseAB = OtdrFormatter.FormatPulseWidth(biTraceAB.PulseWitdh, includeUnit);
+                    pulseBA = OtdrFormatter.FormatPulseWidth(biTraceBA.PulseWitdh, includeUnit);
                 }
                 else
                 {
-                    pulse1 = OtdrFormatter.FormatPulse(biTraceAB.Pulse * 1e9, includeUnit);
-                    pulse2 = OtdrFormatter.FormatPulse(biTraceBA.Pulse * 1e9, includeUnit);
+                    pulseAB = OtdrFormatter.FormatPulse(biTraceAB.Pulse * 1e9, includeUnit);
+                    pulseBA = OtdrFormatter.FormatPulse(biTraceBA.Pulse * 1e9, includeUnit);
                 }
-                if (!string.Equals(pulse1, pulse2))
+                if (!string.Equals(pulseAB, pulseBA))
                 {
-                    traceInfoData.Pulse.Text = string.Format("{0}; {1}", pulse1, pulse2);
+                    traceInfoData.Pulse.Text = string.Format("{0}; {1}", pulseAB, pulseBA);
                 }
                 else
                 {
-                    traceInfoData.Pulse.Text = pulse1;
+                    traceInfoData.Pulse.Text = pulseAB;
                 }
             }
             
