@@ -40,7 +40,7 @@ namespace Ralsanex.Otdr.Module7000.Interop
       Guid eventGuid = new Guid(new byte[] { 43, 154, 158, 239, 113, 176, 84, 74, 180, 44, 43, 245, 52, 218, 9, 156 });
       // If this throws, m_ConnectionPoint stays null, so the next add calls Init again.
       m_ConnectionPointContainer.FindConnectionPoint(ref eventGuid, out connectionpoint);
-      m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionpoint;
+      m_ConnectionPoint = connectionpoint;
       // A fresh list on every Init. Init runs only while m_ConnectionPoint is null, which is
       // before the first add and after the last sink of any event was removed.
       m_aEventSinkHelpers = new System.Collections.ArrayList();
