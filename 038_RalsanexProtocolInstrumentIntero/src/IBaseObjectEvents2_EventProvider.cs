@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 				// source exposes or the lookup fails.
 				Guid g = new Guid(new byte[] { 0x1F, 0x4B, 0x22, 0x90, 0x1E, 0xEE, 0x56, 0x4E, 0x90, 0x39, 0xC9, 0x76, 0x25, 0x61, 0x0D, 0x49 });
 				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+				m_ConnectionPoint = tmp;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

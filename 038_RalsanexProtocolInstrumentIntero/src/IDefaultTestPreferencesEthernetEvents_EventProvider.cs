@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface ID of the event source. It must match the one the COM object exposes.
             System.Guid g = new System.Guid(new byte[] { 6, 0x3e, 0xa4, 0x72, 0xc0, 0x34, 0x33, 0x4c, 0xa9, 0x63, 0x23, 0x63, 0xd1, 0x7c, 20, 0x43 });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 

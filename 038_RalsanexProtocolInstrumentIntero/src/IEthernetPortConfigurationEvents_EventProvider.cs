@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface ID passed to FindConnectionPoint. It must match the COM event source.
             System.Guid g = new System.Guid(new byte[] { 0x1d, 0x5e, 0xc0, 0xa4, 0xf2, 0x45, 0xf6, 0x43, 0x9c, 0x18, 0x51, 0x6d, 0x6a, 0x83, 0x63, 0xfe });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 				// source exposes or the lookup fails.
 				Guid g = new Guid(new byte[] { 0xA7, 0x75, 0x18, 0xEB, 0x0F, 0x4D, 0xA9, 0x44, 0x8B, 0x95, 0xE0, 0x27, 0x5F, 0x61, 0x15, 0x9D });
 				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+				m_ConnectionPoint = tmp;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

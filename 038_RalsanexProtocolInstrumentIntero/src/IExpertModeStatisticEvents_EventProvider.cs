@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface ID of the event source. It must match the one the COM object exposes.
             System.Guid g = new System.Guid(new byte[] { 0xcb, 0x51, 0x99, 0x5b, 0xe1, 0xf4, 0xca, 0x4a, 0x84, 0xb2, 10, 0xe0, 0x63, 0x45, 0xda, 0x47 });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // COM object exposes, or no connection point is found.
             System.Guid g = new System.Guid(new byte[] { 0xc1, 0x2d, 0x9a, 12, 0xbb, 0x7c, 0x7b, 0x43, 0x85, 0x60, 0xf7, 5, 0x90, 0x66, 0xec, 0xdf });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 

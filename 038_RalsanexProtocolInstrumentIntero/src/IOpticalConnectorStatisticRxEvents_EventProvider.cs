@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface ID of the event source. It must match what the COM object exposes.
             System.Guid g = new System.Guid(new byte[] { 0xcc, 0x31, 0x60, 0x58, 0x8f, 0xff, 0x2e, 0x42, 0x91, 1, 0xb7, 0x73, 0x3f, 0x4a, 0xed, 50 });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface ID of the event source. It must match what the COM object exposes.
             System.Guid g = new System.Guid(new byte[] { 0x40, 0xf3, 14, 0x16, 0x15, 0xd4, 0xea, 0x43, 0xb2, 0xea, 0x3b, 0xe3, 0x4a, 6, 0x63, 1 });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
             System.Guid IID_IPingStatisticEvents = new System.Guid(new byte[] { 0xF1, 0x1E, 0x70, 0x3D, 0x74, 0xC8, 0x33, 0x4B, 0xAD, 0x72, 0xD9, 0xCB, 0xA4, 0x22, 0x68, 0x4C });
             m_ConnectionPointContainer.FindConnectionPoint(ref IID_IPingStatisticEvents, out tmp);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            this.m_ConnectionPoint = tmp;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface id of the outgoing event interface, passed to FindConnectionPoint.
             System.Guid g = new System.Guid(new byte[] {88, 151, 241, (byte)59, 89, 206, (byte)24, 78, (byte)185, 65, (byte)195, (byte)219, (byte)204, (byte)39, (byte)125, (byte)173});
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pOutCP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pOutCP));
+            m_ConnectionPoint = pOutCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

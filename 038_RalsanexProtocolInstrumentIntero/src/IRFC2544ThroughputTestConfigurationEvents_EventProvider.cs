@@ -24,7 +24,7 @@ internal sealed partial class IRFC2544ThroughputTestConfigurationEvents_EventPro
         System.Guid var_guid = new System.Guid(new byte[] { 0x2C, 0x29, 0xC9, 0x2C, 0x44, 0x35, 0x63, 0x43, 0xA6, 0xD2, 0x57, 0xD6, 0x55, 0xBE, 0x21, 0xC }/* {2CC9292C-3544-4363-A6D2-57D655BE210C} */);
         m_ConnectionPointContainer.FindConnectionPoint(ref var_guid, out tmp);
         // Assigning the connection point here marks the provider as initialised.
-        m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+        m_ConnectionPoint = tmp;
         // A new list holds the sinks advised on this connection point.
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }

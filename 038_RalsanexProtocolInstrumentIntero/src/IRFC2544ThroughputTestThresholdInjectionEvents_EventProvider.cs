@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 				// source exposes or the lookup fails.
 				Guid g = new Guid(new byte[] { 0x85, 0x9B, 0xF8, 0x64, 0xD1, 0x06, 0x90, 0x48, 0xAB, 0x6C, 0x05, 0xBE, 0xF5, 0xF8, 0xB0, 0xB6 });
 				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+				m_ConnectionPoint = tmp;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface ID of the event source. It must match the COM object's connection point.
             System.Guid g = new System.Guid(new byte[] { 0xf9, 0x8a, 0xd3, 0xf5, 0xa9, 0x11, 0x31, 0x47, 0x84, 210, 0xd4, 100, 0xd8, 3, 0xf1, 0xd5 });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 

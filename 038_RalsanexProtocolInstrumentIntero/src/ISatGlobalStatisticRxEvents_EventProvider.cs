@@ -24,7 +24,7 @@ internal sealed partial class ISatGlobalStatisticRxEvents_EventProvider : ISatGl
         System.Guid var_guid = new System.Guid(new byte[] { 0xDD, 0x44, 0x38, 0xC0, 0x55, 0x3A, 0xA0, 0x46, 0xA8, 0x8, 0x45, 0x61, 0xFE, 0xEC, 0x20, 0xDA }/* {C03844DD-3A55-46A0-A808-4561FEEC20DA} */);
         m_ConnectionPointContainer.FindConnectionPoint(ref var_guid, out tmp);
         // The connection point being non-null is the marker that Init has run.
-        m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+        m_ConnectionPoint = tmp;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 

@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface ID passed to FindConnectionPoint. It must match the COM event source.
             System.Guid g = new System.Guid(new byte[] { 0x52, 0x37, 0x75, 0xc0, 230, 0x6f, 0x3d, 0x4b, 0x8a, 0x12, 0xac, 0xd5, 4, 0xe2, 30, 0xa5 });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
                 99, 210, 159, 134, 3, 251, 187, 71, 153, 222, 0, 90, 176, 24, 179, 91 
             });
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 

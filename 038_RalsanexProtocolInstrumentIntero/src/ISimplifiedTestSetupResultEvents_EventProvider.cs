@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface ID passed to FindConnectionPoint. It must match the COM event source.
             System.Guid g = new System.Guid(new byte[] { 0x94, 0x80, 0x6d, 0xef, 2, 110, 0xb0, 0x4e, 0xa1, 0x87, 0x2c, 0x9b, 0x89, 0xb0, 0x7a, 0x62 });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 				// source exposes or the lookup fails.
 				Guid g = new Guid(new byte[] { 0xB4, 0xEF, 0xB2, 0xE3, 0xDA, 0x54, 0xAA, 0x4C, 0xA1, 0xA9, 0x91, 0x32, 0x86, 0xFB, 0x2A, 0xD8 });
 				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+				m_ConnectionPoint = tmp;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

@@ -25,7 +25,7 @@ internal sealed partial class ITrafficStreamThresholdInjectionEvents_EventProvid
         System.Guid var_guid = new System.Guid(new byte[] { 0xCB, 0x75, 0x74, 0x9B, 0x3B, 0x98, 0xD9, 0x4A, 0x98, 0x47, 0xFA, 0x24, 0x53, 0x2B, 0xC6, 0xF9 }/* {9B7475CB-983B-4AD9-9847-FA24532BC6F9} */);
         m_ConnectionPointContainer.FindConnectionPoint(ref var_guid, out tmp);
         // The connection point is assigned here, ending the lazily initialised state.
-        m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+        m_ConnectionPoint = tmp;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 

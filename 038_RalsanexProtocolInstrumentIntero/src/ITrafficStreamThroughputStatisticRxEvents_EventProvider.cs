@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             System.Guid g = new System.Guid(new byte[] { 0x7d, 4, 0xf6, 0x3d, 0x81, 0xdb, 0x20, 70,
                                                          0x9e, 0xdb, 70, 0xef, 0x4b, 0x80, 0x36, 0x25 });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 

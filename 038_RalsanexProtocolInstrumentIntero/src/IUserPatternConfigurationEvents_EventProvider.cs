@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface ID used by FindConnectionPoint. It must match the COM event source.
             System.Guid g = new System.Guid(new byte[] { 0x7f, 0x40, 7, 0x4e, 0xb8, 0x4e, 0x63, 0x4d, 0xa8, 0x40, 0xd4, 0x6b, 0xd8, 0xd4, 0xea, 6 });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 

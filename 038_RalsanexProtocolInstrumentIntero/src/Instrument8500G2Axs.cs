@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
       // Through COM interop, a container that does not support this interface surfaces as a
       // COMException. In that case neither field below is assigned.
       m_ConnectionPointContainer.FindConnectionPoint(ref g, out pICP);
-      m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pICP;
+      m_ConnectionPoint = pICP;
       m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     
@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
       System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
       Guid g = new Guid(new byte[] { 59, 172, 35, 169, 148, 105, 36, 65, 160, 64, 48, 235, 193, 106, 255, 40 });
       m_ConnectionPointContainer.FindConnectionPoint(ref g, out pICP);
-      m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pICP;
+      m_ConnectionPoint = pICP;
       m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     
@@ -126,7 +126,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
       System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
       Guid g = new Guid(new byte[] { 191, 195, 1, 224, 174, 220, 130, 64, 189, 5, 220, 105, 80, 16, 189, 226 });
       m_ConnectionPointContainer.FindConnectionPoint(ref g, out pICP);
-      m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pICP;
+      m_ConnectionPoint = pICP;
       m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     
@@ -166,7 +166,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
       System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
       Guid g = new Guid(new byte[] { 176, 187, 175, 149, 102, 58, 7, 71, 145, 25, 218, 18, 6, 143, 59, 143 });
       m_ConnectionPointContainer.FindConnectionPoint(ref g, out pICP);
-      m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pICP;
+      m_ConnectionPoint = pICP;
       m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     
@@ -206,7 +206,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
       System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
       Guid g = new Guid(new byte[] { 199, 74, 1, 91, 178, 67, 148, 75, 138, 4, 111, 157, 127, 60, 8, 240 });
       m_ConnectionPointContainer.FindConnectionPoint(ref g, out pICP);
-      m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pICP;
+      m_ConnectionPoint = pICP;
       m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     
@@ -246,7 +246,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
       System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
       Guid g = new Guid(new byte[] { 204, 49, 219, 130, 75, 161, 172, 76, 156, 243, 216, 132, 235, 80, 220, 123 });
       m_ConnectionPointContainer.FindConnectionPoint(ref g, out pICP);
-      m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pICP;
+      m_ConnectionPoint = pICP;
       m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     
@@ -286,7 +286,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
       System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
       Guid g = new Guid(new byte[] { 60, 235, 1, 64, 41, 20, 11, 75, 144, 65, 108, 198, 15, 144, 197, 72 });
       m_ConnectionPointContainer.FindConnectionPoint(ref g, out pICP);
-      m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pICP;
+      m_ConnectionPoint = pICP;
       m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     
@@ -326,7 +326,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
       System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
       Guid g = new Guid(new byte[] { 212, 130, 227, 88, 29, 49, 63, 71, 182, 91, 164, 208, 250, 138, 228, 60 });
       m_ConnectionPointContainer.FindConnectionPoint(ref g, out pICP);
-      m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pICP;
+      m_ConnectionPoint = pICP;
       m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     
@@ -427,7 +427,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
       // EvStateDescriptionChanged.
       Guid g = new Guid(new byte[] { 85, 164, 242, 254, 91, 57, 69, 68, 181, 223, 174, 214, 249, 171, 26, 238 });
       m_ConnectionPointContainer.FindConnectionPoint(ref g, out pICP);
-      m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pICP;
+      m_ConnectionPoint = pICP;
       m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     
@@ -627,7 +627,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
       System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
       Guid g = new Guid(new byte[] { 56, 111, 177, 42, 81, 211, 141, 72, 143, 52, 177, 48, 102, 179, 1, 98 });
       m_ConnectionPointContainer.FindConnectionPoint(ref g, out pICP);
-      m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pICP;
+      m_ConnectionPoint = pICP;
       m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     
@@ -667,7 +667,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
       System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
       Guid g = new Guid(new byte[] { 119, 34, 96, 43, 226, 121, 7, 73, 170, 84, 190, 126, 10, 157, 218, 22 });
       m_ConnectionPointContainer.FindConnectionPoint(ref g, out pICP);
-      m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pICP;
+      m_ConnectionPoint = pICP;
       m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     
@@ -707,7 +707,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
       System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
       Guid g = new Guid(new byte[] { 40, 116, 116, 147, 156, 39, 168, 65, 191, 105, 171, 228, 102, 218, 202, 158 });
       m_ConnectionPointContainer.FindConnectionPoint(ref g, out pICP);
-      m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pICP;
+      m_ConnectionPoint = pICP;
       m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     
@@ -747,7 +747,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
       System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
       Guid g = new Guid(new byte[] { 156, 36, 183, 3, 230, 174, 151, 71, 184, 70, 144, 174, 214, 72, 233, 98 });
       m_ConnectionPointContainer.FindConnectionPoint(ref g, out pICP);
-      m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pICP;
+      m_ConnectionPoint = pICP;
       m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     

@@ -50,7 +50,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Asks the container for the connection point of this one event interface. Each event
             // interface has its own provider and IID.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             // Starts empty on every Init call, so any sinks listed before are no longer tracked
             // here.
             m_aEventSinkHelpers = new ArrayList();
@@ -112,7 +112,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // FindConnectionPoint fail with an exception.
             var tmpGuid = new System.Guid(0x696030A3, 0x4DA0, 0x43CD, 0xBA, 0x60, 0x36, 0x03, 0x46, 0x0C, 0xED, 0x59);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -166,7 +166,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // instrument's interface, or FindConnectionPoint throws.
             var tmpGuid = new System.Guid(0x8AEF922A, 0xE853, 0x464F, 0xBD, 0xC6, 0x5D, 0x4D, 0xFA, 0x89, 0xFB, 0x22);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -219,7 +219,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // FindConnectionPoint.
             var tmpGuid = new System.Guid(0xD37F30B0, 0x2A5B, 0x4320, 0x9A, 0xFB, 0x2E, 0x02, 0x47, 0xFF, 0xB3, 0xBE);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -269,7 +269,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // match, or FindConnectionPoint throws.
             var tmpGuid = new System.Guid(0x6E88BB8B, 0xAD26, 0x4584, 0x84, 0x4A, 0x06, 0x7C, 0x7E, 0x0E, 0xAF, 0xCA);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -316,7 +316,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // FindConnectionPoint throws.
             var tmpGuid = new System.Guid(0xF8CDE7D4, 0xD574, 0x48FC, 0xAB, 0x1D, 0x00, 0x2E, 0xD5, 0x94, 0x18, 0x1D);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -363,7 +363,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // FindConnectionPoint throws.
             var tmpGuid = new System.Guid(0x04A3888C, 0x3498, 0x4C1A, 0x8D, 0x3A, 0x28, 0xA3, 0x29, 0x65, 0x32, 0xDC);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -410,7 +410,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // throws.
             var tmpGuid = new System.Guid(0x3D8B6A85, 0x8AB6, 0x4F18, 0xBC, 0xA9, 0x00, 0xA0, 0x7F, 0xD7, 0x34, 0xA4);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -457,7 +457,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // FindConnectionPoint throws.
             var tmpGuid = new System.Guid(0x8CEE2199, 0xC89E, 0x4195, 0x9B, 0x2C, 0xD6, 0x2A, 0xE0, 0x98, 0xB1, 0x65);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -504,7 +504,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // FindConnectionPoint throws.
             var tmpGuid = new System.Guid(0xBC3391C0, 0xB435, 0x44FE, 0x98, 0x2D, 0xD6, 0xB7, 0x08, 0x1C, 0xA5, 0xFE);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -551,7 +551,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // latency test-configuration interface further down.
             var tmpGuid = new System.Guid(0x906EB1DB, 0xAFF9, 0x45F8, 0xBC, 0x71, 0xE5, 0x1D, 0x35, 0x36, 0xC1, 0xAC);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -583,7 +583,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // throws.
             var tmpGuid = new System.Guid(0xF171B590, 0x87A0, 0x4952, 0x98, 0xA5, 0x37, 0xA1, 0x14, 0x6D, 0xE9, 0x19);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -630,7 +630,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // FindConnectionPoint throws.
             var tmpGuid = new System.Guid(0x08CEA450, 0xE5C7, 0x42C8, 0xA4, 0x35, 0xDA, 0x59, 0x40, 0xE9, 0x11, 0xBC);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -677,7 +677,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // FindConnectionPoint throws.
             var tmpGuid = new System.Guid(0xE95999EB, 0xD48D, 0x47DD, 0xAA, 0x8A, 0x1B, 0x98, 0x8B, 0x22, 0xC0, 0xC4);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -724,7 +724,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // FindConnectionPoint throws.
             var tmpGuid = new System.Guid(0x5D3CA0E3, 0x48CA, 0x44AD, 0x8B, 0xFA, 0x8D, 0xE5, 0xE9, 0xD5, 0x68, 0xF6);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface id of this provider's outgoing event interface.
             System.Guid g = new System.Guid(new byte[] {(byte)178, (byte)232, (byte)41, (byte)122, (byte)216, (byte)125, (byte)53, (byte)75, (byte)176, (byte)235, (byte)184, (byte)187, (byte)173, (byte)224, (byte)209, (byte)174});
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pOutCP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pOutCP));
+            m_ConnectionPoint = pOutCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

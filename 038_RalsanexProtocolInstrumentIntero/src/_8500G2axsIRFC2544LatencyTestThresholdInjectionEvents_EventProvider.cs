@@ -38,7 +38,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Event interface id looked up on the source container.
             System.Guid g = new System.Guid(new byte[] {(byte)227, (byte)101, (byte)250, (byte)255, (byte)18, (byte)22, (byte)99, (byte)78, (byte)133, (byte)100, (byte)74, (byte)100, (byte)170, (byte)34, (byte)72, (byte)129});
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pOutCP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pOutCP));
+            m_ConnectionPoint = pOutCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

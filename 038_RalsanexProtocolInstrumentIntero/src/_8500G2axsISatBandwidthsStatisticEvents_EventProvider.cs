@@ -38,7 +38,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Id of the event interface whose connection point is requested.
             System.Guid g = new System.Guid(new byte[] {(byte)164, (byte)255, (byte)236, (byte)137, (byte)60, (byte)248, (byte)98, (byte)79, (byte)152, (byte)78, (byte)175, (byte)30, (byte)222, (byte)218, (byte)162, (byte)47});
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pOutCP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pOutCP));
+            m_ConnectionPoint = pOutCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Event interface id that FindConnectionPoint looks up.
             System.Guid g = new System.Guid(new byte[] {(byte)196, (byte)43, (byte)93, (byte)132, (byte)228, (byte)115, (byte)117, (byte)67, (byte)186, (byte)235, (byte)48, (byte)146, (byte)153, (byte)21, (byte)152, (byte)60});
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pOutCP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pOutCP));
+            m_ConnectionPoint = pOutCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

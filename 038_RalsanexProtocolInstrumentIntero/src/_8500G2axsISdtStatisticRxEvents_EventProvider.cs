@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Event interface id used for FindConnectionPoint.
             System.Guid g = new System.Guid(new byte[] {(byte)91, (byte)124, (byte)83, (byte)160, (byte)43, (byte)113, (byte)130, (byte)79, (byte)162, (byte)134, (byte)89, (byte)254, (byte)161, (byte)115, (byte)35, (byte)182});
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pOutCP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pOutCP));
+            m_ConnectionPoint = pOutCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Event interface id used to locate the matching connection point.
             System.Guid g = new System.Guid(new byte[] {(byte)154, (byte)51, (byte)0, (byte)195, (byte)163, (byte)76, (byte)1, (byte)70, (byte)134, (byte)32, (byte)17, (byte)84, (byte)190, (byte)116, (byte)134, (byte)204});
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pOutCP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pOutCP));
+            m_ConnectionPoint = pOutCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface id of the event interface that this provider connects to.
             System.Guid g = new System.Guid(new byte[] {(byte)251, (byte)253, (byte)193, (byte)95, (byte)230, (byte)90, (byte)151, (byte)71, (byte)140, (byte)123, (byte)25, (byte)217, (byte)175, (byte)127, (byte)202, (byte)201});
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pOutCP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pOutCP));
+            m_ConnectionPoint = pOutCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

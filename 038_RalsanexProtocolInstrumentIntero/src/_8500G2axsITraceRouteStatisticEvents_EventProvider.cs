@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface id of the event interface used to locate the connection point.
             System.Guid g = new System.Guid(new byte[] {173, (byte)233, (byte)123, (byte)45, (byte)82, (byte)54, (byte)18, (byte)66, (byte)161, (byte)40, (byte)232, (byte)174, (byte)82, (byte)56, (byte)198, (byte)57});
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pOutCP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pOutCP));
+            m_ConnectionPoint = pOutCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

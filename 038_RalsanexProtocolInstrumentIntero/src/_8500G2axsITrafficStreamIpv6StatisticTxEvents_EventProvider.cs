@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Id of the outgoing event interface requested from the container.
             System.Guid g = new System.Guid(new byte[] {(byte)229, (byte)197, (byte)21, (byte)90, (byte)29, (byte)97, (byte)193, (byte)70, (byte)142, (byte)6, (byte)80, (byte)5, (byte)150, (byte)143, (byte)117, (byte)33});
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pOutCP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pOutCP));
+            m_ConnectionPoint = pOutCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

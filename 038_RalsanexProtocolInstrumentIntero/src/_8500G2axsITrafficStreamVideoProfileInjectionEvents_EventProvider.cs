@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface id whose connection point is requested from the source.
             System.Guid g = new System.Guid(new byte[] {(byte)186, (byte)33, (byte)21, (byte)216, (byte)240, (byte)38, (byte)70, (byte)67, (byte)189, (byte)18, (byte)63, (byte)28, (byte)202, (byte)14, (byte)132, (byte)142});
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pOutCP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pOutCP));
+            m_ConnectionPoint = pOutCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

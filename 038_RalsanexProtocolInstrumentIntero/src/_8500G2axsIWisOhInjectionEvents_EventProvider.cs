@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
             // Interface id for this event set's connection point.
             System.Guid g = new System.Guid(new byte[] {(byte)65, (byte)56, (byte)27, (byte)61, (byte)210, (byte)252, (byte)163, (byte)73, (byte)190, (byte)70, (byte)67, (byte)120, (byte)34, (byte)31, (byte)56, (byte)40});
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pOutCP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pOutCP));
+            m_ConnectionPoint = pOutCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
