@@ -41,7 +41,7 @@ namespace Ralsanex.Otdr.Module7000D.Interop
             );
             // If the lookup throws, neither field is assigned, so the next add runs Init again.
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCP));
+            m_ConnectionPoint = pCP;
             // A new list is created on every Init, so helpers from before a full release never
             // carry over.
             m_aEventSinkHelpers = new System.Collections.ArrayList();

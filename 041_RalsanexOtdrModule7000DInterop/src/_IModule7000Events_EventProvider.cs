@@ -38,7 +38,7 @@ namespace Ralsanex.Otdr.Module7000D.Interop
             // FindConnectionPoint does not use PreserveSig, so a failing HRESULT comes back as an
             // exception. Both fields then stay unchanged and the add that called Init fails too.
             m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) connectionPoint;
+            m_ConnectionPoint = connectionPoint;
             // A fresh list each time. Any list dropped by the last remove was already empty.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
