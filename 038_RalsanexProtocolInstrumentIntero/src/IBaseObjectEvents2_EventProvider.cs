@@ -27,12 +27,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			/// </summary>
 			private void Init()
 			{
-				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 				// Interface ID of the outgoing event interface; it must match the one the COM
 				// source exposes or the lookup fails.
-				Guid g = new Guid(new byte[] { 0x1F, 0x4B, 0x22, 0x90, 0x1E, 0xEE, 0x56, 0x4E, 0x90, 0x39, 0xC9, 0x76, 0x25, 0x61, 0x0D, 0x49 });
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = tmp;
+				Guid eventsInterfaceId = new Guid(new byte[] { 0x1F, 0x4B, 0x22, 0x90, 0x1E, 0xEE, 0x56, 0x4E, 0x90, 0x39, 0xC9, 0x76, 0x25, 0x61, 0x0D, 0x49 });
+				m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+				m_ConnectionPoint = connectionPoint;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}
@@ -50,14 +50,14 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 						Init();
 					// Each subscription gets its own sink and cookie; adding the same delegate
 					// twice advises twice and needs two removes.
-					IBaseObjectEvents2_SinkHelper tmp = new IBaseObjectEvents2_SinkHelper();
+					IBaseObjectEvents2_SinkHelper sinkHelper = new IBaseObjectEvents2_SinkHelper();
 					int cookie = 0;
 					// If Advise throws, nothing is added to the list and the lock is still
 					// released in finally.
-					m_ConnectionPoint.Advise(tmp, out cookie);
-					tmp.m_dwCookie = cookie;
-					tmp.m_ObjectChangedDelegate = theDelegate;
-					m_aEventSinkHelpers.Add(tmp);
+					m_ConnectionPoint.Advise(sinkHelper, out cookie);
+					sinkHelper.m_dwCookie = cookie;
+					sinkHelper.m_ObjectChangedDelegate = theDelegate;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 				finally
 				{

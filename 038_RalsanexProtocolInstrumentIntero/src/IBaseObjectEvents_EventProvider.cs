@@ -19,10 +19,10 @@ internal sealed partial class IBaseObjectEvents_EventProvider : IBaseObjectEvent
 
     private void Init()
     {
-        System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-        System.Guid var_guid = new System.Guid(new byte[] { 0xD0, 0x65, 0xD9, 0xAE, 0xF4, 0x0C, 0x7B, 0x4F, 0x90, 0xAD, 0x37, 0xC3, 0xE2, 0x00, 0x04, 0xA2 }/* {AED965D0-0CF4-4F7B-90AD-37C3E20004A2} */);
-        m_ConnectionPointContainer.FindConnectionPoint(ref var_guid, out tmp);
-        m_ConnectionPoint = tmp;
+        System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+        System.Guid eventsInterfaceId = new System.Guid(new byte[] { 0xD0, 0x65, 0xD9, 0xAE, 0xF4, 0x0C, 0x7B, 0x4F, 0x90, 0xAD, 0x37, 0xC3, 0xE2, 0x00, 0x04, 0xA2 }/* {AED965D0-0CF4-4F7B-90AD-37C3E20004A2} */);
+        m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 

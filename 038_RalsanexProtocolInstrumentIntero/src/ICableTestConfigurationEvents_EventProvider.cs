@@ -15,12 +15,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			/// </summary>
 			private void Init()
 			{
-				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 				// Interface ID of the outgoing event interface; it must match the one the COM
 				// source exposes or the lookup fails.
-				Guid g = new Guid(new byte[] { 0xB7, 0x29, 0x77, 0x1A, 0xAD, 0xB8, 0x46, 0x48, 0xA2, 0x72, 0x08, 0x26, 0xD2, 0xCA, 0xF7, 0x7F });
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = tmp;
+				Guid eventsInterfaceId = new Guid(new byte[] { 0xB7, 0x29, 0x77, 0x1A, 0xAD, 0xB8, 0x46, 0x48, 0xA2, 0x72, 0x08, 0x26, 0xD2, 0xCA, 0xF7, 0x7F });
+				m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+				m_ConnectionPoint = connectionPoint;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

@@ -18,12 +18,12 @@ internal sealed partial class IElectricalRj45StatisticTxEvents_EventProvider : I
 
     private void Init()
     {
-        System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+        System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
         // This is the little-endian byte form of the GUID comment; keep the two in sync.
-        System.Guid var_guid = new System.Guid(new byte[] { 0xA4, 0x3, 0xE2, 0x39, 0xF7, 0x19, 0x47, 0x46, 0x82, 0x0, 0x63, 0xCB, 0x92, 0xC2, 0xFF, 0xC7 }/* {39E203A4-19F7-4647-8200-63CB92C2FFC7} */);
-        m_ConnectionPointContainer.FindConnectionPoint(ref var_guid, out tmp);
+        System.Guid eventsInterfaceId = new System.Guid(new byte[] { 0xA4, 0x3, 0xE2, 0x39, 0xF7, 0x19, 0x47, 0x46, 0x82, 0x0, 0x63, 0xCB, 0x92, 0xC2, 0xFF, 0xC7 }/* {39E203A4-19F7-4647-8200-63CB92C2FFC7} */);
+        m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
         // Setting the connection point signals that Init has completed.
-        m_ConnectionPoint = tmp;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 

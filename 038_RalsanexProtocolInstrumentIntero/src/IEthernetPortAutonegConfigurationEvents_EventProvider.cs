@@ -18,12 +18,12 @@ internal sealed partial class IEthernetPortAutonegConfigurationEvents_EventProvi
 
     private void Init()
     {
-        System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+        System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
         // The first three fields of the commented GUID appear reversed in these bytes.
-        System.Guid var_guid = new System.Guid(new byte[] { 0x98, 0x21, 0x32, 0x9E, 0x99, 0xFE, 0xCD, 0x42, 0x80, 0x42, 0x5E, 0xBE, 0x7F, 0xD1, 0x18, 0xC3 }/* {9E322198-FE99-42CD-8042-5EBE7FD118C3} */);
-        m_ConnectionPointContainer.FindConnectionPoint(ref var_guid, out tmp);
+        System.Guid eventsInterfaceId = new System.Guid(new byte[] { 0x98, 0x21, 0x32, 0x9E, 0x99, 0xFE, 0xCD, 0x42, 0x80, 0x42, 0x5E, 0xBE, 0x7F, 0xD1, 0x18, 0xC3 }/* {9E322198-FE99-42CD-8042-5EBE7FD118C3} */);
+        m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
         // This field stays null until a handler's add triggers Init.
-        m_ConnectionPoint = tmp;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 

@@ -15,12 +15,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			/// </summary>
 			private void Init()
 			{
-				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 				// Interface ID of the outgoing event interface; it must match the one the COM
 				// source exposes or the lookup fails.
-				Guid g = new Guid(new byte[] { 0xA7, 0x75, 0x18, 0xEB, 0x0F, 0x4D, 0xA9, 0x44, 0x8B, 0x95, 0xE0, 0x27, 0x5F, 0x61, 0x15, 0x9D });
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = tmp;
+				Guid eventsInterfaceId = new Guid(new byte[] { 0xA7, 0x75, 0x18, 0xEB, 0x0F, 0x4D, 0xA9, 0x44, 0x8B, 0x95, 0xE0, 0x27, 0x5F, 0x61, 0x15, 0x9D });
+				m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+				m_ConnectionPoint = connectionPoint;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

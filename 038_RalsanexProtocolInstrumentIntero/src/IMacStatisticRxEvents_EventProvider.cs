@@ -15,12 +15,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			/// </summary>
 			private void Init()
 			{
-				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 				// Interface ID of the outgoing event interface; it must match the one the COM
 				// source exposes or the lookup fails.
-				Guid g = new Guid(new byte[] { 0x77, 0x7F, 0xC6, 0xC8, 0x9B, 0x7D, 0x0B, 0x4A, 0x82, 0xB7, 0x5B, 0xC4, 0x8E, 0xF6, 0x24, 0x8F });
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = tmp;
+				Guid eventsInterfaceId = new Guid(new byte[] { 0x77, 0x7F, 0xC6, 0xC8, 0x9B, 0x7D, 0x0B, 0x4A, 0x82, 0xB7, 0x5B, 0xC4, 0x8E, 0xF6, 0x24, 0x8F });
+				m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+				m_ConnectionPoint = connectionPoint;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

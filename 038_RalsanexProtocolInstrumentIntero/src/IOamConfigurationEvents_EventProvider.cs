@@ -25,10 +25,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             System.Guid IID_IOamConfigurationEvents = new System.Guid(new byte[] { 0xD7, 0x6B, 0x03, 0xBF, 0x62, 0x8A, 0xD2, 0x40, 0xA8, 0x7C, 0x47, 0x43, 0x60, 0x62, 0x6C, 0xE7 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref IID_IOamConfigurationEvents, out tmp);
-            this.m_ConnectionPoint = tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_IOamConfigurationEvents, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -27,10 +27,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             System.Guid IID_IOamInfoStatisticEvents = new System.Guid(new byte[] { 0x4D, 0x2B, 0x9C, 0xD1, 0xA8, 0xBD, 0xCE, 0x40, 0x90, 0xB8, 0x51, 0xAB, 0x15, 0x37, 0x9B, 0xB6 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref IID_IOamInfoStatisticEvents, out tmp);
-            this.m_ConnectionPoint = tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_IOamInfoStatisticEvents, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -25,10 +25,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             System.Guid IID_IPatternConfigurationRxEvents = new System.Guid(new byte[] { 0x7D, 0xAA, 0x9A, 0x27, 0x15, 0xE3, 0x62, 0x47, 0xA7, 0xB4, 0xB9, 0x61, 0xFF, 0xAB, 0xA1, 0xAA });
-            m_ConnectionPointContainer.FindConnectionPoint(ref IID_IPatternConfigurationRxEvents, out tmp);
-            this.m_ConnectionPoint = tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_IPatternConfigurationRxEvents, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -15,12 +15,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			/// </summary>
 			private void Init()
 			{
-				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 				// Interface ID of the outgoing event interface; it must match the one the COM
 				// source exposes or the lookup fails.
-				Guid g = new Guid(new byte[] { 0x6C, 0xAB, 0xA0, 0x33, 0x1E, 0x4E, 0x2D, 0x45, 0x96, 0x90, 0xB6, 0x2E, 0xB3, 0xB3, 0xAA, 0x6A });
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = tmp;
+				Guid eventsInterfaceId = new Guid(new byte[] { 0x6C, 0xAB, 0xA0, 0x33, 0x1E, 0x4E, 0x2D, 0x45, 0x96, 0x90, 0xB6, 0x2E, 0xB3, 0xB3, 0xAA, 0x6A });
+				m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+				m_ConnectionPoint = connectionPoint;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

@@ -19,12 +19,12 @@ internal sealed partial class IPingInjectionEvents_EventProvider : IPingInjectio
 
     private void Init()
     {
-        System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+        System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
         // The byte order is the little-endian form of the GUID in the trailing comment; keep them
         // matching when editing.
-        System.Guid var_guid = new System.Guid(new byte[] { 0x26, 0xB9, 0x97, 0xAE, 0x88, 0x40, 0x33, 0x40, 0x9C, 0x3F, 0x54, 0xF1, 0x9, 0x46, 0x30, 0x86 }/* {AE97B926-4088-4033-9C3F-54F109463086} */);
-        m_ConnectionPointContainer.FindConnectionPoint(ref var_guid, out tmp);
-        m_ConnectionPoint = tmp;
+        System.Guid eventsInterfaceId = new System.Guid(new byte[] { 0x26, 0xB9, 0x97, 0xAE, 0x88, 0x40, 0x33, 0x40, 0x9C, 0x3F, 0x54, 0xF1, 0x9, 0x46, 0x30, 0x86 }/* {AE97B926-4088-4033-9C3F-54F109463086} */);
+        m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+        m_ConnectionPoint = connectionPoint;
         // The list is created here, so it only exists once a connection point has been found.
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }

@@ -24,10 +24,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             System.Guid IID_IPingStatisticEvents = new System.Guid(new byte[] { 0xF1, 0x1E, 0x70, 0x3D, 0x74, 0xC8, 0x33, 0x4B, 0xAD, 0x72, 0xD9, 0xCB, 0xA4, 0x22, 0x68, 0x4C });
-            m_ConnectionPointContainer.FindConnectionPoint(ref IID_IPingStatisticEvents, out tmp);
-            this.m_ConnectionPoint = tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_IPingStatisticEvents, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -15,12 +15,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			/// </summary>
 			private void Init()
 			{
-				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 				// Interface ID of the outgoing event interface; it must match the one the COM
 				// source exposes or the lookup fails.
-				Guid g = new Guid(new byte[] { 0x8D, 0x51, 0xFD, 0x24, 0x9F, 0x50, 0x42, 0x4C, 0xA4, 0x08, 0xC8, 0xBE, 0xFD, 0xAB, 0xC2, 0x7B });
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = tmp;
+				Guid eventsInterfaceId = new Guid(new byte[] { 0x8D, 0x51, 0xFD, 0x24, 0x9F, 0x50, 0x42, 0x4C, 0xA4, 0x08, 0xC8, 0xBE, 0xFD, 0xAB, 0xC2, 0x7B });
+				m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+				m_ConnectionPoint = connectionPoint;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

@@ -18,13 +18,13 @@ internal sealed partial class IRFC2544ThroughputTestConfigurationEvents_EventPro
 
     private void Init()
     {
-        System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+        System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
         // The last byte 0x0C pairs with the final "0C" of the GUID; the first three fields are
         // stored reversed.
-        System.Guid var_guid = new System.Guid(new byte[] { 0x2C, 0x29, 0xC9, 0x2C, 0x44, 0x35, 0x63, 0x43, 0xA6, 0xD2, 0x57, 0xD6, 0x55, 0xBE, 0x21, 0xC }/* {2CC9292C-3544-4363-A6D2-57D655BE210C} */);
-        m_ConnectionPointContainer.FindConnectionPoint(ref var_guid, out tmp);
+        System.Guid eventsInterfaceId = new System.Guid(new byte[] { 0x2C, 0x29, 0xC9, 0x2C, 0x44, 0x35, 0x63, 0x43, 0xA6, 0xD2, 0x57, 0xD6, 0x55, 0xBE, 0x21, 0xC }/* {2CC9292C-3544-4363-A6D2-57D655BE210C} */);
+        m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
         // Assigning the connection point here marks the provider as initialised.
-        m_ConnectionPoint = tmp;
+        m_ConnectionPoint = connectionPoint;
         // A new list holds the sinks advised on this connection point.
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }

@@ -23,12 +23,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			/// </summary>
 			private void Init()
 			{
-				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 				// Interface ID of the outgoing event interface; it must match the one the COM
 				// source exposes or the lookup fails.
-				Guid g = new Guid(new byte[] { 0x85, 0x9B, 0xF8, 0x64, 0xD1, 0x06, 0x90, 0x48, 0xAB, 0x6C, 0x05, 0xBE, 0xF5, 0xF8, 0xB0, 0xB6 });
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = tmp;
+				Guid eventsInterfaceId = new Guid(new byte[] { 0x85, 0x9B, 0xF8, 0x64, 0xD1, 0x06, 0x90, 0x48, 0xAB, 0x6C, 0x05, 0xBE, 0xF5, 0xF8, 0xB0, 0xB6 });
+				m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+				m_ConnectionPoint = connectionPoint;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

@@ -15,12 +15,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			/// </summary>
 			private void Init()
 			{
-				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 				// Interface ID of the outgoing event interface; it must match the one the COM
 				// source exposes or the lookup fails.
-				Guid g = new Guid(new byte[] { 0xC6, 0x6A, 0xDB, 0xBD, 0xFC, 0x50, 0xA4, 0x43, 0xAE, 0x87, 0xF8, 0xFF, 0x1A, 0x59, 0x8C, 0x3D });
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = tmp;
+				Guid eventsInterfaceId = new Guid(new byte[] { 0xC6, 0x6A, 0xDB, 0xBD, 0xFC, 0x50, 0xA4, 0x43, 0xAE, 0x87, 0xF8, 0xFF, 0x1A, 0x59, 0x8C, 0x3D });
+				m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+				m_ConnectionPoint = connectionPoint;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

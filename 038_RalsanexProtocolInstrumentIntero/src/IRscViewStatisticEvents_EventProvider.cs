@@ -19,13 +19,13 @@ internal sealed partial class IRscViewStatisticEvents_EventProvider : IRscViewSt
 
     private void Init()
     {
-        System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+        System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
         // The byte array is the little-endian layout of the GUID shown in the trailing comment;
         // both must name the same source interface.
-        System.Guid var_guid = new System.Guid(new byte[] { 0x56, 0x4B, 0x81, 0x04, 0x71, 0x56, 0x5F, 0x45, 0xA1, 0xFE, 0xB7, 0x1F, 0xFE, 0xBD, 0xEB, 0xAC }/* {04814B56-5671-455F-A1FE-B71FFEBDEBAC} */);
+        System.Guid eventsInterfaceId = new System.Guid(new byte[] { 0x56, 0x4B, 0x81, 0x04, 0x71, 0x56, 0x5F, 0x45, 0xA1, 0xFE, 0xB7, 0x1F, 0xFE, 0xBD, 0xEB, 0xAC }/* {04814B56-5671-455F-A1FE-B71FFEBDEBAC} */);
         // The out value is assigned straight to the field without a null check.
-        m_ConnectionPointContainer.FindConnectionPoint(ref var_guid, out tmp);
-        m_ConnectionPoint = tmp;
+        m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+        m_ConnectionPoint = connectionPoint;
         // A fresh list is created every time Init runs, so any earlier sink list is replaced.
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }

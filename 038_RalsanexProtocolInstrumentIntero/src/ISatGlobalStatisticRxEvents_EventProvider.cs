@@ -18,13 +18,13 @@ internal sealed partial class ISatGlobalStatisticRxEvents_EventProvider : ISatGl
 
     private void Init()
     {
-        System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+        System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
         // The bytes are the GUID from the comment, with the Data1, Data2 and Data3 fields
         // reversed.
-        System.Guid var_guid = new System.Guid(new byte[] { 0xDD, 0x44, 0x38, 0xC0, 0x55, 0x3A, 0xA0, 0x46, 0xA8, 0x8, 0x45, 0x61, 0xFE, 0xEC, 0x20, 0xDA }/* {C03844DD-3A55-46A0-A808-4561FEEC20DA} */);
-        m_ConnectionPointContainer.FindConnectionPoint(ref var_guid, out tmp);
+        System.Guid eventsInterfaceId = new System.Guid(new byte[] { 0xDD, 0x44, 0x38, 0xC0, 0x55, 0x3A, 0xA0, 0x46, 0xA8, 0x8, 0x45, 0x61, 0xFE, 0xEC, 0x20, 0xDA }/* {C03844DD-3A55-46A0-A808-4561FEEC20DA} */);
+        m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
         // The connection point being non-null is the marker that Init has run.
-        m_ConnectionPoint = tmp;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 

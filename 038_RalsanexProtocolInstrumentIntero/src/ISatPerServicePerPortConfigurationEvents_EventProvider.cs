@@ -15,12 +15,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			/// </summary>
 			private void Init()
 			{
-				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 				// Interface ID of the outgoing event interface; it must match the one the COM
 				// source exposes or the lookup fails.
-				Guid g = new Guid(new byte[] { 0xDD, 0xB7, 0x05, 0xAD, 0xB7, 0x21, 0xA5, 0x46, 0x88, 0xD2, 0x6B, 0xA3, 0xD7, 0xB2, 0xA7, 0x9B });
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = tmp;
+				Guid eventsInterfaceId = new Guid(new byte[] { 0xDD, 0xB7, 0x05, 0xAD, 0xB7, 0x21, 0xA5, 0x46, 0x88, 0xD2, 0x6B, 0xA3, 0xD7, 0xB2, 0xA7, 0x9B });
+				m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+				m_ConnectionPoint = connectionPoint;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

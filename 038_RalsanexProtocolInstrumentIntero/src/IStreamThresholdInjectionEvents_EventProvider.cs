@@ -19,12 +19,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			/// </summary>
 			private void Init()
 			{
-				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 				// Interface ID of the outgoing event interface; it must match the one the COM
 				// source exposes or the lookup fails.
-				Guid g = new Guid(new byte[] { 0xB4, 0xEF, 0xB2, 0xE3, 0xDA, 0x54, 0xAA, 0x4C, 0xA1, 0xA9, 0x91, 0x32, 0x86, 0xFB, 0x2A, 0xD8 });
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = tmp;
+				Guid eventsInterfaceId = new Guid(new byte[] { 0xB4, 0xEF, 0xB2, 0xE3, 0xDA, 0x54, 0xAA, 0x4C, 0xA1, 0xA9, 0x91, 0x32, 0x86, 0xFB, 0x2A, 0xD8 });
+				m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+				m_ConnectionPoint = connectionPoint;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

@@ -27,10 +27,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             System.Guid IID_IStreamThresholdStatisticEvents = new System.Guid(new byte[] { 0x91, 0x04, 0x52, 0xEB, 0x62, 0x46, 0x1C, 0x46, 0x82, 0x4B, 0x09, 0x48, 0x97, 0xFA, 0x23, 0x58 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref IID_IStreamThresholdStatisticEvents, out tmp);
-            this.m_ConnectionPoint = tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_IStreamThresholdStatisticEvents, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -25,10 +25,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             System.Guid IID_ITcpThroughputConnectionStatisticEvents = new System.Guid(new byte[] { 0xCD, 0xE7, 0xD4, 0x31, 0x5D, 0xFD, 0xD1, 0x42, 0xB3, 0xDC, 0xE1, 0x15, 0xE5, 0x5A, 0x97, 0x02 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref IID_ITcpThroughputConnectionStatisticEvents, out tmp);
-            this.m_ConnectionPoint = tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_ITcpThroughputConnectionStatisticEvents, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

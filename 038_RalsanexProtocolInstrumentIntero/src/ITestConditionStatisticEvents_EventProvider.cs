@@ -19,12 +19,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			/// </summary>
 			private void Init()
 			{
-				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 				// Interface ID of the outgoing event interface; it must match the one the COM
 				// source exposes or the lookup fails.
-				Guid g = new Guid(new byte[] { 0xCC, 0xF0, 0xDE, 0xEB, 0x2D, 0x67, 0xB0, 0x46, 0x87, 0x85, 0x8A, 0xB5, 0x8A, 0xC3, 0xFB, 0x18 });
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = tmp;
+				Guid eventsInterfaceId = new Guid(new byte[] { 0xCC, 0xF0, 0xDE, 0xEB, 0x2D, 0x67, 0xB0, 0x46, 0x87, 0x85, 0x8A, 0xB5, 0x8A, 0xC3, 0xFB, 0x18 });
+				m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+				m_ConnectionPoint = connectionPoint;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

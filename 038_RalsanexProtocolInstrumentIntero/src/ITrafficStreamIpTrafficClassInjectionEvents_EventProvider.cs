@@ -22,12 +22,12 @@ internal sealed partial class ITrafficStreamIpTrafficClassInjectionEvents_EventP
 
     private void Init()
     {
-        System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+        System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
         // The bytes are the GUID in the trailing comment with the Data1, Data2 and Data3 fields
         // stored little-endian; change both together.
-        System.Guid var_guid = new System.Guid(new byte[] { 0x9, 0xFB, 0x6E, 0x3A, 0x89, 0x26, 0x7E, 0x4A, 0x8C, 0x2B, 0x3C, 0x66, 0x90, 0x5D, 0x49, 0x4F }/* {3A6EFB09-2689-4A7E-8C2B-3C66905D494F} */);
-        m_ConnectionPointContainer.FindConnectionPoint(ref var_guid, out tmp);
-        m_ConnectionPoint = tmp;
+        System.Guid eventsInterfaceId = new System.Guid(new byte[] { 0x9, 0xFB, 0x6E, 0x3A, 0x89, 0x26, 0x7E, 0x4A, 0x8C, 0x2B, 0x3C, 0x66, 0x90, 0x5D, 0x49, 0x4F }/* {3A6EFB09-2689-4A7E-8C2B-3C66905D494F} */);
+        m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+        m_ConnectionPoint = connectionPoint;
         // Init resets the list, so it must only run while the connection point is null.
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }

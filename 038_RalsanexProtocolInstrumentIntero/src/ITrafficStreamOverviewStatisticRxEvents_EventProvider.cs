@@ -15,12 +15,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			/// </summary>
 			private void Init()
 			{
-				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 				// Interface ID of the outgoing event interface; it must match the one the COM
 				// source exposes or the lookup fails.
-				Guid g = new Guid(new byte[] { 0x68, 0x66, 0x68, 0x17, 0xC2, 0xCC, 0xE9, 0x43, 0xB4, 0x5F, 0x9D, 0x98, 0xBC, 0x5D, 0xB6, 0xF0 });
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = tmp;
+				Guid eventsInterfaceId = new Guid(new byte[] { 0x68, 0x66, 0x68, 0x17, 0xC2, 0xCC, 0xE9, 0x43, 0xB4, 0x5F, 0x9D, 0x98, 0xBC, 0x5D, 0xB6, 0xF0 });
+				m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+				m_ConnectionPoint = connectionPoint;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

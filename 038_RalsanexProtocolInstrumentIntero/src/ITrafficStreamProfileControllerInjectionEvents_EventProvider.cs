@@ -15,12 +15,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			/// </summary>
 			private void Init()
 			{
-				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 				// Interface ID of the outgoing event interface; it must match the one the COM
 				// source exposes or the lookup fails.
-				Guid g = new Guid(new byte[] { 0xD2, 0x37, 0xF9, 0xA4, 0x6F, 0x11, 0x6A, 0x4B, 0x91, 0x0A, 0x9D, 0x8C, 0x4C, 0x54, 0xE3, 0x43 });
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = tmp;
+				Guid eventsInterfaceId = new Guid(new byte[] { 0xD2, 0x37, 0xF9, 0xA4, 0x6F, 0x11, 0x6A, 0x4B, 0x91, 0x0A, 0x9D, 0x8C, 0x4C, 0x54, 0xE3, 0x43 });
+				m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+				m_ConnectionPoint = connectionPoint;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}

@@ -25,10 +25,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             System.Guid IID_ITrafficStreamStatisticRxEvents = new System.Guid(new byte[] { 0x65, 0xC5, 0x1F, 0x30, 0xBE, 0x2E, 0x86, 0x46, 0x8A, 0x14, 0x7D, 0x64, 0xDA, 0x02, 0xF4, 0xFF });
-            m_ConnectionPointContainer.FindConnectionPoint(ref IID_ITrafficStreamStatisticRxEvents, out tmp);
-            this.m_ConnectionPoint = tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_ITrafficStreamStatisticRxEvents, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -18,13 +18,13 @@ internal sealed partial class ITrafficStreamSummaryStatisticEvents_EventProvider
 
     private void Init()
     {
-        System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+        System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
         // The first three GUID fields are stored little-endian, so the bytes B01DF8DD appear
         // reversed as DD F8 1D B0.
-        System.Guid var_guid = new System.Guid(new byte[] { 0xDD, 0xF8, 0x1D, 0xB0, 0x9E, 0xED, 0xEF, 0x40, 0x8F, 0x97, 0xAB, 0x16, 0x9C, 0xA0, 0x86, 0x77 }/* {B01DF8DD-ED9E-40EF-8F97-AB169CA08677} */);
-        m_ConnectionPointContainer.FindConnectionPoint(ref var_guid, out tmp);
+        System.Guid eventsInterfaceId = new System.Guid(new byte[] { 0xDD, 0xF8, 0x1D, 0xB0, 0x9E, 0xED, 0xEF, 0x40, 0x8F, 0x97, 0xAB, 0x16, 0x9C, 0xA0, 0x86, 0x77 }/* {B01DF8DD-ED9E-40EF-8F97-AB169CA08677} */);
+        m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
         // This field is the one checked for null to decide whether Init needs to run.
-        m_ConnectionPoint = tmp;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 

@@ -19,13 +19,13 @@ internal sealed partial class ITrafficStreamThresholdInjectionEvents_EventProvid
 
     private void Init()
     {
-        System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+        System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
         // The byte array matches the GUID comment, with the leading fields little-endian; edit
         // both together.
-        System.Guid var_guid = new System.Guid(new byte[] { 0xCB, 0x75, 0x74, 0x9B, 0x3B, 0x98, 0xD9, 0x4A, 0x98, 0x47, 0xFA, 0x24, 0x53, 0x2B, 0xC6, 0xF9 }/* {9B7475CB-983B-4AD9-9847-FA24532BC6F9} */);
-        m_ConnectionPointContainer.FindConnectionPoint(ref var_guid, out tmp);
+        System.Guid eventsInterfaceId = new System.Guid(new byte[] { 0xCB, 0x75, 0x74, 0x9B, 0x3B, 0x98, 0xD9, 0x4A, 0x98, 0x47, 0xFA, 0x24, 0x53, 0x2B, 0xC6, 0xF9 }/* {9B7475CB-983B-4AD9-9847-FA24532BC6F9} */);
+        m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
         // The connection point is assigned here, ending the lazily initialised state.
-        m_ConnectionPoint = tmp;
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 

@@ -23,12 +23,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			/// </summary>
 			private void Init()
 			{
-				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 				// Interface ID of the outgoing event interface; it must match the one the COM
 				// source exposes or the lookup fails.
-				Guid g = new Guid(new byte[] { 0xE2, 0xB4, 0x96, 0x29, 0x1F, 0xFC, 0x3F, 0x42, 0x99, 0x52, 0x8D, 0xB8, 0xCD, 0x11, 0x1E, 0x73 });
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-				m_ConnectionPoint = tmp;
+				Guid eventsInterfaceId = new Guid(new byte[] { 0xE2, 0xB4, 0x96, 0x29, 0x1F, 0xFC, 0x3F, 0x42, 0x99, 0x52, 0x8D, 0xB8, 0xCD, 0x11, 0x1E, 0x73 });
+				m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+				m_ConnectionPoint = connectionPoint;
 				m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 			}
