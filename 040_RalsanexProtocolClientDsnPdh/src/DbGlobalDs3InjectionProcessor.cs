@@ -55,10 +55,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (data is IDbDs3Injection)
             {
-                var obj = (IDbDs3Injection)data;
-                if (obj.ManualErrorType.State == DataState.Readonly || obj.ManualErrorType.State == DataState.Editable)
+                var injection = (IDbDs3Injection)data;
+                if (injection.ManualErrorType.State == DataState.Readonly || injection.ManualErrorType.State == DataState.Editable)
                 {
-                    return convert.GetString(obj.ManualErrorType.Value);
+                    return convert.GetString(injection.ManualErrorType.Value);
                 }
             }
 
@@ -71,10 +71,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (data is IDbDs3Injection)
             {
-                var obj = (IDbDs3Injection)data;
-                if (obj.AutomatedErrorType.State == DataState.Readonly || obj.AutomatedErrorType.State == DataState.Editable)
+                var injection = (IDbDs3Injection)data;
+                if (injection.AutomatedErrorType.State == DataState.Readonly || injection.AutomatedErrorType.State == DataState.Editable)
                 {
-                    return convert.GetString(obj.AutomatedErrorType.Value);
+                    return convert.GetString(injection.AutomatedErrorType.Value);
                 }
             }
 
@@ -87,10 +87,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (data is IDbDs3Injection)
             {
-                var obj = (IDbDs3Injection)data;
-                if (obj.AlarmType.State == DataState.Readonly || obj.AlarmType.State == DataState.Editable)
+                var injection = (IDbDs3Injection)data;
+                if (injection.AlarmType.State == DataState.Readonly || injection.AlarmType.State == DataState.Editable)
                 {
-                    return convert.GetString(obj.AlarmType.Value);
+                    return convert.GetString(injection.AlarmType.Value);
                 }
             }
 
@@ -104,10 +104,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         protected override DataState GetErrorManualInjectionState(IDbObject data)
         {
-            var obj = data as IDbDs3Injection;
-            if (obj != null)
+            var injection = data as IDbDs3Injection;
+            if (injection != null)
             {
-                return obj.ManualErrorType.State;
+                return injection.ManualErrorType.State;
             }
             else
             {

@@ -51,10 +51,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (data is IDbE1Injection)
             {
-                var obj = (IDbE1Injection)data;
-                if (obj.ManualErrorType.State == DataState.Readonly || obj.ManualErrorType.State == DataState.Editable)
+                var injection = (IDbE1Injection)data;
+                if (injection.ManualErrorType.State == DataState.Readonly || injection.ManualErrorType.State == DataState.Editable)
                 {
-                    return convert.GetString(obj.ManualErrorType.Value);
+                    return convert.GetString(injection.ManualErrorType.Value);
                 }
             }
 
@@ -67,10 +67,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (data is IDbE1Injection)
             {
-                var obj = (IDbE1Injection)data;
-                if (obj.AutomatedErrorType.State == DataState.Readonly || obj.AutomatedErrorType.State == DataState.Editable)
+                var injection = (IDbE1Injection)data;
+                if (injection.AutomatedErrorType.State == DataState.Readonly || injection.AutomatedErrorType.State == DataState.Editable)
                 {
-                    return convert.GetString(obj.AutomatedErrorType.Value);
+                    return convert.GetString(injection.AutomatedErrorType.Value);
                 }
             }
 
@@ -83,10 +83,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (data is IDbE1Injection)
             {
-                var obj = (IDbE1Injection)data;
-                if (obj.AlarmType.State == DataState.Readonly || obj.AlarmType.State == DataState.Editable)
+                var injection = (IDbE1Injection)data;
+                if (injection.AlarmType.State == DataState.Readonly || injection.AlarmType.State == DataState.Editable)
                 {
-                    return convert.GetString(obj.AlarmType.Value);
+                    return convert.GetString(injection.AlarmType.Value);
                 }
             }
 

@@ -52,10 +52,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (data is IDbE2Injection)
             {
-                var obj = (IDbE2Injection)data;
-                if (obj.ManualErrorType.State == DataState.Readonly || obj.ManualErrorType.State == DataState.Editable)
+                var injection = (IDbE2Injection)data;
+                if (injection.ManualErrorType.State == DataState.Readonly || injection.ManualErrorType.State == DataState.Editable)
                 {
-                    return convert.GetString(obj.ManualErrorType.Value);
+                    return convert.GetString(injection.ManualErrorType.Value);
                 }
             }
 
@@ -68,10 +68,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (data is IDbE2Injection)
             {
-                var obj = (IDbE2Injection)data;
-                if (obj.AutomatedErrorType.State == DataState.Readonly || obj.AutomatedErrorType.State == DataState.Editable)
+                var injection = (IDbE2Injection)data;
+                if (injection.AutomatedErrorType.State == DataState.Readonly || injection.AutomatedErrorType.State == DataState.Editable)
                 {
-                    return convert.GetString(obj.AutomatedErrorType.Value);
+                    return convert.GetString(injection.AutomatedErrorType.Value);
                 }
             }
 
@@ -84,10 +84,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (data is IDbE2Injection)
             {
-                var obj = (IDbE2Injection)data;
-                if (obj.AlarmType.State == DataState.Readonly || obj.AlarmType.State == DataState.Editable)
+                var injection = (IDbE2Injection)data;
+                if (injection.AlarmType.State == DataState.Readonly || injection.AlarmType.State == DataState.Editable)
                 {
-                    return convert.GetString(obj.AlarmType.Value);
+                    return convert.GetString(injection.AlarmType.Value);
                 }
             }
 
