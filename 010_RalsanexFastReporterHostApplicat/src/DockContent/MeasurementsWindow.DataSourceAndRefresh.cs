@@ -367,7 +367,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             {
                 List<Field> allIdentifierFields = fastReporterHaServices.GetService<IdentifierWindow>()
                     .GetIdentifiersListMenu(measurement);
-                bool isList1Match;
+                bool isPathMatch;
                 bool isEmptyList = false;
                 // A measurement with no identifier fields at all belongs only under Miscellaneous.
                 if (allIdentifierFields.Count == 0 && IdentifiersList.Contains(Resources.Miscellaneous))
@@ -420,7 +420,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                         if ((identifierList.Count > 0) && (allIdentifierFields.Count > 0) &&
                             (identifierList.Count <= allIdentifierFields.Count))
                         {
-                            isList1Match = true;
+                            isPathMatch = true;
                             for (int level = 0; level < identifierList.Count; level++)
                             {
                                 string allIdentifierField = allIdentifierFields[level].Value.ToString();
@@ -455,7 +455,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                                     }
                                     if (trailingEmptyCount == (allIdentifierFields.Count - level))
                                     {
-                                        isList1Match = false;
+                                        isPathMatch = false;
                                         break;
                                     }
                                 }
@@ -463,17 +463,17 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                                 // of the path are ignored, so "A|B" matches fields [A, B, C].
                                 if (identifierList[level].ToLower().Trim() != allIdentifierField.ToLower().Trim())
                                 {
-                                    isList1Match = false;
+                                    isPathMatch = false;
                                     break;
                                 }
                             }
                         }
                         else
                         {
-                            isList1Match = false;
+                            isPathMatch = false;
                         }
 
-                        if (isList1Match)
+                        if (isPathMatch)
                         {
                             count++;
                         }

@@ -708,19 +708,19 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
             // at the caret. The result is written to both the editor and the cell.
             if (e.Control && e.KeyCode == Keys.V)
             {
-                string str;
+                string pastedValue;
                 if (this.patternGridView.Rows[this.patternGridView.CurrentCell.RowIndex].Cells[this.patternGridView.CurrentCell.ColumnIndex].Value != null)
                 {
-                    str = this.patternGridView.Rows[this.patternGridView.CurrentCell.RowIndex].Cells[this.patternGridView.CurrentCell.ColumnIndex].Value.ToString() + Clipboard.GetText();
+                    pastedValue = this.patternGridView.Rows[this.patternGridView.CurrentCell.RowIndex].Cells[this.patternGridView.CurrentCell.ColumnIndex].Value.ToString() + Clipboard.GetText();
                 }
                 else
                 {
-                    str = Clipboard.GetText();
+                    pastedValue = Clipboard.GetText();
                 }
-                ((TextBox)(sender)).Text = str;
-                ((TextBox)(sender)).SelectionStart = str.Length;
+                ((TextBox)(sender)).Text = pastedValue;
+                ((TextBox)(sender)).SelectionStart = pastedValue.Length;
 
-                this.patternGridView.Rows[this.patternGridView.CurrentCell.RowIndex].Cells[this.patternGridView.CurrentCell.ColumnIndex].Value = str;
+                this.patternGridView.Rows[this.patternGridView.CurrentCell.RowIndex].Cells[this.patternGridView.CurrentCell.ColumnIndex].Value = pastedValue;
             }
 
 
