@@ -191,20 +191,20 @@ namespace Ralsanex.FastReporter.iOLM
 				// application thresholds; each key must convert to an Int32 or Convert.ToInt32
 				// throws.
 				var defaultThresholds = OlmProperties.CreateInstance().ApplicationThresholds[fiberType.ToString()].WavelengthDependentThresholds.Keys
-							.Select(item2 =>
+							.Select(wavelengthKey =>
 												new BasicThreshold()
 												{
 													FiberTypes = fiberType,
-													NominalWavelength = Convert.ToInt32(item2)
+													NominalWavelength = Convert.ToInt32(wavelengthKey)
 												}
 							);
 
 				// Defaults go into both the returned list and the measurement's own collection, so
 				// later calls find them and no longer take the default branch.
-				foreach (var item2 in defaultThresholds)
+				foreach (var defaultThreshold in defaultThresholds)
 				{
-					thresholdList.Add(item2);
-					thresholds.Add(item2);
+					thresholdList.Add(defaultThreshold);
+					thresholds.Add(defaultThreshold);
 				}
 			}
 		}

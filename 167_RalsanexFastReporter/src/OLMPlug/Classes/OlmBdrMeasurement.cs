@@ -382,19 +382,19 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 }
                 else
                 {
-                    foreach (BasicThreshold item in olmBidirectionalMeasurement.Thresholds.Otdr)
+                    foreach (BasicThreshold thresholdFromMeasure in olmBidirectionalMeasurement.Thresholds.Otdr)
                     {
-                        foreach (BasicThreshold item2 in OriginalThreshodsFromFile.Otdr)
+                        foreach (BasicThreshold originalThreshold in OriginalThreshodsFromFile.Otdr)
                         {
                             // The comparison is exact double equality. A wavelength differing in
                             // the last bit finds no match and keeps its old named thresholds.
-                            if (item.Wavelength == item2.Wavelength)
+                            if (thresholdFromMeasure.Wavelength == originalThreshold.Wavelength)
                             {
-                                item2.NamedConnectorLoss = item.NamedConnectorLoss.Clone() as NamedThresholdCollection;
-                                item2.NamedReflectance = item.NamedReflectance.Clone() as NamedThresholdCollection;
-                                item2.NamedSpliceLoss = item.NamedSpliceLoss.Clone() as NamedThresholdCollection;
-                                item2.NamedCouplerLoss = item.NamedCouplerLoss.Clone() as NamedThresholdCollection;
-                                item2.NamedCouplerReflectance = item.NamedCouplerReflectance.Clone() as NamedThresholdCollection;
+                                originalThreshold.NamedConnectorLoss = thresholdFromMeasure.NamedConnectorLoss.Clone() as NamedThresholdCollection;
+                                originalThreshold.NamedReflectance = thresholdFromMeasure.NamedReflectance.Clone() as NamedThresholdCollection;
+                                originalThreshold.NamedSpliceLoss = thresholdFromMeasure.NamedSpliceLoss.Clone() as NamedThresholdCollection;
+                                originalThreshold.NamedCouplerLoss = thresholdFromMeasure.NamedCouplerLoss.Clone() as NamedThresholdCollection;
+                                originalThreshold.NamedCouplerReflectance = thresholdFromMeasure.NamedCouplerReflectance.Clone() as NamedThresholdCollection;
                             }
                         }
                     }
@@ -414,18 +414,18 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 if (Ralsanex.FastReporter.Common.Properties.Resources.FiberId.Equals(field.Caption, StringComparison.CurrentCultureIgnoreCase) || field.Caption.ToLower() == "fiber id")
                 {
-                    foreach (IMeasurement item3 in from measurement in TestFile.Measurements
+                    foreach (IMeasurement fileMeasurement in from measurement in TestFile.Measurements
                                                    where measurement.MeasurementData != null && measurement.MeasurementData.Count > 0
                                                    select measurement)
                     {
-                        foreach (CustomIdentifierField item4 in item3.MeasurementData[Ralsanex.FastReporter.Common.Properties.Resources.Identification].GroupsList[Ralsanex.FastReporter.Common.Properties.Resources.Identifiers].Fields)
+                        foreach (CustomIdentifierField identifierField in fileMeasurement.MeasurementData[Ralsanex.FastReporter.Common.Properties.Resources.Identification].GroupsList[Ralsanex.FastReporter.Common.Properties.Resources.Identifiers].Fields)
                         {
                             // Only the first identifier whose caption is fiber id (ignoring case)
                             // is updated per measurement.
-                            if (!(item4.Caption.ToLower() != "fiber id"))
+                            if (!(identifierField.Caption.ToLower() != "fiber id"))
                             {
-                                Field field2 = new Field(item4.Name, "Value", field.Value);
-                                item3.UpdateMeasurements(field2);
+                                Field fiberIdField = new Field(identifierField.Name, "Value", field.Value);
+                                fileMeasurement.UpdateMeasurements(fiberIdField);
                                 break;
                             }
                         }
@@ -949,7 +949,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
             if (!flag && customIdConfiguration.Name != string.Empty)
             {
-                Ralsanex.Kernos.Optical.CustomIDConfiguration item2 = new Ralsanex.Kernos.Optical.CustomIDConfiguration
+                Ralsanex.Kernos.Optical.CustomIDConfiguration addedConfiguration = new Ralsanex.Kernos.Optical.CustomIDConfiguration
                 {
                     Name = customIdConfiguration.Name,
                     Level = customIdConfiguration.Level,
@@ -958,7 +958,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     IncrementStop = customIdConfiguration.IncrementStop,
                     AutoIncrement = customIdConfiguration.AutoIncrement
                 };
-                olmBidirectionalMeasurement.CustomIDConfigurationList.Add(item2);
+                olmBidirectionalMeasurement.CustomIDConfigurationList.Add(addedConfiguration);
             }
         }
 
@@ -1555,22 +1555,22 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
                 field.ShowVerditInMeasurementWindow = true;
                 field2.ShowVerditInMeasurementWindow = true;
-                bool flag = false;
-                bool flag2 = false;
+                bool lossFieldFound = false;
+                bool orlFieldFound = false;
                 foreach (Field item in fieldCollection)
                 {
                     if (item.Name == field.Name)
                     {
-                        flag = true;
+                        lossFieldFound = true;
                     }
 
                     if (item.Name == field2.Name)
                     {
-                        flag2 = true;
+                        orlFieldFound = true;
                     }
                 }
 
-                if (flag)
+                if (lossFieldFound)
                 {
                     fieldCollection[field.Name] = field;
                 }
@@ -1580,7 +1580,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     olmFilterString.Add(field.Caption);
                 }
 
-                if (flag2)
+                if (orlFieldFound)
                 {
                     fieldCollection[field2.Name] = field2;
                     continue;
@@ -1782,9 +1782,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 if (TestConfigurationConverter.UpdateRequired(olMmeasure))
                 {
                     CloneUnidirBidirThresholds(olMmeasure);
-                    foreach (ThresholdItem item3 in iOlmProperties.ApplicationThresholds[fiberTypes.ToString()].WavelengthIndependentThresholds)
+                    foreach (ThresholdItem independentThreshold in iOlmProperties.ApplicationThresholds[fiberTypes.ToString()].WavelengthIndependentThresholds)
                     {
-                        if (item3.Name == Ralsanex.FastReporter.iOLM.Properties.Resources.MINIMUM_LINK_LENGTH)
+                        if (independentThreshold.Name == Ralsanex.FastReporter.iOLM.Properties.Resources.MINIMUM_LINK_LENGTH)
                         {
                             Ralsanex.Olm.Thresholds thresholds = olMmeasure.Thresholds;
                             if (thresholds.MinimumLinkLength == null)
@@ -1792,10 +1792,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                 thresholds.MinimumLinkLength = new ThresholdValue();
                             }
 
-                            olMmeasure.Thresholds.MinimumLinkLength.Fail = OtdrOlmConversionHelper.TransformValueToMeters(System.Convert.ToDouble(item3.FailValue.Value), BaseServiceRepository.ReportSettings.DistanceUnit);
-                            olMmeasure.Thresholds.MinimumLinkLength.Applicable = System.Convert.ToBoolean(item3.IsApply.Value);
+                            olMmeasure.Thresholds.MinimumLinkLength.Fail = OtdrOlmConversionHelper.TransformValueToMeters(System.Convert.ToDouble(independentThreshold.FailValue.Value), BaseServiceRepository.ReportSettings.DistanceUnit);
+                            olMmeasure.Thresholds.MinimumLinkLength.Applicable = System.Convert.ToBoolean(independentThreshold.IsApply.Value);
                         }
-                        else if (item3.Name == Ralsanex.FastReporter.iOLM.Properties.Resources.MAXIMUM_LINK_LENGTH)
+                        else if (independentThreshold.Name == Ralsanex.FastReporter.iOLM.Properties.Resources.MAXIMUM_LINK_LENGTH)
                         {
                             Ralsanex.Olm.Thresholds thresholds2 = olMmeasure.Thresholds;
                             if (thresholds2.MaximumLinkLength == null)
@@ -1803,23 +1803,23 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                 thresholds2.MaximumLinkLength = new ThresholdValue();
                             }
 
-                            olMmeasure.Thresholds.MaximumLinkLength.Fail = OtdrOlmConversionHelper.TransformValueToMeters(System.Convert.ToDouble(item3.FailValue.Value), BaseServiceRepository.ReportSettings.DistanceUnit);
-                            olMmeasure.Thresholds.MaximumLinkLength.Applicable = System.Convert.ToBoolean(item3.IsApply.Value);
+                            olMmeasure.Thresholds.MaximumLinkLength.Fail = OtdrOlmConversionHelper.TransformValueToMeters(System.Convert.ToDouble(independentThreshold.FailValue.Value), BaseServiceRepository.ReportSettings.DistanceUnit);
+                            olMmeasure.Thresholds.MaximumLinkLength.Applicable = System.Convert.ToBoolean(independentThreshold.IsApply.Value);
                         }
                     }
                 }
 
-                foreach (BasicThreshold item4 in olMmeasure.MeasurementAB.Thresholds.Otdr)
+                foreach (BasicThreshold otdrThreshold in olMmeasure.MeasurementAB.Thresholds.Otdr)
                 {
-                    appThresholdHelperClass.FillWavelengthDependentApplicationThresholds(iOlmProperties, item4, "iOLM", fiberTypes);
-                    appThresholdHelperClass.FillWavelengthInDependentApplicationThresholds(iOlmProperties, item4, "iOLM", fiberTypes);
-                    appThresholdHelperClass.FilLElementstApplicationThresholds(iOlmProperties, item4, "iOLM", fiberTypes);
+                    appThresholdHelperClass.FillWavelengthDependentApplicationThresholds(iOlmProperties, otdrThreshold, "iOLM", fiberTypes);
+                    appThresholdHelperClass.FillWavelengthInDependentApplicationThresholds(iOlmProperties, otdrThreshold, "iOLM", fiberTypes);
+                    appThresholdHelperClass.FilLElementstApplicationThresholds(iOlmProperties, otdrThreshold, "iOLM", fiberTypes);
                 }
 
-                foreach (BasicThreshold item5 in olMmeasure.MeasurementAB.Thresholds.Bidir)
+                foreach (BasicThreshold bidirThreshold in olMmeasure.MeasurementAB.Thresholds.Bidir)
                 {
-                    appThresholdHelperClass.FillWavelengthDependentApplicationThresholds(iOlmProperties, item5, "iOLM", fiberTypes);
-                    appThresholdHelperClass.FillWavelengthInDependentApplicationThresholds(iOlmProperties, item5, "iOLM", fiberTypes);
+                    appThresholdHelperClass.FillWavelengthDependentApplicationThresholds(iOlmProperties, bidirThreshold, "iOLM", fiberTypes);
+                    appThresholdHelperClass.FillWavelengthInDependentApplicationThresholds(iOlmProperties, bidirThreshold, "iOLM", fiberTypes);
                 }
 
                 // With unidir and bidir thresholds enabled, a Bidir list without element
@@ -1835,9 +1835,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
                     if (olMmeasure.MeasurementAB.Thresholds.Bidir != null)
                     {
-                        foreach (BasicThreshold item6 in olMmeasure.MeasurementAB.Thresholds.Bidir)
+                        foreach (BasicThreshold bidirThreshold in olMmeasure.MeasurementAB.Thresholds.Bidir)
                         {
-                            appThresholdHelperClass.FilLElementstApplicationThresholds(iOlmProperties, item6, "iOLM BDR", fiberTypes);
+                            appThresholdHelperClass.FilLElementstApplicationThresholds(iOlmProperties, bidirThreshold, "iOLM BDR", fiberTypes);
                         }
                     }
                 }
@@ -1917,9 +1917,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     {
                         Wavelength = num
                     };
-                    foreach (ThresholdItem item2 in list)
+                    foreach (ThresholdItem thresholdItem in list)
                     {
-                        appThresholdHelperClass.AssignAppThresholdToMes(basicThreshold2, item2, MeasurementType);
+                        appThresholdHelperClass.AssignAppThresholdToMes(basicThreshold2, thresholdItem, MeasurementType);
                     }
 
                     olmMeasure.Thresholds.Otdr.Add(basicThreshold2.Clone() as BasicThreshold);

@@ -1467,12 +1467,12 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                     // are added to the result and to the measurement's collection.
                     FiberTypes fiberType = fiberTypes == FiberTypes.Unspecified || fiberTypes == FiberTypes.None ? FiberTypes.OS1 : fiberTypes;
 
-                    foreach (BasicThreshold olmOtdrThreshold in OlmProperties.CreateInstance().ApplicationThresholds[fiberType.ToString()].WavelengthDependentThresholds.Keys.Select(item2 =>
+                    foreach (BasicThreshold olmOtdrThreshold in OlmProperties.CreateInstance().ApplicationThresholds[fiberType.ToString()].WavelengthDependentThresholds.Keys.Select(wavelengthKey =>
                     {
 
                         BasicThreshold otdrThreshold = new BasicThreshold();
                         otdrThreshold.FiberTypes = fiberType;
-                        otdrThreshold.NominalWavelength = Convert.ToInt32(item2);
+                        otdrThreshold.NominalWavelength = Convert.ToInt32(wavelengthKey);
                         return otdrThreshold;
 
                     }))

@@ -141,17 +141,17 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
     {
       if (matchedFileDetailsTable.Rows.Count > 0)
       {
-        string str1 = string.Empty;
+        string quotedTypeList = string.Empty;
         // Builds a quoted, comma-separated IN list for the filter expression. For example, the
         // types A and B give 'A','B'. The names are not escaped, so a type containing a quote
         // would break the filter.
         foreach (string supportedMeasurement in supportedMeasurements)
-          str1 = string.IsNullOrEmpty(str1) ? "'" + supportedMeasurement + "'" : str1 + ",'" + supportedMeasurement + "'";
-        DataRow[] rows1 = matchedFileDetailsTable.Select("MeasurementType not in (" + str1 + ")");
+          quotedTypeList = string.IsNullOrEmpty(quotedTypeList) ? "'" + supportedMeasurement + "'" : quotedTypeList + ",'" + supportedMeasurement + "'";
+        DataRow[] unsupportedRows = matchedFileDetailsTable.Select("MeasurementType not in (" + quotedTypeList + ")");
         List<IMeasurement> measurementList = new List<IMeasurement>();
-        if (rows1.Length != 0)
+        if (unsupportedRows.Length != 0)
         {
-          foreach (DataRow row in rows1)
+          foreach (DataRow row in unsupportedRows)
           {
             object fileName = row["FullFileName"];
             object obj = row["MeasurementID"];
@@ -358,21 +358,21 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
       {
         foreach (IMeasurement selectedMeasurement in this.selectedMeasurements)
         {
-          bool flag1 = false;
-          bool flag2 = false;
+          bool isCwtTrace = false;
+          bool isNormalTrace = false;
           if (selectedMeasurement is OlmMeasurment)
           {
             var measurementReaderObject = selectedMeasurement.MeasurementReaderObject as OlmMeasurement;
-            flag1 = measurementReaderObject.OtdrTraceType == OtdrTraceType.CWT;
-            flag2 = measurementReaderObject.OtdrTraceType == OtdrTraceType.Normal;
+            isCwtTrace = measurementReaderObject.OtdrTraceType == OtdrTraceType.CWT;
+            isNormalTrace = measurementReaderObject.OtdrTraceType == OtdrTraceType.Normal;
           }
           else if (selectedMeasurement is OlmBdrMeasurement)
           {
             OlmBidirectionalMeasurement measurementReaderObject = selectedMeasurement.MeasurementReaderObject as OlmBidirectionalMeasurement;
-            flag1 = measurementReaderObject.MeasurementAB.OtdrTraceType == OtdrTraceType.CWT && measurementReaderObject.MeasurementBA.OtdrTraceType == OtdrTraceType.CWT;
-            flag2 = measurementReaderObject.MeasurementAB.OtdrTraceType == OtdrTraceType.Normal && measurementReaderObject.MeasurementBA.OtdrTraceType == OtdrTraceType.Normal;
+            isCwtTrace = measurementReaderObject.MeasurementAB.OtdrTraceType == OtdrTraceType.CWT && measurementReaderObject.MeasurementBA.OtdrTraceType == OtdrTraceType.CWT;
+            isNormalTrace = measurementReaderObject.MeasurementAB.OtdrTraceType == OtdrTraceType.Normal && measurementReaderObject.MeasurementBA.OtdrTraceType == OtdrTraceType.Normal;
           }
-          if (flag2 | flag1)
+          if (isNormalTrace | isCwtTrace)
           {
             DataRow dr = dt.NewRow();
             foreach (KeyValuePair<string, string> keyValuePair in fieldMapping)
@@ -726,7 +726,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
             ThresholdsValidator thresholdsValidator = new ThresholdsValidator(measurementReaderObject.Thresholds, wavelengths, measurementReaderObject, true);
             string splitterRatio = ElementOperations.GetSplitterRatio(baseLinkElement.SplitterRatio, baseLinkElement.TwoByNSplitter);
             string str;
-            object obj1 = (object) null;
+            object lossVerdict = (object) null;
             foreach (OlmPhysicalEvent physicalEvent in baseLinkElement.PhysicalEvents)
             {
               // An event is matched to the row by comparing formatted wavelength strings, not raw
@@ -739,12 +739,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 if (!double.IsNaN(physicalEvent.PhysicalEvent.Loss))
                 {
                   if (baseLinkElement is LinkElement)
-                    obj1 = OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLoss(baseLinkElement as LinkElement, physicalEvent.PhysicalEvent.Loss));
+                    lossVerdict = OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLoss(baseLinkElement as LinkElement, physicalEvent.PhysicalEvent.Loss));
                   else if (baseLinkElement is SubLinkElement)
                   {
                     // A sub-element is judged against the thresholds of its parent link element.
                     LinkElement activeLinkElement = ExcelReports.GetLinkElementFromSubElement(baseLinkElement as SubLinkElement);
-                    obj1 = OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLoss(activeLinkElement, physicalEvent.PhysicalEvent.Loss));
+                    lossVerdict = OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLoss(activeLinkElement, physicalEvent.PhysicalEvent.Loss));
                   }
                 }
                 if (count == 1)
@@ -754,7 +754,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                   if (dt.Columns.Contains("SplitterLoss1"))
                     row1["SplitterLoss1"] = (object) str;
                   if (dt.Columns.Contains("SplitterLoss1PassFailStatus"))
-                    row1["SplitterLoss1PassFailStatus"] = obj1;
+                    row1["SplitterLoss1PassFailStatus"] = lossVerdict;
                 }
                 else if (count == 2)
                 {
@@ -763,7 +763,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                   if (dt.Columns.Contains("SplitterLoss2"))
                     row1["SplitterLoss2"] = (object) str;
                   if (dt.Columns.Contains("SplitterLoss2PassFailStatus"))
-                    row1["SplitterLoss2PassFailStatus"] = obj1;
+                    row1["SplitterLoss2PassFailStatus"] = lossVerdict;
                 }
                 else if (count == 3)
                 {
@@ -772,7 +772,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                   if (dt.Columns.Contains("SplitterLoss3"))
                     row1["SplitterLoss3"] = (object) str;
                   if (dt.Columns.Contains("SplitterLoss3PassFailStatus"))
-                    row1["SplitterLoss3PassFailStatus"] = obj1;
+                    row1["SplitterLoss3PassFailStatus"] = lossVerdict;
                 }
               }
             }
