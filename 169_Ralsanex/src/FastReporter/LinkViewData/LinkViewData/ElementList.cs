@@ -34,9 +34,9 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
             get
             {
                 Status result = Status.Pass;
-                bool flag = false;
-                bool flag2 = false;
-                bool flag3 = false;
+                bool hasUnknown = false;
+                bool hasNotSpecified = false;
+                bool hasWarning = false;
                 foreach (IBaseElement current in this.elements)
                 {
                     if (current.Status == Status.Fail)
@@ -46,33 +46,33 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
                     }
                     if (current.Status == Status.Unknown)
                     {
-                        flag = true;
+                        hasUnknown = true;
                     }
                     else
                     {
                         if (current.Status == Status.NotSpecified)
                         {
-                            flag2 = true;
+                            hasNotSpecified = true;
                             break;
                         }
                         if (current.Status == Status.Warning)
                         {
-                            flag3 = true;
+                            hasWarning = true;
                         }
                     }
                 }
                 // Checked in rising rank so that the last matching flag decides the result.
                 if (result != Status.Fail)
                 {
-                    if (flag)
+                    if (hasUnknown)
                     {
                         result = Status.Unknown;
                     }
-                    if (flag3)
+                    if (hasWarning)
                     {
                         result = Status.Warning;
                     }
-                    if (flag2)
+                    if (hasNotSpecified)
                     {
                         result = Status.NotSpecified;
                     }
@@ -365,8 +365,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
             {
                 this.distinctElementTypes.Clear();
                 this.IsElementsSameType = true;
-                bool flag = false;
-                bool flag2 = false;
+                bool hasLocatedElement = false;
+                bool hasOtherType = false;
                 foreach (IBaseElement current in this.elements)
                 {
                     string elementTypeValue = this.GetElementTypeValue(current);
@@ -376,18 +376,18 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
                     }
                     if (current.ElementLocation != ElementLocation.None)
                     {
-                        flag = true;
+                        hasLocatedElement = true;
                     }
                     else if (elementTypeValue != Ralsanex.FastReporter.LinkViewData.Properties.Resources.Connector && elementTypeValue != Ralsanex.FastReporter.LinkViewData.Properties.Resources.EventType_Reflective)
                     {
-                        flag2 = true;
+                        hasOtherType = true;
                     }
                 }
                 if (this.distinctElementTypes.Count > 1)
                 {
-                    if (flag)
+                    if (hasLocatedElement)
                     {
-                        if (flag2)
+                        if (hasOtherType)
                         {
                             this.IsElementsSameType = false;
                         }
@@ -406,7 +406,7 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         private string GetElementTypeValue(IBaseElement typeElement)
         {
             string result = string.Empty;
-            string text = string.Empty;
+            string connectorSuffix = string.Empty;
             if (string.IsNullOrEmpty(typeElement.CustomElementName))
             {
                 switch (typeElement.Type)
@@ -422,7 +422,7 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
                             // The last connector keeps the plain connector label with this suffix,
                             // e.g. "Connector (End of fiber)" in whatever wording the resources
                             // give.
-                            text = Ralsanex.FastReporter.LinkViewData.Properties.Resources.EndOfFiber;
+                            connectorSuffix = Ralsanex.FastReporter.LinkViewData.Properties.Resources.EndOfFiber;
                         }
                         break;
                     case ElementType.Splice:
@@ -430,10 +430,10 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
                         break;
                     case ElementType.Splitter:
                         {
-                            string text2 = typeElement.SplitterRatio.ToString();
+                            string splitterRatioText = typeElement.SplitterRatio.ToString();
                             if (typeElement.TwoByNSplitter)
                             {
-                                result = string.Format(Ralsanex.FastReporter.LinkViewData.Properties.Resources.SplitterTwoByN, text2);
+                                result = string.Format(Ralsanex.FastReporter.LinkViewData.Properties.Resources.SplitterTwoByN, splitterRatioText);
                             }
                             else
                             {
@@ -441,9 +441,9 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
                                 // "0".
                                 if (typeElement.SplitterRatio == 0)
                                 {
-                                    text2 = '?'.ToString();
+                                    splitterRatioText = '?'.ToString();
                                 }
-                                result = string.Format(Ralsanex.FastReporter.LinkViewData.Properties.Resources.Splitter, text2);
+                                result = string.Format(Ralsanex.FastReporter.LinkViewData.Properties.Resources.Splitter, splitterRatioText);
                             }
                             break;
                         }
@@ -491,17 +491,17 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
                         break;
                     case ElementType.UnbalancedSplitter:
                         {
-                            string text3 = typeElement.SplitterRatio.ToString();
+                            string portRatioText = typeElement.SplitterRatio.ToString();
                             // Ratio is a fraction; e.g. 0.3 gives 30, and 70 is passed as the
                             // other share. Convert.ToUInt32 throws for a negative product.
-                            uint num = Convert.ToUInt32(typeElement.Ratio * 100f);
+                            uint tapPercent = Convert.ToUInt32(typeElement.Ratio * 100f);
                             if (typeElement.SplitterRatio == 0)
                             {
                                 // A zero port ratio falls back to "1" here, unlike the balanced
                                 // splitter's placeholder.
-                                text3 = "1";
+                                portRatioText = "1";
                             }
-                            result = string.Format(typeElement.UnbalancedSplitterPassThru ? Ralsanex.FastReporter.LinkViewData.Properties.Resources.UnbalancedSplitterThru : Ralsanex.FastReporter.LinkViewData.Properties.Resources.UnbalancedSplitterTap, num, 100u - num, text3);
+                            result = string.Format(typeElement.UnbalancedSplitterPassThru ? Ralsanex.FastReporter.LinkViewData.Properties.Resources.UnbalancedSplitterThru : Ralsanex.FastReporter.LinkViewData.Properties.Resources.UnbalancedSplitterTap, tapPercent, 100u - tapPercent, portRatioText);
                             break;
                         }
                     case ElementType.Unexpected:
@@ -511,12 +511,12 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
                         result = Ralsanex.FastReporter.LinkViewData.Properties.Resources.Switch;
                         break;
                 }
-                string text4 = result;
-                if (text != string.Empty)
+                string typeLabel = result;
+                if (connectorSuffix != string.Empty)
                 {
-                    text4 = text4 + " (" + text + ")";
+                    typeLabel = typeLabel + " (" + connectorSuffix + ")";
                 }
-                return text4;
+                return typeLabel;
             }
             return typeElement.CustomElementName;
         }
