@@ -49,18 +49,18 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
                 {
                     this.Init();
                 }
-                __OpenSaveDlg_SinkHelper obj2 = new __OpenSaveDlg_SinkHelper();
+                __OpenSaveDlg_SinkHelper sinkHelper = new __OpenSaveDlg_SinkHelper();
                 int pdwCookie = 0;
                 // Every add makes a separate Advise connection. Three handlers mean three sinks
                 // and three cookies, each later undone by its own Unadvise.
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
                 // The helper carries only this delegate. Its other delegate fields stay null, so
                 // the remove methods for other events pass it over.
-                obj2.m_FilterChangedDelegate = RHS;
+                sinkHelper.m_FilterChangedDelegate = RHS;
                 // The helper is added only after Advise succeeded, so every listed helper has a
                 // valid cookie.
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -121,12 +121,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
                 {
                     this.Init();
                 }
-                __OpenSaveDlg_SinkHelper obj2 = new __OpenSaveDlg_SinkHelper();
+                __OpenSaveDlg_SinkHelper sinkHelper = new __OpenSaveDlg_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_FileNameTextClickDelegate = RHS;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_FileNameTextClickDelegate = RHS;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -178,12 +178,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
                 {
                     this.Init();
                 }
-                __OpenSaveDlg_SinkHelper obj2 = new __OpenSaveDlg_SinkHelper();
+                __OpenSaveDlg_SinkHelper sinkHelper = new __OpenSaveDlg_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_FolderChangedDelegate = RHS;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_FolderChangedDelegate = RHS;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -233,12 +233,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
                 {
                     this.Init();
                 }
-                __OpenSaveDlg_SinkHelper obj2 = new __OpenSaveDlg_SinkHelper();
+                __OpenSaveDlg_SinkHelper sinkHelper = new __OpenSaveDlg_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_FileSelectedDelegate = RHS;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_FileSelectedDelegate = RHS;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -288,12 +288,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
                 {
                     this.Init();
                 }
-                __OpenSaveDlg_SinkHelper obj2 = new __OpenSaveDlg_SinkHelper();
+                __OpenSaveDlg_SinkHelper sinkHelper = new __OpenSaveDlg_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_FileSelectionChangedDelegate = RHS;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_FileSelectionChangedDelegate = RHS;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {

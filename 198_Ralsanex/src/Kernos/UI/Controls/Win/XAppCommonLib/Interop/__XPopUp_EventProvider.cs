@@ -50,16 +50,16 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
                 {
                     this.Init();
                 }
-                __XPopUp_SinkHelper obj2 = new __XPopUp_SinkHelper();
+                __XPopUp_SinkHelper sinkHelper = new __XPopUp_SinkHelper();
                 int pdwCookie = 0;
                 // Advise runs before the helper is stored. If it throws, the list and the
                 // connection point stay as they were.
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
                 // Only this delegate is set on the new helper, which is why the remove methods can
                 // tell events apart by a null check.
-                obj2.m_AfterOpenDelegate = RHS;
-                this.m_aEventSinkHelpers.Add(obj2);
+                sinkHelper.m_AfterOpenDelegate = RHS;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -121,12 +121,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
                 {
                     this.Init();
                 }
-                __XPopUp_SinkHelper obj2 = new __XPopUp_SinkHelper();
+                __XPopUp_SinkHelper sinkHelper = new __XPopUp_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_ClosePopUpDelegate = RHS;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_ClosePopUpDelegate = RHS;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -176,12 +176,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
                 {
                     this.Init();
                 }
-                __XPopUp_SinkHelper obj2 = new __XPopUp_SinkHelper();
+                __XPopUp_SinkHelper sinkHelper = new __XPopUp_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_OpenPopUpDelegate = RHS;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_OpenPopUpDelegate = RHS;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -231,12 +231,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
                 {
                     this.Init();
                 }
-                __XPopUp_SinkHelper obj2 = new __XPopUp_SinkHelper();
+                __XPopUp_SinkHelper sinkHelper = new __XPopUp_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_TextChangedDelegate = RHS;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_TextChangedDelegate = RHS;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {

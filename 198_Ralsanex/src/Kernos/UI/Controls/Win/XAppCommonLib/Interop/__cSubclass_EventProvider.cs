@@ -44,14 +44,14 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
                 {
                     this.Init();
                 }
-                __cSubclass_SinkHelper obj2 = new __cSubclass_SinkHelper();
+                __cSubclass_SinkHelper sinkHelper = new __cSubclass_SinkHelper();
                 int pdwCookie = 0;
                 // Each handler gets its own sink and its own Advise call, so the cookie saved here
                 // is what Unadvise needs to detach exactly this handler.
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_BeforeDelegate = RHS;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_BeforeDelegate = RHS;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -109,12 +109,12 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
                 {
                     this.Init();
                 }
-                __cSubclass_SinkHelper obj2 = new __cSubclass_SinkHelper();
+                __cSubclass_SinkHelper sinkHelper = new __cSubclass_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_AfterDelegate = RHS;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_AfterDelegate = RHS;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
