@@ -492,17 +492,17 @@ namespace Ralsanex.Fip.Models.TestConfiguration
         {
             // These three keys use a 1.5E-05 core even though they are single-mode, overriding the
             // usual 2.5E-05. Every other key gets 6.5E-05 for multi-mode and 2.5E-05 otherwise.
-            double num = ((config.Key == "746514BB-B16D-46AE-A837-1EBB10EA4FF5" || config.Key == "B09AA07A-75CE-4AC4-A359-99E68937A193" || config.Key == "0ABFEE5E-4BAD-4B79-B2EC-D20709878548") ? 1.5E-05 : ((config.FiberType == FiberType.MultipleMode) ? 6.5E-05 : 2.5E-05));
-            double num2;
+            double externalCore = ((config.Key == "746514BB-B16D-46AE-A837-1EBB10EA4FF5" || config.Key == "B09AA07A-75CE-4AC4-A359-99E68937A193" || config.Key == "0ABFEE5E-4BAD-4B79-B2EC-D20709878548") ? 1.5E-05 : ((config.FiberType == FiberType.MultipleMode) ? 6.5E-05 : 2.5E-05));
+            double externalCladding;
             double externalAdhesive;
             if (config.Enlarged)
             {
-                num2 = 0.000115;
+                externalCladding = 0.000115;
                 externalAdhesive = 0.000135;
             }
             else
             {
-                num2 = 0.00012;
+                externalCladding = 0.00012;
                 externalAdhesive = 0.00013;
             }
 
@@ -510,7 +510,7 @@ namespace Ralsanex.Fip.Models.TestConfiguration
             // Enlarged only changes the adhesive diameter (0.000135).
             if (config.Key == "0c819e13-092e-4ec0-b021-3af82d762558" || config.Key == "587acc0b-8a14-4071-9e1c-4119f77f5937" || config.Key =="9521842a-f36d-4f58-822c-9f2c1b4f12aa" || config.Key == "1770a891-5e04-47b0-9328-4ad0d7b7dc2e" || config.Key == "83e3e981-cec7-4e34-bd7f-6a8741af97c9" )
             {
-                num2 = 0.00011;
+                externalCladding = 0.00011;
             }
 
             double externalContact = 0.00025;
@@ -522,11 +522,11 @@ namespace Ralsanex.Fip.Models.TestConfiguration
             {
                 if (removeCladdingForMfConnector)
                 {
-                    num2 -= 5E-06;
+                    externalCladding -= 5E-06;
                 }
                 externalContact = externalAdhesive;
             }
-            return CreateZones(num, num2, externalAdhesive, externalContact);
+            return CreateZones(externalCore, externalCladding, externalAdhesive, externalContact);
         }
 
         /// <summary>

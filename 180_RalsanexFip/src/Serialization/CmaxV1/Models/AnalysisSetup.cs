@@ -65,8 +65,8 @@ namespace Ralsanex.Fip.Serialization.CmaxV1.Models
                                DefectColors = { PassColor = DefectPassColor, FailColor = DefectFailColor, DisasterColor = DefectDisasterColor },
                                ScratchColors = { PassColor = ScratchPassColor, FailColor = ScratchFailColor, DisasterColor = ScratchDisasterColor },
                            };
-            foreach (Zone item2 in Items)
-                item.Zones.Add(item2.Convert());
+            foreach (Zone zone in Items)
+                item.Zones.Add(zone.Convert());
             return item;
         }
     }
