@@ -2384,13 +2384,13 @@ namespace Ralsanex.FastReporter.Otdr
                 defaultValue = OtdrConstants.DefaultSpliceLoss;
             }
 
-            ThresholdItem item1 = CreateThreshold(uniDirspliceLossItem, objBasicThreshold.NominalWavelength, Resource.UniDirSpliceLoss,
+            ThresholdItem spliceLossThreshold = CreateThreshold(uniDirspliceLossItem, objBasicThreshold.NominalWavelength, Resource.UniDirSpliceLoss,
                 "dB", OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, defaultValue, includeUnidirSpliceLoss, ThresholdComparator.GreaterThen, updateThresholdDefaults);
-            thresholdCollection.Add(item1);
+            thresholdCollection.Add(spliceLossThreshold);
 
-            item1 = CreateThreshold(biDirspliceLossItem, objBasicThreshold.NominalWavelength, Resource.BidirSpliceLoss,
+            spliceLossThreshold = CreateThreshold(biDirspliceLossItem, objBasicThreshold.NominalWavelength, Resource.BidirSpliceLoss,
                 "dB", OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, defaultValue, !includeUnidirSpliceLoss, ThresholdComparator.GreaterThen, updateThresholdDefaults);
-            thresholdCollection.Add(item1);
+            thresholdCollection.Add(spliceLossThreshold);
         }
 
         /// <summary>

@@ -84,17 +84,17 @@ namespace Ralsanex.FastReporter.OtdrPlug {
          Dictionary<string, MeasurementDirection> dictionary = new Dictionary<string, MeasurementDirection>();
          // Semicolon-joined list without *.B_A, so the A->B filter offers every trace type except
          // the opposite-direction extension.
-         string str1 = "*.trc,*.trcx,*.sor,*.bdr,*.ftb100,*.ftb300,*.A_B,*.B_A".Replace(",", ";").Replace(";*.B_A", string.Empty);
+         string abPatterns = "*.trc,*.trcx,*.sor,*.bdr,*.ftb100,*.ftb300,*.A_B,*.B_A".Replace(",", ";").Replace(";*.B_A", string.Empty);
          // Open-file filter format is "label (patterns)|patterns"; the same pattern list appears
          // once as visible text and once as the match spec.
-         string str2 = "(" + str1 + ")|" + str1;
-         string key1 = "OTDR A->B " + str2;
+         string abFilter = "(" + abPatterns + ")|" + abPatterns;
+         string key1 = "OTDR A->B " + abFilter;
          dictionary.Add(key1, MeasurementDirection.AB);
          // B->A drops *.A_B and also *.trcx, so .trcx traces can be opened only through the A->B
          // filter.
-         string str3 = "*.trc,*.trcx,*.sor,*.bdr,*.ftb100,*.ftb300,*.A_B,*.B_A".Replace(",", ";").Replace(";*.A_B", string.Empty).Replace(";*.trcx", string.Empty);
-         string str4 = "(" + str3 + ")|" + str3;
-         string key2 = "OTDR B->A " + str4;
+         string baPatterns = "*.trc,*.trcx,*.sor,*.bdr,*.ftb100,*.ftb300,*.A_B,*.B_A".Replace(",", ";").Replace(";*.A_B", string.Empty).Replace(";*.trcx", string.Empty);
+         string baFilter = "(" + baPatterns + ")|" + baPatterns;
+         string key2 = "OTDR B->A " + baFilter;
          dictionary.Add(key2, MeasurementDirection.BA);
          // InitSupportedMeasurementInfo reads this "OTDR" entry, so this method must run before
          // it.

@@ -105,9 +105,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                       eventCollection = ((BidirectionalTrace) measurement.MeasurementReaderObject).TraceAB.EventTable;
                     // Both default to zero, so a missing end event still yields a number instead
                     // of a blank cell.
-                    double num1 = 0.0;
-                    double num2 = 0.0;
-                    ushort num3 = (ushort) this.otdrProperties.DistanceAndLengthPrecisionValue;
+                    double fiberEndPosition = 0.0;
+                    double spanEndPosition = 0.0;
+                    ushort lengthPrecision = (ushort) this.otdrProperties.DistanceAndLengthPrecisionValue;
                     // Without an event table, both length cells stay empty.
                     if (eventCollection == null)
                       continue;
@@ -119,25 +119,25 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                           continue;
                         // The position is converted from metres into the application's distance
                         // unit. The absolute value makes the cell a non-negative length.
-                        double num4 = Math.Abs(OtdrBaseFileProcessing.TransformValueByMeters(eventCollection.LaunchLevelEvent.Position, ServiceRepository.ApplicationSetting.DistanceUnit));
+                        double launchFiberLength = Math.Abs(OtdrBaseFileProcessing.TransformValueByMeters(eventCollection.LaunchLevelEvent.Position, ServiceRepository.ApplicationSetting.DistanceUnit));
                         // Rounds to the configured number of digits. For example, with a precision
                         // of 3, 1.23456 becomes 1.235.
-                        row[fieldMapping1.Key] = (object) Math.Round(num4, (int) num3);
+                        row[fieldMapping1.Key] = (object) Math.Round(launchFiberLength, (int) lengthPrecision);
                         continue;
                       case "ReceiveFiberLength":
                         // The fiber end is preferred. The span end is used only when there is no
                         // fiber end.
                         if (eventCollection.FiberEndEvent != null)
-                          num1 = OtdrBaseFileProcessing.TransformValueByMeters(eventCollection.FiberEndEvent.Position, ServiceRepository.ApplicationSetting.DistanceUnit);
+                          fiberEndPosition = OtdrBaseFileProcessing.TransformValueByMeters(eventCollection.FiberEndEvent.Position, ServiceRepository.ApplicationSetting.DistanceUnit);
                         else if (eventCollection.SpanEndEvent != null)
-                          num1 = OtdrBaseFileProcessing.TransformValueByMeters(eventCollection.SpanEndEvent.Position, ServiceRepository.ApplicationSetting.DistanceUnit);
+                          fiberEndPosition = OtdrBaseFileProcessing.TransformValueByMeters(eventCollection.SpanEndEvent.Position, ServiceRepository.ApplicationSetting.DistanceUnit);
                         if (eventCollection.SpanEndEvent != null)
-                          num2 = OtdrBaseFileProcessing.TransformValueByMeters(eventCollection.SpanEndEvent.Position, ServiceRepository.ApplicationSetting.DistanceUnit);
+                          spanEndPosition = OtdrBaseFileProcessing.TransformValueByMeters(eventCollection.SpanEndEvent.Position, ServiceRepository.ApplicationSetting.DistanceUnit);
                         // Receive fiber length is the end position minus the span end. For
                         // example, a fiber end at 10.5 and a span end at 10.0 give 0.5. With only
                         // a span end, both values match and the result is 0.
-                        double num5 = num1 - num2;
-                        row[fieldMapping1.Key] = (object) Math.Round(num5, (int) num3);
+                        double receiveFiberLength = fiberEndPosition - spanEndPosition;
+                        row[fieldMapping1.Key] = (object) Math.Round(receiveFiberLength, (int) lengthPrecision);
                         continue;
                       default:
                         continue;
