@@ -552,12 +552,12 @@ namespace Ralsanex.FastReporter.Loopback.UI
                 }
                 else
                 {
-                    string str; string str2;
+                    string fallbackText;
                     // With no usable caption from the measurements, identifier 1 uses the CABLE_ID
                     // text as both caption and value. In both branches it is marked for the file
                     // name.
-                    this.baseIdentifier1.Value = commonData.AutoDocumentationData.Identifier1.Value = str = ServiceRepository.CommonResourceManager.GetString("CABLE_ID");
-                    this.baseIdentifier1.Caption = commonData.AutoDocumentationData.Identifier1.Caption = str2 = str;
+                    this.baseIdentifier1.Value = commonData.AutoDocumentationData.Identifier1.Value = fallbackText = ServiceRepository.CommonResourceManager.GetString("CABLE_ID");
+                    this.baseIdentifier1.Caption = commonData.AutoDocumentationData.Identifier1.Caption = fallbackText;
                     this.baseIdentifier1.UseInFileName = true;
                 }
 
@@ -587,15 +587,15 @@ namespace Ralsanex.FastReporter.Loopback.UI
                     // CABLE_ID when identifier 1 already uses FiberId (compared ignoring case).
                     if (!this.baseIdentifier1.Caption.ToLower().Equals(Resources.FiberId.ToLower()))
                     {
-                        string str; string str2;
-                        this.baseIdentifier2.Value = commonData.AutoDocumentationData.Identifier2Prefix = str = Resources.FiberId;
-                        this.baseIdentifier2.Caption = commonData.AutoDocumentationData.Identifier2.Caption = str2 = str;
+                        string fallbackText;
+                        this.baseIdentifier2.Value = commonData.AutoDocumentationData.Identifier2Prefix = fallbackText = Resources.FiberId;
+                        this.baseIdentifier2.Caption = commonData.AutoDocumentationData.Identifier2.Caption = fallbackText;
                     }
                     else
                     {
-                        string str; string str2;
-                        this.baseIdentifier2.Value = commonData.AutoDocumentationData.Identifier2Prefix = str = ServiceRepository.CommonResourceManager.GetString("CABLE_ID");
-                        this.baseIdentifier2.Caption = commonData.AutoDocumentationData.Identifier2.Caption = str2 = str;
+                        string fallbackText;
+                        this.baseIdentifier2.Value = commonData.AutoDocumentationData.Identifier2Prefix = fallbackText = ServiceRepository.CommonResourceManager.GetString("CABLE_ID");
+                        this.baseIdentifier2.Caption = commonData.AutoDocumentationData.Identifier2.Caption = fallbackText;
                     }
 
                     this.baseIdentifier2.UseInFileName = commonData.AutoDocumentationData.Identifier2.UseInFileName;
