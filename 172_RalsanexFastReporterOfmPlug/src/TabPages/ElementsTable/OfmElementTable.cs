@@ -996,35 +996,35 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
         {
             const int minTextLength = 50;
             StringBuilder completeOutput = new StringBuilder();
-            int charCount1;
-            foreach (string str1 in comment.Split('\r'))
+            int charCount;
+            foreach (string commentPart in comment.Split('\r'))
             {
-                charCount1 = 0;
+                charCount = 0;
                 // For a part that contains '\n', only the text after the first newline is kept;
                 // any further segments are dropped.
-                string str2 = str1.Contains('\n') ? str1.Split('\n')[1] : str1;
-                if (str2.Trim() != string.Empty)
+                string commentLine = commentPart.Contains('\n') ? commentPart.Split('\n')[1] : commentPart;
+                if (commentLine.Trim() != string.Empty)
                 {
-                    while (charCount1 < str2.Length)
+                    while (charCount < commentLine.Length)
                     {
                         // Each chunk breaks after the last space within 50 characters. Example: a
                         // 70-character line with a space at index 44 gives a 45-character line,
                         // then the rest.
-                        int subStrLength = str2.Length - charCount1;
+                        int subStrLength = commentLine.Length - charCount;
                         int newlinePos;
                         if (subStrLength <= minTextLength)
                         {
-                            completeOutput.Append(str2.Substring(charCount1, subStrLength));
+                            completeOutput.Append(commentLine.Substring(charCount, subStrLength));
                             completeOutput.Append('\n');
-                            charCount1 += subStrLength;
+                            charCount += subStrLength;
                         }
                         else
                         {
-                            string str3 = str2.Substring(charCount1, minTextLength);
+                            string chunk = commentLine.Substring(charCount, minTextLength);
                             // With no space in the chunk, the text is cut hard at 50 characters.
-                            newlinePos = str3.LastIndexOf(" ", StringComparison.Ordinal) >= 0 ? str3.LastIndexOf(" ", StringComparison.Ordinal) + 1 : minTextLength;
-                            completeOutput.Append(str3.Substring(0, newlinePos) + Environment.NewLine);
-                            charCount1 += newlinePos;
+                            newlinePos = chunk.LastIndexOf(" ", StringComparison.Ordinal) >= 0 ? chunk.LastIndexOf(" ", StringComparison.Ordinal) + 1 : minTextLength;
+                            completeOutput.Append(chunk.Substring(0, newlinePos) + Environment.NewLine);
+                            charCount += newlinePos;
                         }
                     }
                 }
