@@ -148,12 +148,12 @@ namespace Ralsanex.Mxp.Module.Fip
                 else
                 {
                     // This also uses an exact type match, so derived measure types are left out.
-                    List<CmaxV2Measure> list2 = opticalData.Measures.Where(x => x.GetType() == typeof(CmaxV2Measure)).Cast<CmaxV2Measure>().ToList();
-                    if (list2.Count <= 1)
+                    List<CmaxV2Measure> cmaxMeasures = opticalData.Measures.Where(x => x.GetType() == typeof(CmaxV2Measure)).Cast<CmaxV2Measure>().ToList();
+                    if (cmaxMeasures.Count <= 1)
                     {
                         // With at most one measure and no power-meter data, or with no measure at
                         // all, no split is produced.
-                        if (opticalData.PMMeasures.Count == 0 || list2.Count == 0)
+                        if (opticalData.PMMeasures.Count == 0 || cmaxMeasures.Count == 0)
                         {
                             return null;
                         }
@@ -164,24 +164,24 @@ namespace Ralsanex.Mxp.Module.Fip
                         foreach (PMMeasure pmMeasure in this.opticalData.PMMeasures)
                         {
                             // Exactly one CMAX measure is present here.
-                            UpdateInfoFromCmaxtoPm(list2[0], pmMeasure);
+                            UpdateInfoFromCmaxtoPm(cmaxMeasures[0], pmMeasure);
                             opticalData2.PMMeasures.Add((PMMeasure)pmMeasure.Clone());
                         }
                         var measure2 = new SplitMeasure
                         {
                             FileName = ArtifactNameBuilder.GetSplitFileName("cmax2"),
-                            Content = SaveMeasure(list2[0]),
+                            Content = SaveMeasure(cmaxMeasures[0]),
                             Index = currentIndex++,
                             ImageFilenameList = new List<string>()
                         };
                         var part = measure2;
-                        if (list2[0].HasCapturedImage())
+                        if (cmaxMeasures[0].HasCapturedImage())
                         {
                             // Image indexes 0 and 1 are fixed to capture and result, whether or
                             // not the other image exists.
                             part.ImageFilenameList.Add(ArtifactNameBuilder.GetImageName(0));
                         }
-                        if (list2[0].HasResultImage())
+                        if (cmaxMeasures[0].HasResultImage())
                         {
                             part.ImageFilenameList.Add(ArtifactNameBuilder.GetImageName(1));
                         }
@@ -204,7 +204,7 @@ namespace Ralsanex.Mxp.Module.Fip
                         // with capture and result images, then capture only, map to images 0, 1
                         // and 2.
                         var i = 0;
-                        foreach (var cmaxV2Measure in list2)
+                        foreach (var cmaxV2Measure in cmaxMeasures)
                         {
                             var measure = new SplitMeasure
                             {
