@@ -91,7 +91,7 @@ public partial class ExcelReports
         MeasurementDirection direction = measurement.Direction;
         // drEvent is passed by value, so the row each call creates or finds never comes back here;
         // every call locates its own row.
-        DataRow drEvent = (DataRow)null;
+        DataRow drEvent = null;
         int count = 0;
         foreach (LinkElement linkElement in (Collection<LinkElement>)olmMeasurement.LinkElements)
         {
@@ -256,7 +256,7 @@ public partial class ExcelReports
         OlmBidirectionalMeasurement bidirectionalMeasurement = measurement.MeasurementReaderObject as OlmBidirectionalMeasurement;
         MeasurementDirection direction = measurement.Direction;
         int count = 0;
-        DataRow drEvent = (DataRow)null;
+        DataRow drEvent = null;
         foreach (LinkElement linkElement in (Collection<LinkElement>)bidirectionalMeasurement.LinkElements)
         {
             if (((Collection<SubLinkElement>)linkElement.SubLinkElements).Count > 0)

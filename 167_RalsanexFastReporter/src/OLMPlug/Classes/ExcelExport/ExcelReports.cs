@@ -155,7 +155,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
           {
             object fileName = row["FullFileName"];
             object obj = row["MeasurementID"];
-            IMeasurement measurement = (IMeasurement) null;
+            IMeasurement measurement = null;
             foreach (IMeasurement selectedMeasurement in this.selectedMeasurements)
             {
               // A measurement is matched by both its full file name and its measurement ID. Equals
@@ -498,7 +498,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
     {
       foreach (IMeasurement selectedMeasurement in this.selectedMeasurements)
       {
-        OlmMeasurement olmMeasurement = (OlmMeasurement) null;
+        OlmMeasurement olmMeasurement = null;
         if (selectedMeasurement is OlmMeasurment)
         {
           olmMeasurement = selectedMeasurement.MeasurementReaderObject as OlmMeasurement;
@@ -561,7 +561,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
     {
       customElementName = string.Empty;
       customElementCount = string.Empty;
-      CustomElementCollection customElementCollection = (CustomElementCollection) null;
+      CustomElementCollection customElementCollection = null;
       if (measurement is OlmMeasurment)
       {
         customElementCollection = (measurement.MeasurementReaderObject as OlmMeasurement).CustomElements;
@@ -726,7 +726,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
             ThresholdsValidator thresholdsValidator = new ThresholdsValidator(measurementReaderObject.Thresholds, wavelengths, measurementReaderObject, true);
             string splitterRatio = ElementOperations.GetSplitterRatio(baseLinkElement.SplitterRatio, baseLinkElement.TwoByNSplitter);
             string str;
-            object lossVerdict = (object) null;
+            object lossVerdict = null;
             foreach (OlmPhysicalEvent physicalEvent in baseLinkElement.PhysicalEvents)
             {
               // An event is matched to the row by comparing formatted wavelength strings, not raw
