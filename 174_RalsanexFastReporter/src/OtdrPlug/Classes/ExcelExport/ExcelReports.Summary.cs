@@ -265,7 +265,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
     /// </summary>
     private static EventCollection GetEventCollection(IMeasurement measurement)
     {
-      EventCollection eventTable = (EventCollection) null;
+      EventCollection eventTable = null;
       SinglePulseTrace readerObject1 = measurement.MeasurementReaderObject as SinglePulseTrace;
       if (readerObject1 != null)
         eventTable = readerObject1.EventTable;
