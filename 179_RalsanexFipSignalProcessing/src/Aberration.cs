@@ -150,7 +150,7 @@ namespace Ralsanex.Fip.SignalProcessing
 
 			double result;
 
-			result = ((double)sum45 / ((double)num45 / Math.Sqrt(2))) / ((double)num0 / (double) sum0);
+			result = (sum45 / (num45 / Math.Sqrt(2))) / (num0 / sum0);
             // Maps the ratio range 1.4..2.0 onto 0..1, clips negatives, then scales by 1.25; a
             // ratio of 1.7 gives 0.5 then 0.625.
             result = (result - 1.4) / (2.0 - 1.4);
