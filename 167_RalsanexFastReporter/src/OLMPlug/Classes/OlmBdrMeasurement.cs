@@ -1013,39 +1013,39 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             OlmBidirectionalMeasurement olmBidirectionalMeasurement = (OlmBidirectionalMeasurement)MeasurementReaderObject;
             LinkElementCollection linkElementCollection = new LinkElementCollection();
-            Field field2 = MeasurementData[Ralsanex.FastReporter.iOLM.Properties.Resources.Summary].GroupsList["Link Defintion"].Fields[0];
-            Field field3 = MeasurementData[Ralsanex.FastReporter.iOLM.Properties.Resources.Summary].GroupsList["Link Defintion"].Fields[1];
-            Field field4 = MeasurementData[Ralsanex.FastReporter.iOLM.Properties.Resources.Summary].GroupsList["Link Defintion"].Fields[2];
-            if (field2.DisplayValue != Ralsanex.FastReporter.iOLM.Properties.Resources.None)
+            Field firstStageField = MeasurementData[Ralsanex.FastReporter.iOLM.Properties.Resources.Summary].GroupsList["Link Defintion"].Fields[0];
+            Field secondStageField = MeasurementData[Ralsanex.FastReporter.iOLM.Properties.Resources.Summary].GroupsList["Link Defintion"].Fields[1];
+            Field thirdStageField = MeasurementData[Ralsanex.FastReporter.iOLM.Properties.Resources.Summary].GroupsList["Link Defintion"].Fields[2];
+            if (firstStageField.DisplayValue != Ralsanex.FastReporter.iOLM.Properties.Resources.None)
             {
-                LinkElement linkElement = new LinkElement();
-                linkElement.Type = LinkElementType.Splitter;
-                linkElement.SplitterRatio = GetRatio(field2);
-                LinkElement linkElement2 = linkElement;
-                if (field3.DisplayValue != Ralsanex.FastReporter.iOLM.Properties.Resources.None)
+                LinkElement firstSplitter = new LinkElement();
+                firstSplitter.Type = LinkElementType.Splitter;
+                firstSplitter.SplitterRatio = GetRatio(firstStageField);
+                LinkElement firstStage = firstSplitter;
+                if (secondStageField.DisplayValue != Ralsanex.FastReporter.iOLM.Properties.Resources.None)
                 {
-                    LinkElement linkElement3 = new LinkElement();
-                    linkElement3.Type = LinkElementType.Splitter;
-                    linkElement3.SplitterRatio = GetRatio(field3);
-                    LinkElement linkElement4 = linkElement3;
-                    if (field4.DisplayValue != Ralsanex.FastReporter.iOLM.Properties.Resources.None)
+                    LinkElement secondSplitter = new LinkElement();
+                    secondSplitter.Type = LinkElementType.Splitter;
+                    secondSplitter.SplitterRatio = GetRatio(secondStageField);
+                    LinkElement secondStage = secondSplitter;
+                    if (thirdStageField.DisplayValue != Ralsanex.FastReporter.iOLM.Properties.Resources.None)
                     {
-                        LinkElement linkElement5 = new LinkElement();
-                        linkElement5.Type = LinkElementType.Splitter;
-                        linkElement5.SplitterRatio = GetRatio(field4);
-                        LinkElement item = linkElement5;
-                        linkElementCollection.Add(item);
-                        linkElementCollection.Add(linkElement4);
-                        linkElementCollection.Add(linkElement2);
+                        LinkElement thirdSplitter = new LinkElement();
+                        thirdSplitter.Type = LinkElementType.Splitter;
+                        thirdSplitter.SplitterRatio = GetRatio(thirdStageField);
+                        LinkElement thirdStage = thirdSplitter;
+                        linkElementCollection.Add(thirdStage);
+                        linkElementCollection.Add(secondStage);
+                        linkElementCollection.Add(firstStage);
                         return olmBidirectionalMeasurement;
                     }
 
-                    linkElementCollection.Add(linkElement4);
-                    linkElementCollection.Add(linkElement2);
+                    linkElementCollection.Add(secondStage);
+                    linkElementCollection.Add(firstStage);
                     return olmBidirectionalMeasurement;
                 }
 
-                linkElementCollection.Add(linkElement2);
+                linkElementCollection.Add(firstStage);
             }
 
             return olmBidirectionalMeasurement;
@@ -1266,11 +1266,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// </summary>
         private void BuildMeasurementWindow(OlmBidirectionalMeasurement olmMeasure)
         {
-            Field field = new Field("Status", Ralsanex.FastReporter.Common.Properties.Resources.Status, OtdrOlmStatusCalculation.GetStatus(Status));
-            Field field2 = new Field("Type", Ralsanex.FastReporter.Common.Properties.Resources.Type, MeasurementType);
-            Field field3 = new Field("Direction", Ralsanex.FastReporter.Common.Properties.Resources.Direction, Utilities.GetDirectionString(Direction));
-            Field field4 = new Field("FullFileName", Ralsanex.FastReporter.iOLM.Properties.Resources.FullFileName, TestFile.FileName);
-            Field field5 = new Field("MeasurementID", "MeasurementID", (MeasurementWindowInfo != null) ? MeasurementWindowInfo.MeasurementId.Value : TestFile.Measurements.Count);
+            Field statusField = new Field("Status", Ralsanex.FastReporter.Common.Properties.Resources.Status, OtdrOlmStatusCalculation.GetStatus(Status));
+            Field typeField = new Field("Type", Ralsanex.FastReporter.Common.Properties.Resources.Type, MeasurementType);
+            Field directionField = new Field("Direction", Ralsanex.FastReporter.Common.Properties.Resources.Direction, Utilities.GetDirectionString(Direction));
+            Field fileNameField = new Field("FullFileName", Ralsanex.FastReporter.iOLM.Properties.Resources.FullFileName, TestFile.FileName);
+            Field measurementIdField = new Field("MeasurementID", "MeasurementID", (MeasurementWindowInfo != null) ? MeasurementWindowInfo.MeasurementId.Value : TestFile.Measurements.Count);
             DateTime now = DateTime.Now;
             // Config measurements have no acquisition time, so the file creation time is shown
             // instead.
@@ -1284,7 +1284,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 now = olmMeasure.DateTime;
             }
 
-            Field field6 = new Field("TestDateTime", Ralsanex.FastReporter.Common.Properties.Resources.TestDateTime, Utilities.GetTime(now, BaseServiceRepository.ReportSettings.ShowTimeDifference, BaseServiceRepository.ReportSettings.TimeFormat));
+            Field testDateTimeField = new Field("TestDateTime", Ralsanex.FastReporter.Common.Properties.Resources.TestDateTime, Utilities.GetTime(now, BaseServiceRepository.ReportSettings.ShowTimeDifference, BaseServiceRepository.ReportSettings.TimeFormat));
             FieldCollection fieldCollection = BuildMeasurementWindowMeasurementIdFields();
             measureWinOlmFields = BuildMeasurementWinOlmField(olmMeasure);
             if (MeasurementType != Ralsanex.FastReporter.iOLM.Properties.Resources.MeasurementTypeIOLM_Config)
@@ -1297,14 +1297,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // mixed pair keeps the plain type.
             if (olmMeasure.MeasurementAB.OtdrTraceType == OtdrTraceType.Cwdm && olmMeasure.MeasurementBA.OtdrTraceType == OtdrTraceType.Cwdm)
             {
-                field2.Value = "iOLM BDR-CWDM";
+                typeField.Value = "iOLM BDR-CWDM";
             }
             else if (olmMeasure.MeasurementAB.OtdrTraceType == OtdrTraceType.Dwdm && olmMeasure.MeasurementBA.OtdrTraceType == OtdrTraceType.Dwdm)
             {
-                field2.Value = "iOLM BDR-DWDM";
+                typeField.Value = "iOLM BDR-DWDM";
             }
 
-            MeasurementWindowInfo = new MeasurementWindowInfo(field, field2, field3, field4, measureWinOlmFields, field5, field6, fieldCollection);
+            MeasurementWindowInfo = new MeasurementWindowInfo(statusField, typeField, directionField, fileNameField, measureWinOlmFields, measurementIdField, testDateTimeField, fieldCollection);
             OlmBaseFileProcessing.BuildOtherColumnsForMeasurementWindow(this);
             if ((MeasurementReaderObject as OlmBidirectionalMeasurement).Thresholds.Names.Length != 0)
             {
@@ -1459,8 +1459,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             OtdrTraceType otdrTraceType = olmBidirectionalMeasurement.MeasurementAB.OtdrTraceType;
             foreach (BidirectionalResult bidirectionalResult in olmBidirectionalMeasurement.BidirectionalResults)
             {
-                Field field;
-                Field field2;
+                Field lossField;
+                Field orlField;
                 string text = OtdrFormatter.CurrentFormatter.FormatWavelength(bidirectionalResult.Wavelength, true);
                 if (otdrTraceType == OtdrTraceType.Dwdm)
                 {
@@ -1475,39 +1475,39 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // A LossAccuracy of -1 marks the loss as end of data. The same flag is passed
                     // to ValidateLinkLoss, so the value is both shown and judged under that
                     // status.
-                    field = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResult.Loss, ((int)bidirectionalResult.LossAccuracy == -1) ? EventStatus.EndOfFiber : EventStatus.None, withUnit: true));
-                    field.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkLoss(bidirectionalResult.Loss, (int)bidirectionalResult.LossAccuracy == -1)));
+                    lossField = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResult.Loss, ((int)bidirectionalResult.LossAccuracy == -1) ? EventStatus.EndOfFiber : EventStatus.None, withUnit: true));
+                    lossField.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkLoss(bidirectionalResult.Loss, (int)bidirectionalResult.LossAccuracy == -1)));
                 }
                 else
                 {
                     // A NaN loss gives a column with no verdict. The value here is the double NaN,
                     // not a formatted string.
-                    field = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", double.NaN);
+                    lossField = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", double.NaN);
                 }
 
                 if (!double.IsNaN(bidirectionalResult.Orl))
                 {
-                    field2 = new Field($"LinkORL ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkOrl} ({text})", OtdrFormatter.CurrentFormatter.FormatOrl(bidirectionalResult.Orl, withUnit: true));
-                    field2.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkOrl(bidirectionalResult.Orl)));
+                    orlField = new Field($"LinkORL ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkOrl} ({text})", OtdrFormatter.CurrentFormatter.FormatOrl(bidirectionalResult.Orl, withUnit: true));
+                    orlField.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkOrl(bidirectionalResult.Orl)));
                 }
                 else
                 {
-                    field2 = new Field($"LinkORL ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkOrl} ({text})", double.NaN);
+                    orlField = new Field($"LinkORL ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkOrl} ({text})", double.NaN);
                 }
 
-                field.ShowVerditInMeasurementWindow = true;
-                field2.ShowVerditInMeasurementWindow = true;
-                if (!olmFilterString.Contains(field.Caption))
+                lossField.ShowVerditInMeasurementWindow = true;
+                orlField.ShowVerditInMeasurementWindow = true;
+                if (!olmFilterString.Contains(lossField.Caption))
                 {
-                    olmFilterString.Add(field.Caption);
+                    olmFilterString.Add(lossField.Caption);
                 }
 
-                if (!olmFilterString.Contains(field2.Caption))
+                if (!olmFilterString.Contains(orlField.Caption))
                 {
-                    olmFilterString.Add(field2.Caption);
+                    olmFilterString.Add(orlField.Caption);
                 }
-                measurementWinOlmFields.Add(field);
-                measurementWinOlmFields.Add(field2);
+                measurementWinOlmFields.Add(lossField);
+                measurementWinOlmFields.Add(orlField);
             }
         }
 
@@ -1536,35 +1536,35 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 {
                     BidirectionalMeasurement = olmBidirectionalMeasurement
                 };
-                Field field;
-                Field field2;
+                Field lossField;
+                Field orlField;
                 if (!double.IsNaN(bidirectionalResult.Loss))
                 {
-                    field = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResult.Loss, ((int)bidirectionalResult.LossAccuracy == -1) ? EventStatus.EndOfFiber : EventStatus.None, withUnit: true));
-                    field2 = new Field($"LinkORL ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkOrl} ({text})", OtdrFormatter.CurrentFormatter.FormatOrl(bidirectionalResult.Orl, withUnit: true));
-                    field.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkLoss(bidirectionalResult.Loss, (int)bidirectionalResult.LossAccuracy == -1)));
-                    field2.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkOrl(bidirectionalResult.Orl)));
+                    lossField = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResult.Loss, ((int)bidirectionalResult.LossAccuracy == -1) ? EventStatus.EndOfFiber : EventStatus.None, withUnit: true));
+                    orlField = new Field($"LinkORL ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkOrl} ({text})", OtdrFormatter.CurrentFormatter.FormatOrl(bidirectionalResult.Orl, withUnit: true));
+                    lossField.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkLoss(bidirectionalResult.Loss, (int)bidirectionalResult.LossAccuracy == -1)));
+                    orlField.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkOrl(bidirectionalResult.Orl)));
                 }
                 else
                 {
                     // Here NaN is stored as invariant text, unlike GetTotalLoss, which stores the
                     // double.
-                    field = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", double.NaN.ToString(CultureInfo.InvariantCulture));
-                    field2 = new Field($"LinkORL ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkOrl} ({text})", double.NaN.ToString(CultureInfo.InvariantCulture));
+                    lossField = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", double.NaN.ToString(CultureInfo.InvariantCulture));
+                    orlField = new Field($"LinkORL ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkOrl} ({text})", double.NaN.ToString(CultureInfo.InvariantCulture));
                 }
 
-                field.ShowVerditInMeasurementWindow = true;
-                field2.ShowVerditInMeasurementWindow = true;
+                lossField.ShowVerditInMeasurementWindow = true;
+                orlField.ShowVerditInMeasurementWindow = true;
                 bool lossFieldFound = false;
                 bool orlFieldFound = false;
                 foreach (Field item in fieldCollection)
                 {
-                    if (item.Name == field.Name)
+                    if (item.Name == lossField.Name)
                     {
                         lossFieldFound = true;
                     }
 
-                    if (item.Name == field2.Name)
+                    if (item.Name == orlField.Name)
                     {
                         orlFieldFound = true;
                     }
@@ -1572,22 +1572,22 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
                 if (lossFieldFound)
                 {
-                    fieldCollection[field.Name] = field;
+                    fieldCollection[lossField.Name] = lossField;
                 }
                 else
                 {
-                    fieldCollection.Add(field);
-                    olmFilterString.Add(field.Caption);
+                    fieldCollection.Add(lossField);
+                    olmFilterString.Add(lossField.Caption);
                 }
 
                 if (orlFieldFound)
                 {
-                    fieldCollection[field2.Name] = field2;
+                    fieldCollection[orlField.Name] = orlField;
                     continue;
                 }
 
-                fieldCollection.Add(field2);
-                olmFilterString.Add(field2.Caption);
+                fieldCollection.Add(orlField);
+                olmFilterString.Add(orlField.Caption);
             }
         }
 
