@@ -404,82 +404,82 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 var nonThresholdWavelengths = nonThresholdsMeasurement.Thresholds.Otdr.FindByWavelength(waveLength);
                 if (nonThresholdWavelengths != null)
                 {
-                    var wavelengths2 = bdrMeasure.Thresholds.Otdr.FindByWavelength(waveLength);
-                    if (wavelengths2 != null)
+                    var mergedWavelengthThreshold = bdrMeasure.Thresholds.Otdr.FindByWavelength(waveLength);
+                    if (mergedWavelengthThreshold != null)
                     {
-                        foreach (CustomElement customEle1 in nonThresholdsMeasurement.CustomElements)
+                        foreach (CustomElement customElement in nonThresholdsMeasurement.CustomElements)
                         {
                             // Elements that the thresholds side already has keep the limits that
                             // were just cloned from it.
-                            if (!thresholdsMeasurement.CustomElements.Contains(customEle1))
+                            if (!thresholdsMeasurement.CustomElements.Contains(customElement))
                             {
-                                if (customEle1.Type == LinkElementType.Connector)
+                                if (customElement.Type == LinkElementType.Connector)
                                 {
-                                    var ae = nonThresholdWavelengths.NamedConnectorLoss.FindThreshold(customEle1.Name);
-                                    var ae1 = wavelengths2.NamedConnectorLoss.FindThreshold(customEle1.Name);
-                                    if (ae != null)
+                                    var sourceLoss = nonThresholdWavelengths.NamedConnectorLoss.FindThreshold(customElement.Name);
+                                    var mergedLoss = mergedWavelengthThreshold.NamedConnectorLoss.FindThreshold(customElement.Name);
+                                    if (sourceLoss != null)
                                     {
                                         // This expects the merged thresholds to hold a same-named
                                         // entry whenever the source does, otherwise it throws
                                         // NullReferenceException.
-                                        ae1!.Applicable = ae.Applicable;
-                                        ae1.Fail = ae.Fail;
+                                        mergedLoss!.Applicable = sourceLoss.Applicable;
+                                        mergedLoss.Fail = sourceLoss.Fail;
                                     }
 
-                                    var af = nonThresholdWavelengths.NamedReflectance.FindThreshold(customEle1.Name);
-                                    var af1 = wavelengths2.NamedReflectance.FindThreshold(customEle1.Name);
-                                    if (af != null)
+                                    var sourceReflectance = nonThresholdWavelengths.NamedReflectance.FindThreshold(customElement.Name);
+                                    var mergedReflectance = mergedWavelengthThreshold.NamedReflectance.FindThreshold(customElement.Name);
+                                    if (sourceReflectance != null)
                                     {
-                                        af1!.Applicable = af.Applicable;
-                                        af1.Fail = af.Fail;
+                                        mergedReflectance!.Applicable = sourceReflectance.Applicable;
+                                        mergedReflectance.Fail = sourceReflectance.Fail;
                                     }
                                 }
-                                else if (customEle1.Type == LinkElementType.Coupler)
+                                else if (customElement.Type == LinkElementType.Coupler)
                                 {
-                                    var ae = nonThresholdWavelengths.NamedCouplerLoss.FindThreshold(customEle1.Name);
-                                    var ae1 = wavelengths2.NamedCouplerLoss.FindThreshold(customEle1.Name);
-                                    if (ae != null)
+                                    var sourceLoss = nonThresholdWavelengths.NamedCouplerLoss.FindThreshold(customElement.Name);
+                                    var mergedLoss = mergedWavelengthThreshold.NamedCouplerLoss.FindThreshold(customElement.Name);
+                                    if (sourceLoss != null)
                                     {
-                                        ae1!.Applicable = ae.Applicable;
-                                        ae1.Fail = ae.Fail;
+                                        mergedLoss!.Applicable = sourceLoss.Applicable;
+                                        mergedLoss.Fail = sourceLoss.Fail;
                                     }
 
-                                    var af = nonThresholdWavelengths.NamedCouplerReflectance.FindThreshold(customEle1.Name);
-                                    var af1 = wavelengths2.NamedCouplerReflectance.FindThreshold(customEle1.Name);
-                                    if (af != null)
+                                    var sourceReflectance = nonThresholdWavelengths.NamedCouplerReflectance.FindThreshold(customElement.Name);
+                                    var mergedReflectance = mergedWavelengthThreshold.NamedCouplerReflectance.FindThreshold(customElement.Name);
+                                    if (sourceReflectance != null)
                                     {
-                                        af1!.Applicable = af.Applicable;
-                                        af1.Fail = af.Fail;
+                                        mergedReflectance!.Applicable = sourceReflectance.Applicable;
+                                        mergedReflectance.Fail = sourceReflectance.Fail;
                                     }
                                 }
-                                else if (customEle1.Type == LinkElementType.Splitter)
+                                else if (customElement.Type == LinkElementType.Splitter)
                                 {
-                                    var ae = nonThresholdWavelengths.NamedSplitterLoss.FindThreshold(customEle1.Name);
-                                    var ae1 = wavelengths2.NamedSplitterLoss.FindThreshold(customEle1.Name);
-                                    if (ae != null)
+                                    var sourceLoss = nonThresholdWavelengths.NamedSplitterLoss.FindThreshold(customElement.Name);
+                                    var mergedLoss = mergedWavelengthThreshold.NamedSplitterLoss.FindThreshold(customElement.Name);
+                                    if (sourceLoss != null)
                                     {
-                                        ae1!.Applicable = ae.Applicable;
-                                        ae1.Fail = ae.Fail;
+                                        mergedLoss!.Applicable = sourceLoss.Applicable;
+                                        mergedLoss.Fail = sourceLoss.Fail;
                                     }
 
-                                    var af = nonThresholdWavelengths.NamedSplitterReflectance.FindThreshold(customEle1.Name);
-                                    var af1 = wavelengths2.NamedSplitterReflectance.FindThreshold(customEle1.Name);
-                                    if (af != null)
+                                    var sourceReflectance = nonThresholdWavelengths.NamedSplitterReflectance.FindThreshold(customElement.Name);
+                                    var mergedReflectance = mergedWavelengthThreshold.NamedSplitterReflectance.FindThreshold(customElement.Name);
+                                    if (sourceReflectance != null)
                                     {
-                                        af1!.Applicable = af.Applicable;
-                                        af1.Fail = af.Fail;
+                                        mergedReflectance!.Applicable = sourceReflectance.Applicable;
+                                        mergedReflectance.Fail = sourceReflectance.Fail;
                                     }
                                 }
                                 else
                                 {
                                     // Any other element type is treated as a splice, and only its
                                     // loss limit is copied.
-                                    var ae = nonThresholdWavelengths.NamedSpliceLoss.FindThreshold(customEle1.Name);
-                                    var ae1 = wavelengths2.NamedSpliceLoss.FindThreshold(customEle1.Name);
-                                    if (ae != null)
+                                    var sourceLoss = nonThresholdWavelengths.NamedSpliceLoss.FindThreshold(customElement.Name);
+                                    var mergedLoss = mergedWavelengthThreshold.NamedSpliceLoss.FindThreshold(customElement.Name);
+                                    if (sourceLoss != null)
                                     {
-                                        ae1!.Applicable = ae.Applicable;
-                                        ae1.Fail = ae.Fail;
+                                        mergedLoss!.Applicable = sourceLoss.Applicable;
+                                        mergedLoss.Fail = sourceLoss.Fail;
                                     }
                                 }
                             }

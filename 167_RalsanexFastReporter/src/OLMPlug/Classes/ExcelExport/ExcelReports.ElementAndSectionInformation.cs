@@ -494,23 +494,23 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
 
                     // One image row per measurement; an existing row with the same UniqueID is
                     // reused so images are added to it rather than duplicated.
-                    DataRow[] dr = dt.Select("UniqueID='" + Utilities.ReplaceEscapeChars(uniqueId) + "'");
-                    DataRow dr1;
-                    if (dr.Length > 0)
+                    DataRow[] rowsWithUniqueId = dt.Select("UniqueID='" + Utilities.ReplaceEscapeChars(uniqueId) + "'");
+                    DataRow imageRow;
+                    if (rowsWithUniqueId.Length > 0)
                     {
-                        dr1 = dr[0];
+                        imageRow = rowsWithUniqueId[0];
                     }
                     else
                     {
-                        dr1 = dt.NewRow();
-                        dt.Rows.Add(dr1);
+                        imageRow = dt.NewRow();
+                        dt.Rows.Add(imageRow);
                     }
 
                     if (measurement is OlmBdrMeasurement)
                     {
                         List<MeasurementPair> measurementPairs = new List<MeasurementPair>();
-                        List<MeasurementPair> measurementPairs1 = new List<MeasurementPair>();
-                        List<MeasurementPair> measurementPairs2 = new List<MeasurementPair>();
+                        List<MeasurementPair> baPairs = new List<MeasurementPair>();
+                        List<MeasurementPair> bidirPairs = new List<MeasurementPair>();
                         MeasurementPair measurementPair;
                         ITargtetMultiMeasurement olmLinkViewBdrDataAB;
                         ITargtetMultiMeasurement olmLinkViewBdrDataBA = null;
@@ -521,18 +521,18 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                         measurementPairs.Add(measurementPair);
                         olmLinkViewBdrDataAB = new Ralsanex.Olm.UI.LinkView.LinkViewData.OlmUniAndBidirCombinedDataBuilder(measurementPairs);
 
-                        MeasurementPair measurementPair1 = new MeasurementPair(bidirectionalMeasurement.MeasurementBA);
-                        measurementPairs1.Add(measurementPair1);
-                        ITargtetMultiMeasurement olmLinkViewBdrDataAtoB = new Ralsanex.Olm.UI.LinkView.LinkViewData.OlmUniAndBidirCombinedDataBuilder(measurementPairs1);
+                        MeasurementPair baPair = new MeasurementPair(bidirectionalMeasurement.MeasurementBA);
+                        baPairs.Add(baPair);
+                        ITargtetMultiMeasurement olmLinkViewBdrDataAtoB = new Ralsanex.Olm.UI.LinkView.LinkViewData.OlmUniAndBidirCombinedDataBuilder(baPairs);
 
                         switch (measurement.MeasurementType)
                         {
                             case "iOLM BDR":
                                 if (measurement.Direction == MeasurementDirection.Bidir)
                                 {
-                                    MeasurementPair measurementPair2 = new MeasurementPair(measurement.MeasurementReaderObject as IMeasure);
-                                    measurementPairs2.Add(measurementPair2);
-                                    olmLinkViewBdrDataBA = new OlmUniAndBidirCombinedDataBuilder(measurementPairs2);
+                                    MeasurementPair bidirPair = new MeasurementPair(measurement.MeasurementReaderObject as IMeasure);
+                                    bidirPairs.Add(bidirPair);
+                                    olmLinkViewBdrDataBA = new OlmUniAndBidirCombinedDataBuilder(bidirPairs);
                                 }
 
                                 break;
@@ -556,37 +556,37 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                             {
                                 // The combined view stays null when the type and direction match
                                 // neither case, and that null is passed on for drawing.
-                                dr1[kvp.Key] = Graph.GetOlmLinkView(olmLinkViewBdrDataBA);
+                                imageRow[kvp.Key] = Graph.GetOlmLinkView(olmLinkViewBdrDataBA);
                             }
                             else if (kvp.Key == "GraphFromApplicationAtoB")
                             {
-                                dr1[kvp.Key] = Graph.GetOlmLinkView(olmLinkViewBdrDataAB);
+                                imageRow[kvp.Key] = Graph.GetOlmLinkView(olmLinkViewBdrDataAB);
                             }
                             else if (kvp.Key == "GraphFromApplicationBtoA")
                             {
-                                dr1[kvp.Key] = Graph.GetOlmLinkView(olmLinkViewBdrDataAtoB);
+                                imageRow[kvp.Key] = Graph.GetOlmLinkView(olmLinkViewBdrDataAtoB);
                             }
 
                         }
 
-                        FillMatchId(dt, measurement, dr1);
-                        FillUniqueId(dt, measurement, dr1);
-                        FillMatchId(dt, measurement, dr1);
-                        dr1["UniqueID"] = uniqueId;
+                        FillMatchId(dt, measurement, imageRow);
+                        FillUniqueId(dt, measurement, imageRow);
+                        FillMatchId(dt, measurement, imageRow);
+                        imageRow["UniqueID"] = uniqueId;
                         continue;
                     }
 
                     if (!(measurement is OlmMeasurment) && measurement.TestFile.FileType != "iOLM")
                     {
-                        FillMatchId(dt, measurement, dr1);
-                        dr1["UniqueID"] = uniqueId;
+                        FillMatchId(dt, measurement, imageRow);
+                        imageRow["UniqueID"] = uniqueId;
                         continue;
                     }
 
-                    List<MeasurementPair> measurementPairs3 = new List<MeasurementPair>();
-                    MeasurementPair measurementPair3 = new MeasurementPair(measurement.MeasurementReaderObject as IMeasure);
-                    measurementPairs3.Add(measurementPair3);
-                    ITargtetMultiMeasurement olmLinkViewData = new OlmUniAndBidirCombinedDataBuilder(measurementPairs3);
+                    List<MeasurementPair> singlePairs = new List<MeasurementPair>();
+                    MeasurementPair singlePair = new MeasurementPair(measurement.MeasurementReaderObject as IMeasure);
+                    singlePairs.Add(singlePair);
+                    ITargtetMultiMeasurement olmLinkViewData = new OlmUniAndBidirCombinedDataBuilder(singlePairs);
                     foreach (KeyValuePair<string, string> kvp in fieldMapping)
                     {
                         switch (kvp.Key)
@@ -594,16 +594,16 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                             case "GraphFromApplication":
                             case "GraphFromApplicationAtoB":
                             case "GraphFromApplicationBtoA":
-                                dr1[kvp.Key] = Graph.GetOlmLinkView(olmLinkViewData);
+                                imageRow[kvp.Key] = Graph.GetOlmLinkView(olmLinkViewData);
                                 break;
                             case "OTDRGraph":
-                                dr1[kvp.Key] = Graph.GetOtdrGraph(measurement, null);
+                                imageRow[kvp.Key] = Graph.GetOtdrGraph(measurement, null);
                                 break;
                         }
                     }
 
-                    FillMatchId(dt, measurement, dr1);
-                    dr1["UniqueID"] = uniqueId;
+                    FillMatchId(dt, measurement, imageRow);
+                    imageRow["UniqueID"] = uniqueId;
                 }
 
                 bool containsFibersViewFull = fieldMapping.ContainsKey("FibersViewFull");
