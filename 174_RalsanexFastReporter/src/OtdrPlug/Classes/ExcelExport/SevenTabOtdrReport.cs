@@ -1574,8 +1574,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                             {
                                 if (tempType == OtdrEnums.EventTypeName.NonReflectiveFault || tempType == OtdrEnums.EventTypeName.PositiveFault)
                                 {
-                                    double temp1 = (double)drSpliceAndLoss[dc.ColumnName];
-                                    ssum += temp1;
+                                    ssum += (double)drSpliceAndLoss[dc.ColumnName];
                                     scount += 1;
                                 }
                             }
@@ -1584,8 +1583,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 if (tempType == OtdrEnums.EventTypeName.ReflectiveFault || tempType == OtdrEnums.EventTypeName.LaunchLevelReflective || tempType == OtdrEnums.EventTypeName.PossibleEcho ||
                                     tempType == OtdrEnums.EventTypeName.Echo)
                                 {
-                                    double temp2 = (double)drSpliceAndLoss[dc.ColumnName];
-                                    csum += temp2;
+                                    csum += (double)drSpliceAndLoss[dc.ColumnName];
                                     ccount += 1;
                                 }
                             }
@@ -1647,8 +1645,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         {
                             if (tempType == OtdrEnums.EventTypeName.NonReflectiveFault || tempType == OtdrEnums.EventTypeName.PositiveFault)
                             {
-                                double temp1 = (double)dr[dc.ColumnName];
-                                sumS += temp1;
+                                sumS += (double)dr[dc.ColumnName];
                                 countS += 1;
                             }
                         }
@@ -1657,8 +1654,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                             if (tempType == OtdrEnums.EventTypeName.ReflectiveFault || tempType == OtdrEnums.EventTypeName.LaunchLevelReflective || tempType == OtdrEnums.EventTypeName.PossibleEcho ||
                                 tempType == OtdrEnums.EventTypeName.Echo)
                             {
-                                double temp1 = (double)dr[dc.ColumnName];
-                                sumC += temp1;
+                                sumC += (double)dr[dc.ColumnName];
                                 countC += 1;
                             }
                         }
