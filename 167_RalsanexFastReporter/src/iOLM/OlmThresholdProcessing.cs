@@ -185,7 +185,7 @@ namespace Ralsanex.FastReporter.iOLM
 
 				// A fiber type of zero or Unknown falls back to MM_50um, so a default set is
 				// always looked up under a concrete fiber type name.
-				var fiberType = (int)fiberTypes == 0 || fiberTypes == FiberTypes.Unknown ? FiberTypes.MultiMode50 : fiberTypes;
+				var fiberType = fiberTypes == FiberTypes.None || fiberTypes == FiberTypes.Unknown ? FiberTypes.MultiMode50 : fiberTypes;
 
 				// One default threshold is built per wavelength key of that fiber type's
 				// application thresholds; each key must convert to an Int32 or Convert.ToInt32
