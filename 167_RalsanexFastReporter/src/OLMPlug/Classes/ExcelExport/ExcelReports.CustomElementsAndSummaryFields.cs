@@ -66,15 +66,15 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
         {
             foreach (var thre in spliceThresgolds)
             {
-                DataRow dr1 = dt.NewRow();
-                dr1["UniqueID"] = uniqueId;
+                DataRow thresholdRow = dt.NewRow();
+                thresholdRow["UniqueID"] = uniqueId;
                 // Semicolons in threshold names are turned into spaces so a name cannot be
                 // confused with the "; " separator used when column values are joined.
-                dr1["ThresholdName"] = thre.Name.Replace(";", " ");
-                dr1["FailValue"] = thre.FailValue.DisplayValue;
+                thresholdRow["ThresholdName"] = thre.Name.Replace(";", " ");
+                thresholdRow["FailValue"] = thre.FailValue.DisplayValue;
                 // A threshold without a wavelength stores an empty string rather than DBNull.
-                dr1["Wavelength"] = thre.WaveLength == null ? string.Empty : thre.WaveLength.Value.ToString();
-                dt.Rows.Add(dr1);
+                thresholdRow["Wavelength"] = thre.WaveLength == null ? string.Empty : thre.WaveLength.Value.ToString();
+                dt.Rows.Add(thresholdRow);
             }
         }
 

@@ -682,14 +682,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
     {
       foreach (IMeasurement selectedMeasurement in this.selectedMeasurements)
       {
-        DataRow row1;
+        DataRow wavelengthRow;
         string uniqueId = this.GetUniqueId(selectedMeasurement);
         OlmMeasurement measurementReaderObject = selectedMeasurement.MeasurementReaderObject as OlmMeasurement;
         // Elements and their sub-elements are walked in reverse order. The first splitter found is
         // therefore the last along the link, and it goes into column 1.
-        List<LinkElement> list = ((IEnumerable<LinkElement>) measurementReaderObject.LinkElements).Reverse<LinkElement>().ToList<LinkElement>();
+        List<LinkElement> reversedElements = ((IEnumerable<LinkElement>) measurementReaderObject.LinkElements).Reverse<LinkElement>().ToList<LinkElement>();
         List<BaseLinkElement> baseElements = new List<BaseLinkElement>();
-        foreach (LinkElement linkElement in list)
+        foreach (LinkElement linkElement in reversedElements)
         {
           // An element that has sub-elements contributes only its splitter sub-elements and never
           // itself.
@@ -706,12 +706,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
         }
         for (int index = 0; index < measurementReaderObject.WavelengthsUsed.Count<double>(); ++index)
         {
-          row1 = dt.NewRow();
-          row1["UniqueID"] = uniqueId;
-          ExcelReports.FillMatchId(dt, selectedMeasurement, row1);
+          wavelengthRow = dt.NewRow();
+          wavelengthRow["UniqueID"] = uniqueId;
+          ExcelReports.FillMatchId(dt, selectedMeasurement, wavelengthRow);
           // The row is added before its cells are set. DataRow values written after Rows.Add still
           // land in the table.
-          dt.Rows.Add(row1);
+          dt.Rows.Add(wavelengthRow);
           double wavelengths = measurementReaderObject.WavelengthsUsed[index];
           string wavelength = OtdrFormatter.CurrentFormatter.FormatWavelength(wavelengths);
           // CWT wavelengths are scaled by 1e9 and shown with three decimals. For example, 1.55e-6
@@ -719,13 +719,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
           // may not match for CWT rows.
           if (measurementReaderObject.OtdrTraceType == OtdrTraceType.CWT)
             wavelength = (measurementReaderObject.WavelengthsUsed[index] * Math.Pow(10.0, 9.0)).ToString("F3");
-          row1["Wavelength"] = (object) wavelength;
+          wavelengthRow["Wavelength"] = (object) wavelength;
           for (int count = 1; count <= baseElements.Count; ++count)
           {
             BaseLinkElement baseLinkElement = baseElements[count - 1];
             ThresholdsValidator thresholdsValidator = new ThresholdsValidator(measurementReaderObject.Thresholds, wavelengths, measurementReaderObject, true);
             string splitterRatio = ElementOperations.GetSplitterRatio(baseLinkElement.SplitterRatio, baseLinkElement.TwoByNSplitter);
-            string str;
+            string splitterLoss;
             object lossVerdict = null;
             foreach (OlmPhysicalEvent physicalEvent in baseLinkElement.PhysicalEvents)
             {
@@ -735,7 +735,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
               {
                 // A NaN loss is shown as "---". The verdict then stays null, and a null verdict
                 // does not clear one set by an earlier matching event.
-                str = !double.IsNaN(physicalEvent.PhysicalEvent.Loss) ? OtdrFormatter.CurrentFormatter.FormatLoss(physicalEvent.PhysicalEvent.Loss, physicalEvent.PhysicalEvent.Status) : "---";
+                splitterLoss = !double.IsNaN(physicalEvent.PhysicalEvent.Loss) ? OtdrFormatter.CurrentFormatter.FormatLoss(physicalEvent.PhysicalEvent.Loss, physicalEvent.PhysicalEvent.Status) : "---";
                 if (!double.IsNaN(physicalEvent.PhysicalEvent.Loss))
                 {
                   if (baseLinkElement is LinkElement)
@@ -750,29 +750,29 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 if (count == 1)
                 {
                   if (dt.Columns.Contains("SplitterRatio1"))
-                    row1["SplitterRatio1"] = (object) splitterRatio;
+                    wavelengthRow["SplitterRatio1"] = (object) splitterRatio;
                   if (dt.Columns.Contains("SplitterLoss1"))
-                    row1["SplitterLoss1"] = (object) str;
+                    wavelengthRow["SplitterLoss1"] = (object) splitterLoss;
                   if (dt.Columns.Contains("SplitterLoss1PassFailStatus"))
-                    row1["SplitterLoss1PassFailStatus"] = lossVerdict;
+                    wavelengthRow["SplitterLoss1PassFailStatus"] = lossVerdict;
                 }
                 else if (count == 2)
                 {
                   if (dt.Columns.Contains("SplitterRatio2"))
-                    row1["SplitterRatio2"] = (object) splitterRatio;
+                    wavelengthRow["SplitterRatio2"] = (object) splitterRatio;
                   if (dt.Columns.Contains("SplitterLoss2"))
-                    row1["SplitterLoss2"] = (object) str;
+                    wavelengthRow["SplitterLoss2"] = (object) splitterLoss;
                   if (dt.Columns.Contains("SplitterLoss2PassFailStatus"))
-                    row1["SplitterLoss2PassFailStatus"] = lossVerdict;
+                    wavelengthRow["SplitterLoss2PassFailStatus"] = lossVerdict;
                 }
                 else if (count == 3)
                 {
                   if (dt.Columns.Contains("SplitterRatio3"))
-                    row1["SplitterRatio3"] = (object) splitterRatio;
+                    wavelengthRow["SplitterRatio3"] = (object) splitterRatio;
                   if (dt.Columns.Contains("SplitterLoss3"))
-                    row1["SplitterLoss3"] = (object) str;
+                    wavelengthRow["SplitterLoss3"] = (object) splitterLoss;
                   if (dt.Columns.Contains("SplitterLoss3PassFailStatus"))
-                    row1["SplitterLoss3PassFailStatus"] = lossVerdict;
+                    wavelengthRow["SplitterLoss3PassFailStatus"] = lossVerdict;
                 }
               }
             }
