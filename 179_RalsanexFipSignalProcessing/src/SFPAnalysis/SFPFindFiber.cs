@@ -507,7 +507,7 @@ namespace Ralsanex.Fip.SignalProcessing.SFPAnalysis
                 centerConnX = argmaxXc * incr;
                 centerConnY = argmaxYc * incr;
                 incr = 8;
-                int temp1 = -2097152;
+                int bestRingCount = -2097152;
                 int resx = 0, resy = 0, resr = 0;
                 resr = expectedFiberRadius;
                 // The refinement tries radii from expected-6 to expected+6 in steps of 2, with 5
@@ -567,9 +567,9 @@ namespace Ralsanex.Fip.SignalProcessing.SFPAnalysis
                             // This compares count/k against the best count/radius without
                             // dividing, so larger radii are not favored just for having more ring
                             // points.
-                            if ((pstempAcc[xc + yc * incr] * resr) > (temp1 * k))
+                            if ((pstempAcc[xc + yc * incr] * resr) > (bestRingCount * k))
                             {
-                                temp1 = pstempAcc[xc + yc * incr];
+                                bestRingCount = pstempAcc[xc + yc * incr];
                                 resx = xc - incr / 2 + centerConnX;
                                 resy = yc - incr / 2 + centerConnY;
                                 resr = k;
