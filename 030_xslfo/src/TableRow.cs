@@ -29,37 +29,37 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 			nextSerialNumber = 0L;
 		}
 		TableRow obj = this;
-		long num = nextSerialNumber;
-		nextSerialNumber = num + 1;
-		obj.serialNumber = num;
+		long serial = nextSerialNumber;
+		nextSerialNumber = serial + 1;
+		obj.serialNumber = serial;
 	}
 
 	public override object Clone()
 	{
-		TableRow obj = (TableRow)base.Clone();
+		TableRow clone = (TableRow)base.Clone();
 		if (cells != null)
 		{
 			if (cloneCells)
 			{
-				obj.cells = (VisitableList)cells.Clone();
+				clone.cells = (VisitableList)cells.Clone();
 			}
 			else
 			{
-				obj.cells = new VisitableList();
+				clone.cells = new VisitableList();
 			}
 		}
 		if (cloneCells)
 		{
 			if (spanningCells != null)
 			{
-				obj.spanningCells = (VisitableList)spanningCells.Clone();
+				clone.spanningCells = (VisitableList)spanningCells.Clone();
 			}
 			if (continuedCells != null)
 			{
-				obj.continuedCells = (VisitableList)continuedCells.Clone();
+				clone.continuedCells = (VisitableList)continuedCells.Clone();
 			}
 		}
-		return obj;
+		return clone;
 	}
 
 	public long DumpState()
@@ -120,26 +120,26 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		}
 		if (columnIndex == -1)
 		{
-			FormattingObject obj = getParent();
-			if (!(obj is TableBody))
+			FormattingObject container = getParent();
+			if (!(container is TableBody))
 			{
 				throw new TORBERAException("fo:table elements formatted right to left must have fo:table-column elements defined");
 			}
-			obj = obj.getParent();
-			if (!(obj is TableBlock))
+			container = container.getParent();
+			if (!(container is TableBlock))
 			{
 				throw new TORBERAException("fo:table elements formatted right to left must have fo:table-column elements defined");
 			}
-			TableBlock obj2 = (TableBlock)obj;
-			VisitableList obj3 = obj2.getAncestorSpan();
-			if (obj3 == null)
+			TableBlock tableBlock = (TableBlock)container;
+			VisitableList columns = tableBlock.getAncestorSpan();
+			if (columns == null)
 			{
 				throw new TORBERAException("fo:table elements formatted right to left must have fo:table-column elements defined");
 			}
 			// Right-to-left placement starts at the last column, so an ancestor span of 4 columns
 			// gives a start index of 3. Without column definitions the column count is unknown, so
 			// an exception is thrown.
-			short columnIndex = (short)obj3.Size();
+			short columnIndex = (short)columns.Size();
 			if (columnIndex > 0)
 			{
 				columnIndex--;
@@ -158,22 +158,22 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 			if (a.isPropertySpecified(202))
 			{
 				// An explicit column number counts from 1 and is stored counting from 0.
-				short num = a.getProperty(202).getShort();
-				a.hasProperty((short)(num - 1));
+				short columnNumber = a.getProperty(202).getShort();
+				a.hasProperty((short)(columnNumber - 1));
 			}
 			else
 			{
-				FormattingObject obj = getParent();
-				if (obj is TableBody)
+				FormattingObject parent = getParent();
+				if (parent is TableBody)
 				{
-					TableBody obj2 = (TableBody)obj;
-					VisitableList obj3 = obj2.GetRowSpans();
-					if (obj3 != null && obj3.Count > 0)
+					TableBody body = (TableBody)parent;
+					VisitableList rowSpans = body.GetRowSpans();
+					if (rowSpans != null && rowSpans.Count > 0)
 					{
 						// Skips past columns already taken by row spans from rows above. A span
 						// that starts at the current column moves placement to just after the
 						// span's last column.
-						foreach (RowSpanEntry current in obj3)
+						foreach (RowSpanEntry current in rowSpans)
 						{
 							if (current.firstColumn == columnIndex)
 							{
@@ -199,19 +199,19 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 			a.setParent(this);
 			if (a.isPropertySpecified(202))
 			{
-				short num = a.getProperty(202).getShort();
-				a.hasProperty((short)(num - 1));
+				short columnNumber = a.getProperty(202).getShort();
+				a.hasProperty((short)(columnNumber - 1));
 			}
 			else
 			{
-				FormattingObject obj = getParent();
-				if (obj is TableBody)
+				FormattingObject parent = getParent();
+				if (parent is TableBody)
 				{
-					TableBody obj2 = (TableBody)obj;
-					VisitableList obj3 = obj2.GetRowSpans();
-					if (obj3 != null && obj3.Count > 0)
+					TableBody body = (TableBody)parent;
+					VisitableList rowSpans = body.GetRowSpans();
+					if (rowSpans != null && rowSpans.Count > 0)
 					{
-						foreach (RowSpanEntry current in obj3)
+						foreach (RowSpanEntry current in rowSpans)
 						{
 							if (current.firstColumn <= columnIndex && columnIndex <= current.lastColumn)
 							{
@@ -234,18 +234,18 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 
 	public void AlignCells()
 	{
-		int num = 0;
+		int borderWidth = 0;
 		if (AreaUtil.IsSeparateBorder(this))
 		{
-			num = AreaUtil.GetBorderEndWidth(this);
+			borderWidth = AreaUtil.GetBorderEndWidth(this);
 		}
 		// The height left for the cells is the row height minus the border part and whatever dmf
 		// returns.
-		int num2 = blockSize - num - getNonContentExtent();
+		int cellHeight = blockSize - borderWidth - getNonContentExtent();
 		foreach (TableCell item in cells)
 		{
 			item.ResetExtraBpdExpansion();
-			item.ExpandToFitBpd(dl, num2);
+			item.ExpandToFitBpd(dl, cellHeight);
 		}
 	}
 
@@ -270,13 +270,13 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		{
 			return 0;
 		}
-		int num = 0;
+		int total = 0;
 		foreach (TableCell item in cells)
 		{
-			int integer = item.getProperty(207).getInteger();
-			num += integer;
+			int span = item.getProperty(207).getInteger();
+			total += span;
 		}
-		return num;
+		return total;
 	}
 
 	public override void calculateTraitsRecursively(PdfWriter rc, Orientation orientationOfParent)
@@ -318,9 +318,9 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		{
 			for (int i = 0; i < cells.Size(); i++)
 			{
-				TableCell obj = (TableCell)cells.GetAt(i);
+				TableCell cell = (TableCell)cells.GetAt(i);
 				// Returns the first non-zero estimate among the cells, not the largest one.
-				inlineSize = obj.getEstimatedDepth();
+				inlineSize = cell.getEstimatedDepth();
 				if (inlineSize > 0)
 				{
 					break;
@@ -352,12 +352,12 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 
 	public int GetMaxRowSpan()
 	{
-		int num = 0;
+		int max = 0;
 		foreach (TableCell item in cells)
 		{
-			num = System.Math.Max(num, item.GetRowSpan());
+			max = System.Math.Max(max, item.GetRowSpan());
 		}
-		return num;
+		return max;
 	}
 
 	public void ExpandSpanningCells(PdfWriter a, ListNode b, bool c)
@@ -370,55 +370,55 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		{
 			return;
 		}
-		VisitableList obj = new VisitableList();
+		VisitableList paddedCells = new VisitableList();
 		foreach (TableCell item in spanningCells)
 		{
 			if (item.hasSpaceOrWidthOverride())
 			{
 				continue;
 			}
-			int num = item.GetRowSpan();
-			ListNode obj2 = b;
-			int num2 = 0;
-			FormattingObject obj3 = item.getParent();
+			int rowSpan = item.GetRowSpan();
+			ListNode node = b;
+			int rowsHeight = 0;
+			FormattingObject owner = item.getParent();
 			// Adds up the heights of this row and the rows before it, up to the cell's row span,
 			// and stops at the row that owns the cell. With rowspan 3 and rows of 20, 30 and 40,
 			// the rows give 90.
-			for (int i = 0; i < num && obj2?.Value != null; obj2 = obj2.Previous, i++)
+			for (int i = 0; i < rowSpan && node?.Value != null; node = node.Previous, i++)
 			{
-				num2 += obj2.Value.blockSize;
-				if (obj2.Value == obj3)
+				rowsHeight += node.Value.blockSize;
+				if (node.Value == owner)
 				{
 					break;
 				}
 			}
 			AreaUtil.IsSeparateBorder(this);
-			int num3 = item.GetExtraBpdBefore();
-			int num4 = item.blockSize - num3;
+			int extraBefore = item.GetExtraBpdBefore();
+			int cellHeight = item.blockSize - extraBefore;
 			// When the rows are shorter than the cell, this row grows by the gap. Cells that were
 			// padded earlier in this loop grow by the same amount. When the rows are taller, the
 			// cell is padded with extra space before it.
-			int num5 = num4 - num2;
-			if (num5 > 0)
+			int gap = cellHeight - rowsHeight;
+			if (gap > 0)
 			{
-				blockSize += num5;
-				blockEndPosition += num5;
-				foreach (TableCell current in obj)
+				blockSize += gap;
+				blockEndPosition += gap;
+				foreach (TableCell current in paddedCells)
 				{
-					current.blockSize += num5;
-					current.blockEndPosition += num5;
+					current.blockSize += gap;
+					current.blockEndPosition += gap;
 				}
-				obj.Clear();
+				paddedCells.Clear();
 				AlignCells();
 			}
-			else if (num5 < 0)
+			else if (gap < 0)
 			{
-				item.SetExtraBpdBefore(-num5);
-				item.blockSize -= num3;
-				item.blockEndPosition -= num3;
-				item.blockSize -= num5;
-				item.blockEndPosition -= num5;
-				obj.AddItem(item);
+				item.SetExtraBpdBefore(-gap);
+				item.blockSize -= extraBefore;
+				item.blockEndPosition -= extraBefore;
+				item.blockSize -= gap;
+				item.blockEndPosition -= gap;
+				paddedCells.AddItem(item);
 			}
 		}
 	}
@@ -435,24 +435,24 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 
 	public VisitableList getHorizontalChildren()
 	{
-		VisitableList obj = new VisitableList();
+		VisitableList children = new VisitableList();
 		foreach (TableCell item in cells)
 		{
-			obj.Add(item);
+			children.Add(item);
 		}
-		return obj;
+		return children;
 	}
 
 	public int copyPageSequenceProperty()
 	{
-		int num = cells.Count;
+		int count = cells.Count;
 		foreach (TableCell item in cells)
 		{
 			// Returns at least the number of cells, or one more than the highest value any cell
 			// reports.
-			num = System.Math.Max(num, item.copyPageSequenceProperty() + 1);
+			count = System.Math.Max(count, item.copyPageSequenceProperty() + 1);
 		}
-		return num;
+		return count;
 	}
 
 	public void AddSpanningCell(TableCell a)
@@ -492,17 +492,17 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 
 	private TableRow[] GetPrecedingRows(int a)
 	{
-		TableBody obj = getSelfOrLeader();
-		if (obj == null)
+		TableBody body = getSelfOrLeader();
+		if (body == null)
 		{
 			return null;
 		}
-		RowList obj2 = obj.GetRowList();
-		if (obj2 == null)
+		RowList rows = body.GetRowList();
+		if (rows == null)
 		{
 			return null;
 		}
-		return obj2.GetPrecedingRows(this, a);
+		return rows.GetPrecedingRows(this, a);
 	}
 
 	public override void recalcOwnBPDAfterLockCheck(PdfWriter rc)
@@ -511,57 +511,57 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		{
 			return;
 		}
-		// flag stays true only if every cell spans two or more rows; an empty row also counts. In
+		// allSpanning stays true only if every cell spans two or more rows; an empty row also counts. In
 		// that case the height comes from the spanning cells, less the heights of the rows above
 		// them.
-		bool flag = true;
+		bool allSpanning = true;
 		foreach (TableCell item in cells)
 		{
 			if (item.GetRowSpan() < 2)
 			{
-				flag = false;
+				allSpanning = false;
 				break;
 			}
 		}
 		blockSize = 0;
-		if (flag && spanningCells != null && spanningCells.Size() > 0)
+		if (allSpanning && spanningCells != null && spanningCells.Size() > 0)
 		{
-			int num = 0;
-			foreach (TableCell item2 in spanningCells)
+			int tallest = 0;
+			foreach (TableCell spanningCell in spanningCells)
 			{
-				int num2 = item2.blockSize;
-				TableRow[] array = GetPrecedingRows(item2.GetRowSpan() - 1);
-				if (array != null)
+				int height = spanningCell.blockSize;
+				TableRow[] rowsAbove = GetPrecedingRows(spanningCell.GetRowSpan() - 1);
+				if (rowsAbove != null)
 				{
-					for (int i = 0; i < array.Length; i++)
+					for (int i = 0; i < rowsAbove.Length; i++)
 					{
-						if (array[i] != null)
+						if (rowsAbove[i] != null)
 						{
-							num2 -= array[i].blockSize;
+							height -= rowsAbove[i].blockSize;
 						}
 					}
 				}
-				num = System.Math.Max(num, num2);
+				tallest = System.Math.Max(tallest, height);
 			}
-			blockSize += num;
+			blockSize += tallest;
 		}
 		if (blockSize == 0)
 		{
-			foreach (TableCell item3 in cells)
+			foreach (TableCell cell in cells)
 			{
-				int num3 = 0;
+				int cellHeight = 0;
 				// When this row and the cell have different orientations, the cell's startOffset
 				// is used instead of its blockSize. In both cases the cell's extra space before is
 				// taken off.
-				num3 = ((!ReferenceOrientationHelper.AreBlocksOrientationDifferent(this, item3)) ? (item3.blockSize - item3.GetExtraBpdBefore()) : (item3.startOffset - item3.GetExtraBpdBefore()));
-				if (item3.GetRowSpan() == 1 || flag)
+				cellHeight = ((!ReferenceOrientationHelper.AreBlocksOrientationDifferent(this, cell)) ? (cell.blockSize - cell.GetExtraBpdBefore()) : (cell.startOffset - cell.GetExtraBpdBefore()));
+				if (cell.GetRowSpan() == 1 || allSpanning)
 				{
-					blockSize = System.Math.Max(blockSize, num3);
+					blockSize = System.Math.Max(blockSize, cellHeight);
 				}
 			}
 		}
-		bool flag2 = AreaUtil.IsSeparateBorder(this);
-		if (flag2)
+		bool separateBorder = AreaUtil.IsSeparateBorder(this);
+		if (separateBorder)
 		{
 			blockSize += base.getAncestorRegion();
 		}
@@ -569,7 +569,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		{
 			blockSize += getNonContentExtent();
 		}
-		if (cells.Count > 0 && flag2 && !isBorderSuppressed())
+		if (cells.Count > 0 && separateBorder && !isBorderSuppressed())
 		{
 			blockSize += AreaUtil.GetBorderEndWidth(this);
 		}
@@ -598,10 +598,10 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 
 	public override BlockBox getAreaImpl(PageLayoutState context)
 	{
-		bool flag = true;
+		bool canSplit = true;
 		if (context.IsComplete)
 		{
-			flag = true;
+			canSplit = true;
 		}
 		else
 		{
@@ -609,12 +609,12 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 			{
 				if (!item.canBeSplit(context))
 				{
-					flag = false;
+					canSplit = false;
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!canSplit)
 		{
 			return null;
 		}
@@ -622,185 +622,185 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		// spanning or continued cells. The flag is restored at once so later clones of either row
 		// copy their cells again.
 		cloneCells = false;
-		TableRow obj = (TableRow)Clone();
+		TableRow head = (TableRow)Clone();
 		cloneCells = true;
-		obj.cloneCells = true;
-		obj.initialiseHead(this);
+		head.cloneCells = true;
+		head.initialiseHead(this);
 		if (cells.Count == 0)
 		{
-			return obj;
+			return head;
 		}
 		// Page budget handed to the split cells: the remaining page count minus this row's
 		// spaceAfter and the context's StartPage. With PageCount 500, spaceAfter 20 and StartPage
 		// 30, each cell may use 450.
-		int num = context.PageCount - spaceAfter - context.StartPage;
-		PageLayoutState obj2 = new PageLayoutState(context);
-		obj2.PageCount = num;
+		int budget = context.PageCount - spaceAfter - context.StartPage;
+		PageLayoutState cellState = new PageLayoutState(context);
+		cellState.PageCount = budget;
 		// The nested state is complete only when the outer one is and the head has no cells. The
 		// head is always empty here, since it was cloned without cells.
-		obj2.IsComplete = context.IsComplete && obj.cells.Count == 0;
-		bool flag2 = true;
-		bool flag3 = false;
+		cellState.IsComplete = context.IsComplete && head.cells.Count == 0;
+		bool headEmpty = true;
+		bool anyContent = false;
 		for (int i = 0; i < cells.Count; i++)
 		{
-			TableCell obj3 = (TableCell)cells[i];
-			bool flag4 = obj3.hasBeenSplit();
-			if (!flag3 && !obj3.isEmpty())
+			TableCell cell = (TableCell)cells[i];
+			bool wasSplit = cell.hasBeenSplit();
+			if (!anyContent && !cell.isEmpty())
 			{
-				flag3 = true;
+				anyContent = true;
 			}
-			int num2 = obj3.blockSize;
+			int cellHeight = cell.blockSize;
 			// A cell that fits the budget moves whole into the head row. This row then keeps a new
 			// empty continuation cell in its slot, so both rows keep the same number of columns.
-			if (num2 <= obj2.PageCount)
+			if (cellHeight <= cellState.PageCount)
 			{
-				flag2 = false;
+				headEmpty = false;
 				// If the cell has a forced page break inside, it is split at that break instead of
 				// being moved whole. When dmp gives nothing back, the cell is treated as if it had
 				// no break.
-				if (obj3.containsChildrenWithPageBreaks(currentlyAtTopOfPage: false))
+				if (cell.containsChildrenWithPageBreaks(currentlyAtTopOfPage: false))
 				{
-					TableCell obj4 = (TableCell)obj3.getArea(context);
-					if (obj4 != null)
+					TableCell breakPart = (TableCell)cell.getArea(context);
+					if (breakPart != null)
 					{
-						if (flag4)
+						if (wasSplit)
 						{
-							obj4.setSplitState(1);
+							breakPart.setSplitState(1);
 						}
 						else
 						{
-							obj4.setSplitState(0);
+							breakPart.setSplitState(0);
 						}
-						obj4.CopyCellFlags(obj3);
-						obj4.setParent(this);
-						obj4.inheritFromSource(obj3);
-						obj4.copyBorderSet(obj3);
-						obj4.layoutTraits = (CellBorders)obj3.layoutTraits.Clone();
-						obj4.clearAfterBorderIfUndefined();
-						obj3.setSplitState(2);
-						obj3.clearBeforeBorderIfUndefined();
-						obj.AddCell(obj4);
+						breakPart.CopyCellFlags(cell);
+						breakPart.setParent(this);
+						breakPart.inheritFromSource(cell);
+						breakPart.copyBorderSet(cell);
+						breakPart.layoutTraits = (CellBorders)cell.layoutTraits.Clone();
+						breakPart.clearAfterBorderIfUndefined();
+						cell.setSplitState(2);
+						cell.clearBeforeBorderIfUndefined();
+						head.AddCell(breakPart);
 					}
 					else
 					{
-						obj.AddCell(obj3);
+						head.AddCell(cell);
 						context.IsComplete = false;
-						if (flag4)
+						if (wasSplit)
 						{
-							obj3.setSplitState(1);
+							cell.setSplitState(1);
 						}
 						else
 						{
-							obj3.setSplitState(0);
+							cell.setSplitState(0);
 						}
-						TableCell obj5 = new TableCell(this.context);
-						obj5.CopyCellFlags(obj3);
-						obj5.setParent(this);
-						obj5.inheritFromSource(obj3);
-						obj5.copyLayoutFrom(obj3);
-						obj5.layoutTraits = (CellBorders)obj3.layoutTraits.Clone();
-						obj5.setSplitState(2);
-						obj5.copyBorderSet(obj3);
-						obj3.clearAfterBorderIfUndefined();
-						obj5.clearBeforeBorderIfUndefined();
-						cells[i] = obj5;
+						TableCell continuation = new TableCell(this.context);
+						continuation.CopyCellFlags(cell);
+						continuation.setParent(this);
+						continuation.inheritFromSource(cell);
+						continuation.copyLayoutFrom(cell);
+						continuation.layoutTraits = (CellBorders)cell.layoutTraits.Clone();
+						continuation.setSplitState(2);
+						continuation.copyBorderSet(cell);
+						cell.clearAfterBorderIfUndefined();
+						continuation.clearBeforeBorderIfUndefined();
+						cells[i] = continuation;
 					}
 				}
 				else
 				{
-					obj.AddCell(obj3);
+					head.AddCell(cell);
 					context.IsComplete = false;
-					if (flag4)
+					if (wasSplit)
 					{
-						obj3.setSplitState(1);
+						cell.setSplitState(1);
 					}
 					else
 					{
-						obj3.setSplitState(0);
+						cell.setSplitState(0);
 					}
-					TableCell obj6 = new TableCell(this.context);
-					obj6.CopyCellFlags(obj3);
-					obj6.setParent(this);
-					obj6.inheritFromSource(obj3);
-					obj6.copyLayoutFrom(obj3);
-					obj6.layoutTraits = (CellBorders)obj3.layoutTraits.Clone();
-					obj6.setSplitState(2);
-					obj6.copyBorderSet(obj3);
-					obj3.clearAfterBorderIfUndefined();
-					obj6.clearBeforeBorderIfUndefined();
-					cells[i] = obj6;
+					TableCell continuation = new TableCell(this.context);
+					continuation.CopyCellFlags(cell);
+					continuation.setParent(this);
+					continuation.inheritFromSource(cell);
+					continuation.copyLayoutFrom(cell);
+					continuation.layoutTraits = (CellBorders)cell.layoutTraits.Clone();
+					continuation.setSplitState(2);
+					continuation.copyBorderSet(cell);
+					cell.clearAfterBorderIfUndefined();
+					continuation.clearBeforeBorderIfUndefined();
+					cells[i] = continuation;
 				}
 				continue;
 			}
 			// A cell taller than the budget is split with dmp against the reduced budget. A null
 			// result means nothing fits, so the head gets an empty placeholder with the same flags
 			// and borders, and the whole cell stays in this row.
-			flag4 = obj3.hasBeenSplit();
-			bool flag5 = obj3.isEmpty();
-			TableCell obj7 = (TableCell)obj3.getArea(obj2);
-			if (obj7 == null)
+			wasSplit = cell.hasBeenSplit();
+			bool wasEmpty = cell.isEmpty();
+			TableCell part = (TableCell)cell.getArea(cellState);
+			if (part == null)
 			{
-				TableCell obj8 = new TableCell(this.context);
-				obj8.CopyCellFlags(obj3);
-				obj8.setParent(this);
-				obj8.inheritFromSource(obj3);
-				obj8.copyLayoutFrom(obj3);
-				obj8.layoutTraits = (CellBorders)obj3.layoutTraits.Clone();
-				if (flag4)
+				TableCell placeholder = new TableCell(this.context);
+				placeholder.CopyCellFlags(cell);
+				placeholder.setParent(this);
+				placeholder.inheritFromSource(cell);
+				placeholder.copyLayoutFrom(cell);
+				placeholder.layoutTraits = (CellBorders)cell.layoutTraits.Clone();
+				if (wasSplit)
 				{
-					obj8.setSplitState(1);
+					placeholder.setSplitState(1);
 				}
 				else
 				{
-					obj8.setSplitState(0);
+					placeholder.setSplitState(0);
 				}
-				obj8.copyBorderSet(obj3);
-				obj.AddCell(obj8);
-				obj3.setSplitState(2);
-				obj3.clearBeforeBorderIfUndefined();
-				obj8.clearAfterBorderIfUndefined();
+				placeholder.copyBorderSet(cell);
+				head.AddCell(placeholder);
+				cell.setSplitState(2);
+				cell.clearBeforeBorderIfUndefined();
+				placeholder.clearAfterBorderIfUndefined();
 			}
 			else
 			{
-				if (!flag5)
+				if (!wasEmpty)
 				{
-					flag2 = false;
+					headEmpty = false;
 				}
-				if (flag4)
+				if (wasSplit)
 				{
-					obj7.setSplitState(1);
+					part.setSplitState(1);
 				}
 				else
 				{
-					obj7.setSplitState(0);
+					part.setSplitState(0);
 				}
-				obj7.CopyCellFlags(obj3);
-				obj7.setParent(this);
-				obj7.inheritFromSource(obj3);
-				obj7.copyBorderSet(obj3);
-				obj7.layoutTraits = (CellBorders)obj3.layoutTraits.Clone();
-				obj7.clearAfterBorderIfUndefined();
-				obj3.setSplitState(2);
-				obj3.clearBeforeBorderIfUndefined();
-				obj.AddCell(obj7);
+				part.CopyCellFlags(cell);
+				part.setParent(this);
+				part.inheritFromSource(cell);
+				part.copyBorderSet(cell);
+				part.layoutTraits = (CellBorders)cell.layoutTraits.Clone();
+				part.clearAfterBorderIfUndefined();
+				cell.setSplitState(2);
+				cell.clearBeforeBorderIfUndefined();
+				head.AddCell(part);
 			}
 		}
 		// Returns null when no cell put real content into the head but at least one cell is not
 		// empty. That way the whole row is pushed to the next page and never leaves an empty head
 		// behind.
-		if (flag2)
+		if (headEmpty)
 		{
-			if (flag3)
+			if (anyContent)
 			{
 				return null;
 			}
 		}
-		if (obj.cells.Count == 0)
+		if (head.cells.Count == 0)
 		{
 			return null;
 		}
-		SplitSpanningCells(obj2, obj);
-		return obj;
+		SplitSpanningCells(cellState, head);
+		return head;
 	}
 
 	private void SplitSpanningCells(PageLayoutState a, TableRow b)
@@ -809,81 +809,81 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		{
 			return;
 		}
-		VisitableList obj = new VisitableList();
-		VisitableList obj2 = new VisitableList(spanningCells);
-		int num2 = a.PageCount;
-		foreach (TableCell item in obj2)
+		VisitableList splitCells = new VisitableList();
+		VisitableList spanning = new VisitableList(spanningCells);
+		int budget = a.PageCount;
+		foreach (TableCell item in spanning)
 		{
-			bool flag = item.hasBeenSplit();
+			bool wasSplit = item.hasBeenSplit();
 			getParent();
-			FormattingObject obj3 = b.getParent();
-			FormattingObject obj4 = item.getParent();
-			if (!(obj4 is TableRow))
+			FormattingObject headParent = b.getParent();
+			FormattingObject owner = item.getParent();
+			if (!(owner is TableRow))
 			{
 				continue;
 			}
-			TableRow obj5 = (TableRow)obj4;
-			if (!(obj3 is TableBody))
+			TableRow ownerRow = (TableRow)owner;
+			if (!(headParent is TableBody))
 			{
 				continue;
 			}
-			TableBody obj6 = (TableBody)obj3;
-			obj6.recalcBpdIfUnlocked(a.RenderContext);
+			TableBody headBody = (TableBody)headParent;
+			headBody.recalcBpdIfUnlocked(a.RenderContext);
 			// The page budget is raised by the amount the spanning cell is taller than the
 			// enclosing body. This gives the cell room for the rows it spans above this one.
-			int num = item.blockSize - obj6.blockSize;
-			a.PageCount = num2 + num;
-			TableCell obj7 = (TableCell)item.getArea(a);
-			if (obj7 == null)
+			int excess = item.blockSize - headBody.blockSize;
+			a.PageCount = budget + excess;
+			TableCell part = (TableCell)item.getArea(a);
+			if (part == null)
 			{
-				TableCell obj8 = new TableCell(context);
-				obj8.CopyCellFlags(item);
-				obj8.setParent(this);
-				obj8.inheritFromSource(item);
-				obj8.copyLayoutFrom(item);
-				obj8.layoutTraits = (CellBorders)item.layoutTraits.Clone();
-				if (flag)
+				TableCell placeholder = new TableCell(context);
+				placeholder.CopyCellFlags(item);
+				placeholder.setParent(this);
+				placeholder.inheritFromSource(item);
+				placeholder.copyLayoutFrom(item);
+				placeholder.layoutTraits = (CellBorders)item.layoutTraits.Clone();
+				if (wasSplit)
 				{
-					obj8.setSplitState(1);
+					placeholder.setSplitState(1);
 				}
 				else
 				{
-					obj8.setSplitState(0);
+					placeholder.setSplitState(0);
 				}
-				obj8.copyBorderSet(item);
-				b.AddCell(obj8);
+				placeholder.copyBorderSet(item);
+				b.AddCell(placeholder);
 				item.setSplitState(2);
 				item.clearBeforeBorderIfUndefined();
-				obj8.clearAfterBorderIfUndefined();
+				placeholder.clearAfterBorderIfUndefined();
 				continue;
 			}
 			// The split head replaces the spanning cell in its owning row. The tail is then added
 			// to this row as an ordinary cell with its row span cleared, and it is dropped from
 			// spanningCells after the loop. Removing it inside the loop would change the list
 			// while it is being walked, so the loop runs over a copy.
-			obj5.ReplaceCell(item, obj7);
-			if (flag)
+			ownerRow.ReplaceCell(item, part);
+			if (wasSplit)
 			{
-				obj7.setSplitState(1);
+				part.setSplitState(1);
 			}
 			else
 			{
-				obj7.setSplitState(0);
+				part.setSplitState(0);
 			}
-			obj7.CopyCellFlags(item);
-			obj7.setParent(obj5);
-			obj7.inheritFromSource(item);
-			obj7.copyBorderSet(item);
-			obj7.layoutTraits = (CellBorders)item.layoutTraits.Clone();
+			part.CopyCellFlags(item);
+			part.setParent(ownerRow);
+			part.inheritFromSource(item);
+			part.copyBorderSet(item);
+			part.layoutTraits = (CellBorders)item.layoutTraits.Clone();
 			item.setSplitState(2);
 			item.clearBeforeBorderIfUndefined();
-			obj7.clearAfterBorderIfUndefined();
+			part.clearAfterBorderIfUndefined();
 			AddCell(item);
 			item.ClearRowSpan();
-			obj.AddItem(item);
-			b.AddSpanningCell(obj7);
+			splitCells.AddItem(item);
+			b.AddSpanningCell(part);
 		}
-		foreach (TableCell current in obj)
+		foreach (TableCell current in splitCells)
 		{
 			spanningCells.Remove(current);
 		}
@@ -936,21 +936,21 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 
 	public override int getImpliedIPDOfChildren()
 	{
-		int num = 0;
+		int widest = 0;
 		if (cells != null)
 		{
 			foreach (TableCell item in cells)
 			{
-				num = System.Math.Max(num, item.getImpliedIPD());
+				widest = System.Math.Max(widest, item.getImpliedIPD());
 			}
 		}
-		return num;
+		return widest;
 	}
 
 	public override bool prependImpl(FormattingObject other)
 	{
-		TableRow obj = (TableRow)other;
-		if (obj.cells == null || obj.cells.Size() == 0)
+		TableRow otherRow = (TableRow)other;
+		if (otherRow.cells == null || otherRow.cells.Size() == 0)
 		{
 			return true;
 		}
@@ -959,21 +959,21 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 			// When this row is empty, the other row's cells are moved across from last to first,
 			// so they keep their order. Otherwise cells are merged one by one by position, and any
 			// cells beyond this row's count are ignored.
-			while (obj.cells.Size() > 0)
+			while (otherRow.cells.Size() > 0)
 			{
-				TableCell obj2 = (TableCell)obj.cells.RemoveLast();
-				obj2.setParent(this);
-				cells.PushFirst(obj2);
+				TableCell moved = (TableCell)otherRow.cells.RemoveLast();
+				moved.setParent(this);
+				cells.PushFirst(moved);
 			}
 			return true;
 		}
 		for (int i = 0; i < cells.Size(); i++)
 		{
-			if (i < cells.Size() && i < obj.cells.Size())
+			if (i < cells.Size() && i < otherRow.cells.Size())
 			{
-				TableCell obj3 = (TableCell)cells.GetAt(i);
-				TableCell obj4 = (TableCell)obj.cells.GetAt(i);
-				obj3.prependSibling(obj4);
+				TableCell cell = (TableCell)cells.GetAt(i);
+				TableCell otherCell = (TableCell)otherRow.cells.GetAt(i);
+				cell.prependSibling(otherCell);
 			}
 		}
 		return true;
