@@ -32,39 +32,39 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// </summary>
     private void CollectWords(PdfWriter rc, int inlineProgressionDimension, BlockBox2 container, VisitableList words) {
         words.Clear();
-        bool flag = false;
-        // flag ends up true only when the block has line areas and the first of them does not
+        bool relayout = false;
+        // relayout ends up true only when the block has line areas and the first of them does not
         // start where the container starts.
         if (!container.assignSerial() && container.getLineCount() > 0) {
             BlockArea2 firstLine = (BlockArea2)container.getLines().PeekFirst();
             if (firstLine.startOffset == container.startOffset) {
                 return;
             }
-            flag = true;
+            relayout = true;
         }
-        bool flag2 = false;
+        bool preserveLinefeeds = false;
         // Property 114 is compared with "preserve". When it matches, linefeed normalization is
         // skipped and forced line breaks are not treated as collapsible white space.
         String treatment = container.getProperty(114).getString(container);
         if ("preserve".Equals(treatment)) {
-            flag2 = true;
+            preserveLinefeeds = true;
         }
-        if (flag) {
+        if (relayout) {
             this.CollectPreformattedWords(rc, container, true, words);
         } else {
-            bool flag3 = false;
+            bool preformatted = false;
             if (container.isProcessed()) {
                 if (container.getAncestorSpan() == 0) {
-                    flag3 = true;
+                    preformatted = true;
                 }
             }
             // The preformatted path is taken only when dte() is true and _2() is 0. Otherwise text
             // nodes are normalized and turned into words between dtg() and dtf().
-            if (flag3 && container.isProcessed()) {
+            if (preformatted && container.isProcessed()) {
                 this.CollectPreformattedWords(rc, container, words);
             } else {
                 container.relinkLines();
-                this.NormalizeLinefeeds(rc, container.getLines(), flag2);
+                this.NormalizeLinefeeds(rc, container.getLines(), preserveLinefeeds);
                 this.CollectTextWords(rc, container, words);
                 container.clearLines();
             }
@@ -75,10 +75,10 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             word.setParent(container);
         }
         {
-            bool flag4 = false;
+            bool anyText = false;
             foreach (TextRun word in words) {
-                if (!flag4 && !word.isAWordWhichIsNotText()) {
-                    flag4 = true;
+                if (!anyText && !word.isAWordWhichIsNotText()) {
+                    anyText = true;
                 }
                 // Every word's pageBase is set to the container's pageBase plus 5. The count of
                 // non-text words computed in this loop is not used afterwards.
@@ -87,8 +87,8 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             // Runs of collapsible spaces are collapsed before the linefeed-relative treatment. As
             // a result, ApplyWhiteSpaceTreatment sees at most one collapsible space next to a line
             // break.
-            this.CollapseWhiteSpace(words, flag2);
-            this.ApplyWhiteSpaceTreatment(words, flag2);
+            this.CollapseWhiteSpace(words, preserveLinefeeds);
+            this.ApplyWhiteSpaceTreatment(words, preserveLinefeeds);
             container.markProcessed();
             // The width is replaced locally with 50000 and a warning is logged; the same
             // replacement is applied before line breaking.
@@ -103,16 +103,16 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// "auto" only if the user agent does not make overflow visible. Any other value returns false.
     /// </summary>
     private bool IsOverflowClipped(PdfWriter rc, BlockBox2 container) {
-        bool flag = false;
+        bool clipped = false;
         if ("no-wrap".Equals(container.getProperty(120).getString(container))) {
-            String text = container.getProperty(145).getString(container);
-            if ("auto".Equals(text)) {
-                flag = true ^ rc.GetUserAgent().OverflowIsVisible;
-            } else if ("hidden".Equals(text)) {
-                flag = true;
+            String overflow = container.getProperty(145).getString(container);
+            if ("auto".Equals(overflow)) {
+                clipped = true ^ rc.GetUserAgent().OverflowIsVisible;
+            } else if ("hidden".Equals(overflow)) {
+                clipped = true;
             }
         }
-        return flag;
+        return clipped;
     }
     /// <summary>
     /// Tells each line whether it is the first and whether it is the last. For a single line, both
@@ -120,12 +120,12 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// </summary>
     private void FinishLines(PdfWriter rc, int inlineProgressionDimension, VisitableList wordColumn) {
         if (wordColumn != null) {
-            int num = wordColumn.Count - 1;
-            int num2 = 0;
+            int lastIndex = wordColumn.Count - 1;
+            int index = 0;
             foreach (BlockArea2 line in wordColumn) {
-                line.SetPreserveFlags(num2 == 0, num2 == num);
+                line.SetPreserveFlags(index == 0, index == lastIndex);
                 line.FinishLine(rc, inlineProgressionDimension);
-                num2++;
+                index++;
             }
         }
     }
@@ -153,29 +153,29 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             return;
         }
         // The font size in points is used as the size for every run created from this node.
-        float f = node.getProperty(66).getPts((FormattingObject)node);
+        float fontSize = node.getProperty(66).getPts((FormattingObject)node);
         IFont font = fontProvider.getFont(node);
-        bool flag = font.isUnicode();
+        bool unicodeFont = font.isUnicode();
         bool haveBorders = node.IsPreserveSpace();
-        int num = 0;
-        bool flag2 = false;
+        int spaceBefore = 0;
+        bool retainSpaceBefore = false;
         String spaceBeforePrecedence = null;
-        int num3 = 0;
-        bool flag3 = false;
+        int spaceAfter = 0;
+        bool retainSpaceAfter = false;
         String spaceAfterPrecedence = null;
         // An explicit value in property 82 takes precedence over the compound property 89. With
         // the compound property, the length, the conditionality ("retain") and the precedence
         // ("force" or a value) are each copied across.
         if (node.isPropertySpecified(82)) {
-            num = node.getProperty(82).getMps(node);
+            spaceBefore = node.getProperty(82).getMps(node);
         } else if (node.isPropertySpecified(89)) {
-            xslfo.properties.Property prop2 = node.getProperty(89);
-            num = prop2.@get(283).getMps(node);
-            String text = prop2.@get(284).getString(node);
-            if ("retain".Equals(text)) {
-                flag2 = true;
+            xslfo.properties.Property spaceBeforeProperty = node.getProperty(89);
+            spaceBefore = spaceBeforeProperty.@get(283).getMps(node);
+            String beforeConditionality = spaceBeforeProperty.@get(284).getString(node);
+            if ("retain".Equals(beforeConditionality)) {
+                retainSpaceBefore = true;
             }
-            SpacePrecedenceProperty precedence = (SpacePrecedenceProperty)prop2.@get(193);
+            SpacePrecedenceProperty precedence = (SpacePrecedenceProperty)spaceBeforeProperty.@get(193);
             if (!precedence.isAuto()) {
                 if (((ForceProperty)precedence).IsForced()) {
                     spaceBeforePrecedence = "force";
@@ -185,31 +185,31 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             }
         }
         if (node.isPropertySpecified(83)) {
-            num3 = node.getProperty(83).getMps(node);
+            spaceAfter = node.getProperty(83).getMps(node);
         } else if (node.isPropertySpecified(88)) {
-            xslfo.properties.Property prop3 = node.getProperty(88);
-            num3 = prop3.@get(283).getMps(node);
-            String text2 = prop3.@get(284).getString(node);
-            if ("retain".Equals(text2)) {
-                flag3 = true;
+            xslfo.properties.Property spaceAfterProperty = node.getProperty(88);
+            spaceAfter = spaceAfterProperty.@get(283).getMps(node);
+            String afterConditionality = spaceAfterProperty.@get(284).getString(node);
+            if ("retain".Equals(afterConditionality)) {
+                retainSpaceAfter = true;
             }
-            SpacePrecedenceProperty precedence2 = (SpacePrecedenceProperty)prop3.@get(193);
-            if (!precedence2.isAuto()) {
-                if (((ForceProperty)precedence2).IsForced()) {
+            SpacePrecedenceProperty afterPrecedence = (SpacePrecedenceProperty)spaceAfterProperty.@get(193);
+            if (!afterPrecedence.isAuto()) {
+                if (((ForceProperty)afterPrecedence).IsForced()) {
                     spaceAfterPrecedence = "force";
                 } else {
-                    spaceAfterPrecedence = precedence2.getString(node);
+                    spaceAfterPrecedence = afterPrecedence.getString(node);
                 }
             }
         }
-        // flag4 makes sure space-before is applied to only one run, the first one this node
+        // firstRun makes sure space-before is applied to only one run, the first one this node
         // produces.
-        bool flag4 = true;
+        bool firstRun = true;
         // Size-making nodes produce exactly one run and return early, so their text is never split
         // into words.
         if (node is ISizeMaker) {
             ISizeMaker sizeMaker = (ISizeMaker)node;
-            TextRun sizedRun = sizeMaker.CreateText(f, rc);
+            TextRun sizedRun = sizeMaker.CreateText(fontSize, rc);
             if (sizedRun != null) {
                 sizedRun.setContainer(node.dl);
                 sizedRun.inheritFromSource(node);
@@ -217,14 +217,14 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                 if (haveBorders) {
                     sizedRun.SetKeepTextObjects(true);
                 }
-                if (num != 0) {
-                    sizedRun.RightPadding = num;
-                    sizedRun.IsHidden = flag2;
+                if (spaceBefore != 0) {
+                    sizedRun.RightPadding = spaceBefore;
+                    sizedRun.IsHidden = retainSpaceBefore;
                     sizedRun.Id = spaceBeforePrecedence;
                 }
-                if (num3 != 0) {
-                    sizedRun.TopOffset = num3;
-                    sizedRun.IsFirst = flag3;
+                if (spaceAfter != 0) {
+                    sizedRun.TopOffset = spaceAfter;
+                    sizedRun.IsFirst = retainSpaceAfter;
                     sizedRun.Language = spaceAfterPrecedence;
                 }
                 list.Add(sizedRun);
@@ -232,34 +232,34 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             }
         } else {
             TextRun current = null;
-            String text3 = node.getText(rc);
+            String text = node.getText(rc);
             bool hasDynamicContent = node.getHasDynamicContent();
-            if (text3 == null) {
+            if (text == null) {
                 // inlines, in some situation may also get here - this is not
                 // supposed to be harmful
-                bool flag5 = false;
+                bool needsArea = false;
                 // A node without text still gets an area when it is an unflagged page-number
                 // leader or has property 221 specified. Other textless nodes produce nothing.
                 if (node is PageNumberLeader) {
                     PageNumberLeader leader = (PageNumberLeader)node;
                     if (!leader.IsFlagged()) {
-                        flag5 = true;
+                        needsArea = true;
                     }
                 } else if (node.isPropertySpecified(221)) {
-                    flag5 = true;
+                    needsArea = true;
                 }
-                if (flag5) {
+                if (needsArea) {
                     if (current != null) {
                         list.Add(current);
                         current = null;
                     }
                     TextRun area = null;
                     if (node is PageNumberLeader) {
-                        PageNumberLeader leader2 = (PageNumberLeader)node;
-                        InstreamArea instream = new InstreamArea(rc, f, page, leader2.GetTextBuilder());
+                        PageNumberLeader pageLeader = (PageNumberLeader)node;
+                        InstreamArea instream = new InstreamArea(rc, fontSize, page, pageLeader.GetTextBuilder());
                         area = instream;
                     } else {
-                        DynamicInlineBox dynamicBox = new DynamicInlineBox(rc, f, page);
+                        DynamicInlineBox dynamicBox = new DynamicInlineBox(rc, fontSize, page);
                         area = dynamicBox;
                     }
                     if (area != null) {
@@ -269,34 +269,34 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                         if (node.IsPreserveSpace()) {
                             area.SetKeepTextObjects(true);
                         }
-                        if (flag4) {
-                            if (num != 0) {
-                                area.RightPadding = num;
-                                area.IsHidden = flag2;
+                        if (firstRun) {
+                            if (spaceBefore != 0) {
+                                area.RightPadding = spaceBefore;
+                                area.IsHidden = retainSpaceBefore;
                                 area.Id = spaceBeforePrecedence;
                             }
-                            flag4 = false;
+                            firstRun = false;
                         }
                         list.Add(area);
                     }
                 }
             } else {
-                for (int i = 0; i < text3.Length; i++) {
-                    char ch = text3[i];
+                for (int i = 0; i < text.Length; i++) {
+                    char ch = text[i];
                     // Handling mapping of characters only when using
                     // non-unicode font
-                    if (!flag && ch > '\u0100') {
+                    if (!unicodeFont && ch > '\u0100') {
                         char original = ch;
                         ch = CharFolder.Fold(ch);
                         if (ch == '\0') {
                             torbera.logging.Logger logger = torbera.logging.Logger.getLogger();
-                            String[] array = new String[5];
-                            array[0] = "Cannot find ansi equivalent for unicode character '0x";
-                            array[1] = Convert.ToString(original, 16);
-                            array[2] = "' in font '";
-                            array[3] = font.getBaseFont();
-                            array[4] = "'";
-                            logger.warning(String.Concat(array));
+                            String[] parts = new String[5];
+                            parts[0] = "Cannot find ansi equivalent for unicode character '0x";
+                            parts[1] = Convert.ToString(original, 16);
+                            parts[2] = "' in font '";
+                            parts[3] = font.getBaseFont();
+                            parts[4] = "'";
+                            logger.warning(String.Concat(parts));
                             ch = original;
                         } else {
                             int width = font.getWidthOf(ch, 12f);
@@ -314,7 +314,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                             list.Add(current);
                             current = null;
                         }
-                        PdfDecoratedText space = new PdfDecoratedText(rc, f, page);
+                        PdfDecoratedText space = new PdfDecoratedText(rc, fontSize, page);
                         space.SetFont(font);
                         space.inheritFromSource(node);
                         space.pageBase = node.pageBase;
@@ -322,22 +322,22 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                             space.SetKeepTextObjects(true);
                         }
                         space.AddCharacter(ch);
-                        if (flag4) {
-                            if (num != 0) {
-                                space.RightPadding = num;
-                                space.IsHidden = flag2;
+                        if (firstRun) {
+                            if (spaceBefore != 0) {
+                                space.RightPadding = spaceBefore;
+                                space.IsHidden = retainSpaceBefore;
                                 space.Id = spaceBeforePrecedence;
                             }
-                            flag4 = false;
+                            firstRun = false;
                         }
                         list.Add(space);
                     } else {
                         if (current == null) {
                             if (node is IFontMaker) {
                                 IFontMaker fontMaker = (IFontMaker)node;
-                                current = fontMaker.make(f, rc);
+                                current = fontMaker.make(fontSize, rc);
                             } else {
-                                current = new TextRun(rc, f, page);
+                                current = new TextRun(rc, fontSize, page);
                             }
                             if (node.IsPreserveSpace()) {
                                 current.SetKeepTextObjects(true);
@@ -345,15 +345,15 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                             current.SetFont(font);
                             current.inheritFromSource(node);
                             current.setHasDynamicContent(hasDynamicContent);
-                            if (flag4) {
+                            if (firstRun) {
                                 // For text words, space-before is applied only when it is
                                 // positive. Spaces and areas also accept negative values.
-                                if (num > 0) {
-                                    current.RightPadding = num;
-                                    current.IsHidden = flag2;
+                                if (spaceBefore > 0) {
+                                    current.RightPadding = spaceBefore;
+                                    current.IsHidden = retainSpaceBefore;
                                     current.Id = spaceBeforePrecedence;
                                 }
-                                flag4 = false;
+                                firstRun = false;
                             }
                         }
                         current.AddCharacter(ch);
@@ -368,10 +368,10 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             }
             // Space-after is put on the last run in the whole list, which is the last run this
             // node added as long as the node added something.
-            if (num3 != 0 && list != null && list.Size() > 0) {
+            if (spaceAfter != 0 && list != null && list.Size() > 0) {
                 TextRun lastRun = (TextRun)list.PeekLast();
-                lastRun.TopOffset = num3;
-                lastRun.IsFirst = flag3;
+                lastRun.TopOffset = spaceAfter;
+                lastRun.IsFirst = retainSpaceAfter;
                 lastRun.Language = spaceAfterPrecedence;
             }
         }
@@ -380,11 +380,11 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         this.CollectPreformattedWords(rc, container, false, list);
     }
     /// <summary>
-    /// Copies inline areas from the existing lines. When flag is set, a plain space follows every
+    /// Copies inline areas from the existing lines. When spaceAfterEachLine is set, a plain space follows every
     /// line, including the last. Otherwise a JustifiableSpace goes between lines only, and
     /// LayoutInlineArea treats it as a forced line break.
     /// </summary>
-    private void CollectPreformattedWords(PdfWriter rc, BlockBox2 container, bool flag, VisitableList list) {
+    private void CollectPreformattedWords(PdfWriter rc, BlockBox2 container, bool spaceAfterEachLine, VisitableList list) {
         VisitableList inlines = container.getLines();
         container.isProcessed();
         if (inlines == null) {
@@ -393,15 +393,15 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         for (int i = 0; i < inlines.Count; i++) {
             BlockArea2 line = (BlockArea2)inlines[i];
             AreaListUtil.addAll(list, line.GetInlineAreas());
-            if (flag) {
-                float num = line.GetLastInlineSize();
-                PdfDecoratedText space = new PdfDecoratedText(rc, num, rc.GetCurrentPage());
+            if (spaceAfterEachLine) {
+                float fontSize = line.GetLastInlineSize();
+                PdfDecoratedText space = new PdfDecoratedText(rc, fontSize, rc.GetCurrentPage());
                 space.setParent(line);
                 space.AddCharacter(' ');
                 list.Add(space);
             } else if (i + 1 < inlines.Count) {
-                float num2 = line.GetLastInlineSize();
-                JustifiableSpace linefeed = new JustifiableSpace(rc, num2, rc.GetCurrentPage());
+                float fontSize = line.GetLastInlineSize();
+                JustifiableSpace linefeed = new JustifiableSpace(rc, fontSize, rc.GetCurrentPage());
                 linefeed.setParent(line);
                 linefeed.AddCharacter(' ');
                 list.Add(linefeed);
@@ -427,63 +427,63 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// line-break pairs are reduced, and every remaining LayoutElement is replaced by a space text
     /// node.
     /// </summary>
-    private void NormalizeLinefeeds(PdfWriter rc, VisitableList inlines, bool flag) {
+    private void NormalizeLinefeeds(PdfWriter rc, VisitableList inlines, bool preserveLinefeeds) {
         if (inlines.Count < 1) {
             return;
         }
-        if (flag) {
+        if (preserveLinefeeds) {
             return;
         }
         BlockArea2 first = (BlockArea2)inlines[0];
         BlockArea2 last = (BlockArea2)inlines[inlines.Count - 1];
         last.copyPageSequenceProperty();
-        if (!flag) {
+        if (!preserveLinefeeds) {
             foreach (BlockArea2 line in inlines) {
-                int num = 0;
+                int index = 0;
                 VisitableList words = line.getAncestorSpan();
-                while (num < words.Count) {
+                while (index < words.Count) {
                     // When two standard breaks are adjacent, both are kept. A standard break
                     // followed by another kind drops the second one, and a LayoutElement followed
                     // by a break is removed itself.
-                    if (num + 1 < words.Count && words[num] is LineBreakElement && words[num + 1] is LineBreakElement) {
-                        if (words[num] is StandardLineBreak) {
-                            if (words[num + 1] is StandardLineBreak) {
-                                num++;
+                    if (index + 1 < words.Count && words[index] is LineBreakElement && words[index + 1] is LineBreakElement) {
+                        if (words[index] is StandardLineBreak) {
+                            if (words[index + 1] is StandardLineBreak) {
+                                index++;
                             } else {
-                                words.RemoveAt(num + 1);
+                                words.RemoveAt(index + 1);
                             }
-                        } else if (words[num] is LayoutElement) {
-                            words.RemoveAt(num);
+                        } else if (words[index] is LayoutElement) {
+                            words.RemoveAt(index);
                         } else {
-                            num++;
+                            index++;
                         }
                     } else {
-                        num++;
+                        index++;
                     }
                 }
             }
         }
         foreach (BlockArea2 line in inlines) {
-            VisitableList words2 = line.getAncestorSpan();
-            int count = words2.Count;
-            TextNode text = null;
+            VisitableList nodes = line.getAncestorSpan();
+            int count = nodes.Count;
+            TextNode previousSpace = null;
             if (count > 0) {
-                TextNode text2 = (TextNode)words2.PeekFirst();
+                TextNode firstNode = (TextNode)nodes.PeekFirst();
                 for (int i = 0; i < count; i++) {
-                    TextNode text3 = (TextNode)words2[i];
-                    if (text3 is LayoutElement) {
+                    TextNode node = (TextNode)nodes[i];
+                    if (node is LayoutElement) {
                         // The replacement space takes its properties from the previous
                         // replacement, or else its parent from the line's first node. In this way,
                         // consecutive replacements share their formatting.
-                        TextNode text4 = new TextNode(rc, " ");
-                        if (text == null) {
-                            text4.setParent(text2.getParent());
+                        TextNode space = new TextNode(rc, " ");
+                        if (previousSpace == null) {
+                            space.setParent(firstNode.getParent());
                         } else {
-                            text4.inheritFromSource(text);
-                            text4.setParent(text.getParent());
+                            space.inheritFromSource(previousSpace);
+                            space.setParent(previousSpace.getParent());
                         }
-                        words2[i] = text4;
-                        text = (TextNode)words2[i];
+                        nodes[i] = space;
+                        previousSpace = (TextNode)nodes[i];
                     }
                 }
             }
@@ -494,18 +494,18 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// getInlineEndExtent() is true for it. With preserve set, JustifiableSpace line breaks never
     /// count as white space.
     /// </summary>
-    private void CollapseWhiteSpace(VisitableList words, bool flag) {
-        bool flag2 = false;
+    private void CollapseWhiteSpace(VisitableList words, bool preserveLinefeeds) {
+        bool previousWhite = false;
         int i = 0;
         while (i < words.Count) {
-            TextRun text = (TextRun)words[i];
-            bool flag3 = text.isWhiteSpace();
-            if (flag && text is JustifiableSpace) {
-                flag3 = false;
+            TextRun word = (TextRun)words[i];
+            bool isWhite = word.isWhiteSpace();
+            if (preserveLinefeeds && word is JustifiableSpace) {
+                isWhite = false;
             }
-            if (flag2 && flag3) {
-                bool flag4 = text.getInlineEndExtent();
-                if (flag4) {
+            if (previousWhite && isWhite) {
+                bool collapsible = word.getInlineEndExtent();
+                if (collapsible) {
                     words.RemoveAt(i);
                 } else {
                     i++;
@@ -513,22 +513,22 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             } else {
                 i++;
             }
-            flag2 = flag3;
+            previousWhite = isWhite;
         }
     }
-    private void ApplyWhiteSpaceTreatment(VisitableList words, bool flag) {
-        TextRun text = null;
+    private void ApplyWhiteSpaceTreatment(VisitableList words, bool preserveLinefeeds) {
+        TextRun previous = null;
         int i = 0;
         while (i < words.Count) {
-            TextRun text2 = (TextRun)words[i];
-            bool flag2 = text2.isWhiteSpace();
-            if (flag && text2 is JustifiableSpace) {
-                flag2 = false;
+            TextRun word = (TextRun)words[i];
+            bool isWhite = word.isWhiteSpace();
+            if (preserveLinefeeds && word is JustifiableSpace) {
+                isWhite = false;
             }
-            if (flag2) {
-                String treatment = text2.getProperty(115).getString(text2);
+            if (isWhite) {
+                String treatment = word.getProperty(115).getString(word);
                 if ("preserve".Equals(treatment)) {
-                    text = text2;
+                    previous = word;
                     i++;
                 } else if ("ignore-if-before-linefeed".Equals(treatment)) {
                     // "ignore-if-before-linefeed" removes the space when the next word is a line
@@ -536,53 +536,53 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                     if (i + 1 < words.Count && ((TextRun)words[i + 1]).isLineBreak()) {
                         words.RemoveAt(i);
                     } else {
-                        text = text2;
+                        previous = word;
                         i++;
                     }
                 } else if ("ignore-if-after-linefeed".Equals(treatment)) {
-                    // text holds the previous word that was kept. This check depends on i > 0
+                    // previous holds the word that was kept last. This check depends on i > 0
                     // ensuring that some word has already been assigned to it.
-                    if (i > 0 && text.isLineBreak()) {
+                    if (i > 0 && previous.isLineBreak()) {
                         words.RemoveAt(i);
                     } else {
-                        text = text2;
+                        previous = word;
                         i++;
                     }
                 } else if ("ignore-if-surrounding-linefeed".Equals(treatment)) {
-                    if (i > 0 && text.isLineBreak()) {
+                    if (i > 0 && previous.isLineBreak()) {
                         words.RemoveAt(i);
                     } else if (i + 1 < words.Count && ((TextRun)words[i + 1]).isLineBreak()) {
                         words.RemoveAt(i);
                     } else {
-                        text = text2;
+                        previous = word;
                         i++;
                     }
                 } else {
                     // An unknown treatment value is logged and the space is kept.
                     torbera.logging.Logger logger = torbera.logging.Logger.getLogger();
-                    object[] array = new object[5];
-                    array[0] = "No implementation for ";
-                    array[1] = 115;
-                    array[2] = " value '";
-                    array[3] = treatment;
-                    array[4] = "'";
-                    logger.warning(String.Concat(array));
-                    text = text2;
+                    object[] parts = new object[5];
+                    parts[0] = "No implementation for ";
+                    parts[1] = 115;
+                    parts[2] = " value '";
+                    parts[3] = treatment;
+                    parts[4] = "'";
+                    logger.warning(String.Concat(parts));
+                    previous = word;
                     i++;
                 }
             } else {
-                text = text2;
+                previous = word;
                 i++;
             }
         }
     }
-    private BlockArea2 CreateLine(PdfWriter rc, BlockBox2 container, int num) {
+    private BlockArea2 CreateLine(PdfWriter rc, BlockBox2 container, int orderIndex) {
         BlockArea2 line = new BlockArea2(rc);
         line.inheritFromSource(container);
         line.isRightToLeft = container.isRightToLeft;
         line.pageBase = container.pageBase;
         line.dl = container.dl;
-        line.SetOrderIndex(num);
+        line.SetOrderIndex(orderIndex);
         return line;
     }
     private BlockArea2 CreateLine(PdfWriter rc, BlockBox2 inline, BlockBox2 parent) {
@@ -606,10 +606,10 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// Asks a reducible word to shrink to the width left on the line when its offset reaches that
     /// width. Here GetOrderIndex() is used as the width already occupied.
     /// </summary>
-    private void ReduceOverlongWord(int num, BlockArea2 currentLine, TextRun word) {
-        if (word.startOffset >= num - currentLine.GetOrderIndex() && word is IWidthReducible) {
-            IWidthReducible text = word as IWidthReducible;
-            text.reduceWidthTo(num - currentLine.GetOrderIndex(), true);
+    private void ReduceOverlongWord(int lineWidth, BlockArea2 currentLine, TextRun word) {
+        if (word.startOffset >= lineWidth - currentLine.GetOrderIndex() && word is IWidthReducible) {
+            IWidthReducible reducible = word as IWidthReducible;
+            reducible.reduceWidthTo(lineWidth - currentLine.GetOrderIndex(), true);
         }
     }
     private BlockArea2 StartNewLine(PdfWriter rc, BlockBox2 inline, BlockArea2 currentLine) {
@@ -622,24 +622,24 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// its minimum length (property 101) fits. The returned position then uses the leader's new
     /// offset.
     /// </summary>
-    private int StretchLeader(int num, int num2, int num3, bool flag, BlockArea2 currentLine, TextRun word) {
-        if (num3 > num - currentLine.GetOrderIndex() && !currentLine.IsInlineAreasEmpty() && !flag && word is AlignmentAdjustable) {
-            int space = num - currentLine.GetOrderIndex() - num2;
+    private int StretchLeader(int lineWidth, int position, int end, bool flag, BlockArea2 currentLine, TextRun word) {
+        if (end > lineWidth - currentLine.GetOrderIndex() && !currentLine.IsInlineAreasEmpty() && !flag && word is AlignmentAdjustable) {
+            int space = lineWidth - currentLine.GetOrderIndex() - position;
             xslfo.properties.Property prop = word.getProperty(101);
             if (prop is CompoundProperty) {
                 prop = prop.@get(281);
             }
-            int num4 = 0;
+            int minimum = 0;
             if (!prop.isAuto()) {
-                num4 = prop.getMps(currentLine, 0);
+                minimum = prop.getMps(currentLine, 0);
             }
-            if (num4 <= space) {
-                IWidthReducible text = word as IWidthReducible;
-                text.reduceWidthTo(space, true);
+            if (minimum <= space) {
+                IWidthReducible reducible = word as IWidthReducible;
+                reducible.reduceWidthTo(space, true);
             }
-            num3 = num2 + word.startOffset;
+            end = position + word.startOffset;
         }
-        return num3;
+        return end;
     }
     /// <summary>
     /// A single trailing dot that would overflow may be pulled onto the line by narrowing each
@@ -647,31 +647,31 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// Example: an overflow of 900 over 3 spaces gives a cut of 300; with a space width of 1000 the
     /// ratio is 0.3, so the squeeze is applied.
     /// </summary>
-    private int SqueezeSpaces(int num, int num2, int num3, bool flag, BlockArea2 currentLine, TextRun word) {
-        if (num3 > num - currentLine.GetOrderIndex() && !currentLine.IsInlineAreasEmpty() && !word.isWhiteSpace() && word.GetCharacterCount() == 1 && !flag && word.IsSingleDot()) {
-            int num4 = num3 - (num - currentLine.GetOrderIndex());
-            int num5 = currentLine.CountWhiteSpace();
-            if (num5 > 0) {
-                int num6 = num4 / num5;
+    private int SqueezeSpaces(int lineWidth, int position, int end, bool flag, BlockArea2 currentLine, TextRun word) {
+        if (end > lineWidth - currentLine.GetOrderIndex() && !currentLine.IsInlineAreasEmpty() && !word.isWhiteSpace() && word.GetCharacterCount() == 1 && !flag && word.IsSingleDot()) {
+            int overflow = end - (lineWidth - currentLine.GetOrderIndex());
+            int spaces = currentLine.CountWhiteSpace();
+            if (spaces > 0) {
+                int cut = overflow / spaces;
                 IFont font = word.GetFont();
                 if (font != null) {
-                    int widthOf = font.getWidthOf(' ', word.GetFontSize());
-                    if (widthOf > 0) {
-                        float num7 = (float)num6 / (float)widthOf;
-                        if (num7 < 0.45) {
-                            currentLine.AdjustWhiteSpace(num6);
-                            num3 -= num4;
+                    int spaceWidth = font.getWidthOf(' ', word.GetFontSize());
+                    if (spaceWidth > 0) {
+                        float ratio = (float)cut / (float)spaceWidth;
+                        if (ratio < 0.45) {
+                            currentLine.AdjustWhiteSpace(cut);
+                            end -= overflow;
                         }
                     }
                 }
             }
         }
-        return num3;
+        return end;
     }
     private void AddWordToLine(PdfWriter rc, BlockArea2 currentLine, TextRun word) {
         if (!word.isAWordWhichIsNotText() && !currentLine.IsInlineAreasEmpty()) {
-            TextRun text = currentLine.GetLastInlineArea();
-            word.calculateWidth(rc, text);
+            TextRun previous = currentLine.GetLastInlineArea();
+            word.calculateWidth(rc, previous);
         }
         currentLine.AddInlineArea(word);
     }
@@ -679,9 +679,9 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// Shrinks the word until it fits, adds it if it then fits with room to spare, and drops
     /// pending words up to the next line break.
     /// </summary>
-    private void FitWordToLine(VisitableList others, int num, int num2, BlockArea2 currentLine, TextRun word) {
-        int num3 = num - currentLine.GetOrderIndex() - num2;
-        while (word.startOffset > num3 && word.GetCharacterCount() > 0) {
+    private void FitWordToLine(VisitableList others, int lineWidth, int position, BlockArea2 currentLine, TextRun word) {
+        int room = lineWidth - currentLine.GetOrderIndex() - position;
+        while (word.startOffset > room && word.GetCharacterCount() > 0) {
             word.getAncestorSpan();
             word.GetCharacters().RemoveLast();
             //
@@ -689,12 +689,12 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             //
             word.recalculateWidth();
         }
-        if (word.startOffset < num3) {
+        if (word.startOffset < room) {
             currentLine.AddInlineArea(word);
         }
         while (others.Count > 0) {
-            TextRun text2 = (TextRun)others.PeekFirst();
-            if (text2.isLineBreak()) {
+            TextRun next = (TextRun)others.PeekFirst();
+            if (next.isLineBreak()) {
                 return;
             }
             others.RemoveFirst();
@@ -705,32 +705,32 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// non-empty they are re-queued and the current line is kept; in every other case, kept words
     /// are moved and a new line is started.
     /// </summary>
-    private BlockArea2 BreakCjkWord(PdfWriter rc, BlockBox2 inline, VisitableList others, int num, int num2, BlockArea2 currentLine, TextRun word) {
-        bool flag = false;
-        bool flag2 = false;
+    private BlockArea2 BreakCjkWord(PdfWriter rc, BlockBox2 inline, VisitableList others, int lineWidth, int position, BlockArea2 currentLine, TextRun word) {
+        bool splitKept = false;
+        bool startsWithCjk = false;
         CharacterClassifier classifier = rc.GetRenderContext();
-        char[] array = word.GetCharArray();
-        if (array != null && array.Length > 0) {
-            char c = array[0];
+        char[] chars = word.GetCharArray();
+        if (chars != null && chars.Length > 0) {
+            char c = chars[0];
             if (classifier.IsCjkCharacter(c)) {
-                flag2 = true;
+                startsWithCjk = true;
             }
         }
-        if (flag2) {
-            TextRun text = word.shrinkAndReturnOverflow(rc, num - currentLine.GetOrderIndex() - num2, true);
-            if (text.GetCharacterCount() > 0 && word.GetCharacterCount() > 0) {
-                flag = true;
-                others.Insert(0, text);
+        if (startsWithCjk) {
+            TextRun overflow = word.shrinkAndReturnOverflow(rc, lineWidth - currentLine.GetOrderIndex() - position, true);
+            if (overflow.GetCharacterCount() > 0 && word.GetCharacterCount() > 0) {
+                splitKept = true;
+                others.Insert(0, overflow);
                 others.Insert(0, word);
-            } else if (text.GetCharacterCount() > 0) {
-                others.Insert(0, text);
+            } else if (overflow.GetCharacterCount() > 0) {
+                others.Insert(0, overflow);
             } else {
                 others.Insert(0, word);
             }
         } else {
             others.Insert(0, word);
         }
-        if (!flag) {
+        if (!splitKept) {
             this.MoveKeptWords(others, currentLine, word);
             inline.addLine(currentLine);
             currentLine = this.CreateLine(rc, inline, inline);
@@ -741,26 +741,26 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// If nothing fits, the overflow is only logged and the word is not queued again. Otherwise
     /// both halves are put back at the front of the queue, head first.
     /// </summary>
-    private BlockArea2 BreakOverflowingWord(PdfWriter rc, BlockBox2 inline, VisitableList others, int num, int num2, BlockArea2 currentLine, TextRun word, TextRun word2) {
-        bool flag = false;
-        int num3 = num - currentLine.GetOrderIndex() - num2;
-        if (!word.willAnyContentFitIn(num3)) {
+    private BlockArea2 BreakOverflowingWord(PdfWriter rc, BlockBox2 inline, VisitableList others, int lineWidth, int position, BlockArea2 currentLine, TextRun word, TextRun firstWord) {
+        bool append = false;
+        int room = lineWidth - currentLine.GetOrderIndex() - position;
+        if (!word.willAnyContentFitIn(room)) {
             if (!word.isAWordWhichIsNotText()) {
                 System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder("Column width is too small for any text, first word in column is ");
-                stringBuilder.Append(word2.ToString());
+                stringBuilder.Append(firstWord.ToString());
                 if (((FormattingObject)word).getAncestorSpan() != null) {
                     stringBuilder.Append(", block is from ").Append(((FormattingObject)word).getAncestorSpan().getSourceLocation());
                 }
                 torbera.logging.Logger.getLogger().warning(stringBuilder.ToString());
             }
-            if (flag) {
+            if (append) {
                 currentLine.AppendInlineArea(word);
                 return currentLine;
             }
             return currentLine;
         }
-        TextRun text = word.shrinkAndReturnOverflow(rc, num3, true);
-        others.Insert(0, text);
+        TextRun overflow = word.shrinkAndReturnOverflow(rc, room, true);
+        others.Insert(0, overflow);
         others.Insert(0, word);
         return currentLine;
     }
@@ -770,35 +770,35 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// left empty.
     /// </summary>
     private void MoveKeptWords(VisitableList others, BlockArea2 currentLine, TextRun word) {
-        int num = 0;
+        int keptCount = 0;
         VisitableList words = currentLine.GetInlineAreas();
         if (words != null && words.Size() > 0) {
-            int num2 = words.Size();
-            bool flag = word.keepWithPreviousOnPageOrColumn();
-            for (int num3 = num2 - 1 - num; num3 >= 0; num3--) {
-                TextRun text = (TextRun)words.GetAt(num3);
-                if (text.hasKeepWithNextInline()) {
-                    num++;
-                    flag = text.keepWithPreviousOnPageOrColumn();
+            int wordCount = words.Size();
+            bool keepWithPrevious = word.keepWithPreviousOnPageOrColumn();
+            for (int index = wordCount - 1 - keptCount; index >= 0; index--) {
+                TextRun previous = (TextRun)words.GetAt(index);
+                if (previous.hasKeepWithNextInline()) {
+                    keptCount++;
+                    keepWithPrevious = previous.keepWithPreviousOnPageOrColumn();
                 } else {
-                    if (flag) {
+                    if (keepWithPrevious) {
                         // this is allowed only when previous and current are with
                         // keeps
-                        num++;
-                        flag = text.keepWithPreviousOnPageOrColumn();
+                        keptCount++;
+                        keepWithPrevious = previous.keepWithPreviousOnPageOrColumn();
                     } else {
                         break;
                     }
                 }
             }
-            if (num == num2) {
+            if (keptCount == wordCount) {
                 torbera.logging.Logger.getLogger().info("all words on a line have keep-with-next/keep-with-previous");
                 return;
             }
-            if (num == 0) {
+            if (keptCount == 0) {
                 return;
             }
-            for (int num4 = 0; num4 < num; num4++) {
+            for (int moved = 0; moved < keptCount; moved++) {
                 others.PushFirst(words.RemoveLast());
             }
         }
@@ -808,19 +808,19 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// included, leaves the word unchanged.
     /// </summary>
     private void ApplyTextTransform(PdfWriter rc, VisitableList words) {
-        foreach (TextRun text in words) {
-            String text2 = text.getProperty(128).getString(text);
-            if ("none".Equals(text2)) {
+        foreach (TextRun word in words) {
+            String transform = word.getProperty(128).getString(word);
+            if ("none".Equals(transform)) {
                 // Nothing to do
             } else {
                 // Change case for Unicode characters.
-                if ("capitalize".Equals(text2)) {
-                    text.shouldKeepTogether(0);
-                } else if ("uppercase".Equals(text2)) {
-                    text.shouldKeepTogether(1);
+                if ("capitalize".Equals(transform)) {
+                    word.shouldKeepTogether(0);
+                } else if ("uppercase".Equals(transform)) {
+                    word.shouldKeepTogether(1);
                 }
-                if ("lowercase".Equals(text2)) {
-                    text.shouldKeepTogether(2);
+                if ("lowercase".Equals(transform)) {
+                    word.shouldKeepTogether(2);
                 }
             }
         }
@@ -1034,9 +1034,9 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             // Zero-width characters are dropped here, so they never reach the output lines.
             if (!ZeroWidthCharacters.IsZeroWidth(currentInlineWord.character)) {
                 currentInlineWord.character = bidiAlgorithm.GetMirroredCharacter(resolvedTypes, order[i], currentInlineWord.character);
-                TextRun text2 = currentInlineWord.owner;
-                if (text2 is InlineImageArea) {
-                    lastExperiment = (TextRun)text2.Clone();
+                TextRun sourceRun = currentInlineWord.owner;
+                if (sourceRun is InlineImageArea) {
+                    lastExperiment = (TextRun)sourceRun.Clone();
                     currentLine.AddInlineArea(lastExperiment);
                     lastExperiment = null;
                 } else if (lastExperiment == null) {
@@ -1045,22 +1045,22 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                     } else {
                         lastExperiment = new TextRun(rc, currentInlineWord.ddd, lineArea);
                     }
-                    lastExperiment.SetFont(text2.GetFont());
-                    lastExperiment.inheritFromSource(text2);
+                    lastExperiment.SetFont(sourceRun.GetFont());
+                    lastExperiment.inheritFromSource(sourceRun);
                     lastExperiment.AddCharacterObject(currentInlineWord);
-                    lastExperiment.setParent(text2.getParent());
-                    lastExperiment.copyLayoutFrom(text2);
+                    lastExperiment.setParent(sourceRun.getParent());
+                    lastExperiment.copyLayoutFrom(sourceRun);
                     currentLine.AddInlineArea(lastExperiment);
                     if (currentInlineWord.IsDecorated()) {
                         lastExperiment = null;
                     }
                 } else if (currentInlineWord.IsDecorated()) {
                     lastExperiment = new PdfDecoratedText(rc, currentInlineWord.ddd, lineArea);
-                    lastExperiment.SetFont(text2.GetFont());
-                    lastExperiment.inheritFromSource(text2);
+                    lastExperiment.SetFont(sourceRun.GetFont());
+                    lastExperiment.inheritFromSource(sourceRun);
                     lastExperiment.AddCharacterObject(currentInlineWord);
-                    lastExperiment.setParent(text2.getParent());
-                    lastExperiment.copyLayoutFrom(text2);
+                    lastExperiment.setParent(sourceRun.getParent());
+                    lastExperiment.copyLayoutFrom(sourceRun);
                     currentLine.AddInlineArea(lastExperiment);
                     lastExperiment = null;
                 } else {
@@ -1071,11 +1071,11 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                         lastExperiment.AddCharacterObject(currentInlineWord);
                     } else {
                         lastExperiment = new TextRun(rc, currentInlineWord.ddd, lineArea);
-                        lastExperiment.SetFont(text2.GetFont());
-                        lastExperiment.inheritFromSource(text2);
+                        lastExperiment.SetFont(sourceRun.GetFont());
+                        lastExperiment.inheritFromSource(sourceRun);
                         lastExperiment.AddCharacterObject(currentInlineWord);
-                        lastExperiment.copyLayoutFrom(text2);
-                        lastExperiment.setParent(text2.getParent());
+                        lastExperiment.copyLayoutFrom(sourceRun);
+                        lastExperiment.setParent(sourceRun.getParent());
                         currentLine.AddInlineArea(lastExperiment);
                     }
                 }
