@@ -91,59 +91,59 @@ internal class PdfPage : PdfDictionary2
 			// Each box edge moves inward by its property value in thousandths of a point: left and
 			// bottom grow, right and top shrink. A left value of 9000 makes the bleed left edge 9.
 			float[] bleed = (float[])array.Clone();
-			int num = page.getProperty(293).getMps((FormattingObject)page);
-			int num2 = page.getProperty(295).getMps((FormattingObject)page);
-			int num3 = page.getProperty(292).getMps((FormattingObject)page);
-			int num4 = page.getProperty(294).getMps((FormattingObject)page);
-			if (num != 0)
+			int left = page.getProperty(293).getMps((FormattingObject)page);
+			int right = page.getProperty(295).getMps((FormattingObject)page);
+			int top = page.getProperty(292).getMps((FormattingObject)page);
+			int bottom = page.getProperty(294).getMps((FormattingObject)page);
+			if (left != 0)
 			{
-				float num5 = (float)num / 1000f;
+				float num5 = (float)left / 1000f;
 				bleed[0] += num5;
 			}
-			if (num2 != 0)
+			if (right != 0)
 			{
-				float num6 = (float)num2 / 1000f;
+				float num6 = (float)right / 1000f;
 				bleed[2] -= num6;
 			}
-			if (num3 != 0)
+			if (top != 0)
 			{
-				float num7 = (float)num3 / 1000f;
+				float num7 = (float)top / 1000f;
 				bleed[3] -= num7;
 			}
-			if (num4 != 0)
+			if (bottom != 0)
 			{
-				float num8 = (float)num4 / 1000f;
+				float num8 = (float)bottom / 1000f;
 				bleed[1] += num8;
 			}
 			addEntry(PdfNames.BleedBox, (PdfValue)new PdfFloatArray(bleed));
 			// The trim box starts from the bleed box, so its offsets add to the bleed offsets
 			// rather than to the media box.
-			float[] array2 = (float[])bleed.Clone();
-			num = page.getProperty(298).getMps((FormattingObject)page);
-			num2 = page.getProperty(300).getMps((FormattingObject)page);
-			num3 = page.getProperty(297).getMps((FormattingObject)page);
-			num4 = page.getProperty(299).getMps((FormattingObject)page);
-			if (num != 0)
+			float[] trim = (float[])bleed.Clone();
+			left = page.getProperty(298).getMps((FormattingObject)page);
+			right = page.getProperty(300).getMps((FormattingObject)page);
+			top = page.getProperty(297).getMps((FormattingObject)page);
+			bottom = page.getProperty(299).getMps((FormattingObject)page);
+			if (left != 0)
 			{
-				float num9 = (float)num / 1000f;
-				array2[0] += num9;
+				float num9 = (float)left / 1000f;
+				trim[0] += num9;
 			}
-			if (num2 != 0)
+			if (right != 0)
 			{
-				float num10 = (float)num2 / 1000f;
-				array2[2] -= num10;
+				float num10 = (float)right / 1000f;
+				trim[2] -= num10;
 			}
-			if (num3 != 0)
+			if (top != 0)
 			{
-				float num11 = (float)num3 / 1000f;
-				array2[3] -= num11;
+				float num11 = (float)top / 1000f;
+				trim[3] -= num11;
 			}
-			if (num4 != 0)
+			if (bottom != 0)
 			{
-				float num12 = (float)num4 / 1000f;
-				array2[1] += num12;
+				float num12 = (float)bottom / 1000f;
+				trim[1] += num12;
 			}
-			addEntry(PdfNames.TrimBox, (PdfValue)new PdfFloatArray(array2));
+			addEntry(PdfNames.TrimBox, (PdfValue)new PdfFloatArray(trim));
 		}
 		addEntry(PdfNames.Contents, new PdfIndirectRef(e));
 		addEntry(PdfNames.Parent, new PdfIndirectRef(c));
@@ -230,15 +230,15 @@ internal class PdfPage : PdfDictionary2
 	public void AddAnnotations(PdfWriter output, VisitableList objects)
 	{
 		GenericMap map = this.page.GetAnnotationMap();
-		bool flag = map != null && map.Count > 0;
-		bool flag2 = this.page.HasFormFields();
-		if (!flag2 && !flag)
+		bool hasLinks = map != null && map.Count > 0;
+		bool hasFormFields = this.page.HasFormFields();
+		if (!hasFormFields && !hasLinks)
 		{
 			return;
 		}
 		PdfIndirectArray annotations = new PdfIndirectArray();
 		annotations.setNumber(output.GetVersion());
-		if (flag)
+		if (hasLinks)
 		{
 			IDictionaryEnumerator dictionaryEnumerator = map.GetEnumerator();
 			while (dictionaryEnumerator.MoveNext())
@@ -251,7 +251,7 @@ internal class PdfPage : PdfDictionary2
 				annotations.AddItem(new PdfIndirectRef(annotation));
 			}
 		}
-		if (flag2)
+		if (hasFormFields)
 		{
 			this.AddToAcroForm(annotations);
 		}
@@ -286,9 +286,9 @@ internal class PdfPage : PdfDictionary2
 	/// </summary>
 	private void CollectImageResources(PdfWriter output, PdfObjectList procSet)
 	{
-		bool flag = false;
-		bool flag2 = false;
-		bool flag3 = false;
+		bool colorAdded = false;
+		bool bitmapAdded = false;
+		bool indexedAdded = false;
 		for (int i = 0; i < this.items.Count; i++)
 		{
 			object obj = this.items[i];
@@ -298,19 +298,19 @@ internal class PdfPage : PdfDictionary2
 				ImageXObject imageXObject = provider.getImageXObject();
 				if (imageXObject != null)
 				{
-					if (!flag)
+					if (!colorAdded)
 					{
-						flag = true;
+						colorAdded = true;
 						procSet.AddItem((IPdfWritable)PdfNames.ImageColor);
 					}
-					if (!flag2)
+					if (!bitmapAdded)
 					{
-						flag2 = true;
+						bitmapAdded = true;
 						procSet.AddItem((IPdfWritable)PdfNames.ImageBitmap);
 					}
-					if (!flag3)
+					if (!indexedAdded)
 					{
-						flag3 = true;
+						indexedAdded = true;
 						procSet.AddItem((IPdfWritable)PdfNames.ImageIndexed);
 					}
 					this.xObjects.SetEntry(imageXObject.GetImageName(), new PdfIndirectRef(imageXObject));
@@ -326,19 +326,19 @@ internal class PdfPage : PdfDictionary2
 				PdfContentObject imageFormXObject = formProvider.getImageFormXObject();
 				if (imageFormXObject != null)
 				{
-					if (!flag)
+					if (!colorAdded)
 					{
-						flag = true;
+						colorAdded = true;
 						procSet.AddItem((IPdfWritable)PdfNames.ImageColor);
 					}
-					if (!flag2)
+					if (!bitmapAdded)
 					{
-						flag2 = true;
+						bitmapAdded = true;
 						procSet.AddItem((IPdfWritable)PdfNames.ImageBitmap);
 					}
-					if (!flag3)
+					if (!indexedAdded)
 					{
-						flag3 = true;
+						indexedAdded = true;
 						procSet.AddItem((IPdfWritable)PdfNames.ImageIndexed);
 					}
 					this.xObjects.SetEntry(imageFormXObject.GetImageName(), new PdfIndirectRef(imageFormXObject));
@@ -361,13 +361,13 @@ internal class PdfPage : PdfDictionary2
 					{
 						continue;
 					}
-					foreach (NamedShading item2 in shadingPDFObjects)
+					foreach (NamedShading shading in shadingPDFObjects)
 					{
-						if (item2.getNumber() == 0)
+						if (shading.getNumber() == 0)
 						{
-							((PdfIndirectObject)item2).SetNumberFromWriter(output);
+							((PdfIndirectObject)shading).SetNumberFromWriter(output);
 						}
-						this.shadings.SetEntry(item2.GetNameBytes(), new PdfIndirectRef(item2));
+						this.shadings.SetEntry(shading.GetNameBytes(), new PdfIndirectRef(shading));
 					}
 				}
 			}
@@ -381,12 +381,12 @@ internal class PdfPage : PdfDictionary2
 	public void WriteStream(PdfWriter output, PdfStream stream, PdfStandardList procSet, RenderStage stage, bool wrap)
 	{
 		PdfWriter content = output.CreateSubWriter((Stream)stream.GetContentStream());
-		int num;
+		int index;
 		// Copies the words into items, so calling this twice on the same page would add them
 		// twice.
-		for (num = 0; num < this.wordCount; num++)
+		for (index = 0; index < this.wordCount; index++)
 		{
-			this.items.Add(this.words[num]);
+			this.items.Add(this.words[index]);
 		}
 		// With nothing to draw the stream stays empty and wrap-related state changes are skipped.
 		if (this.items.Count < 1)
@@ -468,17 +468,17 @@ internal class PdfPage : PdfDictionary2
 		WordArea previous = null;
 		for (int j = start; j < start + count; j++)
 		{
-			bool flag = j == start;
-			bool flag2 = j == start + count - 1;
-			WordArea word2 = (WordArea)list[j];
+			bool first = j == start;
+			bool last = j == start + count - 1;
+			WordArea current = (WordArea)list[j];
 			contentWriter.SetSpacing(0f, 0f);
 			// previous advances only when Render reports success, so a skipped word does not
 			// become the neighbour of the next one.
-			if (word2.Render(output, contentWriter, flag, flag2, previous))
+			if (current.Render(output, contentWriter, first, last, previous))
 			{
-				previous = word2;
+				previous = current;
 			}
-			FormattingObject source = ((ISourced)word2).getSource();
+			FormattingObject source = ((ISourced)current).getSource();
 			if (source != null && source.isPropertySpecified(221))
 			{
 				string link = source.getProperty(221).getString(source);
@@ -502,13 +502,13 @@ internal class PdfPage : PdfDictionary2
 		int i = 0;
 		int j = 0;
 		WordArea current = null;
-		int num = 0;
+		int index = 0;
 		foreach (WordArea item in list)
 		{
 			if (j == 0)
 			{
 				current = item;
-				i = num;
+				i = index;
 				j = 1;
 			}
 			else if (current.IsSameRun(item))
@@ -519,10 +519,10 @@ internal class PdfPage : PdfDictionary2
 			{
 				this.WriteWordRange(output, contentWriter, list, i, j);
 				current = item;
-				i = num;
+				i = index;
 				j = 1;
 			}
-			num++;
+			index++;
 		}
 		if (j > 0)
 		{
@@ -553,14 +553,14 @@ internal class PdfPage : PdfDictionary2
 		}
 		else if (this.wordCount == this.words.Length)
 		{
-			WordArea[] array = this.words;
+			WordArea[] previousWords = this.words;
 			this.words = new WordArea[this.wordCount * 2];
-			Array.Copy(array, 0, this.words, 0, this.wordCount);
+			Array.Copy(previousWords, 0, this.words, 0, this.wordCount);
 		}
-		WordArea[] array2 = this.words;
-		int num;
-		this.wordCount = (num = this.wordCount) + 1;
-		array2[num] = word;
+		WordArea[] target = this.words;
+		int index;
+		this.wordCount = (index = this.wordCount) + 1;
+		target[index] = word;
 	}
 
 	public Page GetPageSource()
