@@ -97,23 +97,19 @@ internal class PdfPage : PdfDictionary2
 			int bottom = page.getProperty(294).getMps((FormattingObject)page);
 			if (left != 0)
 			{
-				float num5 = (float)left / 1000f;
-				bleed[0] += num5;
+				bleed[0] += (float)left / 1000f;
 			}
 			if (right != 0)
 			{
-				float num6 = (float)right / 1000f;
-				bleed[2] -= num6;
+				bleed[2] -= (float)right / 1000f;
 			}
 			if (top != 0)
 			{
-				float num7 = (float)top / 1000f;
-				bleed[3] -= num7;
+				bleed[3] -= (float)top / 1000f;
 			}
 			if (bottom != 0)
 			{
-				float num8 = (float)bottom / 1000f;
-				bleed[1] += num8;
+				bleed[1] += (float)bottom / 1000f;
 			}
 			addEntry(PdfNames.BleedBox, (PdfValue)new PdfFloatArray(bleed));
 			// The trim box starts from the bleed box, so its offsets add to the bleed offsets
@@ -125,23 +121,19 @@ internal class PdfPage : PdfDictionary2
 			bottom = page.getProperty(299).getMps((FormattingObject)page);
 			if (left != 0)
 			{
-				float num9 = (float)left / 1000f;
-				trim[0] += num9;
+				trim[0] += (float)left / 1000f;
 			}
 			if (right != 0)
 			{
-				float num10 = (float)right / 1000f;
-				trim[2] -= num10;
+				trim[2] -= (float)right / 1000f;
 			}
 			if (top != 0)
 			{
-				float num11 = (float)top / 1000f;
-				trim[3] -= num11;
+				trim[3] -= (float)top / 1000f;
 			}
 			if (bottom != 0)
 			{
-				float num12 = (float)bottom / 1000f;
-				trim[1] += num12;
+				trim[1] += (float)bottom / 1000f;
 			}
 			addEntry(PdfNames.TrimBox, (PdfValue)new PdfFloatArray(trim));
 		}
@@ -410,8 +402,7 @@ internal class PdfPage : PdfDictionary2
 		}
 		foreach (object item in this.items)
 		{
-			bool flag = item is WordArea;
-			if (flag)
+			if (item is WordArea)
 			{
 				pending.Add(item);
 				continue;

@@ -28,10 +28,9 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		{
 			nextSerialNumber = 0L;
 		}
-		TableRow obj = this;
 		long serial = nextSerialNumber;
 		nextSerialNumber = serial + 1;
-		obj.serialNumber = serial;
+		serialNumber = serial;
 	}
 
 	public override object Clone()
