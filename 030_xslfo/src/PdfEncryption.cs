@@ -115,28 +115,28 @@ class PdfEncryption
 	
 	private void createKey()
 	{
-        byte[] b1 = (byte[])paddedPassword.Clone();
+        byte[] password = (byte[])paddedPassword.Clone();
         MD5 md = new MD5CryptoServiceProvider();
         md.Initialize();
-		byte[] b2 = new byte[b1.Length + o.Length + 4 + _identity.Length];
+		byte[] hashInput = new byte[password.Length + o.Length + 4 + _identity.Length];
 
 		int offset = 0;
-		Array.Copy(b1, 0, b2, offset, b1.Length);
-		offset += b1.Length;
-		Array.Copy(o, 0, b2, offset, o.Length);
+		Array.Copy(password, 0, hashInput, offset, password.Length);
+		offset += password.Length;
+		Array.Copy(o, 0, hashInput, offset, o.Length);
 		offset += o.Length;
-		byte b3 = (byte) permissions;
-		byte b4 = (byte) (permissions >> 8);
-		byte b5 = (byte) (permissions >> 16);
-		byte b6 = (byte) (permissions >> 24);
-		b2[offset++] = b3;
-		b2[offset++] = b4;
-		b2[offset++] = b5;
-		b2[offset++] = b6;
+		byte byte0 = (byte) permissions;
+		byte byte1 = (byte) (permissions >> 8);
+		byte byte2 = (byte) (permissions >> 16);
+		byte byte3 = (byte) (permissions >> 24);
+		hashInput[offset++] = byte0;
+		hashInput[offset++] = byte1;
+		hashInput[offset++] = byte2;
+		hashInput[offset++] = byte3;
 		
-		Array.Copy(_identity, 0, b2, offset, _identity.Length);
-		byte[] md2 = md.ComputeHash(b2);
-		Array.Copy(md2, 0, key, 0, key.Length);
+		Array.Copy(_identity, 0, hashInput, offset, _identity.Length);
+		byte[] digest = md.ComputeHash(hashInput);
+		Array.Copy(digest, 0, key, 0, key.Length);
 	}
 
 
@@ -157,28 +157,28 @@ class PdfEncryption
 	
 	private void createO()
 	{
-		byte[] b1 = null;
+		byte[] ownerPassword = null;
 		if (string.IsNullOrEmpty(_owner))
 		{
-            b1 = (byte[])paddedPassword.Clone();
+            ownerPassword = (byte[])paddedPassword.Clone();
 		}
 		else
 		{
-			b1 = PadPassword(kbOwner);
+			ownerPassword = PadPassword(kbOwner);
 		}
 
         MD5 md = new MD5CryptoServiceProvider();
         md.Initialize();
-		byte[] md2 = md.ComputeHash(b1);
+		byte[] digest = md.ComputeHash(ownerPassword);
 
 		Rc4Cipher.RC4State state = new Rc4Cipher.RC4State();
 		Rc4Cipher cipher = new Rc4Cipher();
-		cipher.KeySchedule(md2, 5, state);
+		cipher.KeySchedule(digest, 5, state);
 		
-		byte[] output2 = (byte[]) paddedPassword.Clone();
-        cipher.Crypt(output2, output2.Length, state);
+		byte[] ownerEntry = (byte[]) paddedPassword.Clone();
+        cipher.Crypt(ownerEntry, ownerEntry.Length, state);
 		
-		this.o = output2;
+		this.o = ownerEntry;
 	}
 	
 	private void createU()
@@ -189,38 +189,38 @@ class PdfEncryption
 		Rc4Cipher cipher = new Rc4Cipher();
 		cipher.KeySchedule(key, key.Length, state);
 		
-		byte[] output2 = new byte[passwordPadding.Length];
-		Array.Copy(passwordPadding, 0, output2, 0, passwordPadding.Length);
+		byte[] userEntry = new byte[passwordPadding.Length];
+		Array.Copy(passwordPadding, 0, userEntry, 0, passwordPadding.Length);
 		
-        cipher.Crypt(output2, output2.Length, state);
-		u = output2;
+        cipher.Crypt(userEntry, userEntry.Length, state);
+		u = userEntry;
 	}
 
 	public byte[] EncryptObjectData(PdfIndirectObject obj, byte[] data)
     {
-        byte[] b1 = new byte[10];
-        Array.Copy(key, 0, b1, 0, (key).Length);
+        byte[] objectKey = new byte[10];
+        Array.Copy(key, 0, objectKey, 0, (key).Length);
         int p = (key).Length;
         int pno = obj.getNumber();
         int gen = 0;
-        byte b3 = (byte)pno;
-        byte b4 = (byte)(pno >> 8);
-        byte b5 = (byte)(pno >> 16);
-        b1[p++] = b3;
-        b1[p++] = b4;
-        b1[p++] = b5;
-        b3 = (byte)gen;
-        b4 = (byte)(gen >> 8);
-        b1[p++] = b3;
-        b1[p++] = b4;
+        byte byte0 = (byte)pno;
+        byte byte1 = (byte)(pno >> 8);
+        byte byte2 = (byte)(pno >> 16);
+        objectKey[p++] = byte0;
+        objectKey[p++] = byte1;
+        objectKey[p++] = byte2;
+        byte0 = (byte)gen;
+        byte1 = (byte)(gen >> 8);
+        objectKey[p++] = byte0;
+        objectKey[p++] = byte1;
         
         MD5 md = new MD5CryptoServiceProvider();
-        byte[] md2 = md.ComputeHash(b1);
-        Array.Copy(md2, 0, b1, 0, b1.Length);
+        byte[] digest = md.ComputeHash(objectKey);
+        Array.Copy(digest, 0, objectKey, 0, objectKey.Length);
 
         Rc4Cipher.RC4State state = new Rc4Cipher.RC4State();
         Rc4Cipher cipher = new Rc4Cipher();
-        cipher.KeySchedule(b1, b1.Length, state);
+        cipher.KeySchedule(objectKey, objectKey.Length, state);
         cipher.Crypt(data, data.Length, state);
         return data;
     }
@@ -229,8 +229,8 @@ class PdfEncryption
 	{
 		StringBuilder sb = new StringBuilder();
 		sb.AppendFormat(Convert.ToString(DateTime.Now),new Object[]{});
-		byte[] b1 = PdfStreamWriter.GetAsciiBytes(sb);
-        _identity = new MD5CryptoServiceProvider().ComputeHash(b1);
+		byte[] timeBytes = PdfStreamWriter.GetAsciiBytes(sb);
+        _identity = new MD5CryptoServiceProvider().ComputeHash(timeBytes);
 	}
 
     private static byte[] passwordPadding = new byte[]{
