@@ -14,26 +14,26 @@ internal class BodyStartFunction : FunctionToken
 	/// </summary>
 	public override void evaluate(ExpressionParser parser, System.Collections.Stack operands)
 	{
-		FormattingObject obj = parser.GetContextObject();
-		FormattingObject obj2;
-		for (obj2 = obj; obj2 != null && !(obj2 is BlockArea); obj2 = obj2.getParent())
+		FormattingObject context = parser.GetContextObject();
+		FormattingObject block;
+		for (block = context; block != null && !(block is BlockArea); block = block.getParent())
 		{
 		}
 		int extent = 0;
-		int num = 0;
-		if (obj2 != null)
+		int distance = 0;
+		if (block != null)
 		{
-			xslfo.properties.Property property = obj2.getProperty(225);
-			num = property.getMps(obj2);
-			extent = obj2.getOuterWidth();
-			if (obj2.isRightToLeft)
+			xslfo.properties.Property distanceBetweenStarts = block.getProperty(225);
+			distance = distanceBetweenStarts.getMps(block);
+			extent = block.getOuterWidth();
+			if (block.isRightToLeft)
 			{
-				extent = obj2.getOuterHeight();
+				extent = block.getOuterHeight();
 			}
 		}
 		int gap = 0;
-		int num2 = extent + gap + num;
-		ExpressionToken obj3 = new ExpressionToken(TokenKind.Number, DataType.Length, "", num2);
-		operands.Push(obj3);
+		int bodyStart = extent + gap + distance;
+		ExpressionToken result = new ExpressionToken(TokenKind.Number, DataType.Length, "", bodyStart);
+		operands.Push(result);
 	}
 }

@@ -17,15 +17,15 @@ internal class DivideOperator : FunctionToken
 		{
 			throw new System.Exception("not enough operands for divide");
 		}
-		ExpressionToken obj = (ExpressionToken)operands.Pop();
-		ExpressionToken obj2 = (ExpressionToken)operands.Pop();
-		if (obj.Value == 0f)
+		ExpressionToken right = (ExpressionToken)operands.Pop();
+		ExpressionToken left = (ExpressionToken)operands.Pop();
+		if (right.Value == 0f)
 		{
 			throw new System.Exception("attempted to divide by zero");
 		}
-		ExpressionTypeChecker.CheckCompatible(obj, obj2);
+		ExpressionTypeChecker.CheckCompatible(right, left);
 		// The result takes the right operand's type and the text "a/b".
-		ExpressionToken obj3 = new ExpressionToken(TokenKind.Number, obj.ResultType, obj2.Text + "/" + obj.Text, obj2.Value / obj.Value);
-		operands.Push(obj3);
+		ExpressionToken result = new ExpressionToken(TokenKind.Number, right.ResultType, left.Text + "/" + right.Text, left.Value / right.Value);
+		operands.Push(result);
 	}
 }

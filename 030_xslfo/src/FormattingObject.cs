@@ -785,11 +785,11 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             l = i + j + k;
         }
         else {
-            int i1 = 0;
+            int parentExtent = 0;
             if (parent != null) {
-                i1 = parent.getOuterWidth();
+                parentExtent = parent.getOuterWidth();
             }
-            l = i1 + i + j + k;
+            l = parentExtent + i + j + k;
         }
         cachedWidth = l;
         widthCached = true;
@@ -817,11 +817,11 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             k = l + i + j;
         }
         else {
-            int i1 = 0;
+            int parentExtent = 0;
             if (parent != null) {
-                i1 = parent.getInlineStartExtent();
+                parentExtent = parent.getInlineStartExtent();
             }
-            k = i1 + l + i + j;
+            k = parentExtent + l + i + j;
         }
         cachedInlineStart = k;
         inlineStartCached = true;
@@ -844,11 +844,11 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             k = l + i + j;
         }
         else {
-            int i1 = 0;
+            int parentExtent = 0;
             if (parent != null) {
-                i1 = parent.getInlineEndExtent();
+                parentExtent = parent.getInlineEndExtent();
             }
-            k = i1 + l + i + j;
+            k = parentExtent + l + i + j;
         }
         cachedInlineEnd = k;
         inlineEndCached = true;
@@ -872,11 +872,11 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             m = i + j + k;
         }
         else {
-            int i1 = 0;
+            int parentExtent = 0;
             if (parent != null) {
-                i1 = parent.getContainingWidth();
+                parentExtent = parent.getContainingWidth();
             }
-            m = i1 + i + j + k;
+            m = parentExtent + i + j + k;
         }
         return m;
     }
@@ -893,11 +893,11 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             m = i + j + k;
         }
         else {
-            int i1 = 0;
+            int parentExtent = 0;
             if (parent != null) {
-                i1 = parent.getContainingInlineStart();
+                parentExtent = parent.getContainingInlineStart();
             }
-            m = i1 + i + j + k;
+            m = parentExtent + i + j + k;
         }
         return m;
     }
@@ -914,11 +914,11 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             m = i + j + k;
         }
         else {
-            int i1 = 0;
+            int parentExtent = 0;
             if (parent != null) {
-                i1 = parent.getContainingInlineEnd();
+                parentExtent = parent.getContainingInlineEnd();
             }
-            m = i1 + i + j + k;
+            m = parentExtent + i + j + k;
         }
         return m;
     }
@@ -963,11 +963,11 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             m = i + j + k;
         }
         else {
-            int i1 = 0;
+            int parentExtent = 0;
             if (parent != null) {
-                i1 = parent.getContainingHeight();
+                parentExtent = parent.getContainingHeight();
             }
-            m = i1 + i + j + k;
+            m = parentExtent + i + j + k;
         }
         return m;
     }
@@ -1001,11 +1001,11 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             m = i + j + k;
         }
         else {
-            int i1 = 0;
+            int parentExtent = 0;
             if (parent != null) {
-                i1 = parent.getOuterHeight();
+                parentExtent = parent.getOuterHeight();
             }
-            m = i1 + i + j + k;
+            m = parentExtent + i + j + k;
         }
         return m;
     }
@@ -1103,28 +1103,28 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// </summary>
     public    bool shouldKeepTogether(int a) {
         if (keepWithNextWithinPage()) {
-            var flag1 = true;
+            var fitsRegion = true;
             RegionArea region = getNonSpecialRegion();
             if (region != null && blockSize > region.blockEndPosition) {
-                flag1 = false;
+                fitsRegion = false;
             }
-            if (flag1) {
+            if (fitsRegion) {
                 return true;
             }
         }
-        xslfo.properties.Property property = getProperty(139);
-        xslfo.properties.Property property1 = property.@get(278);
-        if (!property1.isAuto()) {
-            if ("always".Equals(property1.getString(this))) {
+        xslfo.properties.Property keepTogether = getProperty(139);
+        xslfo.properties.Property withinColumn = keepTogether.@get(278);
+        if (!withinColumn.isAuto()) {
+            if ("always".Equals(withinColumn.getString(this))) {
                 return true;
             }
-            if (property1.getInteger() > 0) {
+            if (withinColumn.getInteger() > 0) {
                 return true;
             }
         }
-        xslfo.properties.Property property2 = property.@get(279);
-        if (!property2.isAuto()) {
-            if ("always".Equals(property2.getString(this))) {
+        xslfo.properties.Property withinPage = keepTogether.@get(279);
+        if (!withinPage.isAuto()) {
+            if ("always".Equals(withinPage.getString(this))) {
                 // An 'always' keep on a block taller than its region is relaxed to false with a
                 // warning, so the block can split.
                 if (isOverflowingRegion()) {
@@ -1133,14 +1133,14 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
                 }
                 return true;
             }
-            if (property2.getInteger() > 0) {
+            if (withinPage.getInteger() > 0) {
                 // A numeric component is read as a percentage of blockSize. Example: blockSize
                 // 10000 with "40" gives 4000; if that is at most a the result is false, otherwise
                 // true. Text that fails to parse falls through to false.
                 RegexMatcher matcher = RegexFactory.CreateMatcher("^(-?\\d+(\\.\\d*)?|\\.\\d+)$");
-                if (matcher.IsMatch(property2.getString(this))) {
+                if (matcher.IsMatch(withinPage.getString(this))) {
                     try {
-                        double percent = NumberParser.ToDouble(property2.getString(this));
+                        double percent = NumberParser.ToDouble(withinPage.getString(this));
                         int i = (System.Int32)(blockSize*percent/100);
                         if (i <= a) {
                             return false;

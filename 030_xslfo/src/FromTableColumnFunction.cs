@@ -18,82 +18,82 @@ internal class FromTableColumnFunction : FunctionToken
 		{
 			throw new System.Exception("not enough operands for from-table-column()");
 		}
-		ExpressionToken obj = (ExpressionToken)operands.Pop();
-		ExpressionToken obj2 = new ExpressionToken(TokenKind.Literal, DataType.String, "auto", 0f);
-		if (obj.Text == null)
+		ExpressionToken argument = (ExpressionToken)operands.Pop();
+		ExpressionToken result = new ExpressionToken(TokenKind.Literal, DataType.String, "auto", 0f);
+		if (argument.Text == null)
 		{
-			torbera.logging.Logger.getLogger().warning("cannot parse from-table-column '" + obj.Text + "' - parent property name is null");
+			torbera.logging.Logger.getLogger().warning("cannot parse from-table-column '" + argument.Text + "' - parent property name is null");
 		}
 		else
 		{
 			// Quotes are stripped the same way as in inherited-property-value.
-			if (obj.Text.StartsWith("'") || obj.Text.StartsWith("\""))
+			if (argument.Text.StartsWith("'") || argument.Text.StartsWith("\""))
 			{
-				obj.Text = obj.Text.Substring(1, obj.Text.Length - 1);
+				argument.Text = argument.Text.Substring(1, argument.Text.Length - 1);
 			}
-			if (obj.Text.EndsWith("'") || obj.Text.EndsWith("\""))
+			if (argument.Text.EndsWith("'") || argument.Text.EndsWith("\""))
 			{
-				obj.Text = obj.Text.Substring(0, obj.Text.Length - 1);
+				argument.Text = argument.Text.Substring(0, argument.Text.Length - 1);
 			}
-			short num = IntConverter.ToShort(PropertyNames.IndexByName[obj.Text]);
-			if (num == 0)
+			short propertyId = IntConverter.ToShort(PropertyNames.IndexByName[argument.Text]);
+			if (propertyId == 0)
 			{
-				torbera.logging.Logger.getLogger().warning("cannot parse from-table-column  '" + obj.Text + "'");
+				torbera.logging.Logger.getLogger().warning("cannot parse from-table-column  '" + argument.Text + "'");
 			}
 			else
 			{
-				FormattingObject obj3 = parser.GetContextObject();
-				if (obj3 == null)
+				FormattingObject container = parser.GetContextObject();
+				if (container == null)
 				{
-					torbera.logging.Logger.getLogger().warning("cannot parse from-table-column  '" + obj.Text + "' - container is null");
+					torbera.logging.Logger.getLogger().warning("cannot parse from-table-column  '" + argument.Text + "' - container is null");
 				}
 				else
 				{
-					TableCell obj4 = obj3.getSelfOrListBody();
-					if (obj4 == null)
+					TableCell cell = container.getSelfOrListBody();
+					if (cell == null)
 					{
-						torbera.logging.Logger.getLogger().warning("cannot parse from-table-column  '" + obj.Text + "' - cannot find containing cell");
+						torbera.logging.Logger.getLogger().warning("cannot parse from-table-column  '" + argument.Text + "' - cannot find containing cell");
 					}
 					else
 					{
-						int num2 = obj4.GetColumnIndex();
-						int lastColumn = obj4.copyPageSequenceProperty();
-						TableBlock obj5 = obj4.getSelfOrTable();
-						if (obj5 == null)
+						int firstColumn = cell.GetColumnIndex();
+						int lastColumn = cell.copyPageSequenceProperty();
+						TableBlock table = cell.getSelfOrTable();
+						if (table == null)
 						{
-							torbera.logging.Logger.getLogger().warning("cannot parse from-table-column  '" + obj.Text + "' - cannot find containing table");
+							torbera.logging.Logger.getLogger().warning("cannot parse from-table-column  '" + argument.Text + "' - cannot find containing table");
 						}
 						else
 						{
-							VisitableList obj6 = obj5.getAncestorSpan();
-							if (obj6 == null || obj6.IsEmptyList())
+							VisitableList columns = table.getAncestorSpan();
+							if (columns == null || columns.IsEmptyList())
 							{
-								torbera.logging.Logger.getLogger().warning("cannot parse from-table-column  '" + obj.Text + "' - containing table has no columns");
+								torbera.logging.Logger.getLogger().warning("cannot parse from-table-column  '" + argument.Text + "' - containing table has no columns");
 							}
 							else
 							{
-								TableColumnArea obj7 = null;
-								foreach (TableColumnArea item in obj6)
+								TableColumnArea column = null;
+								foreach (TableColumnArea item in columns)
 								{
-									int num3 = item.GetColumnIndex();
+									int columnIndex = item.GetColumnIndex();
 									// The first column whose index lies inside the cell's span,
-									// from num2 to lastColumn, is used.
-									if (num3 >= num2 && num3 <= lastColumn)
+									// from firstColumn to lastColumn, is used.
+									if (columnIndex >= firstColumn && columnIndex <= lastColumn)
 									{
-										obj7 = item;
+										column = item;
 										break;
 									}
 								}
-								if (obj7 == null)
+								if (column == null)
 								{
-									torbera.logging.Logger.getLogger().warning("cannot parse from-table-column  '" + obj.Text + "' - cell is column# " + num2 + "-" + lastColumn + " cannot find matching column");
+									torbera.logging.Logger.getLogger().warning("cannot parse from-table-column  '" + argument.Text + "' - cell is column# " + firstColumn + "-" + lastColumn + " cannot find matching column");
 								}
 								else
 								{
-									xslfo.properties.Property property = obj7.getProperty(num);
+									xslfo.properties.Property property = column.getProperty(propertyId);
 									// The column's property is read as a string in the context of
 									// the cell's original object.
-									obj2 = new ExpressionToken(TokenKind.Literal, DataType.String, property.getString(obj3), 0f);
+									result = new ExpressionToken(TokenKind.Literal, DataType.String, property.getString(container), 0f);
 								}
 							}
 						}
@@ -101,7 +101,7 @@ internal class FromTableColumnFunction : FunctionToken
 				}
 			}
 		}
-		obj2.Arity = Associativity.Operand;
-		operands.Push(obj2);
+		result.Arity = Associativity.Operand;
+		operands.Push(result);
 	}
 }

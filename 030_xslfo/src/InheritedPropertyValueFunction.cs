@@ -17,78 +17,78 @@ internal class InheritedPropertyValueFunction : FunctionToken
 		{
 			throw new System.Exception("not enough operands for inherited-property-value()");
 		}
-		ExpressionToken obj = (ExpressionToken)operands.Pop();
-		ExpressionToken obj2 = null;
-		if (obj.Text == null)
+		ExpressionToken argument = (ExpressionToken)operands.Pop();
+		ExpressionToken result = null;
+		if (argument.Text == null)
 		{
-			torbera.logging.Logger.getLogger().warning("cannot parse inherited property name '" + obj.Text + "' - parent property name is null");
-			obj2 = new ExpressionToken(TokenKind.Number, DataType.Length, "", 12f);
+			torbera.logging.Logger.getLogger().warning("cannot parse inherited property name '" + argument.Text + "' - parent property name is null");
+			result = new ExpressionToken(TokenKind.Number, DataType.Length, "", 12f);
 		}
 		else
 		{
 			// Strips one matching quote at each end, so 'font-size' becomes font-size.
-			if (obj.Text.StartsWith("'") || obj.Text.StartsWith("\""))
+			if (argument.Text.StartsWith("'") || argument.Text.StartsWith("\""))
 			{
-				obj.Text = obj.Text.Substring(1, obj.Text.Length - 1);
+				argument.Text = argument.Text.Substring(1, argument.Text.Length - 1);
 			}
-			if (obj.Text.EndsWith("'") || obj.Text.EndsWith("\""))
+			if (argument.Text.EndsWith("'") || argument.Text.EndsWith("\""))
 			{
-				obj.Text = obj.Text.Substring(0, obj.Text.Length - 1);
+				argument.Text = argument.Text.Substring(0, argument.Text.Length - 1);
 			}
-			short num = IntConverter.ToShort(PropertyNames.IndexByName[obj.Text]);
+			short propertyId = IntConverter.ToShort(PropertyNames.IndexByName[argument.Text]);
 			// A lookup result of zero means the name is unknown.
-			if (num == 0)
+			if (propertyId == 0)
 			{
-				torbera.logging.Logger.getLogger().warning("cannot parse inherited property name '" + obj.Text + "'");
-				obj2 = new ExpressionToken(TokenKind.Number, DataType.Length, "", 12f);
+				torbera.logging.Logger.getLogger().warning("cannot parse inherited property name '" + argument.Text + "'");
+				result = new ExpressionToken(TokenKind.Number, DataType.Length, "", 12f);
 			}
 			else
 			{
-				FormattingObject obj3 = parser.GetContextObject();
-				if (obj3 == null)
+				FormattingObject container = parser.GetContextObject();
+				if (container == null)
 				{
-					torbera.logging.Logger.getLogger().warning("cannot parse inherited property name '" + obj.Text + "' - container is null");
-					obj2 = new ExpressionToken(TokenKind.Number, DataType.Length, "", 12f);
+					torbera.logging.Logger.getLogger().warning("cannot parse inherited property name '" + argument.Text + "' - container is null");
+					result = new ExpressionToken(TokenKind.Number, DataType.Length, "", 12f);
 				}
 				else
 				{
-					FormattingObject obj4 = obj3;
-					while (obj4 != null)
+					FormattingObject ancestor = container;
+					while (ancestor != null)
 					{
 						// Wrapper block objects are skipped so that they never count as the
 						// specifying ancestor.
-						if (obj4 is BlockArea2 || obj4 is BlockBox2)
+						if (ancestor is BlockArea2 || ancestor is BlockBox2)
 						{
-							obj4 = obj4.getParent();
+							ancestor = ancestor.getParent();
 							continue;
 						}
-						if (obj4.isPropertySpecified(num))
+						if (ancestor.isPropertySpecified(propertyId))
 						{
 							break;
 						}
-						obj4 = obj4.getParent();
+						ancestor = ancestor.getParent();
 					}
 					// The value is read from the parent of the nearest ancestor that specifies the
 					// property, or from the context's parent when none does.
-					FormattingObject obj5 = obj3.getParent();
-					if (obj4 != null)
+					FormattingObject source = container.getParent();
+					if (ancestor != null)
 					{
-						obj5 = obj4.getParent();
+						source = ancestor.getParent();
 					}
-					if (obj5 == null)
+					if (source == null)
 					{
-						torbera.logging.Logger.getLogger().warning("cannot parse inherited property name '" + obj.Text + "' - parent is null");
-						obj2 = new ExpressionToken(TokenKind.Number, DataType.Length, "", 12f);
+						torbera.logging.Logger.getLogger().warning("cannot parse inherited property name '" + argument.Text + "' - parent is null");
+						result = new ExpressionToken(TokenKind.Number, DataType.Length, "", 12f);
 					}
 					else
 					{
-						float mps = obj5.getProperty(num).getMps(obj5);
-						obj2 = new ExpressionToken(TokenKind.Number, DataType.Length, "", mps);
+						float mps = source.getProperty(propertyId).getMps(source);
+						result = new ExpressionToken(TokenKind.Number, DataType.Length, "", mps);
 					}
 				}
 			}
 		}
-		obj2.Arity = Associativity.Operand;
-		operands.Push(obj2);
+		result.Arity = Associativity.Operand;
+		operands.Push(result);
 	}
 }

@@ -10,43 +10,43 @@ internal class LabelEndFunction : FunctionToken
 
 	public override void evaluate(ExpressionParser parser, System.Collections.Stack operands)
 	{
-		FormattingObject obj = parser.GetContextObject();
-		FormattingObject obj2 = obj;
-		FormattingObject obj3 = obj;
+		FormattingObject context = parser.GetContextObject();
+		FormattingObject block = context;
+		FormattingObject referenceArea = context;
 		// Climbs to the reference area, remembering the first BlockArea met on the way.
-		while (obj3 != null && (!obj3.isReferenceArea() && obj3.getParent() != null))
+		while (referenceArea != null && (!referenceArea.isReferenceArea() && referenceArea.getParent() != null))
 		{
-			obj3 = obj3.getParent();
-			if (!(obj2 is BlockArea) && obj3 is BlockArea)
+			referenceArea = referenceArea.getParent();
+			if (!(block is BlockArea) && referenceArea is BlockArea)
 			{
-				obj2 = obj3;
+				block = referenceArea;
 			}
 		}
-		xslfo.properties.Property property = obj2.getProperty(225);
-		int extent = obj2.getOuterWidth();
-		if (obj2.isRightToLeft)
+		xslfo.properties.Property distanceBetweenStarts = block.getProperty(225);
+		int extent = block.getOuterWidth();
+		if (block.isRightToLeft)
 		{
-			extent = obj2.getOuterHeight();
+			extent = block.getOuterHeight();
 		}
-		xslfo.properties.Property property2 = obj2.getProperty(224);
+		xslfo.properties.Property labelSeparation = block.getProperty(224);
 		int gap = 0;
-		if (!(obj3 is IPositioned))
+		if (!(referenceArea is IPositioned))
 		{
 			torbera.logging.Logger.getLogger().severe("refarea is not a reference area");
 		}
-		int num = obj3.inlineEndPosition;
+		int referenceWidth = referenceArea.inlineEndPosition;
 		// A non-positive reference width is logged and replaced with 300000.
-		if (num <= 0)
+		if (referenceWidth <= 0)
 		{
 			torbera.logging.Logger.getLogger().severe("width of reference area is <= 0");
-			num = 300000;
+			referenceWidth = 300000;
 		}
-		int num2 = property.getMps(obj2);
-		int num3 = property2.getMps(obj2);
+		int distance = distanceBetweenStarts.getMps(block);
+		int separation = labelSeparation.getMps(block);
 		// The result is the reference width minus property 225 minus the extent, plus property
 		// 224.
-		int num4 = num - num2 - extent - gap + num3;
-		ExpressionToken obj4 = new ExpressionToken(TokenKind.Number, DataType.Length, "", num4);
-		operands.Push(obj4);
+		int labelEnd = referenceWidth - distance - extent - gap + separation;
+		ExpressionToken result = new ExpressionToken(TokenKind.Number, DataType.Length, "", labelEnd);
+		operands.Push(result);
 	}
 }

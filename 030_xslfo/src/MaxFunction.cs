@@ -18,19 +18,19 @@ internal class MaxFunction : FunctionToken
 		{
 			throw new System.Exception("not enough operands for max() function");
 		}
-		ExpressionToken obj = (ExpressionToken)operands.Pop();
-		ExpressionToken obj2 = (ExpressionToken)operands.Pop();
-		ExpressionTypeChecker.CheckCompatible(obj, obj2);
+		ExpressionToken right = (ExpressionToken)operands.Pop();
+		ExpressionToken left = (ExpressionToken)operands.Pop();
+		ExpressionTypeChecker.CheckCompatible(right, left);
 		TokenKind typeOrig = TokenKind.Number;
-		DataType num = obj.ResultType;
-		string[] obj3 = new string[5] { "max(", null, null, null, null };
-		string text = obj2.Text;
-		obj3[1] = text;
-		obj3[2] = ",";
-		string text2 = obj.Text;
-		obj3[3] = text2;
-		obj3[4] = ")";
-		ExpressionToken obj4 = new ExpressionToken(typeOrig, num, string.Concat(obj3), System.Math.Max(obj.Value, obj2.Value));
-		operands.Push(obj4);
+		DataType resultType = right.ResultType;
+		string[] parts = new string[5] { "max(", null, null, null, null };
+		string leftText = left.Text;
+		parts[1] = leftText;
+		parts[2] = ",";
+		string rightText = right.Text;
+		parts[3] = rightText;
+		parts[4] = ")";
+		ExpressionToken result = new ExpressionToken(typeOrig, resultType, string.Concat(parts), System.Math.Max(right.Value, left.Value));
+		operands.Push(result);
 	}
 }

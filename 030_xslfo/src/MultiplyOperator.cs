@@ -17,10 +17,10 @@ internal class MultiplyOperator : FunctionToken
 		{
 			throw new System.Exception("not enough operands for multiplcation");
 		}
-		ExpressionToken obj = (ExpressionToken)operands.Pop();
-		ExpressionToken obj2 = (ExpressionToken)operands.Pop();
-		ExpressionTypeChecker.CheckCompatible(obj, obj2);
-		ExpressionToken obj3 = new ExpressionToken(TokenKind.Number, obj.ResultType, obj2.Text + "*" + obj.Text, obj.Value * obj2.Value);
-		operands.Push(obj3);
+		ExpressionToken right = (ExpressionToken)operands.Pop();
+		ExpressionToken left = (ExpressionToken)operands.Pop();
+		ExpressionTypeChecker.CheckCompatible(right, left);
+		ExpressionToken result = new ExpressionToken(TokenKind.Number, right.ResultType, left.Text + "*" + right.Text, right.Value * left.Value);
+		operands.Push(result);
 	}
 }

@@ -17,10 +17,10 @@ internal class SubtractOperator : FunctionToken
 		{
 			throw new System.Exception("not enough operands for subtraction");
 		}
-		ExpressionToken obj = (ExpressionToken)operands.Pop();
-		ExpressionToken obj2 = (ExpressionToken)operands.Pop();
-		ExpressionTypeChecker.CheckCompatible(obj, obj2);
-		ExpressionToken obj3 = new ExpressionToken(TokenKind.Number, obj.ResultType, obj2.Text + "-" + obj.Text, obj2.Value - obj.Value);
-		operands.Push(obj3);
+		ExpressionToken right = (ExpressionToken)operands.Pop();
+		ExpressionToken left = (ExpressionToken)operands.Pop();
+		ExpressionTypeChecker.CheckCompatible(right, left);
+		ExpressionToken result = new ExpressionToken(TokenKind.Number, right.ResultType, left.Text + "-" + right.Text, left.Value - right.Value);
+		operands.Push(result);
 	}
 }
