@@ -26,9 +26,9 @@ internal class BackgroundPositionShorthandHandler : OperatorHandler
         }
         // For two values, the first space-separated part goes to 30 and the second to 31.
         if (this.twoPercentsPattern.IsMatch(s)) {
-            string[] array = RegexMatcher.Split(s, " ");
-            this.SetLonghand(rc, container, 30, array[0], PropertyValueWidths.ValueWidth3);
-            this.SetLonghand(rc, container, 31, array[1], PropertyValueWidths.ValueWidth3);
+            string[] parts = RegexMatcher.Split(s, " ");
+            this.SetLonghand(rc, container, 30, parts[0], PropertyValueWidths.ValueWidth3);
+            this.SetLonghand(rc, container, 31, parts[1], PropertyValueWidths.ValueWidth3);
             return;
         }
         if (this.lengthPattern.IsMatch(s)) {
@@ -37,21 +37,21 @@ internal class BackgroundPositionShorthandHandler : OperatorHandler
             return;
         }
         if (this.twoLengthsPattern.IsMatch(s)) {
-            string[] array2 = RegexMatcher.Split(s, " ");
-            this.SetLonghand(rc, container, 30, array2[0], PropertyValueWidths.ValueWidth3);
-            this.SetLonghand(rc, container, 31, array2[1], PropertyValueWidths.ValueWidth3);
+            string[] parts = RegexMatcher.Split(s, " ");
+            this.SetLonghand(rc, container, 30, parts[0], PropertyValueWidths.ValueWidth3);
+            this.SetLonghand(rc, container, 31, parts[1], PropertyValueWidths.ValueWidth3);
             return;
         }
         if (this.lengthPercentPattern.IsMatch(s)) {
-            string[] array3 = RegexMatcher.Split(s, " ");
-            this.SetLonghand(rc, container, 30, array3[0], PropertyValueWidths.ValueWidth3);
-            this.SetLonghand(rc, container, 31, array3[1], PropertyValueWidths.ValueWidth3);
+            string[] parts = RegexMatcher.Split(s, " ");
+            this.SetLonghand(rc, container, 30, parts[0], PropertyValueWidths.ValueWidth3);
+            this.SetLonghand(rc, container, 31, parts[1], PropertyValueWidths.ValueWidth3);
             return;
         }
         if (this.percentLengthPattern.IsMatch(s)) {
-            string[] array4 = RegexMatcher.Split(s, " ");
-            this.SetLonghand(rc, container, 30, array4[0], PropertyValueWidths.ValueWidth3);
-            this.SetLonghand(rc, container, 31, array4[1], PropertyValueWidths.ValueWidth3);
+            string[] parts = RegexMatcher.Split(s, " ");
+            this.SetLonghand(rc, container, 30, parts[0], PropertyValueWidths.ValueWidth3);
+            this.SetLonghand(rc, container, 31, parts[1], PropertyValueWidths.ValueWidth3);
             return;
         }
         // A lone 'left', 'right' or 'center' is caught by these three tests before the

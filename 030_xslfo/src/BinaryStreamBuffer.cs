@@ -213,10 +213,10 @@ using torbera.exceptions;
 	 */
 	public void writeUInt16(int v) {
 	// High byte first. Only the low 16 bits of v are written.
-	byte b1 = (byte) ( (v >> 8) & 0xFF);
-	byte b2 = (byte) ( (v) & 0xFF);
-		this.writeByte( b1 );
-		this.writeByte( b2 );
+	byte highByte = (byte) ( (v >> 8) & 0xFF);
+	byte lowByte = (byte) ( (v) & 0xFF);
+		this.writeByte( highByte );
+		this.writeByte( lowByte );
 	}
 
 	/**
@@ -228,10 +228,10 @@ using torbera.exceptions;
 	int save = Position;
 	Position = p_iPosition;
 	
-	byte b1 = (byte) ( ( v >> 8) & 0xFF);
-	byte b2 = (byte) ( ( v ) & 0xFF);
-		this.writeByte( b1 );
-		this.writeByte( b2 );
+	byte highByte = (byte) ( ( v >> 8) & 0xFF);
+	byte lowByte = (byte) ( ( v ) & 0xFF);
+		this.writeByte( highByte );
+		this.writeByte( lowByte );
 		Position = save;
 	}
 		
@@ -241,14 +241,14 @@ using torbera.exceptions;
 	 * @param v the 32-bit integer to write.
 	 */
 	public void writeUInt32(int v) {
-	byte b4 = (byte) ( ( v >> 24) & 0xFF);
-	byte b3 = (byte) ( ( v >> 16) & 0xFF);
-	byte b2 = (byte) ( ( v >>  8) & 0xFF);
-	byte b1 = (byte) ( ( v >>  0) & 0xFF);
-		this.writeByte( b4 );
-		this.writeByte( b3 );
-		this.writeByte( b2 );
-		this.writeByte( b1 );
+	byte byte3 = (byte) ( ( v >> 24) & 0xFF);
+	byte byte2 = (byte) ( ( v >> 16) & 0xFF);
+	byte byte1 = (byte) ( ( v >>  8) & 0xFF);
+	byte byte0 = (byte) ( ( v >>  0) & 0xFF);
+		this.writeByte( byte3 );
+		this.writeByte( byte2 );
+		this.writeByte( byte1 );
+		this.writeByte( byte0 );
 	}
 
 	/**

@@ -93,20 +93,20 @@ internal class FontLoader
 	{
 		codeToGlyph = new int[256];
 		codesByUnicode = new GenericMap();
-		for (int num = 0; num < 256; num++)
+		for (int code = 0; code < 256; code++)
 		{
-			codeToGlyph[num] = glyphs[0].GetFirstIndex();
+			codeToGlyph[code] = glyphs[0].GetFirstIndex();
 		}
-		for (int num2 = 32; num2 < StandardEncoding.GetCount(); num2++)
+		for (int standardCode = 32; standardCode < StandardEncoding.GetCount(); standardCode++)
 		{
-			int num3 = StandardEncoding.GetUnicodeValue(num2);
-			VisitableList codes = (VisitableList)codesByUnicode.getObject(num3);
+			int unicode = StandardEncoding.GetUnicodeValue(standardCode);
+			VisitableList codes = (VisitableList)codesByUnicode.getObject(unicode);
 			if (codes == null)
 			{
 				codes = new VisitableList();
-				codesByUnicode.setObject(num3, codes);
+				codesByUnicode.setObject(unicode, codes);
 			}
-			codes.Add(num2);
+			codes.Add(standardCode);
 		}
 	}
 
@@ -171,20 +171,20 @@ internal class FontLoader
 			KernSubtable subtable = kern.Subtables[i];
 			for (int j = 0; j < subtable.PairCount; j++)
 			{
-				int num = subtable.Pairs[j * 3];
-				int num2 = subtable.Pairs[j * 3 + 1];
-				int num3 = subtable.Pairs[j * 3 + 2];
-				if (num != 0 && num2 != 0 && num3 != 0)
+				int leftGlyph = subtable.Pairs[j * 3];
+				int rightGlyph = subtable.Pairs[j * 3 + 1];
+				int kerning = subtable.Pairs[j * 3 + 2];
+				if (leftGlyph != 0 && rightGlyph != 0 && kerning != 0)
 				{
-					VisitableList leftCodes = GetCodesForGlyph(num);
-					VisitableList rightCodes = GetCodesForGlyph(num2);
+					VisitableList leftCodes = GetCodesForGlyph(leftGlyph);
+					VisitableList rightCodes = GetCodesForGlyph(rightGlyph);
 					for (int k = 0; k < leftCodes.Count; k++)
 					{
-						for (int num4 = 0; num4 < rightCodes.Count; num4++)
+						for (int m = 0; m < rightCodes.Count; m++)
 						{
-							int key = IntConverter.ToInt(leftCodes[k]);
-							int key2 = IntConverter.ToInt(rightCodes[num4]);
-							font.SetKerningPair((char)key, (char)key2, this.ScaleUnits(num3));
+							int leftKey = IntConverter.ToInt(leftCodes[k]);
+							int rightKey = IntConverter.ToInt(rightCodes[m]);
+							font.SetKerningPair((char)leftKey, (char)rightKey, this.ScaleUnits(kerning));
 						}
 					}
 				}

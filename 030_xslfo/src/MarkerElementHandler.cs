@@ -7,13 +7,13 @@ internal class MarkerElementHandler : FoElementHandler
 	public override void start(XmlContext context, xslfo.collections.GenericMap attrs)
 	{
 		System.Xml.XmlReader xmlReader = context.Reader;
-		string text = xmlReader.ReadOuterXml();
+		string outerXml = xmlReader.ReadOuterXml();
 		context.Finished = true;
-		Marker obj = new Marker(context.Renderer);
-		obj.SetLabel(text);
+		Marker marker = new Marker(context.Renderer);
+		marker.SetLabel(outerXml);
 		try
 		{
-			System.Xml.XmlTextReader xmlTextReader = new System.Xml.XmlTextReader(text, System.Xml.XmlNodeType.Document, context.GetParserContext());
+			System.Xml.XmlTextReader xmlTextReader = new System.Xml.XmlTextReader(outerXml, System.Xml.XmlNodeType.Document, context.GetParserContext());
 			xmlTextReader.XmlResolver = null;
 			xslfo.collections.GenericMap genericMap = new xslfo.collections.GenericMap();
 			if (System.Xml.XmlNodeType.Element == xmlTextReader.MoveToContent() && xmlTextReader.HasAttributes)
@@ -24,39 +24,39 @@ internal class MarkerElementHandler : FoElementHandler
 				}
 			}
 			xmlTextReader = null;
-			obj.initialiseFromSource(genericMap, context);
-			string text2 = obj.getProperty(168).getString(obj);
-			if (text2 != null)
+			marker.initialiseFromSource(genericMap, context);
+			string markerClassName = marker.getProperty(168).getString(marker);
+			if (markerClassName != null)
 			{
-				context.Renderer.AddBoundaryMarker(text2, obj);
+				context.Renderer.AddBoundaryMarker(markerClassName, marker);
 			}
-			PageSequence pageSequence = obj.getPageSequence();
+			PageSequence pageSequence = marker.getPageSequence();
 			if (pageSequence != null)
 			{
 				// When a table is present, its key overwrites the page-sequence key set just
 				// before.
-				obj.SetKey(pageSequence.getSerial());
+				marker.SetKey(pageSequence.getSerial());
 			}
-			TableBlock table = obj.getSelfOrTable();
+			TableBlock table = marker.getSelfOrTable();
 			if (table != null)
 			{
-				obj.SetKey(table.resetCachedFlags());
+				marker.SetKey(table.resetCachedFlags());
 			}
-			FormattingObject parent = obj.getParent();
+			FormattingObject parent = marker.getParent();
 			// Markers directly under a flow or static content are flagged as at the top of the
 			// page.
 			if (parent is FlowNode || parent is StaticContentNode)
 			{
-				obj.SetAtPageTop(true);
+				marker.SetAtPageTop(true);
 			}
 			if (parent != null)
 			{
-				parent.addMarker(obj);
+				parent.addMarker(marker);
 			}
-			FormattingObject obj2 = context.GetFlowArea();
-			if (obj2 != null)
+			FormattingObject flowArea = context.GetFlowArea();
+			if (flowArea != null)
 			{
-				obj2.addMarker(obj);
+				flowArea.addMarker(marker);
 			}
 		}
 		catch (System.Exception t)

@@ -17,55 +17,55 @@ internal partial class MultiColumnSpanArea : SpanAreaBase, ContainerWrapper
 	/// </summary>
 	private void MoveKeptBlocks(VisitableList pending, VisitableList[] columnBlocks, BlockBox[] firstBlocks, int column)
 	{
-		bool flag = true;
+		bool allKept = true;
 		foreach (BlockBox item in columnBlocks[column])
 		{
 			FlagSet keepWithNext = item.getKeepWithNext();
 			if (!keepWithNext.IsPrimary && !keepWithNext.IsSecondary)
 			{
-				flag = false;
+				allKept = false;
 				break;
 			}
 		}
-		if (flag)
+		if (allKept)
 		{
-			bool flag2 = false;
-			RegionArea obj = getNonSpecialRegion();
-			if (obj != null)
+			bool regionHasBlocks = false;
+			RegionArea nonSpecialRegion = getNonSpecialRegion();
+			if (nonSpecialRegion != null)
 			{
-				VisitableList topLevelBlocks = obj.getTopLevelBlocks();
+				VisitableList topLevelBlocks = nonSpecialRegion.getTopLevelBlocks();
 				if (topLevelBlocks != null && !topLevelBlocks.IsEmptyList())
 				{
-					flag2 = true;
+					regionHasBlocks = true;
 				}
 			}
-			if (flag2)
+			if (regionHasBlocks)
 			{
 				// Taking from the end and pushing to the front keeps the blocks in their original
 				// order in pending.
 				while (columnBlocks[column].Size() > 0)
 				{
-					BlockBox obj2 = (BlockBox)columnBlocks[column].PeekLast();
-					pending.PushFirst(obj2);
+					BlockBox block = (BlockBox)columnBlocks[column].PeekLast();
+					pending.PushFirst(block);
 					columnBlocks[column].RemoveLast();
 				}
 			}
 		}
-		if (flag)
+		if (allKept)
 		{
 			return;
 		}
 		while (columnBlocks[column].Size() > 0)
 		{
-			BlockBox obj3 = (BlockBox)columnBlocks[column].PeekLast();
-			FlagSet keepWithNext2 = obj3.getKeepWithNext();
-			if (keepWithNext2.IsPrimary || keepWithNext2.IsSecondary)
+			BlockBox last = (BlockBox)columnBlocks[column].PeekLast();
+			FlagSet lastKeepWithNext = last.getKeepWithNext();
+			if (lastKeepWithNext.IsPrimary || lastKeepWithNext.IsSecondary)
 			{
-				pending.PushFirst(obj3);
+				pending.PushFirst(last);
 				columnBlocks[column].RemoveLast();
 				continue;
 			}
-			firstBlocks[column] = obj3;
+			firstBlocks[column] = last;
 			break;
 		}
 	}
@@ -76,34 +76,34 @@ internal partial class MultiColumnSpanArea : SpanAreaBase, ContainerWrapper
 	/// </summary>
 	public override BlockBox getLargestFirstBlockAfterFormatting()
 	{
-		BlockBox[] array = new BlockBox[columnCount];
+		BlockBox[] firstByColumn = new BlockBox[columnCount];
 		foreach (BlockBox item in blocks)
 		{
-			int num = item.copyPageSequenceProperty();
-			if (num >= 0 && num < array.Length && array[num] == null)
+			int column = item.copyPageSequenceProperty();
+			if (column >= 0 && column < firstByColumn.Length && firstByColumn[column] == null)
 			{
-				array[num] = item;
+				firstByColumn[column] = item;
 			}
 		}
-		VisitableList obj = new VisitableList();
-		for (int i = 0; i < array.Length; i++)
+		VisitableList retained = new VisitableList();
+		for (int i = 0; i < firstByColumn.Length; i++)
 		{
 			// Columns whose property holds "retain" take priority. With exactly one such column,
 			// its block is returned without comparing spacing.
-			if (array[i] != null && "retain".Equals(array[i].getProperty(84).get(284).getString(array[i])))
+			if (firstByColumn[i] != null && "retain".Equals(firstByColumn[i].getProperty(84).get(284).getString(firstByColumn[i])))
 			{
-				obj.AddItem(array[i]);
+				retained.AddItem(firstByColumn[i]);
 			}
 		}
-		if (obj.Size() > 0)
+		if (retained.Size() > 0)
 		{
-			if (obj.Size() == 1)
+			if (retained.Size() == 1)
 			{
-				return (BlockBox)obj.PeekFirst();
+				return (BlockBox)retained.PeekFirst();
 			}
-			return FindLargestBlock(obj);
+			return FindLargestBlock(retained);
 		}
-		return FindLargestBlock(array);
+		return FindLargestBlock(firstByColumn);
 	}
 
 	/// <summary>
@@ -113,23 +113,23 @@ internal partial class MultiColumnSpanArea : SpanAreaBase, ContainerWrapper
 	private BlockBox FindLargestBlock(BlockBox[] candidates)
 	{
 		BlockBox result = null;
-		SpaceRange obj = null;
+		SpaceRange largest = null;
 		for (int i = 0; i < candidates.Length; i++)
 		{
 			if (candidates[i] != null)
 			{
-				SpaceBlockCursor obj2 = new SpaceBlockCursor();
-				obj2.PopulateAfter(candidates[i]);
-				if (obj == null)
+				SpaceBlockCursor cursor = new SpaceBlockCursor();
+				cursor.PopulateAfter(candidates[i]);
+				if (largest == null)
 				{
-					obj = obj2.GetSpacing();
+					largest = cursor.GetSpacing();
 					result = candidates[i];
 					continue;
 				}
-				SpaceRange obj3 = obj2.GetSpacing();
-				if (obj3.GetOptimum() > obj.GetOptimum())
+				SpaceRange spacing = cursor.GetSpacing();
+				if (spacing.GetOptimum() > largest.GetOptimum())
 				{
-					obj = obj3;
+					largest = spacing;
 					result = candidates[i];
 				}
 			}
@@ -139,13 +139,13 @@ internal partial class MultiColumnSpanArea : SpanAreaBase, ContainerWrapper
 
 	private BlockBox FindLargestBlock(VisitableList candidates)
 	{
-		BlockBox[] array = new BlockBox[candidates.Size()];
-		int num = 0;
+		BlockBox[] candidateArray = new BlockBox[candidates.Size()];
+		int index = 0;
 		foreach (BlockBox item in candidates)
 		{
-			array[num++] = item;
+			candidateArray[index++] = item;
 		}
-		return FindLargestBlock(array);
+		return FindLargestBlock(candidateArray);
 	}
 
 	/// <summary>
@@ -154,32 +154,32 @@ internal partial class MultiColumnSpanArea : SpanAreaBase, ContainerWrapper
 	/// </summary>
 	public override BlockBox getLargestLastBlockAfterFormatting()
 	{
-		BlockBox[] array = new BlockBox[columnCount];
+		BlockBox[] lastByColumn = new BlockBox[columnCount];
 		foreach (BlockBox item in blocks)
 		{
-			int num = item.copyPageSequenceProperty();
-			if (num >= 0 && num < array.Length)
+			int column = item.copyPageSequenceProperty();
+			if (column >= 0 && column < lastByColumn.Length)
 			{
-				array[num] = item;
+				lastByColumn[column] = item;
 			}
 		}
-		VisitableList obj = new VisitableList();
-		for (int i = 0; i < array.Length; i++)
+		VisitableList retained = new VisitableList();
+		for (int i = 0; i < lastByColumn.Length; i++)
 		{
-			if (array[i] != null && "retain".Equals(array[i].getProperty(85).get(284).getString(array[i])))
+			if (lastByColumn[i] != null && "retain".Equals(lastByColumn[i].getProperty(85).get(284).getString(lastByColumn[i])))
 			{
-				obj.AddItem(array[i]);
+				retained.AddItem(lastByColumn[i]);
 			}
 		}
-		if (obj.Size() > 0)
+		if (retained.Size() > 0)
 		{
-			if (obj.Size() == 1)
+			if (retained.Size() == 1)
 			{
-				return (BlockBox)obj.PeekFirst();
+				return (BlockBox)retained.PeekFirst();
 			}
-			return FindLargestBlock(obj);
+			return FindLargestBlock(retained);
 		}
-		return FindLargestBlock(array);
+		return FindLargestBlock(lastByColumn);
 	}
 
 	/// <summary>
@@ -188,19 +188,19 @@ internal partial class MultiColumnSpanArea : SpanAreaBase, ContainerWrapper
 	/// </summary>
 	public override void reverseColumnsforRTL(PdfWriter rc, RegionArea region)
 	{
-		AreaRegion obj = (AreaRegion)region;
-		ExcludedArea[] array2 = new ExcludedArea[columnCount];
+		AreaRegion areaRegion = (AreaRegion)region;
+		ExcludedArea[] columnAreas = new ExcludedArea[columnCount];
 		for (int j = 0; j < columnCount; j++)
 		{
-			array2[j] = obj.GetColumnArea(rc, region, j, blockloopflag: false);
+			columnAreas[j] = areaRegion.GetColumnArea(rc, region, j, blockloopflag: false);
 		}
 		foreach (BlockBox item in blocks)
 		{
-			int num = item.copyPageSequenceProperty();
-			if (num >= 0 && num < columnCount)
+			int column = item.copyPageSequenceProperty();
+			if (column >= 0 && column < columnCount)
 			{
-				int num2 = columnCount - num - 1;
-				int shift = array2[num2].xPosition - array2[num].xPosition;
+				int mirrored = columnCount - column - 1;
+				int shift = columnAreas[mirrored].xPosition - columnAreas[column].xPosition;
 				item.offsetBy(shift, 0);
 			}
 		}

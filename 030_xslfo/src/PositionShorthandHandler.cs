@@ -19,44 +19,44 @@ internal class PositionShorthandHandler : OperatorHandler
     /// ValueWidth2.
     /// </summary>
     public override void createRealProperties(PdfWriter rc, FormattingObject container, string s) {
-        string[] array = RegexMatcher.Split(s, " ");
+        string[] words = RegexMatcher.Split(s, " ");
         int i = 0;
-        while (i < array.Length) {
+        while (i < words.Length) {
             // If two words map to the same property, both reach SetLonghand, and its precision
             // check decides whether the later one replaces the first.
-            string text = array[i];
-            if (colorPattern.IsMatch(text) && !urlPattern.IsMatch(text)) {
-                string text2 = colorPattern.Match(text).GetGroup(0, 0);
-                if (text2 != null) {
-                    this.SetLonghand(rc, container, 27, text2, PropertyValueWidths.ValueWidth2);
+            string word = words[i];
+            if (colorPattern.IsMatch(word) && !urlPattern.IsMatch(word)) {
+                string color = colorPattern.Match(word).GetGroup(0, 0);
+                if (color != null) {
+                    this.SetLonghand(rc, container, 27, color, PropertyValueWidths.ValueWidth2);
                 }
             }
-            else if (iccColorPattern.IsMatch(text)) {
-                string text3 = iccColorPattern.Match(text).GetGroup(0, 0);
-                if (text3 != null) {
-                    this.SetLonghand(rc, container, 27, text3, PropertyValueWidths.ValueWidth2);
+            else if (iccColorPattern.IsMatch(word)) {
+                string iccColor = iccColorPattern.Match(word).GetGroup(0, 0);
+                if (iccColor != null) {
+                    this.SetLonghand(rc, container, 27, iccColor, PropertyValueWidths.ValueWidth2);
                 }
             }
-            else if (repeatPattern.IsMatch(text)) {
-                string s2 = repeatPattern.Match(text).GetGroup(0, 0);
-                if (s2 != null) {
-                    this.SetLonghand(rc, container, 29, s2, PropertyValueWidths.ValueWidth2);
+            else if (repeatPattern.IsMatch(word)) {
+                string repeat = repeatPattern.Match(word).GetGroup(0, 0);
+                if (repeat != null) {
+                    this.SetLonghand(rc, container, 29, repeat, PropertyValueWidths.ValueWidth2);
                 }
             }
-            else if (urlPattern.IsMatch(text)) {
-                string s3 = urlPattern.Match(text).GetGroup(0, 0);
-                if (s3 != null) {
-                    this.SetLonghand(rc, container, 28, s3, PropertyValueWidths.ValueWidth2);
+            else if (urlPattern.IsMatch(word)) {
+                string url = urlPattern.Match(word).GetGroup(0, 0);
+                if (url != null) {
+                    this.SetLonghand(rc, container, 28, url, PropertyValueWidths.ValueWidth2);
                 }
             }
-            else if (attachmentPattern.IsMatch(text)) {
-                string s4 = attachmentPattern.Match(text).GetGroup(0, 0);
-                if (s4 != null) {
-                    this.SetLonghand(rc, container, 26, s4, PropertyValueWidths.ValueWidth2);
+            else if (attachmentPattern.IsMatch(word)) {
+                string attachment = attachmentPattern.Match(word).GetGroup(0, 0);
+                if (attachment != null) {
+                    this.SetLonghand(rc, container, 26, attachment, PropertyValueWidths.ValueWidth2);
                 }
             }
             else {
-                this.SetLonghand(rc, container, 232, text, PropertyValueWidths.ValueWidth2);
+                this.SetLonghand(rc, container, 232, word, PropertyValueWidths.ValueWidth2);
             }
             i++;
         }

@@ -36,43 +36,43 @@ internal abstract class SingleSideProperty : OperatorHandler
     /// 'solid', color 'black'.
     /// </summary>
     public override void createRealProperties(PdfWriter rc, FormattingObject container, string specified) {
-        string text = null;
-        string text2 = null;
-        string text3 = null;
-        string[] array = RegexMatcher.Split(specified, " ");
-        foreach (string text4 in array)
+        string width = null;
+        string style = null;
+        string color = null;
+        string[] words = RegexMatcher.Split(specified, " ");
+        foreach (string word in words)
         {
-            if (text == null && this.widthPattern.IsMatch(text4))
+            if (width == null && this.widthPattern.IsMatch(word))
             {
-                text = text4;
+                width = word;
             }
-            else if (text2 == null && this.stylePattern.IsMatch(text4))
+            else if (style == null && this.stylePattern.IsMatch(word))
             {
-                text2 = text4;
+                style = word;
             }
-            else if (text3 == null && this.colorPattern.IsMatch(text4))
+            else if (color == null && this.colorPattern.IsMatch(word))
             {
-                text3 = text4;
+                color = word;
             }
-            else if (text3 == null && this.iccColorPattern.IsMatch(text4))
+            else if (color == null && this.iccColorPattern.IsMatch(word))
             {
-                text3 = text4;
+                color = word;
             }
         }
         // Style 'none' or color 'transparent' forces the width to '0', overriding any width given:
         // '2pt none' ends with width 0.
-        if ("none".Equals(text2))
+        if ("none".Equals(style))
         {
-            text = "0";
+            width = "0";
         }
-        if ("transparent".Equals(text3))
+        if ("transparent".Equals(color))
         {
-            text = "0";
+            width = "0";
         }
         // Absent parts stay null and SetLonghand skips them, so they keep their existing values.
-        this.SetLonghand(rc, container, this.widthPropertyId, text, this.precisionLevel);
-        this.SetLonghand(rc, container, this.stylePropertyId, text2, this.precisionLevel);
-        this.SetLonghand(rc, container, this.colorPropertyId, text3, this.precisionLevel);
+        this.SetLonghand(rc, container, this.widthPropertyId, width, this.precisionLevel);
+        this.SetLonghand(rc, container, this.stylePropertyId, style, this.precisionLevel);
+        this.SetLonghand(rc, container, this.colorPropertyId, color, this.precisionLevel);
     }
     
 }

@@ -6,36 +6,36 @@ internal class StaticContentElementHandler : FoElementHandler
 	/// </summary>
 	public override void start(XmlContext context, xslfo.collections.GenericMap attrs)
 	{
-		int num = 0;
-		int num2 = 0;
+		int line = 0;
+		int column = 0;
 		// Line information is captured before ReadOuterXml moves the reader.
 		if (context.Reader is System.Xml.IXmlLineInfo)
 		{
 			System.Xml.IXmlLineInfo xmlLineInfo = (System.Xml.IXmlLineInfo)context.Reader;
 			if (xmlLineInfo.HasLineInfo())
 			{
-				num = xmlLineInfo.LineNumber;
-				num2 = xmlLineInfo.LinePosition;
+				line = xmlLineInfo.LineNumber;
+				column = xmlLineInfo.LinePosition;
 			}
 		}
 		System.Xml.XmlReader xmlReader = context.Reader;
-		string text = xmlReader.ReadOuterXml();
+		string outerXml = xmlReader.ReadOuterXml();
 		context.Finished = true;
-		FormattingObject obj = context.GetFlowArea();
-		if (!(obj is PageSequence))
+		FormattingObject flowArea = context.GetFlowArea();
+		if (!(flowArea is PageSequence))
 		{
 			throw new torbera.exceptions.TORBERAException(context.GetLocationInfo() + " Found a fo:static-content element not inside a fo:page-sequence element");
 		}
-		PageSequence obj2 = obj as PageSequence;
+		PageSequence pageSequence = flowArea as PageSequence;
 		// A nonzero sequence number means a flow came first, so only a warning is logged.
-		if (obj2.SequenceNumber() > 0)
+		if (pageSequence.SequenceNumber() > 0)
 		{
 			torbera.logging.Logger.getLogger().warning(context.GetLocationInfo() + " found a fo:static-content after an fo:flow in an fo:page-sequence, the XSL-FO standard requires that fo:static-content elements come before fo:flow elements.  Output may be incorrect.");
 		}
 		System.Xml.XmlTextReader xmlTextReader;
 		try
 		{
-			xmlTextReader = new System.Xml.XmlTextReader(text, System.Xml.XmlNodeType.Document, context.GetParserContext());
+			xmlTextReader = new System.Xml.XmlTextReader(outerXml, System.Xml.XmlNodeType.Document, context.GetParserContext());
 			// A null resolver keeps the reparse from loading external resources.
 			xmlTextReader.XmlResolver = null;
 			if (attrs == null)
@@ -57,16 +57,16 @@ internal class StaticContentElementHandler : FoElementHandler
 			// If reading the attributes fails, no static content node is created.
 			return;
 		}
-		string text2 = (string)attrs["flow-name"];
-		if (text2 == null || text2.Length == 0)
+		string flowName = (string)attrs["flow-name"];
+		if (flowName == null || flowName.Length == 0)
 		{
 			throw new torbera.exceptions.TORBERAException(context.GetLocationInfo() + " fo:static-content has no flow-name attribute ");
 		}
-		StaticContentNode obj3 = new StaticContentNode(context.Renderer);
-		obj3.initialiseFromSource(attrs, context);
-		obj3.setSourceLocation(num, num2);
-		obj2.AddStaticContent(obj3);
-		obj3.SetFlowName(text);
+		StaticContentNode staticContent = new StaticContentNode(context.Renderer);
+		staticContent.initialiseFromSource(attrs, context);
+		staticContent.setSourceLocation(line, column);
+		pageSequence.AddStaticContent(staticContent);
+		staticContent.SetFlowName(outerXml);
 	}
 
 	public override void end(XmlContext context)
