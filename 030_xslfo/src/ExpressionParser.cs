@@ -55,8 +55,8 @@ internal partial class ExpressionParser {
                             stringBuilder.Append("-");
                         }
                         stringBuilder.Append(value[j]);
-                        string text2 = stringBuilder.ToString();
-                        hyphenatedNames.setString(text2, text2);
+                        string prefix = stringBuilder.ToString();
+                        hyphenatedNames.setString(prefix, prefix);
                     }
                 }
             }
@@ -84,13 +84,13 @@ internal partial class ExpressionParser {
     /// token are skipped; a space after one ends it without being consumed.
     /// </summary>
     private ExpressionToken ReadToken(ParseContext context) {
-        int num = this.position;
+        int start = this.position;
         while (this.position < this.Characters.Length) {
-            if (this.position - num == 1) {
-                if (this.Characters[num] == '(') {
+            if (this.position - start == 1) {
+                if (this.Characters[start] == '(') {
                     return ExpressionTokens.OpenParen;
                 }
-                if (this.Characters[num] == ')') {
+                if (this.Characters[start] == ')') {
                     return ExpressionTokens.CloseParen;
                 }
             }
@@ -98,39 +98,39 @@ internal partial class ExpressionParser {
                 break;
             }
             char c = this.Characters[this.position];
-            bool flag = false;
+            bool endsToken = false;
             if ("-+/* (),".IndexOf(c) >= 0) {
-                flag = true;
+                endsToken = true;
             }
             // A hyphen stays inside the token when the text read so far is a registered prefix, as
             // 'proportional' is in 'proportional-column-width(1)'. Otherwise it ends the token
             // like any other operator.
             if (c == '-') {
-                string text = new string(this.Characters, num, this.position - num);
-                if (hyphenatedNames.ContainsKey(text)) {
-                    flag = false;
+                string readSoFar = new string(this.Characters, start, this.position - start);
+                if (hyphenatedNames.ContainsKey(readSoFar)) {
+                    endsToken = false;
                 }
                 // A leading quote is ignored for this lookup, so quoted names also keep their
                 // hyphens.
-                if (text.Length > 1 && text.StartsWith("'")) {
-                    text = text.Substring(1);
-                    if (hyphenatedNames.ContainsKey(text)) {
-                        flag = false;
+                if (readSoFar.Length > 1 && readSoFar.StartsWith("'")) {
+                    readSoFar = readSoFar.Substring(1);
+                    if (hyphenatedNames.ContainsKey(readSoFar)) {
+                        endsToken = false;
                     }
                 }
             }
-            if (flag) {
+            if (endsToken) {
                 if (c == ' ' || c == '\u0009') {
-                    if (this.position > num) {
+                    if (this.position > start) {
                         break;
                     }
-                    num++;
+                    start++;
                     this.position++;
                 }
                 else {
                     // An operator ends a pending token without being consumed, so the next call
                     // returns it as a one-character token.
-                    if (this.position - num != 0) {
+                    if (this.position - start != 0) {
                         break;
                     }
                     this.position++;
@@ -142,11 +142,11 @@ internal partial class ExpressionParser {
             }
         }
         // Only spaces, or nothing, remained.
-        if (this.position == num) {
+        if (this.position == start) {
             return ExpressionTokens.EndOfInput;
         }
-        string text2 = new string(this.Characters, num, this.position - num);
-        return ExpressionToken.FromText(this, context, text2);
+        string tokenText = new string(this.Characters, start, this.position - start);
+        return ExpressionToken.FromText(this, context, tokenText);
     }
     
     public Property GetLastProperty() {

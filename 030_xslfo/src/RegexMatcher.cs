@@ -37,11 +37,11 @@ class RegexMatcher
                 {
                     Match match = matches[i];
                     _r.groups[i] = new String[match.Groups.Count];
-                    for (int i2 = 0; i2 < match.Groups.Count; i2++)
+                    for (int group = 0; group < match.Groups.Count; group++)
                     {
                         // A group that did not take part in the match gives an empty string, not
                         // null.
-                        _r.groups[i][i2] = match.Groups[i2].Value;
+                        _r.groups[i][group] = match.Groups[group].Value;
                     }
                 }
             }

@@ -14,10 +14,10 @@ internal class RoundFunction : FunctionToken
 		{
 			throw new System.Exception("not enough operands for round()");
 		}
-		ExpressionToken obj = (ExpressionToken)operands.Pop();
+		ExpressionToken operand = (ExpressionToken)operands.Pop();
 		// The tiny bias makes a float just under .5 round up. The result is a Number with null
 		// text.
-		ExpressionToken obj2 = new ExpressionToken(TokenKind.Number, DataType.Number, null, (float)System.Math.Round(obj.Value + 1E-09));
-		operands.Push(obj2);
+		ExpressionToken result = new ExpressionToken(TokenKind.Number, DataType.Number, null, (float)System.Math.Round(operand.Value + 1E-09));
+		operands.Push(result);
 	}
 }

@@ -84,21 +84,21 @@ internal class Section : IEnumerable
 	public void AddChild(Section a)
 	{
 		string text = a.GetPath();
-		int num = 0;
+		int prefixLength = 0;
 		if (path != null)
 		{
-			num = path.Length;
+			prefixLength = path.Length;
 		}
-		if (text != null && text.Length + 1 > num)
+		if (text != null && text.Length + 1 > prefixLength)
 		{
-			if (num > 0)
+			if (prefixLength > 0)
 			{
-				text = text.Substring(num + 1);
+				text = text.Substring(prefixLength + 1);
 			}
 			try
 			{
-				int num2 = Convert.ToInt32(text, 10);
-				children.Add(num2, a);
+				int index = Convert.ToInt32(text, 10);
+				children.Add(index, a);
 			}
 			catch (Exception)
 			{

@@ -39,25 +39,25 @@ internal class SingleColumnSpanArea : SpanAreaBase
 	{
 		int num = 0;
 		blockSize = num;
-		int num2 = 0;
-		BlockBox obj;
+		int floor = 0;
+		BlockBox block;
 		foreach (IBlockLevelNode item in blocks)
 		{
 			if (!item.isAbsolutelyPositioned() && item is BlockBox)
 			{
-				obj = (BlockBox)item;
-				if (ReferenceOrientationHelper.AreBlocksAligned(this, obj))
+				block = (BlockBox)item;
+				if (ReferenceOrientationHelper.AreBlocksAligned(this, block))
 				{
-					blockSize += obj.blockSize + obj.spaceAfter + obj.innerStart;
+					blockSize += block.blockSize + block.spaceAfter + block.innerStart;
 				}
 				else
 				{
-					blockSize += obj.startOffset;
+					blockSize += block.startOffset;
 				}
 			}
 		}
 		// The floor is zero, so an empty span ends with blockSize 0.
-		blockSize = System.Math.Max(blockSize, num2);
+		blockSize = System.Math.Max(blockSize, floor);
 		PrepareRows(rc);
 		blockEndPosition = blockSize - num;
 	}
