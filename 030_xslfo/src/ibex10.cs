@@ -106,18 +106,18 @@ internal abstract class RenderedDocument : FormattingObject {
     /// password key is present. Otherwise the writer's encryption stays unchanged.
     /// </summary>
     public void ApplyEncryption(xslfo.collections.GenericMap options) {
-        bool flag = false;
+        bool encrypt = false;
         if ("true".Equals((object)options.getString("deny-print")))
-            flag = true;
+            encrypt = true;
         else if ("true".Equals((object)options.getString("deny-extract")))
-            flag = true;
+            encrypt = true;
         else if ("true".Equals((object)options.getString("deny-modify")))
-            flag = true;
+            encrypt = true;
         else if (options.Contains((object)"user-password"))
-            flag = true;
+            encrypt = true;
         else if (options.Contains((object)"owner-password"))
-            flag = true;
-        if (!flag)
+            encrypt = true;
+        if (!encrypt)
             return;
         this.context.SetEncryption(new PdfEncryption(this, options));
     }
@@ -316,12 +316,12 @@ internal class XslDocumentRenderer : RenderedDocument, IRenderingSession {
     private void SetBaseUriFromXmlStream(System.IO.Stream xmlStream) {
         if (xmlStream == null)
             return;
-        bool flag = true;
+        bool unnamedStream = true;
         if (xmlStream is System.IO.FileStream) {
             base.AddBaseUriEntry(((System.IO.FileStream)xmlStream).Name, false);
-            flag = false;
+            unnamedStream = false;
         }
-        if (!flag)
+        if (!unnamedStream)
             return;
         PdfWriter writer = this.GetRenderingContext();
         if (writer == null)
@@ -497,10 +497,10 @@ internal class XslDocumentRenderer : RenderedDocument, IRenderingSession {
             System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
             int count = 65536;
             byte[] buffer = new byte[count];
-            int num = stream.Read(buffer, 0, count);
-            while (num > 0) {
-                memoryStream.Write(buffer, 0, num);
-                num = stream.Read(buffer, 0, count);
+            int read = stream.Read(buffer, 0, count);
+            while (read > 0) {
+                memoryStream.Write(buffer, 0, read);
+                read = stream.Read(buffer, 0, count);
             }
             bytes = memoryStream.ToArray();
         }
@@ -610,38 +610,38 @@ internal class BaseUriResolver : System.Xml.XmlUrlResolver {
             foreach (string baseUri in this.baseUrisXml) {
                 try {
                     System.Uri uri = this.CreateBaseUri(baseUri, "xml");
-                    object obj = base.ResolveUri(uri, relativeUri);
-                    if (obj != null && obj is System.Uri) {
-                        bool flag = true;
+                    object resolved = base.ResolveUri(uri, relativeUri);
+                    if (resolved != null && resolved is System.Uri) {
+                        bool exists = true;
                         try {
                             // The opened entity is used only as an existence probe and is not
                             // returned. A resource that fails to open moves the search on to the
                             // next base.
-                            System.IDisposable entity = base.GetEntity((System.Uri)obj, (string)null, (System.Type)null) as System.IDisposable;
+                            System.IDisposable entity = base.GetEntity((System.Uri)resolved, (string)null, (System.Type)null) as System.IDisposable;
                             if (entity != null)
                                 entity.Dispose();
                         } catch (System.Exception ex) {
-                            flag = false;
+                            exists = false;
                         }
-                        if (flag)
-                            return (System.Uri)obj;
+                        if (exists)
+                            return (System.Uri)resolved;
                     }
                 } catch (System.Exception ex) {
                 }
             }
             if (this.baseUriXsl != null) {
-                object obj = base.ResolveUri(this.baseUriXsl, relativeUri);
-                if (obj != null && obj is System.Uri) {
-                    bool flag = true;
+                object resolved = base.ResolveUri(this.baseUriXsl, relativeUri);
+                if (resolved != null && resolved is System.Uri) {
+                    bool exists = true;
                     try {
-                        System.IDisposable entity = base.GetEntity((System.Uri)obj, (string)null, (System.Type)null) as System.IDisposable;
+                        System.IDisposable entity = base.GetEntity((System.Uri)resolved, (string)null, (System.Type)null) as System.IDisposable;
                         if (entity != null)
                             entity.Dispose();
                     } catch (System.Exception ex) {
-                        flag = false;
+                        exists = false;
                     }
-                    if (flag)
-                        return (System.Uri)obj;
+                    if (exists)
+                        return (System.Uri)resolved;
                 }
             }
         }
@@ -695,7 +695,7 @@ internal class ColorInheritWriter : ContainerWriter {
         xslfo.properties.Property property = cell.getProperty(27);
         ColorValue color = property.getColor((FormattingObject)cell);
         if (color != null && color.IsTransparent()) {
-            bool flag = false;
+            bool inherited = false;
             TableRow row = (TableRow)cell.getParent();
             if (row != null) {
                 color = row.getProperty(27).getColor((FormattingObject)row);
@@ -703,14 +703,14 @@ internal class ColorInheritWriter : ContainerWriter {
                 // cell's own color is checked for null.
                 if (!color.IsTransparent()) {
                     cell.setColorProperty((short)27, color);
-                    flag = true;
+                    inherited = true;
                 } else {
                     TableBody body = (TableBody)row.getParent();
                     if (body != null) {
                         color = body.getProperty(27).getColor((FormattingObject)body);
                         if (!color.IsTransparent()) {
                             cell.setColorProperty((short)27, color);
-                            flag = true;
+                            inherited = true;
                         } else {
                             int columnIndex = cell.GetColumnIndex();
                             VisitableList columns = body.GetOwningTableRows();
@@ -722,17 +722,17 @@ internal class ColorInheritWriter : ContainerWriter {
                                     color = column.getProperty(27).getColor((FormattingObject)column);
                                     if (!color.IsTransparent()) {
                                         cell.setColorProperty((short)27, color);
-                                        flag = true;
+                                        inherited = true;
                                     }
                                 }
                             }
-                            if (!flag) {
+                            if (!inherited) {
                                 TableBlock table = (TableBlock)body.getParent();
                                 if (table != null) {
                                     color = table.getProperty(27).getColor((FormattingObject)table);
                                     if (!color.IsTransparent()) {
                                         cell.setColorProperty((short)27, color);
-                                        flag = true;
+                                        inherited = true;
                                     }
                                 }
                             }
@@ -740,7 +740,7 @@ internal class ColorInheritWriter : ContainerWriter {
                     }
                 }
             }
-            if (flag)
+            if (inherited)
                 cell.captureBackgroundColor();
         }
         base.write(page, obj);
@@ -916,18 +916,18 @@ internal class TableRowsWriter : IObjectWriter {
         // Areas holding special content are turned into link destinations until the writer is
         // finished. After that, they are written normally.
         foreach (BlockArea2 area in box.getLines()) {
-            bool flag = false;
+            bool special = false;
             if (!writer.IsFinished() && area.ContainsSpecialArea())
-                flag = true;
-            if (!flag) {
+                special = true;
+            if (!special) {
                 area.writeTo(page);
             } else {
-                int num = area.getParent().startOffset;
+                int width = area.getParent().startOffset;
                 // A zero parent offset is treated as unset, and the inline width is used instead.
-                if (num == 0)
-                    num = area.RecalculateInlineWidth();
+                if (width == 0)
+                    width = area.RecalculateInlineWidth();
                 int pageNumber = page.GetPageSource().GetLogicalPageNumber();
-                LinkDestination destination = new LinkDestination(area, pageNumber, num);
+                LinkDestination destination = new LinkDestination(area, pageNumber, width);
                 area.inheritPropertiesFrom(area.getNearestBlockArea());
                 destination.SetIndex(page.GetRenderContext().GetVersion());
                 LinkAnnotationWriter linkWriter = new LinkAnnotationWriter();
