@@ -42,19 +42,19 @@ internal partial class FunctionShadingBuilder : ShadingBuilderBase {
 /// Builds an image XObject for PNG data whose rows keep their PNG filter bytes.
 /// </summary>
 internal class ImageXObjectBuilder : ShadingBuilderBase {
-    public PdfStream Build(PngInfo obj){
+    public PdfStream Build(PngInfo image){
         ImageXObject imageObject = new ImageXObject(0);
-        this.InitImageObject(imageObject, obj);
+        this.InitImageObject(imageObject, image);
 
         PdfDictionary ar = new PdfDictionary();
         // Predictor 15 tells the reader that each row starts with its own PNG filter byte.
         // Columns, BitsPerComponent and Colors must match the decoded rows, or the image decodes
         // wrongly.
         ar.SetEntry(PdfNames.Predictor, new PdfInteger(15));
-        ar.SetEntry(PdfNames.Columns, new PdfInteger(obj.GetColumns()));
-        ar.SetEntry(PdfNames.BitsPerComponent, new PdfInteger(obj.getBitsPerComponent()));
+        ar.SetEntry(PdfNames.Columns, new PdfInteger(image.GetColumns()));
+        ar.SetEntry(PdfNames.BitsPerComponent, new PdfInteger(image.getBitsPerComponent()));
         // Colors is 3 for direct RGB and 1 for gray or palette indices.
-        if(((LoadedImage)obj).GetPaletteBytes() && !obj.IsIndexed()){
+        if(((LoadedImage)image).GetPaletteBytes() && !image.IsIndexed()){
             ar.SetEntry(PdfNames.Colors, new PdfInteger(3));
         }else{
             ar.SetEntry(PdfNames.Colors, new PdfInteger(1));
@@ -67,23 +67,23 @@ internal class ImageXObjectBuilder : ShadingBuilderBase {
         PdfObjectList filter = new PdfObjectList();
         filter.AddItem(PdfNames.Indexed);
         filter.AddItem(PdfNames.DeviceRGB);
-        filter.AddItem(new PdfInteger(obj.GetPaletteLength()/3 - 1));
+        filter.AddItem(new PdfInteger(image.GetPaletteLength()/3 - 1));
 
         ZeroWidthBox cfeMetadata = new ZeroWidthBox();
         // The palette is written as a separate object and referenced here. It becomes a child only
         // for indexed images, so it is numbered and written before the image.
         filter.AddItem(new PdfIndirectRef(cfeMetadata));
 
-        byte[] cfeMetaData = obj.GetPalette();
+        byte[] cfeMetaData = image.GetPalette();
         if (cfeMetaData != null){
-            cfeMetadata.WriteBytes(obj.GetPalette());
+            cfeMetadata.WriteBytes(image.GetPalette());
         }
-        if (obj.IsIndexed()){
+        if (image.IsIndexed()){
             imageObject.addEntry(PdfNames.ColorSpace, filter);
             imageObject.AddChildObject(cfeMetadata);
-        }else if (((LoadedImage)obj).GetPaletteBytes()) {
+        }else if (((LoadedImage)image).GetPaletteBytes()) {
             imageObject.addEntry(PdfNames.ColorSpace, PdfNames.DeviceRGB);
-        }else if (!obj.IsIndexed() && !((LoadedImage)obj).GetPaletteBytes())  {
+        }else if (!image.IsIndexed() && !((LoadedImage)image).GetPaletteBytes())  {
             imageObject.addEntry(PdfNames.ColorSpace, PdfNames.DeviceGray);
         }
 
@@ -96,26 +96,26 @@ internal class ImageXObjectBuilder : ShadingBuilderBase {
 /// choice as the PNG builder.
 /// </summary>
 internal class IndexedImageBuilder : ShadingBuilderBase{
-    public PdfStream Build(RasterImage obj) {
+    public PdfStream Build(RasterImage image) {
         ImageXObject imageObject = new ImageXObject(0);
-        this.InitImageObject(imageObject, obj);
+        this.InitImageObject(imageObject, image);
         PdfDictionary dictionary = new PdfDictionary();
         PdfObjectList filter = new PdfObjectList();
         filter.AddItem(PdfNames.DeviceRGB);
 
-        int K = obj.GetPaletteSize();
+        int K = image.GetPaletteSize();
         ZeroWidthBox cfeMetadata = new ZeroWidthBox();
 
-        byte[] cfeMetaData = ((PalettedImage)obj).GetPaletteBytes();
+        byte[] cfeMetaData = ((PalettedImage)image).GetPaletteBytes();
         if (cfeMetaData != null){
-            cfeMetadata.WriteBytes(((PalettedImage)obj).GetPaletteBytes());
+            cfeMetadata.WriteBytes(((PalettedImage)image).GetPaletteBytes());
         }
-        if (obj.IsIndexed()){
+        if (image.IsIndexed()){
             imageObject.addEntry(PdfNames.ColorSpace, filter);
             imageObject.AddChildObject(cfeMetadata);
-        }else if (((LoadedImage)obj).GetPaletteBytes()) {
+        }else if (((LoadedImage)image).GetPaletteBytes()) {
             imageObject.addEntry(PdfNames.ColorSpace, PdfNames.DeviceRGB);
-        }else if (!obj.IsIndexed() && !((LoadedImage)obj).GetPaletteBytes())  {
+        }else if (!image.IsIndexed() && !((LoadedImage)image).GetPaletteBytes())  {
             imageObject.addEntry(PdfNames.ColorSpace, PdfNames.DeviceGray);
         }
 
@@ -124,30 +124,30 @@ internal class IndexedImageBuilder : ShadingBuilderBase{
 }
 
 internal class MaskImageBuilder : ShadingBuilderBase {
-    public PdfStream Build(BitmapImageData obj) {
+    public PdfStream Build(BitmapImageData image) {
         ImageXObject imageObject = new ImageXObject(0);
-        this.InitImageObject(imageObject, obj);
+        this.InitImageObject(imageObject, image);
 
         PdfObjectList filter = new PdfObjectList();
-        if (obj.getBitsPerComponent() == 1)
+        if (image.getBitsPerComponent() == 1)
             filter.AddItem(PdfNames.DeviceGray); 
         else
             filter.AddItem(PdfNames.DeviceRGB); 
 
-        int K = obj.GetPaletteSize();
+        int K = image.GetPaletteSize();
 
         ZeroWidthBox cfeMetadata = new ZeroWidthBox();
 
-        byte[] cfeMetaData = ((PalettedImage)obj).GetPaletteBytes();
+        byte[] cfeMetaData = ((PalettedImage)image).GetPaletteBytes();
         if (cfeMetaData != null){
-            cfeMetadata.WriteBytes(((PalettedImage)obj).GetPaletteBytes());
+            cfeMetadata.WriteBytes(((PalettedImage)image).GetPaletteBytes());
         }
-        if (obj.IsIndexed()){
+        if (image.IsIndexed()){
             imageObject.addEntry(PdfNames.ColorSpace, filter);
             imageObject.AddChildObject(cfeMetadata);
-        }else if (((LoadedImage)obj).GetPaletteBytes()) {
+        }else if (((LoadedImage)image).GetPaletteBytes()) {
             imageObject.addEntry(PdfNames.ColorSpace, PdfNames.DeviceRGB);
-        }else if (!obj.IsIndexed() && !((LoadedImage)obj).GetPaletteBytes())  {
+        }else if (!image.IsIndexed() && !((LoadedImage)image).GetPaletteBytes())  {
             imageObject.addEntry(PdfNames.ColorSpace, PdfNames.DeviceGray);
         }
 
@@ -159,11 +159,11 @@ internal class PatternObjectBuilder : ShadingBuilderBase {
     /// <summary>
     /// SVG output becomes a content stream with its font resources and scale, not an image XObject.
     /// </summary>
-    public PdfStream Build(PdfWriter rc, SvgImageResult obj) {
+    public PdfStream Build(PdfWriter rc, SvgImageResult svg) {
         PdfPageObject3 imageObject = new PdfPageObject3();
-        imageObject.SetFontResources(obj.GetFontResources());
-        ((PdfStream)imageObject).WriteBytes(obj.GetContent());
-        ((PdfContentObject)imageObject).SetScale(obj.GetScale());
+        imageObject.SetFontResources(svg.GetFontResources());
+        ((PdfStream)imageObject).WriteBytes(svg.GetContent());
+        ((PdfContentObject)imageObject).SetScale(svg.GetScale());
 
         return imageObject;
     }
