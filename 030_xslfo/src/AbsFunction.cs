@@ -17,8 +17,8 @@ internal class AbsFunction : FunctionToken
 		{
 			throw new System.Exception("not enough operands for abs()");
 		}
-		ExpressionToken obj = (ExpressionToken)operands.Pop();
-		obj.Value = System.Math.Abs(obj.Value);
-		operands.Push(obj);
+		ExpressionToken operand = (ExpressionToken)operands.Pop();
+		operand.Value = System.Math.Abs(operand.Value);
+		operands.Push(operand);
 	}
 }

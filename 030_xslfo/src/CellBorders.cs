@@ -33,20 +33,20 @@ internal class CellBorders : ICloneable
 	/// </summary>
 	public object Clone()
 	{
-		CellBorders obj = null;
+		CellBorders clone = null;
 		try
 		{
-			obj = (CellBorders)MemberwiseClone();
-			obj.BeforeEdge = (RowBorderState)BeforeEdge.Clone();
-			obj.AfterEdge = (RowBorderState)this.AfterEdge.Clone();
-			obj.StartEdge = (RowBorderState)this.StartEdge.Clone();
-			obj.EndEdge = (RowBorderState)this.EndEdge.Clone();
+			clone = (CellBorders)MemberwiseClone();
+			clone.BeforeEdge = (RowBorderState)BeforeEdge.Clone();
+			clone.AfterEdge = (RowBorderState)this.AfterEdge.Clone();
+			clone.StartEdge = (RowBorderState)this.StartEdge.Clone();
+			clone.EndEdge = (RowBorderState)this.EndEdge.Clone();
 		}
 		catch (Exception e)
 		{
 			throw e;
 		}
-		return obj;
+		return clone;
 	}
 
 	/// <summary>* Sets the parent.

@@ -139,14 +139,14 @@ internal class FontLoader
 		VisitableList result = new VisitableList();
 		if (code >= 0 && code < glyphs.Length)
 		{
-			for (int num = 0; num < glyphs[code].values.Count; num++)
+			for (int index = 0; index < glyphs[code].values.Count; index++)
 			{
-				object obj = glyphs[code].values[num];
-				if (obj == null)
+				object value = glyphs[code].values[index];
+				if (value == null)
 				{
 					continue;
 				}
-				int key = IntConverter.ToInt(glyphs[code].values[num]);
+				int key = IntConverter.ToInt(glyphs[code].values[index]);
 				VisitableList codes = (VisitableList)codesByUnicode.getObject(key);
 				if (codes != null)
 				{

@@ -272,11 +272,11 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         xslfo.properties.Property property;
         for (int i = 0; i < inheritablePropertyIds.Length; i++) {
             shortValue = inheritablePropertyIds[i];
-            bool flag = true;
+            bool copy = true;
             if (c != null && c[shortValue] != null) {
-                flag = false;
+                copy = false;
             }
-            if (!flag) continue;
+            if (!copy) continue;
             property = a.properties[shortValue];
             if (property != null) {
                 properties[shortValue] = property;
@@ -703,11 +703,11 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// PreferCSS off.
     /// </summary>
     private bool useAlternateProperty(short a, short b) {
-        var flag = false;
+        var preferCss = false;
         if (context != null) {
-            flag = context.GetUserAgent().PreferCSS;
+            preferCss = context.GetUserAgent().PreferCSS;
         }
-        if (flag) {
+        if (preferCss) {
             if (this.hasProperty((System.Int16)a)) {
                 return false;
             }
@@ -1561,14 +1561,14 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// </summary>
     protected    string getTextAlignment() {
         string str = getProperty(116).getString(this);
-        bool flag = isRightToLeft;
+        bool rightToLeft = isRightToLeft;
         if (this is BidiContext && parent != null) {
-            flag = parent.isRightToLeft;
+            rightToLeft = parent.isRightToLeft;
         }
         if (this is DelegatingNode && parent != null) {
-            flag = parent.isRightToLeft;
+            rightToLeft = parent.isRightToLeft;
         }
-        if (flag) {
+        if (rightToLeft) {
             if ("start".Equals(str)) {
                 str = "right";
             } else if ("end".Equals(str)) {

@@ -17,8 +17,8 @@ internal class NegateOperator : FunctionToken
 		{
 			throw new System.Exception("not enough operands for negation");
 		}
-		ExpressionToken obj = (ExpressionToken)operands.Pop();
-		obj.Value = 0f - obj.Value;
-		operands.Push(obj);
+		ExpressionToken operand = (ExpressionToken)operands.Pop();
+		operand.Value = 0f - operand.Value;
+		operands.Push(operand);
 	}
 }

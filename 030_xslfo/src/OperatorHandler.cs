@@ -25,30 +25,30 @@ internal abstract class OperatorHandler
         if (value == null || container == null) {
             return;
         }
-        short num = precisionLevel;
+        short level = precisionLevel;
         // While an override set by SetShorthandLevel is active, it replaces the caller's level.
         if (this.useShorthandLevel) {
-            num = this.shorthandLevel;
+            level = this.shorthandLevel;
         }
-        bool flag = false;
+        bool overwrite = false;
         // Writes only over nothing, or over a property created at a lower precision level, so a
         // more precise setting survives.
         if (!container.isPropertySpecified(propertyId)) {
-            flag = true;
+            overwrite = true;
         }
         else {
             Property property = container.getProperty(propertyId);
-            if (property.createdByLowerPrecisionLevel(num)) {
-                flag = true;
+            if (property.createdByLowerPrecisionLevel(level)) {
+                overwrite = true;
             }
         }
-        if (flag) {
-            Property property2 = rc.GetFontValueFactory().GetSpecifiedProperty((int) propertyId, value);
+        if (overwrite) {
+            Property created = rc.GetFontValueFactory().GetSpecifiedProperty((int) propertyId, value);
             // If the factory cannot build a property from the text, the container is left
             // unchanged.
-            if (property2 != null) {
-                property2.setCreatedByShorthandLevel(num);
-                container.setProperty(propertyId, property2);
+            if (created != null) {
+                created.setCreatedByShorthandLevel(level);
+                container.setProperty(propertyId, created);
             }
         }
     }

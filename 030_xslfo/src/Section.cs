@@ -72,10 +72,10 @@ internal class Section : IEnumerable
 	public string GetParentPath()
 	{
 		StringBuilder stringBuilder = new StringBuilder(path);
-		int num = path.LastIndexOf(".");
-		if (num > 0)
+		int lastDot = path.LastIndexOf(".");
+		if (lastDot > 0)
 		{
-			int length = Math.Max(0, num);
+			int length = Math.Max(0, lastDot);
 			stringBuilder.Length = length;
 		}
 		return stringBuilder.ToString();

@@ -242,7 +242,7 @@ internal class PageNumberCitationValue : TextRun, IDynamicMarker, IDynamicConten
     public override bool isWhiteSpace() {
         return false;
     }
-    private void SetFormattedNumber(PdfWriter rc, String val, int num) {
+    private void SetFormattedNumber(PdfWriter rc, String val, int pageNumber) {
         // With no writer the format stays "1", so the number is written as decimal digits.
         String format = "1";
         if (rc != null) {
@@ -252,13 +252,13 @@ internal class PageNumberCitationValue : TextRun, IDynamicMarker, IDynamicConten
         // Only "i" and "I" give roman numerals; "i" lowercases them, so 4 becomes "iv", and any
         // other format writes decimal digits.
         if ("i".Equals(format) || "I".Equals(format)) {
-            numString = RomanNumeralConverter.ToRoman(num);
+            numString = RomanNumeralConverter.ToRoman(pageNumber);
             if (numString != null && "i".Equals(format)) {
                 numString = numString.ToLower();
             }
         } else {
             StringBuilder sb = new StringBuilder();
-            sb.Append(num);
+            sb.Append(pageNumber);
             numString = sb.ToString();
         }
         ClearCharacters();
@@ -273,8 +273,8 @@ internal class PageNumberCitationValue : TextRun, IDynamicMarker, IDynamicConten
         if (val == null) {
             return;
         }
-        int num = rc.GetPageNumberForRef(val);
-        SetFormattedNumber(rc, val, num);
+        int pageNumber = rc.GetPageNumberForRef(val);
+        SetFormattedNumber(rc, val, pageNumber);
     }
     internal CompositeBlock IsAnnotated() {
         FormattingObject parent = getParent();
@@ -304,7 +304,7 @@ internal abstract class PageNumberBase : TextRun, IDynamicResult {
     public override bool isWhiteSpace() {
         return false;
     }
-    protected void shouldKeepTogether(int num) {
+    protected void shouldKeepTogether(int pageNumber) {
         String format = "1";
         // A format set on the node itself wins over the page sequence's format; with neither, the
         // format is "1".
@@ -320,13 +320,13 @@ internal abstract class PageNumberBase : TextRun, IDynamicResult {
         }
         String numString = "";
         if ("i".Equals(format) || "I".Equals(format)) {
-            numString = RomanNumeralConverter.ToRoman(num);
+            numString = RomanNumeralConverter.ToRoman(pageNumber);
             if (numString != null && "i".Equals(format)) {
                 numString = numString.ToLower();
             }
         } else {
             StringBuilder sb = new StringBuilder();
-            sb.Append(num);
+            sb.Append(pageNumber);
             numString = sb.ToString();
         }
         ClearCharacters();
@@ -337,8 +337,8 @@ internal abstract class PageNumberBase : TextRun, IDynamicResult {
     /// <summary>
     /// Once expanded to a fixed number, the run is no longer dynamic, so it is not updated again.
     /// </summary>
-    public void ExpandAll(int num) {
-        this.shouldKeepTogether(num);
+    public void ExpandAll(int pageNumber) {
+        this.shouldKeepTogether(pageNumber);
         setHasDynamicContent(false);
     }
     public override void dumpPosition() {
