@@ -824,7 +824,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
     }
 
     /// <summary>
-    /// A line set is dropped only when the dte check holds and dsz is zero; all other children keep
+    /// A line set is dropped only when the isProcessed check holds and getLineCount() is zero; all other children keep
     /// their order.
     /// </summary>
     private void RemoveEmptyLineSets() {
@@ -933,7 +933,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
                         }
                     }
                     if (added) {
-                        // Once dmo reports the limit reached, the remaining children are copied
+                        // Once isAboveTopWithoutLimit reports the limit reached, the remaining children are copied
                         // through without layout.
                         if (isAboveTopWithoutLimit(blockProgressionDimensionLimit)) {
                             discard = true;

@@ -67,7 +67,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
 
         } else {
             bool ignoreChildren = false;
-            // The existing lines are kept only when dte() is true and _2() is zero; in every other
+            // The existing lines are kept only when isProcessed() is true and getAncestorSpan() is zero; in every other
             // case the text is collected again from the nodes.
             if ((container.isProcessed()) && (container.getAncestorSpan() == 0)) {
                 ignoreChildren = true;
@@ -76,7 +76,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
                 addPadding(rc, container, children);
 
             } else { 
-                // normalizeWhites and collectTextRuns run between dtg() and dtf(), so the nodes
+                // normalizeWhites and collectTextRuns run between relinkLines() and clearLines(), so the nodes
                 // are rewritten before runs are built from them.
                 container.relinkLines();
                 normalizeWhites(rc, container.getLines(), preserveWhiteSpace);

@@ -58,8 +58,8 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                     preformatted = true;
                 }
             }
-            // The preformatted path is taken only when dte() is true and _2() is 0. Otherwise text
-            // nodes are normalized and turned into words between dtg() and dtf().
+            // The preformatted path is taken only when isProcessed() is true and getAncestorSpan() is 0. Otherwise text
+            // nodes are normalized and turned into words between relinkLines() and clearLines().
             if (preformatted && container.isProcessed()) {
                 this.CollectPreformattedWords(rc, container, words);
             } else {

@@ -14,7 +14,7 @@ internal partial class PageRenderer : IPageSequenceRenderer {
 private bool suppressPendingBlocks;
 private XmlContext xmlContext;
 /// <summary>
-/// Holds the result of dtt() for the last page that was saved.
+/// Holds the result of GetLogicalPageNumber() for the last page that was saved.
 /// </summary>
 private int lastPageType;
 /// <summary>

@@ -158,7 +158,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
             while (bodies.Count > 0) {
                 d = (TableBody)bodies.PeekFirst();
                 // Whole bodies are moved while they fit and hold no forced page break. The first
-                // body that does not fit is then split with dmp using the space still left.
+                // body that does not fit is then split with getArea using the space still left.
                 if (d.blockSize > a) {
                     break;
                 }
@@ -169,7 +169,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
                 c.AddRow((TableBody)bodies.RemoveFirst());
                 a -= d.blockSize;
             }
-            // d is the last body looked at. dmp is called on it only when it was not moved whole.
+            // d is the last body looked at. getArea is called on it only when it was not moved whole.
             if (d != null && bodies.Count > 0) {
                 PageLayoutState e = new PageLayoutState(context);
                 e.PageCount = a;

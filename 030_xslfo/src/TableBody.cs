@@ -611,7 +611,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
 
     public override void recalcOwnBPDAfterLockCheck(PdfWriter rc)
     {
-        // The base size comes from the ancestor region or from dmf, and then the row heights are
+        // The base size comes from the ancestor region or from getNonContentExtent(), and then the row heights are
         // added; the sum stops after the first row far above the page.
         this.blockSize = 0;
         if (AreaUtil.IsSeparateBorder(this))
@@ -895,7 +895,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                         pritalia.add(this.rows.RemoveFirst());
                     }
                     TableRow f1 = this.rows.GetFirstRow();
-                    // If the row has a page break inside it, only its first piece (from dmp) goes
+                    // If the row has a page break inside it, only its first piece (from getArea) goes
                     // onto this page, and filling ends.
                     if (f1.containsChildrenWithPageBreaks(false))
                     {

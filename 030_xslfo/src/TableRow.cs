@@ -238,8 +238,8 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		{
 			borderWidth = AreaUtil.GetBorderEndWidth(this);
 		}
-		// The height left for the cells is the row height minus the border part and whatever dmf
-		// returns.
+		// The height left for the cells is the row height minus the border part and whatever
+		// getNonContentExtent() returns.
 		int cellHeight = blockSize - borderWidth - getNonContentExtent();
 		foreach (TableCell item in cells)
 		{
@@ -655,7 +655,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 			{
 				headEmpty = false;
 				// If the cell has a forced page break inside, it is split at that break instead of
-				// being moved whole. When dmp gives nothing back, the cell is treated as if it had
+				// being moved whole. When getArea gives nothing back, the cell is treated as if it had
 				// no break.
 				if (cell.containsChildrenWithPageBreaks(currentlyAtTopOfPage: false))
 				{
@@ -731,7 +731,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 				}
 				continue;
 			}
-			// A cell taller than the budget is split with dmp against the reduced budget. A null
+			// A cell taller than the budget is split with getArea against the reduced budget. A null
 			// result means nothing fits, so the head gets an empty placeholder with the same flags
 			// and borders, and the whole cell stays in this row.
 			wasSplit = cell.hasBeenSplit();
