@@ -52,7 +52,7 @@ internal class InlineImageArea : TextRun, IWidthReducible, System.ICloneable, IW
 	{
 		Property widthProperty = getProperty(99);
 		Property heightProperty = getProperty(98);
-		// Dimensions must be computed before dli() and dlp() give the intrinsic size.
+		// Dimensions must be computed before getWidth() and getHeight() give the intrinsic size.
 		image.computeDimensions(rc, this);
 		intrinsicWidth = image.getWidth();
 		intrinsicHeight = image.getHeight();
