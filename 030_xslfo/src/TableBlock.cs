@@ -16,67 +16,67 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
     public TableBlock(PdfWriter rc) : base(rc) {
     }
     public override object Clone() {
-        TableBlock a = (TableBlock)base.Clone();
+        TableBlock clone = (TableBlock)base.Clone();
         // The holder is shared on purpose so footnotes gathered by any fragment all land in one
         // list.
-        a.footnoteHolder = footnoteHolder;
+        clone.footnoteHolder = footnoteHolder;
         if (header != null) {
-            a.header = (TableHeader)header.Clone();
+            clone.header = (TableHeader)header.Clone();
         }
         if (footer != null) {
-            a.footer = (TableFooter)footer.Clone();
+            clone.footer = (TableFooter)footer.Clone();
         }
         // When cloneBodies is false the copy starts with no bodies; splitting then moves bodies
         // across one by one.
         if (cloneBodies) {
-            a.bodies = (VisitableList)bodies.Clone();
+            clone.bodies = (VisitableList)bodies.Clone();
         } else {
-            a.bodies = new VisitableList();
+            clone.bodies = new VisitableList();
         }
         // This throws if column widths have not been calculated yet.
-        a.columnWidths = (int[])columnWidths.Clone();
-        a.totalColumnWidth = totalColumnWidth;
-        a.columns = new VisitableList();
-        TableColumnArea c;
-        foreach (TableColumnArea b in columns) {
-            c = (TableColumnArea)b.Clone();
-            c.setParent(a);
-            a.columns.AddItem(c);
+        clone.columnWidths = (int[])columnWidths.Clone();
+        clone.totalColumnWidth = totalColumnWidth;
+        clone.columns = new VisitableList();
+        TableColumnArea columnClone;
+        foreach (TableColumnArea column in columns) {
+            columnClone = (TableColumnArea)column.Clone();
+            columnClone.setParent(clone);
+            clone.columns.AddItem(columnClone);
         }
-        return a;
+        return clone;
     }
     private bool IsRightToLeft() {
-        bool a = "rl-tb".Equals(getProperty(219).getString(this));
-        return a;
+        bool rightToLeft = "rl-tb".Equals(getProperty(219).getString(this));
+        return rightToLeft;
     }
-    public void AddColumn(TableColumnArea a) {
-        if (a != null) {
-            a.setParent(this);
+    public void AddColumn(TableColumnArea column) {
+        if (column != null) {
+            column.setParent(this);
             // Right-to-left tables put each new column at the front, so the list stays in visual
             // order.
             if (IsRightToLeft()) {
-                columns.PushFirst(a);
+                columns.PushFirst(column);
                 return;
             }
-            columns.AddItem(a);
+            columns.AddItem(column);
         }
     }
-    public void AddRow(TableBody a) {
-        if (a != null) {
-            bodies.Add(a);
-            ((BlockBox)a).setBorderSuppressed(true);
-            a.setParent(this);
+    public void AddRow(TableBody body) {
+        if (body != null) {
+            bodies.Add(body);
+            ((BlockBox)body).setBorderSuppressed(true);
+            body.setParent(this);
         }
     }
     public int[] GetColumnWidths() {
         return columnWidths;
     }
-    private void CalculateColumnWidths(int a) {
-        ColumnWidthCalculator b = ColumnWidthCalculatorFactory.CreateCalculator(this);
-        columnWidths = b.ComputeColumnWidths(context, this, a);
+    private void CalculateColumnWidths(int widthLessIndents) {
+        ColumnWidthCalculator calculator = ColumnWidthCalculatorFactory.CreateCalculator(this);
+        columnWidths = calculator.ComputeColumnWidths(context, this, widthLessIndents);
         totalColumnWidth = 0;
-        for (int c = 0; c < columnWidths.Length; c++) {
-            totalColumnWidth += columnWidths[c];
+        for (int i = 0; i < columnWidths.Length; i++) {
+            totalColumnWidth += columnWidths[i];
         }
     }
     /// <summary>Resolved reference orientation of the table's parent (0 when it has none).</summary>
@@ -87,10 +87,10 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
     public bool areChildrenComplete() {
         VisitableList sections = new VisitableList();
         if (header != null) sections.Add(header);
-        foreach (TableBody b in bodies) sections.Add(b);
+        foreach (TableBody section in bodies) sections.Add(section);
         if (footer != null) sections.Add(footer);
-        foreach (TableBody b in sections) {
-            ListNode n = b.GetRowList().GetHeadNode();
+        foreach (TableBody section in sections) {
+            ListNode n = section.GetRowList().GetHeadNode();
             for (; n != null; n = n.Next) {
                 if (n.Value != null && !n.Value.isMarked) return false;
             }
@@ -109,15 +109,15 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
     /// <summary>
     /// True when the space left after header and footer is zero or less.
     /// </summary>
-    private bool HasNoRoomForBodies(PageLayoutState a) {
-        int b = a.PageCount - a.StartPage;
+    private bool HasNoRoomForBodies(PageLayoutState state) {
+        int room = state.PageCount - state.StartPage;
         if (header != null) {
-            b -= header.blockSize;
+            room -= header.blockSize;
         }
         if (footer != null && !OmitFooterAtBreak()) {
-            b -= footer.blockSize;
+            room -= footer.blockSize;
         }
-        if (b <= 0) {
+        if (room <= 0) {
             return true;
         }
         return false;
@@ -130,53 +130,53 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         if (HasNoRoomForBodies(context)) {
             return null;
         }
-        int a = context.PageCount - context.StartPage;
+        int room = context.PageCount - context.StartPage;
         if (header != null) {
-            a -= header.blockSize;
+            room -= header.blockSize;
         }
         if (footer != null && !OmitFooterAtBreak()) {
-            a -= footer.blockSize;
+            room -= footer.blockSize;
         }
-        bool b = false;
+        bool hasRetrieveMarkers = false;
         if (header != null && header.DumpState()) {
-            b = true;
+            hasRetrieveMarkers = true;
         } else if (footer != null && footer.DumpState()) {
-            b = true;
+            hasRetrieveMarkers = true;
         }
         // The flag is cleared only while cloning so the new fragment starts empty, then it is set
         // on both tables again.
         cloneBodies = false;
-        TableBlock c = (TableBlock)Clone();
+        TableBlock fragment = (TableBlock)Clone();
         cloneBodies = true;
-        c.cloneBodies = true;
+        fragment.cloneBodies = true;
         // The layout state is saved so it can be restored if the fragment ends up with no rows.
         saveLayoutState();
-        c.initialiseHead(this);
-        c.copyInstanceId(this);
+        fragment.initialiseHead(this);
+        fragment.copyInstanceId(this);
         if (bodies.Count > 0) {
-            TableBody d = null;
+            TableBody body = null;
             while (bodies.Count > 0) {
-                d = (TableBody)bodies.PeekFirst();
+                body = (TableBody)bodies.PeekFirst();
                 // Whole bodies are moved while they fit and hold no forced page break. The first
                 // body that does not fit is then split with getArea using the space still left.
-                if (d.blockSize > a) {
+                if (body.blockSize > room) {
                     break;
                 }
                 // The top-of-page flag is true only while the fragment has no bodies yet.
-                if (d.containsChildrenWithPageBreaks(context.IsComplete && c.bodies.Count == 0)) {
+                if (body.containsChildrenWithPageBreaks(context.IsComplete && fragment.bodies.Count == 0)) {
                     break;
                 }
-                c.AddRow((TableBody)bodies.RemoveFirst());
-                a -= d.blockSize;
+                fragment.AddRow((TableBody)bodies.RemoveFirst());
+                room -= body.blockSize;
             }
-            // d is the last body looked at. getArea is called on it only when it was not moved whole.
-            if (d != null && bodies.Count > 0) {
-                PageLayoutState e = new PageLayoutState(context);
-                e.PageCount = a;
-                TableBody f = (TableBody)d.getArea(e);
-                if (f != null) {
-                    c.AddRow(f);
-                    a -= f.getBlockProgressionDimension();
+            // body is the last body looked at. getArea is called on it only when it was not moved whole.
+            if (body != null && bodies.Count > 0) {
+                PageLayoutState bodyState = new PageLayoutState(context);
+                bodyState.PageCount = room;
+                TableBody part = (TableBody)body.getArea(bodyState);
+                if (part != null) {
+                    fragment.AddRow(part);
+                    room -= part.getBlockProgressionDimension();
                 }
             }
         }
@@ -189,20 +189,20 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         }
         if (footer != null) {
             if (OmitFooterAtBreak()) {
-                c.SetFooter((TableFooter)null);
+                fragment.SetFooter((TableFooter)null);
             } else {
-                c.SetFooter(footer);
+                fragment.SetFooter(footer);
             }
         }
         // An empty fragment undoes the split, so the caller gets null and the state is as before.
-        if (c.GetRows().Count == 0) {
+        if (fragment.GetRows().Count == 0) {
             restoreLayoutState();
             return null;
         }
-        if (b) {
-            c.beforePositioningChildBlocks(context.RenderContext);
+        if (hasRetrieveMarkers) {
+            fragment.beforePositioningChildBlocks(context.RenderContext);
         }
-        return c;
+        return fragment;
     }
     public void SetHeader(TableHeader a) {
         header = a;
@@ -219,22 +219,22 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         }
     }
     public override void dumpPosition() {
-        foreach (TableColumnArea a in columns) {
-            a.dumpPosition();
+        foreach (TableColumnArea column in columns) {
+            column.dumpPosition();
         }
         if (header != null) {
             header.dumpPosition();
         }
-        foreach (TableBody b in bodies) {
-            b.dumpPosition();
+        foreach (TableBody body in bodies) {
+            body.dumpPosition();
         }
         if (footer != null) {
             footer.dumpPosition();
         }
     }
     public override bool containsChildrenWithPageBreaks(bool currentlyAtTopOfPage) {
-        foreach (TableBody a in bodies) {
-            if (a.containsChildrenWithPageBreaks(currentlyAtTopOfPage)) {
+        foreach (TableBody body in bodies) {
+            if (body.containsChildrenWithPageBreaks(currentlyAtTopOfPage)) {
                 return true;
             }
             currentlyAtTopOfPage = false;
@@ -248,53 +248,53 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         if ((object)columns == null) {
             return;
         }
-        int a = 0;
-        int c;
-        xslfo.properties.Property d;
-        System.Text.StringBuilder e;
-        int f;
-        foreach (TableColumnArea b in columns) {
-            c = a;
-            if (b.hasProperty(202)) {
-                d = b.getProperty(202);
-                c = d.getInteger();
+        int nextNumber = 0;
+        int number;
+        xslfo.properties.Property numberProperty;
+        System.Text.StringBuilder message;
+        int index;
+        foreach (TableColumnArea column in columns) {
+            number = nextNumber;
+            if (column.hasProperty(202)) {
+                numberProperty = column.getProperty(202);
+                number = numberProperty.getInteger();
                 // A column number below 1 is logged and clamped to 1.
-                if (c < 1) {
-                    e = new System.Text.StringBuilder();
-                    e.Append("fo:table-column").Append(" element has invalid ").Append(PropertyNames.Names[202]).Append(" attribute '").Append(c).Append("'");
-                    torbera.logging.Logger.getLogger().warning(e.ToString());
-                    c = 1;
+                if (number < 1) {
+                    message = new System.Text.StringBuilder();
+                    message.Append("fo:table-column").Append(" element has invalid ").Append(PropertyNames.Names[202]).Append(" attribute '").Append(number).Append("'");
+                    torbera.logging.Logger.getLogger().warning(message.ToString());
+                    number = 1;
                 }
-            } else if (c < 1) {
-                c = 1;
+            } else if (number < 1) {
+                number = 1;
             }
-            f = c - 1;
-            b.shouldKeepTogether(f);
+            index = number - 1;
+            column.shouldKeepTogether(index);
             // Columns without an explicit number continue from the previous one.
-            a = c + 1;
+            nextNumber = number + 1;
         }
     }
-    public void recalcBpdIfUnlocked(PdfWriter a) {
+    public void recalcBpdIfUnlocked(PdfWriter rc) {
         if ((object)columns != null) {
             NumberColumns();
         }
-        TableElementBase b = null;
+        TableElementBase resolver = null;
         // Border resolution can be switched off globally.
         if (!xslfo.RenderingDefaults.DisableBorderResolution) {
             if (AreaUtil.IsCollapsingBorder(this)) {
-                b = a.GetStateManager();
+                resolver = rc.GetStateManager();
             } else {
-                b = a.GetLayoutMetrics();
+                resolver = rc.GetLayoutMetrics();
             }
-            if (b != null) {
-                b.init(a, this);
-                b.resolve();
+            if (resolver != null) {
+                resolver.init(rc, this);
+                resolver.resolve();
             }
         }
     }
-    public TableColumnArea GetColumn(int a) {
-        if (a >= 0 && a < columns.Count) {
-            return (TableColumnArea)columns[a];
+    public TableColumnArea GetColumn(int index) {
+        if (index >= 0 && index < columns.Count) {
+            return (TableColumnArea)columns[index];
         }
         return null;
     }
@@ -302,58 +302,58 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         return columns;
     }
     public int GetMaxCellIndex() {
-        int a = 0;
+        int max = 0;
         if (header != null) {
-            a = System.Math.Max(a, header.GetMaxRowBpdForLayout(context));
+            max = System.Math.Max(max, header.GetMaxRowBpdForLayout(context));
         }
-        foreach (TableBody b in bodies) {
-            a = System.Math.Max(a, b.GetMaxRowBpdForLayout(context));
+        foreach (TableBody body in bodies) {
+            max = System.Math.Max(max, body.GetMaxRowBpdForLayout(context));
         }
         if (footer != null) {
-            a = System.Math.Max(a, footer.GetMaxRowBpdForLayout(context));
+            max = System.Math.Max(max, footer.GetMaxRowBpdForLayout(context));
         }
-        return a;
+        return max;
     }
     /// <summary>
     /// The count is the largest of the number of columns, any explicit column numbers, and what the
     /// first body reports.
     /// </summary>
     public int GetColumnCount() {
-        int a = 0;
+        int count = 0;
         if ((object)columns != null && columns.Count > 0) {
-            a = columns.Count;
-            int c;
-            foreach (TableColumnArea b in columns) {
-                if (b.isPropertySpecified(202)) {
-                    c = b.getProperty(202).getInteger();
-                    a = System.Math.Max(a, c);
+            count = columns.Count;
+            int number;
+            foreach (TableColumnArea column in columns) {
+                if (column.isPropertySpecified(202)) {
+                    number = column.getProperty(202).getInteger();
+                    count = System.Math.Max(count, number);
                 }
             }
         } else {
-            a = GetMaxCellIndex();
+            count = GetMaxCellIndex();
         }
         {
-            TableBody d;
+            TableBody firstBody;
             if (bodies.Count > 0) {
-                d = (TableBody)bodies.PeekFirst();
-                a = System.Math.Max(a, d.GetMaxRowBpdSampled());
+                firstBody = (TableBody)bodies.PeekFirst();
+                count = System.Math.Max(count, firstBody.GetMaxRowBpdSampled());
             }
-            return a;
+            return count;
         }
     }
     public override void calculateTraitsRecursively(PdfWriter rc, Orientation orientationOfParent) {
         orientationOfParent = applyReferenceOrientation(orientationOfParent);
         ((FormattingObject)this).calculateTraits(orientationOfParent);
         if ((object)columns != null) {
-            foreach (TableColumnArea a in columns) {
-                ((FormattingObject)a).calculateTraits(orientationOfParent);
+            foreach (TableColumnArea column in columns) {
+                ((FormattingObject)column).calculateTraits(orientationOfParent);
             }
         }
         if (header != null) {
             header.calculateTraitsRecursively(rc, orientationOfParent);
         }
-        foreach (TableBody b in bodies) {
-            b.calculateTraitsRecursively(rc, orientationOfParent);
+        foreach (TableBody body in bodies) {
+            body.calculateTraitsRecursively(rc, orientationOfParent);
         }
         if (footer != null) {
             footer.calculateTraitsRecursively(rc, orientationOfParent);
@@ -391,7 +391,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         if (totalColumnWidth > startOffset) {
             startOffset = totalColumnWidth + this.getTotalBlockExtent();
         }
-        int a = 0;
+        int offset = 0;
         controllingReferenceArea = this;
         if (header != null) {
             header.setParent(this);
@@ -399,33 +399,33 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         if (footer != null) {
             footer.setParent(this);
         }
-        SpaceResolver b;
-        // The header is placed at offset 0 and each body follows the running offset a; the footer
+        SpaceResolver headerSpacing;
+        // The header is placed at offset 0 and each body follows the running offset; the footer
         // goes last.
         if (header != null) {
             header.recalcBpdIfUnlocked(pc.Context);
-            AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)header, a, 1);
-            b = spacing.CreateNested(header);
-            header.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)header).resetCachedFlags(), header.clipsOverflow(pc.Context), b);
-            a += header.blockSize;
+            AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)header, offset, 1);
+            headerSpacing = spacing.CreateNested(header);
+            header.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)header).resetCachedFlags(), header.clipsOverflow(pc.Context), headerSpacing);
+            offset += header.blockSize;
         }
-        SpaceResolver d;
-        foreach (TableBody c in bodies) {
-            AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)c, a, 1);
-            d = spacing.CreateNested(c);
-            c.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)c).resetCachedFlags(), c.clipsOverflow(pc.Context), d);
-            spacing.ApplySpaceAfter(pc.Context, d, c);
-            a += c.blockSize;
+        SpaceResolver bodySpacing;
+        foreach (TableBody body in bodies) {
+            AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)body, offset, 1);
+            bodySpacing = spacing.CreateNested(body);
+            body.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)body).resetCachedFlags(), body.clipsOverflow(pc.Context), bodySpacing);
+            spacing.ApplySpaceAfter(pc.Context, bodySpacing, body);
+            offset += body.blockSize;
         }
         {
-            SpaceResolver e;
+            SpaceResolver footerSpacing;
             if (footer != null) {
                 footer.recalcBpdIfUnlocked(pc.Context);
-                AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)footer, a, 1);
-                e = spacing.CreateNested(footer);
-                footer.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)footer).resetCachedFlags(), footer.clipsOverflow(pc.Context), e);
-                spacing.ApplySpaceAfter(pc.Context, e, footer);
-                a += footer.blockSize;
+                AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)footer, offset, 1);
+                footerSpacing = spacing.CreateNested(footer);
+                footer.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)footer).resetCachedFlags(), footer.clipsOverflow(pc.Context), footerSpacing);
+                spacing.ApplySpaceAfter(pc.Context, footerSpacing, footer);
+                offset += footer.blockSize;
             }
             FinishChildPositioning();
             ((FormattingObject)this).recalcBpdIfUnlocked(pc.Context);
@@ -436,8 +436,8 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         if (header != null) {
             header.performPostLayoutExpansionAndAlignment(rc);
         }
-        foreach (TableBody a in bodies) {
-            a.performPostLayoutExpansionAndAlignment(rc);
+        foreach (TableBody body in bodies) {
+            body.performPostLayoutExpansionAndAlignment(rc);
         }
         if (footer != null) {
             footer.performPostLayoutExpansionAndAlignment(rc);
@@ -452,9 +452,9 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
             footer.shiftPosition(x, y);
             footer.offsetChildren(x, y);
         }
-        foreach (FormattingObject a in bodies) {
-            a.shiftPosition(x, y);
-            a.offsetChildren(x, y);
+        foreach (FormattingObject body in bodies) {
+            body.shiftPosition(x, y);
+            body.offsetChildren(x, y);
         }
     }
     public override int getEstimatedDepth() {
@@ -462,8 +462,8 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         if (header != null) {
             inlineSize += header.getEstimatedDepth();
         }
-        foreach (TableBody a in bodies) {
-            inlineSize += a.getEstimatedDepth();
+        foreach (TableBody body in bodies) {
+            inlineSize += body.getEstimatedDepth();
         }
         if (footer != null) {
             inlineSize += footer.getEstimatedDepth();
@@ -474,8 +474,8 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         if (header != null) {
             header.getAncestorRegion();
         }
-        foreach (TableBody a in bodies) {
-            a.getAncestorRegion();
+        foreach (TableBody body in bodies) {
+            body.getAncestorRegion();
         }
         if (footer != null) {
             footer.getAncestorRegion();
@@ -492,39 +492,39 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
             return header.GetFirstRow();
         }
         if (bodies.Size() > 0) {
-            TableBody a = (TableBody)bodies.PeekFirst();
-            return a.GetFirstRow();
+            TableBody body = (TableBody)bodies.PeekFirst();
+            return body.GetFirstRow();
         }
         return null;
     }
     public BlockBox getLastChild() {
         if (bodies.Size() > 0) {
-            TableBody a = (TableBody)bodies.PeekLast();
-            return a.GetLastRowArea();
+            TableBody body = (TableBody)bodies.PeekLast();
+            return body.GetLastRowArea();
         }
         return null;
     }
     public BlockBox tearOffLastChildren() {
         if (bodies.Size() > 0) {
             cloneBodies = false;
-            TableBlock a = (TableBlock)Clone();
+            TableBlock fragment = (TableBlock)Clone();
             cloneBodies = true;
-            a.cloneBodies = true;
-            a.inheritPropertiesFrom(this);
-            a.setParent(getParent());
-            TableBody b = (TableBody)bodies.PeekLast();
-            a.AddRow((TableBody)b.CreateContinuation());
-            return a;
+            fragment.cloneBodies = true;
+            fragment.inheritPropertiesFrom(this);
+            fragment.setParent(getParent());
+            TableBody lastBody = (TableBody)bodies.PeekLast();
+            fragment.AddRow((TableBody)lastBody.CreateContinuation());
+            return fragment;
         }
         return null;
     }
     public bool allChildrenHaveKeepWithNext() {
-        ListNode b;
-        TableRow c;
-        foreach (TableBody a in bodies) {
-            for (b = a.GetRowList().GetHeadNode(); b != null; b = b.Next) {
-                c = b.Value;
-                if (!c.keepWithNextWithinPage()) {
+        ListNode node;
+        TableRow row;
+        foreach (TableBody body in bodies) {
+            for (node = body.GetRowList().GetHeadNode(); node != null; node = node.Next) {
+                row = node.Value;
+                if (!row.keepWithNextWithinPage()) {
                     return false;
                 }
             }
@@ -532,10 +532,10 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         return true;
     }
     public bool onlyOneChild() {
-        int a = 0;
-        foreach (TableBody b in bodies) {
-            a += b.GetRowCount();
-            if (a > 1) {
+        int rowCount = 0;
+        foreach (TableBody body in bodies) {
+            rowCount += body.GetRowCount();
+            if (rowCount > 1) {
                 return false;
             }
         }
@@ -560,31 +560,31 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         if (bodies.Count == 0) {
             return null;
         }
-        VisitableList a = new VisitableList();
-        a.Add(bodies.PeekFirst());
-        return a;
+        VisitableList children = new VisitableList();
+        children.Add(bodies.PeekFirst());
+        return children;
     }
     public override void moveContentWhichNeedsMovingAfterSplit(LayoutState pc, FormattingObject controllingReferenceArea) {
         if (footer == null) {
             return;
         }
         if (bodies.Size() > 0) {
-            TableBody a = (TableBody)bodies.PeekLast();
+            TableBody lastBody = (TableBody)bodies.PeekLast();
             if (ReferenceOrientationHelper.IsSideways(this)) {
                 // On sideways tables the footer is moved to sit right after the last body, then
                 // laid out again.
-                int b = a.yPosition - a.blockSize;
-                int c = b - footer.yPosition;
-                footer.shiftPosition(0, c);
-                footer.offsetChildren(0, c);
+                int bodyEnd = lastBody.yPosition - lastBody.blockSize;
+                int shift = bodyEnd - footer.yPosition;
+                footer.shiftPosition(0, shift);
+                footer.offsetChildren(0, shift);
                 footer.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)footer).resetCachedFlags(), footer.clipsOverflow(pc.Context), new SpaceResolver());
             }
         }
     }
     public override void expandLastRowToMeetTableHeight(PdfWriter rc, int expansion) {
         if ((object)bodies != null && bodies.Size() > 0) {
-            TableBody a = (TableBody)bodies.PeekLast();
-            a.expandLastRowToMeetTableHeight(rc, expansion);
+            TableBody lastBody = (TableBody)bodies.PeekLast();
+            lastBody.expandLastRowToMeetTableHeight(rc, expansion);
         }
     }
     public override void recalcOwnBPDAfterLockCheck(PdfWriter rc) {
@@ -597,8 +597,8 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         if (header != null) {
             blockSize += header.blockSize;
         }
-        foreach (TableBody a in bodies) {
-            blockSize += a.blockSize;
+        foreach (TableBody body in bodies) {
+            blockSize += body.blockSize;
         }
         if (footer != null) {
             blockSize += footer.blockSize;
@@ -609,8 +609,8 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         if (header != null) {
             header.dumpBorders();
         }
-        foreach (TableBody a in bodies) {
-            a.dumpBorders();
+        foreach (TableBody body in bodies) {
+            body.dumpBorders();
         }
         if (footer != null) {
             footer.dumpBorders();
@@ -619,16 +619,16 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
     protected override void performPostSplitPatching(PdfWriter rc) {
         this.recalcBpdIfUnlocked(rc);
         if (footer != null && (object)bodies != null && bodies.Size() > 0) {
-            TableBody a = (TableBody)bodies.PeekLast();
-            ((FormattingObject)a).recalcBpdIfUnlocked(rc);
-            if (ReferenceOrientationHelper.IsSideways(a)) {
-                int b = a.yPosition - a.blockSize;
+            TableBody lastBody = (TableBody)bodies.PeekLast();
+            ((FormattingObject)lastBody).recalcBpdIfUnlocked(rc);
+            if (ReferenceOrientationHelper.IsSideways(lastBody)) {
+                int bodyEnd = lastBody.yPosition - lastBody.blockSize;
                 // Same alignment done after a split: the footer is shifted by any gap left behind
                 // the last body.
-                int c = footer.yPosition - b;
-                if (c != 0) {
-                    footer.shiftPosition(0, -c);
-                    footer.offsetChildren(0, -c);
+                int gap = footer.yPosition - bodyEnd;
+                if (gap != 0) {
+                    footer.shiftPosition(0, -gap);
+                    footer.offsetChildren(0, -gap);
                 }
             }
         }
@@ -656,10 +656,10 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         }
         return omitFooterState == 1;
     }
-    public bool HasFloat(XmlContext a) {
+    public bool HasFloat(XmlContext xmlContext) {
         if (hasFloatState == 0) {
-            StaticContentNode b = (StaticContentNode)a.SaxImpl.FindObjectOfType(typeof(StaticContentNode));
-            if (b == null) {
+            StaticContentNode staticContent = (StaticContentNode)xmlContext.SaxImpl.FindObjectOfType(typeof(StaticContentNode));
+            if (staticContent == null) {
                 hasFloatState = -1;
             } else {
                 hasFloatState = 1;
@@ -669,25 +669,25 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
     }
     public int GetFirstRowSpan() {
         if ((object)bodies != null && bodies.Size() > 0) {
-            TableBody a = (TableBody)bodies.PeekFirst();
-            return a.GetRowCount();
+            TableBody firstBody = (TableBody)bodies.PeekFirst();
+            return firstBody.GetRowCount();
         }
         return 0;
     }
     public int resetCachedFlags() {
-        int a = 0;
+        int rowCount = 0;
         if ((object)bodies != null && bodies.Size() > 0) {
-            foreach (TableBody b in bodies) {
-                a += b.GetRowCount();
+            foreach (TableBody body in bodies) {
+                rowCount += body.GetRowCount();
             }
         }
-        return a;
+        return rowCount;
     }
     public TableRow GetLastRowCell() {
         if ((object)bodies != null && bodies.Size() > 0) {
-            TableBody a = (TableBody)bodies.PeekLast();
-            if (a != null) {
-                return a.GetLastRow();
+            TableBody lastBody = (TableBody)bodies.PeekLast();
+            if (lastBody != null) {
+                return lastBody.GetLastRow();
             }
         }
         return null;
@@ -700,8 +700,8 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
             footer.getNestedFootnotes(here);
         }
         if ((object)bodies != null) {
-            foreach (TableBody a in bodies) {
-                a.getNestedFootnotes(here);
+            foreach (TableBody body in bodies) {
+                body.getNestedFootnotes(here);
             }
         }
     }
@@ -713,8 +713,8 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
             footer.getNestedFootnoteAnchorIds(here);
         }
         if ((object)bodies != null) {
-            foreach (TableBody a in bodies) {
-                a.getNestedFootnoteAnchorIds(here);
+            foreach (TableBody body in bodies) {
+                body.getNestedFootnoteAnchorIds(here);
             }
         }
     }
@@ -722,52 +722,52 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         return new TableBodyWriter();
     }
     public override int getImpliedIPDOfChildren() {
-        int a = 0;
+        int widest = 0;
         if (header != null) {
-            a = System.Math.Max(a, header.getImpliedIPD());
+            widest = System.Math.Max(widest, header.getImpliedIPD());
         }
         if (footer != null) {
-            a = System.Math.Max(a, footer.getImpliedIPD());
+            widest = System.Math.Max(widest, footer.getImpliedIPD());
         }
         if ((object)bodies != null) {
-            foreach (TableBody b in bodies) {
-                a = System.Math.Max(a, b.getImpliedIPD());
+            foreach (TableBody body in bodies) {
+                widest = System.Math.Max(widest, body.getImpliedIPD());
             }
         }
-        return a;
+        return widest;
     }
     /// <summary>
     /// Moves the other table's bodies in front of this one's. Where the two ends are the same
     /// instance, the sibling is merged and not duplicated. Always returns true.
     /// </summary>
     public override bool prependImpl(FormattingObject other) {
-        TableBlock a = (TableBlock)other;
-        if ((object)a.bodies == null || a.bodies.Size() == 0) {
+        TableBlock otherTable = (TableBlock)other;
+        if ((object)otherTable.bodies == null || otherTable.bodies.Size() == 0) {
             return true;
         }
         if ((object)bodies != null && bodies.Size() != 0) {
-            FormattingObject c = (FormattingObject)a.bodies.PeekLast();
-            FormattingObject d = (FormattingObject)bodies.PeekFirst();
-            VisitableList e;
-            if (!c.isSameInstance(d)) {
-                e = a.bodies.Reversed();
-                foreach (FormattingObject f in e) {
-                    if (f.isSameInstance(d)) {
-                        c = f;
+            FormattingObject otherLast = (FormattingObject)otherTable.bodies.PeekLast();
+            FormattingObject first = (FormattingObject)bodies.PeekFirst();
+            VisitableList reversed;
+            if (!otherLast.isSameInstance(first)) {
+                reversed = otherTable.bodies.Reversed();
+                foreach (FormattingObject candidate in reversed) {
+                    if (candidate.isSameInstance(first)) {
+                        otherLast = candidate;
                         break;
                     }
                 }
             }
-            if (c.isSameInstance(d) && d.prependSibling(c)) {
-                a.bodies.Remove(c);
+            if (otherLast.isSameInstance(first) && first.prependSibling(otherLast)) {
+                otherTable.bodies.Remove(otherLast);
             }
         }
         // The bodies are taken from the back and pushed to the front, which keeps their original
         // order.
-        while (a.bodies.Size() != 0) {
-            IBlockLevelNode b = (IBlockLevelNode)a.bodies.RemoveLast();
-            b.setParent(this);
-            bodies.PushFirst(b);
+        while (otherTable.bodies.Size() != 0) {
+            IBlockLevelNode moved = (IBlockLevelNode)otherTable.bodies.RemoveLast();
+            moved.setParent(this);
+            bodies.PushFirst(moved);
         }
         return true;
     }
@@ -780,8 +780,8 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
             header.accept(visitor);
         }
         if ((object)bodies != null) {
-            foreach (TableBody a in bodies) {
-                a.accept(visitor);
+            foreach (TableBody body in bodies) {
+                body.accept(visitor);
             }
         }
     }
@@ -796,20 +796,20 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
     /// </summary>
     public void finalCommit() {
         if ((object)bodies != null) {
-            CollectBlocksVisitor b;
-            foreach (TableBody a in bodies) {
+            CollectBlocksVisitor visitor;
+            foreach (TableBody body in bodies) {
                 if ((object)footnoteHolder.Items == null) {
                     footnoteHolder.Items = new VisitableList();
                 }
-                b = new CollectBlocksVisitor(footnoteHolder.Items);
-                a.accept(b);
+                visitor = new CollectBlocksVisitor(footnoteHolder.Items);
+                body.accept(visitor);
             }
         }
     }
     public void ResetRows() {
         if ((object)bodies != null) {
-            foreach (TableBody a in bodies) {
-                a.getInlineStartExtent();
+            foreach (TableBody body in bodies) {
+                body.getInlineStartExtent();
             }
         }
     }
