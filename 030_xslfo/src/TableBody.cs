@@ -136,23 +136,23 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                     int l = 0;
                     while (l < rowSpans.Count)
                     {
-                        RowSpanEntry re = (RowSpanEntry)rowSpans[l];
+                        RowSpanEntry span = (RowSpanEntry)rowSpans[l];
                         // A span entry lives for rowSpan - 1 further rows; e.g. a cell with row
                         // span 3 is copied for the next two rows and then removed.
-                        re.remainingRows--;
-                        if (re.remainingRows <= 0)
+                        span.remainingRows--;
+                        if (span.remainingRows <= 0)
                         {
                             // Index l is not advanced after RemoveAt, because the next entry has
                             // moved into slot l.
                             rowSpans.RemoveAt(l);
                             // The row where the span ends takes its layout from the spanning cell;
                             // rows in between take only its border set.
-                            row.copyLayoutFrom(re.Cell);
+                            row.copyLayoutFrom(span.Cell);
                         }
                         else
                         {
                             l++;
-                            row.copyBorderSet(re.Cell);
+                            row.copyBorderSet(span.Cell);
                         }
                     }
                 }
@@ -160,22 +160,22 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
             System.Collections.IEnumerator en = row.GetCells().GetEnumerator();
             while (en.MoveNext())
             {
-                TableCell c = (TableCell)en.Current;
-                short sd = c.GetRowSpan();
-                if (sd > 1)
+                TableCell cell = (TableCell)en.Current;
+                short rowSpan = cell.GetRowSpan();
+                if (rowSpan > 1)
                 {
-                    RowSpanEntry dd = new RowSpanEntry();
-                    dd.Cell = c;
-                    dd.firstColumn = c.GetColumnIndex();
+                    RowSpanEntry entry = new RowSpanEntry();
+                    entry.Cell = cell;
+                    entry.firstColumn = cell.GetColumnIndex();
                     // Last column = column index + column span - 1; e.g. index 2 with span 3
                     // covers columns 2 to 4.
-                    dd.lastColumn = (short)c.copyPageSequenceProperty();
-                    dd.remainingRows = (short)(sd - 1);
+                    entry.lastColumn = (short)cell.copyPageSequenceProperty();
+                    entry.remainingRows = (short)(rowSpan - 1);
                     if (null == rowSpans)
                     {
                         rowSpans = new VisitableList();
                     }
-                    rowSpans.Add(dd);
+                    rowSpans.Add(entry);
                 }
             }
         }
@@ -190,12 +190,12 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
     /// Prepends instead of appending, which keeps order when rows are pulled from the tail of
     /// another body and added one at a time to the front.
     /// </summary>
-    public void InsertRow(TableRow a)
+    public void InsertRow(TableRow row)
     {
-        if (a != null)
+        if (row != null)
         {
-            this.rows.Prepend(a);
-            a.setParent(this);
+            this.rows.Prepend(row);
+            row.setParent(this);
         }
     }
 
@@ -209,18 +209,18 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         {
             return;
         }
-        ListNode c = this.rows.GetHeadNode();
-        while (c != null)
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null)
         {
-            TableRow d = c.Value;
-            this.blockSize += d.blockSize;
-            if (this.IsRowAbovePage(rc, d))
+            TableRow row = node.Value;
+            this.blockSize += row.blockSize;
+            if (this.IsRowAbovePage(rc, row))
             {
                 break;
             }
             else
             {
-                c = c.Next;
+                node = node.Next;
             }
         }
     }
@@ -239,27 +239,27 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
     {
         if (null != this.rows)
         {
-            ListNode c = this.rows.GetHeadNode();
-            while (null != c)
+            ListNode node = this.rows.GetHeadNode();
+            while (null != node)
             {
-                TableRow row = c.Value;
+                TableRow row = node.Value;
                 row.dumpPosition();
-                c = c.Next;
+                node = node.Next;
             }
         }
     }
 
     public override bool containsChildrenWithPageBreaks(bool currentlyAtTopOfPage)
     {
-        ListNode c = this.rows.GetHeadNode();
-        while (c != null)
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null)
         {
-            TableRow row = c.Value;
-            BreakType t = row.getPageBreakType();
-            bool pb = row.shouldBreakOnPage();
+            TableRow row = node.Value;
+            BreakType breakType = row.getPageBreakType();
+            bool breaksPage = row.shouldBreakOnPage();
             // A row breaks the page if it asks to, or if it has a break type while not at the top
             // of a page; only the first row visited can count as at the top.
-            if (pb || (BreakUtil.IsPageBreak(t) && !currentlyAtTopOfPage))
+            if (breaksPage || (BreakUtil.IsPageBreak(breakType) && !currentlyAtTopOfPage))
             {
                 return true;
             }
@@ -268,7 +268,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                 return true;
             }
             currentlyAtTopOfPage = false;
-            c = c.Next;
+            node = node.Next;
         }
         return false;
     }
@@ -289,23 +289,23 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
 
     protected void getAncestorSpan()
     {
-        ListNode c = this.rows.GetHeadNode();
-        while (c != null)
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null)
         {
-            TableRow row = c.Value;
+            TableRow row = node.Value;
             row.ClearRowSpans();
-            c = c.Next;
+            node = node.Next;
         }
     }
 
     protected void PrepareRows(PdfWriter rc)
     {
-        ListNode c = this.rows.GetHeadNode();
-        while (c != null)
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null)
         {
-            TableRow i = c.Value;
-            ((FormattingObject)i).recalcBpdIfUnlocked(rc);
-            c = c.Next;
+            TableRow row = node.Value;
+            ((FormattingObject)row).recalcBpdIfUnlocked(rc);
+            node = node.Next;
         }
     }
 
@@ -323,10 +323,10 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
     {
         int max = 0;
         int count = 0;
-        ListNode c = this.rows.GetHeadNode();
-        while (c != null)
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null)
         {
-            TableRow row = c.Value;
+            TableRow row = node.Value;
             // Once more than MaxRowsToConsiderForLayout rows have been checked, a row above the
             // page ends the scan; before that every row counts.
             if (count++ > rc.GetUserAgent().MaxRowsToConsiderForLayout && this.IsRowAbovePage(rc, row))
@@ -334,7 +334,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                 break;
             }
             max = Math.Max(max, row.copyPageSequenceProperty());
-            c = c.Next;
+            node = node.Next;
         }
         return max;
     }
@@ -346,16 +346,16 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
             op = applyReferenceOrientation(op);
         }
         ((FormattingObject)this).calculateTraits(op);
-        ListNode c = this.rows.GetHeadNode();
-        while (c != null)
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null)
         {
-            TableRow row = c.Value;
+            TableRow row = node.Value;
             // Rows are skipped only when both acl is set and layout is still pending.
             if (!row.isMarked || !row.isLayoutPending())
             {
                 row.calculateTraitsRecursively(rc, op);
             }
-            c = c.Next;
+            node = node.Next;
         }
     }
 
@@ -370,10 +370,10 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         {
             TableRow lastRow = this.rows.GetLastRow();
             bool reversed = ReferenceOrientationHelper.IsQuarterTurn(this.dl);
-            ListNode c = this.rows.GetHeadNode();
-            while (c != null)
+            ListNode node = this.rows.GetHeadNode();
+            while (node != null)
             {
-                TableRow row = c.Value;
+                TableRow row = node.Value;
                 // Only the last row gets the suppressed-border flag; all the others have it
                 // cleared.
                 row.setBorderSuppressed(Object.ReferenceEquals(row, lastRow));
@@ -381,7 +381,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                 SpaceResolver ns = spacings.CreateNested(row);
                 row.positionChildBlocks(position, controllingRA, row.resetCachedFlags(), row.clipsOverflow(position.Context), ns);
                 spacings.ApplySpaceAfter(position.Context, ns, row);
-                row.ExpandSpanningCells(position.Context, c, reversed);
+                row.ExpandSpanningCells(position.Context, node, reversed);
                 // Despite the name, this sums row block sizes and is the offset passed to the next
                 // row's position calculation.
                 cumulativeIPD += row.blockSize;
@@ -397,7 +397,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                         }
                     }
                 }
-                c = c.Next;
+                node = node.Next;
             }
         }
         ((FormattingObject)this).recalcBpdIfUnlocked(position.Context);
@@ -406,61 +406,61 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
     public override void performPostLayoutExpansionAndAlignment(PdfWriter rc)
     {
         applyRelativePosition();
-        ListNode o = this.rows.GetHeadNode();
-        while (o != null)
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null)
         {
-            TableRow x = o.Value;
-            x.performPostLayoutExpansionAndAlignment(rc);
-            o = o.Next;
+            TableRow row = node.Value;
+            row.performPostLayoutExpansionAndAlignment(rc);
+            node = node.Next;
         }
     }
 
     public override void offsetChildren(int abscissa, int ordinate)
     {
-        ListNode s = this.rows.GetHeadNode();
-        while (s != null)
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null)
         {
-            TableRow z = s.Value;
-            z.shiftPosition(abscissa, ordinate);
-            z.offsetChildren(abscissa, ordinate);
-            s = s.Next;
+            TableRow row = node.Value;
+            row.shiftPosition(abscissa, ordinate);
+            row.offsetChildren(abscissa, ordinate);
+            node = node.Next;
         }
     }
 
     public override int getEstimatedDepth()
     {
         inlineSize = 0;
-        ListNode g = this.rows.GetHeadNode();
-        while (g != null)
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null)
         {
-            TableRow row = g.Value;
+            TableRow row = node.Value;
             inlineSize += row.getEstimatedDepth();
-            g = g.Next;
+            node = node.Next;
         }
         return inlineSize;
     }
 
     public void getAncestorRegion()
     {
-        ListNode p = this.rows.GetHeadNode();
-        while (p != null)
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null)
         {
-            TableRow z = p.Value;
-            if (this.IsRowAbovePage(this.context, z))
+            TableRow row = node.Value;
+            if (this.IsRowAbovePage(this.context, row))
             {
                 return;
             }
             int height = 0;
-            height = height + z.getLeadingExtent();
-            height = height + z.getBlockEndExtent();
-            System.Collections.IEnumerator en = z.GetCells().GetEnumerator();
+            height = height + row.getLeadingExtent();
+            height = height + row.getBlockEndExtent();
+            System.Collections.IEnumerator en = row.GetCells().GetEnumerator();
             while (en.MoveNext())
             {
-                TableCell tc = (TableCell)en.Current;
-                height = height + tc.startOffset;
+                TableCell cell = (TableCell)en.Current;
+                height = height + cell.startOffset;
             }
-            z.startOffset = height;
-            p = p.Next;
+            row.startOffset = height;
+            node = node.Next;
         }
     }
 
@@ -554,11 +554,11 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
     protected override VisitableList getChildrenWhichWouldNeedToSplitForThisToSplit()
     {
         VisitableList children = new VisitableList();
-        ListNode e = this.rows.GetHeadNode();
-        while (null != e)
+        ListNode node = this.rows.GetHeadNode();
+        while (null != node)
         {
-            children.Add(e.Value);
-            e = e.Next;
+            children.Add(node.Value);
+            node = node.Next;
         }
         return children;
     }
@@ -567,15 +567,15 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
     {
         // Looks at no more than the first 25 rows.
         int remaining = 25;
-        int ma = 0;
-        ListNode li = this.rows.GetHeadNode();
-        while (li != null && remaining-- > 0)
+        int max = 0;
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null && remaining-- > 0)
         {
-            TableRow q = li.Value;
-            ma = Math.Max(ma, q.copyPageSequenceProperty());
-            li = li.Next;
+            TableRow row = node.Value;
+            max = Math.Max(max, row.copyPageSequenceProperty());
+            node = node.Next;
         }
-        return ma;
+        return max;
     }
 
     public override void expandLastRowToMeetTableHeight(PdfWriter rc, int expansion)
@@ -599,12 +599,12 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         int remaining = 300;
         if (this.rows != null)
         {
-            ListNode el = this.rows.GetHeadNode();
-            while (null != el && remaining-- > 0)
+            ListNode node = this.rows.GetHeadNode();
+            while (null != node && remaining-- > 0)
             {
-                TableRow z = el.Value;
-                z.ClearCellBorderStates();
-                el = el.Next;
+                TableRow row = node.Value;
+                row.ClearCellBorderStates();
+                node = node.Next;
             }
         }
     }
@@ -626,19 +626,19 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         {
             return;
         }
-        ListNode c = this.rows.GetHeadNode();
-        TableRow d;
-        while (c != null)
+        ListNode node = this.rows.GetHeadNode();
+        TableRow row;
+        while (node != null)
         {
-            d = c.Value;
-            this.blockSize += d.blockSize;
-            if (this.IsRowFarAbovePage(this.context, d))
+            row = node.Value;
+            this.blockSize += row.blockSize;
+            if (this.IsRowFarAbovePage(this.context, row))
             {
                 break;
             }
             else
             {
-                c = c.Next;
+                node = node.Next;
             }
         }
         base.PrepareRows(rc);
@@ -646,12 +646,12 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
 
     public override void dumpBorders()
     {
-        ListNode c = this.rows.GetHeadNode();
-        while (c != null)
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null)
         {
-            TableRow row = c.Value;
+            TableRow row = node.Value;
             row.dumpBorders();
-            c = c.Next;
+            node = node.Next;
         }
     }
 
@@ -691,8 +691,8 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         {
             return 0;
         }
-        TableRow z = this.rows.GetFirstRow();
-        return z.DumpState();
+        TableRow first = this.rows.GetFirstRow();
+        return first.DumpState();
     }
 
     public long GetLastRowPosition()
@@ -707,23 +707,23 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
 
     public override void getNestedFootnotes(VisitableList here)
     {
-        ListNode l = this.rows.GetHeadNode();
-        while (l != null)
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null)
         {
-            TableRow c = l.Value;
-            c.getNestedFootnotes(here);
-            l = l.Next;
+            TableRow row = node.Value;
+            row.getNestedFootnotes(here);
+            node = node.Next;
         }
     }
 
     public override void getNestedFootnoteAnchorIds(VisitableList here)
     {
-        ListNode e = this.rows.GetHeadNode();
-        while (e != null)
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null)
         {
-            TableRow c = e.Value;
-            c.getNestedFootnoteAnchorIds(here);
-            e = e.Next;
+            TableRow row = node.Value;
+            row.getNestedFootnoteAnchorIds(here);
+            node = node.Next;
         }
     }
 
@@ -735,12 +735,12 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
     public override int getImpliedIPDOfChildren()
     {
         int max = 0;
-        ListNode h = this.rows.GetHeadNode();
-        while (h != null)
+        ListNode node = this.rows.GetHeadNode();
+        while (node != null)
         {
-            TableRow x = h.Value;
-            max = Math.Max(max, x.getImpliedIPD());
-            h = h.Next;
+            TableRow row = node.Value;
+            max = Math.Max(max, row.getImpliedIPD());
+            node = node.Next;
         }
         return max;
     }
@@ -751,12 +751,12 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
     /// </summary>
     public override bool prependImpl(FormattingObject other)
     {
-        TableBody c = (TableBody)other;
-        if (c.rows == null)
+        TableBody otherBody = (TableBody)other;
+        if (otherBody.rows == null)
         {
             return true;
         }
-        if (c.rows.GetCount() == 0)
+        if (otherBody.rows.GetCount() == 0)
         {
             return true;
         }
@@ -764,43 +764,43 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         // front, so their order is kept.
         if (rows == null || rows.GetCount() == 0)
         {
-            while (c.rows.GetCount() > 0)
+            while (otherBody.rows.GetCount() > 0)
             {
-                TableRow n = c.rows.RemoveLast();
-                n.setParent(this);
-                rows.Prepend(n);
+                TableRow movedRow = otherBody.rows.RemoveLast();
+                movedRow.setParent(this);
+                rows.Prepend(movedRow);
             }
             return true;
         }
-        FormattingObject ki = c.rows.GetLastRow();
-        FormattingObject kombinedHead = rows.GetFirstRow();
+        FormattingObject earlierPiece = otherBody.rows.GetLastRow();
+        FormattingObject head = rows.GetFirstRow();
         // Finds the row in other that is the same instance as this body's first row (a row split
         // across pages), so the two pieces can be joined.
-        if (!ki.isSameInstance(kombinedHead))
+        if (!earlierPiece.isSameInstance(head))
         {
-            VisitableList rsen = c.rows.ToObjectList().Reversed();
-            System.Collections.IEnumerator sen = rsen.GetEnumerator();
-            while (sen.MoveNext())
+            VisitableList reversed = otherBody.rows.ToObjectList().Reversed();
+            System.Collections.IEnumerator enumerator = reversed.GetEnumerator();
+            while (enumerator.MoveNext())
             {
-                FormattingObject tr = (FormattingObject)sen.Current;
-                if (tr.isSameInstance(kombinedHead))
+                FormattingObject candidate = (FormattingObject)enumerator.Current;
+                if (candidate.isSameInstance(head))
                 {
-                    ki = tr;
+                    earlierPiece = candidate;
                     break;
                 }
             }
         }
         // If the first row takes in its earlier piece, that piece is dropped from other rather
         // than kept as a duplicate row.
-        if (ki.isSameInstance(kombinedHead) && kombinedHead.prependSibling(ki))
+        if (earlierPiece.isSameInstance(head) && head.prependSibling(earlierPiece))
         {
-            c.rows.Remove((TableRow)ki);
+            otherBody.rows.Remove((TableRow)earlierPiece);
         }
-        while (c.rows.GetCount() > 0)
+        while (otherBody.rows.GetCount() > 0)
         {
-            TableRow pr = c.rows.RemoveLast();
-            pr.setParent(this);
-            rows.Prepend(pr);
+            TableRow row = otherBody.rows.RemoveLast();
+            row.setParent(this);
+            rows.Prepend(row);
         }
         return true;
     }
@@ -811,7 +811,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         {
             // Removes at the same index each time, so the rows after it move up; counts past the
             // end do nothing.
-            for (int rij = 0; rij < count; ++rij)
+            for (int i = 0; i < count; ++i)
             {
                 if (first < this.rows.GetCount())
                 {
@@ -841,83 +841,83 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
     /// </summary>
     private BlockBox SplitForPage(PageLayoutState context)
     {
-        // nrr counts the rows that fit but are held back because they must keep with the next row;
+        // heldBack counts the rows that fit but are held back because they must keep with the next row;
         // they are moved as a group once a row that may end the page is reached.
-        int nrr = 0;
+        int heldBack = 0;
         cloneRows = false;
-        TableBody pritalia = (TableBody)Clone();
+        TableBody head = (TableBody)Clone();
         cloneRows = true;
-        pritalia.cloneRows = true;
-        pritalia.initialiseHead(this);
-        pritalia.copyInstanceId(this);
-        int flow = context.PageCount;
-        bool bd = false;
-        bool rf = false;
-        while ((this.rows.GetCount() - nrr) > 0)
+        head.cloneRows = true;
+        head.initialiseHead(this);
+        head.copyInstanceId(this);
+        int room = context.PageCount;
+        bool pageEnded = false;
+        bool partialRow = false;
+        while ((this.rows.GetCount() - heldBack) > 0)
         {
-            TableRow px = this.rows.GetRow(nrr);
-            BreakType pb = px.getPageBreakType();
-            bool hpb = px.shouldBreakOnPage();
+            TableRow row = this.rows.GetRow(heldBack);
+            BreakType breakType = row.getPageBreakType();
+            bool breaksPage = row.shouldBreakOnPage();
             // A row with a forced break type stops the fill unless context.IsComplete is set.
-            if (BreakUtil.IsPageBreak(pb) && !context.IsComplete)
+            if (BreakUtil.IsPageBreak(breakType) && !context.IsComplete)
             {
                 // forced break
-                bd = true;
+                pageEnded = true;
                 break;
             }
-            if (!bd && (flow - px.blockSize) > 0)
+            if (!pageEnded && (room - row.blockSize) > 0)
             {
-                bool verhuisrest = false;
+                bool moveWhole = false;
                 if (context.IsComplete)
                 {
-                    verhuisrest = true;
+                    moveWhole = true;
                 }
                 else
                 {
-                    if (px.getAncestorRegion())
+                    if (row.getAncestorRegion())
                     {
-                        verhuisrest = false;
+                        moveWhole = false;
                     }
                     else
                     {
-                        if (!px.keepWithNextWithinPage())
+                        if (!row.keepWithNextWithinPage())
                         {
-                            verhuisrest = true;
+                            moveWhole = true;
                         }
                     }
                 }
-                if (verhuisrest)
+                if (moveWhole)
                 {
                     // Rows held back so far move over together with this row, so keep-with-next
                     // chains never split.
-                    for (; nrr > 0; --nrr)
+                    for (; heldBack > 0; --heldBack)
                     {
-                        pritalia.add(this.rows.RemoveFirst());
+                        head.add(this.rows.RemoveFirst());
                     }
-                    TableRow f1 = this.rows.GetFirstRow();
+                    TableRow first = this.rows.GetFirstRow();
                     // If the row has a page break inside it, only its first piece (from getArea) goes
                     // onto this page, and filling ends.
-                    if (f1.containsChildrenWithPageBreaks(false))
+                    if (first.containsChildrenWithPageBreaks(false))
                     {
-                        TableRow refsig = (TableRow)f1.getArea(context);
-                        pritalia.add(refsig);
-                        bd = true;
+                        TableRow firstPiece = (TableRow)first.getArea(context);
+                        head.add(firstPiece);
+                        pageEnded = true;
                         break;
                     }
                     else
                     {
-                        pritalia.add(this.rows.RemoveFirst());
+                        head.add(this.rows.RemoveFirst());
                     }
                 }
                 else
                 {
-                    ++nrr;
+                    ++heldBack;
                 }
                 context.IsComplete = false;
-                flow -= px.blockSize;
-                if (hpb)
+                room -= row.blockSize;
+                if (breaksPage)
                 {
-                    bd = true;
+                    pageEnded = true;
                     break;
                 }
             }
@@ -925,135 +925,135 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
             {
                 // The row does not fit in full; it stays for the next page if it does not fit even
                 // without the part AreaUtil.GetBorderEndWidth measures.
-                if ((flow - (px.blockSize - AreaUtil.GetBorderEndWidth(px))) <= 0)
+                if ((room - (row.blockSize - AreaUtil.GetBorderEndWidth(row))) <= 0)
                 {
                     break;
                 }
-                rf = true;
-                bool verhuiserow = false;
+                partialRow = true;
+                bool movePartial = false;
                 if (context.IsComplete)
                 {
-                    verhuiserow = true;
+                    movePartial = true;
                 }
                 else
                 {
-                    if (px.getAncestorRegion())
+                    if (row.getAncestorRegion())
                     {
-                        verhuiserow = false;
+                        movePartial = false;
                     }
                     else
                     {
-                        if (!px.keepWithNextWithinPage())
+                        if (!row.keepWithNextWithinPage())
                         {
-                            verhuiserow = true;
+                            movePartial = true;
                         }
                     }
                 }
-                if (verhuiserow)
+                if (movePartial)
                 {
-                    for (; nrr > 0; --nrr)
+                    for (; heldBack > 0; --heldBack)
                     {
-                        pritalia.add(this.rows.RemoveFirst());
+                        head.add(this.rows.RemoveFirst());
                     }
-                    pritalia.add(this.rows.RemoveFirst());
+                    head.add(this.rows.RemoveFirst());
                 }
                 else
                 {
-                    ++nrr;
+                    ++heldBack;
                 }
                 context.IsComplete = false;
-                flow -= px.blockSize;
+                room -= row.blockSize;
                 // A row that only partly fits always ends the page, whether or not it asks for a
                 // break.
-                if (!hpb)
+                if (!breaksPage)
                 {
                     break;
                 }
                 else
                 {
-                    bd = true;
+                    pageEnded = true;
                     break;
                 }
             }
         }
         // The loop ended without a break or a partial row: the next row may be split so its first
         // part fills the space left.
-        if (!bd && !rf)
+        if (!pageEnded && !partialRow)
         {
             if (this.rows.GetCount() > 0)
             {
-                bool mf = true;
-                TableRow fut = null;
-                if (nrr >= this.rows.GetCount())
+                bool trySplit = true;
+                TableRow next = null;
+                if (heldBack >= this.rows.GetCount())
                 {
-                    mf = false;
+                    trySplit = false;
                 }
                 else
                 {
-                    fut = this.rows.GetRow(nrr);
+                    next = this.rows.GetRow(heldBack);
                     // A row that must be kept together is never split, unless it would be the only
                     // content on a page where IsComplete is set.
-                    if (((FormattingObject)fut).shouldKeepTogether(flow))
+                    if (((FormattingObject)next).shouldKeepTogether(room))
                     {
-                        if (pritalia.rows.GetCount() > 0)
+                        if (head.rows.GetCount() > 0)
                         {
-                            mf = false;
+                            trySplit = false;
                         }
                         else
                         {
                             if (!context.IsComplete)
                             {
-                                mf = false;
+                                trySplit = false;
                             }
                         }
                     }
                 }
-                if (mf)
+                if (trySplit)
                 {
-                    PageLayoutState tc = new PageLayoutState(context);
-                    tc.PageCount = flow;
+                    PageLayoutState pieceState = new PageLayoutState(context);
+                    pieceState.PageCount = room;
                     // The split piece may treat the page as complete only if nothing has been
                     // placed on it yet.
-                    tc.IsComplete = (context.IsComplete && pritalia.GetRowCount() == 0);
-                    TableRow rc = (TableRow)fut.getArea(tc);
-                    if (rc != null)
+                    pieceState.IsComplete = (context.IsComplete && head.GetRowCount() == 0);
+                    TableRow piece = (TableRow)next.getArea(pieceState);
+                    if (piece != null)
                     {
-                        for (; nrr > 0; --nrr)
+                        for (; heldBack > 0; --heldBack)
                         {
-                            pritalia.add(this.rows.RemoveFirst());
+                            head.add(this.rows.RemoveFirst());
                         }
-                        pritalia.add(rc);
+                        head.add(piece);
                     }
                 }
             }
         }
-        if (pritalia.GetRowCount() == 0)
+        if (head.GetRowCount() == 0)
         {
             return null;
         }
         // Both bodies get their rows prepared and their last row closed off, and their heights
         // recalculated, because their contents changed.
-        pritalia.PrepareRows(context.RenderContext);
-        ListNode ii = pritalia.GetRowList().GetTailNode();
-        if (ii != null)
+        head.PrepareRows(context.RenderContext);
+        ListNode tail = head.GetRowList().GetTailNode();
+        if (tail != null)
         {
-            if (ii.Value != null)
+            if (tail.Value != null)
             {
-                ii.Value.ExpandSpanningCells(context.RenderContext, ii, true);
-                ((FormattingObject)pritalia).recalcBpdIfUnlocked(context.RenderContext);
+                tail.Value.ExpandSpanningCells(context.RenderContext, tail, true);
+                ((FormattingObject)head).recalcBpdIfUnlocked(context.RenderContext);
             }
         }
         this.PrepareRows(context.RenderContext);
-        ii = this.GetRowList().GetTailNode();
-        if (ii != null)
+        tail = this.GetRowList().GetTailNode();
+        if (tail != null)
         {
-            if (ii.Value != null)
+            if (tail.Value != null)
             {
-                ii.Value.ExpandSpanningCells(context.RenderContext, ii, true);
+                tail.Value.ExpandSpanningCells(context.RenderContext, tail, true);
                 ((FormattingObject)this).recalcBpdIfUnlocked(context.RenderContext);
             }
         }
-        return pritalia;
+        return head;
     }
 
     public override void accept(IVisitor visitor)
@@ -1069,10 +1069,10 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
     {
         if (this.rows != null)
         {
-            System.Collections.IEnumerator e = this.rows.ToList().GetEnumerator();
-            while (e.MoveNext())
+            System.Collections.IEnumerator enumerator = this.rows.ToList().GetEnumerator();
+            while (enumerator.MoveNext())
             {
-                TableRow row = (TableRow)e.Current;
+                TableRow row = (TableRow)enumerator.Current;
                 Logger.getLogger().debug(row.getId());
             }
         }
