@@ -14,117 +14,117 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
   /// blocks go to overflow.
   /// </summary>
   public void layout(XmlContext context, VisitableList overflow)
-    { VisitableList a = blz.getTopLevelBlocks();
-      if (a.Count == 0)
+    { VisitableList blocks = blz.getTopLevelBlocks();
+      if (blocks.Count == 0)
         { return; }
-      PdfWriter b = GetPageContext();
-      LayoutState c = new LayoutState(b, blz.getFootnoteRegion());
-      Orientation d = blz.dl;
-      int e = blz.getAncestorRegion();
+      PdfWriter rc = GetPageContext();
+      LayoutState state = new LayoutState(rc, blz.getFootnoteRegion());
+      Orientation regionOrientation = blz.dl;
+      int regionExtent = blz.getAncestorRegion();
 
-      VisitableList f = new VisitableList(a);
-      a.Clear();
+      VisitableList pending = new VisitableList(blocks);
+      blocks.Clear();
 
       // Shared space resolver for the whole region. Each span gets a clone for its estimate, while
-      // h itself accumulates the real results.
-      SpaceResolver h = new SpaceResolver();
-      h.collapsesSpace = true;
-      h.hasPendingBreak = true;
-      h.nestingLevel = 1;
+      // spacing itself accumulates the real results.
+      SpaceResolver spacing = new SpaceResolver();
+      spacing.collapsesSpace = true;
+      spacing.hasPendingBreak = true;
+      spacing.nestingLevel = 1;
 
-      bool n = false;
-      int o = 0;
-      VisitableList p = new VisitableList();
-      FormattingObject s = null;
-      SpanAreaBase t = null;
-      bool u = false;
-      while (!u && !n && f.Size() > 0)
-        { BlockBox bs = (BlockBox) f.PeekFirst();
-          if (s == null)
-            { s = bs.getParent (); }
-          SpanAreaBase x = SpanLayoutFactory.CreateSpanArea (b, bs);
-          // Takes this span's blocks from the front of f; n becomes true when the span ends the
+      bool sequenceEnds = false;
+      int offset = 0;
+      VisitableList spans = new VisitableList();
+      FormattingObject parent = null;
+      SpanAreaBase previousSpan = null;
+      bool overflowed = false;
+      while (!overflowed && !sequenceEnds && pending.Size() > 0)
+        { BlockBox first = (BlockBox) pending.PeekFirst();
+          if (parent == null)
+            { parent = first.getParent (); }
+          SpanAreaBase span = SpanLayoutFactory.CreateSpanArea (rc, first);
+          // Takes this span's blocks from the front of pending; sequenceEnds becomes true when the span ends the
           // sequence (e.g. a forced break).
-          n = x.inheritFromCollection (f);
+          sequenceEnds = span.inheritFromCollection (pending);
           // A clone is used for the first estimate of the space before the span, so this trial
-          // does not disturb h.
-          SpaceResolver y = (SpaceResolver) h.Clone ();
-          if (t != null)
-            { y.Resolve (t.getAncestorSpan(), x.GetFirstBlock()); }
+          // does not disturb spacing.
+          SpaceResolver estimate = (SpaceResolver) spacing.Clone ();
+          if (previousSpan != null)
+            { estimate.Resolve (previousSpan.getAncestorSpan(), span.GetFirstBlock()); }
           else
-            { y.Resolve (null, x.GetFirstBlock()); }
-          int ah = y.resolvedSpace;
-          x.spaceAfter = ah;
-          p.AddItem ((Object) x);
+            { estimate.Resolve (null, span.GetFirstBlock()); }
+          int estimatedSpace = estimate.resolvedSpace;
+          span.spaceAfter = estimatedSpace;
+          spans.AddItem ((Object) span);
 
-          x.setParent (blz);
-          x.setParent (s);
+          span.setParent (blz);
+          span.setParent (parent);
 
-          AreaPositionCalculator.positionChild (c, blz.dl, blz, blz, x, o, 1);
-          x.inheritPropertiesFrom (x);
+          AreaPositionCalculator.positionChild (state, blz.dl, blz, blz, span, offset, 1);
+          span.inheritPropertiesFrom (span);
 
           // Block-progression space left for this span: the region extent minus what is already
           // used and minus the estimated space before it.
-          int at = e - o - ah;
-          x.shouldKeepTogether (at);
-          VisitableList av = new VisitableList ();
-          SpaceResolver aw = h.CreateNested (x);
-          bool ax = f.Size() > 0;
-          // When n is set, nothing may follow this span in the region, so it is formatted as the
+          int room = regionExtent - offset - estimatedSpace;
+          span.shouldKeepTogether (room);
+          VisitableList spanOverflow = new VisitableList ();
+          SpaceResolver nested = spacing.CreateNested (span);
+          bool moreFollow = pending.Size() > 0;
+          // When sequenceEnds is set, nothing may follow this span in the region, so it is formatted as the
           // last one.
-          if (n)
-            { ax = false; }
-          u = x.formatAndSplit (c, blz, int.MaxValue, false, aw, av, ax);
-          h.ApplySpaceAfter (c.Context, aw, x);
-          if (t != null)
-            { h.Resolve (t.getLargestLastBlockAfterFormatting(), x.getLargestFirstBlockAfterFormatting()); }
+          if (sequenceEnds)
+            { moreFollow = false; }
+          overflowed = span.formatAndSplit (state, blz, int.MaxValue, false, nested, spanOverflow, moreFollow);
+          spacing.ApplySpaceAfter (state.Context, nested, span);
+          if (previousSpan != null)
+            { spacing.Resolve (previousSpan.getLargestLastBlockAfterFormatting(), span.getLargestFirstBlockAfterFormatting()); }
           else
-            { h.Resolve (null, x.getLargestFirstBlockAfterFormatting()); }
-          int ay = h.resolvedSpace;
+            { spacing.Resolve (null, span.getLargestFirstBlockAfterFormatting()); }
+          int actualSpace = spacing.resolvedSpace;
           // When the space resolved after formatting differs from the estimate, the span is
           // repositioned and formatted again with the corrected available space. Any overflow is
           // merged back first so the second pass sees all of the content.
-          if (ay != ah)
-            { x.spaceAfter = ay;
-              AreaPositionCalculator.positionChild (c, blz.dl, blz, blz, x, o, 1);
+          if (actualSpace != estimatedSpace)
+            { span.spaceAfter = actualSpace;
+              AreaPositionCalculator.positionChild (state, blz.dl, blz, blz, span, offset, 1);
 
-              x.shouldKeepTogether (at + ah - ay);
-              if (u)
-                { x.GetBlocks().AddAll (av); 
-                  av.Clear();
+              span.shouldKeepTogether (room + estimatedSpace - actualSpace);
+              if (overflowed)
+                { span.GetBlocks().AddAll (spanOverflow); 
+                  spanOverflow.Clear();
                 }
-              u = x.formatAndSplit (c, blz, int.MaxValue, false, aw, av, ax);
-              h.ApplySpaceAfter (c.Context, aw, x);
+              overflowed = span.formatAndSplit (state, blz, int.MaxValue, false, nested, spanOverflow, moreFollow);
+              spacing.ApplySpaceAfter (state.Context, nested, span);
             }
-          x.inheritPropertiesFrom (s);
-          ((FormattingObject) x).recalcBpdIfUnlocked (c.Context);
-          int az = 0;
+          span.inheritPropertiesFrom (parent);
+          ((FormattingObject) span).recalcBpdIfUnlocked (state.Context);
+          int extent = 0;
           // Uses the block size when the span's orientation matches the region's; otherwise the
           // extent along the region's axis is its start offset.
-          if (ReferenceOrientationHelper.AreAligned (d, x.dl))
-            { az = x.blockSize; }
+          if (ReferenceOrientationHelper.AreAligned (regionOrientation, span.dl))
+            { extent = span.blockSize; }
           else
-            { ((FormattingObject) x).recalcBpdIfUnlocked (b);
-              az = x.startOffset;
+            { ((FormattingObject) span).recalcBpdIfUnlocked (rc);
+              extent = span.startOffset;
             }
-          t = x;
-          a.AddAll (x.GetBlocks());
-          o += x.spaceAfter;
-          o += az;
-          o += x.innerStart;
-          if (u)
-            { overflow.AddAll (av); }
+          previousSpan = span;
+          blocks.AddAll (span.GetBlocks());
+          offset += span.spaceAfter;
+          offset += extent;
+          offset += span.innerStart;
+          if (overflowed)
+            { overflow.AddAll (spanOverflow); }
           // Stops at the first overflow or at the end of the sequence; the remaining blocks carry
           // over to overflow.
-          if (n || u)
-            { overflow.AddAll (f);
+          if (sequenceEnds || overflowed)
+            { overflow.AddAll (pending);
               break;
             }
       }
       // Only spans that were actually laid out in this pass are mirrored.
-      if (this.IsRightToLeft() && p != null)
-        { foreach (SpanAreaBase ah in p)
-            { ah.reverseColumnsforRTL (b, blz); }
+      if (this.IsRightToLeft() && spans != null)
+        { foreach (SpanAreaBase laidOut in spans)
+            { laidOut.reverseColumnsforRTL (rc, blz); }
         }
     }
 
