@@ -11,32 +11,32 @@ internal class RowList : System.ICloneable, IVisitable {
     /// This is a deep copy: each row is cloned, so the copy shares no rows with this list.
     /// </summary>
     public object Clone() {
-        RowList a = new RowList();
+        RowList copy = new RowList();
         if (count > 0) {
-            for (ListNode b = head; b != null; b = b.Next) {
-                TableRow c = (TableRow)b.Value.Clone();
-                a.Append(c);
+            for (ListNode node = head; node != null; node = node.Next) {
+                TableRow row = (TableRow)node.Value.Clone();
+                copy.Append(row);
             }
         }
-        return a;
+        return copy;
     }
-    public TableRow GetRow(int a) {
-        ListNode b;
-        int c;
-        // Throws when a >= count. A negative index skips the loop and returns the head row.
-        if (count <= a) {
-            object[] d = new object[4];
-            d[0] = "rowcollection index out of range, requested index ";
-            d[1] = a;
-            d[2] = " size is ";
-            d[3] = count;
-            throw new torbera.exceptions.TORBERAException(string.Concat(d));
+    public TableRow GetRow(int index) {
+        ListNode node;
+        int i;
+        // Throws when index >= count. A negative index skips the loop and returns the head row.
+        if (count <= index) {
+            object[] parts = new object[4];
+            parts[0] = "rowcollection index out of range, requested index ";
+            parts[1] = index;
+            parts[2] = " size is ";
+            parts[3] = count;
+            throw new torbera.exceptions.TORBERAException(string.Concat(parts));
         }
-        b = head;
-        for (c = 0; c < a; c++) {
-            b = b.Next;
+        node = head;
+        for (i = 0; i < index; i++) {
+            node = node.Next;
         }
-        return b.Value;
+        return node.Value;
     }
     public TableRow GetLastRow() {
         if (count == 0) {
@@ -66,74 +66,74 @@ internal class RowList : System.ICloneable, IVisitable {
         if (head == null) {
             throw new System.Exception("RemoveFirst called on empty list");
         }
-        TableRow a = null;
+        TableRow removed = null;
         // With one node both ends are cleared so head and tail stay consistent.
         if (count == 1) {
-            a = head.Value;
+            removed = head.Value;
             head = tail = null;
             count = 0;
         } else {
-            a = head.Value;
+            removed = head.Value;
             head = head.Next;
             head.Previous = null;
             count--;
         }
         modificationCount++;
-        return a;
+        return removed;
     }
     public TableRow RemoveLast() {
         if (head == null) {
             throw new System.Exception("RemoveLast called on empty list");
         }
-        TableRow a = null;
+        TableRow removed = null;
         if (count == 1) {
-            a = head.Value;
+            removed = head.Value;
             head = tail = null;
             count = 0;
         } else {
-            a = tail.Value;
+            removed = tail.Value;
             tail = tail.Previous;
             tail.Next = null;
             count--;
         }
         modificationCount++;
-        return a;
+        return removed;
     }
     /// <summary>
     /// Index 0 and the last index go through the end removers, which keep head and tail right. An
     /// index that is out of range removes nothing, yet the modification count still goes up.
     /// </summary>
-    public void RemoveAt(int a) {
-        ListNode d;
-        bool c;
-        int e;
+    public void RemoveAt(int index) {
+        ListNode previous;
+        bool found;
+        int i;
         if (head == null) {
             return;
         }
-        if (a == 0) {
+        if (index == 0) {
             RemoveFirst();
-        } else if (a + 1 == count) {
+        } else if (index + 1 == count) {
             RemoveLast();
         } else {
-            ListNode b = head;
-            if (b != null) {
-                c = true;
-                for (e = 0; e < a; e++) {
-                    b = b.Next;
-                    if (b == null) {
-                        c = false;
+            ListNode node = head;
+            if (node != null) {
+                found = true;
+                for (i = 0; i < index; i++) {
+                    node = node.Next;
+                    if (node == null) {
+                        found = false;
                         break;
                     }
                 }
-                if (c && b != null) {
-                    if (b.Next == null) {
-                        d = b.Previous;
-                        d.Next = null;
-                        tail = d;
+                if (found && node != null) {
+                    if (node.Next == null) {
+                        previous = node.Previous;
+                        previous.Next = null;
+                        tail = previous;
                     } else {
-                        d = b.Previous;
-                        d.Next = b.Next;
-                        b.Next.Previous = d;
+                        previous = node.Previous;
+                        previous.Next = node.Next;
+                        node.Next.Previous = previous;
                     }
                     count--;
                 }
@@ -145,31 +145,31 @@ internal class RowList : System.ICloneable, IVisitable {
     /// Rows are matched by reference, and only the first match is removed. With count 1 the single
     /// node is removed only when it matches.
     /// </summary>
-    public void Remove(TableRow a) {
-        ListNode b;
-        if (a == null) {
+    public void Remove(TableRow row) {
+        ListNode node;
+        if (row == null) {
             return;
         }
         if (count == 0) {
             return;
         }
-        if (count == 1 && (object)head.Value == (object)a) {
+        if (count == 1 && (object)head.Value == (object)row) {
             RemoveFirst();
             return;
         }
-        for (b = head; b != null; b = b.Next) {
-            if ((object)b.Value == (object)a) {
-                if (b.Previous != null) {
-                    b.Previous.Next = b.Next;
+        for (node = head; node != null; node = node.Next) {
+            if ((object)node.Value == (object)row) {
+                if (node.Previous != null) {
+                    node.Previous.Next = node.Next;
                 }
-                if ((object)tail == (object)b) {
-                    tail = b.Previous;
+                if ((object)tail == (object)node) {
+                    tail = node.Previous;
                 }
-                if (b.Next != null) {
-                    b.Next.Previous = b.Previous;
+                if (node.Next != null) {
+                    node.Next.Previous = node.Previous;
                 }
-                if ((object)head == (object)b) {
-                    head = b.Next;
+                if ((object)head == (object)node) {
+                    head = node.Next;
                 }
                 // This path returns without bumping modificationCount.
                 count--;
@@ -177,90 +177,90 @@ internal class RowList : System.ICloneable, IVisitable {
             }
         }
     }
-    public int Append(TableRow a) {
-        ListNode b = new ListNode();
-        b.Value = a;
+    public int Append(TableRow row) {
+        ListNode node = new ListNode();
+        node.Value = row;
         if (head == null) {
-            head = tail = b;
+            head = tail = node;
             count = 1;
         } else {
-            tail.Next = b;
-            b.Previous = tail;
-            tail = b;
+            tail.Next = node;
+            node.Previous = tail;
+            tail = node;
             count++;
         }
         modificationCount++;
         return count;
     }
-    public int Prepend(TableRow a) {
-        ListNode b = new ListNode();
-        b.Value = a;
+    public int Prepend(TableRow row) {
+        ListNode node = new ListNode();
+        node.Value = row;
         if (head == null) {
-            head = tail = b;
+            head = tail = node;
             count = 1;
         } else {
-            head.Previous = b;
-            b.Next = head;
-            head = b;
+            head.Previous = node;
+            node.Next = head;
+            head = node;
             count++;
         }
         modificationCount++;
         return count;
     }
     public System.Collections.IList ToList() {
-        System.Collections.ArrayList a = new System.Collections.ArrayList(GetCount());
-        for (ListNode b = head; b != null; b = b.Next) {
-            a.Add(b.Value);
+        System.Collections.ArrayList list = new System.Collections.ArrayList(GetCount());
+        for (ListNode node = head; node != null; node = node.Next) {
+            list.Add(node.Value);
         }
-        return a;
+        return list;
     }
     public VisitableList ToObjectList() {
-        VisitableList a = new VisitableList(GetCount());
-        for (ListNode b = head; b != null; b = b.Next) {
-            a.Add(b.Value);
+        VisitableList list = new VisitableList(GetCount());
+        for (ListNode node = head; node != null; node = node.Next) {
+            list.Add(node.Value);
         }
-        return a;
+        return list;
     }
     public void accept(IVisitor visitor) {
-        for (ListNode a = head; a != null; a = a.Next) {
-            if (a.Value != null) {
-                a.Value.accept(visitor);
+        for (ListNode node = head; node != null; node = node.Next) {
+            if (node.Value != null) {
+                node.Value.accept(visitor);
             }
         }
     }
     /// <summary>
-    /// Returns up to b rows just before a, in list order. For example, with rows r0..r4, a=r3 and
-    /// b=2 the result is [r1,r2]. If a is not in the list the result is empty.
+    /// Returns up to maxCount rows just before row, in list order. For example, with rows r0..r4, row=r3 and
+    /// maxCount=2 the result is [r1,r2]. If row is not in the list the result is empty.
     /// </summary>
-    public TableRow[] GetPrecedingRows(TableRow a, int b) {
-        ListNode c = head;
-        ListNode d = null;
-        int e = 0;
-        while (c != null) {
-            if (c.Value != null && object.ReferenceEquals(c.Value, a)) {
-                d = c;
+    public TableRow[] GetPrecedingRows(TableRow row, int maxCount) {
+        ListNode node = head;
+        ListNode found = null;
+        int index = 0;
+        while (node != null) {
+            if (node.Value != null && object.ReferenceEquals(node.Value, row)) {
+                found = node;
                 break;
             }
-            c = c.Next;
-            e++;
+            node = node.Next;
+            index++;
         }
-        if (d == null) {
+        if (found == null) {
             return new TableRow[0];
         }
-        int f = System.Math.Min(e, b);
-        TableRow[] h = new TableRow[f];
-        for (int n = 0; n < f; n++) {
-            if (c == null) {
+        int resultCount = System.Math.Min(index, maxCount);
+        TableRow[] preceding = new TableRow[resultCount];
+        for (int i = 0; i < resultCount; i++) {
+            if (node == null) {
                 break;
             }
-            c = c.Previous;
-            if (c == null) {
+            node = node.Previous;
+            if (node == null) {
                 break;
             }
             // The array is filled from the back, so the nearest row goes last.
-            h[f - 1 - n] = c.Value;
+            preceding[resultCount - 1 - i] = node.Value;
         }
-        return h;
+        return preceding;
     }
     public RowList() {
     }
