@@ -29,75 +29,75 @@ internal class RuleArea2 : PositionedArea, IWriterProvider {
 	}
 
 	/// <summary>
-	/// Argument order: b start inline, c start block, d end inline, e end block, f extra dimension,
-	/// h page base.
+	/// Argument order: inlineStart, blockStart, inlineEnd, blockEnd, extra (the extra dimension),
+	/// pageBaseValue (the page base).
 	/// </summary>
-	public static RuleArea2 Create(PdfWriter a, int b, int c, int d, int e, int f, int h) {
-		RuleArea2 n = new RuleArea2(a);
-		n.usesOffsets = false;
-		n.startInline = b;
-		n.endInline = d;
-		n.startBlock = c;
-		n.endBlock = e;
-		n.extraDimension = f;
-		n.pageBase = h;
-		return n;
+	public static RuleArea2 Create(PdfWriter rc, int inlineStart, int blockStart, int inlineEnd, int blockEnd, int extra, int pageBaseValue) {
+		RuleArea2 rule = new RuleArea2(rc);
+		rule.usesOffsets = false;
+		rule.startInline = inlineStart;
+		rule.endInline = inlineEnd;
+		rule.startBlock = blockStart;
+		rule.endBlock = blockEnd;
+		rule.extraDimension = extra;
+		rule.pageBase = pageBaseValue;
+		return rule;
 	}
 
-	public static RuleArea2 Create(PdfWriter a, int b, int c, int d, int e, int f, int h, ColorValue n) {
-		RuleArea2 o = new RuleArea2(a);
-		o.layoutTraits.Color = n;
-		o.usesOffsets = false;
-		o.startInline = b;
-		o.endInline = d;
-		o.startBlock = c;
-		o.endBlock = e;
-		o.extraDimension = f;
-		o.pageBase = h;
-		return o;
+	public static RuleArea2 Create(PdfWriter rc, int inlineStart, int blockStart, int inlineEnd, int blockEnd, int extra, int pageBaseValue, ColorValue color) {
+		RuleArea2 rule = new RuleArea2(rc);
+		rule.layoutTraits.Color = color;
+		rule.usesOffsets = false;
+		rule.startInline = inlineStart;
+		rule.endInline = inlineEnd;
+		rule.startBlock = blockStart;
+		rule.endBlock = blockEnd;
+		rule.extraDimension = extra;
+		rule.pageBase = pageBaseValue;
+		return rule;
 	}
 
-	public static RuleArea2 CreateAbsolute(PdfWriter a, int b, int c, int d, int e, int f, int h) {
-		RuleArea2 n = new RuleArea2(a);
-		n.usesOffsets = true;
-		n.originX = b;
-		n.endX = d;
-		n.originY = c;
-		n.endY = e;
-		n.extraDimension = f;
-		n.pageBase = h;
-		return n;
+	public static RuleArea2 CreateAbsolute(PdfWriter rc, int fromX, int fromY, int toX, int toY, int extra, int pageBaseValue) {
+		RuleArea2 rule = new RuleArea2(rc);
+		rule.usesOffsets = true;
+		rule.originX = fromX;
+		rule.endX = toX;
+		rule.originY = fromY;
+		rule.endY = toY;
+		rule.extraDimension = extra;
+		rule.pageBase = pageBaseValue;
+		return rule;
 	}
 
-	public static RuleArea2 CreateAbsolute(PdfWriter a, int b, int c, int d, int e, int f, int h, ColorValue n) {
-		RuleArea2 o = new RuleArea2(a);
-		o.layoutTraits.Color = n;
-		o.usesOffsets = true;
-		o.originX = b;
-		o.endX = d;
-		o.originY = c;
-		o.endY = e;
-		o.extraDimension = f;
-		o.pageBase = h;
-		return o;
+	public static RuleArea2 CreateAbsolute(PdfWriter rc, int fromX, int fromY, int toX, int toY, int extra, int pageBaseValue, ColorValue color) {
+		RuleArea2 rule = new RuleArea2(rc);
+		rule.layoutTraits.Color = color;
+		rule.usesOffsets = true;
+		rule.originX = fromX;
+		rule.endX = toX;
+		rule.originY = fromY;
+		rule.endY = toY;
+		rule.extraDimension = extra;
+		rule.pageBase = pageBaseValue;
+		return rule;
 	}
 
-	public static RuleArea2 Create(PdfWriter a, IntPoint b, IntPoint c, int d, int e) {
-		RuleArea2 f = Create(a, b.X, b.Y, c.X, c.Y, d, e);
+	public static RuleArea2 Create(PdfWriter rc, IntPoint start, IntPoint end, int extra, int pageBaseValue) {
+		RuleArea2 rule = Create(rc, start.X, start.Y, end.X, end.Y, extra, pageBaseValue);
 
-		return f;
+		return rule;
 	}
 
-	public static RuleArea2 Create(PdfWriter a, IntPoint b, IntPoint c, int d, int e, ColorValue f) {
-		RuleArea2 h = Create(a, b.X, b.Y, c.X, c.Y, d, e, f);
+	public static RuleArea2 Create(PdfWriter rc, IntPoint start, IntPoint end, int extra, int pageBaseValue, ColorValue color) {
+		RuleArea2 rule = Create(rc, start.X, start.Y, end.X, end.Y, extra, pageBaseValue, color);
 
-		return h;
+		return rule;
 	}
 
-	public static RuleArea2 CreateAbsolute(PdfWriter a, IntPoint b, IntPoint c, int d, int e) {
-		RuleArea2 f = CreateAbsolute(a, b.X, b.Y, c.X, c.Y, d, e);
+	public static RuleArea2 CreateAbsolute(PdfWriter rc, IntPoint start, IntPoint end, int extra, int pageBaseValue) {
+		RuleArea2 rule = CreateAbsolute(rc, start.X, start.Y, end.X, end.Y, extra, pageBaseValue);
 
-		return f;
+		return rule;
 	}
 
 	/// <summary>
@@ -131,13 +131,13 @@ internal class RuleArea2 : PositionedArea, IWriterProvider {
 	/// <summary>
 	/// Moves only the inline coordinates. For offset rules the shift shows at the next positioning.
 	/// </summary>
-	public void Shift(int a) {
+	public void Shift(int distance) {
 		if (usesOffsets) {
-			originX += a;
-			endX += a;
+			originX += distance;
+			endX += distance;
 		} else {
-			startInline += a;
-			endInline += a;
+			startInline += distance;
+			endInline += distance;
 		}
 	}
 
