@@ -112,10 +112,10 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 	/// two apart. Starting from 100, the first call stores 101 and leaves the counter at 102. The
 	/// first argument is not read.
 	/// </summary>
-	public void BeginPropertyState(bool a, PdfBlankElement b) {
+	public void BeginPropertyState(bool a, PdfBlankElement area) {
 		serialCounter++;
 		pendingState.IsPending = true;
-		pendingState.Area = b;
+		pendingState.Area = area;
 		pendingState.Index = serialCounter++;
 	}
 
@@ -134,13 +134,13 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 	/// <summary>
 	/// Null is ignored. Inline content with no open block is logged and dropped rather than thrown.
 	/// </summary>
-	public void AppendInline(TextNode a) {
-		if (a == null) {
+	public void AppendInline(TextNode node) {
+		if (node == null) {
 			return;
 		}
 	
 		if (blockStack.Count == 0) {
-			Logger.getLogger().warning("found an inline element at " + a.getSourceLocation() + " which is not contained within a block-level element");
+			Logger.getLogger().warning("found an inline element at " + node.getSourceLocation() + " which is not contained within a block-level element");
 			return;
 		}
 		IInlineContainer el = (IInlineContainer) blockStack.Peek();
@@ -149,16 +149,16 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 		// the node has its border suppressed and takes 159 and 161 when the pending area specifies
 		// them. It always takes the pending index as 261.
 		if (pendingState.IsPending && pendingState.Area != null) {
-			a.setBorderSuppressed(true);
+			node.setBorderSuppressed(true);
 			if (pendingState.Area.isPropertySpecified(159)) {
-				a.setSpecifiedProperty((short) 159, pendingState.Area.getProperty(159).@getString(pendingState.Area));
+				node.setSpecifiedProperty((short) 159, pendingState.Area.getProperty(159).@getString(pendingState.Area));
 			}
 			if (pendingState.Area.isPropertySpecified(161)) {
-				a.setSpecifiedProperty((short) 161, pendingState.Area.getProperty(161).@getString(pendingState.Area));
+				node.setSpecifiedProperty((short) 161, pendingState.Area.getProperty(161).@getString(pendingState.Area));
 			}
-			a.setSpecifiedProperty((short) 261, Convert.ToString(pendingState.Index, PdfStreamWriter.NumberFormat));
+			node.setSpecifiedProperty((short) 261, Convert.ToString(pendingState.Index, PdfStreamWriter.NumberFormat));
 		}
-		el.@append(a);
+		el.@append(node);
 	}
 
 	/// <summary>
@@ -187,9 +187,9 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 		}
 	}
 
-	private void ApplyEncryptionOptions(GenericMap a) {
+	private void ApplyEncryptionOptions(GenericMap options) {
 		if (document != null) {
-			document.ApplyEncryption(a);
+			document.ApplyEncryption(options);
 		}
 	}
 
@@ -197,8 +197,8 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 	/// Pushes and pops must pair with element start and end. PopBlock on an empty Stack throws
 	/// InvalidOperationException, while PeekBlock returns null.
 	/// </summary>
-	public void PushBlock(IInlineContainer a) {
-		blockStack.Push(a);
+	public void PushBlock(IInlineContainer block) {
+		blockStack.Push(block);
 	}
 
 	public void PopBlock() {
@@ -340,22 +340,22 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 	}
 
 	// metadata
-	public void AddPageMaster(SimplePageMaster a) {
-		document.AddPageMaster(a);
+	public void AddPageMaster(SimplePageMaster master) {
+		document.AddPageMaster(master);
 	}
 
-	public void AddPageSequenceMaster(PageSequenceMaster a) {
-		document.AddPageMasterBase(a);
+	public void AddPageSequenceMaster(PageSequenceMaster master) {
+		document.AddPageMasterBase(master);
 	}
 
 	/// <summary>
 	/// Stack enumeration starts at the top, so this returns the raw property from the innermost
 	/// open object that specifies it, or null.
 	/// </summary>
-	public Property FindProperty(short a) {
+	public Property FindProperty(short propertyId) {
 		foreach (FormattingObject s in GetObjectStack()) {
-			if (s.isPropertySpecified(a)) {
-				return s.getRawProperty(a);
+			if (s.isPropertySpecified(propertyId)) {
+				return s.getRawProperty(propertyId);
 			}
 		}
 		return null;
@@ -368,20 +368,20 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 	/// <summary>
 	/// Only the exact runtime type matches; subclasses do not. The innermost match wins.
 	/// </summary>
-	public FormattingObject FindObjectOfType(Type a) {
+	public FormattingObject FindObjectOfType(Type type) {
 		foreach (FormattingObject s in GetObjectStack()) {
-			if (s.GetType().Equals(a)) {
+			if (s.GetType().Equals(type)) {
 				return s;
 			}
 		}
 		return null;
 	}
 
-	public FormattingObject FindObjectOfType(Type[] a) {
+	public FormattingObject FindObjectOfType(Type[] types) {
 		foreach (FormattingObject s in GetObjectStack()) {
 			Type t = s.GetType();
-			for (int i = 0; i < a.Length; i++) {
-				if (t.Equals(a[i])) {
+			for (int i = 0; i < types.Length; i++) {
+				if (t.Equals(types[i])) {
 					return s;
 				}
 			}
@@ -390,20 +390,20 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 	}
 
 	/// <summary>
-	/// Walks outward from the innermost object. It returns the first object whose type is in a, but
-	/// returns null as soon as it reaches an object whose type is in b. A type listed in both
-	/// counts as a match, since a is checked first.
+	/// Walks outward from the innermost object. It returns the first object whose type is in types, but
+	/// returns null as soon as it reaches an object whose type is in stopTypes. A type listed in both
+	/// counts as a match, since types is checked first.
 	/// </summary>
-	public FormattingObject FindObjectOfTypeExcluding(Type[] a, Type[] b) {
+	public FormattingObject FindObjectOfTypeExcluding(Type[] types, Type[] stopTypes) {
 		foreach (FormattingObject s in GetObjectStack()) {
 			Type t = s.GetType();
-			for (int i = 0; i < a.Length; i++) {
-				if (t.Equals(a[i])) {
+			for (int i = 0; i < types.Length; i++) {
+				if (t.Equals(types[i])) {
 					return s;
 				}
 			}
-			for (int i = 0; i < b.Length; i++) {
-				if (t.Equals(b[i])) {
+			for (int i = 0; i < stopTypes.Length; i++) {
+				if (t.Equals(stopTypes[i])) {
 					return null;
 				}
 			}
@@ -433,8 +433,8 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 		return null;
 	}
 
-	public void PushObject(FormattingObject a) {
-		objectStack.Push(a);
+	public void PushObject(FormattingObject area) {
+		objectStack.Push(area);
 	}
 
 	public FormattingObject PeekObject() {
@@ -467,8 +467,8 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 		return pageRenderer;
 	}
 
-	public void SetPageSequence(PageSequence a) {
-		GetLayoutManager().setCurrentPageSequence(a);
+	public void SetPageSequence(PageSequence sequence) {
+		GetLayoutManager().setCurrentPageSequence(sequence);
 	}
 
 	/// <summary>
