@@ -16,15 +16,15 @@ internal class Marker : CompositeBlock, IWriterProvider {
       : base(rc) {
     }
 
-    public void SetLabel(string a) {
-        this.citation = a;
+    public void SetLabel(string label) {
+        this.citation = label;
     }
 
     public string DumpState() {
         return citation;
     }
 
-    public string recalcBpdIfUnlocked(PdfWriter a) {
+    public string recalcBpdIfUnlocked(PdfWriter rc) {
         return citation;
     }
 
@@ -32,8 +32,8 @@ internal class Marker : CompositeBlock, IWriterProvider {
         return BlockWriterProvider.Instance();
     }
 
-    public void shouldKeepTogether(int a) {
-        this.pageNumber = a;
+    public void shouldKeepTogether(int number) {
+        this.pageNumber = number;
     }
 
     public int GetPriority() {
@@ -48,21 +48,21 @@ internal class Marker : CompositeBlock, IWriterProvider {
     /// The first call sets both ends of the range. Later calls only raise lastPage, so firstPage is
     /// never lowered. Example: Include(5) then Include(3) leaves the range at 5..5.
     /// </summary>
-    public void Include(int a) {
+    public void Include(int page) {
         if (!this.initialized) {
-            this.lastPage = a;
-            this.firstPage = a;
+            this.lastPage = page;
+            this.firstPage = page;
             this.initialized = true;
         } else {
-            this.lastPage = System.Math.Max(this.lastPage, a);
+            this.lastPage = System.Math.Max(this.lastPage, page);
         }
     }
 
     /// <summary>
     /// Compares only the first page, so a range of 5..7 still answers true for 5.
     /// </summary>
-    public bool ContainsOnly(int a) {
-        if (this.initialized && this.firstPage == a) {
+    public bool ContainsOnly(int page) {
+        if (this.initialized && this.firstPage == page) {
             return true;
         }
         return false;
@@ -71,30 +71,30 @@ internal class Marker : CompositeBlock, IWriterProvider {
     /// <summary>
     /// All range checks return false until Include has been called at least once.
     /// </summary>
-    public bool Spans(int a) {
-        if (this.initialized && this.firstPage <= a && this.lastPage >= a) {
+    public bool Spans(int page) {
+        if (this.initialized && this.firstPage <= page && this.lastPage >= page) {
             return true;
         }
         return false;
     }
 
-    public bool ReachesMax(int a) {
-        if (this.initialized && this.lastPage == a) {
+    public bool ReachesMax(int page) {
+        if (this.initialized && this.lastPage == page) {
             return true;
         }
         return false;
 
     }
 
-    public bool StartsAtOrBefore(int a) {
-        if (this.initialized && this.firstPage <= a) {
+    public bool StartsAtOrBefore(int page) {
+        if (this.initialized && this.firstPage <= page) {
             return true;
         }
         return false;
     }
 
-    public bool StartsBefore(int a) {
-        if (this.initialized && this.firstPage < a) {
+    public bool StartsBefore(int page) {
+        if (this.initialized && this.firstPage < page) {
             return true;
         }
         return false;
@@ -103,8 +103,8 @@ internal class Marker : CompositeBlock, IWriterProvider {
     /// <summary>
     /// The key is stored as given and is not checked for uniqueness.
     /// </summary>
-    public void SetKey(long a) {
-        key = a;
+    public void SetKey(long value) {
+        key = value;
     }
 
     public long GetKey() {
