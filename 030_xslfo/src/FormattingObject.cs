@@ -72,8 +72,8 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             serialCounter=0;
         }
     }
-    public void setContainer(Orientation a) {
-        dl = a;
+    public void setContainer(Orientation orientation) {
+        dl = orientation;
     }
     public FormattingObject getParent() {
         return parent;
@@ -123,8 +123,8 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         }
         return null;
     }
-    public void setParent(FormattingObject a) {
-        parent = a;
+    public void setParent(FormattingObject newParent) {
+        parent = newParent;
     }
     public void clearParent() {
         parent = null;
@@ -154,42 +154,42 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// xml:space is not in the PropertyNames.IndexByName table, so it is routed to its fixed id directly.
     /// Names found in neither place go to logUnknownAttribute.
     /// </summary>
-    private void setAttribute(PdfWriter a, string b, string c) {
-        if (PropertyNames.IndexByName.ContainsKey(b)) {
-            short d = PropertyNames.IndexByName.getShort(b);
-            this.setPropertyFromString(a, d, c);
+    private void setAttribute(PdfWriter rc, string name, string value) {
+        if (PropertyNames.IndexByName.ContainsKey(name)) {
+            short propertyId = PropertyNames.IndexByName.getShort(name);
+            this.setPropertyFromString(rc, propertyId, value);
             return;
         }
-        if ("xml:space".Equals(b)) {
-            short short1 = 115;
-            this.setPropertyFromString(a, short1, c);
+        if ("xml:space".Equals(name)) {
+            short whiteSpaceTreatment = 115;
+            this.setPropertyFromString(rc, whiteSpaceTreatment, value);
             return;
         }
-        this.logUnknownAttribute(b);
+        this.logUnknownAttribute(name);
     }
-    public    void setAttributeInContext(PdfWriter a, string b, string c) {
-        if (PropertyNames.IndexByName.ContainsKey(b)) {
-            short shortValue = IntConverter.ToShort(PropertyNames.IndexByName[b]);
-            context.GetFontValueFactory().CreateRealProperties(a, this, shortValue, c);
+    public    void setAttributeInContext(PdfWriter rc, string name, string value) {
+        if (PropertyNames.IndexByName.ContainsKey(name)) {
+            short shortValue = IntConverter.ToShort(PropertyNames.IndexByName[name]);
+            context.GetFontValueFactory().CreateRealProperties(rc, this, shortValue, value);
         }
         else {
-            this.logUnknownAttribute(b);
+            this.logUnknownAttribute(name);
         }
     }
     /// <summary>
     /// Namespace declarations and null names are ignored silently. RenderedDocument nodes, a null
     /// context and the SuppressUnknownAttributeError option all suppress the message.
     /// </summary>
-    private void logUnknownAttribute(string a) {
-        if (a == null) {
+    private void logUnknownAttribute(string name) {
+        if (name == null) {
             return;
         }
-        if (a.StartsWith("xmlns")) {
+        if (name.StartsWith("xmlns")) {
             return;
         }
         if (!(this is RenderedDocument) && context != null && !context.GetUserAgent().SuppressUnknownAttributeError) {
-            torbera.logging.Logger.getLogger().info(getSourceLocation() + " attribute '" + a + "' is unknown");
-            AttributeAliasChecker.logUnrecognisedAttribute(a);
+            torbera.logging.Logger.getLogger().info(getSourceLocation() + " attribute '" + name + "' is unknown");
+            AttributeAliasChecker.logUnrecognisedAttribute(name);
         }
     }
     /// <summary>
@@ -197,70 +197,70 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// component. Any other shape logs a warning and is dropped. The compound value is created on
     /// first use.
     /// </summary>
-    public    void setCompoundProperty(System.String a, System.String b) {
-        string[] parts = RegexMatcher.Split(a, "\\.");
+    public    void setCompoundProperty(System.String name, System.String value) {
+        string[] parts = RegexMatcher.Split(name, "\\.");
         if (parts == null || parts.Length != 2) {
-            torbera.logging.Logger.getLogger().warning("Cannot set compound property '" + a + "'");
+            torbera.logging.Logger.getLogger().warning("Cannot set compound property '" + name + "'");
             return;
         }
-        string d = parts[0];
-        if (!PropertyNames.IndexByName.ContainsKey(d)) {
-            this.logUnknownAttribute(a);
+        string compoundName = parts[0];
+        if (!PropertyNames.IndexByName.ContainsKey(compoundName)) {
+            this.logUnknownAttribute(name);
             return;
         }
-        short shortValue = IntConverter.ToShort(PropertyNames.IndexByName[d]);
+        short shortValue = IntConverter.ToShort(PropertyNames.IndexByName[compoundName]);
         xslfo.properties.Property property = properties[shortValue];
         if (property == null) {
             property = context.GetFontValueFactory().CreateWriterProperty(shortValue);
             properties[shortValue] = property;
         }
-        string str = parts[1];
-        if (!PropertyNames.IndexByName.ContainsKey(str)) {
-            this.logUnknownAttribute(a);
+        string componentName = parts[1];
+        if (!PropertyNames.IndexByName.ContainsKey(componentName)) {
+            this.logUnknownAttribute(name);
         }
         else {
-            shortValue = IntConverter.ToShort(PropertyNames.IndexByName[str]);
-            xslfo.properties.Property property1 = property.@get(shortValue);
-            if (property1 != null) {
+            shortValue = IntConverter.ToShort(PropertyNames.IndexByName[componentName]);
+            xslfo.properties.Property component = property.@get(shortValue);
+            if (component != null) {
                 // After a component is set, the compound re-sorts its min, optimum and max
                 // components.
-                property1.setSpecified(context, b);
-                property.postSetSortingOfMinOptMax(context, property1);
+                component.setSpecified(context, value);
+                property.postSetSortingOfMinOptMax(context, component);
             }
         }
     }
     /// <summary>
     /// A null result from the factory leaves any existing value untouched.
     /// </summary>
-    private void setPropertyFromString(PdfWriter a, short b, string c) {
-        xslfo.properties.Property d = context.GetFontValueFactory().GetSpecifiedProperty(b, c);
-        if (d == null) {
+    private void setPropertyFromString(PdfWriter rc, short propertyId, string value) {
+        xslfo.properties.Property property = context.GetFontValueFactory().GetSpecifiedProperty(propertyId, value);
+        if (property == null) {
             return;
         }
-        setProperty(b, d);
+        setProperty(propertyId, property);
     }
     /// <summary>
-    /// Copies inheritable values from a without replacing anything this node already holds. The
+    /// Copies inheritable values from source without replacing anything this node already holds. The
     /// snapshot records what was set locally before the copy started.
     /// </summary>
-    public    void inheritPropertiesFrom(FormattingObject a) {
-        xslfo.properties.Property[] property = (xslfo.properties.Property[])properties.Clone();
-        if (!(a is CharacterContainerArea) && !(a is TextNode)) {
-            this.copyInheritable(a, false, property);
+    public    void inheritPropertiesFrom(FormattingObject source) {
+        xslfo.properties.Property[] snapshot = (xslfo.properties.Property[])properties.Clone();
+        if (!(source is CharacterContainerArea) && !(source is TextNode)) {
+            this.copyInheritable(source, false, snapshot);
             return;
         }
-        // For character containers and text nodes, the chain runs from a up through such nodes and
+        // For character containers and text nodes, the chain runs from source up through such nodes and
         // includes the first ancestor of another kind. It is applied outermost first, so nearer
         // ancestors overwrite farther ones.
         VisitableList chain = new VisitableList();
-        FormattingObject d=a;
-        while (d != null) {
-            chain.Add(d);
-            if (!(d is CharacterContainerArea) && !(d is TextNode)) break;
-            d = d.parent;
+        FormattingObject ancestor=source;
+        while (ancestor != null) {
+            chain.Add(ancestor);
+            if (!(ancestor is CharacterContainerArea) && !(ancestor is TextNode)) break;
+            ancestor = ancestor.parent;
         }
         for (int i = chain.Count - 1; i >= 0; i--) {
-            copyInheritable((FormattingObject)chain[i], true, property);
+            copyInheritable((FormattingObject)chain[i], true, snapshot);
         }
     }
     /// <summary>
@@ -285,25 +285,25 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     }
     /// <summary>
     /// TextNode takes inheritable values only. Every other type copies every non-null property of
-    /// a.
+    /// source.
     /// </summary>
-    public    void inheritFromSource(FormattingObject a) {
+    public    void inheritFromSource(FormattingObject source) {
         if (this is TextNode) {
-            inheritPropertiesFrom(a);
+            inheritPropertiesFrom(source);
             return;
         }
-        this.copyAllProperties(a);
+        this.copyAllProperties(source);
     }
     /// <summary>
     /// Unlike inheritFromSource, non-text nodes here receive only inheritable ids, and those
     /// overwrite existing entries.
     /// </summary>
-    public    void applyInheritance(FormattingObject a) {
+    public    void applyInheritance(FormattingObject source) {
         if (this is TextNode) {
-            this.inheritPropertiesFrom(a);
+            this.inheritPropertiesFrom(source);
         }
         else {
-            copyInheritable(a, false, null);
+            copyInheritable(source, false, null);
         }
     }
     /// <summary>
@@ -311,46 +311,46 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// sequence.
     /// </summary>
     public    void copyPageSequenceProperty() {
-        PageSequence a = getPageSequence();
-        if (a != null) {
-            properties[174] = a.getProperty(174);
+        PageSequence sequence = getPageSequence();
+        if (sequence != null) {
+            properties[174] = sequence.getProperty(174);
         }
     }
     /// <summary>
     /// Copies references, not values, so both nodes share the same Property instances afterwards.
     /// Null source entries leave existing values in place.
     /// </summary>
-    public    void copyAllProperties(FormattingObject a) {
-        if (a == null) {
+    public    void copyAllProperties(FormattingObject source) {
+        if (source == null) {
             return;
         }
-        for (short b = 0; b < a.properties.Length; b++) {
-            xslfo.properties.Property property = a.properties[b];
+        for (short id = 0; id < source.properties.Length; id++) {
+            xslfo.properties.Property property = source.properties[id];
             if (property != null) {
-                properties[b] = property;
+                properties[id] = property;
             }
         }
     }
-    public    void setSpecifiedProperty(short a, string b) {
-        xslfo.properties.Property c= properties[a];
-        if (c == null) {
-            c = context.GetFontValueFactory().CreateWriterProperty(a);
-            setProperty(a, c);
+    public    void setSpecifiedProperty(short propertyId, string value) {
+        xslfo.properties.Property property= properties[propertyId];
+        if (property == null) {
+            property = context.GetFontValueFactory().CreateWriterProperty(propertyId);
+            setProperty(propertyId, property);
         }
-        if (c != null) {
-            c.setSpecified(context, b);
+        if (property != null) {
+            property.setSpecified(context, value);
         }
     }
     /// <summary>
     /// The value is created from the factory on first use before the color is set.
     /// </summary>
-    public    void setColorProperty(short a, ColorValue b) {
-        xslfo.properties.Property c = properties[a];
-        if (c == null) {
-            c = context.GetFontValueFactory().CreateWriterProperty(a);
-            this.setProperty(a, c);
+    public    void setColorProperty(short propertyId, ColorValue color) {
+        xslfo.properties.Property property = properties[propertyId];
+        if (property == null) {
+            property = context.GetFontValueFactory().CreateWriterProperty(propertyId);
+            this.setProperty(propertyId, property);
         }
-        c.setColor(b);
+        property.setColor(color);
     }
     /// <summary>
     /// priorityAttributes receives every shorthand plus the four space-* names. The two ibex:
@@ -405,19 +405,19 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// kept space, LF or CR becomes one space; runs are not merged. Example: "  a  b" becomes "a
     /// b".
     /// </summary>
-    private string collapseWhitespace(string a) {
-        System.Text.StringBuilder b = new System.Text.StringBuilder();
-        for (int i = 0; i < a.Length; i++) {
-            if (WhitespaceHelper.IsWhitespace(a[i])) {
-                if (b.Length != 0 && (a[i] == ' ' || a[i] == '\n' || a[i] == '\r')) {
-                    b.Append(" ");
+    private string collapseWhitespace(string text) {
+        System.Text.StringBuilder collapsed = new System.Text.StringBuilder();
+        for (int i = 0; i < text.Length; i++) {
+            if (WhitespaceHelper.IsWhitespace(text[i])) {
+                if (collapsed.Length != 0 && (text[i] == ' ' || text[i] == '\n' || text[i] == '\r')) {
+                    collapsed.Append(" ");
                 }
             }
             else {
-                b.Append(a[i]);
+                collapsed.Append(text[i]);
             }
         }
-        return b.ToString();
+        return collapsed.ToString();
     }
     /// <summary>
     /// Applies attributes in two passes so that shorthands and the space-* attributes are set
@@ -425,52 +425,52 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// shorthand is applied first and the specific attribute overwrites it in the second pass.
     /// Empty and null values are ignored.
     /// </summary>
-    public FormattingObject applyAttributes(XmlContext a, xslfo.collections.GenericMap b) {
-        if (b.Count == 0) {
+    public FormattingObject applyAttributes(XmlContext xmlContext, xslfo.collections.GenericMap attributes) {
+        if (attributes.Count == 0) {
             return this;
         }
-        // c is indexed by enumeration position, so the second pass must enumerate b in the same
-        // order as the first. b must not change between the two passes.
-        string[] c = new string[b.Count];
-        int d = 0;
-        System.Collections.IDictionaryEnumerator e = b.GetEnumerator();
-        while (e.MoveNext()) {
-            var f = (System.Collections.DictionaryEntry)e.Current;
-            string g = (string)f.Key;
-            string h = (string)f.Value;
-            if (h != null && h.Length != 0) {
+        // deferred is indexed by enumeration position, so the second pass must enumerate attributes in the same
+        // order as the first. attributes must not change between the two passes.
+        string[] deferred = new string[attributes.Count];
+        int index = 0;
+        System.Collections.IDictionaryEnumerator enumerator = attributes.GetEnumerator();
+        while (enumerator.MoveNext()) {
+            var entry = (System.Collections.DictionaryEntry)enumerator.Current;
+            string name = (string)entry.Key;
+            string value = (string)entry.Value;
+            if (value != null && value.Length != 0) {
                 // Whitespace is only normalised when the value starts with a whitespace character.
-                if (WhitespaceHelper.IsWhitespace(h[0])) {
-                    h = this.collapseWhitespace(h);
+                if (WhitespaceHelper.IsWhitespace(value[0])) {
+                    value = this.collapseWhitespace(value);
                 }
-                if (shorthandAttributes.Contains(g)) {
-                    this.setAttributeInContext(a.Renderer, g, h);
+                if (shorthandAttributes.Contains(name)) {
+                    this.setAttributeInContext(xmlContext.Renderer, name, value);
                 }
-                else if (priorityAttributes.Contains(g)) {
-                    this.setAttribute(a.Renderer, g, h);
+                else if (priorityAttributes.Contains(name)) {
+                    this.setAttribute(xmlContext.Renderer, name, value);
                 }
                 else {
-                    c[d] = h;
+                    deferred[index] = value;
                 }
             }
-            d++;
+            index++;
         }
-        d = 0;
-        e = b.GetEnumerator();
-        while (e.MoveNext()) {
-            var i = (System.Collections.DictionaryEntry)e.Current;
-            if (c[d] != null) {
-                string j = (string)i.Key;
+        index = 0;
+        enumerator = attributes.GetEnumerator();
+        while (enumerator.MoveNext()) {
+            var entry = (System.Collections.DictionaryEntry)enumerator.Current;
+            if (deferred[index] != null) {
+                string deferredName = (string)entry.Key;
                 // Keys containing a dot are compound components such as "x.y" and take the
                 // compound path.
-                if (j.IndexOf(".") > -1) {
-                    this.setCompoundProperty(j, c[d]);
+                if (deferredName.IndexOf(".") > -1) {
+                    this.setCompoundProperty(deferredName, deferred[index]);
                 }
                 else {
-                    this.setAttribute(a.Renderer, j, c[d]);
+                    this.setAttribute(xmlContext.Renderer, deferredName, deferred[index]);
                 }
             }
-            d++;
+            index++;
         }
         return this;
     }
@@ -480,14 +480,14 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// <summary>
     /// A null value is ignored, so this method never clears a slot; clearProperties does that.
     /// </summary>
-    public    void setProperty(short a, xslfo.properties.Property b) {
-        if (b == null) {
+    public    void setProperty(short propertyId, xslfo.properties.Property property) {
+        if (property == null) {
             return;
         }
-        properties[a] = b;
+        properties[propertyId] = property;
     }
-    public             string      getPropertyString(short a) {
-        xslfo.properties.Property property = this.getProperty(a);
+    public             string      getPropertyString(short propertyId) {
+        xslfo.properties.Property property = this.getProperty(propertyId);
         if (property != null) {
             return property.getString(this);
         }
