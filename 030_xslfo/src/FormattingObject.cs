@@ -513,46 +513,46 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// <summary>
     /// A null b becomes -1, which resolveProperty(int, int) treats as having no alternate id.
     /// </summary>
-    private xslfo.properties.Property resolveProperty(int a, string b) {
-        int c = -1;
-        if (b != null) {
-            c = IntConverter.ToInt(PropertyNames.IndexByName[b]);
+    private xslfo.properties.Property resolveProperty(int propertyId, string alternateName) {
+        int alternateId = -1;
+        if (alternateName != null) {
+            alternateId = IntConverter.ToInt(PropertyNames.IndexByName[alternateName]);
         }
-        return this.resolveProperty(a, c);
+        return this.resolveProperty(propertyId, alternateId);
     }
     /// <summary>
-    /// Resolves property id a for this node. When b is not -1, b is an alternate id (the
-    /// writing-mode mapped form) that is checked at each level along with a. DelegatingNode
+    /// Resolves property id propertyId for this node. When alternateId is not -1, it is an alternate id (the
+    /// writing-mode mapped form) that is checked at each level along with propertyId. DelegatingNode
     /// instances own no values and always answer from their parent.
     /// </summary>
-    private xslfo.properties.Property resolveProperty(int a, int b) {
+    private xslfo.properties.Property resolveProperty(int propertyId, int alternateId) {
         xslfo.properties.Property delegated;
         if (this is DelegatingNode && parent != null) {
-            delegated = parent.resolveProperty(a, b);
+            delegated = parent.resolveProperty(propertyId, alternateId);
             return delegated;
         }
-        FormattingObject c = this;
-        bool d = PropertyNames.IsInherited[a];
-        bool f = PropertyNames.IsSupported[a];
+        FormattingObject node = this;
+        bool inherited = PropertyNames.IsInherited[propertyId];
+        bool supported = PropertyNames.IsSupported[propertyId];
         xslfo.properties.Property property = null;
-        while (c != null) {
-            property = c.properties[a];
+        while (node != null) {
+            property = node.properties[propertyId];
             // A value that was only filled in by a shorthand gives way to an explicit value for
             // the alternate id on the same node, so an explicit property beats an expanded
             // shorthand.
-            if (property != null && b != -1 && property.createdByShorthand() && c.properties[b] != null) {
-                property = c.properties[b];
+            if (property != null && alternateId != -1 && property.createdByShorthand() && node.properties[alternateId] != null) {
+                property = node.properties[alternateId];
             }
-            if (property == null && b != -1) {
-                property = c.properties[b];
+            if (property == null && alternateId != -1) {
+                property = node.properties[alternateId];
             }
             // A missing value climbs to the parent only for ids flagged in PropertyNames.IsInherited. For
             // any other id the search stops here and the default below is used.
             if (property == null) {
-                if (!d) {
+                if (!inherited) {
                     break;
                 }
-                c = c.parent;
+                node = node.parent;
             }
             else {
                 // An explicit 'inherit' keeps climbing. Ids not flagged in PropertyNames.IsSupported log a
@@ -560,36 +560,36 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
                 if (!property.isInherit()) {
                     break;
                 }
-                if (f) {
-                    c = c.parent;
+                if (supported) {
+                    node = node.parent;
                 }
                 else {
                     torbera.logging.Logger.getLogger().warning("attribute '" + property.getName() + "' cannot be 'inherit'");
-                    c = c.parent;
+                    node = node.parent;
                 }
             }
         }
         // Nothing was found up the chain. The default comes from the alternate id when there is
         // one; 0 and -1 both mean there is none.
         if (property == null) {
-            int id = a;
-            if (b != 0 && b != -1) {
-                id = b;
+            int id = propertyId;
+            if (alternateId != 0 && alternateId != -1) {
+                id = alternateId;
             }
             property = context.GetFontValueFactory().CreateDefaultProperty(id);
         }
         if (property == null) {
-            torbera.logging.Logger.getLogger().severe("Request for attribute '" + PropertyNames.Names[a] + "' returned null");
+            torbera.logging.Logger.getLogger().severe("Request for attribute '" + PropertyNames.Names[propertyId] + "' returned null");
         }
         return property;
     }
     public    virtual    void     recalcOwnBPDAfterLockCheck(PdfWriter rc)  {
     }
-    public    void recalcBpdIfUnlocked(PdfWriter a)  {
+    public    void recalcBpdIfUnlocked(PdfWriter rc)  {
         if (isLocked) {
             return;
         }
-        recalcOwnBPDAfterLockCheck(a);
+        recalcOwnBPDAfterLockCheck(rc);
     }
     /// <summary>
     /// The clone gets its own layoutTraits, border set and serial but shares the properties array
@@ -607,23 +607,23 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         }
         return a;
     }
-    public    void copyLayoutFrom(FormattingObject a) {
-        if (a != null) {
-            xEnd=a.xEnd;
-            yEnd=a.yEnd;
-            blockEndPosition=a.blockEndPosition;
-            inlineEndPosition=a.inlineEndPosition;
-            inlineSize=a.inlineSize;
-            innerOffset=a.innerOffset;
-            blockSize=a.blockSize;
-            isLocked=a.isLocked;
-            startOffset=a.startOffset;
-            innerStart=a.innerStart;
-            spaceAfter=a.spaceAfter;
-            spaceBefore=a.spaceBefore;
-            xPosition=a.xPosition;
-            yPosition=a.yPosition;
-            pageBase=a.pageBase;
+    public    void copyLayoutFrom(FormattingObject source) {
+        if (source != null) {
+            xEnd=source.xEnd;
+            yEnd=source.yEnd;
+            blockEndPosition=source.blockEndPosition;
+            inlineEndPosition=source.inlineEndPosition;
+            inlineSize=source.inlineSize;
+            innerOffset=source.innerOffset;
+            blockSize=source.blockSize;
+            isLocked=source.isLocked;
+            startOffset=source.startOffset;
+            innerStart=source.innerStart;
+            spaceAfter=source.spaceAfter;
+            spaceBefore=source.spaceBefore;
+            xPosition=source.xPosition;
+            yPosition=source.yPosition;
+            pageBase=source.pageBase;
         }
     }
     public int getStartOffset() {
@@ -737,23 +737,23 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// Unlike isPropertySpecified, this also looks up the parent chain for ids flagged in
     /// PropertyNames.IsInherited.
     /// </summary>
-    public   bool isPropertyDefined(short a) {
-        if (properties[a] != null) {
+    public   bool isPropertyDefined(short propertyId) {
+        if (properties[propertyId] != null) {
             return true;
         }
-        if (!PropertyNames.IsInherited[a]) {
+        if (!PropertyNames.IsInherited[propertyId]) {
             return false;
         }
         if (parent == null) {
             return false;
         }
-        return parent.isPropertyDefined(a);
+        return parent.isPropertyDefined(propertyId);
     }
-    public    bool hasAnyProperty(short a, short b) {
-        if (this.isPropertyDefined(a)) {
+    public    bool hasAnyProperty(short first, short second) {
+        if (this.isPropertyDefined(first)) {
             return true;
         }
-        return this.isPropertyDefined(b);
+        return this.isPropertyDefined(second);
     }
     /// <summary>
     /// When property 86 is not defined here or inherited, the value is built around the parent's
@@ -1181,17 +1181,17 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         }
         return false;
     }
-    public    void setBreakPolicy(BreakPolicy a) {
-        cz = a;
+    public    void setBreakPolicy(BreakPolicy policy) {
+        cz = policy;
     }
     /// <summary>
-    /// Matches the exact runtime type only; subclasses of a do not match, and this node itself is
+    /// Matches the exact runtime type only; subclasses of type do not match, and this node itself is
     /// not checked.
     /// </summary>
-    public    FormattingObject     findAncestorOfType(System.Type a) {
+    public    FormattingObject     findAncestorOfType(System.Type type) {
         FormattingObject ancestor;
         for (ancestor = parent; ancestor != null; ancestor = ancestor.parent) {
-            if (ancestor.GetType().Equals(a)) {
+            if (ancestor.GetType().Equals(type)) {
                 return ancestor;
             }
         }
@@ -1237,12 +1237,12 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         }
         return null;
     }
-    public    bool isPropertySpecified(short a) {
-        return properties[a] != null;
+    public    bool isPropertySpecified(short propertyId) {
+        return properties[propertyId] != null;
     }
-    public    bool hasAnyPropertyIn(int[] a) {
-        for (int i = 0; i < a.Length; i++) {
-            if (properties[a[i]] != null) {
+    public    bool hasAnyPropertyIn(int[] propertyIds) {
+        for (int i = 0; i < propertyIds.Length; i++) {
+            if (properties[propertyIds[i]] != null) {
                 return true;
             }
         }
@@ -1276,8 +1276,8 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// The border set must exist, so this fails after copyBorderSet has been given a source without
     /// one.
     /// </summary>
-    public    void setBorderSegment(BorderSide a, BorderStyle b, int c, ColorValue d, int e) {
-        borderSet.setBorder(a, b, c, d, e);
+    public    void setBorderSegment(BorderSide which, BorderStyle style, int width, ColorValue color, int column) {
+        borderSet.setBorder(which, style, width, color, column);
     }
     public    virtual    void     dumpPosition() {
     }
