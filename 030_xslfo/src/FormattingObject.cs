@@ -1393,49 +1393,49 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// The parent must be set first, because inheritance and attribute resolution both walk the
     /// parent chain. Attributes are applied after inheritance, so explicit values win.
     /// </summary>
-    public    void      initialiseFromSource(xslfo.collections.GenericMap a, XmlContext b) {
-        var l=b.Reader as System.Xml.IXmlLineInfo;
-        if(l!=null){
-            if (l.HasLineInfo()) {
-                sourceLine=l.LineNumber;
-                sourcePosition=l.LinePosition;
+    public    void      initialiseFromSource(xslfo.collections.GenericMap attributes, XmlContext xmlContext) {
+        var lineInfo=xmlContext.Reader as System.Xml.IXmlLineInfo;
+        if(lineInfo!=null){
+            if (lineInfo.HasLineInfo()) {
+                sourceLine=lineInfo.LineNumber;
+                sourcePosition=lineInfo.LinePosition;
             }
         }
-        setParent(b.GetFlowArea());
+        setParent(xmlContext.GetFlowArea());
         inheritFromCharacterAncestors();
-        applyAttributes(b, a);
+        applyAttributes(xmlContext, attributes);
         // The starting page base is the current offset times 5. Example: an offset of 3 gives 15.
         // When property 230 is specified, its integer value replaces this.
-        this.pageBase = b.GetCurrentOffset() * 5;
+        this.pageBase = xmlContext.GetCurrentOffset() * 5;
         if (this.isPropertySpecified((short)230)) {
-            int b_1 = getProperty(230).getInteger();
-            pageBase = b_1;
+            int specified = getProperty(230).getInteger();
+            pageBase = specified;
         }
     }
     /// <summary>
     /// Moves this node first and then its children. The base offsetChildren does nothing.
     /// </summary>
-    public    void     offsetBy(int a, int b) {
-        shiftPosition(a, b);
-        offsetChildren(a, b);
+    public    void     offsetBy(int dx, int dy) {
+        shiftPosition(dx, dy);
+        offsetChildren(dx, dy);
     }
     /// <summary>
     /// innerOffset follows the block-progression axis: x in vertical writing and y otherwise. Zero
     /// deltas skip their axis entirely.
     /// </summary>
-    public    void      shiftPosition(int a, int b) {
-        if (a != 0) {
-            xPosition += a;
-            xEnd += a;
+    public    void      shiftPosition(int dx, int dy) {
+        if (dx != 0) {
+            xPosition += dx;
+            xEnd += dx;
             if (isVerticalWriting) {
-                innerOffset += a;
+                innerOffset += dx;
             }
         }
-        if (b != 0) {
-            yPosition+=b;
-            yEnd += b;
+        if (dy != 0) {
+            yPosition+=dy;
+            yEnd += dy;
             if (!isVerticalWriting) {
-                innerOffset += b;
+                innerOffset += dy;
             }
         }
     }
@@ -1484,26 +1484,26 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// A component counts as active unless its text is "auto" or "0". The two helpers below use the
     /// same test on their own components.
     /// </summary>
-    private    bool isKeepWithinColumn(xslfo.properties.Property a) {
-        xslfo.properties.Property property = a.@get(278);
-        string b = property.getString(this);
-        if ("auto".Equals(b) || "0".Equals(b)) {
+    private    bool isKeepWithinColumn(xslfo.properties.Property keep) {
+        xslfo.properties.Property component = keep.@get(278);
+        string value = component.getString(this);
+        if ("auto".Equals(value) || "0".Equals(value)) {
             return false;
         }
         return true;
     }
-    public    bool isSpaceAfterNonZero(xslfo.properties.Property a) {
-        xslfo.properties.Property property = a.@get(279);
-        string b = property.getString(this);
-        if ("auto".Equals(b) || "0".Equals(b)) {
+    public    bool isSpaceAfterNonZero(xslfo.properties.Property keep) {
+        xslfo.properties.Property component = keep.@get(279);
+        string value = component.getString(this);
+        if ("auto".Equals(value) || "0".Equals(value)) {
             return false;
         }
         return true;
     }
-    private    bool isKeepWithinLine(xslfo.properties.Property a) {
-        xslfo.properties.Property property = a.@get(280);
-        string b = property.getString(this);
-        if ("auto".Equals(b) || "0".Equals(b)) {
+    private    bool isKeepWithinLine(xslfo.properties.Property keep) {
+        xslfo.properties.Property component = keep.@get(280);
+        string value = component.getString(this);
+        if ("auto".Equals(value) || "0".Equals(value)) {
             return false;
         }
         return true;
@@ -1552,8 +1552,8 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     protected    void restoreLayoutState() {
         cz = dn;
     }
-    public    xslfo.properties.Property getRawProperty(short a) {
-        return properties[a];
+    public    xslfo.properties.Property getRawProperty(short propertyId) {
+        return properties[propertyId];
     }
     /// <summary>
     /// BidiContext and DelegatingNode take their direction from the parent. In right-to-left text,
@@ -1609,13 +1609,13 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// Applies ancestors from the last list entry to the first. With the list ordered nearest
     /// first, the nearest ancestor wins. Values this node already held before the call are kept.
     /// </summary>
-    public    void inheritFromCollection(VisitableList a) {
-        if (a == null || a.Size() == 0) {
+    public    void inheritFromCollection(VisitableList sources) {
+        if (sources == null || sources.Size() == 0) {
             return;
         }
-        xslfo.properties.Property[] property = (xslfo.properties.Property[])properties.Clone();
-        for (int b = a.Count - 1; b >= 0; b--) {
-            this.copyInheritable((FormattingObject)a[b], true, property);
+        xslfo.properties.Property[] snapshot = (xslfo.properties.Property[])properties.Clone();
+        for (int i = sources.Count - 1; i >= 0; i--) {
+            this.copyInheritable((FormattingObject)sources[i], true, snapshot);
         }
     }
     public    virtual    void     dumpBorders() {
@@ -1623,8 +1623,8 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             borderSet.dump();
         }
     }
-    public    void setBorderSuppressed(bool a) {
-        borderSuppressed = a;
+    public    void setBorderSuppressed(bool suppressed) {
+        borderSuppressed = suppressed;
     }
     public int getBorderBeforeWidth() {
         if (borderSuppressed) {
@@ -1731,9 +1731,9 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// <summary>
     /// A null source, or one without a border set, leaves this node with no border set.
     /// </summary>
-    public    void copyBorderSet(FormattingObject a) {
-        if (a != null && a.borderSet != null) {
-            borderSet = (ConditionalBorder)a.borderSet.Clone();
+    public    void copyBorderSet(FormattingObject source) {
+        if (source != null && source.borderSet != null) {
+            borderSet = (ConditionalBorder)source.borderSet.Clone();
             return;
         }
         borderSet = null;
@@ -1742,12 +1742,12 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// Only IWriterProvider nodes with a non-null writer are written. Everything else only logs a
     /// warning.
     /// </summary>
-    public    void writeTo(PdfPage a) {
+    public    void writeTo(PdfPage page) {
         if (this is IWriterProvider) {
             IWriterProvider provider = (IWriterProvider)this;
             IObjectWriter writer = provider.getWriter();
             if (writer != null) {
-                writer.write(a, this);
+                writer.write(page, this);
                 return;
             }
         }
@@ -1766,14 +1766,14 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// Compares instanceId rather than references, so clones and nodes given copyInstanceId also
     /// match.
     /// </summary>
-    public    bool isSameInstance(FormattingObject a) {
-        if (a != null && a.instanceId == instanceId) {
+    public    bool isSameInstance(FormattingObject other) {
+        if (other != null && other.instanceId == instanceId) {
             return true;
         }
         return false;
     }
-    public    void copyInstanceId(FormattingObject a) {
-        instanceId = a.instanceId;
+    public    void copyInstanceId(FormattingObject source) {
+        instanceId = source.instanceId;
     }
     public    long getInstanceId() {
         return instanceId;
@@ -1785,16 +1785,16 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// A null sibling counts as success with nothing to do. Different concrete classes are refused
     /// and logged.
     /// </summary>
-    public    bool prependSibling(FormattingObject a) {
-        if (a == null) {
+    public    bool prependSibling(FormattingObject sibling) {
+        if (sibling == null) {
             return true;
         }
-        if (!xslfo.utils.helpers.ClassHelper.sameClass(this, a)) {
-            torbera.logging.Logger.getLogger().severe("failed to prepend a " + a.GetType().Name + " to a " + GetType().Name);
+        if (!xslfo.utils.helpers.ClassHelper.sameClass(this, sibling)) {
+            torbera.logging.Logger.getLogger().severe("failed to prepend a " + sibling.GetType().Name + " to a " + GetType().Name);
             return false;
         }
-        bool b = prependImpl(a);
-        return b;
+        bool prepended = prependImpl(sibling);
+        return prepended;
     }
     /// <summary>
     /// Sideways content measures from blockSize instead of startOffset.
@@ -1808,11 +1808,11 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// <summary>
     /// The marker list is created on first add, so getMarkers returns null until then.
     /// </summary>
-    public    void addMarker(Marker a) {
+    public    void addMarker(Marker marker) {
         if (markers == null) {
             markers = new VisitableList();
         }
-        markers.AddItem(a);
+        markers.AddItem(marker);
     }
     public    VisitableList getMarkers() {
         return markers;
@@ -1897,9 +1897,9 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     public    FormattingObject     getCloneSource() {
         return cloneSource;
     }
-    public    void setSourceLocation(int a, int b) {
-        sourceLine=a;
-        sourcePosition=b;
+    public    void setSourceLocation(int line, int position) {
+        sourceLine=line;
+        sourcePosition=position;
     }
     public    int getSourceLine() {
         return sourceLine;
