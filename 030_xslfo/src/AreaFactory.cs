@@ -427,8 +427,7 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 
 	public FormattingObject PopObject() {
 		if (objectStack.Count > 0) {
-			FormattingObject fo = (FormattingObject) objectStack.Pop();
-			return fo;
+			return (FormattingObject) objectStack.Pop();
 		}
 		return null;
 	}

@@ -23,8 +23,7 @@ internal class AreaPlacementHelper {
     /// Thickness is in millipoints.
     /// </summary>
     private static int GetRuleThickness(AlignmentAdjustable area) {
-        int thickness = area.getProperty(153).getMps((FormattingObject)area);
-        return thickness;
+        return area.getProperty(153).getMps((FormattingObject)area);
     }
 
     /// <summary>

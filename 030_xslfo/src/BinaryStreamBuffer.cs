@@ -122,8 +122,7 @@ using torbera.exceptions;
 			byte[] ff = new byte[ 2];
 		ff[1] = Data[ position + 0 ];
 		ff[0] =  Data[ position + 1 ];
-		short i = (short) System.BitConverter.ToInt16 ((byte[]) ff, 0);
-		return i;
+		return System.BitConverter.ToInt16 (ff, 0);
 		}
 
 		/**

@@ -33,7 +33,6 @@ internal class BodyStartFunction : FunctionToken
 		}
 		int gap = 0;
 		int bodyStart = extent + gap + distance;
-		ExpressionToken result = new ExpressionToken(TokenKind.Number, DataType.Length, "", bodyStart);
-		operands.Push(result);
+		operands.Push(new ExpressionToken(TokenKind.Number, DataType.Length, "", bodyStart));
 	}
 }

@@ -2,8 +2,7 @@ using System;
 
 internal class ColorFactory {
     public static ColorValue FromName(string space) {
-        ColorValue result = new ColorValue(space);
-        return result;
+        return new ColorValue(space);
     }
 
     /// <summary>
@@ -24,7 +23,6 @@ internal class ColorFactory {
             blueHex = "0" + blueHex;
         }
         string hex = "#" + redHex + greenHex + blueHex;
-        ColorValue result = new ColorValue(hex);
-        return result;
+        return new ColorValue(hex);
     }
 }

@@ -7,8 +7,7 @@ internal class ColorValue : ICloneable {
     /// </summary>
     public short Offset;
     public object Clone() {
-        ColorValue result = (ColorValue)MemberwiseClone();
-        return result;
+        return (ColorValue)MemberwiseClone();
     }
 
     public ColorValue(string val) {

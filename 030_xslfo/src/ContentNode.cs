@@ -47,7 +47,6 @@ abstract class ContentNode:FormattingObject,ICloneable
     /// </summary>
     public override object Clone()
     {
-        ContentNode o=(ContentNode) base.Clone();
-        return o;
+        return (ContentNode) base.Clone();
     }
 }

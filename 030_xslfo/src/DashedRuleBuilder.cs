@@ -19,8 +19,7 @@ class DashedRuleBuilder
 	
 	static int getRuleThickness(AlignmentAdjustable bc)
 	{
-		int w = (int) bc.getProperty(153).getMps(bc);
-		return w;
+		return (int) bc.getProperty(153).getMps(bc);
 	}
 	
 	static void  transformBWToMatchSHCoords(AlignmentAdjustable bc, IntPoint bw, IntPoint buCopy)

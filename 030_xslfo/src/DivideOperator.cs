@@ -25,7 +25,6 @@ internal class DivideOperator : FunctionToken
 		}
 		ExpressionTypeChecker.CheckCompatible(right, left);
 		// The result takes the right operand's type and the text "a/b".
-		ExpressionToken result = new ExpressionToken(TokenKind.Number, right.ResultType, left.Text + "/" + right.Text, left.Value / right.Value);
-		operands.Push(result);
+		operands.Push(new ExpressionToken(TokenKind.Number, right.ResultType, left.Text + "/" + right.Text, left.Value / right.Value));
 	}
 }

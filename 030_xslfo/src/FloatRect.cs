@@ -10,8 +10,7 @@ internal struct FloatRect {
     public Single Bottom; //bottom
 
     public Single Width() {
-        Single width = this.Right - Left;
-        return width;
+        return this.Right - Left;
     }
 
     public Single Height() {

@@ -526,10 +526,8 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// instances own no values and always answer from their parent.
     /// </summary>
     private xslfo.properties.Property resolveProperty(int propertyId, int alternateId) {
-        xslfo.properties.Property delegated;
         if (this is DelegatingNode && parent != null) {
-            delegated = parent.resolveProperty(propertyId, alternateId);
-            return delegated;
+            return parent.resolveProperty(propertyId, alternateId);
         }
         FormattingObject node = this;
         bool inherited = PropertyNames.IsInherited[propertyId];
@@ -1408,8 +1406,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         // When property 230 is specified, its integer value replaces this.
         this.pageBase = xmlContext.GetCurrentOffset() * 5;
         if (this.isPropertySpecified((short)230)) {
-            int specified = getProperty(230).getInteger();
-            pageBase = specified;
+            pageBase = getProperty(230).getInteger();
         }
     }
     /// <summary>
@@ -1648,8 +1645,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         if (borderSuppressed) {
             return 0;
         }
-        int i = borderSet.getMaxBorderWidthAfter();
-        return i;
+        return borderSet.getMaxBorderWidthAfter();
     }
     public int getMaxBorderBefore() {
         if (borderSuppressed) {
@@ -1793,8 +1789,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             torbera.logging.Logger.getLogger().severe("failed to prepend a " + sibling.GetType().Name + " to a " + GetType().Name);
             return false;
         }
-        bool prepended = prependImpl(sibling);
-        return prepended;
+        return prependImpl(sibling);
     }
     /// <summary>
     /// Sideways content measures from blockSize instead of startOffset.

@@ -77,8 +77,7 @@ internal class ImageLoader2
       using (WebResponse response = request.GetResponse())
       using (Stream stream = response.GetResponseStream())
       {
-         byte[] data = ReadAll(stream);
-         return data;
+         return ReadAll(stream);
       }
    }
 

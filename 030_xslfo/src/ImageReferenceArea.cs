@@ -22,8 +22,7 @@ internal class ImageReferenceArea : PlaceholderTextNode, ISizeMaker
 
 	public TextRun CreateText(float fontSize, PdfWriter rc)
 	{
-		InlineImageArea result = new InlineImageArea(rc, fontSize, image, rc.GetCurrentPage());
-		return result;
+		return new InlineImageArea(rc, fontSize, image, rc.GetCurrentPage());
 	}
 
 	public void SetMask(SoftMask mask)

@@ -10,8 +10,7 @@ internal struct IntRect {
     public Int32 Bottom; //bottom
 
     public Int32 Width() {
-        Int32 width = this.Right - Left;
-        return width;
+        return this.Right - Left;
     }
 
     public Int32 Height() {

@@ -46,7 +46,6 @@ internal class LabelEndFunction : FunctionToken
 		// The result is the reference width minus property 225 minus the extent, plus property
 		// 224.
 		int labelEnd = referenceWidth - distance - extent - gap + separation;
-		ExpressionToken result = new ExpressionToken(TokenKind.Number, DataType.Length, "", labelEnd);
-		operands.Push(result);
+		operands.Push(new ExpressionToken(TokenKind.Number, DataType.Length, "", labelEnd));
 	}
 }

@@ -17,8 +17,7 @@ internal class LeaderText : TextNode, IFontMaker
 
 	public TextRun make(float fontSize, PdfWriter rc)
 	{
-		TextRun result = new DynamicInlineBox(rc, fontSize, rc.GetCurrentPage());
-		return result;
+		return new DynamicInlineBox(rc, fontSize, rc.GetCurrentPage());
 	}
 
 	public void setBorderSuppressed(bool value)

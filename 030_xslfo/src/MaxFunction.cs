@@ -24,13 +24,10 @@ internal class MaxFunction : FunctionToken
 		TokenKind typeOrig = TokenKind.Number;
 		DataType resultType = right.ResultType;
 		string[] parts = new string[5] { "max(", null, null, null, null };
-		string leftText = left.Text;
-		parts[1] = leftText;
+		parts[1] = left.Text;
 		parts[2] = ",";
-		string rightText = right.Text;
-		parts[3] = rightText;
+		parts[3] = right.Text;
 		parts[4] = ")";
-		ExpressionToken result = new ExpressionToken(typeOrig, resultType, string.Concat(parts), System.Math.Max(right.Value, left.Value));
-		operands.Push(result);
+		operands.Push(new ExpressionToken(typeOrig, resultType, string.Concat(parts), System.Math.Max(right.Value, left.Value)));
 	}
 }

@@ -20,7 +20,6 @@ internal class MultiplyOperator : FunctionToken
 		ExpressionToken right = (ExpressionToken)operands.Pop();
 		ExpressionToken left = (ExpressionToken)operands.Pop();
 		ExpressionTypeChecker.CheckCompatible(right, left);
-		ExpressionToken result = new ExpressionToken(TokenKind.Number, right.ResultType, left.Text + "*" + right.Text, right.Value * left.Value);
-		operands.Push(result);
+		operands.Push(new ExpressionToken(TokenKind.Number, right.ResultType, left.Text + "*" + right.Text, right.Value * left.Value));
 	}
 }

@@ -13,8 +13,7 @@ internal class NonTextCompositeBlock : CompositeBlock, ICloneable {
     }
 
     public override object Clone() {
-        NonTextCompositeBlock c = (NonTextCompositeBlock)base.Clone();
-        return c;
+        return (NonTextCompositeBlock)base.Clone();
     }
 
 }

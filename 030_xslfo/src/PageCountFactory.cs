@@ -7,7 +7,6 @@ class PageCountFactory:PlaceholderTextNode,ISizeMaker
 
 		public TextRun CreateText(float fontSize, PdfWriter rc)
 		{
-				TextRun rendererObject=new PageCountRun(rc, fontSize, rc.GetCurrentPage());
-				return rendererObject;
+				return new PageCountRun(rc, fontSize, rc.GetCurrentPage());
 		}
 }

@@ -11,7 +11,6 @@ class PageNumberFactory:PlaceholderTextNode,ISizeMaker
 
 		public TextRun CreateText(float fontSize, PdfWriter rc)
 		{
-				TextRun rendererObject=new PageNumberRun(rc, fontSize, rc.GetCurrentPage());
-				return rendererObject;
+				return new PageNumberRun(rc, fontSize, rc.GetCurrentPage());
 		}
 }

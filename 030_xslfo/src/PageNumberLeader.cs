@@ -27,8 +27,7 @@ internal class PageNumberLeader : TextNode, IFontMaker
 	public TextRun make(float fontSize, PdfWriter rc)
 	{
 		// The area receives the current page and the stored number.
-		TextRun result = new InstreamArea(rc, fontSize, rc.GetCurrentPage(), pageNumber);
-		return result;
+		return new InstreamArea(rc, fontSize, rc.GetCurrentPage(), pageNumber);
 	}
 
 	public void setBorderSuppressed(bool value)

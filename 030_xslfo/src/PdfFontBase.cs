@@ -17,7 +17,6 @@ internal abstract class PdfFontBase : PdfDictionary2, System.ICloneable, IRender
         return objects;
     }
     public override object Clone() {
-        PdfFontBase copy = (PdfFontBase)base.Clone();
-        return copy;
+        return (PdfFontBase)base.Clone();
     }
 }

@@ -70,8 +70,7 @@ internal class PdfPageObject : PdfDictionary2 {
         return pages;
     }
     public VisitableList CreateEmptyList(PdfWriter output) {
-        VisitableList list = new VisitableList();
-        return list;
+        return new VisitableList();
     }
     public void LayoutBorders(PdfWriter output) {
         output.SetFinished(true);
@@ -101,8 +100,7 @@ internal class PdfPageObject : PdfDictionary2 {
             torbera.logging.Logger.getLogger().severe("no page object found for logical page number " + logicalPageNumber);
             return 0;
         }
-        int objectNumber = pageNumbers.getInt(logicalPageNumber);
-        return objectNumber;
+        return pageNumbers.getInt(logicalPageNumber);
     }
     public void AddLinkToPage(string name, int logicalPageNumber, float x, float y) {
         if (pageNumbers.Contains(logicalPageNumber)) {

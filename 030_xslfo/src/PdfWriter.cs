@@ -989,8 +989,7 @@ internal partial class PdfWriter
 
     public VisitableList GetIndexRange(string name)
     {
-        VisitableList ranges = (VisitableList)indexRanges.getObject(name);
-        return ranges;
+        return (VisitableList)indexRanges.getObject(name);
     }
 
     private VisitableList GetOrCreateIndexRange(string name)

@@ -17,7 +17,6 @@ internal class ReferenceAreaBlock : NonTextCompositeBlock, IPositioned, ICloneab
     }
 
     public override object Clone() {
-        ReferenceAreaBlock c = (ReferenceAreaBlock)base.Clone();
-        return c;
+        return (ReferenceAreaBlock)base.Clone();
     }
 }

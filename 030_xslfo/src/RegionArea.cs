@@ -69,8 +69,7 @@ internal partial class RegionArea : FormattingObject, IBordered, IPositioned, ID
       {
          return 0;
       }
-      int depthPerColumn = totalDepth / columns;
-      return depthPerColumn;
+      return totalDepth / columns;
    }
 
    // ---------------------------------------------------------------------

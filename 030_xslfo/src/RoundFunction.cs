@@ -17,7 +17,6 @@ internal class RoundFunction : FunctionToken
 		ExpressionToken operand = (ExpressionToken)operands.Pop();
 		// The tiny bias makes a float just under .5 round up. The result is a Number with null
 		// text.
-		ExpressionToken result = new ExpressionToken(TokenKind.Number, DataType.Number, null, (float)System.Math.Round(operand.Value + 1E-09));
-		operands.Push(result);
+		operands.Push(new ExpressionToken(TokenKind.Number, DataType.Number, null, (float)System.Math.Round(operand.Value + 1E-09)));
 	}
 }

@@ -83,21 +83,15 @@ internal class RuleArea2 : PositionedArea, IWriterProvider {
 	}
 
 	public static RuleArea2 Create(PdfWriter rc, IntPoint start, IntPoint end, int extra, int pageBaseValue) {
-		RuleArea2 rule = Create(rc, start.X, start.Y, end.X, end.Y, extra, pageBaseValue);
-
-		return rule;
+		return Create(rc, start.X, start.Y, end.X, end.Y, extra, pageBaseValue);
 	}
 
 	public static RuleArea2 Create(PdfWriter rc, IntPoint start, IntPoint end, int extra, int pageBaseValue, ColorValue color) {
-		RuleArea2 rule = Create(rc, start.X, start.Y, end.X, end.Y, extra, pageBaseValue, color);
-
-		return rule;
+		return Create(rc, start.X, start.Y, end.X, end.Y, extra, pageBaseValue, color);
 	}
 
 	public static RuleArea2 CreateAbsolute(PdfWriter rc, IntPoint start, IntPoint end, int extra, int pageBaseValue) {
-		RuleArea2 rule = CreateAbsolute(rc, start.X, start.Y, end.X, end.Y, extra, pageBaseValue);
-
-		return rule;
+		return CreateAbsolute(rc, start.X, start.Y, end.X, end.Y, extra, pageBaseValue);
 	}
 
 	/// <summary>

@@ -20,7 +20,6 @@ internal class SubtractOperator : FunctionToken
 		ExpressionToken right = (ExpressionToken)operands.Pop();
 		ExpressionToken left = (ExpressionToken)operands.Pop();
 		ExpressionTypeChecker.CheckCompatible(right, left);
-		ExpressionToken result = new ExpressionToken(TokenKind.Number, right.ResultType, left.Text + "-" + right.Text, left.Value - right.Value);
-		operands.Push(result);
+		operands.Push(new ExpressionToken(TokenKind.Number, right.ResultType, left.Text + "-" + right.Text, left.Value - right.Value));
 	}
 }

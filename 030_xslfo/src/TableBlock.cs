@@ -46,8 +46,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         return clone;
     }
     private bool IsRightToLeft() {
-        bool rightToLeft = "rl-tb".Equals(getProperty(219).getString(this));
-        return rightToLeft;
+        return "rl-tb".Equals(getProperty(219).getString(this));
     }
     public void AddColumn(TableColumnArea column) {
         if (column != null) {

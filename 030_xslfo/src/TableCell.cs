@@ -26,8 +26,7 @@ internal class TableCell : ReferenceAreaBlock, System.ICloneable, IPositioned, I
 
     public override Object Clone()
     {
-        TableCell copy = (TableCell)base.Clone();
-        return copy;
+        return (TableCell)base.Clone();
     }
 
     public void CopyCellFlags(TableCell tc)

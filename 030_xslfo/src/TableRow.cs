@@ -85,8 +85,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 
 	private bool IsRightToLeft()
 	{
-		bool result = "rl-tb".Equals(getProperty(219).getString(this));
-		return result;
+		return "rl-tb".Equals(getProperty(219).getString(this));
 	}
 
 	public void AddCell(TableCell a)

@@ -289,8 +289,7 @@ partial class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitabl
 		public override string ToString()
 		{
             char[] array = GetCharArray();
-            string s = new string(array,0, array.Length);
-				return s;
+				return new string(array,0, array.Length);
 		}
 
 		/// <summary>

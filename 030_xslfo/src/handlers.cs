@@ -223,8 +223,7 @@ internal class PageNumberCitationFactory : PlaceholderTextNode, ISizeMaker {
         setHasDynamicContent(true);
     }
     public TextRun CreateText(float fontSize, PdfWriter rc) {
-        TextRun n = new PageNumberCitationValue(rc, fontSize, rc.GetCurrentPage());
-        return n;
+        return new PageNumberCitationValue(rc, fontSize, rc.GetCurrentPage());
     }
 }
 
@@ -292,8 +291,7 @@ internal class PageNumberFactory2 : PlaceholderTextNode, ISizeMaker {
         setHasDynamicContent(true);
     }
     public TextRun CreateText(float fontSize, PdfWriter rc) {
-        TextRun n = new PageNumberValue(rc, fontSize, rc.GetCurrentPage());
-        return n;
+        return new PageNumberValue(rc, fontSize, rc.GetCurrentPage());
     }
 }
 
@@ -371,8 +369,7 @@ internal class PageCounterFactory : PlaceholderTextNode, ISizeMaker {
         setHasDynamicContent(true);
     }
     public TextRun CreateText(float fontSize, PdfWriter rc) {
-        TextRun n = new PageCounterValue(rc, fontSize, rc.GetCurrentPage());
-        return n;
+        return new PageCounterValue(rc, fontSize, rc.GetCurrentPage());
     }
 }
 
@@ -381,8 +378,7 @@ internal class PageTotalFactory : PlaceholderTextNode, ISizeMaker {
         setHasDynamicContent(true);
     }
     public TextRun CreateText(float fontSize, PdfWriter rc) {
-        TextRun n = new PageTotalValue(rc, fontSize, rc.GetCurrentPage());
-        return n;
+        return new PageTotalValue(rc, fontSize, rc.GetCurrentPage());
     }
 }
 

@@ -64,8 +64,7 @@ sealed partial class InlineWordArea:PositionedArea2, System.ICloneable, IPriorit
 	}
 	public PositionedArea2 CloneWord()
 	{
-		InlineWordArea tmp = (InlineWordArea) this.Clone();
-		return tmp;
+		return (InlineWordArea) this.Clone();
 	}
 	public override System.Object Clone()
 	{
