@@ -99,11 +99,11 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
         {
             return;
         }
-        System.Collections.IEnumerator erh = this.retrievedRows.GetEnumerator();
-        while (erh.MoveNext())
+        System.Collections.IEnumerator enumerator = this.retrievedRows.GetEnumerator();
+        while (enumerator.MoveNext())
         {
-            TableRow r = (TableRow)erh.Current;
-            this.RemoveRow(r);
+            TableRow row = (TableRow)enumerator.Current;
+            this.RemoveRow(row);
         }
         this.retrievedRows.Clear();
     }
@@ -123,27 +123,27 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
         {
             return;
         }
-        TableBlock ti = this.getSelfOrTable();
-        if (ti == null)
+        TableBlock table = this.getSelfOrTable();
+        if (table == null)
         {
             Logger.getLogger().severe("FOTableHeaderOrFooter::beforePositioningChildBlocks cannot find containing table");
             return;
         }
         // Markers to choose from: the table's markers, its footnotes, and the blocks collected
         // from the table itself.
-        VisitableList innen0 = new VisitableList();
-        innen0.AddAll(ti.getMarkers());
-        VisitableList innen1 = ti.GetFootnotes();
-        innen0.AddAll(innen1);
-        VisitableList innen2 = new VisitableList();
-        CollectBlocksVisitor rwsv = new CollectBlocksVisitor(innen2);
-        ti.accept(rwsv);
-        innen0.AddAll(innen2);
+        VisitableList candidates = new VisitableList();
+        candidates.AddAll(table.getMarkers());
+        VisitableList footnotes = table.GetFootnotes();
+        candidates.AddAll(footnotes);
+        VisitableList tableBlocks = new VisitableList();
+        CollectBlocksVisitor collector = new CollectBlocksVisitor(tableBlocks);
+        table.accept(collector);
+        candidates.AddAll(tableBlocks);
         System.Collections.IEnumerator be = this.retrieveMarkers.GetEnumerator();
         while (be.MoveNext())
         {
             RetrieveMarker rm = (RetrieveMarker)be.Current;
-            String retr = rm.getProperty(169).getString(rm);
+            String className = rm.getProperty(169).getString(rm);
             String where = rm.getProperty(173).getString(rm);
             String strategy = rm.getProperty(172).getString(rm);
             // The property is read before this check; markers with no class name or an empty one
@@ -153,48 +153,48 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
                 Logger.getLogger().warning("fo:retrieve-table-marker has no retrieve-class-name attribute");
                 continue;
             }
-            if (StringUtil.IsNullOrEmpty(retr))
+            if (StringUtil.IsNullOrEmpty(className))
             {
                 Logger.getLogger().warning("fo:retrieve-table-marker has empty retrieve-class-name attribute");
                 continue;
             }
-            int rij = rm.GetInsertPosition();
+            int insertPosition = rm.GetInsertPosition();
             // An insert position beyond the current row count is rejected.
-            if (rij > GetRowCount())
+            if (insertPosition > GetRowCount())
             {
-                Logger.getLogger().severe("FOTableHeaderOrFooter::beforePositioningChildBlocks, insertAfter=" + rij + " row count is " + GetRowCount());
+                Logger.getLogger().severe("FOTableHeaderOrFooter::beforePositioningChildBlocks, insertAfter=" + insertPosition + " row count is " + GetRowCount());
                 continue;
             }
             // The position is moved past rows already retrieved for earlier markers in this run,
             // so their order is kept.
-            rij += this.retrievedRows.Size();
+            insertPosition += this.retrievedRows.Size();
             Marker choice = null;
             VisitableList global = null;
             if ("page".Equals(where))
             {
                 global = new VisitableList();
-                System.Collections.IEnumerator re = innen0.GetEnumerator();
+                System.Collections.IEnumerator re = candidates.GetEnumerator();
                 while (re.MoveNext())
                 {
-                    Marker itu = (Marker)re.Current;
+                    Marker candidate = (Marker)re.Current;
                     // For "page", a marker counts if it spans the current page or if it comes from
                     // the table's own blocks.
-                    if (itu.Spans(rc.GetCurrentPage().GetLogicalPageNumber()))
+                    if (candidate.Spans(rc.GetCurrentPage().GetLogicalPageNumber()))
                     {
-                        global.AddItem(itu);
+                        global.AddItem(candidate);
                     }
                     else
                     {
-                        if (innen2.Contains(itu))
+                        if (tableBlocks.Contains(candidate))
                         {
-                            global.AddItem(itu);
+                            global.AddItem(candidate);
                         }
                     }
                 }
             }
             else
             {
-                global = innen0;
+                global = candidates;
             }
             if (global != null)
             {
@@ -202,13 +202,13 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
                 {
                     if ("last-starting-within-table".Equals(strategy))
                     {
-                        choice = FindMarkerByClass(global, retr, false);
+                        choice = FindMarkerByClass(global, className, false);
                     }
                     else
                     {
                         if ("first-starting-within-table".Equals(strategy))
                         {
-                            choice = FindMarkerByClass(global, retr, true);
+                            choice = FindMarkerByClass(global, className, true);
                         }
                         else
                         {
@@ -217,8 +217,8 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
                             while (er.MoveNext())
                             {
                                 Marker lm = (Marker)er.Current;
-                                String klsname = lm.getProperty(168).getString(lm);
-                                if (retr.Equals(klsname))
+                                String markerClassName = lm.getProperty(168).getString(lm);
+                                if (className.Equals(markerClassName))
                                 {
                                     choice = lm;
                                 }
@@ -229,55 +229,55 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
             }
             if (choice == null)
             {
-                Logger.getLogger().warning("fo:retrieve-table-marker has retrieve-class-name \"" + retr + "\" but no such marker found in table");
+                Logger.getLogger().warning("fo:retrieve-table-marker has retrieve-class-name \"" + className + "\" but no such marker found in table");
                 continue;
             }
             VisitableList moveOut = new VisitableList();
-            RowList abw2 = this.GetRowList();
+            RowList rowList = this.GetRowList();
             // Rows after the insert position are moved out and appended again in the finally
             // block, so the new rows go in between.
-            while (abw2.GetCount() > rij)
+            while (rowList.GetCount() > insertPosition)
             {
-                moveOut.PushFirst(abw2.RemoveLast());
+                moveOut.PushFirst(rowList.RemoveLast());
             }
             String content = choice.DumpState();
-            XmlContext nbmr = new XmlContext();
-            XslDocumentRenderer mare = (XslDocumentRenderer)rc.GetRenderer();
-            AreaBuilder here = new AreaBuilder(mare, null);
-            nbmr.SaxImpl = new AreaFactory(mare, here);
-            nbmr.SetFlowArea(this);
-            nbmr.Renderer = rc;
-            nbmr.PageOffset = this.pageBase;
-            nbmr.FoEventSink = here;
-            if (content != null && here != null)
+            XmlContext markerContext = new XmlContext();
+            XslDocumentRenderer renderer = (XslDocumentRenderer)rc.GetRenderer();
+            AreaBuilder builder = new AreaBuilder(renderer, null);
+            markerContext.SaxImpl = new AreaFactory(renderer, builder);
+            markerContext.SetFlowArea(this);
+            markerContext.Renderer = rc;
+            markerContext.PageOffset = this.pageBase;
+            markerContext.FoEventSink = builder;
+            if (content != null && builder != null)
             {
-                bool recvlag = false;
+                bool readerPushed = false;
                 bool firstRow = false;
                 this.insertingRetrievedRows = true;
                 try
                 {
-                    nbmr.PushReaderFromString(content);
-                    recvlag = true;
-                    nbmr.GetFlowArea();
+                    markerContext.PushReaderFromString(content);
+                    readerPushed = true;
+                    markerContext.GetFlowArea();
                     // Finished marks a node that has been read but not yet handled; it is handled
                     // before the next Read.
-                    while (nbmr.Finished || nbmr.Reader.Read())
+                    while (markerContext.Finished || markerContext.Reader.Read())
                     {
-                        if (nbmr.Finished)
+                        if (markerContext.Finished)
                         {
-                            nbmr.Finished = false;
+                            markerContext.Finished = false;
                         }
-                        if ((nbmr.Reader.NodeType == System.Xml.XmlNodeType.Whitespace) || (nbmr.Reader.NodeType == System.Xml.XmlNodeType.Comment) || (nbmr.Reader.NodeType == System.Xml.XmlNodeType.XmlDeclaration) || ("marker".Equals(nbmr.Reader.LocalName)))
+                        if ((markerContext.Reader.NodeType == System.Xml.XmlNodeType.Whitespace) || (markerContext.Reader.NodeType == System.Xml.XmlNodeType.Comment) || (markerContext.Reader.NodeType == System.Xml.XmlNodeType.XmlDeclaration) || ("marker".Equals(markerContext.Reader.LocalName)))
                         {
                             continue;
                         }
                         if (!firstRow)
                         {
-                            if (nbmr.Reader.NodeType == System.Xml.XmlNodeType.Element)
+                            if (markerContext.Reader.NodeType == System.Xml.XmlNodeType.Element)
                             {
                                 // The first element must be a table row, or nothing from this
                                 // marker is processed.
-                                if (nbmr.Reader.LocalName != "fo:table-row" && nbmr.Reader.LocalName != "table-row")
+                                if (markerContext.Reader.LocalName != "fo:table-row" && markerContext.Reader.LocalName != "table-row")
                                 {
                                     Logger.getLogger().severe("fo:marker elements contained in tables must be fo:table-row elements");
                                     break;
@@ -285,7 +285,7 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
                                 firstRow = true;
                             }
                         }
-                        here.ProcessNode(nbmr, (IFoEventHandler)nbmr.SaxImpl);
+                        builder.ProcessNode(markerContext, (IFoEventHandler)markerContext.SaxImpl);
                     }
                 }
                 catch (Exception er)
@@ -297,9 +297,9 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
                     // Always reset, even on error, so later add calls are not taken as retrieved
                     // rows.
                     this.insertingRetrievedRows = false;
-                    if (recvlag)
+                    if (readerPushed)
                     {
-                        nbmr.PopReader();
+                        markerContext.PopReader();
                     }
                     if (moveOut.Size() > 0)
                     {
@@ -307,7 +307,7 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
                         while (er.MoveNext())
                         {
                             TableRow fn = (TableRow)er.Current;
-                            abw2.Append(fn);
+                            rowList.Append(fn);
                         }
                     }
                 }
