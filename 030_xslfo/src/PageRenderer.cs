@@ -165,17 +165,17 @@ currentPageSequence.SetForcePageCount( true );
 	setCurrentPageXOffset( currentPage.blockSize - currentPage.layoutTraits.TopWidth - currentPage.layoutTraits.RightWidth );
 	setCurrentPageYOffset( currentPage.blockSize - currentPage.layoutTraits.TopWidth - currentPage.layoutTraits.RightWidth );
 	rc.GetRenderer().IncrementPageCount();
-	RegionArea gf;
-	gf = currentPage.GetBodyRegion();
-	if (gf != null) {
+	RegionArea bodyRegion;
+	bodyRegion = currentPage.GetBodyRegion();
+	if (bodyRegion != null) {
 		// Footnotes that overflowed the previous page go into this page's footnote region first.
 		// If the region has no footnote area they are dropped.
 		if (pendingFootnotes!= null && pendingFootnotes.Size() > 0) {
-			foreach ( SequencedBlock ma in pendingFootnotes ){
-				FootnoteRegion va;
-				va = gf.getFootnoteRegion();
-				if (va != null) {
-					va.AddFootnote( ma );
+			foreach ( SequencedBlock footnote in pendingFootnotes ){
+				FootnoteRegion footnoteRegion;
+				footnoteRegion = bodyRegion.getFootnoteRegion();
+				if (footnoteRegion != null) {
+					footnoteRegion.AddFootnote( footnote );
 				}
 			}
 			pendingFootnotes.Clear();
@@ -246,22 +246,22 @@ private void addLicenceToPage( PdfWriter rc, Page page ) {
 /// only once, then marked as written.
 /// </summary>
 private void renderVirtualCache() {
-	ResourceWriter vc = (ResourceWriter) renderContext;
-	GenericMap cache = vc.GetResourceCache();
+	ResourceWriter writer = (ResourceWriter) renderContext;
+	GenericMap cache = writer.GetResourceCache();
 	VisitableList rendered = renderContext.GetResourceCatalog().GetOutputObjects();
 	foreach (DictionaryEntry entry in cache){
 		PdfStream _virtual_ = (PdfStream) entry.Value;
 		if (_virtual_ != null) {
-			IFileBacked ec = null;
+			IFileBacked fileBacked = null;
 
 			if ((_virtual_ is IFileBacked)) {
-				ec = (IFileBacked)_virtual_;
-				if (ec.hasBeenWrittenToFile())
+				fileBacked = (IFileBacked)_virtual_;
+				if (fileBacked.hasBeenWrittenToFile())
 					continue;
 			}
 			rendered.AddRange(_virtual_.getRenderedObjects(renderContext));
-			if (ec != null)
-				ec.setWrittenToFile(true);
+			if (fileBacked != null)
+				fileBacked.setWrittenToFile(true);
 		}
 	}
 }
@@ -286,8 +286,8 @@ RegionArea rf = currentPage.GetBodyRegion();
 // value, and 0 turns off float reordering.
 float _percentToSaveFloats = 50f;
 if (context != null && context.Renderer != null) {
-	DocumentUserAgent ua = context.Renderer.GetUserAgent();
-	_percentToSaveFloats = ua.MaxPercentageOfPageUsedByFloats;
+	DocumentUserAgent userAgent = context.Renderer.GetUserAgent();
+	_percentToSaveFloats = userAgent.MaxPercentageOfPageUsedByFloats;
 }
 if (rf != null && _percentToSaveFloats > 0f) {
     VisitableList rfblocks = rf.getTopLevelBlocks();
@@ -368,12 +368,12 @@ bool hasEmbeddedFlow = false;
 		hasEmbeddedFlow = true;
 	}
 	
-	String cv = currentPageSequence.GetMasterName( hasEmbeddedFlow );
-	if (cv != null) {
+	String masterName = currentPageSequence.GetMasterName( hasEmbeddedFlow );
+	if (masterName != null) {
 		RegionArea rfl = currentPage.GetBodyRegion();
 		VisitableList rflblocks = rfl.getTopLevelBlocks();
 		FormattingObject rfow = rfl.getParent();
-		currentPage.ChangePageMaster( cv );
+		currentPage.ChangePageMaster( masterName );
 		RegionArea rmulti = currentPage.GetBodyRegion();
 		rmulti.setParent( rfow );
 		String rmrn = rmulti.GetRegionName();
@@ -402,21 +402,21 @@ bool hasEmbeddedFlow = false;
 if (currentPage != null) {
 	IVisitor markerVisitor;
 	markerVisitor = new MarkerUpdateVisitor( currentPage.GetLogicalPageNumber() );
-	RegionArea gf;
-	gf = currentPage.GetBodyRegion();
+	RegionArea bodyRegion;
+	bodyRegion = currentPage.GetBodyRegion();
 	// With UseXSL1_1 set, markers are gathered from the whole page; otherwise they come only from
 	// the flow region.
 	if (xslfo.RenderingDefaults.UseXSL1_1) 
 		currentPage.accept( markerVisitor );
-	else if (gf != null)
-		gf.accept( markerVisitor );
-	if (gf != null) {
-	VisitableList blocks = gf.getTopLevelBlocks();
+	else if (bodyRegion != null)
+		bodyRegion.accept( markerVisitor );
+	if (bodyRegion != null) {
+	VisitableList blocks = bodyRegion.getTopLevelBlocks();
 	if (blocks.Size() > 0) {
-		BlockBox el = (BlockBox)blocks.PeekFirst();
-		FlowNode ah = el.findParentFlow();
-		if (ah != null) {
-			ah.accept( markerVisitor );
+		BlockBox first = (BlockBox)blocks.PeekFirst();
+		FlowNode flow = first.findParentFlow();
+		if (flow != null) {
+			flow.accept( markerVisitor );
 		}
 	}
 	}
