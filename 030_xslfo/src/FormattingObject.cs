@@ -79,46 +79,46 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         return parent;
     }
     public    FormattingObject    getAncestorSpan() {
-        FormattingObject a;
-        for (a = parent; a != null; a = a.parent) {
-            if (a is BlockBox) {
-                return a;
+        FormattingObject ancestor;
+        for (ancestor = parent; ancestor != null; ancestor = ancestor.parent) {
+            if (ancestor is BlockBox) {
+                return ancestor;
             }
         }
         return null;
     }
     public    BlockArea2     getAncestorGroup() {
-        FormattingObject a;
-        for (a = parent; a != null; a = a.parent) {
-            if (a is BlockArea2) {
-                return(BlockArea2)a;
+        FormattingObject ancestor;
+        for (ancestor = parent; ancestor != null; ancestor = ancestor.parent) {
+            if (ancestor is BlockArea2) {
+                return(BlockArea2)ancestor;
             }
         }
         return null;
     }
     public    TableCell     getAncestorListBody() {
-        FormattingObject a;
-        for (a = parent; a != null; a = a.parent) {
-            if (a is TableCell) {
-                return(TableCell)a;
+        FormattingObject ancestor;
+        for (ancestor = parent; ancestor != null; ancestor = ancestor.parent) {
+            if (ancestor is TableCell) {
+                return(TableCell)ancestor;
             }
         }
         return null;
     }
     public    TableBlock   getAncestorTable() {
-        FormattingObject a;
-        for (a = parent; a != null; a = a.parent) {
-            if (a is TableBlock) {
-                return(TableBlock)a;
+        FormattingObject ancestor;
+        for (ancestor = parent; ancestor != null; ancestor = ancestor.parent) {
+            if (ancestor is TableBlock) {
+                return(TableBlock)ancestor;
             }
         }
         return null;
     }
     public    FormattingObject    getAncestorRegion() {
-        FormattingObject a;
-        for (a = parent; a != null; a = a.parent) {
-            if (a is RegionArea) {
-                return a;
+        FormattingObject ancestor;
+        for (ancestor = parent; ancestor != null; ancestor = ancestor.parent) {
+            if (ancestor is RegionArea) {
+                return ancestor;
             }
         }
         return null;
@@ -143,11 +143,11 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// Dumps this node's properties and then each ancestor's, nearest first.
     /// </summary>
     public void dumpAllAttributes() {
-        FormattingObject a;
-        for (a = this; a != null;) {
-            long b=a.serial;
-            a.dumpAttributes();
-            a = a.getParent();
+        FormattingObject node;
+        for (node = this; node != null;) {
+            long nodeSerial=node.serial;
+            node.dumpAttributes();
+            node = node.getParent();
         }
     }
     /// <summary>
@@ -379,9 +379,9 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         shorthandAttributes.Add("vertical-align", 1);
         shorthandAttributes.Add("white-space", 1);
         shorthandAttributes.Add("text-decoration", 1);
-        System.Collections.IDictionaryEnumerator a = shorthandAttributes.GetEnumerator();
-        while (a.MoveNext()) {
-            var item = (System.Collections.DictionaryEntry)a.Current;
+        System.Collections.IDictionaryEnumerator enumerator = shorthandAttributes.GetEnumerator();
+        while (enumerator.MoveNext()) {
+            var item = (System.Collections.DictionaryEntry)enumerator.Current;
             priorityAttributes.Add(item.Key, item.Value);
         }
         priorityAttributes.Add("space-after", 1);
@@ -392,13 +392,13 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         shorthandAttributes.Add("ibex:trim-width", 1);
         // Collects every id below 305, the size of the properties array, that is flagged in
         // PropertyNames.IsInherited or PropertyNames.NeedsSpecialHandling. copyInheritable walks only these ids.
-        VisitableList b = new VisitableList();
-        for (short c = 0; c < 305; c++) {
-            if (PropertyNames.IsInherited[c] || PropertyNames.NeedsSpecialHandling[c]) {
-                b.AddItem(c);
+        VisitableList ids = new VisitableList();
+        for (short id = 0; id < 305; id++) {
+            if (PropertyNames.IsInherited[id] || PropertyNames.NeedsSpecialHandling[id]) {
+                ids.AddItem(id);
             }
         }
-        inheritablePropertyIds = (short[])b.ToArray(typeof(System.Int16));
+        inheritablePropertyIds = (short[])ids.ToArray(typeof(System.Int16));
     }
     /// <summary>
     /// Drops leading whitespace and every whitespace character other than space, LF and CR. Each
@@ -595,15 +595,15 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// MemberwiseClone, so isSameInstance is true between a clone and its source.
     /// </summary>
     public    virtual    object     Clone() {
-        FormattingObject a = (FormattingObject)base.MemberwiseClone();
-        a.cloneSource = this;
-        a.layoutTraits = (CellBorders)layoutTraits.Clone();
-        a.properties = properties;
-        a.assignSerial();
+        FormattingObject clone = (FormattingObject)base.MemberwiseClone();
+        clone.cloneSource = this;
+        clone.layoutTraits = (CellBorders)layoutTraits.Clone();
+        clone.properties = properties;
+        clone.assignSerial();
         if (borderSet != null) {
-            a.borderSet = (ConditionalBorder)borderSet.Clone();
+            clone.borderSet = (ConditionalBorder)borderSet.Clone();
         }
-        return a;
+        return clone;
     }
     public    void copyLayoutFrom(FormattingObject source) {
         if (source != null) {
@@ -1039,28 +1039,28 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// ExcludedArea regions are skipped, and the search includes this node.
     /// </summary>
     public    RegionArea     getNonSpecialRegion() {
-        FormattingObject a;
-        for (a = this; a != null; a = a.getParent()) {
-            if (a is RegionArea && !(a is ExcludedArea)) {
-                return(RegionArea)a;
+        FormattingObject ancestor;
+        for (ancestor = this; ancestor != null; ancestor = ancestor.getParent()) {
+            if (ancestor is RegionArea && !(ancestor is ExcludedArea)) {
+                return(RegionArea)ancestor;
             }
         }
         return null;
     }
     public    StaticContentNode     getEnclosingSequence() {
-        FormattingObject a;
-        for (a = this; a != null; a = a.getParent()) {
-            if (a is StaticContentNode) {
-                return(StaticContentNode)a;
+        FormattingObject ancestor;
+        for (ancestor = this; ancestor != null; ancestor = ancestor.getParent()) {
+            if (ancestor is StaticContentNode) {
+                return(StaticContentNode)ancestor;
             }
         }
         return null;
     }
     public    FormattingObject     getNearestBlockArea() {
-        FormattingObject a;
-        for (a = this; a != null; a = a.getParent()) {
-            if (a is IPositioned && !(a is ExcludedArea)) {
-                return a;
+        FormattingObject ancestor;
+        for (ancestor = this; ancestor != null; ancestor = ancestor.getParent()) {
+            if (ancestor is IPositioned && !(ancestor is ExcludedArea)) {
+                return ancestor;
             }
         }
         return null;
@@ -1069,10 +1069,10 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// Searches from this node itself and logs a warning when no PageSequence lies above.
     /// </summary>
     public    PageSequence     getPageSequence() {
-        FormattingObject a;
-        for (a = this; a != null; a = a.getParent()) {
-            if (a is PageSequence) {
-                return a as PageSequence;
+        FormattingObject ancestor;
+        for (ancestor = this; ancestor != null; ancestor = ancestor.getParent()) {
+            if (ancestor is PageSequence) {
+                return ancestor as PageSequence;
             }
         }
         torbera.logging.Logger.getLogger().warning("could not get containing page sequence");
@@ -1200,37 +1200,37 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// which start at the parent.
     /// </summary>
     public    TableBlock   getSelfOrTable() {
-        FormattingObject a;
-        for (a = this; a != null; a = a.parent) {
-            if (a is TableBlock) {
-                return(TableBlock)a;
+        FormattingObject node;
+        for (node = this; node != null; node = node.parent) {
+            if (node is TableBlock) {
+                return(TableBlock)node;
             }
         }
         return null;
     }
     public    TableCell     getSelfOrListBody() {
-        FormattingObject a;
-        for (a = this; a != null; a = a.parent) {
-            if (a is TableCell) {
-                return(TableCell)a;
+        FormattingObject node;
+        for (node = this; node != null; node = node.parent) {
+            if (node is TableCell) {
+                return(TableCell)node;
             }
         }
         return null;
     }
     public    TableBody    getSelfOrLeader() {
-        FormattingObject a;
-        for (a = this; a != null; a = a.parent) {
-            if (a is TableBody) {
-                return(TableBody)a;
+        FormattingObject node;
+        for (node = this; node != null; node = node.parent) {
+            if (node is TableBody) {
+                return(TableBody)node;
             }
         }
         return null;
     }
     public    TableHeaderOrFooter   getSelfOrFootnote() {
-        FormattingObject a;
-        for (a = this; a != null; a = a.parent) {
-            if (a is TableHeaderOrFooter) {
-                return(TableHeaderOrFooter)a;
+        FormattingObject node;
+        for (node = this; node != null; node = node.parent) {
+            if (node is TableHeaderOrFooter) {
+                return(TableHeaderOrFooter)node;
             }
         }
         return null;
@@ -1284,10 +1284,10 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// upward.
     /// </summary>
     public    void checkPageSequenceAncestor() {
-        FormattingObject a = this;
-        for (; a != null && !(a is XslDocumentRenderer); a = a.getParent()) {
+        FormattingObject node = this;
+        for (; node != null && !(node is XslDocumentRenderer); node = node.getParent()) {
         }
-        if (!(a is XslDocumentRenderer)) {
+        if (!(node is XslDocumentRenderer)) {
             System.Diagnostics.Debugger.Break();
         }
     }
@@ -1380,12 +1380,12 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// sourceLine 3 inside a sequence at line 10 reports line 12.
     /// </summary>
     public    string     getSourceLocation() {
-        int i = sourceLine;
-        StaticContentNode a = getEnclosingSequence();
-        if (a != null) {
-            i += a.getSourceLine() - 1;
+        int line = sourceLine;
+        StaticContentNode sequence = getEnclosingSequence();
+        if (sequence != null) {
+            line += sequence.getSourceLine() - 1;
         }
-        return new System.Text.StringBuilder().Append("line ").Append(i).Append(" pos ").Append(sourcePosition).ToString();
+        return new System.Text.StringBuilder().Append("line ").Append(line).Append(" pos ").Append(sourcePosition).ToString();
     }
     /// <summary>
     /// The parent must be set first, because inheritance and attribute resolution both walk the
@@ -1587,20 +1587,20 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// Only the unbroken run of CharacterContainerArea ancestors directly above this node is used.
     /// </summary>
     private    void     inheritFromCharacterAncestors()  {
-        VisitableList a = null;
+        VisitableList ancestors = null;
         for (FormattingObject ancestor = parent; ancestor != null; ancestor = ancestor.parent) {
             if (!(ancestor is CharacterContainerArea)) {
                 break;
             }
-            if (a == null) {
-                a = new VisitableList();
+            if (ancestors == null) {
+                ancestors = new VisitableList();
             }
-            a.Add(ancestor);
+            ancestors.Add(ancestor);
         }
-        if (a == null) {
+        if (ancestors == null) {
             return;
         }
-        inheritFromCollection(a);
+        inheritFromCollection(ancestors);
     }
     /// <summary>
     /// Applies ancestors from the last list entry to the first. With the list ordered nearest
@@ -1664,8 +1664,8 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// </summary>
     public    bool isBorderAfterDefined() {
         if (borderAfterState==0) {
-            BorderProperty a = (BorderProperty)this.resolveProperty(37, 37);
-            if (a.IsDiscardable()) {
+            BorderProperty border = (BorderProperty)this.resolveProperty(37, 37);
+            if (border.IsDiscardable()) {
                 borderAfterState=1;
             } else {
                 borderAfterState=-1;
@@ -1675,8 +1675,8 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     }
     public    bool isBorderBeforeDefined() {
         if (borderBeforeState == 0) {
-            BorderProperty a = (BorderProperty)this.resolveProperty(34, 34);
-            if (a.IsDiscardable()) {
+            BorderProperty border = (BorderProperty)this.resolveProperty(34, 34);
+            if (border.IsDiscardable()) {
                 borderBeforeState=1;
             } else {
                 borderBeforeState=-1;
@@ -1904,11 +1904,11 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// The parent link itself is not cleared here.
     /// </summary>
     public    void     detachAncestorChain() {
-        VisitableList b = new VisitableList();
-        FormattingObject a;
-        for (a=getParent();a != null;a=a.getParent()) {
-            b.AddItem(a);
+        VisitableList ancestors = new VisitableList();
+        FormattingObject ancestor;
+        for (ancestor=getParent();ancestor != null;ancestor=ancestor.getParent()) {
+            ancestors.AddItem(ancestor);
         }
-        inheritFromCollection(b);
+        inheritFromCollection(ancestors);
     }
 }
