@@ -27,12 +27,12 @@ class AnnotationWriterBase
 						string destString=dim.getProperty(222).getString(dim);
 						if (destString!=null && destString.Length>0)
 						{
-								int page1=page.GetPageSource().GetLogicalPageNumber();
+								int pageNumber=page.GetPageSource().GetLogicalPageNumber();
 								if (dim.isContinuation() || dim.hasContinuation())
 								{
-										page.GetRenderContext().UpdateIndexRanges(destString, page1, true);
+										page.GetRenderContext().UpdateIndexRanges(destString, pageNumber, true);
 								}else{
-										page.GetRenderContext().UpdateIndexRanges(destString, page1, false);
+										page.GetRenderContext().UpdateIndexRanges(destString, pageNumber, false);
 								}
 						}
 				}
@@ -52,7 +52,7 @@ class AnnotationWriterBase
                 Page pageN = page.GetPageSource();
                 if (pageN != null)
                 {
-                    int page1 = pageN.GetLogicalPageNumber();
+                    int pageNumber = pageN.GetLogicalPageNumber();
                     PdfWriter rc = page.GetRenderContext();
                     // With no page sequence the serial position defaults to zero.
                     long position = 0;
@@ -61,7 +61,7 @@ class AnnotationWriterBase
                     {
                         position = op.getSerial();
                     }
-                    rc.RegisterPageNumber(idString, page1, position);
+                    rc.RegisterPageNumber(idString, pageNumber, position);
                     bool used = page.HasNamedEntry(idString);
                     // Only the first object using an id creates the destination; coordinates are
                     // stored in thousandths, so 72000 becomes 72.

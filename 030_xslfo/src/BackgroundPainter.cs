@@ -118,11 +118,11 @@ internal partial class BackgroundPainter : BackgroundPainterBase {
 			// space of zero or less leaves the position at 0.
 			int left = CurrentBlock.startOffset - width;
 			if (left > 0) {
-			FormattingObject ppm = new TextRun( RenderContextBase, 0, RenderContextBase.GetCurrentPage() );
-			FormattingObject ppm2 = new TextRun( RenderContextBase, 0, RenderContextBase.GetCurrentPage() );
-			ppm.setParent( ppm2 );
-			ppm2.startOffset = left;
-			x = _horizProp.getMps( ppm );
+			FormattingObject measured = new TextRun( RenderContextBase, 0, RenderContextBase.GetCurrentPage() );
+			FormattingObject parentArea = new TextRun( RenderContextBase, 0, RenderContextBase.GetCurrentPage() );
+			measured.setParent( parentArea );
+			parentArea.startOffset = left;
+			x = _horizProp.getMps( measured );
 			}
 			 
 		}
@@ -135,11 +135,11 @@ internal partial class BackgroundPainter : BackgroundPainterBase {
 		} else {
 			int top = CurrentBlock.blockSize - height;
 			if (top > 0) {
-			FormattingObject ppm = new TextRun( RenderContextBase, 0, RenderContextBase.GetCurrentPage() );
-			FormattingObject ppm2 = new TextRun( RenderContextBase, 0, RenderContextBase.GetCurrentPage() );
-			ppm.setParent( ppm2 );
-			ppm2.startOffset = top;
-			y = _vertProp.getMps( ppm );
+			FormattingObject measured = new TextRun( RenderContextBase, 0, RenderContextBase.GetCurrentPage() );
+			FormattingObject parentArea = new TextRun( RenderContextBase, 0, RenderContextBase.GetCurrentPage() );
+			measured.setParent( parentArea );
+			parentArea.startOffset = top;
+			y = _vertProp.getMps( measured );
 			}
 		}
 		// background-repeat="repeat  | repeat-x | repeat-y | no-repeat"

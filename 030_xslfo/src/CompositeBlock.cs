@@ -740,8 +740,8 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
                     BlockBox block = (BlockBox)li;
                     block.getNestedFootnoteAnchorIds(here);
                 } else if (li is BlockBox2) {
-                    BlockBox2 here2 = (BlockBox2)li;
-                    here2.inheritFromCollection(here);
+                    BlockBox2 lineBlock = (BlockBox2)li;
+                    lineBlock.inheritFromCollection(here);
                 }
             }
         }

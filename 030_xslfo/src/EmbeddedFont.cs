@@ -211,15 +211,15 @@ class EmbeddedFont:PdfDictionary2, System.ICloneable
 			// for garbage collection
 			fontData = null;
 			
-			System.IO.MemoryStream out2 = new System.IO.MemoryStream();
+			System.IO.MemoryStream subset = new System.IO.MemoryStream();
 			
-			PdfStreamWriter.WriteBytes(out2, outTables.ToArray());
-			PdfStreamWriter.WriteBytes(out2, outGlyf.ToArray());
+			PdfStreamWriter.WriteBytes(subset, outTables.ToArray());
+			PdfStreamWriter.WriteBytes(subset, outGlyf.ToArray());
 			
-			((System.IO.Stream) out2).Flush();
+			((System.IO.Stream) subset).Flush();
 			
-			this.subsetData = out2.ToArray();
-			out2 = null;
+			this.subsetData = subset.ToArray();
+			subset = null;
 			outTables = null;
 			outGlyf = null;
 			this.subsetted = true;

@@ -1,10 +1,10 @@
 internal class GifImage : ImageLoader {
 	private PdfWriter writer;
 	public static bool IsGifSignature(byte[] imageBytes) {
-		bool rv1 = ImageLoader.HasPrefix(gif87Signature, imageBytes);
-		bool rv2 = ImageLoader.HasPrefix(gif89aSignature, imageBytes);
+		bool isGif87 = ImageLoader.HasPrefix(gif87Signature, imageBytes);
+		bool isGif89a = ImageLoader.HasPrefix(gif89aSignature, imageBytes);
 
-		return (rv1 | rv2);
+		return (isGif87 | isGif89a);
 	}
 
 	private RasterImage ii = new RasterImage();

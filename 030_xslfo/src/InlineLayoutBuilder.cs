@@ -19,15 +19,15 @@ internal class InlineLayoutBuilder : IInlineFormattable {
     /// </summary>
     public void formatToInlineProgressionDimension(PdfWriter rc, int inlineProgressionDimension, BlockBox2 container) {
 
-        VisitableList part1 = rc.GetOpenRanges();
-        VisitableList part2 = container.getLines();
-        append(rc, inlineProgressionDimension, container, part1);
-               applyTextTransform(rc, part1);
+        VisitableList words = rc.GetOpenRanges();
+        VisitableList lines = container.getLines();
+        append(rc, inlineProgressionDimension, container, words);
+               applyTextTransform(rc, words);
                if (inlineProgressionDimension < 0) {
                    inlineProgressionDimension = 50000;
                }
-               append(rc, inlineProgressionDimension, container, part2, part1);
-               append(rc, inlineProgressionDimension, part2);
+               append(rc, inlineProgressionDimension, container, lines, words);
+               append(rc, inlineProgressionDimension, lines);
 
     } // end of method
 

@@ -22,9 +22,9 @@ class PdfObjectEntry {
         if ( cntr != null ) {            
             number = cntr.getNumber();
             // Serializes into a memory writer so the bytes are known before they go to the file.
-            PdfWriter rc2 = rc.CreateMemorySubWriter();            
-            cntr.writeAsPDF( rc2  );
-            content = rc2.GetBufferedBytes();
+            PdfWriter subWriter = rc.CreateMemorySubWriter();            
+            cntr.writeAsPDF( subWriter  );
+            content = subWriter.GetBufferedBytes();
         }
     }
     

@@ -53,7 +53,7 @@ class PngImageReader : ImageLoader
             }
 
             // Next chunk offset; for a 13-byte IHDR at offset 8 this is 8 + 4 + 13 + 4 + 4 = 33.
-            int _end2 = _pos + _lengthLen + _read + _typeLen + _crcLen;
+            int _chunkEnd = _pos + _lengthLen + _read + _typeLen + _crcLen;
 
             // The type is read as four single-byte characters, so it is compared case-sensitively,
             // as in "pHYs".
@@ -84,7 +84,7 @@ class PngImageReader : ImageLoader
             }
 
             // Jumping to the computed end skips the CRC and any chunk type not handled above.
-            Position = _end2;
+            Position = _chunkEnd;
         }
     }
 
@@ -247,10 +247,10 @@ class PngImageReader : ImageLoader
                     _bitmapImage.Save(_diskCache, ici, eps);
                     Data = _diskCache.ToArray();
 
-                    JpegImage _image2 = new JpegImage(Data, "");
+                    JpegImage _jpegImage = new JpegImage(Data, "");
                     // The JPEG is loaded through its own loader and that result is returned
                     // instead of the PNG info.
-                    LoadedImage _jpeg = _image2.Load(rc, rc.GetUserAgent().ConvertPNGToJPEG);
+                    LoadedImage _jpeg = _jpegImage.Load(rc, rc.GetUserAgent().ConvertPNGToJPEG);
 
                     Logger.getLogger().info("PNG was " + _pngLength + " bytes, JPEG is " + Data.Length);
 

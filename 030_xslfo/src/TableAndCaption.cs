@@ -655,8 +655,8 @@ class TableColumnHandler : FoElementHandler
 			// for example 3 with two repeats gives 3 and 4.
 			if (passNumber)
 			{
-				ColumnNumberProperty cn1 = (ColumnNumberProperty) lastColumn.getProperty(ColumnNumberProperty);
-				cn1.setSpecified(context.Renderer, System.Convert.ToString(passValue++));
+				ColumnNumberProperty columnNumber = (ColumnNumberProperty) lastColumn.getProperty(ColumnNumberProperty);
+				columnNumber.setSpecified(context.Renderer, System.Convert.ToString(passValue++));
 			}
 
 			tableObject.AddColumn(lastColumn);

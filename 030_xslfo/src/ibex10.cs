@@ -425,12 +425,12 @@ internal class XslDocumentRenderer : RenderedDocument, IRenderingSession {
         } else {
             torbera.logging.Logger.getLogger().info("doing XSLT transform");
             try {
-                System.Xml.XmlDocument document1 = new System.Xml.XmlDocument();
-                System.Xml.XmlDocument document2 = new System.Xml.XmlDocument();
+                System.Xml.XmlDocument xslDocument = new System.Xml.XmlDocument();
+                System.Xml.XmlDocument xmlDocument = new System.Xml.XmlDocument();
                 // With no resolver, neither the stylesheet nor the source document can fetch
                 // external entities or DTDs while loading.
-                document1.XmlResolver = null;
-                document2.XmlResolver = null;
+                xslDocument.XmlResolver = null;
+                xmlDocument.XmlResolver = null;
                 System.Xml.Xsl.XslTransform xslTransform = new System.Xml.Xsl.XslTransform();
                 System.Xml.Xsl.XsltArgumentList xsltArgumentList = new System.Xml.Xsl.XsltArgumentList();
                 if (parameters != null && parameters.Count > 0) {
@@ -442,14 +442,14 @@ internal class XslDocumentRenderer : RenderedDocument, IRenderingSession {
                         xsltArgumentList.AddParam((string)dictionaryEntry.Key, "", (object)(string)dictionaryEntry.Value);
                     }
                 }
-                document1.Load(xslStream);
-                document2.Load(xmlStream);
-                xslTransform.Load((System.Xml.XPath.IXPathNavigable)document1);
+                xslDocument.Load(xslStream);
+                xmlDocument.Load(xmlStream);
+                xslTransform.Load((System.Xml.XPath.IXPathNavigable)xslDocument);
                 System.IO.Stream stm = (System.IO.Stream)new System.IO.MemoryStream();
                 // The transform writes into an in-memory stream, and that stream is handed to the
                 // builder without being rewound. Any change here must keep the position the
                 // builder expects.
-                xslTransform.Transform((System.Xml.XPath.IXPathNavigable)document2, xsltArgumentList, stm);
+                xslTransform.Transform((System.Xml.XPath.IXPathNavigable)xmlDocument, xsltArgumentList, stm);
                 builder = new AreaBuilder(this, stm);
                 torbera.logging.Logger.getLogger().info("XSLT transform completed");
             } catch (System.Exception ex) {
