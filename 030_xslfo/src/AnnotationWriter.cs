@@ -116,12 +116,12 @@ class AnnotationWriter:AnnotationWriterBase,IObjectWriter
 					textRun.SetFont(font);
 			}
 			WordArea textObject=new WordArea(textRun.GetFontSize(), font, pageN);
-			ResourceWriter rcic=(ResourceWriter) pdfContext;
-			IRenderable ur=rcic.GetOrCreateFontEntry(font);
+			ResourceWriter resourceWriter=(ResourceWriter) pdfContext;
+			IRenderable fontEntry=resourceWriter.GetOrCreateFontEntry(font);
 		    // A subset font needs the Unicode map so extracted text maps back to characters.
-		    if (ur!=null && ur is IFontSubset) 
+		    if (fontEntry!=null && fontEntry is IFontSubset) 
 		    {
-		        textObject.SetUnicodeMap((IFontSubset) ur);
+		        textObject.SetUnicodeMap((IFontSubset) fontEntry);
 		    }
 			
 			if (textRun.isVerticalWriting)

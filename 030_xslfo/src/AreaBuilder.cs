@@ -74,11 +74,11 @@ internal class AreaBuilder {
 		
 	 	// can only reuse input stream if it was a memory-based stream...
 	 	
-	   	XmlTextReader treader = new XmlTextReader(documentStream);
+	   	XmlTextReader textReader = new XmlTextReader(documentStream);
 	   	// External resolution is off on both readers. DTDs are not validated, but entities are
 	   	// expanded.
-	   	treader.XmlResolver = null;
-   		XmlValidatingReader validatingReader = new XmlValidatingReader(treader);   
+	   	textReader.XmlResolver = null;
+   		XmlValidatingReader validatingReader = new XmlValidatingReader(textReader);   
    		
 	    validatingReader.Namespaces = true;
         validatingReader.EntityHandling = EntityHandling.ExpandEntities;
@@ -151,8 +151,8 @@ internal class AreaBuilder {
 				}
 	
 				if (reader is XmlNodeReader) {
-					XmlNodeReader xnr = reader as XmlNodeReader;
-					xnr.ResolveEntity();
+					XmlNodeReader nodeReader = reader as XmlNodeReader;
+					nodeReader.ResolveEntity();
 				} else {
 					Logger.getLogger().info("did not handle EntityReference name=" + reader.Name);
 				}

@@ -272,7 +272,7 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 		// textSegments and textBuffer are fields reused on every call.
 		WhitespaceUtil.SplitText(textBuffer, initial_chars, initial_cnt, textSegments);
 	
-		FormattingObject refne = PeekObject();
+		FormattingObject current = PeekObject();
 	
 		bool collapse_ws;
 	
@@ -282,9 +282,9 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 		// text.
 		foreach (String s in textSegments) {
 			if (s.Length == 1 && s[0] == LinefeedChars.Linefeed) {
-				el.@addLineFeed(refne, LinefeedChars.Linefeed);
+				el.@addLineFeed(current, LinefeedChars.Linefeed);
 			} else if (s.Length == 1 && s[0] == LinefeedChars.BreakChar) {
-				el.@addLineFeed(refne, LinefeedChars.BreakChar);
+				el.@addLineFeed(current, LinefeedChars.BreakChar);
 			} else if (s.Length > 0) {
 				collapse_ws = false;
 				// With collapsing on, an all-space segment is dropped while the container reports
@@ -314,9 +314,9 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 					if (objectStack.Count > 0) {
 						Object o = objectStack.Peek();
 						if (o is PageNumberLeader) {
-							PageNumberLeader preced = (PageNumberLeader) o;
-							preced.setBorderSuppressed(true);
-							text = new PageNumberLeader(context.Renderer, s, preced.GetTextBuilder());
+							PageNumberLeader leader = (PageNumberLeader) o;
+							leader.setBorderSuppressed(true);
+							text = new PageNumberLeader(context.Renderer, s, leader.GetTextBuilder());
 							text.copyAllProperties((FormattingObject) o);
 						}
 						if (o is TextNode) {
@@ -333,7 +333,7 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 						}
 						text.setSpecifiedProperty((short) 261, Convert.ToString(pendingState.Index, PdfStreamWriter.NumberFormat));
 					}
-					el.@addText(text, refne);
+					el.@addText(text, current);
 				}
 			}
 		}

@@ -353,32 +353,32 @@ internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriter
     /// removed only if that join succeeds.
     /// </summary>
     public override bool prependImpl(FormattingObject other) {
-        BlockArea otherle = (BlockArea)other;
-        if (otherle.items == null || otherle.items.Size() == 0) {
+        BlockArea otherArea = (BlockArea)other;
+        if (otherArea.items == null || otherArea.items.Size() == 0) {
             return true;
         }
 
         if (items == null || items.Size() == 0) {
             // Taking from the end and pushing to the front keeps the other fragment's order.
-            while (otherle.items.Size() != 0) {
-                FormattingObject child = (FormattingObject)otherle.items.RemoveLast();
+            while (otherArea.items.Size() != 0) {
+                FormattingObject child = (FormattingObject)otherArea.items.RemoveLast();
                 child.setParent(this);
                 items.PushFirst(child);
             }
             return true;
         }
 
-        FormattingObject otherLastButtomChild = (FormattingObject)otherle.items.PeekLast();
+        FormattingObject otherLastButtomChild = (FormattingObject)otherArea.items.PeekLast();
         FormattingObject firstButtomChild = (FormattingObject)items.PeekFirst();
 
         if (otherLastButtomChild.isSameInstance(firstButtomChild)) {
             if (firstButtomChild.prependSibling(otherLastButtomChild)) {
-                otherle.items.RemoveLast();
+                otherArea.items.RemoveLast();
             }
         }
 
-        while (otherle.items.Size() != 0) {
-            FormattingObject child = (FormattingObject)otherle.items.RemoveLast();
+        while (otherArea.items.Size() != 0) {
+            FormattingObject child = (FormattingObject)otherArea.items.RemoveLast();
             child.setParent(this);
             items.PushFirst(child);
         }

@@ -15,14 +15,14 @@ internal class BlockBox2 : FormattingObject, IBlockLevelNode, IDepthEstimable, I
 	}
 
   public override Object Clone() {
-    BlockBox2 fooy = (BlockBox2) base.Clone();
+    BlockBox2 clone = (BlockBox2) base.Clone();
     if(this.beforeFloats != null) {
-      fooy.beforeFloats = (VisitableList) this.beforeFloats.Clone();
+      clone.beforeFloats = (VisitableList) this.beforeFloats.Clone();
     }
     if(this.afterFloats != null) {
-      fooy.afterFloats = (VisitableList) this.afterFloats.Clone();
+      clone.afterFloats = (VisitableList) this.afterFloats.Clone();
     }
-    return fooy;
+    return clone;
   }
 
   public bool assignSerial() {
@@ -123,8 +123,8 @@ internal class BlockBox2 : FormattingObject, IBlockLevelNode, IDepthEstimable, I
   }
 
   public bool canBeSplit(PageLayoutState context) {
-    BlockBox psa = (BlockBox) this.getParent();
-    if(this.keepsTogetherBeyondEnd(psa, context.IsComplete, context.PageCount) || this.hasNoLines()) {
+    BlockBox parentBlock = (BlockBox) this.getParent();
+    if(this.keepsTogetherBeyondEnd(parentBlock, context.IsComplete, context.PageCount) || this.hasNoLines()) {
       return false;
     }
     if(this.afterFloats.Size() == 1) {
@@ -224,16 +224,16 @@ internal class BlockBox2 : FormattingObject, IBlockLevelNode, IDepthEstimable, I
 			base.recalcBpdIfUnlocked(rc);
 			return;
 		}
-		FormattingObject pa = this.getParent();
-		IInlineFormattable bca = rc.GetInlineFormatter(this);
-    bca.formatToInlineProgressionDimension(rc, this.inlineEndPosition, this);
+		FormattingObject parent = this.getParent();
+		IInlineFormattable formatter = rc.GetInlineFormatter(this);
+    formatter.formatToInlineProgressionDimension(rc, this.inlineEndPosition, this);
 		if(this.afterFloats.Count < 1) {
 			base.recalcBpdIfUnlocked(rc);
 			return;	                                       
 		}
 
-    LinePositioner stacker = LinePositionerFactory.create( rc, this, pa.referenceOrientation );
-    stacker.initializeAndStack(rc, (BlockBox) pa, this.getLines());
+    LinePositioner stacker = LinePositionerFactory.create( rc, this, parent.referenceOrientation );
+    stacker.initializeAndStack(rc, (BlockBox) parent, this.getLines());
 		stacker.positionLines(this, this.xEnd, this.yEnd);
     base.recalcBpdIfUnlocked( rc );
 	}
@@ -297,9 +297,9 @@ internal class BlockBox2 : FormattingObject, IBlockLevelNode, IDepthEstimable, I
 	}
 
 	public void applyModifiers(PdfWriter rc) {
-		TextBlockAligner extfra = rc.GetMetadataWriter(this);
-		if(extfra != null) {
-			extfra.Align(rc, this);
+		TextBlockAligner aligner = rc.GetMetadataWriter(this);
+		if(aligner != null) {
+			aligner.Align(rc, this);
 		}
 	}
 

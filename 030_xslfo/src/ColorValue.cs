@@ -45,31 +45,31 @@ internal class ColorValue : ICloneable {
         if (other == null || !(other is ColorValue)) {
             return false;
         }
-        ColorValue ost = (ColorValue)other;
-        if (ost.Name == null && Name != null) {
+        ColorValue otherColor = (ColorValue)other;
+        if (otherColor.Name == null && Name != null) {
             return false;
         }
         // "black" and "#000000" match each other whatever their offsets; other names must match
         // exactly, offset included.
         if ("black".Equals(Name)) {
-            if ("black".Equals(ost.Name)) {
+            if ("black".Equals(otherColor.Name)) {
                 return true;
             }
-            if ("#000000".Equals(ost.Name)) {
+            if ("#000000".Equals(otherColor.Name)) {
                 return true;
             }
-        } else if ("black".Equals(ost.Name)) {
+        } else if ("black".Equals(otherColor.Name)) {
             if ("black".Equals(Name)) {
                 return true;
             }
             if ("#000000".Equals(Name)) {
                 return true;
             }
-        } else if (ost.Name == null && Name == null) {
+        } else if (otherColor.Name == null && Name == null) {
             return true;
         }
         // With a null Name here and a non-null other name, this call throws.
-        return (ost.Name.Equals(Name) && ost.Offset == Offset);
+        return (otherColor.Name.Equals(Name) && otherColor.Offset == Offset);
     }
     public override int GetHashCode() {
         // Hashing uses only the name, so values that differ only by offset share a hash code, and

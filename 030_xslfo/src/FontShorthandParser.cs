@@ -167,13 +167,13 @@ class FontShorthandParser
 		{
 			for (j = 1; j < strtokens.GetGroupCount(i); j++) 
 			{
-				String vvv = strtokens.GetGroup(i, j);
-				if (vvv != null && vvv.Length > 0) 
+				String token = strtokens.GetGroup(i, j);
+				if (token != null && token.Length > 0) 
 				{
 					// Duplicates are dropped, so "bold bold 12pt" keeps a single bold.
-					if (!temp.Contains(vvv)) 
+					if (!temp.Contains(token)) 
 					{
-						temp.Add(vvv);
+						temp.Add(token);
 					}
 				}
 			}
@@ -184,27 +184,27 @@ class FontShorthandParser
 
 		// The first token that looks like a size splits the list. Tokens before it give style,
 		// variant and weight, and tokens after it give line height and families.
-		int fsi = -1;
+		int sizeIndex = -1;
 		for (i = 0; i < tokens.Length; i++) 
 		{
 			if (font_size_re.IsMatch(tokens[i])) 
 			{
-				fsi = i;
+				sizeIndex = i;
 				this.fontSize = tokens[i];
 				break;
 			}
 		}
-		if (fsi == -1) 
+		if (sizeIndex == -1) 
 		{
 			torbera.logging.Logger.getLogger().warning("could not find a font size in value '" + fontShorthand + "', using 12pt");
-			// fsi stays -1, so the next loop is skipped and every token is read as a line height
+			// sizeIndex stays -1, so the next loop is skipped and every token is read as a line height
 			// or family.
 			fontSize = "12pt";
 		}
 
 
 		// collect the font style, font variant and font weight
-		for (i = 0; i < fsi; i++) 
+		for (i = 0; i < sizeIndex; i++) 
 		{
 			int fcount = 0;
 			String fenum = tokens[i];
@@ -212,7 +212,7 @@ class FontShorthandParser
 			// "normal" is skipped and leaves the defaults in place.
 			if (!"normal".Equals(fenum)) 
 			{
-				if (i != fsi) 
+				if (i != sizeIndex) 
 				{
 					if (font_variant_re.IsMatch(fenum)) 
 					{
@@ -248,7 +248,7 @@ class FontShorthandParser
 
 		// tokens following the font-size are the line-height and font family(s)
 		elements.Clear();
-		for (i = fsi + 1; i < tokens.Length; i++) 
+		for (i = sizeIndex + 1; i < tokens.Length; i++) 
 		{
 			String fenum = tokens[i];
 			if (line_re.IsMatch(fenum)) 
@@ -262,16 +262,16 @@ class FontShorthandParser
 		}
 		// Families are joined with commas. For example, "Arial" and "sans-serif" give
 		// "Arial,sans-serif".
-		StringBuilder ffa = new StringBuilder();
+		StringBuilder families = new StringBuilder();
 		foreach (String s in elements) 
 		{
-			if (ffa.Length > 0) 
+			if (families.Length > 0) 
 			{
-				ffa.Append(",");
+				families.Append(",");
 			}
-			ffa.Append(s);
+			families.Append(s);
 		}
-		this.fontFamily = ffa.ToString();
+		this.fontFamily = families.ToString();
 		if (this.fontFamily == null || this.fontFamily.Length == 0) 
 		{
 			torbera.logging.Logger.getLogger().warning("Cannot find font family in '" + fontShorthand + "' using Helvetica");

@@ -274,29 +274,29 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
     /// as it is, and a part present on both sides is joined as a sibling.
     /// </summary>
     public override bool prependImpl(FormattingObject other) {
-        ListItem otherde = (ListItem)other;
-        if (otherde.label == null && otherde.body == null) {
+        ListItem otherItem = (ListItem)other;
+        if (otherItem.label == null && otherItem.body == null) {
             return true;
         }
 
         if (label == null) {
-            if (otherde.label != null) {
-                label = otherde.label;
+            if (otherItem.label != null) {
+                label = otherItem.label;
                 label.setParent(this);
             }
         } else {
-            if (otherde.label != null) {
-                label.prependSibling(otherde.label);
+            if (otherItem.label != null) {
+                label.prependSibling(otherItem.label);
             }
         }
         if (body == null) {
-            if (otherde.body != null) {
-                body = otherde.body;
+            if (otherItem.body != null) {
+                body = otherItem.body;
                 body.setParent(this);
             }
         } else {
-            if (otherde.body != null) {
-                body.prependSibling(otherde.body);
+            if (otherItem.body != null) {
+                body.prependSibling(otherItem.body);
             }
         }
         return true;

@@ -622,10 +622,10 @@ class TableColumnHandler : FoElementHandler
 			torbera.logging.Logger.getLogger().warning(context.GetLocationInfo() + " fo:table-column elements should be under the fo:table not the fo:table-body");
 		}
 
-		FormattingObject antonym = new FormattingObject(context.Renderer);
-		antonym.applyAttributes(context, attrs);
+		FormattingObject attributeHolder = new FormattingObject(context.Renderer);
+		attributeHolder.applyAttributes(context, attrs);
 
-		int repetitions = antonym.getProperty(ColumnsRepeatedProperty).getInteger();
+		int repetitions = attributeHolder.getProperty(ColumnsRepeatedProperty).getInteger();
 
 		// A repeat count of zero or less is treated as 1.
 		if (repetitions < 1)
@@ -637,10 +637,10 @@ class TableColumnHandler : FoElementHandler
 		TableColumnArea lastColumn = null;
 		bool passNumber = false;
 		int passValue = 0;
-		if (antonym.isPropertySpecified(ColumnNumberProperty))
+		if (attributeHolder.isPropertySpecified(ColumnNumberProperty))
 		{
 			passNumber = true;
-			passValue = antonym.getProperty(ColumnNumberProperty).getInteger();
+			passValue = attributeHolder.getProperty(ColumnNumberProperty).getInteger();
 		}
 		for (int i = 0; i < repetitions; i++)
 		{
