@@ -33,24 +33,24 @@ internal class TableBorderResolver2 : TableElementBase {
 			return;
 		}
 	
-		TableHeader tablehfg = table.GetHeader();
-		if (tablehfg != null) {
-			ResolveRowBorders(tablehfg);
-			tablehfg.copyPageSequenceProperty();
+		TableHeader header = table.GetHeader();
+		if (header != null) {
+			ResolveRowBorders(header);
+			header.copyPageSequenceProperty();
 		}
-		TableFooter tablett = table.GetFooter();
-		if (tablett != null) {
-			ResolveRowBorders(tablett);
-			tablett.copyPageSequenceProperty();
+		TableFooter footer = table.GetFooter();
+		if (footer != null) {
+			ResolveRowBorders(footer);
+			footer.copyPageSequenceProperty();
 		}
 	
 		IEnumerator e = table.GetRows().GetEnumerator();
 
 		while (e.MoveNext()) {
-			TableBody tablebg = (TableBody) e.Current;
-			ResolveRowBorders(tablebg);
-			tablebg.calculateTraitsRecursively(renderContext, table.dl);
-			tablebg.copyPageSequenceProperty();
+			TableBody body = (TableBody) e.Current;
+			ResolveRowBorders(body);
+			body.calculateTraitsRecursively(renderContext, table.dl);
+			body.copyPageSequenceProperty();
 		}
 	}
 
@@ -58,14 +58,14 @@ internal class TableBorderResolver2 : TableElementBase {
 	/// borderState is a field that is never reset. It carries across rows, sections and calls to
 	/// resolve. Each of the four resolvers gets the previous one's result, so their order matters.
 	/// </summary>
-	private void ResolveRowBorders(TableBody a) {
-		for (ListNode r = a.GetRowList().GetHeadNode(); r != null; r = r.Next) {
-			TableRow cella = r.Value;
+	private void ResolveRowBorders(TableBody section) {
+		for (ListNode node = section.GetRowList().GetHeadNode(); node != null; node = node.Next) {
+			TableRow row = node.Value;
 	
-			borderState = cella.layoutTraits.BeforeEdge.ValidateRowBorders(cella, borderState);
-			borderState = cella.layoutTraits.AfterEdge.ValidateRowBorders(cella, borderState);
-			borderState = cella.layoutTraits.StartEdge.ValidateRowBorders(cella, borderState);
-			borderState = cella.layoutTraits.EndEdge.ValidateRowBorders(cella, borderState);
+			borderState = row.layoutTraits.BeforeEdge.ValidateRowBorders(row, borderState);
+			borderState = row.layoutTraits.AfterEdge.ValidateRowBorders(row, borderState);
+			borderState = row.layoutTraits.StartEdge.ValidateRowBorders(row, borderState);
+			borderState = row.layoutTraits.EndEdge.ValidateRowBorders(row, borderState);
 		}
 	}
 }
