@@ -281,7 +281,7 @@ return;
 currentPage.SetPageSequence(currentPageSequence );
 FootnoteLayouter stb = new FootnoteLayouter();
 bool hasFloats = false;
-RegionArea rf = currentPage.GetBodyRegion();
+RegionArea flowRegion = currentPage.GetBodyRegion();
 // Floats may fill at most this percentage of the flow region. The user agent can override the
 // value, and 0 turns off float reordering.
 float _percentToSaveFloats = 50f;
@@ -289,10 +289,10 @@ if (context != null && context.Renderer != null) {
 	DocumentUserAgent userAgent = context.Renderer.GetUserAgent();
 	_percentToSaveFloats = userAgent.MaxPercentageOfPageUsedByFloats;
 }
-if (rf != null && _percentToSaveFloats > 0f) {
-    VisitableList rfblocks = rf.getTopLevelBlocks();
-    if (rfblocks != null) {
-	    foreach ( BlockBox block in rfblocks ){
+if (flowRegion != null && _percentToSaveFloats > 0f) {
+    VisitableList flowBlocks = flowRegion.getTopLevelBlocks();
+    if (flowBlocks != null) {
+	    foreach ( BlockBox block in flowBlocks ){
 		    if (block is AttachableBlock) {
 			    hasFloats = true;
 			    break;
@@ -301,31 +301,31 @@ if (rf != null && _percentToSaveFloats > 0f) {
 	    if (hasFloats) {
 	        VisitableList saveFirst = new VisitableList();
 	        VisitableList saveLater = new VisitableList();
-		int rfsize = rf.blockSize;
+		int regionSize = flowRegion.blockSize;
 		/*
 		if floats have been positioned, calculate how far they extend over a page and sort out which can
 		be put on the page and which must be left for the next
 		*/
 		int accumulatedSize = 0;
-		int acc = 0;
+		int used = 0;
 		bool spill = false;
 		// After the first spill, every remaining block goes to saveLater without being laid out.
-		foreach ( BlockBox block in rfblocks ){
+		foreach ( BlockBox block in flowBlocks ){
 			if (spill) {
 				saveLater.Add( block );
 				continue;
 			} 
-			block.inlineEndPosition = rf.inlineEndPosition;
-			block.startOffset = rf.startOffset;
+			block.inlineEndPosition = flowRegion.inlineEndPosition;
+			block.startOffset = flowRegion.startOffset;
 			LayoutState visitor = new LayoutState(renderContext);
-			block.positionChildBlocksUnbounded( visitor, rf, new SpaceResolver() );
+			block.positionChildBlocksUnbounded( visitor, flowRegion, new SpaceResolver() );
 			if (block is AttachableBlock) {
-				if (rfsize!=0) {
-					int thissize = acc + block.blockSize;
+				if (regionSize!=0) {
+					int withBlock = used + block.blockSize;
 					// Integer percentage of the region filled, counting this float. For example,
-					// acc 300 plus block 400 in a region of 1000 gives 70, which is more than 50,
+					// used 300 plus block 400 in a region of 1000 gives 70, which is more than 50,
 					// so the float is deferred.
-					int fillpercentage = (100*thissize)/ rfsize;
+					int fillpercentage = (100*withBlock)/ regionSize;
 					if (fillpercentage > _percentToSaveFloats) {
 						saveLater.Add( block );
 						spill = true;
@@ -333,14 +333,14 @@ if (rf != null && _percentToSaveFloats > 0f) {
 					}
 				}			
 				saveFirst.Add( block );
-				acc += block.getEstimatedDepth();
+				used += block.getEstimatedDepth();
 			} else {
 				saveLater.Add( block );
 			}
 			// Any block whose size makes the running total exceed the region height causes the
 			// blocks after it to spill.
 			accumulatedSize += block.blockSize;
-			if (accumulatedSize > rfsize) {
+			if (accumulatedSize > regionSize) {
 				spill = true;
 			}
 		}
@@ -349,9 +349,9 @@ if (rf != null && _percentToSaveFloats > 0f) {
 		}
 		
 		// build a new list with the floats in preceeding said list			
-		rfblocks.Clear();
-		rfblocks.AddRange(saveFirst);
-		rfblocks.AddRange(saveLater);
+		flowBlocks.Clear();
+		flowBlocks.AddRange(saveFirst);
+		flowBlocks.AddRange(saveLater);
 	    }
     }
 }
@@ -370,29 +370,29 @@ bool hasEmbeddedFlow = false;
 	
 	String masterName = currentPageSequence.GetMasterName( hasEmbeddedFlow );
 	if (masterName != null) {
-		RegionArea rfl = currentPage.GetBodyRegion();
-		VisitableList rflblocks = rfl.getTopLevelBlocks();
-		FormattingObject rfow = rfl.getParent();
+		RegionArea oldRegion = currentPage.GetBodyRegion();
+		VisitableList oldBlocks = oldRegion.getTopLevelBlocks();
+		FormattingObject oldParent = oldRegion.getParent();
 		currentPage.ChangePageMaster( masterName );
-		RegionArea rmulti = currentPage.GetBodyRegion();
-		rmulti.setParent( rfow );
-		String rmrn = rmulti.GetRegionName();
+		RegionArea newRegion = currentPage.GetBodyRegion();
+		newRegion.setParent( oldParent );
+		String newRegionName = newRegion.GetRegionName();
 		// Blocks are moved only when the new master's flow region has the same name as the old
 		// one.
-		if ( rmrn != null && rmrn.Equals( rfl.GetRegionName() ) ) {
-			rmulti.inheritFromCollection(rflblocks );
+		if ( newRegionName != null && newRegionName.Equals( oldRegion.GetRegionName() ) ) {
+			newRegion.inheritFromCollection(oldBlocks );
 			bool o = true;
 			FlowNode parentHandler = null;
 			// Every block is re-parented to the first non-null findParentFlow() seen. Blocks before that one
 			// get null.
-			foreach ( BlockBox rblock in rflblocks ){
+			foreach ( BlockBox rblock in oldBlocks ){
 				if (o) {
 					parentHandler = rblock.findParentFlow();
 					if ( parentHandler != null )
 						o = false;
 				}
 				rblock.setParent( parentHandler );
-				rblock.calculateTraitsRecursively( renderContext, rmulti.dl );
+				rblock.calculateTraitsRecursively( renderContext, newRegion.dl );
 			}
 		}
 		stb.LayoutFootnotes( context, currentPage, pendingBlocks, pendingFootnotes );
