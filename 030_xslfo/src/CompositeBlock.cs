@@ -1037,7 +1037,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
         int currentBPD = 0;
         BlockBox previous = null;
 
-        Orientation fontstate = dl;
+        Orientation orientation = dl;
 
         for (int i = 0; i < children.Size(); i++) {
             IBlockLevelNode _object = (IBlockLevelNode)children.GetAt(i);
@@ -1045,21 +1045,21 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
                 FormattingObject areaNode = (FormattingObject)_object;
                 currentBPD += areaNode.blockSize + areaNode.innerStart + areaNode.spaceAfter;
             } else {
-                AttachableBlock ns = (AttachableBlock)_object;
+                AttachableBlock floatBlock = (AttachableBlock)_object;
 
-                int ltop = ns.DumpState();
+                int ltop = floatBlock.DumpState();
                 IBlockLevelNode covered = null;
                 int k = 0;
                 // Searches for the first non-float child that starts below the float top and ends
                 // above it.
                 while (ltop < yPosition && k < children.Size()) {
-                    IBlockLevelNode b = (IBlockLevelNode)children.GetAt(k);
-                    if (!(b is AttachableBlock)) {
-                        FormattingObject AreaNode = (FormattingObject)b;
-                        if (AreaNode.yPosition > ltop) {
-                            int AreaNodeWithNegBody = AreaNode.yPosition - AreaNode.blockSize;
-                            if (AreaNodeWithNegBody < ltop) { // _object is over ns
-                                covered = (IBlockLevelNode)b;
+                    IBlockLevelNode sibling = (IBlockLevelNode)children.GetAt(k);
+                    if (!(sibling is AttachableBlock)) {
+                        FormattingObject node = (FormattingObject)sibling;
+                        if (node.yPosition > ltop) {
+                            int nodeBottom = node.yPosition - node.blockSize;
+                            if (nodeBottom < ltop) { // _object is over floatBlock
+                                covered = (IBlockLevelNode)sibling;
                                 break;
                             }
                         }
@@ -1067,106 +1067,106 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
                     k++;
                 }
 
-                int nsIpd = ns.getImpliedIPD();
-                int wrapzone = ns.blockSize;
+                int floatIpd = floatBlock.getImpliedIPD();
+                int wrapzone = floatBlock.blockSize;
 
-                PageLayoutState pcmem = new PageLayoutState();
-                pcmem.PageCount = wrapzone;
-                pcmem.IsComplete = true;
-                pcmem.IsSuppressed = true;
-                pcmem.RenderContext = pc.Context;
+                PageLayoutState splitState = new PageLayoutState();
+                splitState.PageCount = wrapzone;
+                splitState.IsComplete = true;
+                splitState.IsSuppressed = true;
+                splitState.RenderContext = pc.Context;
 
                 if (covered != null) {
                     if (covered is BlockBox) {
                         BlockBox overlayed = (BlockBox)covered;
-                        pcmem.PageCount = (overlayed.yPosition - ltop);
+                        splitState.PageCount = (overlayed.yPosition - ltop);
 
                         if (overlayed is CompositeBlock) {
                             // For a composite block the split point is extended by the value read
                             // from properties 111 and 283 on it.
                             int mps = overlayed.getProperty(111).get(283).getMps(overlayed);
-                            pcmem.PageCount += mps;
+                            splitState.PageCount += mps;
                         }
 
-                        BlockBox nextRow = overlayed.getArea(pcmem);
+                        BlockBox nextRow = overlayed.getArea(splitState);
                         // if it is in the middle of text.
                         if (nextRow != null) { // insertBefore into text
                             children.SetAt(k, nextRow);
-                            ns.yPosition = nextRow.yPosition - nextRow.blockSize;
+                            floatBlock.yPosition = nextRow.yPosition - nextRow.blockSize;
                             // The first part stays where the covered child was and the rest moves
                             // after the float, so the narrowed text starts at the float.
                             children.Insert(i + 1, overlayed);
                         } else {
-                            ns.yPosition = overlayed.yPosition - overlayed.blockSize;
+                            floatBlock.yPosition = overlayed.yPosition - overlayed.blockSize;
                         }
                     } else if (covered is BlockBox2) {
                         BlockBox2 overlayed = (BlockBox2)covered;
-                        pcmem.PageCount = (overlayed.yPosition - ltop);
-                        BlockBox2 nextRow = overlayed.split(pc.Context, this, pcmem.PageCount + 1, false, 0, 0);
+                        splitState.PageCount = (overlayed.yPosition - ltop);
+                        BlockBox2 nextRow = overlayed.split(pc.Context, this, splitState.PageCount + 1, false, 0, 0);
                         // if it is in the middle of text.
                         if (nextRow != null) { // insertBefore into text
                             children.SetAt(k, nextRow);
-                            ns.yPosition = nextRow.yPosition - nextRow.blockSize;
+                            floatBlock.yPosition = nextRow.yPosition - nextRow.blockSize;
                             children.Insert(i + 1, overlayed);
                         } else {
-                            ns.yPosition = overlayed.yPosition - overlayed.blockSize;
+                            floatBlock.yPosition = overlayed.yPosition - overlayed.blockSize;
                         }
                     }
                 }
                 // Narrowed layout starts at the float's top edge, measured from this block's top.
-                currentBPD = yPosition - ns.yPosition;
+                currentBPD = yPosition - floatBlock.yPosition;
                 int countback = ((i + 1));
                 int laidbody = 0;
                 while (wrapzone > 0 && countback < children.Size()) {
-                    IBlockLevelNode olp = (IBlockLevelNode)children.GetAt(countback);
-                    if (olp is BlockBox) {
-                        BlockBox ao = (BlockBox)olp;
+                    IBlockLevelNode next = (IBlockLevelNode)children.GetAt(countback);
+                    if (next is BlockBox) {
+                        BlockBox nextBlock = (BlockBox)next;
 
                         // Children already laid out at the float's inline size are not laid out
                         // again.
-                        if (nsIpd != ao.spaceBefore) {
-                            ao.positionFragment(pc, controllingReferenceArea, this, nsIpd, spacing, currentBPD, previous);
+                        if (floatIpd != nextBlock.spaceBefore) {
+                            nextBlock.positionFragment(pc, controllingReferenceArea, this, floatIpd, spacing, currentBPD, previous);
                         }
 
-                        laidbody = ao.blockSize + ao.innerStart + ao.spaceAfter;
+                        laidbody = nextBlock.blockSize + nextBlock.innerStart + nextBlock.spaceAfter;
                         if (laidbody < wrapzone) {
                             wrapzone -= laidbody;
                         } else {
-                            int mps = ao.getProperty(111).get(283).getMps(ao);
-                            pcmem.PageCount = wrapzone + mps;
-                            BlockBox tr = ao.getArea(pcmem);
-                            if (tr != null) {
-                                laidbody = tr.blockSize + tr.spaceAfter;
-                                children.Insert(countback, tr);
+                            int mps = nextBlock.getProperty(111).get(283).getMps(nextBlock);
+                            splitState.PageCount = wrapzone + mps;
+                            BlockBox part = nextBlock.getArea(splitState);
+                            if (part != null) {
+                                laidbody = part.blockSize + part.spaceAfter;
+                                children.Insert(countback, part);
                                 currentBPD += laidbody;
-                                wrapzone -= tr.blockSize;
+                                wrapzone -= part.blockSize;
                                 // The part after the split goes back to full width, and its extent
                                 // is taken from the wrap zone.
-                                ao.positionFragment(pc, controllingReferenceArea, this, 0, spacing, currentBPD, previous);
-                                laidbody = ao.blockSize + ao.spaceAfter + ao.innerStart; // trim the last row for more stability
+                                nextBlock.positionFragment(pc, controllingReferenceArea, this, 0, spacing, currentBPD, previous);
+                                laidbody = nextBlock.blockSize + nextBlock.spaceAfter + nextBlock.innerStart; // trim the last row for more stability
                                 wrapzone -= laidbody;
                                 countback++;
                             }
                         }
-                    } else if (olp is BlockBox2) {
-                        BlockBox2 LineSet = (BlockBox2)olp;
+                    } else if (next is BlockBox2) {
+                        BlockBox2 nextLines = (BlockBox2)next;
 
-                        if (nsIpd != LineSet.spaceBefore) {
-                            LineSet.initialize(pc, nsIpd, this, currentBPD, fontstate);
+                        if (floatIpd != nextLines.spaceBefore) {
+                            nextLines.initialize(pc, floatIpd, this, currentBPD, orientation);
                         }
 
-                        laidbody = LineSet.blockSize;
+                        laidbody = nextLines.blockSize;
                         if (laidbody < wrapzone) {
                             wrapzone -= laidbody;
                         } else {
-                            int mps = LineSet.getProperty(111).get(283).getMps(LineSet);
-                            BlockBox2 tr = LineSet.split(pc.Context, this, wrapzone + mps, true, 0, 0);
-                            if (tr != null) {
-                                children.Insert(countback, tr);
-                                currentBPD += tr.blockSize;
-                                wrapzone -= tr.blockSize;
-                                LineSet.initialize(pc, 0, this, currentBPD, fontstate);
-                                laidbody = LineSet.blockSize; // trim the last line for more stability
+                            int mps = nextLines.getProperty(111).get(283).getMps(nextLines);
+                            BlockBox2 part = nextLines.split(pc.Context, this, wrapzone + mps, true, 0, 0);
+                            if (part != null) {
+                                children.Insert(countback, part);
+                                currentBPD += part.blockSize;
+                                wrapzone -= part.blockSize;
+                                nextLines.initialize(pc, 0, this, currentBPD, orientation);
+                                laidbody = nextLines.blockSize; // trim the last line for more stability
                                 wrapzone -= laidbody;
                                 countback++;
                             }
@@ -1177,28 +1177,28 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
                     currentBPD += laidbody;
                 }
 
-                bool firstbelow = true;
-                int firstbelowadj = 0;
+                bool firstBelow = true;
+                int belowShift = 0;
                 for (; countback < children.Size(); countback++) {
                     IBlockLevelNode below = (IBlockLevelNode)children.GetAt(countback);
-                    if (firstbelow) {
+                    if (firstBelow) {
                         if (below is BlockBox) {
                             BlockBox searchTextStart = (BlockBox)below;
                             // The gap is worked out once, from the first child below the wrapped
                             // zone, and every later child is moved by that same amount.
-                            firstbelowadj = yPosition - currentBPD - searchTextStart.yPosition;
+                            belowShift = yPosition - currentBPD - searchTextStart.yPosition;
                         } else if (below is BlockBox2) {
                             BlockBox2 searchTextStart = (BlockBox2)below;
-                            firstbelowadj = yPosition - currentBPD - searchTextStart.yPosition;
+                            belowShift = yPosition - currentBPD - searchTextStart.yPosition;
                         }
-                        firstbelow = false;
+                        firstBelow = false;
                     }
                     if (below is BlockBox) {
-                        BlockBox ts = (BlockBox)below;
-                        ts.offsetBy(0, firstbelowadj);
+                        BlockBox belowBlock = (BlockBox)below;
+                        belowBlock.offsetBy(0, belowShift);
                     } else if (below is BlockBox2) {
-                        BlockBox2 ls = (BlockBox2)below;
-                        ls.offsetBy(0, firstbelowadj);
+                        BlockBox2 belowLines = (BlockBox2)below;
+                        belowLines.offsetBy(0, belowShift);
                     }
                 }
             }
