@@ -132,7 +132,6 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
   /// Property 219 is compared against "rl-tb"; any other value counts as left-to-right.
   /// </summary>
   private bool IsRightToLeft()
-  { bool a = "rl-tb".Equals(blz.getProperty (219).getString (blz));
-    return a;
+  { return "rl-tb".Equals(blz.getProperty (219).getString (blz));
   }
 }

@@ -1059,7 +1059,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
                         if (node.yPosition > ltop) {
                             int nodeBottom = node.yPosition - node.blockSize;
                             if (nodeBottom < ltop) { // _object is over floatBlock
-                                covered = (IBlockLevelNode)sibling;
+                                covered = sibling;
                                 break;
                             }
                         }

@@ -66,8 +66,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// root.
     /// </summary>
     private void assignSerial() {
-        FormattingObject a = this;
-        a.serial=(serialCounter++);
+        serial=(serialCounter++);
         if(serial>int.MaxValue){
             serialCounter=0;
         }

@@ -587,7 +587,7 @@ foreach ( StaticContentNode staticContent in statics ){
 		}
 		} catch (Exception e) {
 			// A failure in one static-content is logged and the others are still rendered.
-			Logger.getLogger().warning( "Exception creating static content from fo:static-content at " + staticContent.getSourceLocation(), (Exception)e );
+			Logger.getLogger().warning( "Exception creating static content from fo:static-content at " + staticContent.getSourceLocation(), e );
 		} finally {
 			// The reader is popped only if the push succeeded, so the reader stack stays balanced.
 			if (bAttached) context.PopReader();
