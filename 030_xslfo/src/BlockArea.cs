@@ -368,11 +368,11 @@ internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriter
             return true;
         }
 
-        FormattingObject otherLastButtomChild = (FormattingObject)otherArea.items.PeekLast();
-        FormattingObject firstButtomChild = (FormattingObject)items.PeekFirst();
+        FormattingObject otherLastChild = (FormattingObject)otherArea.items.PeekLast();
+        FormattingObject firstChild = (FormattingObject)items.PeekFirst();
 
-        if (otherLastButtomChild.isSameInstance(firstButtomChild)) {
-            if (firstButtomChild.prependSibling(otherLastButtomChild)) {
+        if (otherLastChild.isSameInstance(firstChild)) {
+            if (firstChild.prependSibling(otherLastChild)) {
                 otherArea.items.RemoveLast();
             }
         }

@@ -465,17 +465,17 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
     public override void positionChildBlocks(LayoutState pc, FormattingObject controllingReferenceArea, int blockProgressionDimensionLimit, bool discardOverflow, SpaceResolver spacing) {
         bool isnormalflow = this is IPositioned;
         bool isBraket = ReferenceOrientationHelper.HasDifferentOrientation(this);
-        SpaceResolver spcingForBefore = null;
+        SpaceResolver spacingForBefore = null;
         SpaceResolver spacingForAfter = null;
         if (isBraket) {
-            spcingForBefore = (SpaceResolver)spacing.Clone();
+            spacingForBefore = (SpaceResolver)spacing.Clone();
             if (isnormalflow) {
                 spacingForAfter = (SpaceResolver)spacing.Clone();
             }
         }
         LayoutChildren(pc, controllingReferenceArea, blockProgressionDimensionLimit, discardOverflow, spacing);
         if (isBraket) {
-            LayoutChildren(pc, controllingReferenceArea, blockProgressionDimensionLimit, discardOverflow, spcingForBefore);
+            LayoutChildren(pc, controllingReferenceArea, blockProgressionDimensionLimit, discardOverflow, spacingForBefore);
         }
 
         if (!isLocked) {

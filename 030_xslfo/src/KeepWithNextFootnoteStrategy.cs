@@ -84,8 +84,8 @@ class KeepWithNextFootnoteStrategy : PageBreakStrategy
 				
 				for (int i = acceptedCount, l3 = firstLevelBlocks.Size(); i < l3; i++)
 				{
-					BlockBox as_Renamed = (BlockBox) firstLevelBlocks.RemoveLast();
-					context.pendingObjects.PushFirst(as_Renamed);
+					BlockBox block = (BlockBox) firstLevelBlocks.RemoveLast();
+					context.pendingObjects.PushFirst(block);
 				}
 				
 				return true;

@@ -69,18 +69,18 @@ class TableRowHandler : FoElementHandler
 			// the parent of this table row.  We have to walk up all the nodes
 			// as we have no idea how far up the table is.
 			bool comingFromDown = true;
-			FormattingObject tmpMytable = child.getParent();
+			FormattingObject ancestor = child.getParent();
 			TableBlock parentTable = null;
 			TableBody parentSection = null;
 			int parentSectionCurrentRow = 0;
 			// Walks up from the row. Any section that does not allow partial rendering, or has
 			// fewer rows than its render threshold, stops the early render; so does a table whose
 			// children are not all complete.
-			for (; tmpMytable != null && comingFromDown != false; tmpMytable = tmpMytable.getParent())
+			for (; ancestor != null && comingFromDown != false; ancestor = ancestor.getParent())
 			{
-				if (tmpMytable is TableBody)
+				if (ancestor is TableBody)
 				{
-					parentSection = (TableBody) tmpMytable;
+					parentSection = (TableBody) ancestor;
 
 					if (parentSection.permitRenderOfPartialTable() == false)
 					{
@@ -96,9 +96,9 @@ class TableRowHandler : FoElementHandler
 						break;
 					}
 				}
-				else if (tmpMytable is TableBlock)
+				else if (ancestor is TableBlock)
 				{
-					parentTable = (TableBlock) tmpMytable;
+					parentTable = (TableBlock) ancestor;
 
 					// Found the table.  If all of its children so far
 					// are complete, then we can go ahead and perform

@@ -145,8 +145,8 @@ internal class VisitableList : System.Collections.ArrayList, System.ICloneable, 
 		}
 		foreach (object val in this) {
 			if (val is IVisitable) {
-				IVisitable elo = (IVisitable)val;
-				elo.accept(visitor);
+				IVisitable visitable = (IVisitable)val;
+				visitable.accept(visitor);
 			}
 		}
 	}

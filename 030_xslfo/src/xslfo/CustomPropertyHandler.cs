@@ -9,7 +9,7 @@ class CustomPropertyHandler:FoElementHandler
 	override public void  start(XmlContext context, xslfo.collections.GenericMap attrs)
 	{
 		System.String name = attrs.getString("name");
-		System.String value_Renamed = attrs.getString("value");
+		System.String value = attrs.getString("value");
 		if (name == null || name.Length == 0)
 		{
 			// An element that is missing either attribute is skipped with a warning and does not
@@ -17,14 +17,14 @@ class CustomPropertyHandler:FoElementHandler
 			torbera.logging.Logger.getLogger().warning("a custom property element must have a 'name' attribute");
 			return ;
 		}
-		if (value_Renamed == null)
+		if (value == null)
 		{
 			torbera.logging.Logger.getLogger().warning("a custom property element must have a 'value' attribute");
 			return ;
 		}
 		if (context.Ancestors != null)
 		{
-			context.Ancestors.AddDocumentInfo(name, value_Renamed);
+			context.Ancestors.AddDocumentInfo(name, value);
 		}
 	}
 	override public void  end(XmlContext context)

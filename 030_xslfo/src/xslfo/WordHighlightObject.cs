@@ -19,13 +19,13 @@ class WordHighlightObject:PdfPageObject2, IPdfWritable, ISourced
 		bboxArea[1] = 0;
 		bboxArea[2] = 0;
 		bboxArea[3] = 0;
-		VisitableList s_elem = GetSourceWords();
+		VisitableList sourceWords = GetSourceWords();
         bool first;
         float s_left, s_right, s_top, s_bottom;
-        if (s_elem != null)
+        if (sourceWords != null)
 		{
 			first = true;
-			foreach ( SourceWord word in s_elem)
+			foreach ( SourceWord word in sourceWords)
 			{
 				s_left = word.getSourceWordX();
 				// The word sizes are divided by 1000 to convert them to the coordinate units of
@@ -54,30 +54,30 @@ class WordHighlightObject:PdfPageObject2, IPdfWritable, ISourced
 		}
 		 PdfFloatArray bboxEntry = new  PdfFloatArray(bboxArea);
 		this.addEntry(PdfNames.Rect, (PdfValue) bboxEntry);
-		 FormattingObject parent_fo = this.getSource();
-		System.String value_Renamed = "";
+		 FormattingObject source = this.getSource();
+		System.String target = "";
 		// This defaults to true, so a source that is not a TextRun takes the URI branch whenever
 		// the value is non-empty.
 		bool useCID = true;
-		if (parent_fo != null)
+		if (source != null)
 		{
-			if (parent_fo is  TextRun)
+			if (source is  TextRun)
 			{
-				 TextRun feo = (TextRun) parent_fo;
-				if (feo.KeepTextObjects())
+				 TextRun textRun = (TextRun) source;
+				if (textRun.KeepTextObjects())
 				{
-					useCID = feo.resetCachedFlags();
+					useCID = textRun.resetCachedFlags();
 					if (useCID)
 					{
-						value_Renamed = feo.GetUrl();
+						target = textRun.GetUrl();
 					}
 					else
 					{
-						value_Renamed = feo.GetUrl();
+						target = textRun.GetUrl();
 					}
 				}
 			}
-			System.String tmp_str = value_Renamed;
+			System.String fileName = target;
 			bool isLinked = false;
 			if (isLinked)
 			{
@@ -85,29 +85,29 @@ class WordHighlightObject:PdfPageObject2, IPdfWritable, ISourced
 			}
 			// The border and the action are added only when there is a non-empty target. The
 			// annotation itself is still added whenever there is a source.
-			if (value_Renamed != null && value_Renamed.Length > 0)
+			if (target != null && target.Length > 0)
 			{
-				 PdfIntArray c_entry = new  PdfIntArray(RGB);
-				this.addEntry(PdfNames.Border, (PdfValue) c_entry);
-				 PdfDictionary2 rootFormFXobject = new  PdfDictionary2(rc.GetVersion());
+				 PdfIntArray borderColor = new  PdfIntArray(RGB);
+				this.addEntry(PdfNames.Border, (PdfValue) borderColor);
+				 PdfDictionary2 action = new  PdfDictionary2(rc.GetVersion());
 				if (useCID)
 				{
-					rootFormFXobject.addEntry(PdfNames.Style, (PdfValue) PdfNames.Uri);
-					rootFormFXobject.addEntry(PdfNames.Uri, (PdfValue) PdfObjectFactory.CreateTextObject(value_Renamed, rc.GetRenderer(), rootFormFXobject));
-					objs.Add(new  PdfObjectEntry(rc, rootFormFXobject));
+					action.addEntry(PdfNames.Style, (PdfValue) PdfNames.Uri);
+					action.addEntry(PdfNames.Uri, (PdfValue) PdfObjectFactory.CreateTextObject(target, rc.GetRenderer(), action));
+					objs.Add(new  PdfObjectEntry(rc, action));
 				}
 				else
 				{
-                    PdfDictionary2 f0 = new PdfDictionary2(rc.GetVersion());
-					f0.addEntry(PdfNames.Type, (PdfValue) PdfNames.Filespec);
-					f0.addEntry(PdfNames.AnnotationFlags, (PdfValue) new  PdfString(f0, tmp_str));
-					objs.Add(new  PdfObjectEntry(rc, f0));
-                    PdfDictionary2 fx_font = rootFormFXobject;
-					fx_font.addEntry(PdfNames.AnnotationFlags, new  PdfIndirectRef(f0));
-					fx_font.addEntry(PdfNames.Style, (PdfValue) PdfNames.Launch);
-					objs.Add(new  PdfObjectEntry(rc, rootFormFXobject));
+                    PdfDictionary2 fileSpec = new PdfDictionary2(rc.GetVersion());
+					fileSpec.addEntry(PdfNames.Type, (PdfValue) PdfNames.Filespec);
+					fileSpec.addEntry(PdfNames.AnnotationFlags, (PdfValue) new  PdfString(fileSpec, fileName));
+					objs.Add(new  PdfObjectEntry(rc, fileSpec));
+                    PdfDictionary2 actionAlias = action;
+					actionAlias.addEntry(PdfNames.AnnotationFlags, new  PdfIndirectRef(fileSpec));
+					actionAlias.addEntry(PdfNames.Style, (PdfValue) PdfNames.Launch);
+					objs.Add(new  PdfObjectEntry(rc, action));
 				}
-				this.addEntry(PdfNames.ActionEntry, new  PdfIndirectRef(rootFormFXobject));
+				this.addEntry(PdfNames.ActionEntry, new  PdfIndirectRef(action));
 			}
 			// The annotation is emitted only when a source is present, so an annotation without a
 			// source writes no object.
