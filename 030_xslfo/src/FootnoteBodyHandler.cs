@@ -13,11 +13,11 @@ class FootnoteBodyHandler : BlockElementHandler
 	/// </summary>
 	public override bool attachChildObjectToParent(XmlContext context, BlockBox block)
 	{
-		for (FormattingObject fo1 = block.getParent(); fo1 != null; fo1 = fo1.getParent())
+		for (FormattingObject ancestor = block.getParent(); ancestor != null; ancestor = ancestor.getParent())
 		{
-			if (fo1 is SequencedBlock)
+			if (ancestor is SequencedBlock)
 			{
-				SequencedBlock footnote = (SequencedBlock) fo1;
+				SequencedBlock footnote = (SequencedBlock) ancestor;
 				footnote.AddNonTextChild((NonTextBlock) block);
 				return true;
 			}

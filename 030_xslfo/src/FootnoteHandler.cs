@@ -15,11 +15,11 @@ class FootnoteHandler : BlockElementHandler
 	/// </summary>
 	public override bool attachChildObjectToParent(XmlContext context, BlockBox block)
 	{
-		for (FormattingObject fo1 = block.getParent(); fo1 != null; fo1 = fo1.getParent())
+		for (FormattingObject ancestor = block.getParent(); ancestor != null; ancestor = ancestor.getParent())
 		{
-			if (fo1 is FootnoteContainer)
+			if (ancestor is FootnoteContainer)
 			{
-				((FootnoteContainer) fo1).addFootnote((SequencedBlock) block);
+				((FootnoteContainer) ancestor).addFootnote((SequencedBlock) block);
 				return true;
 			}
 		}

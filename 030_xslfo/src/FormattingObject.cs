@@ -1157,22 +1157,22 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         if (keepWithNextWithinPage()) {
             return true;
         }
-        xslfo.properties.Property property = getProperty(139);
-        xslfo.properties.Property property1 = property.@get(278);
-        if (!property1.isAuto()) {
-            if ("always".Equals(property1.getString(this))) {
+        xslfo.properties.Property keepTogether = getProperty(139);
+        xslfo.properties.Property withinColumn = keepTogether.@get(278);
+        if (!withinColumn.isAuto()) {
+            if ("always".Equals(withinColumn.getString(this))) {
                 return true;
             }
-            if (property1.getInteger() > 0) {
+            if (withinColumn.getInteger() > 0) {
                 return true;
             }
         }
-        xslfo.properties.Property property2 = property.@get(279);
-        if (!property2.isAuto()) {
-            if ("always".Equals(property2.getString(this))) {
+        xslfo.properties.Property withinPage = keepTogether.@get(279);
+        if (!withinPage.isAuto()) {
+            if ("always".Equals(withinPage.getString(this))) {
                 return true;
             }
-            if (property2.getInteger() > 0) {
+            if (withinPage.getInteger() > 0) {
                 return true;
             }
         }
@@ -1511,12 +1511,12 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         if (hasBeenSplit() && hasContinuation()) {
             return false;
         }
-        xslfo.properties.Property property = getProperty(140);
-        xslfo.properties.Property property1 = property.@get(279);
-        string str = property1.getString(this);
+        xslfo.properties.Property keep = getProperty(140);
+        xslfo.properties.Property withinPage = keep.@get(279);
+        string str = withinPage.getString(this);
         if ("auto".Equals(str) || "0".Equals(str)) {
-            xslfo.properties.Property property2 = property.@get(278);
-            str = property2.getString(this);
+            xslfo.properties.Property withinColumn = keep.@get(278);
+            str = withinColumn.getString(this);
             if ("auto".Equals(str) || "0".Equals(str)) {
                 return false;
             }
@@ -1530,12 +1530,12 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         if (hasBeenSplit() && hasContinuation()) {
             return false;
         }
-        xslfo.properties.Property property = getProperty(141);
-        xslfo.properties.Property property1 = property.@get(280);
-        string str = property1.getString(this);
+        xslfo.properties.Property keep = getProperty(141);
+        xslfo.properties.Property withinLine = keep.@get(280);
+        string str = withinLine.getString(this);
         if ("auto".Equals(str) || "0".Equals(str)) {
-            xslfo.properties.Property property2 = property.@get(278);
-            str = property2.getString(this);
+            xslfo.properties.Property withinColumn = keep.@get(278);
+            str = withinColumn.getString(this);
             if ("auto".Equals(str) || "0".Equals(str)) {
                 return false;
             }

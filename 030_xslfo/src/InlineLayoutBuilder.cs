@@ -159,7 +159,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
     /// break is met or the run does not fit. The add helper may push runs back to the front of
     /// out1, so the loop can see the same run again after a split or a line change.
     /// </summary>
-    private void append(PdfWriter rc, int inlineProgressionDimension, BlockBox2 container, VisitableList children, VisitableList out1) {
+    private void append(PdfWriter rc, int inlineProgressionDimension, BlockBox2 container, VisitableList children, VisitableList words) {
 
         bool noWrap = setNoWrapToTrueIfwhiteSpaceTreatmentIsPreserveOrIfOverflow(rc, container);
 
@@ -179,13 +179,13 @@ internal class InlineLayoutBuilder : IInlineFormattable {
 
               // The first run is kept as the word named in the warning when a column is too narrow
               // for any text.
-              if (out1.Size() > 0) {
-                  prevWordToAdd = (TextRun) out1.PeekFirst();
+              if (words.Size() > 0) {
+                  prevWordToAdd = (TextRun) words.PeekFirst();
               } // end if
 
-              while (out1.Count > 0) {
+              while (words.Count > 0) {
 
-                     TextRun wordToAdd = (TextRun) out1.RemoveFirst();
+                     TextRun wordToAdd = (TextRun) words.RemoveFirst();
                            
                      preComputeTraits(rc, container, wordToAdd);
 
@@ -202,7 +202,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
                             (! wordToAdd.mustBeRendered()) && (! wordToAdd.IsPreserveWhitespace())) {
                            // Skip white at start.
                         } else {
-                           currentLine = addToLineAndReturnNextLine(rc, container, out1, inlineProgressionDimension,
+                           currentLine = addToLineAndReturnNextLine(rc, container, words, inlineProgressionDimension,
                                      noWrap, spacing, currentLine, lastWord, wordToAdd, prevWordToAdd);
                         } // end if
 

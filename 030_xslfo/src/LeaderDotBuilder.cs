@@ -90,9 +90,9 @@ class LeaderDotBuilder
 				tr.startOffset = tr.inlineEndPosition = dlWidth;
 				tr.startOffset = tr.inlineEndPosition = bc.startOffset;
 				
-				xslfo.DocumentUserAgent doc2 = rc.GetUserAgent();
+				xslfo.DocumentUserAgent userAgent = rc.GetUserAgent();
 				tr.inheritFromSource(bc);
-				tr.AddCharacter(doc2.LeaderDot);
+				tr.AddCharacter(userAgent.LeaderDot);
 				tr.SetFont(doc);
 				tr.calculateWidth(rc, null);
 				
@@ -101,7 +101,7 @@ class LeaderDotBuilder
 					children.Add(tr);
 				}
 				
-				stop += (int) (tr.startOffset * doc2.LeaderDotSpacing);
+				stop += (int) (tr.startOffset * userAgent.LeaderDotSpacing);
 			}
 		}
 	}
@@ -193,9 +193,9 @@ class LeaderDotBuilder
 				tr.startOffset = tr.inlineEndPosition = dlWidth;
 				tr.startOffset = tr.inlineEndPosition = bc.startOffset;
 				
-				xslfo.DocumentUserAgent doc2 = rc.GetUserAgent();
+				xslfo.DocumentUserAgent userAgent = rc.GetUserAgent();
 				tr.inheritFromSource(bc);
-				tr.AddCharacter(doc2.LeaderDot);
+				tr.AddCharacter(userAgent.LeaderDot);
 				tr.SetFont(doc);
 				tr.calculateWidth(rc, null);
 				
@@ -204,7 +204,7 @@ class LeaderDotBuilder
 					children.Add(tr);
 				}
 				
-				stop += (int) (tr.startOffset * doc2.LeaderDotSpacing);
+				stop += (int) (tr.startOffset * userAgent.LeaderDotSpacing);
 			}
 		}
 	}
@@ -293,9 +293,9 @@ class LeaderDotBuilder
 				tr.startOffset = tr.inlineEndPosition = dlWidth;
 				tr.startOffset = tr.inlineEndPosition = bc.startOffset;
 				
-				xslfo.DocumentUserAgent doc2 = rc.GetUserAgent();
+				xslfo.DocumentUserAgent userAgent = rc.GetUserAgent();
 				tr.inheritFromSource(bc);
-				tr.AddCharacter(doc2.LeaderDot);
+				tr.AddCharacter(userAgent.LeaderDot);
 				tr.SetFont(doc);
 				tr.calculateWidth(rc, null);
 				
@@ -304,7 +304,7 @@ class LeaderDotBuilder
 					children.Add(tr);
 				}
 				
-				stop += (int) (tr.startOffset * doc2.LeaderDotSpacing);
+				stop += (int) (tr.startOffset * userAgent.LeaderDotSpacing);
 			}
 		}
 	}
@@ -396,9 +396,9 @@ class LeaderDotBuilder
 				tr.startOffset = tr.inlineEndPosition = dlWidth;
 				tr.startOffset = tr.inlineEndPosition = bc.startOffset;
 				
-				xslfo.DocumentUserAgent doc2 = rc.GetUserAgent();
+				xslfo.DocumentUserAgent userAgent = rc.GetUserAgent();
 				tr.inheritFromSource(bc);
-				tr.AddCharacter(doc2.LeaderDot);
+				tr.AddCharacter(userAgent.LeaderDot);
 				tr.SetFont(doc);
 				tr.calculateWidth(rc, null);
 				
@@ -407,7 +407,7 @@ class LeaderDotBuilder
 					children.Add(tr);
 				}
 				
-				stop += (int) (tr.startOffset * doc2.LeaderDotSpacing);
+				stop += (int) (tr.startOffset * userAgent.LeaderDotSpacing);
 			}
 		}
 	}

@@ -29,9 +29,9 @@ class RegexMatchResult
     /// <summary>
     /// Gives null when either index is out of range.
     /// </summary>
-    public string GetGroup(int a, int a1) {
-        if ( groups.GetLength(0) > a && groups[a].Length > a1 ) {
-            return groups[a][a1];
+    public string GetGroup(int match, int group) {
+        if ( groups.GetLength(0) > match && groups[match].Length > group ) {
+            return groups[match][group];
         }
         return null;
     }

@@ -52,7 +52,7 @@ class RegexMatcher
     /// <summary>
     /// Splits a using the regular expression a2.
     /// </summary>
-    public static String[] Split(String a, String a2) {
-        return Regex.Split(a, a2);
+    public static String[] Split(String input, String pattern) {
+        return Regex.Split(input, pattern);
     }
 }

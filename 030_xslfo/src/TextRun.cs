@@ -606,41 +606,41 @@ partial class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitabl
 						//Nothing to do here. 
 						return "x";
 				}
-				RegexMatcher p=new RegexMatcher("(url\\(\\\"(.+)\\\"\\))");
+				RegexMatcher doubleQuoted=new RegexMatcher("(url\\(\\\"(.+)\\\"\\))");
 				
-				if (p.IsMatch(externalURL))
+				if (doubleQuoted.IsMatch(externalURL))
 				{
-						RegexMatchResult m=p.Match(externalURL);
-						if (m.IsEmpty() || m.GetGroupCount(0)<3)
+						RegexMatchResult doubleQuotedMatch=doubleQuoted.Match(externalURL);
+						if (doubleQuotedMatch.IsEmpty() || doubleQuotedMatch.GetGroupCount(0)<3)
 						{
 								Logger.getLogger().warning(159+" has value '"+externalURL+"' which is not in the required format url()");
 								return " ";
 						}
-						return m.GetGroup(0, 2);
+						return doubleQuotedMatch.GetGroup(0, 2);
 				}
-				RegexMatcher p2=new RegexMatcher("(url\\(\\'(.+)\\'\\))");
+				RegexMatcher singleQuoted=new RegexMatcher("(url\\(\\'(.+)\\'\\))");
 				
-				if (p2.IsMatch(externalURL))
+				if (singleQuoted.IsMatch(externalURL))
 				{
-						RegexMatchResult m2=p2.Match(externalURL);
-						if (m2.IsEmpty() || m2.GetGroupCount(0)<3)
+						RegexMatchResult singleQuotedMatch=singleQuoted.Match(externalURL);
+						if (singleQuotedMatch.IsEmpty() || singleQuotedMatch.GetGroupCount(0)<3)
 						{
 								Logger.getLogger().warning(159+" has value '"+externalURL+"' which is not in the required format url()");
 								return " ";
 						}
-						return m2.GetGroup(0, 2);
+						return singleQuotedMatch.GetGroup(0, 2);
 				}
 				
-				RegexMatcher p3=new RegexMatcher("(url\\((.+)\\))");
-				if (p3.IsMatch(externalURL))
+				RegexMatcher unquoted=new RegexMatcher("(url\\((.+)\\))");
+				if (unquoted.IsMatch(externalURL))
 				{
-						RegexMatchResult m3=p3.Match(externalURL);
-						if (m3.IsEmpty() || m3.GetGroupCount(0)<3)
+						RegexMatchResult unquotedMatch=unquoted.Match(externalURL);
+						if (unquotedMatch.IsEmpty() || unquotedMatch.GetGroupCount(0)<3)
 						{
 								Logger.getLogger().warning(159+" has value '"+externalURL+"' which is not in the required format url()");
 								return " ";
 						}
-						return m3.GetGroup(0, 2);
+						return unquotedMatch.GetGroup(0, 2);
 				}
 				Logger.getLogger().warning(159+" has value '"+externalURL+"' which is not in the required format url()");
 				return " ";

@@ -61,11 +61,11 @@ class TiffImage : ImageLoader
 				// point, Data stays null.
 				Data = null;
 
-				System.IO.MemoryStream ms2 = new System.IO.MemoryStream();
+				System.IO.MemoryStream converted = new System.IO.MemoryStream();
 				if (bitMap.PixelFormat == System.Drawing.Imaging.PixelFormat.Format1bppIndexed)
 				{
 					// 1-bpp indexed images are saved directly
-					bitMap.Save(ms2, fmt, encoderParameters);
+					bitMap.Save(converted, fmt, encoderParameters);
 				}
 				else
 				{
@@ -89,11 +89,11 @@ class TiffImage : ImageLoader
 							            image.Width, image.Height, System.Drawing.GraphicsUnit.Pixel);
 						}
 
-						_out.Save(ms2, fmt, encoderParameters);
+						_out.Save(converted, fmt, encoderParameters);
 					}
 				}
 
-				Data = ms2.ToArray();
+				Data = converted.ToArray();
 
 				// Hand the converted data to the matching reader
 				ImageLoader redirect = null;
