@@ -39,16 +39,16 @@ internal class AreaUtil {
 	/// throws if 199 holds another property type.
 	/// </summary>
 	public static int GetBorderEndWidth(FormattingObject a) {
-		BorderSeparationProperty tpc = (BorderSeparationProperty) a.getProperty(199);
+		BorderSeparationProperty separation = (BorderSeparationProperty) a.getProperty(199);
 	
-		return tpc.@get(260).@getMps(a);
+		return separation.@get(260).@getMps(a);
 	}
 
 	public static int GetBorderStartWidth(FormattingObject a) {
-		BorderSeparationProperty tpc = (BorderSeparationProperty) a.getProperty(199);
+		BorderSeparationProperty separation = (BorderSeparationProperty) a.getProperty(199);
 	
-		Property sep = tpc.@get(259);
+		Property component = separation.@get(259);
 	
-		return sep.@getMps(a);
+		return component.@getMps(a);
 	}
 }

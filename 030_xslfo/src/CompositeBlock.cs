@@ -761,30 +761,30 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
     /// </summary>
     public override void updateAfterAttributesSet() {
         sg = LinefeedTreatment.TreatAsSpace;
-        string sslft = getProperty(114).getString(this);
-        if ("ignore".Equals(sslft)) {
+        string value = getProperty(114).getString(this);
+        if ("ignore".Equals(value)) {
             sg = LinefeedTreatment.Ignore;
-        } else if ("preserve".Equals(sslft)) {
+        } else if ("preserve".Equals(value)) {
             sg = LinefeedTreatment.Preserve;
-        } else if ("treat-as-zero-width-space".Equals(sslft)) {
+        } else if ("treat-as-zero-width-space".Equals(value)) {
             Logger.getLogger().warning("treat-as-zero-width-space is not supported");
         }
         sf = WhitespaceTreatment.IgnoreIfSurroundingLinefeed;
-        sslft = getProperty(115).getString(this);
-        if ("ignore".Equals(sslft)) {
+        value = getProperty(115).getString(this);
+        if ("ignore".Equals(value)) {
             sf = WhitespaceTreatment.Ignore;
-        } else if ("preserve".Equals(sslft)) {
+        } else if ("preserve".Equals(value)) {
             sf = WhitespaceTreatment.Preserve;
-        } else if ("ignore-if-before-linefeed".Equals(sslft)) {
+        } else if ("ignore-if-before-linefeed".Equals(value)) {
             sf = WhitespaceTreatment.IgnoreIfBeforeLinefeed;
-        } else if ("ignore-if-after-linefeed".Equals(sslft)) {
+        } else if ("ignore-if-after-linefeed".Equals(value)) {
             sf = WhitespaceTreatment.IgnoreIfAfterLinefeed;
         }
 
         // Collapse stays on unless the property is the exact string "false".
         whitespacecollapse = true;
-        sslft = getProperty(119).getString(this);
-        if ("false".Equals(sslft)) {
+        value = getProperty(119).getString(this);
+        if ("false".Equals(value)) {
             whitespacecollapse = false;
         }
     }

@@ -39,7 +39,7 @@ class DashedRuleBuilder
 		
 		getHeight(bc);
 		int thickness = getRuleThickness(bc);
-		ColorValue basicF = bc.layoutTraits.Color;
+		ColorValue color = bc.layoutTraits.Color;
 		
 		IntPoint start = bc.CreateBoundsPair();
 		IntPoint end = new IntPoint();
@@ -52,20 +52,20 @@ class DashedRuleBuilder
 		
 		if (thickness > 0)
 		{
-			IntPoint buPN = new IntPoint(start);
-			IntPoint buPS = new IntPoint(start);
+			IntPoint dashStart = new IntPoint(start);
+			IntPoint dashEnd = new IntPoint(start);
 			
-			buPN.X = buPN.X + 8000;
-			buPS.X = buPN.X + 4000;
+			dashStart.X = dashStart.X + 8000;
+			dashEnd.X = dashStart.X + 4000;
 			
 			bc.blockSize = thickness;
 			// poor mans ruler :-)
-			while (buPS.X < end.X)
+			while (dashEnd.X < end.X)
 			{
-				RuleArea2 rect = RuleArea2.Create(rc, buPN, buPS, thickness, 100, basicF);
+				RuleArea2 rect = RuleArea2.Create(rc, dashStart, dashEnd, thickness, 100, color);
 				area.Add(rect);
-				buPN.X = buPN.X + 8000;
-				buPS.X = buPN.X + 4000;
+				dashStart.X = dashStart.X + 8000;
+				dashEnd.X = dashStart.X + 4000;
 			}
 		}
 	}
@@ -76,7 +76,7 @@ class DashedRuleBuilder
 		getHeight(bc);
 		
 		int thickness = getRuleThickness(bc);
-		ColorValue basicF = bc.layoutTraits.Color;
+		ColorValue color = bc.layoutTraits.Color;
 		
 		IntPoint start = bc.CreateBoundsPair();
 		IntPoint end = new IntPoint();
@@ -97,20 +97,20 @@ class DashedRuleBuilder
 		
 		if (thickness > 0)
 		{
-			IntPoint buPN = new IntPoint(start);
-			IntPoint buPS = new IntPoint(start);
+			IntPoint dashStart = new IntPoint(start);
+			IntPoint dashEnd = new IntPoint(start);
 			
-			buPN.X = buPN.X - 8000;
-			buPS.X = buPN.X - 4000;
+			dashStart.X = dashStart.X - 8000;
+			dashEnd.X = dashStart.X - 4000;
 			
 			bc.blockSize = thickness;
 			// poor mans ruler :-)
-			while (buPS.X > end.X)
+			while (dashEnd.X > end.X)
 			{
-				RuleArea2 rect = RuleArea2.Create(rc, buPN, buPS, thickness, 100, basicF);
+				RuleArea2 rect = RuleArea2.Create(rc, dashStart, dashEnd, thickness, 100, color);
 				area.Add(rect);
-				buPN.X = buPN.X - 8000;
-				buPS.X = buPN.X - 4000;
+				dashStart.X = dashStart.X - 8000;
+				dashEnd.X = dashStart.X - 4000;
 			}
 		}
 	}
@@ -120,7 +120,7 @@ class DashedRuleBuilder
 		
 		getHeight(bc);
 		int thickness = getRuleThickness(bc);
-		ColorValue basicF = bc.layoutTraits.Color;
+		ColorValue color = bc.layoutTraits.Color;
 		
 		IntPoint start = bc.CreateBoundsPair();
 		IntPoint end = new IntPoint();
@@ -133,20 +133,20 @@ class DashedRuleBuilder
 		
 		if (thickness > 0)
 		{
-			IntPoint buPN = new IntPoint(start);
-			IntPoint buPS = new IntPoint(start);
+			IntPoint dashStart = new IntPoint(start);
+			IntPoint dashEnd = new IntPoint(start);
 			
-			buPN.Y = buPN.Y + 4000;
-			buPS.Y = buPN.Y + 4000;
+			dashStart.Y = dashStart.Y + 4000;
+			dashEnd.Y = dashStart.Y + 4000;
 			
 			bc.blockSize = thickness;
 			// poor mans ruler :-)
-			while (buPS.Y + 4000 < end.Y)
+			while (dashEnd.Y + 4000 < end.Y)
 			{
-				RuleArea2 rect = RuleArea2.Create(rc, buPN, buPS, thickness, 100, basicF);
+				RuleArea2 rect = RuleArea2.Create(rc, dashStart, dashEnd, thickness, 100, color);
 				area.Add(rect);
-				buPN.Y = buPN.Y + 8000;
-				buPS.Y = buPS.Y + 8000;
+				dashStart.Y = dashStart.Y + 8000;
+				dashEnd.Y = dashEnd.Y + 8000;
 			}
 		}
 	}
@@ -156,7 +156,7 @@ class DashedRuleBuilder
 		
 		getHeight(bc);
 		int thickness = getRuleThickness(bc);
-		ColorValue basicF = bc.layoutTraits.Color;
+		ColorValue color = bc.layoutTraits.Color;
 		
 		IntPoint start = bc.CreateBoundsPair();
 		IntPoint end = new IntPoint();
@@ -169,20 +169,20 @@ class DashedRuleBuilder
 		
 		if (thickness > 0)
 		{
-			IntPoint buPN = new IntPoint(start);
-			IntPoint buPS = new IntPoint(start);
+			IntPoint dashStart = new IntPoint(start);
+			IntPoint dashEnd = new IntPoint(start);
 			
-			buPN.Y = buPN.Y - 4000;
-			buPS.Y = buPN.Y - 4000;
+			dashStart.Y = dashStart.Y - 4000;
+			dashEnd.Y = dashStart.Y - 4000;
 			
 			bc.blockSize = thickness;
 			// poor mans ruler :-)
-			while (buPS.Y - 4000 > end.Y)
+			while (dashEnd.Y - 4000 > end.Y)
 			{
-				RuleArea2 rect = RuleArea2.Create(rc, buPN, buPS, thickness, 100, basicF);
+				RuleArea2 rect = RuleArea2.Create(rc, dashStart, dashEnd, thickness, 100, color);
 				area.Add(rect);
-				buPN.Y = buPN.Y - 8000;
-				buPS.Y = buPS.Y - 8000;
+				dashStart.Y = dashStart.Y - 8000;
+				dashEnd.Y = dashEnd.Y - 8000;
 			}
 		}
 	}
