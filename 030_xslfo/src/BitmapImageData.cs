@@ -70,7 +70,7 @@ internal class BitmapImageData : EmbeddedImage, PalettedImage
 
     public void SetFilterType(int type)
     {
-        setFilterType((_798)type);
+        setFilterType((ImageDataFilter)type);
     }
 
     /// <summary>

@@ -58,7 +58,7 @@ internal class GifImage : ImageLoader {
 		((LoadedImage)ii).setData(b);
 
 		if (imageCompressed == true) {
-			((LoadedImage)ii).setFilterType((_798)2);
+			((LoadedImage)ii).setFilterType(ImageDataFilter.Flate);
 		}
 
 		if ( ii._2() ) {

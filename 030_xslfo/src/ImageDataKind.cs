@@ -1,5 +1,5 @@
 /// <summary>
 /// Kind of an image's data.
 /// </summary>
-internal enum _799 {
+internal enum ImageDataKind {
 }

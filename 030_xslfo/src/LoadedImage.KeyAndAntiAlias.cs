@@ -1,6 +1,6 @@
 partial class LoadedImage {
-    private _799 mi;
-    private _798 filterType;
+    private ImageDataKind mi;
+    private ImageDataFilter filterType;
 }
 
 /// <summary>

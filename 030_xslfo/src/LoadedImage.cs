@@ -75,12 +75,12 @@ partial class LoadedImage
 		return base64data;
 	}
 	
-	public void  setImageType(_799 type)
+	public void  setImageType(ImageDataKind type)
 	{
 		mi = type;
 	}
 	
-	public _799 getImageType()
+	public ImageDataKind getImageType()
 	{
 		return mi;
 	}
@@ -190,12 +190,12 @@ partial class LoadedImage
 		return data;
 	}
 	
-	public void  setFilterType(_798 type)
+	public void  setFilterType(ImageDataFilter type)
 	{
 		filterType = type;
 	}
 	
-	public _798 getFilterType()
+	public ImageDataFilter getFilterType()
 	{
 		return filterType;
 	}

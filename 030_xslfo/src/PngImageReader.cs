@@ -187,7 +187,7 @@ class PngImageReader : ImageLoader
         info._2(info.dlv(), dpiX);
         info._3(info.getBitsPerComponent());
         ((LoadedImage)info).setData(imageData.ToArray());
-        ((LoadedImage)info).setFilterType((_798)2);
+        ((LoadedImage)info).setFilterType(ImageDataFilter.Flate);
 
         // if we dont want transparent layers we should convert this image to JPEG
         if (convertPNGToJPEG)
@@ -304,7 +304,7 @@ class PngImageReader : ImageLoader
         info._2(width, dpiX);
         info._3(1);
         ((LoadedImage)info).setData(Data);
-        ((LoadedImage)info).setFilterType((_798)3);
+        ((LoadedImage)info).setFilterType(ImageDataFilter.Raw);
 
         info._4(false);
         info._5(false);

@@ -25,7 +25,7 @@ internal abstract partial class ShadingBuilderBase {
         imageObject.addEntry(PdfNames.Height, (PdfValue)new PdfInteger(samplesHigh));
         int bits = image.getBitsPerComponent();
         imageObject.addEntry(PdfNames.BitsPerComponent, (PdfValue)new PdfInteger(bits > 0 ? bits : 8));
-        if (image.getFilterType() == _798.Flate) {
+        if (image.getFilterType() == ImageDataFilter.Flate) {
             imageObject.addEntry(PdfNames.Filter, (PdfValue)PdfNames.FlateDecode);
             imageObject.SetFilterApplied(true);
             imageObject.SetCompressed(true);
