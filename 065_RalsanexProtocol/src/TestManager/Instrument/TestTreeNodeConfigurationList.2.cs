@@ -1,3 +1,0 @@
-namespace Ralsanex.Protocol.TestManager.Instrument
-{
-}
