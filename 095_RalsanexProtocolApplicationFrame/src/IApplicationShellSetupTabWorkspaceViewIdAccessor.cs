@@ -4,7 +4,7 @@ namespace Ralsanex.Protocol.Application.Framework
     using Ralsanex.Protocol.Application.FrameworkTypes;
     using Ralsanex.Protocol.Client.Framework.Types;
 
-    // Joined with the declaration in ApplicationShellUILayoutOrganizer.cs (it declares SetupTabWorkspaceViewID).
+    // Joined with the declaration in BaseApplicationShellUILayoutOrganizer.cs (it declares SetupTabWorkspaceViewID).
     public partial interface IApplicationShellSetupTabWorkspaceViewIdAccessor : IViewAccessor
     {
         /// <summary>
