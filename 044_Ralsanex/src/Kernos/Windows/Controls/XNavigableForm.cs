@@ -506,15 +506,15 @@ namespace Ralsanex.Kernos.Windows.Controls
                 {
                     painter.PaintSelection = false;
                 }
-                ISelectionManager manager2 = this.GetSelectionManager(control);
-                if (manager2 != null)
+                ISelectionManager selectionManager = this.GetSelectionManager(control);
+                if (selectionManager != null)
                 {
-                    manager2.Selected = false;
+                    selectionManager.Selected = false;
                 }
-                IEditableControl control2 = this.GetEditionControl(control);
-                if (control2 != null)
+                IEditableControl editableControl = this.GetEditionControl(control);
+                if (editableControl != null)
                 {
-                    control2.CancelEdition();
+                    editableControl.CancelEdition();
                     // When an editor exists, this return skips nothing, since it is the last step
                     // of the branch.
                     return;
@@ -522,10 +522,10 @@ namespace Ralsanex.Kernos.Windows.Controls
             }
             else if (control != null)
             {
-                ISelectionPainter painter2 = this.GetSelectionPainter(control);
-                if (painter2 != null)
+                ISelectionPainter painter = this.GetSelectionPainter(control);
+                if (painter != null)
                 {
-                    painter2.PaintSelection = false;
+                    painter.PaintSelection = false;
                 }
                 else
                 {
@@ -536,15 +536,15 @@ namespace Ralsanex.Kernos.Windows.Controls
                     rectangle.Inflate(3, 3);
                     this.Invalidate(rectangle);
                 }
-                ISelectionManager manager3 = this.GetSelectionManager(control);
-                if (manager3 != null)
+                ISelectionManager selectionManager = this.GetSelectionManager(control);
+                if (selectionManager != null)
                 {
-                    manager3.Selected = false;
+                    selectionManager.Selected = false;
                 }
-                IEditableControl control3 = this.GetEditionControl(control);
-                if (control3 != null)
+                IEditableControl editableControl = this.GetEditionControl(control);
+                if (editableControl != null)
                 {
-                    control3.CancelEdition();
+                    editableControl.CancelEdition();
                 }
             }
         }
@@ -599,9 +599,9 @@ namespace Ralsanex.Kernos.Windows.Controls
         {
             if ((control != null) && m_managedControls.ContainsKey(control))
             {
-                INavigableControl control2 = m_managedControls[control];
+                INavigableControl navigableControl = m_managedControls[control];
 
-                return control2.NavigableContainer;
+                return navigableControl.NavigableContainer;
             }
             return null;
         }
@@ -610,9 +610,9 @@ namespace Ralsanex.Kernos.Windows.Controls
         {
             if ((control != null) && m_managedControls.ContainsKey(control))
             {
-                INavigableControl control2 = m_managedControls[control];
+                INavigableControl navigableControl = m_managedControls[control];
 
-                return control2.SelectionManager;
+                return navigableControl.SelectionManager;
             }
             return null;
         }
@@ -621,9 +621,9 @@ namespace Ralsanex.Kernos.Windows.Controls
         {
             if ((control != null) && m_managedControls.ContainsKey(control))
             {
-                INavigableControl control2 = m_managedControls[control];
+                INavigableControl navigableControl = m_managedControls[control];
 
-                return control2.SelectionPainter;
+                return navigableControl.SelectionPainter;
             }
             return null;
         }
@@ -632,9 +632,9 @@ namespace Ralsanex.Kernos.Windows.Controls
         {
             if ((control != null) && m_managedControls.ContainsKey(control))
             {
-                INavigableControl control2 = m_managedControls[control];
+                INavigableControl navigableControl = m_managedControls[control];
 
-                return control2.EditableControl;
+                return navigableControl.EditableControl;
             }
             return null;
         }
@@ -642,9 +642,9 @@ namespace Ralsanex.Kernos.Windows.Controls
         {
             if ((control != null) && m_managedControls.ContainsKey(control))
             {
-                INavigableControl control2 = m_managedControls[control];
+                INavigableControl navigableControl = m_managedControls[control];
 
-                return control2.KeyListener;
+                return navigableControl.KeyListener;
             }
             return null;
         }
