@@ -66,8 +66,8 @@ namespace Ralsanex.Protocol.Instrument.Database
 
         void IDbBinaryFormatter.Deserialize(object obj, IDbBinaryReader reader, IDbSerializationConfiguration serializationConfiguration, IPolymorphicFormatter polymorphicFormatter)
         {
-            PolymorphicObjectForTest obj1 = obj as PolymorphicObjectForTest;
-            if (obj1 == null)
+            PolymorphicObjectForTest polymorphicObject = obj as PolymorphicObjectForTest;
+            if (polymorphicObject == null)
             {
                 // If obj is null, the call to obj.GetType() throws before this exception is built.
                 Guard.Throw(new InvalidCastException(string.Format("Could not cast {0} into PolymorphicObjectForTest", obj.GetType())));
@@ -78,23 +78,23 @@ namespace Ralsanex.Protocol.Instrument.Database
             // dictionary; Serialize uses the same order.
             domainObject.Deserialize(obj, reader, serializationConfiguration, polymorphicFormatter);
             IDbBinaryFormatter dbData = new DbDataContainerBinaryFormatter<BaseContainerForTest>(this.m_primitiveFormatterFactory, polymorphicFormatter);
-            dbData.Deserialize(obj1.PolymorphicDbData, reader, serializationConfiguration, polymorphicFormatter);
+            dbData.Deserialize(polymorphicObject.PolymorphicDbData, reader, serializationConfiguration, polymorphicFormatter);
             // The list needs two layers: a list formatter for the polymorphic elements, wrapped in
             // a DbData container formatter for the list as a whole.
             IDbBinaryFormatter polymorphicListFormatter = new ListContainerBinaryFormatter<BaseContainerForTest>(this.m_primitiveFormatterFactory, polymorphicFormatter);
             IDbBinaryFormatter polymorphicListDbData = new DbDataContainerBinaryFormatter<List<BaseContainerForTest>>(this.m_primitiveFormatterFactory, polymorphicListFormatter);
-            polymorphicListDbData.Deserialize(obj1.PolymorphicList, reader, serializationConfiguration, polymorphicFormatter);
+            polymorphicListDbData.Deserialize(polymorphicObject.PolymorphicList, reader, serializationConfiguration, polymorphicFormatter);
             IPrimitiveBinaryFormatter<uint> uintFormatter = this.m_primitiveFormatterFactory.CreateUInt32BinaryFormatter();
             // Dictionary keys are written with the uint primitive formatter and values through the
             // polymorphic formatter.
             IDbBinaryFormatter dictionaryFormatter = new DictionaryContainerBinaryFormatter<uint, BaseContainerForTest>(this.m_primitiveFormatterFactory, uintFormatter, polymorphicFormatter);
-            dictionaryFormatter.Deserialize(obj1.PolymorphicDictionary, reader, serializationConfiguration, polymorphicFormatter);
+            dictionaryFormatter.Deserialize(polymorphicObject.PolymorphicDictionary, reader, serializationConfiguration, polymorphicFormatter);
         }
 
         void IDbBinaryFormatter.Serialize(object obj, IDbBinaryWriter writer, IDbSerializationConfiguration serializationConfiguration, IPolymorphicFormatter polymorphicFormatter)
         {
-            PolymorphicObjectForTest obj1 = obj as PolymorphicObjectForTest;
-            if (obj1 == null)
+            PolymorphicObjectForTest polymorphicObject = obj as PolymorphicObjectForTest;
+            if (polymorphicObject == null)
             {
                 Guard.Throw(new InvalidCastException(string.Format("Could not cast {0} into PolymorphicObjectForTest", obj.GetType())));
             }
@@ -104,13 +104,13 @@ namespace Ralsanex.Protocol.Instrument.Database
             // reading of every later field.
             domainObject.Serialize(obj, writer, serializationConfiguration, polymorphicFormatter);
             IDbBinaryFormatter dbData = new DbDataContainerBinaryFormatter<BaseContainerForTest>(this.m_primitiveFormatterFactory, polymorphicFormatter);
-            dbData.Serialize(obj1.PolymorphicDbData, writer, serializationConfiguration, polymorphicFormatter);
+            dbData.Serialize(polymorphicObject.PolymorphicDbData, writer, serializationConfiguration, polymorphicFormatter);
             IDbBinaryFormatter polymorphicListFormatter = new ListContainerBinaryFormatter<BaseContainerForTest>(this.m_primitiveFormatterFactory, polymorphicFormatter);
             IDbBinaryFormatter polymorphicListDbData = new DbDataContainerBinaryFormatter<List<BaseContainerForTest>>(this.m_primitiveFormatterFactory, polymorphicListFormatter);
-            polymorphicListDbData.Serialize(obj1.PolymorphicList, writer, serializationConfiguration, polymorphicFormatter);
+            polymorphicListDbData.Serialize(polymorphicObject.PolymorphicList, writer, serializationConfiguration, polymorphicFormatter);
             IPrimitiveBinaryFormatter<uint> uintFormatter = this.m_primitiveFormatterFactory.CreateUInt32BinaryFormatter();
             IDbBinaryFormatter dictionaryFormatter = new DictionaryContainerBinaryFormatter<uint, BaseContainerForTest>(this.m_primitiveFormatterFactory, uintFormatter, polymorphicFormatter);
-            dictionaryFormatter.Serialize(obj1.PolymorphicDictionary, writer, serializationConfiguration, polymorphicFormatter);
+            dictionaryFormatter.Serialize(polymorphicObject.PolymorphicDictionary, writer, serializationConfiguration, polymorphicFormatter);
         }
 
         #endregion
