@@ -65,11 +65,11 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
 		void IDbTextFormatter.Deserialize(object obj, AttributeReader reader, AttributeReader.SerializerInfo serializerInfo, IDbSerializationConfiguration serializationConfiguration, IPolymorphicFormatter polymorphicFormatter)
 		{
 			//Parent
-			DbPatternLaneControllerConfiguration obj2 = obj as DbPatternLaneControllerConfiguration;
-			if (obj2 == null)
+			DbPatternLaneControllerConfiguration dbObject = obj as DbPatternLaneControllerConfiguration;
+			if (dbObject == null)
 				Guard.Throw(new InvalidCastException(String.Format("Could not cast {0} into DbPatternLaneControllerConfiguration", obj.GetType())));
 
-			// The parent formatter is handed the whole object, not obj2's members, so it fills the
+			// The parent formatter is handed the whole object, not dbObject's members, so it fills the
 			// inherited fields in place.
 			IDbTextFormatter parentFormatter = new DbPatternConfigurationCoupledTextFormatter(m_primitiveFormatterFactory);
 			AttributeReader.SerializerInfo serializerInfoD;
@@ -82,15 +82,15 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
 			IDbTextFormatter applyToAllStatusFormatter = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, applyToAllStatus);
 
 			if (reader.FindSerializer("ApplyToAllStatus", serializerInfo, out serializerInfoD))
-				applyToAllStatusFormatter.Deserialize(obj2.ApplyToAllStatus, reader, serializerInfoD, serializationConfiguration, polymorphicFormatter);
+				applyToAllStatusFormatter.Deserialize(dbObject.ApplyToAllStatus, reader, serializerInfoD, serializationConfiguration, polymorphicFormatter);
 
 		}
 
 		void IDbTextFormatter.Serialize(object obj, AttributeWriter writer, IDbSerializationConfiguration serializationConfiguration, IPolymorphicFormatter polymorphicFormatter)
 		{
 			//Parent
-			DbPatternLaneControllerConfiguration obj2 = obj as DbPatternLaneControllerConfiguration;
-			if (obj2 == null)
+			DbPatternLaneControllerConfiguration dbObject = obj as DbPatternLaneControllerConfiguration;
+			if (dbObject == null)
 				Guard.Throw(new InvalidCastException(String.Format("Could not cast {0} into DbPatternLaneControllerConfiguration", obj.GetType())));
 
 			IDbTextFormatter parentFormatter = new DbPatternConfigurationCoupledTextFormatter(m_primitiveFormatterFactory);
@@ -105,7 +105,7 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
 			IDbTextFormatter applyToAllStatusFormatter = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, applyToAllStatus);
 
 			writer.AddSerializerHeader("ApplyToAllStatus", applyToAllStatusFormatter.Version);
-			applyToAllStatusFormatter.Serialize(obj2.ApplyToAllStatus, writer, serializationConfiguration, polymorphicFormatter);
+			applyToAllStatusFormatter.Serialize(dbObject.ApplyToAllStatus, writer, serializationConfiguration, polymorphicFormatter);
 			writer.AddSerializerFooter();
 
 		}

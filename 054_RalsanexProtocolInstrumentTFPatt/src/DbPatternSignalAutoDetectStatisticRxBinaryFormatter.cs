@@ -59,9 +59,9 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
         void IDbBinaryFormatter.Deserialize(object obj, IDbBinaryReader reader, IDbSerializationConfiguration serializationConfiguration, IPolymorphicFormatter polymorphicFormatter)
 
 		{
-			DbPatternSignalAutoDetectStatisticRx obj2 = obj as DbPatternSignalAutoDetectStatisticRx;
+			DbPatternSignalAutoDetectStatisticRx dbObject = obj as DbPatternSignalAutoDetectStatisticRx;
 
-			if (obj2 == null)
+			if (dbObject == null)
 				Guard.Throw(new InvalidCastException(String.Format("Could not cast {0} into DbPatternSignalAutoDetectStatisticRx", obj.GetType())));
 
             // The parent formatter consumes its part of the stream first and fills the inherited
@@ -72,17 +72,17 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
             IPrimitiveBinaryFormatter<bool> isPatternLiveTypeBinaryFormatter = m_primitiveFormatterFactory.CreateBooleanBinaryFormatter();
             IDbBinaryFormatter autoDetectedPatternLiveTrafficStatus = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, isPatternLiveTypeBinaryFormatter);
 
-            autoDetectedPatternLiveTrafficStatus.Deserialize(obj2.AutoDetectedPatternLiveTrafficStatus, reader, serializationConfiguration, polymorphicFormatter);
+            autoDetectedPatternLiveTrafficStatus.Deserialize(dbObject.AutoDetectedPatternLiveTrafficStatus, reader, serializationConfiguration, polymorphicFormatter);
 
             // PatternID is stored as a single byte, so its values must fit in a byte.
             IPrimitiveBinaryFormatter<PatternID> patternIDBinaryFormatter = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<PatternID>();
             IDbBinaryFormatter autoDetectedPatternIDBinaryFormatter = new DbDataBinaryFormatter<PatternID>(m_primitiveFormatterFactory, patternIDBinaryFormatter);
 
-            autoDetectedPatternIDBinaryFormatter.Deserialize(obj2.AutoDetectedPatternId, reader, serializationConfiguration, polymorphicFormatter);
+            autoDetectedPatternIDBinaryFormatter.Deserialize(dbObject.AutoDetectedPatternId, reader, serializationConfiguration, polymorphicFormatter);
 
             // The bool formatter made for live-traffic status is reused here, since both fields
             // are plain bools.
-            autoDetectedPatternLiveTrafficStatus.Deserialize(obj2.AutoDetectedPatternInvertedStatus, reader, serializationConfiguration, polymorphicFormatter);
+            autoDetectedPatternLiveTrafficStatus.Deserialize(dbObject.AutoDetectedPatternInvertedStatus, reader, serializationConfiguration, polymorphicFormatter);
 
 						}
 
@@ -91,9 +91,9 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
 		/// </summary>
 		void IDbBinaryFormatter.Serialize(object obj, IDbBinaryWriter writer, IDbSerializationConfiguration serializationConfiguration, IPolymorphicFormatter polymorphicFormatter)
 		{
-			DbPatternSignalAutoDetectStatisticRx obj2 = obj as DbPatternSignalAutoDetectStatisticRx;
+			DbPatternSignalAutoDetectStatisticRx dbObject = obj as DbPatternSignalAutoDetectStatisticRx;
 
-			if (obj2 == null)
+			if (dbObject == null)
 				Guard.Throw(new InvalidCastException(String.Format("Could not cast {0} into DbPatternSignalAutoDetectStatisticRx", obj.GetType())));
 
 			IDbBinaryFormatter parentFormatter = new Ralsanex.Protocol.Instrument.TFSignalAutoDetect.DbSignalAutoDetectStatisticRxBinaryFormatter(m_primitiveFormatterFactory, m_dbObjectID);
@@ -103,17 +103,17 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
             IPrimitiveBinaryFormatter<bool> autoDetectedPatternLiveTrafficStatus = m_primitiveFormatterFactory.CreateBooleanBinaryFormatter();
             IDbBinaryFormatter autoDetectedPatternLiveTrafficStatusFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, autoDetectedPatternLiveTrafficStatus);
 
-            autoDetectedPatternLiveTrafficStatusFormatter.Serialize(obj2.AutoDetectedPatternLiveTrafficStatus, writer, serializationConfiguration, polymorphicFormatter);
+            autoDetectedPatternLiveTrafficStatusFormatter.Serialize(dbObject.AutoDetectedPatternLiveTrafficStatus, writer, serializationConfiguration, polymorphicFormatter);
 
             IPrimitiveBinaryFormatter<PatternID> patternIDBinaryFormatter = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<PatternID>();
             IDbBinaryFormatter autoDetectedPatternIDBinaryFormatter = new DbDataBinaryFormatter<PatternID>(m_primitiveFormatterFactory, patternIDBinaryFormatter);
 
-            autoDetectedPatternIDBinaryFormatter.Serialize(obj2.AutoDetectedPatternId, writer, serializationConfiguration, polymorphicFormatter);
+            autoDetectedPatternIDBinaryFormatter.Serialize(dbObject.AutoDetectedPatternId, writer, serializationConfiguration, polymorphicFormatter);
 
 
             // The bool formatter is reused for the inverted status, written last to match the read
             // order.
-            autoDetectedPatternLiveTrafficStatusFormatter.Serialize(obj2.AutoDetectedPatternInvertedStatus, writer, serializationConfiguration, polymorphicFormatter);
+            autoDetectedPatternLiveTrafficStatusFormatter.Serialize(dbObject.AutoDetectedPatternInvertedStatus, writer, serializationConfiguration, polymorphicFormatter);
 
    		}
 		#endregion

@@ -65,8 +65,8 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
         void IDbTextFormatter.Deserialize(object obj, AttributeReader reader, AttributeReader.SerializerInfo serializerInfo, IDbSerializationConfiguration serializationConfiguration, IPolymorphicFormatter polymorphicFormatter)
 		{
 			//Parent
-            DbPatternSignalAutoDetectStatisticRx obj2 = obj as DbPatternSignalAutoDetectStatisticRx;
-			if (obj2 == null)
+            DbPatternSignalAutoDetectStatisticRx dbObject = obj as DbPatternSignalAutoDetectStatisticRx;
+			if (dbObject == null)
                 Guard.Throw(new InvalidCastException(String.Format("Could not cast {0} into DbPatternSignalAutoDetectStatisticRx", obj.GetType())));
 
 			// The parent text formatter fills the inherited statistics from the "Parent" section
@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
             IDbTextFormatter autoDetectedPatternLiveTrafficStatusFormatter = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, autoDetectedPatternLiveTrafficStatus);
 
             if (reader.FindSerializer("AutoDetectedPatternLiveTrafficStatus", serializerInfo, out serializerInfoD))
-                autoDetectedPatternLiveTrafficStatusFormatter.Deserialize(obj2.AutoDetectedPatternLiveTrafficStatus, reader, serializerInfoD, serializationConfiguration, polymorphicFormatter);
+                autoDetectedPatternLiveTrafficStatusFormatter.Deserialize(dbObject.AutoDetectedPatternLiveTrafficStatus, reader, serializerInfoD, serializationConfiguration, polymorphicFormatter);
 
             // The text form stores PatternID through the enum text formatter, while the binary
             // form stores it as one byte.
@@ -89,18 +89,18 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
             IDbTextFormatter autoDetectedPatternIDTextFormatter = new DbDataTextFormatter<PatternID>(m_primitiveFormatterFactory, patternIDTextFormatter);
 
             if (reader.FindSerializer("AutoDetectedPatternId", serializerInfo, out serializerInfoD))
-                autoDetectedPatternIDTextFormatter.Deserialize(obj2.AutoDetectedPatternId, reader, serializerInfoD, serializationConfiguration, polymorphicFormatter);
+                autoDetectedPatternIDTextFormatter.Deserialize(dbObject.AutoDetectedPatternId, reader, serializerInfoD, serializationConfiguration, polymorphicFormatter);
 
             // The live-traffic bool formatter is reused for the inverted status. Only the section
             // name tells the two fields apart.
             if (reader.FindSerializer("AutoDetectedPatternInvertedStatus", serializerInfo, out serializerInfoD))
-                autoDetectedPatternLiveTrafficStatusFormatter.Deserialize(obj2.AutoDetectedPatternInvertedStatus, reader, serializerInfoD, serializationConfiguration, polymorphicFormatter);
+                autoDetectedPatternLiveTrafficStatusFormatter.Deserialize(dbObject.AutoDetectedPatternInvertedStatus, reader, serializerInfoD, serializationConfiguration, polymorphicFormatter);
 		}
 
 		void IDbTextFormatter.Serialize(object obj, AttributeWriter writer, IDbSerializationConfiguration serializationConfiguration, IPolymorphicFormatter polymorphicFormatter)
 		{
-            DbPatternSignalAutoDetectStatisticRx obj2 = obj as DbPatternSignalAutoDetectStatisticRx;
-			if (obj2 == null)
+            DbPatternSignalAutoDetectStatisticRx dbObject = obj as DbPatternSignalAutoDetectStatisticRx;
+			if (dbObject == null)
                 Guard.Throw(new InvalidCastException(String.Format("Could not cast {0} into DbPatternSignalAutoDetectStatisticRx", obj.GetType())));
 
             IDbTextFormatter parentFormatter = new Ralsanex.Protocol.Instrument.TFSignalAutoDetect.DbSignalAutoDetectStatisticRxTextFormatter(m_primitiveFormatterFactory);
@@ -115,20 +115,20 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
             IDbTextFormatter autoDetectedPatternLiveTrafficStatusFormatter = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, autoDetectedPatternLiveTrafficStatus);
 
             writer.AddSerializerHeader("AutoDetectedPatternLiveTrafficStatus", autoDetectedPatternLiveTrafficStatusFormatter.Version);
-            autoDetectedPatternLiveTrafficStatusFormatter.Serialize(obj2.AutoDetectedPatternLiveTrafficStatus, writer,serializationConfiguration, polymorphicFormatter);
+            autoDetectedPatternLiveTrafficStatusFormatter.Serialize(dbObject.AutoDetectedPatternLiveTrafficStatus, writer,serializationConfiguration, polymorphicFormatter);
             writer.AddSerializerFooter();
 
             IPrimitiveTextFormatter<PatternID> patternIDTextFormatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<PatternID>();
             IDbTextFormatter autoDetectedPatternIDTextFormatter = new DbDataTextFormatter<PatternID>(m_primitiveFormatterFactory, patternIDTextFormatter);
 
             writer.AddSerializerHeader("AutoDetectedPatternId", autoDetectedPatternIDTextFormatter.Version);
-            autoDetectedPatternIDTextFormatter.Serialize(obj2.AutoDetectedPatternId, writer, serializationConfiguration, polymorphicFormatter);
+            autoDetectedPatternIDTextFormatter.Serialize(dbObject.AutoDetectedPatternId, writer, serializationConfiguration, polymorphicFormatter);
             writer.AddSerializerFooter();
 
             // The header version comes from the shared bool formatter, the same one used for the
             // live-traffic section.
             writer.AddSerializerHeader("AutoDetectedPatternInvertedStatus", autoDetectedPatternLiveTrafficStatusFormatter.Version);
-            autoDetectedPatternLiveTrafficStatusFormatter.Serialize(obj2.AutoDetectedPatternInvertedStatus, writer, serializationConfiguration, polymorphicFormatter); 
+            autoDetectedPatternLiveTrafficStatusFormatter.Serialize(dbObject.AutoDetectedPatternInvertedStatus, writer, serializationConfiguration, polymorphicFormatter); 
             writer.AddSerializerFooter();
 		}
 
