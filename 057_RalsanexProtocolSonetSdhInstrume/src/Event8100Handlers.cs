@@ -92,16 +92,16 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         public IInstrument8100Events_NotifyFwUpdateProgressEventHandler m_NotifyFwUpdateProgressDelegate;
 
         /// <summary>
-        /// A_1 and A_2 are handed to the delegate unchanged; no range check or mapping is done
+        /// progress and state are handed to the delegate unchanged; no range check or mapping is done
         /// here.
         /// </summary>
-        public void NotifyPwUpUpdateProgress(int A_1, EPowerUpOperationState A_2)
+        public void NotifyPwUpUpdateProgress(int progress, EPowerUpOperationState state)
         {
             // With no handler registered the notification is dropped silently, so the COM source
             // never sees an exception for an unsubscribed event.
             if (this.m_NotifyPwUpUpdateProgressDelegate != null)
             {
-                this.m_NotifyPwUpUpdateProgressDelegate(A_1, A_2);
+                this.m_NotifyPwUpUpdateProgressDelegate(progress, state);
             }
         }
 
@@ -109,11 +109,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// Same pattern as the power-up notification, but the state argument is EOperationState
         /// rather than EPowerUpOperationState.
         /// </summary>
-        public void NotifyFwUpdateProgress(int A_1, EOperationState A_2)
+        public void NotifyFwUpdateProgress(int progress, EOperationState state)
         {
             if (this.m_NotifyFwUpdateProgressDelegate != null)
             {
-                this.m_NotifyFwUpdateProgressDelegate(A_1, A_2);
+                this.m_NotifyFwUpdateProgressDelegate(progress, state);
             }
         }
 

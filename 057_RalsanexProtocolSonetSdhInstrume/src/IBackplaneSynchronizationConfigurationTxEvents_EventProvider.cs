@@ -25,12 +25,12 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		}
 
 		/// <summary>
-		/// A_1 must implement UCOMIConnectionPointContainer, or the cast throws
+		/// container must implement UCOMIConnectionPointContainer, or the cast throws
 		/// InvalidCastException.
 		/// </summary>
-		public IBackplaneSynchronizationConfigurationTxEvents_EventProvider(object A_1)
+		public IBackplaneSynchronizationConfigurationTxEvents_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)A_1;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		public void  Dispose()

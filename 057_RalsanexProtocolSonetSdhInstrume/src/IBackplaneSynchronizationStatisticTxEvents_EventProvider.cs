@@ -26,11 +26,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 			m_ConnectionPoint = (UCOMIConnectionPoint)tmp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}		
-		public IBackplaneSynchronizationStatisticTxEvents_EventProvider(object A_1)
+		public IBackplaneSynchronizationStatisticTxEvents_EventProvider(object container)
 		{
 			// The cast fails at construction, not at first use, for a source without connection
 			// points.
-			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) A_1);
+			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) container);
 		}
 
 		public void Dispose()

@@ -86,9 +86,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 				}
 			}
 		}
-		public IBaseObjectEvents_EventProvider(object A_1)
+		public IBaseObjectEvents_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) A_1);
+			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) container);
 		}
 
 		public void Dispose()

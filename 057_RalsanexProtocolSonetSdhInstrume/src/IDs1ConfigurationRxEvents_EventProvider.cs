@@ -21,11 +21,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 			m_ConnectionPoint = (UCOMIConnectionPoint)tmp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}		
-		public IDs1ConfigurationRxEvents_EventProvider(object A_1)
+		public IDs1ConfigurationRxEvents_EventProvider(object container)
 		{
 			// The cast fails at construction, not at first use, if the source lacks connection
 			// points.
-			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) A_1);
+			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) container);
 		}
 
 		public void Dispose()

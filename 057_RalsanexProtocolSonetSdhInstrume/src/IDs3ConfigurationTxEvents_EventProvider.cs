@@ -24,11 +24,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		}
 
 		/// <summary>
-		/// Throws InvalidCastException if A_1 is not a UCOMIConnectionPointContainer.
+		/// Throws InvalidCastException if container is not a UCOMIConnectionPointContainer.
 		/// </summary>
-		public IDs3ConfigurationTxEvents_EventProvider(object A_1)
+		public IDs3ConfigurationTxEvents_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)A_1;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		public void  Dispose()

@@ -25,11 +25,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		}
 
 		/// <summary>
-		/// Fails with InvalidCastException unless A_1 is a connection point container.
+		/// Fails with InvalidCastException unless container is a connection point container.
 		/// </summary>
-		public IE2ConfigurationTxEvents_EventProvider(object A_1)
+		public IE2ConfigurationTxEvents_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)A_1;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		public void  Dispose()

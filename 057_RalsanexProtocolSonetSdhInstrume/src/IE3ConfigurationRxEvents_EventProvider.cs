@@ -27,9 +27,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		/// <summary>
 		/// The argument must be a UCOMIConnectionPointContainer, otherwise the cast throws.
 		/// </summary>
-		public IE3ConfigurationRxEvents_EventProvider(object A_1)
+		public IE3ConfigurationRxEvents_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)A_1;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		public void  Dispose()

@@ -21,10 +21,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 			m_ConnectionPoint = (UCOMIConnectionPoint)tmp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}		
-		public IGfpConfigurationRxEvents_EventProvider(object A_1)
+		public IGfpConfigurationRxEvents_EventProvider(object container)
 		{
 			// The cast fails at construction if the source does not expose connection points.
-			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) A_1);
+			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) container);
 		}
 
 		public void Dispose()

@@ -25,11 +25,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		}
 
 		/// <summary>
-		/// Fails with InvalidCastException unless A_1 is a UCOMIConnectionPointContainer.
+		/// Fails with InvalidCastException unless container is a UCOMIConnectionPointContainer.
 		/// </summary>
-		public IHopStatisticRxEvents_EventProvider(object A_1)
+		public IHopStatisticRxEvents_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)A_1;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		public void  Dispose()

@@ -154,9 +154,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 			}
 		}
 
-		public IInstrument8100Events_EventProvider(object A_1)
+		public IInstrument8100Events_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)A_1;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		public void  Dispose()

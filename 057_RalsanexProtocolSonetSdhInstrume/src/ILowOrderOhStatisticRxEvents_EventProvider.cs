@@ -25,11 +25,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		}
 
 		/// <summary>
-		/// A_1 must be a UCOMIConnectionPointContainer, or the cast throws.
+		/// container must be a UCOMIConnectionPointContainer, or the cast throws.
 		/// </summary>
-		public ILowOrderOhStatisticRxEvents_EventProvider(object A_1)
+		public ILowOrderOhStatisticRxEvents_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)A_1;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		public void  Dispose()

@@ -25,11 +25,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		}
 
 		/// <summary>
-		/// A_1 is kept only as a connection point container. Any other object makes the cast throw.
+		/// container is kept only as a connection point container. Any other object makes the cast throw.
 		/// </summary>
-		public IOpticalConnectorConfigurationTxEvents_EventProvider(object A_1)
+		public IOpticalConnectorConfigurationTxEvents_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)A_1;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		public void  Dispose()

@@ -74,17 +74,17 @@ public void LogCleared(){if (m_LogClearedDelegate!=null){m_LogClearedDelegate();
 
 public Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ITestLoggerEvents_LogRecordUpdatedEventHandler m_LogRecordUpdatedDelegate;
 /// <summary>
-/// A_1 is passed through unchanged; this sink neither copies nor inspects the record, so its
+/// updatedLogRecord is passed through unchanged; this sink neither copies nor inspects the record, so its
 /// lifetime is whatever the handler and the instrument make of it.
 /// </summary>
-public void LogRecordUpdated(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComLogRecord A_1){if (m_LogRecordUpdatedDelegate!=null){m_LogRecordUpdatedDelegate(A_1);return;}} // end LogRecordUpdated
+public void LogRecordUpdated(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComLogRecord updatedLogRecord){if (m_LogRecordUpdatedDelegate!=null){m_LogRecordUpdatedDelegate(updatedLogRecord);return;}} // end LogRecordUpdated
 
 public Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ITestLoggerEvents_LogRecordAddedEventHandler m_LogRecordAddedDelegate;
 /// <summary>
 /// Added and updated records arrive through separate slots, so a client that wants every record
 /// change must assign both.
 /// </summary>
-public void LogRecordAdded(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComLogRecord A_1){if (m_LogRecordAddedDelegate!=null){m_LogRecordAddedDelegate(A_1);return;}} // end LogRecordAdded
+public void LogRecordAdded(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComLogRecord newLogRecord){if (m_LogRecordAddedDelegate!=null){m_LogRecordAddedDelegate(newLogRecord);return;}} // end LogRecordAdded
 
 } // end ITestLoggerEvents_SinkHelper
 

@@ -25,11 +25,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 			m_ConnectionPoint = (UCOMIConnectionPoint)tmp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}		
-		public IPointerAdjustmentStatisticRxEvents_EventProvider(object A_1)
+		public IPointerAdjustmentStatisticRxEvents_EventProvider(object container)
 		{
 			// The cast fails at construction if the source object does not expose connection
 			// points.
-			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) A_1);
+			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) container);
 		}
 
 		public void Dispose()

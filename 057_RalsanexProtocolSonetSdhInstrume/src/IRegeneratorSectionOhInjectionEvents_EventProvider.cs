@@ -25,12 +25,12 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		}
 
 		/// <summary>
-		/// A_1 is only kept as a connection point container. Any other object makes this cast
+		/// container is only kept as a connection point container. Any other object makes this cast
 		/// throw.
 		/// </summary>
-		public IRegeneratorSectionOhInjectionEvents_EventProvider(object A_1)
+		public IRegeneratorSectionOhInjectionEvents_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)A_1;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		public void  Dispose()

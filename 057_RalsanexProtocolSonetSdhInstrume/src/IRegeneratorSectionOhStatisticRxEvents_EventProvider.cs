@@ -25,11 +25,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 			m_ConnectionPoint = (UCOMIConnectionPoint)tmp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}		
-		public IRegeneratorSectionOhStatisticRxEvents_EventProvider(object A_1)
+		public IRegeneratorSectionOhStatisticRxEvents_EventProvider(object container)
 		{
 			// A source that is not a connection point container fails here with
 			// InvalidCastException.
-			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) A_1);
+			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) container);
 		}
 
 		public void Dispose()

@@ -41,11 +41,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		}
 
 		/// <summary>
-		/// Throws InvalidCastException unless A_1 is a connection point container.
+		/// Throws InvalidCastException unless container is a connection point container.
 		/// </summary>
-		public ISdtStatisticRxEvents_EventProvider(object A_1)
+		public ISdtStatisticRxEvents_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)A_1;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		public void  Dispose()

@@ -16,30 +16,30 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         public ITestConfigurationEvents_NodeAddedEventHandler m_NodeAddedDelegate = null;
         public int m_dwCookie;
         /// <summary>
-        /// A_1 and A_2 pass through to the handler unchanged, and nothing is raised when no handler
+        /// dataPathList and layerName pass through to the handler unchanged, and nothing is raised when no handler
         /// is set.
         /// </summary>
-        public void NodeChanged(object A_1, int A_2)
+        public void NodeChanged(object dataPathList, int layerName)
         {
             if (m_NodeChangedDelegate != null)
             {
-                m_NodeChangedDelegate(A_1, A_2);
+                m_NodeChangedDelegate(dataPathList, layerName);
                 return ;
             }
         }
-        public void NodeRemoved(object A_1, int A_2)
+        public void NodeRemoved(object dataPathList, int layerName)
         {
             if (m_NodeRemovedDelegate != null)
             {
-                m_NodeRemovedDelegate(A_1, A_2);
+                m_NodeRemovedDelegate(dataPathList, layerName);
                 return ;
             }
         }
-        public void NodeAdded(object A_1, int A_2)
+        public void NodeAdded(object dataPathList, int layerName)
         {
             if (m_NodeAddedDelegate != null)
             {
-                m_NodeAddedDelegate(A_1, A_2);
+                m_NodeAddedDelegate(dataPathList, layerName);
                 return ;
             }
         }

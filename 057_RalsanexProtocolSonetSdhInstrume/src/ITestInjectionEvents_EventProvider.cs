@@ -31,9 +31,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// The cast queries the COM object for the container interface, so an object without it
         /// throws InvalidCastException here.
         /// </summary>
-        public ITestInjectionEvents_EventProvider(object A_1)
+        public ITestInjectionEvents_EventProvider(object container)
         {
-            this.m_ConnectionPointContainer = ((UCOMIConnectionPointContainer)(A_1));
+            this.m_ConnectionPointContainer = ((UCOMIConnectionPointContainer)(container));
         }
         
         /// <summary>

@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// Each call registers a separate sink with its own cookie, even for a handler already
         /// added. Only the LogCreated field of the sink is set.
         /// </summary>
-        public void add_LogCreated(ITestLoggerEvents_LogCreatedEventHandler A_1)
+        public void add_LogCreated(ITestLoggerEvents_LogCreatedEventHandler handler)
         {
             // Locks this instance so concurrent adds and removes can't interleave changes to the
             // list and connection point. The finally block releases the lock even when Advise
@@ -50,7 +50,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
                 this.m_ConnectionPoint.Advise(sinkObject, out cookie);
                 // Unadvise needs this cookie when the handler is removed.
                 sinkObject.m_dwCookie = cookie;
-                sinkObject.m_LogCreatedDelegate = A_1;
+                sinkObject.m_LogCreatedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkObject);
             }
             finally
@@ -63,7 +63,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// Removes only the first sink whose LogCreated delegate equals the handler (same target
         /// and method), so a handler added twice needs two removes. With no match nothing changes.
         /// </summary>
-        public void remove_LogCreated(ITestLoggerEvents_LogCreatedEventHandler A_1)
+        public void remove_LogCreated(ITestLoggerEvents_LogCreatedEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try
@@ -78,7 +78,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
                     ITestLoggerEvents_SinkHelper sinkObject = ((ITestLoggerEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     // Sinks for the other three events share this list and leave this field null.
                     if (((sinkObject.m_LogCreatedDelegate != null) 
-                                && (sinkObject.m_LogCreatedDelegate.Equals(A_1) == true)))
+                                && (sinkObject.m_LogCreatedDelegate.Equals(handler) == true)))
                     {
                         // Every path breaks right after RemoveAt, so the shifted indices are never
                         // read.
@@ -108,7 +108,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// <summary>
         /// Same as add_LogCreated, but the sink carries only the LogCleared handler.
         /// </summary>
-        public void add_LogCleared(ITestLoggerEvents_LogClearedEventHandler A_1)
+        public void add_LogCleared(ITestLoggerEvents_LogClearedEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try
@@ -121,7 +121,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(sinkObject, out cookie);
                 sinkObject.m_dwCookie = cookie;
-                sinkObject.m_LogClearedDelegate = A_1;
+                sinkObject.m_LogClearedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkObject);
             }
             finally
@@ -134,7 +134,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// Same as remove_LogCreated, matching on the LogCleared field. It releases the connection
         /// point when the removed sink was the last one for any event.
         /// </summary>
-        public void remove_LogCleared(ITestLoggerEvents_LogClearedEventHandler A_1)
+        public void remove_LogCleared(ITestLoggerEvents_LogClearedEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try
@@ -148,7 +148,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
                 {
                     ITestLoggerEvents_SinkHelper sinkObject = ((ITestLoggerEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if (((sinkObject.m_LogClearedDelegate != null) 
-                                && (sinkObject.m_LogClearedDelegate.Equals(A_1) == true)))
+                                && (sinkObject.m_LogClearedDelegate.Equals(handler) == true)))
                     {
                         this.m_aEventSinkHelpers.RemoveAt(index);
                         this.m_ConnectionPoint.Unadvise(sinkObject.m_dwCookie);
@@ -172,7 +172,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// <summary>
         /// Same as add_LogCreated, but the sink carries only the LogRecordUpdated handler.
         /// </summary>
-        public void add_LogRecordUpdated(ITestLoggerEvents_LogRecordUpdatedEventHandler A_1)
+        public void add_LogRecordUpdated(ITestLoggerEvents_LogRecordUpdatedEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try
@@ -185,7 +185,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(sinkObject, out cookie);
                 sinkObject.m_dwCookie = cookie;
-                sinkObject.m_LogRecordUpdatedDelegate = A_1;
+                sinkObject.m_LogRecordUpdatedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkObject);
             }
             finally
@@ -198,7 +198,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// Same as remove_LogCreated, matching on the LogRecordUpdated field. It releases the
         /// connection point when the removed sink was the last one for any event.
         /// </summary>
-        public void remove_LogRecordUpdated(ITestLoggerEvents_LogRecordUpdatedEventHandler A_1)
+        public void remove_LogRecordUpdated(ITestLoggerEvents_LogRecordUpdatedEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try
@@ -212,7 +212,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
                 {
                     ITestLoggerEvents_SinkHelper sinkObject = ((ITestLoggerEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if (((sinkObject.m_LogRecordUpdatedDelegate != null) 
-                                && (sinkObject.m_LogRecordUpdatedDelegate.Equals(A_1) == true)))
+                                && (sinkObject.m_LogRecordUpdatedDelegate.Equals(handler) == true)))
                     {
                         this.m_aEventSinkHelpers.RemoveAt(index);
                         this.m_ConnectionPoint.Unadvise(sinkObject.m_dwCookie);
@@ -236,7 +236,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// <summary>
         /// Same as add_LogCreated, but the sink carries only the LogRecordAdded handler.
         /// </summary>
-        public void add_LogRecordAdded(ITestLoggerEvents_LogRecordAddedEventHandler A_1)
+        public void add_LogRecordAdded(ITestLoggerEvents_LogRecordAddedEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try
@@ -249,7 +249,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(sinkObject, out cookie);
                 sinkObject.m_dwCookie = cookie;
-                sinkObject.m_LogRecordAddedDelegate = A_1;
+                sinkObject.m_LogRecordAddedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkObject);
             }
             finally
@@ -262,7 +262,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// Same as remove_LogCreated, matching on the LogRecordAdded field. It releases the
         /// connection point when the removed sink was the last one for any event.
         /// </summary>
-        public void remove_LogRecordAdded(ITestLoggerEvents_LogRecordAddedEventHandler A_1)
+        public void remove_LogRecordAdded(ITestLoggerEvents_LogRecordAddedEventHandler handler)
         {
             System.Threading.Monitor.Enter(this);
             try
@@ -276,7 +276,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
                 {
                     ITestLoggerEvents_SinkHelper sinkObject = ((ITestLoggerEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if (((sinkObject.m_LogRecordAddedDelegate != null) 
-                                && (sinkObject.m_LogRecordAddedDelegate.Equals(A_1) == true)))
+                                && (sinkObject.m_LogRecordAddedDelegate.Equals(handler) == true)))
                     {
                         this.m_aEventSinkHelpers.RemoveAt(index);
                         this.m_ConnectionPoint.Unadvise(sinkObject.m_dwCookie);
@@ -301,9 +301,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// The cast queries the COM object for the container interface. The connection point itself
         /// is found only on the first add.
         /// </summary>
-        public ITestLoggerEvents_EventProvider(object A_1)
+        public ITestLoggerEvents_EventProvider(object container)
         {
-            this.m_ConnectionPointContainer = ((UCOMIConnectionPointContainer)(A_1));
+            this.m_ConnectionPointContainer = ((UCOMIConnectionPointContainer)(container));
         }
         
         /// <summary>

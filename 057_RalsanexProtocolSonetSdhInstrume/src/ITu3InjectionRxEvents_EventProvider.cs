@@ -25,12 +25,12 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		}
 
 		/// <summary>
-		/// A_1 must implement UCOMIConnectionPointContainer, or this cast throws
+		/// container must implement UCOMIConnectionPointContainer, or this cast throws
 		/// InvalidCastException.
 		/// </summary>
-		public ITu3InjectionRxEvents_EventProvider(object A_1)
+		public ITu3InjectionRxEvents_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)A_1;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		public void  Dispose()

@@ -24,10 +24,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 			m_ConnectionPoint = (UCOMIConnectionPoint)tmp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}		
-		public ITu3OhInjectionEvents_EventProvider(object A_1)
+		public ITu3OhInjectionEvents_EventProvider(object container)
 		{
 			// Construction fails with InvalidCastException for a source without connection points.
-			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) A_1);
+			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) container);
 		}
 
 		public void Dispose()

@@ -25,11 +25,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		}
 
 		/// <summary>
-		/// Throws InvalidCastException if A_1 is not a connection point container.
+		/// Throws InvalidCastException if container is not a connection point container.
 		/// </summary>
-		public IVcgInjectionEvents_EventProvider(object A_1)
+		public IVcgInjectionEvents_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)A_1;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		public void  Dispose()

@@ -21,11 +21,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 			m_ConnectionPoint = (UCOMIConnectionPoint)tmp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}		
-		public IVcgMemberInjectionEvents_EventProvider(object A_1)
+		public IVcgMemberInjectionEvents_EventProvider(object container)
 		{
 			// The cast fails at construction, not at first use, when the source is not a
 			// connection point container.
-			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) A_1);
+			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer) container);
 		}
 
 		public void Dispose()

@@ -160,11 +160,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// the subscriber's thread. The delegate field is read twice, so clearing it from another
         /// thread between the null check and the call would make the call throw.
         /// </summary>
-        public void NotifyUpdate(string A_1) {
+        public void NotifyUpdate(string updatedObjectXml) {
             // With no handler registered the notification is dropped without error, so the source
             // can raise it before anyone subscribes or after everyone has left.
             if ((this.m_NotifyUpdateDelegate != null)) {
-                this.m_NotifyUpdateDelegate(A_1);
+                this.m_NotifyUpdateDelegate(updatedObjectXml);
             }
         }
 

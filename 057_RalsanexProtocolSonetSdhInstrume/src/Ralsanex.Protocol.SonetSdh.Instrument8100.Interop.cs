@@ -52,13 +52,13 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// Called by the COM source when the state text changes. With no delegate assigned, the
         /// call is dropped and returns normally, so the source sees no error.
         /// </summary>
-        public void EvStateDescriptionChanged(string A_1)
+        public void EvStateDescriptionChanged(string newDescription)
         {
             if (m_EvStateDescriptionChangedDelegate != null)
             {
-                // A1 is forwarded unchanged. An exception thrown by a subscribed handler
+                // newDescription is forwarded unchanged. An exception thrown by a subscribed handler
                 // propagates back across the COM boundary to the caller of this callback.
-                m_EvStateDescriptionChangedDelegate(A_1);
+                m_EvStateDescriptionChangedDelegate(newDescription);
 
                 return;
             }
@@ -68,11 +68,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// Called by the COM source on a state change. It follows the same rule as the description
         /// callback: with a null delegate, the event is ignored.
         /// </summary>
-        public void EvStateChanged(EInstrumentState A_1)
+        public void EvStateChanged(EInstrumentState newState)
         {
             if (m_EvStateChangedDelegate != null)
             {
-                m_EvStateChangedDelegate(A_1);
+                m_EvStateChangedDelegate(newState);
 
                 return;
             }
