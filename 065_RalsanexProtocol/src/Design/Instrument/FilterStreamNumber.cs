@@ -163,10 +163,10 @@ namespace Ralsanex.Protocol.Design.Instrument
 
       if (!ret)
       {
-        FilterStreamNumber obj2 = obj as FilterStreamNumber;
-        if (obj2 != null)
+        FilterStreamNumber other = obj as FilterStreamNumber;
+        if (other != null)
         {
-          ret = (StreamNumber == obj2.StreamNumber);
+          ret = (StreamNumber == other.StreamNumber);
         }
       }
 
