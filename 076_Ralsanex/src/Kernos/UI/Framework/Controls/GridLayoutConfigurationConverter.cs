@@ -85,10 +85,10 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
                     string separator = culture.TextInfo.ListSeparator + " ";
                     TypeConverter converter = TypeDescriptor.GetConverter(typeof(int));
                     string[] strArray = new string[2];
-                    int num = 0;
+                    int index = 0;
 
-                    strArray[num++] = converter.ConvertToString(context, culture, config.NumberOfColumns);
-                    strArray[num++] = converter.ConvertToString(context, culture, config.NumberOfRows);
+                    strArray[index++] = converter.ConvertToString(context, culture, config.NumberOfColumns);
+                    strArray[index++] = converter.ConvertToString(context, culture, config.NumberOfRows);
                     return string.Join(separator, strArray);
                 }
                 if (destinationType == typeof(InstanceDescriptor))
@@ -118,14 +118,14 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
             {
                 throw new ArgumentNullException("propertyValues");
             }
-            object obj = propertyValues["NumberOfRows"];
-            object obj2 = propertyValues["NumberOfColumns"];
-            if (((obj == null) || (obj2 == null)) || !(obj is int & obj2 is int))
+            object numberOfRows = propertyValues["NumberOfRows"];
+            object numberOfColumns = propertyValues["NumberOfColumns"];
+            if (((numberOfRows == null) || (numberOfColumns == null)) || !(numberOfRows is int & numberOfColumns is int))
             {
                 throw new ArgumentException();
             }
 
-            return new GridLayoutConfiguration((int)obj, (int)obj2);
+            return new GridLayoutConfiguration((int)numberOfRows, (int)numberOfColumns);
         }
         #endregion
 

@@ -65,15 +65,15 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
 		protected override object CreateInstance(Type itemType)
 		{
 			// Gives each new item a default caption when it has a Text property.
-			object obj = base.CreateInstance(itemType);
+			object newItem = base.CreateInstance(itemType);
 
-			PropertyDescriptor menuItemTextDescriptor = TypeDescriptor.GetProperties(obj)["Text"];
+			PropertyDescriptor menuItemTextDescriptor = TypeDescriptor.GetProperties(newItem)["Text"];
 
 			if (menuItemTextDescriptor != null)
 			{
-				menuItemTextDescriptor.SetValue(obj, "New item");
+				menuItemTextDescriptor.SetValue(newItem, "New item");
 			}
-			return obj;
+			return newItem;
 		}
 	}
 }
