@@ -34,11 +34,11 @@ namespace Ralsanex.Kernos.UI.Automation {
 
         #region Overrides
         public override bool Equals(object obj) {
-            AvsControlID obj2;
+            AvsControlID other;
             // Two AvsControlID instances are equal when their ids match by ordinal, case-sensitive
             // comparison, so "Run" and "run" differ.
-            if((obj2 =  obj as AvsControlID) != null) {
-                if(obj2.ID == m_id)
+            if((other =  obj as AvsControlID) != null) {
+                if(other.ID == m_id)
                     return true;
 
                 return false;
