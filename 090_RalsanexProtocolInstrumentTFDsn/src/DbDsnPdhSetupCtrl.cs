@@ -116,9 +116,9 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             var autoCompleteState = possibilityArray.GetValidSetOfValueForCategory(m_testFeatureFactory.TestFeatureId);
 
             IList<DsnPdhMapping> list = new List<DsnPdhMapping>();
-            foreach (var list1 in autoCompleteState)
+            foreach (var validSet in autoCompleteState)
             {
-                list.Add(GetMappingFromList(list1));
+                list.Add(GetMappingFromList(validSet));
             }
 
             m_dsnPdhCtrlDataValidList.AvailableList = list;
