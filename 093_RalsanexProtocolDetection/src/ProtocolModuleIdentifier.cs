@@ -421,9 +421,9 @@ namespace Ralsanex.Protocol.Detection
         BinaryReader reader = new BinaryReader(ms, Encoding.ASCII);
 
         byte dummy1 = reader.ReadByte();
-        byte b0 = reader.ReadByte();
+        byte casingByte = reader.ReadByte();
 
-        switch (b0)
+        switch (casingByte)
         {
           case (byte)ModuleCasingDefs.Iq:
             manifest.Casing = ModuleCasing.Iq;
