@@ -510,14 +510,14 @@ namespace Ralsanex.Protocol.CableTest.Presentation
             // GetThresholdValue returns an object. Convert.ToInt64 accepts any boxed numeric and
             // returns 0 for null. It throws OverflowException if the value lies outside the long
             // range.
-            object obj = GetCableTestThresholdInjectionClone().GetThresholdValue("PropagationDelayThreshold");
-            return Convert.ToInt64(obj);
+            object thresholdValue = GetCableTestThresholdInjectionClone().GetThresholdValue("PropagationDelayThreshold");
+            return Convert.ToInt64(thresholdValue);
         }
 
         private long GetSkewDelayThreshold()
         {
-            object obj = GetCableTestThresholdInjectionClone().GetThresholdValue("SkewDelayThreshold");
-            return Convert.ToInt64(obj);
+            object thresholdValue = GetCableTestThresholdInjectionClone().GetThresholdValue("SkewDelayThreshold");
+            return Convert.ToInt64(thresholdValue);
         }
 
         /// <summary>
@@ -534,8 +534,8 @@ namespace Ralsanex.Protocol.CableTest.Presentation
         /// </summary>
         private int GetLengthThresholdFeet()
         {
-            object obj = GetCableTestThresholdInjectionClone().GetThresholdValue("LengthThreshold");
-            return Convert.ToInt32(obj);
+            object thresholdValue = GetCableTestThresholdInjectionClone().GetThresholdValue("LengthThreshold");
+            return Convert.ToInt32(thresholdValue);
         }
 
         /// <summary>

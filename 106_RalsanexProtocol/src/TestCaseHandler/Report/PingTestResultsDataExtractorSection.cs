@@ -38,12 +38,12 @@ public class PingTestResultsDataExtractorSection : TestResultsDataExtractorSecti
         System.Collections.ObjectModel.ReadOnlyCollection<PingRecord> rows = m_pingPageModel.ResultsTable.Rows;
         if (rows.Count > 0)
         {
-            int num = 1;
+            int attemptIndex = 1;
             foreach (PingRecord item in rows)
             {
                 // The first attempt fills the group already present in the summary, so it needs no
                 // clone.
-                if (num == 1)
+                if (attemptIndex == 1)
                 {
                     m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("number", item.AttemptNumber);
                     TestSummaryHelper.GetInstance().SetTestSummaryNode("number", m_nodeType);
@@ -77,7 +77,7 @@ public class PingTestResultsDataExtractorSection : TestResultsDataExtractorSecti
                     m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("TTL", item.Ttl.ToString());
                     TestSummaryHelper.GetInstance().SetTestSummaryNode("TTL", m_nodeType, false, true);
                 }
-                num++;
+                attemptIndex++;
             }
         }
     }

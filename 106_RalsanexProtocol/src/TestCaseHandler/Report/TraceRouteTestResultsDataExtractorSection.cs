@@ -34,12 +34,12 @@ public class TraceRouteTestResultsDataExtractorSection : TestResultsDataExtracto
             return;
         }
 
-        int num = 1;
+        int attemptIndex = 1;
         foreach (TraceRouteRecord item in rows)
         {
             // The first attempt fills the existing group. Later attempts clone the group before
             // writing.
-            if (num == 1)
+            if (attemptIndex == 1)
             {
                 // Keys here are "Number" and "timeMs", not the ping keys "number" and "time". Only
                 // four fields are written for each attempt; there are no bytes or TTL nodes.
@@ -66,7 +66,7 @@ public class TraceRouteTestResultsDataExtractorSection : TestResultsDataExtracto
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("timeMs", item.RoundTrip.ToString());
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("timeMs", m_nodeType, false, true);
             }
-            num++;
+            attemptIndex++;
         }
     }
 }

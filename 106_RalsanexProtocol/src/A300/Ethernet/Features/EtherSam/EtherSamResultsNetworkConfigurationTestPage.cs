@@ -852,12 +852,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_EirResult.Columns.Add(columnHeaderResult);
             this.m_EirResult.Columns.Add(columnHeaderDirection);
 
-            double s1 = Convert.ToDouble(m_profilePageModelLR.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
-            double s2 = Convert.ToDouble(m_profilePageModelRL.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
-            double s3 = Convert.ToDouble(m_profilePageModelLR.EIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
-            double s4 = Convert.ToDouble(m_profilePageModelRL.EIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
-            double s5 = Convert.ToDouble(m_profilePageModelLR.Overshoot.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
-            double s6 = Convert.ToDouble(m_profilePageModelRL.Overshoot.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double cirLocalToRemote = Convert.ToDouble(m_profilePageModelLR.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double cirRemoteToLocal = Convert.ToDouble(m_profilePageModelRL.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double eirLocalToRemote = Convert.ToDouble(m_profilePageModelLR.EIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double eirRemoteToLocal = Convert.ToDouble(m_profilePageModelRL.EIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double overshootLocalToRemote = Convert.ToDouble(m_profilePageModelLR.Overshoot.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double overshootRemoteToLocal = Convert.ToDouble(m_profilePageModelRL.Overshoot.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
             if (this.m_EirResult.Items.Count > 0)
             {
                 this.m_EirResult.Items.Clear();
@@ -930,11 +930,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     listItem[Direction.LocalToRemote].SubItems[6].BackColor = inactiveContainerBackColor;
 
                     // This text is overwritten below for every row that is actually added.
-                    listItem[Direction.LocalToRemote].SubItems[1].Text = b.Label+"/"+s1;
+                    listItem[Direction.LocalToRemote].SubItems[1].Text = b.Label+"/"+cirLocalToRemote;
                     if ((b.Label == this.stepEIR) && m_profilePageModelLR.EIREnable.GetValue(m_profilePageModelLR.Stream.SelectedValue))
                     {
                         listItem[Direction.LocalToRemote].Text = this.stepEIR;
-                        listItem[Direction.LocalToRemote].SubItems[1].Text = s3.ToString();
+                        listItem[Direction.LocalToRemote].SubItems[1].Text = eirLocalToRemote.ToString();
                         // Gold marks EIR and red marks overshoot. ResetResultTable restores the
                         // same colours by caption.
                         listItem.Item1.ForeColor = Color.Gold;
@@ -944,7 +944,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     else if (b.Label == this.stepOvershoot)
                     {
                         listItem[Direction.LocalToRemote].Text = this.stepOvershoot;
-                        listItem[Direction.LocalToRemote].SubItems[1].Text = s5.ToString();
+                        listItem[Direction.LocalToRemote].SubItems[1].Text = overshootLocalToRemote.ToString();
                         listItem.Item1.ForeColor = Color.Red;
                         listItem.Item2.ForeColor = Color.Red;                       
                         this.m_EirResult.Items.Add(listItem[Direction.LocalToRemote]);
@@ -992,15 +992,15 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     listItem[Direction.RemoteToLocal].SubItems[6].BackColor = inactiveContainerBackColor;
 
                     // This R->L text is likewise replaced for every row that is added.
-                    listItem[Direction.RemoteToLocal].SubItems[1].Text = b.Label + "/" +s2;
+                    listItem[Direction.RemoteToLocal].SubItems[1].Text = b.Label + "/" +cirRemoteToLocal;
                     if ((b.Label == this.stepEIR) && m_profilePageModelLR.EIREnable.GetValue(m_profilePageModelLR.Stream.SelectedValue))
                     {                      
-                        listItem[Direction.RemoteToLocal].SubItems[1].Text = s4.ToString();                       
+                        listItem[Direction.RemoteToLocal].SubItems[1].Text = eirRemoteToLocal.ToString();                       
                         this.m_EirResult.Items.Add(listItem[Direction.RemoteToLocal]);
                     }
                     else if (b.Label == this.stepOvershoot)
                     {                       
-                        listItem[Direction.RemoteToLocal].SubItems[1].Text = s6.ToString();                                               
+                        listItem[Direction.RemoteToLocal].SubItems[1].Text = overshootRemoteToLocal.ToString();                                               
                         this.m_EirResult.Items.Add(listItem[Direction.RemoteToLocal]);
                     }
                 }               
@@ -1046,9 +1046,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_EirResult.Columns.Add(columnHeaderThru);
             this.m_EirResult.Columns.Add(columnHeaderResult);
 
-            double s1 = Convert.ToDouble(m_profilePageModelLR.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
-            double s2 = Convert.ToDouble(m_profilePageModelLR.EIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
-            double s3 = Convert.ToDouble(m_profilePageModelLR.Overshoot.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double cirLocalToRemote = Convert.ToDouble(m_profilePageModelLR.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double eirLocalToRemote = Convert.ToDouble(m_profilePageModelLR.EIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double overshootLocalToRemote = Convert.ToDouble(m_profilePageModelLR.Overshoot.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
 
             if (this.m_EirResult.Items.Count > 0)
             {
@@ -1111,18 +1111,18 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     inactiveListItem.SubItems[5].BackColor = inactiveContainerBackColor;                    
                    
                     // Always replaced below for the rows that are added; the rest are discarded.
-                    inactiveListItem.SubItems[0].Text = b.Label + "/" + s1;
+                    inactiveListItem.SubItems[0].Text = b.Label + "/" + cirLocalToRemote;
                     if ((b.Label == this.stepEIR) && m_profilePageModelLR.EIREnable.GetValue(m_profilePageModelLR.Stream.SelectedValue))
                     {
                         inactiveListItem.Text = this.stepEIR;                       
-                        inactiveListItem.SubItems[0].Text = s2.ToString();
+                        inactiveListItem.SubItems[0].Text = eirLocalToRemote.ToString();
                         inactiveListItem.ForeColor = Color.Gold;                                            
                         this.m_EirResult.Items.Add(inactiveListItem);
                     }
                     else if (b.Label == this.stepOvershoot)
                     {
                         inactiveListItem.Text = this.stepOvershoot;                        
-                        inactiveListItem.SubItems[0].Text = s3.ToString(); 
+                        inactiveListItem.SubItems[0].Text = overshootLocalToRemote.ToString(); 
                         inactiveListItem.ForeColor = Color.Red;                        
                         this.m_EirResult.Items.Add(inactiveListItem);
                     }                  
@@ -2150,10 +2150,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             bool isDTS,
             Direction direction)
         {
-            double s1 = Convert.ToDouble(m_profilePageModelLR.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double cirLocalToRemote = Convert.ToDouble(m_profilePageModelLR.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
             if (isDTS)
             {
-                double s2 = Convert.ToDouble(m_profilePageModelRL.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+                double cirRemoteToLocal = Convert.ToDouble(m_profilePageModelRL.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
                 // The loop covers the committed steps up to and including index
                 // GetNumberOfPreCIRStepes. The table must already hold 2 * (that + 1) rows in DTS
                 // mode, or the item lookup fails.
@@ -2174,11 +2174,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     {
                         if (direction == Direction.LocalToRemote)
                         {
-                            resultSummaryRow.SubItems[1].Text = s1.ToString();
+                            resultSummaryRow.SubItems[1].Text = cirLocalToRemote.ToString();
                         }
                         else
                         {
-                            resultSummaryRow.SubItems[1].Text = s2.ToString();
+                            resultSummaryRow.SubItems[1].Text = cirRemoteToLocal.ToString();
                         }
                     }
                     else if ((rampStepList[i].Label != this.stepEIR) && (rampStepList[i].Label != this.stepOvershoot))
@@ -2186,11 +2186,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                         if (direction == Direction.LocalToRemote)
                         {
                             // Example: a 50 ramp point on a CIR of 80 shows a TX rate of 40.
-                            resultSummaryRow.SubItems[1].Text = this.CalculateTxRate(s1, rampStepList[i].YCoordinate).ToString();
+                            resultSummaryRow.SubItems[1].Text = this.CalculateTxRate(cirLocalToRemote, rampStepList[i].YCoordinate).ToString();
                         }
                         else
                         {
-                            resultSummaryRow.SubItems[1].Text = this.CalculateTxRate(s2, rampStepList[i].YCoordinate).ToString();
+                            resultSummaryRow.SubItems[1].Text = this.CalculateTxRate(cirRemoteToLocal, rampStepList[i].YCoordinate).ToString();
                         }
                     }
                 }
@@ -2206,11 +2206,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     // percentage.
                     if (rampStepList[i].Label == this.stepCIR)
                     {
-                        resultSummaryRow.SubItems[0].Text = s1.ToString();
+                        resultSummaryRow.SubItems[0].Text = cirLocalToRemote.ToString();
                     }
                     else if ((rampStepList[i].Label != this.stepEIR) && (rampStepList[i].Label != this.stepOvershoot))
                     {
-                        resultSummaryRow.SubItems[0].Text = this.CalculateTxRate(s1, rampStepList[i].YCoordinate).ToString();
+                        resultSummaryRow.SubItems[0].Text = this.CalculateTxRate(cirLocalToRemote, rampStepList[i].YCoordinate).ToString();
                     }
                 }
             }

@@ -169,7 +169,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // This is the y of the first row, just below the 22 px header bar. Each row then moves
             // down by 0x17 (23) px and is 0x15 (21) px tall, leaving a 2 px gap between rows. For
             // example, row index 2 sits at 22 + 2 × 23 = 68.
-            int num2 = 0x16;
+            int rowY = 0x16;
             for (int index = 0; index < noOfFrames; index++)
             {
                 lblFrame[index].AvsRegistrationName = null;
@@ -179,7 +179,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 lblFrame[index].ForeColor = Color.FromArgb(0, 0, 0);
                 lblFrame[index].Name = "lblFrame" + (index + 1);
                 lblFrame[index].Size = new Size(0x24, 0x15);
-                lblFrame[index].Location = new Point(1, num2);
+                lblFrame[index].Location = new Point(1, rowY);
                 // Even row indexes get the dark color and odd ones the light color. Every control
                 // in a row uses the same rule so the stripe stays unbroken across the table.
                 lblFrame[index].BackColor = ((index % 2) == 0) ? m_DarkColor : m_LightColor;
@@ -198,7 +198,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 // The throughput column starts at x = 0x26 (38), right after the 36 px frame-size
                 // label. The other columns follow at 0xcb, 0x170 and 0x215, which match the x
                 // positions of their header bars above.
-                m_rfrcThrouFrameSize[index].Location = new Point(0x26, num2);
+                m_rfrcThrouFrameSize[index].Location = new Point(0x26, rowY);
                 m_rfrcThrouFrameSize[index].BackColor = ((index % 2) != 0) ? m_LightColor : m_DarkColor;
                 Controls.Add(m_rfrcThrouFrameSize[index]);
 
@@ -207,7 +207,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfrcBackToBackFrameSize[index].ControlIDString = "BackToBackFrameSize" + (index + 1);
                 m_rfrcBackToBackFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfrcBackToBackFrameSize[index].Label = null;
-                m_rfrcBackToBackFrameSize[index].Location = new Point(0xcb, num2);
+                m_rfrcBackToBackFrameSize[index].Location = new Point(0xcb, rowY);
                 m_rfrcBackToBackFrameSize[index].Name = "m_rfrcBackToBackFrameSize" + (index + 1);
                 m_rfrcBackToBackFrameSize[index].ReadOnly = true;
                 m_rfrcBackToBackFrameSize[index].Size = new Size(0x8f, 0x15);
@@ -221,7 +221,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfrcFrameLossFrameSize[index].ControlIDString = "FrameLossFrameSize" + (index + 1);
                 m_rfrcFrameLossFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfrcFrameLossFrameSize[index].Label = null;
-                m_rfrcFrameLossFrameSize[index].Location = new Point(0x170, num2);
+                m_rfrcFrameLossFrameSize[index].Location = new Point(0x170, rowY);
                 m_rfrcFrameLossFrameSize[index].Name = "m_rfrcFrameLossFrameSize" + (index + 1);
                 m_rfrcFrameLossFrameSize[index].ReadOnly = true;
                 m_rfrcFrameLossFrameSize[index].Size = new Size(0x8f, 0x15);
@@ -235,7 +235,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfrcLatencyFrameSize[index].ControlIDString = "LatencyFrameSize" + (index + 1);
                 m_rfrcLatencyFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfrcLatencyFrameSize[index].Label = null;
-                m_rfrcLatencyFrameSize[index].Location = new Point(0x215, num2);
+                m_rfrcLatencyFrameSize[index].Location = new Point(0x215, rowY);
                 m_rfrcLatencyFrameSize[index].Name = "m_rfrcLatencyFrameSize" + (index + 1);
                 m_rfrcLatencyFrameSize[index].ReadOnly = true;
                 m_rfrcLatencyFrameSize[index].Size = new Size(100, 0x15);
@@ -255,7 +255,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 // The indicator sits at the right end of the throughput value box: 0x26 + 0x8f =
                 // 181 = 0xb5. Its text is hidden and the three result texts are empty, so only the
                 // 16×16 image shows.
-                m_rfcThrouResult[index].Location = new Point(0xb5, num2);
+                m_rfcThrouResult[index].Location = new Point(0xb5, rowY);
                 m_rfcThrouResult[index].Name = "m_rfcThrouResult" + (index + 1);
                 m_rfcThrouResult[index].Result = true;
                 m_rfcThrouResult[index].ResultFailText = "";
@@ -276,7 +276,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_lblPatchThrough[index].DisplayState = DisplayState.Pending;
                 m_lblPatchThrough[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchThrough[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_lblPatchThrough[index].Location = new Point(0xb6, num2);
+                m_lblPatchThrough[index].Location = new Point(0xb6, rowY);
                 m_lblPatchThrough[index].Name = "m_lblPatchThrough" + (index + 1);
                 m_lblPatchThrough[index].Size = new Size(20, 0x15);
                 m_lblPatchThrough[index].TabIndex = 0x145;
@@ -291,7 +291,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcBacktoBackResult[index].ImageAlign = ContentAlignment.MiddleRight;
                 m_rfcBacktoBackResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcBacktoBackResult[index].ImageVisible = true;
-                m_rfcBacktoBackResult[index].Location = new Point(0x15b, num2);
+                m_rfcBacktoBackResult[index].Location = new Point(0x15b, rowY);
                 m_rfcBacktoBackResult[index].Name = "m_rfcBacktoBackResult" + (index + 1);
                 m_rfcBacktoBackResult[index].Result = true;
                 m_rfcBacktoBackResult[index].ResultFailText = "";
@@ -309,7 +309,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_lblPatchBacktoBack[index].DisplayState = DisplayState.Pending;
                 m_lblPatchBacktoBack[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchBacktoBack[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_lblPatchBacktoBack[index].Location = new Point(0x15b, num2);
+                m_lblPatchBacktoBack[index].Location = new Point(0x15b, rowY);
                 m_lblPatchBacktoBack[index].Name = "m_lblPatchBacktoBack" + (index + 1);
                 m_lblPatchBacktoBack[index].Size = new Size(20, 0x15);
                 m_lblPatchBacktoBack[index].BackColor = ((index % 2) != 0) ? m_LightColor : m_DarkColor;
@@ -323,7 +323,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcFrameLossResult[index].ImageAlign = ContentAlignment.MiddleRight;
                 m_rfcFrameLossResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcFrameLossResult[index].ImageVisible = true;
-                m_rfcFrameLossResult[index].Location = new Point(512, num2);
+                m_rfcFrameLossResult[index].Location = new Point(512, rowY);
                 m_rfcFrameLossResult[index].Name = "m_rfcFrameLossResult" + (index + 1);
                 m_rfcFrameLossResult[index].Result = true;
                 m_rfcFrameLossResult[index].ResultFailText = "";
@@ -341,7 +341,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_lblPatchFrameLoss[index].DisplayState = DisplayState.Pending;
                 m_lblPatchFrameLoss[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchFrameLoss[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_lblPatchFrameLoss[index].Location = new Point(512, num2);
+                m_lblPatchFrameLoss[index].Location = new Point(512, rowY);
                 m_lblPatchFrameLoss[index].Name = "m_lblPatchFrameLoss" + (index + 1);
                 m_lblPatchFrameLoss[index].Size = new Size(20, 0x15);
                 m_lblPatchFrameLoss[index].TabIndex = 0x145;
@@ -356,7 +356,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcLatencyResult[index].ImageAlign = ContentAlignment.MiddleRight;
                 m_rfcLatencyResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcLatencyResult[index].ImageVisible = true;
-                m_rfcLatencyResult[index].Location = new Point(0x27a, num2);
+                m_rfcLatencyResult[index].Location = new Point(0x27a, rowY);
                 m_rfcLatencyResult[index].Name = "m_rfcLatencyResult" + (index + 1);
                 m_rfcLatencyResult[index].Result = true;
                 m_rfcLatencyResult[index].ResultFailText = "";
@@ -374,7 +374,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_lblPatchLatency[index].DisplayState = DisplayState.Pending;
                 m_lblPatchLatency[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchLatency[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_lblPatchLatency[index].Location = new Point(0x27a, num2);
+                m_lblPatchLatency[index].Location = new Point(0x27a, rowY);
                 m_lblPatchLatency[index].Name = "m_lblPatchLatency" + (index + 1);
                 m_lblPatchLatency[index].Size = new Size(20, 0x15);
                 m_lblPatchLatency[index].TabIndex = 0x145;
@@ -382,7 +382,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 Controls.Add(m_lblPatchLatency[index]);
 
                 // Moves down to the next row (23 px pitch).
-                num2 += 0x17;
+                rowY += 0x17;
             }
 
 
@@ -546,7 +546,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblRoundTrip.TextAlign = ContentAlignment.MiddleCenter;
             // The data starts below both header rows: 23 + 22 = 45 (0x2d). For example, row index
             // 3 sits at 45 + 3 × 23 = 114.
-            int num2 = 0x2d;
+            int rowY = 0x2d;
             for (int index = 0; index < noOfFrames; index++)
             {
                 lblFrame[index].AvsRegistrationName = null;
@@ -554,7 +554,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 lblFrame[index].DisplayState = DisplayState.Pending;
                 lblFrame[index].Font = new Font("Tahoma", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
                 lblFrame[index].ForeColor = Color.FromArgb(0, 0, 0);
-                lblFrame[index].Location = new Point(0, num2);
+                lblFrame[index].Location = new Point(0, rowY);
                 lblFrame[index].Name = "lblFrame" + (index + 1);
                 lblFrame[index].Size = new Size(0x24, 0x15);
                 lblFrame[index].TabIndex = 0x11b;
@@ -568,7 +568,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 // The local value box is at x = 0x25, and its remote twin starts at 0x7c: 37 + 70
                 // = 107 = 0x6b holds the indicator, then 107 + 17 = 124. The back-to-back
                 // (0xd3/0x12a) and frame-loss (0x181/0x1d8) pairs repeat this pattern.
-                m_rfrcThrouFrameSize[index].Location = new Point(0x25, num2);
+                m_rfrcThrouFrameSize[index].Location = new Point(0x25, rowY);
                 m_rfrcThrouFrameSize[index].Name = "m_rfrcThrouFrameSize" + (index + 1);
                 m_rfrcThrouFrameSize[index].ReadOnly = true;
                 m_rfrcThrouFrameSize[index].Size = new Size(70, 0x15);
@@ -582,7 +582,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfrcBackToBackFrameSize[index].ControlIDString = "a200CompUIReadOnlyTextBox1" + (index + 1);
                 m_rfrcBackToBackFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfrcBackToBackFrameSize[index].Label = null;
-                m_rfrcBackToBackFrameSize[index].Location = new Point(0xd3, num2);
+                m_rfrcBackToBackFrameSize[index].Location = new Point(0xd3, rowY);
                 m_rfrcBackToBackFrameSize[index].Name = "m_rfrcBackToBackFrameSize" + (index + 1);
                 m_rfrcBackToBackFrameSize[index].ReadOnly = true;
                 m_rfrcBackToBackFrameSize[index].Size = new Size(70, 0x15);
@@ -596,7 +596,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfrcFrameLossFrameSize[index].ControlIDString = "a200CompUIReadOnlyTextBox1" + (index + 1);
                 m_rfrcFrameLossFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfrcFrameLossFrameSize[index].Label = null;
-                m_rfrcFrameLossFrameSize[index].Location = new Point(0x181, num2);
+                m_rfrcFrameLossFrameSize[index].Location = new Point(0x181, rowY);
                 m_rfrcFrameLossFrameSize[index].Name = "m_rfrcFrameLossFrameSize" + (index + 1);
                 m_rfrcFrameLossFrameSize[index].ReadOnly = true;
                 m_rfrcFrameLossFrameSize[index].Size = new Size(70, 0x15);
@@ -610,7 +610,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfrcLatencyFrameSize[index].ControlIDString = "a200CompUIReadOnlyTextBox1" + (index + 1);
                 m_rfrcLatencyFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfrcLatencyFrameSize[index].Label = null;
-                m_rfrcLatencyFrameSize[index].Location = new Point(0x22f, num2);
+                m_rfrcLatencyFrameSize[index].Location = new Point(0x22f, rowY);
                 m_rfrcLatencyFrameSize[index].Name = "m_rfrcLatencyFrameSize" + (index + 1);
                 m_rfrcLatencyFrameSize[index].ReadOnly = true;
                 m_rfrcLatencyFrameSize[index].Size = new Size(70, 0x15);
@@ -624,7 +624,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcRemoteThrouFrameSize[index].BorderStyle = BorderStyle.None;
                 m_rfcRemoteThrouFrameSize[index].ControlIDString = "a200CompUIReadOnlyTextBox1" + (index + 1);
                 m_rfcRemoteThrouFrameSize[index].Label = null;
-                m_rfcRemoteThrouFrameSize[index].Location = new Point(0x7c, num2);
+                m_rfcRemoteThrouFrameSize[index].Location = new Point(0x7c, rowY);
                 m_rfcRemoteThrouFrameSize[index].Name = "m_rfcRemoteThrouFrameSize" + (index + 1);
                 m_rfcRemoteThrouFrameSize[index].ReadOnly = true;
                 m_rfcRemoteThrouFrameSize[index].Size = new Size(70, 0x15);
@@ -638,7 +638,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcRemoteBackToBackFrameSize[index].ControlIDString = "a200CompUIReadOnlyTextBox1" + (index + 1);
                 m_rfcRemoteBackToBackFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfcRemoteBackToBackFrameSize[index].Label = null;
-                m_rfcRemoteBackToBackFrameSize[index].Location = new Point(0x12a, num2);
+                m_rfcRemoteBackToBackFrameSize[index].Location = new Point(0x12a, rowY);
                 m_rfcRemoteBackToBackFrameSize[index].Name = "m_rfcRemoteBackToBackFrameSize" + (index + 1);
                 m_rfcRemoteBackToBackFrameSize[index].ReadOnly = true;
                 m_rfcRemoteBackToBackFrameSize[index].Size = new Size(70, 0x15);
@@ -652,7 +652,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcRemoteFrameLossFrameSize[index].ControlIDString = "a200CompUIReadOnlyTextBox1" + (index + 1);
                 m_rfcRemoteFrameLossFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfcRemoteFrameLossFrameSize[index].Label = null;
-                m_rfcRemoteFrameLossFrameSize[index].Location = new Point(0x1d8, num2);
+                m_rfcRemoteFrameLossFrameSize[index].Location = new Point(0x1d8, rowY);
                 m_rfcRemoteFrameLossFrameSize[index].Name = "m_rfcRemoteFrameLossFrameSize" + (index + 1);
                 m_rfcRemoteFrameLossFrameSize[index].ReadOnly = true;
                 m_rfcRemoteFrameLossFrameSize[index].Size = new Size(70, 0x15);
@@ -672,7 +672,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 // The local indicator sits in the gap between the local and remote value boxes, at
                 // 0x6b. The matching patch label is added later at the same point, so it lies
                 // behind the indicator.
-                m_rfcThrouResult[index].Location = new Point(0x6b, num2);
+                m_rfcThrouResult[index].Location = new Point(0x6b, rowY);
                 m_rfcThrouResult[index].Name = "m_rfcThrouResult" + (index + 1);
                 m_rfcThrouResult[index].Result = true;
                 m_rfcThrouResult[index].ResultFailText = "";
@@ -691,7 +691,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_lblPatchThrough[index].DisplayState = DisplayState.Pending;
                 m_lblPatchThrough[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchThrough[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_lblPatchThrough[index].Location = new Point(0x6b, num2);
+                m_lblPatchThrough[index].Location = new Point(0x6b, rowY);
                 m_lblPatchThrough[index].Name = "m_lblPatchThrough" + (index + 1);
                 m_lblPatchThrough[index].Size = new Size(0x13, 0x15);
                 m_lblPatchThrough[index].TabIndex = 0x145;
@@ -706,7 +706,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcBacktoBackResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcBacktoBackResult[index].ImageVisible = true;
                 m_rfcBacktoBackResult[index].ImageAlign = ContentAlignment.MiddleRight;
-                m_rfcBacktoBackResult[index].Location = new Point(0x119, num2);
+                m_rfcBacktoBackResult[index].Location = new Point(0x119, rowY);
                 m_rfcBacktoBackResult[index].Name = "m_rfcBacktoBackResult" + (index + 1);
                 m_rfcBacktoBackResult[index].Result = true;
                 m_rfcBacktoBackResult[index].ResultFailText = "";
@@ -725,7 +725,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_lblPatchBacktoBack[index].DisplayState = DisplayState.Pending;
                 m_lblPatchBacktoBack[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchBacktoBack[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_lblPatchBacktoBack[index].Location = new Point(0x119, num2);
+                m_lblPatchBacktoBack[index].Location = new Point(0x119, rowY);
                 m_lblPatchBacktoBack[index].Name = "m_lblPatchBacktoBack" + (index + 1);
                 m_lblPatchBacktoBack[index].Size = new Size(0x13, 0x15);
                 m_lblPatchBacktoBack[index].BackColor = ((index % 2) != 0) ? m_LightColor : m_DarkColor;
@@ -739,7 +739,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcFrameLossResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcFrameLossResult[index].ImageVisible = true;
                 m_rfcFrameLossResult[index].ImageAlign = ContentAlignment.MiddleRight;
-                m_rfcFrameLossResult[index].Location = new Point(0x1c7, num2);
+                m_rfcFrameLossResult[index].Location = new Point(0x1c7, rowY);
                 m_rfcFrameLossResult[index].Name = "m_rfcFrameLossResult" + (index + 1);
                 m_rfcFrameLossResult[index].Result = true;
                 m_rfcFrameLossResult[index].ResultFailText = "";
@@ -758,7 +758,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_lblPatchFrameLoss[index].DisplayState = DisplayState.Pending;
                 m_lblPatchFrameLoss[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchFrameLoss[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_lblPatchFrameLoss[index].Location = new Point(0x1c7, num2);
+                m_lblPatchFrameLoss[index].Location = new Point(0x1c7, rowY);
                 m_lblPatchFrameLoss[index].Name = "m_lblPatchFrameLoss" + (index + 1);
                 m_lblPatchFrameLoss[index].Size = new Size(0x13, 0x15);
                 m_lblPatchFrameLoss[index].TabIndex = 0x145;
@@ -773,7 +773,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcLatencyResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcLatencyResult[index].ImageVisible = true;
                 m_rfcLatencyResult[index].ImageAlign = ContentAlignment.MiddleRight;
-                m_rfcLatencyResult[index].Location = new Point(0x275, num2);
+                m_rfcLatencyResult[index].Location = new Point(0x275, rowY);
                 m_rfcLatencyResult[index].Name = "m_rfcLatencyResult" + (index + 1);
                 m_rfcLatencyResult[index].Result = true;
                 m_rfcLatencyResult[index].ResultFailText = "";
@@ -792,7 +792,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_lblPatchLatency[index].DisplayState = DisplayState.Pending;
                 m_lblPatchLatency[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchLatency[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_lblPatchLatency[index].Location = new Point(0x275, num2);
+                m_lblPatchLatency[index].Location = new Point(0x275, rowY);
                 m_lblPatchLatency[index].Name = "m_lblPatchLatency" + (index + 1);
                 m_lblPatchLatency[index].Size = new Size(0x13, 0x15);
                 m_lblPatchLatency[index].TabIndex = 0x145;
@@ -808,7 +808,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcRemoteThrouResult[index].ImageAlign = ContentAlignment.MiddleRight;
                 // The remote indicator sits at 0xc2 = 0x7c + 70, right after the remote throughput
                 // box.
-                m_rfcRemoteThrouResult[index].Location = new Point(0xc2, num2);
+                m_rfcRemoteThrouResult[index].Location = new Point(0xc2, rowY);
                 m_rfcRemoteThrouResult[index].Name = "m_rfcRemoteThrouResult" + (index + 1);
                 m_rfcRemoteThrouResult[index].Result = true;
                 m_rfcRemoteThrouResult[index].ResultFailText = "";
@@ -830,7 +830,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_lblRemotePatchThrough[index].DisplayState = DisplayState.Pending;
                 m_lblRemotePatchThrough[index].Font = new Font("Tahoma", 9.25f);
                 m_lblRemotePatchThrough[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_lblRemotePatchThrough[index].Location = new Point(0xc2, num2);
+                m_lblRemotePatchThrough[index].Location = new Point(0xc2, rowY);
                 m_lblRemotePatchThrough[index].Name = "m_lblPatchLatency" + (index + 1);
                 m_lblRemotePatchThrough[index].Size = new Size(0x13, 0x15);
                 m_lblRemotePatchThrough[index].TabIndex = 0x145;
@@ -845,7 +845,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcRemoteBacktoBackResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcRemoteBacktoBackResult[index].ImageVisible = true;
                 m_rfcRemoteBacktoBackResult[index].ImageAlign = ContentAlignment.MiddleRight;
-                m_rfcRemoteBacktoBackResult[index].Location = new Point(0x170, num2);
+                m_rfcRemoteBacktoBackResult[index].Location = new Point(0x170, rowY);
                 m_rfcRemoteBacktoBackResult[index].Name = "m_rfcRemoteBacktoBackResult" + (index + 1);
                 m_rfcRemoteBacktoBackResult[index].Result = true;
                 m_rfcRemoteBacktoBackResult[index].ResultFailText = "";
@@ -865,7 +865,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_lblRemotePatchBacktoBack[index].DisplayState = DisplayState.Pending;
                 m_lblRemotePatchBacktoBack[index].Font = new Font("Tahoma", 9.25f);
                 m_lblRemotePatchBacktoBack[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_lblRemotePatchBacktoBack[index].Location = new Point(0x170, num2);
+                m_lblRemotePatchBacktoBack[index].Location = new Point(0x170, rowY);
                 m_lblRemotePatchBacktoBack[index].Name = "m_lblPatchLatency" + (index + 1);
                 m_lblRemotePatchBacktoBack[index].Size = new Size(0x13, 0x15);
                 m_lblRemotePatchBacktoBack[index].TabIndex = 0x145;
@@ -880,7 +880,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcRemoteFrameLossResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcRemoteFrameLossResult[index].ImageVisible = true;
                 m_rfcRemoteFrameLossResult[index].ImageAlign = ContentAlignment.MiddleRight;
-                m_rfcRemoteFrameLossResult[index].Location = new Point(0x21e, num2);
+                m_rfcRemoteFrameLossResult[index].Location = new Point(0x21e, rowY);
                 m_rfcRemoteFrameLossResult[index].Name = "m_rfcRemoteFrameLossResult" + (index + 1);
                 m_rfcRemoteFrameLossResult[index].Result = true;
                 m_rfcRemoteFrameLossResult[index].ResultFailText = "";
@@ -899,7 +899,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_lblRemotePatchFrameLoss[index].DisplayState = DisplayState.Pending;
                 m_lblRemotePatchFrameLoss[index].Font = new Font("Tahoma", 9.25f);
                 m_lblRemotePatchFrameLoss[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_lblRemotePatchFrameLoss[index].Location = new Point(0x21e, num2);
+                m_lblRemotePatchFrameLoss[index].Location = new Point(0x21e, rowY);
                 m_lblRemotePatchFrameLoss[index].Name = "m_lblPatchLatency" + (index + 1);
                 m_lblRemotePatchFrameLoss[index].Size = new Size(0x13, 0x15);
                 m_lblRemotePatchFrameLoss[index].TabIndex = 0x145;
@@ -907,7 +907,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 Controls.Add(m_lblRemotePatchFrameLoss[index]);
 
                 // Moves down to the next row (23 px pitch).
-                num2 += 0x17;
+                rowY += 0x17;
             }
             Controls.Add(m_lblRtoLThrouputBar);
             Controls.Add(m_lblLtoRlThrouputBar);

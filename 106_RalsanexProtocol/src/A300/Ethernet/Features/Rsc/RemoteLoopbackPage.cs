@@ -359,7 +359,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_cbRemoteCapability.DisplayState = this.m_rscPageModel.RemoteCapability.DisplayState;
       this.m_ipVersion = (EIpVersion) this.m_portPageModel.IPVersion.SelectedIndex;
       this.ShowIPAddressControl(this.m_ipVersion == EIpVersion.IpVersionV4);
-      bool flag = false;
+      bool remoteFound = false;
       ReadOnlyCollection<TableRowModelelement> rows = this.m_rscPageModel.RemotesTable.Rows;
       if (this.m_ipVersion == EIpVersion.IpVersionV6)
       {
@@ -376,7 +376,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
             this.m_txtRemoteId.Text = rowModelelement["RemoteId"];
             this.m_txtStatus.DisplayState = DisplayState.ReadOnly;
             this.m_txtStatus.Text = rowModelelement["Status"];
-            flag = true;
+            remoteFound = true;
           }
         }
         if (this.m_rscPageModel.UnicastDestinationIPV6.DisplayState == DisplayState.ReadOnly)
@@ -396,7 +396,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
             this.m_txtRemoteId.Text = rowModelelement["RemoteId"];
             this.m_txtStatus.DisplayState = DisplayState.ReadOnly;
             this.m_txtStatus.Text = rowModelelement["Status"];
-            flag = true;
+            remoteFound = true;
           }
         }
         if (this.m_rscPageModel.UnicastDestination.DisplayState == DisplayState.ReadOnly)
@@ -405,7 +405,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       }
       // When no table row matches the entered address, the ID and status boxes are hidden rather
       // than left with stale text.
-      if (!flag)
+      if (!remoteFound)
       {
         this.m_txtRemoteId.DisplayState = DisplayState.Unsupported;
         this.m_txtStatus.DisplayState = DisplayState.Unsupported;
@@ -485,7 +485,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
     private bool CheckIfRemoteIdle(string selectedAddress)
     {
       ReadOnlyCollection<TableRowModelelement> rows = this.m_rscPageModel.ConnectedRemoteStatusFromInstrument.Rows;
-      bool flag = false;
+      bool isIdle = false;
       foreach (TableRowModelelement rowModelelement in rows)
       {
         // Only the first row with the selected address is checked. The result is true only if its
@@ -494,13 +494,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
         {
           if (rowModelelement["ModuleStatus"].StartsWith("Idle-"))
           {
-            flag = true;
+            isIdle = true;
             break;
           }
           break;
         }
       }
-      return flag;
+      return isIdle;
     }
 
     private void SetRemoteCapabilityStrings(ERemoteCapabilityType capabilityType)

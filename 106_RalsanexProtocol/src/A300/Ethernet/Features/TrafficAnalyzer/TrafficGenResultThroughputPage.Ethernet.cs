@@ -363,31 +363,31 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_dataGridThroughputResult.Selectable = false;
             m_dataGridThroughputResult.ItemHeight = c_ItemHeights;
 
-            XListViewItem item1 = new XListViewItem(m_trafficGenThroughputPageModel.StringLoader.MainStream);
-            item1.BackColor = backgroundColor;
+            XListViewItem mainStreamItem = new XListViewItem(m_trafficGenThroughputPageModel.StringLoader.MainStream);
+            mainStreamItem.BackColor = backgroundColor;
 
-            item1.SubItems.Add(new XListViewSubItem());
+            mainStreamItem.SubItems.Add(new XListViewSubItem());
 
-            item1.SubItems[0].StringAlignment = StringAlignment.Center;
-            item1.SubItems[0].BackColor = backgroundColor;
-            item1.SubItems.Add(new XListViewSubItem());
+            mainStreamItem.SubItems[0].StringAlignment = StringAlignment.Center;
+            mainStreamItem.SubItems[0].BackColor = backgroundColor;
+            mainStreamItem.SubItems.Add(new XListViewSubItem());
 
-            item1.SubItems[1].StringAlignment = StringAlignment.Center;
-            item1.SubItems[1].BackColor = backgroundColor;
-            item1.SubItems.Add(new XListViewSubItem());
+            mainStreamItem.SubItems[1].StringAlignment = StringAlignment.Center;
+            mainStreamItem.SubItems[1].BackColor = backgroundColor;
+            mainStreamItem.SubItems.Add(new XListViewSubItem());
 
-            item1.SubItems[2].StringAlignment = StringAlignment.Center;
-            item1.SubItems[2].BackColor = backgroundColor;
-            item1.SubItems.Add(new XListViewSubItem());
+            mainStreamItem.SubItems[2].StringAlignment = StringAlignment.Center;
+            mainStreamItem.SubItems[2].BackColor = backgroundColor;
+            mainStreamItem.SubItems.Add(new XListViewSubItem());
 
-            item1.SubItems[3].StringAlignment = StringAlignment.Center;
-            item1.SubItems[3].BackColor = backgroundColor;
-            item1.SubItems.Add(new XListViewSubItem());
+            mainStreamItem.SubItems[3].StringAlignment = StringAlignment.Center;
+            mainStreamItem.SubItems[3].BackColor = backgroundColor;
+            mainStreamItem.SubItems.Add(new XListViewSubItem());
 
-            item1.SubItems[4].StringAlignment = StringAlignment.Center;
-            item1.SubItems[4].BackColor = backgroundColor;
+            mainStreamItem.SubItems[4].StringAlignment = StringAlignment.Center;
+            mainStreamItem.SubItems[4].BackColor = backgroundColor;
 
-            m_dataGridThroughputResult.Items.Add(item1);
+            m_dataGridThroughputResult.Items.Add(mainStreamItem);
 
             // Without multiple-stream support only the main-stream row exists, and the grid is
             // shrunk to one row high.
