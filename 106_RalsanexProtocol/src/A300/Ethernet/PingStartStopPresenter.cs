@@ -30,9 +30,9 @@ namespace Ralsanex.Protocol.A300.Ethernet
 		/// </summary>
 		protected override bool OnStartPressed()
 		{
-			bool flag;
-			flag = CheckDhcpStatus();
-			if (!flag)
+			bool dhcpReady;
+			dhcpReady = CheckDhcpStatus();
+			if (!dhcpReady)
 			{
 				return false;
 			}
@@ -46,17 +46,17 @@ namespace Ralsanex.Protocol.A300.Ethernet
 		/// </summary>
 		protected override void OnTestStopped()
 		{
-			bool flag;
+			bool status;
 			if (m_modelProvider != null)
 			{
-				flag = ConnectionStatus;
-				if (flag)
+				status = ConnectionStatus;
+				if (status)
 				{
-					flag = RemoteStatus;
-					if (!flag)
+					status = RemoteStatus;
+					if (!status)
 					{
-						flag = DTSStatus;
-						if (!flag)
+						status = DTSStatus;
+						if (!status)
 						{
 							// The feature name is set before the reminder is queued, so it is
 							// already in place when RequestShowReminder runs.
@@ -72,8 +72,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 					return;
 				}
 				ReportService.CurrentFeatureName = m_modelProvider.ReportGenerator.ReportShortName;
-				MethodInvoker methodInvoker1 = new MethodInvoker(RequestShowReminder);
-				Invokable.BeginInvoke(methodInvoker1);
+				Invokable.BeginInvoke(new MethodInvoker(RequestShowReminder));
 			}
 		}
 

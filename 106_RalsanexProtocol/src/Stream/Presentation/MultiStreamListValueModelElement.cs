@@ -258,8 +258,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         ReadOnlyCollection<string> IMultiStreamListValueModelElement.GetItems(ETrafficStreamIdentifier streamIdentifier)
         {
-            var list1 = GetDisplayableItems();
-            return new ReadOnlyCollection<string>(list1);
+            return new ReadOnlyCollection<string>(GetDisplayableItems());
         }
 
         int IMultiStreamListValueModelElement.GetSelectedIndex(ETrafficStreamIdentifier streamIdentifier)
