@@ -207,10 +207,10 @@ namespace Ralsanex.MiniToolbox
 
             try
             {
-                object obj = detect.GetPlatformEeprom();
-                if (obj is EepromSectionCollection)
+                object platformEeprom = detect.GetPlatformEeprom();
+                if (platformEeprom is EepromSectionCollection)
                 {
-                    eepromSection = (EepromSectionCollection)obj;
+                    eepromSection = (EepromSectionCollection)platformEeprom;
                 }
             }
             catch (NullReferenceException e)
