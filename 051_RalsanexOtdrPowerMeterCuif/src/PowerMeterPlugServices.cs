@@ -29,9 +29,9 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 		/// <returns></returns>
 		public T GetService<T>()
 		{
-			object obj=null;
-			services.TryGetValue(typeof(T), out obj);
-			return (T)obj;
+			object service=null;
+			services.TryGetValue(typeof(T), out service);
+			return (T)service;
 		}
 
 		/// <summary>
