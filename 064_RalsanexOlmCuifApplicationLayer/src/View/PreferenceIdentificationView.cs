@@ -620,12 +620,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // Only keys that pass the filter, or a paste that validates, mark the settings as
             // modified. Ctrl+C, rejected keys and a paste into a grid with no current cell never
             // do.
-            bool flag = false;
+            bool accepted = false;
             if (e.KeyChar == KEY_CONTROL_V)
             {
                 //validate copy and paste for Preferece Identifier data's
-                flag = validateCopyPasteForPreferenceIdentifierData();
-                if (!flag)
+                accepted = validateCopyPasteForPreferenceIdentifierData();
+                if (!accepted)
                 {
                     e.Handled = true;
                 }
@@ -644,7 +644,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                         }
                         else
                         {
-                            flag = true;
+                            accepted = true;
                         }
                     }
                     else
@@ -655,12 +655,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                         }
                         else
                         {
-                            flag = true;
+                            accepted = true;
                         }
                     }
                 }                 
             }
-            if (flag)
+            if (accepted)
             {
                 setModifiedFlag();
             }
@@ -1040,9 +1040,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         /// <summary>
         /// Method to Apply / UnApply dgridviewPreferenceIdentifier.CellValidating event  with valid settigns.
         /// </summary>
-        private void enableDataGridViewCellValidating(bool flag)
+        private void enableDataGridViewCellValidating(bool enable)
         {
-            if (flag)
+            if (enable)
             {
                 // Removing the handler before adding it means a repeat call from
                 // SetPreferenceIdentifiers never attaches it twice.
@@ -1058,7 +1058,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         /// <summary>
         /// Method to Apply / UnApply xtxt_TextChanged event for all textboxes in this UserControl.
         /// </summary>
-        private void enableTextChanged(bool flag)
+        private void enableTextChanged(bool enable)
         {
             // All handlers are removed first, so enabling several times leaves exactly one
             // subscription per textbox.
@@ -1067,7 +1067,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             xtxtCustomer.TextChanged -= new System.EventHandler(this.xtxt_TextChanged);
             xtxtOperator.TextChanged -= new System.EventHandler(this.xtxt_TextChanged);
             xtxtComments.TextChanged -= new System.EventHandler(this.xtxt_TextChanged);
-            if (flag)
+            if (enable)
             {
                 xtxtJobId.TextChanged += new System.EventHandler(this.xtxt_TextChanged);
                 xtxtCompany.TextChanged += new System.EventHandler(this.xtxt_TextChanged);
@@ -1268,20 +1268,20 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         /// </summary>
         private bool cancelValidation()
         {
-            bool flag = false;
+            bool cancel = false;
             try
             {
                 if (this.ParentForm != null)
                 {
                     // This throws a NullReferenceException if the parent form is not a
                     // PreferencesDialogView. The empty catch then treats it as "do not cancel".
-                    flag = (this.ParentForm as PreferencesDialogView).CloseForCancelValidation();
+                    cancel = (this.ParentForm as PreferencesDialogView).CloseForCancelValidation();
                 }
             }
             catch
             {
             }
-            return flag;
+            return cancel;
         }
 
         /// <summary>
