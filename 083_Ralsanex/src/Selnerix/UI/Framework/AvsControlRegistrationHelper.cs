@@ -49,7 +49,7 @@ namespace Ralsanex.Kernos.UI.Framework
             if (control is IAvsControlRegistrationEntry && control is IAvsControl)
             {
                 IAvsControlRegistrationEntry avsControl = control as IAvsControlRegistrationEntry;
-                IAvsControl control2 = control as IAvsControl;
+                IAvsControl identifiableControl = control as IAvsControl;
                 // An excluded control skips its whole subtree, not just itself.
                 if (avsControl.AvsExcluded)
                 {
@@ -64,7 +64,7 @@ namespace Ralsanex.Kernos.UI.Framework
                 }
                 // Example: prefix "Main" and name "Ok" give the ID "Main.Ok"; the prefix is the
                 // same at every depth, so nesting is not reflected in the ID.
-                control2.ControlID = new AvsControlID(string.Format("{0}.{1}", prefix, avsControl.AvsRegistrationName));
+                identifiableControl.ControlID = new AvsControlID(string.Format("{0}.{1}", prefix, avsControl.AvsRegistrationName));
             }
             else
             {
