@@ -212,31 +212,31 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 					// The 3-pixel inset keeps row highlights clear of the one-pixel border.
 					rectangle.Inflate(-3, -3);
 					rectangle.Height = itemHeight;
-					using (SolidBrush brush = new SolidBrush(base.ForeColor))
+					using (SolidBrush textBrush = new SolidBrush(base.ForeColor))
 					{
 						// Text for every row starts after the arrow and a margin on each side, so
 						// labels line up whether or not the arrow is drawn.
-						int num = rectangle.X + imageMargin + scaledImage.Width + imageMargin;
-						int num2 = -1;
+						int textX = rectangle.X + imageMargin + scaledImage.Width + imageMargin;
+						int plainTextOffsetY = -1;
 						for (int i = 0; i < items.Count; i++)
 						{
 							if (!string.IsNullOrEmpty(items[i]))
 							{
 								if (i == index)
 								{
-									using (SolidBrush brush2 = new SolidBrush(highlightBackColor))
+									using (SolidBrush highlightBackBrush = new SolidBrush(highlightBackColor))
 									{
-										using (SolidBrush brush3 = new SolidBrush(highlightTextColor))
+										using (SolidBrush highlightTextBrush = new SolidBrush(highlightTextColor))
 										{
-											graphics.FillRectangle(brush2, rectangle);
+											graphics.FillRectangle(highlightBackBrush, rectangle);
 											int x = rectangle.X + imageMargin;
 											int y = rectangle.Y + (itemHeight - scaledImage.Height) / 2;
 											graphics.DrawImage(scaledImage, x, y);
 											// The bold font can be taller than the regular one, so
 											// the highlighted row measures its own vertical
 											// offset.
-											int y2 = Math.Max(0, (int)((itemHeight - graphics.MeasureString(items[i], highlightFont).Height) / 2f));
-											graphics.DrawString(items[i], highlightFont, brush3, num, (float)rectangle.Y + (float)y2);
+											int highlightTextOffsetY = Math.Max(0, (int)((itemHeight - graphics.MeasureString(items[i], highlightFont).Height) / 2f));
+											graphics.DrawString(items[i], highlightFont, highlightTextBrush, textX, (float)rectangle.Y + (float)highlightTextOffsetY);
 										}
 									}
 								}
@@ -244,11 +244,11 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 								{
 									// The regular-font offset is measured once and reused, on the
 									// assumption that all plain rows share one text height.
-									if (num2 == -1)
+									if (plainTextOffsetY == -1)
 									{
-										num2 = Math.Max(0, (int)((itemHeight - graphics.MeasureString(items[i], base.Font).Height) / 2f));
+										plainTextOffsetY = Math.Max(0, (int)((itemHeight - graphics.MeasureString(items[i], base.Font).Height) / 2f));
 									}
-									graphics.DrawString(items[i], base.Font, brush, num, (float)rectangle.Y + (float)num2);
+									graphics.DrawString(items[i], base.Font, textBrush, textX, (float)rectangle.Y + (float)plainTextOffsetY);
 								}
 							}
 							// Empty entries still advance by a row, so they leave a visible gap.

@@ -197,27 +197,27 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 
 		protected override void OnDrawItem(DrawItemEventArgs e)
 		{
-			Color color = base.BackColor;
-			Color color2 = base.ForeColor;
+			Color itemBackColor = base.BackColor;
+			Color itemForeColor = base.ForeColor;
 			// Skips the focus rectangle when the system asks for no focus cues.
-			bool flag = (e.State & DrawItemState.NoFocusRect) != DrawItemState.NoFocusRect;
-			bool flag2 = (e.State & DrawItemState.Focus) == DrawItemState.Focus;
+			bool showFocusRect = (e.State & DrawItemState.NoFocusRect) != DrawItemState.NoFocusRect;
+			bool hasFocus = (e.State & DrawItemState.Focus) == DrawItemState.Focus;
 			if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
 			{
-				color = RalsanexColors.Highlight;
-				color2 = RalsanexColors.HightlightText;
+				itemBackColor = RalsanexColors.Highlight;
+				itemForeColor = RalsanexColors.HightlightText;
 			}
 			if ((e.State & DrawItemState.Disabled) == DrawItemState.Disabled)
 			{
-				color2 = disabledForeColor;
+				itemForeColor = disabledForeColor;
 			}
-			using (SolidBrush brush = new SolidBrush(color2))
+			using (SolidBrush textBrush = new SolidBrush(itemForeColor))
 			{
-				using (SolidBrush brush2 = new SolidBrush(SystemColors.GrayText))
+				using (SolidBrush grayTextBrush = new SolidBrush(SystemColors.GrayText))
 				{
-					using (SolidBrush brush3 = new SolidBrush(color))
+					using (SolidBrush backBrush = new SolidBrush(itemBackColor))
 					{
-						e.Graphics.FillRectangle(brush3, e.Bounds);
+						e.Graphics.FillRectangle(backBrush, e.Bounds);
 						using (StringFormat stringFormat = new StringFormat())
 						{
 							stringFormat.LineAlignment = StringAlignment.Center;
@@ -226,17 +226,17 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 							stringFormat.FormatFlags = StringFormatFlags.NoWrap;
 							if (e.Index >= 0 && Items.Count > e.Index)
 							{
-								e.Graphics.DrawString(Items[e.Index].ToString(), base.Font, brush, e.Bounds, stringFormat);
+								e.Graphics.DrawString(Items[e.Index].ToString(), base.Font, textBrush, e.Bounds, stringFormat);
 							}
 							else if (DesignMode)
 							{
-								e.Graphics.DrawString(base.Name, base.Font, brush2, e.Bounds, stringFormat);
+								e.Graphics.DrawString(base.Name, base.Font, grayTextBrush, e.Bounds, stringFormat);
 							}
 						}
 					}
 				}
 			}
-			if (flag2 && flag)
+			if (hasFocus && showFocusRect)
 			{
 				e.DrawFocusRectangle();
 			}
@@ -349,7 +349,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 
 		protected override void WndProc(ref Message m)
 		{
-			if (m.Msg == 308)
+			if (m.Msg == SafeNativeMethods.WM_CTLCOLORLISTBOX)
 			{
 				// For this message the LParam is taken as the drop-down list window, which is then
 				// moved and resized.
@@ -358,32 +358,32 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 				{
 					// Screen Y of the box's top edge; the space above it runs up to the top of the
 					// working area of the box's screen.
-					int num = base.Parent.PointToScreen(base.Location).Y;
+					int boxTop = base.Parent.PointToScreen(base.Location).Y;
 					Rectangle workingArea = Screen.FromHandle(Handle).WorkingArea;
-					int num2 = workingArea.Bottom - (num + Height);
+					int spaceBelow = workingArea.Bottom - (boxTop + Height);
 					// Height needed to show every row; the 2 extra pixels allow for the list
 					// border. 10 rows of 28 need 282.
-					int num3 = listItemHeight * Items.Count + 2;
+					int listHeight = listItemHeight * Items.Count + 2;
 					int nHeight;
 					int y;
 					// Prefers opening below: the full list if it fits, otherwise all space below
 					// when that is at least the space above.
-					if (num3 <= num2)
+					if (listHeight <= spaceBelow)
 					{
-						nHeight = num3;
-						y = num + Height;
+						nHeight = listHeight;
+						y = boxTop + Height;
 					}
-					else if (num2 >= num - workingArea.Top)
+					else if (spaceBelow >= boxTop - workingArea.Top)
 					{
-						nHeight = num2;
-						y = num + Height;
+						nHeight = spaceBelow;
+						y = boxTop + Height;
 					}
 					else
 					{
 						// Otherwise opens above, sized to the smaller of the space above and the
 						// full list, so its bottom meets the box's top.
-						nHeight = Math.Min(num - workingArea.Top, num3);
-						y = num - nHeight;
+						nHeight = Math.Min(boxTop - workingArea.Top, listHeight);
+						y = boxTop - nHeight;
 					}
 					SafeNativeMethods.RECT lpRect = default(SafeNativeMethods.RECT);
 					SafeNativeMethods.GetWindowRect(hWndDropDown, ref lpRect);
