@@ -291,21 +291,21 @@ namespace Ralsanex.Kernos.F200ControlPanels
 			{
 				string userNameString = WindowsIdentity.GetCurrent().Name;
 				string userName = userNameString.Split('\\')[1];
-				bool flag = true;
+				bool notAdministrator = true;
 
 				foreach (object O in (System.Collections.IEnumerable)members)
 				{
 					using (DirectoryEntry dirEntry = new DirectoryEntry(O))
 					if (dirEntry.Name == userName)
 					{
-						flag = false;
+						notAdministrator = false;
 						break;
 					}
 				}
 
-				// The flag stays true when the current user is not in the administrators group.
+				// notAdministrator stays true when the current user is not in the administrators group.
 				// The dialog is then shown but cannot be changed.
-				if (flag)
+				if (notAdministrator)
 				{
 					this.rdoAllow.Enabled = false;
 					this.rdoDonotAllow.Enabled = false;
