@@ -67,16 +67,16 @@ namespace UpdateManager.Definitions
                 }
                 else
                 {
-                    bool flag = false;
+                    bool alreadyListed = false;
                     for (int n = 0;n < baselines.Count;n++)
                     {
                         if (baselines[n].BaseLineVersion == product.SPBaselineInfo.BaseLineVersion)
                         {
-                            flag = true;
+                            alreadyListed = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!alreadyListed)
                     {
                         baselines.Add(new BaseLineInformation(product.SPBaselineInfo.BaseLineVersion, product.SPBaselineInfo.BaseLineSPON));
                     }
@@ -266,8 +266,8 @@ namespace UpdateManager.Definitions
                                     {
                                         // A package whose hotfix, NS id or exact version already
                                         // appears on an installed entry is not offered again.
-                                        bool flag = IsInCurrent(availableProduct, productsFromRegistry);
-                                        if (!flag)
+                                        bool alreadyInstalled = IsInCurrent(availableProduct, productsFromRegistry);
+                                        if (!alreadyInstalled)
                                         {
                                             if (!newProductList.Contains(availableProduct))
                                             {
@@ -282,8 +282,8 @@ namespace UpdateManager.Definitions
                                      availableProduct.NSIdentificationNumber.Contains(installedProduct.NSIdentificationNumber) &&
                                      availableProduct.NSIdentificationNumber != installedProduct.NSIdentificationNumber)
                                 {
-                                    bool flag = IsInCurrent(availableProduct, productsFromRegistry);
-                                    if (!flag)
+                                    bool alreadyInstalled = IsInCurrent(availableProduct, productsFromRegistry);
+                                    if (!alreadyInstalled)
                                     {
                                         newProductList.Add(availableProduct);
                                     }
@@ -299,34 +299,34 @@ namespace UpdateManager.Definitions
             // mismatch.
             if (getRecent)
             {
-                List<IProductInformation> array2 = new List<IProductInformation>();
+                List<IProductInformation> recentProducts = new List<IProductInformation>();
                 for (int i = 0; i < newProductList.Count; i++)
                 {
-                    IProductInformation product1 = (newProductList[i]);
+                    IProductInformation latestProduct = (newProductList[i]);
                     int j = i + 1;
                     while (j < newProductList.Count)
                     {
-                        if (product1.SPSN != newProductList[j].SPSN)
+                        if (latestProduct.SPSN != newProductList[j].SPSN)
                         {
                             j++;
                             continue;
                         }
                         // The higher version wins first, but an entry whose NS id is a substring
                         // of the current pick's NS id then replaces it regardless of version.
-                        if (IsVersionHigher(newProductList[j].ProductVersion, product1.ProductVersion))
+                        if (IsVersionHigher(newProductList[j].ProductVersion, latestProduct.ProductVersion))
                         {
-                            product1 = newProductList[j];
+                            latestProduct = newProductList[j];
                         }
-                        if (product1.NSIdentificationNumber != null && newProductList[j].NSIdentificationNumber != null && product1.NSIdentificationNumber.Contains(newProductList[j].NSIdentificationNumber))
+                        if (latestProduct.NSIdentificationNumber != null && newProductList[j].NSIdentificationNumber != null && latestProduct.NSIdentificationNumber.Contains(newProductList[j].NSIdentificationNumber))
                         {
-                            product1 = newProductList[j];
+                            latestProduct = newProductList[j];
                         }
                         newProductList.RemoveAt(j);
                     }
-                    array2.Add(product1);
+                    recentProducts.Add(latestProduct);
                 }
-                array2 = finalNewProductList(array2);
-                return array2.ToArray();
+                recentProducts = finalNewProductList(recentProducts);
+                return recentProducts.ToArray();
             }
             else
             {

@@ -995,12 +995,12 @@ namespace UpdateManager.Definitions
                     }
 
                     tempNode = xmlDoc.SelectSingleNode("/DorlerexProductInformation/ExeFilePresent");
-                    bool flag;
+                    bool isYes;
                     if (tempNode != null)
                     {
                         // Only "yes", in any case, is true. Any other text is false.
-                        flag = tempNode.InnerText.Trim().TrimEnd('\r').Trim('\n').ToLower().Equals("yes");
-                        currentInfo.ExeFilePresent = flag;
+                        isYes = tempNode.InnerText.Trim().TrimEnd('\r').Trim('\n').ToLower().Equals("yes");
+                        currentInfo.ExeFilePresent = isYes;
                     }
                     else
                     {
@@ -1010,8 +1010,8 @@ namespace UpdateManager.Definitions
                     tempNode = xmlDoc.SelectSingleNode("/DorlerexProductInformation/MsiFilePresent");
                     if (tempNode != null)
                     {
-                        flag = tempNode.InnerText.Trim().TrimEnd('\r').Trim('\n').ToLower().Equals("yes");
-                        currentInfo.MsiFilePresent = flag;
+                        isYes = tempNode.InnerText.Trim().TrimEnd('\r').Trim('\n').ToLower().Equals("yes");
+                        currentInfo.MsiFilePresent = isYes;
                     }
                     else
                     {
@@ -1020,8 +1020,8 @@ namespace UpdateManager.Definitions
                     tempNode = xmlDoc.SelectSingleNode("/DorlerexProductInformation/CabFilePresent");
                     if (tempNode != null)
                     {
-                        flag = tempNode.InnerText.Trim().TrimEnd('\r').Trim('\n').ToLower().Equals("yes");
-                        currentInfo.CabFilePresent = flag;
+                        isYes = tempNode.InnerText.Trim().TrimEnd('\r').Trim('\n').ToLower().Equals("yes");
+                        currentInfo.CabFilePresent = isYes;
                     }
                     else
                     {
@@ -1031,8 +1031,8 @@ namespace UpdateManager.Definitions
                     tempNode = xmlDoc.SelectSingleNode("/DorlerexProductInformation/PrqFilePresent");
                     if (tempNode != null)
                     {
-                        flag = tempNode.InnerText.Trim().TrimEnd('\r').Trim('\n').ToLower().Equals("yes");
-                        currentInfo.PrqFilePresent = flag;
+                        isYes = tempNode.InnerText.Trim().TrimEnd('\r').Trim('\n').ToLower().Equals("yes");
+                        currentInfo.PrqFilePresent = isYes;
                     }
                     else
                     {
@@ -1062,8 +1062,8 @@ namespace UpdateManager.Definitions
                     tempNode = xmlDoc.SelectSingleNode("/DorlerexProductInformation/AllowMultipleInstallation");
                     if (tempNode != null)
                     {
-                        flag = tempNode.InnerText.Trim().TrimEnd('\r').Trim('\n').ToLower().Equals("yes");
-                        currentInfo.AllowMultipleInstallation = flag;
+                        isYes = tempNode.InnerText.Trim().TrimEnd('\r').Trim('\n').ToLower().Equals("yes");
+                        currentInfo.AllowMultipleInstallation = isYes;
                     }
                     else
                     {
