@@ -288,8 +288,7 @@ namespace Ralsanex.Otdr.MiniSeda
           listViewFiberId.Items.Remove(item);
         }
       }
-      ListViewItemFiber item1 = AddFiberToListView(args.fiber);
-      SelectItemInListView(item1);
+      SelectItemInListView(AddFiberToListView(args.fiber));
     }
 
     void CableManager_FiberDeleted(object sender, EventArgs e)
