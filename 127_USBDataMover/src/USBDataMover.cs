@@ -386,9 +386,9 @@ namespace USBDataMover
                     return true;
             }
 
-            foreach (Folders item1 in m_applicationService.UserPreferenceFolderList)
+            foreach (Folders preferenceFolder in m_applicationService.UserPreferenceFolderList)
             {
-                if (item1.IsSelected == true)
+                if (preferenceFolder.IsSelected == true)
                     return true;
             }
 
