@@ -95,7 +95,7 @@ namespace Ralsanex.Platform.UpdateManager
                                 }
                                 else
                                 {
-                                    var flag = false;
+                                    var currentBaselineListed = false;
                                     for (int iIndex = 0; iIndex < m_cbToolboxBaselineVersion.Items.Count; iIndex++)
                                     {
 
@@ -103,11 +103,11 @@ namespace Ralsanex.Platform.UpdateManager
                                         // and the text must be equal including the single space.
                                         if (m_cbToolboxBaselineVersion.Items[iIndex].ToString() == "ToolBox " + globalSettingService.CurrentBaseLineVersion)
                                         {
-                                            flag = true;
+                                            currentBaselineListed = true;
 
                                         }
                                     }
-                                    if (flag)
+                                    if (currentBaselineListed)
                                     {
                                         m_cbToolboxBaselineVersion.SelectedItem = "ToolBox " + globalSettingService.CurrentBaseLineVersion;
                                     }
