@@ -88,159 +88,159 @@ namespace Ralsanex.Protocol.Client.PerformanceMonitoring
         protected override void PutStateToBrick(VisualBrick brick, PrintingSystemBase ps)
         {
             base.PutStateToBrick(brick, ps);
-            PanelBrick brick2 = (PanelBrick) brick;
-            brick2.Bricks.Add(this.m_lblStandard);
+            PanelBrick panelBrick = (PanelBrick) brick;
+            panelBrick.Bricks.Add(this.m_lblStandard);
             if (this.m_lblCounterName1.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterName1);
+                panelBrick.Bricks.Add(this.m_lblCounterName1);
             }
             if (this.m_lblCounterName2.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterName2);
+                panelBrick.Bricks.Add(this.m_lblCounterName2);
             }
             if (this.m_lblCounterName3.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterName3);
+                panelBrick.Bricks.Add(this.m_lblCounterName3);
             }
             if (this.m_lblCounterName4.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterName4);
+                panelBrick.Bricks.Add(this.m_lblCounterName4);
             }
             if (this.m_lblCounterName5.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterName5);
+                panelBrick.Bricks.Add(this.m_lblCounterName5);
             }
             if (this.m_lblCounterName6.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterName6);
+                panelBrick.Bricks.Add(this.m_lblCounterName6);
             }
             if (this.m_lblCounterName7.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterName7);
+                panelBrick.Bricks.Add(this.m_lblCounterName7);
             }
             if (this.m_lblCounterName8.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterName8);
+                panelBrick.Bricks.Add(this.m_lblCounterName8);
             }
             if (this.m_lblCounterName9.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterName9);
+                panelBrick.Bricks.Add(this.m_lblCounterName9);
             }
             if (this.m_lblCounterName10.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterName10);
+                panelBrick.Bricks.Add(this.m_lblCounterName10);
             }
             if (this.m_lblCounterName11.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterName11);
+                panelBrick.Bricks.Add(this.m_lblCounterName11);
             }
             if (this.m_lblCounterName12.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterName12);
+                panelBrick.Bricks.Add(this.m_lblCounterName12);
             }
             if (this.m_lblCounterNearEnd1Port1.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterNearEnd1Port1);
+                panelBrick.Bricks.Add(this.m_lblCounterNearEnd1Port1);
             }
             if (this.m_lblCounterNearEnd2Port1.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterNearEnd2Port1);
+                panelBrick.Bricks.Add(this.m_lblCounterNearEnd2Port1);
             }
             if (this.m_lblCounterNearEnd3Port1.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterNearEnd3Port1);
+                panelBrick.Bricks.Add(this.m_lblCounterNearEnd3Port1);
             }
             if (this.m_lblCounterNearEnd4Port1.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterNearEnd4Port1);
+                panelBrick.Bricks.Add(this.m_lblCounterNearEnd4Port1);
             }
             if (this.m_lblCounterNearEnd5Port1.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterNearEnd5Port1);
+                panelBrick.Bricks.Add(this.m_lblCounterNearEnd5Port1);
             }
             if (this.m_lblCounterNearEnd6Port1.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterNearEnd6Port1);
+                panelBrick.Bricks.Add(this.m_lblCounterNearEnd6Port1);
             }
             if (this.m_lblCounterNearEnd7Port1.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterNearEnd7Port1);
+                panelBrick.Bricks.Add(this.m_lblCounterNearEnd7Port1);
             }
             if (this.m_lblCounterNearEnd8Port1.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterNearEnd8Port1);
+                panelBrick.Bricks.Add(this.m_lblCounterNearEnd8Port1);
             }
             if (this.m_lblCounterNearEnd9Port1.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterNearEnd9Port1);
+                panelBrick.Bricks.Add(this.m_lblCounterNearEnd9Port1);
             }
             if (this.m_lblCounterNearEnd10Port1.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterNearEnd10Port1);
+                panelBrick.Bricks.Add(this.m_lblCounterNearEnd10Port1);
             }
             if (this.m_lblCounterNearEnd11Port1.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterNearEnd11Port1);
+                panelBrick.Bricks.Add(this.m_lblCounterNearEnd11Port1);
             }
             if (this.m_lblCounterNearEnd12Port1.Visible)
             {
-                brick2.Bricks.Add(this.m_lblCounterNearEnd12Port1);
+                panelBrick.Bricks.Add(this.m_lblCounterNearEnd12Port1);
             }
-            brick2.Bricks.Add(this.m_lblNearEndP1);
+            panelBrick.Bricks.Add(this.m_lblNearEndP1);
             // The far-end header and its whole column are skipped when m_showFarEnd is false,
             // whatever the Visible flags of the far-end value bricks say. The Configure methods
             // enable all three bricks of a row together, so the far-end flags can be true while
             // the column is hidden.
             if (this.m_showFarEnd)
             {
-                brick2.Bricks.Add(this.m_lblFarEndP1);
+                panelBrick.Bricks.Add(this.m_lblFarEndP1);
                 if (this.m_lblCounterFarEnd1Port1.Visible)
                 {
-                    brick2.Bricks.Add(this.m_lblCounterFarEnd1Port1);
+                    panelBrick.Bricks.Add(this.m_lblCounterFarEnd1Port1);
                 }
                 if (this.m_lblCounterFarEnd2Port1.Visible)
                 {
-                    brick2.Bricks.Add(this.m_lblCounterFarEnd2Port1);
+                    panelBrick.Bricks.Add(this.m_lblCounterFarEnd2Port1);
                 }
                 if (this.m_lblCounterFarEnd3Port1.Visible)
                 {
-                    brick2.Bricks.Add(this.m_lblCounterFarEnd3Port1);
+                    panelBrick.Bricks.Add(this.m_lblCounterFarEnd3Port1);
                 }
                 if (this.m_lblCounterFarEnd4Port1.Visible)
                 {
-                    brick2.Bricks.Add(this.m_lblCounterFarEnd4Port1);
+                    panelBrick.Bricks.Add(this.m_lblCounterFarEnd4Port1);
                 }
                 if (this.m_lblCounterFarEnd5Port1.Visible)
                 {
-                    brick2.Bricks.Add(this.m_lblCounterFarEnd5Port1);
+                    panelBrick.Bricks.Add(this.m_lblCounterFarEnd5Port1);
                 }
                 if (this.m_lblCounterFarEnd6Port1.Visible)
                 {
-                    brick2.Bricks.Add(this.m_lblCounterFarEnd6Port1);
+                    panelBrick.Bricks.Add(this.m_lblCounterFarEnd6Port1);
                 }
                 if (this.m_lblCounterFarEnd7Port1.Visible)
                 {
-                    brick2.Bricks.Add(this.m_lblCounterFarEnd7Port1);
+                    panelBrick.Bricks.Add(this.m_lblCounterFarEnd7Port1);
                 }
                 if (this.m_lblCounterFarEnd8Port1.Visible)
                 {
-                    brick2.Bricks.Add(this.m_lblCounterFarEnd8Port1);
+                    panelBrick.Bricks.Add(this.m_lblCounterFarEnd8Port1);
                 }
                 if (this.m_lblCounterFarEnd9Port1.Visible)
                 {
-                    brick2.Bricks.Add(this.m_lblCounterFarEnd9Port1);
+                    panelBrick.Bricks.Add(this.m_lblCounterFarEnd9Port1);
                 }
                 if (this.m_lblCounterFarEnd10Port1.Visible)
                 {
-                    brick2.Bricks.Add(this.m_lblCounterFarEnd10Port1);
+                    panelBrick.Bricks.Add(this.m_lblCounterFarEnd10Port1);
                 }
                 if (this.m_lblCounterFarEnd11Port1.Visible)
                 {
-                    brick2.Bricks.Add(this.m_lblCounterFarEnd11Port1);
+                    panelBrick.Bricks.Add(this.m_lblCounterFarEnd11Port1);
                 }
                 if (this.m_lblCounterFarEnd12Port1.Visible)
                 {
-                    brick2.Bricks.Add(this.m_lblCounterFarEnd12Port1);
+                    panelBrick.Bricks.Add(this.m_lblCounterFarEnd12Port1);
                 }
             }
         }
