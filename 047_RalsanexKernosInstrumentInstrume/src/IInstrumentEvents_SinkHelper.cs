@@ -19,17 +19,17 @@ namespace Ralsanex.Kernos.Instrument.InstrumentDef.Interop {
         /// <summary>
         /// Passes the new description on unchanged, a null string included.
         /// </summary>
-        public void EvStateDescriptionChanged(string a) {
+        public void EvStateDescriptionChanged(string newDescription) {
             if ((this.m_EvStateDescriptionChangedDelegate 
                         != null)) {
-                this.m_EvStateDescriptionChangedDelegate.Invoke(a);
+                this.m_EvStateDescriptionChangedDelegate.Invoke(newDescription);
             }
         }
 
-        public void EvStateChanged(Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EInstrumentState a) {
+        public void EvStateChanged(Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EInstrumentState newState) {
             if ((this.m_EvStateChangedDelegate 
                         != null)) {
-                this.m_EvStateChangedDelegate.Invoke(a);
+                this.m_EvStateChangedDelegate.Invoke(newState);
             }
         }
 
