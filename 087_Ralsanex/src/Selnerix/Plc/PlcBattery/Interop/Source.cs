@@ -26,27 +26,27 @@ namespace Ralsanex.Selnerix.Plc.PlcBattery.Interop
 			}
 		}
 
-		public void EstimatedTimeChange(int a)
+		public void EstimatedTimeChange(int seconds)
 		{
 			if (m_EstimatedTimeChangeDelegate != null)
 			{
-				m_EstimatedTimeChangeDelegate(a);
+				m_EstimatedTimeChangeDelegate(seconds);
 			}
 		}
 
-		public void CurrentCapacityChange(int a)
+		public void CurrentCapacityChange(int percent)
 		{
 			if (m_CurrentCapacityChangeDelegate != null)
 			{
-				m_CurrentCapacityChangeDelegate(a);
+				m_CurrentCapacityChangeDelegate(percent);
 			}
 		}
 
-		public void ACLineStatusChange(bool a)
+		public void ACLineStatusChange(bool acLineIn)
 		{
 			if (m_ACLineStatusChangeDelegate != null)
 			{
-				m_ACLineStatusChangeDelegate(a);
+				m_ACLineStatusChangeDelegate(acLineIn);
 			}
 		}
 
