@@ -30,11 +30,11 @@ namespace Ralsanex.Pmd.PmdB.PmdFileImportExport.Interop {
         /// Receives the per-measurement completion from the native source and forwards the
         /// measurement id and result code unchanged to the attached handler.
         /// </summary>
-        public void OnExportMeasurementCompleted(string a, int b) {
+        public void OnExportMeasurementCompleted(string measureId, int result) {
             // A null delegate means no handler is attached; the call is then ignored, so the
             // native source never sees an exception for an unhandled event.
             if ((this.m_OnExportMeasurementCompletedDelegate != null)) {
-                this.m_OnExportMeasurementCompletedDelegate(a, b);
+                this.m_OnExportMeasurementCompletedDelegate(measureId, result);
                 return;
             }
         }
@@ -42,9 +42,9 @@ namespace Ralsanex.Pmd.PmdB.PmdFileImportExport.Interop {
         /// <summary>
         /// Receives the completion of a whole export run and forwards its result code unchanged.
         /// </summary>
-        public void OnExportFilesCompleted(int a) {
+        public void OnExportFilesCompleted(int result) {
             if ((this.m_OnExportFilesCompletedDelegate != null)) {
-                this.m_OnExportFilesCompletedDelegate(a);
+                this.m_OnExportFilesCompletedDelegate(result);
                 return;
             }
         }
