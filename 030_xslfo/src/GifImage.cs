@@ -7,7 +7,7 @@ internal class GifImage : ImageLoader {
 		return (isGif87 | isGif89a);
 	}
 
-	private RasterImage ii = new RasterImage();
+	private RasterImage rasterImage = new RasterImage();
 	private System.IO.MemoryStream ms = new System.IO.MemoryStream();
 
 	public GifImage(byte[] stream, string fileName) : base (stream, fileName) {
@@ -23,15 +23,15 @@ internal class GifImage : ImageLoader {
 			bitmaprgb = (System.Drawing.Bitmap)pngImage;	
 		}
 
-		ii._1(pngImage.Height, pngImage.VerticalResolution);
-		ii._2(pngImage.Width, pngImage.HorizontalResolution);
-		ii._1(pngImage.Palette);
+		rasterImage.SetHeightAtResolution(pngImage.Height, pngImage.VerticalResolution);
+		rasterImage.SetWidthAtResolution(pngImage.Width, pngImage.HorizontalResolution);
+		rasterImage.SetPalette(pngImage.Palette);
 
-		((LoadedImage)ii).setPixelFormat(pngImage.PixelFormat);
+		((LoadedImage)rasterImage).setPixelFormat(pngImage.PixelFormat);
 
 		// get the bytes
-		int height = ii.dls();
-		int width = ii._4();
+		int height = rasterImage.GetPixelHeight();
+		int width = rasterImage.GetPixelWidth();
 		byte[] b = new byte[height * width * 3];
 		int index = 0;
 		for (int j = 0; j < height; j++) {
@@ -55,28 +55,28 @@ internal class GifImage : ImageLoader {
 			// just leave the stream alone...
 		}
 
-		((LoadedImage)ii).setData(b);
+		((LoadedImage)rasterImage).setData(b);
 
 		if (imageCompressed == true) {
-			((LoadedImage)ii).setFilterType(ImageDataFilter.Flate);
+			((LoadedImage)rasterImage).setFilterType(ImageDataFilter.Flate);
 		}
 
-		if ( ii._2() ) {
+		if ( rasterImage.HasAlpha() ) {
 			torbera.logging.Logger.getLogger().severe("270 PNG files " +
 				"which have the Alpha channel used not display properly" );
 			return null;
 		}
-		if (ii._1()) {
-			ii._4(true);
-			ii._5(true);
+		if (rasterImage.HasPalette()) {
+			rasterImage.SetColour(true);
+			rasterImage.SetIndexed(true);
 		}
-		else if (ii._2()) {
-			ii._4(true);
+		else if (rasterImage.HasAlpha()) {
+			rasterImage.SetColour(true);
 		}
-		else if (ii._1() == false && ii._2() == false) {
-			ii._3(true);
+		else if (rasterImage.HasPalette() == false && rasterImage.HasAlpha() == false) {
+			rasterImage.SetGrey(true);
 		}
-		return ii;		
+		return rasterImage;		
 	}
 
 	private static readonly byte[] gif87Signature = { 71, 73, 70, 56, 55 };

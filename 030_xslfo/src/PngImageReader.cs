@@ -90,10 +90,10 @@ class PngImageReader : ImageLoader
 
     private void ReadPalette(int _len)
     {
-        info._1(_len);
+        info.SetPaletteLength(_len);
         byte[] _palette = new byte[_len];
         Array.Copy(Data, Position, _palette, 0, _len);
-        info._1(_palette);
+        info.SetPaletteBytes(_palette);
     }
 
     // add dots per inch information for PDF
@@ -133,17 +133,17 @@ class PngImageReader : ImageLoader
     {
         // IHDR order is width, height, bit depth, colour type, compression, filter, interlace; the
         // reads must follow that order.
-        info._4(readInt32());
-        if (info.dlv() == 0)
+        info.SetPixelWidth(readInt32());
+        if (info.GetPixelWidth() == 0)
         {
             throw new PNGFormatException(getFileName(), "PNG file cannot have zero width in IHDR section");
         }
-        info._5(readInt32());
-        if (info._6() == 0)
+        info.SetPixelHeight(readInt32());
+        if (info.GetPixelHeight() == 0)
         {
             throw new PNGFormatException(getFileName(), "PNG file cannot have zero height in IHDR section");
         }
-        info._3(readNextByte());
+        info.SetBitDepth(readNextByte());
         int _bitDepth = info.getBitsPerComponent();
         if (_bitDepth != 1 && _bitDepth != 2 && _bitDepth != 4 && _bitDepth != 8 && _bitDepth != 16)
         {
@@ -151,9 +151,9 @@ class PngImageReader : ImageLoader
         }
         int _colorType = readNextByte();
         // Colour type bits: 1 is palette, 2 is colour, 4 is alpha.
-        info._1((_colorType & 1) != 0);
+        info.SetPalette((_colorType & 1) != 0);
         ((LoadedImage)info).setForceImageData((_colorType & 2) != 0);
-        info._2((_colorType & 4) != 0);
+        info.SetAlpha((_colorType & 4) != 0);
         int _compressionMethod = readNextByte();
         if (_compressionMethod != 0)
         {
@@ -183,9 +183,9 @@ class PngImageReader : ImageLoader
 
         // Dimensions use the dpi from pHYs, or 0 when that chunk was absent or had an unknown
         // unit.
-        info._1(info._6(), dpiY);
-        info._2(info.dlv(), dpiX);
-        info._3(info.getBitsPerComponent());
+        info.SetHeightAtResolution(info.GetPixelHeight(), dpiY);
+        info.SetWidthAtResolution(info.GetPixelWidth(), dpiX);
+        info.SetBitDepth(info.getBitsPerComponent());
         ((LoadedImage)info).setData(imageData.ToArray());
         ((LoadedImage)info).setFilterType(ImageDataFilter.Flate);
 
@@ -195,7 +195,7 @@ class PngImageReader : ImageLoader
             // Original size, kept for the log line after conversion, because Data is replaced.
             int _pngLength = Data.Length;
 
-            if (info._2())
+            if (info.HasAlpha())
             {
                 Logger.getLogger().warning("Attempting to convert transparent PNG image to JPEG format");
             }
@@ -276,18 +276,18 @@ class PngImageReader : ImageLoader
 
         // Maps the colour-type flags onto the info, with palette taking precedence over colour and
         // grey as the fallback.
-        if (info._1())
+        if (info.HasPalette())
         {
-            info._4(true);
-            info._5(true);
+            info.SetColour(true);
+            info.SetIndexed(true);
         }
         else if (((LoadedImage)info).GetPaletteBytes())
         {
-            info._4(true);
+            info.SetColour(true);
         }
-        else if (!info._1() && !((LoadedImage)info).GetPaletteBytes())
+        else if (!info.HasPalette() && !((LoadedImage)info).GetPaletteBytes())
         {
-            info._3(true);
+            info.SetGrey(true);
         }
 
         return info;
@@ -300,15 +300,15 @@ class PngImageReader : ImageLoader
     public LoadedImage LoadFromRawData(PdfWriter rc, int width, int height)
     {
         writer = rc;
-        info._1(height, dpiY);
-        info._2(width, dpiX);
-        info._3(1);
+        info.SetHeightAtResolution(height, dpiY);
+        info.SetWidthAtResolution(width, dpiX);
+        info.SetBitDepth(1);
         ((LoadedImage)info).setData(Data);
         ((LoadedImage)info).setFilterType(ImageDataFilter.Raw);
 
-        info._4(false);
-        info._5(false);
-        info._3(true);
+        info.SetColour(false);
+        info.SetIndexed(false);
+        info.SetGrey(true);
         return info;
     }
 

@@ -10,14 +10,14 @@ internal class RasterImage : LoadedImage, PalettedImage
     private bool grey;
 
     /// <summary>Height in pixels at the given resolution.</summary>
-    public void _1(int pixels, float dpi) { setSourceHeight(pixels, dpi); }
+    public void SetHeightAtResolution(int pixels, float dpi) { setSourceHeight(pixels, dpi); }
     /// <summary>Width in pixels at the given resolution.</summary>
-    public void _2(int pixels, float dpi) { setSourceWidth(pixels, dpi); }
+    public void SetWidthAtResolution(int pixels, float dpi) { setSourceWidth(pixels, dpi); }
 
     /// <summary>
     /// Keeps the palette as RGB triples.
     /// </summary>
-    public void _1(ColorPalette value)
+    public void SetPalette(ColorPalette value)
     {
         if (value == null || value.Entries.Length == 0)
         {
@@ -34,19 +34,19 @@ internal class RasterImage : LoadedImage, PalettedImage
     }
 
     /// <summary>Height in pixels.</summary>
-    public int dls() { return getSourceHeight(); }
+    public int GetPixelHeight() { return getSourceHeight(); }
     /// <summary>Width in pixels.</summary>
-    public int _4() { return getSourceWidth(); }
+    public int GetPixelWidth() { return getSourceWidth(); }
     /// <summary>Whether the image has a palette.</summary>
-    public bool _1() { return palette != null; }
+    public bool HasPalette() { return palette != null; }
     /// <summary>Whether the image has an alpha channel.</summary>
-    public bool _2() { return alpha; }
+    public bool HasAlpha() { return alpha; }
     /// <summary>Whether the samples are colour.</summary>
-    public void _4(bool value) { setForceImageData(value); }
+    public void SetColour(bool value) { setForceImageData(value); }
     /// <summary>Whether the samples are palette indexes.</summary>
-    public void _5(bool value) { setIndexed(value); }
+    public void SetIndexed(bool value) { setIndexed(value); }
     /// <summary>Whether the samples are grey.</summary>
-    public void _3(bool value) { grey = value; }
+    public void SetGrey(bool value) { grey = value; }
     public bool IsGrey() { return grey; }
 
     public int GetPaletteSize()

@@ -71,9 +71,9 @@ class SvgImagePlugin : ImageLoader
                return null;
            }
            SvgImageResult image = new SvgImageResult();
-           image._1(stream);
-           image._1(reader.GetFontResources());
-           image._1(reader.GetWidth(), reader.GetHeight());
+           image.SetContent(stream);
+           image.SetFontResources(reader.GetFontResources());
+           image.SetSize(reader.GetWidth(), reader.GetHeight());
            result = image;
        }
        catch (SharpVectors.Dom.Svg.SvgException e)

@@ -10,12 +10,12 @@ internal class SvgImageResult : LoadedImage
     private FontResourceMap fontResources;
     private float scale = 1f;
 
-    public void _1(MemoryStream stream)
+    public void SetContent(MemoryStream stream)
     {
         content = stream.ToArray();
     }
 
-    public void _1(FontResourceMap resources)
+    public void SetFontResources(FontResourceMap resources)
     {
         fontResources = resources;
     }
@@ -23,7 +23,7 @@ internal class SvgImageResult : LoadedImage
     /// <summary>
     /// Width and height in points; the image's size is kept in millipoints.
     /// </summary>
-    public void _1(float width, float height)
+    public void SetSize(float width, float height)
     {
         setWidth((int)(width * 1000));
         setHeight((int)(height * 1000));
