@@ -160,10 +160,10 @@ internal abstract partial class Property {
             // gap) take it of the containing block's width.
             percentage = getPercentageOfWidthOfParent(container);
         }
-        if (percentage._1 == PercentageValue.FontSize) {
-            return percentage.rw * 1000.0;
+        if (percentage.measure == PercentageValue.FontSize) {
+            return percentage.value * 1000.0;
         }
-        return percentage.rw;
+        return percentage.value;
     }
 
     /// <summary>

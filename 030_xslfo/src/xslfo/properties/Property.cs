@@ -161,35 +161,35 @@ internal abstract partial class Property {
     /// </summary>
     protected PercentageValue getPercentageOfFontSizeOfParent(FormattingObject container) {
         PercentageValue percentage = new PercentageValue();
-        percentage._1 = 3;//Other/FONT_SIZE
+        percentage.measure = PercentageValue.FontSize;//Other/FONT_SIZE
         FormattingObject parent = container.getParent();
         if (parent != null) {
-           percentage.rw = parent.getProperty(66).getPts(container);
+           percentage.value = parent.getProperty(66).getPts(container);
         }
         return percentage;
     }
     protected PercentageValue getPercentageOfFontSizeOfThis(FormattingObject container) {
         PercentageValue percentage = new PercentageValue();
-        percentage._1 = 3;//Other/FONT_SIZE
+        percentage.measure = PercentageValue.FontSize;//Other/FONT_SIZE
         if (container != null) {
-            percentage.rw = container.getProperty(66).getPts(container);
+            percentage.value = container.getProperty(66).getPts(container);
         }
         return percentage;
     }
     protected PercentageValue getPercentageOfHeightOfThis(FormattingObject container) {
         PercentageValue percentage = new PercentageValue();
-        percentage._1 = 5;//Geometry/HEIGHT
+        percentage.measure = PercentageValue.Geometry;//Geometry/HEIGHT
         if (container != null) {
-            percentage.rw = container.blockSize;
+            percentage.value = container.blockSize;
         }
         return percentage;
     }
     protected PercentageValue getPercentageOfHeightOfParent(FormattingObject container) {
         FormattingObject parent = container.getParent();
         PercentageValue percentage = new PercentageValue();
-        percentage._1 = 5; //Geometry/HEIGHT
+        percentage.measure = PercentageValue.Geometry; //Geometry/HEIGHT
         if (parent != null) {
-            percentage.rw = parent.blockSize;
+            percentage.value = parent.blockSize;
         }
         return percentage;
     }
@@ -203,9 +203,9 @@ internal abstract partial class Property {
             parent = parent.getParent(); //skip backing for box rendering
         }
         PercentageValue percentage = new PercentageValue();
-        percentage._1 = 5;//Geometry/WIDTH
+        percentage.measure = PercentageValue.Geometry;//Geometry/WIDTH
         if (parent != null) {
-            percentage.rw = parent.startOffset;
+            percentage.value = parent.startOffset;
         }
         return percentage;
     }
