@@ -1,3 +1,3 @@
 internal partial class BlockLayoutManager {
-    private AreaRegion blz;
+    private AreaRegion areaRegion;
 }

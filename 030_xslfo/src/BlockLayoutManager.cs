@@ -7,20 +7,20 @@ using System;
 internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
 {
   public BlockLayoutManager(RegionArea region, PdfWriter rc) : base(region,rc)
-    { blz = region as AreaRegion; }
+    { areaRegion = region as AreaRegion; }
 
   /// <summary>
   /// The region's block list is emptied and rebuilt from the spans actually formatted; unplaced
   /// blocks go to overflow.
   /// </summary>
   public void layout(XmlContext context, VisitableList overflow)
-    { VisitableList blocks = blz.getTopLevelBlocks();
+    { VisitableList blocks = areaRegion.getTopLevelBlocks();
       if (blocks.Count == 0)
         { return; }
       PdfWriter rc = GetPageContext();
-      LayoutState state = new LayoutState(rc, blz.getFootnoteRegion());
-      Orientation regionOrientation = blz.dl;
-      int regionExtent = blz.getAncestorRegion();
+      LayoutState state = new LayoutState(rc, areaRegion.getFootnoteRegion());
+      Orientation regionOrientation = areaRegion.dl;
+      int regionExtent = areaRegion.getAncestorRegion();
 
       VisitableList pending = new VisitableList(blocks);
       blocks.Clear();
@@ -57,10 +57,10 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
           span.spaceAfter = estimatedSpace;
           spans.AddItem ((Object) span);
 
-          span.setParent (blz);
+          span.setParent (areaRegion);
           span.setParent (parent);
 
-          AreaPositionCalculator.positionChild (state, blz.dl, blz, blz, span, offset, 1);
+          AreaPositionCalculator.positionChild (state, areaRegion.dl, areaRegion, areaRegion, span, offset, 1);
           span.inheritPropertiesFrom (span);
 
           // Block-progression space left for this span: the region extent minus what is already
@@ -74,7 +74,7 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
           // last one.
           if (sequenceEnds)
             { moreFollow = false; }
-          overflowed = span.formatAndSplit (state, blz, int.MaxValue, false, nested, spanOverflow, moreFollow);
+          overflowed = span.formatAndSplit (state, areaRegion, int.MaxValue, false, nested, spanOverflow, moreFollow);
           spacing.ApplySpaceAfter (state.Context, nested, span);
           if (previousSpan != null)
             { spacing.Resolve (previousSpan.getLargestLastBlockAfterFormatting(), span.getLargestFirstBlockAfterFormatting()); }
@@ -86,14 +86,14 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
           // merged back first so the second pass sees all of the content.
           if (actualSpace != estimatedSpace)
             { span.spaceAfter = actualSpace;
-              AreaPositionCalculator.positionChild (state, blz.dl, blz, blz, span, offset, 1);
+              AreaPositionCalculator.positionChild (state, areaRegion.dl, areaRegion, areaRegion, span, offset, 1);
 
               span.shouldKeepTogether (room + estimatedSpace - actualSpace);
               if (overflowed)
                 { span.GetBlocks().AddAll (spanOverflow); 
                   spanOverflow.Clear();
                 }
-              overflowed = span.formatAndSplit (state, blz, int.MaxValue, false, nested, spanOverflow, moreFollow);
+              overflowed = span.formatAndSplit (state, areaRegion, int.MaxValue, false, nested, spanOverflow, moreFollow);
               spacing.ApplySpaceAfter (state.Context, nested, span);
             }
           span.inheritPropertiesFrom (parent);
@@ -124,7 +124,7 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
       // Only spans that were actually laid out in this pass are mirrored.
       if (this.IsRightToLeft() && spans != null)
         { foreach (SpanAreaBase laidOut in spans)
-            { laidOut.reverseColumnsforRTL (rc, blz); }
+            { laidOut.reverseColumnsforRTL (rc, areaRegion); }
         }
     }
 
@@ -132,6 +132,6 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
   /// Property 219 is compared against "rl-tb"; any other value counts as left-to-right.
   /// </summary>
   private bool IsRightToLeft()
-  { return "rl-tb".Equals(blz.getProperty (219).getString (blz));
+  { return "rl-tb".Equals(areaRegion.getProperty (219).getString (areaRegion));
   }
 }

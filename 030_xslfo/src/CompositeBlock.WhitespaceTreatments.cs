@@ -1,4 +1,4 @@
 internal partial class CompositeBlock {
-    private WhitespaceTreatment sf;
-    private LinefeedTreatment sg;
+    private WhitespaceTreatment whitespaceTreatment;
+    private LinefeedTreatment linefeedTreatment;
 }

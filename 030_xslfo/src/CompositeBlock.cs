@@ -748,11 +748,11 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
     }
 
     public WhitespaceTreatment getWhitespaceTreatment() {
-        return sf;
+        return whitespaceTreatment;
     }
 
     public LinefeedTreatment getLinefeedTreatment() {
-        return sg;
+        return linefeedTreatment;
     }
 
     /// <summary>
@@ -760,25 +760,25 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
     /// ignore-if-surrounding-linefeed.
     /// </summary>
     public override void updateAfterAttributesSet() {
-        sg = LinefeedTreatment.TreatAsSpace;
+        linefeedTreatment = LinefeedTreatment.TreatAsSpace;
         string value = getProperty(114).getString(this);
         if ("ignore".Equals(value)) {
-            sg = LinefeedTreatment.Ignore;
+            linefeedTreatment = LinefeedTreatment.Ignore;
         } else if ("preserve".Equals(value)) {
-            sg = LinefeedTreatment.Preserve;
+            linefeedTreatment = LinefeedTreatment.Preserve;
         } else if ("treat-as-zero-width-space".Equals(value)) {
             Logger.getLogger().warning("treat-as-zero-width-space is not supported");
         }
-        sf = WhitespaceTreatment.IgnoreIfSurroundingLinefeed;
+        whitespaceTreatment = WhitespaceTreatment.IgnoreIfSurroundingLinefeed;
         value = getProperty(115).getString(this);
         if ("ignore".Equals(value)) {
-            sf = WhitespaceTreatment.Ignore;
+            whitespaceTreatment = WhitespaceTreatment.Ignore;
         } else if ("preserve".Equals(value)) {
-            sf = WhitespaceTreatment.Preserve;
+            whitespaceTreatment = WhitespaceTreatment.Preserve;
         } else if ("ignore-if-before-linefeed".Equals(value)) {
-            sf = WhitespaceTreatment.IgnoreIfBeforeLinefeed;
+            whitespaceTreatment = WhitespaceTreatment.IgnoreIfBeforeLinefeed;
         } else if ("ignore-if-after-linefeed".Equals(value)) {
-            sf = WhitespaceTreatment.IgnoreIfAfterLinefeed;
+            whitespaceTreatment = WhitespaceTreatment.IgnoreIfAfterLinefeed;
         }
 
         // Collapse stays on unless the property is the exact string "false".
