@@ -130,7 +130,7 @@ class AnnotationWriter:AnnotationWriterBase,IObjectWriter
 			}else{
 					textObject.SetOffsets(textRun.xPosition, textRun.innerOffset);
 			}
-			textObject.Initialize(pdfContext, textRun.startOffset, textRun.isFloating, textRun.GetCharacters(), textRun.dl, textRun);
+			textObject.Initialize(pdfContext, textRun.startOffset, textRun.isFloating, textRun.GetCharacters(), textRun.absoluteOrientation, textRun);
 			return textObject;
 		}
 

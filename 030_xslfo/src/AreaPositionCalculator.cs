@@ -31,7 +31,7 @@ internal partial class AreaPositionCalculator {
         bool isWidth = true;
         // When the block and region orientations differ, the block's inline size runs along the
         // region's block direction, so the height limit applies instead of the width.
-        if (ReferenceOrientationHelper.AreOrientationsDifferent(state.CurrentInline.dl, region.dl)) {
+        if (ReferenceOrientationHelper.AreOrientationsDifferent(state.CurrentInline.absoluteOrientation, region.absoluteOrientation)) {
             limit = region.blockEndPosition;
             isWidth = false;
         } else {

@@ -42,7 +42,7 @@ internal class AreaRegion : BodyRegionArea
 		int width = getColumnWidth(false);
 		column.setParent(region);
 		column.copyAllProperties(region);
-		column.dl = region.dl;
+		column.absoluteOrientation = region.absoluteOrientation;
 		column.xPosition = column.xEnd = region.xEnd + index * (width + getColumnGap());
 		column.yPosition = column.yEnd = region.yEnd;
 		column.startOffset = column.inlineEndPosition = width;

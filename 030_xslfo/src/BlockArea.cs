@@ -154,7 +154,7 @@ internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriter
                 spacing.Resolve(prev, child);
                 int space = spacing.resolvedSpace;
                 child.spaceAfter = space;
-                AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, this, child, bp, 1);
+                AreaPositionCalculator.positionChild(pc, absoluteOrientation, controllingReferenceArea, this, child, bp, 1);
                 SpaceResolver childSpacing = spacing.CreateNested(child);
                 bool discard = child.clipsOverflow(pc.Context);
                 int limit = child.resetCachedFlags();

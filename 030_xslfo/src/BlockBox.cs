@@ -507,7 +507,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 		if(!isBorderAfterDefined())
 		{
 			layoutTraits.AfterEdge.SetBorderWidth(0);
-			base.calculateTraits(dl);
+			base.calculateTraits(absoluteOrientation);
 		}
 	}
 	public void clearBeforeBorderIfUndefined()
@@ -515,7 +515,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 		if(!isBorderBeforeDefined())
 		{
 			layoutTraits.BeforeEdge.SetBorderWidth(0);
-			base.calculateTraits(dl);
+			base.calculateTraits(absoluteOrientation);
 		}
 	}
 	int pageSequenceValue = 0;
@@ -574,7 +574,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 			setParent(source.getParent());
 		}
 		layoutTraits = (CellBorders)source.layoutTraits.Clone();
-		dl = source.dl;
+		absoluteOrientation = source.absoluteOrientation;
 		isRightToLeft = source.isRightToLeft;
 		copyLayoutFrom(source);
 		inheritFromSource(source);
@@ -696,7 +696,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 			return;
 		}
         xslfo.properties.Property minimum = null;
-		if(ReferenceOrientationHelper.IsQuarterTurn(dl))
+		if(ReferenceOrientationHelper.IsQuarterTurn(absoluteOrientation))
 		{
 			if(base.isPropertySpecified(97))
 			{
@@ -898,7 +898,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 	}
 
 	public bool isNotUprightPositioned() {
-        if (this is IPositioned && ReferenceOrientationHelper.IsUpright(dl))
+        if (this is IPositioned && ReferenceOrientationHelper.IsUpright(absoluteOrientation))
             return false;
         return true;
 	}
@@ -1010,7 +1010,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 		{
 			controller = this;
 		}
-		AreaPositionCalculator.positionChild(pc, headForFragment.dl, controller, headForFragment, this, pageSequenceAxisDirection, 1);
+		AreaPositionCalculator.positionChild(pc, headForFragment.absoluteOrientation, controller, headForFragment, this, pageSequenceAxisDirection, 1);
 		SpaceResolver nested;
 		nested = space.CreateNested(this);
 		positionChildBlocks(pc, controller, resetCachedFlags(), clipsOverflow(pc.Context), nested);

@@ -19,7 +19,7 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
         { return; }
       PdfWriter rc = GetPageContext();
       LayoutState state = new LayoutState(rc, areaRegion.getFootnoteRegion());
-      Orientation regionOrientation = areaRegion.dl;
+      Orientation regionOrientation = areaRegion.absoluteOrientation;
       int regionExtent = areaRegion.getAncestorRegion();
 
       VisitableList pending = new VisitableList(blocks);
@@ -60,7 +60,7 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
           span.setParent (areaRegion);
           span.setParent (parent);
 
-          AreaPositionCalculator.positionChild (state, areaRegion.dl, areaRegion, areaRegion, span, offset, 1);
+          AreaPositionCalculator.positionChild (state, areaRegion.absoluteOrientation, areaRegion, areaRegion, span, offset, 1);
           span.inheritPropertiesFrom (span);
 
           // Block-progression space left for this span: the region extent minus what is already
@@ -86,7 +86,7 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
           // merged back first so the second pass sees all of the content.
           if (actualSpace != estimatedSpace)
             { span.spaceAfter = actualSpace;
-              AreaPositionCalculator.positionChild (state, areaRegion.dl, areaRegion, areaRegion, span, offset, 1);
+              AreaPositionCalculator.positionChild (state, areaRegion.absoluteOrientation, areaRegion, areaRegion, span, offset, 1);
 
               span.shouldKeepTogether (room + estimatedSpace - actualSpace);
               if (overflowed)
@@ -101,7 +101,7 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
           int extent = 0;
           // Uses the block size when the span's orientation matches the region's; otherwise the
           // extent along the region's axis is its start offset.
-          if (ReferenceOrientationHelper.AreAligned (regionOrientation, span.dl))
+          if (ReferenceOrientationHelper.AreAligned (regionOrientation, span.absoluteOrientation))
             { extent = span.blockSize; }
           else
             { ((FormattingObject) span).recalcBpdIfUnlocked (rc);

@@ -97,7 +97,7 @@ internal class BodyRegionArea : RegionArea
 		area.yPosition = area.yEnd = top;
 		area.startOffset = area.inlineEndPosition = inlineEndPosition;
 		area.blockSize = area.blockEndPosition = blockEndPosition;
-		area.dl = dl;
+		area.absoluteOrientation = absoluteOrientation;
 	}
 
 	/// <summary>

@@ -69,7 +69,7 @@ class BorderRenderer
 		regionBody.setParent(oldParent);
 		doc.ApplyAlignmentOffset(doc.xEnd);
 		doc.xEnd = 0;
-		LinePositioner ld = LinePositionerFactory.create(rc, regionBodyArea, doc.dl);
+		LinePositioner ld = LinePositionerFactory.create(rc, regionBodyArea, doc.absoluteOrientation);
 		// to set the top position
 		ld.positionWords(doc);
 		doc.yPosition = 0;

@@ -403,7 +403,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
             // orientation straight through.
             if (this is IPositioned) {
                 applyReferenceOrientation(orientationOfParent);
-                li.calculateTraitsRecursively(rc, dl);
+                li.calculateTraitsRecursively(rc, absoluteOrientation);
             } else {
                 li.calculateTraitsRecursively(rc, orientationOfParent);
             }
@@ -412,7 +412,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
             foreach (SequencedBlock li in footnotes) {
                 if (this is IPositioned) {
                     applyReferenceOrientation(orientationOfParent);
-                    li.calculateTraitsRecursively(rc, dl);
+                    li.calculateTraitsRecursively(rc, absoluteOrientation);
                 } else {
                     li.calculateTraitsRecursively(rc, orientationOfParent);
                 }
@@ -506,7 +506,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
         if (this is IPositioned) {
             ca = this;
         }
-        AreaPositionCalculator.positionChild(pc, dl, ca, this, ns, currentBPD, 1);
+        AreaPositionCalculator.positionChild(pc, absoluteOrientation, ca, this, ns, currentBPD, 1);
         SpaceResolver after = o.CreateNested(ns);
         ns.positionChildBlocks(pc, ca, ns.resetCachedFlags(), ns.clipsOverflow(pc.Context), after);
 
@@ -852,7 +852,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
 
         BlockBox previous = null;
         int currentBPD = 0;
-        Orientation fontstate = dl;
+        Orientation fontstate = absoluteOrientation;
         // Children are rebuilt in layout order; with discardOverflow, a block that does not fit is
         // replaced by its first split part and the rest is dropped.
         VisitableList renderedContent = new VisitableList(children);
@@ -877,7 +877,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
                     BlockBox ri = (BlockBox)@object;
                     // An upright reference area inside a block of that orientation class gets this
                     // block's start offset as its extent and is locked against recalculation.
-                    if (ri is ReferenceAreaBlock && ReferenceOrientationHelper.IsQuarterTurn(dl) && ReferenceOrientationHelper.IsUpright(ri.dl)) {
+                    if (ri is ReferenceAreaBlock && ReferenceOrientationHelper.IsQuarterTurn(absoluteOrientation) && ReferenceOrientationHelper.IsUpright(ri.absoluteOrientation)) {
                         ri.blockSize = startOffset;
                         ri.blockEndPosition = ri.blockSize - ri.getTotalBlockExtent();
                         ri.isLocked = true;
@@ -892,7 +892,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
                     if (this is IPositioned) {
                         ca = this;
                     }
-                    AreaPositionCalculator.positionChild(pc, dl, ca, this, ri, currentBPD, 1);
+                    AreaPositionCalculator.positionChild(pc, absoluteOrientation, ca, this, ri, currentBPD, 1);
                     SpaceResolver after = spacing.CreateNested(ri);
                     ri.positionChildBlocks(pc, ca, ri.resetCachedFlags(), ri.clipsOverflow(pc.Context), after);
                     spacing.ApplySpaceAfter(pc.Context, after, ri);
@@ -999,7 +999,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
     private void MergeLinesAroundFloats(LayoutState pc, FormattingObject controllingReferenceArea, int blockProgressionDimensionLimit, bool discardOverflow, SpaceResolver spacing) {
         VisitableList renderedContent = new VisitableList(children);
         children = new VisitableList();
-        Orientation fontstate = dl;
+        Orientation fontstate = absoluteOrientation;
         while (renderedContent.Size() > 0) {
             IBlockLevelNode @object = (IBlockLevelNode)renderedContent.RemoveFirst();
             if (!(@object is AttachableBlock)) {
@@ -1037,7 +1037,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
         int currentBPD = 0;
         BlockBox previous = null;
 
-        Orientation orientation = dl;
+        Orientation orientation = absoluteOrientation;
 
         for (int i = 0; i < children.Size(); i++) {
             IBlockLevelNode _object = (IBlockLevelNode)children.GetAt(i);

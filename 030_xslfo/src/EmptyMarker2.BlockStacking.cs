@@ -38,7 +38,7 @@ partial class EmptyMarker2 {
             ((FormattingObject)block).resetCachedFlags();
             spacing.Resolve(previous, block);
             block.spaceAfter = spacing.resolvedSpace;
-            AreaPositionCalculator.positionChild(state, owner.dl, region, owner, block, current, 1);
+            AreaPositionCalculator.positionChild(state, owner.absoluteOrientation, region, owner, block, current, 1);
             SpaceResolver after = spacing.CreateNested(block);
             block.positionChildBlocks(state, region, block.resetCachedFlags(), block.clipsOverflow(rc), after);
             spacing.ApplySpaceAfter(rc, after, block);
@@ -61,7 +61,7 @@ partial class EmptyMarker2 {
             if (part != null) {
                 ((FormattingObject)part).recalcBpdIfUnlocked(rc);
                 part.resetCachedFlags();
-                AreaPositionCalculator.positionChild(state, owner.dl, region, owner, part, current, 1);
+                AreaPositionCalculator.positionChild(state, owner.absoluteOrientation, region, owner, part, current, 1);
                 part.positionChildBlocks(state, region, part.resetCachedFlags(), part.clipsOverflow(rc), new SpaceResolver());
                 blocks.Add(part);
                 current += part.blockSize + part.spaceAfter + part.innerStart;

@@ -4,11 +4,11 @@
 /// last part, -1 while it is whole.
 /// </summary>
 internal partial class FormattingObject {
-    public Orientation dl;
+    public Orientation absoluteOrientation;
     public Orientation referenceOrientation;
     public string writingMode = "lr-tb";
-    private BreakPolicy cz;
-    private BreakPolicy dn;
+    private BreakPolicy breakPolicy;
+    private BreakPolicy savedBreakPolicy;
     private int splitState = -1;
 
     public void setSplitState(int state) {
@@ -39,8 +39,8 @@ internal partial class FormattingObject {
     /// style is none or hidden have no width.
     /// </summary>
     public void calculateTraits(Orientation orientationOfParent) {
-        dl = applyReferenceOrientation(orientationOfParent);
-        referenceOrientation = dl;
+        absoluteOrientation = applyReferenceOrientation(orientationOfParent);
+        referenceOrientation = absoluteOrientation;
         if (layoutTraits == null) {
             layoutTraits = new CellBorders();
         }

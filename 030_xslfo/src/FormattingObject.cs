@@ -72,7 +72,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         }
     }
     public void setContainer(Orientation orientation) {
-        dl = orientation;
+        absoluteOrientation = orientation;
     }
     public FormattingObject getParent() {
         return parent;
@@ -1179,7 +1179,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         return false;
     }
     public    void setBreakPolicy(BreakPolicy policy) {
-        cz = policy;
+        breakPolicy = policy;
     }
     /// <summary>
     /// Matches the exact runtime type only; subclasses of type do not match, and this node itself is
@@ -1543,10 +1543,10 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         return true;
     }
     protected    void saveLayoutState() {
-        dn = cz;
+        savedBreakPolicy = breakPolicy;
     }
     protected    void restoreLayoutState() {
-        cz = dn;
+        breakPolicy = savedBreakPolicy;
     }
     public    xslfo.properties.Property getRawProperty(short propertyId) {
         return properties[propertyId];

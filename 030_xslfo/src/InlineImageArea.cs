@@ -135,7 +135,7 @@ internal class InlineImageArea : TextRun, IWidthReducible, System.ICloneable, IW
 		{
 			blockSize = property.getMps(this);
 		}
-		else if (ReferenceOrientationHelper.IsQuarterTurn(dl))
+		else if (ReferenceOrientationHelper.IsQuarterTurn(absoluteOrientation))
 		{
 			blockSize = scaledHeight;
 		}
@@ -254,7 +254,7 @@ internal class InlineImageArea : TextRun, IWidthReducible, System.ICloneable, IW
 	public InlineWordArea CreateImageArea()
 	{
 		InlineWordArea area = new InlineWordArea(context, this);
-		bool upright = ReferenceOrientationHelper.IsQuarterTurn(dl);
+		bool upright = ReferenceOrientationHelper.IsQuarterTurn(absoluteOrientation);
 		int boxHeight = upright ? scaledHeight : scaledWidth;
 		area.xPosition = xPosition;
 		area.yPosition = yPosition - boxHeight;
@@ -265,7 +265,7 @@ internal class InlineImageArea : TextRun, IWidthReducible, System.ICloneable, IW
 		area.SetHeight(scaledHeight);
 		area.SetIntrinsicWidth(intrinsicWidth);
 		area.SetIntrinsicHeight(intrinsicHeight);
-		area.setContainer(dl);
+		area.setContainer(absoluteOrientation);
 		return area;
 	}
 

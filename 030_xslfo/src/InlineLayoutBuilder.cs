@@ -227,7 +227,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
               // Compute traits for each line
 
               foreach (BlockArea2 line in children) {
-                 line.calculateTraitsRecursively(rc, container.dl);
+                 line.calculateTraitsRecursively(rc, container.absoluteOrientation);
               }
 
     } // end of method
@@ -348,7 +348,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
             TextRun sized = sizeMaker.CreateText(fontSize, rc);
 
             if (sized != null) {
-                ((FormattingObject) sized).setContainer(fo.dl);
+                ((FormattingObject) sized).setContainer(fo.absoluteOrientation);
                 sized.inheritFromSource(fo);
                 sized.applyInheritance(fo);
                 sized.SetFont(font);
@@ -823,7 +823,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
         ((FormattingObject) cl).inheritFromSource(container);
         cl.isRightToLeft = container.isRightToLeft;
         cl.pageBase = container.pageBase;
-        cl.dl = container.dl;
+        cl.absoluteOrientation = container.absoluteOrientation;
         cl.SetOrderIndex(orderIndex);
         return cl;
     } // end of method
@@ -834,7 +834,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
         ((FormattingObject) cl).inheritFromSource(container);
         cl.isRightToLeft = container.isRightToLeft;
         cl.pageBase = container.pageBase;
-        cl.dl = owner.dl;
+        cl.absoluteOrientation = owner.absoluteOrientation;
         return cl;
 
     } // end of method
@@ -842,7 +842,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
     private void preComputeTraits(PdfWriter rc, BlockBox2 container, TextRun word) {
 
         if (word is InlineImageArea) {
-           ((FormattingObject) word).setContainer(container.dl);
+           ((FormattingObject) word).setContainer(container.absoluteOrientation);
         } // end if
 
         if (word.getHasDynamicContent()) {

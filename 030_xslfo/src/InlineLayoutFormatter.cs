@@ -211,7 +211,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             ISizeMaker sizeMaker = (ISizeMaker)node;
             TextRun sizedRun = sizeMaker.CreateText(fontSize, rc);
             if (sizedRun != null) {
-                sizedRun.setContainer(node.dl);
+                sizedRun.setContainer(node.absoluteOrientation);
                 sizedRun.inheritFromSource(node);
                 sizedRun.SetFont(font);
                 if (haveBorders) {
@@ -581,7 +581,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         line.inheritFromSource(container);
         line.isRightToLeft = container.isRightToLeft;
         line.pageBase = container.pageBase;
-        line.dl = container.dl;
+        line.absoluteOrientation = container.absoluteOrientation;
         line.SetOrderIndex(orderIndex);
         return line;
     }
@@ -590,12 +590,12 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         line.inheritFromSource(parent);
         line.isRightToLeft = parent.isRightToLeft;
         line.pageBase = parent.pageBase;
-        line.dl = inline.dl;
+        line.absoluteOrientation = inline.absoluteOrientation;
         return line;
     }
     private void PrepareWord(PdfWriter rc, BlockBox2 inline, TextRun word) {
         if (word is InlineImageArea) {
-            word.setContainer(inline.dl);
+            word.setContainer(inline.absoluteOrientation);
         }
         if (word.getHasDynamicContent()) {
             word.updateDynamicContent(rc);
@@ -864,7 +864,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             line.resetCachedFlags();
         }
         foreach (BlockArea2 line in lines) {
-            line.calculateTraitsRecursively(rc, inline.dl);
+            line.calculateTraitsRecursively(rc, inline.absoluteOrientation);
         }
     }
     private void ClassifyLine(PdfWriter rc, BlockArea2 container) {

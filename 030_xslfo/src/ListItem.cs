@@ -136,7 +136,7 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
 
         if (label != null) {
             // Label and body are both positioned at block offset 0, side by side.
-            AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea,
+            AreaPositionCalculator.positionChild(pc, absoluteOrientation, controllingReferenceArea,
             this, label, bp,
             1);
 
@@ -146,7 +146,7 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
                     labelSpacing);
         }
         if (body != null) {
-            AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea,
+            AreaPositionCalculator.positionChild(pc, absoluteOrientation, controllingReferenceArea,
             this, body, bp,
             1);
             body.positionChildBlocks(pc, controllingReferenceArea,

@@ -248,7 +248,7 @@ internal class Page : PageMasterContainer, IVisitable
 	{
 		foreach (RegionArea region in regions)
 		{
-			region.calculateTraits(dl);
+			region.calculateTraits(absoluteOrientation);
 			region.ComputeLayout();
 		}
 	}

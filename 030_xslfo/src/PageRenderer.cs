@@ -226,7 +226,7 @@ private void addLicenceToPage( PdfWriter rc, Page page ) {
 	pageRegionFlow.AddBlock( block );
 	block.xEnd = block.xPosition = 5000;
 	block.yEnd = block.yPosition = 0;
-	block.dl = 90;
+	block.absoluteOrientation = 90;
 
 	// A temporary region the size of the page master, used only to position the notice block. It
 	// is not added to the page.
@@ -392,7 +392,7 @@ bool hasEmbeddedFlow = false;
 						o = false;
 				}
 				rblock.setParent( parentHandler );
-				rblock.calculateTraitsRecursively( renderContext, newRegion.dl );
+				rblock.calculateTraitsRecursively( renderContext, newRegion.absoluteOrientation );
 			}
 		}
 		stb.LayoutFootnotes( context, currentPage, pendingBlocks, pendingFootnotes );
@@ -486,10 +486,10 @@ if (fr.isFlagOne()) {
 
 FormattingObject parent = wrappingRegion.getParent();
 if (parent != null) {
-	wrappingRegion.dl = parent.dl;
+	wrappingRegion.absoluteOrientation = parent.absoluteOrientation;
 }
-// Traits are computed after the wrapper's parent and dl are set, because they depend on them.
-block.calculateTraitsRecursively( renderContext, rf.dl );
+// Traits are computed after the wrapper's parent and absoluteOrientation are set, because they depend on them.
+block.calculateTraitsRecursively( renderContext, rf.absoluteOrientation );
 	rf.AddBlock( block );
 
 }
@@ -750,9 +750,9 @@ wrappingRegion.setParent( rf );
 
 FormattingObject parent = wrappingRegion.getParent();
 if (parent != null) {
-wrappingRegion.dl = parent.dl;
+wrappingRegion.absoluteOrientation = parent.absoluteOrientation;
 }
-			block.calculateTraitsRecursively( renderContext, rf.dl );
+			block.calculateTraitsRecursively( renderContext, rf.absoluteOrientation );
 			block.setSpecifiedProperty( (short)194, rf.GetRegionName() );
 			blocks.Add( block );
 }

@@ -33,7 +33,7 @@ partial class ReferenceOrientationHelper {
         if (parent == null) {
             return false;
         }
-        return AreOrientationsDifferent(parent.dl, orientation);
+        return AreOrientationsDifferent(parent.absoluteOrientation, orientation);
     }
 
     /// <summary>

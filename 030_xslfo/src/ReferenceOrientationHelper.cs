@@ -37,15 +37,15 @@ partial class ReferenceOrientationHelper {
     }
     
     public static bool AreBlocksOrientationDifferent( FormattingObject a, FormattingObject b) {
-        return AreOrientationsDifferent( a.dl, b.dl );
+        return AreOrientationsDifferent( a.absoluteOrientation, b.absoluteOrientation );
     }
     
     public static bool HasDifferentOrientation( FormattingObject a) {
-        return DiffersFromOrientation( a, a.dl );
+        return DiffersFromOrientation( a, a.absoluteOrientation );
     }
     
     public static bool IsSideways( FormattingObject a) {
-        return IsQuarterTurn( a.dl );
+        return IsQuarterTurn( a.absoluteOrientation );
     }
 
     public static bool IsUpright( Orientation a ) {
@@ -59,7 +59,7 @@ partial class ReferenceOrientationHelper {
         if( a == null || b == null) {
             return false;
         }
-        return AreAligned( a.dl, b.dl );
+        return AreAligned( a.absoluteOrientation, b.absoluteOrientation );
     }
 
     /// <summary>
@@ -76,7 +76,7 @@ partial class ReferenceOrientationHelper {
     }
    
     public static Orientation GetRelativeOrientation(FormattingObject first, FormattingObject second) {
-        return GetRelativeOrientationValue(first.dl, second.dl);
+        return GetRelativeOrientationValue(first.absoluteOrientation, second.absoluteOrientation);
     }
     
     /// <summary>

@@ -54,7 +54,7 @@ class RegionLayoutManager : AreaPositionCalculator, ILayoutable {
             overflowBlocks.Insert( 0, (BlockBox)topBlocks.RemoveLast() );
             FormattingObject previous = (FormattingObject)topBlocks.PeekLast();
             if ( previous.getParent() != null ) {
-                previous.calculateTraits( previous.getParent().dl );
+                previous.calculateTraits( previous.getParent().absoluteOrientation );
             }
             return;
         }
@@ -205,7 +205,7 @@ class RegionLayoutManager : AreaPositionCalculator, ILayoutable {
             BlockBox last = (BlockBox)topBlocks.PeekLast();
             FormattingObject parent = last.getParent();
             if ( parent != null ) {
-                last.calculateTraitsRecursively(writer, parent.dl);
+                last.calculateTraitsRecursively(writer, parent.absoluteOrientation);
                 
                 // Tables also have their block-progression size recomputed unless it is locked.
                 if ( last is TableBlock ) {

@@ -362,7 +362,7 @@ class TableAndCaption : BlockBox, IChildContainer, System.ICloneable, IWriterPro
 
 		int space = spacing.resolvedSpace;
 		child.spaceAfter = space;
-		AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, this, child, offset, 1);
+		AreaPositionCalculator.positionChild(pc, absoluteOrientation, controllingReferenceArea, this, child, offset, 1);
 
 		SpaceResolver space_ = spacing.CreateNested(child);
 

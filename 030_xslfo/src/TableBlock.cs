@@ -80,7 +80,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
     }
     /// <summary>Resolved reference orientation of the table's parent (0 when it has none).</summary>
     public Orientation parentTraits {
-        get { FormattingObject p = getParent(); return p != null ? p.dl : Orientation.Rotate0; }
+        get { FormattingObject p = getParent(); return p != null ? p.absoluteOrientation : Orientation.Rotate0; }
     }
     /// <summary>True when every row of every body, the header and the footer has been closed.</summary>
     public bool areChildrenComplete() {
@@ -403,14 +403,14 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         // goes last.
         if (header != null) {
             header.recalcBpdIfUnlocked(pc.Context);
-            AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)header, offset, 1);
+            AreaPositionCalculator.positionChild(pc, absoluteOrientation, controllingReferenceArea, (FormattingObject)this, (BlockBox)header, offset, 1);
             headerSpacing = spacing.CreateNested(header);
             header.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)header).resetCachedFlags(), header.clipsOverflow(pc.Context), headerSpacing);
             offset += header.blockSize;
         }
         SpaceResolver bodySpacing;
         foreach (TableBody body in bodies) {
-            AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)body, offset, 1);
+            AreaPositionCalculator.positionChild(pc, absoluteOrientation, controllingReferenceArea, (FormattingObject)this, (BlockBox)body, offset, 1);
             bodySpacing = spacing.CreateNested(body);
             body.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)body).resetCachedFlags(), body.clipsOverflow(pc.Context), bodySpacing);
             spacing.ApplySpaceAfter(pc.Context, bodySpacing, body);
@@ -420,7 +420,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
             SpaceResolver footerSpacing;
             if (footer != null) {
                 footer.recalcBpdIfUnlocked(pc.Context);
-                AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)footer, offset, 1);
+                AreaPositionCalculator.positionChild(pc, absoluteOrientation, controllingReferenceArea, (FormattingObject)this, (BlockBox)footer, offset, 1);
                 footerSpacing = spacing.CreateNested(footer);
                 footer.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)footer).resetCachedFlags(), footer.clipsOverflow(pc.Context), footerSpacing);
                 spacing.ApplySpaceAfter(pc.Context, footerSpacing, footer);

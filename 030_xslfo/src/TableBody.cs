@@ -369,7 +369,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         if (this.rows != null && this.rows.GetCount() > 0)
         {
             TableRow lastRow = this.rows.GetLastRow();
-            bool reversed = ReferenceOrientationHelper.IsQuarterTurn(this.dl);
+            bool reversed = ReferenceOrientationHelper.IsQuarterTurn(this.absoluteOrientation);
             ListNode node = this.rows.GetHeadNode();
             while (node != null)
             {
@@ -377,7 +377,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                 // Only the last row gets the suppressed-border flag; all the others have it
                 // cleared.
                 row.setBorderSuppressed(Object.ReferenceEquals(row, lastRow));
-                AreaPositionCalculator.positionChild(position, this.dl, controllingRA, this, row, cumulativeIPD, 1);
+                AreaPositionCalculator.positionChild(position, this.absoluteOrientation, controllingRA, this, row, cumulativeIPD, 1);
                 SpaceResolver ns = spacings.CreateNested(row);
                 row.positionChildBlocks(position, controllingRA, row.resetCachedFlags(), row.clipsOverflow(position.Context), ns);
                 spacings.ApplySpaceAfter(position.Context, ns, row);

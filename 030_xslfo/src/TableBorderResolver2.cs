@@ -49,7 +49,7 @@ internal class TableBorderResolver2 : TableElementBase {
 		while (e.MoveNext()) {
 			TableBody body = (TableBody) e.Current;
 			ResolveRowBorders(body);
-			body.calculateTraitsRecursively(renderContext, table.dl);
+			body.calculateTraitsRecursively(renderContext, table.absoluteOrientation);
 			body.copyPageSequenceProperty();
 		}
 	}

@@ -108,7 +108,7 @@ internal class TableCell : ReferenceAreaBlock, System.ICloneable, IPositioned, I
         {
             return;
         }
-        if (!ReferenceOrientationHelper.AreOrientationsDifferent(op, this.dl))
+        if (!ReferenceOrientationHelper.AreOrientationsDifferent(op, this.absoluteOrientation))
         {
             int d = limit - this.blockSize;
             if (d > 0)
@@ -195,7 +195,7 @@ internal class TableCell : ReferenceAreaBlock, System.ICloneable, IPositioned, I
         FormattingObject ol = this.getParent();
         if (ol != null)
         {
-            if (ReferenceOrientationHelper.AreOrientationsDifferent(ol.dl, this.dl))
+            if (ReferenceOrientationHelper.AreOrientationsDifferent(ol.absoluteOrientation, this.absoluteOrientation))
             {
                 ro = false;
             }

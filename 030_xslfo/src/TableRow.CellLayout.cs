@@ -40,8 +40,8 @@ internal partial class TableRow
 			columns.xEnd = xEnd + (rtl ? rowWidth - before - width : before);
 			columns.xPosition = columns.xEnd;
 			columns.inlineEndPosition = width;
-			columns.dl = dl;
-			AreaPositionCalculator.positionChild(pc, dl, columns, this, cell, 0, 1);
+			columns.absoluteOrientation = absoluteOrientation;
+			AreaPositionCalculator.positionChild(pc, absoluteOrientation, columns, this, cell, 0, 1);
 			SpaceResolver cellSpacing = spacing.CreateNested(cell);
 			cell.positionChildBlocks(pc, cell, cell.resetCachedFlags(), cell.clipsOverflow(pc.Context), cellSpacing);
 		}

@@ -243,7 +243,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		foreach (TableCell item in cells)
 		{
 			item.ResetExtraBpdExpansion();
-			item.ExpandToFitBpd(dl, cellHeight);
+			item.ExpandToFitBpd(absoluteOrientation, cellHeight);
 		}
 	}
 

@@ -7,7 +7,7 @@ internal partial class TextBlockAligner {
 	public bool Align(PdfWriter rc, BlockBox2 block) {
 		string align = block.getProperty(94).getString(block);
 		VisitableList lines = block.getLines();
-		int direction = ReferenceOrientationHelper.GetDirection(block.dl);
+		int direction = ReferenceOrientationHelper.GetDirection(block.absoluteOrientation);
 		bool quarter = direction == 1 || direction == 3;
 		if ("after".Equals(align)) {
 			if (!quarter) {
