@@ -6,8 +6,8 @@
 /// </summary>
 internal partial class CharSlot
 {
-    public BidiClass ddb;
-    public float ddd;
+    public BidiClass bidiClass;
+    public float fontSize;
 
     public int GetAdvance()
     {

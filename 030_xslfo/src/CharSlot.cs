@@ -17,7 +17,7 @@ internal partial class CharSlot
     {
     }
     /// <summary>
-    /// Copies every field, ddb included. Font, decoration and owner end up shared with the source.
+    /// Copies every field, bidiClass included. Font, decoration and owner end up shared with the source.
     /// </summary>
     public CharSlot(CharSlot that)
     {
@@ -28,8 +28,8 @@ internal partial class CharSlot
         this.paddingWidth = that.paddingWidth;
         this.marginWidth = that.marginWidth;
         this.spacingWidth = that.spacingWidth;
-        this.ddb = that.ddb;
-        this.ddd = that.ddd;
+        this.bidiClass = that.bidiClass;
+        this.fontSize = that.fontSize;
         this.font = that.font;
         this.width = that.width;
         this.decoration = that.decoration;

@@ -881,7 +881,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         VisitableList characters = wordOrSpace.GetCharacters();
         if (characters != null) {
             foreach (CharSlot c in characters) {
-                c.ddb = classifier.GetBidiClass(c.character);
+                c.bidiClass = classifier.GetBidiClass(c.character);
             }
         }
     }
@@ -918,19 +918,19 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                 imageSlot.owner = text;
                 // An inline image counts as one slot of class LRI, so it moves as a single unit
                 // during reordering.
-                imageSlot.ddb = BidiClass.LRI;
-                imageSlot.ddd = text.GetFontSize();
-                classList.AddItem(imageSlot.ddb);
+                imageSlot.bidiClass = BidiClass.LRI;
+                imageSlot.fontSize = text.GetFontSize();
+                classList.AddItem(imageSlot.bidiClass);
                 slotList.AddItem(imageSlot);
             } else {
                 VisitableList characters = text.GetCharacters();
                 if (characters != null) {
                     float fontSize = text.GetFontSize();
                     foreach (CharSlot slot in characters) {
-                        slot.ddb = classifier.GetBidiClass(slot.character);
+                        slot.bidiClass = classifier.GetBidiClass(slot.character);
                         slot.owner = text;
-                        slot.ddd = fontSize;
-                        classList.AddItem(slot.ddb);
+                        slot.fontSize = fontSize;
+                        classList.AddItem(slot.bidiClass);
                         slotList.AddItem(slot);
                     }
                 }
@@ -1041,9 +1041,9 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                     lastExperiment = null;
                 } else if (lastExperiment == null) {
                     if (currentInlineWord.IsDecorated()) {
-                        lastExperiment = new PdfDecoratedText(rc, currentInlineWord.ddd, lineArea);
+                        lastExperiment = new PdfDecoratedText(rc, currentInlineWord.fontSize, lineArea);
                     } else {
-                        lastExperiment = new TextRun(rc, currentInlineWord.ddd, lineArea);
+                        lastExperiment = new TextRun(rc, currentInlineWord.fontSize, lineArea);
                     }
                     lastExperiment.SetFont(sourceRun.GetFont());
                     lastExperiment.inheritFromSource(sourceRun);
@@ -1055,7 +1055,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                         lastExperiment = null;
                     }
                 } else if (currentInlineWord.IsDecorated()) {
-                    lastExperiment = new PdfDecoratedText(rc, currentInlineWord.ddd, lineArea);
+                    lastExperiment = new PdfDecoratedText(rc, currentInlineWord.fontSize, lineArea);
                     lastExperiment.SetFont(sourceRun.GetFont());
                     lastExperiment.inheritFromSource(sourceRun);
                     lastExperiment.AddCharacterObject(currentInlineWord);
@@ -1070,7 +1070,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                     if (letter.IsEquivalentTo(currentInlineWord)) {
                         lastExperiment.AddCharacterObject(currentInlineWord);
                     } else {
-                        lastExperiment = new TextRun(rc, currentInlineWord.ddd, lineArea);
+                        lastExperiment = new TextRun(rc, currentInlineWord.fontSize, lineArea);
                         lastExperiment.SetFont(sourceRun.GetFont());
                         lastExperiment.inheritFromSource(sourceRun);
                         lastExperiment.AddCharacterObject(currentInlineWord);
