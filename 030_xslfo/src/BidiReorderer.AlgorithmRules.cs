@@ -3,8 +3,8 @@ using System;
 /// <summary>
 /// The rules of the Unicode bidirectional algorithm (UAX #9, explicit embeddings and overrides,
 /// weak, neutral and implicit rules, and L1 for line ends) used by ResolveLevels and
-/// GetReorderedLineBreaks. Field meanings: gc is the paragraph level, gd the text length being
-/// worked on, gf the resolved levels. Isolate controls (LRI, RLI, FSI, PDI) are resolved as
+/// GetReorderedLineBreaks. Field meanings: paragraphLevel is the paragraph level, textLength the text length being
+/// worked on, resultLevels the resolved levels. Isolate controls (LRI, RLI, FSI, PDI) are resolved as
 /// other neutrals; the formatter gives an inline image the LRI type so that it moves as one
 /// neutral unit.
 /// </summary>
@@ -50,8 +50,8 @@ partial class BidiReorderer
         /// <summary>Rules P2 and P3: the first strong type decides; none gives level 0.</summary>
         private void DetermineParagraphEmbeddingLevel()
         {
-                gc = 0;
-                for (int i = 0; i < gd; i++)
+                paragraphLevel = 0;
+                for (int i = 0; i < textLength; i++)
                 {
                         BidiClass t = resultTypes[i];
                         if (t == BidiClass.L)
@@ -60,7 +60,7 @@ partial class BidiReorderer
                         }
                         if (t == BidiClass.R || t == BidiClass.AL)
                         {
-                                gc = 1;
+                                paragraphLevel = 1;
                                 return;
                         }
                 }
@@ -73,9 +73,9 @@ partial class BidiReorderer
                 BidiClass[] overrideStack = new BidiClass[MaxLevel + 2];
                 int stackCounter = 0;
                 int overflowCounter = 0;
-                int embeddingLevel = gc;
+                int embeddingLevel = paragraphLevel;
                 BidiClass overrideStatus = BidiClass.ON;
-                for (int i = 0; i < gd; i++)
+                for (int i = 0; i < textLength; i++)
                 {
                         BidiClass t = resultTypes[i];
                         switch (t)
@@ -118,12 +118,12 @@ partial class BidiReorderer
                                         // X8: a paragraph separator ends every embedding.
                                         stackCounter = 0;
                                         overflowCounter = 0;
-                                        embeddingLevel = gc;
+                                        embeddingLevel = paragraphLevel;
                                         overrideStatus = BidiClass.ON;
-                                        gf[i] = gc;
+                                        resultLevels[i] = paragraphLevel;
                                         break;
                                 default:
-                                        gf[i] = embeddingLevel;
+                                        resultLevels[i] = embeddingLevel;
                                         if (overrideStatus != BidiClass.ON)
                                         {
                                                 resultTypes[i] = overrideStatus;
@@ -135,7 +135,7 @@ partial class BidiReorderer
 
         private void resultTypesLevel(int index, int level)
         {
-                gf[index] = level;
+                resultLevels[index] = level;
         }
 
         private static bool IsRemovedByX9(BidiClass t)
@@ -147,12 +147,12 @@ partial class BidiReorderer
         private int RemoveExplicitCodes()
         {
                 int w = 0;
-                for (int i = 0; i < gd; i++)
+                for (int i = 0; i < textLength; i++)
                 {
                         if (!IsRemovedByX9(initialTypes[i]))
                         {
                                 resultTypes[w] = resultTypes[i];
-                                gf[w] = gf[i];
+                                resultLevels[w] = resultLevels[i];
                                 w++;
                         }
                 }
@@ -171,24 +171,24 @@ partial class BidiReorderer
                         if (IsRemovedByX9(t))
                         {
                                 resultTypes[i] = t;
-                                gf[i] = -1;
+                                resultLevels[i] = -1;
                         }
                         else
                         {
                                 length--;
                                 resultTypes[i] = resultTypes[length];
-                                gf[i] = gf[length];
+                                resultLevels[i] = resultLevels[length];
                         }
                 }
-                if (gf.Length > 0 && gf[0] == -1)
+                if (resultLevels.Length > 0 && resultLevels[0] == -1)
                 {
-                        gf[0] = gc;
+                        resultLevels[0] = paragraphLevel;
                 }
-                for (int i = 1; i < gf.Length; i++)
+                for (int i = 1; i < resultLevels.Length; i++)
                 {
-                        if (gf[i] == -1)
+                        if (resultLevels[i] == -1)
                         {
-                                gf[i] = gf[i - 1];
+                                resultLevels[i] = resultLevels[i - 1];
                         }
                 }
                 return initialTypes.Length;
@@ -363,16 +363,16 @@ partial class BidiReorderer
                         {
                                 if (t == BidiClass.R)
                                 {
-                                        gf[i] += 1;
+                                        resultLevels[i] += 1;
                                 }
                                 else if (t == BidiClass.AN || t == BidiClass.EN)
                                 {
-                                        gf[i] += 2;
+                                        resultLevels[i] += 2;
                                 }
                         }
                         else if (t == BidiClass.L || t == BidiClass.AN || t == BidiClass.EN)
                         {
-                                gf[i] += 1;
+                                resultLevels[i] += 1;
                         }
                 }
         }
@@ -388,16 +388,16 @@ partial class BidiReorderer
         /// </summary>
         private int[] GetLevels(int[] linebreaks)
         {
-                int[] result = (int[])gf.Clone();
+                int[] result = (int[])resultLevels.Clone();
                 for (int i = 0; i < result.Length; i++)
                 {
                         BidiClass t = initialTypes[i];
                         if (t == BidiClass.B || t == BidiClass.S)
                         {
-                                result[i] = gc;
+                                result[i] = paragraphLevel;
                                 for (int j = i - 1; j >= 0 && IsWhitespaceForL1(initialTypes[j]); j--)
                                 {
-                                        result[j] = gc;
+                                        result[j] = paragraphLevel;
                                 }
                         }
                 }
@@ -407,7 +407,7 @@ partial class BidiReorderer
                         int lineLimit = linebreaks[i];
                         for (int j = lineLimit - 1; j >= lineStart && IsWhitespaceForL1(initialTypes[j]); j--)
                         {
-                                result[j] = gc;
+                                result[j] = paragraphLevel;
                         }
                         lineStart = lineLimit;
                 }
@@ -420,7 +420,7 @@ partial class BidiReorderer
         /// </summary>
         public char GetMirroredCharacter(BidiClass[] resolvedTypes, int index, char ch)
         {
-                if (gf == null || index < 0 || index >= gf.Length || (gf[index] & 1) == 0)
+                if (resultLevels == null || index < 0 || index >= resultLevels.Length || (resultLevels[index] & 1) == 0)
                 {
                         return ch;
                 }

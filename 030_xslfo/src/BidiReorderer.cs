@@ -6,59 +6,59 @@ partial class BidiReorderer
         private int[] gb;
         
         /** previously detected paragraph level. */
-        private int gc;
+        private int paragraphLevel;
         
         /** previously detected text length. */
-        private int gd;
+        private int textLength;
         /** store intermediate levels */
-        private int[] gf;
+        private int[] resultLevels;
         
         /// <summary>
         /// Level -1 means detect it from the text; other values than -1, 0 and 1 throw.
         /// </summary>
         public BidiReorderer(BidiClass[] types, int paragraphEmbeddingLevel) {
-                gc = -1;
+                paragraphLevel = -1;
                 ValidateTypes(types);
                 checkParagraphLevel(paragraphEmbeddingLevel);
                 initialTypes = (BidiClass[]) types.Clone();
 
-                gc = paragraphEmbeddingLevel;
+                paragraphLevel = paragraphEmbeddingLevel;
         }
 
         public void ResolveLevels() {
-                gd = initialTypes.Length;
+                textLength = initialTypes.Length;
                 resultTypes = PrepareTypes(initialTypes);
 
                 // -1 means no level was given, so the paragraph level is derived from the types.
-                if (gc == -1) {
+                if (paragraphLevel == -1) {
                         this.DetermineParagraphEmbeddingLevel();
                 }
 
-            gf = new int[gd];
+            resultLevels = new int[textLength];
             /* 3.3.2, 3.3.3 The resolution of the levels of the characters depend on the previous characters */
-            setLevels(0, gd, gc);
+            setLevels(0, textLength, paragraphLevel);
 
             this.DetermineExplicitEmbeddingLevels();
 
-            gd = RemoveExplicitCodes();
+            textLength = RemoveExplicitCodes();
 
-            int direction = gc;
+            int direction = paragraphLevel;
             // Walks runs of equal level; each run's start and end types come from the higher of
             // its level and the neighbour's, odd giving class 4, even class 1.
-            for (int current = 0; current < gd;) {
-                int width = gf[current];
+            for (int current = 0; current < textLength;) {
+                int width = resultLevels[current];
 
                 /* 3.4 L1 */
                 BidiClass sequenceSOR = typeForLevel(System.Math.Max(direction, width));
                 int length;
-                for (length = current + 1; length < gd; length++) { /* L1 */
-                    if (gf[length] != width) {
+                for (length = current + 1; length < textLength; length++) { /* L1 */
+                    if (resultLevels[length] != width) {
                         break;
                     }
                 }
 
                 // The last run compares against the paragraph level, since nothing follows it.
-                BidiClass sequenceEOR = length < gd ? typeForLevel(System.Math.Max(gf[length], width)) : typeForLevel(System.Math.Max(gc, width));
+                BidiClass sequenceEOR = length < textLength ? typeForLevel(System.Math.Max(resultLevels[length], width)) : typeForLevel(System.Math.Max(paragraphLevel, width));
 
                 this.ResolveWeakTypes(current, length, width, sequenceSOR, sequenceEOR);
                 this.ResolveNeutralTypes(current, length, width, sequenceSOR, sequenceEOR);
@@ -68,7 +68,7 @@ partial class BidiReorderer
                 current = length;
             }
 
-            gd = this.ReinsertExplicitCodes(gd);
+            textLength = this.ReinsertExplicitCodes(textLength);
         }
 
         /**
@@ -77,7 +77,7 @@ partial class BidiReorderer
          * @return the reordered indices
          */
         public int[] GetReorderedLineBreaks(int[] linebreaks) {
-            checkLineBreaks(linebreaks, gd);
+            checkLineBreaks(linebreaks, textLength);
             int[] reorder = this.GetLevels(linebreaks);
             return reorderLines(reorder, linebreaks);
         }
@@ -163,7 +163,7 @@ partial class BidiReorderer
          * @return the level of the paragraph
          */
         public int GetParagraphLevel() {
-            return gc;
+            return paragraphLevel;
         }
 
         private static BidiClass typeForLevel(int level) {
@@ -172,7 +172,7 @@ partial class BidiReorderer
 
         private void setLevels(int start, int limit, int level) {
             for (int index = start; index < limit; ++index) {
-                gf[index] = level;
+                resultLevels[index] = level;
             }
         }
 
