@@ -1,3 +1,3 @@
 partial class TextRun {
-    private AlignmentBaseline fb;
+    private AlignmentBaseline alignmentBaseline;
 }

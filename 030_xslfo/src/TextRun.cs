@@ -700,29 +700,29 @@ partial class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitabl
 		public AlignmentBaseline ParseAlignmentBaseline()
 		{
 				string baseline=getProperty((short) 92).getString(this);
-				fb=AlignmentBaseline.baseline;
+				alignmentBaseline=AlignmentBaseline.baseline;
 				if ("before-edge".Equals(baseline))
 				{
-						fb=AlignmentBaseline.before_edge;
+						alignmentBaseline=AlignmentBaseline.before_edge;
 				} else if ("text-before-edge".Equals(baseline))
 				{
-						fb=AlignmentBaseline.text_before_edge;
+						alignmentBaseline=AlignmentBaseline.text_before_edge;
 				} else if ("after-edge".Equals(baseline))
 				{
-						fb=AlignmentBaseline.after_edge;
+						alignmentBaseline=AlignmentBaseline.after_edge;
 				} else         if ("text-after-edge".Equals(baseline))
 				{
-						fb=AlignmentBaseline.text_after_edge;
+						alignmentBaseline=AlignmentBaseline.text_after_edge;
 				} else         if ("middle".Equals(baseline))
 				{
-						fb=AlignmentBaseline.middle;
+						alignmentBaseline=AlignmentBaseline.middle;
 				}
-				return fb;
+				return alignmentBaseline;
 		}
 
 		public AlignmentBaseline GetAlignmentBaseline()
 		{
-				return fb;
+				return alignmentBaseline;
 		}
 
 		public virtual bool shouldCreateTextObject()
