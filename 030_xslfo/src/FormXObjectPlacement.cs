@@ -46,6 +46,6 @@ internal class FormXObjectPlacement : ImagePlacement, IImageFormProvider
 			// values.
 			width = form.GetRevision();
 		}
-		pts.DrawXObject(rc, form.GetImageName(), positionX, positionY, (int)(scaleX * 1000f), (int)(scaleY * 1000f), wa, clipRect);
+		pts.DrawXObject(rc, form.GetImageName(), positionX, positionY, (int)(scaleX * 1000f), (int)(scaleY * 1000f), rotation, clipRect);
 	}
 }

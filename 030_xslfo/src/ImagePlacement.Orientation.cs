@@ -1,3 +1,3 @@
 internal abstract partial class ImagePlacement {
-    protected Orientation wa;
+    protected Orientation rotation;
 }

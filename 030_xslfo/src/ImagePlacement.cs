@@ -58,7 +58,7 @@ internal abstract partial class ImagePlacement : IPdfStreamWritable, IPrioritize
 
 	public void SetRotation(Orientation value)
 	{
-		wa = value;
+		rotation = value;
 	}
 
 	public void SetClipRect(ClipRect value)
@@ -68,6 +68,6 @@ internal abstract partial class ImagePlacement : IPdfStreamWritable, IPrioritize
 
 	protected ImagePlacement()
 	{
-		wa = 0;
+		rotation = 0;
 	}
 }

@@ -34,6 +34,6 @@ internal class ImageXObjectPlacement : ImagePlacement, IImageObjectProvider
 		{
 			width = image.GetWidthInUnits();
 		}
-		pts.DrawXObject(rc, image.GetImageName(), positionX, positionY, width, height, wa, clipRect);
+		pts.DrawXObject(rc, image.GetImageName(), positionX, positionY, width, height, rotation, clipRect);
 	}
 }

@@ -1,5 +1,5 @@
 partial class LoadedImage {
-    private ImageDataKind mi;
+    private ImageDataKind imageType;
     private ImageDataFilter filterType;
 }
 

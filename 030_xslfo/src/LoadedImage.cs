@@ -26,7 +26,7 @@ partial class LoadedImage
 	public LoadedImage()
 	{
 		this.windowsBitmap = true;
-		mi = 0;
+		imageType = 0;
 		filterType = 0;
 	}
 	
@@ -35,7 +35,7 @@ partial class LoadedImage
 		this.forceImageData = fid;
 	}
 	
-	public bool GetPaletteBytes()
+	public bool getForceImageData()
 	{
 		return forceImageData;
 	}
@@ -77,12 +77,12 @@ partial class LoadedImage
 	
 	public void  setImageType(ImageDataKind type)
 	{
-		mi = type;
+		imageType = type;
 	}
 	
 	public ImageDataKind getImageType()
 	{
-		return mi;
+		return imageType;
 	}
 
 	public void  setData(byte[] data)

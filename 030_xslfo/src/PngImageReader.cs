@@ -281,11 +281,11 @@ class PngImageReader : ImageLoader
             info.SetColour(true);
             info.SetIndexed(true);
         }
-        else if (((LoadedImage)info).GetPaletteBytes())
+        else if (((LoadedImage)info).getForceImageData())
         {
             info.SetColour(true);
         }
-        else if (!info.HasPalette() && !((LoadedImage)info).GetPaletteBytes())
+        else if (!info.HasPalette() && !((LoadedImage)info).getForceImageData())
         {
             info.SetGrey(true);
         }

@@ -54,7 +54,7 @@ internal class ImageXObjectBuilder : ShadingBuilderBase {
         ar.SetEntry(PdfNames.Columns, new PdfInteger(image.GetColumns()));
         ar.SetEntry(PdfNames.BitsPerComponent, new PdfInteger(image.getBitsPerComponent()));
         // Colors is 3 for direct RGB and 1 for gray or palette indices.
-        if(((LoadedImage)image).GetPaletteBytes() && !image.IsIndexed()){
+        if(((LoadedImage)image).getForceImageData() && !image.IsIndexed()){
             ar.SetEntry(PdfNames.Colors, new PdfInteger(3));
         }else{
             ar.SetEntry(PdfNames.Colors, new PdfInteger(1));
@@ -81,9 +81,9 @@ internal class ImageXObjectBuilder : ShadingBuilderBase {
         if (image.IsIndexed()){
             imageObject.addEntry(PdfNames.ColorSpace, filter);
             imageObject.AddChildObject(cfeMetadata);
-        }else if (((LoadedImage)image).GetPaletteBytes()) {
+        }else if (((LoadedImage)image).getForceImageData()) {
             imageObject.addEntry(PdfNames.ColorSpace, PdfNames.DeviceRGB);
-        }else if (!image.IsIndexed() && !((LoadedImage)image).GetPaletteBytes())  {
+        }else if (!image.IsIndexed() && !((LoadedImage)image).getForceImageData())  {
             imageObject.addEntry(PdfNames.ColorSpace, PdfNames.DeviceGray);
         }
 
@@ -92,7 +92,7 @@ internal class ImageXObjectBuilder : ShadingBuilderBase {
 }
 
 /// <summary>
-/// Chooses the colour space from the indexed flag and GetPaletteBytes with the same three-way
+/// Chooses the colour space from the indexed flag and getForceImageData with the same three-way
 /// choice as the PNG builder.
 /// </summary>
 internal class IndexedImageBuilder : ShadingBuilderBase{
@@ -113,9 +113,9 @@ internal class IndexedImageBuilder : ShadingBuilderBase{
         if (image.IsIndexed()){
             imageObject.addEntry(PdfNames.ColorSpace, filter);
             imageObject.AddChildObject(cfeMetadata);
-        }else if (((LoadedImage)image).GetPaletteBytes()) {
+        }else if (((LoadedImage)image).getForceImageData()) {
             imageObject.addEntry(PdfNames.ColorSpace, PdfNames.DeviceRGB);
-        }else if (!image.IsIndexed() && !((LoadedImage)image).GetPaletteBytes())  {
+        }else if (!image.IsIndexed() && !((LoadedImage)image).getForceImageData())  {
             imageObject.addEntry(PdfNames.ColorSpace, PdfNames.DeviceGray);
         }
 
@@ -145,9 +145,9 @@ internal class MaskImageBuilder : ShadingBuilderBase {
         if (image.IsIndexed()){
             imageObject.addEntry(PdfNames.ColorSpace, filter);
             imageObject.AddChildObject(cfeMetadata);
-        }else if (((LoadedImage)image).GetPaletteBytes()) {
+        }else if (((LoadedImage)image).getForceImageData()) {
             imageObject.addEntry(PdfNames.ColorSpace, PdfNames.DeviceRGB);
-        }else if (!image.IsIndexed() && !((LoadedImage)image).GetPaletteBytes())  {
+        }else if (!image.IsIndexed() && !((LoadedImage)image).getForceImageData())  {
             imageObject.addEntry(PdfNames.ColorSpace, PdfNames.DeviceGray);
         }
 
