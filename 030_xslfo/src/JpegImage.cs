@@ -9,7 +9,7 @@ using torbera.exceptions;
 /// </summary>
 class JpegImage : ImageLoader, ImageSizing
 {
-    protected EncodedImage bhl = new EncodedImage();
+    protected EncodedImage encodedImage = new EncodedImage();
     private int dpi;
 
     public JpegImage(byte[] data, string fileName) : base(data, fileName)
@@ -37,7 +37,7 @@ class JpegImage : ImageLoader, ImageSizing
     public override LoadedImage Load(PdfWriter rc, bool convertPNGToJPEG)
     {
         postLoad();
-        return bhl;
+        return encodedImage;
     }
 
     /// <summary>
@@ -83,15 +83,15 @@ class JpegImage : ImageLoader, ImageSizing
             }
             else if (marker >= 0xC0 && marker <= 0xCF && marker != 0xC4 && marker != 0xC8 && marker != 0xCC && body + 6 <= Data.Length)
             {
-                bhl.setBitsPerComponent(Data[body]);
+                encodedImage.setBitsPerComponent(Data[body]);
                 int height = (Data[body + 1] << 8) | Data[body + 2];
                 int width = (Data[body + 3] << 8) | Data[body + 4];
                 int components = Data[body + 5];
-                bhl.SetComponents(components);
-                bhl.setSourceHeight(height, yDensity);
-                bhl.setSourceWidth(width, xDensity);
-                bhl.setForceImageData(components >= 3);
-                bhl.setJpegWithCMYK(components == 4);
+                encodedImage.SetComponents(components);
+                encodedImage.setSourceHeight(height, yDensity);
+                encodedImage.setSourceWidth(width, xDensity);
+                encodedImage.setForceImageData(components >= 3);
+                encodedImage.setJpegWithCMYK(components == 4);
                 frameFound = true;
                 break;
             }
@@ -105,8 +105,8 @@ class JpegImage : ImageLoader, ImageSizing
         {
             throw new JPEGFormatException(getFileName(), "JPEG data has no frame header");
         }
-        bhl.setData(Data);
-        bhl.setCompressed(true);
+        encodedImage.setData(Data);
+        encodedImage.setCompressed(true);
     }
 
     /// <summary>

@@ -1,10 +1,10 @@
 /// <summary>
-/// Whether the optional SVG assemblies are loaded (cwo: 0 not tried, 2 tried and failed, 1
+/// Whether the optional SVG assemblies are loaded (assemblyLoadState: 0 not tried, 2 tried and failed, 1
 /// loaded), and whether data is SVG this loader can render.
 /// </summary>
 partial class SvgImageLoader
 {
-    private static int cwo;
+    private static int assemblyLoadState;
 
     /// <summary>
     /// True when the data is XML with an svg element and the SVG assemblies could be loaded.
@@ -21,10 +21,10 @@ partial class SvgImageLoader
         {
             return false;
         }
-        if (cwo == 0)
+        if (assemblyLoadState == 0)
         {
             LoadAssemblies();
         }
-        return cwo == 1;
+        return assemblyLoadState == 1;
     }
 }

@@ -25,7 +25,7 @@ partial class SvgImageLoader : JpegImage
 
     static SvgImageLoader()
     {
-        cwo = 0;
+        assemblyLoadState = 0;
     }
 
     public SvgImageLoader(byte[] data, String fileName) : base(data, fileName)
@@ -40,7 +40,7 @@ partial class SvgImageLoader : JpegImage
             {
                 // 2 marks that loading is in progress. 1 is set only after all four assemblies
                 // load. Any failure leaves 2 and disables SVG.
-                cwo = 2;
+                assemblyLoadState = 2;
                 Assembly assemblyEntry = Assembly.GetCallingAssembly() ;
                 if (assemblyEntry == null)
                 {
@@ -148,7 +148,7 @@ partial class SvgImageLoader : JpegImage
                     throw exception;
                 }
 
-                cwo = 1;
+                assemblyLoadState = 1;
                 torbera.logging.Logger.getLogger().info("Loaded optional SVG assemblies ok");
             }
             catch (Exception)
@@ -261,6 +261,6 @@ partial class SvgImageLoader : JpegImage
             return null;
         }
         postLoad();
-        return bhl;
+        return encodedImage;
     }
 }
