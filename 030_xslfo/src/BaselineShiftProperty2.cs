@@ -7,17 +7,17 @@ using xslfo.properties;
 /// agent and set nothing else when no writer is given.
 /// </summary>
 internal abstract class BaselineShiftProperty2 : RelativeLengthProperty {
-    private BaselineLevel ci;
+    private BaselineLevel shiftLevel;
     public BaselineShiftProperty2(PdfWriter rc) : base(rc, ReferenceTarget.Baseline) { }
     public override void setSpecified(PdfWriter rc, String s) {
         if ("baseline".Equals(s)) {
-            ci = BaselineLevel.Baseline;
+            shiftLevel = BaselineLevel.Baseline;
             base.setSpecified(rc, "0pt");
         } else if ("sub".Equals(s)) {
-            ci = BaselineLevel.Sub;
+            shiftLevel = BaselineLevel.Sub;
             if (rc != null) base.setSpecified(rc, rc.GetUserAgent().BaselineShiftSub);
         } else if ("super".Equals(s)) {
-            ci = BaselineLevel.Super;
+            shiftLevel = BaselineLevel.Super;
             if (rc != null) base.setSpecified(rc, rc.GetUserAgent().BaselineShiftSuper);
         } else {
             base.setSpecified(rc, s);
@@ -27,6 +27,6 @@ internal abstract class BaselineShiftProperty2 : RelativeLengthProperty {
     /// Stays at its earlier value when a plain length was specified.
     /// </summary>
     public BaselineLevel GetShiftLevel() {
-        return ci;
+        return shiftLevel;
     }
 }

@@ -119,13 +119,13 @@ class FontShorthandParser
 	/// <summary>
 	/// Cache for this instance, keyed by the exact shorthand string.
 	/// </summary>
-	private GenericMap told = new GenericMap();
+	private GenericMap specCache = new GenericMap();
 
 	public void ParseShorthand(PdfWriter rc, string value)
 	{
 		// A cache hit resets the selection strategy and size adjust to their defaults and clears
 		// leading.
-		FontSpecification cached = (FontSpecification) told[value];
+		FontSpecification cached = (FontSpecification) specCache[value];
 		if (cached != null) 
 		{
 			// its cached
@@ -286,7 +286,7 @@ class FontShorthandParser
 		spec.Variant = fontVariant;
 		spec.Stretch = lineHeight;
 		// Stored only after a full parse.
-		this.told.Add(value, spec);
+		this.specCache.Add(value, spec);
 
 	}
 
