@@ -3,17 +3,17 @@
 /// </summary>
 class BeforePositioningVisitor : IVisitor
 {
-	private PdfWriter pc;
-	public BeforePositioningVisitor(PdfWriter pc)
+	private PdfWriter writer;
+	public BeforePositioningVisitor(PdfWriter writer)
 	{
-		this.pc = pc;
+		this.writer = writer;
 	}
 	public void visit(FormattingObject target)
 	{
 		if (target is IPositioningHook)
 		{
 			IPositioningHook vb = (IPositioningHook) target;
-			vb.beforePositioningChildBlocks(pc);
+			vb.beforePositioningChildBlocks(writer);
 		}
 	}
 }

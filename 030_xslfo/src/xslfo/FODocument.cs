@@ -5,54 +5,54 @@ namespace xslfo
 	/// </summary>
 	public class FODocument : IRenderingSession
 	{
-		private XslDocumentRenderer sw = new XslDocumentRenderer();
+		private XslDocumentRenderer renderer = new XslDocumentRenderer();
 
 		public void generate(string templateFileName, string pdfFileName)
 		{
 			// Renders from a template file name to a PDF file name.
-			sw.setCompoundProperty(templateFileName, pdfFileName);
+			renderer.setCompoundProperty(templateFileName, pdfFileName);
 		}
 
 		public void generate(System.IO.Stream documentStream, System.IO.Stream PDFStream, bool closeOutputStream)
 		{
-			sw.RenderStreamsOnly(documentStream, PDFStream, closeOutputStream);
+			renderer.RenderStreamsOnly(documentStream, PDFStream, closeOutputStream);
 		}
 
 		public void generate(System.IO.Stream documentStream, System.IO.Stream PDFStream)
 		{
 			// This overload always closes the output stream.
-			sw.RenderStreamsOnly(documentStream, PDFStream, true);
+			renderer.RenderStreamsOnly(documentStream, PDFStream, true);
 		}
 
 		public void generate(System.IO.Stream xml, System.IO.Stream xsl, System.IO.Stream pdf)
 		{
 			// Applies the XSLT stream to the XML stream, closing the output.
-			sw.RenderToStreams(xml, xsl, pdf, true);
+			renderer.RenderToStreams(xml, xsl, pdf, true);
 		}
 
 		public void generate(System.IO.Stream xml, System.IO.Stream xsl, System.IO.Stream pdf, System.Collections.Hashtable xsltParams)
 		{
-			sw.RenderToStreamsWithParams(xml, xsl, pdf, true, xsltParams);
+			renderer.RenderToStreamsWithParams(xml, xsl, pdf, true, xsltParams);
 		}
 
 		public void generate(System.IO.Stream xml, System.IO.Stream xsl, System.IO.Stream pdf, bool closeOutputStream)
 		{
-			sw.RenderToStreams(xml, xsl, pdf, closeOutputStream);
+			renderer.RenderToStreams(xml, xsl, pdf, closeOutputStream);
 		}
 
 		public void generate(System.IO.Stream xml, System.IO.Stream xsl, System.IO.Stream pdf, bool closeOutputStream, System.Collections.Hashtable xsltParams)
 		{
-			sw.RenderToStreamsWithParams(xml, xsl, pdf, closeOutputStream, xsltParams);
+			renderer.RenderToStreamsWithParams(xml, xsl, pdf, closeOutputStream, xsltParams);
 		}
 
 		public void setBaseURI_XML(string value)
 		{
-			sw.setBaseURI_XML(value);
+			renderer.setBaseURI_XML(value);
 		}
 
 		public void setBaseURI_XSL(string value)
 		{
-			sw.setBaseURI_XSL(value);
+			renderer.setBaseURI_XSL(value);
 		}
 
 		public void addNamedImage(string key, System.IO.Stream stream)
@@ -62,7 +62,7 @@ namespace xslfo
 			{
 				torbera.logging.Logger.getLogger().severe("cannot call addNamedImage with null key or stream");
 			}
-			sw.AddNamedImage(key, stream);
+			renderer.AddNamedImage(key, stream);
 		}
 
 		public void addNamedImage(string key, byte[] bytes)
@@ -71,7 +71,7 @@ namespace xslfo
 			{
 				torbera.logging.Logger.getLogger().severe("cannot call addNamedImage with null key or stream");
 			}
-			sw.AddNamedImageBytes(key, bytes);
+			renderer.AddNamedImageBytes(key, bytes);
 		}
 
 		internal byte[] GetNamedResource(string name)
@@ -81,33 +81,33 @@ namespace xslfo
 				return null;
 			}
 			// A null name returns null without calling the renderer.
-			return sw.RegisterLowerCaseName(name);
+			return renderer.RegisterLowerCaseName(name);
 		}
 
 		public int getPageCount()
 		{
-			return sw.getPageCount();
+			return renderer.getPageCount();
 		}
 
 		public void setNetworkCredentials(string prefix, string username, string password, string domain)
 		{
-			sw.SetDocumentInfo(prefix, username, password, domain);
+			renderer.SetDocumentInfo(prefix, username, password, domain);
 		}
 
 		public DocumentUserAgent getUserAgent()
 		{
-			if (sw == null)
+			if (renderer == null)
 			{
 				return null;
 			}
-			return sw.getUserAgent();
+			return renderer.getUserAgent();
 		}
 
 		public void ForcePDFVersion(string value)
 		{
-			if (sw != null)
+			if (renderer != null)
 			{
-				sw.ForcePDFVersion(value);
+				renderer.ForcePDFVersion(value);
 			}
 		}
 	}
