@@ -320,7 +320,7 @@ class FontSubsetter
     /// </summary>
     protected int SkipCompositeArguments(int flags, int position)
     {
-        if ((flags & CompositeFlags.Flag1) != 0)
+        if ((flags & CompositeFlags.Arg1And2AreWords) != 0)
         {
             position += 2;
             position += 2;
@@ -329,16 +329,16 @@ class FontSubsetter
         {
             position += 2;
         }
-        if ((flags & CompositeFlags.Flag8) != 0)
+        if ((flags & CompositeFlags.WeHaveAScale) != 0)
         {
             position += 2;
         }
-        else if ((flags & CompositeFlags.Flag64) != 0)
+        else if ((flags & CompositeFlags.WeHaveAnXAndYScale) != 0)
         {
             position += 2;
             position += 2;
         }
-        else if ((flags & CompositeFlags.Flag128) != 0)
+        else if ((flags & CompositeFlags.WeHaveATwoByTwo) != 0)
         {
             position += 2;
             position += 2;
@@ -391,7 +391,7 @@ class FontSubsetter
                 }
                 fileOffset = this.SkipCompositeArguments((int)flags, fileOffset);
                 // The more-components flag ends the component list.
-                more = !((flags & CompositeFlags.Flag32) == 0);
+                more = !((flags & CompositeFlags.MoreComponents) == 0);
             }
         }
     }
@@ -425,7 +425,7 @@ class FontSubsetter
             }
             fileOffset += 2;
             fileOffset = this.SkipCompositeArguments(flags, fileOffset);
-            more = !((flags & CompositeFlags.Flag32) == 0);
+            more = !((flags & CompositeFlags.MoreComponents) == 0);
         }
     }
 
