@@ -26,7 +26,7 @@ class AnnotationWriter:AnnotationWriterBase,IObjectWriter
 				{
 						return;
 				}
-				textRun.setBorderSuppressed(true);
+				textRun.setAnnotated(true);
 				PdfPageObject2 anno=null;
 				if (textRun.isPropertySpecified((short) 161))
 				{

@@ -146,10 +146,10 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 		IInlineContainer el = (IInlineContainer) blockStack.Peek();
 	
 		// This copy must stay in step with the one in characters(). While a pending state is set,
-		// the node has its border suppressed and takes 159 and 161 when the pending area specifies
+		// the node preserves its spaces and takes 159 and 161 when the pending area specifies
 		// them. It always takes the pending index as 261.
 		if (pendingState.IsPending && pendingState.Area != null) {
-			node.setBorderSuppressed(true);
+			node.setPreserveSpace(true);
 			if (pendingState.Area.isPropertySpecified(159)) {
 				node.setSpecifiedProperty((short) 159, pendingState.Area.getProperty(159).@getString(pendingState.Area));
 			}
@@ -310,12 +310,12 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 	
 					// A new run copies all properties of a TextNode on top of the object stack. A
 					// PageNumberLeader on top instead yields a PageNumberLeader that shares its
-					// text builder, and the leader's own border is suppressed.
+					// text builder, and the leader is flagged.
 					if (objectStack.Count > 0) {
 						Object o = objectStack.Peek();
 						if (o is PageNumberLeader) {
 							PageNumberLeader leader = (PageNumberLeader) o;
-							leader.setBorderSuppressed(true);
+							leader.setFlagged(true);
 							text = new PageNumberLeader(context.Renderer, s, leader.GetTextBuilder());
 							text.copyAllProperties((FormattingObject) o);
 						}
@@ -324,7 +324,7 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 						}
 					}
 					if (pendingState.IsPending && pendingState.Area != null) {
-						text.setBorderSuppressed(true);
+						text.setPreserveSpace(true);
 						if (pendingState.Area.isPropertySpecified(159)) {
 							text.setSpecifiedProperty((short) 159, pendingState.Area.getProperty(159).@getString(pendingState.Area));
 						}

@@ -203,7 +203,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
    }
 
    // ---------------------------------------------------------------------
-   public void setBorderSuppressed(bool value)
+   public void setKeepWithNext(bool value)
    {
       keepWithNext = value;
    }

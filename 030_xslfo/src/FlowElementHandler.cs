@@ -49,7 +49,7 @@ class FlowElementHandler : FoElementHandler
 		}
 
 		context.SetFlowArea(block);
-		pageSequence.setBorderSuppressed(true);
+		pageSequence.setFlowing(true);
 		
 		//This informs the page handler which region is associated with this flow
 		context.PageHandler.setCurrentRegionName(flowName);

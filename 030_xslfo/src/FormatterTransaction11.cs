@@ -571,7 +571,7 @@ internal class RepeatableMasterAlternatives : PageMasterChildBase {
     /// earlier "rest" or "any" reference is met, or a "first" one when includeFirst is set.
     /// Otherwise it returns null.
     /// </summary>
-    public string setBorderSuppressed(bool includeFirst) {
+    public string findLastMasterName(bool includeFirst) {
         if(conditionalReferences==null||conditionalReferences.Size()==0) {
             return null;
         }
@@ -627,7 +627,7 @@ internal partial class PageSequenceMaster : PageMasterReferenceBase {
             child.SetSequence(this);
         }
     }
-    public string setBorderSuppressed(bool includeFirst) {
+    public string findLastMasterName(bool includeFirst) {
         if(subsequences==null||subsequences.Size()==0) {
             return null;
         }
@@ -636,7 +636,7 @@ internal partial class PageSequenceMaster : PageMasterReferenceBase {
         foreach(PageMasterChildBase child in subsequences) {
             if(child is RepeatableMasterAlternatives) {
                 RepeatableMasterAlternatives alternatives=(RepeatableMasterAlternatives)child;
-                string masterName=alternatives.setBorderSuppressed(includeFirst);
+                string masterName=alternatives.findLastMasterName(includeFirst);
                 if(masterName!=null) {
                     return masterName;
                 }

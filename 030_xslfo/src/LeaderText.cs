@@ -20,7 +20,7 @@ internal class LeaderText : TextNode, IFontMaker
 		return new DynamicInlineBox(rc, fontSize, rc.GetCurrentPage());
 	}
 
-	public void setBorderSuppressed(bool value)
+	public void setSuppressed(bool value)
 	{
 		suppressed = value;
 	}

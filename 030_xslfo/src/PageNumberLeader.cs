@@ -30,7 +30,7 @@ internal class PageNumberLeader : TextNode, IFontMaker
 		return new InstreamArea(rc, fontSize, rc.GetCurrentPage(), pageNumber);
 	}
 
-	public void setBorderSuppressed(bool value)
+	public void setFlagged(bool value)
 	{
 		flagged = value;
 	}

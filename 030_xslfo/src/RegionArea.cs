@@ -158,7 +158,7 @@ internal partial class RegionArea : FormattingObject, IBordered, IPositioned, ID
    }
 
    // ---------------------------------------------------------------------
-   public void setBorderSuppressed(bool value)
+   public void setUsed(bool value)
    {
       used = value;
    }

@@ -95,7 +95,7 @@ internal abstract class RenderedDocument : FormattingObject {
     public xslfo.collections.GenericMap GetRenderOptions() {
         return this.renderOptions;
     }
-    public void setBorderSuppressed(bool value) {
+    public void SetRendering(bool value) {
         this.rendering = value;
     }
     public bool IsRendering() {

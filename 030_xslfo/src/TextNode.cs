@@ -82,7 +82,7 @@ class TextNode:ContentNode,ICloneable
         }
     }
 
-    public void setBorderSuppressed(bool value)
+    public void setPreserveSpace(bool value)
     {
         preserveSpace=value;
     }

@@ -74,7 +74,7 @@ partial class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitabl
 				return annotated;
 		}
 
-		public void setBorderSuppressed(bool display)
+		public void setAnnotated(bool display)
 		{
 				annotated=display;
 		}

@@ -434,7 +434,7 @@ internal class PageSequence : FormattingObject {
     private VisitableList staticContents = new VisitableList();
     public PageSequence(PdfWriter rc) : base(rc) {
     }
-    public void setBorderSuppressed(bool b) {
+    public void setFlowing(bool b) {
         flowing = b;
     }
     public bool IsFlowing() {
@@ -486,7 +486,7 @@ internal class PageSequence : FormattingObject {
         PageSequenceMaster sequenceMaster = (PageSequenceMaster)pageMaster;
         // A first-page master name is given only when the master is a PageSequenceMaster; a simple
         // master yields null.
-        return sequenceMaster.setBorderSuppressed(first);
+        return sequenceMaster.findLastMasterName(first);
     }
     public StaticContentNode FindStaticContent(String name) {
         if (staticContents == null || name == null) {
