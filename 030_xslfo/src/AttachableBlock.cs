@@ -24,7 +24,7 @@ internal class AttachableBlock : NonTextCompositeBlock, IPositioned
 		keepValue = value;
 	}
 
-	public int DumpState()
+	public int getKeepValue()
 	{
 		return keepValue;
 	}
@@ -41,7 +41,7 @@ internal class AttachableBlock : NonTextCompositeBlock, IPositioned
 	public int getAncestorSpan()
 	{
 		int maximum = 0;
-		foreach (IBlockLevelNode item in base.DumpState())
+		foreach (IBlockLevelNode item in base.getChildList())
 		{
 			if (!(item is ReferenceAreaBlock))
 			{

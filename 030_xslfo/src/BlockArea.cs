@@ -6,7 +6,7 @@ using torbera.logging;
 internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriterProvider, IVisitable {
     /// <summary>
     /// Holds only ListItem children. positionChildBlocks replaces this list, so a list obtained
-    /// earlier from DumpState or getAncestorSpan can go stale.
+    /// earlier from getChildList or getAncestorSpan can go stale.
     /// </summary>
     private VisitableList items = new VisitableList();
 
@@ -33,7 +33,7 @@ internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriter
         items.Insert(0, a);
         a.setParent(this);
     }
-    public VisitableList DumpState() {
+    public VisitableList getChildList() {
         return items;
     }
 

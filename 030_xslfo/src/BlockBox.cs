@@ -56,7 +56,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 	/// <summary>
 	/// Reports bit 1 of flags, the value stored by setBorderSuppressed.
 	/// </summary>
-	public bool DumpState()
+	public bool getBorderSuppressed()
 	{
 		return (flags & 1) != 0;
 	}

@@ -15,6 +15,6 @@ internal class BlockContainerWriter : AnnotationWriterBase, IObjectWriter
 		}
 		base.WriteAnnotations(page, block);
 		BlockRenderer.WriteBorders(page, block, false);
-		ObjectWriters.WriteAll(page, (ICollection)block.DumpState());
+		ObjectWriters.WriteAll(page, (ICollection)block.getChildList());
 	}
 }

@@ -94,7 +94,7 @@ internal abstract class BlockElementHandler : FoElementHandler {
 		if ( staticContent == null ) {
 			// Outside static content, a block not in the dump state is passed straight on;
 			// otherwise deep content is only checked every 100 ends.
-			if ( !block.DumpState() ) {
+			if ( !block.getBorderSuppressed() ) {
 				context.Ancestors.SetStaticPageLayout( context, block );
 			}
 			else {

@@ -102,7 +102,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
         append(inline);
     }
 
-    public VisitableList DumpState() {
+    public VisitableList getChildList() {
         return children;
     }
 
@@ -1047,7 +1047,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
             } else {
                 AttachableBlock floatBlock = (AttachableBlock)_object;
 
-                int ltop = floatBlock.DumpState();
+                int ltop = floatBlock.getKeepValue();
                 IBlockLevelNode covered = null;
                 int k = 0;
                 // Searches for the first non-float child that starts below the float top and ends

@@ -10,7 +10,7 @@ class CountedBlock : BlockBox, IWriterProvider
 	/// <summary>
 	/// Each call only increments the count.
 	/// </summary>
-	public void DumpState() {
+	public void IncrementCount() {
 		count++;
 	}
 	public int GetCount() {

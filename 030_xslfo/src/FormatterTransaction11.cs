@@ -855,7 +855,7 @@ internal class SpaceBlockCursor : System.ICloneable {
         }
         // A suppressed block that does not keep its space leaves the range at its defaults, so the
         // spacing is absent.
-        if(block.DumpState()&&!block.retainsSpaceAfter()) {
+        if(block.getBorderSuppressed()&&!block.retainsSpaceAfter()) {
             return ;
         }
         populateFromBlock(block,(short)84,(short)80);
@@ -865,7 +865,7 @@ internal class SpaceBlockCursor : System.ICloneable {
             spacing.SetValues(0,0,0);
             return ;
         }
-        if(block.DumpState()&&!block.retainsSpaceBefore()) {
+        if(block.getBorderSuppressed()&&!block.retainsSpaceBefore()) {
             return ;
         }
         populateFromBlock(block,(short)85,(short)81);

@@ -28,7 +28,7 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
         this.label = a;
         a.setParent(this);
     }
-    public ListItemLabelArea DumpState() {
+    public ListItemLabelArea GetLabel() {
         return this.label;
     }
     public void SetBody(ListItemBodyArea a) {
@@ -89,7 +89,7 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
             // to the original label in reverse order, so the label is not left split on its own.
             if (bodyArea == null) {
                 if (label != null && labelArea != null) {
-                    VisitableList useful = labelArea.DumpState();
+                    VisitableList useful = labelArea.getChildList();
                     if (useful != null) {
                         for (int a = useful.Count - 1; a >= 0; a--) {
                             label.PrependChildElement((IBlockLevelNode)useful[a]);

@@ -15,7 +15,7 @@ internal class ListItemBodyElement : BlockElementHandler {
     for(FormattingObject parent = block.getParent(); parent != null; parent = parent.getParent()) {
       if(parent is ListItem) {
         ListItem item = (ListItem) parent;
-        if(item.DumpState() == null) {
+        if(item.GetLabel() == null) {
           Logger.getLogger().warning(context.GetLocationInfo() + " an fo:list-block should contain an fo:list-item-label before the fo:list-item-body, this is a warning only, output will still be correct");
         }
         item.SetBody((ListItemBodyArea) block);

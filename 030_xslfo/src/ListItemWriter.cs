@@ -12,7 +12,7 @@ internal class ListItemWriter : AnnotationWriterBase, IObjectWriter
 		}
 		base.WriteAnnotations(page, item);
 		BlockRenderer.WriteBorders(page, item, false);
-		FormattingObject label = item.DumpState();
+		FormattingObject label = item.GetLabel();
 		if (label != null)
 		{
 			label.writeTo(page);

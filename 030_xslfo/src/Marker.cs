@@ -20,7 +20,7 @@ internal class Marker : CompositeBlock, IWriterProvider {
         this.citation = label;
     }
 
-    public string DumpState() {
+    public string getCitation() {
         return citation;
     }
 

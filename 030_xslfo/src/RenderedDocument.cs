@@ -672,7 +672,7 @@ internal class ContainerWriter : AnnotationWriterBase, IObjectWriter {
             return;
         this.WriteAnnotations(page, (FormattingObject)block);
         BlockRenderer.WriteBorders(page, (FormattingObject)block, false);
-        ObjectWriters.WriteAll(page, (System.Collections.ICollection)block.DumpState());
+        ObjectWriters.WriteAll(page, (System.Collections.ICollection)block.getChildList());
     }
 }
 internal class ColorInheritWriter : ContainerWriter {
@@ -833,7 +833,7 @@ internal class FootnoteWriter : AnnotationWriterBase, IObjectWriter {
         if (tableAndCaption == null)
             return;
         this.WriteAnnotations(page, (FormattingObject)tableAndCaption);
-        TableCaptionBlock caption = tableAndCaption.DumpState();
+        TableCaptionBlock caption = tableAndCaption.getCaption();
         TableBlock table = tableAndCaption.GetTable();
         if (caption != null)
             ((FormattingObject)caption).writeTo(page);

@@ -42,7 +42,7 @@ internal class RetrieveMarkerElement : FoElementHandler
 		{
 			return;
 		}
-		string content = marker.DumpState();
+		string content = marker.getCitation();
 		AreaBuilder sink = context.FoEventSink;
 		if (content == null || sink == null)
 		{

@@ -25,7 +25,7 @@ internal class SequencedBlock : NonTextCompositeBlock
 		borderSuppressed = suppressed;
 	}
 
-	public bool DumpState()
+	public bool getBorderSuppressed()
 	{
 		return borderSuppressed;
 	}

@@ -39,7 +39,7 @@ class TableAndCaption : BlockBox, IChildContainer, System.ICloneable, IWriterPro
 	/// Returns the caption block, which is null once it has been handed on to a laid-out area or to
 	/// a torn-off piece.
 	/// </summary>
-	public TableCaptionBlock DumpState()
+	public TableCaptionBlock getCaption()
 	{
 		return caption;
 	}
@@ -593,7 +593,7 @@ class TableCellHandler : FoElementHandler
 				if (tableElement is TableBody)
 				{
 					TableBody tablePart = (TableBody) tableElement;
-					tablePart.DumpState();
+					tablePart.UpdateRowSpans();
 				}
 			}
 		}

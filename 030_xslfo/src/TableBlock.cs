@@ -137,9 +137,9 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
             room -= footer.blockSize;
         }
         bool hasRetrieveMarkers = false;
-        if (header != null && header.DumpState()) {
+        if (header != null && header.HasRetrieveMarkers()) {
             hasRetrieveMarkers = true;
-        } else if (footer != null && footer.DumpState()) {
+        } else if (footer != null && footer.HasRetrieveMarkers()) {
             hasRetrieveMarkers = true;
         }
         // The flag is cleared only while cloning so the new fragment starts empty, then it is set

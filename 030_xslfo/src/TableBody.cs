@@ -124,7 +124,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
     /// Called after a row is added: ages every open row span by one row, then opens new spans for
     /// cells of the last row that span more than one row.
     /// </summary>
-    public void DumpState()
+    public void UpdateRowSpans()
     {
         if (this.rows.GetCount() > 0)
         {
@@ -692,7 +692,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
             return 0;
         }
         TableRow first = this.rows.GetFirstRow();
-        return first.DumpState();
+        return first.GetSerialNumber();
     }
 
     public long GetLastRowPosition()
@@ -702,7 +702,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
             return 0;
         }
         TableRow last = this.rows.GetLastRow();
-        return last.DumpState();
+        return last.GetSerialNumber();
     }
 
     public override void getNestedFootnotes(VisitableList here)

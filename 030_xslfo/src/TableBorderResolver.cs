@@ -149,7 +149,7 @@ internal partial class TableBorderResolver : TableElementBase {
                 resolveRow = true;
             } else if (lastRow && resolveLast) {
                 resolveRow = true;
-            } else if (resolveFrom && row.DumpState() >= fromPosition) {
+            } else if (resolveFrom && row.GetSerialNumber() >= fromPosition) {
                 resolveRow = true;
             }
             if (resolveRow) {

@@ -41,7 +41,7 @@ internal class TableCell : ReferenceAreaBlock, System.ICloneable, IPositioned, I
         this.columnIndex = tc.columnIndex;
     }
 
-    public bool DumpState()
+    public bool IsAtPageTop()
     {
         return ((this.flags & 4) != 0);
     }

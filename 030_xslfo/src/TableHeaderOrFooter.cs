@@ -53,7 +53,7 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
     /// <summary>
     /// True when at least one retrieve marker is registered.
     /// </summary>
-    public bool DumpState()
+    public bool HasRetrieveMarkers()
     {
         if (null != this.retrieveMarkers)
         {
@@ -240,7 +240,7 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
             {
                 moveOut.PushFirst(rowList.RemoveLast());
             }
-            String content = choice.DumpState();
+            String content = choice.getCitation();
             XmlContext markerContext = new XmlContext();
             XslDocumentRenderer renderer = (XslDocumentRenderer)rc.GetRenderer();
             AreaBuilder builder = new AreaBuilder(renderer, null);

@@ -61,7 +61,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		return clone;
 	}
 
-	public long DumpState()
+	public long GetSerialNumber()
 	{
 		return serialNumber;
 	}

@@ -60,7 +60,7 @@ class TableRowHandler : FoElementHandler
 			if (tableElement is TableBody)
 			{
 				TableBody tablePart = (TableBody) tableElement;
-				tablePart.DumpState();
+				tablePart.UpdateRowSpans();
 			}
 			context.GetPendingArea();
 

@@ -6,7 +6,7 @@
 internal partial class TextLineAligner {
 	public bool Align(PdfWriter rc, CompositeBlock block) {
 		string align = block.getProperty(94).getString(block);
-		VisitableList lines = block.DumpState();
+		VisitableList lines = block.getChildList();
 		int direction = ReferenceOrientationHelper.GetDirection(block.absoluteOrientation);
 		bool quarter = direction == 1 || direction == 3;
 		if ("after".Equals(align)) {

@@ -22,7 +22,7 @@ internal partial class TextLineAligner {
 		if (shift > 0) {
 				// Both the child's own position and its children's positions are shifted, so
 				// nested areas stay attached.
-				foreach (FormattingObject current in block.DumpState()) {
+				foreach (FormattingObject current in block.getChildList()) {
 				current.shiftPosition(0, -shift);
 				current.offsetChildren(0, -shift);
 			}
@@ -42,7 +42,7 @@ internal partial class TextLineAligner {
 		int shift = blockEndY - lastY;
 		bool result = false;
 		if (shift > 0) {
-				foreach (FormattingObject current in block.DumpState()) {
+				foreach (FormattingObject current in block.getChildList()) {
 				current.shiftPosition(0, shift);
 				current.offsetChildren(0, shift);
 			}
@@ -63,7 +63,7 @@ internal partial class TextLineAligner {
 			// Integer division rounds toward zero, so a gap of 7 moves by 3; this centres the
 			// content to within one unit.
 			shift /= 2;
-				foreach (FormattingObject current in block.DumpState()) {
+				foreach (FormattingObject current in block.getChildList()) {
 				current.shiftPosition(0, shift);
 				current.offsetChildren(0, shift);
 			}
@@ -83,7 +83,7 @@ internal partial class TextLineAligner {
 		int shift = blockEnd - lineEnd;
 		bool result = false;
 		if (shift > 0) {
-				foreach (FormattingObject current in block.DumpState()) {
+				foreach (FormattingObject current in block.getChildList()) {
 				current.shiftPosition(shift, 0);
 				current.offsetChildren(shift, 0);
 			}
@@ -102,7 +102,7 @@ internal partial class TextLineAligner {
 		bool result = false;
 		if (shift > 0) {
 			shift /= 2;
-				foreach (FormattingObject current in block.DumpState()) {
+				foreach (FormattingObject current in block.getChildList()) {
 				current.shiftPosition(shift, 0);
 				current.offsetChildren(shift, 0);
 			}
@@ -122,7 +122,7 @@ internal partial class TextLineAligner {
 		int shift = lastX - blockEndX;
 		bool result = false;
 		if (shift > 0) {
-				foreach (FormattingObject current in block.DumpState()) {
+				foreach (FormattingObject current in block.getChildList()) {
 				current.shiftPosition(-shift, 0);
 				current.offsetChildren(-shift, 0);
 			}
@@ -145,7 +145,7 @@ internal partial class TextLineAligner {
 		int lineEnd = last.xPosition + last.blockSize;
 		int shift = blockEnd - lineEnd;
 		if (shift > 0) {
-				foreach (FormattingObject current in block.DumpState()) {
+				foreach (FormattingObject current in block.getChildList()) {
 				current.shiftPosition(shift, 0);
 				current.offsetChildren(shift, 0);
 			}
@@ -163,7 +163,7 @@ internal partial class TextLineAligner {
 		if (shift > 0) {
 			// Half the overhang, rounded toward zero, is applied as a leftward move.
 			shift /= 2;
-				foreach (FormattingObject current in block.DumpState()) {
+				foreach (FormattingObject current in block.getChildList()) {
 				current.shiftPosition(-shift, 0);
 				current.offsetChildren(-shift, 0);
 			}

@@ -8,7 +8,7 @@ partial class BoxAlignmentAdjuster
 	/// </summary>
 	private bool AlignInParent(string textAlign, PdfWriter page, CompositeBlock row, FormattingObject parent)
 	{
-		VisitableList children = row.DumpState();
+		VisitableList children = row.getChildList();
 		bool sideways = ReferenceOrientationHelper.IsSideways(row);
 		bool rtl = parent != null && parent.isRightToLeft;
 		if ("left".Equals(textAlign))

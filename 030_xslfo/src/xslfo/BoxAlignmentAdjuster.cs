@@ -42,7 +42,7 @@ partial class BoxAlignmentAdjuster
 		{
 			// Each child and its descendants receive the same offset, so their relative layout
 			// stays intact.
-			foreach (FormattingObject child in row.DumpState())
+			foreach (FormattingObject child in row.getChildList())
 			{
 				child.shiftPosition(0, shim);
 				child.offsetChildren(0, shim);
@@ -64,7 +64,7 @@ partial class BoxAlignmentAdjuster
 		bool retVal = false;
 		if (shim > 0)
 		{
-			foreach (FormattingObject child in row.DumpState())
+			foreach (FormattingObject child in row.getChildList())
 			{
 				child.shiftPosition(0, shim);
 				child.offsetChildren(0, shim);
@@ -89,7 +89,7 @@ partial class BoxAlignmentAdjuster
 			// Integer division halves the gap, so an odd gap loses one unit. For example, a gap of
 			// 7 gives a shift of 3.
 			shim = shim / 2;
-			foreach (FormattingObject child in row.DumpState())
+			foreach (FormattingObject child in row.getChildList())
 			{
 				child.shiftPosition(0, shim);
 				child.offsetChildren(0, shim);
@@ -111,7 +111,7 @@ partial class BoxAlignmentAdjuster
 		bool retVal = false;
 		if (shim > 0)
 		{
-			foreach (FormattingObject child in row.DumpState())
+			foreach (FormattingObject child in row.getChildList())
 			{
 				child.shiftPosition(shim, 0);
 				child.offsetChildren(shim, 0);
@@ -134,7 +134,7 @@ partial class BoxAlignmentAdjuster
 		if (shim > 0)
 		{
 			shim = shim / 2;
-			foreach (FormattingObject child in row.DumpState())
+			foreach (FormattingObject child in row.getChildList())
 			{
 				child.shiftPosition(shim, 0);
 				child.offsetChildren(shim, 0);
@@ -157,7 +157,7 @@ partial class BoxAlignmentAdjuster
 		bool retVal = false;
 		if (shim > 0)
 		{
-			foreach (FormattingObject child in row.DumpState())
+			foreach (FormattingObject child in row.getChildList())
 			{
 				child.shiftPosition(- shim, 0);
 				child.offsetChildren(- shim, 0);
@@ -180,7 +180,7 @@ partial class BoxAlignmentAdjuster
 		if (shim > 0)
 		{
 			shim = shim / 2;
-			foreach (FormattingObject child in row.DumpState())
+			foreach (FormattingObject child in row.getChildList())
 			{
 				child.shiftPosition(- shim, 0);
 				child.offsetChildren(- shim, 0);
