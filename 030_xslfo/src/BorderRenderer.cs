@@ -102,7 +102,7 @@ class BorderRenderer
 		FontResourceMap referencedObjectIDs = new FontResourceMap();
 		NamedDictionary pageForm = pa.GetResources();
 		
-		PdfStandardList resourceRef = pageForm.GetContainer();
+		PdfStandardList resourceRef = pageForm.GetNames();
 		pa.WritePageState(rc, resourceRef, referencedObjectIDs);
 		
 		RenderedDocument wfmItem = rc.GetRenderer();
@@ -111,11 +111,11 @@ class BorderRenderer
 		pa.WriteStream(rc, region, resourceRef, refArea, true);
 		pa.EmitFragments(rc, referencedObjectIDs);
 		
-		if (!resourceRef.GetContainer())
+		if (!resourceRef.IsEmpty())
 		{
 			pageForm.SetEntry(PdfNames.ProcSet, resourceRef);
 		}
-		if (!((PdfDictionary) pageForm).GetContainer())
+		if (!((PdfDictionary) pageForm).IsEmpty())
 		{
 			region.addEntry(PdfNames.Resources, pageForm);
 		}

@@ -9,7 +9,7 @@ internal class EntryList : PdfValue {
     entries.Add(entry);
   }
 
-  public long GetContainer() {
+  public long GetEntryCount() {
     return entries.Count;
   }
 

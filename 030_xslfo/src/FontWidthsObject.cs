@@ -62,7 +62,7 @@ internal class FontWidthsObject : PdfTypeFont, ICloneable
 		try
 		{
 			FontWidthsObject obj = (FontWidthsObject)base.Clone();
-			obj.widthArray = new PdfIntArray((int[])widthArray.GetContainer().Clone());
+			obj.widthArray = new PdfIntArray((int[])widthArray.GetValues().Clone());
 			obj.widthsObject = new PdfNumberedObject(obj.widthArray);
             obj.addEntry(PdfNames.Widths, new PdfIndirectRef(obj.widthsObject));
 			return obj;

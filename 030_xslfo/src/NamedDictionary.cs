@@ -3,7 +3,7 @@
 /// </summary>
 internal class NamedDictionary : PdfDictionary {
     private PdfStandardList names = new PdfStandardList();
-    public PdfStandardList GetContainer() {
+    public PdfStandardList GetNames() {
         return names;
     }
 }

@@ -33,7 +33,7 @@ class PdfBoolArray : PdfValue {
         values = _v;
     }
     
-    public bool[] GetContainer() {
+    public bool[] GetValues() {
         return values;
     }
 }

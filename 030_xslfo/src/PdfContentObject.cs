@@ -57,17 +57,17 @@ internal abstract class PdfContentObject : ImageBase {
         PdfStandardList c;
         // The ProcSet entry is built only once; later writes keep the existing entry.
         if (!resources.HasKey(PdfNames.ProcSet)) {
-            c = resources.GetContainer();
+            c = resources.GetNames();
             c.AddItem(PdfNames.ImageBitmap);
             c.AddItem(PdfNames.ImageColor);
             c.AddItem(PdfNames.ImageIndexed);
-            if (!c.GetContainer()) {
+            if (!c.IsEmpty()) {
                 resources.SetEntry(PdfNames.ProcSet, (PdfValue)c);
             }
         }
         // Resources from the parent group are merged in before the Resources entry is decided on.
         this.ApplyResources(rc, resources);
-        if (!((PdfDictionary2)this).ContainsKey(PdfNames.Resources) && !((PdfDictionary)resources).GetContainer()) {
+        if (!((PdfDictionary2)this).ContainsKey(PdfNames.Resources) && !((PdfDictionary)resources).IsEmpty()) {
             addEntry(PdfNames.Resources, (PdfValue)resources);
         }
         byte[] d = this.EncodeContent(this, contentStream);

@@ -38,7 +38,7 @@ internal class PdfDictionary : PdfValue {
         WriteEntries(rc, entries);
         rc.WriteAltSeparator();
     }
-    public bool GetContainer() {
+    public bool IsEmpty() {
         return entries.Count == 0;
     }
     private xslfo.collections.GenericMap entries = new xslfo.collections.GenericMap();

@@ -21,7 +21,7 @@ class PdfFloatArray : PdfValue {
         values = _v;
     }
     
-    public float[] GetContainer() {
+    public float[] GetValues() {
         return values;
     }
 }

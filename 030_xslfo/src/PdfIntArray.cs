@@ -43,7 +43,7 @@ class PdfIntArray : PdfValue {
         values = _v;
     }
     
-    public int[] GetContainer() {
+    public int[] GetValues() {
         return values;
     }
 }

@@ -60,7 +60,7 @@ internal class PdfName : PdfValue, IComparable
     return escapedName.ToLower().Equals (a.ToLower());
   }
 
-  public String GetContainer()
+  public String GetEscapedName()
   { return escapedName; }
 
   /// <summary>

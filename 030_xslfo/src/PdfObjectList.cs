@@ -36,7 +36,7 @@ class PdfObjectList : PdfValue {
 	/// <summary>
 	/// True when the list is empty.
 	/// </summary>
-	public bool GetContainer()
+	public bool IsEmpty()
 	{
 		return items.Count == 0;
 	}

@@ -69,7 +69,7 @@ internal class PdfPage : PdfDictionary2
 		{
 			resources.SetEntry(PdfNames.ProcSet, (PdfValue)d);
 		}
-		if (!((PdfDictionary)resources).GetContainer())
+		if (!((PdfDictionary)resources).IsEmpty())
 		{
 			addEntry(PdfNames.Resources, (PdfValue)resources);
 		}
@@ -188,19 +188,19 @@ internal class PdfPage : PdfDictionary2
 		{
 			this.resources.SetEntry(PdfNames.Font, (PdfValue)fonts.BuildFontList(output));
 		}
-		if (!this.xObjects.GetContainer())
+		if (!this.xObjects.IsEmpty())
 		{
 			this.resources.SetEntry(PdfNames.XObject, (PdfValue)this.xObjects);
 		}
-		if (!this.patterns.GetContainer())
+		if (!this.patterns.IsEmpty())
 		{
 			this.resources.SetEntry(PdfNames.Pattern, (PdfValue)this.patterns);
 		}
-		if (!this.shadings.GetContainer())
+		if (!this.shadings.IsEmpty())
 		{
 			this.resources.SetEntry(PdfNames.Shading, (PdfValue)this.shadings);
 		}
-		if (!procSet.GetContainer())
+		if (!procSet.IsEmpty())
 		{
 			this.resources.SetEntry(PdfNames.ProcSet, (PdfValue)procSet);
 		}

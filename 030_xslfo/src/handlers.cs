@@ -661,7 +661,7 @@ internal class PageSegment : PdfDictionary2 {
             }
             // Each child node holds at most MaxKids pages; the full node is flushed and a fresh
             // one created.
-            if (current.kids.GetContainer() >= MaxKids) {
+            if (current.kids.GetEntryCount() >= MaxKids) {
                 FlushCurrent(writer);
             }
             if (current == null) {
@@ -728,7 +728,7 @@ internal class PageSegment : PdfDictionary2 {
         if (current == null) {
             return;
         }
-        current.addEntry(PdfNames.Count, (PdfValue)new PdfInteger(current.kids.GetContainer()));
+        current.addEntry(PdfNames.Count, (PdfValue)new PdfInteger(current.kids.GetEntryCount()));
         current.addEntry(PdfNames.Kids, (PdfValue)current.kids);
         // Each child points back to this node as its parent, as the page tree needs.
         current.addEntry(PdfNames.Parent, new PdfIndirectRef(this));
@@ -740,7 +740,7 @@ internal class PageSegment : PdfDictionary2 {
         if (overflow == null) {
             return;
         }
-        overflow.addEntry(PdfNames.Count, (PdfValue)new PdfInteger(overflow.kids.GetContainer()));
+        overflow.addEntry(PdfNames.Count, (PdfValue)new PdfInteger(overflow.kids.GetEntryCount()));
         overflow.addEntry(PdfNames.Kids, (PdfValue)overflow.kids);
         overflow.addEntry(PdfNames.Parent, new PdfIndirectRef(this));
         renderedObjects.Add(new PdfObjectEntry(writer, (PdfIndirectObject)overflow));
