@@ -32,7 +32,7 @@ internal class AutoColumnWidthCalculator: EqualColumnWidthCalculator
             maxWidths[ix] = defaultWidth;
         }
 
-        VisitableList columns = table.getAncestorSpan();
+        VisitableList columns = table.getColumns();
         if (columns != null)
         {
             int currentIndex = 1;

@@ -6,7 +6,7 @@ using torbera.logging;
 internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriterProvider, IVisitable {
     /// <summary>
     /// Holds only ListItem children. positionChildBlocks replaces this list, so a list obtained
-    /// earlier from getChildList or getAncestorSpan can go stale.
+    /// earlier from getChildList or getItems can go stale.
     /// </summary>
     private VisitableList items = new VisitableList();
 
@@ -69,7 +69,7 @@ internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriter
         return false;
     }
 
-    public VisitableList getAncestorSpan() {
+    public VisitableList getItems() {
         return items;
     }
 

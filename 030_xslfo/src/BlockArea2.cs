@@ -145,7 +145,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
    }
 
    // ---------------------------------------------------------------------
-   public VisitableList getAncestorSpan()
+   public VisitableList getTextAreas()
    {
       return textAreas;
    }
@@ -363,7 +363,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
       }
       else
       {
-         VisitableList texts = getAncestorSpan();
+         VisitableList texts = getTextAreas();
          if (texts != null)
          {
             foreach (FormattingObject area in textAreas)

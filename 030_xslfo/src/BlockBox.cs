@@ -110,7 +110,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 	/// <summary>
 	/// Leading extent plus the after border width plus the after margin.
 	/// </summary>
-	public int getAncestorSpan()
+	public int getExtentThroughMarginAfter()
 	{
 		int extent;
 		int margin;
@@ -968,7 +968,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 		int extent;
 		bool j;
 		h = 0;
-		extent = getAncestorSpan() + getCombinedMps();
+		extent = getExtentThroughMarginAfter() + getCombinedMps();
 		j = true;
 		if(base.isPropertySpecified(108))
 		{

@@ -57,7 +57,7 @@ internal class BlockBox2 : FormattingObject, IBlockLevelNode, IDepthEstimable, I
     return this.afterFloats.Count;
   }
 
-  public int getAncestorSpan() {
+  public int getBeforeFloatCount() {
     return this.beforeFloats.Count;
   }
 

@@ -50,7 +50,7 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
           // does not disturb spacing.
           SpaceResolver estimate = (SpaceResolver) spacing.Clone ();
           if (previousSpan != null)
-            { estimate.Resolve (previousSpan.getAncestorSpan(), span.GetFirstBlock()); }
+            { estimate.Resolve (previousSpan.getLastBlock(), span.GetFirstBlock()); }
           else
             { estimate.Resolve (null, span.GetFirstBlock()); }
           int estimatedSpace = estimate.resolvedSpace;

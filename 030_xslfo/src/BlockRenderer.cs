@@ -23,8 +23,8 @@ internal class BlockRenderer
 			{
 				ObjectWriters.WriteAll(page, (ICollection)list);
 			}
-			// The block is written only when getAncestorSpan is positive.
-			if (block.getAncestorSpan() > 0)
+			// The block is written only when getPendingCount is positive.
+			if (block.getPendingCount() > 0)
 			{
 				block.writeTo(page);
 			}

@@ -14,7 +14,7 @@ internal class ColumnWidthCalculatorFactory
         xslfo.properties.Property attrTableLayout = table.getProperty(210);
         string s = attrTableLayout.getString(table);
         bool allHaveWidth = false;
-        VisitableList columns = table.getAncestorSpan();
+        VisitableList columns = table.getColumns();
         // With table-layout="fixed", every column is treated as having a width, whatever the
         // columns say.
         if ("fixed".Equals(s))

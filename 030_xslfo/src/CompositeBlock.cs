@@ -22,7 +22,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
 
     public CompositeBlock(PdfWriter rc, BlockBox2 lineSet)
         : base(rc) {
-        // A list built from one line set is already grouped, so getAncestorSpan has nothing to do
+        // A list built from one line set is already grouped, so groupInlineRuns has nothing to do
         // for it.
         childrenListAssuresSubBlockGrouping = true;
         children.Add(lineSet);
@@ -32,7 +32,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
     public override object Clone() {
         // Grouping runs before the copy so the original and the clone share the same grouped
         // structure rather than each grouping separately.
-        getAncestorSpan();
+        groupInlineRuns();
         CompositeBlock c = (CompositeBlock)base.Clone();
         if (children != null) {
             // The child list is copied so adding or removing children on the clone leaves this
@@ -202,7 +202,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
     /// Collects consecutive BlockArea2 runs into one BlockBox2 line set each, keeping blocks in
     /// between in order; runs once, then sets the flag.
     /// </summary>
-    protected void getAncestorSpan() {
+    protected void groupInlineRuns() {
         if (childrenListAssuresSubBlockGrouping) { // only group blocks once
             return;
         }
@@ -223,7 +223,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
                 subBlock.addChildBlock((BlockArea2)child);
             } else {
                 // A line set with no lines is dropped rather than kept as an empty child.
-                if (subBlock != null && subBlock.getAncestorSpan() > 0) {
+                if (subBlock != null && subBlock.getBeforeFloatCount() > 0) {
                     newChildren.Add(subBlock);
                     subBlock = null;
                 }
@@ -232,7 +232,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
                 }
             }
         }
-        if (subBlock != null && subBlock.getAncestorSpan() > 0) {
+        if (subBlock != null && subBlock.getBeforeFloatCount() > 0) {
             newChildren.Add(subBlock);
         }
         children = newChildren;
@@ -275,7 +275,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
 
     public BlockBox getLastChild() {
         if (children != null && children.Size() > 0) {
-            getAncestorSpan(); // this sets childrenListAssuresSubBlockGrouping, so there won't be stray lines
+            groupInlineRuns(); // this sets childrenListAssuresSubBlockGrouping, so there won't be stray lines
             IBlockLevelNode last = (IBlockLevelNode)children.PeekLast();
             if (last is BlockBox)
                 return (BlockBox)last;
@@ -344,7 +344,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
 
     public override void dumpPosition() {
         if (!childrenListAssuresSubBlockGrouping)
-            getAncestorSpan();
+            groupInlineRuns();
 
         Trace.IndentLevel++;
         foreach (FormattingObject line in children) {
@@ -363,7 +363,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
 
     public override bool containsChildrenWithPageBreaks(bool currentlyAtTopOfPage) {
         if (!childrenListAssuresSubBlockGrouping)
-            getAncestorSpan();
+            groupInlineRuns();
         // Page-break-before counts only when the block is not at the top of a page; after the
         // first block nothing is at the top.
         foreach (FormattingObject l in children) {
@@ -395,7 +395,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
 
     public override void calculateTraitsRecursively(PdfWriter rc, Orientation orientationOfParent) {
         if (!childrenListAssuresSubBlockGrouping)
-            getAncestorSpan();
+            groupInlineRuns();
 
         calculateTraits(orientationOfParent);
         foreach (IBlockLevelNode li in children) {
@@ -814,7 +814,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
     /// </summary>
     private void LayoutChildren(LayoutState pc, FormattingObject controllingReferenceArea, int blockProgressionDimensionLimit, bool discardOverflow, SpaceResolver spacing) {
         if (!childrenListAssuresSubBlockGrouping)
-            getAncestorSpan();
+            groupInlineRuns();
         bool addAfter = PositionChildren(pc, controllingReferenceArea, blockProgressionDimensionLimit, discardOverflow, spacing);
         if (addAfter) {
             RemoveEmptyLineSets();

@@ -13,7 +13,7 @@ internal class FixedColumnWidthCalculator: ColumnWidthCalculator {
     public override int[] calcColumnWidthsImpl(PdfWriter rc, TableBlock table, int widthLessIndents, int colCount)
     {
         int availableWidth = widthLessIndents;
-        VisitableList columns = table.getAncestorSpan();
+        VisitableList columns = table.getColumns();
         VisitableList fixedCols = new VisitableList();
         VisitableList propCols = new VisitableList();
         int[] widths = new int[colCount];
@@ -160,7 +160,7 @@ internal class FixedColumnWidthCalculator: ColumnWidthCalculator {
             {
                 foreach (TableColumnArea col in propCols)
                 {
-                    float currentProp = col.getAncestorSpan();
+                    float currentProp = col.GetColumnWidth();
                     // Example: proportions 1 and 3 with 40000 left over give 10000 and 30000.
                     // Truncation can leave a few units unused.
                     float portion = (float)currentProp / (float)totalProps;

@@ -1186,7 +1186,7 @@ internal abstract partial class SpanAreaBase : BlockBox, IPositioned {
         }
         return null;
     }
-    public BlockBox getAncestorSpan() {
+    public BlockBox getLastBlock() {
         if(blocks.Size()>0) {
             return (BlockBox)(blocks.PeekLast());
         }

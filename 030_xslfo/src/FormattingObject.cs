@@ -77,7 +77,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     public FormattingObject getParent() {
         return parent;
     }
-    public    FormattingObject    getAncestorSpan() {
+    public    FormattingObject    getAncestorBlock() {
         FormattingObject ancestor;
         for (ancestor = parent; ancestor != null; ancestor = ancestor.parent) {
             if (ancestor is BlockBox) {

@@ -65,7 +65,7 @@ internal class FromTableColumnFunction : FunctionToken
 						}
 						else
 						{
-							VisitableList columns = table.getAncestorSpan();
+							VisitableList columns = table.getColumns();
 							if (columns == null || columns.IsEmptyList())
 							{
 								torbera.logging.Logger.getLogger().warning("cannot parse from-table-column  '" + argument.Text + "' - containing table has no columns");

@@ -162,7 +162,7 @@ class GraphicsStateArea : PositionedArea, IWriterProvider
 		return this;
 	}
 
-	public GraphicsStateArea getAncestorSpan()
+	public GraphicsStateArea AddStartMarker()
 	{
 		operations.Add(GraphicsOperations.StartMarker);
 		return this;

@@ -106,7 +106,7 @@ internal class InlineImageArea : TextRun, IWidthReducible, System.ICloneable, IW
 		}
 		// If wider than the ancestor span, width is clamped to it and height shrinks by the same
 		// factor.
-		FormattingObject span = ((FormattingObject)this).getAncestorSpan();
+		FormattingObject span = ((FormattingObject)this).getAncestorBlock();
 		startOffset += getTotalBlockExtent();
 		if (startOffset > span.startOffset)
 		{

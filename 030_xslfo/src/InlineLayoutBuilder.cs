@@ -67,9 +67,9 @@ internal class InlineLayoutBuilder : IInlineFormattable {
 
         } else {
             bool ignoreChildren = false;
-            // The existing lines are kept only when isProcessed() is true and getAncestorSpan() is zero; in every other
+            // The existing lines are kept only when isProcessed() is true and getBeforeFloatCount() is zero; in every other
             // case the text is collected again from the nodes.
-            if ((container.isProcessed()) && (container.getAncestorSpan() == 0)) {
+            if ((container.isProcessed()) && (container.getBeforeFloatCount() == 0)) {
                 ignoreChildren = true;
             } // end if
             if (ignoreChildren && container.isProcessed()) {
@@ -615,7 +615,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
         IFontProvider fontStore = rc.GetFontFactory();
 
         foreach (BlockArea2 line in lines) {
-            VisitableList nodes = line.getAncestorSpan();
+            VisitableList nodes = line.getTextAreas();
             foreach (TextNode node in nodes) {
                 addLine(rc, fontStore, page, children, node);
             }
@@ -646,7 +646,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
           if (! preserveWhiteSpace) {
 
               foreach (BlockArea2 line in lines) {
-                  VisitableList items = line.getAncestorSpan();
+                  VisitableList items = line.getTextAreas();
                   int i = 0;
                   while (i < items.Count) {
 
@@ -679,7 +679,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
           } // end if
  
         foreach (BlockArea2 line in lines) {
-            VisitableList nodes = line.getAncestorSpan();
+            VisitableList nodes = line.getTextAreas();
             int count = nodes.Count;
 
             TextNode previous = null;
@@ -1015,7 +1015,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
 
         int available = inlineProgressionDimension - cl.GetOrderIndex() - currentLineWidth;
         while ((word.startOffset > available) && (word.GetCharacterCount() > 0)) {
-            word.getAncestorSpan();
+            word.RemoveLastCharacter();
             word.recalculateWidth();
         } // end of while
 
@@ -1110,8 +1110,8 @@ internal class InlineLayoutBuilder : IInlineFormattable {
                     if (! word.isAWordWhichIsNotText()) {
                         StringBuilder message = new StringBuilder("Column width is too small for any text, first word in column is ");
                         message.Append(firstWord.ToString());
-                        if (((FormattingObject) word).getAncestorSpan() != null) {
-                        message.Append(", block is from ").Append(((FormattingObject) word).getAncestorSpan().getSourceLocation());
+                        if (((FormattingObject) word).getAncestorBlock() != null) {
+                        message.Append(", block is from ").Append(((FormattingObject) word).getAncestorBlock().getSourceLocation());
                         } // end if
                         Logger.getLogger().warning(message.ToString());
                     } // end if

@@ -54,11 +54,11 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         } else {
             bool preformatted = false;
             if (container.isProcessed()) {
-                if (container.getAncestorSpan() == 0) {
+                if (container.getBeforeFloatCount() == 0) {
                     preformatted = true;
                 }
             }
-            // The preformatted path is taken only when isProcessed() is true and getAncestorSpan() is 0. Otherwise text
+            // The preformatted path is taken only when isProcessed() is true and getBeforeFloatCount() is 0. Otherwise text
             // nodes are normalized and turned into words between relinkLines() and clearLines().
             if (preformatted && container.isProcessed()) {
                 this.CollectPreformattedWords(rc, container, words);
@@ -416,7 +416,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         Page lineArea = rc.GetCurrentPage();
         IFontProvider lineAreaPV = rc.GetFontFactory();
         foreach (BlockArea2 line in inlines) {
-            VisitableList words = line.getAncestorSpan();
+            VisitableList words = line.getTextAreas();
             foreach (TextNode text in words) {
                 this.AddTextNodeWords(rc, lineAreaPV, lineArea, wordColumn, text);
             }
@@ -440,7 +440,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         if (!preserveLinefeeds) {
             foreach (BlockArea2 line in inlines) {
                 int index = 0;
-                VisitableList words = line.getAncestorSpan();
+                VisitableList words = line.getTextAreas();
                 while (index < words.Count) {
                     // When two standard breaks are adjacent, both are kept. A standard break
                     // followed by another kind drops the second one, and a LayoutElement followed
@@ -464,7 +464,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             }
         }
         foreach (BlockArea2 line in inlines) {
-            VisitableList nodes = line.getAncestorSpan();
+            VisitableList nodes = line.getTextAreas();
             int count = nodes.Count;
             TextNode previousSpace = null;
             if (count > 0) {
@@ -682,7 +682,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     private void FitWordToLine(VisitableList others, int lineWidth, int position, BlockArea2 currentLine, TextRun word) {
         int room = lineWidth - currentLine.GetOrderIndex() - position;
         while (word.startOffset > room && word.GetCharacterCount() > 0) {
-            word.getAncestorSpan();
+            word.RemoveLastCharacter();
             word.GetCharacters().RemoveLast();
             //
             // Recalculate its width
@@ -748,8 +748,8 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             if (!word.isAWordWhichIsNotText()) {
                 System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder("Column width is too small for any text, first word in column is ");
                 stringBuilder.Append(firstWord.ToString());
-                if (((FormattingObject)word).getAncestorSpan() != null) {
-                    stringBuilder.Append(", block is from ").Append(((FormattingObject)word).getAncestorSpan().getSourceLocation());
+                if (((FormattingObject)word).getAncestorBlock() != null) {
+                    stringBuilder.Append(", block is from ").Append(((FormattingObject)word).getAncestorBlock().getSourceLocation());
                 }
                 torbera.logging.Logger.getLogger().warning(stringBuilder.ToString());
             }

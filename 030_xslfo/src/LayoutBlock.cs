@@ -29,7 +29,7 @@ internal class LayoutBlock : FormattingObject, IWriterProvider
 	/// <summary>
 	/// How many pieces are waiting to be written.
 	/// </summary>
-	public int getAncestorSpan()
+	public int getPendingCount()
 	{
 		return elements.Count;
 	}

@@ -115,9 +115,9 @@ if (!(pmo is SimplePageMaster)) {
 throw new TORBERAException( fo.getSourceLocation() + " the master-reference '" + pmname + "' should refer to a simple page master but refers to a complex one" );
 }
 SimplePageMaster pm = (SimplePageMaster)pmo;
-// The initial page number rule runs only when getAncestorSpan() is false. The sequence is then
+// The initial page number rule runs only when IsForcePageCount() is false. The sequence is then
 // told to force its page count.
-if (currentPageSequence.getAncestorSpan() == false) {
+if (currentPageSequence.IsForcePageCount() == false) {
 String initpn = currentPageSequence.getProperty( 184 ).getString( currentPageSequence );
 if (initpn != null) {
 	// "auto" keeps the running number. The next two branches add one so that the first page is odd

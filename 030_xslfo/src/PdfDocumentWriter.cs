@@ -242,7 +242,7 @@ internal class PdfDocumentWriter {
         this.WriteInfoDictionary(Document);
         // The encryption step also runs for PDF/X and for signing, because those need a document
         // ID; the Encrypt dictionary itself is written only when this flag is true.
-        bool encrypted = Document.GetRenderer().getAncestorSpan();
+        bool encrypted = Document.GetRenderer().IsEncrypted();
         if (encrypted || Document.IsFontSubsetting() || RenderingDefaults.SecurityEnableDigitalSigning) {
             bool skipDictionary = !encrypted;
             this.WriteEncryption(Document, skipDictionary);

@@ -104,7 +104,7 @@ internal partial class RegionArea : FormattingObject, IBordered, IPositioned, ID
    }
 
    // ---------------------------------------------------------------------
-   public int getAncestorSpan()
+   public int GetPageNumber()
    {
       return page.GetPageNumber();
    }

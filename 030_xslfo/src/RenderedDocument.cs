@@ -121,7 +121,7 @@ internal abstract class RenderedDocument : FormattingObject {
             return;
         this.context.SetEncryption(new PdfEncryption(this, options));
     }
-    public bool getAncestorSpan() {
+    public bool IsEncrypted() {
         return this.context.GetEncryption() != null;
     }
     public PdfEncryption GetEncryptionHandler() {
@@ -867,7 +867,7 @@ internal class ImageBlockWriter : IImageBlockWriter {
         placement.SetOwner((FormattingObject)block);
         placement.SetPositionX(block.xPosition);
         placement.SetPositionY(block.yPosition);
-        ((ImagePlacement)placement).SetSize(block.GetWidthAdjustment(), block.getAncestorSpan());
+        ((ImagePlacement)placement).SetSize(block.GetWidthAdjustment(), block.GetHeightAdjustment());
         placement.SetClipRect(image.getClipRect());
         page.AddItem((object)placement);
     }
@@ -887,7 +887,7 @@ internal class ScaledImageWriter : IImageBlockWriter {
         placement.SetOwner((FormattingObject)block);
         placement.SetPositionX(block.xPosition);
         placement.SetPositionY(block.yPosition);
-        ((ImagePlacement)placement).SetSize(block.GetWidthAdjustment(), block.getAncestorSpan());
+        ((ImagePlacement)placement).SetSize(block.GetWidthAdjustment(), block.GetHeightAdjustment());
         placement.SetScale(block.GetScaleX(), block.GetScaleY());
         placement.SetClipRect(image.getClipRect());
         page.AddItem((object)placement);

@@ -69,6 +69,6 @@ internal class SingleColumnSpanArea : SpanAreaBase
 
 	public override BlockBox getLargestLastBlockAfterFormatting()
 	{
-		return getAncestorSpan();
+		return getLastBlock();
 	}
 }

@@ -69,7 +69,7 @@ class StaticContentNode : AbstractFoNode,IChildList,ContainerWrapper
 		}
 		System.Diagnostics.Trace.IndentLevel -= 1;
 	}
-	public bool getAncestorSpan()
+	public bool isContentEmpty()
 	{
 		return (contentList == null) || contentList.Count == 0;
 	}

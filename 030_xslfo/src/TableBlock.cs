@@ -297,7 +297,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         }
         return null;
     }
-    public VisitableList getAncestorSpan() {
+    public VisitableList getColumns() {
         return columns;
     }
     public int GetMaxCellIndex() {

@@ -287,7 +287,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         base.initialiseHead(source);
     }
 
-    protected void getAncestorSpan()
+    protected void ClearRowSpans()
     {
         ListNode node = this.rows.GetHeadNode();
         while (node != null)
@@ -316,7 +316,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         {
             return null;
         }
-        return table.getAncestorSpan();
+        return table.getColumns();
     }
 
     public int GetMaxRowBpdForLayout(PdfWriter rc)

@@ -6,7 +6,7 @@ internal partial class TableBorderResolver : TableElementBase {
         this.table = table;
         columns.Clear();
         if (table != null) {
-            VisitableList tableColumns = table.getAncestorSpan();
+            VisitableList tableColumns = table.getColumns();
             if (tableColumns != null) {
                 foreach (TableColumnArea column in tableColumns) {
                     int index = column.GetColumnIndex();

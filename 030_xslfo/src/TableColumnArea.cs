@@ -71,7 +71,7 @@ internal class TableColumnArea : FormattingObject, System.ICloneable, IBordered
         this.columnWidth = b;
     }
 
-    public int getAncestorSpan()
+    public int GetColumnWidth()
     {
         return this.columnWidth;
     }

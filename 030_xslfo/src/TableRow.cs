@@ -129,7 +129,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 				throw new TORBERAException("fo:table elements formatted right to left must have fo:table-column elements defined");
 			}
 			TableBlock tableBlock = (TableBlock)container;
-			VisitableList columns = tableBlock.getAncestorSpan();
+			VisitableList columns = tableBlock.getColumns();
 			if (columns == null)
 			{
 				throw new TORBERAException("fo:table elements formatted right to left must have fo:table-column elements defined");

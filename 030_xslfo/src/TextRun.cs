@@ -374,7 +374,7 @@ partial class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitabl
 				}
 		}
 
-		public void getAncestorSpan()
+		public void RemoveLastCharacter()
 		{
 				if (characters!=null)
 				{

@@ -441,9 +441,9 @@ internal class PageSequence : FormattingObject {
         return flowing;
     }
     /// <summary>
-    /// This returns the force-page-count flag, despite its name.
+    /// This returns the force-page-count flag.
     /// </summary>
-    public bool getAncestorSpan() {
+    public bool IsForcePageCount() {
         return forcePageCount;
     }
     public void SetForcePageCount(bool b) {

@@ -33,7 +33,7 @@ sealed partial class InlineWordArea:PositionedArea2, System.ICloneable, IPriorit
 	{
 		return width;
 	}
-	public int getAncestorSpan()
+	public int GetHeightAdjustment()
 	{
 		return height;
 	}
