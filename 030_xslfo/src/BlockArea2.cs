@@ -220,7 +220,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
    }
 
    // ---------------------------------------------------------------------
-   public void getAncestorRegion()
+   public void TrimLeadingSpaces()
    {
       if (textAreas.IsEmpty())
       {

@@ -122,7 +122,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 	
 	}
 
-	protected int getAncestorRegion()
+	protected int getSpaceBeforeAndAfter()
 	{
 		int spacing;
 		spacing	= getSpaceBefore() + getSpaceAfter();

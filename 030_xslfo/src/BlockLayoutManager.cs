@@ -20,7 +20,7 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
       PdfWriter rc = GetPageContext();
       LayoutState state = new LayoutState(rc, areaRegion.getFootnoteRegion());
       Orientation regionOrientation = areaRegion.absoluteOrientation;
-      int regionExtent = areaRegion.getAncestorRegion();
+      int regionExtent = areaRegion.getBlockEndPosition();
 
       VisitableList pending = new VisitableList(blocks);
       blocks.Clear();

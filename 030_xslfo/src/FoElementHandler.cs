@@ -18,7 +18,7 @@ internal abstract class FoElementHandler {
             if (sequence.SequenceNumber() != 1) {
                 torbera.logging.Logger.getLogger().warning("found a fo:page-sequence which does not contain an fo:flow, the XSL-FO standard requires a flow.");
             }
-            if (sequence.getAncestorRegion() && !sequence.IsFlowing()) {
+            if (sequence.HasStaticContent() && !sequence.IsFlowing()) {
                 context.Ancestors.OutputStatics(context);
             }
             xslfo.properties.Property masterName = sequence.getProperty(183);

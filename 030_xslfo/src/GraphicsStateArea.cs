@@ -168,7 +168,7 @@ class GraphicsStateArea : PositionedArea, IWriterProvider
 		return this;
 	}
 
-	public GraphicsStateArea getAncestorRegion()
+	public GraphicsStateArea AddFillStartMarker()
 	{
 		operations.Add(GraphicsOperations.FillStartMarker);
 		return this;

@@ -534,7 +534,7 @@ private bool isOdd( int n ) {
 /// </summary>
 private void renderStatics( XmlContext context, PageSequence ps ) {
 
-if (ps.getAncestorRegion()) {
+if (ps.HasStaticContent()) {
 String origName = currentRegionName;
 VisitableList statics = ps.GetStaticContents();
 foreach ( StaticContentNode staticContent in statics ){
@@ -605,7 +605,7 @@ currentRegionName = origName;
 /// </summary>
 private void renderFloats( VisitableList h, XmlContext context, PageSequence ps ) {
 
-	if (ps.getAncestorRegion()) {
+	if (ps.HasStaticContent()) {
 String origName = currentRegionName;
 StaticContentNode sblock = ps.FindStaticContent(RegionNames.BeforeFloatSeparator);
 if (sblock != null && sblock.HasFlowName()) {

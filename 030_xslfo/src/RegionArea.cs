@@ -212,7 +212,7 @@ internal partial class RegionArea : FormattingObject, IBordered, IPositioned, ID
    }
 
    // ---------------------------------------------------------------------
-   public int getAncestorRegion()
+   public int getBlockEndPosition()
    {
       return blockEndPosition;
    }

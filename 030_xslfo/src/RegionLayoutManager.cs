@@ -25,7 +25,7 @@ class RegionLayoutManager : AreaPositionCalculator, ILayoutable {
 
     public void LayoutRegionBlocks(XmlContext a, VisitableList b) {
         RegionArea region = GetRegion();
-        int depth = region.getAncestorRegion();
+        int depth = region.getBlockEndPosition();
         
         SpaceResolver spacing = new SpaceResolver();
         EmptyMarker2.LayoutBlocks( a, b, GetPageContext(), region, region, region.getTopLevelBlocks(), depth, spacing);

@@ -149,7 +149,7 @@ internal abstract class RenderedDocument : FormattingObject {
             return;
         this.namedObjects[(object)name] = value;
     }
-    public xslfo.collections.GenericMap getAncestorRegion() {
+    public xslfo.collections.GenericMap GetNamedObjects() {
         return this.namedObjects;
     }
     public FontResourceMap GetSessionState() {

@@ -471,16 +471,16 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
     }
     private void FinishChildPositioning() {
         if (header != null) {
-            header.getAncestorRegion();
+            header.setRowStartOffsets();
         }
         foreach (TableBody body in bodies) {
-            body.getAncestorRegion();
+            body.setRowStartOffsets();
         }
         if (footer != null) {
-            footer.getAncestorRegion();
+            footer.setRowStartOffsets();
         }
     }
-    public int getAncestorRegion() {
+    public int getTotalColumnWidth() {
         return totalColumnWidth;
     }
     public override string getBlockDescriptionForErrorMessages() {

@@ -440,7 +440,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         return inlineSize;
     }
 
-    public void getAncestorRegion()
+    public void setRowStartOffsets()
     {
         ListNode node = this.rows.GetHeadNode();
         while (node != null)
@@ -616,7 +616,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         this.blockSize = 0;
         if (AreaUtil.IsSeparateBorder(this))
         {
-            this.blockSize = base.getAncestorRegion();
+            this.blockSize = base.getSpaceBeforeAndAfter();
         }
         else
         {
@@ -874,7 +874,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                 }
                 else
                 {
-                    if (row.getAncestorRegion())
+                    if (row.hasRowSpanningCell())
                     {
                         moveWhole = false;
                     }
@@ -937,7 +937,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                 }
                 else
                 {
-                    if (row.getAncestorRegion())
+                    if (row.hasRowSpanningCell())
                     {
                         movePartial = false;
                     }

@@ -328,7 +328,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		return inlineSize;
 	}
 
-	public bool getAncestorRegion()
+	public bool hasRowSpanningCell()
 	{
 		foreach (TableCell item in cells)
 		{
@@ -561,7 +561,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		bool separateBorder = AreaUtil.IsSeparateBorder(this);
 		if (separateBorder)
 		{
-			blockSize += base.getAncestorRegion();
+			blockSize += base.getSpaceBeforeAndAfter();
 		}
 		else
 		{

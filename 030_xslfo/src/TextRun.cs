@@ -497,7 +497,7 @@ partial class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitabl
 				return TextObjects;
 		}
 
-		protected void getAncestorRegion()
+		protected void ClearTextObjects()
 		{
 				if (TextObjects!=null) 
 				{

@@ -452,7 +452,7 @@ internal class PageSequence : FormattingObject {
     /// <summary>
     /// This is true whenever the sequence has any static content.
     /// </summary>
-    public bool getAncestorRegion() {
+    public bool HasStaticContent() {
         return staticContents.Count > 0;
     }
     public int SequenceNumber() {
