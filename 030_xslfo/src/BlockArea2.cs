@@ -231,7 +231,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
    }
 
    // ---------------------------------------------------------------------
-   public void copyPageSequenceProperty()
+   public void removeTrailingLineBreaks()
    {
       while (textAreas.Count > 1 && textAreas.PeekLast() is LineBreakElement)
       {

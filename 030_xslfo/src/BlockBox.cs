@@ -519,7 +519,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 		}
 	}
 	int pageSequenceValue = 0;
-	public int copyPageSequenceProperty()
+	public int getPageSequenceValue()
 	{
 		return pageSequenceValue;
 	}

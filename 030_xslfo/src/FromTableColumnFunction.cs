@@ -57,7 +57,7 @@ internal class FromTableColumnFunction : FunctionToken
 					else
 					{
 						int firstColumn = cell.GetColumnIndex();
-						int lastColumn = cell.copyPageSequenceProperty();
+						int lastColumn = cell.GetLastColumnIndex();
 						TableBlock table = cell.getSelfOrTable();
 						if (table == null)
 						{

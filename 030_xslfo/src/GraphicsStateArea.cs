@@ -174,7 +174,7 @@ class GraphicsStateArea : PositionedArea, IWriterProvider
 		return this;
 	}
 
-	public GraphicsStateArea copyPageSequenceProperty()
+	public GraphicsStateArea AddStrokeStartMarker()
 	{
 		operations.Add(GraphicsOperations.StrokeStartMarker);
 		return this;

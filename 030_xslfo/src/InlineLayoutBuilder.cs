@@ -640,7 +640,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
 
         BlockArea2 lastLine = (BlockArea2) lines[lines.Count - 1];
 
-        lastLine.copyPageSequenceProperty();
+        lastLine.removeTrailingLineBreaks();
 
           // Collapse consecutive line breaks.
           if (! preserveWhiteSpace) {

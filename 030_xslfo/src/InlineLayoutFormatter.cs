@@ -436,7 +436,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         }
         BlockArea2 first = (BlockArea2)inlines[0];
         BlockArea2 last = (BlockArea2)inlines[inlines.Count - 1];
-        last.copyPageSequenceProperty();
+        last.removeTrailingLineBreaks();
         if (!preserveLinefeeds) {
             foreach (BlockArea2 line in inlines) {
                 int index = 0;

@@ -1,5 +1,5 @@
 /// <summary>
-/// Span area with several columns; each block's column index comes from copyPageSequenceProperty.
+/// Span area with several columns; each block's column index comes from getPageSequenceValue.
 /// </summary>
 internal partial class MultiColumnSpanArea : SpanAreaBase, ContainerWrapper
 {
@@ -79,7 +79,7 @@ internal partial class MultiColumnSpanArea : SpanAreaBase, ContainerWrapper
 		BlockBox[] firstByColumn = new BlockBox[columnCount];
 		foreach (BlockBox item in blocks)
 		{
-			int column = item.copyPageSequenceProperty();
+			int column = item.getPageSequenceValue();
 			if (column >= 0 && column < firstByColumn.Length && firstByColumn[column] == null)
 			{
 				firstByColumn[column] = item;
@@ -157,7 +157,7 @@ internal partial class MultiColumnSpanArea : SpanAreaBase, ContainerWrapper
 		BlockBox[] lastByColumn = new BlockBox[columnCount];
 		foreach (BlockBox item in blocks)
 		{
-			int column = item.copyPageSequenceProperty();
+			int column = item.getPageSequenceValue();
 			if (column >= 0 && column < lastByColumn.Length)
 			{
 				lastByColumn[column] = item;
@@ -196,7 +196,7 @@ internal partial class MultiColumnSpanArea : SpanAreaBase, ContainerWrapper
 		}
 		foreach (BlockBox item in blocks)
 		{
-			int column = item.copyPageSequenceProperty();
+			int column = item.getPageSequenceValue();
 			if (column >= 0 && column < columnCount)
 			{
 				int mirrored = columnCount - column - 1;

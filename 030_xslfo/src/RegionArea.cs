@@ -224,7 +224,7 @@ internal partial class RegionArea : FormattingObject, IBordered, IPositioned, ID
    }
 
    // ---------------------------------------------------------------------
-   public bool copyPageSequenceProperty()
+   public bool isUsed()
    {
       return used;
    }

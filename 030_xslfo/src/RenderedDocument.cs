@@ -155,7 +155,7 @@ internal abstract class RenderedDocument : FormattingObject {
     public FontResourceMap GetSessionState() {
         return this.sessionState;
     }
-    public xslfo.collections.GenericMap copyPageSequenceProperty() {
+    public xslfo.collections.GenericMap GetLowerCaseNames() {
         return this.lowerCaseNames;
     }
     public void RegisterLowerCaseName(string name) {

@@ -169,7 +169,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                     entry.firstColumn = cell.GetColumnIndex();
                     // Last column = column index + column span - 1; e.g. index 2 with span 3
                     // covers columns 2 to 4.
-                    entry.lastColumn = (short)cell.copyPageSequenceProperty();
+                    entry.lastColumn = (short)cell.GetLastColumnIndex();
                     entry.remainingRows = (short)(rowSpan - 1);
                     if (null == rowSpans)
                     {
@@ -333,7 +333,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
             {
                 break;
             }
-            max = Math.Max(max, row.copyPageSequenceProperty());
+            max = Math.Max(max, row.getCellColumnCount());
             node = node.Next;
         }
         return max;
@@ -572,7 +572,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         while (node != null && remaining-- > 0)
         {
             TableRow row = node.Value;
-            max = Math.Max(max, row.copyPageSequenceProperty());
+            max = Math.Max(max, row.getCellColumnCount());
             node = node.Next;
         }
         return max;
@@ -593,7 +593,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         }
     }
 
-    public void copyPageSequenceProperty()
+    public void ClearCellBorderStates()
     {
         // Visits no more than the first 300 rows.
         int remaining = 300;

@@ -125,7 +125,7 @@ internal partial class TableBorderResolver : TableElementBase {
             rowArray[rowIndex] = node.Value;
             foreach (TableCell cell in node.Value.GetCells()) {
                 int firstColumn = cell.GetColumnIndex();
-                int lastColumn = cell.copyPageSequenceProperty();
+                int lastColumn = cell.GetLastColumnIndex();
                 int endRow = rowIndex + cell.GetRowSpan();
                 for (int r = rowIndex; r < endRow && r < rowCount; r++) {
                     for (int col = firstColumn; col <= lastColumn && col < columnCount; col++) {

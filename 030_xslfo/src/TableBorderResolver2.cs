@@ -36,12 +36,12 @@ internal class TableBorderResolver2 : TableElementBase {
 		TableHeader header = table.GetHeader();
 		if (header != null) {
 			ResolveRowBorders(header);
-			header.copyPageSequenceProperty();
+			header.ClearCellBorderStates();
 		}
 		TableFooter footer = table.GetFooter();
 		if (footer != null) {
 			ResolveRowBorders(footer);
-			footer.copyPageSequenceProperty();
+			footer.ClearCellBorderStates();
 		}
 	
 		IEnumerator e = table.GetRows().GetEnumerator();
@@ -50,7 +50,7 @@ internal class TableBorderResolver2 : TableElementBase {
 			TableBody body = (TableBody) e.Current;
 			ResolveRowBorders(body);
 			body.calculateTraitsRecursively(renderContext, table.absoluteOrientation);
-			body.copyPageSequenceProperty();
+			body.ClearCellBorderStates();
 		}
 	}
 

@@ -218,7 +218,7 @@ internal class TableCell : ReferenceAreaBlock, System.ICloneable, IPositioned, I
         return "table-cell";
     }
 
-    public short copyPageSequenceProperty()
+    public short GetLastColumnIndex()
     {
         // The last column the cell covers; e.g. index 3 with span 2 gives 4.
         return (short)(this.columnIndex + this.GetColumnSpan() - 1);
@@ -230,7 +230,7 @@ internal class TableCell : ReferenceAreaBlock, System.ICloneable, IPositioned, I
     public bool shouldKeepTogether(int rij)
     {
         int minrij = this.columnIndex;
-        int maxrij = this.copyPageSequenceProperty();
+        int maxrij = this.GetLastColumnIndex();
         return rij >= minrij && rij <= maxrij;
     }
 
@@ -264,7 +264,7 @@ internal class TableCell : ReferenceAreaBlock, System.ICloneable, IPositioned, I
                 // A suppressed border set is painted one column at a time, marking the first and
                 // the last column.
                 int band = this.GetColumnIndex();
-                int last = this.copyPageSequenceProperty();
+                int last = this.GetLastColumnIndex();
                 bool first = false;
                 bool lst = false;
                 for (int c = band; c <= last; ++c)

@@ -15,7 +15,7 @@ internal partial class TableRow
 		foreach (TableCell cell in cells)
 		{
 			int first = cell.GetColumnIndex();
-			int last = System.Math.Max(first, (int)cell.copyPageSequenceProperty());
+			int last = System.Math.Max(first, (int)cell.GetLastColumnIndex());
 			int before = 0;
 			int width = 0;
 			if (widths != null && widths.Length > 0)

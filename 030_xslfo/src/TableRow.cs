@@ -184,7 +184,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 			}
 			// The next cell goes to the column after this one, which takes its column span into
 			// account.
-			columnIndex = (short)(a.copyPageSequenceProperty() + 1);
+			columnIndex = (short)(a.GetLastColumnIndex() + 1);
 			cells.AddItem(a);
 		}
 	}
@@ -441,14 +441,14 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 		return children;
 	}
 
-	public int copyPageSequenceProperty()
+	public int getCellColumnCount()
 	{
 		int count = cells.Count;
 		foreach (TableCell item in cells)
 		{
 			// Returns at least the number of cells, or one more than the highest value any cell
 			// reports.
-			count = System.Math.Max(count, item.copyPageSequenceProperty() + 1);
+			count = System.Math.Max(count, item.GetLastColumnIndex() + 1);
 		}
 		return count;
 	}

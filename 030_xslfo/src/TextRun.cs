@@ -557,7 +557,7 @@ partial class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitabl
 				return resolvedSource;
 		}
 
-		public bool copyPageSequenceProperty()
+		public bool IsUrlSource()
 		{
 				if (resolvedSource==null) 
 				{
