@@ -15,7 +15,7 @@ internal class AlignmentAdjustable : TextRun, IWidthReducible, IWriterProvider {
   public bool HasSpecifiedLength;
   private int fixedWidth;
 
-  public void shouldKeepTogether(int a) {
+  public void SetSpecifiedLength(int a) {
     this.SpecifiedLength = a;
     this.HasSpecifiedLength = true;
   }

@@ -19,7 +19,7 @@ internal class AttachableBlock : NonTextCompositeBlock, IPositioned
 		attacher = value;
 	}
 
-	public void shouldKeepTogether(int value)
+	public void setKeepValue(int value)
 	{
 		keepValue = value;
 	}

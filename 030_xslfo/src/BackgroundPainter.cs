@@ -200,7 +200,7 @@ internal partial class BackgroundPainter : BackgroundPainterBase {
 			imageArea.startOffset = image.getWidth();
 			imageArea.pageBase = backreference;
 			imageArea.SetHeight( image.getHeight() );
-			imageArea.shouldKeepTogether( image.getWidth() );
+			imageArea.SetWidth( image.getWidth() );
 			imageArea.SetImageSource( image );
 			ClipRect cr = new ClipRect();
 			cr.width = CurrentBlock.startOffset;

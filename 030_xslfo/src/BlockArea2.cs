@@ -422,7 +422,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
             if (run is AlignmentAdjustable)
             {
                AlignmentAdjustable adjustable = (AlignmentAdjustable)run;
-               adjustable.shouldKeepTogether(container.xEnd);
+               adjustable.SetSpecifiedLength(container.xEnd);
             }
          }
       }

@@ -168,7 +168,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 	/// <summary>
 	/// Adds the total block extent to value. For example, 2000 plus an extent of 5000 gives 7000.
 	/// </summary>
-	public int shouldKeepTogether(int value)
+	public int addTotalBlockExtent(int value)
 	{
 		return value + getTotalBlockExtent();
 	}

@@ -194,7 +194,7 @@ internal class BlockBox2 : FormattingObject, IBlockLevelNode, IDepthEstimable, I
     Trace.IndentLevel--;
   }
 
-	public bool shouldKeepTogether(int rd) {
+	public bool firstLineEndsAtOrBefore(int rd) {
     if(this.afterFloats == null || this.afterFloats.Count == 0) {
       return true;
     }

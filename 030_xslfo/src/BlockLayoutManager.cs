@@ -66,7 +66,7 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
           // Block-progression space left for this span: the region extent minus what is already
           // used and minus the estimated space before it.
           int room = regionExtent - offset - estimatedSpace;
-          span.shouldKeepTogether (room);
+          span.setSpanCount (room);
           VisitableList spanOverflow = new VisitableList ();
           SpaceResolver nested = spacing.CreateNested (span);
           bool moreFollow = pending.Size() > 0;
@@ -88,7 +88,7 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
             { span.spaceAfter = actualSpace;
               AreaPositionCalculator.positionChild (state, areaRegion.absoluteOrientation, areaRegion, areaRegion, span, offset, 1);
 
-              span.shouldKeepTogether (room + estimatedSpace - actualSpace);
+              span.setSpanCount (room + estimatedSpace - actualSpace);
               if (overflowed)
                 { span.GetBlocks().AddAll (spanOverflow); 
                   spanOverflow.Clear();

@@ -150,7 +150,7 @@ internal partial class BorderPainter
 		}
 		if (style == BorderStyle.Dashed || style == BorderStyle.Dotted)
 		{
-			GraphicsStateArea line = CreateGraphicsArea(mode).SetFillColor(color).shouldKeepTogether(width);
+			GraphicsStateArea line = CreateGraphicsArea(mode).SetFillColor(color).SetLineWidth(width);
 			if (style == BorderStyle.Dashed)
 			{
 				line.AddFlushMarker();

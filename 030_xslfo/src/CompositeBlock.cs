@@ -866,7 +866,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
                 AttachableBlock ns = (AttachableBlock)@object;
                 // The float is laid out with fresh spacing and does not become previous, so it
                 // does not take part in spacing between in-flow blocks.
-                ns.shouldKeepTogether(yPosition - currentBPD);
+                ns.setKeepValue(yPosition - currentBPD);
                 PlaceFloat(pc, controllingReferenceArea, blockProgressionDimensionLimit, discardOverflow, ns, new SpaceResolver(), currentBPD);
                 children.Add(ns);
                 discardSomeOverflow = true;

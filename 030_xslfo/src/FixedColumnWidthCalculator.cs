@@ -57,7 +57,7 @@ internal class FixedColumnWidthCalculator: ColumnWidthCalculator {
             }
 
             int zeroBase = numColumnsRepeated - 1;
-            tableCol.shouldKeepTogether(zeroBase);
+            tableCol.SetColumnIndex(zeroBase);
             currentIndex = numColumnsRepeated + 1;
             if (proportionalPattern.IsMatch(width))
             {
@@ -103,7 +103,7 @@ internal class FixedColumnWidthCalculator: ColumnWidthCalculator {
             }
 
             TableColumnArea column = new TableColumnArea(rc);
-            column.shouldKeepTogether(index);
+            column.SetColumnIndex(index);
             propCols.Add(column);
             Property pw = rc.GetFontValueFactory().CreateWriterProperty(203);
             pw.setSpecified(rc, "proportional-column-width(1)");

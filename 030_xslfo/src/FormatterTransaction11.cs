@@ -1193,9 +1193,9 @@ internal abstract partial class SpanAreaBase : BlockBox, IPositioned {
         return null;
     }
     /// <summary>
-    /// Despite its name this only records the count in spanCount.
+    /// This only records the count in spanCount.
     /// </summary>
-    public void shouldKeepTogether(int count) {
+    public void setSpanCount(int count) {
         spanCount=count;
     }
     public virtual bool rearrange() {

@@ -120,7 +120,7 @@ class GraphicsStateArea : PositionedArea, IWriterProvider
 	/// Records a line width only when it changes. The width starts at 0, so a request for 0 at the
 	/// start records nothing.
 	/// </summary>
-	public GraphicsStateArea shouldKeepTogether(int fontNumber)
+	public GraphicsStateArea SetLineWidth(int fontNumber)
 	{
 		if (fontNumber != lineWidth)
 		{

@@ -261,7 +261,7 @@ internal class InlineImageArea : TextRun, IWidthReducible, System.ICloneable, IW
 		area.startOffset = upright ? scaledWidth : scaledHeight;
 		area.blockSize = boxHeight;
 		area.SetImageSource(image);
-		area.shouldKeepTogether(scaledWidth);
+		area.SetWidth(scaledWidth);
 		area.SetHeight(scaledHeight);
 		area.SetIntrinsicWidth(intrinsicWidth);
 		area.SetIntrinsicHeight(intrinsicHeight);

@@ -1190,12 +1190,12 @@ internal class InlineLayoutBuilder : IInlineFormattable {
             transform = child.getProperty(128).getString(child);
             if (!"none".Equals(transform)) {
                 if ("capitalize".Equals(transform)) {
-                    child.shouldKeepTogether(0);
+                    child.AddToCharacterGaps(0);
                 } else if ("uppercase".Equals(transform)) {
-                    child.shouldKeepTogether(1);
+                    child.AddToCharacterGaps(1);
                 }
                 if ("lowercase".Equals(transform)) {
-                    child.shouldKeepTogether(2);
+                    child.AddToCharacterGaps(2);
                 }
             }
         }

@@ -815,12 +815,12 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             } else {
                 // Change case for Unicode characters.
                 if ("capitalize".Equals(transform)) {
-                    word.shouldKeepTogether(0);
+                    word.AddToCharacterGaps(0);
                 } else if ("uppercase".Equals(transform)) {
-                    word.shouldKeepTogether(1);
+                    word.AddToCharacterGaps(1);
                 }
                 if ("lowercase".Equals(transform)) {
-                    word.shouldKeepTogether(2);
+                    word.AddToCharacterGaps(2);
                 }
             }
         }

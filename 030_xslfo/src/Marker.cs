@@ -32,7 +32,7 @@ internal class Marker : CompositeBlock, IWriterProvider {
         return BlockWriterProvider.Instance();
     }
 
-    public void shouldKeepTogether(int number) {
+    public void SetPageNumber(int number) {
         this.pageNumber = number;
     }
 

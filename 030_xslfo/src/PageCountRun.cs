@@ -18,7 +18,7 @@ class PageCountRun:TextRun,IDynamicResult,IWriterProvider
 		/// <summary>
 		/// Clears the dynamic flag once the value has been settled.
 		/// </summary>
-		public void shouldKeepTogether(int page)
+		public void ClearDynamicContent(int page)
 		{
 				setHasDynamicContent(false);
 		}

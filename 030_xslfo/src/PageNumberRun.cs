@@ -19,7 +19,7 @@ class PageNumberRun:TextRun,IDynamicResult,IWriterProvider
     /// <summary>
     /// Clears the dynamic flag, after which the run may be split like ordinary text.
     /// </summary>
-    public void shouldKeepTogether(int page)
+    public void ClearDynamicContent(int page)
     {
         setHasDynamicContent(false);
     }

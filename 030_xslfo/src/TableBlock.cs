@@ -268,7 +268,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
                 number = 1;
             }
             index = number - 1;
-            column.shouldKeepTogether(index);
+            column.SetColumnIndex(index);
             // Columns without an explicit number continue from the previous one.
             nextNumber = number + 1;
         }

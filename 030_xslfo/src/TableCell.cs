@@ -227,7 +227,7 @@ internal class TableCell : ReferenceAreaBlock, System.ICloneable, IPositioned, I
     /// <summary>
     /// True when column rij lies within the cell's columns.
     /// </summary>
-    public bool shouldKeepTogether(int rij)
+    public bool CoversColumn(int rij)
     {
         int minrij = this.columnIndex;
         int maxrij = this.GetLastColumnIndex();

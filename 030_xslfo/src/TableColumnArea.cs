@@ -23,7 +23,7 @@ internal class TableColumnArea : FormattingObject, System.ICloneable, IBordered
         return this.columnIndex;
     }
 
-    public void shouldKeepTogether(int b)
+    public void SetColumnIndex(int b)
     {
         this.columnIndex = b;
     }

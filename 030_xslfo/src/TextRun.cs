@@ -386,7 +386,7 @@ partial class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitabl
 		/// Adds the increase to every glyph except the first and returns the total added;
 		/// startOffset is updated here.
 		/// </summary>
-		public int shouldKeepTogether(int increase)
+		public int AddToCharacterGaps(int increase)
 		{
 				if (characters==null || characters.Size()<1)
 				{

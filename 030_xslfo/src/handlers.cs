@@ -302,7 +302,7 @@ internal abstract class PageNumberBase : TextRun, IDynamicResult {
     public override bool isWhiteSpace() {
         return false;
     }
-    protected void shouldKeepTogether(int pageNumber) {
+    protected void setPageNumberText(int pageNumber) {
         String format = "1";
         // A format set on the node itself wins over the page sequence's format; with neither, the
         // format is "1".
@@ -336,7 +336,7 @@ internal abstract class PageNumberBase : TextRun, IDynamicResult {
     /// Once expanded to a fixed number, the run is no longer dynamic, so it is not updated again.
     /// </summary>
     public void ExpandAll(int pageNumber) {
-        this.shouldKeepTogether(pageNumber);
+        this.setPageNumberText(pageNumber);
         setHasDynamicContent(false);
     }
     public override void dumpPosition() {
@@ -359,7 +359,7 @@ internal class PageNumberValue : PageNumberBase {
         }
         Page parentPage = (Page)parent;
         if (parentPage != null) {
-            this.shouldKeepTogether(parentPage.GetPageNumber());
+            this.setPageNumberText(parentPage.GetPageNumber());
         }
     }
 }
@@ -395,7 +395,7 @@ internal class PageCounterValue : PageNumberBase {
         if (counter.IsOpen) {
             counter.Depth++;
         }
-        this.shouldKeepTogether(counter.Depth);
+        this.setPageNumberText(counter.Depth);
         // Index records the value last shown; PageTotalValue reads it as the total.
         counter.Index = counter.Depth;
         if (counter.IsRoot) {
@@ -420,7 +420,7 @@ internal class PageTotalValue : PageNumberBase, IDynamicMarker, IDynamicContent 
         if (counter == null) {
             return;
         }
-        this.shouldKeepTogether(counter.Index);
+        this.setPageNumberText(counter.Index);
     }
 }
 

@@ -89,7 +89,7 @@ sealed partial class InlineWordArea:PositionedArea2, System.ICloneable, IPriorit
 	/// <summary>
 	/// This sets the display width and returns this instance so that calls can be chained.
 	/// </summary>
-	public InlineWordArea shouldKeepTogether(int w)
+	public InlineWordArea SetWidth(int w)
 	{
 		width = w;
 		return this;
