@@ -157,7 +157,7 @@ internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriter
                 AreaPositionCalculator.positionChild(pc, absoluteOrientation, controllingReferenceArea, this, child, bp, 1);
                 SpaceResolver childSpacing = spacing.CreateNested(child);
                 bool discard = child.clipsOverflow(pc.Context);
-                int limit = child.resetCachedFlags();
+                int limit = child.getBpdLimit();
                 child.positionChildBlocks(pc, controllingReferenceArea,
                                           limit, discard, childSpacing);
                 spacing.ApplySpaceAfter(pc.Context, childSpacing, child);

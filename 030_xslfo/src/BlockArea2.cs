@@ -240,7 +240,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
    }
 
    // ---------------------------------------------------------------------
-   public void resetCachedFlags()
+   public void removeTrailingWhitespace()
    {
       if (inlineAreas == null || inlineAreas.IsEmpty())
       {

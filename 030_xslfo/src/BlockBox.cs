@@ -848,7 +848,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 	/// The first call computes the value and caches it. MaxValue means no limit. Because 0 marks
 	/// the value as not yet computed, a limit that resolves to 0 is computed again on every call.
 	/// </summary>
-	public int resetCachedFlags()
+	public int getBpdLimit()
 	{
 		if(cachedBpdLimit != 0)
 		{
@@ -1013,7 +1013,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 		AreaPositionCalculator.positionChild(pc, headForFragment.absoluteOrientation, controller, headForFragment, this, pageSequenceAxisDirection, 1);
 		SpaceResolver nested;
 		nested = space.CreateNested(this);
-		positionChildBlocks(pc, controller, resetCachedFlags(), clipsOverflow(pc.Context), nested);
+		positionChildBlocks(pc, controller, getBpdLimit(), clipsOverflow(pc.Context), nested);
 		space.ApplySpaceAfter(pc.Context, nested, this);
 	}
 

@@ -268,7 +268,7 @@ internal class BlockBox2 : FormattingObject, IBlockLevelNode, IDepthEstimable, I
 		return this.inlineSize;
 	}
 
-  public bool resetCachedFlags() {
+  public bool isFirstLineOffset() {
     if(!this.assignSerial() && this.getLineCount() > 0) {
       BlockArea2 first = (BlockArea2) this.getLines().PeekFirst();
       if(first.startOffset != this.startOffset) {

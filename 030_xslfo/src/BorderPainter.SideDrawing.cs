@@ -159,7 +159,7 @@ internal partial class BorderPainter
 			{
 				line.AddCloseMarker();
 			}
-			line.SetPosition(lineA).SetSecondaryPosition(lineB).resetCachedFlags();
+			line.SetPosition(lineA).SetSecondaryPosition(lineB).AddFillEndMarker();
 			return;
 		}
 		if (style == BorderStyle.Double && width >= 3)

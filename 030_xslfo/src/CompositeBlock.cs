@@ -508,7 +508,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
         }
         AreaPositionCalculator.positionChild(pc, absoluteOrientation, ca, this, ns, currentBPD, 1);
         SpaceResolver after = o.CreateNested(ns);
-        ns.positionChildBlocks(pc, ca, ns.resetCachedFlags(), ns.clipsOverflow(pc.Context), after);
+        ns.positionChildBlocks(pc, ca, ns.getBpdLimit(), ns.clipsOverflow(pc.Context), after);
 
         o.ApplySpaceAfter(pc.Context, after, ns);
         if (!ns.isAbsolutelyPositioned()) {
@@ -894,7 +894,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
                     }
                     AreaPositionCalculator.positionChild(pc, absoluteOrientation, ca, this, ri, currentBPD, 1);
                     SpaceResolver after = spacing.CreateNested(ri);
-                    ri.positionChildBlocks(pc, ca, ri.resetCachedFlags(), ri.clipsOverflow(pc.Context), after);
+                    ri.positionChildBlocks(pc, ca, ri.getBpdLimit(), ri.clipsOverflow(pc.Context), after);
                     spacing.ApplySpaceAfter(pc.Context, after, ri);
                     if (ri.isAbsolutelyPositioned()) {
                         children.Add(@object);
@@ -924,7 +924,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
                                 ((FormattingObject)overflow).recalcBpdIfUnlocked(pcmem.RenderContext);
                                 overflow.spaceBefore = 0; // omit inter block space from here on, a child block wraps to the next region
                                 ((FormattingObject)overflow).resetCachedFlags();
-                                overflow.positionChildBlocks(pc, ca, overflow.resetCachedFlags(), overflow.clipsOverflow(pc.Context), new SpaceResolver());
+                                overflow.positionChildBlocks(pc, ca, overflow.getBpdLimit(), overflow.clipsOverflow(pc.Context), new SpaceResolver());
                                 currentBPD += overflow.blockSize;
                                 added = true;
                                 children.Add(overflow);

@@ -40,7 +40,7 @@ partial class EmptyMarker2 {
             block.spaceAfter = spacing.resolvedSpace;
             AreaPositionCalculator.positionChild(state, owner.absoluteOrientation, region, owner, block, current, 1);
             SpaceResolver after = spacing.CreateNested(block);
-            block.positionChildBlocks(state, region, block.resetCachedFlags(), block.clipsOverflow(rc), after);
+            block.positionChildBlocks(state, region, block.getBpdLimit(), block.clipsOverflow(rc), after);
             spacing.ApplySpaceAfter(rc, after, block);
             if (block.isAbsolutelyPositioned()) {
                 blocks.Add(block);
@@ -60,9 +60,9 @@ partial class EmptyMarker2 {
             BlockBox part = block.getArea(remainingState(rc, limit - current));
             if (part != null) {
                 ((FormattingObject)part).recalcBpdIfUnlocked(rc);
-                part.resetCachedFlags();
+                part.getBpdLimit();
                 AreaPositionCalculator.positionChild(state, owner.absoluteOrientation, region, owner, part, current, 1);
-                part.positionChildBlocks(state, region, part.resetCachedFlags(), part.clipsOverflow(rc), new SpaceResolver());
+                part.positionChildBlocks(state, region, part.getBpdLimit(), part.clipsOverflow(rc), new SpaceResolver());
                 blocks.Add(part);
                 current += part.blockSize + part.spaceAfter + part.innerStart;
                 overflow.Add(block);

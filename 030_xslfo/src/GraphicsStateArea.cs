@@ -209,7 +209,7 @@ class GraphicsStateArea : PositionedArea, IWriterProvider
 		return operations.Count;
 	}
 
-	public GraphicsStateArea resetCachedFlags()
+	public GraphicsStateArea AddFillEndMarker()
 	{
 		operations.Add(GraphicsOperations.FillEndMarker);
 		return this;

@@ -221,7 +221,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
               } // end if
 
               foreach (BlockArea2 line in children) { 
-                  line.resetCachedFlags();
+                  line.removeTrailingWhitespace();
               }
 
               // Compute traits for each line

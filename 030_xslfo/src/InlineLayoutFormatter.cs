@@ -861,7 +861,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             this.BreakIntoLines(rc, lineArea, inlineProgressionDimension, inline, wordList);
         }
         foreach (BlockArea2 line in lines) {
-            line.resetCachedFlags();
+            line.removeTrailingWhitespace();
         }
         foreach (BlockArea2 line in lines) {
             line.calculateTraitsRecursively(rc, inline.absoluteOrientation);

@@ -141,7 +141,7 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
             1);
 
             label.positionChildBlocks(pc, controllingReferenceArea,
-                                    label.resetCachedFlags(),
+                                    label.getBpdLimit(),
                                     label.clipsOverflow(pc.Context),
                     labelSpacing);
         }
@@ -150,7 +150,7 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
             this, body, bp,
             1);
             body.positionChildBlocks(pc, controllingReferenceArea,
-                                    body.resetCachedFlags(),
+                                    body.getBpdLimit(),
                                     body.clipsOverflow(pc.Context),
                     bodyChildSpacing);
         }

@@ -40,7 +40,7 @@ internal class MarkerElementHandler : FoElementHandler
 			TableBlock table = marker.getSelfOrTable();
 			if (table != null)
 			{
-				marker.SetKey(table.resetCachedFlags());
+				marker.SetKey(table.GetTotalRowCount());
 			}
 			FormattingObject parent = marker.getParent();
 			// Markers directly under a flow or static content are flagged as at the top of the

@@ -98,7 +98,7 @@ internal class PdfDocumentWriter {
 
         // The renderer is dereferenced here without the null check used above, so a null renderer
         // only gets past the standard entries.
-        GenericMap customProperties = renderer.resetCachedFlags();
+        GenericMap customProperties = renderer.GetDocumentInfoEntries();
         if (customProperties != null) {
             IDictionaryEnumerator enumerator = customProperties.GetEnumerator();
             while (enumerator.MoveNext()) {

@@ -218,7 +218,7 @@ internal abstract class RenderedDocument : FormattingObject {
     public void AddDocumentInfo(string key, string value) {
         this.documentInfo.Add((object)key, (object)value);
     }
-    public xslfo.collections.GenericMap resetCachedFlags() {
+    public xslfo.collections.GenericMap GetDocumentInfoEntries() {
         return this.documentInfo;
     }
     /// <summary>

@@ -366,7 +366,7 @@ class TableAndCaption : BlockBox, IChildContainer, System.ICloneable, IWriterPro
 
 		SpaceResolver space_ = spacing.CreateNested(child);
 
-		child.positionChildBlocks(pc, controllingReferenceArea, child.resetCachedFlags(), child.clipsOverflow(pc.Context), space_);
+		child.positionChildBlocks(pc, controllingReferenceArea, child.getBpdLimit(), child.clipsOverflow(pc.Context), space_);
 		spacing.ApplySpaceAfter(pc.Context, space_, child);
 	}
 	/// <summary>

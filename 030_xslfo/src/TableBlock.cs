@@ -405,14 +405,14 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
             header.recalcBpdIfUnlocked(pc.Context);
             AreaPositionCalculator.positionChild(pc, absoluteOrientation, controllingReferenceArea, (FormattingObject)this, (BlockBox)header, offset, 1);
             headerSpacing = spacing.CreateNested(header);
-            header.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)header).resetCachedFlags(), header.clipsOverflow(pc.Context), headerSpacing);
+            header.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)header).getBpdLimit(), header.clipsOverflow(pc.Context), headerSpacing);
             offset += header.blockSize;
         }
         SpaceResolver bodySpacing;
         foreach (TableBody body in bodies) {
             AreaPositionCalculator.positionChild(pc, absoluteOrientation, controllingReferenceArea, (FormattingObject)this, (BlockBox)body, offset, 1);
             bodySpacing = spacing.CreateNested(body);
-            body.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)body).resetCachedFlags(), body.clipsOverflow(pc.Context), bodySpacing);
+            body.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)body).getBpdLimit(), body.clipsOverflow(pc.Context), bodySpacing);
             spacing.ApplySpaceAfter(pc.Context, bodySpacing, body);
             offset += body.blockSize;
         }
@@ -422,7 +422,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
                 footer.recalcBpdIfUnlocked(pc.Context);
                 AreaPositionCalculator.positionChild(pc, absoluteOrientation, controllingReferenceArea, (FormattingObject)this, (BlockBox)footer, offset, 1);
                 footerSpacing = spacing.CreateNested(footer);
-                footer.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)footer).resetCachedFlags(), footer.clipsOverflow(pc.Context), footerSpacing);
+                footer.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)footer).getBpdLimit(), footer.clipsOverflow(pc.Context), footerSpacing);
                 spacing.ApplySpaceAfter(pc.Context, footerSpacing, footer);
                 offset += footer.blockSize;
             }
@@ -576,7 +576,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
                 int shift = bodyEnd - footer.yPosition;
                 footer.shiftPosition(0, shift);
                 footer.offsetChildren(0, shift);
-                footer.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)footer).resetCachedFlags(), footer.clipsOverflow(pc.Context), new SpaceResolver());
+                footer.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)footer).getBpdLimit(), footer.clipsOverflow(pc.Context), new SpaceResolver());
             }
         }
     }
@@ -673,7 +673,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         }
         return 0;
     }
-    public int resetCachedFlags() {
+    public int GetTotalRowCount() {
         int rowCount = 0;
         if ((object)bodies != null && bodies.Size() > 0) {
             foreach (TableBody body in bodies) {

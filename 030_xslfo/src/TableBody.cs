@@ -29,7 +29,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
 
     public TableBody(PdfWriter rc) : base(rc)
     {
-        // Starting row limit from the user agent; resetCachedFlags raises it by 100 each call.
+        // Starting row limit from the user agent; RaiseRowLimit raises it by 100 each call.
         maxRowsBeforeRendering = rc.GetUserAgent().MaxRowsInTableBeforeRendering;
     }
 
@@ -379,7 +379,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                 row.setBorderSuppressed(Object.ReferenceEquals(row, lastRow));
                 AreaPositionCalculator.positionChild(position, this.absoluteOrientation, controllingRA, this, row, cumulativeIPD, 1);
                 SpaceResolver ns = spacings.CreateNested(row);
-                row.positionChildBlocks(position, controllingRA, row.resetCachedFlags(), row.clipsOverflow(position.Context), ns);
+                row.positionChildBlocks(position, controllingRA, row.getBpdLimit(), row.clipsOverflow(position.Context), ns);
                 spacings.ApplySpaceAfter(position.Context, ns, row);
                 row.ExpandSpanningCells(position.Context, node, reversed);
                 // Despite the name, this sums row block sizes and is the offset passed to the next
@@ -668,7 +668,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
     /// <summary>
     /// Each call raises the row limit by 100.
     /// </summary>
-    public void resetCachedFlags()
+    public void RaiseRowLimit()
     {
         this.maxRowsBeforeRendering += 100;
     }

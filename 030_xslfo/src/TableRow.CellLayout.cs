@@ -43,7 +43,7 @@ internal partial class TableRow
 			columns.absoluteOrientation = absoluteOrientation;
 			AreaPositionCalculator.positionChild(pc, absoluteOrientation, columns, this, cell, 0, 1);
 			SpaceResolver cellSpacing = spacing.CreateNested(cell);
-			cell.positionChildBlocks(pc, cell, cell.resetCachedFlags(), cell.clipsOverflow(pc.Context), cellSpacing);
+			cell.positionChildBlocks(pc, cell, cell.getBpdLimit(), cell.clipsOverflow(pc.Context), cellSpacing);
 		}
 		((FormattingObject)this).recalcBpdIfUnlocked(pc.Context);
 		AlignCells();

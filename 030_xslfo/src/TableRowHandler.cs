@@ -128,7 +128,7 @@ class TableRowHandler : FoElementHandler
 				// again.
 				if (sectionBeforeLaidOutRow == sectionAfterLaidOutRow)
 				{
-					parentSection.resetCachedFlags();
+					parentSection.RaiseRowLimit();
 				}
 			}
 		}

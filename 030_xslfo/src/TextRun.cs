@@ -575,7 +575,7 @@ partial class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitabl
 				return false;
 		}
 
-		public bool resetCachedFlags()
+		public bool IsRemoteSource()
 		{
 				if (resolvedSource==null) 
 				{

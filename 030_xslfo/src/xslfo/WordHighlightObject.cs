@@ -66,7 +66,7 @@ class WordHighlightObject:PdfPageObject2, IPdfWritable, ISourced
 				 TextRun textRun = (TextRun) source;
 				if (textRun.KeepTextObjects())
 				{
-					useCID = textRun.resetCachedFlags();
+					useCID = textRun.IsRemoteSource();
 					if (useCID)
 					{
 						target = textRun.GetUrl();
