@@ -36,7 +36,7 @@ internal partial class BackgroundPainter
 		// SetStrokeColor records the non-stroking colour, which is the one a fill uses.
 		area.SetStrokeColor(LayoutInfo.StartColor)
 			.AddRectangle(CurrentBlock.xPosition + LeftOffset, CurrentBlock.yPosition - TopOffset, width, height)
-			.getInlineStartExtent();
+			.AddStrokeEndMarker();
 		StyleContext.Add(area);
 	}
 }

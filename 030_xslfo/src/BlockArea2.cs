@@ -510,7 +510,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
    }
 
    // ---------------------------------------------------------------------
-   public void getInlineStartExtent()
+   public void copyPositionToRuns()
    {
       if (inlineAreas == null)
       {

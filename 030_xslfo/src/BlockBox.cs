@@ -1025,7 +1025,7 @@ internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLe
 	{
 		flagEight = value;
 	}
-	public bool getInlineStartExtent()
+	public bool GetFlagEight()
 	{
 		return flagEight;
 	}

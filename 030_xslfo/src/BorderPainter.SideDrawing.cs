@@ -178,7 +178,7 @@ internal partial class BorderPainter
 
 	private void FillQuad(int mode, ColorValue color, IntPoint a, IntPoint b, IntPoint c, IntPoint d)
 	{
-		// SetStrokeColor records the non-stroking (fill) colour; getInlineStartExtent fills.
+		// SetStrokeColor records the non-stroking (fill) colour; AddStrokeEndMarker fills.
 		CreateGraphicsArea(mode)
 			.SetStrokeColor(color)
 			.SetPosition(a)
@@ -186,6 +186,6 @@ internal partial class BorderPainter
 			.SetSecondaryPosition(c)
 			.SetSecondaryPosition(d)
 			.ClearSecondaryState()
-			.getInlineStartExtent();
+			.AddStrokeEndMarker();
 	}
 }

@@ -54,7 +54,7 @@ internal partial class BorderPainter : BackgroundPainterBase
 			.SetStrokeColor(color)
 			.AddRectangle(corners.outer.left, corners.outer.top, corners.outer.right - corners.outer.left, corners.outer.top - corners.outer.bottom)
 			.AddRectangle(corners.inner.left, corners.inner.top, corners.inner.right - corners.inner.left, corners.inner.top - corners.inner.bottom)
-			.getInlineEndExtent();
+			.AddClipEndMarker();
 	}
 
 	private void PaintSides(PdfWriter writer, Corners corners, int mode,

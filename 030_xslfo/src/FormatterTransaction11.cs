@@ -1245,7 +1245,7 @@ internal abstract partial class SpanAreaBase : BlockBox, IPositioned {
                 splitState.IsComplete=true;
                 splitState.RenderContext=context;
                 splitState.IsFixed=true;
-                bool hadStartFlag=current.getInlineStartExtent();
+                bool hadStartFlag=current.GetFlagEight();
                 BlockBox next=current.getArea(splitState);
                 if(next==null) {
                     this.AppendBlock(current);

@@ -215,13 +215,13 @@ class GraphicsStateArea : PositionedArea, IWriterProvider
 		return this;
 	}
 
-	public GraphicsStateArea getInlineStartExtent()
+	public GraphicsStateArea AddStrokeEndMarker()
 	{
 		operations.Add(GraphicsOperations.StrokeEndMarker);
 		return this;
 	}
 
-	public GraphicsStateArea getInlineEndExtent()
+	public GraphicsStateArea AddClipEndMarker()
 	{
 		operations.Add(GraphicsOperations.ClipEndMarker);
 		return this;

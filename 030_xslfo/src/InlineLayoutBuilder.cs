@@ -90,7 +90,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
         }
 
         // Trailing white is dropped unless white-space is preserve. A whitespace element stays if
-        // getInlineEndExtent() is false, and that also stops the loop, so earlier white before it
+        // isWhiteSpaceCollapse() is false, and that also stops the loop, so earlier white before it
         // is kept.
         if (!preserveWhiteSpace) {
         if ((children != null) && (children.Count > 0)) {
@@ -98,7 +98,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
                 TextRun at = (TextRun) children.PeekLast();
 
                 if (at is PdfWhitespaceElement) {
-                    bool isSpace = at.getInlineEndExtent();
+                    bool isSpace = at.isWhiteSpaceCollapse();
                     if (!isSpace) {
                         break;
                     }
@@ -470,7 +470,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
                             // Repeated preserved spaces widen the previous space run instead of
                             // adding a run, so three spaces in a row give one run with WidthScale
                             // increased twice.
-                            bool canGrow = previousSpace.IsPreserveWhitespace() && (! previousSpace.getInlineEndExtent());
+                            bool canGrow = previousSpace.IsPreserveWhitespace() && (! previousSpace.isWhiteSpaceCollapse());
                             if (canGrow) {
                                 previousSpace.WidthScale++;
                                 continue;
@@ -734,7 +734,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
             } // end if
 
            if ((ignoreSpaces && isWhite)) {
-               bool removable = word.getInlineEndExtent();
+               bool removable = word.isWhiteSpaceCollapse();
 
                if (removable) {
                   children.RemoveAt(i);

@@ -491,7 +491,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     }
     /// <summary>
     /// Removes a white-space word that follows another white-space word, but only when
-    /// getInlineEndExtent() is true for it. With preserve set, JustifiableSpace line breaks never
+    /// isWhiteSpaceCollapse() is true for it. With preserve set, JustifiableSpace line breaks never
     /// count as white space.
     /// </summary>
     private void CollapseWhiteSpace(VisitableList words, bool preserveLinefeeds) {
@@ -504,7 +504,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                 isWhite = false;
             }
             if (previousWhite && isWhite) {
-                bool collapsible = word.getInlineEndExtent();
+                bool collapsible = word.isWhiteSpaceCollapse();
                 if (collapsible) {
                     words.RemoveAt(i);
                 } else {

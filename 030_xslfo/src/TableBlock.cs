@@ -808,7 +808,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
     public void ResetRows() {
         if ((object)bodies != null) {
             foreach (TableBody body in bodies) {
-                body.getInlineStartExtent();
+                body.LogRowIds();
             }
         }
     }

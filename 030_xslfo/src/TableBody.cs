@@ -1065,7 +1065,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         }
     }
 
-    public void getInlineStartExtent()
+    public void LogRowIds()
     {
         if (this.rows != null)
         {

@@ -687,7 +687,7 @@ partial class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitabl
 				flagged=rotated;
 		}
 
-		public bool getInlineStartExtent()
+		public bool IsFlagged()
 		{
 				return flagged;
 		}
@@ -774,7 +774,7 @@ partial class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitabl
 		/// <summary>
 		/// Property 119 is read once; 0 means unresolved, 1 true, -1 false.
 		/// </summary>
-		public bool getInlineEndExtent()
+		public bool isWhiteSpaceCollapse()
 		{
 				if (inlineEndState==0) {
 						//first time

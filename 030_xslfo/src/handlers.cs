@@ -1049,7 +1049,7 @@ internal class LinkAnnotationWriter {
         reference.SetPriority(line.pageBase);
         reference.SetTarget(line);
         if (line != null) {
-            line.getInlineStartExtent();
+            line.copyPositionToRuns();
         }
         reference.SetOffsetX(line.xPosition);
         reference.SetOffsetY(line.yPosition);
