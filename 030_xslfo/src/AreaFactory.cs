@@ -309,14 +309,14 @@ internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 					TextNode text = new TextNode(context.Renderer, s);
 	
 					// A new run copies all properties of a TextNode on top of the object stack. A
-					// PageNumberLeader on top instead yields a PageNumberLeader that shares its
-					// text builder, and the leader is flagged.
+					// PageNumberLeader on top instead yields a PageNumberLeader that takes its
+					// page number, and the leader is flagged.
 					if (objectStack.Count > 0) {
 						Object o = objectStack.Peek();
 						if (o is PageNumberLeader) {
 							PageNumberLeader leader = (PageNumberLeader) o;
 							leader.setFlagged(true);
-							text = new PageNumberLeader(context.Renderer, s, leader.GetTextBuilder());
+							text = new PageNumberLeader(context.Renderer, s, leader.GetPageNumber());
 							text.copyAllProperties((FormattingObject) o);
 						}
 						if (o is TextNode) {

@@ -498,7 +498,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
             if (run is InstreamArea)
             {
                InstreamArea instream = (InstreamArea)run;
-               target.AddItem(instream.IsAnnotated());
+               target.AddItem(instream.GetFootnoteNumber());
             }
          }
       }

@@ -43,7 +43,7 @@ internal class InlineImageArea : TextRun, IWidthReducible, System.ICloneable, IW
 		return true;
 	}
 
-	public LoadedImage IsAnnotated()
+	public LoadedImage GetImage()
 	{
 		return image;
 	}

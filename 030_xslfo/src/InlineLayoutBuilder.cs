@@ -395,7 +395,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
                    TextRun area = null;
                    if (fo is PageNumberLeader) {
                        PageNumberLeader numberLeader = (PageNumberLeader) fo;
-                       InstreamArea instream = new InstreamArea(rc, fontSize, page, numberLeader.GetTextBuilder());
+                       InstreamArea instream = new InstreamArea(rc, fontSize, page, numberLeader.GetPageNumber());
                        area = instream;
                    } else {
                        DynamicInlineBox dynamicBox = new DynamicInlineBox(rc, fontSize, page);

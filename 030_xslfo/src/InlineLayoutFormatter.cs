@@ -256,7 +256,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                     TextRun area = null;
                     if (node is PageNumberLeader) {
                         PageNumberLeader pageLeader = (PageNumberLeader)node;
-                        InstreamArea instream = new InstreamArea(rc, fontSize, page, pageLeader.GetTextBuilder());
+                        InstreamArea instream = new InstreamArea(rc, fontSize, page, pageLeader.GetPageNumber());
                         area = instream;
                     } else {
                         DynamicInlineBox dynamicBox = new DynamicInlineBox(rc, fontSize, page);

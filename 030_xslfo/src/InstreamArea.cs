@@ -27,9 +27,9 @@ internal class InstreamArea : TextRun, IWriterProvider
         return false;
     }
     /// <summary>
-    /// Returns the footnote number given at construction, not a flag.
+    /// Returns the footnote number given at construction.
     /// </summary>
-    public int IsAnnotated()
+    public int GetFootnoteNumber()
     {
         return footnoteNumber;
     }

@@ -25,7 +25,7 @@ internal class LeaderText : TextNode, IFontMaker
 		suppressed = value;
 	}
 
-	public bool GetTextBuilder()
+	public bool isSuppressed()
 	{
 		return suppressed;
 	}

@@ -19,7 +19,7 @@ internal class PageNumberLeader : TextNode, IFontMaker
 		pageNumber = number;
 	}
 
-	public int GetTextBuilder()
+	public int GetPageNumber()
 	{
 		return pageNumber;
 	}

@@ -275,7 +275,7 @@ internal class PageNumberCitationValue : TextRun, IDynamicMarker, IDynamicConten
         int pageNumber = rc.GetPageNumberForRef(val);
         SetFormattedNumber(rc, val, pageNumber);
     }
-    internal CompositeBlock IsAnnotated() {
+    internal CompositeBlock getAncestorCompositeBlock() {
         FormattingObject parent = getParent();
         // The walk goes up to the nearest CompositeBlock ancestor and returns null if there is
         // none.
