@@ -21,7 +21,7 @@ internal class AxialShading : ShadingBase
         {
             AddFloatList(PdfNames.Coords, coords);
         }
-        GetContentStream();
+        AddDomain();
         AddExtendEntry();
         AddFunctionEntry();
     }

@@ -38,7 +38,7 @@ internal class FormXObjectPlacement : ImagePlacement, IImageFormProvider
 	{
 		if (height == 0)
 		{
-			height = form.GetContentStream();
+			height = form.GetStreamIndex();
 		}
 		if (width == 0)
 		{

@@ -16,7 +16,7 @@ internal class FunctionShading : ShadingBase
     protected override void addEntries(PdfWriter rc)
     {
         addEntry(PdfNames.ShadingType, new PdfInteger(1));
-        GetContentStream();
+        AddDomain();
         if (matrix != null)
         {
             AddFloatList(PdfNames.Matrix, matrix);

@@ -19,7 +19,7 @@ abstract class ImageBase : PdfStream
 		containerName = new PdfName(resource);
 	}
 	
-	public String GetContentStream()
+	public String GetResourceContent()
 	{
 		return resourceContent;
 	}

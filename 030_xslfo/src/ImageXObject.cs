@@ -38,7 +38,7 @@ internal class ImageXObject : ImageBase,IFileBacked{
     /// <summary>
     /// Returns the height in units of pixels times 1000, as set by SetHeight or SetHeightInUnits.
     /// </summary>
-    public int GetContentStream() {
+    public int GetHeightInUnits() {
         return this.heightInUnits;
     }
     public int GetWidthInUnits() {

@@ -28,7 +28,7 @@ internal class ImageXObjectPlacement : ImagePlacement, IImageObjectProvider
 	{
 		if (height == 0)
 		{
-			height = image.GetContentStream();
+			height = image.GetHeightInUnits();
 		}
 		if (width == 0)
 		{

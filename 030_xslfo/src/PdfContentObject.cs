@@ -8,7 +8,7 @@ internal abstract class PdfContentObject : ImageBase {
     public void SetParentGroup(EntryGroupBuilder a) {
         parentGroup = a;
     }
-    public NamedDictionary GetContentStream() {
+    public NamedDictionary GetResources() {
         return resources;
     }
     public void WriteText(string a) {

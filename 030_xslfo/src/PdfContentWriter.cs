@@ -1070,7 +1070,7 @@ internal abstract class PdfFunction : NamedPdfResource
 		base.writeAsPDF(rc);
 	}
 
-	protected internal void GetContentStream()
+	protected internal void AddDomain()
 	{
 		if (domainValues != null)
 		{
@@ -1115,11 +1115,11 @@ internal abstract class PdfBoundedFunction : PdfFunction
 	protected VisitableList subFunctions;
 
 	/// <summary>
-	/// Hides PdfFunction.GetContentStream. With no explicit Encode, it writes [0 1] for each
+	/// Writes the Encode entry. With no explicit Encode, it writes [0 1] for each
 	/// subfunction, so 3 subfunctions give [0 1 0 1 0 1]. In that case subFunctions must not be
 	/// null.
 	/// </summary>
-	protected void GetContentStream()
+	protected void AddEncode()
 	{
 		if (encodeValues != null)
 		{
@@ -1165,14 +1165,14 @@ internal class PdfSampledFunction : PdfBoundedFunction
 	protected override void addEntries(PdfWriter rc)
 	{
 		addEntry(PdfNames.FunctionType, new PdfInteger(0));
-		((PdfFunction)this).GetContentStream();
+		((PdfFunction)this).AddDomain();
 		if (SizeValues != null)
 		{
 			AddFloatList(PdfNames.Size, SizeValues);
 		}
 		if (encodeValues != null)
 		{
-			GetContentStream();
+			AddEncode();
 		}
 		addEntry(PdfNames.BitsPerSample, new PdfInteger(bitsPerSample));
 		// Order is written only for the values 1 and 3. Any other value is left out of the
@@ -1230,7 +1230,7 @@ internal class PdfExponentialFunction : PdfFunction
 	protected override void addEntries(PdfWriter rc)
 	{
 		addEntry(PdfNames.FunctionType, new PdfInteger(2));
-		GetContentStream();
+		AddDomain();
 		AddRange();
 		AddFloatList(PdfNames.Color0, CZero);
 		AddFloatList(PdfNames.Color1, COne);
@@ -1253,7 +1253,7 @@ internal class PdfStitchingFunction : PdfBoundedFunction
 	protected override void addEntries(PdfWriter rc)
 	{
 		addEntry(PdfNames.FunctionType, new PdfInteger(3));
-		((PdfFunction)this).GetContentStream();
+		((PdfFunction)this).AddDomain();
 		AddRange();
 		if (subFunctions != null)
 		{
@@ -1264,7 +1264,7 @@ internal class PdfStitchingFunction : PdfBoundedFunction
 			}
 			addEntry(PdfNames.Functions, functionList);
 		}
-		GetContentStream();
+		AddEncode();
 		if (boundsValues != null)
 		{
 			AddFloatList(PdfNames.Bounds, boundsValues);
@@ -1299,7 +1299,7 @@ internal class PdfPostScriptFunction : PdfFunction
 	protected override void addEntries(PdfWriter rc)
 	{
 		addEntry(PdfNames.FunctionType, new PdfInteger(4));
-		GetContentStream();
+		AddDomain();
 		AddRange();
 		SetNumberFromWriter(rc);
 	}

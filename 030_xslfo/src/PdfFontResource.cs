@@ -8,7 +8,7 @@ internal abstract class PdfFontResource : PdfStream {
 	public PdfFontResource(int number)
 		: base(number) {
 	}
-	public new PdfName GetContentStream() {
+	public new PdfName GetResourceName() {
 		return this.resourceName;
 	}
 	/// <summary>

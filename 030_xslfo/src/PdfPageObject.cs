@@ -66,7 +66,7 @@ internal class PdfPageObject : PdfDictionary2 {
         VisitableList rendered = pages.TakeRenderedObjects();
         outputObjects.AddRange(rendered);
     }
-    public PageSegment GetContentStream() {
+    public PageSegment GetPages() {
         return pages;
     }
     public VisitableList CreateEmptyList(PdfWriter output) {

@@ -17,7 +17,7 @@ internal class PdfPageObject3 : PdfContentObject, IFontCollector, IFileBacked {
     protected override bool usesFonts() {
         return false;
     }
-    public int GetContentStream() {
+    public int GetStreamIndex() {
         return streamIndex;
     }
     public int GetRevision() {

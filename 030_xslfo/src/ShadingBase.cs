@@ -28,10 +28,10 @@ internal abstract class ShadingBase : NamedPdfResource
     }
 
     /// <summary>
-    /// Despite its name, this writes the Domain entry. It uses a default domain when none was
+    /// This writes the Domain entry. It uses a default domain when none was
     /// given.
     /// </summary>
-    protected void GetContentStream()
+    protected void AddDomain()
     {
         if (domain != null)
         {

@@ -1078,7 +1078,7 @@ internal class LineDestinationObject : PdfContentObject, IFontCollector {
     }
     public void getFonts(PdfWriter rc, GenericMap putHere) {
     }
-    public BlockArea2 GetContentStream() {
+    public BlockArea2 GetLine() {
         return line;
     }
     public int GetLogicalPageNumber() {
