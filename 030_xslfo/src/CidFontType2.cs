@@ -46,7 +46,7 @@ internal class CidFontType2 : PdfTypeFont, IPdfWritable, System.ICloneable {
         addEntry(PdfNames.WidthCodes, (PdfValue)BuildWidthArray());
         addEntry(PdfNames.FontDescriptor, new PdfIndirectRef(base.GetLogicalFont()));
         descriptor.addEntry(new PdfName("MissingWidth"), (PdfValue)new PdfInteger(1000));
-        descriptor.ContainsKey(new PdfName(getBaseFont()));
+        descriptor.SetFontName(new PdfName(getBaseFont()));
         objects.Add(new PdfObjectEntry(rc, (PdfIndirectObject)this));
         AreaListUtil.addAll(objects, descriptor.SetNumberFromWriter(rc));
         return objects;

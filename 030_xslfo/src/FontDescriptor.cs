@@ -34,7 +34,7 @@ class FontDescriptor : PdfDictionary2, ICloneable
 	/// <summary>
 	/// Sets the FontName entry. A null name is written as /unknown.
 	/// </summary>
-	public void ContainsKey(PdfName fontName)
+	public void SetFontName(PdfName fontName)
 	{
 		if (fontName == null)
 		{

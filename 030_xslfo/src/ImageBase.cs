@@ -32,7 +32,7 @@ abstract class ImageBase : PdfStream
 	/// <summary>
 	/// Replaces the generated resource name.
 	/// </summary>
-	public void ContainsKey(PdfName name)
+	public void SetContainerName(PdfName name)
 	{
 		containerName = name;
 	}

@@ -1,6 +1,5 @@
 /// <summary>
-/// Holds a resource name. These new members hide the base members of the same name, so which one is
-/// called depends on the static type used.
+/// Holds a resource name.
 /// </summary>
 internal abstract class PdfFontResource : PdfStream {
 	private PdfName resourceName;
@@ -8,13 +7,10 @@ internal abstract class PdfFontResource : PdfStream {
 	public PdfFontResource(int number)
 		: base(number) {
 	}
-	public new PdfName GetResourceName() {
+	public PdfName GetResourceName() {
 		return this.resourceName;
 	}
-	/// <summary>
-	/// Despite its name, this sets the resource name.
-	/// </summary>
-	public new void ContainsKey(PdfName name) {
+	public void SetResourceName(PdfName name) {
 		this.resourceName = name;
 	}
 }

@@ -14,7 +14,7 @@ internal abstract class PdfTypeFont : PdfSimpleFont, System.ICloneable {
     public override string getBaseFont() {
         return baseFontName;
     }
-    public void ContainsKey(PdfName encoding) {
+    public void SetEncoding(PdfName encoding) {
         addEntry(PdfNames.Encoding, (PdfValue)encoding);
     }
     public override object Clone() {

@@ -32,7 +32,7 @@ class TrueTypeDictionaryBuilder : FontDictionaryBuilder
 		GlyphTableEntry bbox = t.GetHheaTable();
 		desc.SetAscent(t.MapCharCode((int) bbox.leftBearing));
 		desc.SetDescent(t.MapCharCode((int) bbox.rightBearing));
-		desc.ContainsKey(baseName);
+		desc.SetFontName(baseName);
 
 		Os2Table panose = t.GetPcltTable();
 		if (panose != null) {
