@@ -194,13 +194,13 @@ internal class ColorWriter
 						// On a parse failure red is set above 255, giving a red operand past 1.0.
 						red = 256f;
 					}
-					writer.WriteBinaryComment();
+					writer.WriteSpace();
 					PdfColorOperators.WriteFloatValue(writer, red / 255f);
-					writer.WriteBinaryComment();
+					writer.WriteSpace();
 					PdfColorOperators.WriteFloatValue(writer, green / 255f);
-					writer.WriteBinaryComment();
+					writer.WriteSpace();
 					PdfColorOperators.WriteFloatValue(writer, blue / 255f);
-					writer.WriteBinaryComment();
+					writer.WriteSpace();
 					writer.WriteBytes(operatorBytes);
 				}
 				else if ("cmyk".Equals(colorSpace) && parts.Length >= 9)
@@ -221,15 +221,15 @@ internal class ColorWriter
 						Logger.getLogger().warning("Cannot convert " + color.GetName() + " to a color CMYK, using red", e2);
 						magenta = 256f;
 					}
-					writer.WriteBinaryComment();
+					writer.WriteSpace();
 					PdfColorOperators.WriteFloatValue(writer, cyan);
-					writer.WriteBinaryComment();
+					writer.WriteSpace();
 					PdfColorOperators.WriteFloatValue(writer, magenta);
-					writer.WriteBinaryComment();
+					writer.WriteSpace();
 					PdfColorOperators.WriteFloatValue(writer, yellow);
-					writer.WriteBinaryComment();
+					writer.WriteSpace();
 					PdfColorOperators.WriteFloatValue(writer, black);
-					writer.WriteBinaryComment();
+					writer.WriteSpace();
 					writer.WriteBytes(operatorBytes);
 				}
 			}
@@ -293,14 +293,14 @@ internal class ColorWriter
 				green = Math.Max(0f, green * 0.35f);
 				blue = Math.Max(0f, blue * 0.35f);
 			}
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			// Written with the user agent's decimal count for RGB values.
 			PdfColorOperators.WriteRoundedValue(writer, red / 255f, userAgent.DecimalsOnRGBColor);
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			PdfColorOperators.WriteRoundedValue(writer, green / 255f, userAgent.DecimalsOnRGBColor);
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			PdfColorOperators.WriteRoundedValue(writer, blue / 255f, userAgent.DecimalsOnRGBColor);
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			writer.WriteBytes(operatorBytes);
 		}
 		else if (name.StartsWith("rgb("))
@@ -345,13 +345,13 @@ internal class ColorWriter
 					green = Math.Max(0f, green * 0.35f);
 					blue = Math.Max(0f, blue * 0.35f);
 				}
-				writer.WriteBinaryComment();
+				writer.WriteSpace();
 				PdfColorOperators.WriteRoundedValue(writer, red / 255f, userAgent.DecimalsOnRGBColor);
-				writer.WriteBinaryComment();
+				writer.WriteSpace();
 				PdfColorOperators.WriteRoundedValue(writer, green / 255f, userAgent.DecimalsOnRGBColor);
-				writer.WriteBinaryComment();
+				writer.WriteSpace();
 				PdfColorOperators.WriteRoundedValue(writer, blue / 255f, userAgent.DecimalsOnRGBColor);
-				writer.WriteBinaryComment();
+				writer.WriteSpace();
 				writer.WriteBytes(operatorBytes);
 			}
 			catch (Exception)
@@ -386,13 +386,13 @@ internal class ColorWriter
 					green = Math.Max(0f, green * 0.35f);
 					blue = Math.Max(0f, blue * 0.35f);
 				}
-				writer.WriteBinaryComment();
+				writer.WriteSpace();
 				PdfColorOperators.WriteFloatValue(writer, red / 255f);
-				writer.WriteBinaryComment();
+				writer.WriteSpace();
 				PdfColorOperators.WriteFloatValue(writer, green / 255f);
-				writer.WriteBinaryComment();
+				writer.WriteSpace();
 				PdfColorOperators.WriteFloatValue(writer, blue / 255f);
-				writer.WriteBinaryComment();
+				writer.WriteSpace();
 				writer.WriteBytes(operatorBytes);
 			}
 			else

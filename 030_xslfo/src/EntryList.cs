@@ -17,7 +17,7 @@ internal class EntryList : PdfValue {
     rc.WritePrefixBytes();
     for(int i = 0; i < entries.Count; i++) {
       if(i > 0) {
-        rc.WriteBinaryComment();
+        rc.WriteSpace();
       }
       IPdfWritable entry = (IPdfWritable) entries[i];
       entry.writeAsPDF(rc);

@@ -134,7 +134,7 @@ internal class ImageLoader2
       if (document is XslDocumentRenderer)
       {
          XslDocumentRenderer renderer = (XslDocumentRenderer)document;
-         data = renderer.RegisterLowerCaseName(key);
+         data = renderer.GetNamedImageBytes(key);
          if (data == null)
          {
             Logger.getLogger().info("failed to find image [" + key + "]");

@@ -14,7 +14,7 @@ class PdfBoolArray : PdfValue {
                 
         for(int i=0;i<values.Length;i++) 
         {
-            if (i>0) rc.WriteBinaryComment();
+            if (i>0) rc.WriteSpace();
             
             if ( values[i] ) 
             {

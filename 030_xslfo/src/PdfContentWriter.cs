@@ -40,7 +40,7 @@ internal abstract class PdfContentWriter
 
 	public void WriteSaveState(PdfWriter writer)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.ShowTextArrayBytes);
 	}
 
@@ -54,17 +54,17 @@ internal abstract class PdfContentWriter
 		}
 		currentFont = font;
 		currentFontSize = size;
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteString(font.getUniqueName());
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteFloatValue(writer, size);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.SetFontBytes);
 	}
 
 	public void WriteRectangle(PdfWriter writer, float x, float y)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		if (flipTextMatrix)
 		{
 			writer.WriteBytes(PdfOperators.FlipYMatrixBytes);
@@ -73,11 +73,11 @@ internal abstract class PdfContentWriter
 		{
 			writer.WriteBytes(PdfOperators.IdentityMatrixBytes);
 		}
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteFloatValue(writer, x);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteFloatValue(writer, y);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.SetTextMatrixBytes);
 	}
 
@@ -85,9 +85,9 @@ internal abstract class PdfContentWriter
 	{
 		if (rise != currentRise)
 		{
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			PdfColorOperators.WriteFloatValue(writer, rise);
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			writer.WriteBytes(PdfOperators.SetTextRiseBytes);
 			currentRise = rise;
 		}
@@ -213,25 +213,25 @@ internal abstract class PdfContentWriter
 
 	public void MoveTo(PdfWriter writer, int x, int y)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, x);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, y);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.MoveToBytes);
 	}
 
 	public void DrawRectangle(PdfWriter writer, int x, int y, int width, int height)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, x);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, y);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, width);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, height);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.RectangleBytes);
 	}
 
@@ -244,9 +244,9 @@ internal abstract class PdfContentWriter
 			return;
 		}
 		currentLineWidth = width;
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, width);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.SetLineWidthBytes);
 	}
 
@@ -254,25 +254,25 @@ internal abstract class PdfContentWriter
 	{
 		if (width != 0)
 		{
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			PdfColorOperators.WriteScaledInt(writer, x);
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			PdfColorOperators.WriteScaledInt(writer, y);
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			writer.WriteBytes(PdfOperators.LineToBytes);
 			SetRenderMode(writer, width);
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			writer.WriteBytes(PdfOperators.StrokePathBytes);
 		}
 	}
 
 	public void SetTextOffset(PdfWriter writer, int x, int y)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, x);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, y);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.LineToBytes);
 	}
 
@@ -321,11 +321,11 @@ internal abstract class PdfContentWriter
 		bool result = inTextBlock;
 		if (!keepTextOpen && inTextBlock)
 		{
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			writer.WriteBytes(PdfOperators.EndTextBytes);
 			inTextBlock = false;
 		}
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.SaveStateBytes);
 		PushColors();
 		return result;
@@ -333,7 +333,7 @@ internal abstract class PdfContentWriter
 
 	public void RestoreState(PdfWriter writer)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.RestoreStateBytes);
 		if (strokeColorStack.Size() > 0)
 		{
@@ -387,18 +387,18 @@ internal abstract class PdfContentWriter
 	/// </summary>
 	public void WriteRectBody(PdfWriter writer, int x, int y, int width, int height, int lineWidth)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, x);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, y - height);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, width);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, height);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.RectangleBytes);
 		SetRenderMode(writer, lineWidth);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		// Pops the colour state pushed by ExitTextBlock. Black on the stack stands for "no colour
 		// known", so after a restore the next SetStrokingColor or SetNonStrokingColor always
 		// writes its operator again.
@@ -407,11 +407,11 @@ internal abstract class PdfContentWriter
 
 	public void WriteTextRun(PdfWriter writer, FloatRect rect, bool rounded)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledFloat(writer, rect.Left);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledFloat(writer, rect.Bottom);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		if (rounded)
 		{
 			// When rounded is set, the width is written rounded with 0 as the second argument;
@@ -422,24 +422,24 @@ internal abstract class PdfContentWriter
 		{
 			PdfColorOperators.WriteScaledFloat(writer, rect.Width());
 		}
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledFloat(writer, rect.Height());
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.RectangleBytes);
 		writer.WriteTrailerBytes();
 	}
 
 	public void WriteRectWithOffset(PdfWriter writer, int x, int y, int width, int height)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, x);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, y - height);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, width);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, height);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.RectangleBytes);
 	}
 
@@ -456,20 +456,20 @@ internal abstract class PdfContentWriter
 	public void WriteEmbeddedPdf(PdfWriter writer, PdfName name, int x, int y, int width, int height)
 	{
 		bool wasInText = EndTextBlock(writer);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, width);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteString("0 0");
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, height);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, x);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, y);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.ConcatMatrixBytes);
 		name.writeAsPDF(writer);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.InvokeXObjectBytes);
 		RestoreState(writer);
 		if (wasInText)
@@ -494,7 +494,7 @@ internal abstract class PdfContentWriter
 		if (clip != null && clip.isValid())
 		{
 			DrawRectangle(writer, clip.left, clip.top - clip.height, clip.width, clip.height);
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			writer.WriteBytes(PdfOperators.ClipEndPathBytes);
 		}
 		int a = width, b = 0, c = 0, d = height, e = x, f = y;
@@ -513,13 +513,13 @@ internal abstract class PdfContentWriter
 		int[] matrix = new int[] { a, b, c, d, e, f };
 		foreach (int value in matrix)
 		{
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			PdfColorOperators.WriteScaledInt(writer, value);
 		}
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.ConcatMatrixBytes);
 		name.writeAsPDF(writer);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.InvokeXObjectBytes);
 		RestoreState(writer);
 		if (wasInText)
@@ -530,45 +530,45 @@ internal abstract class PdfContentWriter
 
 	public void WriteTextMatrix(PdfWriter writer, int x, int y, int width, int height)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, width);
 		writer.WriteString(" 0 0 ");
 		PdfColorOperators.WriteScaledInt(writer, height);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, x);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, y);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.ConcatMatrixBytes);
 	}
 
 	public void WriteTextScaled(PdfWriter writer, int x, int y)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, 1000);
 		writer.WriteString(" 0 0 ");
 		PdfColorOperators.WriteScaledInt(writer, 1000);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, x);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, y);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.ConcatMatrixBytes);
 	}
 
 	public void WriteTextScaledTwo(PdfWriter writer, int x, int y)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, 1000);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteString("0 0");
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, 1000);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, x);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, y);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.SetTextMatrixBytes);
 	}
 
@@ -579,19 +579,19 @@ internal abstract class PdfContentWriter
 		double radians = (double)degrees * 0.017453292519943295;
 		float cos = (float)System.Math.Cos(radians);
 		float sin = (float)System.Math.Sin(radians);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteFloatValue(writer, cos);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteFloatValue(writer, sin);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteFloatValue(writer, 0f - sin);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteFloatValue(writer, cos);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteFloatValue(writer, x);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteFloatValue(writer, y);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.SetTextMatrixBytes);
 	}
 
@@ -602,18 +602,18 @@ internal abstract class PdfContentWriter
 	public void WriteRotatedColorText(PdfWriter writer, int x, int y, int width, int height, ColorValue color)
 	{
 		bool wasInText = EndTextBlock(writer);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, x);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, y);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, width);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, -height);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.RectangleBytes);
 		SetNonStrokingColor(writer, color);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.FillPathBytes);
 		RestoreState(writer);
 		if (wasInText)
@@ -627,15 +627,15 @@ internal abstract class PdfContentWriter
 		if (lineWidth != 0)
 		{
 			bool wasInText = EndTextBlock(writer);
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			PdfColorOperators.WriteScaledInt(writer, x);
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			PdfColorOperators.WriteScaledInt(writer, y);
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			writer.WriteBytes(PdfOperators.LineToBytes);
 			SetRenderMode(writer, lineWidth);
 			SetStrokingColor(writer, color);
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			writer.WriteBytes(PdfOperators.StrokePathBytes);
 			RestoreState(writer);
 			if (wasInText)
@@ -647,14 +647,14 @@ internal abstract class PdfContentWriter
 
 	private void ReopenTextBlock(PdfWriter writer)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.BeginTextBytes);
 		inTextBlock = true;
 	}
 
 	public void BeginTextBlock(PdfWriter writer)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.BeginTextBytes);
 		inTextBlock = true;
 	}
@@ -667,7 +667,7 @@ internal abstract class PdfContentWriter
 	{
 		if (!inTextBlock)
 		{
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			writer.WriteBytes(PdfOperators.BeginTextBytes);
 			inTextBlock = true;
 		}
@@ -675,7 +675,7 @@ internal abstract class PdfContentWriter
 
 	public void CloseTextBlock(PdfWriter writer)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.EndTextBytes);
 		inTextBlock = false;
 	}
@@ -709,53 +709,53 @@ internal abstract class PdfContentWriter
 
 	public void FlushText(PdfWriter writer)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.StrokePathBytes);
 	}
 
 	public void MarkClipStart(PdfWriter writer)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.ClosePathBytes);
 	}
 
 	public void MarkClipEnd(PdfWriter writer)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.CloseStrokePathBytes);
 	}
 
 	public void MarkPathStart(PdfWriter writer)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.ClipEndPathBytes);
 	}
 
 	public void MarkPathEnd(PdfWriter writer)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.EndPathBytes);
 	}
 
 	public void MarkFillEnd(PdfWriter writer)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.FillPathBytes);
 	}
 
 	public void MarkShapeEnd(PdfWriter writer)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.FillPathEvenOddBytes);
 	}
 
 	public void SetTextPositionAndSize(PdfWriter writer, int x, int y, int lineWidth)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, x);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, y);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.LineToBytes);
 		SetRenderMode(writer, lineWidth);
 	}
@@ -776,19 +776,19 @@ internal abstract class PdfContentWriter
 
 	private void WriteCurve(PdfWriter writer, int x, int y, IntPoint control1, IntPoint control2)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, control1.X);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, control1.Y);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, control2.X);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, control2.Y);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, x);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		PdfColorOperators.WriteScaledInt(writer, y);
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteBytes(PdfOperators.CurveToBytes);
 	}
 
@@ -799,7 +799,7 @@ internal abstract class PdfContentWriter
 
 	public void WriteRawOperator(PdfWriter writer, string pattern)
 	{
-		writer.WriteBinaryComment();
+		writer.WriteSpace();
 		writer.WriteString(pattern);
 		writer.WriteString(" d");
 	}
@@ -844,9 +844,9 @@ internal abstract class PdfContentWriter
 		// A rotation of zero writes nothing. Any other value is written negated.
 		if (!(value == 0f))
 		{
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 			writer.WriteFloat(0f - value);
-			writer.WriteBinaryComment();
+			writer.WriteSpace();
 		}
 	}
 

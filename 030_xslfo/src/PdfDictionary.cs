@@ -28,9 +28,9 @@ internal class PdfDictionary : PdfValue {
             IPdfWritable key = (PdfName)entry.Key;
             IPdfWritable value = (IPdfWritable)entry.Value;
             key.writeAsPDF(writer);
-            writer.WriteBinaryComment();
+            writer.WriteSpace();
             value.writeAsPDF(writer);
-            writer.WriteBinaryComment();
+            writer.WriteSpace();
         }
     }
     public override void writeAsPDF(PdfWriter rc) {

@@ -46,7 +46,7 @@ internal class PdfDictionary2 : PdfIndirectObject, System.ICloneable {
 			IPdfWritable value = (IPdfWritable)dictionaryEntry.Value;
 			if (key != null && value != null) {
 				key.writeAsPDF(writer);
-				writer.WriteBinaryComment();
+				writer.WriteSpace();
 				value.writeAsPDF(writer);
 				writer.WriteTrailerBytes();
 			}

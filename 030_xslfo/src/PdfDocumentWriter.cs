@@ -306,9 +306,8 @@ internal class PdfDocumentWriter {
             Document.WriteBytes(PdfTokens.SpaceNewline);
             if (encryptDictionary != null) {
                 PdfNames.Encrypt.writeAsPDF(Document);
-                // The Encrypt key is followed by WriteBinaryComment, where the other keys are
-                // followed by a space.
-                Document.WriteBinaryComment();
+                // The Encrypt key is followed by a space, as the other keys are.
+                Document.WriteSpace();
                 encryptDictionary.getReference(Document);
                 Document.WriteBytes(PdfTokens.SpaceNewline);
             }

@@ -10,7 +10,7 @@ class PdfFloatArray : PdfValue {
                 
         for(int i=0;i<values.Length;i++) {
             // The separator is written before every value except the first.
-            if (i>0) rc.WriteBinaryComment();
+            if (i>0) rc.WriteSpace();
             rc.WriteFloat(values[i]);
         }
                 

@@ -24,7 +24,7 @@ class PdfIntArray : PdfValue {
         {
             if (_i > 0)
             {
-                rc.WriteBinaryComment();
+                rc.WriteSpace();
             }
             // Starts a new line every 16 values, for example before index 16 and index 32, so long
             // arrays do not produce one very long line.

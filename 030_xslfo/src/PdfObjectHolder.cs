@@ -24,7 +24,7 @@ internal class PdfObjectHolder {
     /// </summary>
     public void WriteObject(PdfWriter writer) {
         writer.WriteInt(objectNumber);
-        writer.WriteBinaryComment();
+        writer.WriteSpace();
         writer.WriteInt(0);
         writer.WriteBytes(PdfTokens.SpaceR);
     }

@@ -20,7 +20,7 @@ class PdfObjectList : PdfValue {
 				// The separator goes only between written items, never after the last one.
 				if ( (_i + 1) < items.Count ) 
 				{
-					rc.WriteBinaryComment();
+					rc.WriteSpace();
 				}
 			}
 		}

@@ -288,7 +288,7 @@ internal partial class PdfWriter
         return this;
     }
 
-    public void WriteBinaryComment()
+    public void WriteSpace()
     {
         output.Write(PdfOperators.SpaceBytes, 0, PdfOperators.SpaceBytes.Length);
         bytesWritten += PdfOperators.SpaceBytes.Length;

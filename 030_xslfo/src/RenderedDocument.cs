@@ -518,7 +518,7 @@ internal class XslDocumentRenderer : RenderedDocument, IRenderingSession {
         }
         this.namedImages[(object)name.ToLower()] = (object)bytes;
     }
-    internal byte[] RegisterLowerCaseName(string name) {
+    internal byte[] GetNamedImageBytes(string name) {
         if (name == null)
             return (byte[])null;
         return (byte[])this.namedImages[(object)name.ToLower()];

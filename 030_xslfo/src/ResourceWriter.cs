@@ -17,10 +17,9 @@ internal class ResourceWriter : PdfWriter
     }
 
     /// <summary>
-    /// This hides the base method under the same name and returns the font cache instead of writing
-    /// anything. Through a PdfWriter reference, the base method runs.
+    /// Returns the font cache.
     /// </summary>
-    public new GenericMap WriteBinaryComment()
+    public GenericMap GetFontCache()
     {
         return fontCache;
     }

@@ -81,7 +81,7 @@ namespace xslfo
 				return null;
 			}
 			// A null name returns null without calling the renderer.
-			return renderer.RegisterLowerCaseName(name);
+			return renderer.GetNamedImageBytes(name);
 		}
 
 		public int getPageCount()
