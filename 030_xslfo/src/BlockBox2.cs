@@ -25,7 +25,7 @@ internal class BlockBox2 : FormattingObject, IBlockLevelNode, IDepthEstimable, I
     return clone;
   }
 
-  public bool assignSerial() {
+  public bool hasBeforeFloats() {
     return (this.beforeFloats.Count > 0);
   }
 
@@ -269,7 +269,7 @@ internal class BlockBox2 : FormattingObject, IBlockLevelNode, IDepthEstimable, I
 	}
 
   public bool isFirstLineOffset() {
-    if(!this.assignSerial() && this.getLineCount() > 0) {
+    if(!this.hasBeforeFloats() && this.getLineCount() > 0) {
       BlockArea2 first = (BlockArea2) this.getLines().PeekFirst();
       if(first.startOffset != this.startOffset) {
         return true;

@@ -44,7 +44,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
         // When the container already holds lines and the first one starts at the container's own
         // offset, nothing is collected and children stays empty; otherwise the existing lines are
         // reused and padded with one space each instead of being rebuilt.
-        if ((!container.assignSerial()) && (container.getLineCount() > 0)) {
+        if ((!container.hasBeforeFloats()) && (container.getLineCount() > 0)) {
 
             BlockArea2 previous = (BlockArea2) container.getLines().PeekFirst();
             if (previous.startOffset == container.startOffset) {

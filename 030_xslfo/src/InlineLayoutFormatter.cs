@@ -35,7 +35,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         bool relayout = false;
         // relayout ends up true only when the block has line areas and the first of them does not
         // start where the container starts.
-        if (!container.assignSerial() && container.getLineCount() > 0) {
+        if (!container.hasBeforeFloats() && container.getLineCount() > 0) {
             BlockArea2 firstLine = (BlockArea2)container.getLines().PeekFirst();
             if (firstLine.startOffset == container.startOffset) {
                 return;

@@ -184,7 +184,7 @@ internal class TableCell : ReferenceAreaBlock, System.ICloneable, IPositioned, I
         return this.columnIndex;
     }
 
-    public void hasProperty(short value)
+    public void SetColumnIndex(short value)
     {
         this.columnIndex = value;
     }

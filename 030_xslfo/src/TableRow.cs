@@ -157,7 +157,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 			{
 				// An explicit column number counts from 1 and is stored counting from 0.
 				short columnNumber = a.getProperty(202).getShort();
-				a.hasProperty((short)(columnNumber - 1));
+				a.SetColumnIndex((short)(columnNumber - 1));
 			}
 			else
 			{
@@ -180,7 +180,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 						}
 					}
 				}
-				a.hasProperty(columnIndex);
+				a.SetColumnIndex(columnIndex);
 			}
 			// The next cell goes to the column after this one, which takes its column span into
 			// account.
@@ -198,7 +198,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 			if (a.isPropertySpecified(202))
 			{
 				short columnNumber = a.getProperty(202).getShort();
-				a.hasProperty((short)(columnNumber - 1));
+				a.SetColumnIndex((short)(columnNumber - 1));
 			}
 			else
 			{
@@ -218,7 +218,7 @@ internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContai
 						}
 					}
 				}
-				a.hasProperty(columnIndex);
+				a.SetColumnIndex(columnIndex);
 			}
 			columnIndex = (short)(a.GetColumnIndex() - 1);
 			cells.PushFirst(a);
