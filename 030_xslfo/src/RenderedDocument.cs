@@ -127,7 +127,7 @@ internal abstract class RenderedDocument : FormattingObject {
     public PdfEncryption GetEncryptionHandler() {
         return this.context.GetEncryption();
     }
-    public void recalcBpdIfUnlocked(PdfWriter writer) {
+    public void SetContext(PdfWriter writer) {
         this.context = writer;
     }
     public PdfWriter GetContext() {
