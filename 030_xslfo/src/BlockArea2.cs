@@ -25,7 +25,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
       return inlineAreas;
    }
 
-   public void inheritFromCollection(VisitableList list)
+   public void setInlineAreas(VisitableList list)
    {
       inlineAreas = list;
    }

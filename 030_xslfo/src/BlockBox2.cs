@@ -325,7 +325,7 @@ internal class BlockBox2 : FormattingObject, IBlockLevelNode, IDepthEstimable, I
     }
   }
 
-  public void inheritFromCollection(VisitableList footnoteFlows) {
+  public void collectLineMarkers(VisitableList footnoteFlows) {
     if(this.afterFloats != null && this.afterFloats.Size() > 0) {
       foreach(BlockArea2 aLineArea in this.afterFloats) {
         aLineArea.CollectMarkers(footnoteFlows);

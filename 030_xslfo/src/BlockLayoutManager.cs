@@ -45,7 +45,7 @@ internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
           SpanAreaBase span = SpanLayoutFactory.CreateSpanArea (rc, first);
           // Takes this span's blocks from the front of pending; sequenceEnds becomes true when the span ends the
           // sequence (e.g. a forced break).
-          sequenceEnds = span.inheritFromCollection (pending);
+          sequenceEnds = span.takeBlocks (pending);
           // A clone is used for the first estimate of the space before the span, so this trial
           // does not disturb spacing.
           SpaceResolver estimate = (SpaceResolver) spacing.Clone ();

@@ -741,7 +741,7 @@ internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer,
                     block.getNestedFootnoteAnchorIds(here);
                 } else if (li is BlockBox2) {
                     BlockBox2 lineBlock = (BlockBox2)li;
-                    lineBlock.inheritFromCollection(here);
+                    lineBlock.collectLineMarkers(here);
                 }
             }
         }

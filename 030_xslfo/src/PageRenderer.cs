@@ -380,7 +380,7 @@ bool hasEmbeddedFlow = false;
 		// Blocks are moved only when the new master's flow region has the same name as the old
 		// one.
 		if ( newRegionName != null && newRegionName.Equals( oldRegion.GetRegionName() ) ) {
-			newRegion.inheritFromCollection(oldBlocks );
+			newRegion.addBlocks(oldBlocks );
 			bool o = true;
 			FlowNode parentHandler = null;
 			// Every block is re-parented to the first non-null findParentFlow() seen. Blocks before that one

@@ -110,7 +110,7 @@ internal partial class RegionArea : FormattingObject, IBordered, IPositioned, ID
    }
 
    // ---------------------------------------------------------------------
-   public void inheritFromCollection(VisitableList list)
+   public void addBlocks(VisitableList list)
    {
       blocks.AddRange(list);
    }

@@ -7,7 +7,7 @@ internal abstract partial class SpanAreaBase {
     /// when a forced page break ends the region's content: after a block that breaks after it, or
     /// before one that breaks before it.
     /// </summary>
-    public bool inheritFromCollection(VisitableList source) {
+    public bool takeBlocks(VisitableList source) {
         while (source.Size() > 0) {
             BlockBox block = (BlockBox)source.PeekFirst();
             if (block.isSpanAll() != fullyEnabled) {

@@ -110,7 +110,7 @@ class StaticContentNode : AbstractFoNode,IChildList,ContainerWrapper
 						{
                             if (context.Reader.NodeType == System.Xml.XmlNodeType.EndElement && "static-content".Equals(context.Reader.LocalName))
 							{
-								pageRenderContext.inheritFromCollection(GetChildBlocks());
+								pageRenderContext.addBlocks(GetChildBlocks());
 							}
 							else
 							{
