@@ -24,7 +24,7 @@ abstract class ImageBase : PdfStream
 		return resourceContent;
 	}
 
-	public void WriteText(String content)
+	public void SetResourceContent(String content)
 	{
 		resourceContent = content;
 	}

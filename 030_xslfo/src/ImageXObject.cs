@@ -32,7 +32,7 @@ internal class ImageXObject : ImageBase,IFileBacked{
     }
 
 
-    public void WriteText(string spotcolor) {
+    public void SetSpotColor(string spotcolor) {
         this.spotColor = spotcolor;
     }
     /// <summary>

@@ -11,7 +11,7 @@ internal abstract class PdfContentObject : ImageBase {
     public NamedDictionary GetResources() {
         return resources;
     }
-    public void WriteText(string a) {
+    public void SetLabel(string a) {
         label = a;
     }
     public void SetScale(float a) {
