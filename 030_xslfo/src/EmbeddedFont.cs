@@ -46,7 +46,7 @@ class EmbeddedFont:PdfDictionary2, System.ICloneable
 			}
 		}
 		rc.WriteSeparator();
-		base.SetNumberFromWriter(rc);
+		base.writeEntries(rc);
 		rc.WriteAltSeparator();
 		rc.WriteStreamKeyword();
 		if (!subsetted)

@@ -97,7 +97,7 @@ internal class ImageXObject : ImageBase,IFileBacked{
             this.addEntry(PdfNames.Length, new PdfInteger(this.streamData.Length));
         }
         rc.WriteSeparator();
-        this.SetNumberFromWriter(rc);
+        this.writeEntries(rc);
         rc.WriteAltSeparator();
         rc.WriteStreamKeyword();
 

@@ -74,7 +74,7 @@ internal abstract class PdfContentObject : ImageBase {
         // The dictionary has to be complete before the stream bytes are written, because the
         // entries are written between the separators.
         rc.WriteSeparator();
-        this.SetNumberFromWriter(rc);
+        this.writeEntries(rc);
         rc.WriteAltSeparator();
         if ((object)contentStream != null) {
             rc.WriteStreamKeyword();

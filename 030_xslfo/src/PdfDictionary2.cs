@@ -35,10 +35,10 @@ internal class PdfDictionary2 : PdfIndirectObject, System.ICloneable {
 		this.entries[key] = obj;
 	}
 	/// <summary>
-	/// Despite its name, this writes each key and value pair, skipping null keys or values; the
+	/// This writes each key and value pair, skipping null keys or values; the
 	/// order follows the map's enumeration.
 	/// </summary>
-	protected void SetNumberFromWriter(PdfWriter writer) {
+	protected void writeEntries(PdfWriter writer) {
 		System.Collections.IDictionaryEnumerator enumerator = this.entries.GetEnumerator();
 		while (enumerator.MoveNext()) {
 			System.Collections.DictionaryEntry dictionaryEntry = (System.Collections.DictionaryEntry)enumerator.Current;
@@ -55,7 +55,7 @@ internal class PdfDictionary2 : PdfIndirectObject, System.ICloneable {
 	public override void writeAsPDF(PdfWriter rc) {
 		rc.WriteObjectStart(this.getNumber());
 		rc.WriteSeparator();
-		this.SetNumberFromWriter(rc);
+		this.writeEntries(rc);
 		rc.WriteAltSeparator();
 		rc.WriteEndObject();
 	}

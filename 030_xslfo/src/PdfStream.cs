@@ -23,7 +23,7 @@ internal class PdfStream : PdfDictionary2 {
 			bytes = this.EncodeContent((PdfDictionary2)this, this.contentStream);
 		}
 		rc.WriteSeparator();
-		base.SetNumberFromWriter(rc);
+		base.writeEntries(rc);
 		rc.WriteAltSeparator();
 		if (!this.contentIsNull()) {
 			rc.WriteStreamKeyword();
