@@ -927,20 +927,20 @@ namespace Ralsanex.Renderer.Otdr.Layers
 					PhysicalEvent physicalEvent = eventItem as PhysicalEvent;
 					if(physicalEvent != null)
 					{
-						string text = string.Empty;
+						string eventLabel = string.Empty;
 						if(physicalEvent.Type == EventType.Connector)
 						{
-							text = "×";
+							eventLabel = "×";
 						}
 						else if(physicalEvent.Position >= 0 && physicalEvent.Position <= spanEnd)
 						{
-							text = eventNumber++.ToString(CultureInfo.InvariantCulture);
+							eventLabel = eventNumber++.ToString(CultureInfo.InvariantCulture);
 						}
 						// An asterisk is appended to whatever label was chosen, including an empty
 						// one.
 						if((physicalEvent.Status & EventStatus.HasLaunchLevelProblem) != 0 || physicalEvent.Changed)
 						{
-							text += Ralsanex.Otdr.Globalization.Properties.Resources.INVARIANT_SYMBOL_ASTERISK;
+							eventLabel += Ralsanex.Otdr.Globalization.Properties.Resources.INVARIANT_SYMBOL_ASTERISK;
 						}
 
 						// The macro bending list is built from all traces of the measurement. If
@@ -960,7 +960,7 @@ namespace Ralsanex.Renderer.Otdr.Layers
 							macroBendingList = null;
 						}
 
-						EventLayer eventLayer = new EventLayer(trace, physicalEvent, this.thresholdsValidator, text, this.otdrRenderer, this.fiberSectionEnable, macroBendingList)
+						EventLayer eventLayer = new EventLayer(trace, physicalEvent, this.thresholdsValidator, eventLabel, this.otdrRenderer, this.fiberSectionEnable, macroBendingList)
 						{
 							Layoutable = true, 
 							ClearColor = this.ClearColor
