@@ -254,7 +254,7 @@ namespace Ralsanex.Otdr.F200.UI
         /// </summary>
         private static List<List<ToolTipItem>> GetTextArray(string text)
         {
-            List<List<ToolTipItem>> array = new List<List<ToolTipItem>>();
+            List<List<ToolTipItem>> rows = new List<List<ToolTipItem>>();
             string[] lines = text.Split(new char[] { '\r', '\n' });
             foreach (string line in lines)
             {
@@ -266,11 +266,11 @@ namespace Ralsanex.Otdr.F200.UI
                     {
                         valueList.Add(new ToolTipItem(value));
                     }
-                    array.Add(valueList);
+                    rows.Add(valueList);
                 }
             }
 
-            return array;
+            return rows;
         }
 
         #endregion methods
