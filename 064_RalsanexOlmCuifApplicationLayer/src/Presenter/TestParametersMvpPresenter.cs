@@ -289,15 +289,15 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             // Seeds each port's remembered wavelength with the first entry of its list. If a list
             // is empty, the field keeps its previous value. initFilters then overwrites the
             // current port's entry with the model's actual value.
-            foreach (string obj in testParameteresModel.OlmWavelengthsDarkPort)
+            foreach (string wavelength in testParameteresModel.OlmWavelengthsDarkPort)
             {
-                wavelengthDark = obj;
+                wavelengthDark = wavelength;
                 break;
             }
 
-            foreach (string obj in testParameteresModel.OlmWavelengthsLivePort)
+            foreach (string wavelength in testParameteresModel.OlmWavelengthsLivePort)
             {
-                wavelengthLive = obj;
+                wavelengthLive = wavelength;
                 break;
             }
 

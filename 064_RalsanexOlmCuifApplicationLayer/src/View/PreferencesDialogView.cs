@@ -319,12 +319,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 //-----------------------
         private void xbtnCancel_Click(object sender, EventArgs e)
         {
-            PreferenceIdentificationView obj = new PreferenceIdentificationView();
+            PreferenceIdentificationView identificationView = new PreferenceIdentificationView();
             // Validation on the identification view is suppressed while the form closes and
             // restored afterwards. The Cancel button also has CausesValidation off.
-            obj.SuppressValidation = true;
+            identificationView.SuppressValidation = true;
             this.Close();
-            obj.SuppressValidation = false;
+            identificationView.SuppressValidation = false;
         }
 //-----------------------
         private void xbtnApply_Click(object sender, EventArgs e)
@@ -364,11 +364,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 //-----------------------
         private void EnableFileFunctionality_DataElementUpdated(object sender, EventArgs e)
         {
-            VariableDataElement<bool> obj = sender as VariableDataElement<bool>;
+            VariableDataElement<bool> fileFunctionalityElement = sender as VariableDataElement<bool>;
 
             // True adds each missing file tab; false removes each present one. The null checks
             // make a repeated value do nothing.
-            if (obj.Value)
+            if (fileFunctionalityElement.Value)
             {
                 if (preferenceIdentification == null)
                 {
