@@ -36,50 +36,50 @@ namespace Ralsanex.Protocol.InterfaceSetup.DataExtractor
       //Network
       //IP Version
       //this section is common to all models
-      String text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("ipVersion", PortPageModel.IPVersion.SelectedValue);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("ipVersion", text, true, (EObjectState)(PortPageModel.IPVersion.DisplayState));
+      String nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("ipVersion", PortPageModel.IPVersion.SelectedValue);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("ipVersion", nodeValue, true, (EObjectState)(PortPageModel.IPVersion.DisplayState));
 
       //following are ipv6 specific, but not sure about the actual models as they
       //are not mentioned in the Etherexplorer handler
       if (PortPageModel.IPVersion.SelectedIndex == 1)
       {
         //Local Link Address
-          text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("linkLocalIPv6Address", PortPageModel.IPv6LinkLocalAddress.Value);
-          TestSummaryHelper.GetInstance().SetTestSummaryNode("linkLocalIPv6Address", text, true, (EObjectState)(PortPageModel.IPv6LinkLocalAddress.DisplayState));
+          nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("linkLocalIPv6Address", PortPageModel.IPv6LinkLocalAddress.Value);
+          TestSummaryHelper.GetInstance().SetTestSummaryNode("linkLocalIPv6Address", nodeValue, true, (EObjectState)(PortPageModel.IPv6LinkLocalAddress.DisplayState));
 
         //Global Address
         if (PortPageModel.InterfaceIDStatusTyped.Value == false)
         {
-          text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("globalIPv6Address", "");
-          TestSummaryHelper.GetInstance().SetTestSummaryNode("globalIPv6Address", text, true, EObjectState.ObjectStateUnsupported);
+          nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("globalIPv6Address", "");
+          TestSummaryHelper.GetInstance().SetTestSummaryNode("globalIPv6Address", nodeValue, true, EObjectState.ObjectStateUnsupported);
         }
         else
         {
-          text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("globalIPv6Address", PortPageModel.IPv6GlobalAddress.Value);
-          TestSummaryHelper.GetInstance().SetTestSummaryNode("globalIPv6Address", text, true, (EObjectState)(PortPageModel.IPv6GlobalAddress.DisplayState));
+          nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("globalIPv6Address", PortPageModel.IPv6GlobalAddress.Value);
+          TestSummaryHelper.GetInstance().SetTestSummaryNode("globalIPv6Address", nodeValue, true, (EObjectState)(PortPageModel.IPv6GlobalAddress.DisplayState));
         }
       }
       else
       {
         //Source IP Address
-        text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("srcIPAddress", PortPageModel.IpAddress.Value);
-        TestSummaryHelper.GetInstance().SetTestSummaryNode("srcIPAddress", text, true, (EObjectState)(PortPageModel.IpAddress.DisplayState));
+        nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("srcIPAddress", PortPageModel.IpAddress.Value);
+        TestSummaryHelper.GetInstance().SetTestSummaryNode("srcIPAddress", nodeValue, true, (EObjectState)(PortPageModel.IpAddress.DisplayState));
       }
 
       //Source UDP Port Number
       if(trafficStreamPageModel.SourceUdpPort.DisplayState != DisplayState.Unapplicable 
           && trafficStreamPageModel.SourceUdpPort.DisplayState != DisplayState.Editable)
       {
-          text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>( "srcUDPPortStatus",
+          nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>( "srcUDPPortStatus",
                                 trafficStreamPageModel.SourceUdpPort.Value);
-          TestSummaryHelper.GetInstance().SetTestSummaryNode("srcUDPPortStatus", text, true,
+          TestSummaryHelper.GetInstance().SetTestSummaryNode("srcUDPPortStatus", nodeValue, true,
                                 (EObjectState)(trafficStreamPageModel.SourceUdpPort.DisplayState));
       }
       else
       {
-        text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("srcUDPPortStatus", GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
+        nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("srcUDPPortStatus", GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
         // This node is written without a display state, so the Disabled text always shows.
-        TestSummaryHelper.GetInstance().SetTestSummaryNode("srcUDPPortStatus", text, true);
+        TestSummaryHelper.GetInstance().SetTestSummaryNode("srcUDPPortStatus", nodeValue, true);
       }
     }
   }

@@ -282,11 +282,11 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             // The titles are joined into a format string, so a title containing '{' or '}' makes
             // string.Format throw.
-            string text = this.XAxisTitle + ": {0}" + "\n" +
+            string labelFormat = this.XAxisTitle + ": {0}" + "\n" +
                 this.YAxisTitle + ": {1}";
 
 
-            return string.Format(text, xValue, yValue);
+            return string.Format(labelFormat, xValue, yValue);
         }
 
         /// <summary>

@@ -69,54 +69,54 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 
       //Add the values for the Frame Types
       //Unicast
-      string text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameType", m_macPageModel.StringLoader.Unicast);
+      string nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameType", m_macPageModel.StringLoader.Unicast);
       // The label node is written without a display state, so it stays visible even when the
       // counts under it are hidden.
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameType", text, false, true);
-      text = GetValidNumericValue(m_macPageModel.UnicastTxCount.Value);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameType", nodeValue, false, true);
+      nodeValue = GetValidNumericValue(m_macPageModel.UnicastTxCount.Value);
       // Each count carries its own DisplayState, so a counter the MAC model hides or disables is
       // marked the same way in the summary.
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.UnicastTxCount.DisplayState));
-      text = GetValidNumericValue(m_macPageModel.UnicastRxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.UnicastRxCount.DisplayState));
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.UnicastTxCount.DisplayState));
+      nodeValue = GetValidNumericValue(m_macPageModel.UnicastRxCount.Value);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.UnicastRxCount.DisplayState));
 
       //Multicast
       TestSummaryHelper.GetInstance().CloneGroup("frameType", false, true);
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameType", m_macPageModel.StringLoader.Multicast);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameType", text, false, true);
-      text = GetValidNumericValue(m_macPageModel.MulticastTxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MulticastTxCount.DisplayState));
-      text = GetValidNumericValue(m_macPageModel.MulticastRxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MulticastRxCount.DisplayState));
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameType", m_macPageModel.StringLoader.Multicast);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameType", nodeValue, false, true);
+      nodeValue = GetValidNumericValue(m_macPageModel.MulticastTxCount.Value);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MulticastTxCount.DisplayState));
+      nodeValue = GetValidNumericValue(m_macPageModel.MulticastRxCount.Value);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MulticastRxCount.DisplayState));
 
       //Broadcast
       TestSummaryHelper.GetInstance().CloneGroup("frameType", false, true);
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameType", m_macPageModel.StringLoader.Broadcast);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameType", text, false, true);
-      text = GetValidNumericValue(m_macPageModel.BroadcastTxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.BroadcastTxCount.DisplayState));
-      text = GetValidNumericValue(m_macPageModel.BroadcastRxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.BroadcastRxCount.DisplayState));
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameType", m_macPageModel.StringLoader.Broadcast);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameType", nodeValue, false, true);
+      nodeValue = GetValidNumericValue(m_macPageModel.BroadcastTxCount.Value);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.BroadcastTxCount.DisplayState));
+      nodeValue = GetValidNumericValue(m_macPageModel.BroadcastRxCount.Value);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.BroadcastRxCount.DisplayState));
 
       //Non-UnicastOP
       TestSummaryHelper.GetInstance().CloneGroup("frameType", false, true);
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameType", m_macPageModel.StringLoader.NonUnicast);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameType", text, false, true);
-      text = GetValidNumericValue(m_macPageModel.NUnicastTxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.NUnicastTxCount.DisplayState));
-      text = GetValidNumericValue(m_macPageModel.NUnicastRxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.NUnicastRxCount.DisplayState));
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameType", m_macPageModel.StringLoader.NonUnicast);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameType", nodeValue, false, true);
+      nodeValue = GetValidNumericValue(m_macPageModel.NUnicastTxCount.Value);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.NUnicastTxCount.DisplayState));
+      nodeValue = GetValidNumericValue(m_macPageModel.NUnicastRxCount.Value);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.NUnicastRxCount.DisplayState));
 
       //Total
       TestSummaryHelper.GetInstance().CloneGroup("frameType", false, true);
       // The Total label comes from the traffic generator's string loader, while the totals
       // themselves are still read from the MAC model.
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameType", m_trafficGenResultPageModel.StringLoader.Total);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameType", text, false, true);
-      text = GetValidNumericValue(m_macPageModel.TotalTxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalTxCount.DisplayState));
-      text = GetValidNumericValue(m_macPageModel.TotalRxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalRxCount.DisplayState));
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameType", m_trafficGenResultPageModel.StringLoader.Total);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameType", nodeValue, false, true);
+      nodeValue = GetValidNumericValue(m_macPageModel.TotalTxCount.Value);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalTxCount.DisplayState));
+      nodeValue = GetValidNumericValue(m_macPageModel.TotalRxCount.Value);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalRxCount.DisplayState));
 
       //Explicitly removing the group along with its child nodes
       TestSummaryHelper.GetInstance().RemoveGroup("TrafficFrameStatisticsTXCount");
@@ -133,94 +133,94 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 
       //Add the values for the FrameSize Group
       //Frames < 64 Octets
-      string text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.FramesLess64);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
-      text = GetValidNumericValue(m_macPageModel.MacCounterFramesLess64Octets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false,  true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFramesLess64Octets.DisplayState));
+      string nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.FramesLess64);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", nodeValue, false, true);
+      nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFramesLess64Octets.Count);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false,  true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFramesLess64Octets.DisplayState));
       // Each range's share is its count divided by MacCounterFramesTotalOctets.Count. For example,
       // 250 frames out of 1000 gives 25 percent, formatted to two decimals.
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFramesLess64Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
       // The percentage node takes the range counter's display state, so it is hidden or disabled
       // together with the count.
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFramesLess64Octets.DisplayState));
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFramesLess64Octets.DisplayState));
 
       //Frames = 64 Octets
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.FramesEqual64);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
-      text = GetValidNumericValue(m_macPageModel.MacCounterFrames64Octets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames64Octets.DisplayState));
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.FramesEqual64);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", nodeValue, false, true);
+      nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFrames64Octets.Count);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames64Octets.DisplayState));
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames64Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames64Octets.DisplayState));
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames64Octets.DisplayState));
 
       //Frames 65 - 127 Octets
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames65to127);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
-      text = GetValidNumericValue(m_macPageModel.MacCounterFrames65to127Octets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames65to127Octets.DisplayState));
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames65to127);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", nodeValue, false, true);
+      nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFrames65to127Octets.Count);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames65to127Octets.DisplayState));
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames65to127Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames65to127Octets.DisplayState));
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames65to127Octets.DisplayState));
 
       //Frames 128 - 255 Octets
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames128to255);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
-      text = GetValidNumericValue(m_macPageModel.MacCounterFrames128to255Octets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames128to255Octets.DisplayState));
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames128to255);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", nodeValue, false, true);
+      nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFrames128to255Octets.Count);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames128to255Octets.DisplayState));
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames128to255Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames128to255Octets.DisplayState));
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames128to255Octets.DisplayState));
 
       //Frames 256 - 511 Octets
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames256to511);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
-      text = GetValidNumericValue(m_macPageModel.MacCounterFrames256to511Octets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames256to511Octets.DisplayState));
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames256to511);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", nodeValue, false, true);
+      nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFrames256to511Octets.Count);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames256to511Octets.DisplayState));
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames256to511Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames256to511Octets.DisplayState));
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames256to511Octets.DisplayState));
 
       //Frames 512 - 1023 Octets
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames512to1023);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
-      text = GetValidNumericValue(m_macPageModel.MacCounterFrames512to1023Octets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames512to1023Octets.DisplayState));
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames512to1023);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", nodeValue, false, true);
+      nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFrames512to1023Octets.Count);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames512to1023Octets.DisplayState));
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames512to1023Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames512to1023Octets.DisplayState));
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames512to1023Octets.DisplayState));
 
       //Frames 1024 - 1518 Octets
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames1024to1518);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
-      text = GetValidNumericValue(m_macPageModel.MacCounterFrames1024to1518Octets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState));
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames1024to1518);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", nodeValue, false, true);
+      nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFrames1024to1518Octets.Count);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState));
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames1024to1518Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState));
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState));
 
       //Frames 1519 - Max Octets
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames1519toMax);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
-      text = GetValidNumericValue(m_macPageModel.MacCounterFrames1519toMaxOctets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState));
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames1519toMax);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", nodeValue, false, true);
+      nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFrames1519toMaxOctets.Count);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState));
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames1519toMaxOctets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState));
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState));
 
       //Total
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
-      text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Total);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
-      text = GetValidNumericValue(m_macPageModel.MacCounterFramesTotalOctets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFramesTotalOctets.DisplayState));
+      nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Total);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", nodeValue, false, true);
+      nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFramesTotalOctets.Count);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFramesTotalOctets.DisplayState));
 
       //Explicitly removing the group along with its child nodes.
       TestSummaryHelper.GetInstance().RemoveGroup("frameSize");
@@ -233,26 +233,26 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
     {
       //Add the values for the FlowControl Group
       //Maximum RX PauseTime
-      string text = GetValidNumericValue(getMaxPauseTime());
+      string nodeValue = GetValidNumericValue(getMaxPauseTime());
       // Unlike the grouped sections, these flow-control nodes are written once each, with no group
       // cloned, so they appear a single time.
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("maximumRXPauseTimeMs", text, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MaximumPauseTimeTyped.DisplayState));
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("maximumRXPauseTimeMs", nodeValue, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MaximumPauseTimeTyped.DisplayState));
 
       //Total Pause Time.
-      text = GetValidNumericValue(getTotalPauseTime());
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXPauseTimeMs", text, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalPauseTimeTyped.DisplayState));
+      nodeValue = GetValidNumericValue(getTotalPauseTime());
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXPauseTimeMs", nodeValue, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalPauseTimeTyped.DisplayState));
 
       //Pause Frames RX Count
-      text = GetValidNumericValue(m_macPageModel.PauseFramesRxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("pauseFramesRXCount", text, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.PauseFramesRxCount.DisplayState));
+      nodeValue = GetValidNumericValue(m_macPageModel.PauseFramesRxCount.Value);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("pauseFramesRXCount", nodeValue, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.PauseFramesRxCount.DisplayState));
 
       //Abort Frames RX Count
-      text = GetValidNumericValue(m_macPageModel.AbortFramesRxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("abortFramesRXCount", text, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.AbortFramesRxCount.DisplayState));
+      nodeValue = GetValidNumericValue(m_macPageModel.AbortFramesRxCount.Value);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("abortFramesRXCount", nodeValue, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.AbortFramesRxCount.DisplayState));
 
       //Total Frames RX Count
-      text = GetValidNumericValue(m_macPageModel.TotalRxFrameCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXCount", text, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalRxFrameCount.DisplayState));
+      nodeValue = GetValidNumericValue(m_macPageModel.TotalRxFrameCount.Value);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXCount", nodeValue, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalRxFrameCount.DisplayState));
     }
 
     /// <summary>
@@ -277,7 +277,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
     /// <returns>Rx Pause Time as a string</returns>
     private string getMaxPauseTime()
     {
-      string text=string.Empty;
+      string pauseTime=string.Empty;
       switch ((SuiConversionEthernet.PauseTimeUnit)m_pauseTimeUnit.Value)
       {
         case SuiConversionEthernet.PauseTimeUnit.Quanta:
@@ -290,11 +290,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
           double val = Convert.ToDouble(m_macPageModel.MaximumPauseTimeTyped.GetValue(SuiConversionEthernet.PauseTimeUnit.s));
           // Convert.ToString uses the current culture, so the decimal separator follows the
           // machine's regional settings.
-          text = Convert.ToString(val * 1000);
-          return text;
+          pauseTime = Convert.ToString(val * 1000);
+          return pauseTime;
         }
         default:
-          return text;
+          return pauseTime;
       }
 
     }
@@ -304,7 +304,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
     /// </summary>
     private string getTotalPauseTime()
     {
-      string text = string.Empty;
+      string pauseTime = string.Empty;
       switch ((SuiConversionEthernet.PauseTimeUnit)m_pauseTimeUnit.Value)
       {
         case SuiConversionEthernet.PauseTimeUnit.Quanta:
@@ -315,11 +315,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
         {
           // The total is read in seconds and multiplied by 1000 to give milliseconds.
           double val = Convert.ToDouble(m_macPageModel.TotalPauseTimeTyped.GetValue(SuiConversionEthernet.PauseTimeUnit.s));
-          text = Convert.ToString(val * 1000);
-          return text;
+          pauseTime = Convert.ToString(val * 1000);
+          return pauseTime;
         }
         default:
-          return text;
+          return pauseTime;
       }
     }
   }

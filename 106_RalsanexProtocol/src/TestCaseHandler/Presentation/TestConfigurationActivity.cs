@@ -193,14 +193,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
         {
             // Getters read from the clone so that the page shows a consistent snapshot; setters
             // below write straight to the live instance.
-            ITestTimerInjection obj = GetCloneForWrapper<ITestTimerInjection>(InterfaceLoader.TestTimerInjectionInstance);
-            return obj != null ? obj : InterfaceLoader.TestTimerInjectionInstance;
+            ITestTimerInjection clone = GetCloneForWrapper<ITestTimerInjection>(InterfaceLoader.TestTimerInjectionInstance);
+            return clone != null ? clone : InterfaceLoader.TestTimerInjectionInstance;
         }
 
         private ISimplifiedTestConfiguration GetTestConfigClone()
         {
-            ISimplifiedTestConfiguration obj = GetCloneForWrapper<ISimplifiedTestConfiguration>(InterfaceLoader.SimplifiedTestConfiguration);
-            return obj != null ? obj : InterfaceLoader.SimplifiedTestConfiguration;
+            ISimplifiedTestConfiguration clone = GetCloneForWrapper<ISimplifiedTestConfiguration>(InterfaceLoader.SimplifiedTestConfiguration);
+            return clone != null ? clone : InterfaceLoader.SimplifiedTestConfiguration;
         }
 
         /// <summary>

@@ -168,8 +168,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
         {
             // A clone exists only once the wrapper is registered in OnConnect; until then, or if
             // no clone is made, reads go to the live instance.
-            ITestStatistic obj = GetCloneForWrapper<ITestStatistic>(InterfaceLoader.TestStatisticInstance);
-            return obj != null ? obj : InterfaceLoader.TestStatisticInstance;
+            ITestStatistic clone = GetCloneForWrapper<ITestStatistic>(InterfaceLoader.TestStatisticInstance);
+            return clone != null ? clone : InterfaceLoader.TestStatisticInstance;
         }
 
         /// <summary>
@@ -178,8 +178,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
         /// </summary>
         private ITestConditionStatistic GetTestConditionStatisticClone()
         {
-            ITestConditionStatistic obj = GetCloneForWrapper<ITestConditionStatistic>(InterfaceLoader.TestConditionStatisticInstance);
-            return obj != null ? obj : InterfaceLoader.TestConditionStatisticInstance;
+            ITestConditionStatistic clone = GetCloneForWrapper<ITestConditionStatistic>(InterfaceLoader.TestConditionStatisticInstance);
+            return clone != null ? clone : InterfaceLoader.TestConditionStatisticInstance;
         }
         #endregion
 

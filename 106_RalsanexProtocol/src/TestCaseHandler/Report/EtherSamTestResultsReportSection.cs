@@ -767,10 +767,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
 
             //Service Verdict
-            Boolean flag = m_row.ServiceVerdict.Verdict;
+            Boolean passed = m_row.ServiceVerdict.Verdict;
             // ServiceVerdict is always written as a plain pass or fail word with no "/" suffix,
             // whatever m_showVerdicts is.
-            string result = SetResult(flag);
+            string result = SetResult(passed);
             
             m_reportTable[6][2] = new ReportTableRowItem(result);
             m_reportTable[6][2].State = (EObjectState)(m_row.ServiceVerdict.VerdictDisplayValue);
@@ -936,8 +936,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_reportTable[6][0] = new ReportTableRowItem(BLANK_SPACE +m_networkConfigTestResultSummaryPageModelLR.StringLoader.SLAVerdictHeader.ToString());
             m_reportTable[6][0].State = EObjectState.ObjectStateEditable;
             
-                Boolean flag = m_row.ServiceVerdict.Verdict;
-                string result = SetResult(flag);
+                Boolean passed = m_row.ServiceVerdict.Verdict;
+                string result = SetResult(passed);
                 m_reportTable[6][1] = new ReportTableRowItem(result);
                 m_reportTable[6][1].State = (EObjectState)(m_row.ServiceVerdict.VerdictDisplayValue);
                 m_reportTable[6].State = EObjectState.ObjectStateEditable;
@@ -1104,7 +1104,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         /// </summary>
         private void AddSubTest2SummarySectionRL(ReportTable reportTableSubTest2, ServiceResultTableElement subTest2row)
         {
-            Boolean flag;
+            Boolean passed;
             Double maxJitterValue = subTest2row.MaxJitterResult.Value;
 
             reportTableSubTest2[0][0] = new ReportTableRowItem(".");
@@ -1201,8 +1201,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             reportTableSubTest2[4].State = EObjectState.ObjectStateUnapplicable;
 
             //Service Verdict
-            flag = subTest2row.ServiceVerdict.Verdict;
-            string result = SetResult(flag);
+            passed = subTest2row.ServiceVerdict.Verdict;
+            string result = SetResult(passed);
             reportTableSubTest2[5][2] = new ReportTableRowItem(result);
 
             reportTableSubTest2[5][2].State = (EObjectState)(subTest2row.ServiceVerdict.VerdictDisplayValue);
@@ -1215,7 +1215,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         /// </summary>
         private void AddSubTest2SummarySectionLR(ReportTable reportTableSubTest2, ServiceResultTableElement subTest2row)
         {
-            Boolean flag;
+            Boolean passed;
 
             Double maxJitterValue = subTest2row.MaxJitterResult.Value;
             Double maxLatencyValue = subTest2row.MaxLatencyResult.Value;
@@ -1362,8 +1362,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTableSubTest2[5][0].State = EObjectState.ObjectStateEditable;
               
                
-                    flag = subTest2row.ServiceVerdict.Verdict;
-                    string result = SetResult(flag);
+                    passed = subTest2row.ServiceVerdict.Verdict;
+                    string result = SetResult(passed);
                     reportTableSubTest2[5][1] = new ReportTableRowItem(result);
                     reportTableSubTest2[5][1].State = (EObjectState)(subTest2row.ServiceVerdict.VerdictDisplayValue);
                     reportTableSubTest2[5].State = EObjectState.ObjectStateEditable;

@@ -550,8 +550,8 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             {
                 // Each call creates its own formatter, so there is no formatter state shared
                 // between rows.
-                Ralsanex.Protocol.Design.Presentation.DoubleFormatter num = new Ralsanex.Protocol.Design.Presentation.DoubleFormatter(2);
-                percent = num.GetString((currentCount / totalCount) * 100);
+                Ralsanex.Protocol.Design.Presentation.DoubleFormatter formatter = new Ralsanex.Protocol.Design.Presentation.DoubleFormatter(2);
+                percent = formatter.GetString((currentCount / totalCount) * 100);
             }
             return percent;
 
