@@ -250,27 +250,27 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
 			if (WavelengthChanged != null)
 			{
 				var list = new List<double>();
-				var text = string.Empty;
+				var wavelengthPrefix = string.Empty;
 				if (dgdList.Rows.Count > 0 && dgdList.SelectedRows.Count > 0)
 				{
 					if (dgdList.SelectedRows.Count == 1)
 					{
 						// With exactly one row selected, its text is used. Otherwise the text
 						// comes from the first row the loop reads.
-						text = (string)dgdList.SelectedRows[0].Cells[2].Value;
+						wavelengthPrefix = (string)dgdList.SelectedRows[0].Cells[2].Value;
 					}
 					foreach (DataGridViewRow selectedRow in (IEnumerable)dgdList.SelectedRows)
 					{
 						list.Add(Convert.ToDouble(selectedRow.Cells[1].Value));
-						if (text == string.Empty)
+						if (wavelengthPrefix == string.Empty)
 						{
-							text = (string)selectedRow.Cells[2].Value;
+							wavelengthPrefix = (string)selectedRow.Cells[2].Value;
 						}
 					}
 				}
 				// Listeners get values in the reverse of SelectedRows enumeration order.
 				list.Reverse();
-				WavelengthChanged(this, new WavelengthChangedEventArgs(list, text));
+				WavelengthChanged(this, new WavelengthChangedEventArgs(list, wavelengthPrefix));
 			}
 		}
 
