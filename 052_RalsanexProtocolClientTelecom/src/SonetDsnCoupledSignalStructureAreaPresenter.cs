@@ -70,38 +70,38 @@ namespace Ralsanex.Protocol.Client.Telecom
         private void SonetSdhSetupReceivedHandler(IModelID modelID, Instrument.DatabaseTypes.IDbObject dataModel)
         {
 
-            Instrument.TFSonetSdhTypes.IDbSonetSdhSetup obj = dataModel as Instrument.TFSonetSdhTypes.IDbSonetSdhSetup;
-            if (obj == null)
+            Instrument.TFSonetSdhTypes.IDbSonetSdhSetup sonetSdhSetup = dataModel as Instrument.TFSonetSdhTypes.IDbSonetSdhSetup;
+            if (sonetSdhSetup == null)
             {
                 throw new System.ApplicationException("The received ConnectorSetup object is null.");
             }
 
-            if (obj.State == Instrument.DatabaseTypes.ObjectState.Readonly ||
-                obj.State == Instrument.DatabaseTypes.ObjectState.Editable)
+            if (sonetSdhSetup.State == Instrument.DatabaseTypes.ObjectState.Readonly ||
+                sonetSdhSetup.State == Instrument.DatabaseTypes.ObjectState.Editable)
             {
                 var sonetSdhMappingvalidListReference = new ValidListReferenceSonetSdhMappings();
                     // Mapping.Value assumes the mapping is set; a null nullable here throws
                     // InvalidOperationException.
-                    View.Mapping1Text = sonetSdhMappingvalidListReference.GetString(obj.Mapping.Value);
+                    View.Mapping1Text = sonetSdhMappingvalidListReference.GetString(sonetSdhSetup.Mapping.Value);
             }
 
         }
 
         private void DsnPdhSetupReceivedHandler(IModelID modelID, Instrument.DatabaseTypes.IDbObject dataModel)
         {
-            Instrument.TFDsnTypes.IDbDsnPdhSetup obj = dataModel as Instrument.TFDsnTypes.IDbDsnPdhSetup;
-            if (obj == null)
+            Instrument.TFDsnTypes.IDbDsnPdhSetup dsnPdhSetup = dataModel as Instrument.TFDsnTypes.IDbDsnPdhSetup;
+            if (dsnPdhSetup == null)
             {
                 throw new System.ApplicationException("The received ConnectorSetup object is null.");
             }
 
             // Rows 2 and 3 are shown together: both are filled for an existing object, and both are
             // hidden and cleared for any other state.
-            if (obj.State == Instrument.DatabaseTypes.ObjectState.Readonly ||
-                obj.State == Instrument.DatabaseTypes.ObjectState.Editable)
+            if (dsnPdhSetup.State == Instrument.DatabaseTypes.ObjectState.Readonly ||
+                dsnPdhSetup.State == Instrument.DatabaseTypes.ObjectState.Editable)
             {
                 View.UseMapping2 = true;
-                View.Mapping2Text = m_dsnPdhMappingValidListReference.GetString(obj.Mapping.Value);
+                View.Mapping2Text = m_dsnPdhMappingValidListReference.GetString(dsnPdhSetup.Mapping.Value);
 
                 View.UseMapping3 = true;
                 View.Mapping3Text = LanguageResources.Pattern;
