@@ -57,7 +57,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
             // on, the result is null.
             switch (OlmBaseFileProcessing.SelectedOlmMeasurements.Count)
             {
-                case int num when num > 1:
+                case int count when count > 1:
                     if (OlmPlug.Properties.Settings.Default.FiberView)
                     {
                         graph = OlmFiberView.GetOlmGraphInstance();

@@ -211,18 +211,18 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
         /// <summary>
         /// Check to see if thresholds for specified stage has any thresholds, if no thresholds is found then default thresholds is created for specified stages.
         /// </summary>
-        /// <param name="text">Threshold name to look for</param>
+        /// <param name="thresholdName">Threshold name to look for</param>
         /// <param name="splitterRatio">Splitter ratio of the stage</param>
         /// <param name="isFirstStage">Whether the stage is the first one</param>
         /// <param name="elementThresholds">Current ElementThresholds</param>
-        private void BuildThresholdsNotPresentInElementThresholds(string text, int splitterRatio, bool isFirstStage, ThresholdItemCollection elementThresholds)
+        private void BuildThresholdsNotPresentInElementThresholds(string thresholdName, int splitterRatio, bool isFirstStage, ThresholdItemCollection elementThresholds)
         {
             foreach (var wavelength in this.OlmJobValidator.WavelengthsList)
             {
                 // The existence check reads the validator's current element thresholds, but new
                 // thresholds go into the elementThresholds argument. The two may be different
                 // collections.
-                var threshold = this.OlmJobValidator.Thresholds.ElementThresholds.Any(item => item.WaveLength.Value == Convert.ToDouble(wavelength.WavelengthValue) && text == item.Name);
+                var threshold = this.OlmJobValidator.Thresholds.ElementThresholds.Any(item => item.WaveLength.Value == Convert.ToDouble(wavelength.WavelengthValue) && thresholdName == item.Name);
                 if (threshold == false)
                 {
                     this.CreateSplitterThresholdBySplitterRatio(wavelength.WavelengthValue, splitterRatio, true, this.OlmJobValidator.OlmLinkDefinition.SplitterParameter.Use2NSplitter & isFirstStage, elementThresholds);
