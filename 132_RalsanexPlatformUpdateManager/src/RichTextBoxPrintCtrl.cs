@@ -18,17 +18,17 @@ namespace Ralsanex.Platform.UpdateManager
         {
             charFrom = Math.Max(0, Math.Min(charFrom, TextLength));
             charTo = Math.Max(charFrom, Math.Min(charTo, TextLength));
-            string text = Text.Substring(charFrom, charTo - charFrom);
+            string textToPrint = Text.Substring(charFrom, charTo - charFrom);
             RectangleF bounds = e.MarginBounds;
             using (StringFormat format = new StringFormat(StringFormat.GenericTypographic))
             {
                 format.Trimming = StringTrimming.Word;
                 int charsFitted;
                 int linesFilled;
-                e.Graphics.MeasureString(text, Font, bounds.Size, format, out charsFitted, out linesFilled);
+                e.Graphics.MeasureString(textToPrint, Font, bounds.Size, format, out charsFitted, out linesFilled);
                 using (Brush brush = new SolidBrush(ForeColor))
                 {
-                    e.Graphics.DrawString(text.Substring(0, charsFitted), Font, brush, bounds, format);
+                    e.Graphics.DrawString(textToPrint.Substring(0, charsFitted), Font, brush, bounds, format);
                 }
 
                 return charFrom + charsFitted;
