@@ -479,8 +479,8 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
         /// <returns>ExportReportType</returns>
         private ExportReportType GetTemplateType(string templatePath)
         {
-            ExportReportType templateType = ExportReportType.Excel;
-            string ext = Path.GetExtension(templatePath);
+            ExportReportType templateType = ExportReportType.Rpt;
+            string ext = Path.GetExtension(templatePath).ToLower();
             if (ext.ToLower().Equals(".xls") || ext.Equals(".xlsx") || ext.Equals(".xlsm"))
             {
                 templateType = ExportReportType.Excel;
