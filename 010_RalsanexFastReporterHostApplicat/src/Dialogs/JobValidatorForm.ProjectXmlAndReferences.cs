@@ -84,9 +84,9 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
                 return;
             }
             JobValidatorInstance.ProjectName = txtValidatorProjectname.Text.Trim();
-            // The checkbox state is stored inverted: checked writes "ReadWrite", unchecked writes
-            // "ReadOnly". Anything reading ProjectAttribute back must keep this mapping in step.
-            JobValidatorInstance.ProjectAttribute = (chkReadOnly.Checked) ? "ReadWrite" : "ReadOnly";
+            // Checked gives "ReadOnly", unchecked "ReadWrite", as the template file and its readers
+            // have it.
+            JobValidatorInstance.ProjectAttribute = (chkReadOnly.Checked) ? "ReadOnly" : "ReadWrite";
 
             // An override save never sets the read-only flag, so it can rewrite a template without
             // locking it even when the box is checked.
