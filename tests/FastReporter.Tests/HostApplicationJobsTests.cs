@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Moq;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Classes;
+using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.HostApplication.Dialogs;
 using Ralsanex.FastReporter.HostApplication.DockContent;
 using Ralsanex.FastReporter.HostApplication.Tools.DuplicatedMeasurementsTool;
@@ -256,6 +257,59 @@ namespace FastReporter.Tests
             Assert.Equal(Ralsanex.FastReporter.HostApplication.Properties.Settings.Default.JobFileExtension + ";*.trc;*.sor;*.oltsx", filter[1]);
             Assert.Equal(new[] { "*.json", "*.trc;*.sor", "*.oltsx", "*.*" }, new[] { filter[3], filter[5], filter[7], filter[9] });
             Assert.Equal("*.FCprj", Ralsanex.FastReporter.HostApplication.Properties.Resources.FCProjectTemplateExtension.Split('|')[1]);
+        }
+
+        // Report > a recent template (Report tab's list) makes its report by the template's kind: a Crystal template (.rpt)
+        // by the Crystal report generator, an Excel one (.xls) by the Excel export.
+        [Fact]
+        public void ARecentTemplateIsReportedByItsKind()
+        {
+            var services = Ralsanex.FastReporter.HostApplication.FastReporterServices.FastReporterHaServices.CreateInstance();
+            var restore = new List<System.Action>();
+            // A service of the host's registry for this test, put back as it was afterwards.
+            void Use<T>(T service)
+            {
+                var given = services.GetService<T>();
+                services.RemoveService<T>();
+                services.AddService(service);
+                restore.Add(() =>
+                {
+                    services.RemoveService<T>();
+                    if (given != null) services.AddService(given);
+                });
+            }
+
+            string templates = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "ReportTemplates");
+            var settings = new Ralsanex.FastReporter.HostApplication.ReportingServices.Settings.ReportSettings();
+            Use(settings);
+            var setting = new Mock<IApplicationSetting> { DefaultValue = DefaultValue.Mock };
+            setting.Setup(s => s.ReportTemplatePath).Returns(templates);
+            Use(setting.Object);
+            // The product's features as the program reads them beside it.
+            Use(Ralsanex.FastReporter.ProductManagement.INIFileReader.ReadFromFile(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "FastReporter3.ini")));
+            var window = DockWindow(() => new FilesWindow());
+            restore.Add(() => { services.RemoveService<FilesWindow>(); window.Dispose(); });
+            string recent = Ralsanex.FastReporter.HostApplication.Properties.Settings.Default.ReportTemplate;
+            restore.Add(() => Ralsanex.FastReporter.HostApplication.Properties.Settings.Default.ReportTemplate = recent);
+            try
+            {
+                foreach (var (template, kind) in new[] { ("OTDR.rpt", ExportReportType.Rpt), (System.IO.Path.Combine("OTDR (TRCx)", "OTDR (TRCx).xls"), ExportReportType.Excel) })
+                {
+                    Ralsanex.FastReporter.HostApplication.Properties.Settings.Default.ReportTemplate = System.IO.Path.Combine(templates, "English", "OTDR", template);
+                    using (var form = new Ralsanex.FastReporter.HostApplication.ReportingServices.UI.ExportReportForm(new List<IMeasurement>(), true, false, false, false, true))
+                    {
+                        form.GenerateReportFromRecentTemplateCall(true);
+
+                        Assert.True(form.IsExportSettingsProper);
+                        Assert.Equal(kind, settings.TemplateType);
+                    }
+                }
+            }
+            finally
+            {
+                restore.Reverse();
+                restore.ForEach(undo => undo());
+            }
         }
 
         // A dock window as the main form makes it (here a main form with no dock bar), registered where the windows find
