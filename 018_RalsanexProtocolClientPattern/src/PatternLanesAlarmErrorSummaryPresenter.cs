@@ -183,9 +183,11 @@ namespace Ralsanex.Protocol.Client.Pattern
             m_bitErrorPresenters.Clear();
             m_mismatchPresenters.Clear();
             m_mismatch1Presenters.Clear();
-            // Only the lists are emptied here. m_selectorFinder keeps its entries, which still
-            // point at these now empty lists.
+            // The lookup is emptied too, so the next view connect can add its entries again.
+            m_selectorFinder.Clear();
+            // Each lane's slot goes back to null, so the lanes are still indexed on reconnect.
             m_lstPatternStatisticRx.Clear();
+            m_lstPatternStatisticRx.AddRange(new IDbPatternStatisticRx[m_numberOfLane]);
 
             m_mismatch1SelectorPresenter = null;
             m_mismatch0SelectorPresenter = null;
