@@ -390,8 +390,6 @@ namespace Ralsanex.Protocol.Client.Pattern
                 RxPatternConfigurationOperation.Clear();
             }
 
-            PatternRxLanesModelPublisher = null;
-
             PatternLanesErrorAlarmDisplaySelectorSettingOperation = null;
 
 
