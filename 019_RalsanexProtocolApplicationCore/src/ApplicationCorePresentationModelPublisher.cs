@@ -107,10 +107,9 @@ namespace Ralsanex.Protocol.Application.Core
       switch (PresentationFamily)
       {
         case ApplicationCoreUnitPresentationFamily.UI:
-          // Uninitialize keeps the same model IDs then processors order as initialize, unlike
-          // deactivate.
-          OnAppCorePresentationUninitializeForModelIDs();
+          // Processors are uninitialized before model IDs, the reverse of initialization.
           OnAppCorePresentationUninitializeForProcessors();
+          OnAppCorePresentationUninitializeForModelIDs();
           break;
         case ApplicationCoreUnitPresentationFamily.Report:
           OnAppCorePresentationUninitializeForModelIDs();
