@@ -271,5 +271,33 @@ namespace Protocol.Tests
 
             Assert.Same(candidate, instrumentTemplate.Calls[0].Arguments[0]);
         }
+
+        /// <summary>A control screen's feature publisher that notes which of its steps its base runs, in order.</summary>
+        private sealed class StepsFeaturePublisher : ApplicationCoreFeaturePresentationModelPublisher
+        {
+            public readonly List<string> Steps = new List<string>();
+
+            public StepsFeaturePublisher(IApplicationCoreDirectorResources resources)
+                : base(new OrganizationID(new OrganizationID(null, "TelecomDir"), "Test"), ApplicationCoreUnitPresentationFamily.UI, resources)
+            {
+            }
+
+            protected override void OnAppCoreFeatureInitializeForModelIDs() { Steps.Add("set up model IDs"); }
+            protected override void OnAppCoreFeatureInitializeForProcessors() { Steps.Add("set up processors"); }
+            protected override void OnAppCoreFeatureUninitializeForModelIDs() { Steps.Add("release model IDs"); }
+            protected override void OnAppCoreFeatureUninitializeForProcessors() { Steps.Add("release processors"); }
+        }
+
+        [Fact]
+        public void AControlScreenReleasesItsProcessorsBeforeTheModelIDsTheyWereSetUpWith()
+        {
+            var publisher = new StepsFeaturePublisher(
+                ConnectorsTests.Recorder.For<IApplicationCoreDirectorResources>(new ConnectorsTests.Recorder()));
+
+            publisher.Initialize();
+            publisher.Uninitialize();
+
+            Assert.Equal(new[] { "set up model IDs", "set up processors", "release processors", "release model IDs" }, publisher.Steps);
+        }
     }
 }
