@@ -351,7 +351,7 @@ class LeaderDotBuilder
 		{
 			FormattingObject reference = bc.getNonSpecialRegion();
 			if (reference != null)
-				stop = reference.yEnd;
+				stop = reference.yEnd - reference.inlineEndPosition;
 		}
 		
 		IFont doc = bc.GetFont();	// doc's font
