@@ -1,12 +1,14 @@
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Xslfo.Tests
 {
-    /// <summary>Line breaking of left-to-right blocks (InlineLayoutBuilder), through xslfo.FODocument.generate.</summary>
+    /// <summary>Line breaking of left-to-right blocks (InlineLayoutBuilder), through xslfo.FODocument.generate, and the dots of leaders.</summary>
     public class InlineLayoutBuilderTests
     {
         private static byte[] Format(string flowContent)
@@ -54,6 +56,32 @@ namespace Xslfo.Tests
             }
             string text = Encoding.ASCII.GetString(Format("<fo:block>" + words + "</fo:block>"));
             Assert.EndsWith("%%EOF", text.TrimEnd());
+        }
+
+        [Fact]
+        public void EndSideLeaderWithoutAlignment_DotsStopAtTheRegionEndLessItsExtent()
+        {
+            var rc = new PdfWriter(null, null, null, null, null, null, true);
+            var region = new RegionArea(rc);
+            region.yEnd = 90000;
+            region.inlineEndPosition = 30000;
+            var leader = new AlignmentAdjustable(rc, 12, null);
+            leader.setParent(region);
+            leader.SetFont(new TimesRomanMetrics());
+            leader.isVerticalWriting = true;
+            leader.yPosition = 100000;
+            leader.startOffset = 50000;
+            var dots = new VisitableList();
+            typeof(LeaderDotBuilder).GetMethod("createEnd", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { dots, leader, rc, null });
+            // A Times-Roman 12pt dot is 3000 wide and dots are 1.6 widths apart; they run from
+            // 50000 up to 90000 - 30000 plus one dot.
+            var positions = new List<int>();
+            foreach (TextRun dot in dots)
+            {
+                positions.Add(dot.yPosition);
+            }
+            Assert.Equal(new[] { 50000, 54800, 59600 }, positions);
         }
     }
 }
