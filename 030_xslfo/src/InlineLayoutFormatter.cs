@@ -683,7 +683,6 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         int room = lineWidth - currentLine.GetOrderIndex() - position;
         while (word.startOffset > room && word.GetCharacterCount() > 0) {
             word.RemoveLastCharacter();
-            word.GetCharacters().RemoveLast();
             //
             // Recalculate its width
             //
