@@ -1091,8 +1091,9 @@ internal abstract class PdfFunction : NamedPdfResource
 	}
 
 	/// <summary>
-	/// Length is computed from the ASCII bytes before the stream is written, so the two always
-	/// match. With no data the entry is Length 0 and no stream follows.
+	/// The ASCII bytes go into the object's stream, which the base class writes after the
+	/// dictionary, setting Length to the bytes it writes. With no data the entry is Length 0 and
+	/// no stream follows.
 	/// </summary>
 	protected void SetNumberFromWriter(PdfWriter writer)
 	{
@@ -1103,9 +1104,7 @@ internal abstract class PdfFunction : NamedPdfResource
 		}
 		byte[] array = PdfStreamWriter.GetAsciiBytes(functionDataStream);
 		addEntry(PdfNames.Length, new PdfInteger(array.Length));
-		writer.WriteStreamKeyword();
-		writer.WriteEncryptedBytes(this, array);
-		writer.WriteEndStreamKeyword();
+		WriteBytes(array);
 	}
 }
 internal abstract class PdfBoundedFunction : PdfFunction
