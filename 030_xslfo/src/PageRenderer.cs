@@ -126,12 +126,14 @@ if (initpn != null) {
 	}
 	else if (initpn.Equals( "auto-odd" )) {
 		if ((pageno % 2) == 0) {
-		setCurrentPageNumber( getCurrentPageNo() + 1 );
+		pageno = getCurrentPageNo() + 1;
+		setCurrentPageNumber( pageno );
 		}
 	}
 	else if (initpn.Equals( "auto-even" )) {
 		if ((pageno % 2) != 0) {
-		setCurrentPageNumber( getCurrentPageNo() + 1 );
+		pageno = getCurrentPageNo() + 1;
+		setCurrentPageNumber( pageno );
 		}
 	}
 	else {
