@@ -221,10 +221,10 @@ internal class PdfPageObject : PdfDictionary2 {
                 VisitableList circles = new VisitableList();
                 circles.AddItem(coords.GetAt(0));
                 circles.AddItem(coords.GetAt(1));
-                circles.AddItem(coords.GetAt(2));
+                circles.AddItem(0f);
                 circles.AddItem(coords.GetAt(0));
                 circles.AddItem(coords.GetAt(1));
-                circles.AddItem(0f);
+                circles.AddItem(coords.GetAt(2));
                 shading = new RadialShading(null, null, false, circles, null, stitching, null);
             }
         } else {
