@@ -112,6 +112,25 @@ namespace Xslfo.Tests
             Assert.Equal(expected, XOf(content, "Hello"), 2);
         }
 
+        [Theory]
+        [InlineData("<fo:block>One</fo:block>", "auto-odd", "3")]
+        [InlineData("<fo:block>One</fo:block><fo:block break-before='page'>Two</fo:block>", "auto-even", "4")]
+        public void InitialPageNumberAutoOddOrEven_GivesTheFirstPageThatParity(string firstSequence, string initialPageNumber, string expected)
+        {
+            // The first sequence forces no blank page, so the running number has the other parity
+            // when the second sequence starts.
+            string fo = "<?xml version='1.0'?><fo:root xmlns:fo='" + FoNamespace + "'>"
+                + "<fo:layout-master-set><fo:simple-page-master master-name='A4' page-width='210mm' page-height='297mm'>"
+                + "<fo:region-body margin='2cm'/></fo:simple-page-master></fo:layout-master-set>"
+                + "<fo:page-sequence master-reference='A4' force-page-count='no-force'><fo:flow flow-name='xsl-region-body'>"
+                + firstSequence + "</fo:flow></fo:page-sequence>"
+                + "<fo:page-sequence master-reference='A4' initial-page-number='" + initialPageNumber + "'><fo:flow flow-name='xsl-region-body'>"
+                + "<fo:block>Page <fo:page-number/></fo:block></fo:flow></fo:page-sequence></fo:root>";
+            string content = PageContent(Format(fo));
+            // "Page" is written kerned, as (P) 15(age); the number is the next string shown.
+            Assert.Matches(@"\(age\)\][^\[]*\[\(" + expected + @"\)\]", content);
+        }
+
         [Fact]
         public void TableCells_AreLaidOutInTheirColumns()
         {
