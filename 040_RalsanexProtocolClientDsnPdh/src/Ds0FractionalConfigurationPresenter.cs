@@ -528,12 +528,12 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
 				m_ds0ToneFrequency.SetDbData(received.ToneFrequency);
 
 				// The sync option is taken from the model only in WAN direction; in other
-				// directions it is forced to the enabled state.
+				// directions it is fed an Unavailable state, which hides and disables it.
 				if (LayoutParam.DirectionConfiguration == DirectionConfiguration.BothCoupled) {
 					//Only enable the SyncRxTxDs0Timeslot for FT1 E0 if we are WAN.  Not applicable for line.
 					m_syncRxTxDs0Timeslot.SetDbData(received.SyncRxTxDs0Timeslot);
 				} else {
-					m_syncRxTxDs0Timeslot.SetDbData(new DbDataState() { State = DataState.Editable });
+					m_syncRxTxDs0Timeslot.SetDbData(new DbDataState() { State = DataState.Unavailable });
 				}
 
 				// The idle code is cached so a later change of display format can redraw it
