@@ -16,6 +16,47 @@ namespace Protocol.Tests
     public class DsnPdhClientTests
     {
         [Fact]
+        public void TheDs0PopupTakesTheTransmitUpdateOutsideWanWithItsSyncTimeslotsOptionOff()
+        {
+            // Decoupled DS1: the transmit update threw on the option that "Apply Channel Tx to Rx" shows, fed an editable
+            // state with no value, so the timeslots and idle code after it were never shown.
+            var ids = new ConnectorsTests.Recorder();
+            foreach (string name in new[] { "Ds1ConfigurationRxID", "Ds1ConfigurationTxID", "Ds1InjectionTxID", "Ds1InjectionRxID", "FractionalT1StatisticID", "FractionalT1E1SettingsID" })
+                ids.Answers["get_" + name] = new BertSummaryTests.Id();
+            var models = ConnectorsTests.Recorder.For<IDs0FractionalConfigurationModelProvider>(ids);
+            var layout = new ConnectorsTests.Recorder();
+            layout.Answers["get_DsnPdhMappingTx"] = DsnPdhMapping.Ds1;
+            layout.Answers["get_DsnPdhMappingRx"] = DsnPdhMapping.Ds1;
+            layout.Answers["get_DirectionConfiguration"] = Ralsanex.Protocol.Application.ModelServices.DirectionConfiguration.BothDecoupled;
+            var distribution = new BertSummaryTests.Distribution();
+            var helper = (Ralsanex.Protocol.Application.ModelServices.IViewItemPresenterDataStateManagementHelper)Activator.CreateInstance(
+                typeof(Ralsanex.Protocol.Application.Core.MainUIThreadInvoker).Assembly
+                .GetType("Ralsanex.Protocol.Application.Core.ViewItemPresenterUIDataStateManagementHelper"), true);
+            var injection = new DbDs1Injection();
+            injection.SyncRxTxDs0Timeslot.Value = true;
+            injection.SyncRxTxDs0Timeslot.State = DataState.Editable;
+            foreach (Ds0Channel channel in Enum.GetValues(typeof(Ds0Channel)))
+                injection.ChannelPayloadContent[channel] = new DbDataValidList<Ds0Content>();
+            using (var view = new Ds0FractionalConfigurationPopup())
+            {
+                ((Ralsanex.Protocol.Application.FrameworkTypes.IApplicationViewItemContainer<Ralsanex.Protocol.Application.UI.IApplicationUIFactory>)view)
+                    .WrapControlsInViewItems(new Ralsanex.Protocol.Application.UI.ApplicationUIFactory());
+                Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new Ds0FractionalConfigurationPresenter(
+                    view, models, ConnectorsTests.Recorder.For<IFractionalConfigurationLayoutParam>(layout), distribution,
+                    new Ralsanex.Protocol.Application.ModelServices.ViewItemPresenterFactory(distribution, helper),
+                    ConnectorsTests.Recorder.For<Ralsanex.Kernos.UI.Framework.IHelpResolverProviderService>(new ConnectorsTests.Recorder()),
+                    ConnectorsTests.Recorder.For<Ralsanex.Kernos.UI.Framework.IMainFormService>(new ConnectorsTests.Recorder()));
+                presenter.ConnectView();
+                presenter.ConnectModels();
+
+                distribution.Deliver(models.Ds1InjectionTxID, injection);
+
+                Assert.False(view.SyncTimeslotRxTx.Enabled);
+                Assert.False(view.SyncTimeslotRxTx.Visible);
+            }
+        }
+
+        [Fact]
         public void TheSpareBitsPageShowsTheLayersOfTheMapping()
         {
             using (var form = new Form())
