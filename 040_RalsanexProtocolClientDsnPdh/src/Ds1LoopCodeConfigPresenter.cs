@@ -198,8 +198,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         }
 
         /// <summary>
-        /// Validation callback for the name of code 1. It sets IsValid and also saves the name
-        /// together with the code's current patterns.
+        /// Validation callback for the name of code 1. It sets IsValid and, for a valid name, also
+        /// saves the name together with the code's current patterns.
         /// </summary>
         private void CodeName1Changed(object sender, TextInputValidationArgs args)
         {
@@ -216,7 +216,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // loop-down. The two patterns are therefore re-read from their controls so that
             // renaming does not disturb them. The new name comes from args.EnteredValue rather
             // than View.CodeName1.Text.
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode1, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            if (args.IsValid)
+                ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode1, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         /// <summary>
@@ -229,7 +230,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry2.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry2.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry2.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode2, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            if (args.IsValid)
+                ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode2, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName3Changed(object sender, TextInputValidationArgs args)
@@ -239,7 +241,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry3.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry3.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry3.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode3, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            if (args.IsValid)
+                ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode3, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName4Changed(object sender, TextInputValidationArgs args)
@@ -249,7 +252,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry4.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry4.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry4.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode4, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            if (args.IsValid)
+                ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode4, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName5Changed(object sender, TextInputValidationArgs args)
@@ -259,7 +263,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry5.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry5.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry5.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode5, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            if (args.IsValid)
+                ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode5, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName6Changed(object sender, TextInputValidationArgs args)
@@ -269,7 +274,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry6.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry6.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry6.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode6, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            if (args.IsValid)
+                ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode6, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName7Changed(object sender, TextInputValidationArgs args)
@@ -279,7 +285,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry7.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry7.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry7.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode7, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            if (args.IsValid)
+                ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode7, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName8Changed(object sender, TextInputValidationArgs args)
@@ -289,7 +296,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry8.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry8.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry8.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode8, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            if (args.IsValid)
+                ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode8, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName9Changed(object sender, TextInputValidationArgs args)
@@ -299,7 +307,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry9.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry9.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry9.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode9, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            if (args.IsValid)
+                ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode9, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName10Changed(object sender, TextInputValidationArgs args)
@@ -309,7 +318,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry10.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry10.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry10.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode10, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            if (args.IsValid)
+                ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode10, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         /// <summary>
