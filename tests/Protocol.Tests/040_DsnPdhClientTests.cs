@@ -212,6 +212,39 @@ namespace Protocol.Tests
                 }
             }
         }
+
+        [Fact]
+        public void AnEmptyLoopCodeNameTheNameDialogRefusesIsNotStored()
+        {
+            // The name dialog stayed open on the empty name, yet the empty name was already stored in code 1's record.
+            var name = new ConnectorsTests.Recorder();
+            var pattern = new ConnectorsTests.Recorder();
+            pattern.Answers["get_Text"] = "0011";
+            var view = new ConnectorsTests.Recorder();
+            for (int n = 1; n <= 10; n++)
+                foreach (string field in new[] { "CodeName", "LoopUpEntry", "LoopDownEntry" })
+                    view.Answers["get_" + field + n] = ConnectorsTests.Recorder.For<Ralsanex.Protocol.Application.FrameworkTypes.ITextViewItem>(field == "CodeName" && n == 1 ? name : pattern);
+            var items = new ConnectorsTests.Recorder();
+            items.Answers["CreateDbDataStringBinaryTextViewItemPresenter"] =
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Application.ModelServices.IDbDataStringTextViewItemPresenter>(new ConnectorsTests.Recorder());
+            var settings = new ConnectorsTests.Recorder();
+            var models = new ConnectorsTests.Recorder();
+            models.Answers["get_DsnPdhPersistentSettingsOperation"] = ConnectorsTests.Recorder.For<IDbDsnPdhPersistentSettingsCtrl>(settings);
+            Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new Ds1LoopCodeConfigPresenter(
+                ConnectorsTests.Recorder.For<IDs1LoopCodeConfigPageView>(view), ConnectorsTests.Recorder.For<IDs1LoopbackModelProvider>(models),
+                new ConnectorsTests.Distribution(), ConnectorsTests.Recorder.For<Ralsanex.Protocol.Application.ModelServices.IViewItemPresenterFactory>(items));
+            presenter.ConnectView();
+
+            // What the name dialog's OK runs on the cleared field.
+            var dialog = name.Calls.Single(c => c.Method.Name == "SetInputManager").Arguments[0];
+            var validate = (Ralsanex.Kernos.UI.Framework.TextInput.TextInputValidationMethod)typeof(Ralsanex.Selnerix.UI.Framework.TextInput.TextInputManager)
+                .GetProperty("TextInputValidationMethod", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+            var args = new Ralsanex.Kernos.UI.Framework.TextInput.TextInputValidationArgs("");
+            validate(dialog, args);
+
+            Assert.False(args.IsValid);
+            Assert.DoesNotContain(settings.Calls, c => c.Method.Name == "SetUserLoopcode");
+        }
     }
 
     /// <summary>040's E0 (fractional) page on the demo instrument (the 8100G3 stand-in, DSn/PDH BERT at E1, coupled).</summary>
