@@ -54,8 +54,8 @@ namespace Ralsanex.Otdr.F200.UI.Action
         if (this.traceManager.ActiveTraceFile == null)
           return;
 
-        // The trace is closed and the interface refreshed only inside this branch. A trace without
-        // unsaved changes is left open.
+        // A trace with unsaved changes is first offered for saving; any trace is then closed and
+        // the interface refreshed.
         if (this.traceManager.ActiveTraceFile.IsDirty)
         {
           MessageBoxButtons buttons;
@@ -99,11 +99,11 @@ namespace Ralsanex.Otdr.F200.UI.Action
               cancel = true;
               return;
           }
-
-          this.traceManager.CloseActiveTraceFile();
-
-          RefreshUserInterface();
         }
+
+        this.traceManager.CloseActiveTraceFile();
+
+        RefreshUserInterface();
       }
       catch (Exception e)
       {
