@@ -59,6 +59,11 @@ namespace Ralsanex.Selnerix.Windows.Controls
 
 			return base.ProcessDialogKey(keyData);
 		}
+
+		protected sealed override AccessibleObject CreateAccessibilityInstance()
+		{
+			return new XGroupBoxAccessibilityObject(this);
+		}
         
 		#region IAvsLabel Members
 
