@@ -395,12 +395,7 @@ namespace Ralsanex.Selnerix.Windows.Forms
 				}
 				e.Handled = true;
 			}
-			// Once the caret reaches MaxLength, KeyDown handlers and the base behaviour are
-			// skipped.
-			if (dotar < MaxLength)
-			{
-				base.OnKeyDown(e);
-			}
+			base.OnKeyDown(e);
 		}
 
 		/// <summary>
