@@ -509,11 +509,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 				e.Handled = true;
 			}
 			
-			// The base handler runs only while the caret is inside MaxLength.
-			if (selectStart < MaxLength)
-			{
-				base.OnKeyDown(e);
-			}
+			base.OnKeyDown(e);
 		}
 		
 		/// <summary>
