@@ -400,6 +400,26 @@ namespace OtdrF200.Tests
         }
 
         [Fact]
+        public void ClosingAnUnchangedFileClosesItWithoutAskingAndTheMenusFollow()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                Assert.False(manager.ActiveTraceFile.IsDirty);
+                CloseActiveTrace close = new CloseActiveTrace(application.WorkContext);
+
+                close.Execute();
+                Assert.False(close.Cancel);
+                Assert.Null(manager.ActiveTraceFile);
+                // With no trace open, saving and the report wait for one again.
+                IMenuItemService menu = application.WorkContext.Services.GetService<IMenuItemService>(ApplicationServices.MenuItemService);
+                Assert.False(menu.GetMenuItem(new MenuItemID("Home/File/MenuSaveAs")).Enabled);
+                Assert.False(menu.GetMenuItem(new MenuItemID("Home/Export/MenuReport")).Enabled);
+            }
+        }
+
+        [Fact]
         public void JobInfoEnteredForADirectionIsKeptWithTheSavedFile()
         {
             using (MainApplication application = Host())
