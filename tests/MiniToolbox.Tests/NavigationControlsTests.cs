@@ -36,5 +36,18 @@ namespace MiniToolbox.Tests
                 Assert.Equal("Notes", list.Items[0].Text);
             }
         }
+
+        [Fact]
+        public void AGroupBoxDescribesItselfInTheAutomationXml()
+        {
+            using (Ralsanex.Selnerix.Windows.Controls.XGroupBox box = new Ralsanex.Selnerix.Windows.Controls.XGroupBox())
+            {
+                box.Text = "Display";
+
+                // As the flow panel's: the XML that test automation reads, with the box's type and text.
+                Assert.Contains("<SpecializedControlType>XGroupBox</SpecializedControlType>", box.AccessibilityObject.Description);
+                Assert.Contains("<Text>Display</Text>", box.AccessibilityObject.Description);
+            }
+        }
     }
 }
