@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 using Ralsanex.Kernos.UI.VirtualKeyboard;
 using Ralsanex.Selnerix.UI.VirtualKeyboard;
@@ -75,6 +76,34 @@ namespace OtdrF200.Tests
                 // The pad shows E- alone; it sent only E, so 1.5E-3 became 1.5E3.
                 ((Button)dialog.Controls.Find("btnKey33", true)[0]).PerformClick();
                 Assert.Equal("E-", sent);
+                keyboard.CloseDialog();
+            }
+        }
+
+        [Fact]
+        public void AFullTextFieldStillRaisesKeyDownWithTheCaretAtItsEnd()
+        {
+            VirtualKbdSettings settings = new VirtualKbdSettings();
+            settings.KeyboardType = KeyboardType.TextValue;
+            settings.MaxCharCount = 4;
+            settings.OriginalValue = "abcd";
+            settings.SelectionStart = 4;
+            VirtualKeyboard keyboard = new VirtualKeyboard();
+            keyboard.KeyboardSettings = settings;
+            keyboard.DisplayKeyboard = true;
+            using (Form owner = new Form())
+            {
+                owner.Show();
+                keyboard.ShowKeyboard(owner);
+                Form dialog = (Form)Control.FromHandle(keyboard.Handle);
+                TextBox text = (TextBox)dialog.Controls.Find("txtField", true)[0];
+                Keys seen = Keys.None;
+                text.KeyDown += (sender, e) => seen = e.KeyCode;
+                Assert.Equal(4, text.SelectionStart);
+
+                // The field's own key handling, as a key typed into it; its KeyDown handlers were skipped at the end.
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(text, new object[] { new KeyEventArgs(Keys.End) });
+                Assert.Equal(Keys.End, seen);
                 keyboard.CloseDialog();
             }
         }
