@@ -75,8 +75,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         public void UpdateReportSectionLayout()
         {
-            // Each call appends another channel row and framing row to the table, so this is meant
-            // to be called once.
+            // Each call rebuilds the channel row and framing row, so a later setup delivery does
+            // not add them again.
             AddSubControls();
         }
 
@@ -94,6 +94,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         private void AddSubControls()
         {
+            m_table.Rows.Clear();
             AddDynamicControl(m_channelEntryControl);
             AddDynamicControl(m_framingReportControl);
         }
