@@ -142,8 +142,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Decides whether the secondary rows show, then appends the four cell rows. Each call adds
-        /// four more rows, so it is meant to run once per section.
+        /// Decides whether the secondary rows show, then rebuilds the four cell rows. Each call
+        /// replaces the rows of the previous one, as the presenter calls it after every shipment.
         /// </summary>
         public void UpdateLayout(DsnPdhMapping mappingType)
         {
@@ -230,6 +230,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         private void AddSubControls()
         {
+            m_table.Rows.Clear();
             AddDynamicControl(m_primaryLineCoding);
             AddDynamicControl(m_primaryFraming);
             AddDynamicControl(m_secondaryChannelEntry);
