@@ -8,7 +8,7 @@ namespace Protocol.Tests
 {
     /// <summary>
     /// 052's muxed configuration report sections, as the report presenters fill them when the DS1
-    /// configuration or the mapping pair is delivered again.
+    /// configuration, the setup or the mapping pair is delivered again.
     /// </summary>
     public class MuxedReportSectionTests
     {
@@ -34,6 +34,19 @@ namespace Protocol.Tests
             section.UpdateLayout(DsnPdhMapping.Ds3Ds1, DsnPdhMapping.Ds1);
 
             Assert.Equal(3, table.Rows.Count);
+        }
+
+        [Fact]
+        public void SecondSetupDeliveryKeepsTheChannelAndFramingRows()
+        {
+            // The coupled report presenter relays out the section at the end of each shipment that carries the setup.
+            var section = new CoupledDsnPdhMuxedReportSection();
+            XRTable table = section.Bands.Cast<Band>().SelectMany(band => band.Controls.Cast<XRControl>()).OfType<XRTable>().Single();
+
+            section.UpdateReportSectionLayout();
+            section.UpdateReportSectionLayout();
+
+            Assert.Equal(2, table.Rows.Count);
         }
     }
 }
