@@ -653,7 +653,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         public IModelID Ds1InjectionTxID
         {
-            get { return DsnPdhModelProvider.Ds1InjectionRxID; }
+            get { return Ds0FractionalConfigReportModelProvider.Ds1InjectionTxID; }
         }
 
         public IModelID E1ConfigurationRxID
