@@ -231,10 +231,10 @@ namespace Ralsanex.Protocol.Client.Clock
         {
             set
             {
-                // Only AlarmHalt selects the fail icon. AlarmFail and AlarmPass both show the pass
-                // icon, which is also the image the designer sets at start.
+                // A present loss-of-clock alarm selects the fail icon; any other state shows the
+                // pass icon, which is also the image the designer sets at start.
                 m_lbClockSyncIcon.Image =
-                    value == AlarmState.Masked 
+                    value == AlarmState.Present 
                         ? Properties.Resources.ClockSync16x16Fail
                         : Properties.Resources.ClockSync16x16Pass;
             }
