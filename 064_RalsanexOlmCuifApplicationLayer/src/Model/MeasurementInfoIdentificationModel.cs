@@ -27,7 +27,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         private string COLON = DisplayResource.SYMBOL_COLON;
         /// <summary>
         /// Shown in the Value column when a file name, model, serial number or calibration date is
-        /// unavailable.
+        /// unavailable, and in every row but the file name when there is no OLM measurement.
         /// </summary>
         private const string DEFAULT_MEASURE_VALUE = "---";
 
@@ -265,6 +265,14 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
 
         private void fillData(DataRow row, String parameter, OlmMeasurement olmMeasurement)
         {
+            // A quick-saved power-meter measurement can come without an OLM measurement: its
+            // acquisition and module rows then have nothing to show.
+            if (olmMeasurement == null && parameter != "FILENAME")
+            {
+                row[TABLE_COLUMN_SECOND] = DEFAULT_MEASURE_VALUE;
+                return;
+            }
+
             switch (parameter)
             {
                 case "FILENAME":
