@@ -843,6 +843,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             bool isSaved = false;
             if (this.isCalledFromMeasuerInfo)
             {
+                // Power-meter data alone has no OLM measurement to hold the identification, so
+                // there is nothing to write and the dialog closes.
+                if (this.olmMeasurement == null)
+                {
+                    return true;
+                }
+
                 if (this.olmMeasurement.JobInformation == null)
                 {
                     this.olmMeasurement.JobInformation = new JobInformation();
