@@ -593,15 +593,14 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             {
                 if (dRow["ColName"].ToString() == fileName)
                 {
-                    // Picks the row before the deleted one as the new selection when its index is
-                    // above zero, otherwise the row after it if that is not the last row. When
-                    // neither holds, the selection is left unchanged. Since the default setup is
-                    // added last, the last row is normally DefaultSetup.
-                    if ((testConfigDataTable.Rows.IndexOf(dRow) - 1) > 0)
+                    // Picks the row before the deleted one as the new selection when there is one,
+                    // otherwise the row after it. The default setup is always in the table, so one
+                    // of them exists.
+                    if ((testConfigDataTable.Rows.IndexOf(dRow) - 1) >= 0)
                     {
                         this.selectedFile = testConfigDataTable.Rows[testConfigDataTable.Rows.IndexOf(dRow) - 1]["ColName"].ToString();
                     }
-                    else if ((testConfigDataTable.Rows.IndexOf(dRow) + 1) < (testConfigDataTable.Rows.Count - 1))
+                    else if ((testConfigDataTable.Rows.IndexOf(dRow) + 1) < testConfigDataTable.Rows.Count)
                     {
                         this.selectedFile = testConfigDataTable.Rows[testConfigDataTable.Rows.IndexOf(dRow) + 1]["ColName"].ToString();
                     }
