@@ -289,8 +289,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 
         /// <summary>
         /// Ordered checks; the first one that matches accepts. The last check accepts any data
-        /// while no file is opened and none has been saved yet, so a power-meter-only result can
-        /// reach OlmMeasures[0] in the caller.
+        /// holding a measurement while no file is opened and a save has already been made; a
+        /// power-meter-only result is refused.
         /// </summary>
         bool isOlmMeasurementAvailable(OlmData olmData)
         {
@@ -319,7 +319,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             {
                 return true;
             }
-            else if (!workContext.Services.GetService<FileManager>().IsFileOpened && !workContext.Services.GetService<FileManager>().IsFileSavedFirstTime)
+            else if (olmData.OlmMeasures.Count > 0 && !workContext.Services.GetService<FileManager>().IsFileOpened && !workContext.Services.GetService<FileManager>().IsFileSavedFirstTime)
             {
                 return true;
 
