@@ -1,11 +1,19 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.Trial;
+using Ralsanex.Kernos.UI.Framework;
+using Ralsanex.Olm;
+using Ralsanex.Olm.Cuif.ApplicationLayer;
+using Ralsanex.Olm.Cuif.ApplicationLayer.Model;
+using Ralsanex.Olm.Cuif.ApplicationLayer.Presenter;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Properties;
 using Xunit;
 
@@ -13,7 +21,9 @@ namespace Olm.Tests
 {
     /// <summary>
     /// 064's trial gate: the licensing service (the refusing stand-in, or none listening) refuses the OLM trial, which
-    /// then reads as not licensed to the unit, so the application neither offers nor starts it; and its texts.
+    /// then reads as not licensed to the unit, so the application neither offers nor starts it; its texts; the
+    /// measurement page and its identification on power-meter readings alone; and the test configuration list's
+    /// selection after a delete. The instrument manager, the main form, the plug manager and the status strip are mocks.
     /// </summary>
     public class OlmCuifApplicationLayerTests
     {
@@ -83,6 +93,106 @@ namespace Olm.Tests
         private static string Letters(string text)
         {
             return Regex.Replace(text.ToLowerInvariant(), "[^a-z0-9]", string.Empty);
+        }
+
+        // The models the application builder registers.
+        private static IWorkContext Context()
+        {
+            IWorkContext workContext = new WorkContext<ServicesFactory>();
+            // A module with its dark port at 1310 nm.
+            SortedList<double, string> wavelengths = new SortedList<double, string>();
+            wavelengths.Add(1310, "1310");
+            workContext.Services.RegisterService(Moq.Mock.Of<IInstrumentManager>(manager => manager.SupportedWavelengths == wavelengths && manager.IsDarkPort
+                && manager.DarkPortSupportedWavelengths == wavelengths && manager.DarkPortSelectedWavelengths == new List<string>(new[] { "1310 nm" })
+                && manager.LivePortSelectedWavelengths == new List<string>()), typeof(IInstrumentManager), "InstrumentManager");
+            workContext.Services.RegisterService(Moq.Mock.Of<IStatusStripMessageService>(), typeof(IStatusStripMessageService), "StatusStripMessage");
+            workContext.Services.RegisterService(Moq.Mock.Of<IMainFormService>(), typeof(IMainFormService), "MainFormService");
+            workContext.Services.RegisterService(Moq.Mock.Of<IPlugManagerService>(), typeof(IPlugManagerService), "PlugManagerService");
+            workContext.Services.RegisterService(new ApplicationInfoServices(), typeof(ApplicationInfoServices), "ApplicationInfoService");
+            OLMAppModel appModel = new OLMAppModel(workContext);
+            appModel.OlmData = appModel.DefaultOlmData;
+            workContext.Services.RegisterService(appModel, typeof(IAppModel), "OLMAppModel");
+            OlmAppPreferenceModel preferenceModel = new OlmAppPreferenceModel(workContext);
+            preferenceModel.SetData();
+            workContext.Services.RegisterService(preferenceModel, typeof(IAppPreferenceModel), "OLMAppPrefModel");
+            OLMTestParameters testParameters = new OLMTestParameters(workContext);
+            testParameters.SetDefaultValues();
+            workContext.Services.RegisterService(testParameters, typeof(ITestParameters), "TestParameters");
+            new OLMMeasureModel(workContext);
+            new FileManager(workContext);
+            return workContext;
+        }
+
+        // The power meter's quick save before any OLM acquisition, its save dialog cancelled: the measure model holds the
+        // readings, marked as quick-saved, and no OLM measurement.
+        private static IWorkContext PowerMeterReadingsAlone()
+        {
+            IWorkContext workContext = Context();
+            MeasureModel measureModel = workContext.Services.GetService<MeasureModel>();
+            measureModel.PMMeasurement = new List<Ralsanex.Umm.IMeasure> { new Ralsanex.Kernos.Optical.PMMeasure() };
+            measureModel.IsPMMeasurementFromQuickSave = true;
+            return workContext;
+        }
+
+        /// <summary>
+        /// The measurement page opened on power-meter readings alone shows its table, each item unavailable.
+        /// </summary>
+        [Fact]
+        public void MeasurementPageOnPowerMeterReadingsAloneShowsEachItemUnavailable()
+        {
+            IWorkContext workContext = PowerMeterReadingsAlone();
+            MeasurementInfoMvpPresenter presenter = new MeasurementInfoMvpPresenter();
+
+            presenter.SetWorkContext(workContext);
+
+            MeasurementInfoIdentificationModel model = MeasurementInfoIdentificationModel.GetInstance(workContext);
+            DataTable table = model.MeasurementInfo.Value;
+            model.UnRegisterMvpPresenter(presenter);
+            Assert.Equal(Enumerable.Repeat("---", 6), table.Rows.Cast<DataRow>().Select(row => row["Value"].ToString()));
+        }
+
+        /// <summary>
+        /// The measurement page's Identification on power-meter readings alone: OK saves, as there is no OLM measurement
+        /// to write the identification in, and the dialog can close.
+        /// </summary>
+        [Fact]
+        public void IdentificationOnPowerMeterReadingsAloneSaves()
+        {
+            IWorkContext workContext = PowerMeterReadingsAlone();
+            // As the page's Identification button opens the preferences on the measurement.
+            workContext.Services.GetService<ApplicationInfoServices>().IsCalledFromMeasuerInfo = true;
+            PreferenceIdentificationMvpPresenter presenter = new PreferenceIdentificationMvpPresenter();
+            presenter.SetWorkContext(workContext);
+            string message;
+            DialogResult result;
+
+            bool saved = presenter.Save(out message, out result);
+
+            PreferenceModel.GetInstance(workContext).UnRegisterMvpPresenter(presenter);
+            Assert.True(saved);
+            Assert.Equal(string.Empty, message);
+        }
+
+        /// <summary>
+        /// Tc select of the only test configuration besides the default setup, then Tc manage > Delete of it: the
+        /// selection moves to a setup still listed.
+        /// </summary>
+        [Fact]
+        public void DeletingTheSelectedOnlyTestConfigurationSelectsOneStillListed()
+        {
+            IWorkContext workContext = Context();
+            OLMAppModel setup = new OLMAppModel(workContext);
+            setup.OlmData = setup.DefaultOlmData;
+            new TestConfigValidations(workContext, setup);
+            Assert.True(setup.SaveSetup("OlmCuifDeleteOnly.iolmcfg"));
+            TestConfigurationListModel list = new TestConfigurationListModel(workContext);
+            list.SelectedFile = "OlmCuifDeleteOnly";
+            Assert.True(list.SaveModel(null));
+            string message;
+
+            Assert.True(list.DeleteFile("OlmCuifDeleteOnly", out message));
+
+            Assert.Contains(list.SelectedFile, list.TestConfigurationTable.Value.Rows.Cast<DataRow>().Select(row => row["ColName"].ToString()));
         }
     }
 }

@@ -318,5 +318,31 @@ namespace Olm.Tests
             Assert.False(saved);
             Assert.Equal("InsufficientData", error);
         }
+
+        /// <summary>
+        /// File > Save, once more, of power-meter readings taken without an OLM acquisition or an opened file: the data the
+        /// save writes holds no OLM measurement, and no trace file is made from it, as on the first save.
+        /// </summary>
+        [Fact]
+        public void ResaveOfPowerMeterReadingsAloneWritesNoTraceFile()
+        {
+            IWorkContext workContext = new WorkContext<ServicesFactory>();
+            workContext.Services.RegisterService(Mock.Of<Ralsanex.Kernos.UI.Framework.IMainFormService>(), typeof(Ralsanex.Kernos.UI.Framework.IMainFormService), "MainForm");
+            workContext.Services.RegisterService(Mock.Of<IAppPreferenceModel>(), typeof(IAppPreferenceModel), "OLMAppPrefModel");
+            MeasureModel measureModel = new OLMMeasureModel(workContext);
+            measureModel.PMMeasurement = new List<Ralsanex.Umm.IMeasure> { new Ralsanex.Kernos.Optical.PMMeasure() };
+            // As the first save leaves it.
+            new FileManager(workContext).IsFileSavedFirstTime = false;
+            // As the save builds the data it writes.
+            OlmData data = new OlmData();
+            data.OlmMeasures.Add(measureModel.OLMMeasurement);
+            data.PMMeasures.Add((Ralsanex.Kernos.Optical.PMMeasure)measureModel.PMMeasurement[0]);
+            string error;
+
+            bool saved = new OtdrBellcoreOperation(workContext).Save(data, Path.Combine(Path.GetTempPath(), "OlmFilesTestsPowerMeter.sor"), FileFormat.Bellcore200, out error, true);
+
+            Assert.False(saved);
+            Assert.Equal(string.Empty, error);
+        }
     }
 }
