@@ -933,8 +933,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                                 }
 
                                 this.isKeyPressed = false;
-                                element.Value = temp;
                             }
+
+                            element.Value = temp;
                         }
                     }
                     else
