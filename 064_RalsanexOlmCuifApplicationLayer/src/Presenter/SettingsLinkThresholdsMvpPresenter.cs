@@ -26,8 +26,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         private IMvpViewAnalysisSetupLinkThreshold viewLinkThreshold;
 
         /// <summary>
-        /// Gates the commit in validateLinkLoss and validateLinkOrl. Without it, a value passes
-        /// validation but is not written to the element. It is reset to false after each commit.
+        /// Gates the copy to every wavelength in validateLinkLoss and validateLinkOrl; the value itself
+        /// is written to the element either way. It is reset to false after each use.
         /// </summary>
         public bool IsKeyPressed
         {
@@ -570,8 +570,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                                     setDataToAllWavelengths(linkLoss, newValue);
                                 }
                                 IsKeyPressed = false;
-                                linkLoss.Value = newValue;
                             }
+                            linkLoss.Value = newValue;
                         }
                         else
                         {
@@ -670,8 +670,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                                     setDataToAllWavelengths(linkOrl, newValue);
                                 }
                                 IsKeyPressed = false;
-                                linkOrl.Value = newValue;
                             }
+                            linkOrl.Value = newValue;
                         }
                         else
                         {
