@@ -200,16 +200,16 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
     }
     
     /// <summary>
-    /// Every input ends up disabled whatever value editable has.
+    /// Every input follows editable.
     /// </summary>
     public void SetEditable(bool editable)
     {
-     this.xcmbSplitterRatio1.Enabled = false;
-     this.xcmbSplitterRatio2.Enabled = false;
-     this.xcmbSplitterRatio3.Enabled = false;
-     this.xtxtBackscatter.Enabled = false;
-     this.xtxtIOR.Enabled = false;
-     this.customIdentifier.Enabled = false;
+     this.xcmbSplitterRatio1.Enabled = editable;
+     this.xcmbSplitterRatio2.Enabled = editable;
+     this.xcmbSplitterRatio3.Enabled = editable;
+     this.xtxtBackscatter.Enabled = editable;
+     this.xtxtIOR.Enabled = editable;
+     this.customIdentifier.Enabled = editable;
     }
 
     public void SetCustomIdentifiers(VariableDataElement<List<CustomIdentifier>> customIdentifiers)
