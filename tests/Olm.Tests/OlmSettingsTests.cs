@@ -469,5 +469,69 @@ namespace Olm.Tests
             Assert.False(presenter.ValidateIdentifier("99999999999", identifier, "NUMERICS", out message, out validValue));
             Assert.Equal(5, validValue);
         }
+
+        /// <summary>
+        /// Tc manage > Modify > Element at 1550 nm: a splice loss changed with no digit typed (the Delete key, a paste from
+        /// the box's menu), as the box's Validating hands its text over, is the one OK saves in the test configuration.
+        /// </summary>
+        [Fact]
+        public void AnElementLossChangedWithoutATypedKeyIsSaved()
+        {
+            IWorkContext workContext = Context(null, new SortedList<double, string> { { 1550, "1550" } });
+            workContext.Services.RegisterService(Mock.Of<IPlugManagerService>(), typeof(IPlugManagerService), "PlugManagerService");
+            typeof(MeasurementSettingsModel).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            MeasurementSettingsModel model = MeasurementSettingsModel.GetInstance(workContext);
+            SettingsElementThresholdMvpPresenter presenter = new SettingsElementThresholdMvpPresenter();
+            presenter.SetWorkContext(workContext);
+            using (AnalysisSetupElementThresholdView view = new AnalysisSetupElementThresholdView())
+            {
+                view.MvpPresenter = presenter;
+                presenter.MvpView = view;
+                presenter.ViewLoaded();
+                string message;
+                DialogResult result;
+
+                Assert.True(model.SpliceLoss.ValidateAndSaveData(model.SpliceLoss, "0.5", out message));
+                Assert.True(presenter.Save(out message, out result));
+            }
+
+            string file = new OLMAppModel(workContext).GetSetupPath() + "\\DefaultSetup.iolmcfg";
+            OlmData saved = OlmStorage.Load(file);
+            File.Delete(file);
+            Assert.Equal(0.5, saved.OlmMeasures[0].Thresholds.Otdr.FindByWavelength(1550).SpliceLoss.Fail);
+        }
+
+        /// <summary>
+        /// Tc manage > Modify > Link at 1550 nm: a maximum link loss and an ORL changed with no digit typed are the ones OK
+        /// saves in the test configuration.
+        /// </summary>
+        [Fact]
+        public void ALinkLossAndOrlChangedWithoutATypedKeyAreSaved()
+        {
+            IWorkContext workContext = Context(null, new SortedList<double, string> { { 1550, "1550" } });
+            workContext.Services.RegisterService(Mock.Of<IPlugManagerService>(), typeof(IPlugManagerService), "PlugManagerService");
+            typeof(MeasurementSettingsModel).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            MeasurementSettingsModel model = MeasurementSettingsModel.GetInstance(workContext);
+            SettingsLinkThresholdsMvpPresenter presenter = new SettingsLinkThresholdsMvpPresenter();
+            presenter.SetWorkContext(workContext);
+            using (AnalysisSetupLinkThresholdView view = new AnalysisSetupLinkThresholdView())
+            {
+                view.MvpPresenter = presenter;
+                presenter.MvpView = view;
+                presenter.ViewLoaded();
+                string message;
+                DialogResult result;
+
+                Assert.True(model.LinkLossMax.ValidateAndSaveData(model.LinkLossMax, "12.5", out message));
+                Assert.True(model.LinkOrl.ValidateAndSaveData(model.LinkOrl, "32", out message));
+                Assert.True(presenter.Save(out message, out result));
+            }
+
+            string file = new OLMAppModel(workContext).GetSetupPath() + "\\DefaultSetup.iolmcfg";
+            OlmData saved = OlmStorage.Load(file);
+            File.Delete(file);
+            Ralsanex.Otdr.Threshold.BasicThreshold threshold = saved.OlmMeasures[0].Thresholds.Otdr.FindByWavelength(1550);
+            Assert.Equal(new[] { 12.5, 32 }, new[] { threshold.MaximumSpanLoss.Fail, threshold.SpanOrl.Fail });
+        }
     }
 }
