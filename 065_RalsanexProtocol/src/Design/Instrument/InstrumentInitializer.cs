@@ -299,14 +299,21 @@ namespace Ralsanex.Protocol.Design.Instrument
         private void InstrumentInitializer_InstrumentEvNotifyFwUpdateProgressChanged (object sender, InstrumentEvNotifyFwUpdateProgressChangedEventArgs e)
         {
             Debug.WriteLine (String.Format ("Firmware Update Progress: {0}, {1}%", e.OperationState, e.Progress));
-            // Completed and Failed notifications return early: the in-progress flag is not changed
-            // and subscribers are not notified.
+            // Completed and Failed notifications end the update: the in-progress flag is cleared and
+            // a timed wait blocked on the firmware event is released. Subscribers are not notified.
             if (e.OperationState == EOperationState.OperationCompleted || e.OperationState == EOperationState.OperationHardwareFailure)
+            {
+                m_firmwareUpdateInProgress = false;
+                if (null != m_firmwareUpdateComplete)
+                    m_firmwareUpdateComplete.Set ();
                 return;
+            }
 
             // Only Running counts as in progress. That flag makes timed waits block on the
-            // firmware event.
+            // firmware event, which any other state releases.
             m_firmwareUpdateInProgress = e.OperationState == EOperationState.OperationInProgress;
+            if (!m_firmwareUpdateInProgress && null != m_firmwareUpdateComplete)
+                m_firmwareUpdateComplete.Set ();
 
             if (null != m_firmwareUpdateProgressChanged)
             {
