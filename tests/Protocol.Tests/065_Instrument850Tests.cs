@@ -236,5 +236,41 @@ namespace Protocol.Tests
 
             Assert.Equal(new[] { null, "a", "b", "c" }, array);
         }
+
+        /// <summary>The 8500G2axs instrument, with its notifications raised as its event sink raises them.</summary>
+        private sealed class NotifyingInstrument850 : Instrument850
+        {
+            public void NotifyFirmwareUpdate(EOperationState state) { OnEvNotifyFwUpdateProgressChanged(new InstrumentEvNotifyFwUpdateProgressChangedEventArgs(100, state)); }
+            public void NotifyState(EInstrumentState state) { OnEvStateChanged(new InstrumentEvStateChangedEventArgs(state)); }
+        }
+
+        /// <summary>
+        /// A timed wait for initialization that times out while a firmware update runs waits for the update; when the update
+        /// ends (completed, or failed), the wait goes on, and the instrument coming online ends it.
+        /// </summary>
+        [Theory]
+        [InlineData(EOperationState.OperationCompleted)]
+        [InlineData(EOperationState.OperationCommunicationTimeout)]
+        public void Initializer_TimedWait_GoesOnWhenTheFirmwareUpdateEnds(EOperationState end)
+        {
+            using (var instrument = new NotifyingInstrument850())
+            using (var initializer = new InstrumentInitializer(instrument))
+            {
+                instrument.InitializeDemo();
+                initializer.ConnectToInstrumentNotification();
+                instrument.NotifyState(EInstrumentState.InitializeInProgress);
+                instrument.NotifyFirmwareUpdate(EOperationState.OperationInProgress);
+                bool completed = false;
+                var waiter = new System.Threading.Thread(() => completed = initializer.WaitForInitializerComplete(TimeSpan.FromMilliseconds(100), State.Operational)) { IsBackground = true };
+                waiter.Start();
+                System.Threading.Thread.Sleep(1000);
+
+                instrument.NotifyFirmwareUpdate(end);
+                instrument.NotifyState(EInstrumentState.Ready);
+
+                Assert.True(waiter.Join(5000));
+                Assert.True(completed);
+            }
+        }
     }
 }
