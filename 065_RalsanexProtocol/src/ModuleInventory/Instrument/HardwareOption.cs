@@ -19,9 +19,14 @@ namespace Ralsanex.Protocol.ModuleInventory.Instrument
         {
             deviceName = objectToCopy.DeviceName;
             deviceType = objectToCopy.DeviceType;
+            // A managed list (the source of a clone) is 0-based and copies itself. From a COM list,
             // SFP devices get their own list type. Every other device type uses the generic
             // DeviceList.
-            if (deviceType == EDeviceType.ESfpDevice)
+            if (objectToCopy.DeviceList is ICloneable)
+            {
+                deviceList = (IDeviceList)((ICloneable)objectToCopy.DeviceList).Clone();
+            }
+            else if (deviceType == EDeviceType.ESfpDevice)
             {
                 deviceList = new SfpDeviceList(objectToCopy.DeviceList);
             }
