@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 			return ver;
 		}
 
-		public static ModuleManifestCollection InvokeGetCatalogForAnyModule(string serverAddress, int port, PlatformManifest platformManifest)
+		public static ModuleManifestCollection InvokeGetCatalogForAnyModule(string serverAddress, int port, ref PlatformManifest platformManifest)
 		{
             ModuleManifestCollection manifests = new ModuleManifestCollection();
 
