@@ -237,6 +237,91 @@ namespace Protocol.Tests
             Assert.Equal(new[] { null, "a", "b", "c" }, array);
         }
 
+        /// <summary>An instrument's device as the COM server hands it out.</summary>
+        private sealed class ComDeviceSource : IDevice
+        {
+            public string HostingModuleShortName { get { return "FTB-880"; } }
+            public string PartNumber { get { return "P1"; } }
+            public string SerialNumber { get; set; }
+            public string Revision { get { return "A"; } }
+        }
+
+        /// <summary>The COM server's device list, indexed from 1.</summary>
+        private sealed class ComDeviceListSource : IDeviceList
+        {
+            private readonly IDevice[] devices;
+            public ComDeviceListSource(params IDevice[] devices) { this.devices = devices; }
+            public object this[int index] { get { return devices[index - 1]; } }
+            public int Count { get { return devices.Length; } }
+            public System.Collections.IEnumerator GetEnumerator() { return devices.GetEnumerator(); }
+        }
+
+        /// <summary>The COM server's hardware option.</summary>
+        private sealed class ComHardwareOptionSource : IHardwareOption
+        {
+            public string DeviceName { get { return "Port 1"; } }
+            public EDeviceType DeviceType { get { return EDeviceType.EGenericDevice; } }
+            public IDeviceList DeviceList { get; set; }
+        }
+
+        /// <summary>
+        /// A copied hardware option clones with all its devices, in order (its own list is read from 0, not as the COM list).
+        /// </summary>
+        [Fact]
+        public void HardwareOption_Clone_KeepsEveryDevice()
+        {
+            var option = new Ralsanex.Protocol.ModuleInventory.Instrument.HardwareOption(new ComHardwareOptionSource
+            {
+                DeviceList = new ComDeviceListSource(new ComDeviceSource { SerialNumber = "S1" }, new ComDeviceSource { SerialNumber = "S2" }),
+            });
+
+            var clone = (IHardwareOption)option.Clone();
+
+            Assert.Equal("Port 1", clone.DeviceName);
+            Assert.Equal(2, clone.DeviceList.Count);
+            Assert.Equal("S1", ((IDevice)clone.DeviceList[0]).SerialNumber);
+            Assert.Equal("S2", ((IDevice)clone.DeviceList[1]).SerialNumber);
+        }
+
+        /// <summary>
+        /// A platform's detection served at Catalog.rem in a domain of its own, as the platform's server does (the Genuine
+        /// Channels stand-in hands the server the whole gtcp address as the object's URI).
+        /// </summary>
+        private sealed class CatalogServer : MarshalByRefObject
+        {
+            public int Serve()
+            {
+                var channel = new System.Runtime.Remoting.Channels.Tcp.TcpServerChannel("065-catalog", 0);
+                System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(channel, false);
+                int port = new Uri(channel.GetChannelUri()).Port;
+                System.Runtime.Remoting.RemotingServices.Marshal(new Ralsanex.Kernos.Platform.Detection.Detection(), string.Format("gtcp://127.0.0.1:{0}/Catalog.rem", port));
+                return port;
+            }
+        }
+
+        /// <summary>
+        /// Asking a platform's catalog for any module gives the caller the platform's manifest too.
+        /// </summary>
+        [Fact]
+        public void RemoteCatalogForAnyModule_GivesThePlatformManifest()
+        {
+            AppDomain domain = AppDomain.CreateDomain("065-platform", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var server = (CatalogServer)domain.CreateInstanceAndUnwrap(typeof(CatalogServer).Assembly.FullName, typeof(CatalogServer).FullName);
+                int port = server.Serve();
+                Ralsanex.Kernos.Platform.Detection.PlatformManifest platform = null;
+
+                RemoteControlUtilities.InvokeGetCatalogForAnyModule("127.0.0.1", port, ref platform);
+
+                Assert.NotNull(platform);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
         /// <summary>The 8500G2axs instrument, with its notifications raised as its event sink raises them.</summary>
         private sealed class NotifyingInstrument850 : Instrument850
         {
