@@ -164,14 +164,14 @@ namespace Ralsanex.Protocol.Application.UI
 
         private void BuildRightWardArrow()
         {
-            arrow.StartCap = LineCap.ArrowAnchor;
-            arrow.EndCap = LineCap.Flat;
+            arrow.StartCap = LineCap.Flat;
+            arrow.EndCap = LineCap.ArrowAnchor;
         }
 
         private void BuildLeftWardArrow()
         {
-            arrow.StartCap = LineCap.Flat;
-            arrow.EndCap = LineCap.ArrowAnchor;
+            arrow.StartCap = LineCap.ArrowAnchor;
+            arrow.EndCap = LineCap.Flat;
         }
 
         private void BuildUpWardArrow()
