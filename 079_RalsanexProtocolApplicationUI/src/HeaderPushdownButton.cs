@@ -891,8 +891,9 @@ namespace Ralsanex.Protocol.Application.UI
 
         /// <summary>
         /// This runs for every message in the application. It reacts only when this control is
-        /// enabled and visible, the cursor is over it and its form holds focus. It always returns
-        /// false, so messages are never swallowed.
+        /// enabled and visible, the message is for it or one of its child controls, the cursor is
+        /// over it and its form holds focus. It always returns false, so messages are never
+        /// swallowed.
         /// </summary>
         public bool PreFilterMessage(ref Message m)
         {
@@ -907,7 +908,7 @@ namespace Ralsanex.Protocol.Application.UI
                 Rectangle clientRect = this.ClientRectangle;
                 // ParentForm is checked for null before use, because a control not yet placed on a
                 // form has none.
-                if (Enabled && Visible && clientRect.Contains(PointToClient(Control.MousePosition)) && ParentForm != null && ParentForm.ContainsFocus)
+                if (Enabled && Visible && (m.HWnd == Handle || Contains(Control.FromHandle(m.HWnd))) && clientRect.Contains(PointToClient(Control.MousePosition)) && ParentForm != null && ParentForm.ContainsFocus)
                 {
                     switch (m.Msg)
                     {
