@@ -278,9 +278,9 @@ namespace Ralsanex.Protocol.Application.UI
 
         #region IMessageFilter Members
         /// <summary>
-        /// Reacts only while this control is enabled and visible, the cursor is inside it and its
-        /// form holds focus. It always returns false, so every message still reaches its target
-        /// control.
+        /// Reacts only while this control is enabled and visible, the message is for it or one of
+        /// its child controls, the cursor is inside it and its form holds focus. It always returns
+        /// false, so every message still reaches its target control.
         /// </summary>
         public bool PreFilterMessage(ref Message m)
         {
@@ -295,7 +295,7 @@ namespace Ralsanex.Protocol.Application.UI
                 Rectangle clientRectangle = ClientRectangle;
                 // The hit test uses the current cursor position, not the coordinates carried by
                 // the message.
-                if (Enabled && Visible && clientRectangle.Contains(PointToClient(Control.MousePosition)) && ParentForm != null && ParentForm.ContainsFocus)
+                if (Enabled && Visible && (m.HWnd == Handle || Contains(Control.FromHandle(m.HWnd))) && clientRectangle.Contains(PointToClient(Control.MousePosition)) && ParentForm != null && ParentForm.ContainsFocus)
                 {
                     switch (m.Msg)
                     {
