@@ -306,6 +306,58 @@ namespace Protocol.Tests
             }
         }
 
+        private sealed class CountingAction : Ralsanex.Kernos.Framework.Core.Action
+        {
+            public int Count;
+
+            public override void Execute() { Count++; }
+        }
+
+        /// <summary>
+        /// A layer button of the Performance tab (059) and an alarm zoom-in box (040, 107) take a click made on
+        /// themselves, not one made on a control lying over them.
+        /// </summary>
+        [Fact]
+        public void AHeaderButtonOrAZoomInBoxTakesNoClickMadeOnAControlLyingOverIt()
+        {
+            var button = new HeaderPushdownButton();
+            int toggles = 0;
+            button.CheckedChanged += delegate { toggles++; };
+            Assert.Equal(new[] { 0, 1 }, ReactionsToAClickOverAndOn(button, () => toggles));
+
+            var zoom = new CountingAction();
+            Assert.Equal(new[] { 0, 1 }, ReactionsToAClickOverAndOn(new ZoomInBox { Action = zoom }, () => zoom.Count));
+        }
+
+        private static int[] ReactionsToAClickOverAndOn(Control control, Func<int> reactions)
+        {
+            using (Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(50, 50), Size = new Size(300, 200) })
+            {
+                control.Location = new Point(10, 10);
+                control.Size = new Size(100, 60);
+                var over = new Button { Location = new Point(60, 10), Size = new Size(100, 60) };
+                form.Controls.Add(control);
+                form.Controls.Add(over);
+                over.BringToFront();
+                form.Show();
+                form.Activate();
+                System.Windows.Forms.Application.DoEvents();
+
+                var seen = new List<int>();
+                foreach (Control clicked in new Control[] { over, control })
+                {
+                    // Both points lie within the control; the messages of a click go to the control clicked.
+                    Cursor.Position = clicked.PointToScreen(new Point(20, 30));
+                    var down = Message.Create(clicked.Handle, 0x201, IntPtr.Zero, IntPtr.Zero);
+                    var up = Message.Create(clicked.Handle, 0x202, IntPtr.Zero, IntPtr.Zero);
+                    ((IMessageFilter)control).PreFilterMessage(ref down);
+                    ((IMessageFilter)control).PreFilterMessage(ref up);
+                    seen.Add(reactions());
+                }
+                return seen.ToArray();
+            }
+        }
+
         [Fact]
         public void AToolBarItemInitializedAgainGetsItsButtonBack()
         {
