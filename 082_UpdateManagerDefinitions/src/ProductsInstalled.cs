@@ -121,9 +121,10 @@ namespace UpdateManager.Definitions
                         IProductVersion availableProduct = information.ProductVersion;
                         IProductVersion installedVersion = installedProduct.ProductVersion;
                         // The order is major, then minor, then service pack. When all three are
-                        // equal, the update counts as new only if neither its first hotfix nor its
-                        // first NS id is already installed. For example, 5.2 SP1 with installed
-                        // hotfix "7" and available first hotfix "7" gives no update.
+                        // equal, the update counts as new only if it lists a hotfix or an NS id and
+                        // neither its first hotfix nor its first NS id is already installed. For
+                        // example, 5.2 SP1 with installed hotfix "7" and available first hotfix "7"
+                        // gives no update, and neither does a 5.2 SP1 that lists none.
                         if (availableProduct.MajorVersion > installedVersion.MajorVersion ||
                             (availableProduct.MajorVersion == installedVersion.MajorVersion &&
                              availableProduct.MinorVersion > installedVersion.MinorVersion) ||
@@ -133,6 +134,8 @@ namespace UpdateManager.Definitions
                             (availableProduct.MajorVersion == installedVersion.MajorVersion &&
                              availableProduct.MinorVersion == installedVersion.MinorVersion &&
                              availableProduct.ServicePackVersion == installedVersion.ServicePackVersion &&
+                             (availableProduct.HotFixes != null && availableProduct.HotFixes.Length > 0 ||
+                              availableProduct.NS != null && availableProduct.NS.Length > 0) &&
                              !IsHotFixInstalled(installedVersion, availableProduct) &&
                              !IsNSInstalled(installedVersion, availableProduct)))
                         {
@@ -151,8 +154,8 @@ namespace UpdateManager.Definitions
                 foreach (String hotFix in install.HotFixes)
                 {
                     // When the available package has no hotfixes, this reports not installed,
-                    // which lets an equal version count as an update if its NS id is not installed
-                    // either.
+                    // which lets an equal version count as an update if it lists an NS id that is
+                    // not installed.
                     if (available.HotFixes == null || available.HotFixes.Length < 1)
                     {
                         return false;
