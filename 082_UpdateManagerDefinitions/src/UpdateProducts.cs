@@ -112,9 +112,9 @@ namespace UpdateManager.Definitions
                     {
                         // A package qualifies if it is ahead on major, then minor, then service
                         // pack. At the same major.minor with service pack not lower, it also
-                        // qualifies when IsHotFixInstalled is false, which here checks whether the
-                        // installed product's first hotfix appears in the package's list. Build
-                        // numbers are not considered.
+                        // qualifies when it lists a hotfix or an NS id and IsHotFixInstalled is
+                        // false, which here checks whether the package's first hotfix appears in
+                        // the installed product's list. Build numbers are not considered.
                         if (currentProductVersion.MajorVersion > availableProductVersion.MajorVersion ||
                             currentProductVersion.MajorVersion == availableProductVersion.MajorVersion &&
                             currentProductVersion.MinorVersion > availableProductVersion.MinorVersion ||
@@ -124,6 +124,8 @@ namespace UpdateManager.Definitions
                             currentProductVersion.MajorVersion == availableProductVersion.MajorVersion &&
                             currentProductVersion.MinorVersion == availableProductVersion.MinorVersion &&
                             currentProductVersion.ServicePackVersion >= availableProductVersion.ServicePackVersion &&
+                            (currentProductVersion.HotFixes != null && currentProductVersion.HotFixes.Length > 0 ||
+                             currentProductVersion.NS != null && currentProductVersion.NS.Length > 0) &&
                             (!IsHotFixInstalled(availableProductVersion, currentProductVersion)))
                         {
                             // The key joins SPON and version with a space, for example "X 3", so
