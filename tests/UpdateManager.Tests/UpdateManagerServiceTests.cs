@@ -140,6 +140,31 @@ namespace UpdateManager.Tests
             }
         }
 
+        [Theory]
+        [InlineData("0.9.0.0", true)]
+        [InlineData("1.0.0.1", false)]
+        public void AnInstalledProductIsMarkedForUpdateOnlyByANewerPackage(string version, bool marked)
+        {
+            string manufacturerKey = @"Software\Ralsanex\Installed Products\Dorlerex";
+            string productKey = manufacturerKey + @"\CORE";
+            bool manufacturerExisted = Registry.LocalMachine.OpenSubKey(manufacturerKey) != null;
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(productKey + @"\" + version.Substring(0, 3)))
+            {
+                key.SetValue("Version", version);
+                key.SetValue("SPON", "Platform Core");
+            }
+            try
+            {
+                // The package folder holds CORE 1.0.0.1, with no hotfix and no NS id.
+                Assert.Equal(marked, Assert.Single(ServiceFixture.Remote<ICurrentProducts>("ProductsInstalled").GetCurrentSoftwaresProduct(false)).isProductMarked);
+                Assert.Equal(marked ? 1 : 0, ServiceFixture.Remote<IUpdateProducts>("UpdateProducts").GetBaseLinesForUpdates().Length);
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(manufacturerExisted ? productKey : manufacturerKey);
+            }
+        }
+
         [Fact]
         public void TheDeviceTypeIsTheExitCodeOfDetectPlatform()
         {
