@@ -210,16 +210,15 @@ namespace Ralsanex.Protocol.Application.Report
                 m_xrlblSectionTitle.BookmarkParent = null;
             }
 
-            // The label text is only set when indentation is enabled, so with Disabled it keeps
-            // whatever text it had before.
+            // The indent spaces are only added when indentation is enabled; with Disabled the
+            // label shows the title alone.
             if (m_currentViewInfo.TitleIndentationMode != TitleIndentationMode.Disabled)
             {
                 string indentationString = GetTitleIndentationToDisplay();
                 titleToDisplay = string.Format("{0}{1}", indentationString, titleToDisplay);
-
-                m_xrlblSectionTitle.Text = titleToDisplay;
             }
 
+            m_xrlblSectionTitle.Text = titleToDisplay;
 
             m_xrlblSectionTitle.Visible = m_currentViewInfo.TitleEnabled;
         }
