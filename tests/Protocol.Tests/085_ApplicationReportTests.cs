@@ -113,6 +113,16 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void ASectionTitleWithoutIndentationShowsItsOwnTitle()
+        {
+            m_generation.DestroyDocument();
+            m_context.Container.Resolve<IReportViewInfoService>().SetViewInfo(m_notesID,
+                new ReportListViewInfo(true, TitleNumberingMode.SectionOnly, TitleIndentationMode.Disabled, true, "Comments", false, 2));
+            m_generation.CreateDocument();
+            Assert.Equal(new[] { "2 Comments", "Operator,J. Smith" }, File.ReadAllLines(Save(ReportFileFormat.Csv)).Skip(4).Take(2));
+        }
+
+        [Fact]
         public void TextSeparatesTheCellsOfARowWithTabs()
         {
             string[] lines = File.ReadAllLines(Save(ReportFileFormat.Text));
