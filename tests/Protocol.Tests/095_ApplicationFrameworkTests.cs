@@ -259,6 +259,70 @@ namespace Protocol.Tests
             System.IO.Directory.Delete(documents, true);
         }
 
+        private sealed class Reports : IReportOpenModelProvider
+        {
+            public IModelID DriveDetectionModelID { get; set; }
+            public IDbDriveDetectionModelCtrl DriveDetectionModelCtrl { get { return null; } }
+            public IModelID UserFileManagementModelID { get; set; }
+        }
+
+        [Fact]
+        public void TheReportFormsOpenTabSaysWhenASavedReportCannotBeOpened()
+        {
+            // No program takes a PDF here, so handing the file to the system throws: the handler rethrew it before its
+            // message, and Open did nothing the user could see.
+            string documents = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p85-" + Guid.NewGuid().ToString("N"));
+            string report = System.IO.Path.Combine(System.IO.Path.Combine(documents, "Reports"), "BERT_1.pdf");
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(report));
+            System.IO.File.WriteAllText(report, "");
+            var reports = new Reports { DriveDetectionModelID = new Id(), UserFileManagementModelID = new Id() };
+            var flash = new DbDriveDetailsModel();
+            flash.DriveName.Value = "Internal";
+            flash.DriveType.Value = System.IO.DriveType.Fixed;
+            flash.RootDirectoryFullName.Value = "/";
+            var drives = new DbDriveDetectionModel();
+            drives.AvailableDrivesDetails.AvailableList.Add(flash);
+            drives.AvailableDrivesDetails.Value = flash;
+            var changed = new DbUserFileManagementModel();
+            changed.DetailsOfChangedDrive.Value = flash;
+            var distribution = new LaterDistribution(new Dictionary<IModelID, IDbObject>
+            {
+                { reports.DriveDetectionModelID, drives }, { reports.UserFileManagementModelID, changed }
+            });
+            var helper = (IViewItemPresenterDataStateManagementHelper)Activator.CreateInstance(typeof(MainUIThreadInvoker).Assembly
+                .GetType("Ralsanex.Protocol.Application.Core.ViewItemPresenterUIDataStateManagementHelper"), true);
+            var shown = new List<string>();
+            using (var page = new ReportOpenPage())
+            using (var answer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                page.WrapControlsInViewItems(new ApplicationUIFactory());
+                Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new ReportOpenPresenter(page, reports,
+                    distribution, new ViewItemPresenterFactory(distribution, helper), new Documents { UserDocumentsPath = documents });
+                presenter.ConnectView();
+                presenter.ConnectModels();
+                distribution.DeliverAll();
+                answer.Tick += delegate
+                {
+                    foreach (System.Windows.Forms.Form box in new List<System.Windows.Forms.Form>(System.Linq.Enumerable.Where(
+                        System.Linq.Enumerable.Cast<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms), f => f.GetType().Name == "MessageBoxForm")))
+                    {
+                        shown.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                answer.Start();
+
+                // The user picks the report's row, then Open.
+                var list = page.Controls.Find("m_lstFiles", true)[0];
+                typeof(System.Windows.Forms.Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(list, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 10, 40, 0) });
+                ((System.Windows.Forms.Button)page.Controls.Find("m_btnOpen", true)[0]).PerformClick();
+            }
+            System.IO.Directory.Delete(documents, true);
+
+            Assert.Equal(new[] { "Open File Failed" }, shown);
+        }
+
         [Fact]
         public void ADetailedListRowsNameStandsBesideItsCheckBoxFromItsFirstPaint()
         {
