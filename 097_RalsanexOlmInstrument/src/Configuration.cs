@@ -19,8 +19,7 @@ namespace Ralsanex.Olm.Instrument
 		private LinkElementCollection linkElements;
 
 		/// <summary>
-		/// This flag is not written by GetObjectData. After deserialization it always returns to
-		/// true.
+		/// Written by GetObjectData; a stream without it (an older one) leaves it true.
 		/// </summary>
 		private bool locateFaultIfHrdFail = true;
 
@@ -44,9 +43,10 @@ namespace Ralsanex.Olm.Instrument
             {
 			try
 				{
-				// If the stream has no linkElements entry, the exception is swallowed so the
-				// object can still load.
+				// If the stream has no linkElements or locateFaultIfHrdFail entry, the exception is
+				// swallowed so the object can still load.
 				this.linkElements = (LinkElementCollection)info.GetValue("linkElements", typeof(LinkElementCollection));
+				this.locateFaultIfHrdFail = info.GetBoolean("locateFaultIfHrdFail");
 				}
 			catch(SerializationException)
 				{}
@@ -65,6 +65,7 @@ namespace Ralsanex.Olm.Instrument
             {
 			base.GetObjectData(info, context);
 			info.AddValue("linkElements", this.linkElements);
+			info.AddValue("locateFaultIfHrdFail", this.locateFaultIfHrdFail);
             }
 
 
