@@ -247,5 +247,19 @@ namespace Olm.Tests
                 Assert.True(completed.Aborted);
             }
         }
+
+        /// <summary>
+        /// A configuration whose fault location on a failed HRD measurement is turned off keeps it off through
+        /// serialization.
+        /// </summary>
+        [Fact]
+        public void AConfigurationKeepsFaultLocationOffThroughSerialization()
+        {
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            var stream = new MemoryStream();
+            formatter.Serialize(stream, new Ralsanex.Olm.Instrument.Configuration { LocateFaultIfHrdFail = false });
+            stream.Position = 0;
+            Assert.False(((Ralsanex.Olm.Instrument.Configuration)formatter.Deserialize(stream)).LocateFaultIfHrdFail);
+        }
     }
 }
