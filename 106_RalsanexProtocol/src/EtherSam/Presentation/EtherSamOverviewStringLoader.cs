@@ -45,6 +45,16 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             }
         }
         /// <summary>
+        /// This method returns the localized test duration text.
+        /// </summary>
+        public string TestDuration
+        {
+            get
+            {
+                return this.GetString(LanguageEtherSam.ID, "EtherSam.TestDuration");
+            }
+        }
+        /// <summary>
         /// Gets the back to back test tupe string, localized
         /// </summary>
         public string BackToBackStatus
