@@ -10,6 +10,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
     {
         string ThroughputStatus { get; }
         string SecondsPerService { get; }
+        string TestDuration { get; }
         string DualTestStatus { get; }
         string BackToBackStatus { get; }
         string FrameLossStatus { get; }
