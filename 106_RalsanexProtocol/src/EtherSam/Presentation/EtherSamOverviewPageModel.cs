@@ -124,8 +124,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             m_networkConfigurationTestStatus.SetLabel(StringLoader.ThroughputStatus);
             m_dualTestStatus.SetLabel(StringLoader.DualTestStatus);
             m_servicesTestStatus.SetLabel(StringLoader.BackToBackStatus);
-            // The test duration label uses the same string as the services test status.
-            m_testDuration.SetLabel(StringLoader.BackToBackStatus);
+            m_testDuration.SetLabel(StringLoader.TestDuration);
             m_txtSecondsperService.SetLabel(StringLoader.SecondsPerService);
 
             m_DirectionCoupling.SetLabel(StringLoader.DirectionCoupling);
