@@ -169,6 +169,10 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
             m_ethernetCriteriaStatus.DisplayStateCallback = GetEthernetCriteriaStatusDisplayState;
             m_ethernetCriteriaStatus.ValueGetterCallback = GetEthernetCriteriaStatus;
 
+            // SDT criteria status
+            m_sdtCriteriaStatus.DisplayStateCallback = GetSdtCriteriaStatusDisplayState;
+            m_sdtCriteriaStatus.ValueGetterCallback = GetSdtCriteriaStatus;
+
             // Bit error threshold unit
             m_selectedBitErrorUnit.DisplayStateCallback = GetBitErrorThresholdDisplayState;
             m_selectedBitErrorUnit.ValueGetterCallback = GetSelectedBitErrorUnit;
@@ -242,10 +246,6 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
             InterfaceLoader.ExpertModeInjectionInstance.SetCriteriaStatus("Ethernet", args.Value);
         }
 
-        /// <summary>
-        /// SDT criteria status is settable here but is given no value or display-state getter in
-        /// OnInitialize.
-        /// </summary>
         private void SetSdtCriteriaStatus(ISetterArgs setterArgs)
         {
             SetterArgs<bool> args = (SetterArgs<bool>)setterArgs;
@@ -281,6 +281,16 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
         private DisplayState GetEthernetCriteriaStatusDisplayState()
         {
             return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("Ethernet"));
+        }
+
+        private bool GetSdtCriteriaStatus()
+        {
+            return GetExpertModeInjectionClone().GetCriteriaStatus("SDT");
+        }
+
+        private DisplayState GetSdtCriteriaStatusDisplayState()
+        {
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("SDT"));
         }
 
         private ThresholdUnit GetSelectedBitErrorUnit()
