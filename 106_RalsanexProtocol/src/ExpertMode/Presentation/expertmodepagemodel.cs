@@ -127,8 +127,6 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
             // Register ModelElements and callbacks
 
             RegisterModelElement(m_expertModeStatus, this.SetExpertModeStatus);
-            // The cable test element gets only a setter, with no getter or display state callback
-            // registered in this method.
             RegisterModelElement(m_sdtCriteriaStatus, this.SetSdtCriteriaStatus);
             RegisterModelElement(m_cableTestThresholdStatus, this.SetCableTestThresholdStatus);
 
@@ -143,6 +141,9 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
 
             m_sdtCriteriaStatus.DisplayStateCallback = this.GetSdtCriteriaStatusDisplayState;
             m_sdtCriteriaStatus.ValueGetterCallback = this.GetSdtCriteriaStatus;
+
+            m_cableTestThresholdStatus.DisplayStateCallback = this.GetCableTestThresholdStatusDisplayState;
+            m_cableTestThresholdStatus.ValueGetterCallback = this.GetCableTestThresholdStatus;
         }
 
         /// <summary>
@@ -262,6 +263,28 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
             // The display state is looked up under the criterion key "SDT", not under a property
             // name.
             return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("SDT"));
+        }
+
+        /// <summary>
+        /// Get state of Threshold criteria.
+        /// </summary>
+        /// <returns>
+        /// True, when the cable test threshold criteria is enabled.
+        /// </returns>
+        private bool GetCableTestThresholdStatus()
+        {
+            return GetExpertModeInjectionClone().GetCriteriaStatus("CableTest");
+        }
+
+        /// <summary>
+        /// Get DisplayState of GetCableTestThresholdStatus.
+        /// </summary>
+        /// <returns>
+        /// Value of Type <see cref="DisplayState" />
+        /// </returns>
+        private DisplayState GetCableTestThresholdStatusDisplayState()
+        {
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("CableTest"));
         }
         #endregion
 
