@@ -207,7 +207,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
         /// <summary>
         /// The same clone-or-live rule applies to the sequence statistics. Frame loss,
-        /// out-of-sequence and their verdicts all read through here.
+        /// out-of-sequence and the out-of-sequence verdicts' display states read through here.
         /// </summary>
         private ITrafficStreamSequenceStatisticRx GetSatTrafficStreamSequenceStatisticRxClone()
         {
@@ -217,7 +217,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
         /// <summary>
         /// The same clone-or-live rule applies to the threshold statistics behind the count, rate,
-        /// stream and frame-loss verdicts.
+        /// stream, frame-loss and out-of-sequence verdicts.
         /// </summary>
         private ITrafficStreamThresholdStatistic GetTrafficStreamThresholdStatisticClone()
         {
@@ -349,18 +349,14 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         
         private ResultStatus GetCountOOSVerdict()
         {
-            // The out-of-sequence error's Count is cast directly to ResultStatus. The numeric
-            // value therefore has to map onto a member of that enum.
-            return (ResultStatus)GetSatTrafficStreamSequenceStatisticRxClone().
-                                    GetError(ETrafficStreamSequenceErrorType.TrafficStreamSequenceErrorTypeOutOfSequence).Count;
+            // Like the frame loss verdicts, the out-of-sequence verdicts are the crossing
+            // indications of their threshold statistics.
+            return (ResultStatus)(GetTrafficStreamThresholdStatisticClone().GetThresholdCrossingIndication("OutOfSequenceThresholdStatisticCount"));
         }
 
         private ResultStatus GetRateOOSVerdict()
         {
-             // Rate is cast the same way as Count, so its value also has to map onto a
-             // ResultStatus member.
-             return (ResultStatus)GetSatTrafficStreamSequenceStatisticRxClone().
-                        GetError(ETrafficStreamSequenceErrorType.TrafficStreamSequenceErrorTypeOutOfSequence).Rate;
+             return (ResultStatus)(GetTrafficStreamThresholdStatisticClone().GetThresholdCrossingIndication("OutOfSequenceThresholdStatisticRate"));
         }
 
         private DisplayState GetCountOOSVerdictDisplayState()
