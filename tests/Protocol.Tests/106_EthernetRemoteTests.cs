@@ -8,6 +8,8 @@ using Ralsanex.Protocol.Application.FrameworkTypes;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
+using Ralsanex.Protocol.EtherSam.Presentation;
+using Ralsanex.Protocol.ExpertMode.Presentation;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Port.Presentation;
 using Ralsanex.Protocol.Rsc.Presentation;
@@ -17,7 +19,8 @@ namespace Protocol.Tests
 {
     /// <summary>
     /// 106's remote discovery and remote loopback (the page model of the Remote Discovery dialog's Scan and Loopback
-    /// tabs), between two demo modules of the 8500G2axs instrument stand-in on this machine's loopback.
+    /// tabs), between two demo modules of the 8500G2axs instrument stand-in on this machine's loopback; and the expert mode's
+    /// criteria switches and EtherSAM's overview, which the test applications' pages set and read.
     /// </summary>
     public class EthernetRemoteTests
     {
@@ -110,6 +113,73 @@ namespace Protocol.Tests
             }
         }
 
+        /// <summary>
+        /// Expert mode's criteria that BERT's page (SDT) and the cable test's page (its threshold) switch on and off: each
+        /// reads back the state the instrument holds.
+        /// </summary>
+        [Fact]
+        public void ExpertModeCriteria_ReadBackTheStateTheInstrumentHolds()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var bert = new ExpertModeBertPageModel(Part<IExceptionObserver>(), new PageModelID(typeof(ExpertModeBertPageModel), 1),
+                    new ExpertModeBertStringLoader(Part<IGlobalizationServices>()), null, new ExpertModeBertInterfaceLoader());
+                var expertMode = new ExpertModePageModel(Part<IExceptionObserver>(), new PageModelID(typeof(ExpertModePageModel), 1),
+                    new ExpertModeStringLoader(Part<IGlobalizationServices>()), null, new ExpertModeInterfaceLoader());
+                bert.Invokable = expertMode.Invokable = Part<IInvokable>();
+                bert.Initialize();
+                bert.Connect(instrument);
+                expertMode.Initialize();
+                expertMode.Connect(instrument);
+
+                bert.SdtCriteriaStatusTyped.Value = true;
+                expertMode.CableTestThresholdStatusTyped.Value = true;
+                Assert.True(bert.SdtCriteriaStatusTyped.Value);
+                Assert.True(expertMode.CableTestThresholdStatusTyped.Value);
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable, expertMode.CableTestThresholdStatusTyped.DisplayState);
+                bert.SdtCriteriaStatusTyped.Value = false;
+                Assert.False(bert.SdtCriteriaStatusTyped.Value);
+            }
+        }
+
+        /// <summary>
+        /// EtherSAM's frame loss and out-of-sequence results of a service: before any test, its out-of-sequence verdicts
+        /// read as none, as its frame loss verdicts do (the thresholds' crossing indications).
+        /// </summary>
+        [Fact]
+        public void EtherSamOutOfSequenceVerdicts_ReadTheirThresholdsCrossingIndications()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var service = new EtherSamServicesTestFLossOOSeqPageModel(Part<IExceptionObserver>(), new PageModelID(typeof(EtherSamServicesTestFLossOOSeqPageModel), 1),
+                    new EtherSamStringLoader(Part<IGlobalizationServices>()), null, new EtherSamServicesTestFLossOOSeqInterfaceLoader(FilterPortNumber.PortNumber1,
+                        FilterServiceNumber.FromStreamNumber(FilterStreamNumber.CreateFilterStreamNumberInstance(ETrafficStreamIdentifier.TrafficStreamIdentifier1))));
+                service.Invokable = Part<IInvokable>();
+                service.Initialize();
+                service.Connect(instrument);
+
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.NONE, service.CountFrameLossTyped.Value);
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.NONE, service.CountOutOfSequenceTyped.Value);
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.NONE, service.RateOutOfSequenceTyped.Value);
+            }
+        }
+
+        /// <summary>EtherSAM's overview labels its test duration as such, not with a test's status text.</summary>
+        [Fact]
+        public void EtherSamOverview_LabelsTheTestDurationAsSuch()
+        {
+            var texts = Part<IGlobalizationServices>(invocation => (invocation.Arguments[0].Equals(LanguageEtherSam.ID)
+                ? LanguageEtherSam.ResourceManager : LanguageRfc.ResourceManager).GetString((string)invocation.Arguments[1]));
+            var overview = new EtherSamOverviewPageModel(Part<IExceptionObserver>(), new PageModelID(typeof(EtherSamOverviewPageModel), 1),
+                new EtherSamOverviewStringLoader(texts), null, new EtherSamOverviewInterfaceLoader());
+            overview.Invokable = Part<IInvokable>();
+            overview.Initialize();
+
+            Assert.Equal("Test Duration", overview.TestDuration.Label);
+        }
+
         /// <summary>The row of the remote module's address (other demo modules of the test run may answer too).</summary>
         private static TableRowModelelement Row(RscPageModel rsc)
         {
@@ -124,18 +194,26 @@ namespace Protocol.Tests
             return condition();
         }
 
-        private static T Part<T>() where T : class
+        private static T Part<T>(Func<IInvocation, object> answer = null) where T : class
         {
-            return new ProxyGenerator().CreateInterfaceProxyWithoutTarget<T>(new Nothing());
+            return new ProxyGenerator().CreateInterfaceProxyWithoutTarget<T>(new Nothing(answer));
         }
 
-        /// <summary>A part whose members do nothing and give their type's empty value.</summary>
+        /// <summary>A part whose members do nothing and give their type's empty value (or what it is told to answer).</summary>
         private sealed class Nothing : IInterceptor
         {
+            private readonly Func<IInvocation, object> m_answer;
+
+            public Nothing(Func<IInvocation, object> answer)
+            {
+                m_answer = answer;
+            }
+
             public void Intercept(IInvocation invocation)
             {
                 Type type = invocation.Method.ReturnType;
-                invocation.ReturnValue = type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+                invocation.ReturnValue = m_answer != null ? m_answer(invocation)
+                    : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
             }
         }
     }
