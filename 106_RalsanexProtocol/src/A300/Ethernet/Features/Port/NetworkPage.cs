@@ -309,12 +309,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 					string firsthalf = "";
 					string secondhalf = "";
 
-					// The stored global address is cut at every colon and rebuilt as two
-					// four-group halves, for example "2001:db8:0:1:2:3:4:5" gives "2001:db8:0:1"
-					// and "2:3:4:5". The loops index fields 0 to 7 directly, so the value must
-					// hold at least eight colon-separated groups; a compressed form such as
-					// "fe80::1" yields fewer fields and throws IndexOutOfRangeException here.
-					string[] fields = ipAddress.Split(COLON_SEPRATOR.ToCharArray());
+					// The stored global address is cut into its eight groups, a compressed form
+					// such as "fe80::1" expanded first, and rebuilt as two four-group halves, for
+					// example "2001:db8:0:1:2:3:4:5" gives "2001:db8:0:1" and "2:3:4:5".
+					string[] fields = Ping.IPConfig.SplitIpv6Groups(ipAddress);
 
 					for (int i = 0; i < 4; i++)
 					{
