@@ -1002,14 +1002,16 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
         /// <summary>
         /// The default is Gbps on the SFP ports and Mbps everywhere else. The setters persist the
-        /// change and raise element-changed for each test.
+        /// change and raise element-changed for each test. As in OnUpdateRateUnit, they run after
+        /// the lock is released, so a UI-thread handler reading an index property, which takes the
+        /// same lock, is not blocked during the synchronous Invoke.
         /// </summary>
         protected override void OnRestoreDefaults()
         {
+            bool isOptical = false;
+
             lock (m_lock)
             {
-                bool isOptical = false;
-
                 switch (CurrentInterfaceType)
                 {
                     case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
@@ -1017,10 +1019,10 @@ namespace Ralsanex.Protocol.A300.Ethernet
                         isOptical = true;
                         break;
                 }
-
-                CurrentThroughputRateUnit = isOptical ? BandwidthRateUnit.Gbps : BandwidthRateUnit.Mbps;
-                CurrentBackToBackRateUnit = isOptical ? SuiConversionEthernet.RfcUnits.Gbps : SuiConversionEthernet.RfcUnits.Mbps;
             }
+
+            CurrentThroughputRateUnit = isOptical ? BandwidthRateUnit.Gbps : BandwidthRateUnit.Mbps;
+            CurrentBackToBackRateUnit = isOptical ? SuiConversionEthernet.RfcUnits.Gbps : SuiConversionEthernet.RfcUnits.Mbps;
 
             RaiseBackToBackRateUnitElementChanged();
             RaiseBackToBackRateUnitElementChanged();
