@@ -137,9 +137,11 @@ namespace Ralsanex.Protocol.A300.Ethernet
                         isGbpsDefaultNeeded = true;
                         break;
                 }
-
-                CurrentRateUnit = isGbpsDefaultNeeded ? BandwidthRateUnit.Gbps : BandwidthRateUnit.Mbps;
             }
+
+            // Set after the lock is released: the setter raises element-changed through a
+            // synchronous Invoke, and a UI-thread handler reading RateUnitIndex takes the same lock.
+            CurrentRateUnit = isGbpsDefaultNeeded ? BandwidthRateUnit.Gbps : BandwidthRateUnit.Mbps;
 
             // Raised even when the unit did not change, so views refresh after a restore either
             // way.
