@@ -187,10 +187,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
         {
             if (testInjection != null)
             {
-                // This path enables the button while RunningStatus is true, whereas
-                // UpdateRestoreDefaultsDisplayState enables it only when the test condition is
-                // idle; whichever event fires last decides the state.
-                m_btnRestoreDefaults.DisplayState = testInjection.RunningStatus ? DisplayState.Editable : DisplayState.ReadOnly;
+                // As in UpdateRestoreDefaultsDisplayState, the button is enabled only while no
+                // test runs.
+                m_btnRestoreDefaults.DisplayState = testInjection.RunningStatus ? DisplayState.ReadOnly : DisplayState.Editable;
             }
         }
 
