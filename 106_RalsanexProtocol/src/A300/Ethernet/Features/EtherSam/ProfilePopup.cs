@@ -89,6 +89,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             if (m_scenarioUIElementsProvider != null)
             {
                 m_scenarioUIElementsProvider.SpeedElementChanged += new EventHandler(m_scenarioUIElementsProvider_SpeedElementChanged);
+                // The keyboards below are built for the port's speed as the page opens.
+                updatePortSpeed();
             }
             SetVirtualKeyboard();
             // The model subscription comes last, after the codec lists are filled and the
@@ -156,7 +158,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
         private void m_scenarioUIElementsProvider_SpeedElementChanged(object sender, EventArgs e)
         {
-            updatePortSpeed();
+            if (updatePortSpeed())
+            {
+                SetVirtualKeyboard();
+            }
         }
 
         /// <summary>
@@ -229,8 +234,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
         /// <summary>
         /// Rebuilds both integer input managers from the current port speed and the model's min and
-        /// max for the selected stream. It runs on registration and after every model change, so
-        /// the limits follow the stream and the profile.
+        /// max for the selected stream. It runs on registration, after every model change and after
+        /// a port speed change, so the limits follow the stream, the profile and the speed.
         /// </summary>
         private void SetVirtualKeyboard()
         {
@@ -350,8 +355,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         private bool updatePortSpeed()
         {
             // Returns true only when the speed really changed. The cached speed feeds the digit
-            // masks in SetVirtualKeyboard, and a speed change alone does not rebuild them; the
-            // next model change picks up the new masks.
+            // masks in SetVirtualKeyboard, which the speed handler then rebuilds.
             if (speed != (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed))
             {
                 speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
