@@ -109,13 +109,12 @@ namespace Ralsanex.Protocol.A300.Ethernet
             {
                 switch(adaptiveContent.CurrentInterfaceType)
                 {
-                    // An optical gigabit interface lists the electrical status indicator, not the
-                    // optical one, and gets no laser item; the shown code does nothing more to
-                    // explain this.
+                    // The electrical interface lists the electrical status indicator and no laser
+                    // item.
                     case EInterfaceType.TestInterfaceTypeElectrical:
                         itemsToReturn.Add(SharedUIItems.Port1DatacomElectricalPortStatusIndicator);
                         break;
-                    // The 10G, 40G, 100G and CWDM4 40G interfaces share one layout: the optical
+                    // The optical interfaces (100M, gigabit and 10G) share one layout: the optical
                     // port indicator plus the laser toolbar item. Any interface type not listed
                     // here shows none of the three dynamic items.
                     case EInterfaceType.TestInterfaceTypeOptical_100_M:
