@@ -272,7 +272,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             // The verdict LED shows a result only while the value itself is active (ActiveNoChange
             // or ActiveChange). In any other state it falls back to None, so the LED never shows a
             // verdict beside a value that is not shown.
-            if ((displayPropDelayState == DisplayState.Editable) || (displayPropDelayState == DisplayState.Editable))
+            if ((displayPropDelayState == DisplayState.Editable) || (displayPropDelayState == DisplayState.ReadOnly))
             {
                 m_passFailIndicatorPropDelay.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(m_cableTestPageModel.PropDelayTyped.Value).Value);
             }
@@ -284,7 +284,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             m_passFailIndicatorLength.DisplayState = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(m_cableTestPageModel.LengthTyped.Value).DisplayState;
             // Same rule as the propagation delay LED: the length verdict shows only while the
             // length value is active, otherwise None.
-            if ((displayLengthState == DisplayState.Editable) || (displayLengthState == DisplayState.Editable))
+            if ((displayLengthState == DisplayState.Editable) || (displayLengthState == DisplayState.ReadOnly))
             {
                 m_passFailIndicatorLength.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(m_cableTestPageModel.LengthTyped.Value).Value);
             }
