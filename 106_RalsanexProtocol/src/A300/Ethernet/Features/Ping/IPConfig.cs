@@ -386,7 +386,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
         }
 
         /// <summary>
-        /// Splits an IPv6 address into its groups, expanding a compressed address to eight groups.
+        /// Splits an IPv6 address into its groups, expanding a compressed address to eight groups;
+        /// an address with fewer groups that does not parse (an empty one) gets its missing groups
+        /// empty.
         /// </summary>
         internal static string[] SplitIpv6Groups(string ipAddress)
         {
@@ -401,6 +403,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
                 {
                     ipTokens[i] = ((bytes[2 * i] << 8) | bytes[2 * i + 1]).ToString("x");
                 }
+            }
+            if (ipTokens.Length < 8)
+            {
+                System.Array.Resize(ref ipTokens, 8);
             }
             return ipTokens;
         }
