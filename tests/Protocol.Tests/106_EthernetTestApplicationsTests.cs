@@ -1342,6 +1342,142 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// The port's Network page on IPv6 with the interface ID on: the port's global address, typed in its compressed
+        /// form, shows its first four groups and its last four in the two halves; with no address, two empty halves.
+        /// </summary>
+        [Fact]
+        public void PortNetworkPage_ShowsACompressedGlobalIpv6AddressInItsTwoHalves()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var port = new Ralsanex.Protocol.Port.Presentation.EthernetPortPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Port.Presentation.EthernetPortPageModel), 1),
+                    new Ralsanex.Protocol.Port.Presentation.EthernetPortStringLoader(Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null)),
+                    null, new Ralsanex.Protocol.Port.Presentation.EthernetPortInterfaceLoader());
+                port.Invokable = Part.Of<IInvokable>();
+                port.Initialize();
+                port.Connect(instrument);
+                port.Request();
+                port.IPVersion.SelectedIndex = port.IPVersionTyped.Items.IndexOf(EIpVersion.IpVersionV6);
+                port.IPv6GlobalAddress.Value = "2001:db8::1";
+                port.InterfaceIDStatusTyped.Value = true;
+                // Not disposed: the page releases at its disposal the models it requested itself.
+                var page = new Ralsanex.Protocol.A300.Ethernet.Features.Port.NetworkPage();
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                typeof(Ralsanex.Protocol.A300.Ethernet.Features.Port.NetworkPage).GetField("m_portPageModel", flags).SetValue(page, port);
+
+                typeof(Ralsanex.Protocol.A300.Ethernet.Features.Port.NetworkPage).GetMethod("UpdateEthernetPortControls", flags).Invoke(page, null);
+
+                Func<string, string> text = name => ((System.Windows.Forms.Control)typeof(Ralsanex.Protocol.A300.Ethernet.Features.Port.NetworkPage).GetField(name, flags).GetValue(page)).Text;
+                Assert.Equal(new[] { "2001:db8:0:0", "0:0:0:1" }, new[] { text("m_editIpv6GlobalAddressFirstHalf"), text("m_editIpv6GlobalAddressSecondHalf") });
+
+                // No global address yet (the instrument stand-in's empty one): both halves are empty.
+                port.IPv6GlobalAddress.Value = "";
+                typeof(Ralsanex.Protocol.A300.Ethernet.Features.Port.NetworkPage).GetMethod("UpdateEthernetPortControls", flags).Invoke(page, null);
+                Assert.Equal(new[] { "", "" }, new[] { text("m_editIpv6GlobalAddressFirstHalf"), text("m_editIpv6GlobalAddressSecondHalf") });
+            }
+        }
+
+        /// <summary>
+        /// Traffic Generator's Restore Defaults button follows the test injection's notifications: off while a test runs,
+        /// on once it has stopped.
+        /// </summary>
+        [Fact]
+        public void TrafficGenRestoreDefaults_IsOffWhileATestRuns_AndOnOnceItStops()
+        {
+            using (var page = new Ralsanex.Protocol.A300.Ethernet.Features.Stream.TrafficGenConfigGlobalPage())
+            {
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                var type = typeof(Ralsanex.Protocol.A300.Ethernet.Features.Stream.TrafficGenConfigGlobalPage);
+                var button = (Ralsanex.Protocol.Services.UI.Controls.A200CompUIButton)type.GetField("m_btnRestoreDefaults", flags).GetValue(page);
+                Func<bool, Ralsanex.Protocol.Services.UI.Controls.DisplayState> notify = running =>
+                {
+                    type.GetMethod("SetRestoreDefaultButtonState", flags).Invoke(page, new object[] { Part.Of<ITestInjection>(invocation => invocation.Method.Name == "get_RunningStatus" ? (object)running : null) });
+                    return button.DisplayState;
+                };
+
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly, notify(true));
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable, notify(false));
+            }
+        }
+
+        /// <summary>
+        /// RFC 2544's result units, restored to their defaults from a thread other than the UI's while a handler on the UI
+        /// thread reads the units' list positions as each changes: the restore ends.
+        /// </summary>
+        [Fact]
+        public void Rfc2544RateUnits_RestoredOffTheUIThread_WhileTheUIReadsTheirPositions_End()
+        {
+            var invokable = Part.Of<IInvokable>(invocation =>
+            {
+                if (invocation.Method.Name == "get_InvokeRequired")
+                    return true;
+                if (invocation.Method.Name != "Invoke")
+                    return null;
+                // The UI thread runs the delegate while the caller waits for it, as a form's Invoke does.
+                var ui = new System.Threading.Thread(() => ((Delegate)invocation.Arguments[0]).DynamicInvoke((object[])invocation.Arguments[1])) { IsBackground = true };
+                ui.Start();
+                ui.Join();
+                return null;
+            });
+            var settings = Part.Of<ISettingManagerService>(invocation => (string)invocation.Arguments[0] == "UnitChanged"
+                ? (object)new Ralsanex.Protocol.Design.Presentation.CF.SuiSetting<bool>(false) : new Ralsanex.Protocol.Design.Presentation.CF.SuiSetting<int>(0));
+            var services = Part.Of<Ralsanex.Protocol.Design.Presentation.ICommonServicesProvider>(invocation =>
+                invocation.Method.Name == "get_Invokable" ? invokable
+                : invocation.Method.Name == "get_SettingManager" ? settings
+                : invocation.Method.Name == "get_Globalization" ? Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(get => get.Method.ReturnType == typeof(string) ? get.Arguments.Last() : null)
+                : null);
+            var units = new Ralsanex.Protocol.A300.Ethernet.RFC2544ScenarioUIElementsProvider("Unit", "UnitChanged", services);
+            var read = new List<int>();
+            units.RateUnitElementChanged += (sender, e) => read.Add(units.RateUnitIndex);
+            units.ThroughputRateUnitElementChanged += (sender, e) => read.Add(units.ThroughputRateUnitIndex);
+            units.BacktoBackRateUnitElementChanged += (sender, e) => read.Add(units.BackToBackRateUnitIndex);
+
+            var restore = System.Threading.Tasks.Task.Run(() => units.RestoreDefaults());
+
+            Assert.True(restore.Wait(5000));
+        }
+
+        /// <summary>
+        /// EtherSAM's service profile popup: opened on a 10G port, its number-of-calls keypad takes six digits; once the
+        /// port goes to 100M, four.
+        /// </summary>
+        [Fact]
+        public void EtherSamProfilePopup_KeypadsFollowThePortSpeed()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                var profile = new ProfilePageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(ProfilePageModel), 1), new EtherSamStringLoader(globalization), null,
+                    new EtherSamMultiStreamConfigInterfaceLoader(FilterPortNumber.PortNumber1));
+                profile.Invokable = Part.Of<IInvokable>();
+                profile.Initialize();
+                profile.Connect(instrument);
+                var speed = ESpeed.Speed10Gbps;
+                using (var page = new Ralsanex.Protocol.A300.Ethernet.Features.EtherSam.ProfilePopup())
+                {
+                    var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    var type = typeof(Ralsanex.Protocol.A300.Ethernet.Features.EtherSam.ProfilePopup);
+                    type.GetField("m_profilePageModel", flags).SetValue(page, profile);
+                    type.GetField("m_scenarioUIElementsProvider", flags).SetValue(page, Part.Of<Ralsanex.Protocol.A300.Ethernet.IScenarioUIElementsProvider>(invocation => invocation.Method.Name == "get_CurrentSpeed" ? (object)speed : null));
+                    var calls = (Ralsanex.Protocol.Services.UI.Controls.A200CompUITextBox)type.GetField("m_txNumberofCalls", flags).GetValue(page);
+                    Func<string> mask = () => ((Ralsanex.Kernos.UI.Framework.TextInput.IConfigurableTextInputManager<Ralsanex.Kernos.UI.Framework.TextInput.IMaskRangeTextInputSettings>)calls.TextInputManager).Settings.MaskString;
+
+                    type.GetMethod("RegisterForEvents", flags).Invoke(page, null);
+                    Assert.Equal("[######]", mask());
+
+                    speed = ESpeed.Speed100Mbps;
+                    type.GetMethod("m_scenarioUIElementsProvider_SpeedElementChanged", flags).Invoke(page, new object[] { null, EventArgs.Empty });
+                    Assert.Equal("[####]", mask());
+                    type.GetMethod("UnregisterForEvents", flags).Invoke(page, null);
+                }
+            }
+        }
+
+        /// <summary>
         /// Ping's IP configuration page holds the port model it requested when created until it is destroyed: hidden
         /// and then closed, it releases its request once, and the port model stays in use for the other page that
         /// requested it.
