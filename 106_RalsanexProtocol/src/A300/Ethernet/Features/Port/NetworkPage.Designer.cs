@@ -762,7 +762,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_gbIP.ControlIDString = "IPGroup";
 			this.m_gbIP.Controls.Add(this.m_lblIpVersion);
 			this.m_gbIP.Controls.Add(this.m_cbIPv);
-			this.m_gbIP.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
+			this.m_gbIP.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_gbIP.Location = new System.Drawing.Point(5, 52);
 			this.m_gbIP.Name = "m_gbIP";
 			this.m_gbIP.Size = new System.Drawing.Size(385, 304);
