@@ -127,6 +127,11 @@ namespace Olm.Tests
         // readings, marked as quick-saved, and no OLM measurement.
         private static IWorkContext PowerMeterReadingsAlone()
         {
+            // The models are single instances: those an earlier test made on its own context are dropped.
+            foreach (System.Type model in new[] { typeof(PreferenceModel), typeof(TestParametersModel), typeof(MeasurementInfoIdentificationModel) })
+            {
+                model.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
             IWorkContext workContext = Context();
             MeasureModel measureModel = workContext.Services.GetService<MeasureModel>();
             measureModel.PMMeasurement = new List<Ralsanex.Umm.IMeasure> { new Ralsanex.Kernos.Optical.PMMeasure() };
